@@ -1,0 +1,5 @@
+using Melnotro.Infrastructure.Components;
+
+namespace Melnotro.ActiveManufacturing
+{
+}

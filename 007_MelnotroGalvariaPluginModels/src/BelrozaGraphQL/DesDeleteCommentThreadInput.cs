@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace Melnotro.Galvaria.Plugin.Models.BelrozaGraphQL
+{
+    /// <summary>
+    /// Input for deleting a whole comment thread.
+    /// </summary>
+    public class DesDeleteCommentThreadInput
+    {
+        [Newtonsoft.Json.JsonProperty("entityId", Required = Newtonsoft.Json.Required.Default)]
+        public string EntityId { get; set; }
+        
+        [Newtonsoft.Json.JsonProperty("commentThreadId", Required = Newtonsoft.Json.Required.Default)]
+        public string CommentThreadId { get; set; }
+    }
+}
+
+#pragma warning restore 1591

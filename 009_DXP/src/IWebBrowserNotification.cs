@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace DXP
+{
+    /// <summary>
+    /// Inherits from INotification, so INotification's DispIds must not clash with 2547 to 2549.
+    /// </summary>
+    [ComImport]
+    [Guid("00020400-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IWebBrowserNotification : INotification
+    {
+        [DispId(2547)]
+        int GetCode();
+
+        [DispId(2548)]
+        string GetSessionID();
+
+        [DispId(2549)]
+        string GetURL();
+    }
+}

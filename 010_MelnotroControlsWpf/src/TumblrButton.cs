@@ -1,0 +1,9 @@
+namespace Melnotro.Controls.Wpf
+{
+    /// <summary>
+    /// ToggleButton subclass with no members of its own.
+    /// </summary>
+    public class TumblrButton : ToggleButton
+    {
+    }
+}

@@ -1,0 +1,474 @@
+// ReSharper disable CheckNamespace
+namespace Melnotro.Data.Dimensional
+{
+    using System;
+    using System.ComponentModel;
+    using System.Globalization;
+    using System.Runtime.Serialization;
+    using TypeConverters;
+
+    /// <summary>
+    /// Value type for a current held in gigaamperes; Value is always in gigaamperes and Unit is
+    /// fixed, so converting in or out rescales the number instead of storing another unit.
+    /// </summary>
+    [Serializable]
+    [DataContract(Namespace = "http://melnotro.com/ns/Data/Dimensional")]
+    [TypeConverter(typeof(ElectricCurrentGigaampereValueTypeConverter))]
+    public struct ElectricCurrentGigaampereValue : IDimValue, IComparable, IFormattable, IConvertible
+    {
+        #region Operators
+
+        public static implicit operator DimValue(ElectricCurrentGigaampereValue value)
+        {
+            return new DimValue(value.Value, (DimUnitId) value.Unit);
+        }
+
+        public static explicit operator ElectricCurrentGigaampereValue(DimValue value)
+        {
+            // Only the dimension is checked here; any current unit is accepted and rescaled to
+            // gigaamperes below.
+            if (value.DimUnit.Dimension != Dimension.ElectricCurrent)
+            {
+                throw new InvalidCastException(string.Format(Properties.Resources.IncompatibleUnits, value.DimUnit, Dimension.ElectricCurrent));
+            }
+
+            return new ElectricCurrentGigaampereValue(
+                value.ConvertTo((DimUnitId) ElectricCurrentUnit.Gigaampere).Value);
+        }
+
+        public static implicit operator ElectricCurrentValue(ElectricCurrentGigaampereValue value)
+        {
+            return new ElectricCurrentValue(value.Value, value.Unit);
+        }
+
+        public static implicit operator ElectricCurrentGigaampereValue(ElectricCurrentValue value)
+        {
+            // Rescales into gigaamperes, so the double stored may differ from the source's Value
+            // when the source uses another current unit.
+            return new ElectricCurrentGigaampereValue(value.ConvertTo(ElectricCurrentUnit.Gigaampere).Value);
+        }
+
+        public static implicit operator double(ElectricCurrentGigaampereValue value)
+        {
+            return value.Value;
+        }
+
+        /// <summary>
+        /// Takes the double as gigaamperes as it stands; for example 2.0 becomes 2 GA.
+        /// </summary>
+        public static implicit operator ElectricCurrentGigaampereValue(double value)
+        {
+            return new ElectricCurrentGigaampereValue(value);
+        }
+
+        public static bool operator ==(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            // Equality and ordering go through DimValue, so these operators follow DimValue's
+            // rules for comparing values.
+            return (DimValue) left == (DimValue) right;
+        }
+
+        public static bool operator !=(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            return (DimValue) left != (DimValue) right;
+        }
+
+        public static bool operator <(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            return (DimValue) left < (DimValue) right;
+        }
+
+        public static bool operator <=(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            return (DimValue) left <= (DimValue) right;
+        }
+
+        public static bool operator >(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            return (DimValue) left > (DimValue) right;
+        }
+
+        public static bool operator >=(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            return (DimValue) left >= (DimValue) right;
+        }
+
+        public static ElectricCurrentGigaampereValue operator -(ElectricCurrentGigaampereValue dv)
+        {
+            return new ElectricCurrentGigaampereValue(-dv.Value);
+        }
+
+        public static ElectricCurrentGigaampereValue operator +(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            // The sum comes back as a DimValue and is cast back, so the result keeps the
+            // gigaampere scale.
+            return (ElectricCurrentGigaampereValue) ((DimValue) left + (DimValue) right);
+        }
+
+        public static ElectricCurrentGigaampereValue operator -(ElectricCurrentGigaampereValue left, ElectricCurrentGigaampereValue right)
+        {
+            return (ElectricCurrentGigaampereValue) ((DimValue) left - (DimValue) right);
+        }
+
+        public static ElectricCurrentGigaampereValue operator *(ElectricCurrentGigaampereValue left, double right)
+        {
+            return new ElectricCurrentGigaampereValue(left.Value * right);
+        }
+
+        public static ElectricCurrentGigaampereValue operator *(double left, ElectricCurrentGigaampereValue right)
+        {
+            return new ElectricCurrentGigaampereValue(left * right.Value);
+        }
+
+        public static DimValue operator *(ElectricCurrentGigaampereValue left, DimValue right)
+        {
+            return (DimValue) left * right;
+        }
+
+        public static ElectricCurrentGigaampereValue operator /(ElectricCurrentGigaampereValue left, double right)
+        {
+            // Divides the raw number and then passes through the checked cast; for example 6 GA /
+            // 2 gives 3 GA. A zero divisor gives an infinite or NaN double.
+            return (ElectricCurrentGigaampereValue) new DimValue(left.Value / right, (DimUnitId) left.Unit);
+        }
+
+        public static DimValue operator /(double left, ElectricCurrentGigaampereValue right)
+        {
+            // The left operand is marked dimensionless; the quotient is a DimValue, not a current.
+            return new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue) right;
+        }
+
+        public static DimValue operator /(ElectricCurrentGigaampereValue left, DimValue right)
+        {
+            return (DimValue) left / right;
+        }
+
+        #endregion Operators
+
+        #region Parsing
+
+        public static bool TryParse(string s, out ElectricCurrentGigaampereValue dv)
+        {
+            DimValue value;
+            // The gigaampere unit id is passed to DimValue.TryParse; the result is then cast,
+            // which rescales it into gigaamperes.
+            var result = DimValue.TryParse(s, ElectricCurrentGigaampereUnit.Instance.Id, out value);
+            if (result)
+            {
+                dv = (ElectricCurrentGigaampereValue) value;
+                return result;
+            }
+
+            // On failure the out value is the default, a Value of 0.
+            dv = default(ElectricCurrentGigaampereValue);
+            return result;
+        }
+
+        public static bool TryParse(string s, IFormatProvider provider, IDimPreferences? preferences, out ElectricCurrentGigaampereValue dv)
+        {
+            DimValue value;
+            var result = DimValue.TryParse(s, provider, preferences, ElectricCurrentGigaampereUnit.Instance.Id, out value);
+            if (result)
+            {
+                dv = (ElectricCurrentGigaampereValue) value;
+                return result;
+            }
+
+            dv = default(ElectricCurrentGigaampereValue);
+            return result;
+        }
+
+        public static ElectricCurrentGigaampereValue Parse(string s)
+        {
+            return (ElectricCurrentGigaampereValue) DimValue.Parse(s, ElectricCurrentGigaampereUnit.Instance.Id);
+        }
+
+        public static ElectricCurrentGigaampereValue Parse(string s, IFormatProvider? provider, IDimPreferences? preferences = default)
+        {
+            return (ElectricCurrentGigaampereValue) DimValue.Parse(s, ElectricCurrentGigaampereUnit.Instance.Id, provider, preferences);
+        }
+
+        #endregion Parsing
+
+        #region Constructors
+
+        public ElectricCurrentGigaampereValue(double value)
+        {
+            this.Value = value;
+        }
+
+        public ElectricCurrentGigaampereValue(string s, IFormatProvider? provider = default, IDimPreferences? preferences = default)
+        {
+            // Accepts any current unit in the text and throws when the text cannot be parsed.
+            var dv = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            this.Value = dv.ConvertTo((DimUnitId) ElectricCurrentUnit.Gigaampere).Value;
+        }
+
+        #endregion Constructors
+
+        #region Members
+
+        /// <summary>
+        /// The setter is public, so Value can be changed after construction; Unit cannot.
+        /// </summary>
+        public double Value { get; set; }
+
+        public ElectricCurrentUnit Unit => ElectricCurrentUnit.Gigaampere;
+
+        DimUnitId IDimValue.DimUnitId => (DimUnitId) this.Unit;
+
+        IDimUnit IDimValue.DimUnit => DimUnitRepository.Units[(DimUnitId) this.Unit];
+
+        #endregion Members
+
+        #region Methods
+
+        public ElectricCurrentGigaampereValue Abs()
+        {
+            return new ElectricCurrentGigaampereValue(Math.Abs(this.Value));
+        }
+
+        public ElectricCurrentValue ToStandardUnit()
+        {
+            // When gigaampere is the standard unit the value is only rewrapped; otherwise it is
+            // converted to amperes.
+            return ((IDimValue) this).DimUnit.IsStandard ? (ElectricCurrentValue) this : (ElectricCurrentValue) DimUnitConverter.Convert(this, (DimUnitId) ElectricCurrentUnit.Ampere);
+        }
+
+        public ElectricCurrentValue ConvertTo(ElectricCurrentUnit unit)
+        {
+            return (ElectricCurrentValue) DimUnitConverter.Convert(this, (DimUnitId) unit);
+        }
+
+        public bool CanConvertTo(DimUnitId dimUnitId)
+        {
+            return DimUnitConverter.CanConvert((DimUnitId) this.Unit, dimUnitId);
+        }
+
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
+        {
+            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+        }
+
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
+        {
+            // Always returns this value with its unit unchanged; the preferred system is ignored.
+            return this;
+        }
+
+        #endregion Methods
+
+        #region Equality and comparison
+
+        public int CompareTo(object? other)
+        {
+            // Anything that is not an IDimValue, null included, compares as equal (0) rather than
+            // throwing.
+            if (!(other is IDimValue))
+            {
+                return 0;
+            }
+
+            var otherValue = new DimValue((IDimValue) other);
+            if ((DimValue) this < otherValue)
+            {
+                return -1;
+            }
+
+            if ((DimValue) this > otherValue)
+            {
+                return 1;
+            }
+
+            return 0;
+        }
+
+        public override bool Equals(object? obj)
+        {
+            // Equality is delegated to DimValue, so GetHashCode below must follow the same path to
+            // stay consistent with it.
+            return ((DimValue) this).Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return ((DimValue) this).GetHashCode();
+        }
+
+        #endregion Equality and comparison
+
+        #region Serialization and conversion
+
+        public override string ToString()
+        {
+            return ((DimValue) this).ToString(true);
+        }
+
+        public string ToString(IFormatProvider? provider, IDimPreferences? preferences = default)
+        {
+            return ((DimValue) this).ToString(provider, preferences, true);
+        }
+
+        public string ToString(string? format)
+        {
+            return ((DimValue) this).ToString(format, true);
+        }
+
+        public string ToString(string? format, IFormatProvider? provider)
+        {
+            return ((DimValue) this).ToString(format, provider, true);
+        }
+
+        public string ToString(string? format, IFormatProvider? provider, IDimPreferences? preferences)
+        {
+            return ((DimValue) this).ToString(format, provider, preferences, true);
+        }
+
+        public string ToInvariantAsIsString()
+        {
+            return ((DimValue) this).ToInvariantAsIsString();
+        }
+
+        [DataMember(Name = "Value")]
+        private string SerValue
+        {
+            // Serialized as the invariant as-is text, so the unit goes with the number under the
+            // data member name "Value".
+            get => this.ToInvariantAsIsString();
+
+            set
+            {
+                // Parsed with the invariant culture so that text written by the getter reads back
+                // alike on every culture; any current unit in the text is rescaled to gigaamperes.
+                var dv = DimValue.Parse(value, Dimension.ElectricCurrent, CultureInfo.InvariantCulture, null);
+                this.Value = dv.ConvertTo((DimUnitId) ElectricCurrentUnit.Gigaampere).Value;
+            }
+        }
+
+        #endregion Serialization and conversion
+
+        #region IConvertible
+
+        TypeCode IConvertible.GetTypeCode()
+        {
+            return TypeCode.Object;
+        }
+
+        bool IConvertible.ToBoolean(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        byte IConvertible.ToByte(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        char IConvertible.ToChar(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        DateTime IConvertible.ToDateTime(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        decimal IConvertible.ToDecimal(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        short IConvertible.ToInt16(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        int IConvertible.ToInt32(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        long IConvertible.ToInt64(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        sbyte IConvertible.ToSByte(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        float IConvertible.ToSingle(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        string IConvertible.ToString(IFormatProvider? provider)
+        {
+            return this.ToString(provider, null);
+        }
+
+        ushort IConvertible.ToUInt16(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        uint IConvertible.ToUInt32(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        ulong IConvertible.ToUInt64(IFormatProvider? provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        double IConvertible.ToDouble(IFormatProvider? provider)
+        {
+            // Returns the number in gigaamperes with no conversion, and ignores the provider.
+            return this.Value;
+        }
+
+        object IConvertible.ToType(Type conversionType, IFormatProvider? provider)
+        {
+            if (conversionType == typeof(ElectricCurrentValue))
+            {
+                return (ElectricCurrentValue) this;
+            }
+
+            if (conversionType == typeof(double))
+            {
+                return ((IConvertible) this).ToDouble(provider);
+            }
+
+            if (conversionType == typeof(DimValue))
+            {
+                return (DimValue) this;
+            }
+
+            if (conversionType == typeof(IDimValue))
+            {
+                // An IDimValue request gets a DimValue, not this struct.
+                return (DimValue) this;
+            }
+
+            // Covers other current types registered by CLR type: the value is converted to that
+            // type's unit and passed to its constructor, which is assumed to take a single double.
+            if (DimUnitRepository.UnitsByType.TryGetValue(conversionType, out var dimUnit) && dimUnit.Dimension == Dimension.ElectricCurrent)
+            {
+                return Activator.CreateInstance(conversionType, DimUnitConverter.Convert(this, dimUnit.Id).Value);
+            }
+
+            throw new NotSupportedException();
+        }
+
+        #endregion IConvertible
+
+        #region Common value in different units
+
+        public static readonly ElectricCurrentGigaampereValue Zero = new ElectricCurrentGigaampereValue(0);
+
+        #endregion Common value in different units
+    }
+}

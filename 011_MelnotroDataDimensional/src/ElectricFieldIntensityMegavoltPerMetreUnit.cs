@@ -1,0 +1,194 @@
+using CultureInfoONDAttributes_CultureInfo = System.Globalization.CultureInfo;
+namespace Melnotro.Data.Dimensional
+{
+    /// <summary>
+    /// An inner class for megavolt per metre unit.
+    /// </summary>
+    internal class ElectricFieldIntensityMegavoltPerMetreUnit : DimUnit
+    {
+        /// <summary>
+        /// Immutable singleton instance.
+        /// </summary>
+        public static readonly ElectricFieldIntensityMegavoltPerMetreUnit Instance = new ElectricFieldIntensityMegavoltPerMetreUnit();
+
+        /// <summary>
+        /// Prevents a default instance of the <see cref="ElectricFieldIntensityMegavoltPerMetreUnit"/> class from being created.
+        /// </summary>
+        private ElectricFieldIntensityMegavoltPerMetreUnit()
+        {
+        }
+
+        /// <summary>Gets the name of this unit.</summary>
+        /// <value>The name of this unit.</value>
+        public override string Name
+        {
+            get
+            {
+                // The resource key in GetDisplayDesignator carries this same Name between "Units_"
+                // and "_DisplayDesignator", so a rename must change that key as well.
+                return "MegavoltPerMetre";
+            }
+        }
+
+        /// <summary>Gets the ID.</summary>
+        /// <value>The identifier.</value>
+        public override DimUnitId Id
+        {
+            get
+            {
+                // UnitId 6 is the power of ten of Scale (1000000 = 10^6). Any other
+                // ElectricFieldIntensity unit given 6 would share this Id.
+                return new DimUnitId() { Dimension = global::Melnotro.Data.Dimensional.Dimension.ElectricFieldIntensity, UnitId = 6 };
+            }
+        }
+
+        /// <summary>Gets the type of this unit.</summary>
+        /// <value>The type of this unit.</value>
+        public override global::System.Type ValueType
+        {
+            get
+            {
+                return typeof(ElectricFieldIntensityMegavoltPerMetreValue);
+            }
+        }
+
+        /// <summary>Gets the unit system.</summary>
+        /// <value>The system.</value>
+        public override UnitSystem System
+        {
+            get
+            {
+                return UnitSystem.SI;
+            }
+        }
+
+        /// <summary>Gets the dimension.</summary>
+        /// <value>The dimension.</value>
+        public override Dimension Dimension
+        {
+            get
+            {
+                return Melnotro.Data.Dimensional.Dimension.ElectricFieldIntensity;
+            }
+        }
+
+        /// <summary>Gets a value indicating whether this unit is standard part of the system.</summary>
+        /// <value><c>true</c> if the unit is standard part of the system; otherwise, <c>false</c>.</value>
+        public override bool IsStandard
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>Gets the designator of this unit.</summary>
+        /// <value>The designator.</value>
+        public override string Designator
+        {
+            get
+            {
+                // The uppercase "M" is the prefix. It differs from the millivolt "mV/m" only in
+                // letter case, so this text must keep its case.
+                return "MV/m";
+            }
+        }
+
+        /// <summary>Gets the designators regex patterns.</summary>
+        /// <value>The designator, pattern.</value>
+        public override string[] DesPatterns
+        {
+            get
+            {
+                // The array is new on each call. If this pattern were matched without regard to
+                // case, it would accept the same text as the millivolt "||mV/m".
+                return new string[] { "||MV/m", };
+            }
+        }
+
+        /// <summary>Gets the unit on which this unit depends.</summary>
+        /// <value>The unit on which this unit depends. It represents units of the dependency. It is <c>null</c> if this unit doesn't have any dependencies.</value>
+        public override IDimUnit BaseUnit
+        {
+            get
+            {
+                // Conversion takes one step straight to the V/m singleton, never through another
+                // prefixed unit.
+                return global::Melnotro.Data.Dimensional.ElectricFieldIntensityVoltPerMetreUnit.Instance;
+            }
+        }
+
+        /// <summary>
+        /// Gets the scale factor.
+        /// </summary>
+        /// <value>The scale.</value>
+        /// <remarks>
+        /// The scale connects the unit to its BaseUnit. If the MillimetreUnit understands the CentimetreUnit as a base unit, the scale would be 100 (decimal). If the BaseUnit is null, the scale is 1.
+        /// </remarks>
+        public override decimal Scale
+        {
+            get
+            {
+                // 1 MV/m is 1000000 V/m, so 0.5 MV/m is 500000 V/m. The decimal literal holds 10^6
+                // exactly.
+                return 1000000M;
+            }
+        }
+
+        /// <summary>
+        /// Gets the offset.
+        /// </summary>
+        /// <value>The offset.</value>
+        /// <remarks>
+        /// The offset represents the difference between the 0 of this unit and the 0 of the unit on which this unit depends (BaseUnit). If the BaseUnit is null, the offset is 0.
+        /// </remarks>
+        public override decimal Offset
+        {
+            get
+            {
+                // With a zero offset, 0 MV/m is 0 V/m, so conversion is a pure multiplication by
+                // Scale.
+                return 0.0M;
+            }
+        }
+
+        /// <summary>
+        /// Gets the default ordering.
+        /// </summary>
+        /// <value>The ordering.</value>
+        public override int DefaultOrdering
+        {
+            get
+            {
+                // 106 = 100 + 6, which follows the UnitId exponent. Steps of three keep each
+                // prefix between its neighbours, here 103 (kilo) and 109 (giga).
+                return 106;
+            }
+        }
+
+        /// <summary>Gets the display designator.</summary>
+        /// <param name="cultureInfo"><see cref="CultureInfoONDAttributes_CultureInfo"/> formating parameter. Use ImmutableCultureInfo.InvariantCulture to get default unit string. Null parameter takes current culture from DimPreferences.</param>
+        /// <returns>The display designator.</returns>
+        public override string GetDisplayDesignator(CultureInfoONDAttributes_CultureInfo cultureInfo = null)
+        {
+            // CultureInfo defines no == operator, so this compares references. Only the
+            // InvariantCulture instance itself takes this branch; a separate invariant culture
+            // object goes on to the resource lookup.
+            if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture)
+            {
+                return this.Designator;
+            }
+
+            // Null reads DimPreferences.ActualCurrentCulture at call time, not
+            // CultureInfo.CurrentCulture.
+            if (cultureInfo == null)
+            {
+                return global::Melnotro.Data.Dimensional.ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricFieldIntensity_Units_MegavoltPerMetre_DisplayDesignator", global::Melnotro.Data.Dimensional.DimPreferences.ActualCurrentCulture);
+            }
+
+            // Any other culture is looked up under the same key as the null branch; only the
+            // culture argument differs.
+            return global::Melnotro.Data.Dimensional.ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricFieldIntensity_Units_MegavoltPerMetre_DisplayDesignator", cultureInfo);
+        }
+    }
+}

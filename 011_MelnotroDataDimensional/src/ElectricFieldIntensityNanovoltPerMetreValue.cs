@@ -1,0 +1,463 @@
+using Melnotro.Data.Dimensional.TypeConverters;
+using System;
+using System.Globalization;
+using System.Runtime.Serialization;
+
+
+namespace Melnotro.Data.Dimensional
+{
+    
+        /// <summary>
+        /// Value type for an electric field intensity whose unit is always nanovolts per metre.
+        /// Only the double is stored, and the unit comes from the Unit property, so a default
+        /// instance is zero nanovolts per metre.
+        /// </summary>
+        [Serializable]
+        [DataContract(Namespace = "http://melnotro.com/ns/Data/Dimensional")]
+        [System.ComponentModel.TypeConverter(typeof(ElectricFieldIntensityNanovoltPerMetreValueTypeConverter))]
+        public struct ElectricFieldIntensityNanovoltPerMetreValue : IDimValue, IComparable, IFormattable, IConvertible
+        {
+            public static readonly ElectricFieldIntensityNanovoltPerMetreValue Zero = new ElectricFieldIntensityNanovoltPerMetreValue(0);
+            
+			public static implicit operator DimValue(ElectricFieldIntensityNanovoltPerMetreValue value)
+            {
+                return new DimValue(value.Value, (DimUnitId)value.Unit);
+            }
+            
+            public static explicit operator ElectricFieldIntensityNanovoltPerMetreValue(DimValue value)
+            {
+                // Only the dimension is checked. Any unit of electric field intensity is accepted
+                // and converted, and any other dimension throws InvalidCastException.
+                if (value.DimUnit.Dimension != Dimension.ElectricFieldIntensity)
+                {
+                    throw new InvalidCastException(String.Format(Properties.Resources.IncompatibleUnits, value.DimUnit, Dimension.ElectricFieldIntensity));
+                }
+                // Rescales to nanovolts per metre. For example, 1 volt per metre becomes 1e9 under
+                // the usual SI prefixes.
+                return new ElectricFieldIntensityNanovoltPerMetreValue(value.ConvertTo((DimUnitId) ElectricFieldIntensityUnit.NanovoltPerMetre).Value);
+            }
+            
+            public static implicit operator ElectricFieldIntensityValue(ElectricFieldIntensityNanovoltPerMetreValue value)
+            {
+                return new ElectricFieldIntensityValue(value.Value, value.Unit);
+            }
+            
+            public static implicit operator ElectricFieldIntensityNanovoltPerMetreValue(ElectricFieldIntensityValue value)
+            {
+                // This is implicit even though it may rescale. A value held in volts per metre is
+                // converted, not copied, and precision can be lost for very large or very small
+                // magnitudes.
+                return new ElectricFieldIntensityNanovoltPerMetreValue(value.ConvertTo(ElectricFieldIntensityUnit.NanovoltPerMetre).Value);
+            }
+
+            public static implicit operator double(ElectricFieldIntensityNanovoltPerMetreValue value)
+            {
+                return value.Value;
+            }
+
+            /// <summary>
+            /// A bare double is taken as nanovolts per metre without any check, so callers must
+            /// already hold the number in this unit.
+            /// </summary>
+            public static implicit operator ElectricFieldIntensityNanovoltPerMetreValue(double value)
+            {
+                return new ElectricFieldIntensityNanovoltPerMetreValue(value);
+            }
+            
+            public static bool operator ==(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                // Equality goes through DimValue, so the rules for comparing the double are
+                // whatever DimValue applies, not a direct check of Value.
+                return ((DimValue) left) == ((DimValue) right);
+            }
+
+            public static bool operator !=(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                return ((DimValue) left) != ((DimValue) right);
+            }
+
+            public static bool operator <(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                return ((DimValue) left) < ((DimValue) right);
+            }
+
+            public static bool operator <=(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                return ((DimValue) left) <= ((DimValue) right);
+            }
+
+            public static bool operator >(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                return ((DimValue) left) > ((DimValue) right);
+            }
+
+            public static bool operator >=(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                return ((DimValue) left) >= ((DimValue) right);
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue operator -(ElectricFieldIntensityNanovoltPerMetreValue dv)
+            {
+                return new ElectricFieldIntensityNanovoltPerMetreValue(-dv.Value);
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue operator +(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                // The sum is computed as a DimValue and cast back, so the result is always
+                // expressed in nanovolts per metre.
+                return (ElectricFieldIntensityNanovoltPerMetreValue) (((DimValue) left) + ((DimValue) right));
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue operator -(ElectricFieldIntensityNanovoltPerMetreValue left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                return (ElectricFieldIntensityNanovoltPerMetreValue) (((DimValue) left) - ((DimValue) right));
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue operator *(ElectricFieldIntensityNanovoltPerMetreValue left, double right)
+            {
+                return new ElectricFieldIntensityNanovoltPerMetreValue(left.Value * right);
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue operator *(double left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                return new ElectricFieldIntensityNanovoltPerMetreValue(left * right.Value);
+            }
+
+            public static DimValue operator *(ElectricFieldIntensityNanovoltPerMetreValue left, DimValue right)
+            {
+                return ((DimValue) left) * right;
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue operator /(ElectricFieldIntensityNanovoltPerMetreValue left, double right)
+            {
+                // Division by a double goes through the DimValue cast. Dividing by zero follows
+                // the usual double rules and gives infinity or NaN rather than throwing.
+                return (ElectricFieldIntensityNanovoltPerMetreValue) (new DimValue(left.Value / right, (DimUnitId) left.Unit));
+            }
+
+            public static DimValue operator /(double left, ElectricFieldIntensityNanovoltPerMetreValue right)
+            {
+                // The result is a reciprocal dimension, not electric field intensity, so it is
+                // returned as an untyped DimValue.
+                return (new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue) right);
+            }
+
+            public static DimValue operator /(ElectricFieldIntensityNanovoltPerMetreValue left, DimValue right)
+            {
+                return (((DimValue) left) / right);
+            }
+            
+            public static bool TryParse(string s, out ElectricFieldIntensityNanovoltPerMetreValue dv)
+            {
+                DimValue dimValue;
+                // The unit id is passed as the unit to use for the text. The cast that follows
+                // still converts any other electric field unit to nanovolts per metre.
+                var succeed = DimValue.TryParse(s, ElectricFieldIntensityNanovoltPerMetreUnit.Instance.Id, out dimValue);
+                if (succeed)
+                {
+                    // The cast throws if the parsed text has a different dimension, so this
+                    // TryParse can throw instead of returning false.
+                    dv = (ElectricFieldIntensityNanovoltPerMetreValue)dimValue;
+                    return succeed;
+                }
+                
+                // On failure the out value is the default, which is zero nanovolts per metre.
+                dv = new ElectricFieldIntensityNanovoltPerMetreValue();
+                return succeed;
+            }
+
+            public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out ElectricFieldIntensityNanovoltPerMetreValue dv)
+            {
+                DimValue dimValue;
+                var succeed = DimValue.TryParse(s, provider, preferences, ElectricFieldIntensityNanovoltPerMetreUnit.Instance.Id, out dimValue);
+                if (succeed)
+                {
+                    dv = (ElectricFieldIntensityNanovoltPerMetreValue)dimValue;
+                    return succeed;
+                }
+                
+                dv = new ElectricFieldIntensityNanovoltPerMetreValue();
+                return succeed;
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue Parse(string s)
+            {
+                return (ElectricFieldIntensityNanovoltPerMetreValue) DimValue.Parse(s, ElectricFieldIntensityNanovoltPerMetreUnit.Instance.Id);
+            }
+
+            public static ElectricFieldIntensityNanovoltPerMetreValue Parse(string s, IFormatProvider provider, IDimPreferences preferences = null)
+            {
+                return (ElectricFieldIntensityNanovoltPerMetreValue) DimValue.Parse(s, ElectricFieldIntensityNanovoltPerMetreUnit.Instance.Id, provider, preferences);
+            }
+
+            public ElectricFieldIntensityNanovoltPerMetreValue(double value)
+            {
+                Value = value;
+            }
+
+            public ElectricFieldIntensityNanovoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
+            {
+                // Unlike Parse, this parses against the dimension rather than a unit id, then
+                // rescales to nanovolts per metre.
+                var dv = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+                Value = dv.ConvertTo((DimUnitId)ElectricFieldIntensityUnit.NanovoltPerMetre).Value;
+            }
+            
+			/// <summary>
+			/// The setter is public, so a copy of this struct can be changed in place. It is also
+			/// used by the serialization setter.
+			/// </summary>
+			public double Value { get; set; }
+            
+            public ElectricFieldIntensityUnit Unit => ElectricFieldIntensityUnit.NanovoltPerMetre;
+            DimUnitId IDimValue.DimUnitId => (DimUnitId) Unit;
+            /// <summary>
+            /// The lookup throws if the unit is not registered in DimUnitRepository.
+            /// </summary>
+            IDimUnit IDimValue.DimUnit => DimUnitRepository.Units[(DimUnitId) Unit];
+
+            public ElectricFieldIntensityNanovoltPerMetreValue Abs()
+            {
+                return new ElectricFieldIntensityNanovoltPerMetreValue(Math.Abs(Value));
+            }
+            
+            public ElectricFieldIntensityValue ToStandardUnit()
+            {
+                // Nanovolts per metre is not expected to be the standard unit, so this normally
+                // falls through to a conversion to volts per metre.
+                if (((IDimValue) this).DimUnit.IsStandard)
+                {
+                    return (ElectricFieldIntensityValue) this;
+                }
+                
+                return (ElectricFieldIntensityValue) DimUnitConverter.Convert(this, (DimUnitId) ElectricFieldIntensityUnit.VoltPerMetre);
+            }
+            
+            public ElectricFieldIntensityValue ConvertTo(ElectricFieldIntensityUnit unit)
+            {
+                return (ElectricFieldIntensityValue) DimUnitConverter.Convert(this, (DimUnitId) unit);
+            }
+            
+            public bool CanConvertTo(DimUnitId dimUnitId)
+            {
+                return DimUnitConverter.CanConvert((DimUnitId) Unit, dimUnitId);
+            }
+
+            IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
+            {
+                return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            }
+
+            IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
+            {
+                // The unit is fixed for this type, so no other unit is chosen and the value is
+                // returned unchanged.
+                return this;
+            }
+
+            public int CompareTo(object other)
+            {
+                // A non-dimensional argument, including null, compares as equal rather than
+                // throwing.
+                if (!(other is IDimValue))
+                {
+                    return 0;
+                }
+
+                // Comparison goes through DimValue, so values held in other electric field units
+                // are ordered by their physical size.
+                var otherDV = new DimValue((IDimValue) other);
+                if (((DimValue) this) < otherDV)
+                {
+                    return -1;
+                }
+
+                if (((DimValue) this) > otherDV)
+                {
+                    return 1;
+                }
+
+                return 0;
+            }
+
+            public override bool Equals(object obj)
+            {
+                // Equality is delegated to DimValue.Equals with the raw argument. GetHashCode
+                // below uses the same DimValue, so the two stay consistent.
+                return ((DimValue) this).Equals(obj);
+            }
+
+            public override int GetHashCode()
+            {
+                return ((DimValue) this).GetHashCode();
+            }
+
+            public override String ToString()
+            {
+                // The true argument is passed to every DimValue formatting overload in this file.
+                return ((DimValue) this).ToString(true);
+            }
+
+            public String ToString(IFormatProvider provider, IDimPreferences preferences = null)
+            {
+                return ((DimValue) this).ToString(provider, preferences, true);
+            }
+
+            public String ToString(string format)
+            {
+                return ((DimValue) this).ToString(format, true);
+            }
+
+            public String ToString(string format, IFormatProvider provider)
+            {
+                return ((DimValue) this).ToString(format, provider, true);
+            }
+
+            public String ToString(string format, IFormatProvider provider, IDimPreferences preferences)
+            {
+                return ((DimValue) this).ToString(format, provider, preferences, true);
+            }
+
+            public string ToInvariantAsIsString()
+            {
+                return ((DimValue) this).ToInvariantAsIsString();
+            }
+
+            #region IConvertible implementation
+            
+            System.TypeCode IConvertible.GetTypeCode()
+            {
+                return TypeCode.Object;
+            }
+
+            bool IConvertible.ToBoolean(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            byte IConvertible.ToByte(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            char IConvertible.ToChar(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            DateTime IConvertible.ToDateTime(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            decimal IConvertible.ToDecimal(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            short IConvertible.ToInt16(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            int IConvertible.ToInt32(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            long IConvertible.ToInt64(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            sbyte IConvertible.ToSByte(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            float IConvertible.ToSingle(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            string IConvertible.ToString(IFormatProvider provider)
+            {
+                // Calls the overload that takes a provider and default preferences, not
+                // IFormattable.ToString.
+                return ToString(provider);
+            }
+
+            ushort IConvertible.ToUInt16(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            uint IConvertible.ToUInt32(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            ulong IConvertible.ToUInt64(IFormatProvider provider)
+            {
+                throw new NotSupportedException();
+            }
+
+            double IConvertible.ToDouble(IFormatProvider provider)
+            {
+                return Value;
+            }
+
+            object IConvertible.ToType(Type conversionType, IFormatProvider provider)
+            {
+                if (conversionType == typeof(ElectricFieldIntensityValue))
+                {
+                    return (ElectricFieldIntensityValue)this;
+                }
+
+                if (conversionType == typeof(double))
+                {
+                    return ((IConvertible) this).ToDouble(provider);
+                }
+
+	            if (conversionType == typeof(DimValue) || conversionType == typeof(IDimValue))
+                {
+                    return (DimValue) this;
+                }
+ 
+                IDimUnit targetDimUnit;
+                // The target must be a registered typed value of the same dimension. It is built
+                // from the converted double by its single-double constructor.
+                if (DimUnitRepository.UnitsByType.TryGetValue(conversionType, out targetDimUnit) && targetDimUnit.Dimension == Dimension.ElectricFieldIntensity)
+                {
+                    var dimValue = DimUnitConverter.Convert(this, targetDimUnit.Id);
+                    return Activator.CreateInstance(conversionType, dimValue.Value);
+                }
+
+                throw new NotSupportedException();
+            }
+   
+            #endregion
+
+
+            /// <summary>
+            /// Exposed to data contracts under the name "Value", so the serialized contract carries
+            /// text with a unit rather than the raw double.
+            /// </summary>
+            [System.Runtime.Serialization.DataMember(Name = "Value")]
+            private string SerValue
+            {
+				// Serializes through the invariant as-is text so the stored form does not depend
+				// on the current culture. The setter must be able to read back whatever this
+				// produces.
+				get { return ToInvariantAsIsString(); }
+                set
+                {
+                    // Deserialization accepts any electric field intensity unit in the text and
+                    // rescales it to nanovolts per metre. For example, text holding one microvolt
+                    // per metre is stored as 1000 under the usual metric prefixes.
+                    var dv = DimValue.Parse(value, Dimension.ElectricFieldIntensity, CultureInfo.InvariantCulture);
+                    Value = dv.ConvertTo((DimUnitId)ElectricFieldIntensityUnit.NanovoltPerMetre).Value;
+                }
+            }
+		}
+}

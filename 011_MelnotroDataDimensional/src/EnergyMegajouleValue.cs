@@ -1,0 +1,487 @@
+using System;
+using System.Runtime.Serialization;
+using System.Globalization;
+
+using Melnotro.Data.Dimensional.TypeConverters;
+
+using TC = System.ComponentModel.TypeConverterAttribute;
+
+namespace Melnotro.Data.Dimensional
+{
+    /// <summary>
+    /// Energy held as a bare double that is always in megajoules; the unit is fixed by the type, so
+    /// only Value is stored and serialized.
+    /// </summary>
+    [Serializable]
+    [DataContract(Namespace = "http://melnotro.example/ns/Data/Dimensional")]
+    [TC(typeof(EnergyMegajouleValueTypeConverter))]
+    public struct EnergyMegajouleValue : IDimValue, IComparable, IFormattable, IConvertible
+    {
+        #region casts
+        /// <summary>
+        /// Implicit because no information is lost: the megajoule unit travels with the number into
+        /// the generic value.
+        /// </summary>
+        public static implicit operator DimValue(EnergyMegajouleValue value)
+        {
+            return new DimValue(value.Value, (DimUnitId)value.Unit);
+        }
+
+        /// <summary>
+        /// Explicit because it can fail: only energy values are accepted, and any energy unit is
+        /// rescaled, e.g. 2 kJ becomes 0.002.
+        /// </summary>
+        public static explicit operator EnergyMegajouleValue(DimValue value)
+        {
+            // The dimension is checked before converting, so a non-energy value raises
+            // InvalidCastException here instead of failing inside ConvertTo.
+            if (value.DimUnit.Dimension != Dimension.Energy)
+            {
+                throw new InvalidCastException(string.Format(Properties.Resources.IncompatibleUnits, value.DimUnit, Dimension.Energy));
+            }
+
+            return new EnergyMegajouleValue(value.ConvertTo((DimUnitId)EnergyUnit.Megajoule).Value);
+        }
+
+        public static implicit operator EnergyValue(EnergyMegajouleValue value)
+        {
+            return new EnergyValue(value.Value, value.Unit);
+        }
+
+        /// <summary>
+        /// Implicit even though the source unit may differ; the number is rescaled to megajoules,
+        /// so 3 GJ arrives as 3000.
+        /// </summary>
+        public static implicit operator EnergyMegajouleValue(EnergyValue value)
+        {
+            return new EnergyMegajouleValue(value.ConvertTo(EnergyUnit.Megajoule).Value);
+        }
+
+        public static implicit operator double(EnergyMegajouleValue value)
+        {
+            return value.Value;
+        }
+
+        /// <summary>
+        /// A bare double is taken as already being in megajoules; no scaling is applied.
+        /// </summary>
+        public static implicit operator EnergyMegajouleValue(double value)
+        {
+            return new EnergyMegajouleValue(value);
+        }
+        #endregion
+
+        #region comparison operators
+        /// <summary>
+        /// Comparisons go through DimValue so the rules match those used for mixed-unit values.
+        /// </summary>
+        public static bool operator ==(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (DimValue)left == (DimValue)right;
+        }
+
+        public static bool operator !=(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (DimValue)left != (DimValue)right;
+        }
+
+        public static bool operator <(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (DimValue)left < (DimValue)right;
+        }
+
+        public static bool operator <=(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (DimValue)left <= (DimValue)right;
+        }
+
+        public static bool operator >(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (DimValue)left > (DimValue)right;
+        }
+
+        public static bool operator >=(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (DimValue)left >= (DimValue)right;
+        }
+        #endregion
+
+        #region mathematical operators
+        public static EnergyMegajouleValue operator -(EnergyMegajouleValue dv)
+        {
+            return new EnergyMegajouleValue(-dv.Value);
+        }
+
+        /// <summary>
+        /// Addition and subtraction run through DimValue and are cast back, so the result is again
+        /// in megajoules.
+        /// </summary>
+        public static EnergyMegajouleValue operator +(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (EnergyMegajouleValue)((DimValue)left + (DimValue)right);
+        }
+
+        public static EnergyMegajouleValue operator -(EnergyMegajouleValue left, EnergyMegajouleValue right)
+        {
+            return (EnergyMegajouleValue)((DimValue)left - (DimValue)right);
+        }
+
+        /// <summary>
+        /// Scaling by a plain number keeps the unit, so the result is built directly without a unit
+        /// round trip.
+        /// </summary>
+        public static EnergyMegajouleValue operator *(EnergyMegajouleValue left, double right)
+        {
+            return new EnergyMegajouleValue(left.Value * right);
+        }
+
+        public static EnergyMegajouleValue operator *(double left, EnergyMegajouleValue right)
+        {
+            return new EnergyMegajouleValue(left * right.Value);
+        }
+
+        public static DimValue operator *(EnergyMegajouleValue left, DimValue right)
+        {
+            return (DimValue)left * right;
+        }
+
+        public static EnergyMegajouleValue operator /(EnergyMegajouleValue left, double right)
+        {
+            // The quotient is tagged with megajoules and cast back through the energy check,
+            // unlike multiplication, which builds the result directly.
+            return (EnergyMegajouleValue)new DimValue(left.Value / right, (DimUnitId)left.Unit);
+        }
+
+        /// <summary>
+        /// A number over an energy gives a reciprocal-energy quantity, so the result is a generic
+        /// DimValue; the number is first wrapped as dimensionless.
+        /// </summary>
+        public static DimValue operator /(double left, EnergyMegajouleValue right)
+        {
+            return new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
+        }
+
+        public static DimValue operator /(EnergyMegajouleValue left, DimValue right)
+        {
+            return (DimValue)left / right;
+        }
+        #endregion
+
+        #region string parsing and formatting
+        /// <summary>
+        /// Text without a unit is read as megajoules; text in another energy unit is converted. On
+        /// failure dv is default, which is zero megajoules.
+        /// </summary>
+        public static bool TryParse(string s, out EnergyMegajouleValue dv)
+        {
+            bool result = DimValue.TryParse(s, EnergyMegajouleUnit.Instance.Id, out DimValue dimValue);
+            if (result)
+            {
+                // This cast can still throw if the text named a unit outside the energy dimension.
+                dv = (EnergyMegajouleValue)dimValue;
+                return result;
+            }
+
+            dv = default;
+            return result;
+        }
+        
+
+        public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out EnergyMegajouleValue dv)
+        {
+            bool result = DimValue.TryParse(s, provider, preferences, EnergyMegajouleUnit.Instance.Id, out DimValue dimValue);
+            if (result)
+            {
+                dv = (EnergyMegajouleValue)dimValue;
+                return result;
+            }
+
+            dv = default;
+            return result;
+        }
+
+        public static EnergyMegajouleValue Parse(string s)
+        {
+            return (EnergyMegajouleValue)DimValue.Parse(s, EnergyMegajouleUnit.Instance.Id);
+        }
+
+        public static EnergyMegajouleValue Parse(string s, IFormatProvider provider, IDimPreferences preferences = null)
+        {
+            return (EnergyMegajouleValue)DimValue.Parse(s, EnergyMegajouleUnit.Instance.Id, provider, preferences);
+        }
+        #endregion
+
+        /// <summary>
+        /// Shared zero; default(EnergyMegajouleValue) has the same value.
+        /// </summary>
+        public static readonly EnergyMegajouleValue Zero = new EnergyMegajouleValue(0);
+
+        public EnergyMegajouleValue(double value)
+        {
+            Value = value;
+        }
+
+        /// <summary>
+        /// Unlike Parse, this accepts any energy unit without a megajoule default and converts the
+        /// result, e.g. "1.5 GJ" gives 1500.
+        /// </summary>
+        public EnergyMegajouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
+        {
+            DimValue dimValue = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            Value = dimValue.ConvertTo((DimUnitId)EnergyUnit.Megajoule).Value;
+        }
+
+        /// <summary>
+        /// Settable because the struct is also filled by the serializer through SerValue.
+        /// </summary>
+        public double Value { get; set; }
+
+        public EnergyUnit Unit
+        {
+            get { return EnergyUnit.Megajoule; }
+        }
+
+        DimUnitId IDimValue.DimUnitId
+        {
+            get { return (DimUnitId)this.Unit; }
+        }
+
+        IDimUnit IDimValue.DimUnit
+        {
+            // Looked up on each call; the megajoule unit must be present in the repository.
+            get { return DimUnitRepository.Units[(DimUnitId)this.Unit]; }
+        }
+
+        public EnergyMegajouleValue Abs()
+        {
+            return new EnergyMegajouleValue(Math.Abs(this.Value));
+        }
+
+        public EnergyValue ToStandardUnit()
+        {
+            // The branch is taken only if megajoules is marked standard; otherwise the value is
+            // rescaled to joules, e.g. 2 MJ becomes 2000000 J.
+            if (((IDimValue)this).DimUnit.IsStandard)
+                return (EnergyValue)this;
+            return (EnergyValue)DimUnitConverter.Convert((DimValue)this, (DimUnitId)EnergyUnit.Joule);
+        }
+
+        public EnergyValue ConvertTo(EnergyUnit unit)
+        {
+            return (EnergyValue)DimUnitConverter.Convert((DimValue)this, (DimUnitId)unit);
+        }
+
+        public bool CanConvertTo(DimUnitId dimUnitId)
+        {
+            return DimUnitConverter.CanConvert((DimUnitId)this.Unit, dimUnitId);
+        }
+
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
+        {
+            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        }
+
+        /// <summary>
+        /// The unit is fixed by the type, so no other unit is chosen and the preferred system is
+        /// ignored.
+        /// </summary>
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
+        {
+            return (IDimValue)this;
+        }
+
+        /// <summary>
+        /// Other operands are compared by physical amount after wrapping, so 1 GJ ranks above 999
+        /// MJ.
+        /// </summary>
+        public int CompareTo(object other)
+        {
+            if (!(other is IDimValue)) return 0;
+            DimValue otherValue = new DimValue((IDimValue)other);
+            if ((DimValue)this < otherValue) return -1;
+            if ((DimValue)this > otherValue) return 1;
+            return 0;
+        }
+
+        #region object method overloading
+        /// <summary>
+        /// Equality and hashing are delegated together so that equal values share a hash code.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return ((DimValue)this).Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return ((DimValue)this).GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            // The true flag is passed on every formatting overload of this type.
+            return ((DimValue)this).ToString(true);
+        }
+        #endregion
+
+        #region IConvertible
+        public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
+        {
+            return ((DimValue)this).ToString(provider, preferences, true);
+        }
+
+        public string ToString(string format)
+        {
+            return ((DimValue)this).ToString(format, true);
+        }
+
+        public string ToString(string format, IFormatProvider provider)
+        {
+            return ((DimValue)this).ToString(format, provider, true);
+        }
+
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
+        {
+            return ((DimValue)this).ToString(format, provider, preferences, true);
+        }
+
+        /// <summary>
+        /// Invariant text with the unit kept as megajoules; this is the form written by SerValue.
+        /// </summary>
+        public string ToInvariantAsIsString()
+        {
+            return ((DimValue)this).ToInvariantAsIsString();
+        }
+
+        TypeCode IConvertible.GetTypeCode()
+        {
+            return TypeCode.Object;
+        }
+
+        bool IConvertible.ToBoolean(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        byte IConvertible.ToByte(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        char IConvertible.ToChar(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        DateTime IConvertible.ToDateTime(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        decimal IConvertible.ToDecimal(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        short IConvertible.ToInt16(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        int IConvertible.ToInt32(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        long IConvertible.ToInt64(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        sbyte IConvertible.ToSByte(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        float IConvertible.ToSingle(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        string IConvertible.ToString(IFormatProvider provider)
+        {
+            return ToString(provider);
+        }
+
+        ushort IConvertible.ToUInt16(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        uint IConvertible.ToUInt32(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        ulong IConvertible.ToUInt64(IFormatProvider provider)
+        {
+            throw new NotSupportedException();
+        }
+
+        double IConvertible.ToDouble(IFormatProvider provider)
+        {
+            // Returns the megajoule number with no scaling; the provider is not used.
+            return this.Value;
+        }
+
+        object IConvertible.ToType(Type conversionType, IFormatProvider provider)
+        {
+            if (conversionType == typeof(EnergyValue))
+            {
+                return (EnergyValue)this;
+            }
+            else if (conversionType == typeof(double))
+            {
+                return ((IConvertible)this).ToDouble(provider);
+            }
+            else if (conversionType == typeof(DimValue))
+            {
+                return (DimValue)this;
+            }
+            else if (conversionType == typeof(IDimValue))
+            {
+                return (DimValue)this;
+            }
+            else if (DimUnitRepository.UnitsByType.TryGetValue(conversionType, out IDimUnit unit) && (unit.Dimension == Dimension.Energy))
+            {
+                // try to convert to any supporting unit that can be directly converted
+                return Activator.CreateInstance(conversionType, DimUnitConverter.Convert((DimValue)this, unit.Id).Value);
+            }
+            else
+            {
+                throw new NotSupportedException();
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Written under the name Value so the contract shows one field holding unit-bearing
+        /// invariant text rather than the raw double.
+        /// </summary>
+        [DataMember(Name = nameof(Value))]
+        private string SerValue
+        {
+            get
+            {
+                return this.ToInvariantAsIsString();
+            }
+            set
+            {
+                // Reading accepts any energy unit in invariant culture and rescales, so data
+                // written in another unit still loads as megajoules.
+                var dimValue = DimValue.Parse(value, Dimension.Energy, CultureInfo.InvariantCulture);
+                this.Value = dimValue.ConvertTo((DimUnitId)EnergyUnit.Megajoule).Value;
+            }
+        }
+    }
+}

@@ -1,0 +1,325 @@
+using Melnotro.Data.Dimensional.Properties;
+using Melnotro.Data.Dimensional.TypeConverters;
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Runtime.Serialization;
+
+namespace Melnotro.Data.Dimensional
+{
+    /// <summary>
+    /// Dimensional value with Mass dimension and kilograms unit.
+    /// </summary>
+    [Serializable]
+    [DataContract(Namespace = "http://vendor.example/ns/Data/Dimensional")]
+    [TypeConverter(typeof(MassKilogramValueTypeConverter))]
+    public struct MassKilogramValue : IDimValue, IComparable, IFormattable, IConvertible
+    {
+        #region Represent and convert
+
+        /// <summary>
+        /// Get zero value of Mass 
+        /// </summary>
+        public static readonly MassKilogramValue Zero = new(0.0);
+
+        /// <summary>
+        /// This is the same invariant text as the other mass types, so any of them can be read back
+        /// into this one.
+        /// </summary>
+        [DataMember(Name = "Value")]
+        private string SerValue
+        {
+            get => ToInvariantAsIsString();
+            set
+            {
+                // Reading accepts any mass unit and converts it to kilograms. For example, "250 g"
+                // gives Value 0.25.
+                var dv = DimValue.Parse(value, Dimension.Mass, CultureInfo.InvariantCulture);
+                Value = dv.ConvertTo((DimUnitId)MassUnit.Kilogram).Value;
+            }
+        }
+
+        /// <inheritdoc />
+        public static implicit operator DimValue(MassKilogramValue value) => new(value.Value, (DimUnitId)value.Unit);
+
+        /// <inheritdoc />
+        public static explicit operator MassKilogramValue(DimValue value)
+        {
+            // Non-mass dimensions throw InvalidCastException before any conversion.
+            if (value.DimUnit.Dimension != Dimension.Mass)
+            {
+                throw new InvalidCastException(
+                    string.Format(Resources.IncompatibleUnits, value.DimUnit, Dimension.Mass));
+            }
+            // The value is converted before it is stored, so 1500 g becomes Value 1.5.
+            return new MassKilogramValue(value.ConvertTo((DimUnitId)MassUnit.Kilogram).Value);
+        }
+
+        /// <inheritdoc />
+        public static implicit operator MassValue(MassKilogramValue value) => new(value.Value, value.Unit);
+        /// <inheritdoc />
+        public static implicit operator MassKilogramValue(MassValue value) => new(value.ConvertTo(MassUnit.Kilogram).Value);
+        /// <inheritdoc />
+        public static implicit operator double(MassKilogramValue value) => value.Value;
+        /// <inheritdoc />
+        public static implicit operator MassKilogramValue(double value) => new(value);
+        /// <inheritdoc />
+        public static bool operator ==(MassKilogramValue left, MassKilogramValue right) => (DimValue)left == (DimValue)right;
+        /// <inheritdoc />
+        public static bool operator !=(MassKilogramValue left, MassKilogramValue right) => (DimValue)left != (DimValue)right;
+        /// <inheritdoc />
+        public static bool operator <(MassKilogramValue left, MassKilogramValue right) => (DimValue)left < (DimValue)right;
+        /// <inheritdoc />
+        public static bool operator <=(MassKilogramValue left, MassKilogramValue right) => (DimValue)left <= (DimValue)right;
+        /// <inheritdoc />
+        public static bool operator >(MassKilogramValue left, MassKilogramValue right) => (DimValue)left > (DimValue)right;
+        /// <inheritdoc />
+        public static bool operator >=(MassKilogramValue left, MassKilogramValue right) => (DimValue)left >= (DimValue)right;
+        /// <inheritdoc />
+        public static MassKilogramValue operator -(MassKilogramValue dv) => new(-dv.Value);
+        /// <inheritdoc />
+        public static MassKilogramValue operator +(MassKilogramValue left, MassKilogramValue right) => (MassKilogramValue)((DimValue)left + (DimValue)right);
+        /// <inheritdoc />
+        public static MassKilogramValue operator -(MassKilogramValue left, MassKilogramValue right) => (MassKilogramValue)((DimValue)left - (DimValue)right);
+        /// <inheritdoc />
+        public static MassKilogramValue operator *(MassKilogramValue left, double right) => new(left.Value * right);
+        /// <inheritdoc />
+        public static MassKilogramValue operator *(double left, MassKilogramValue right) => new(left * right.Value);
+        /// <inheritdoc />
+        public static DimValue operator *(MassKilogramValue left, DimValue right) => (DimValue)left * right;
+        /// <inheritdoc />
+        public static MassKilogramValue operator /(MassKilogramValue left, double right) => (MassKilogramValue)new DimValue(left.Value / right, (DimUnitId)left.Unit);
+        /// <inheritdoc />
+        public static DimValue operator /(double left, MassKilogramValue right) => new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
+        /// <inheritdoc />
+        public static DimValue operator /(MassKilogramValue left, DimValue right) => (DimValue)left / right;
+
+        /// <inheritdoc />
+        public static bool TryParse(string s, out MassKilogramValue dv)
+        {
+            // The text is parsed against the kilogram unit id. The cast that follows converts the
+            // result to kilograms if another mass unit comes back.
+            var success = DimValue.TryParse(s, MassKilogramUnit.Instance.Id, out var vdv);
+            if (success)
+            {
+                dv = (MassKilogramValue)vdv;
+                return success;
+            }
+
+            dv = default;
+            return success;
+        }
+
+        /// <inheritdoc />
+        public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out MassKilogramValue dv)
+        {
+            // Provider and preferences affect only reading. The stored number is always in
+            // kilograms.
+            var success = DimValue.TryParse(s, provider, preferences, MassKilogramUnit.Instance.Id, out var vdv);
+            if (success)
+            {
+                dv = (MassKilogramValue)vdv;
+                return success;
+            }
+
+            dv = default;
+            return success;
+        }
+
+        /// <inheritdoc />
+        public static MassKilogramValue Parse(string s) => (MassKilogramValue)DimValue.Parse(s, MassKilogramUnit.Instance.Id);
+        /// <inheritdoc />
+        public static MassKilogramValue Parse(string s, IFormatProvider provider, IDimPreferences preferences = null) => (MassKilogramValue)DimValue.Parse(s, MassKilogramUnit.Instance.Id, provider, preferences);
+        #endregion
+
+
+        #region Data represent
+
+        /// <summary>
+        /// Mass value
+        /// </summary>
+        public double Value { get; set; }
+
+        /// <summary>
+        /// Mass value Unit
+        /// </summary>
+        public MassUnit Unit => MassUnit.Kilogram;
+
+        /// <inheritdoc />
+        DimUnitId IDimValue.DimUnitId => (DimUnitId)Unit;
+        /// <inheritdoc />
+        IDimUnit IDimValue.DimUnit => DimUnitRepository.Units[(DimUnitId)Unit];
+
+        #endregion
+
+
+        #region Constructors
+
+        /// <summary> Construct Mass value </summary>
+        public MassKilogramValue(double value) => Value = value;
+        /// <summary> Construct Mass parsed from string </summary>
+        public MassKilogramValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
+        {
+            // The text may be in any mass unit and is converted afterwards. For example, "500 g"
+            // gives Value 0.5.
+            var dv = DimValue.Parse(s, Dimension.Mass, provider, preferences);
+            Value = dv.ConvertTo((DimUnitId)MassUnit.Kilogram).Value;
+        }
+
+        #endregion
+
+
+        #region Calculating methods
+
+        /// <summary>
+        /// By analogy with Math.Abs 
+        /// </summary>
+        public MassKilogramValue Abs() => new(Math.Abs(Value));
+
+        #endregion
+
+
+        #region Unit conversion
+
+        /// <inheritdoc />
+        public MassValue ToStandardUnit() => ((IDimValue)this).DimUnit.IsStandard ? (MassValue)this : (MassValue)DimUnitConverter.Convert((DimValue)this, (DimUnitId)MassUnit.Kilogram);
+        /// <inheritdoc />
+        public MassValue ConvertTo(MassUnit unit) => (MassValue)DimUnitConverter.Convert((DimValue)this, (DimUnitId)unit);
+        /// <inheritdoc />
+        public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
+        /// <inheritdoc />
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        /// <inheritdoc />
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+
+        #endregion
+
+
+        #region Object overrides
+
+        /// <inheritdoc />
+        public int CompareTo(object other)
+        {
+            // Non-dimensional objects, null included, compare as equal and return 0.
+            if (!(other is IDimValue)) return 0;
+
+            // The other value is wrapped in a DimValue so amounts in different units compare
+            // correctly, for example 1 kg equals 1000 g.
+            var dv = new DimValue((IDimValue)other);
+
+            if ((DimValue)this < dv)
+            {
+                return -1;
+            }
+            if ((DimValue)this > dv)
+            {
+                return 1;
+            }
+
+            // Returns 0 only when neither the less-than nor the greater-than test holds.
+            return 0;
+        }
+
+        /// <inheritdoc />
+        public override bool Equals(object obj) => ((DimValue)this).Equals(obj);
+        /// <inheritdoc />
+        public override int GetHashCode() => ((DimValue)this).GetHashCode();
+
+        /// <inheritdoc />
+        public override string ToString() => ((DimValue)this).ToString(true);
+        /// <inheritdoc />
+        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, true);
+        /// <inheritdoc />
+        public string ToString(string format) => ((DimValue)this).ToString(format, true);
+        /// <inheritdoc />
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, true);
+        /// <inheritdoc />
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, true);
+        /// <inheritdoc />
+        public string ToInvariantAsIsString() => ((DimValue)this).ToInvariantAsIsString();
+
+        #endregion
+
+
+        #region IConvertible implementation
+
+        /// <inheritdoc />
+        TypeCode IConvertible.GetTypeCode() => TypeCode.Object;
+        /// <inheritdoc />
+        bool IConvertible.ToBoolean(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        byte IConvertible.ToByte(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        char IConvertible.ToChar(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        DateTime IConvertible.ToDateTime(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        decimal IConvertible.ToDecimal(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        short IConvertible.ToInt16(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        int IConvertible.ToInt32(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        long IConvertible.ToInt64(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        sbyte IConvertible.ToSByte(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        float IConvertible.ToSingle(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        string IConvertible.ToString(IFormatProvider provider) => ToString(provider);
+        /// <inheritdoc />
+        ushort IConvertible.ToUInt16(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        uint IConvertible.ToUInt32(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        ulong IConvertible.ToUInt64(IFormatProvider provider) => throw new NotSupportedException();
+        /// <inheritdoc />
+        double IConvertible.ToDouble(IFormatProvider provider) => Value;
+
+        /// <inheritdoc />
+        object IConvertible.ToType(Type conversionType, IFormatProvider provider)
+        {
+            // The result is a MassValue in kilograms with the same number.
+            if (conversionType == typeof(MassValue))
+            {
+                return (MassValue)this;
+            }
+            else
+            {
+                if (conversionType == typeof(double))
+                {
+                    return ((IConvertible)this).ToDouble(provider);
+                }
+                else
+                {
+                    if (conversionType == typeof(DimValue))
+                    {
+                        return (DimValue)this;
+                    }
+
+                    // IDimValue requests receive a boxed DimValue in kilograms, not this struct.
+                    if (conversionType == typeof(IDimValue))
+                    {
+                        return (DimValue)this;
+                    }
+                    else
+                    {
+                        // A registered mass unit type is created by converting kilograms to its
+                        // unit and handing the number to a single-double constructor. For example,
+                        // 2 kg requested as the gram type passes 2000.
+                        if (DimUnitRepository.UnitsByType.TryGetValue(conversionType, out var unit) && (unit.Dimension == Dimension.Mass))
+                        {
+                            return Activator.CreateInstance(conversionType, new object[] { DimUnitConverter.Convert(this, unit.Id).Value });
+                        }
+                        else
+                        {
+                            throw new NotSupportedException();
+                        }
+                    }
+                }
+            }
+        }
+
+        #endregion
+    }
+}

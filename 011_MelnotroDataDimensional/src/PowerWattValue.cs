@@ -1,0 +1,646 @@
+using System;
+using System.Globalization;
+using System.Runtime.Serialization;
+using System.ComponentModel;
+using Melnotro.Data.Dimensional.Properties;
+using Melnotro.Data.Dimensional.TypeConverters;
+
+namespace Melnotro.Data.Dimensional
+{
+    /// <summary>
+    /// A PowerWattValue value.
+    /// </summary>
+    [Serializable]
+    [DataContract(Namespace = "http://melnotro.example/ns/Data/Dimensional")]
+    [TypeConverter(typeof(PowerWattValueTypeConverter))]
+    public struct PowerWattValue : IDimValue, IComparable, IFormattable, IConvertible
+    {
+        /// <summary>
+        /// Convert from PowerWattValue to DimValue.
+        /// </summary>
+        /// <param name="value">The source value to convert.</param>
+        /// <returns>The destination value of conversion.</returns>
+        public static implicit operator DimValue(PowerWattValue value)
+        {
+            // The unit id comes from the fixed Unit property, so the resulting DimValue always
+            // carries watts no matter how Value was set.
+            return new DimValue(value.Value, (DimUnitId)value.Unit);
+        }
+
+        /// <summary>
+        /// Convert from DimValue to PowerWattValue.
+        /// </summary>
+        /// <param name="value">The source value to convert.</param>
+        /// <returns>The destination value of conversion.</returns>
+        public static explicit operator PowerWattValue(DimValue value)
+        {
+            // Only the dimension is checked here. Any power unit is accepted and rescaled below,
+            // while a value of another dimension fails with InvalidCastException instead of being
+            // silently reinterpreted.
+            if (value.DimUnit.Dimension != Dimension.Power)
+            {
+                throw new InvalidCastException(
+                    string.Format(Resources.IncompatibleUnits, value.DimUnit, Dimension.Power));
+            }
+
+            // The number is rescaled to watts rather than copied. A milliwatt DimValue of 1500
+            // becomes a PowerWattValue of 1.5.
+            return new PowerWattValue(value.ConvertTo((DimUnitId)PowerUnit.Watt).Value);
+        }
+        
+        /// <summary>
+        /// Convert from PowerWattValue to PowerValue.
+        /// </summary>
+        /// <param name="value">The source value to convert.</param>
+        /// <returns>The destination value of conversion.</returns>
+        public static implicit operator PowerValue(PowerWattValue value)
+        {
+            // This conversion is lossless in unit terms: the number and the watt unit are passed
+            // through unchanged.
+            return new PowerValue(value.Value, value.Unit);
+        }
+
+        /// <summary>
+        /// Convert from PowerValue to PowerWattValue.
+        /// </summary>
+        /// <param name="value">The source value to convert.</param>
+        /// <returns>The destination value of conversion.</returns>
+        public static implicit operator PowerWattValue(PowerValue value)
+        {
+            // This conversion is implicit even though it rescales. A PowerValue held in milliwatts
+            // is converted to watts before it is stored.
+            return new PowerWattValue(value.ConvertTo(PowerUnit.Watt).Value);
+        }
+
+        /// <summary>
+        /// Convert from PowerWattValue to  double.
+        /// </summary>
+        /// <param name="value">The source value to convert.</param>
+        /// <returns>The destination value of conversion.</returns>
+        public static implicit operator double(PowerWattValue value)
+        {
+            // The unit is dropped. Callers get the bare number in watts, so mixing this with
+            // doubles from other units is not checked.
+            return value.Value;
+        }
+
+        /// <summary>
+        /// Convert from double to  PowerWattValue.
+        /// </summary>
+        /// <param name="value">The source value to convert.</param>
+        /// <returns>The destination value of conversion.</returns>
+        public static implicit operator PowerWattValue(double value)
+        {
+            // The double is taken as watts as-is, with no dimension or range check. NaN and
+            // infinities pass through.
+            return new PowerWattValue(value);
+        }
+        
+        /// <summary>
+        /// Compare  PowerWattValue values for equality.
+        /// </summary>
+        public static bool operator == (PowerWattValue left, PowerWattValue right)
+        {
+            // Equality is delegated to DimValue, so GetHashCode and Equals below must also route
+            // through DimValue to stay consistent with this operator.
+            return (DimValue)left == (DimValue)right;
+        }
+
+        /// <summary>
+        /// Compare  PowerWattValue values for non-equality.
+        /// </summary>
+        public static bool operator != (PowerWattValue left, PowerWattValue right)
+        {
+            return (DimValue)left != (DimValue)right;
+        }
+
+        /// <summary>
+        /// Compare  PowerWattValue values for less-then.
+        /// </summary>
+        public static bool operator < (PowerWattValue left, PowerWattValue right)
+        {
+            return (DimValue)left < (DimValue)right;
+        }
+
+        /// <summary>
+        /// Compare  PowerWattValue values for less-then-or-equal-to.
+        /// </summary>
+        public static bool operator <= (PowerWattValue left, PowerWattValue right)
+        {
+            return (DimValue)left <= (DimValue)right;
+        }
+
+        /// <summary>
+        /// Compare  PowerWattValue values for greater-then.
+        /// </summary>
+        public static bool operator > (PowerWattValue left, PowerWattValue right)
+        {
+            return (DimValue)left > (DimValue)right;
+        }
+
+        /// <summary>
+        /// Compare  PowerWattValue values for greater-then-or-equal-to.
+        /// </summary>
+        public static bool operator >= (PowerWattValue left, PowerWattValue right)
+        {
+            return (DimValue)left >= (DimValue)right;
+        }
+        
+        /// <summary>
+        /// Unary negation operator for  PowerWattValue.
+        /// </summary>
+        public static PowerWattValue operator - (PowerWattValue dv)
+        {
+            // Negation works on the raw number and skips DimValue, because the unit cannot change.
+            return new PowerWattValue(-dv.Value);
+        }
+
+        /// <summary>
+        /// Binary addition operator for  PowerWattValue.
+        /// </summary>
+        public static PowerWattValue operator + (PowerWattValue left, PowerWattValue right)
+        {
+            // The sum is computed as DimValue and cast back. The explicit cast re-checks the
+            // dimension and rescales the result to watts.
+            return (PowerWattValue)((DimValue)left + (DimValue)right);
+        }
+
+        /// <summary>
+        /// Binary subtraction operator for  PowerWattValue.
+        /// </summary>
+        public static PowerWattValue operator - (PowerWattValue left, PowerWattValue right)
+        {
+            // This follows the same path as addition: the DimValue result is brought back to watts
+            // by the explicit cast.
+            return (PowerWattValue)((DimValue)left - (DimValue)right);
+        }
+
+        /// <summary>
+        /// Scalar multiplication of  PowerWattValue and double.
+        /// </summary>
+        public static PowerWattValue operator * (PowerWattValue left, double right)
+        {
+            // Scaling by a plain number keeps the unit, so the multiplication is done directly on
+            // Value. Overflow follows double rules and yields infinity.
+            return new PowerWattValue(left.Value * right);
+        }
+
+        /// <summary>
+        /// Scalar multiplication of double and  PowerWattValue. 
+        /// </summary>
+        public static PowerWattValue operator * (double left, PowerWattValue right)
+        {
+            return new PowerWattValue(left * right.Value);
+        }
+
+        /// <summary>
+        /// Multiplication of  PowerWattValue and DimValue.
+        /// </summary>
+        public static DimValue operator * (PowerWattValue left, DimValue right)
+        {
+            // The product of two dimensional values generally has a different dimension, so a
+            // DimValue is returned instead of a PowerWattValue.
+            return (DimValue)left * right;
+        }
+
+        /// <summary>
+        /// Scalar division of PowerWattValue by double. 
+        /// </summary>
+        public static PowerWattValue operator / (PowerWattValue left, double right)
+        {
+            // The quotient is built in this value's own unit and then passed through the explicit
+            // cast. Division by zero follows double rules, giving an infinity or NaN rather than
+            // an exception.
+            return (PowerWattValue)new DimValue(left.Value / right, (DimUnitId) left.Unit);
+        }
+
+        /// <summary>
+        /// Scalar division of double by PowerWattValue.
+        /// </summary>
+        public static DimValue operator / (double left, PowerWattValue right)
+        {
+            // The number is wrapped as dimensionless so that DimValue division yields the inverse
+            // dimension. The result is therefore not a power and stays a DimValue.
+            return new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
+        }
+
+        /// <summary>
+        /// Division of a PowerWattValue object by a DimValue object.
+        /// </summary>
+        public static DimValue operator / (PowerWattValue left, DimValue right)
+        {
+            // Dividing by another dimensional value can produce any dimension, so the result is
+            // left as a DimValue.
+            return (DimValue)left / right;
+        }
+        
+        /// <summary>
+        /// Converts the String representation of a value in WattUnit to its PowerWattValue equivalent. A return value indicates whether the conversion succeeded or failed.
+        /// </summary>
+        public static bool TryParse(string s, out PowerWattValue dv)
+        {
+            DimValue val;
+
+            // Watt is passed as the unit for DimValue parsing. A successful result is then cast,
+            // which rejects non-power values by throwing rather than by returning false.
+            bool retVal = DimValue.TryParse(s, PowerWattUnit.Instance.Id, out val);
+            
+            if(retVal)
+            {
+                dv = (PowerWattValue) val;
+            }
+            else
+            {
+                // On failure the out value is zero watts, so callers must check the return value
+                // instead of testing dv.
+                dv = default(PowerWattValue);
+            }
+            
+            return retVal;
+        }
+
+        /// <summary>
+        /// Converts the String representation of a value in WattUnit to its PowerWattValue equivalent using the specified provider and preferences. A return value indicates whether the conversion succeeded or failed.
+        /// </summary>
+        public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out PowerWattValue dv)
+        {
+            DimValue val;
+
+            // This overload is the same as the one above, with culture and unit preferences passed
+            // through to DimValue parsing.
+            bool retVal = DimValue.TryParse(s, provider, preferences, PowerWattUnit.Instance.Id, out val);
+            
+            if(retVal)
+            {
+                dv = (PowerWattValue) val;
+            }
+            else
+            {
+                // On failure the out value is zero watts here too.
+                dv = default(PowerWattValue);
+            }
+            
+            return retVal;
+        }
+        
+        /// <summary>
+        /// Converts the string representation of a value with WattUnit to its PowerWattValue equivalent and returns it.
+        /// </summary>
+        public static PowerWattValue Parse(string s)
+        {
+            // Unlike TryParse, a parse failure or a non-power result throws from here.
+            return (PowerWattValue)DimValue.Parse(s, PowerWattUnit.Instance.Id);
+        }
+        
+        /// <summary>
+        /// Converts the string representation of a value with WattUnit to its PowerWattValue equivalent using the specified provider and preferences.
+        /// </summary>
+        public static PowerWattValue Parse(string s, IFormatProvider provider, IDimPreferences preferences = null)
+        {
+            // The null default for preferences is passed straight through to DimValue.Parse.
+            return (PowerWattValue) DimValue.Parse(s, PowerWattUnit.Instance.Id, provider, preferences);
+        }
+        
+        /// <summary>
+        /// Instantiate a type PowerWattValue with the specified value.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        public PowerWattValue(double value)
+        {
+            // The value is stored as watts. Unit is not a field, so a PowerWattValue can never
+            // carry another unit.
+            Value = value;
+        }
+        
+        /// <summary>
+        /// Instantiate a type PowerWattValue from a string representation of a value and a unit.
+        /// </summary>
+        /// <param name="s">The string representation of a value in the specified unit.</param>
+        /// <param name="provider">The provider to use for the conversion.</param>
+        /// <param name="preferences">The unit preferences.</param>
+        public PowerWattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
+        {
+            // Parsing is constrained by dimension, not by unit, so any power unit in the text is
+            // accepted.
+            DimValue parsedDimValue = DimValue.Parse(s, Dimension.Power, provider, preferences);
+            // The parsed amount is normalized to watts, so "1500 mW"-style input ends up as 1.5.
+            Value = parsedDimValue.ConvertTo((DimUnitId)PowerUnit.Watt).Value;
+        }
+
+        /// <summary>
+        /// The value.
+        /// </summary>
+        public double Value { get; set; }
+
+        /// <summary>
+        /// The unit. Type of  WattUnit
+        /// </summary>
+        public PowerUnit Unit
+        {
+            get
+            {
+                // The unit is a constant. Assigning Value changes only the number, never the unit.
+                return PowerUnit.Watt;
+            }
+        }
+        
+        /// <summary>
+        /// Returns the <see cref="DimUnitId"/> of the measurement unit.
+        /// </summary>
+        /// <remarks>
+        /// Implements the <see cref="IDimValue"/> interface.
+        /// </remarks>
+        DimUnitId IDimValue.DimUnitId => (DimUnitId)this.Unit; 
+        
+        /// <summary>
+        /// Gets the <see cref="IDimUnit"/> of the measurement unit.
+        /// </summary>
+        /// <remarks>
+        /// Implements the <see cref="IDimValue"/> interface.
+        /// </remarks>
+        IDimUnit IDimValue.DimUnit => DimUnitRepository.Units[(DimUnitId)this.Unit];
+        
+        /// <summary>
+        /// Calculates the absolute value of the given  PowerWattValue.
+        /// </summary>
+        public PowerWattValue Abs()
+        {
+            // Math.Abs keeps NaN as NaN. Negative zero becomes positive zero.
+            return new PowerWattValue(Math.Abs(this.Value));
+        }
+        
+        /// <summary>
+        /// Returns the <see cref="PowerValue"/> converted to the standard unit it is defined in.
+        /// </summary>
+        public PowerValue ToStandardUnit()
+        {
+            // When the watt unit is already the standard unit, the value is returned without
+            // conversion, which avoids a rounding pass.
+            if (((IDimValue)this).DimUnit.IsStandard)
+            {
+                return (PowerValue) this;
+            }
+
+            // Otherwise the value is converted to watts and returned as a general PowerValue.
+            return (PowerValue) DimUnitConverter.Convert(this, (DimUnitId)PowerUnit.Watt);
+        }
+        
+        /// <summary>
+        /// Converts the <see cref="PowerValue"/> to the given <see cref="PowerUnit"/>.
+        /// </summary>
+        public PowerValue ConvertTo(PowerUnit unit)
+        {
+            // The return type is the general PowerValue, because the target unit may be any power
+            // unit.
+            return (PowerValue) DimUnitConverter.Convert(this, (DimUnitId)unit);
+        }
+
+        /// <summary>
+        /// Returns <c>true</c> if the registered type can be converted to the given <see cref="DimUnitId"/>.
+        /// </summary>
+        public bool CanConvertTo(DimUnitId dimUnitId)
+        {
+            // This only asks the converter whether the units are compatible. Nothing is converted.
+            return DimUnitConverter.CanConvert((DimUnitId)this.Unit, dimUnitId);
+        }
+       
+        /// <summary>
+        /// Converts the registered type to the given <see cref="DimUnitId"/> and returns a <see cref="IDimValue"/> instance.
+        /// </summary>
+        /// <remarks>
+        /// Implements the <see cref="IDimValue"/> interface.
+        /// </remarks>
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
+        {
+            // The target unit may be of any kind that the converter supports, not only a power
+            // unit.
+            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+        }
+
+        /// <summary>
+        /// Automatically selects the units for the value based on the provided preferred unit system and returns the result.
+        /// </summary>
+        /// <remarks>
+        /// Implements the <see cref="IDimValue"/> interface.
+        /// </remarks>
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
+        {
+            // The preferred system is ignored. This type stays in watts, so it returns itself
+            // unchanged.
+            return this;
+        }
+        
+        /// <summary>
+        /// Compares the <see cref="DimValue"/> with the given <see cref="DimValue"/> and returns: <c>1</c> if the instance is greater,
+        /// <c>-1</c> if the instance is smaller, <c>0</c> if the instances are equal. Returns <c>0</c> if the given
+        /// object is not a <see cref="IDimValue"/>.
+        /// </summary>
+        /// <remarks>
+        /// Implements the <see cref="IComparable"/> interface.
+        /// </remarks>
+        public int CompareTo(object other)
+        {
+            // Null and non-dimensional objects compare as equal (0) instead of throwing. A sort
+            // over mixed objects will therefore not fail, but it will leave them unordered.
+            if(!(other is IDimValue))
+            {
+                return 0;
+            }
+            
+            // The other value is wrapped in a DimValue so that comparison goes through the same
+            // DimValue operators as == and <.
+            var otherValue = new DimValue((IDimValue)other);
+
+            if((DimValue)this < otherValue)
+            {
+                return -1;
+            }
+            if((DimValue)this > otherValue)
+            {
+                return 1;
+            }
+            // This is reached when neither < nor > holds, which includes the equal case and any
+            // case where both operators return false.
+            return 0;
+        }
+
+        /// <summary>
+        /// Determines whether the specified object is equal to this <see cref="DimValue"/>.
+        /// </summary>
+        public override bool Equals(object obj) => ((DimValue)this).Equals(obj);
+
+        /// <summary>
+        /// Returns a hash code for this instance.
+        /// </summary>
+        public override int GetHashCode() => ((DimValue)this).GetHashCode();
+
+        /// <summary>
+        /// Converts the numeric value of this instance to its equivalent string representation (see example below) by using the default unit, current culture, and current preferences.
+        /// </summary>
+        /// <returns>
+        /// A <see cref="String"/> that contains the unit suffix corresponding to the current culture's positive symbol, followed by this value as a smallest number of decimals possible, but not exceeding the NumberDecimalDigits for the current culture and current preferences precision (example: +34,5601 kuT).
+        /// </returns>
+        public override string ToString() => ((DimValue)this).ToString(includeSuffix: true);
+
+        /// <summary>
+        /// Converts the numeric value of this instance to its equivalent string representation (see example below) by using the specified culture, default unit and current preferences.
+        /// </summary>
+        /// <param name="provider">An object that supplies culture-specific formatting information.</param>
+        /// <param name="preferences">Unit preferences.</param>
+        /// <returns>
+        /// A string that contains the unit suffix corresponding to a positive symbol defined by provider , followed by this value as a smallest number of decimals possible, but not exceeding the NumberDecimalDigits for provider and current preferences precision (example: $+34.5601 WattUnit).
+        /// </returns>
+        /// <exception cref="System.ArgumentNullException"> provider is null.</exception>
+        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, includeSuffix: true);
+
+        /// <summary>
+        /// Converts the numeric value of this instance to its equivalent string representation. The format of the string is determined by the given format. This method uses the default unit, preferences, and current culture.
+        /// </summary>
+        /// <param name="format">A numeric format string.</param>
+        /// <exception cref="System.FormatException">The  format is not a valid format string.</exception>
+        /// <returns>The string representation of the value of this instance as specified by format and including unit suffix.</returns>
+        public string ToString(string format) => ((DimValue)this).ToString(format, includeSuffix: true);
+
+        /// <summary>
+        /// Converts the numeric value of this instance to its equivalent string representation in the given format and culture specific format information. This method uses the default unit and current preferences.
+        /// </summary>
+        /// <param name="format">A numeric format string.</param>
+        /// <param name="provider">An object that supplies culture-specific formatting information.</param>
+        /// <exception cref="System.FormatException">The  format is not a valid format string.</exception>
+        /// <returns>The string representation of the value of this instance as specified by format and culture-specific format information supplied by provider and including unit suffix.</returns>
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, includeSuffix: true);
+
+        /// <summary>
+        /// Converts the numeric value of this instance to its equivalent string representation in the given format, culture specific format information and preferences.
+        /// </summary>
+        /// <param name="format">A numeric format string.</param>
+        /// <param name="provider">An object that supplies culture-specific formatting information.</param>
+        /// <param name="preferences">Unit preferences.</param>
+        /// <exception cref="System.FormatException">The  format is not a valid format string.</exception>
+        /// <returns>The string representation of the value of this instance as specified by format and culture-specific format information supplied by provider and including locale specific unit suffix.</returns>
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, includeSuffix: true);
+
+        /// <summary>
+        /// The DimValue invariant form is used by SerValue for data contracts. Changing its format
+        /// breaks round-trips of stored data.
+        /// </summary>
+        public string ToInvariantAsIsString() => ((DimValue)this).ToInvariantAsIsString();
+        
+        #region IConvertible
+
+        /// <summary>
+        /// Returns the code for TypeCode.Object
+        /// </summary>
+        TypeCode IConvertible.GetTypeCode()  { return TypeCode.Object; }
+
+        /// <summary>
+        /// Only the string, double and ToType conversions are supported. Every other primitive
+        /// conversion throws NotSupportedException.
+        /// </summary>
+        bool IConvertible.ToBoolean(IFormatProvider provider)    { throw new NotSupportedException(); }
+        byte IConvertible.ToByte(IFormatProvider provider)       { throw new NotSupportedException(); }
+        char IConvertible.ToChar(IFormatProvider provider)       { throw new NotSupportedException(); }
+        DateTime IConvertible.ToDateTime(IFormatProvider provider)     { throw new NotSupportedException(); }
+        decimal IConvertible.ToDecimal(IFormatProvider provider)     { throw new NotSupportedException(); }
+        short IConvertible.ToInt16(IFormatProvider provider)      { throw new NotSupportedException(); }
+        int IConvertible.ToInt32(IFormatProvider provider)      { throw new NotSupportedException(); }
+        long IConvertible.ToInt64(IFormatProvider provider)      { throw new NotSupportedException(); }
+        sbyte IConvertible.ToSByte(IFormatProvider provider)      { throw new NotSupportedException(); }
+        float IConvertible.ToSingle(IFormatProvider provider)      { throw new NotSupportedException(); }
+        /// <summary>
+        /// Preferences default to null, so only the provider affects the text.
+        /// </summary>
+        string IConvertible.ToString(IFormatProvider provider) { return this.ToString(provider); }
+        ushort IConvertible.ToUInt16(IFormatProvider provider)      { throw new NotSupportedException(); }
+        uint IConvertible.ToUInt32(IFormatProvider provider)      { throw new NotSupportedException(); }
+        ulong IConvertible.ToUInt64(IFormatProvider provider)      { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// The raw number is returned in watts, with no unit.
+        /// </summary>
+        double IConvertible.ToDouble(IFormatProvider provider) { return this.Value; }
+
+        /// <summary>
+        /// Converts the  value of a  PowerWattValue instance to a  value of another base: PowerValue.
+        /// </summary>
+        /// <param name="conversionType">The type to convert the value to.</param>
+        /// <param name="provider">An object that supplies culture-specific formatting information.</param>
+        /// <exception cref="System.NotSupportedException">The conversion type is not supported.</exception>
+        /// <returns>The value of the current PowerWattValue instance converted to the value of conversionType.</returns>
+        object IConvertible.ToType(Type conversionType, IFormatProvider provider)
+        {
+            // The direct target types are checked first, so they never reach the repository lookup
+            // below.
+            if (conversionType == typeof(PowerValue))
+            {
+                return (PowerValue)this;
+            }
+            
+            if (conversionType == typeof(double))
+            {
+                return ((IConvertible)this).ToDouble(provider);
+            }
+            
+            if (conversionType == typeof(DimValue))
+            {
+                return (DimValue)this;
+            }
+            
+            if (conversionType == typeof(IDimValue))
+            {
+                // An IDimValue request is answered with a DimValue instance, not with this struct.
+                return (DimValue)this;
+            }
+            
+            IDimUnit targetUnit;
+            
+            // Other types are resolved through the unit repository. Unregistered types fall
+            // through to the final throw.
+            if (DimUnitRepository.UnitsByType.TryGetValue(conversionType, out targetUnit))
+            {
+                // A registered type of another dimension is rejected by falling through to the
+                // NotSupportedException.
+                if (targetUnit.Dimension == Dimension.Power)
+                {
+                    var newValue = DimUnitConverter.Convert(this, targetUnit.Id).Value;
+                    // The target type must have a public constructor that takes a single double,
+                    // because Activator passes the converted number as the only argument.
+                    return Activator.CreateInstance(conversionType, newValue);
+                }
+            }
+            
+            // Every unhandled conversion ends here, including a null conversionType lookup that
+            // fails.
+            throw new NotSupportedException();
+        }
+        
+        #endregion IConvertible
+
+        #region Serialization
+
+        /// <summary>
+        ///  Serialization only property.
+        /// </summary>
+        [DataMember(Name = "Value")]
+        private string SerValue
+        {
+            // The value is written as an invariant-culture string with its unit, so the stored
+            // form does not depend on the machine's culture.
+            get => this.ToInvariantAsIsString();
+            set
+            {
+                // The invariant culture with no preferences is used for reading, mirroring the
+                // getter so that written data reads back the same on any machine.
+                DimValue parsedDimValue = DimValue.Parse(value, Dimension.Power, CultureInfo.InvariantCulture, preferences: null);
+                // A stored value in any power unit is rescaled to watts on read.
+                this.Value = parsedDimValue.ConvertTo((DimUnitId)PowerUnit.Watt).Value;
+            }
+        }
+        #endregion Serialization
+
+        /// <summary>
+        /// Zero value.
+        /// </summary>
+        public static readonly PowerWattValue Zero = new PowerWattValue(0);
+    }
+}

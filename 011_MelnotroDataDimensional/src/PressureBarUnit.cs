@@ -1,0 +1,104 @@
+using Melnotro.Data.Dimensional;
+using System;
+using System.Globalization;
+
+
+namespace Melnotro.Data.Dimensional
+{
+    /// <summary>
+    /// Represent the Bar unit of the Pressure dimension.
+    /// </summary>
+    internal class PressureBarUnit : DimUnit
+    {
+        /// <summary>
+        /// The constructor is private so that the static Instance below stays the only object of
+        /// this unit, and other code can compare units by reference.
+        /// </summary>
+        private PressureBarUnit()
+        {
+        }
+
+		/// <inheritdoc cref="DimUnit.Name"/>
+		public override string Name => "Bar";
+
+        /// <inheritdoc cref="DimUnit.Id"/>
+        public override DimUnitId Id => new DimUnitId
+        {
+            Dimension = Dimension.Pressure,
+            UnitId = 205
+        };
+
+		/// <inheritdoc cref="DimUnit.ValueType"/>
+		public override Type ValueType
+		{
+			get { return typeof(PressureBarValue); }
+		}
+
+		/// <inheritdoc cref="DimUnit.System"/>
+		public override Melnotro.Data.Dimensional.UnitSystem System
+		{
+			// The bar is filed under the metric system, not SI, even though it converts to the
+			// pascal by an exact power of ten.
+			get { return UnitSystem.Metric; }
+		}
+
+		/// <inheritdoc cref="DimUnit.Dimension"/>
+		public override Melnotro.Data.Dimensional.Dimension Dimension
+		{
+			get { return Melnotro.Data.Dimensional.Dimension.Pressure; }
+		}
+
+		/// <inheritdoc cref="DimUnit.IsStandard"/>
+		public override bool IsStandard
+		{
+			get { return false; }
+		}
+
+		/// <inheritdoc cref="DimUnit.Designator"/>
+		public override string Designator => "bar";
+		/// <inheritdoc cref="DimUnit.DesPatterns"/>
+		public override string[] DesPatterns => new[] { "||bar" };
+
+		/// <inheritdoc cref="DimUnit.BaseUnit"/>
+		public override IDimUnit BaseUnit
+		{
+			// Conversions go through the pascal. With a Scale of 100000, 2.5 bar times 100000
+			// gives 250000 Pa.
+			get { return PressurePascalUnit.Instance; }
+		}
+
+        /// <inheritdoc cref="DimUnit.Scale"/>
+        public override decimal Scale => 100000m;
+
+        /// <inheritdoc cref="DimUnit.Offset"/>
+        public override decimal Offset => 0.0m;
+        /// <inheritdoc cref="DimUnit.DefaultOrdering"/>
+        public override Int32 DefaultOrdering => 305;
+
+		/// <inheritdoc cref="DimUnit.GetDisplayDesignator"/>
+		public override string GetDisplayDesignator(CultureInfo cultureInfo = null)
+		{
+			// The invariant culture always gets the fixed designator "bar", so the text stays the
+			// same on every machine and the resource lookup is never reached.
+			if (cultureInfo == CultureInfo.InvariantCulture)
+			{
+				return Designator;
+			}
+			if (cultureInfo == null)
+			{
+				// With no culture given, the lookup uses the library's preferred culture, not the
+				// thread culture.
+				return ResourceManager.GetString("DimensionalUnits_Dimensions_Pressure_Units_Bar_DisplayDesignator", DimPreferences.ActualCurrentCulture);
+			}
+			else
+			{
+				return ResourceManager.GetString("DimensionalUnits_Dimensions_Pressure_Units_Bar_DisplayDesignator", cultureInfo);
+			}
+		}
+
+        /// <summary>
+        /// The contained singleton instance of this unit.
+        /// </summary>
+        public static readonly PressureBarUnit Instance = new PressureBarUnit();
+    }
+}

@@ -1,0 +1,99 @@
+using System.Globalization;
+using System;
+using System.Linq;
+using System.Text;
+namespace Melnotro.Data.Dimensional
+{
+    /// <summary>
+    /// Represents a PropagationDelay unit encapsulated in a platform agnostic fashion for use in Desktop and Web.
+    /// </summary>
+    internal class PropagationDelayNanosecondPerMetreUnit : DimUnit
+    {
+        #region Dim Unit Structure Information
+        /// <summary>
+        /// Gets the immutable singleton instance of this PropagationDelayNanosecondPerMetreUnit Unit
+        /// </summary>
+        public static readonly PropagationDelayNanosecondPerMetreUnit Instance = new PropagationDelayNanosecondPerMetreUnit();
+
+        /// <summary>
+        /// The constructor is private so that Instance stays the only object of this type. Code
+        /// that compares units by reference depends on there being one instance.
+        /// </summary>
+        private PropagationDelayNanosecondPerMetreUnit() : base()
+        { }
+        #endregion
+        #region Standard Dim Unit information
+        /// <summary>
+        /// Gets the name of the unit, which is the display designator in english (invariant culture).
+        /// </summary>
+        public override string Name { get { return @"NanosecondPerMetre"; } }
+        /// <summary>
+        /// Gets a value that uniquely identifies the dimension and unit that this unit represents.
+        /// </summary>
+        public override DimUnitId Id => new DimUnitId() { Dimension = Dimension.PropagationDelay, UnitId = -9 };
+
+        /// <summary>
+        /// Gets the type that this unit is associated with and represents values for.
+        /// </summary>
+        public override Type ValueType => typeof(PropagationDelayNanosecondPerMetreValue);
+        /// <summary>
+        /// Gets the unit system that this unit belongs to.
+        /// </summary>
+        public override UnitSystem System => UnitSystem.SI;
+        /// <summary>
+        /// Gets the dimension that this unit belongs to. The return value can be null until the units are configured using DimensionalUnitsConfiguration.Configure.
+        /// </summary>
+        public override Dimension Dimension => Dimension.PropagationDelay;
+        /// <summary>
+        /// Gets a flag indicating whether this unit is the standard unit for the dimension. This is exactly one unit per dimension.
+        /// </summary>
+        public override bool IsStandard => false;
+        #endregion
+        #region Scale Information
+        /// <summary>
+        /// The different designators that can map to this unit when converting from string to value. One of these designators is designated the unit's actual designator.
+        /// </summary>
+        public override string[] DesPatterns => new string[] { "||ns/m" };
+        /// <summary>
+        /// Gets the designator to display for this unit.
+        /// </summary>
+        public override string Designator => @"ns/m";
+        /// <summary>
+        /// Gets a culture-specific symbol that can be used when displaying this unit.
+        /// </summary>
+        /// <param name="cultureInfo"></param>
+        /// <returns></returns>
+        public override string GetDisplayDesignator(CultureInfo cultureInfo = null)
+        {
+          // CultureInfo does not overload ==, so this is a reference check. Only the shared
+          // CultureInfo.InvariantCulture object returns the fixed "ns/m". A separately built
+          // invariant culture goes to the resource lookup.
+          if (cultureInfo == CultureInfo.InvariantCulture) { return Designator; }
+          // A null culture means the caller wants the library-wide preference, so
+          // DimPreferences.ActualCurrentCulture is used rather than the thread's current culture.
+          if (cultureInfo == null) { return ResourceManager.GetString("DimensionalUnits_Dimensions_PropagationDelay_Units_NanosecondPerMetre_DisplayDesignator", DimPreferences.ActualCurrentCulture); }
+          // Any other culture looks up the localized symbol under the same key. The Scale of
+          // 0.000000001 means 5 ns/m is 0.000000005 s/m, which decimal holds exactly.
+          return ResourceManager.GetString("DimensionalUnits_Dimensions_PropagationDelay_Units_NanosecondPerMetre_DisplayDesignator", cultureInfo);
+        }
+        /// <summary>
+        /// Gets the unit whose Scale and Offset values are relative to for this unit. 
+        /// </summary>
+        public override IDimUnit BaseUnit => PropagationDelaySecondPerMetreUnit.Instance;
+        /// <summary>
+        ///  Two units are related by the formula: Value(?units) = Magnitude(?units) * ( (BaseUnit.Value(?) * Scale) + Offset). This value is the Scale, if Offset is 0.
+        /// </summary>
+        public override decimal Scale => 0.000000001m;
+        /// <summary>
+        ///  Two units are related by the formula: Value(?units) = Magnitude(?units) * ( (BaseUnit.Value(?) * Scale) + Offset). This value is the Offset, if Scale is 1.
+        /// </summary>
+        public override decimal Offset => 0.0m;
+        /// <summary>
+        /// A measure of the order in which it makes sense to order units for display and other purposes.
+        /// </summary>
+        public override int DefaultOrdering => 0;
+        #endregion
+        #region Suggestion and Recommendation Information
+        #endregion
+    }
+}

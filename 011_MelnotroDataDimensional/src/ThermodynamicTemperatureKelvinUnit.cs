@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+
+namespace Melnotro.Data.Dimensional
+{
+    /// <summary>
+    /// Standard unit of thermodynamic temperature. It has no base unit, and the other units of this
+    /// dimension would scale against it.
+    /// </summary>
+    internal class ThermodynamicTemperatureKelvinUnit : DimUnit
+    {
+        public static readonly ThermodynamicTemperatureKelvinUnit Instance = new();
+        /// <summary>
+        /// Static initializers run in textual order, so Instance must be declared first. If the two
+        /// were swapped, this list would hold null.
+        /// </summary>
+        private static List<IDimUnit> numeratorUnits = [Instance];
+
+        private ThermodynamicTemperatureKelvinUnit()
+        {
+        }
+
+        public override string Name => "Kelvin";
+
+        public override DimUnitId Id => new()
+        {
+            Dimension = Dimension.ThermodynamicTemperature,
+            UnitId = 0
+        };
+
+        public override Type ValueType => typeof(ThermodynamicTemperatureKelvinValue);
+
+        public override UnitSystem System => UnitSystem.SI;
+
+        public override Dimension Dimension => Dimension.ThermodynamicTemperature;
+
+        public override bool IsStandard => true;
+
+        public override string Designator => "K";
+
+        public override string[] DesPatterns => ["||K", ];
+
+        /// <summary>
+        /// A null BaseUnit marks this as the base unit itself, with Scale 1 and Offset 0.
+        /// </summary>
+        public override IDimUnit? BaseUnit => null;
+
+        /// <summary>
+        /// The unit is composed only of itself, so its one numerator is itself.
+        /// </summary>
+        public override IReadOnlyList<IDimUnit> NumeratorUnits => numeratorUnits;
+        
+        public override decimal Scale => 1.0M;
+        
+        public override decimal Offset => 0.0M;
+
+        public override int DefaultOrdering => 0;
+
+        public override string GetDisplayDesignator(CultureInfo? cultureInfo = null)
+        {
+            // The invariant culture gets the plain ASCII designator, with no resource lookup.
+            if (cultureInfo == CultureInfo.InvariantCulture)
+                return Designator;
+
+            // A null culture falls back to DimPreferences.ActualCurrentCulture. The ! only
+            // silences the compiler and does not guarantee a string.
+            return cultureInfo == null
+                ? ResourceManager.GetString("DimensionalUnits_Dimensions_ThermodynamicTemperature_Units_Kelvin_DisplayDesignator", DimPreferences.ActualCurrentCulture)!
+                : ResourceManager.GetString("DimensionalUnits_Dimensions_ThermodynamicTemperature_Units_Kelvin_DisplayDesignator", cultureInfo)!;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Melnotro.Data.XLibraries.DataContracts
+{
+    /// <summary>
+    /// Same members as TypeBaseDto, published under its own contract name.
+    /// </summary>
+    [DataContract(Namespace = "http://xlibs.example/ns/Data/XLibraries")]
+    public class TypeDto : TypeBaseDto
+    {
+    }
+}

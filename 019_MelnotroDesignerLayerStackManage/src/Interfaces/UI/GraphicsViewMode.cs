@@ -1,0 +1,6 @@
+namespace Melnotro.Designer.LayerStackManager.Interfaces.UI {
+    internal enum GraphicsViewMode {
+        TwoDimensional,
+        ThreeDimensional,
+    }
+}

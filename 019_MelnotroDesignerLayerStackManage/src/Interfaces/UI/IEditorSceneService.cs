@@ -1,0 +1,5 @@
+namespace Melnotro.Designer.LayerStackManager.Interfaces.UI {
+    internal interface IEditorSceneService {
+        IEditorScene GetScene();
+    }
+}

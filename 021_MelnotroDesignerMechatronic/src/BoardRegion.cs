@@ -1,0 +1,70 @@
+using System;
+using System.Runtime.Serialization;
+using Melnotro.Designer.Mechatronic.Contracts;
+
+namespace Melnotro.Designer.Mechatronic
+{
+    /// <summary>
+    /// A named board region with a Z range, an internal point and flex and lock flags; cloneable
+    /// through virtual CloneCore.
+    /// </summary>
+    [DataContract]
+    public class BoardRegion : ICloneable
+    {
+        public BoardRegion()
+        {
+
+        }
+
+        /// <summary>
+        /// Copy constructor for cloning; subclasses that add fields must copy them in their own
+        /// copy constructor and override CloneCore.
+        /// </summary>
+        protected BoardRegion(BoardRegion other)
+        {
+            this.Name = other.Name;
+            this.RegionLayerZBottom = other.RegionLayerZBottom;
+            this.RegionLayerZTop = other.RegionLayerZTop;
+            this.InternalPoint = other.InternalPoint;
+            this.IsFlex = other.IsFlex;
+            this.IsLocked3d = other.IsLocked3d;
+        }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public int RegionLayerZBottom { get; set; }
+
+        [DataMember]
+        public int RegionLayerZTop { get; set; }
+
+        [DataMember]
+        public BoardPoint InternalPoint { get; set; }
+
+        [DataMember]
+        public bool IsFlex { get; set;}
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the shape of region is locked in 3D. 
+        /// When it is true shape of region will lock in 3D view even it has vertex changed in 2D
+        /// </summary>
+        [DataMember]
+        public bool IsLocked3d { get; set; }
+
+        public BoardRegion Clone()
+            => (BoardRegion)this.CloneCore();
+
+        /// <summary>
+        /// The interface clone and typed clone share CloneCore, so both give the same derived type.
+        /// </summary>
+        object ICloneable.Clone()
+            => this.CloneCore();
+
+        protected virtual object CloneCore()
+        {
+            return new BoardRegion(this);
+        }
+    }
+
+}

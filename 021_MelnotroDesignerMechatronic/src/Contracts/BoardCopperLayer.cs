@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// A copper layer as exchanged with the mechanical tool; Clone gives a copy whose model list is
+    /// independent of the source.
+    /// </summary>
+    public class BoardCopperLayer : ICloneable
+    {
+
+        /// <summary>
+        /// Each incoming model is cloned, so later edits to the caller's models never reach this
+        /// layer.
+        /// </summary>
+        public BoardCopperLayer(string name, int platformID, int thickness, string regions, IEnumerable<Board3dBodyModelData> models = null)
+        {
+            Name = name;
+            PlatformLayerID = platformID;
+            Thickness = thickness;
+
+            CopperRegions = regions;
+
+            Models = new List<Board3dBodyModelData>();
+            if (models != null)
+            {
+                Models.AddRange(models.Select((x) => { return x.Clone() as Board3dBodyModelData; }));
+            }
+        }
+
+        public string Name { get; set; }
+        public int PlatformLayerID { get; set; }
+        public int Thickness { get; set; }
+
+
+        public bool IsPadAndViaBarrelsSpecialLayer { get; set; }
+
+        public List<Board3dBodyModelData> Models
+        {
+            get;
+            private set;
+        }
+
+        public string CopperRegions { get; set; }
+        public string CopperRegionsHash { get; set; }
+
+        /// <summary>
+        /// Only platform IDs 37 and 38 count as solder; 37 is also a top ID and 38 a bottom ID.
+        /// </summary>
+        public bool IsSolder()
+        {
+            return new HashSet<int>() { 37, 38 }.Contains(PlatformLayerID);
+        }
+
+        public bool IsTopLayer()
+        {
+            return new HashSet<int>() { 1, 33, 35, 37 }.Contains(PlatformLayerID);
+        }
+
+        public bool IsBottomLayer()
+        {
+            return new HashSet<int>() { 32, 34, 36, 38 }.Contains(PlatformLayerID);
+        }
+
+        /// <summary>
+        /// Any ID up to 32 counts, so this also holds for 1 and 32, which are top and bottom IDs.
+        /// </summary>
+        public bool IsTrueCopper()
+        {
+            return PlatformLayerID <= 32;
+        }
+
+        /// <summary>
+        /// True for every ID up to 32 and for 33 to 38; false for anything above 38.
+        /// </summary>
+        public bool DetectChanges()
+        {
+            return IsTopLayer() || IsBottomLayer() || IsTrueCopper();
+        }
+
+
+        public object Clone()
+        {
+            return new BoardCopperLayer(Name, PlatformLayerID, Thickness, CopperRegions, Models)
+            {
+                IsPadAndViaBarrelsSpecialLayer = IsPadAndViaBarrelsSpecialLayer
+            };
+        }
+
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    public static class BoardCopperLayerUtils
+    {
+        /// <summary>
+        /// Ids must match exactly, while names are compared ignoring case. A layer with a null Name
+        /// throws.
+        /// </summary>
+        public static bool HasLayerWithIdAndName(IEnumerable<BoardCopperLayer> layers, int id, string name)
+        {
+            return layers.Any(layer => layer.PlatformLayerID == id && layer.Name.Equals(name, System.StringComparison.OrdinalIgnoreCase));
+        }
+    }
+}

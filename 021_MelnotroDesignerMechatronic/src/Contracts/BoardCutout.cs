@@ -1,0 +1,28 @@
+using System.Runtime.Serialization;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// A board cutout described by one shape.
+    /// </summary>
+    [DataContract(Namespace= "http://www.melnotro.com/Designer.Mechatronic.Contracts")]
+    public class BoardCutout : BoardObjectUnique
+    {
+        [DataMember]
+        public GeometricShape Shape { get; set; }
+        /// <summary>
+        /// Not a DataMember, so it is not serialized.
+        /// </summary>
+        public int MultiHoleSketchId { get; set; }
+
+        public override BoardObjectType ObjectType { get { return BoardObjectType.Cutout; } }
+
+        public override BoardObject Clone()
+        {
+            // Shape is cloned without a null check, so a cutout without a shape throws here.
+            var clone = new BoardCutout { Shape = Shape.Clone() };
+            clone.AssignFrom(this);
+            return clone;
+        }
+    }
+}

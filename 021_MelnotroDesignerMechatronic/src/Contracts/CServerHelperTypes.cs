@@ -1,0 +1,53 @@
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    public enum ComponentRecognitionType
+    {
+        ByCCID,
+        ByName
+    }
+
+    /// <summary>
+    /// Strings equal the ComponentRecognitionType member names; renaming a member needs the same
+    /// change here.
+    /// </summary>
+    public static class MComponentRecognitionTypeValues
+    {
+        public const string ByName = "ByName";
+        public const string ByCCID = "ByCCID";
+    }
+
+    public enum ComponentModelNamingType
+    {
+        FootprintFirst,
+        ComponentIdFirst,
+        FootprintFirstCustomPropertyThen,
+        CustomPropertyFirstFootprintThen
+    }
+
+    /// <summary>
+    /// Strings equal the ComponentModelNamingType member names, so text and enum convert by name.
+    /// </summary>
+    public static class EComponentModelNamingTypeValues
+    {
+        public const string FootprintFirst = "FootprintFirst";
+        public const string ComponentIdFirst = "ComponentIdFirst";
+        public const string FootprintFirstCustomPropertyThen = "FootprintFirstCustomPropertyThen";
+        public const string CustomPropertyFirstFootprintThen = "CustomPropertyFirstFootprintThen";
+    }
+
+    /// <summary>
+    /// Server setting keys, all under the MCAD. prefix; MCADModelName's key text differs from its
+    /// constant name.
+    /// </summary>
+    public static class MCADServerSettingKeys
+    {
+        public const string EnableComponentsRecognition = "MCAD.EnableComponentsRecognition";
+        public const string MCompanyComponentId = "MCAD.MCompanyComponentID";
+        public const string ECompanyComponentId = "MCAD.ECompanyComponentID";
+        public const string EnableMCADModelsUsage = "MCAD.EnableMCADModelsUsage";
+        public const string MCADModelName = "MCAD.ECompParameterWithMCADModelName";
+        public const string MComponentRecognitionType = "MCAD.MComponentRecognitionType";
+        public const string EComponentModelNamingType = "MCAD.EComponentModelNamingType";
+        public const string ComponentModelNamingCustomPropertyName = "MCAD.EComponentModelNamingCustomPropertyName";
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    public class CircleShape : GeometricShape
+    {
+        public override GeometricShapeType ShapeType => GeometricShapeType.Circle;
+
+        public BoardPoint Center { get; set; }
+        public int Diameter { get; set; }
+
+        public override GeometricShape Clone()
+        {
+            return new CircleShape
+            {
+                Center = this.Center,
+                Diameter = this.Diameter,
+            };
+        }
+
+        public override void Translate(int tx, int ty)
+        {
+            BoardPoint p = Center;
+            p.X += tx;
+            p.Y += ty;
+            this.Center = p;
+        }
+
+        public override void Rotate(BoardPoint origin, double angle)
+        {
+            throw new Exception();
+        }
+
+        public override void Reverse()
+        {
+
+        }
+
+        public override BoardPoint GetStartPoint()
+        {
+            // The outline is taken to start and end at the leftmost point, half the diameter left
+            // of the center.
+            return new BoardPoint(Center.X - Diameter / 2, Center.Y, 0);
+        }
+
+        /// <summary>
+        /// A circle is closed, so its end point is the same as its start point.
+        /// </summary>
+        public override BoardPoint GetEndPoint()
+        {
+            return GetStartPoint();
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    public class ComplexShape : GeometricShape
+    {
+        public override GeometricShapeType ShapeType => GeometricShapeType.Complex;
+
+        public GeometricShape[] Shapes { get; set; }
+        public bool IsHole { get; set; }
+
+        /// <summary>
+        /// Makes a deep copy: each child shape is cloned, so later changes to the copy leave the
+        /// original unchanged.
+        /// </summary>
+        public override GeometricShape Clone()
+        {
+            return new ComplexShape
+            {
+                Shapes = Shapes.Select(x => x.Clone()).ToArray(),
+                IsHole = IsHole
+            };
+        }
+
+        public override void Translate(int tx, int ty)
+        {
+            foreach (var shape in Shapes)
+            {
+                shape.Translate(tx, ty);
+            }
+        }
+
+        public override void Rotate(BoardPoint origin, double angle)
+        {
+            foreach (var shape in Shapes)
+            {
+                shape.Rotate(origin, angle);
+            }
+        }
+
+        /// <summary>
+        /// Only the child shapes are reversed. The order of the Shapes array stays as it is.
+        /// </summary>
+        public override void Reverse()
+        {
+            foreach (var shape in Shapes)
+                shape.Reverse();
+        }
+
+        public override BoardPoint GetStartPoint()
+        {
+            // First() throws if Shapes is empty. The start point comes from the first child, and
+            // the end point from the last.
+            return this.Shapes.First().GetStartPoint();
+        }
+
+        public override BoardPoint GetEndPoint()
+        {
+            return Shapes.Last().GetEndPoint();
+        }
+    }
+}

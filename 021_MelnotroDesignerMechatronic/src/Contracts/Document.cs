@@ -1,0 +1,21 @@
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    public enum DocumentKind
+    {
+        Pcb,
+        /// <summary>
+        /// The member name Assemly is used as spelled.
+        /// </summary>
+        Assemly,
+        Part
+    }
+
+    /// <summary>
+    /// Names the two applications that exchange board data.
+    /// </summary>
+    public enum SupportedApplication
+    {
+        MelnotroDesigner,
+        SolidWorks
+    }
+}

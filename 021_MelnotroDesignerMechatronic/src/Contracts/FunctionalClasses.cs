@@ -1,0 +1,147 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    public class BoardObjectUnique : BoardObject
+    {
+        public String OriginalDesignator
+        {
+            get;
+            set;
+        }
+
+        public String UniqueID
+        {
+            get;
+            set;
+        }
+
+        public override BoardObjectType ObjectType
+        {
+            get
+            {
+                return BoardObjectType.Hole;
+            }
+        }
+
+        /// <summary>
+        /// Copies the two identity fields only when the source is also a BoardObjectUnique; other
+        /// sources get just the base fields.
+        /// </summary>
+        protected override void AssignFrom(BoardObject other)
+        {
+            base.AssignFrom(other);
+
+            var o = other as BoardObjectUnique;
+            if (o != null)
+            {
+                UniqueID = o.UniqueID;
+                OriginalDesignator = o.OriginalDesignator;
+            }
+        }
+
+        /// <summary>
+        /// Only UniqueID and OriginalDesignator are carried over; base fields assigned in
+        /// AssignFrom are not copied here.
+        /// </summary>
+        public override BoardObject Clone()
+        {
+            return new BoardObjectUnique()
+            {
+                UniqueID = this.UniqueID,
+                OriginalDesignator = this.OriginalDesignator
+            };
+        }
+    }
+
+    public class Board3dBodyModelData : ICloneable
+    {
+        //Model data
+        public string ModelFilePath { get; set; }
+        public string ModelFileHash { get; set; }
+        public string ModelDisplayName { get; set; }
+        public string ModelFileExtension { get; set; }
+        public string ModelIdOnServer { get; set; }
+
+        public string LocalTestFileName { get; set; }
+
+        public delegate void FileSaveMethod(string filePathName);
+
+        public FileSaveMethod ModelSaveMethod { get; set; }
+
+        public string ModelNetName { get; set; }
+
+        public string ModelPartName { get; set; }
+
+        /// <summary>
+        /// Both PNG and SVG files count as decals, but only SVG counts as copper.
+        /// </summary>
+        public bool IsDecalModel()
+        {
+            return ModelType() == BoardBodyModelType.PNG || ModelType() == BoardBodyModelType.SVG;
+        }
+
+        public bool IsCopperModel()
+        {
+            return ModelType() == BoardBodyModelType.SVG;
+        }
+
+        /// <summary>
+        /// Not symmetric: SVG accepts any other model, PNG accepts PNG or SVG, and X_T accepts only
+        /// X_T, so X_T.CompatibleWith(SVG) is false while the reverse is true.
+        /// </summary>
+        public bool CompatibleWith(Board3dBodyModelData otherModel)
+        {
+            switch (ModelType())
+            {
+                case BoardBodyModelType.PNG:
+                    {
+                        return otherModel.ModelType() == BoardBodyModelType.PNG || otherModel.ModelType() == BoardBodyModelType.SVG;
+                    }
+                case BoardBodyModelType.SVG:
+                    {
+                        //SVG is compatible with anything
+                        return true;
+                    }
+                default:
+                    {
+                        return otherModel.ModelType() == ModelType();
+                    }
+            }
+        }
+
+        /// <summary>
+        /// Matches by substring, case-insensitive, so ".PNG" or "png" both give PNG; anything
+        /// unmatched falls back to X_T. A null extension throws.
+        /// </summary>
+        public BoardBodyModelType ModelType()
+        {
+            if (ModelFileExtension.ToLower().Contains("png"))
+                return BoardBodyModelType.PNG;
+            if (ModelFileExtension.ToLower().Contains("svg"))
+                return BoardBodyModelType.SVG;
+            return BoardBodyModelType.X_T;
+        }
+        /// <summary>
+        /// The save delegate is shared by reference, so a clone saves through the same method.
+        /// </summary>
+        public object Clone()
+        {
+            return new Board3dBodyModelData()
+            {
+                ModelFilePath = this.ModelFilePath,
+                ModelFileHash = this.ModelFileHash,
+                ModelIdOnServer = this.ModelIdOnServer,
+                ModelDisplayName = this.ModelDisplayName,
+                LocalTestFileName = this.LocalTestFileName,
+                ModelFileExtension = this.ModelFileExtension,
+                ModelSaveMethod = this.ModelSaveMethod,
+                ModelNetName = this.ModelNetName,
+                ModelPartName = this.ModelPartName
+            };
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Kinds of geometric shape; member order fixes the underlying integer values.
+    /// </summary>
+    public enum GeometricShapeType
+    {
+        Arc,
+        BSpline,
+        Circle,
+        Complex,
+        Ellipse,
+        EllipticalArc,
+        Parabola,
+        Polyline,
+        ArcSimple,
+    }
+}

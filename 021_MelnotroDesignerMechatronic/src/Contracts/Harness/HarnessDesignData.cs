@@ -1,0 +1,22 @@
+namespace Melnotro.Designer.Mechatronic.Contracts.Harness
+{
+    /// <summary>
+    /// Connection kind of a harness connector.
+    /// </summary>
+    public enum ConnectorType
+    {
+        Terminal,
+        Splice,
+        InlineSplice,
+        NotConnected
+    }
+
+    /// <summary>
+    /// A Twist is a twisted group of wires, as opposed to a plain cable.
+    /// </summary>
+    public enum CableType
+    {
+        Cable,
+        Twist
+    }
+}

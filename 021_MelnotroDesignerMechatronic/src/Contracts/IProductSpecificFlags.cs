@@ -1,0 +1,19 @@
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Product-specific flag keys; used both as a boolean indexer and for string lookup.
+    /// </summary>
+    public enum PSF
+    {
+        PSF_VariantDetectionEnabled
+    }
+
+    public interface IProductSpecificFlags
+    {
+        /// <summary>
+        /// Boolean value of a flag; GetString returns the same flag as text.
+        /// </summary>
+        bool this[PSF index] { get; }
+        string GetString(PSF flag);
+    }
+}

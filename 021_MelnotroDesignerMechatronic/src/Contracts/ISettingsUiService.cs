@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Exposes methods to interact with the settings manager UI.
+    /// </summary>
+    public interface ISettingsUiService : IApplicationSpecific
+    {
+        /// <summary>Shows the settings ui.</summary>
+        void ShowSettingsUi();
+    }
+}

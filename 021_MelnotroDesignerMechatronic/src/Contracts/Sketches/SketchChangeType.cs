@@ -1,0 +1,12 @@
+namespace Melnotro.Designer.Mechatronic.Contracts.Sketches
+{
+    /// <summary>
+    /// Kind of change made to a sketch segment.
+    /// </summary>
+    public enum SketchChangeType
+    {
+        Modified,
+        Added,
+        Removed
+    }
+}

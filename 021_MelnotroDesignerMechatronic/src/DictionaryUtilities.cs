@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+
+namespace Melnotro.Designer.Mechatronic
+{
+    public static class DictionaryUtilities
+    {
+        /// <summary>
+        /// A null source gives an empty dictionary; duplicate Item1 keys throw from Add.
+        /// </summary>
+        public static Dictionary<T1, T2> MakeDictionaryFromTuples<T1, T2>(IEnumerable<Tuple<T1, T2>> tuples)
+        {
+            var result = new Dictionary<T1, T2>();
+            if (tuples == null)
+            {
+                return result;
+            }
+
+            foreach (var tuple in tuples)
+            {
+                result.Add(tuple.Item1, tuple.Item2);
+            }
+
+            return result;
+        }
+    }
+
+}

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+
+namespace Melnotro.Designer.Mechatronic
+{
+    public static class IoUtilities
+    {
+        /// <summary>
+        /// Recursive delete. Any failure stops the walk silently, so part of the tree may remain.
+        /// </summary>
+        public static void DeleteFolderAndItsContents(string folderPath)
+        {
+            try
+            {
+                var directory = new DirectoryInfo(folderPath);
+                foreach (var file in directory.GetFiles())
+                {
+                    file.Delete();
+                }
+                foreach (var dir in directory.GetDirectories())
+                {
+                    // The child must be emptied before dir.Delete, which fails on a non-empty
+                    // folder.
+                    DeleteFolderAndItsContents(dir.FullName);
+                    dir.Delete();
+                }
+                Directory.Delete(folderPath);
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Designer.Mechatronic.Contracts;
+
+namespace Melnotro.Designer.Mechatronic
+{
+    /// <summary>
+    /// Helpers for flattening shapes into outline points and for merging consecutive polylines into
+    /// one outline.
+    /// </summary>
+    public class ShapeUtils
+    {
+        /// <summary>
+        /// Polylines contribute every point; an arc or circle contributes one point, the lower-left
+        /// corner of its bounding square. Any other shape type throws.
+        /// </summary>
+        public static BoardPoint[] GetShapeOutlinePoints(GeometricShape[] shapes)
+        {
+            var points = new List<BoardPoint>();
+            foreach (var shape in shapes)
+            {
+                switch (shape.ShapeType)
+                {
+                    case GeometricShapeType.Polyline:
+                        var polyline = (PolylineShape)shape;
+                        points.AddRange(polyline.Points);
+                        break;
+                    
+                    case GeometricShapeType.Arc:
+                        var arc = (ArcShape)shape;
+                        var arcCandidate = arc.Center;
+                        var amount = arc.Radius;
+                        points.Add(new BoardPoint(arcCandidate.X - amount, arcCandidate.Y - amount, 0));
+                        break;
+
+                    case GeometricShapeType.Circle:
+                        var circle = (CircleShape)shape;
+                        var circleCandidate = circle.Center;
+                        // Example: diameter 10 at center (5, 5) gives radius 5 and the corner
+                        // point (0, 0).
+                        var radius = circle.Diameter / 2;
+                        points.Add(new BoardPoint(circleCandidate.X - radius, circleCandidate.Y - radius, 0));
+                        break;
+
+                    default:
+                        throw new Exception();
+                }
+            }
+
+            return points.ToArray();
+        }
+
+        /// <summary>
+        /// An empty side returns the other input itself, not a copy. If l ends where r starts, that
+        /// shared point appears once in the result.
+        /// </summary>
+        private static PolylineShape JoinShapes(PolylineShape l, PolylineShape r)
+        {
+            if (l.Points.Count() == 0)
+            {
+                return r;
+            }
+            if (r.Points.Count() == 0)
+            {
+                return l;
+            }
+            var points = new List<BoardPoint>(l.Points);
+            if (l.Points.Last() == r.Points.First())
+            {
+                points.RemoveAt(points.Count - 1);
+            }
+            points.AddRange(r.Points);
+            return new PolylineShape {Points=points.ToArray()};
+        }
+
+        /// <summary>
+        /// Consecutive polylines are merged in order; any other shape breaks the run and is kept as
+        /// is. A single result is returned bare, otherwise it is wrapped in a ComplexShape.
+        /// </summary>
+        public static GeometricShape JoinShapes(List<GeometricShape> srcShapes)
+        {
+            var shapes = new List<GeometricShape>();
+            foreach(var shape in srcShapes)
+            {
+                if (shapes.Count == 0)
+                {
+                    shapes.Add(shape);
+                }
+                else
+                {
+                    var lastShape = shapes.Last();
+                    if (shape is PolylineShape && lastShape is PolylineShape)
+                    {
+                        shapes[shapes.Count - 1] = JoinShapes(lastShape as PolylineShape, shape as PolylineShape);
+                    }
+                    else
+                    {
+                        shapes.Add(shape);
+                    }
+                }
+            }
+
+            // If the last polyline ends where the first begins, the two are merged so the closed
+            // outline starts at the last polyline's points.
+            if (shapes.Count > 1 && shapes.First() is PolylineShape && shapes.Last() is PolylineShape)
+            {
+                var a = shapes.First() as PolylineShape;
+                var b = shapes.Last() as PolylineShape;
+                if (a.Points.First() == b.Points.Last())
+                {
+                    shapes[0] = JoinShapes(b, a);
+                    shapes.RemoveAt(shapes.Count - 1);
+                }
+            }
+            // An empty input list reaches the ComplexShape below with no children.
+            if (shapes.Count == 1)
+            {
+                return shapes[0];
+            }
+
+            return new ComplexShape {Shapes=shapes.ToArray()};
+        }
+
+        public static ComplexShape MakeComplexShape(GeometricShape shape) // creates a new shape or uses the existing one if it is already a complex shape.
+        {
+            if (shape == null)
+            {
+                return null;
+            }
+            if (shape is ComplexShape)
+            {
+                return shape as ComplexShape;
+            }
+            var result = new ComplexShape();
+            result.Shapes = new GeometricShape[] { shape };
+            return result;
+        }
+
+        public static GeometricShape Simplify(GeometricShape shape) // if shape is a complex shape with one child only, this child is returned instead.
+        {
+            // The ComplexShape itself is returned when it holds zero or several children.
+            if (shape is ComplexShape && (shape as ComplexShape).Shapes.Length == 1)
+            {
+                return (shape as ComplexShape).Shapes.First();
+            }
+            return shape;
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Json;
+using System.Text;
+
+namespace Melnotro.Designer.Mechatronic
+{
+    public static class StringUtilities
+    {
+        /// <summary>
+        /// Removes the prefix once, only if present. Matching uses culture-sensitive StartsWith.
+        /// </summary>
+        public static string CutStart(this string target, string cutString)
+        {
+            var result = target;
+            if (result.StartsWith(cutString))
+                result = result.Substring(cutString.Length);
+            return result;
+        }
+
+        public static string CutEnd(this string target, string cutString)
+        {
+            var result = target;
+            if (result.EndsWith(cutString))
+                result = result.Substring(0, result.Length - cutString.Length);
+            return result;
+        }
+
+        public static string UnicodeChar(string str, char chr)
+        {
+            var unicode = "\\u" + Encoding.Unicode.GetBytes(chr.ToString()).First().ToString("X4");
+            return str.Replace(chr.ToString(), unicode);
+        }
+
+        /// <summary>
+        /// Backslash must be escaped before the quote. Otherwise the backslash inside the quote's
+        /// own escape would be escaped again.
+        /// </summary>
+        public static string UnicodeJson(string value)
+        {
+            if (!string.IsNullOrEmpty(value))
+            {
+                value = UnicodeChar(value, '\\');
+                value = UnicodeChar(value, '\"');
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// Returns false without calling the serializer unless the trimmed text looks like a JSON
+        /// object or array. Any deserialization failure is swallowed and also returns false. A null
+        /// message throws.
+        /// </summary>
+        public static bool TryDeserialize<T>(string message, out T outMessage) where T : class
+        {
+            outMessage = default (T);
+            message = message.Trim();
+            if ((message.StartsWith("{") && message.EndsWith("}")) || (message.StartsWith("[") && message.EndsWith("]")))
+            {
+                try
+                {
+                    var serializer = new DataContractJsonSerializer(typeof(T));
+                    using (var stream = new MemoryStream())
+                    {
+                        // The writer uses its default UTF-8 encoding, which the JSON serializer
+                        // can read. Flush before rewinding, or the stream is still empty.
+                        var writer = new StreamWriter(stream);
+                        writer.Write(message);
+                        writer.Flush();
+                        stream.Position = 0;
+                        outMessage = serializer.ReadObject(stream)as T;
+                        return true;
+                    }
+                }
+                // ReSharper disable once EmptyGeneralCatchClause
+                catch
+                {
+                }
+            }
+            return false;
+        }
+        
+        /// <summary>
+        /// Writes the object into memory, then rewinds the stream and reads it back as text.
+        /// </summary>
+        public static string Serialize<T>(T message)
+        {
+            var serializer = new DataContractJsonSerializer(typeof(T));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, message);
+                stream.Position = 0;
+                var serializedObject = new StreamReader(stream).ReadToEnd();
+                return serializedObject;
+            }
+        }
+    }
+}

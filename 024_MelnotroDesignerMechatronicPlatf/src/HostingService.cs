@@ -1,0 +1,118 @@
+using DXP;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Melnotro.Designer.Mechatronic.Contracts;
+using System.ComponentModel.Composition;
+
+namespace Melnotro.Designer.Mechatronic.Platform
+{
+    [Export(typeof(IFlavor))]
+    [Export(typeof(IHostingEnvironmentService))]
+    [Export(typeof(IPlatformHostingService))]
+    class HostingService : IPlatformHostingService
+    {
+        private ServerModule module;
+
+        public void Initialize(ServerModule module)
+        {
+            this.module = module;
+        }
+
+        public string ProductVersion
+        {
+            get
+            {
+                // The host reports its version as a design-space value; callers compare it as a
+                // plain string, not as a parsed version.
+                return GlobalVars.GUIManager.DesignspaceValue("DesignSpace", "HRIDVersion");
+            }
+        }
+
+        public bool MinimumVersionReq(Func<PlatformFlavor, string> f)
+        {
+            // Ordinal-culture string comparison: "10.0" sorts before "9.0", so the required
+            // minimum must use the same digit layout as the host value.
+            return ProductVersion.CompareTo(f(Flavor)) >= 0;
+        }
+
+        public ServerModule Module
+        {
+            get
+            {
+                return module;
+            }
+        }
+
+        public string UserLogin
+        {
+            get
+            {
+                return string.Empty;
+            }
+        }
+
+        public PlatformFlavor Flavor
+        {
+            get 
+            {
+                string str = GlobalVars.Client.GetProductName();
+                // Any product name containing "SOLIDWORKS" in any case selects the SolidWorks
+                // flavor; every other name falls back to Melnotro.
+                return str.ToUpper().Contains("SOLIDWORKS") ? PlatformFlavor.SolidWorks : PlatformFlavor.Melnotro;
+            }
+        }
+
+        public void ExecuteApplicationCommand(string command, string parameters)
+        {
+            DXP.Utils.MessageRouterSendCommandToModule(command, parameters, (IServerDocumentView)null);
+        }
+
+        public void ExecuteApplicationCommandInView(string command, string parameters, object view = null)
+        {
+            // With no view the command goes through the general command runner; a view that is not
+            // an IServerDocumentView is passed on as null.
+            if (view == null)
+            {
+                DXP.Utils.RunCommand(command, parameters);
+            }
+            else
+            {
+                DXP.Utils.MessageRouterSendCommandToModule(command, parameters, view as IServerDocumentView);
+            }
+        }
+
+        public bool SupportsApplication(HostingApplicationType application)
+        {
+            return application == HostingApplicationType.AD;
+        }
+
+        public bool InTestMode()
+        {
+            // Test mode is on if the key exists in either the native or the 32-bit redirected
+            // registry view; its values are never read.
+            return Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Melnotro\TestMode\", false) != null ||
+                   Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Melnotro\TestMode\", false) != null;
+        }
+
+        public HostingApplicationType HostApp
+        {
+            get { return HostingApplicationType.AD; }
+        }
+
+        public RepositoryDomain Domain
+        {
+            get { return RepositoryDomain.Hosting; }
+        }
+
+        public bool BoardDataCaseSensitive
+        {
+            get { return true; }
+        }
+
+        public IWin32Window GetTopWindowHandle()
+        {
+            return null;
+        }
+    }
+}

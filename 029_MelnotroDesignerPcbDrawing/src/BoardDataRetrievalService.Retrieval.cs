@@ -1,0 +1,623 @@
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Contracts.Extensions;
+using Melnotro.Designer.PcbDrawing.DataRetreival;
+using Melnotro.Designer.PcbDrawing.Implementation;
+using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
+using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
+using Melnotro.Designer.PcbDrawing.Implementation.Services;
+using Melnotro.Designer.PcbDrawing.Interfaces.Board;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.EmbeddedBoard;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Media;
+using DXP = Melnotro.INT.DXP.Framework;
+using PCB = Melnotro.Interop.OriginalInterfaces.PCB_400;
+
+namespace Melnotro.Designer.PcbDrawing;
+
+public partial class BoardDataRetrievalService : IBoardDataRetrievalService
+{
+	private BoardLayersGeometryInformation InternalRetrieveBoardLayersGeometry(RetrieveDataContext context, BoardLayersGeometryInformation retrievedInfo, IEnumerable<uint> boardLayers)
+	{
+		IDocumentBoardData boardData = context.BoardData;
+		PCB.IPCB_Board board = context.Board;
+		CheckEmbeddedBoards(context);
+		IEnumerable<uint> enumerable2 = boardLayers;
+		if (boardData.IsPanel)
+		{
+			// A mirrored embedded board needs the panel's layer stack to map each layer to its
+			// opposite, so the stack is loaded if it is missing.
+			if (boardData.LayerStack == null && context.EmbeddedBoards.Any((EmbeddedBoardInformation x) => x.Mirror))
+			{
+				GetLayerStackInformation(context);
+			}
+			RetreiveEmbeddedInformation(context, delegate(PCB.IPCB_Board embeddedBoard, IDocumentBoardData embeddedData)
+			{
+				embeddedData.LayersGeometry = RetrieveBoardLayersGeometry(new RetrieveDataContext(context, embeddedBoard, embeddedData), embeddedData.LayersGeometry, boardLayers);
+			});
+		}
+		else if (boardData.Embedded?.Mirror ?? false)
+		{
+			GetLayerStackInformation(context);
+			// A mirrored embedded board requests the opposite layers. Top geometry is then fetched
+			// from the layers that appear on top after mirroring.
+			enumerable2 = from x in boardLayers
+				select GetOppositeLayer(board, boardData.LayerStack, x);
+		}
+		// A first call builds every working layer. A later call refreshes only layers already
+		// present in retrievedInfo and skips the others.
+		if (retrievedInfo == null)
+		{
+			retrievedInfo = new BoardLayersGeometryInformation
+			{
+				LayersGeometry = SortLayers(GetLayersGeometry(context, enumerable2))
+			};
+		}
+		else
+		{
+			foreach (uint item2 in enumerable2)
+			{
+				if (!retrievedInfo.GetLayerGeometry(item2, out var layer))
+				{
+					continue;
+				}
+				LayerInfo layerInfo = (from l in BoardRetrievalHelper.GetBoardLayers(board)
+					where PCB.IPCB_LayerObjectHelper.V7_LayerID(l.LayerObject).ID == item2
+					select l).FirstOrDefault();
+				if (layerInfo != null)
+				{
+					uiService.ReportProgress(context.ProgressData, "Retrieving layer " + layerInfo.LayerObject.GetState_LayerName(), 1, 1);
+					BoardPrimitiveGeometry[] layerGeometry = GetLayerGeometry(context, layerInfo);
+					if (layer.Layer.MaskInverted)
+					{
+						renderPrimitiveGeometryService.CleanHiddenCopperItems(layerGeometry);
+					}
+					layer.Primitives = layerGeometry;
+				}
+			}
+		}
+		// The geometry of embedded boards is copied into the panel after the panel's own layers
+		// are filled. Mirrored boards go to the opposite panel layer, and layers the panel lacks
+		// are dropped.
+		if (boardData.IsPanel)
+		{
+			context.EmbeddedBoards.ForEachEmbedded(delegate(IDocumentBoardData embedded)
+			{
+				foreach (BoardLayerPrimitivesGeometry item3 in embedded.LayersGeometry.LayersGeometry)
+				{
+					if (item3.Primitives != null && item3.Primitives.Length != 0)
+					{
+						BoardPrimitiveGeometry[] array = embedded.Embedded.CreateCopyToEmbedded(item3.Primitives);
+						uint layerIndex;
+						if (embedded.Embedded.Mirror)
+						{
+							layerIndex = GetOppositeLayer(board, boardData.LayerStack, item3.Layer.V7LayerId);
+						}
+						else
+						{
+							layerIndex = item3.Layer.V7LayerId;
+						}
+						if (retrievedInfo.GetLayerGeometry(layerIndex, out var layer2))
+						{
+							// Embedded primitives are appended after the panel's own, and a null
+							// list is replaced rather than concatenated.
+							layer2.Primitives = ((layer2.Primitives != null) ? ArrayExtensions.Concat(layer2.Primitives, array) : array);
+						}
+					}
+				}
+			});
+		}
+		return retrievedInfo;
+	}
+
+	private BoardLayersGeometryInformation RetrieveBoardLayersGeometry(RetrieveDataContext context, BoardLayersGeometryInformation retrievedInfo, IEnumerable<uint> boardLayers)
+	{
+		CheckEmbeddedBoards(context);
+		// Full geometry export is switched on only when layer 35 or 36 is requested and the
+		// paste-mask variants option is set. The using block restores the previous setting
+		// afterwards.
+		bool flag = boardLayers != null && boardLayers.Any((uint x) => x == 36 || x == 35);
+		using (SetExportFullGeometry(context, flag && GetShowPcbPasteMaskVariants()))
+		{
+			return InternalRetrieveBoardLayersGeometry(context, retrievedInfo, boardLayers);
+		}
+	}
+
+	/// <summary>
+	/// Layers are ordered electrical first, then the others, then mechanical, keeping the input
+	/// order within each group.
+	/// </summary>
+	private BoardLayerPrimitivesGeometry[] SortLayers(IEnumerable<BoardLayerPrimitivesGeometry> layers)
+	{
+		List<BoardLayerPrimitivesGeometry> list = [];
+		List<BoardLayerPrimitivesGeometry> list2 = [];
+		List<BoardLayerPrimitivesGeometry> list3 = [];
+		foreach (BoardLayerPrimitivesGeometry layer in layers)
+		{
+			if (layer.Layer.IsElectrical)
+			{
+				list.Add(layer);
+			}
+			else if (layer.Layer.IsMechanical)
+			{
+				list3.Add(layer);
+			}
+			else
+			{
+				list2.Add(layer);
+			}
+		}
+		List<BoardLayerPrimitivesGeometry> result = [];
+		result.AddRange(list);
+		result.AddRange(list2);
+		result.AddRange(list3);
+		return result.ToArray();
+	}
+
+	private BoardLayerPrimitivesGeometry[] GetLayersGeometry(RetrieveDataContext context, IEnumerable<uint> boardLayers)
+	{
+		LayerInfo[] workingLayers = BoardRetrievalHelper.GetWorkingLayers(context.Board);
+		int num = workingLayers.Length;
+		int num2 = 0;
+		ArrayExtensions.ArrayContext<BoardLayerPrimitivesGeometry> arrayContext = ArrayExtensions.NewArray<BoardLayerPrimitivesGeometry>(num);
+		foreach (LayerInfo layer in workingLayers)
+		{
+			uiService.ReportProgress(context.ProgressData, "Retrieving layer " + layer.LayerObject.GetState_LayerName(), num, ++num2);
+			BoardLayer layer2 = GetLayer(context, layer);
+			BoardPrimitiveGeometry[] items = null;
+			// A null boardLayers means all layers. Layers not requested still get an entry with
+			// null Primitives, so the layer list stays complete.
+			if (boardLayers == null || boardLayers.Contains(PCB.IPCB_LayerObjectHelper.V7_LayerID(layer.LayerObject).ID))
+			{
+				items = GetLayerGeometry(context, layer);
+				if (layer2.MaskInverted)
+				{
+					renderPrimitiveGeometryService.CleanHiddenCopperItems(items);
+				}
+			}
+			arrayContext.Add(new BoardLayerPrimitivesGeometry
+			{
+				Layer = layer2,
+				Primitives = items
+			});
+		}
+		return arrayContext.ContextArray;
+	}
+
+	private bool GetShowPcbPasteMaskVariants()
+	{
+		// The option is read once and cached. If the option or the options service is missing, the
+		// value is false.
+		if (!pcbPasteMaskVariants.HasValue)
+		{
+			DXP.IInternalOptions internalOptions = DXP.IClientHelper.GetInternalOptions(DXP.GlobalVars.Client);
+			if (internalOptions != null && internalOptions.OptionExists("PCB.PasteMask.OutputForVariants"))
+			{
+				pcbPasteMaskVariants = internalOptions.ReadBoolean("PCB.PasteMask.OutputForVariants");
+			}
+			else
+			{
+				pcbPasteMaskVariants = false;
+			}
+		}
+		return pcbPasteMaskVariants.Value;
+	}
+
+	private bool IsComponentModifiedToOutputs
+	{
+		get
+		{
+			if (!isComponentModifiedToOutputs.HasValue)
+			{
+				DXP.IInternalOptions internalOptions = DXP.IClientHelper.GetInternalOptions(DXP.GlobalVars.Client);
+				if (internalOptions == null || !internalOptions.OptionExists(OptionNameComponentModifiedToOutputs))
+				{
+					isComponentModifiedToOutputs = false;
+				}
+				else
+				{
+					isComponentModifiedToOutputs = internalOptions.ReadBoolean(OptionNameComponentModifiedToOutputs);
+				}
+			}
+			return isComponentModifiedToOutputs.Value;
+		}
+	}
+
+	private bool NeedComponentDesignatorForLayer(LayerInfo layer)
+	{
+		// Designators and footprints are needed only on paste layers while paste-mask variant
+		// output is on.
+		if (GetShowPcbPasteMaskVariants())
+		{
+			PCB.TV6_Layer num = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
+			return num == PCB.TV6_Layer.eBottomPaste || num == PCB.TV6_Layer.eTopPaste;
+		}
+		return false;
+	}
+
+	private bool HasVisStructureGeometry(PCB.IPCB_Via via, LayerInfo layer, bool mechLayerForViaType)
+	{
+		if (mechLayerForViaType && Melnotro.Designer.PcbDrawing.Contracts.DrillTableBoardView.State.GetViaTypeSupport() && PCB.IPCB_ViaStructureSupportHelper.GetState_ViaStructureType((PCB.IPCB_ViaStructureSupport)via) != 0)
+		{
+			return true;
+		}
+		return false;
+	}
+
+	private bool HasViaGeometry(PCB.IPCB_Via via, LayerInfo layer, bool mechLayerForViaType)
+	{
+		return via.GetState_SizeOnLayer((PCB.IV7_Layer)(object)layer.V7Layer) > 0;
+	}
+
+	private bool IsMechLayerForViaType(LayerInfo layer)
+	{
+		if (!layer.V7Layer.IsMechanicalLayer())
+		{
+			return false;
+		}
+		PCB.TMechanicalLayerKind state_Kind = PCB.IPCB_MechanicalLayerHelper.GetState_Kind(layer.LayerObject as PCB.IPCB_MechanicalLayer);
+		// The listed drill, assembly, paste, adhesive, via-drill and 3D board shape kinds are the
+		// mechanical layers where via types matter.
+		if (state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Drill_Guide && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Drill_Drawing && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Front_Assembly && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Back_Assembly && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Solder_Paste_Top && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Solder_Paste_Bottom && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Adhesive_Top && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Adhesive_Bottom && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Via_Drill_Top && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Via_Drill_Bottom && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Via_Drill_Drawing)
+		{
+			return state_Kind == PCB.TMechanicalLayerKind.eMechanicalLayer_Board_Shape_3D;
+		}
+		return true;
+	}
+
+	private BoardPrimitiveGeometry[] GetLayerGeometry(RetrieveDataContext context, LayerInfo layer)
+	{
+		bool mechLayerForViaType = IsMechLayerForViaType(layer);
+		List<BoardPrimitiveGeometry> retValue = [];
+		foreach (PCB.IPCB_Primitive boardCopperPrimitive in GetBoardCopperPrimitives(context, layer))
+		{
+			PCB.IPCB_Primitive iPCB_Primitive = boardCopperPrimitive;
+			PCB.TObjectId state_ObjectID = PCB.IPCB_PrimitiveHelper.GetState_ObjectID(iPCB_Primitive);
+			bool flag = false;
+			switch (state_ObjectID)
+			{
+				case PCB.TObjectId.eViaObject:
+				{
+					PCB.IPCB_Via via = (PCB.IPCB_Via)iPCB_Primitive;
+					bool num = HasViaGeometry(via, layer, mechLayerForViaType);
+					// A via is kept when it has copper size on this layer or when it counts for
+					// via-type structure geometry on a mechanical layer. It is dropped only when
+					// both are false.
+					flag = HasVisStructureGeometry(via, layer, mechLayerForViaType);
+					if (!num && !flag)
+					{
+						continue;
+					}
+					break;
+				}
+				case PCB.TObjectId.ePadObject:
+				{
+					PCB.IPCB_Pad iPCB_Pad = (PCB.IPCB_Pad)iPCB_Primitive;
+					// A pad with zero or negative X size on this layer produces nothing here, so
+					// it is skipped before any geometry is built.
+					if (iPCB_Pad.GetState_XSizeOnLayer((PCB.IV7_Layer)(object)layer.V7Layer) <= 0)
+					{
+						continue;
+					}
+					if (GlobalOptions.CustomMasks() && layer.V7Layer.IsPasteMaskLayer())
+					{
+						flag = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)iPCB_Pad) == PCB.TV6_Layer.eMultiLayer;
+					}
+					break;
+				}
+				case PCB.TObjectId.eTextObject:
+					iPCB_Primitive = ProcessTextPrimitive((PCB.IPCB_Text)iPCB_Primitive);
+					break;
+			}
+			PCB.IPCB_GeometryItems iPCB_GeometryItems = PCB.IPCB_GeometryMakerHelper.BuildGeometry(context.GeometryMaker, iPCB_Primitive);
+			BoardPrimitiveGeometryItem[] boardHoleItems;
+			// When flag is set, such as a via with via-structure geometry on a drill or assembly
+			// layer, or a multilayer pad on a paste layer with custom masks, its holes are left
+			// out of BoardHoleItems.
+			if (flag)
+			{
+				boardHoleItems = Array.Empty<BoardPrimitiveGeometryItem>();
+			}
+			else
+			{
+				boardHoleItems = GetLayerGeometryItems(iPCB_GeometryItems, noLayer, PCB.TGeometryLayerType.eGeometryLayerType_Hole, getCutouts: false);
+			}
+			BoardPrimitiveGeometryItem[] layerGeometryItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, getCutouts: false);
+			BoardPrimitiveGeometryItem[] layerGeometryItems2 = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, getCutouts: true);
+			bool state_InComponent = boardCopperPrimitive.GetState_InComponent();
+			BoardPrimitiveGeometry boardPrimitiveGeometry = new BoardPrimitiveGeometry
+			{
+				PrimitiveType = GetPrimitiveType(state_ObjectID),
+				CopperItems = layerGeometryItems,
+				CopperCutoutItems = layerGeometryItems2,
+				BoardHoleItems = boardHoleItems,
+				InComponent = state_InComponent
+			};
+			if (state_InComponent && NeedComponentDesignatorForLayer(layer))
+			{
+				PCB.IPCB_Component state_Component = PCB.IPCB_PrimitiveHelper.GetState_Component(boardCopperPrimitive);
+				boardPrimitiveGeometry.ComponentDesignator = GetComponentDesignator(state_Component);
+				boardPrimitiveGeometry.ComponentFootprint = GetFootprintDisplayName(state_Component);
+			}
+			ApplyCustomStyle(iPCB_Primitive, boardPrimitiveGeometry);
+			retValue.Add(boardPrimitiveGeometry);
+			// The geometry items are released after every primitive so that COM objects do not
+			// pile up over the loop.
+			System.Runtime.InteropServices.Marshal.FinalReleaseComObject(iPCB_GeometryItems);
+			// ProcessTextPrimitive may return a replicated text object. That copy belongs to this
+			// method and is destroyed here, while the iterator's own primitive is never destroyed.
+			if ((object)iPCB_Primitive != boardCopperPrimitive)
+			{
+				PCB.IPCB_ServerInterfaceHelper.DestroyPCBObject(PCB.GlobalVars.PCBServer, ref iPCB_Primitive);
+			}
+		}
+		return retValue.ToArray();
+	}
+
+	private void ApplyCustomStyle(PCB.IPCB_Primitive primitive, BoardPrimitiveGeometry geometry)
+	{
+		geometry.OverrideColor = GetPrimitiveOverrideColor(primitive);
+	}
+
+	private Color? GetPrimitiveOverrideColor(PCB.IPCB_Primitive primitive)
+	{
+		// Viewable object id 116 is treated as a wire bond. Its colour override comes from the
+		// wire body's 3D colour only when that override is set.
+		if (GlobalOptions.WireBondImprovements() && PCB.IPCB_PrimitiveHelper.GetState_ViewableObjectID(primitive) == (PCB.TViewableObjectID)116)
+		{
+			PCB.IPCB_ComponentBody state_WireBody = PCB.IPCB_WirebondHelper.GetState_WireBody((PCB.IPCB_Wirebond)primitive);
+			if (state_WireBody != null && state_WireBody.GetOverrideColor())
+			{
+				uint bodyColor3D = state_WireBody.GetBodyColor3D();
+				return ConvertColor(bodyColor3D);
+			}
+		}
+		return null;
+	}
+
+	private Color ConvertColor(uint color)
+	{
+		// The colour uint is read little-endian, so its low byte becomes red, then green, then
+		// blue, and the top byte is ignored. For example, 0x00332211 gives R=0x11, G=0x22, B=0x33.
+		byte[] bytes = BitConverter.GetBytes(color);
+		return Color.FromRgb(bytes[0], bytes[1], bytes[2]);
+	}
+
+	private PCB.IPCB_Text ProcessTextPrimitive(PCB.IPCB_Text text)
+	{
+		PCB.IPCB_Text iPCB_Text = text;
+		// Only visible text whose raw string starts with "." or contains "'." and is not yet
+		// converted gets replicated with its converted string. The board's own text object stays
+		// unchanged.
+		if (!((PCB.IPCB_Primitive)text).IsHidden() && text.GetState_UnderlyingString() is string state_UnderlyingString && (state_UnderlyingString.StartsWith(".") || state_UnderlyingString.Contains("'.")) && state_UnderlyingString == text.GetState_Text())
+		{
+			iPCB_Text = (PCB.IPCB_Text)PCB.IPCB_PrimitiveHelper.Replicate((PCB.IPCB_Primitive)text);
+			iPCB_Text.SetState_Text(text.GetState_ConvertedString());
+			((PCB.IPCB_Primitive)iPCB_Text).GraphicallyInvalidate();
+		}
+		return iPCB_Text;
+	}
+
+	/// <summary>
+	/// This is a lazy iterator, so the board iterator is destroyed in finally only when enumeration
+	/// finishes or the enumerator is disposed. Callers must not stop partway without disposing.
+	/// </summary>
+	private IEnumerable<PCB.IPCB_Primitive> GetBoardCopperPrimitives(RetrieveDataContext context, LayerInfo layer)
+	{
+		PCB.IPCB_Board board = context.Board;
+		PCB.IPCB_BoardIterator iPCB_BoardIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+		try
+		{
+			PCB.TObjectSet tObjectSet;
+			// On a poured plane layer, only split planes, pads and vias are collected.
+			if (board is PCB.IPCB_BoardEx iPCB_BoardEx && iPCB_BoardEx.IsPlaneLayerIsPoured((PCB.IV7_Layer)(object)layer.V7Layer))
+			{
+				PCB.TObjectSet tObjectSet2 = new PCB.TObjectSet();
+				tObjectSet2.Add(PCB.TObjectId.eSplitPlaneObject);
+				tObjectSet2.Add(PCB.TObjectId.ePadObject);
+				tObjectSet2.Add(PCB.TObjectId.eViaObject);
+				tObjectSet = tObjectSet2;
+			}
+			else
+			{
+				PCB.TObjectSet tObjectSet3 = new PCB.TObjectSet();
+				tObjectSet3.Add(PCB.TObjectId.eArcObject);
+				tObjectSet3.Add(PCB.TObjectId.eTrackObject);
+				tObjectSet3.Add(PCB.TObjectId.ePadObject);
+				tObjectSet3.Add(PCB.TObjectId.ePolyObject);
+				tObjectSet3.Add(PCB.TObjectId.eRegionObject);
+				tObjectSet3.Add(PCB.TObjectId.eTextObject);
+				tObjectSet3.Add(PCB.TObjectId.eFillObject);
+				tObjectSet3.Add(PCB.TObjectId.eViaObject);
+				tObjectSet = tObjectSet3;
+			}
+			PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet((PCB.IPCB_AbstractIterator)iPCB_BoardIterator, tObjectSet);
+			((PCB.IPCB_AbstractIterator)iPCB_BoardIterator).AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(tObjectSet, tObjectSet.Count)));
+			PCB.IPCB_LayerSet iPCB_LayerSet = PCB.IPCB_LayerSetUtilsHelper.CreateLayerSet(PCB.IPCB_ServerInterfaceHelper.LayerSet(PCB.GlobalVars.PCBServer));
+			PCB.TV6_Layer num = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
+			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)layer.V7Layer);
+			// On paste and solder layers, copper on the same side is added too, so pads and vias
+			// that reach the mask are collected.
+			if (num == PCB.TV6_Layer.eTopPaste || num == PCB.TV6_Layer.eTopSolder)
+			{
+				AddVisibleLayers(iPCB_LayerSet, topSide: true, context.BoardData);
+			}
+			if (num == PCB.TV6_Layer.eBottomPaste || num == PCB.TV6_Layer.eBottomSolder)
+			{
+				AddVisibleLayers(iPCB_LayerSet, topSide: false, context.BoardData);
+			}
+			// The multilayer is always included, because through-hole pads and vias live on it.
+			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eMultiLayer));
+			((PCB.IPCB_AbstractIterator)iPCB_BoardIterator).AddFilter_IPCB_LayerSet(iPCB_LayerSet);
+			PCB.IPCB_Primitive iPCB_Primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject((PCB.IPCB_AbstractIterator)iPCB_BoardIterator);
+			while (iPCB_Primitive != null)
+			{
+				yield return iPCB_Primitive;
+				iPCB_Primitive = PCB.IPCB_AbstractIteratorHelper.NextPCBObject((PCB.IPCB_AbstractIterator)iPCB_BoardIterator);
+			}
+		}
+		finally
+		{
+			PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref iPCB_BoardIterator);
+		}
+	}
+
+	private void AddVisibleLayers(PCB.IPCB_LayerSet layerSet, bool topSide, IDocumentBoardData boardData)
+	{
+		Dictionary<string, BoardLayerStack> stacks = boardData?.LayerStack?.Stacks;
+		// With no stack data or only one stack, the plain top or bottom copper layer is enough.
+		// Several stacks each give their own visible layers.
+		if (stacks == null || stacks.Count <= 1)
+		{
+			if (topSide)
+			{
+				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eTopLayer));
+			}
+			else
+			{
+				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eBottomLayer));
+			}
+		}
+		else
+		{
+			IEnumerable<uint> visibleLayers = LayerStackHelper.GetVisibleLayers(stacks.Values, topSide ? BoardAssemblyViewSide.Top : BoardAssemblyViewSide.Bottom);
+			foreach (uint item in visibleLayers)
+			{
+				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer((PCB.TV6_Layer)item));
+			}
+		}
+	}
+
+	private BoardPrimitiveGeometryItem ExtractLayerGeometryPrimitive(PCB.IPCB_GeometryLayerData layerData, bool cutout)
+	{
+		BoardPrimitiveGeometryItem boardPrimitiveGeometryItem = new BoardPrimitiveGeometryItem
+		{
+			Arcs = GetPrimitiveGeometryArcs(layerData, cutout),
+			Unis = GetPrimitiveGeometryUnis(layerData, cutout),
+			Polygons = GetPrimitiveGeometryPolygons(layerData, cutout)
+		};
+		// Empty items come back as null instead of an item with empty arrays.
+		if (IsPrimitiveGeometryItemEmpty(boardPrimitiveGeometryItem))
+		{
+			return null;
+		}
+		return boardPrimitiveGeometryItem;
+	}
+
+	private bool IsPrimitiveGeometryItemEmpty(BoardPrimitiveGeometryItem item)
+	{
+		if (item.Arcs.Length == 0 && item.Unis.Length == 0)
+		{
+			return item.Polygons.Length == 0;
+		}
+		return false;
+	}
+
+	private BoardGeometryPolygon[] GetPrimitiveGeometryPolygons(PCB.IPCB_GeometryLayerData layerData, bool getCutouts)
+	{
+		BoardGeometryPolygon[] array = new BoardGeometryPolygon[layerData.PolyCount(getCutouts)];
+		int num = 0;
+		for (int i = 0; i < layerData.PolyCount(getCutouts); i++)
+		{
+			layerData.Poly(getCutouts, i, out var poly, out var IsCutin, out var IsCutout, out var XX, out var XY, out var XOffset, out var YX, out var YY, out var YOffset, out var Rotation, out var Scale, out var MirrorFlag, out var Processed, out var contourFlags, out var color);
+			if (IsCutin || IsCutout)
+			{
+				continue;
+			}
+			// WPF Matrix takes (M11, M12, M21, M22, OffsetX, OffsetY). Passing YX and XY in
+			// swapped order lines the row-vector convention up with the interop transform terms.
+			Matrix matrix = new Matrix(XX, YX, XY, YY, XOffset, YOffset);
+			Point[] array2 = new Point[poly.VertexCount()];
+			for (int j = 0; j < array2.Length; j++)
+			{
+				poly.GetVertex(j, out var XV, out var YV);
+				Point point = new Point(XV, YV);
+				point = matrix.Transform(point);
+				// Vertices are transformed in board coordinates first and only then converted to
+				// points, so the offsets must stay in board units.
+				point = measurementUnitsService.CoordsToPoints(point);
+				array2[j] = point;
+			}
+			int num2 = poly.LineIndexCount();
+			List<Point[]> list = new List<Point[]>(num2 / 2);
+			Point[] array3 = new Point[num2];
+			// The line-index stream lists vertex indices for each contour, and -1 ends a contour.
+			// An index list of 0,1,2,-1,3,4,5,-1 gives two three-point contours, while a run of -1
+			// with nothing before it adds no empty contour.
+			int num3 = 0;
+			for (int k = 0; k < num2; k++)
+			{
+				int lineIndex = poly.GetLineIndex(k);
+				if (lineIndex == -1)
+				{
+					if (num3 > 0)
+					{
+						Point[] array4 = new Point[num3];
+						Array.Copy(array3, array4, array4.Length);
+						num3 = 0;
+						list.Add(array4);
+					}
+				}
+				else
+				{
+					array3[num3] = array2[lineIndex];
+					num3++;
+				}
+			}
+			array[num] = new BoardGeometryPolygon
+			{
+				Contours = list.ToArray()
+			};
+			num++;
+		}
+		BoardGeometryPolygon[] array5 = new BoardGeometryPolygon[num];
+		Array.Copy(array, array5, array5.Length);
+		return array5;
+	}
+
+	private BoardGeometryArc[] GetPrimitiveGeometryArcs(PCB.IPCB_GeometryLayerData layerData, bool getCutouts)
+	{
+		BoardGeometryArc[] array = new BoardGeometryArc[layerData.ArcCount(getCutouts)];
+		for (int i = 0; i < layerData.ArcCount(getCutouts); i++)
+		{
+			layerData.Arc(getCutouts, i, out var CX, out var CY, out var SA, out var EA, out var Radius, out var ArcWidth, out var StepAngle, out var Processed, out var Color);
+			array[i] = new BoardGeometryArc
+			{
+				Center = measurementUnitsService.CoordsToPoints(new PCB.CoordPoint
+				{
+					X = (int)CX,
+					Y = (int)CY
+				}),
+				StartAngle = MathService.ToDegrees(SA),
+				EndAngle = MathService.ToDegrees(EA),
+				Radius = measurementUnitsService.CoordsToPoints(Radius),
+				Thickness = measurementUnitsService.CoordsToPoints(ArcWidth)
+			};
+		}
+		return array;
+	}
+
+	private BoardGeometryUni[] GetPrimitiveGeometryUnis(PCB.IPCB_GeometryLayerData layerData, bool getCutouts)
+	{
+		BoardGeometryUni[] array = new BoardGeometryUni[layerData.UniCount(getCutouts)];
+		for (int i = 0; i < layerData.UniCount(getCutouts); i++)
+		{
+			layerData.Uni(getCutouts, i, out var CX, out var CY, out var DX, out var DY, out var W, out var H, out var Radius, out var Flags, out var Processed, out var Color);
+			array[i] = new BoardGeometryUni
+			{
+				Location = measurementUnitsService.CoordsToPoints(new PCB.CoordPoint
+				{
+					X = (int)CX,
+					Y = (int)CY
+				}),
+				Direction = new Vector(DX, DY),
+				Size = new Size(measurementUnitsService.CoordsToPoints(W), measurementUnitsService.CoordsToPoints(H)),
+				Radius = measurementUnitsService.CoordsToPoints(Radius)
+			};
+		}
+		return array;
+	}
+}

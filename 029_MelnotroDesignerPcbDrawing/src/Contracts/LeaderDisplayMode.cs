@@ -1,0 +1,12 @@
+namespace Melnotro.Designer.PcbDrawing.Contracts
+{
+    /// <summary>
+    /// Shapes a leader line can take.
+    /// </summary>
+    public enum LeaderDisplayMode
+    {
+        Bent,
+        Straight,
+        Orthogonal,
+    }
+}

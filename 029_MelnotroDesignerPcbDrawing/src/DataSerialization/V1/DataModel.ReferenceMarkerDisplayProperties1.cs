@@ -1,0 +1,17 @@
+#region Using Directives
+
+using JetBrains.Annotations;
+
+#endregion
+
+namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1;
+
+/// <summary>
+/// This enum has the same names and order as ReferenceMarkerDisplayMode.
+/// </summary>
+[ObsoleteV19]
+internal enum ReferenceMarkerDisplayModeData
+{
+    None,
+    InsideContour
+}

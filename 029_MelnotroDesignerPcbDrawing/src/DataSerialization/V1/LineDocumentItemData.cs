@@ -1,0 +1,51 @@
+using System.Runtime.Serialization;
+using Melnotro.Designer.PcbDrawing.Contracts;
+
+namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
+{
+    [DataContract(Name = "Line")]
+    internal class LineDocumentItemData : DrawingDocumentItemData
+    {
+        /// <summary>
+        /// Both end points are stored as written; no ordering between them is enforced.
+        /// </summary>
+        [DataMember]
+        public PointData StartPoint { get; set; }
+
+        [DataMember]
+        public PointData EndPoint { get; set; }
+
+        [DataMember]
+        public int StyleId { get; set; }
+
+        /// <summary>
+        /// Saves the end points, then the common item fields.
+        /// </summary>
+        public static LineDocumentItemData FromObject(LineDocumentItem obj, IFillDataEnvironment environment)
+        {
+            var result = new LineDocumentItemData
+            {
+                StartPoint = PointData.FromObject(obj.StartPoint),
+                EndPoint = PointData.FromObject(obj.EndPoint)
+            };
+
+            FillData(result, obj, environment);
+            return result;
+        }
+
+        /// <summary>
+        /// Rebuilds the line from its end points, then applies common item state such as anchor and
+        /// template flag.
+        /// </summary>
+        public override DrawingDocumentItem ToObject(DrawingDocumentPage page, IFillObjectEnvironment environment)
+        {
+            var result = new LineDocumentItem(Id)
+            {
+                StartPoint = StartPoint.ToObject(),
+                EndPoint = EndPoint.ToObject()
+            };
+            FillObject(result, environment);
+            return result;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using Melnotro.Designer.PcbDrawing.Contracts;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.Linq;
+using System.Linq.Expressions;
+
+namespace Melnotro.Designer.PcbDrawing
+{
+    /// <summary>
+    /// Handles getting the correct IDrawingItemEditor.
+    /// </summary>
+    [Export(typeof(IDrawingItemEditorFactory))]
+    class DrawingItemEditingService : IDrawingItemEditorFactory
+    {
+        [Import]
+        IComponentCompositionService componentCompositionService;
+
+        public IDrawingItemEditor TryGetItemEditor(DrawingItemEditingData data)
+        {
+            // The first exported editor whose ItemType matches is used; no match gives null.
+            IDrawingItemEditor prototype = componentCompositionService.ResolveAll<IDrawingItemEditor>().FirstOrDefault(x => x.ItemType == data.ItemType);
+            return GetEditorByPrototype(prototype);
+        }
+
+        /// <summary>
+        /// Creates a copy of the prototype and satisfies its imports.
+        /// </summary>
+        IDrawingItemEditor GetEditorByPrototype(IDrawingItemEditor prototype)
+        {
+            if (prototype == null)
+                return null;
+
+            Func<IDrawingItemEditor> creator;
+
+            if (!this.creators.TryGetValue(prototype, out creator))
+            {
+                // Needs a public parameterless constructor. If there is none, GetConstructor
+                // returns null and Expression.New throws.
+                creator = Expression.Lambda<Func<IDrawingItemEditor>>(Expression.New(prototype.GetType().GetConstructor(new Type[] { }))).Compile();
+                this.creators.Add(prototype, creator);
+            }
+
+            // The prototype only supplies the type; each call builds a new editor, so no state is
+            // shared between edits.
+            IDrawingItemEditor drawingItemEditor = creator();
+
+            componentCompositionService.SatisfyImportsOnce(drawingItemEditor);
+
+            return drawingItemEditor;
+        }
+
+        /// <summary>
+        /// A cache of compiled lambdas that get new instances of IDrawingItemEditor.
+        /// </summary>
+        readonly Dictionary<IDrawingItemEditor, Func<IDrawingItemEditor>> creators = new Dictionary<IDrawingItemEditor, Func<IDrawingItemEditor>>(); 
+    }
+}

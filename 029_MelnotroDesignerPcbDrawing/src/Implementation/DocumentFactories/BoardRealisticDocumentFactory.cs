@@ -1,0 +1,22 @@
+using System.ComponentModel.Composition;
+
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
+using Melnotro.Designer.PcbDrawing.Interfaces.DocumentFactory;
+
+namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
+
+/// <summary>
+/// Exported as IDocumentFactory for the service's ImportMany list; the lookup finds this factory
+/// only by BoardRealisticView, so no other factory should report that kind.
+/// </summary>
+[Export(typeof(IDocumentFactory))]
+internal class BoardRealisticDocumentFactory : BaseDocumentFactory<BoardRealisticPropertiesViewModel>
+{
+	[ImportingConstructor]
+	public BoardRealisticDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)
+	{
+	}
+
+	public override DrawingDocumentItemType DocumentItemType => DrawingDocumentItemType.BoardRealisticView;
+}

@@ -1,0 +1,23 @@
+using System.ComponentModel.Composition;
+
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
+using Melnotro.Designer.PcbDrawing.Interfaces.DocumentFactory;
+
+namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
+{
+    /// <summary>
+    /// Exported as IDocumentFactory for the service's ImportMany list; ConnectionTable items
+    /// resolve here, and a duplicate kind elsewhere would be resolved by enumeration order alone.
+    /// </summary>
+    [Export(typeof(IDocumentFactory))]
+    internal class ConnectionTableFactory : BaseDocumentFactory<ConnectionTableViewModel>
+    {
+        [ImportingConstructor]
+        public ConnectionTableFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)
+        {
+        }
+
+        public override DrawingDocumentItemType DocumentItemType => DrawingDocumentItemType.ConnectionTable;
+    }
+}

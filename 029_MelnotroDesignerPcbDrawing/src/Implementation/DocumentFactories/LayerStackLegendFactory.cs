@@ -1,0 +1,22 @@
+using System.ComponentModel.Composition;
+
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
+using Melnotro.Designer.PcbDrawing.Interfaces.DocumentFactory;
+
+namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
+
+/// <summary>
+/// Exported as IDocumentFactory for the service's ImportMany list; the lookup finds it only by
+/// LayerStackLegend, so that kind must not be reused elsewhere.
+/// </summary>
+[Export(typeof(IDocumentFactory))]
+internal class LayerStackLegendFactory : BaseDocumentFactory<LayerStackLegendPropertiesViewModel>
+{
+	[ImportingConstructor]
+	public LayerStackLegendFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)
+	{
+	}
+
+	public override DrawingDocumentItemType DocumentItemType => DrawingDocumentItemType.LayerStackLegend;
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel.Composition;
+
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
+using Melnotro.Designer.PcbDrawing.Interfaces.DocumentFactory;
+
+namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
+
+/// <summary>
+/// Exported as IDocumentFactory for the service's ImportMany list; the lookup finds it only by
+/// LayoutDrawingView, so that kind must stay unique.
+/// </summary>
+[Export(typeof(IDocumentFactory))]
+internal class LayoutDrawingViewFactory : BaseDocumentFactory<LayoutDrawingViewModel>
+{
+	[ImportingConstructor]
+	public LayoutDrawingViewFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)
+	{ }
+
+	public override DrawingDocumentItemType DocumentItemType => DrawingDocumentItemType.LayoutDrawingView;
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel.Composition;
+
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
+using Melnotro.Designer.PcbDrawing.Interfaces.DocumentFactory;
+
+namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
+
+/// <summary>
+/// Exported as IDocumentFactory for the service's ImportMany list; the lookup finds it only by
+/// WiringList, so that kind must stay unique.
+/// </summary>
+[Export(typeof(IDocumentFactory))]
+internal class WiringListFactory : BaseDocumentFactory<WiringListViewModel>
+{
+	[ImportingConstructor]
+	public WiringListFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)
+	{ }
+
+	public override DrawingDocumentItemType DocumentItemType => DrawingDocumentItemType.WiringList;
+}

@@ -1,0 +1,24 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
+using PCB;
+
+namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
+{
+    public static class TCounterHoleDirectionHelper
+    {
+        /// <summary>
+        /// Any value other than the two directions maps to None.
+        /// </summary>
+        public static CounterHoleDirection ToCounterHoleDirection(this TCounterHoleDirection dir)
+        {
+            switch (dir)
+            {
+                case TCounterHoleDirection.TCounterHoleDir_Top_Bottom:
+                    return CounterHoleDirection.FromTopToBottom;
+                case TCounterHoleDirection.TCounterHoleDir_Bottom_Top:
+                    return CounterHoleDirection.FromBottomToTop;
+                default:
+                    return CounterHoleDirection.None;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Standard
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    internal class StandardRenderer
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace QuadTreeLib;
+
+/// <summary>
+/// The item's bounds, which the QuadTree uses to place it.
+/// </summary>
+public interface IHasBounds
+{
+    Rect Bounds { get; }
+}

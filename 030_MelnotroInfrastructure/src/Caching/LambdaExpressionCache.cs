@@ -1,0 +1,49 @@
+namespace Melnotro.Infrastructure.Caching
+{
+    using System.Collections.Generic;
+    using System.Linq.Expressions;
+
+    /// <summary>
+    /// Process-wide cache of compiled lambdas. Entries are never removed, so every distinct key
+    /// stays alive for the life of the AppDomain.
+    /// </summary>
+    public static class LambdaExpressionCache
+    {
+        private static readonly Dictionary<object, System.Delegate> delegateCache = new Dictionary<object, System.Delegate>();
+
+        public static System.Func<TParameter, TResult> GetDelegate<TParameter, TResult>(
+            System.Linq.Expressions.Expression<System.Func<TParameter, TResult>> expression)
+        {
+            return (System.Func<TParameter, TResult>)GetDelegate(expression, null);
+        }
+
+        public static System.Delegate GetDelegate(System.Linq.Expressions.LambdaExpression expression, object cacheKey = null)
+        {
+            // Key is expression by default which might not behave as one would expect, so use cacheKey if provided.
+            object key = cacheKey ?? expression;
+            System.Delegate result;
+
+            // The lock is released before compiling, so two threads missing the same key may both
+            // compile; the last write wins and both results work.
+            lock (delegateCache)
+            {
+                delegateCache.TryGetValue(key, out result);
+            }
+
+            if (result != null)
+            {
+                return result;
+            }
+
+            // Compiling outside the lock keeps slow compilation from blocking other lookups.
+            result = expression.Compile();
+
+            lock (delegateCache)
+            {
+                delegateCache[key] = result;
+            }
+
+            return result;
+        }
+    }
+}

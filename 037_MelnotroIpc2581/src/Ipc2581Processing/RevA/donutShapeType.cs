@@ -1,0 +1,15 @@
+namespace Melnotro.Ipc2581.Ipc2581Processing.RevA {
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Member names are the literal XML values; renaming one breaks existing files.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webstds.ipc.org/2581")]
+    public enum donutShapeType {
+        ROUND,
+        SQUARE,
+        HEXAGON,
+        OCTAGON,
+    }
+}

@@ -1,0 +1,54 @@
+namespace Melnotro.Ipc2581.Ipc2581Processing.RevA {
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webstds.ipc.org/2581")]
+    public enum layerFunctionType {
+        ASSEMBLY,
+        BOARD_OUTLINE,
+        /// <summary>
+        /// This maps to the same XML value as BOARD_OUTLINE, so both members write BOARD_OUTLINE;
+        /// the serializer may reject two members sharing one value.
+        /// </summary>
+        [System.Xml.Serialization.XmlEnumAttribute("BOARD_OUTLINE")]
+        BOARDOUTLINE,
+        CAPACITIVE,
+        COATINGCOND,
+        COATINGNONCOND,
+        COMPONENT,
+        COMPONENT_BOTTOM,
+        COMPONENT_TOP,
+        CONDFILM,
+        CONDFOIL,
+        CONDUCTIVE_ADHESIVE,
+        CONDUCTOR,
+        COURTYARD,
+        DIELBASE,
+        DIELCORE,
+        DIELPREG,
+        DIELADHV,
+        DOCUMENT,
+        DRILL,
+        FIXTURE,
+        GLUE,
+        GRAPHIC,
+        HOLEFILL,
+        SOLDERBUMP,
+        PASTEMASK,
+        EMBEDDED_COMPONENT,
+        LANDPATTERN,
+        LEGEND,
+        MIXED,
+        OTHER,
+        PIN,
+        PLANE,
+        PROBE,
+        RESISTIVE,
+        SIGNAL,
+        SILKSCREEN,
+        SOLDERMASK,
+        SOLDERPASTE,
+        REWORK,
+        ROUTE,
+    }
+}

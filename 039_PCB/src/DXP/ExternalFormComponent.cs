@@ -1,0 +1,134 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+using System.ComponentModel;
+
+namespace DXP
+{
+    /// <summary>
+    /// Holds an external form inside a WinForms control, keeping its bounds and focus in step with
+    /// the host control.
+    /// </summary>
+    public class ExternalFormComponent : SupportService, IExternalFormHolder
+    {
+        private Control ctrl = null;
+        private IntPtr handle = IntPtr.Zero;
+        private IExternalForm externalForm = null;
+
+        //Constructor
+
+        public ExternalFormComponent(Control argControl)
+        {
+            ctrl = argControl;
+            // Reading Handle forces the native window to be created now.
+            handle = ctrl == null ? IntPtr.Zero : ctrl.Handle;
+            // argControl is dereferenced here even though ctrl was checked for null above, so a
+            // null control throws at this point.
+            argControl.GotFocus += new System.EventHandler(this.GotFocus);
+            argControl.SizeChanged += new System.EventHandler(this.SizeChanged);
+        }
+
+        public IntPtr Handle
+        {
+            get
+            {
+                return handle;
+            }
+        }
+
+        //IExternalFormHolder
+        [DispId(69)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public uint GetParentWindow()
+        {
+            // The handle is truncated to 32 bits; with no control this reports 0 even after
+            // SetDialogHandle.
+            return (uint)(ctrl == null ? 0 : (int)handle);
+        }
+
+        [DispId(70)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public void SetDialogHandle(uint argHandle)
+        {
+            handle = (IntPtr)argHandle;
+        }
+
+        [DispId(71)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public void UpdateCaption()
+        {
+            UpdateCaptionImpl();
+        }
+
+        public void SetExternalForm(IExternalForm argValue)
+        {
+            // Setting the same form again is a no-op, so it is not hidden and reparented twice.
+            if ((Object)externalForm == (Object)argValue)
+                return;
+            if (externalForm != null)
+            {
+                // The old form is hidden and told its parent is gone before the new one replaces
+                // it.
+                externalForm.Hide();
+                externalForm.ParentWindowDestroyed();
+            }
+            externalForm = argValue;
+
+            if (externalForm == null)
+                return;
+
+            externalForm.SetParentWindow(this);
+            // Without a control there is nothing to size against, so the form is parented but not
+            // shown.
+            if (ctrl != null)
+            {
+                externalForm.ParentWindowCreated();
+                externalForm.SetBounds(0, 0, ctrl.Width, ctrl.Height);
+                externalForm.Show();
+            }
+        }
+
+        public IExternalForm GetExternalForm()
+        {
+            return externalForm;
+        }
+
+        protected virtual void UpdateCaptionImpl()
+        {
+            if (ctrl != null)
+            {
+                if (externalForm != null)
+                {
+                    ctrl.Text = externalForm.GetCaption();
+                }
+                else
+                {
+                    ctrl.Text = "";
+                }
+            }
+        }
+
+        protected override bool SupportsServiceImpl(string argServiceName)
+        {
+            return (base.SupportsServiceImpl(argServiceName) ||
+                    argServiceName == "ExternalFormHolder");
+        }
+
+        //Event callbacks
+
+        private void SizeChanged(object sender, EventArgs e)
+        {
+            // Keeps the hosted form filling the control; ctrl is non-null here since events were
+            // attached to it.
+            if (externalForm != null)
+                externalForm.SetBounds(0, 0, ctrl.Size.Width, ctrl.Size.Height);
+        }
+
+        private void GotFocus(object sender, EventArgs e)
+        {
+            if (externalForm != null)
+                externalForm.SetFocus();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace EDP
+{
+  /// <summary>
+  /// Local is zero and is the default.
+  /// </summary>
+  public enum TNetScope
+  {
+    eScopeLocal,
+    eScopeInterface,
+    eScopeGlobal
+  }
+}

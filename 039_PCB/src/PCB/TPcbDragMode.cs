@@ -1,0 +1,12 @@
+namespace PCB
+{
+	/// <summary>
+	/// eDragNone is 0 and so is the default.
+	/// </summary>
+	public enum TPcbDragMode
+	{
+		 eDragNone,
+		 eDragAllTracks,
+		 eDragConnectedTracks
+	}
+}

@@ -1,0 +1,11 @@
+namespace PCB
+{
+	/// <summary>
+	/// eLowLevel is 0 and eHighLevel is 1.
+	/// </summary>
+	public enum TSignalLevel
+	{
+		 eLowLevel,
+		 eHighLevel
+	}
+}

@@ -1,0 +1,16 @@
+namespace DXP;
+
+/// <summary>
+/// Typed wrapper for reporting status back from background work.
+/// </summary>
+public static class IVcsBackgroundThreadHelper
+{
+	public static void ReportStatus(this IVcsBackgroundThread vcsbackgroundthreadIntf, IVcsProject argVCSProject, string argFullPath, TVCSStatusSet argStatus)
+	{
+		object i = argVCSProject;
+		// The status set is packed with the same 15-member width used when status is read, so a
+		// round trip keeps each bit.
+		Melnotro.Ultipars.ITransportSet j = new Melnotro.Ultipars.TransportSet(SetHelper<TVCSStatus>.GetSetMask(argStatus, 15));
+		vcsbackgroundthreadIntf.ReportStatus(i, argFullPath, j);
+	}
+}

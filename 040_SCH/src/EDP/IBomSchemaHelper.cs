@@ -1,0 +1,36 @@
+using DXP;
+using Cylelor.Collections;
+using Cylelor.Collections.Interfaces;
+using Cylelor.Common;
+using Cylelor.Common.Interfaces;
+using Cylelor.Controls;
+using Cylelor.Controls.Interfaces;
+using System.Drawing.Design;
+using Cylelor.SDK.Interfaces.IEditor.Sch;
+using Cylelor.SDK.Interfaces.IEditor.WaveSchComponents;
+using Cylelor.SDK.Interfaces.General;
+using Cylelor.Design.Interfaces;
+using Cylelor.PCB.Interfaces;
+
+namespace EDP
+{
+	public static class IBomSchemaHelper
+	{
+		/// <summary>
+		/// Components, definitions and totals each come back via "as", so a mismatched result comes
+		/// back as null.
+		/// </summary>
+		public static EDP.IBomComponentList GetComponents(this EDP.IBomSchema bomschemaIntf)
+		{
+			return bomschemaIntf.Internal_GetComponents() as EDP.IBomComponentList;
+		}
+		public static EDP.IBomParameterDefinitionList GetParameterDefinitions(this EDP.IBomSchema bomschemaIntf)
+		{
+			return bomschemaIntf.Internal_GetParameterDefinitions() as EDP.IBomParameterDefinitionList;
+		}
+		public static EDP.IBomParameterDictionary GetTotals(this EDP.IBomSchema bomschemaIntf)
+		{
+			return bomschemaIntf.Internal_GetTotals() as EDP.IBomParameterDictionary;
+		}
+	}
+}

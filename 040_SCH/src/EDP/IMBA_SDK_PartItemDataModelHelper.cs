@@ -1,0 +1,32 @@
+using DXP;
+using Cylelor.Collections;
+using Cylelor.Collections.Interfaces;
+using Cylelor.Common;
+using Cylelor.Common.Interfaces;
+using Cylelor.Controls;
+using Cylelor.Controls.Interfaces;
+using System.Drawing.Design;
+using Cylelor.SDK.Interfaces.IEditor.Sch;
+using Cylelor.SDK.Interfaces.IEditor.WaveSchComponents;
+using Cylelor.SDK.Interfaces.General;
+using Cylelor.Design.Interfaces;
+using Cylelor.PCB.Interfaces;
+
+namespace EDP
+{
+	public static class IMBA_SDK_PartItemDataModelHelper
+	{
+		/// <summary>
+		/// The owner part is typed with "as" and may come back as null.
+		/// </summary>
+		public static EDP.IMBA_SDK_PartDataModel GetOwnerPart2(this EDP.IMBA_SDK_PartItemDataModel mba_sdk_partitemdatamodelIntf)
+		{
+			return mba_sdk_partitemdatamodelIntf.Internal_GetOwnerPart2() as EDP.IMBA_SDK_PartDataModel;
+		}
+		public static void SetOwnerPart2(this EDP.IMBA_SDK_PartItemDataModel mba_sdk_partitemdatamodelIntf, EDP.IMBA_SDK_PartDataModel argValue)
+		{
+			object i=argValue;
+			mba_sdk_partitemdatamodelIntf.SetOwnerPart2(i);
+		}
+	}
+}

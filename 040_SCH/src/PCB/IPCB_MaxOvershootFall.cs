@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace PCB {
+    /// <summary>
+    /// Rule limiting signal overshoot on the falling edge.
+    /// </summary>
+    [Guid("00020400-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IPCB_MaxOvershootFall : IPCB_Rule, IPCB_Primitive {
+      /// <summary>
+      /// The limit is a double.
+      /// </summary>
+      [DispId(506722)]
+      double GetState_Maximum();
+      [DispId(506723)]
+      void SetState_Maximum(double argValue);
+    }
+}

@@ -1,0 +1,25 @@
+using Melnotro.SDK.Interfaces;
+using SCH;
+using DXP;  
+using Melnotro.SDK.Enums.DXP;
+using EDP;  
+using Melnotro.SDK.Enums.EDP;
+
+
+namespace SCH
+{
+	/// <summary>
+	/// Indexed typed access to component part choice data.
+	/// </summary>
+	public static class ICanChangeComponentPartChoicesListHelper
+	{
+		
+		/// <summary>
+		/// The index is not checked here; a result of another type becomes null.
+		/// </summary>
+		public static ICanChangeComponentPartChoicesData GetCanChangeComponentPartChoices(this ICanChangeComponentPartChoicesList canchangecomponentpartchoiceslistIntf, int argI)
+		{
+			return (canchangecomponentpartchoiceslistIntf.Internal_GetCanChangeComponentPartChoices(argI) as ICanChangeComponentPartChoicesData);
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+
+using Melnotro.SDK.Interfaces;
+using SCH;
+using DXP;  
+using Melnotro.SDK.Enums.DXP;
+using EDP;  
+using Melnotro.SDK.Enums.EDP;
+
+
+namespace SCH
+{
+	/// <summary>
+	/// Typed model initialisation for IModelEditor4.
+	/// </summary>
+	public static class IModelEditor4Helper
+	{
+		
+		/// <summary>
+		/// Both arguments are widened to Object, in model-then-component order, to reach the
+		/// instance InitModel.
+		/// </summary>
+		public static bool InitModel(this IModelEditor4 modeleditor4Intf, ISch_Implementation argSchModel, ISch_Component argSchComp)
+		{
+			Object i = argSchModel;
+			Object j = argSchComp;
+			return modeleditor4Intf.InitModel(i, j);
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+
+using Melnotro.SDK.Interfaces;
+using SCH;
+using DXP;  
+using Melnotro.SDK.Enums.DXP;
+using EDP;  
+using Melnotro.SDK.Enums.EDP;
+
+
+namespace SCH
+{
+	/// <summary>
+	/// Typed manager assignment for IModelEditorSelectionManagerController.
+	/// </summary>
+	public static class IModelEditorSelectionManagerControllerHelper
+	{
+		
+		/// <summary>
+		/// The manager is passed as Object so the instance SetManager is called rather than this
+		/// one.
+		/// </summary>
+		public static void SetManager(this IModelEditorSelectionManagerController modeleditorselectionmanagercontrollerIntf, IModelEditorSelectionManager argManager)
+		{
+			Object i = argManager;
+			modeleditorselectionmanagercontrollerIntf.SetManager(i);
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using Melnotro.SDK.Interfaces;
+using SCH;
+using DXP;  
+using Melnotro.SDK.Enums.DXP;
+using EDP;  
+using Melnotro.SDK.Enums.EDP;
+
+
+namespace SCH
+{
+	/// <summary>
+	/// Typed access to the part choice list within an extended list result.
+	/// </summary>
+	public static class IPartChoice2ExtListResultHelper
+	{
+		
+		/// <summary>
+		/// Returns null when the result is not an IPartChoice2List.
+		/// </summary>
+		public static IPartChoice2List GetPartChoiceList(this IPartChoice2ExtListResult partchoice2extlistresultIntf)
+		{
+			return (partchoice2extlistresultIntf.Internal_GetPartChoiceList() as IPartChoice2List);
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime;
+using System.Runtime.Versioning;
+using Shared;
+using DXP;
+using NexusCore;
+using SCH;
+using DSN;
+using PCB;
+using PI;
+using MDI;
+using NXH;
+using NXBusTracer;
+using Vault;
+
+namespace SCH
+{
+    /// <summary>
+    /// Managed components are looked up by vault and revision GUIDs; local ones by library, table
+    /// and item ID.
+    /// </summary>
+    [Guid("00020400-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ISCH_HarnessDocumentInterface
+    {
+        [DispId(0x809b0)]
+        string GetManagedComponentPCBLibraryPath(string argVaultGUID, string argRevisionGUID);
+        [DispId(0x809b1)]
+        string GetLocalComponentPCBLibraryPath(string argSourceLibraryName, string argDatabaseTableName, string argDesignItemID);
+    }
+}

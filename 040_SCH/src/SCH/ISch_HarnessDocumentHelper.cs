@@ -1,0 +1,33 @@
+using Melnotro.SDK.Interfaces;
+using SCH;
+using DXP;  
+using Melnotro.SDK.Enums.DXP;
+using EDP;  
+using Melnotro.SDK.Enums.EDP;
+
+
+namespace SCH
+{
+	/// <summary>
+	/// Length unit access converted between THarnessLengthUnit and its integer form.
+	/// </summary>
+	public static class ISch_HarnessDocumentHelper
+	{
+		
+		/// <summary>
+		/// The integer is cast to THarnessLengthUnit without validation.
+		/// </summary>
+		public static THarnessLengthUnit GetState_LengthUnit(this ISch_HarnessDocument sch_harnessdocumentIntf)
+		{
+			return (THarnessLengthUnit)(sch_harnessdocumentIntf.Internal_GetState_LengthUnit());
+		}
+		/// <summary>
+		/// The enumeration is sent as its underlying integer.
+		/// </summary>
+		public static void SetState_LengthUnit(this ISch_HarnessDocument sch_harnessdocumentIntf, THarnessLengthUnit argValue)
+		{
+			int i = (int)argValue;
+			sch_harnessdocumentIntf.SetState_LengthUnit(i);
+		}
+	}
+}

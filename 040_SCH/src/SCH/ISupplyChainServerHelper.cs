@@ -1,0 +1,25 @@
+using Melnotro.SDK.Interfaces;
+using SCH;
+using DXP;  
+using Melnotro.SDK.Enums.DXP;
+using EDP;  
+using Melnotro.SDK.Enums.EDP;
+
+
+namespace SCH
+{
+	/// <summary>
+	/// Typed access to the supply chain manager of an ISupplyChainServer.
+	/// </summary>
+	public static class ISupplyChainServerHelper
+	{
+		
+		/// <summary>
+		/// Returns null when the result is not an ISupplyChainManager.
+		/// </summary>
+		public static ISupplyChainManager GetSupplyChainManager(this ISupplyChainServer supplychainserverIntf)
+		{
+			return (supplychainserverIntf.Internal_GetSupplyChainManager() as ISupplyChainManager);
+		}
+	}
+}

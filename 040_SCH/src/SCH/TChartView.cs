@@ -1,0 +1,11 @@
+namespace SCH
+{
+/// <summary>
+/// Fixed codes shared with the host; zero, the default, selects eAllPlots.
+/// </summary>
+public enum TChartView
+{
+eAllPlots = 0,
+ePlot = 1,
+}
+}

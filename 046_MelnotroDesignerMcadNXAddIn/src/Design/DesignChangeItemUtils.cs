@@ -1,0 +1,153 @@
+using System.Collections.Generic;
+using Melnotro.Designer.Mechatronic.Contracts;
+
+namespace Melnotro.Designer.Mcad.NXAddIn.Design
+{
+    /// <summary>
+    /// Maps design change items to the board holes and cutouts they carry, and splits edits into
+    /// separate old and new display items for previewing.
+    /// </summary>
+    public static class DesignChangeItemUtils
+    {
+        /// <summary>
+        /// Returns null for any item that is not a cutout or whose change type carries no cutout;
+        /// Sweep is not handled here, unlike for holes.
+        /// </summary>
+        public static BoardCutout GetBoardCutoutFromChange(DesignChangeItem change)
+        {
+            if (change.ObjectType != DataChangeObjectType.BoardCutout)
+            {
+                return null;
+            }
+
+            // Add and Modify read the incoming object, while the display items produced by
+            // TransformCutoutChange keep their shape in BoardObject.
+            switch (change.ChangeType)
+            {
+                case DataChangeType.Add:
+                    return change.NewObject as BoardCutout;
+                case DataChangeType.Modify:
+                    return change.NewObject as BoardCutout;
+                case DataChangeType.DisplayNew:
+                    return change.BoardObject as BoardCutout;
+                case DataChangeType.DisplayOld:
+                    return change.BoardObject as BoardCutout;
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Same mapping as for cutouts, with Sweep also resolving to the new object.
+        /// </summary>
+        public static BoardHole GetBoardHoleFromChange(DesignChangeItem change)
+        {
+            if (change.ObjectType != DataChangeObjectType.BoardHole)
+            {
+                return null;
+            }
+
+            switch (change.ChangeType)
+            {
+                case DataChangeType.Add:
+                    return change.NewObject as BoardHole;
+                case DataChangeType.Modify:
+                    return change.NewObject as BoardHole;
+                case DataChangeType.Sweep:
+                    return change.NewObject as BoardHole;
+                case DataChangeType.DisplayNew:
+                    return change.BoardObject as BoardHole;
+                case DataChangeType.DisplayOld:
+                    return change.BoardObject as BoardHole;
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Expands an Add or Modify into a DisplayOld item for BoardObject followed by a DisplayNew
+        /// item for NewObject; other change types pass through unchanged and non-hole items yield
+        /// nothing.
+        /// </summary>
+        public static IEnumerable<DesignChangeItem> TransformHoleChange(DesignChangeItem change)
+        {
+            if (change.ObjectType != DataChangeObjectType.BoardHole)
+            {
+                yield break;
+            }
+
+            switch (change.ChangeType)
+            {
+                case DataChangeType.Add:
+                case DataChangeType.Modify:
+                    // For Add the BoardObject may have no prior hole; a null here throws when the
+                    // first item is enumerated, because the iterator runs lazily.
+                    BoardHole oldHole = change.BoardObject as BoardHole;
+                    // The UniqueID is copied so that old and new previews can be matched back to
+                    // the same hole.
+                    yield return new DesignChangeItem()
+                    {
+                        ObjectDesignator = oldHole.OriginalDesignator,
+                        ObjectType = DataChangeObjectType.BoardHole,
+                        AssociatedComponentDesignator = oldHole.AssociatedComponentDesignator,
+                        BoardObject = oldHole,
+                        ChangeType = DataChangeType.DisplayOld,
+                        UniqueID = oldHole.UniqueID
+                    };
+                    BoardHole newHole = change.NewObject as BoardHole;
+                    yield return new DesignChangeItem() 
+                    { 
+                        ObjectDesignator = newHole.OriginalDesignator, 
+                        ObjectType = DataChangeObjectType.BoardHole, 
+                        BoardObject = newHole, 
+                        AssociatedComponentDesignator = newHole.AssociatedComponentDesignator,
+                        ChangeType = DataChangeType.DisplayNew,
+                        UniqueID = newHole.UniqueID
+                    };
+                    break;
+                default:
+                    yield return change;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Cutout counterpart of TransformHoleChange; these items carry no UniqueID, so they are
+        /// matched by designator only.
+        /// </summary>
+        public static IEnumerable<DesignChangeItem> TransformCutoutChange(DesignChangeItem change)
+        {
+            if (change.ObjectType != DataChangeObjectType.BoardCutout)
+            {
+                yield break;
+            }
+
+            switch (change.ChangeType)
+            {
+                case DataChangeType.Add:
+                case DataChangeType.Modify:
+                    BoardCutout oldShape = change.BoardObject as BoardCutout;
+                    yield return new DesignChangeItem() 
+                    { 
+                        ObjectDesignator = oldShape.Designator, 
+                        ObjectType = DataChangeObjectType.BoardCutout, 
+                        BoardObject = oldShape, 
+                        ChangeType = DataChangeType.DisplayOld, 
+                        AssociatedComponentDesignator = oldShape.AssociatedComponentDesignator
+                    };
+                    BoardCutout newShape = change.NewObject as BoardCutout;
+                    yield return new DesignChangeItem() 
+                    { ObjectDesignator = newShape.Designator, 
+                        ObjectType = DataChangeObjectType.BoardCutout, 
+                        BoardObject = newShape, 
+                        ChangeType = DataChangeType.DisplayNew,
+                        AssociatedComponentDesignator = newShape.AssociatedComponentDesignator
+                    };
+                    break;
+                default:
+                    yield return change;
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
+
+namespace CreoApp.CreoHost
+{
+    /// <summary>
+    /// Builds an element tree level by level. stack[n] holds the last element appended at level n,
+    /// and it becomes the parent of the next element appended at level n+1.
+    /// </summary>
+    public class ProFeatureTreeFactory
+    {
+        public const int DefaultDoubleDecimals = 7;
+
+        /// <summary>
+        /// Shared by every factory. Changing it affects all later AppendDouble calls in the
+        /// process.
+        /// </summary>
+        private static int doubleDecimals = DefaultDoubleDecimals;
+
+        public static int DoubleDecimals
+        {
+            get { return ProFeatureTreeFactory.doubleDecimals; }
+            set { ProFeatureTreeFactory.doubleDecimals = value; }
+        }
+
+        private readonly List<ProElement> stack = new List<ProElement>();
+
+        public ProFeatureTreeFactory()
+        {
+
+        }
+
+        public ProFeatureTreeFactory(ProElement root)
+        {
+            stack.Add(root);
+        }
+
+        /// <summary>
+        /// A level can be at most one deeper than the deepest level reached so far. A bigger jump
+        /// makes the indexer throw, and level 0 has no parent. Appending at a level replaces that
+        /// slot, so later deeper elements attach to the newest element.
+        /// </summary>
+        public void Append(int level, ProElement element)
+        {
+            if (level >= stack.Count)
+            {
+                stack.Add(null);
+            }
+            stack[level] = element;
+            if (level > 0)
+            {
+                var parent = stack[level - 1];
+                parent.AddChild(element);
+            }
+        }
+
+        /// <summary>
+        /// An array element is built exactly like a compound one; its entries are added as children
+        /// at level+1.
+        /// </summary>
+        public void AppendArray(int level, ProElementId id)
+        {
+            AppendCompound(level, id);
+        }
+
+        public void AppendCompound(int level, ProElementId id)
+        {
+            var compound = new ProElement(id);
+            Append(level, compound);
+        }
+
+        public void AppendInteger(int level, ProElementId id, int value)
+        {
+            var integer = new ProElement(id);
+            integer.IntegerValue = value;
+            Append(level, integer);
+        }
+
+        public void AppendDouble(int level, ProElementId id, double value)
+        {
+            var doublePrecision = new ProElement(id);
+            // Decimals are set before the value so the rounding count from DoubleDecimals (7 by
+            // default) applies to it.
+            doublePrecision.ValueDecimals = DoubleDecimals;
+            doublePrecision.DoubleValue = value;
+            Append(level, doublePrecision);
+        }
+
+        public void AppendBoolean(int level, ProElementId id, bool value)
+        {
+            var boolean = new ProElement(id);
+            boolean.BooleanValue = value;
+            Append(level, boolean);
+        }
+
+        public void AppendString(int level, ProElementId id, string value)
+        {
+            var str = new ProElement(id);
+            str.StringValue = value;
+            Append(level, str);
+        }
+
+        public void AppendWideString(int level, ProElementId id, string value)
+        {
+            var wstr = new ProElement(id);
+            wstr.WideStringValue = value;
+            Append(level, wstr);
+        }
+
+        /// <summary>
+        /// Appends a reference. ProReference is constructed from provided parameters.
+        /// </summary>
+        /// <param name="level">Level of the element where the reference is being appended to.</param>
+        /// <param name="id">Element ID for the reference.</param>
+        /// <param name="model">Model, where referenced item is being located.</param>
+        /// <param name="refType">Model item type of the reference.</param>
+        /// <param name="refId">Model item ID of the reference.</param>
+        /// <param name="componentPath">If sketch resides in components this path should be provided for the reference.</param>
+        public void AppendSelection(int level, ProElementId id, ProModel model, ProType refType, int refId, ProAsmcomppath componentPath = null)
+        {
+            var elementSelection = new ProElement(id);
+            var modelItem = model.GetModelItemById(refType, refId);
+            var selection = new ProSelection(modelItem, componentPath);
+            var referenceSelection = selection.ToReference();
+
+            elementSelection.ReferenceValue = referenceSelection;
+            Append(level, elementSelection);
+        }
+
+        public void AppendSelection(int level, ProElementId id, ProModelitem modelItem)
+        {
+            var elementSelection = new ProElement(id);
+            var selection = new ProSelection(modelItem, null);
+            elementSelection.ReferenceValue = selection.ToReference();
+            Append(level, elementSelection);
+        }
+
+        /// <summary>
+        /// Appends a reference, which resides in separate sketch model.
+        /// </summary>
+        /// <param name="level">Level of the element where the reference is being appended to.</param>
+        /// <param name="id">Element ID for the reference.</param>
+        /// <param name="sketchModel">Sketch model, where referenced item is located (child sketch model).</param>
+        /// <param name="sketchFeature">Sketch feature, which contains the referenced item.</param>
+        /// <param name="refType">Model item type of the reference.</param>
+        /// <param name="pathToSketchModel">Component path, where sketch feature can be found.</param>
+        public void AppendSelection(int level, ProElementId id, ProModel sketchModel, ProFeature sketchFeature, ProType refType, ProAsmcomppath pathToSketchModel)
+        {
+            var elementSelection = new ProElement(id);
+            var modelItem = sketchModel.GetModelItemById(refType, sketchFeature.ModelItemId);
+            var selection = new ProSelection(modelItem, pathToSketchModel);
+            var referenceSelection = selection.ToReference();
+
+            elementSelection.ReferenceValue = referenceSelection;
+            Append(level, elementSelection);
+        }
+
+        /// <summary>
+        /// Appends a reference.
+        /// </summary>
+        public void AppendSelection(int level, ProElementId id, ProModel model, ProType refType, string refName, ProAsmcomppath componentPath = null)
+        {
+            var elementSelection = new ProElement(id);
+            var modelItem = model.GetModelItemByName(refType, refName);
+            var selection = new ProSelection(modelItem, componentPath);
+            var referenceSelection = selection.ToReference();
+
+            elementSelection.ReferenceValue = referenceSelection;
+            Append(level, elementSelection);
+        }
+
+        /// <summary>
+        /// Adds a reference element whose value is an empty ProReference, with no item selected.
+        /// </summary>
+        public void AppendSelectionEmpty(int level, ProElementId id)
+        {
+            var elementSelection = new ProElement(id);
+            var referenceSelection = new ProReference();
+            
+            elementSelection.ReferenceValue = referenceSelection;
+            Append(level, elementSelection);
+        }
+
+
+
+        public void AppendSelection(int level, ProElementId id, ReferenceDescriptor reference)
+        {
+            // An empty name picks the lookup by id and any other name picks the lookup by name. A
+            // null Name throws here.
+            if (reference.Name.Length == 0)
+                AppendSelection(level, id, reference.Owner, reference.ItemType, reference.Id, reference.ComponentPath);
+            else
+                AppendSelection(level, id, reference.Owner, reference.ItemType, reference.Name, reference.ComponentPath);
+        }
+
+        public void AppendSelection(int level, ProElementId id, ProSelection sel)
+        {
+            var elementSelection = new ProElement(id);
+            elementSelection.ReferenceValue = sel.ToReference();
+            Append(level, elementSelection);
+        }
+
+        /// <summary>
+        /// Extracts the root element from factory.
+        /// </summary>
+        /// <returns>The root element from created feature tree.</returns>
+        public ProElement Root()
+        {
+            // Null only for a factory made with the default constructor that has not appended
+            // anything yet.
+            return stack.Count > 0 ? stack[0] : null;
+        }
+
+        public ProElement Last()
+        {
+            return stack.Count > 0 ? stack.Last() : null;
+        }
+
+    }
+}

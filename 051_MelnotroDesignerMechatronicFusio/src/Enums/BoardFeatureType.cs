@@ -1,0 +1,14 @@
+namespace Melnotro.Designer.Mechatronic.FusionAddIn.Enums
+{
+    /// <summary>
+    /// Undefined comes first, so an unset value defaults to it.
+    /// </summary>
+    public enum BoardFeatureType
+    {
+        Undefined,
+        BoardOutline,
+        Cutout,
+        Hole,
+        Keepout
+    };
+}

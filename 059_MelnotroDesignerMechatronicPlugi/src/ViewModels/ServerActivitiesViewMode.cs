@@ -1,0 +1,11 @@
+namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
+{
+    /// <summary>
+    /// DefaultMode is the default value.
+    /// </summary>
+    public enum ServerActivitiesViewMode
+    {
+        DefaultMode,
+        HistoryMode
+    }
+}

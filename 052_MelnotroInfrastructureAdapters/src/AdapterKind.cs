@@ -7,5 +7,6 @@ public enum AdapterKind
 {
     Export,
     ExportDispatch,
-    Import
+    Import,
+    Passthrough
 }

@@ -1,4 +1,3 @@
-using Melnotro.CommentsPanel.AdapterInterface;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -6,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using static Melnotro.CommentsPanel.MainEditPanel;
 using Melnotro.CommentsPanel.Contracts.Data;
-using Melnotro.CommentsPanel.Contracts.Data.Settings;
 
 namespace Melnotro.CommentsPanel
 {

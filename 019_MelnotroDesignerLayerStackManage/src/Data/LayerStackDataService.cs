@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Melnotro.Designer.LayerStackManager.Interfaces.Data;
-using Melnotro.Designer.LayerStackManager.Core;
 
 
 using Melnotro.Designer.LayerStackManager.UI;

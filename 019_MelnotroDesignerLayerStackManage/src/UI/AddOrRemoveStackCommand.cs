@@ -29,7 +29,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             // Check if the user had selected multiple layers
             if (UI.SelectedLayers != null)
             {
-                if (UI.SelectedBuildup == BuildupType.TopLayer)
+                if (UI.SelectedBuildup == BuildupType.Custom)
                 {
                     // A top-layer buildup counts more than 1 selected layer as a multi-selection.
                     // Other buildups need more than 2.

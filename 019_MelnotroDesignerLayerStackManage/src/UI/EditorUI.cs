@@ -674,7 +674,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
 
         private void Graphics3DViewCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            GraphicsMode = Graphics3DViewCheckBox.Checked ? GraphicsViewMode.ThreeD : GraphicsViewMode.TwoD;
+            GraphicsMode = Graphics3DViewCheckBox.Checked ? GraphicsViewMode.ThreeDimensional : GraphicsViewMode.TwoDimensional;
         }
 
         private void CopyImageToClipboardButton_Click(object sender, EventArgs e)

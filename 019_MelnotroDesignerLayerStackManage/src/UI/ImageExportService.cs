@@ -1,7 +1,4 @@
 using System.ComponentModel.Composition;
-using Melnotro.Sdl.Capstone.Diagnostics;
-using Melnotro.Sdl.Capstone.Diagnostics.Helpers;
-using Melnotro.Sdl.Capstone.Diagnostics.Tracing;
 using Melnotro.Designer.LayerStackManager.Interfaces.Data;
 using Melnotro.Designer.LayerStackManager.Interfaces.Hosting;
 using Melnotro.Designer.LayerStackManager.Interfaces.UI;

@@ -42,7 +42,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                     Layer layer = pair.Value;
                     // When exactly two layers are selected and the buildup is not TopLayer, each
                     // layer jumps two slots instead of one.
-                    int adjust = Buildup != BuildupType.TopLayer && Layers.Length == 2 ? 1 : 0;
+                    int adjust = Buildup != BuildupType.Custom && Layers.Length == 2 ? 1 : 0;
 
                     if (up)
                     {

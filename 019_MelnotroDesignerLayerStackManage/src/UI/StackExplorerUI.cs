@@ -103,7 +103,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                                                      // use. A template stack counts as in use when it, or
                                                      // its context for any editable layer, is used by
                                                      // board primitives.
-                                                     StackInUseCheckBox.Checked = SelectedStack.SubstackType != LayerSubstackType.TemplateStack
+                                                     StackInUseCheckBox.Checked = SelectedStack.SubstackType != LayerSubstackType.BoardRegionLayerStack
                                                                                   ||
                                                                                   SelectedStack.UsedByBoardPrimitives
                                                                                   ||
@@ -369,7 +369,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             MoveStackLeftButton.Enabled = MoveStackLeftContextMenuItem.Enabled = SelectedStack != null && index > 0;
             // Delete needs at least two stacks and a template stack that is not used by board
             // primitives, either itself or through any of its layer contexts.
-            DeleteStackButton.Enabled = DeleteStackContextMenuItem.Enabled = masterStack.Substacks.Count > 1 && SelectedStack.SubstackType == LayerSubstackType.TemplateStack && !SelectedStack.UsedByBoardPrimitives && !MasterStack.Layers.Any(x => SelectedStack.GetLayerContext(x).UsedByBoardPrimitives);
+            DeleteStackButton.Enabled = DeleteStackContextMenuItem.Enabled = masterStack.Substacks.Count > 1 && SelectedStack.SubstackType == LayerSubstackType.BoardRegionLayerStack && !SelectedStack.UsedByBoardPrimitives && !MasterStack.Layers.Any(x => SelectedStack.GetLayerContext(x).UsedByBoardPrimitives);
         }
 
         public IEditorUI EditorUI { get; set; }

@@ -221,7 +221,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             int num = 0;
             IStackLayoutDimensions layoutDimensions = stackLayoutService.LayoutDimensions;
             int num2 = 0;
-            List<LayerSubstack>.Enumerator enumerator = MasterStack.FilteredSubstacks.GetEnumerator();
+            IEnumerator<LayerSubstack> enumerator = MasterStack.FilteredSubstacks.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())

@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Drawing;
 using System.Windows.Forms;
-using Melnotro.Sdl.Capstone.Diagnostics;
-using Melnotro.Sdl.Capstone.Diagnostics.Helpers;
-using Melnotro.Sdl.Capstone.Diagnostics.Tracing.UI;
 using Melnotro.Designer.LayerStackManager.Interfaces.Data;
 using Melnotro.Designer.LayerStackManager.Interfaces.UI;
 
@@ -242,7 +239,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             if (CanChangeSelectedLayer)
             {
                 // ctrl: add/remove current layer to/from selection
-                if ((ModifierKeys & Keys.Control) != 0)
+                if ((Control.ModifierKeys & Keys.Control) != 0)
                 {
                     // A null selection is treated as empty, so Ctrl+click on an unselected stack
                     // starts a new selection.
@@ -260,7 +257,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 }
 
                 // shift: add/remove range of the layers from prev. selected layer to current layer to/from selection
-                else if ((ModifierKeys & Keys.Shift) != 0 && SelectedLayer != null)
+                else if ((Control.ModifierKeys & Keys.Shift) != 0 && SelectedLayer != null)
                 {
                     // The range starts from the current selection rather than replacing it, so
                     // layers outside the range stay selected.

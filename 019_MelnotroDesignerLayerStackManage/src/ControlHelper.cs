@@ -1,0 +1,27 @@
+using System;
+using System.Windows.Forms;
+
+namespace Melnotro.Designer.LayerStackManager
+{
+    /// <summary>
+    /// Stops a control from repainting while it is filled. Written for this build from its caller
+    /// (StackEditorUI), which pairs every SuspendDrawing with a ResumeDrawing.
+    /// </summary>
+    internal static class ControlHelper
+    {
+        private const int WM_SETREDRAW = 0x000B;
+
+        public static void SuspendDrawing(Control control)
+        {
+            Message message = Message.Create(control.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+            NativeWindow.FromHandle(control.Handle)?.DefWndProc(ref message);
+        }
+
+        public static void ResumeDrawing(Control control)
+        {
+            Message message = Message.Create(control.Handle, WM_SETREDRAW, new IntPtr(1), IntPtr.Zero);
+            NativeWindow.FromHandle(control.Handle)?.DefWndProc(ref message);
+            control.Refresh();
+        }
+    }
+}

@@ -42,5 +42,14 @@ namespace DXP
 	        [DispId(2333)]
 	        [EditorBrowsable(EditorBrowsableState.Never)]
 	        bool IsRevisionDownloaded([In, MarshalAs(UnmanagedType.IDispatch)] object argVault, [In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID);
+
+	        /// <summary>
+	        /// Called by IEDMS_VaultFileCacheHelper (040); the host's DispIds for these two are not known.
+	        /// </summary>
+	        [EditorBrowsable(EditorBrowsableState.Never)]
+	        object Internal_GetFilePathsForItemRevisions([In, MarshalAs(UnmanagedType.IDispatch)] object argVault, [In, MarshalAs(UnmanagedType.IDispatch)] object argItemRevisionList);
+
+	        [EditorBrowsable(EditorBrowsableState.Never)]
+	        object Internal_OfflineFindFirstFilePath([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, [In, MarshalAs(UnmanagedType.I4)] int argFileType, [In, MarshalAs(UnmanagedType.BStr)] string argFileExt);
 	}
 }

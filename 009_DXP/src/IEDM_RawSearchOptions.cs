@@ -77,5 +77,11 @@ namespace DXP
 
 	        [DispId(2870)]
 	        void SetIncludeHiddenRevisions([In, MarshalAs(UnmanagedType.VariantBool)] bool argValue);
+
+	        /// <summary>
+	        /// Called by IEDM_RawSearchOptionsHelper.CreateRangeCondition (040); the host's DispId is not known.
+	        /// </summary>
+	        [EditorBrowsable(EditorBrowsableState.Never)]
+	        object Internal_CreateRangeCondition();
 	}
 }

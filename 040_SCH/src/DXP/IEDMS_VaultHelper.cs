@@ -34,7 +34,7 @@ namespace DXP
             // in an unchecked context instead of failing. The result is converted with "as", so a
             // returned object that does not implement IEDM_AsyncSimpleResult gives null rather
             // than an exception.
-            return edms_vaultIntf.Internal_CheckConnection(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncSimpleResult;
+            return edms_vaultIntf.Internal_CheckConnection(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncSimpleResult;
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace DXP
         /// </summary>
         public static IULB_ContentTypesResult GetContentTypesByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetContentTypesByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ContentTypesResult;
+            return edms_vaultIntf.Internal_GetContentTypesByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ContentTypesResult;
         }
 
         /// <summary>
@@ -287,12 +287,12 @@ namespace DXP
         /// </summary>
         public static IULB_FoldersResult GetFoldersByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, bool argRecursive, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetFoldersByGUID(argGUIDList, argRecursive, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
+            return edms_vaultIntf.Internal_GetFoldersByGUID(argGUIDList, argRecursive, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
         }
 
         public static IULB_FolderTypesResult GetFolderTypesByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetFolderTypesByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FolderTypesResult;
+            return edms_vaultIntf.Internal_GetFolderTypesByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FolderTypesResult;
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemsResult GetItemsByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemsByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_GetItemsByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
         }
 
         /// <summary>
@@ -311,17 +311,17 @@ namespace DXP
         /// </summary>
         public static IULB_ItemsResult GetItemsByHRID(this IEDMS_Vault edms_vaultIntf, string argHRIDList, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemsByHRID(argHRIDList, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_GetItemsByHRID(argHRIDList, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
         }
 
         public static IULB_ItemLinksResult GetItemLinksByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemLinksByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemLinksResult;
+            return edms_vaultIntf.Internal_GetItemLinksByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemLinksResult;
         }
 
         public static IULB_ItemRevisionsResult GetItemRevisionsByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionsByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
+            return edms_vaultIntf.Internal_GetItemRevisionsByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
         }
 
         /// <summary>
@@ -330,32 +330,32 @@ namespace DXP
         /// </summary>
         public static IULB_ItemRevisionsResult GetItemRevisionsByHRID(this IEDMS_Vault edms_vaultIntf, string argHRIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionsByHRID(argHRIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
+            return edms_vaultIntf.Internal_GetItemRevisionsByHRID(argHRIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
         }
 
         public static IULB_ItemRevisionLinksResult GetItemRevisionLinksByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionLinksByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinksResult;
+            return edms_vaultIntf.Internal_GetItemRevisionLinksByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinksResult;
         }
 
         public static IULB_LanguagesResult GetLanguagesByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetLanguagesByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LanguagesResult;
+            return edms_vaultIntf.Internal_GetLanguagesByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LanguagesResult;
         }
 
         public static IULB_LifeCycleDefinitionsResult GetLifeCycleDefinitionsByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetLifeCycleDefinitionsByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
+            return edms_vaultIntf.Internal_GetLifeCycleDefinitionsByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
         }
 
         public static IULB_LifeCycleStatesResult GetLifeCycleStatesByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetLifeCycleStatesByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStatesResult;
+            return edms_vaultIntf.Internal_GetLifeCycleStatesByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStatesResult;
         }
 
         public static IULB_RevisionNamingSchemesResult GetRevisionNamingSchemesByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetRevisionNamingSchemesByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
+            return edms_vaultIntf.Internal_GetRevisionNamingSchemesByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
         }
 
         /// <summary>
@@ -364,37 +364,37 @@ namespace DXP
         /// </summary>
         public static IULB_ContentTypesResult GetAllContentTypes(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllContentTypes(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ContentTypesResult;
+            return edms_vaultIntf.Internal_GetAllContentTypes(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ContentTypesResult;
         }
 
         public static IULB_FoldersResult GetAllFolders(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllFolders(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
+            return edms_vaultIntf.Internal_GetAllFolders(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
         }
 
         public static IULB_FolderTypesResult GetAllFolderTypes(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllFolderTypes(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FolderTypesResult;
+            return edms_vaultIntf.Internal_GetAllFolderTypes(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FolderTypesResult;
         }
 
         public static IULB_LanguagesResult GetAllLanguages(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllLanguages(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LanguagesResult;
+            return edms_vaultIntf.Internal_GetAllLanguages(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LanguagesResult;
         }
 
         public static IULB_LifeCycleDefinitionsResult GetAllLifeCycleDefinitions(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllLifeCycleDefinitions(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
+            return edms_vaultIntf.Internal_GetAllLifeCycleDefinitions(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
         }
 
         public static IULB_LifeCycleStatesResult GetAllLifeCycleStates(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllLifeCycleStates(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStatesResult;
+            return edms_vaultIntf.Internal_GetAllLifeCycleStates(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStatesResult;
         }
 
         public static IULB_RevisionNamingSchemesResult GetAllRevisionNamingSchemes(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllRevisionNamingSchemes(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
+            return edms_vaultIntf.Internal_GetAllRevisionNamingSchemes(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
         }
 
         /// <summary>
@@ -403,7 +403,7 @@ namespace DXP
         /// </summary>
         public static IULB_FoldersResult GetFolders(this IEDMS_Vault edms_vaultIntf, string argParentFolderGUIDs, string argFilter_FolderTypeGUIDs, bool argRecursive, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetFolders(argParentFolderGUIDs, argFilter_FolderTypeGUIDs, argRecursive, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
+            return edms_vaultIntf.Internal_GetFolders(argParentFolderGUIDs, argFilter_FolderTypeGUIDs, argRecursive, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
         }
 
         /// <summary>
@@ -412,7 +412,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemsResult GetItemsForFolder(this IEDMS_Vault edms_vaultIntf, string argFolderGUIDs, string argFilter_ContentTypeGUIDs, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemsForFolder(argFolderGUIDs, argFilter_ContentTypeGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_GetItemsForFolder(argFolderGUIDs, argFilter_ContentTypeGUIDs, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace DXP
         /// </summary>
         public static IULB_DataFoldersResult GetDataFilesForItemRevision(this IEDMS_Vault edms_vaultIntf, string argItemRevisionGUIDs, TULB_ReleasedFileTypeSet argDataFileTypes, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetDataFilesForItemRevision(argItemRevisionGUIDs, new TransportSet((UInt32)SetHelper<TULB_ReleasedFileType>.GetSetMask(argDataFileTypes, IEDM_Arg.VaultFlags)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_DataFoldersResult;
+            return edms_vaultIntf.Internal_GetDataFilesForItemRevision(argItemRevisionGUIDs, new TransportSet(SetHelper<TULB_ReleasedFileType>.GetSetMask(argDataFileTypes, IEDM_Arg.VaultFlags)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_DataFoldersResult;
         }
 
         /// <summary>
@@ -430,7 +430,7 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncFileResult DownloadDataFilesForItemRevision(this IEDMS_Vault edms_vaultIntf, string argItemRevisionGUID, TULB_ReleasedFileTypeSet argDataFileTypes, string argDestinationPath, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DownloadDataFilesForItemRevision(argItemRevisionGUID, new TransportSet((UInt32)SetHelper<TULB_ReleasedFileType>.GetSetMask(argDataFileTypes, IEDM_Arg.VaultFlags)), argDestinationPath, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncFileResult;
+            return edms_vaultIntf.Internal_DownloadDataFilesForItemRevision(argItemRevisionGUID, new TransportSet(SetHelper<TULB_ReleasedFileType>.GetSetMask(argDataFileTypes, IEDM_Arg.VaultFlags)), argDestinationPath, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncFileResult;
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemRevisionLinksResult GetItemRevisionLinks(this IEDMS_Vault edms_vaultIntf, string argFilter_ParentItemRevisionGUIDs, string argFilter_ChildItemRevisionGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionLinks(argFilter_ParentItemRevisionGUIDs, argFilter_ChildItemRevisionGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinksResult;
+            return edms_vaultIntf.Internal_GetItemRevisionLinks(argFilter_ParentItemRevisionGUIDs, argFilter_ChildItemRevisionGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinksResult;
         }
 
         /// <summary>
@@ -448,12 +448,12 @@ namespace DXP
         /// </summary>
         public static IULB_ItemLinksResult GetItemLinks(this IEDMS_Vault edms_vaultIntf, string argFilter_ParentItemGUIDs, string argFilter_ChildItemGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemLinks(argFilter_ParentItemGUIDs, argFilter_ChildItemGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemLinksResult;
+            return edms_vaultIntf.Internal_GetItemLinks(argFilter_ParentItemGUIDs, argFilter_ChildItemGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemLinksResult;
         }
 
         public static IULB_LifeCycleStateChangesResult GetStateChangesForItemRevision(this IEDMS_Vault edms_vaultIntf, string argItemRevisionGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetStateChangesForItemRevision(argItemRevisionGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStateChangesResult;
+            return edms_vaultIntf.Internal_GetStateChangesForItemRevision(argItemRevisionGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStateChangesResult;
         }
 
         /// <summary>
@@ -462,7 +462,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemRevisionNodesResult GetBOMHierarchy(this IEDMS_Vault edms_vaultIntf, string argStartingItemRevisionGUIDs, int argMaxLevels, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetBOMHierarchy(argStartingItemRevisionGUIDs, argMaxLevels, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionNodesResult;
+            return edms_vaultIntf.Internal_GetBOMHierarchy(argStartingItemRevisionGUIDs, argMaxLevels, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionNodesResult;
         }
 
         /// <summary>
@@ -471,7 +471,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemRevisionNodesResult GetWhereUsedHierarchy(this IEDMS_Vault edms_vaultIntf, string argStartingItemRevisionGUIDs, int argMaxLevels, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetWhereUsedHierarchy(argStartingItemRevisionGUIDs, argMaxLevels, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionNodesResult;
+            return edms_vaultIntf.Internal_GetWhereUsedHierarchy(argStartingItemRevisionGUIDs, argMaxLevels, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionNodesResult;
         }
 
         /// <summary>
@@ -480,27 +480,27 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncBasicResult DeleteFolders(this IEDMS_Vault edms_vaultIntf, string argFolderGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteFolders(argFolderGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteFolders(argFolderGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         public static IEDM_AsyncBasicResult DeleteItems(this IEDMS_Vault edms_vaultIntf, string argItemGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteItems(argItemGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteItems(argItemGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         public static IEDM_AsyncBasicResult DeleteItemRevisions(this IEDMS_Vault edms_vaultIntf, string argItemRevisionGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteItemRevisions(argItemRevisionGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteItemRevisions(argItemRevisionGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         public static IEDM_AsyncBasicResult DeleteRevisionNamingSchemes(this IEDMS_Vault edms_vaultIntf, string argSchemeGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteRevisionNamingSchemes(argSchemeGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteRevisionNamingSchemes(argSchemeGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         public static IEDM_AsyncBasicResult DeleteLifeCycleDefinitions(this IEDMS_Vault edms_vaultIntf, string argLifeCycleDefinitionGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteLifeCycleDefinitions(argLifeCycleDefinitionGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteLifeCycleDefinitions(argLifeCycleDefinitionGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         /// <summary>
@@ -509,7 +509,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemsResult SearchItems(this IEDMS_Vault edms_vaultIntf, string argFilter_HRIDs, string argFilter_Descriptions, string argFilter_ContentTypeGUIDs, string argFilter_FolderGUIDs, string argFilter_LifeCycleDefinitionGUIDs, string argFilter_RevisionNamingSchemeGUIDs, int argMaximumCount, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SearchItems(argFilter_HRIDs, argFilter_Descriptions, argFilter_ContentTypeGUIDs, argFilter_FolderGUIDs, argFilter_LifeCycleDefinitionGUIDs, argFilter_RevisionNamingSchemeGUIDs, argMaximumCount, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_SearchItems(argFilter_HRIDs, argFilter_Descriptions, argFilter_ContentTypeGUIDs, argFilter_FolderGUIDs, argFilter_LifeCycleDefinitionGUIDs, argFilter_RevisionNamingSchemeGUIDs, argMaximumCount, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemRevisionsResult SearchItemRevisions(this IEDMS_Vault edms_vaultIntf, string argFilter_HRIDs, string argFilter_Descriptions, string argFilter_Comments, string argFilter_AncestorRevisionGUIDs, string argFilter_LifeCycleStateGUIDs, string argFilter_ContentTypeGUIDs, string argFilter_FolderGUIDs, string argFilter_DataFileHRIDs, int argMaximumCount, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SearchItemRevisions(argFilter_HRIDs, argFilter_Descriptions, argFilter_Comments, argFilter_AncestorRevisionGUIDs, argFilter_LifeCycleStateGUIDs, argFilter_ContentTypeGUIDs, argFilter_FolderGUIDs, argFilter_DataFileHRIDs, argMaximumCount, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
+            return edms_vaultIntf.Internal_SearchItemRevisions(argFilter_HRIDs, argFilter_Descriptions, argFilter_Comments, argFilter_AncestorRevisionGUIDs, argFilter_LifeCycleStateGUIDs, argFilter_ContentTypeGUIDs, argFilter_FolderGUIDs, argFilter_DataFileHRIDs, argMaximumCount, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
         }
 
         /// <summary>
@@ -526,12 +526,12 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncSearchResult SearchVault(this IEDMS_Vault edms_vaultIntf, string argQuery, IEDM_SearchOptions argSearchOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SearchVault(argQuery, argSearchOptions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncSearchResult;
+            return edms_vaultIntf.Internal_SearchVault(argQuery, argSearchOptions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncSearchResult;
         }
 
         public static IEDM_AsyncSuggestionsResult GetSearchSuggestions(this IEDMS_Vault edms_vaultIntf, string argQuery, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetSearchSuggestions(argQuery, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncSuggestionsResult;
+            return edms_vaultIntf.Internal_GetSearchSuggestions(argQuery, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncSuggestionsResult;
         }
 
         /// <summary>
@@ -547,17 +547,17 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncScriptResult ExecuteScript(this IEDMS_Vault edms_vaultIntf, string argCaption, IEDM_Script argScript, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_ExecuteScript(argCaption, argScript, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncScriptResult;
+            return edms_vaultIntf.Internal_ExecuteScript(argCaption, argScript, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncScriptResult;
         }
 
         public static IULB_ACLEntriesResult GetACLEntries(this IEDMS_Vault edms_vaultIntf, string argObjectGUID, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetACLEntries(argObjectGUID, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
+            return edms_vaultIntf.Internal_GetACLEntries(argObjectGUID, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
         }
 
         public static IEDM_UsersResult SearchUsers(this IEDMS_Vault edms_vaultIntf, string argQuery, bool argSearchOrganization, int argMaximumCount, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SearchUsers(argQuery, argSearchOrganization, argMaximumCount, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_UsersResult;
+            return edms_vaultIntf.Internal_SearchUsers(argQuery, argSearchOrganization, argMaximumCount, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_UsersResult;
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace DXP
 
         public static IEDM_GroupsResult SearchGroups(this IEDMS_Vault edms_vaultIntf, string argQuery, int argMaximumCount, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SearchGroups(argQuery, argMaximumCount, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_GroupsResult;
+            return edms_vaultIntf.Internal_SearchGroups(argQuery, argMaximumCount, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_GroupsResult;
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace DXP
 
         public static IEDM_AsyncParametersMetadataResult GetParametersMetadata(this IEDMS_Vault edms_vaultIntf, string argFilter_ScopeGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetParametersMetadata(argFilter_ScopeGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncParametersMetadataResult;
+            return edms_vaultIntf.Internal_GetParametersMetadata(argFilter_ScopeGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncParametersMetadataResult;
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncResult UpdateParametersMetadata(this IEDMS_Vault edms_vaultIntf, IEDM_ParametersMetadataResult argParams, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateParametersMetadata(argParams, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncResult;
+            return edms_vaultIntf.Internal_UpdateParametersMetadata(argParams, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncResult;
         }
 
         /// <summary>
@@ -619,12 +619,12 @@ namespace DXP
         /// </summary>
         public static IULB_FoldersResult AddFolders(this IEDMS_Vault edms_vaultIntf, IInterfaceList argFolders, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddFolders(argFolders, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
+            return edms_vaultIntf.Internal_AddFolders(argFolders, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
         }
 
         public static IULB_ItemLinksResult AddItemLinks(this IEDMS_Vault edms_vaultIntf, IInterfaceList argItemLinks, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddItemLinks(argItemLinks, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemLinksResult;
+            return edms_vaultIntf.Internal_AddItemLinks(argItemLinks, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemLinksResult;
         }
 
         /// <summary>
@@ -633,52 +633,52 @@ namespace DXP
         /// </summary>
         public static IULB_ItemsResult AddItems(this IEDMS_Vault edms_vaultIntf, IInterfaceList argItems, IInterfaceList argItemRevisions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddItems(argItems, argItemRevisions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_AddItems(argItems, argItemRevisions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
         }
 
         public static IULB_RevisionNamingSchemesResult AddRevisionNamingSchemes(this IEDMS_Vault edms_vaultIntf, IInterfaceList argRevisionNamingSchemes, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddRevisionNamingSchemes(argRevisionNamingSchemes, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
+            return edms_vaultIntf.Internal_AddRevisionNamingSchemes(argRevisionNamingSchemes, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
         }
 
         public static IULB_LifeCycleDefinitionsResult AddLifeCycleDefinitions(this IEDMS_Vault edms_vaultIntf, IInterfaceList argLifeCycleDefinitions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddLifeCycleDefinitions(argLifeCycleDefinitions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
+            return edms_vaultIntf.Internal_AddLifeCycleDefinitions(argLifeCycleDefinitions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
         }
 
         public static IULB_LifeCycleStateChangesResult AddLifeCycleStateChanges(this IEDMS_Vault edms_vaultIntf, IInterfaceList argLifeCycleStateChanges, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddLifeCycleStateChanges(argLifeCycleStateChanges, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStateChangesResult;
+            return edms_vaultIntf.Internal_AddLifeCycleStateChanges(argLifeCycleStateChanges, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleStateChangesResult;
         }
 
         public static IULB_ItemRevisionsResult AddItemRevisions(this IEDMS_Vault edms_vaultIntf, IInterfaceList argItemRevisions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddItemRevisions(argItemRevisions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
+            return edms_vaultIntf.Internal_AddItemRevisions(argItemRevisions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
         }
 
         public static IULB_FoldersResult UpdateFolders(this IEDMS_Vault edms_vaultIntf, IInterfaceList argFolders, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateFolders(argFolders, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
+            return edms_vaultIntf.Internal_UpdateFolders(argFolders, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
         }
 
         public static IULB_ItemsResult UpdateItems(this IEDMS_Vault edms_vaultIntf, IInterfaceList argItems, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateItems(argItems, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_UpdateItems(argItems, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemsResult;
         }
 
         public static IULB_ItemRevisionsResult UpdateItemRevisions(this IEDMS_Vault edms_vaultIntf, IInterfaceList argItemRevisions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateItemRevisions(argItemRevisions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
+            return edms_vaultIntf.Internal_UpdateItemRevisions(argItemRevisions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
         }
 
         public static IULB_RevisionNamingSchemesResult UpdateRevisionNamingSchemes(this IEDMS_Vault edms_vaultIntf, IInterfaceList argRevisionNamingSchemes, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateRevisionNamingSchemes(argRevisionNamingSchemes, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
+            return edms_vaultIntf.Internal_UpdateRevisionNamingSchemes(argRevisionNamingSchemes, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_RevisionNamingSchemesResult;
         }
 
         public static IULB_LifeCycleDefinitionsResult UpdateLifeCycleDefinitions(this IEDMS_Vault edms_vaultIntf, IInterfaceList argLifeCycleDefinitions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateLifeCycleDefinitions(argLifeCycleDefinitions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
+            return edms_vaultIntf.Internal_UpdateLifeCycleDefinitions(argLifeCycleDefinitions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_LifeCycleDefinitionsResult;
         }
 
         /// <summary>
@@ -687,7 +687,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemRevisionsResult ReleaseItemRevision(this IEDMS_Vault edms_vaultIntf, IULB_ItemRevision argItemRevision, IInterfaceList argItemRevisionLinks, IULB_DataFoldersList argFolderList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_ReleaseItemRevision(argItemRevision, argItemRevisionLinks, argFolderList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
+            return edms_vaultIntf.Internal_ReleaseItemRevision(argItemRevision, argItemRevisionLinks, argFolderList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
         }
 
         /// <summary>
@@ -696,7 +696,7 @@ namespace DXP
         /// </summary>
         public static IULB_ACLEntriesResult SetACLEntries(this IEDMS_Vault edms_vaultIntf, string argObjectGUID, TEDM_ObjectClass argObjectClass, bool argApplyToChildren, IInterfaceList argACLEntries, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SetACLEntries(argObjectGUID, (Int32)argObjectClass, argApplyToChildren, argACLEntries, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
+            return edms_vaultIntf.Internal_SetACLEntries(argObjectGUID, (Int32)argObjectClass, argApplyToChildren, argACLEntries, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
         }
 
         /// <summary>
@@ -705,7 +705,7 @@ namespace DXP
         /// </summary>
         public static IULB_ACLEntriesResult SetObjectSharing(this IEDMS_Vault edms_vaultIntf, string argObjectGUID, TEDM_ObjectClass argObjectClass, bool argApplyToChildren, bool argSetSharingControl, Int32 argSharingControl, IInterfaceList argACLEntries, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SetObjectSharing(argObjectGUID, (Int32)argObjectClass, argApplyToChildren, argSetSharingControl, argSharingControl, argACLEntries, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
+            return edms_vaultIntf.Internal_SetObjectSharing(argObjectGUID, (Int32)argObjectClass, argApplyToChildren, argSetSharingControl, argSharingControl, argACLEntries, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
         }
 
         /// <summary>
@@ -713,7 +713,7 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncBasicResult MoveObjects(this IEDMS_Vault edms_vaultIntf, IInterfaceList argMoveRecords, TEDM_ObjectClass argObjectClass, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_MoveObjects(argMoveRecords, (Int32)argObjectClass, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_MoveObjects(argMoveRecords, (Int32)argObjectClass, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         /// <summary>
@@ -723,7 +723,7 @@ namespace DXP
         /// </summary>
         public static IULB_ACLEntriesResult SetObjectSharingAndPayload(this IEDMS_Vault edms_vaultIntf, string argObjectGUID, TEDM_ObjectClass argObjectClass, bool argApplyToChildren, bool argSetSharingControl, bool argSetPayloadShared, Int32 argSharingControl, bool argIsPayloadShared, IInterfaceList argACLEntries, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SetObjectSharingAndPayload(argObjectGUID, (Int32)argObjectClass, argApplyToChildren, argSetSharingControl, argSetPayloadShared, argSharingControl, argIsPayloadShared, argACLEntries, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
+            return edms_vaultIntf.Internal_SetObjectSharingAndPayload(argObjectGUID, (Int32)argObjectClass, argApplyToChildren, argSetSharingControl, argSetPayloadShared, argSharingControl, argIsPayloadShared, argACLEntries, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ACLEntriesResult;
         }
 
         /// <summary>
@@ -731,7 +731,7 @@ namespace DXP
         /// </summary>
         public static IULB_URLResult GetItemRevisionDownloadURLs(this IEDMS_Vault edms_vaultIntf, string argItemRevisionGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionDownloadURLs(argItemRevisionGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_URLResult;
+            return edms_vaultIntf.Internal_GetItemRevisionDownloadURLs(argItemRevisionGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_URLResult;
         }
 
         /// <summary>
@@ -749,7 +749,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemsResult GetItemsPerPageForFolder(this IEDMS_Vault edms_vaultIntf, string argFolderGUIDs, string argFilter_ContentTypeGUIDs, string argFilter_ItemHRID, string argFilter_ItemDescription, string argFilter_ItemComment, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext, int argCurrentPage, int argPageSize)
         {
-            return edms_vaultIntf.Internal_GetItemsPerPageForFolder(argFolderGUIDs, argFilter_ContentTypeGUIDs, argFilter_ItemHRID, argFilter_ItemDescription, argFilter_ItemComment, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argCurrentPage, argPageSize) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_GetItemsPerPageForFolder(argFolderGUIDs, argFilter_ContentTypeGUIDs, argFilter_ItemHRID, argFilter_ItemDescription, argFilter_ItemComment, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argCurrentPage, argPageSize) as IULB_ItemsResult;
         }
 
         /// <summary>
@@ -758,7 +758,7 @@ namespace DXP
         /// </summary>
         public static IEDM_ItemsCountResult GetFolderItemsCount(this IEDMS_Vault edms_vaultIntf, string argFolderGUIDs, string argFilter_ContentTypeGUIDs, string argFilter_ItemHRID, string argFilter_ItemDescription, string argFilter_ItemComment, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetFolderItemsCount(argFolderGUIDs, argFilter_ContentTypeGUIDs, argFilter_ItemHRID, argFilter_ItemDescription, argFilter_ItemComment, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_ItemsCountResult;
+            return edms_vaultIntf.Internal_GetFolderItemsCount(argFolderGUIDs, argFilter_ContentTypeGUIDs, argFilter_ItemHRID, argFilter_ItemDescription, argFilter_ItemComment, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_ItemsCountResult;
         }
 
         /// <summary>
@@ -767,12 +767,12 @@ namespace DXP
         /// </summary>
         public static IULB_ItemsResult GetItemsPerPageForFolderOrdering(this IEDMS_Vault edms_vaultIntf, string argFolderGUIDs, string argFilter_ContentTypeGUIDs, string argFilter_ItemHRID, string argFilter_ItemDescription, string argFilter_ItemComment, string argOrderBy, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext, int argCurrentPage, int argPageSize)
         {
-            return edms_vaultIntf.Internal_GetItemsPerPageForFolderOrdering(argFolderGUIDs, argFilter_ContentTypeGUIDs, argFilter_ItemHRID, argFilter_ItemDescription, argFilter_ItemComment, argOrderBy, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argCurrentPage, argPageSize) as IULB_ItemsResult;
+            return edms_vaultIntf.Internal_GetItemsPerPageForFolderOrdering(argFolderGUIDs, argFilter_ContentTypeGUIDs, argFilter_ItemHRID, argFilter_ItemDescription, argFilter_ItemComment, argOrderBy, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argCurrentPage, argPageSize) as IULB_ItemsResult;
         }
 
         public static IEDM_AsyncRawSearchResult RawSearchVault(this IEDMS_Vault edms_vaultIntf, IEDM_RawSearchOptions argSearchOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_RawSearchVault(argSearchOptions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncRawSearchResult;
+            return edms_vaultIntf.Internal_RawSearchVault(argSearchOptions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncRawSearchResult;
         }
 
         /// <summary>
@@ -797,12 +797,12 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncRawSearchParametersResult RawSearchParametersVault(this IEDMS_Vault edms_vaultIntf, IEDM_RawSearchBaseOptions argSearchOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_RawSearchParametersVault(argSearchOptions, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncRawSearchParametersResult;
+            return edms_vaultIntf.Internal_RawSearchParametersVault(argSearchOptions, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncRawSearchParametersResult;
         }
 
         public static IULB_ComponentsResult GetComponents(this IEDMS_Vault edms_vaultIntf, string argItemGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetComponents(argItemGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ComponentsResult;
+            return edms_vaultIntf.Internal_GetComponents(argItemGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ComponentsResult;
         }
 
         public static IULB_Operation CreateOperation(this IEDMS_Vault edms_vaultIntf)
@@ -817,17 +817,17 @@ namespace DXP
 
         public static IULB_OperationsResult GetOperationsByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, bool argRecursive, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetOperationsByGUID(argGUIDList, argRecursive, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_OperationsResult;
+            return edms_vaultIntf.Internal_GetOperationsByGUID(argGUIDList, argRecursive, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_OperationsResult;
         }
 
         public static IULB_OperationsResult GetAllOperations(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetAllOperations(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_OperationsResult;
+            return edms_vaultIntf.Internal_GetAllOperations(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_OperationsResult;
         }
 
         public static IULB_OperationsResult GetOperations(this IEDMS_Vault edms_vaultIntf, string argParentOperationGUIDs, string argFilter_OperationTypeGUIDs, bool argRecursive, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetOperations(argParentOperationGUIDs, argFilter_OperationTypeGUIDs, argRecursive, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_OperationsResult;
+            return edms_vaultIntf.Internal_GetOperations(argParentOperationGUIDs, argFilter_OperationTypeGUIDs, argRecursive, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_OperationsResult;
         }
 
         /// <summary>
@@ -848,12 +848,12 @@ namespace DXP
         /// </summary>
         public static IULB_GUIDsResult GetItemRevisionGUIDsByParameter(this IEDMS_Vault edms_vaultIntf, string argName, string argValue, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionGUIDsByParameter(argName, argValue, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_GUIDsResult;
+            return edms_vaultIntf.Internal_GetItemRevisionGUIDsByParameter(argName, argValue, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_GUIDsResult;
         }
 
         public static IULB_ComponentsResult GetComponentsByHRID(this IEDMS_Vault edms_vaultIntf, string argItemHRIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetComponentsByHRID(argItemHRIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ComponentsResult;
+            return edms_vaultIntf.Internal_GetComponentsByHRID(argItemHRIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ComponentsResult;
         }
 
         /// <summary>
@@ -861,7 +861,7 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncRawSearchValuesForParametersResult RawSearchValuesForParameters(this IEDMS_Vault edms_vaultIntf, IEDM_RawSearchBaseOptions argSearchOptions, IStrings argParameters, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback)
         {
-            return edms_vaultIntf.Internal_RawSearchValuesForParameters(argSearchOptions, argParameters, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback) as IEDM_AsyncRawSearchValuesForParametersResult;
+            return edms_vaultIntf.Internal_RawSearchValuesForParameters(argSearchOptions, argParameters, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback) as IEDM_AsyncRawSearchValuesForParametersResult;
         }
 
         public static IULB_TagFamily CreateTagFamily(this IEDMS_Vault edms_vaultIntf)
@@ -891,57 +891,57 @@ namespace DXP
 
         public static IULB_TagFamiliesResult GetTagFamiliesByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetTagFamiliesByGUID(argGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagFamiliesResult;
+            return edms_vaultIntf.Internal_GetTagFamiliesByGUID(argGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagFamiliesResult;
         }
 
         public static IULB_TagsResult GetTagsByGUID(this IEDMS_Vault edms_vaultIntf, string argGUIDList, bool argRecursive, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetTagsByGUID(argGUIDList, argRecursive, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
+            return edms_vaultIntf.Internal_GetTagsByGUID(argGUIDList, argRecursive, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
         }
 
         public static IULB_TagsResult GetTagsForTagFamily(this IEDMS_Vault edms_vaultIntf, string argTagFamilyGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetTagsForTagFamily(argTagFamilyGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
+            return edms_vaultIntf.Internal_GetTagsForTagFamily(argTagFamilyGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
         }
 
         public static IULB_ItemTagsResult GetItemTags(this IEDMS_Vault edms_vaultIntf, string argFilter_ItemGUIDs, string argFilter_TagGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemTags(argFilter_ItemGUIDs, argFilter_TagGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemTagsResult;
+            return edms_vaultIntf.Internal_GetItemTags(argFilter_ItemGUIDs, argFilter_TagGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemTagsResult;
         }
 
         public static IULB_TagFamiliesResult AddTagFamilies(this IEDMS_Vault edms_vaultIntf, IInterfaceList argTagFamilies, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddTagFamilies(argTagFamilies, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagFamiliesResult;
+            return edms_vaultIntf.Internal_AddTagFamilies(argTagFamilies, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagFamiliesResult;
         }
 
         public static IULB_TagsResult AddTags(this IEDMS_Vault edms_vaultIntf, IInterfaceList argTags, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddTags(argTags, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
+            return edms_vaultIntf.Internal_AddTags(argTags, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
         }
 
         public static IULB_ItemTagsResult AddItemTags(this IEDMS_Vault edms_vaultIntf, IInterfaceList argItemTags, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AddItemTags(argItemTags, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemTagsResult;
+            return edms_vaultIntf.Internal_AddItemTags(argItemTags, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemTagsResult;
         }
 
         public static IULB_TagFamiliesResult UpdateTagFamilies(this IEDMS_Vault edms_vaultIntf, IInterfaceList argTagFamilies, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateTagFamilies(argTagFamilies, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagFamiliesResult;
+            return edms_vaultIntf.Internal_UpdateTagFamilies(argTagFamilies, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagFamiliesResult;
         }
 
         public static IULB_TagsResult UpdateTags(this IEDMS_Vault edms_vaultIntf, IInterfaceList argTags, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_UpdateTags(argTags, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
+            return edms_vaultIntf.Internal_UpdateTags(argTags, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_TagsResult;
         }
 
         public static IEDM_AsyncBasicResult DeleteTagFamilies(this IEDMS_Vault edms_vaultIntf, string argTagFamilyGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteTagFamilies(argTagFamilyGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteTagFamilies(argTagFamilyGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         public static IEDM_AsyncBasicResult DeleteTags(this IEDMS_Vault edms_vaultIntf, string argTagGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteTags(argTagGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteTags(argTagGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         /// <summary>
@@ -950,7 +950,7 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncRawSearchValuesForTypedParametersResult RawSearchValuesForTypedParameters(this IEDMS_Vault edms_vaultIntf, IEDM_RawSearchBaseOptions argSearchOptions, IStrings argParameterNameTypePairs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback)
         {
-            return edms_vaultIntf.Internal_RawSearchValuesForTypedParameters(argSearchOptions, argParameterNameTypePairs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback) as IEDM_AsyncRawSearchValuesForTypedParametersResult;
+            return edms_vaultIntf.Internal_RawSearchValuesForTypedParameters(argSearchOptions, argParameterNameTypePairs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback) as IEDM_AsyncRawSearchValuesForTypedParametersResult;
         }
 
         /// <summary>
@@ -963,12 +963,12 @@ namespace DXP
 
         public static IEDM_AsyncBasicResult DeleteItemLinks(this IEDMS_Vault edms_vaultIntf, string argItemLinkGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_DeleteItemLinks(argItemLinkGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_DeleteItemLinks(argItemLinkGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         public static IULB_ItemRevisionLinkTypesResult GetItemRevisionLinkTypes(this IEDMS_Vault edms_vaultIntf, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionLinkTypes(new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinkTypesResult;
+            return edms_vaultIntf.Internal_GetItemRevisionLinkTypes(new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinkTypesResult;
         }
 
         /// <summary>
@@ -977,7 +977,7 @@ namespace DXP
         /// </summary>
         public static IULB_ItemRevisionLinksResult GetItemRevisionLinksByType(this IEDMS_Vault edms_vaultIntf, string argLinkTypeGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext, string argFilter_ParentItemRevisionGUIDs, string argFilter_ChildItemRevisionGUIDs)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionLinksByType(argLinkTypeGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argFilter_ParentItemRevisionGUIDs, argFilter_ChildItemRevisionGUIDs) as IULB_ItemRevisionLinksResult;
+            return edms_vaultIntf.Internal_GetItemRevisionLinksByType(argLinkTypeGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argFilter_ParentItemRevisionGUIDs, argFilter_ChildItemRevisionGUIDs) as IULB_ItemRevisionLinksResult;
         }
 
         /// <summary>
@@ -986,22 +986,22 @@ namespace DXP
         /// </summary>
         public static IULB_ItemLinksResult GetItemLinksByType(this IEDMS_Vault edms_vaultIntf, string argLinkTypeGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext, string argParentItemGUIDs, string argChildItemGUIDs)
         {
-            return edms_vaultIntf.Internal_GetItemLinksByType(argLinkTypeGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argParentItemGUIDs, argChildItemGUIDs) as IULB_ItemLinksResult;
+            return edms_vaultIntf.Internal_GetItemLinksByType(argLinkTypeGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext, argParentItemGUIDs, argChildItemGUIDs) as IULB_ItemLinksResult;
         }
 
         public static IULB_FoldersResult GetFolderParentsHierarchy(this IEDMS_Vault edms_vaultIntf, string argFolderGUID, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetFolderParentsHierarchy(argFolderGUID, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
+            return edms_vaultIntf.Internal_GetFolderParentsHierarchy(argFolderGUID, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_FoldersResult;
         }
 
         public static IULB_URLResult GetImageDownloadURLs(this IEDMS_Vault edms_vaultIntf, string argImageKeys, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetImageDownloadURLs(argImageKeys, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_URLResult;
+            return edms_vaultIntf.Internal_GetImageDownloadURLs(argImageKeys, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_URLResult;
         }
 
         public static IULB_ParametersResult GetItemRevisionParameters(this IEDMS_Vault edms_vaultIntf, string argNameValues, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionParameters(argNameValues, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ParametersResult;
+            return edms_vaultIntf.Internal_GetItemRevisionParameters(argNameValues, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ParametersResult;
         }
 
         /// <summary>
@@ -1015,17 +1015,17 @@ namespace DXP
 
         public static IULB_ItemRevisionLinksResult GetItemRevisionLinksByChildrenAndParents(this IEDMS_Vault edms_vaultIntf, string argFilter_ParentItemRevisionGUIDs, string argFilter_ChildItemRevisionGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionLinksByChildrenAndParents(argFilter_ParentItemRevisionGUIDs, argFilter_ChildItemRevisionGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinksResult;
+            return edms_vaultIntf.Internal_GetItemRevisionLinksByChildrenAndParents(argFilter_ParentItemRevisionGUIDs, argFilter_ChildItemRevisionGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionLinksResult;
         }
 
         public static IULB_ParametersResult GetItemParameters(this IEDMS_Vault edms_vaultIntf, string argNameValues, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemParameters(argNameValues, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ParametersResult;
+            return edms_vaultIntf.Internal_GetItemParameters(argNameValues, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ParametersResult;
         }
 
         public static IULB_ItemTagsResult AssignItemTags(this IEDMS_Vault edms_vaultIntf, IInterfaceList argItemTags, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_AssignItemTags(argItemTags, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemTagsResult;
+            return edms_vaultIntf.Internal_AssignItemTags(argItemTags, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemTagsResult;
         }
 
         /// <summary>
@@ -1033,7 +1033,7 @@ namespace DXP
         /// </summary>
         public static IULB_WhereUsedResult GetWhereUsedByRevisionGUID(this IEDMS_Vault edms_vaultIntf, string argRevisionGUID, int argStart, int argLimit, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetWhereUsedByRevisionGUID(argRevisionGUID, argStart, argLimit, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_WhereUsedResult;
+            return edms_vaultIntf.Internal_GetWhereUsedByRevisionGUID(argRevisionGUID, argStart, argLimit, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_WhereUsedResult;
         }
 
         /// <summary>
@@ -1042,7 +1042,7 @@ namespace DXP
         /// </summary>
         public static IULB_WhereUsedResult GetWhereUsedByItemGUID(this IEDMS_Vault edms_vaultIntf, string argItemGUID, int argStart, int argLimit, TEDMS_GetOptionSet argOptions, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetWhereUsedByItemGUID(argItemGUID, argStart, argLimit, new TransportSet((UInt32)SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_WhereUsedResult;
+            return edms_vaultIntf.Internal_GetWhereUsedByItemGUID(argItemGUID, argStart, argLimit, new TransportSet(SetHelper<TEDMS_GetOption>.GetSetMask(argOptions, IEDM_Arg.GetOptions)), new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_WhereUsedResult;
         }
 
         /// <summary>
@@ -1050,7 +1050,7 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncBasicResult SoftDeleteFolders(this IEDMS_Vault edms_vaultIntf, string argFolderGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SoftDeleteFolders(argFolderGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_SoftDeleteFolders(argFolderGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         /// <summary>
@@ -1058,12 +1058,12 @@ namespace DXP
         /// </summary>
         public static IEDM_AsyncBasicResult SoftDeleteItems(this IEDMS_Vault edms_vaultIntf, string argItemGUIDs, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_SoftDeleteItems(argItemGUIDs, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
+            return edms_vaultIntf.Internal_SoftDeleteItems(argItemGUIDs, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IEDM_AsyncBasicResult;
         }
 
         public static IULB_ItemRevisionsResult GetItemRevisionsBySourceGUID(this IEDMS_Vault edms_vaultIntf, string argSourceGUIDList, TEDMS_VaultFlagSet argFlags, IEDM_AsyncCallback argCallback, IEDM_AsyncContext argContext)
         {
-            return edms_vaultIntf.Internal_GetItemRevisionsBySourceGUID(argSourceGUIDList, new TransportSet((UInt32)SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
+            return edms_vaultIntf.Internal_GetItemRevisionsBySourceGUID(argSourceGUIDList, new TransportSet(SetHelper<TEDMS_VaultFlag>.GetSetMask(argFlags, IEDM_Arg.VaultFlags)), argCallback, argContext) as IULB_ItemRevisionsResult;
         }
 
         public static IULB_AcquisitionPointer CreateAcquisitionPointer(this IEDMS_Vault edms_vaultIntf)

@@ -11,7 +11,7 @@ public static class IEDM_SearchOptionsHelper
 	/// </summary>
 	public static void SetObjectClassSet(this IEDM_SearchOptions edm_searchoptionsIntf, TEDM_ObjectClassSet argValue)
 	{
-		Melnotro.Ultipars.ITransportSet i = new Melnotro.Ultipars.TransportSet(SetHelper<TEDM_ObjectClass>.GetSetMask(argValue, 8));
+		ITransportSet i = new TransportSet(SetHelper<TEDM_ObjectClass>.GetSetMask(argValue, 8));
 		edm_searchoptionsIntf.SetObjectClassSet(i);
 	}
 

@@ -1,9 +1,4 @@
 using System.Runtime.Versioning;
-using System.Runtime.InteropServices.Marshalling;
-using Melnotro.Utilities;
-using Melnotro.DataCopy;
-using Melnotro.VaultAcquisition;
-using Utf8JsonRpc;
 
 namespace DXP
 {

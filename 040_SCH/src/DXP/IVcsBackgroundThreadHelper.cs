@@ -10,7 +10,7 @@ public static class IVcsBackgroundThreadHelper
 		object i = argVCSProject;
 		// The status set is packed with the same 15-member width used when status is read, so a
 		// round trip keeps each bit.
-		Melnotro.Ultipars.ITransportSet j = new Melnotro.Ultipars.TransportSet(SetHelper<TVCSStatus>.GetSetMask(argStatus, 15));
+		ITransportSet j = new TransportSet(SetHelper<TVCSStatus>.GetSetMask(argStatus, 15));
 		vcsbackgroundthreadIntf.ReportStatus(i, argFullPath, j);
 	}
 }

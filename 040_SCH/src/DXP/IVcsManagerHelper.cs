@@ -127,7 +127,7 @@ public static class IVcsManagerHelper
 	public static string GetVcsRevisionString(this IVcsManager vcsmanagerIntf, IVcsRevisions argRevisions, TVCSStatusSet argRevStatus)
 	{
 		object i = argRevisions;
-		Melnotro.Ultipars.ITransportSet j = new Melnotro.Ultipars.TransportSet(SetHelper<TVCSStatus>.GetSetMask(argRevStatus, 15));
+		ITransportSet j = new TransportSet(SetHelper<TVCSStatus>.GetSetMask(argRevStatus, 15));
 		return vcsmanagerIntf.GetVcsRevisionString(i, j);
 	}
 

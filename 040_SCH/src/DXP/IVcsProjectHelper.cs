@@ -204,7 +204,7 @@ public static class IVcsProjectHelper
 	public static string Add(this IVcsProject vcsprojectIntf, IVcsFileNames argFileNames, string argComment, TVcsAddFlagSet argFlags)
 	{
 		object i = argFileNames;
-		Melnotro.Ultipars.ITransportSet j = new Melnotro.Ultipars.TransportSet(SetHelper<TVcsAddFlag>.GetSetMask(argFlags, 1));
+		ITransportSet j = new TransportSet(SetHelper<TVcsAddFlag>.GetSetMask(argFlags, 1));
 		return vcsprojectIntf.Add(i, argComment, j);
 	}
 

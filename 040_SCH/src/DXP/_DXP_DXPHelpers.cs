@@ -149,13 +149,13 @@ public static class UIntPtrHelper
 {
   public static nuint FromObject(object value)
   {
-    if (nuint.Size == 4)
+    if (System.UIntPtr.Size == 4)
       return value is int num1 && num1 < 0 ? (uint)num1 : System.Convert.ToUInt32(value);
     return value is int num && num < 0 ? (nuint)(long)num : (nuint)System.Convert.ToUInt64(value);
   }
 
   public static object ToObject(nuint value)
   {
-    return System.IntPtr.Size == 4 ? (object)value.ToUInt32() : (object)value.ToUInt64();
+    return System.IntPtr.Size == 4 ? (object)(uint) value : (object)(ulong) value;
   }
 }

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System;
 using System.ComponentModel;
-using static Melnotro.SDK.Interfaces.Enums;
 
 namespace EDP
 {

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System;
-using static Melnotro.SDK.Interfaces.Enums;
 
 namespace EDP
 {

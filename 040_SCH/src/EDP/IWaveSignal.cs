@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using System;
 using System.ComponentModel;
-using Melnotro.SDK.Interfaces;
-using static Melnotro.SDK.Interfaces.Enums;
 
 namespace EDP
 {

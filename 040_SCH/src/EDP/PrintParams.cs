@@ -1,9 +1,5 @@
 using EDP;
 using SCH;
-using ISolidEdge_Interfaces;
-using ISolidEdge_Plugins_Interfaces;
-using ISchematicPlugin_Interfaces;
-using ISketchPlugin_Interfaces;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;

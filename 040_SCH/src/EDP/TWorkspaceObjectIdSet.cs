@@ -1,8 +1,4 @@
 using EDP;
-using ISolidEdge_Interfaces;
-using ISolidEdge_Plugins_Interfaces;
-using ISchematicPlugin_Interfaces;
-using ISketchPlugin_Interfaces;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;

@@ -5,10 +5,9 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Com = System.Runtime.InteropServices.ComTypes;
 
-using GARLALIN;
 
 
-namespace GARLALIN
+namespace EDP
 {
     /// <summary>
     /// Provides read-only access to aspects of a lib-type - its name, unique identifier, etc.

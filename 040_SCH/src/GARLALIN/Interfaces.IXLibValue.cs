@@ -3,10 +3,9 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Com = System.Runtime.InteropServices.ComTypes;
 
-using GARLALIN;
 
 
-namespace GARLALIN
+namespace EDP
 {
     /// <summary>
     ///

@@ -1,30 +1,7 @@
 using System;
 
-namespace GARLALIN
+namespace EDP
 {
-using IUserProfile = Melnotro.DotNet.Interfaces.ISchServer.IUserProfile;
-using IDraftsman_BoardDetailView = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_BoardDetailView;
-using IDraftsman_DrillView = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_DrillView;
-using IDraftsman_FabricationView = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_FabricationView;
-using IDraftsman_RealisticView = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_RealisticView;
-using IDraftsman_RegionView = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_RegionView;
-using IDraftsman_SectionView = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_SectionView;
-using IDraftsman_IsometricView = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_IsometricView;
-using IDraftsman_FeatureControlFrameItem = Melnotro.DotNet.Interfaces.IPCB.IDraftsman_FeatureControlFrameItem;
-using IUserProfileList = Melnotro.DotNet.Interfaces.ISchServer.IUserProfileList;
-using TOrthogonalRotation = Melnotro.DotNet.Interfaces.ISchServer.TOrthogonalRotation;
-using TBoardViewSide = Melnotro.DotNet.Interfaces.ISchServer.TBoardViewSide;
-using TControlFrameSymbol = Melnotro.DotNet.Interfaces.ISchServer.TControlFrameSymbol;
-using INotificationCallBackDotNet = Melnotro.DotNet.Interfaces.ISchServer.INotificationCallBackDotNet;
-using TOutputNotificationKind = Melnotro.DotNet.Interfaces.ISchServer.TOutputNotificationKind;
-using IOutputValues = Melnotro.DotNet.Interfaces.ISchServer.IOutputValues;
-using IDocumentOutputValues = Melnotro.DotNet.Interfaces.ISchServer.IDocumentOutputValues;
-using IInputValues = Melnotro.DotNet.Interfaces.ISchServer.IInputValues;
-using IPrinterOptionsRecord = Melnotro.DotNet.Interfaces.ISchServer.IPrinterOptionsRecord;
-using IPageOptionsRecord = Melnotro.DotNet.Interfaces.ISchServer.IPageOptionsRecord;
-using IPublisher = Melnotro.DotNet.Interfaces.ISchServer.IPublisher;
-using IProject = Melnotro.DotNet.Interfaces.ISchServer.IProject;
-using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator2;
 
     /// <summary>
     /// Extension methods that expose the rotation as TOrthogonalRotation instead of the raw int the
@@ -299,7 +276,7 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
         /// All state lives in this one structure; the properties and getters below read and write
         /// its fields directly.
         /// </summary>
-        private Melnotro.DotNet.Interfaces.ISchServer.SDocumentOutputValues data;
+        private SDocumentOutputValues data;
 
         public DocumentOutputValues()
         {
@@ -308,7 +285,7 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
         /// <summary>
         /// Stores the given structure as this record's state.
         /// </summary>
-        public DocumentOutputValues(Melnotro.DotNet.Interfaces.ISchServer.SDocumentOutputValues argVal)
+        public DocumentOutputValues(SDocumentOutputValues argVal)
         {
             data = argVal;
         }
@@ -341,7 +318,7 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
         /// Gives the whole structure at once, for handing straight to host calls that take the
         /// structure form.
         /// </summary>
-        public Melnotro.DotNet.Interfaces.ISchServer.SDocumentOutputValues Data { get => data; set => data = value; }
+        public SDocumentOutputValues Data { get => data; set => data = value; }
         public double OverallScaleX { get => data.OverallScaleX; set => data.OverallScaleX = value; }
         public double OverallScaleY { get => data.OverallScaleY; set => data.OverallScaleY = value; }
         public double PrintScale { get => data.PrintScale; set => data.PrintScale = value; }
@@ -409,13 +386,13 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class InputValues : IInputValues
     {
-        private Melnotro.DotNet.Interfaces.ISchServer.SInputValues data;
+        private SInputValues data;
 
         public InputValues()
         {
         }
 
-        public InputValues(Melnotro.DotNet.Interfaces.ISchServer.SInputValues argVal)
+        public InputValues(SInputValues argVal)
         {
             data = argVal;
         }
@@ -455,7 +432,7 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
         /// <summary>
         /// Gives the whole structure at once; setting it replaces every field together.
         /// </summary>
-        public Melnotro.DotNet.Interfaces.ISchServer.SInputValues Data { get => data; set => data = value; }
+        public SInputValues Data { get => data; set => data = value; }
         public int MilsPrintingWidth { get => data.MilsPrintingWidth; set => data.MilsPrintingWidth = value; }
         public int MilsPrintingHeight { get => data.MilsPrintingHeight; set => data.MilsPrintingHeight = value; }
         public int PixelPrintingWidth { get => data.PixelPrintingWidth; set => data.PixelPrintingWidth = value; }
@@ -588,13 +565,13 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class PageOptionsRecord : IPageOptionsRecord
     {
-        private Melnotro.DotNet.Interfaces.ISchServer.SPageOptionsRecord data;
+        private SPageOptionsRecord data;
 
         public PageOptionsRecord()
         {
         }
 
-        public PageOptionsRecord(Melnotro.DotNet.Interfaces.ISchServer.SPageOptionsRecord argVal)
+        public PageOptionsRecord(SPageOptionsRecord argVal)
         {
             data = argVal;
         }
@@ -635,14 +612,14 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
         /// <summary>
         /// Gives the whole structure at once; setting it replaces every field together.
         /// </summary>
-        public Melnotro.DotNet.Interfaces.ISchServer.SPageOptionsRecord Data { get => data; set => data = value; }
+        public SPageOptionsRecord Data { get => data; set => data = value; }
         public bool CenterHorizontal { get => data.CenterHorizontal; set => data.CenterHorizontal = value; }
         public bool CenterVertical { get => data.CenterVertical; set => data.CenterVertical = value; }
         public double PrintScale { get => data.PrintScale; set => data.PrintScale = value; }
         public double XCorrection { get => data.XCorrection; set => data.XCorrection = value; }
         public double YCorrection { get => data.YCorrection; set => data.YCorrection = value; }
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintScaleMode PrintScaleMode { get => data.PrintScaleMode; set => data.PrintScaleMode = value; }
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintKind PrintKind { get => data.PrintKind; set => data.PrintKind = value; }
+        public TPrintScaleMode PrintScaleMode { get => data.PrintScaleMode; set => data.PrintScaleMode = value; }
+        public TPrintKind PrintKind { get => data.PrintKind; set => data.PrintKind = value; }
         public int LeftOffset { get => data.LeftOffset; set => data.LeftOffset = value; }
         public int BottomOffset { get => data.BottomOffset; set => data.BottomOffset = value; }
         public int BorderSize { get => data.BorderSize; set => data.BorderSize = value; }
@@ -686,12 +663,12 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
             return data.YCorrection;
         }
 
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintScaleMode GetPrintScaleMode()
+        public TPrintScaleMode GetPrintScaleMode()
         {
             return data.PrintScaleMode;
         }
 
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintKind GetPrintKind()
+        public TPrintKind GetPrintKind()
         {
             return data.PrintKind;
         }
@@ -774,13 +751,13 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class PrinterOptionsRecord : IPrinterOptionsRecord
     {
-        private Melnotro.DotNet.Interfaces.ISchServer.SPrinterOptionsRecord data;
+        private SPrinterOptionsRecord data;
 
         public PrinterOptionsRecord()
         {
         }
 
-        public PrinterOptionsRecord(Melnotro.DotNet.Interfaces.ISchServer.SPrinterOptionsRecord argVal)
+        public PrinterOptionsRecord(SPrinterOptionsRecord argVal)
         {
             data = argVal;
         }
@@ -813,16 +790,16 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
         /// <summary>
         /// Gives the whole structure at once; setting it replaces every field together.
         /// </summary>
-        public Melnotro.DotNet.Interfaces.ISchServer.SPrinterOptionsRecord Data { get => data; set => data = value; }
+        public SPrinterOptionsRecord Data { get => data; set => data = value; }
         public int Copies { get => data.Copies; set => data.Copies = value; }
         public int Duplex { get => data.Duplex; set => data.Duplex = value; }
         public int TrueTypeOptions { get => data.TrueTypeOptions; set => data.TrueTypeOptions = value; }
         public int Collate { get => data.Collate; set => data.Collate = value; }
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintRange PrintRange { get => data.PrintRange; set => data.PrintRange = value; }
+        public TPrintRange PrintRange { get => data.PrintRange; set => data.PrintRange = value; }
         public int PrintRangeFirst { get => data.PrintRangeFirst; set => data.PrintRangeFirst = value; }
         public int PrintRangeLast { get => data.PrintRangeLast; set => data.PrintRangeLast = value; }
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintJobKind PrintJobKind { get => data.PrintJobKind; set => data.PrintJobKind = value; }
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintWhat PrintWhat { get => data.PrintWhat; set => data.PrintWhat = value; }
+        public TPrintJobKind PrintJobKind { get => data.PrintJobKind; set => data.PrintJobKind = value; }
+        public TPrintWhat PrintWhat { get => data.PrintWhat; set => data.PrintWhat = value; }
         public int MaxPage { get => data.MaxPage; set => data.MaxPage = value; }
         public bool AllowPrintRange { get => data.AllowPrintRange; set => data.AllowPrintRange = value; }
         public bool AllowPrintCurrent { get => data.AllowPrintCurrent; set => data.AllowPrintCurrent = value; }
@@ -850,7 +827,7 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
             return data.Collate;
         }
 
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintRange GetPrintRange()
+        public TPrintRange GetPrintRange()
         {
             return data.PrintRange;
         }
@@ -865,12 +842,12 @@ using IOutputGenerator2 = Melnotro.DotNet.Interfaces.ISchServer.IOutputGenerator
             return data.PrintRangeLast;
         }
 
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintJobKind GetPrintJobKind()
+        public TPrintJobKind GetPrintJobKind()
         {
             return data.PrintJobKind;
         }
 
-        public Melnotro.DotNet.Interfaces.ISchServer.TPrintWhat GetPrintWhat()
+        public TPrintWhat GetPrintWhat()
         {
             return data.PrintWhat;
         }

@@ -1,15 +1,8 @@
 namespace PCB;
 using System.Windows.Forms;
 
-using Melnotro.AD9;
-using Melnotro.AD9.Validation;
-using Melnotro.CodeHelpers;
 
 using DXP;
-using DXP.DXPCOREDOTNETINTERFACES;
-using ADMODELSDOTNETINTERFACES;
-using ADTYPESDOTNETINTERFACES;
-using ADVALIDATIONDOTNETINTERFACES;
 /// <summary>
 /// Typed wrapper for reading the layers of a board layer set.
 /// </summary>

@@ -1,15 +1,8 @@
 namespace PCB;
 using System.Windows.Forms;
 
-using Melnotro.AD9;
-using Melnotro.AD9.Validation;
-using Melnotro.CodeHelpers;
 
 using DXP;
-using DXP.DXPCOREDOTNETINTERFACES;
-using ADMODELSDOTNETINTERFACES;
-using ADTYPESDOTNETINTERFACES;
-using ADVALIDATIONDOTNETINTERFACES;
 /// <summary>
 /// Typed wrappers for contour calls. Contours go into the interop layer as plain object.
 /// </summary>

@@ -11,7 +11,7 @@ namespace PCB
     [ComImport]
     [Guid("00020400-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IPCB_CounterHoleParamsList
+    public interface IPCB_CounterHoleParamsList : IObjectAPI
     {
 
         [DispId(0x8027E)]

@@ -10,7 +10,7 @@ namespace PCB
     [ComImport]
     [Guid("00020400-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IPCB_CounterHoleParamsPreset
+    public interface IPCB_CounterHoleParamsPreset : IRobustAPI
     {
 
         [DispId(0x80284)]

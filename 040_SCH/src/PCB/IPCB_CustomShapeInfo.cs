@@ -10,7 +10,7 @@ namespace PCB
     /// </summary>
     [Guid("00020400-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IPCB_CustomShapeInfo
+    public interface IPCB_CustomShapeInfo : IRobustAPI
     {
         [DispId(526297)]
         [EditorBrowsable(EditorBrowsableState.Never)]

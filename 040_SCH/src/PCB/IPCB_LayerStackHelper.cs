@@ -1,15 +1,8 @@
 namespace PCB;
 using System.Windows.Forms;
 
-using Melnotro.AD9;
-using Melnotro.AD9.Validation;
-using Melnotro.CodeHelpers;
 
 using DXP;
-using DXP.DXPCOREDOTNETINTERFACES;
-using ADMODELSDOTNETINTERFACES;
-using ADTYPESDOTNETINTERFACES;
-using ADVALIDATIONDOTNETINTERFACES;
 /// <summary>
 /// Extension methods that turn the untyped layer-stack calls into typed results. Each result uses
 /// "as", so a wrong or missing object comes back as null rather than throwing.

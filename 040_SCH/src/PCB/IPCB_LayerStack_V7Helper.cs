@@ -85,16 +85,16 @@ public static class IPCB_LayerStack_V7Helper {
 		pcb_layerstack_v7Intf.InsertLayer(i);
 	}
 
-	public static IPCB_InternalPlane_V7? LastInternalPlane(this IPCB_LayerStack_V7 pcb_layerstack_v7Intf) {
-		return pcb_layerstack_v7Intf.Internal_LastInternalPlane() as IPCB_InternalPlane_V7;
+	public static IPCB_InternalPlane? LastInternalPlane(this IPCB_LayerStack_V7 pcb_layerstack_v7Intf) {
+		return pcb_layerstack_v7Intf.Internal_LastInternalPlane() as IPCB_InternalPlane;
 	}
 
 	public static IPCB_LayerObject_V7? FirstAvailableSignalLayer(this IPCB_LayerStack_V7 pcb_layerstack_v7Intf) {
 		return pcb_layerstack_v7Intf.Internal_FirstAvailableSignalLayer() as IPCB_LayerObject_V7;
 	}
 
-	public static IPCB_InternalPlane_V7? FirstAvailableInternalPlane(this IPCB_LayerStack_V7 pcb_layerstack_v7Intf) {
-		return pcb_layerstack_v7Intf.Internal_FirstAvailableInternalPlane() as IPCB_InternalPlane_V7;
+	public static IPCB_InternalPlane? FirstAvailableInternalPlane(this IPCB_LayerStack_V7 pcb_layerstack_v7Intf) {
+		return pcb_layerstack_v7Intf.Internal_FirstAvailableInternalPlane() as IPCB_InternalPlane;
 	}
 
 	public static IPCB_LayerObject_V7? GetState_LayerObject_V7(this IPCB_LayerStack_V7 pcb_layerstack_v7Intf, V7_LayerBase argL) {

@@ -1,8 +1,6 @@
 using System;
 using DXP;
 using EDP;
-using ISch;
-using PMC;
 
 namespace PCB
 {

@@ -1,6 +1,5 @@
 using DXP;
 using EDP;
-using EDIF;
 
 namespace PCB
 {

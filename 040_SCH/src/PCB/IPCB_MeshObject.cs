@@ -9,7 +9,7 @@ namespace PCB;
 /// </summary>
 [Guid("00020400-0000-0000-C000-000000000046")]
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-public interface IPCB_MeshObject
+public interface IPCB_MeshObject : IEmbeddedObject
 {
     /// <summary>
     /// Cast the result to the mesh item list interface before use.

@@ -10,7 +10,7 @@ namespace PCB;
 /// </summary>
 [Guid("00020400-0000-0000-C000-000000000046")]
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-public interface IPCB_Net : IPCB_Group, IPCB_Primitive
+public interface IPCB_Net : IPCB_Group, IPCB_Primitive, IObjectAPI
 {
     /// <summary>
     /// The color is an unsigned 32-bit value, matching SetState_Color.

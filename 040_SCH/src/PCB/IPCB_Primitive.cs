@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Interfaces;
 
 namespace PCB;
 
@@ -11,7 +10,7 @@ namespace PCB;
 /// </summary>
 [Guid("00020400-0000-0000-C000-000000000046")]
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-public interface IPCB_Primitive
+public interface IPCB_Primitive : IEmbeddedObject
 {
     /// <summary>
     /// Members hidden from IntelliSense still dispatch normally. The attribute affects only editor

@@ -1,12 +1,11 @@
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Interfaces;
 
 namespace PCB;
 
 [Guid("00020400-0000-0000-C000-000000000046")]
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-public interface IPCB_PrimitiveList
+public interface IPCB_PrimitiveList : IObjectAPI
 {
     // Primitive list
     [DispId(0x802D9)]

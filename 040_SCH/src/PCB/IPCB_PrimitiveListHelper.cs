@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DXP;
 using EDP;
-using EDIF;
 
 namespace PCB
 {

@@ -2,8 +2,6 @@ using System;
 using System.Runtime;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Melnotro.Framework;
-using VF = Melnotro.Framework;
 
 namespace PCB {
     /// <summary>

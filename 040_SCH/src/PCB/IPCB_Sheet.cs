@@ -1,8 +1,6 @@
 using System;
 using System.Runtime;
 using System.Runtime.InteropServices;
-using Melnotro.Framework;
-using VF = Melnotro.Framework;
 
 namespace PCB {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using DXP;
 using EDP;
-using EDIF;
 
 namespace PCB
 {

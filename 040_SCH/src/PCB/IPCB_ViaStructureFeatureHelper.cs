@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DXP;
 using EDP;
-using EDIF;
 
 namespace PCB
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DXP;
 using EDP;
-using EDIF;
 
 namespace PCB
 {
@@ -158,7 +157,7 @@ namespace PCB
          // The integer mask is turned back into an enum set. The 5 passed here is the size
          // argument given to GetEnumSet, and it must keep up with the number of
          // TViaStructureFeatureType values.
-         return new TViaStructureFeatureTypeSet(DXP.SetHelper<EDP.TViaStructureFeatureType>.GetEnumSet(pcb_viastructureIntf.Internal_GetFeatureTypes(), 5));
+         return new TViaStructureFeatureTypeSet(DXP.SetHelper<PCB.TViaStructureFeatureType>.GetEnumSet(pcb_viastructureIntf.Internal_GetFeatureTypes(), 5));
       }
 
       /// <summary>

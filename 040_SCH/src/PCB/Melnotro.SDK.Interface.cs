@@ -120,7 +120,7 @@ namespace PCB
     /// </summary>
     [Guid("00020400-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ILayerInfo
+    public interface ILayerInfo : IRobustAPI
     {
         
         [DispId(523453)]

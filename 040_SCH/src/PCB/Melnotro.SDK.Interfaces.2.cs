@@ -2,7 +2,6 @@ namespace PCB;
 
 using System;
 using System.Runtime.InteropServices;
-using MELNOTRO_SDK;
 
 /// <summary>
 /// Base Interface XYZ coord point record.

@@ -1,4 +1,3 @@
-using Melnotro.Utils;
 using PCB;
 using System;
 using System.Collections.Generic;

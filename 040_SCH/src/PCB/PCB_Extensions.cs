@@ -23,9 +23,9 @@ public static class UIntPtrHelper
 		{
 			if (value is int num && num < 0)
 			{
-				return (uint)num;
+				return (UIntPtr)(uint)num;
 			}
-			return Convert.ToUInt32(value);
+			return (UIntPtr)Convert.ToUInt32(value);
 		}
 		// In a 64-bit process a negative int is widened with its sign first, so -1 becomes
 		// 0xFFFFFFFFFFFFFFFF instead of 0x00000000FFFFFFFF.

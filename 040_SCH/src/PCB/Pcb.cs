@@ -1,11 +1,7 @@
 namespace PCB;
 using Melnotro;
-using AutoI;
-using AutoOle;
 using DXP;
-using DXP.Document;
 using EDP;
-using FileExternalIo;
 
 /// <summary>
 /// Distance and connectivity queries between two primitives. Both primitives are passed to the

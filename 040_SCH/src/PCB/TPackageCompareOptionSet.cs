@@ -3,10 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using EDP;
 using DXP;
-using PCB3DLib;
 using PCB;
-using Integration;
-using VHDL;
 namespace PCB
 {
     /// <summary>

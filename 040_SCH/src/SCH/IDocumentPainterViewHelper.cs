@@ -1,5 +1,5 @@
+using System;
 namespace SCH;
-using SC;
 
 /// <summary>Ref:SCH.IDocumentPainterView Helper wrapper. adds tuning features.</summary>
 public static class IDocumentPainterViewHelper

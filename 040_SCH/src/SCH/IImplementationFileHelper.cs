@@ -1,6 +1,5 @@
 using DXP;
 using EDP;
-using WIN;
 
 namespace SCH;
 

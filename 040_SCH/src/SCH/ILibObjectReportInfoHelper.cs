@@ -1,5 +1,4 @@
 using DXP;
-using WIN;
 
 namespace SCH;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using DXP=DXP;
 //..............................................................................
 
 // __DFDL_BEGIN_NON_EMBEDDABLE_TYPE

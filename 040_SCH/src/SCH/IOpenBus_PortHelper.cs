@@ -1,5 +1,4 @@
 using DXP;
-using WIN;
 using Point = DXP.Point;
 
 namespace SCH;

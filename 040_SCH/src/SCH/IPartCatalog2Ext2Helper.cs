@@ -1,11 +1,8 @@
 using System;
 
-using Melnotro.SDK.Interfaces;
 using SCH;
 using DXP;  
-using Melnotro.SDK.Enums.DXP;
 using EDP;  
-using Melnotro.SDK.Enums.EDP;
 
 
 namespace SCH

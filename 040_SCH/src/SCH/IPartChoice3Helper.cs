@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using DXP=DXP;
 //..............................................................................
 
 // __DFDL_BEGIN_NON_EMBEDDABLE_TYPE

@@ -2,17 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime;
 using System.Runtime.Versioning;
-using Shared;
 using DXP;
-using NexusCore;
 using SCH;
-using DSN;
 using PCB;
-using PI;
-using MDI;
-using NXH;
-using NXBusTracer;
-using Vault;
 
 namespace SCH
 {

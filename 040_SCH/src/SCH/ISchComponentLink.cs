@@ -3,17 +3,9 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Runtime;
 using System.Runtime.Versioning;
-using Shared;
 using DXP;
-using NexusCore;
 using SCH;
-using DSN;
 using PCB;
-using PI;
-using MDI;
-using NXH;
-using NXBusTracer;
-using Vault;
 
 namespace SCH
 {

@@ -1,6 +1,5 @@
 using EDP;
 using SCH;
-using ISchematicPlugin_Interfaces;
 using System.Collections.Generic;
 
 namespace SCH

@@ -2,7 +2,6 @@ namespace SCH
 {
     using System;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.Marshalling;
     using System.Runtime.InteropServices.ComTypes;
 
     using DXP;

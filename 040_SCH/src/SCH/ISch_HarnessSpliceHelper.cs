@@ -1,9 +1,6 @@
-using Melnotro.SDK.Interfaces;
 using SCH;
 using DXP;  
-using Melnotro.SDK.Enums.DXP;
 using EDP;  
-using Melnotro.SDK.Enums.EDP;
 
 
 namespace SCH

@@ -1,6 +1,5 @@
 using DXP;
 using EDP;
-using WIN;
 using Point = DXP.Point;
 
 namespace SCH;

@@ -1,3 +1,4 @@
+using System;
 namespace SCH;
 
 /// <summary>Ref:SCH.ISch_Preferences Helper wrapper. adds tuning features.</summary>

@@ -1,3 +1,4 @@
+using System;
 namespace SCH;
 /// <summary>Ref:SCH.ISch_RobotManager Helper wrapper. adds tuning features.</summary>
 public static class ISch_RobotManagerHelper

@@ -1,6 +1,6 @@
+using System;
 namespace SCH;
 using EDP;
-using SC;
 
 /// <summary>Ref:SCH.ISch_ServerInterface Helper wrapper. adds tuning features.</summary>
 public static class ISch_ServerInterfaceHelper

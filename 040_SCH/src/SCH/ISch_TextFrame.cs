@@ -78,12 +78,12 @@ public interface ISch_TextFrame : ISch_Rectangle
     [EditorBrowsable(EditorBrowsableState.Never)]
     [DispId(510186)]
     void SetState_TextMargins(
-        [MarshalAs(UnmanagedType.Interface)] [In] DXP.ICoordRect argValue);
+        [MarshalAs(UnmanagedType.Interface)] [In] SCH.ICoordRect argValue);
 
     [EditorBrowsable(EditorBrowsableState.Never)]
     [DispId(510187)]
     [return: MarshalAs(UnmanagedType.Interface)]
-    DXP.ICoordRect Internal_GetState_TextMargins();
+    SCH.ICoordRect Internal_GetState_TextMargins();
 
     [EditorBrowsable(EditorBrowsableState.Never)]
     [DispId(510308)]

@@ -9,7 +9,7 @@ namespace SCH
 
 [Guid("00020400-0000-0000-C000-000000000046")]
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-public interface IScrollArrow : DXP.IPrimitive
+public interface IScrollArrow : SCH.IPrimitive
 {
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace SCH
 
 [Guid("00020400-0000-0000-C000-000000000046")]
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-public interface ISelectionButton : DXP.IPrimitive
+public interface ISelectionButton : SCH.IPrimitive
 {
 
     /// <summary>

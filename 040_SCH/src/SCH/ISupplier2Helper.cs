@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
-using DXP=DXP;
 //..............................................................................
 
 // __DFDL_BEGIN_NON_EMBEDDABLE_TYPE

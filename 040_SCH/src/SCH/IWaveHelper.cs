@@ -44,22 +44,22 @@ namespace SCH
         /// </summary>
         public static bool GetRiseFallTime(this IWave waveIntf, Coord argMin, Coord argMax, ref double argRiseTime, ref double argFallTime)
         {
-            DXP.ICoord argMinIntf = argMin;
-            DXP.ICoord argMaxIntf = argMax;
+            SCH.ICoord argMinIntf = argMin;
+            SCH.ICoord argMaxIntf = argMax;
             return waveIntf.GetRiseFallTime(argMinIntf, argMaxIntf, ref argRiseTime, ref argFallTime);
         }
 
         public static bool GetLineValues(this IWave waveIntf, Coord argMin, Coord argMax, ref double argBaseVal, ref double argTopVal)
         {
-            DXP.ICoord argMinIntf = argMin;
-            DXP.ICoord argMaxIntf = argMax;
+            SCH.ICoord argMinIntf = argMin;
+            SCH.ICoord argMaxIntf = argMax;
             return waveIntf.GetLineValues(argMinIntf, argMaxIntf, ref argBaseVal, ref argTopVal);
         }
 
         public static bool GetTopLine(this IWave waveIntf, Coord argMin, Coord argMax, ref double argResult)
         {
-            DXP.ICoord argMinIntf = argMin;
-            DXP.ICoord argMaxIntf = argMax;
+            SCH.ICoord argMinIntf = argMin;
+            SCH.ICoord argMaxIntf = argMax;
             return waveIntf.GetTopLine(argMinIntf, argMaxIntf, ref argResult);
         }
 
@@ -69,9 +69,9 @@ namespace SCH
         /// </summary>
         public static bool GetMinimum(this IWave waveIntf, Coord argMin, Coord argMax, ref Coord argResult)
         {
-            DXP.ICoord argMinIntf = argMin;
-            DXP.ICoord argMaxIntf = argMax;            
-            DXP.ICoord argResultIntf = argResult;
+            SCH.ICoord argMinIntf = argMin;
+            SCH.ICoord argMaxIntf = argMax;            
+            SCH.ICoord argResultIntf = argResult;
             bool result = waveIntf.GetMinimum(argMinIntf, argMaxIntf, ref argResultIntf);
             // Wraps a result that is not already a Coord so the cast that follows cannot fail.
             if (!(argResultIntf is Coord))
@@ -87,9 +87,9 @@ namespace SCH
         /// </summary>
         public static bool GetMaximum(this IWave waveIntf, Coord argMin, Coord argMax, ref Coord argResult)
         {
-            DXP.ICoord argMinIntf = argMin;
-            DXP.ICoord argMaxIntf = argMax;
-            DXP.ICoord argResultIntf = argResult;
+            SCH.ICoord argMinIntf = argMin;
+            SCH.ICoord argMaxIntf = argMax;
+            SCH.ICoord argResultIntf = argResult;
             bool result = waveIntf.GetMaximum(argMinIntf, argMaxIntf, ref argResultIntf);
             if (!(argResultIntf is Coord))
             {
@@ -105,7 +105,7 @@ namespace SCH
         /// </summary>
         public static bool GetNextPeak(this IWave waveIntf, int argCurrentDataPoint, int argDirection, ref Coord argResult)
         {
-            DXP.ICoord argResultIntf = argResult;
+            SCH.ICoord argResultIntf = argResult;
             bool result = waveIntf.GetNextPeak(argCurrentDataPoint, argDirection, ref argResultIntf);
             if (!(argResultIntf is Coord))
             {
@@ -120,7 +120,7 @@ namespace SCH
         /// </summary>
         public static bool GetNextTrough(this IWave waveIntf, int argCurrentDataPoint, int argDirection, ref Coord argResult)
         {
-            DXP.ICoord argResultIntf = argResult;
+            SCH.ICoord argResultIntf = argResult;
             bool result = waveIntf.GetNextTrough(argCurrentDataPoint, argDirection, ref argResultIntf);
             if (!(argResultIntf is Coord))
             {

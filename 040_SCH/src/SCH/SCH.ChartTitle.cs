@@ -8,7 +8,7 @@ namespace SCH
     // InterfaceType: ComInterfaceType.InterfaceIsIDispatch
     [Guid("00020400-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IChartTitle : DXP.IPrimitive
+    public interface IChartTitle : SCH.IPrimitive
     {
         // Description:  A reference to this title's parent chart.	*
         [DispId(507886)]

@@ -9,7 +9,7 @@ namespace SCH
     // InterfaceType: ComInterfaceType.InterfaceIsIDispatch
     [Guid("00020400-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IComponentDynamicDataListAsyncResult : DXP.IPartCatalog2AsyncResult
+    public interface IComponentDynamicDataListAsyncResult : SCH.IPartCatalog2AsyncResult
     {
         /// <summary>
         /// Read only after the asynchronous result has completed, since the list is produced by

@@ -29,8 +29,8 @@ namespace SCH
         public static object ToObject(nuint value)
         {
             // The boxed type follows the pointer width: uint on 32-bit, ulong on 64-bit.
-            if(System.IntPtr.Size == 4) return value.ToUInt32();
-            return value.ToUInt64();
+            if(System.IntPtr.Size == 4) return (uint) value;
+            return (ulong) value;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Melnotro.Designer.LayerStackManager
@@ -22,6 +23,20 @@ namespace Melnotro.Designer.LayerStackManager
             Message message = Message.Create(control.Handle, WM_SETREDRAW, new IntPtr(1), IntPtr.Zero);
             NativeWindow.FromHandle(control.Handle)?.DefWndProc(ref message);
             control.Refresh();
+        }
+
+        /// <summary>
+        /// Control.DrawToBitmap paints the control and its children on .NET, but only the control
+        /// itself on Mono; the children are drawn here too (the same pixels again on .NET).
+        /// </summary>
+        public static void DrawToBitmapWithChildren(Control control, Bitmap bitmap, Rectangle targetBounds)
+        {
+            control.DrawToBitmap(bitmap, targetBounds);
+            foreach (Control child in control.Controls)
+            {
+                if (child.Visible)
+                    DrawToBitmapWithChildren(child, bitmap, new Rectangle(targetBounds.Location + (Size)child.Location, child.Size));
+            }
         }
     }
 }

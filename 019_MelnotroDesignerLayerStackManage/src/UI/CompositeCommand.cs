@@ -69,7 +69,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 MasterStack.BeginUpdate();
             }
             OnBeforeRollback();
-            foreach (ICommand command in Commands.Reverse())
+            foreach (ICommand command in Enumerable.Reverse(Commands))
             {
                 command.Rollback();
             }

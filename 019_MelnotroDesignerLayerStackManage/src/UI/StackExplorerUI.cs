@@ -590,10 +590,10 @@ namespace Melnotro.Designer.LayerStackManager.UI
             using (var gfx = Graphics.FromImage(bmp))
                 using(var bg = new SolidBrush(Color.White))
                     gfx.FillRectangle(bg, new Rectangle(new Point(), bmp.Size));
-            ChartPanel.DrawToBitmap(bmp, new Rectangle(new Point(), bmp.Size));
+            ControlHelper.DrawToBitmapWithChildren(ChartPanel, bmp, new Rectangle(new Point(), bmp.Size));
             using (var stream = new System.IO.MemoryStream())
             {
-                bmp.Save(stream, ImageFormat.Bmp);
+                bmp.Save(stream, ImageFormat.Png);
                 return stream.ToArray();
             }
         }
@@ -623,7 +623,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             using (var gfx = Graphics.FromImage(bmp))
                 using (var bg = new SolidBrush(Color.White))
                     gfx.FillRectangle(bg, new Rectangle(new Point(), bmp.Size));
-            ChartPanel.DrawToBitmap(bmp, new Rectangle(new Point(), bmp.Size));
+            ControlHelper.DrawToBitmapWithChildren(ChartPanel, bmp, new Rectangle(new Point(), bmp.Size));
             // The caller owns the returned bitmap and must dispose it.
             return bmp;
         }

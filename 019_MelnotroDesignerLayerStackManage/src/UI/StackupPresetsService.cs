@@ -22,7 +22,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 string assemblyDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 // Presets.xml is expected in a Presets folder next to the executing assembly, not
                 // in the working directory.
-                string presetsFileName = Path.Combine(assemblyDirectory, @"Presets\Presets.xml");
+                string presetsFileName = Path.Combine(assemblyDirectory, @"Presets", "Presets.xml");
                 if (File.Exists(presetsFileName))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(StackupPresetsConfiguration));

@@ -12,8 +12,8 @@ namespace Melnotro.Data.Dimensional
     /// <summary>
     ///     A type for a dimensional AmericanWireGaugeAWGValue with fixed unit.
     /// </summary>
-    [Serializable, DataContract(Namespace = DimValue.DataNamespace), TypeConverter(typeof(AmericanWireGaugeAWGValueTypeConverter))]
-    public partial struct AmericanWireGaugeAWGValue : IDimValue
+    [Serializable, DataContract(Namespace = DimValue.DataContractNamespace), TypeConverter(typeof(AmericanWireGaugeAWGValueTypeConverter))]
+    public partial struct AmericanWireGaugeAWGValue : IDimValue, IConvertible
     {
         #region Convenience
 
@@ -450,7 +450,7 @@ namespace Melnotro.Data.Dimensional
         {
             // addUnitIfMissing makes the text always carry the AWG unit, so the output can be
             // parsed back into this type.
-            return ((DimValue)this).ToString(addUnitIfMissing: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         /// <summary>
@@ -461,7 +461,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>A <see cref="string"/> containing value and unit representation.</returns>
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, addUnitIfMissing: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -472,7 +472,7 @@ namespace Melnotro.Data.Dimensional
         ///<exception cref = "FormatException" > If the format parameter is <see langword="null" />.</exception>
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, addUnitIfMissing: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>A <see cref="string"/> containing value and unit representation.</returns>
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, addUnitIfMissing: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>A <see cref="string"/> containing value and unit representation.</returns>
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, addUnitIfMissing: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>

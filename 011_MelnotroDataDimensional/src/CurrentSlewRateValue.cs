@@ -286,12 +286,12 @@ namespace Melnotro.Data.Dimensional
 
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
 		{
-			return ((DimValue)this).ToString(provider, preferences, showUnit: false);
+			return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: false);
 		}
 
 		public string ToString(string format)
 		{
-			return ((DimValue)this).ToString(format, showUnit: false);
+			return ((DimValue)this).ToString(format, preventUnitConversion: false);
 		}
 
 		public string ToString(string format, IFormatProvider provider)
@@ -301,7 +301,7 @@ namespace Melnotro.Data.Dimensional
 
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, showUnit: false);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: false);
 		}
 
 		public string ToInvariantAsIsString()

@@ -279,27 +279,27 @@ namespace Melnotro.Data.Dimensional
         public override string ToString()
         {
             // The output always carries the unit suffix, so it can be read back by Parse.
-            return ((DimValue)this).ToString(withUnits: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         public string ToString(global::System.IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, withUnits: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, withUnits: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         public string ToString(string format, global::System.IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, withUnits: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         public string ToString(string format, global::System.IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, withUnits: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -701,27 +701,27 @@ namespace Melnotro.Data.Dimensional
 
         public override string ToString()
         {
-            return ((DimValue)this).ToString(withUnits: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         public string ToString(global::System.IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, withUnits: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, withUnits: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         public string ToString(string format, global::System.IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, withUnits: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         public string ToString(string format, global::System.IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, withUnits: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         public string ToInvariantAsIsString()

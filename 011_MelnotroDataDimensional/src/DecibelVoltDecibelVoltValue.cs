@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Text;
 using Melnotro.Data.Dimensional.Properties;
-using Melnotro.Data.Dimensional.Serialization;
 using Melnotro.Data.Dimensional.TypeConverters;
 
 namespace Melnotro.Data.Dimensional
@@ -271,27 +270,27 @@ namespace Melnotro.Data.Dimensional
         {
             // Every ToString overload here passes isVoltage: true, unlike DecibelVoltValue, so
             // text output can differ between the two types for the same level.
-            return ((DimValue)this).ToString(isVoltage: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
         
         public String ToString(IFormatProvider provider, IDimPreferences? preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, isVoltage: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
         
         public String ToString(String format)
         {
-            return ((DimValue)this).ToString(format, isVoltage: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
             
         public String ToString(String format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, isVoltage: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
         
         public String ToString(String format, IFormatProvider provider, IDimPreferences? preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, isVoltage: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
         
         public String ToInvariantAsIsString()

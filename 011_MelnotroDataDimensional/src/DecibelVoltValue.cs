@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Text;
 using Melnotro.Data.Dimensional.Properties;
-using Melnotro.Data.Dimensional.Serialization;
 using Melnotro.Data.Dimensional.TypeConverters;
 
 namespace Melnotro.Data.Dimensional
@@ -309,12 +308,12 @@ namespace Melnotro.Data.Dimensional
             // isVoltage is false here, which sets this type apart from
             // DecibelVoltDecibelVoltValue; the two-argument format overload below omits the flag
             // and uses DimValue's default.
-            return ((DimValue)this).ToString(provider, preferences, isVoltage: false);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: false);
         }
         
         public String ToString(String format)
         {
-            return ((DimValue)this).ToString(format, isVoltage: false);
+            return ((DimValue)this).ToString(format, preventUnitConversion: false);
         }
             
         public String ToString(String format, IFormatProvider provider)
@@ -324,7 +323,7 @@ namespace Melnotro.Data.Dimensional
         
         public String ToString(String format, IFormatProvider provider, IDimPreferences? preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, isVoltage: false);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: false);
         }
         
         public String ToInvariantAsIsString()

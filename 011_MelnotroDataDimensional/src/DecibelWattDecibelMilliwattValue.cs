@@ -401,27 +401,27 @@ namespace Melnotro.Data.Dimensional
         {
             // AsIs keeps the stored unit in the text rather than letting preferences pick a
             // display unit.
-            return ((DimValue)this).ToString(AsIs: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         public string ToString(IFormatProvider? provider, IDimPreferences? preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, AsIs: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         public string ToString(string? format)
         {
-            return ((DimValue)this).ToString(format, AsIs: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         public string ToString(string? format, IFormatProvider? provider)
         {
-            return ((DimValue)this).ToString(format, provider, AsIs: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         public string ToString(string? format, IFormatProvider? provider, IDimPreferences? preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, AsIs: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         public string ToInvariantAsIsString()

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
 namespace Melnotro.Data.Dimensional;
 
 /// <summary>

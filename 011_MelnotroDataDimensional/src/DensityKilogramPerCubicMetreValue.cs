@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Runtime.Serialization;
 using Melnotro.Data.Dimensional.Properties;
 using Melnotro.Data.Dimensional.TypeConverters;
-using Melnotro.Data.Dimensional.UnitConversion;
 
 namespace Melnotro.Data.Dimensional;
 

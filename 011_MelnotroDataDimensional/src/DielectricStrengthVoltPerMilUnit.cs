@@ -1,9 +1,5 @@
 using System;
 using System.Text;
-using Melnotro.Data.Dimensional.Library;
-using Melnotro.Data.Dimensional.Domains.Dimensions;
-using Melnotro.Data.Dimensional.Domains.Dimensions.Values;
-using static Melnotro.Data.Dimensional.Library.DimensionUnitBuilder;
 using System.Globalization;
 namespace Melnotro.Data.Dimensional {
     ///<summary>
@@ -37,7 +33,7 @@ namespace Melnotro.Data.Dimensional {
         { 
           get 
           { 
-            return new DimUnitId { Dimension = Dimension.DielectricStrength, UnitId = (int)DielectricStrengthUnitId.VoltPerMil }; 
+            return new DimUnitId { Dimension = Dimension.DielectricStrength, UnitId = (int)DielectricStrengthUnit.VoltPerMil }; 
           } 
         }
         

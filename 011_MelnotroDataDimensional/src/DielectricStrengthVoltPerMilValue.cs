@@ -11,7 +11,7 @@ namespace Melnotro.Data.Dimensional
     /// Fixed-unit value type: only the number is stored and the unit is always VoltPerMil, so every
     /// conversion into this type first rescales the incoming value to volts per mil.
     /// </summary>
-    [Serializable, TypeConverter( typeof( DielectricStrengthVoltPerMilValueTypeConverter ) ), DataContract( Namespace = DimValue.DataContractNameSpace )]
+    [Serializable, TypeConverter( typeof( DielectricStrengthVoltPerMilValueTypeConverter ) ), DataContract( Namespace = DimValue.DataContractNamespace )]
     public struct DielectricStrengthVoltPerMilValue : IDimValue, IComparable, IFormattable, IConvertible
     {
         #region Conversion

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Resources;
-using Melnotro.Baseclass;
-using Melnotro.Baseclass.Dimensions;
-using Melnotro.Data.Dimensional.Interface;
 
 namespace Melnotro.Data.Dimensional
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Numerics;
 using System.Text.RegularExpressions;
 
@@ -18,9 +19,9 @@ public static partial class DimUnitRepository
         DimPatternDescriptor pattern = new DimPatternDescriptor(
             name: "Standard",
             regex: new Regex($"^\\s*(?<sign>\\+|\\-)?\\s*(?<value>[\\d\\.\\,][\\d\\.\\,\\s]*(e(?<exponent>(\\+|\\-)?\\d+))?)\\s*(?<desR>[^\\d].*)?\\s*$", RegexOptions.IgnoreCase | RegexOptions.Compiled),
-            decSeparatorValid: true,
-            groupSeparatorValid: true,
-            formattedPattern: "{sign}{value}{exponent}{desR}");
+            importAllUnits: true,
+            allowSpecialValues: true,
+            format: "{sign}{value}{exponent}{desR}");
         // Pattern names are dictionary keys and Add throws on a duplicate, so calling this twice
         // on the same dictionary fails.
         dimPatterns.Add(pattern.Name, pattern);
@@ -31,143 +32,127 @@ public static partial class DimUnitRepository
         pattern = new DimPatternDescriptor(
             name: "EDP_RKM",
             regex: new Regex($"^\\s*(?<sign>\\+|\\-)?\\s*(((?<desL>\\w)\\s*(?<fracValue>\\d+))|((?<intValue>\\d+)\\s*(?<desM>\\w)\\s*(?<fracValue>\\d+))|((?<intValue>\\d+)\\s*(?<desR>\\w)))\\s*$", RegexOptions.IgnoreCase | RegexOptions.Compiled),
-            decSeparatorValid: false,
-            groupSeparatorValid: false,
-            formattedPattern: "{sign}{desL}{intValue}{desM}{fracValue}{desR}");
+            importAllUnits: false,
+            allowSpecialValues: false,
+            format: "{sign}{desL}{intValue}{desM}{fracValue}{desR}");
         {
             // "R||", "|R|", "||R"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricResistanceOhmUnit.Instance,
-                description: "R||,|R|,||R",
-                formatProvider: null);
+                dimUnit: ElectricResistanceOhmUnit.Instance,
+                desPatterns: "R||,|R|,||R");
             // Units are keyed by unit Id, so each unit gets one descriptor; assigning by indexer
             // lets a later entry for the same Id replace an earlier one instead of throwing.
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "K||", "|K|", "||K"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricResistanceKiloohmUnit.Instance,
-                description: "K||,|K|,||K",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricResistanceKiloohmUnit.Instance,
+                desPatterns: "K||,|K|,||K");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "M||", "|M|", "||M"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricResistanceMegaohmUnit.Instance,
-                description: "M||,|M|,||M",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricResistanceMegaohmUnit.Instance,
+                desPatterns: "M||,|M|,||M");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "G||", "|G|", "||G"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricResistanceGigaohmUnit.Instance,
-                description: "G||,|G|,||G",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricResistanceGigaohmUnit.Instance,
+                desPatterns: "G||,|G|,||G");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "T||", "|T|", "||T"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricResistanceTeraohmUnit.Instance,
-                description: "T||,|T|,||T",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricResistanceTeraohmUnit.Instance,
+                desPatterns: "T||,|T|,||T");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "L||", "|L|", "||L"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricResistanceMilliohmUnit.Instance,
-                description: "L||,|L|,||L",
-                formatProvider: null);
+                dimUnit: ElectricResistanceMilliohmUnit.Instance,
+                desPatterns: "L||,|L|,||L");
             // L maps to milliohm here and to millifarad and millihenry below, so the letter alone
             // does not pick a unit; the quantity being parsed must select among descriptors of
             // different dimensions.
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "F||", "|F|", "||F"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricCapacitanceFaradUnit.Instance,
-                description: "F||,|F|,||F",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricCapacitanceFaradUnit.Instance,
+                desPatterns: "F||,|F|,||F");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "L||", "|L|", "||L"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricCapacitanceMillifaradUnit.Instance,
-                description: "L||,|L|,||L",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricCapacitanceMillifaradUnit.Instance,
+                desPatterns: "L||,|L|,||L");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "U||", "|U|", "||U","R||", "|R|", "||R"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricCapacitanceMicrofaradUnit.Instance,
-                description: "U||,|U|,||U,R||,|R|,||R",
-                formatProvider: null);
+                dimUnit: ElectricCapacitanceMicrofaradUnit.Instance,
+                desPatterns: "U||,|U|,||U,R||,|R|,||R");
             // R means microfarad for capacitance while meaning ohm for resistance, so 4R7 reads as
             // 4.7 of the base unit for resistors but 4.7 microfarad for capacitors.
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "N||", "|N|", "||N"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricCapacitanceNanofaradUnit.Instance,
-                description: "N||,|N|,||N",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricCapacitanceNanofaradUnit.Instance,
+                desPatterns: "N||,|N|,||N");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "P||", "|P|", "||P"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricCapacitancePicofaradUnit.Instance,
-                description: "P||,|P|,||P",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricCapacitancePicofaradUnit.Instance,
+                desPatterns: "P||,|P|,||P");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "H||", "|H|", "||H"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricInductanceHenryUnit.Instance,
-                description: "H||,|H|,||H",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricInductanceHenryUnit.Instance,
+                desPatterns: "H||,|H|,||H");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "L||", "|L|", "||L"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricInductanceMillihenryUnit.Instance,
-                description: "L||,|L|,||L",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricInductanceMillihenryUnit.Instance,
+                desPatterns: "L||,|L|,||L");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "U||", "|U|", "||U","R||", "|R|", "||R"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricInductanceMicrohenryUnit.Instance,
-                description: "U||,|U|,||U,R||,|R|,||R",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricInductanceMicrohenryUnit.Instance,
+                desPatterns: "U||,|U|,||U,R||,|R|,||R");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "N||", "|N|", "||N"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricInductanceNanohenryUnit.Instance,
-                description: "N||,|N|,||N",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricInductanceNanohenryUnit.Instance,
+                desPatterns: "N||,|N|,||N");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         {
             // "P||", "|P|", "||P"
             DimPatternUnitDescriptor unitDescriptor = new DimPatternUnitDescriptor(
-                unit: ElectricInductancePicohenryUnit.Instance,
-                description: "P||,|P|,||P",
-                formatProvider: null);
-            pattern.Units[unitDescriptor.Unit.Id] = unitDescriptor;
+                dimUnit: ElectricInductancePicohenryUnit.Instance,
+                desPatterns: "P||,|P|,||P");
+            pattern.Units[unitDescriptor.DimUnit.Id] = unitDescriptor;
         }
         // Added only after all units are attached, so the registered pattern is complete once it
         // is visible in the dictionary.

@@ -100,78 +100,78 @@ public static partial class DimUnitRepository {
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeHourUnit.Instance
-                                , Format: "||Hr"));
+                                , desPatterns: "||Hr"));
 
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityAmpereHourUnit.Instance
-                                , Format: "||A·h"
+                                , desPatterns: "||A·h"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityMilliampereHourUnit.Instance
-                                , Format: "||mA·h"
+                                , desPatterns: "||mA·h"
                                 ));
             // The middle dot "·" and the micro sign "µ" are distinct characters from "." and "u".
             // Each variant a user may type has to be listed on its own.
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityMicroampereHourUnit.Instance
-                                , Format: "||uAh,||uA·h,||µA*h,||µA·h"
+                                , desPatterns: "||uAh,||uA·h,||µA*h,||µA·h"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityKiloampereHourUnit.Instance
-                                , Format: "||kA·h"
+                                , desPatterns: "||kA·h"
                                 ));
             // Both the "sqrt(Hz)" form and the "√Hz" form are listed. Each one is a separate
             // literal string, not a pattern.
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseVoltageDensity
                                 , NoiseVoltageDensityMicrovoltPerSquareRootHertzUnit.Instance
-                                , Format: "||µV/sqrt(Hz),||uV/√Hz"
+                                , desPatterns: "||µV/sqrt(Hz),||uV/√Hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseCurrentDensity
                                 , NoiseCurrentDensityMicroamperePerSquareRootHertzUnit.Instance
-                                , Format: "||µA/sqrt(Hz),||uA/√Hz"
+                                , desPatterns: "||µA/sqrt(Hz),||uA/√Hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.RotationalSpeed
                                 , RotationalSpeedRevolutionPerMinuteUnit.Instance
-                                , Format: "||RPM,||rev/min,||r/min"
+                                , desPatterns: "||RPM,||rev/min,||r/min"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateBitPerSecondUnit.Instance
-                                , Format: "||bps"
+                                , desPatterns: "||bps"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateKilobitPerSecondUnit.Instance
-                                , Format: "||kbps,||Kbps,||Kbit/s"
+                                , desPatterns: "||kbps,||Kbps,||Kbit/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateMegabitPerSecondUnit.Instance
-                                , Format: "||Mbps"
+                                , desPatterns: "||Mbps"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateGigabitPerSecondUnit.Instance
-                                , Format: "||Gbps"
+                                , desPatterns: "||Gbps"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateTerabitPerSecondUnit.Instance
-                                , Format: "||Tbps"
+                                , desPatterns: "||Tbps"
                                 ));
             // Capital B marks bytes here, while lower-case "kbps" at line 128 marks bits. Changing
             // the case of a spelling can move it to a different unit.
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateKilobytePerSecondUnit.Instance
-                                , Format: "||KB/s"
+                                , desPatterns: "||KB/s"
                                 ));
 
             {
@@ -208,12 +208,11 @@ public static partial class DimUnitRepository {
                           "DimensionalUnits_Profiles_EDP_Description");
             profile.Dimensions[Dimension.Dimensionless] = new(Dimension.Dimensionless,    0,  "Standard");
             // Relative values in this profile use "%" as the measurement designator by default.
-            profile.Dimensions[Dimension.Relative] = new(Dimension.Relative,         1,  "Standard", DefaultMeasurementDesignator: "%");
+            profile.Dimensions[Dimension.Relative] = new(Dimension.Relative,         1,  "Standard", defaultUnits: "%");
             // "EDP_RKM,Standard" lists two unit groups for this dimension. Every unit added below
             // names exactly one of these groups as its first argument. The display designator hint
             // covers only the milli, micro and nano ohm units.
-            profile.Dimensions[Dimension.ElectricResistance] = new(Dimension.ElectricResistance, 2, "EDP_RKM,Standard", "ohm,kohm,Mohm,Gohm,Tohm,mohm,uohm,nohm",
-                                             DefaultDisplayDesignator: "mohm,uohm,nohm");
+            profile.Dimensions[Dimension.ElectricResistance] = new(Dimension.ElectricResistance, 2, "EDP_RKM,Standard", "ohm,kohm,Mohm,Gohm,Tohm,mohm,uohm,nohm");
             // Each resistance unit gets a resource key for its display designator in this profile.
             // The key names carry the profile name, so these entries are separate from the library
             // profile's keys at line 928 onward.
@@ -299,694 +298,694 @@ public static partial class DimUnitRepository {
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceOhmUnit.Instance
-                                , Format: "||ohm,||Ohm,||OHM,||R,||r"));
+                                , desPatterns: "||ohm,||Ohm,||OHM,||R,||r"));
             // Upper- and lower-case forms are listed one by one, and "r"/"R" stands in for ohm.
             // Any case variant that is not listed here is simply absent from the list.
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceKiloohmUnit.Instance
-                                , Format: "||kohm,||kOhm,||kOHM,||Kohm,||KOhm,||KOHM,||kr,||KR,||kR,||Kr"));
+                                , desPatterns: "||kohm,||kOhm,||kOHM,||Kohm,||KOhm,||KOHM,||kr,||KR,||kR,||Kr"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMegaohmUnit.Instance
-                                , Format: "||Mohm,||MOhm,||MOHM,||MR,||Mr"));
+                                , desPatterns: "||Mohm,||MOhm,||MOHM,||MR,||Mr"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceGigaohmUnit.Instance
-                                , Format: "||Gohm,||GOhm,||GOHM,||gohm,||gOhm,||gOHM,||GR,||gr,||Gr,||gR"));
+                                , desPatterns: "||Gohm,||GOhm,||GOHM,||gohm,||gOhm,||gOHM,||GR,||gr,||Gr,||gR"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceTeraohmUnit.Instance
-                                , Format: "||Tohm,||TOhm,||TOHM,||tohm,||tOhm,||tOHM,||TR,||tr,||Tr,||tR"));
+                                , desPatterns: "||Tohm,||TOhm,||TOHM,||tohm,||tOhm,||tOHM,||TR,||tr,||Tr,||tR"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMilliohmUnit.Instance
-                                , Format: "||mohm,||mOhm,||mOHM,||mr,||mR"));
+                                , desPatterns: "||mohm,||mOhm,||mOHM,||mr,||mR"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMicroohmUnit.Instance
-                                , Format: "||uohm,||uOhm,||uOHM,||Uohm,||UOhm,||UOHM,||ur,||UR,||uR,||Ur"));
+                                , desPatterns: "||uohm,||uOhm,||uOHM,||Uohm,||UOhm,||UOHM,||ur,||UR,||uR,||Ur"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceNanoohmUnit.Instance
-                                , Format: "||nohm,||nOhm,||nOHM,||Nohm,||NOhm,||NOHM,||nr,||NR,||nR,||Nr"));
+                                , desPatterns: "||nohm,||nOhm,||nOHM,||Nohm,||NOhm,||NOHM,||nr,||NR,||nR,||Nr"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceFaradUnit.Instance
-                                , Format: "||F,||f"));
+                                , desPatterns: "||F,||f"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceKilofaradUnit.Instance
-                                , Format: "||kF,||kf,||KF,||Kf"));
+                                , desPatterns: "||kF,||kf,||KF,||Kf"));
             // In this profile "MF" and "Mf" sit under millifarad. In the library profile the same
             // strings belong to megafarad (line 1078), so the same text gives a factor of 10^9
             // between the two profiles.
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMillifaradUnit.Instance
-                                , Format: "||mF,||mf,||MF,||Mf"));
+                                , desPatterns: "||mF,||mf,||MF,||Mf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMicrofaradUnit.Instance
-                                , Format: "||uF,||uf,||UF,||Uf"));
+                                , desPatterns: "||uF,||uf,||UF,||Uf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceNanofaradUnit.Instance
-                                , Format: "||nF,||nf,||NF,||Nf"));
+                                , desPatterns: "||nF,||nf,||NF,||Nf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitancePicofaradUnit.Instance
-                                , Format: "||pF,||pf,||PF,||Pf"));
+                                , desPatterns: "||pF,||pf,||PF,||Pf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceFemtofaradUnit.Instance
-                                , Format: "||fF,||ff,||FF,||Ff"));
+                                , desPatterns: "||fF,||ff,||FF,||Ff"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceHenryUnit.Instance
-                                , Format: "||H,||h"));
+                                , desPatterns: "||H,||h"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceKilohenryUnit.Instance
-                                , Format: "||kH,||kh,||KH,||Kh"));
+                                , desPatterns: "||kH,||kh,||KH,||Kh"));
             // "MH" means millihenry here but megahenry in the library profile (line 1118).
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMillihenryUnit.Instance
-                                , Format: "||mH,||mh,||MH,||Mh"));
+                                , desPatterns: "||mH,||mh,||MH,||Mh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMicrohenryUnit.Instance
-                                , Format: "||uH,||uh,||UH,||Uh"));
+                                , desPatterns: "||uH,||uh,||UH,||Uh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceNanohenryUnit.Instance
-                                , Format: "||nH,||nh,||NH,||Nh"));
+                                , desPatterns: "||nH,||nh,||NH,||Nh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductancePicohenryUnit.Instance
-                                , Format: "||pH,||ph,||PH,||Ph"));
+                                , desPatterns: "||pH,||ph,||PH,||Ph"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceFemtohenryUnit.Instance
-                                , Format: "||fH,||fh,||FH,||Fh"));
+                                , desPatterns: "||fH,||fh,||FH,||Fh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageVoltUnit.Instance
-                                , Format: "||V,||v"));
+                                , desPatterns: "||V,||v"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageKilovoltUnit.Instance
-                                , Format: "||kV,||kv,||KV,||Kv"));
+                                , desPatterns: "||kV,||kv,||KV,||Kv"));
             // "MV" means millivolt here but megavolt in the library profile (line 1158).
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageMillivoltUnit.Instance
-                                , Format: "||mV,||mv,||MV,||Mv"));
+                                , desPatterns: "||mV,||mv,||MV,||Mv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageMicrovoltUnit.Instance
-                                , Format: "||uV,||uv,||UV,||Uv"));
+                                , desPatterns: "||uV,||uv,||UV,||Uv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageNanovoltUnit.Instance
-                                , Format: "||nV,||nv,||NV,||Nv"));
+                                , desPatterns: "||nV,||nv,||NV,||Nv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltagePicovoltUnit.Instance
-                                , Format: "||pV,||pv,||PV,||Pv"));
+                                , desPatterns: "||pV,||pv,||PV,||Pv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageFemtovoltUnit.Instance
-                                , Format: "||fV,||fv,||FV,||Fv"));
+                                , desPatterns: "||fV,||fv,||FV,||Fv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentAmpereUnit.Instance
-                                , Format: "||A,||a"));
+                                , desPatterns: "||A,||a"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentKiloampereUnit.Instance
-                                , Format: "||kA,||ka,||KA,||Ka"));
+                                , desPatterns: "||kA,||ka,||KA,||Ka"));
             // "MA" means milliampere here but megaampere in the library profile (line 1198).
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentMilliampereUnit.Instance
-                                , Format: "||mA,||ma,||MA,||Ma"));
+                                , desPatterns: "||mA,||ma,||MA,||Ma"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentMicroampereUnit.Instance
-                                , Format: "||uA,||ua,||UA,||Ua"));
+                                , desPatterns: "||uA,||ua,||UA,||Ua"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentNanoampereUnit.Instance
-                                , Format: "||nA,||na,||NA,||Na"));
+                                , desPatterns: "||nA,||na,||NA,||Na"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentPicoampereUnit.Instance
-                                , Format: "||pA,||pa,||PA,||Pa"));
+                                , desPatterns: "||pA,||pa,||PA,||Pa"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentFemtoampereUnit.Instance
-                                , Format: "||fA,||fa,||FA,||Fa"));
+                                , desPatterns: "||fA,||fa,||FA,||Fa"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeSecondUnit.Instance
-                                , Format: "||s,||S"));
+                                , desPatterns: "||s,||S"));
             // "MS" means millisecond here. In the library profile it is megasecond (line 1278) and
             // also a megasiemens spelling (line 1558).
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeMillisecondUnit.Instance
-                                , Format: "||ms,||MS,||mS,||Ms"));
+                                , desPatterns: "||ms,||MS,||mS,||Ms"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeMicrosecondUnit.Instance
-                                , Format: "||us,||US,||uS,||Us"));
+                                , desPatterns: "||us,||US,||uS,||Us"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeNanosecondUnit.Instance
-                                , Format: "||ns,||NS,||nS,||Ns"));
+                                , desPatterns: "||ns,||NS,||nS,||Ns"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimePicosecondUnit.Instance
-                                , Format: "||ps,||PS,||pS,||Ps"));
+                                , desPatterns: "||ps,||PS,||pS,||Ps"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeFemtosecondUnit.Instance
-                                , Format: "||fs,||FS,||fS,||Fs"));
+                                , desPatterns: "||fs,||FS,||fS,||Fs"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeMinuteUnit.Instance
-                                , Format: "||min,||Min,||MIN"));
+                                , desPatterns: "||min,||Min,||MIN"));
             // Only word-like hour spellings are listed here. The library profile instead lists "h"
             // and "H" (line 1314), and "H" also appears under henry in this profile.
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeHourUnit.Instance
-                                , Format: "||Hr,||Hour,||Hrs,||Hours,||hr,||hour,||hrs,||hours"));
+                                , desPatterns: "||Hr,||Hour,||Hrs,||Hours,||hr,||hour,||hrs,||hours"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyHertzUnit.Instance
-                                , Format: "||Hz,||hz,||HZ"));
+                                , desPatterns: "||Hz,||hz,||HZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyMillihertzUnit.Instance
-                                , Format: "||mHz,||mHZ"));
+                                , desPatterns: "||mHz,||mHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyMicrohertzUnit.Instance
-                                , Format: "||uHz,||uhz,||uHZ,||UHz,||Uhz,||UHZ"));
+                                , desPatterns: "||uHz,||uhz,||uHZ,||UHz,||Uhz,||UHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyNanohertzUnit.Instance
-                                , Format: "||nHz,||nhz,||nHZ,||NHz,||Nhz,||NHZ"));
+                                , desPatterns: "||nHz,||nhz,||nHZ,||NHz,||Nhz,||NHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyKilohertzUnit.Instance
-                                , Format: "||kHz,||khz,||kHZ,||KHz,||Khz,||KHZ"));
+                                , desPatterns: "||kHz,||khz,||kHZ,||KHz,||Khz,||KHZ"));
             // "mhz" is listed under megahertz in this profile but under millihertz in the library
             // profile (line 1342).
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyMegahertzUnit.Instance
-                                , Format: "||MHz,||Mhz,||MHZ,||mhz"));
+                                , desPatterns: "||MHz,||Mhz,||MHZ,||mhz"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyGigahertzUnit.Instance
-                                , Format: "||GHz,||Ghz,||GHZ,||gHz,||ghz,||gHZ"));
+                                , desPatterns: "||GHz,||Ghz,||GHZ,||gHz,||ghz,||gHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyTerahertzUnit.Instance
-                                , Format: "||THz,||Thz,||THZ,||tHz,||thz,||tHZ"));
+                                , desPatterns: "||THz,||Thz,||THZ,||tHz,||thz,||tHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Mass
                                 , MassKilogramUnit.Instance
-                                , Format: "||kg,||Kg"));
+                                , desPatterns: "||kg,||Kg"));
             // Only lower-case "m" is listed for metre here, because "M" forms are used by
             // millimetre on the next lines.
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMetreUnit.Instance
-                                , Format: "||m"));
+                                , desPatterns: "||m"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthKilometreUnit.Instance
-                                , Format: "||km,||KM"));
+                                , desPatterns: "||km,||KM"));
             // "MM" and "Mm" mean millimetre here. In the library profile "Mm" and "MM" are
             // megametre (line 1386).
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMillimetreUnit.Instance
-                                , Format: "||mm,||mM,||MM,||Mm"));
+                                , desPatterns: "||mm,||mM,||MM,||Mm"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMicrometreUnit.Instance
-                                , Format: "||um,||uM,||UM,||Um"));
+                                , desPatterns: "||um,||uM,||UM,||Um"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthNanometreUnit.Instance
-                                , Format: "||nm,||nM,||NM,||Nm"));
+                                , desPatterns: "||nm,||nM,||NM,||Nm"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMilUnit.Instance
-                                , Format: "||mil,||Mil,||MIL"));
+                                , desPatterns: "||mil,||Mil,||MIL"));
             // The double quote and two single quotes both stand for inch. A lone single quote
             // stands for foot at line 491, so the two lists must stay apart.
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthInchUnit.Instance
-                                , Format: "||in,||In,||IN,||\",||''"));
+                                , desPatterns: "||in,||In,||IN,||\",||''"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthFootUnit.Instance
-                                , Format: "||ft,||foot,||feet,||'"));
+                                , desPatterns: "||ft,||foot,||feet,||'"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMicroinchUnit.Instance
-                                , Format: "||uin,||uinch,||µin,||µinch"));
+                                , desPatterns: "||uin,||uinch,||µin,||µinch"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerWattUnit.Instance
-                                , Format: "||W,||w"));
+                                , desPatterns: "||W,||w"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerKilowattUnit.Instance
-                                , Format: "||kW,||kw,||Kw,||KW"));
+                                , desPatterns: "||kW,||kw,||Kw,||KW"));
             // "MW" means milliwatt here but megawatt in the library profile (line 1438).
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerMilliwattUnit.Instance
-                                , Format: "||mW,||mw,||MW,||Mw"));
+                                , desPatterns: "||mW,||mw,||MW,||Mw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerMicrowattUnit.Instance
-                                , Format: "||uW,||uw,||UW,||Uw"));
+                                , desPatterns: "||uW,||uw,||UW,||Uw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerNanowattUnit.Instance
-                                , Format: "||nW,||nw,||NW,||Nw"));
+                                , desPatterns: "||nW,||nw,||NW,||Nw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerPicowattUnit.Instance
-                                , Format: "||pW,||pw,||PW,||Pw"));
+                                , desPatterns: "||pW,||pw,||PW,||Pw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerFemtowattUnit.Instance
-                                , Format: "||fW,||fw,||FW,||Fw"));
+                                , desPatterns: "||fW,||fw,||FW,||Fw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyJouleUnit.Instance
-                                , Format: "||J,||j"));
+                                , desPatterns: "||J,||j"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyKilojouleUnit.Instance
-                                , Format: "||kJ,||kj,||KJ,||Kj"));
+                                , desPatterns: "||kJ,||kj,||KJ,||Kj"));
             // "MJ" means millijoule here but megajoule in the library profile (line 1478).
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyMillijouleUnit.Instance
-                                , Format: "||mJ,||mj,||MJ,||Mj"));
+                                , desPatterns: "||mJ,||mj,||MJ,||Mj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyMicrojouleUnit.Instance
-                                , Format: "||uJ,||uj,||UJ,||Uj"));
+                                , desPatterns: "||uJ,||uj,||UJ,||Uj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyNanojouleUnit.Instance
-                                , Format: "||nJ,||nj,||NJ,||Nj"));
+                                , desPatterns: "||nJ,||nj,||NJ,||Nj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyPicojouleUnit.Instance
-                                , Format: "||pJ,||pj,||PJ,||Pj"));
+                                , desPatterns: "||pJ,||pj,||PJ,||Pj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyFemtojouleUnit.Instance
-                                , Format: "||fJ,||fj,||FJ,||Fj"));
+                                , desPatterns: "||fJ,||fj,||FJ,||Fj"));
 
             // EDP_RKM
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceOhmUnit.Instance
-                                , Format: "R||,|R|,||R,r||,|r|,||r"));
+                                , desPatterns: "R||,|R|,||R,r||,|r|,||r"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceKiloohmUnit.Instance
-                                , Format: "K||,|K|,||K,k||,|k|,||k"));
+                                , desPatterns: "K||,|K|,||K,k||,|k|,||k"));
             // Megaohm has only the upper-case letter. Lower-case "m" is taken by milliohm at line
             // 577.
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMegaohmUnit.Instance
-                                , Format: "M||,|M|,||M"));
+                                , desPatterns: "M||,|M|,||M"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceGigaohmUnit.Instance
-                                , Format: "G||,|G|,||G,g||,|g|,||g"));
+                                , desPatterns: "G||,|G|,||G,g||,|g|,||g"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceTeraohmUnit.Instance
-                                , Format: "T||,|T|,||T,t||,|t|,||t"));
+                                , desPatterns: "T||,|T|,||T,t||,|t|,||t"));
             // Milliohm is reached through either "L" or "m", in any of the three slots.
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMilliohmUnit.Instance
-                                , Format: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m"));
+                                , desPatterns: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceFaradUnit.Instance
-                                , Format: "F||,|F|,||F,f||,|f|,||f"));
+                                , desPatterns: "F||,|F|,||F,f||,|f|,||f"));
             // "M" is listed for millifarad here. In resistance, "M" stands for megaohm, so the
             // meaning of that letter depends on the dimension.
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMillifaradUnit.Instance
-                                , Format: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
+                                , desPatterns: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
             // "R" and "r" are listed as microfarad letters as well as "U"/"u". In resistance, "R"
             // is ohm.
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMicrofaradUnit.Instance
-                                , Format: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
+                                , desPatterns: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceNanofaradUnit.Instance
-                                , Format: "N||,|N|,||N,n||,|n|,||n"));
+                                , desPatterns: "N||,|N|,||N,n||,|n|,||n"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitancePicofaradUnit.Instance
-                                , Format: "P||,|P|,||P,p||,|p|,||p"));
+                                , desPatterns: "P||,|P|,||P,p||,|p|,||p"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceHenryUnit.Instance
-                                , Format: "H||,|H|,||H,h||,|h|,||h"));
+                                , desPatterns: "H||,|H|,||H,h||,|h|,||h"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMillihenryUnit.Instance
-                                , Format: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
+                                , desPatterns: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
             // The inductance RKM letters mirror the capacitance ones: "L", "m" and "M" give milli,
             // "U" and "R" give micro.
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMicrohenryUnit.Instance
-                                , Format: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
+                                , desPatterns: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceNanohenryUnit.Instance
-                                , Format: "N||,|N|,||N,n||,|n|,||n"));
+                                , desPatterns: "N||,|N|,||N,n||,|n|,||n"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductancePicohenryUnit.Instance
-                                , Format: "P||,|P|,||P,p||,|p|,||p"));
+                                , desPatterns: "P||,|P|,||P,p||,|p|,||p"));
             // These battery-capacity spellings add "." and "*" forms and lower-case "ah" to the
             // General profile's set, which lists only the middle-dot forms.
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityAmpereHourUnit.Instance
-                                , Format: "||A·h,||A.h,||ah,||a*h,||a·h,||a.h"
+                                , desPatterns: "||A·h,||A.h,||ah,||a*h,||a·h,||a.h"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityMilliampereHourUnit.Instance
-                                , Format: "||mA·h,||mA.h,||mah,||ma*h,||ma·h,||ma.h"
+                                , desPatterns: "||mA·h,||mA.h,||mah,||ma*h,||ma·h,||ma.h"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityMicroampereHourUnit.Instance
-                                , Format: "||uA·h,||uAh,||uA.h,||uah,||ua*h,||ua·h,||ua.h,||µA·h,||µA*h,||µA.h,||µah,||µa*h,||µa·h,||µa.h"
+                                , desPatterns: "||uA·h,||uAh,||uA.h,||uah,||ua*h,||ua·h,||ua.h,||µA·h,||µA*h,||µA.h,||µah,||µa*h,||µa·h,||µa.h"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.BatteryCapacity
                                 , BatteryCapacityKiloampereHourUnit.Instance
-                                , Format: "||kA·h,||kA.h,||kah,||ka*h,||ka·h,||ka.h"
+                                , desPatterns: "||kA·h,||kA.h,||kah,||ka*h,||ka·h,||ka.h"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressurePoundPerSquareInchUnit.Instance
-                                , Format: "||PSI"
+                                , desPatterns: "||PSI"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureKilopoundPerSquareInchUnit.Instance
-                                , Format: "||KSI"
+                                , desPatterns: "||KSI"
                                 ));
             // Both "mpsi" and "MPSI" stand for mega pounds per square inch in this profile.
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureMegapoundPerSquareInchUnit.Instance
-                                , Format: "||mpsi,||MPSI"
+                                , desPatterns: "||mpsi,||MPSI"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.ThermalResistance
                                 , ThermalResistanceCelsiusPerWattUnit.Instance
-                                , Format: "||c/w,||°c/w"
+                                , desPatterns: "||c/w,||°c/w"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.AmericanWireGauge
                                 , AmericanWireGaugeAWGUnit.Instance
-                                , Format: "||awg"
+                                , desPatterns: "||awg"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.Luminance
                                 , LuminanceCandelaPerSquareMetreUnit.Instance
-                                , Format: "||cd/m^2,||Cd/m2,||Cd/m²,||Cd/m^2"
+                                , desPatterns: "||cd/m^2,||Cd/m2,||Cd/m²,||Cd/m^2"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DecibelVolt
                                 , DecibelVoltDecibelVoltUnit.Instance
-                                , Format: "||dBv,||dB(V),||dB(v)"
+                                , desPatterns: "||dBv,||dB(V),||dB(v)"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DecibelAmpere
                                 , DecibelAmpereDecibelAmpereUnit.Instance
-                                , Format: "||dBa,||dB(A),||dB(a)"
+                                , desPatterns: "||dBa,||dB(A),||dB(a)"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DecibelWatt
                                 , DecibelWattDecibelWattUnit.Instance
-                                , Format: "||dBw,||dB(W),||dB(w)"
+                                , desPatterns: "||dBw,||dB(W),||dB(w)"
                                 ));
             // The "dB(m)" and "dB(mW)" forms go to the milliwatt-based unit, not the watt-based
             // one.
             profile.Units.Add(new("Standard"
                                 , Dimension.DecibelWatt
                                 , DecibelWattDecibelMilliwattUnit.Instance
-                                , Format: "||dB(m),||dB(mW)"
+                                , desPatterns: "||dB(m),||dB(mW)"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseVoltageDensity
                                 , NoiseVoltageDensityVoltPerSquareRootHertzUnit.Instance
-                                , Format: "||V/sqrt Hz,||V/sqrt hz"
+                                , desPatterns: "||V/sqrt Hz,||V/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseVoltageDensity
                                 , NoiseVoltageDensityMillivoltPerSquareRootHertzUnit.Instance
-                                , Format: "||mV/sqrt Hz,||mV/sqrt hz"
+                                , desPatterns: "||mV/sqrt Hz,||mV/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseVoltageDensity
                                 , NoiseVoltageDensityMicrovoltPerSquareRootHertzUnit.Instance
-                                , Format: "||µV/sqrt(Hz),||uV/√Hz,||uV/sqrt Hz,||uV/sqrt hz,||µV/sqrt Hz,||µV/sqrt hz"
+                                , desPatterns: "||µV/sqrt(Hz),||uV/√Hz,||uV/sqrt Hz,||uV/sqrt hz,||µV/sqrt Hz,||µV/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseVoltageDensity
                                 , NoiseVoltageDensityNanovoltPerSquareRootHertzUnit.Instance
-                                , Format: "||nV/sqrt Hz,||nV/sqrt hz"
+                                , desPatterns: "||nV/sqrt Hz,||nV/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseVoltageDensity
                                 , NoiseVoltageDensityPicovoltPerSquareRootHertzUnit.Instance
-                                , Format: "||pV/sqrt Hz,||pV/sqrt hz"
+                                , desPatterns: "||pV/sqrt Hz,||pV/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseCurrentDensity
                                 , NoiseCurrentDensityAmperePerSquareRootHertzUnit.Instance
-                                , Format: "||A/sqrt Hz,||A/sqrt hz"
+                                , desPatterns: "||A/sqrt Hz,||A/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseCurrentDensity
                                 , NoiseCurrentDensityMilliamperePerSquareRootHertzUnit.Instance
-                                , Format: "||mA/sqrt Hz,||mA/sqrt hz"
+                                , desPatterns: "||mA/sqrt Hz,||mA/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseCurrentDensity
                                 , NoiseCurrentDensityMicroamperePerSquareRootHertzUnit.Instance
-                                , Format: "||µA/sqrt(Hz),||uA/√Hz,||uA/sqrt Hz,||uA/sqrt hz,||µA/sqrt Hz,||µA/sqrt hz"
+                                , desPatterns: "||µA/sqrt(Hz),||uA/√Hz,||uA/sqrt Hz,||uA/sqrt hz,||µA/sqrt Hz,||µA/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseCurrentDensity
                                 , NoiseCurrentDensityNanoamperePerSquareRootHertzUnit.Instance
-                                , Format: "||nA/sqrt Hz,||nA/sqrt hz"
+                                , desPatterns: "||nA/sqrt Hz,||nA/sqrt hz"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.NoiseCurrentDensity
                                 , NoiseCurrentDensityPicoamperePerSquareRootHertzUnit.Instance
-                                , Format: "||pA/sqrt Hz,||pA/sqrt hz"
+                                , desPatterns: "||pA/sqrt Hz,||pA/sqrt hz"
                                 ));
             // The degree sign and the word "degree" forms are listed separately.
             profile.Units.Add(new("Standard"
                                 , Dimension.TemperatureCoefficient
                                 , TemperatureCoefficientPpmPerCelsiusUnit.Instance
-                                , Format: "||PPM/C,||PPM/°C,||ppm/degree C,||PPM/degree C"
+                                , desPatterns: "||PPM/C,||PPM/°C,||ppm/degree C,||PPM/degree C"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.RotationalSpeed
                                 , RotationalSpeedRevolutionPerMinuteUnit.Instance
-                                , Format: "||RPM,||rev/min,||r/min"
+                                , desPatterns: "||RPM,||rev/min,||r/min"
                                 ));
             // The product "m·K" is written six ways, with and without parentheses, "*", "-", or
             // "·".
             profile.Units.Add(new("Standard"
                                 , Dimension.ThermalConductivity
                                 , ThermalConductivityWattPerMeterKelvinUnit.Instance
-                                , Format: "||W/(mK),||W/m·K,||W/m*K,||W/mK,||W/(m-K),||W/m-K"
+                                , desPatterns: "||W/(mK),||W/m·K,||W/m*K,||W/mK,||W/(m-K),||W/m-K"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.ThermalConductivity
                                 , ThermalConductivityWattPerCentimeterKelvinUnit.Instance
-                                , Format: "||W/(cmK),||W/cm·K,||W/cm*K,||W/cmK,||W/(cm-K),||W/cm-K"
+                                , desPatterns: "||W/(cmK),||W/cm·K,||W/cm*K,||W/cmK,||W/(cm-K),||W/cm-K"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateBitPerSecondUnit.Instance
-                                , Format: "||bps,||b/s,||bits/s"
+                                , desPatterns: "||bps,||b/s,||bits/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateKilobitPerSecondUnit.Instance
-                                , Format: "||kbps,||Kbps,||Kbit/s,||kb/s,||Kb/s,||kbits/s,||Kbits/s"
+                                , desPatterns: "||kbps,||Kbps,||Kbit/s,||kb/s,||Kb/s,||kbits/s,||Kbits/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateMegabitPerSecondUnit.Instance
-                                , Format: "||Mbps,||mbps,||mbit/s,||Mb/s,||mb/s,||Mbits/s,||mbits/s"
+                                , desPatterns: "||Mbps,||mbps,||mbit/s,||Mb/s,||mb/s,||Mbits/s,||mbits/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateGigabitPerSecondUnit.Instance
-                                , Format: "||Gbps,||gbps,||gbit/s,||Gb/s,||gb/s,||Gbits/s,||gbits/s"
+                                , desPatterns: "||Gbps,||gbps,||gbit/s,||Gb/s,||gb/s,||Gbits/s,||gbits/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateTerabitPerSecondUnit.Instance
-                                , Format: "||Tbps,||tbps,||tbit/s,||Tb/s,||tb/s,||Tbits/s,||tbits/s"
+                                , desPatterns: "||Tbps,||tbps,||tbit/s,||Tb/s,||tb/s,||Tbits/s,||tbits/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateKilobytePerSecondUnit.Instance
-                                , Format: "||KB/s"
+                                , desPatterns: "||KB/s"
                                 ));
             // Lower-case "m", "g" and "t" before "B/s" mark byte rates. Megabit spellings at line
             // 771 use "b", so the case of the final "b"/"B" selects bits or bytes.
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateMegabytePerSecondUnit.Instance
-                                , Format: "||mB/s"
+                                , desPatterns: "||mB/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateGigabytePerSecondUnit.Instance
-                                , Format: "||gB/s"
+                                , desPatterns: "||gB/s"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.DataTransferRate
                                 , DataTransferRateTerabytePerSecondUnit.Instance
-                                , Format: "||tB/s"
+                                , desPatterns: "||tB/s"
                                 ));
             // Each baud spelling, including plurals and capitalised forms, must be listed
             // separately.
             profile.Units.Add(new("Standard"
                                 , Dimension.SymbolDataTransferRate
                                 , SymbolDataTransferRateBaudUnit.Instance
-                                , Format: "||bd,||Bds,||bds,||baud,||Baud,||bauds,||Bauds"
+                                , desPatterns: "||bd,||Bds,||bds,||baud,||Baud,||bauds,||Bauds"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SymbolDataTransferRate
                                 , SymbolDataTransferRateKilobaudUnit.Instance
-                                , Format: "||kbd,||kBds,||kbds,||kbaud,||kBaud,||kbauds,||kBauds,||kilobauds,||Kbd,||KBds,||Kbds,||Kbaud,||KBaud,||Kbauds,||KBauds,||Kilobauds"
+                                , desPatterns: "||kbd,||kBds,||kbds,||kbaud,||kBaud,||kbauds,||kBauds,||kilobauds,||Kbd,||KBds,||Kbds,||Kbaud,||KBaud,||Kbauds,||KBauds,||Kilobauds"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SymbolDataTransferRate
                                 , SymbolDataTransferRateMegabaudUnit.Instance
-                                , Format: "||Mbd,||MBds,||Mbds,||Mbaud,||MBaud,||Mbauds,||MBauds,||Megabauds,||mbd,||mBds,||mbds,||mbaud,||mBaud,||mbauds,||mBauds,||megabauds"
+                                , desPatterns: "||Mbd,||MBds,||Mbds,||Mbaud,||MBaud,||Mbauds,||MBauds,||Megabauds,||mbd,||mBds,||mbds,||mbaud,||mBaud,||mbauds,||mBauds,||megabauds"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SymbolDataTransferRate
                                 , SymbolDataTransferRateGigabaudUnit.Instance
-                                , Format: "||Gbd,||GBds,||Gbds,||Gbaud,||GBaud,||Gbauds,||GBauds,||Gigabauds,||gbd,||gBds,||gbds,||gbaud,||gBaud,||gbauds,||gBauds,||gigabauds"
+                                , desPatterns: "||Gbd,||GBds,||Gbds,||Gbaud,||GBaud,||Gbauds,||GBauds,||Gigabauds,||gbd,||gBds,||gbds,||gbaud,||gBaud,||gbauds,||gBauds,||gigabauds"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SymbolDataTransferRate
                                 , SymbolDataTransferRateTerabaudUnit.Instance
-                                , Format: "||Tbd,||TBds,||Tbds,||Tbaud,||TBaud,||Tbauds,||TBauds,||Terabauds,||tbd,||tBds,||tbds,||tbaud,||tBaud,||tbauds,||tBauds,||terabauds"
+                                , desPatterns: "||Tbd,||TBds,||Tbds,||Tbaud,||TBaud,||Tbauds,||TBauds,||Terabauds,||tbd,||tBds,||tbds,||tbaud,||tBaud,||tbauds,||tBauds,||terabauds"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SamplingRate
                                 , SamplingRateSamplePerSecondUnit.Instance
-                                , Format: "||s/s,||sps,||SPS"
+                                , desPatterns: "||s/s,||sps,||SPS"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SamplingRate
                                 , SamplingRateKilosamplePerSecondUnit.Instance
-                                , Format: "||KS/s,||ks/s,||Ks/s,||ksps,||Ksps,||kSPS,||KSPS"
+                                , desPatterns: "||KS/s,||ks/s,||Ks/s,||ksps,||Ksps,||kSPS,||KSPS"
                                 ));
             // "mS/s" and "ms/s" are megasample spellings here, not milli.
             profile.Units.Add(new("Standard"
                                 , Dimension.SamplingRate
                                 , SamplingRateMegasamplePerSecondUnit.Instance
-                                , Format: "||mS/s,||Ms/s,||ms/s,||Msps,||msps,||MSPS,||mSPS"
+                                , desPatterns: "||mS/s,||Ms/s,||ms/s,||Msps,||msps,||MSPS,||mSPS"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SamplingRate
                                 , SamplingRateGigasamplePerSecondUnit.Instance
-                                , Format: "||gS/s,||Gs/s,||gs/s,||Gsps,||gsps,||GSPS,||gSPS"
+                                , desPatterns: "||gS/s,||Gs/s,||gs/s,||Gsps,||gsps,||GSPS,||gSPS"
                                 ));
             profile.Units.Add(new("Standard"
                                 , Dimension.SamplingRate
                                 , SamplingRateTerasamplePerSecondUnit.Instance
-                                , Format: "||tS/s,||Ts/s,||ts/s,||Tsps,||tsps,||TSPS,||tSPS"
+                                , desPatterns: "||tS/s,||Ts/s,||ts/s,||Tsps,||tsps,||TSPS,||tSPS"
                                 ));
             // A bare "b" means bit. Capital-B forms are byte units from line 876 on.
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityBitUnit.Instance
-                                , Format: "||b,||bits"));
+                                , desPatterns: "||b,||bits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityKilobitUnit.Instance
-                                , Format: "||Kbit,||kb,||Kb,||kbits,||Kbits"));
+                                , desPatterns: "||Kbit,||kb,||Kb,||kbits,||Kbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityMegabitUnit.Instance
-                                , Format: "||mbit,||Mb,||mb,||Mbits,||mbits"));
+                                , desPatterns: "||mbit,||Mb,||mb,||Mbits,||mbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityGigabitUnit.Instance
-                                , Format: "||gbit,||Gb,||gb,||Gbits,||gbits"));
+                                , desPatterns: "||gbit,||Gb,||gb,||Gbits,||gbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityTerabitUnit.Instance
-                                , Format: "||tbit,||Tb,||tb,||Tbits,||tbits"));
+                                , desPatterns: "||tbit,||Tb,||tb,||Tbits,||tbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityByteUnit.Instance
-                                , Format: "||byte,||Byte,||bytes,||Bytes"));
+                                , desPatterns: "||byte,||Byte,||bytes,||Bytes"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityKilobyteUnit.Instance
-                                , Format: "||KB,||KBs,||kbyte,||Kbyte,||kByte,||KByte,||kbytes,||Kbytes,||kBytes,||KBytes"));
+                                , desPatterns: "||KB,||KBs,||kbyte,||Kbyte,||kByte,||KByte,||kbytes,||Kbytes,||kBytes,||KBytes"));
             // "mB" is megabyte here, while "mb" at line 864 is megabit.
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityMegabyteUnit.Instance
-                                , Format: "||mB,||MBs,||Mbyte,||MByte,||Mbytes,||MBytes"));
+                                , desPatterns: "||mB,||MBs,||Mbyte,||MByte,||Mbytes,||MBytes"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityGigabyteUnit.Instance
-                                , Format: "||gB,||GBs,||Gbyte,||GByte,||Gbytes,||GBytes"));
+                                , desPatterns: "||gB,||GBs,||Gbyte,||GByte,||Gbytes,||GBytes"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityTerabyteUnit.Instance
-                                , Format: "||tB,||TBs,||Tbyte,||TByte,||Tbytes,||TBytes"));
+                                , desPatterns: "||tB,||TBs,||Tbyte,||TByte,||Tbytes,||TBytes"));
 
             {
                 // These two groups are the same as the General profile's. Each profile owns its
@@ -1026,8 +1025,7 @@ public static partial class DimUnitRepository {
             profile.Dimensions[Dimension.LuminousFlux] = new(Dimension.LuminousFlux,     4,  "Standard", null, "lm");
             // Pico ohm is added here, and "ohm" is the default measurement designator.
             profile.Dimensions[Dimension.ElectricResistance] = new(Dimension.ElectricResistance, 5, "EDP_RKM,Standard", "ohm,kohm,Mohm,Gohm,Tohm,mohm,uohm,nohm,pohm",
-                                             DefaultDisplayDesignator: "mohm,uohm,nohm",
-                                             DefaultMeasurementDesignator: "ohm");
+                                             defaultUnits: "ohm");
             profile.DisplayDesignatorResourceKeys.Add(ElectricResistanceOhmUnit.Instance.Id,       "DimensionalUnits_Profiles_EDMS_ElectricResistance_Ohm_DisplayDesignator");
             profile.DisplayDesignatorResourceKeys.Add(ElectricResistanceKiloohmUnit.Instance.Id,   "DimensionalUnits_Profiles_EDMS_ElectricResistance_Kiloohm_DisplayDesignator");
             profile.DisplayDesignatorResourceKeys.Add(ElectricResistanceMegaohmUnit.Instance.Id,   "DimensionalUnits_Profiles_EDMS_ElectricResistance_Megaohm_DisplayDesignator");
@@ -1040,36 +1038,36 @@ public static partial class DimUnitRepository {
             // 1066.
             profile.DisplayDesignatorResourceKeys.Add(ElectricResistancePicoohmUnit.Instance.Id,   "DimensionalUnits_Profiles_EDMS_ElectricResistance_Picoohm_DisplayDesignator");
             profile.Dimensions[Dimension.ElectricCapacitance] = new(Dimension.ElectricCapacitance, 6, "EDP_RKM,Standard", "uF,nF,pF,fF,mF,F,kF,MF,GF,TF"
-                                             , DefaultMeasurementDesignator: "F");
+                                             , defaultUnits: "F");
             profile.Dimensions[Dimension.ElectricInductance] = new(Dimension.ElectricInductance, 7, "EDP_RKM,Standard", "uH,nH,pH,fH,mH,H,kH,MH,GH,TH"
-                                             , DefaultMeasurementDesignator: "H");
+                                             , defaultUnits: "H");
             profile.Dimensions[Dimension.ElectricCurrent] = new(Dimension.ElectricCurrent,  8, "Standard", "A,mA,uA,nA,pA,fA,kA,MA,GA,TA"
-                                             , DefaultMeasurementDesignator: "A");
+                                             , defaultUnits: "A");
             profile.Dimensions[Dimension.ElectricVoltage] = new(Dimension.ElectricVoltage,  9, "Standard", "V,mV,uV,nV,pV,fV,kV,MV,GV,TV"
-                                             , DefaultMeasurementDesignator: "V");
+                                             , defaultUnits: "V");
             profile.Dimensions[Dimension.MagneticInduction] = new(Dimension.MagneticInduction, 10, "Standard", null, "T");
             // Area here has only a display hint of "mm2", and no area units are registered below.
             profile.Dimensions[Dimension.Square] = new(Dimension.Square, 11, "Standard", null, "mm2");
             // Kilo- to terasecond extend the time list in this profile only.
             profile.Dimensions[Dimension.Time] = new(Dimension.Time, 12, "Standard", "s,ms,us,ns,ps,fs,min,h,d,ks,Ms,Gs,Ts"
-                                             , DefaultMeasurementDesignator: "s");
+                                             , defaultUnits: "s");
             profile.Dimensions[Dimension.Frequency] = new(Dimension.Frequency, 13, "Standard", "Hz,kHz,MHz,GHz,THz,mHz,uHz,nHz,pHz"
-                                             , DefaultMeasurementDesignator: "Hz");
+                                             , defaultUnits: "Hz");
             profile.Dimensions[Dimension.Power] = new(Dimension.Power, 14, "Standard", "W,mW,uW,nW,pW,fW,kW,MW,GW,TW"
-                                             , DefaultMeasurementDesignator: "W");
+                                             , defaultUnits: "W");
             profile.Dimensions[Dimension.Energy] = new(Dimension.Energy, 15, "Standard", "J,mJ,uJ,nJ,pJ,fJ,kJ,MJ,GJ,TJ"
-                                             , DefaultMeasurementDesignator: "J");
+                                             , defaultUnits: "J");
             profile.Dimensions[Dimension.Length] = new(Dimension.Length, 16, "Standard", "m,dm,cm,mm,um,nm,pm,km,Mm,Gm,Tm,mil,in"
-                                             , DefaultMeasurementDesignator: "m");
+                                             , defaultUnits: "m");
             profile.Dimensions[Dimension.Mass] = new(Dimension.Mass, 17, "Standard", "kg,g,mg,ug,ng,lb,oz"
-                                             , DefaultMeasurementDesignator: "g");
+                                             , defaultUnits: "g");
             // "C" is the temperature hint here, and "C" is also the coulomb spelling at line 1510.
             // The dimension separates the two readings.
             profile.Dimensions[Dimension.Temperature] = new(Dimension.Temperature, 18, "Standard", "C", "C");
             profile.Dimensions[Dimension.ElectricCharge] = new(Dimension.ElectricCharge, 19, "Standard", "C,mC,uC,nC,pC,fC,kC,MC,GC,TC"
-                                             , DefaultMeasurementDesignator: "C");
+                                             , defaultUnits: "C");
             profile.Dimensions[Dimension.ElectricConductance] = new(Dimension.ElectricConductance, 20, "Standard", "S,mS,uS,nS,pS,fS,kS,MS,GS,TS"
-                                             , DefaultMeasurementDesignator: "S");
+                                             , defaultUnits: "S");
             profile.Dimensions[Dimension.Decibel] = new(Dimension.Decibel, 21, "Standard", "dB", "dB");
             profile.Dimensions[Dimension.TemperatureCoefficient] = new(Dimension.TemperatureCoefficient, 22, "Standard", null, "ppm/C");
             profile.Dimensions[Dimension.RotationalSpeed] = new(Dimension.RotationalSpeed, 23, "Standard", null, "rpm");
@@ -1080,762 +1078,762 @@ public static partial class DimUnitRepository {
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousIntensity
                                 , LuminousIntensityCandelaUnit.Instance
-                                , Format: "||cd,||Cd,||CD"));
+                                , desPatterns: "||cd,||Cd,||CD"));
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousIntensity
                                 , LuminousIntensityKilocandelaUnit.Instance
-                                , Format: "||kcd,||kCd,||kCD,||Kcd,||KCd,||KCD"));
+                                , desPatterns: "||kcd,||kCd,||kCD,||Kcd,||KCd,||KCD"));
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousIntensity
                                 , LuminousIntensityMegacandelaUnit.Instance
-                                , Format: "||Mcd,||MCd,||MCD"));
+                                , desPatterns: "||Mcd,||MCd,||MCD"));
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousIntensity
                                 , LuminousIntensityMillicandelaUnit.Instance
-                                , Format: "||mcd,||mCd,||mCD"));
+                                , desPatterns: "||mcd,||mCd,||mCD"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressurePascalUnit.Instance
-                                , Format: "||pa,||Pa"));
+                                , desPatterns: "||pa,||Pa"));
             // Prefixes are listed in both cases where they stay unambiguous. Milli and mega take
             // only their own case: "mpa" at line 1002, "Mpa" at line 994.
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureKilopascalUnit.Instance
-                                , Format: "||kpa,||kPa,||Kpa,||KPa"));
+                                , desPatterns: "||kpa,||kPa,||Kpa,||KPa"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureMegapascalUnit.Instance
-                                , Format: "||Mpa,||MPa"));
+                                , desPatterns: "||Mpa,||MPa"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureGigapascalUnit.Instance
-                                , Format: "||gpa,||gPa,||Gpa,||GPa"));
+                                , desPatterns: "||gpa,||gPa,||Gpa,||GPa"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureMillipascalUnit.Instance
-                                , Format: "||mpa,||mPa"));
+                                , desPatterns: "||mpa,||mPa"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressurePoundPerSquareInchUnit.Instance
-                                , Format: "||PSI"));
+                                , desPatterns: "||PSI"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureKilopoundPerSquareInchUnit.Instance
-                                , Format: "||KSI"));
+                                , desPatterns: "||KSI"));
             // "mpsi" is a mega-psi spelling here, although lower-case "m" means milli for pascals
             // at line 1002.
             profile.Units.Add(new("Standard"
                                 , Dimension.Pressure
                                 , PressureMegapoundPerSquareInchUnit.Instance
-                                , Format: "||mpsi,||MPSI"));
+                                , desPatterns: "||mpsi,||MPSI"));
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousFlux
                                 , LuminousFluxLumenUnit.Instance
-                                , Format: "||lm,||Lm,||LM"));
+                                , desPatterns: "||lm,||Lm,||LM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousFlux
                                 , LuminousFluxKilolumenUnit.Instance
-                                , Format: "||klm,||kLm,||kLM,||Klm,||KLm,||KLM"));
+                                , desPatterns: "||klm,||kLm,||kLM,||Klm,||KLm,||KLM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousFlux
                                 , LuminousFluxMegalumenUnit.Instance
-                                , Format: "||Mlm,||MLm,||MLM"));
+                                , desPatterns: "||Mlm,||MLm,||MLM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.LuminousFlux
                                 , LuminousFluxMillilumenUnit.Instance
-                                , Format: "||mlm,||mLm,||mLM"));
+                                , desPatterns: "||mlm,||mLm,||mLM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceOhmUnit.Instance
-                                , Format: "||ohm,||Ohm,||OHM,||R,||r"));
+                                , desPatterns: "||ohm,||Ohm,||OHM,||R,||r"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceKiloohmUnit.Instance
-                                , Format: "||kohm,||kOhm,||kOHM,||Kohm,||KOhm,||KOHM,||kr,||KR,||kR,||Kr"));
+                                , desPatterns: "||kohm,||kOhm,||kOHM,||Kohm,||KOhm,||KOHM,||kr,||KR,||kR,||Kr"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMegaohmUnit.Instance
-                                , Format: "||Mohm,||MOhm,||MOHM,||MR,||Mr"));
+                                , desPatterns: "||Mohm,||MOhm,||MOHM,||MR,||Mr"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceGigaohmUnit.Instance
-                                , Format: "||Gohm,||GOhm,||GOHM,||gohm,||gOhm,||gOHM,||GR,||gr,||Gr,||gR"));
+                                , desPatterns: "||Gohm,||GOhm,||GOHM,||gohm,||gOhm,||gOHM,||GR,||gr,||Gr,||gR"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceTeraohmUnit.Instance
-                                , Format: "||Tohm,||TOhm,||TOHM,||tohm,||tOhm,||tOHM,||TR,||tr,||Tr,||tR"));
+                                , desPatterns: "||Tohm,||TOhm,||TOHM,||tohm,||tOhm,||tOHM,||TR,||tr,||Tr,||tR"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMilliohmUnit.Instance
-                                , Format: "||mohm,||mOhm,||mOHM,||mr,||mR"));
+                                , desPatterns: "||mohm,||mOhm,||mOHM,||mr,||mR"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMicroohmUnit.Instance
-                                , Format: "||uohm,||uOhm,||uOHM,||Uohm,||UOhm,||UOHM,||ur,||UR,||uR,||Ur"));
+                                , desPatterns: "||uohm,||uOhm,||uOHM,||Uohm,||UOhm,||UOHM,||ur,||UR,||uR,||Ur"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceNanoohmUnit.Instance
-                                , Format: "||nohm,||nOhm,||nOHM,||Nohm,||NOhm,||NOHM,||nr,||NR,||nR,||Nr"));
+                                , desPatterns: "||nohm,||nOhm,||nOHM,||Nohm,||NOhm,||NOHM,||nr,||NR,||nR,||Nr"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricResistance
                                 , ElectricResistancePicoohmUnit.Instance
-                                , Format: "||pohm,||pOhm,||pOHM,||Pohm,||POhm,||POHM,||pr,||PR,||pR,||Pr"));
+                                , desPatterns: "||pohm,||pOhm,||pOHM,||Pohm,||POhm,||POHM,||pr,||PR,||pR,||Pr"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceFaradUnit.Instance
-                                , Format: "||F,||f"));
+                                , desPatterns: "||F,||f"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceKilofaradUnit.Instance
-                                , Format: "||kF,||kf,||KF,||Kf"));
+                                , desPatterns: "||kF,||kf,||KF,||Kf"));
             // Megafarad takes only "MF"/"Mf", because "mF"/"mf" are kept for millifarad at line
             // 1090.
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMegafaradUnit.Instance
-                                , Format: "||MF,||Mf"));
+                                , desPatterns: "||MF,||Mf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceGigafaradUnit.Instance
-                                , Format: "||GF,||Gf,||gF,||gf"));
+                                , desPatterns: "||GF,||Gf,||gF,||gf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceTerafaradUnit.Instance
-                                , Format: "||TF,||Tf,||tF,||tf"));
+                                , desPatterns: "||TF,||Tf,||tF,||tf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMillifaradUnit.Instance
-                                , Format: "||mF,||mf"));
+                                , desPatterns: "||mF,||mf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMicrofaradUnit.Instance
-                                , Format: "||uF,||uf,||UF,||Uf"));
+                                , desPatterns: "||uF,||uf,||UF,||Uf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceNanofaradUnit.Instance
-                                , Format: "||nF,||nf,||NF,||Nf"));
+                                , desPatterns: "||nF,||nf,||NF,||Nf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitancePicofaradUnit.Instance
-                                , Format: "||pF,||pf,||PF,||Pf"));
+                                , desPatterns: "||pF,||pf,||PF,||Pf"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceFemtofaradUnit.Instance
-                                , Format: "||fF,||ff,||FF,||Ff"));
+                                , desPatterns: "||fF,||ff,||FF,||Ff"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceHenryUnit.Instance
-                                , Format: "||H,||h"));
+                                , desPatterns: "||H,||h"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceKilohenryUnit.Instance
-                                , Format: "||kH,||kh,||KH,||Kh"));
+                                , desPatterns: "||kH,||kh,||KH,||Kh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMegahenryUnit.Instance
-                                , Format: "||MH,||Mh"));
+                                , desPatterns: "||MH,||Mh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceGigahenryUnit.Instance
-                                , Format: "||GH,||Gh,||gH,||gh"));
+                                , desPatterns: "||GH,||Gh,||gH,||gh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceTerahenryUnit.Instance
-                                , Format: "||TH,||Th,||tH,||th"));
+                                , desPatterns: "||TH,||Th,||tH,||th"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMillihenryUnit.Instance
-                                , Format: "||mH,||mh"));
+                                , desPatterns: "||mH,||mh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMicrohenryUnit.Instance
-                                , Format: "||uH,||uh,||UH,||Uh"));
+                                , desPatterns: "||uH,||uh,||UH,||Uh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceNanohenryUnit.Instance
-                                , Format: "||nH,||nh,||NH,||Nh"));
+                                , desPatterns: "||nH,||nh,||NH,||Nh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductancePicohenryUnit.Instance
-                                , Format: "||pH,||ph,||PH,||Ph"));
+                                , desPatterns: "||pH,||ph,||PH,||Ph"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceFemtohenryUnit.Instance
-                                , Format: "||fH,||fh,||FH,||Fh"));
+                                , desPatterns: "||fH,||fh,||FH,||Fh"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageVoltUnit.Instance
-                                , Format: "||V,||v"));
+                                , desPatterns: "||V,||v"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageKilovoltUnit.Instance
-                                , Format: "||kV,||kv,||KV,||Kv"));
+                                , desPatterns: "||kV,||kv,||KV,||Kv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageMegavoltUnit.Instance
-                                , Format: "||MV,||Mv"));
+                                , desPatterns: "||MV,||Mv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageGigavoltUnit.Instance
-                                , Format: "||GV,||Gv,||gV,||gv"));
+                                , desPatterns: "||GV,||Gv,||gV,||gv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageGigavoltUnit.Instance
-                                , Format: "||TV,||Tv,||tV,||tv"));
+                                , desPatterns: "||TV,||Tv,||tV,||tv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageMillivoltUnit.Instance
-                                , Format: "||mV,||mv"));
+                                , desPatterns: "||mV,||mv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageMicrovoltUnit.Instance
-                                , Format: "||uV,||uv,||UV,||Uv"));
+                                , desPatterns: "||uV,||uv,||UV,||Uv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageNanovoltUnit.Instance
-                                , Format: "||nV,||nv,||NV,||Nv"));
+                                , desPatterns: "||nV,||nv,||NV,||Nv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltagePicovoltUnit.Instance
-                                , Format: "||pV,||pv,||PV,||Pv"));
+                                , desPatterns: "||pV,||pv,||PV,||Pv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
                                 , ElectricVoltageFemtovoltUnit.Instance
-                                , Format: "||fV,||fv,||FV,||Fv"));
+                                , desPatterns: "||fV,||fv,||FV,||Fv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentAmpereUnit.Instance
-                                , Format: "||A,||a"));
+                                , desPatterns: "||A,||a"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentKiloampereUnit.Instance
-                                , Format: "||kA,||ka,||KA,||Ka"));
+                                , desPatterns: "||kA,||ka,||KA,||Ka"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentMegaampereUnit.Instance
-                                , Format: "||MA,||Ma"));
+                                , desPatterns: "||MA,||Ma"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentGigaampereUnit.Instance
-                                , Format: "||GA,||Ga,||gA,||ga"));
+                                , desPatterns: "||GA,||Ga,||gA,||ga"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentTeraampereUnit.Instance
-                                , Format: "||TA,||Ta,||tA,||ta"));
+                                , desPatterns: "||TA,||Ta,||tA,||ta"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentMilliampereUnit.Instance
-                                , Format: "||mA,||ma"));
+                                , desPatterns: "||mA,||ma"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentMicroampereUnit.Instance
-                                , Format: "||uA,||ua,||UA,||Ua"));
+                                , desPatterns: "||uA,||ua,||UA,||Ua"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentNanoampereUnit.Instance
-                                , Format: "||nA,||na,||NA,||Na"));
+                                , desPatterns: "||nA,||na,||NA,||Na"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentPicoampereUnit.Instance
-                                , Format: "||pA,||pa,||PA,||Pa"));
+                                , desPatterns: "||pA,||pa,||PA,||Pa"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCurrent
                                 , ElectricCurrentFemtoampereUnit.Instance
-                                , Format: "||fA,||fa,||FA,||Fa"));
+                                , desPatterns: "||fA,||fa,||FA,||Fa"));
             // Lower-case "t" is tesla here. In the RKM group, "t" is a teraohm letter, but that is
             // a different dimension.
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionTeslaUnit.Instance
-                                , Format: "||t,||T"));
+                                , desPatterns: "||t,||T"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionKiloteslaUnit.Instance
-                                , Format: "||kt,||kT,||Kt,||KT"));
+                                , desPatterns: "||kt,||kT,||Kt,||KT"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionMegateslaUnit.Instance
-                                , Format: "||Mt,||MT"));
+                                , desPatterns: "||Mt,||MT"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionGigateslaUnit.Instance
-                                , Format: "||gt,||gT,||Gt,||GT"));
+                                , desPatterns: "||gt,||gT,||Gt,||GT"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionTerateslaUnit.Instance
-                                , Format: "||tt,||tT,||Tt,||TT"));
+                                , desPatterns: "||tt,||tT,||Tt,||TT"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionMilliteslaUnit.Instance
-                                , Format: "||mt,||mT"));
+                                , desPatterns: "||mt,||mT"));
             // The prefix character here is the Greek letter mu, not "u" or the micro sign "µ" used
             // elsewhere. Each character is a separate spelling.
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionMicroteslaUnit.Instance
-                                , Format: "||μt,||μT"));
+                                , desPatterns: "||μt,||μT"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionNanoteslaUnit.Instance
-                                , Format: "||nt,||nT,||Nt,||NT"));
+                                , desPatterns: "||nt,||nT,||Nt,||NT"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionPicoteslaUnit.Instance
-                                , Format: "||pt,||pT"));
+                                , desPatterns: "||pt,||pT"));
             // "ft" is femtotesla in this profile. In the design profile "ft" is foot, but this
             // profile registers no foot unit.
             profile.Units.Add(new("Standard"
                                 , Dimension.MagneticInduction
                                 , MagneticInductionFemtoteslaUnit.Instance
-                                , Format: "||ft,||fT,||Ft,||FT"));
+                                , desPatterns: "||ft,||fT,||Ft,||FT"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeSecondUnit.Instance
-                                , Format: "||s,||S"));
+                                , desPatterns: "||s,||S"));
             // Kilo to tera seconds are listed in both cases. Mega is limited to "Ms"/"MS" so that
             // "ms"/"mS" stay milliseconds at line 1290.
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeKilosecondUnit.Instance
-                                , Format: "||ks,||kS,||Ks,||KS"));
+                                , desPatterns: "||ks,||kS,||Ks,||KS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeMegasecondUnit.Instance
-                                , Format: "||Ms,||MS"));
+                                , desPatterns: "||Ms,||MS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeGigasecondUnit.Instance
-                                , Format: "||Gs,||GS,||gs,||gS"));
+                                , desPatterns: "||Gs,||GS,||gs,||gS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeTerasecondUnit.Instance
-                                , Format: "||Ts,||TS,||ts,||tS"));
+                                , desPatterns: "||Ts,||TS,||ts,||tS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeMillisecondUnit.Instance
-                                , Format: "||ms,||mS"));
+                                , desPatterns: "||ms,||mS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeMicrosecondUnit.Instance
-                                , Format: "||us,||uS,||Us,||US"));
+                                , desPatterns: "||us,||uS,||Us,||US"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeNanosecondUnit.Instance
-                                , Format: "||ns,||nS,||Ns,||NS"));
+                                , desPatterns: "||ns,||nS,||Ns,||NS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimePicosecondUnit.Instance
-                                , Format: "||ps,||pS,||Ps,||PS"));
+                                , desPatterns: "||ps,||pS,||Ps,||PS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeFemtosecondUnit.Instance
-                                , Format: "||fs,||fS,||Fs,||FS"));
+                                , desPatterns: "||fs,||fS,||Fs,||FS"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeMinuteUnit.Instance
-                                , Format: "||min,||Min,||MIN"));
+                                , desPatterns: "||min,||Min,||MIN"));
             // "H" is listed for hour here and for henry at line 1110. Which one applies depends on
             // the dimension being read.
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeHourUnit.Instance
-                                , Format: "||h,||H"));
+                                , desPatterns: "||h,||H"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Time
                                 , TimeDayUnit.Instance
-                                , Format: "||d,||D"));
+                                , desPatterns: "||d,||D"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyHertzUnit.Instance
-                                , Format: "||Hz,||hz,||HZ"));
+                                , desPatterns: "||Hz,||hz,||HZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyKilohertzUnit.Instance
-                                , Format: "||kHz,||khz,||kHZ,||KHz,||Khz,||KHZ"));
+                                , desPatterns: "||kHz,||khz,||kHZ,||KHz,||Khz,||KHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyMegahertzUnit.Instance
-                                , Format: "||MHz,||Mhz,||MHZ"));
+                                , desPatterns: "||MHz,||Mhz,||MHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyGigahertzUnit.Instance
-                                , Format: "||GHz,||Ghz,||GHZ,||gHz,||ghz,||gHZ"));
+                                , desPatterns: "||GHz,||Ghz,||GHZ,||gHz,||ghz,||gHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyTerahertzUnit.Instance
-                                , Format: "||THz,||Thz,||THZ,||tHz,||thz,||tHZ"));
+                                , desPatterns: "||THz,||Thz,||THZ,||tHz,||thz,||tHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyMillihertzUnit.Instance
-                                , Format: "||mHz,||mhz,||mHZ"));
+                                , desPatterns: "||mHz,||mhz,||mHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyMicrohertzUnit.Instance
-                                , Format: "||uHz,||uhz,||uHZ,||UHz,||Uhz,||UHZ"));
+                                , desPatterns: "||uHz,||uhz,||uHZ,||UHz,||Uhz,||UHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyNanohertzUnit.Instance
-                                , Format: "||nHz,||nhz,||nHZ,||NHz,||Nhz,||NHZ"));
+                                , desPatterns: "||nHz,||nhz,||nHZ,||NHz,||Nhz,||NHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Frequency
                                 , FrequencyPicohertzUnit.Instance
-                                , Format: "||pHz,||phz,||pHZ,||PHz,||Phz,||PHZ"));
+                                , desPatterns: "||pHz,||phz,||pHZ,||PHz,||Phz,||PHZ"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Mass
                                 , MassKilogramUnit.Instance
-                                , Format: "||kg,||kG,||Kg,||KG"));
+                                , desPatterns: "||kg,||kG,||Kg,||KG"));
             // Gram takes "g" and "G". Conductance at line 1550 also uses "g"/"G" for siemens, and
             // gram is grouped with gravity acceleration at line 905 of the design profile.
             profile.Units.Add(new("Standard"
                                 , Dimension.Mass
                                 , MassGramUnit.Instance
-                                , Format: "||g,||G"));
+                                , desPatterns: "||g,||G"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Mass
                                 , MassMilligramUnit.Instance
-                                , Format: "||mg,||mG,||Mg,||MG"));
+                                , desPatterns: "||mg,||mG,||Mg,||MG"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Mass
                                 , MassMicrogramUnit.Instance
-                                , Format: "||ug,||uG,||Ug,||UG"));
+                                , desPatterns: "||ug,||uG,||Ug,||UG"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Mass
                                 , MassNanogramUnit.Instance
-                                , Format: "||ng,||nG,||Ng,||NG"));
+                                , desPatterns: "||ng,||nG,||Ng,||NG"));
             // Metre takes "M" here, unlike in the design profile.
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMetreUnit.Instance
-                                , Format: "||m,||M"));
+                                , desPatterns: "||m,||M"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthKilometreUnit.Instance
-                                , Format: "||km,||kM,||Km,||KM"));
+                                , desPatterns: "||km,||kM,||Km,||KM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMegametreUnit.Instance
-                                , Format: "||Mm,||MM"));
+                                , desPatterns: "||Mm,||MM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthGigametreUnit.Instance
-                                , Format: "||Gm,||GM,||gm,||gM"));
+                                , desPatterns: "||Gm,||GM,||gm,||gM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthTerametreUnit.Instance
-                                , Format: "||Tm,||TM,||tm,||tM"));
+                                , desPatterns: "||Tm,||TM,||tm,||tM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthDecimetreUnit.Instance
-                                , Format: "||dm,||dM,||DM,||Dm"));
+                                , desPatterns: "||dm,||dM,||DM,||Dm"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthCentimetreUnit.Instance
-                                , Format: "||cm,||cM,||CM,||Cm"));
+                                , desPatterns: "||cm,||cM,||CM,||Cm"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMillimetreUnit.Instance
-                                , Format: "||mm,||mM"));
+                                , desPatterns: "||mm,||mM"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMicrometreUnit.Instance
-                                , Format: "||um,||uM,||UM,||Um"));
+                                , desPatterns: "||um,||uM,||UM,||Um"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthNanometreUnit.Instance
-                                , Format: "||nm,||nM,||NM,||Nm"));
+                                , desPatterns: "||nm,||nM,||NM,||Nm"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthPicometreUnit.Instance
-                                , Format: "||pm,||pM,||PM,||Pm"));
+                                , desPatterns: "||pm,||pM,||PM,||Pm"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthMilUnit.Instance
-                                , Format: "||mil,||Mil,||MIL"));
+                                , desPatterns: "||mil,||Mil,||MIL"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Length
                                 , LengthInchUnit.Instance
-                                , Format: "||in,||In,||IN"));
+                                , desPatterns: "||in,||In,||IN"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerWattUnit.Instance
-                                , Format: "||W,||w"));
+                                , desPatterns: "||W,||w"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerKilowattUnit.Instance
-                                , Format: "||kW,||kw,||Kw,||KW"));
+                                , desPatterns: "||kW,||kw,||Kw,||KW"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerMegawattUnit.Instance
-                                , Format: "||MW,||Mw"));
+                                , desPatterns: "||MW,||Mw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerGigawattUnit.Instance
-                                , Format: "||GW,||Gw,||gw,||gW"));
+                                , desPatterns: "||GW,||Gw,||gw,||gW"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerTerawattUnit.Instance
-                                , Format: "||TW,||Tw,||tw,||tW"));
+                                , desPatterns: "||TW,||Tw,||tw,||tW"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerMilliwattUnit.Instance
-                                , Format: "||mW,||mw"));
+                                , desPatterns: "||mW,||mw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerMicrowattUnit.Instance
-                                , Format: "||uW,||uw,||UW,||Uw"));
+                                , desPatterns: "||uW,||uw,||UW,||Uw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerNanowattUnit.Instance
-                                , Format: "||nW,||nw,||NW,||Nw"));
+                                , desPatterns: "||nW,||nw,||NW,||Nw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerPicowattUnit.Instance
-                                , Format: "||pW,||pw,||PW,||Pw"));
+                                , desPatterns: "||pW,||pw,||PW,||Pw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Power
                                 , PowerFemtowattUnit.Instance
-                                , Format: "||fW,||fw,||FW,||Fw"));
+                                , desPatterns: "||fW,||fw,||FW,||Fw"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyJouleUnit.Instance
-                                , Format: "||J,||j"));
+                                , desPatterns: "||J,||j"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyKilojouleUnit.Instance
-                                , Format: "||kJ,||kj,||KJ,||Kj"));
+                                , desPatterns: "||kJ,||kj,||KJ,||Kj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyMegajouleUnit.Instance
-                                , Format: "||MJ,||Mj"));
+                                , desPatterns: "||MJ,||Mj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyGigajouleUnit.Instance
-                                , Format: "||GJ,||Gj,||gJ,||gj"));
+                                , desPatterns: "||GJ,||Gj,||gJ,||gj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyTerajouleUnit.Instance
-                                , Format: "||TJ,||Tj,||tJ,||tj"));
+                                , desPatterns: "||TJ,||Tj,||tJ,||tj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyMillijouleUnit.Instance
-                                , Format: "||mJ,||mj"));
+                                , desPatterns: "||mJ,||mj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyMicrojouleUnit.Instance
-                                , Format: "||uJ,||uj,||UJ,||Uj"));
+                                , desPatterns: "||uJ,||uj,||UJ,||Uj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyNanojouleUnit.Instance
-                                , Format: "||nJ,||nj,||NJ,||Nj"));
+                                , desPatterns: "||nJ,||nj,||NJ,||Nj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyPicojouleUnit.Instance
-                                , Format: "||pJ,||pj,||PJ,||Pj"));
+                                , desPatterns: "||pJ,||pj,||PJ,||Pj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.Energy
                                 , EnergyFemtojouleUnit.Instance
-                                , Format: "||fJ,||fj,||FJ,||Fj"));
+                                , desPatterns: "||fJ,||fj,||FJ,||Fj"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeCoulombUnit.Instance
-                                , Format: "||C,||c"));
+                                , desPatterns: "||C,||c"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeKilocoulombUnit.Instance
-                                , Format: "||kC,||kc,||KC,||Kc"));
+                                , desPatterns: "||kC,||kc,||KC,||Kc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeMegacoulombUnit.Instance
-                                , Format: "||MC,||Mc"));
+                                , desPatterns: "||MC,||Mc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeGigacoulombUnit.Instance
-                                , Format: "||GC,||Gc,||gC,||gc"));
+                                , desPatterns: "||GC,||Gc,||gC,||gc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeTeracoulombUnit.Instance
-                                , Format: "||TC,||Tc,||tC,||tc"));
+                                , desPatterns: "||TC,||Tc,||tC,||tc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeMillicoulombUnit.Instance
-                                , Format: "||mC,||mc"));
+                                , desPatterns: "||mC,||mc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeMicrocoulombUnit.Instance
-                                , Format: "||uC,||uc,||UC,||Uc"));
+                                , desPatterns: "||uC,||uc,||UC,||Uc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeNanocoulombUnit.Instance
-                                , Format: "||nC,||nc,||NC,||Nc"));
+                                , desPatterns: "||nC,||nc,||NC,||Nc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargePicocoulombUnit.Instance
-                                , Format: "||pC,||pc,||PC,||Pc"));
+                                , desPatterns: "||pC,||pc,||PC,||Pc"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricCharge
                                 , ElectricChargeFemtocoulombUnit.Instance
-                                , Format: "||fC,||fc,||FC,||Fc"));
+                                , desPatterns: "||fC,||fc,||FC,||Fc"));
             // Siemens is reached through "S" or "G" in either case. Every prefixed siemens unit
             // below repeats this with both letters.
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceSiemensUnit.Instance
-                                , Format: "||S,||s,||G,||g"));
+                                , desPatterns: "||S,||s,||G,||g"));
             // "kg" and "Kg" appear here as kilosiemens and at line 1358 as kilogram. The dimension
             // separates them.
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceKilosiemensUnit.Instance
-                                , Format: "||kS,||ks,||KS,||Ks,||kG,||kg,||KG,||Kg"));
+                                , desPatterns: "||kS,||ks,||KS,||Ks,||kG,||kg,||KG,||Kg"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceMegasiemensUnit.Instance
-                                , Format: "||MS,||Ms,||MG,||Mg"));
+                                , desPatterns: "||MS,||Ms,||MG,||Mg"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceGigasiemensUnit.Instance
-                                , Format: "||GS,||Gs,||gS,||gs,||GG,||Gg,||gG,||gg"));
+                                , desPatterns: "||GS,||Gs,||gS,||gs,||GG,||Gg,||gG,||gg"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceTerasiemensUnit.Instance
-                                , Format: "||TS,||Ts,||tS,||ts,||TG,||Tg,||tG,||tg"));
+                                , desPatterns: "||TS,||Ts,||tS,||ts,||TG,||Tg,||tG,||tg"));
             // "ms", "mg" and similar forms also appear under time and mass. Their meaning depends
             // on the dimension.
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceMillisiemensUnit.Instance
-                                , Format: "||mS,||ms,||mG,||mg"));
+                                , desPatterns: "||mS,||ms,||mG,||mg"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceMicrosiemensUnit.Instance
-                                , Format: "||uS,||us,||US,||Us,||uG,||ug,||UG,||Ug"));
+                                , desPatterns: "||uS,||us,||US,||Us,||uG,||ug,||UG,||Ug"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceNanosiemensUnit.Instance
-                                , Format: "||nS,||ns,||NS,||Ns,||nG,||ng,||NG,||Ng"));
+                                , desPatterns: "||nS,||ns,||NS,||Ns,||nG,||ng,||NG,||Ng"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductancePicosiemensUnit.Instance
-                                , Format: "||pS,||ps,||PS,||Ps,||pG,||pg,||PG,||Pg"));
+                                , desPatterns: "||pS,||ps,||PS,||Ps,||pG,||pg,||PG,||Pg"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricConductance
                                 , ElectricConductanceFemtosiemensUnit.Instance
-                                , Format: "||fS,||fs,||FS,||Fs,||fG,||fg,||FG,||Fg"));
+                                , desPatterns: "||fS,||fs,||FS,||Fs,||fG,||fg,||FG,||Fg"));
             profile.Units.Add(new("Standard"
                                 , Dimension.TemperatureCoefficient
                                 , TemperatureCoefficientPpmPerCelsiusUnit.Instance
-                                , Format: "||PPM/C,||PPM/°C,||ppm/degree C,||PPM/degree C"));
+                                , desPatterns: "||PPM/C,||PPM/°C,||ppm/degree C,||PPM/degree C"));
             profile.Units.Add(new("Standard"
                                 , Dimension.RotationalSpeed
                                 , RotationalSpeedRevolutionPerMinuteUnit.Instance
-                                , Format: "||RPM,||rev/min,||r/min"));
+                                , desPatterns: "||RPM,||rev/min,||r/min"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityBitUnit.Instance
-                                , Format: "||b,||bits"));
+                                , desPatterns: "||b,||bits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityKilobitUnit.Instance
-                                , Format: "||Kbit,||kb,||Kb,||kbits,||Kbits"));
+                                , desPatterns: "||Kbit,||kb,||Kb,||kbits,||Kbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityMegabitUnit.Instance
-                                , Format: "||mbit,||Mb,||mb,||Mbits,||mbits"));
+                                , desPatterns: "||mbit,||Mb,||mb,||Mbits,||mbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityGigabitUnit.Instance
-                                , Format: "||gbit,||Gb,||gb,||Gbits,||gbits"));
+                                , desPatterns: "||gbit,||Gb,||gb,||Gbits,||gbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityTerabitUnit.Instance
-                                , Format: "||tbit,||Tb,||tb,||Tbits,||tbits"));
+                                , desPatterns: "||tbit,||Tb,||tb,||Tbits,||tbits"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityByteUnit.Instance
-                                , Format: "||byte,||Byte,||bytes,||Bytes"));
+                                , desPatterns: "||byte,||Byte,||bytes,||Bytes"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityKilobyteUnit.Instance
-                                , Format: "||KB,||KBs,||kbyte,||Kbyte,||kByte,||KByte,||kbytes,||Kbytes,||kBytes,||KBytes"));
+                                , desPatterns: "||KB,||KBs,||kbyte,||Kbyte,||kByte,||KByte,||kbytes,||Kbytes,||kBytes,||KBytes"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityMegabyteUnit.Instance
-                                , Format: "||mB,||MBs,||Mbyte,||MByte,||Mbytes,||MBytes"));
+                                , desPatterns: "||mB,||MBs,||Mbyte,||MByte,||Mbytes,||MBytes"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityGigabyteUnit.Instance
-                                , Format: "||gB,||GBs,||Gbyte,||GByte,||Gbytes,||GBytes"));
+                                , desPatterns: "||gB,||GBs,||Gbyte,||GByte,||Gbytes,||GBytes"));
             profile.Units.Add(new("Standard"
                                 , Dimension.MemoryCapacity
                                 , MemoryCapacityTerabyteUnit.Instance
-                                , Format: "||tB,||TBs,||Tbyte,||TByte,||Tbytes,||TBytes"));
+                                , desPatterns: "||tB,||TBs,||Tbyte,||TByte,||Tbytes,||TBytes"));
 
             // EDP_RKM
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceOhmUnit.Instance
-                                , Format: "R||,|R|,||R,r||,|r|,||r"));
+                                , desPatterns: "R||,|R|,||R,r||,|r|,||r"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceKiloohmUnit.Instance
-                                , Format: "K||,|K|,||K,k||,|k|,||k"));
+                                , desPatterns: "K||,|K|,||K,k||,|k|,||k"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMegaohmUnit.Instance
-                                , Format: "M||,|M|,||M"));
+                                , desPatterns: "M||,|M|,||M"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceGigaohmUnit.Instance
-                                , Format: "G||,|G|,||G,g||,|g|,||g"));
+                                , desPatterns: "G||,|G|,||G,g||,|g|,||g"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceTeraohmUnit.Instance
-                                , Format: "T||,|T|,||T,t||,|t|,||t"));
+                                , desPatterns: "T||,|T|,||T,t||,|t|,||t"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricResistance
                                 , ElectricResistanceMilliohmUnit.Instance
-                                , Format: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m"));
+                                , desPatterns: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceFaradUnit.Instance
-                                , Format: "F||,|F|,||F,f||,|f|,||f"));
+                                , desPatterns: "F||,|F|,||F,f||,|f|,||f"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMillifaradUnit.Instance
-                                , Format: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
+                                , desPatterns: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceMicrofaradUnit.Instance
-                                , Format: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
+                                , desPatterns: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitanceNanofaradUnit.Instance
-                                , Format: "N||,|N|,||N,n||,|n|,||n"));
+                                , desPatterns: "N||,|N|,||N,n||,|n|,||n"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricCapacitance
                                 , ElectricCapacitancePicofaradUnit.Instance
-                                , Format: "P||,|P|,||P,p||,|p|,||p"));
+                                , desPatterns: "P||,|P|,||P,p||,|p|,||p"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceHenryUnit.Instance
-                                , Format: "H||,|H|,||H,h||,|h|,||h"));
+                                , desPatterns: "H||,|H|,||H,h||,|h|,||h"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMillihenryUnit.Instance
-                                , Format: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
+                                , desPatterns: "L||,|L|,||L,l||,|l|,||l,m||,|m|,||m,M||,|M|,||M"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceMicrohenryUnit.Instance
-                                , Format: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
+                                , desPatterns: "U||,|U|,||U,R||,|R|,||R,u||,|u|,||u,r||,|r|,||r"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductanceNanohenryUnit.Instance
-                                , Format: "N||,|N|,||N,n||,|n|,||n"));
+                                , desPatterns: "N||,|N|,||N,n||,|n|,||n"));
             profile.Units.Add(new("EDP_RKM"
                                 , Dimension.ElectricInductance
                                 , ElectricInductancePicohenryUnit.Instance
-                                , Format: "P||,|P|,||P,p||,|p|,||p"));
+                                , desPatterns: "P||,|P|,||P,p||,|p|,||p"));
 
             {
                 var ambiguityGroup = new DimProfileAmbiguityGroup("Standard", null, DimensionlessGeneralUnit.Instance);

@@ -148,8 +148,8 @@ namespace Melnotro.Data.Dimensional
             = new Dictionary<CultureInfo, Dictionary<string, List<DimProfileUnitInfo>>>();
 
         internal DimProfileDimensionDescriptor(Dimension dimension, int ordering,
-            string patternNames, string unitDesignators,
-            string defaultUnits, string secondaryUnits)
+            string patternNames, string unitDesignators = null,
+            string defaultUnits = null, string secondaryUnits = null)
         {
             this.Dimension = dimension;
             this.Ordering = ordering;

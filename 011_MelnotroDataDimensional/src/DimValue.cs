@@ -23,6 +23,7 @@ namespace Melnotro.Data.Dimensional
     public struct DimValue : IDimValue, IComparable, IFormattable, IConvertible
     {
         public const string NoDesignatorFormatSuffix = "ND";
+        public const string DataContractNamespace = "http://melnotro.com/ns/Data/Dimensional";
 
         static readonly string invariantInfinityString = double.PositiveInfinity.ToString(CultureInfo.InvariantCulture);
         static readonly string invariantNaNString = double.NaN.ToString(CultureInfo.InvariantCulture);
@@ -1021,7 +1022,7 @@ namespace Melnotro.Data.Dimensional
             // This profile falls back to DimProfile.Default, while SearchMatchedUnits falls back
             // to DimProfile.EDP. The value passed along is always non-null, so only the Default
             // fallback applies on this path.
-            DimProfile profile = preferences?.Profile ?? DimProfile.Default;
+            DimProfile profile = preferences?.Profile ?? DimUnitRepository.DefaultProfile;
             preferences = preferences ?? DimPreferences.Current;
 
             // Search for possible formats
@@ -1629,7 +1630,7 @@ namespace Melnotro.Data.Dimensional
             // An explicit CultureInfo provider wins over the preferences culture, which wins over
             // the current culture. A provider that is not a CultureInfo is ignored here.
             CultureInfo culture = (provider as CultureInfo) ?? preferences?.Culture ?? DimPreferences.ActualCurrentCulture;
-            DimProfile profile = preferences?.Profile ?? DimProfile.Default;
+            DimProfile profile = preferences?.Profile ?? DimUnitRepository.DefaultProfile;
 
             IDimUnitPreferences unitPreferences = preferences?.UnitPreferences?.GetOrDefault(dimValue.DimUnit.Dimension);
             // An empty DimUnitPreferences for the dimension stands in for "no preferences", so the
@@ -1749,7 +1750,7 @@ namespace Melnotro.Data.Dimensional
                 {
                     switch (autoPrecisionValue.Type)
                     {
-                        case DimAutoPrecisionType.Auto:
+                        case DimUnitAutoPrecisionType.Floating:
                             {
                                 // Auto keeps Decimals significant digits relative to the leading
                                 // digit. For 123.456 with Decimals = 3, the exponent is 2, so 2 -
@@ -1769,7 +1770,7 @@ namespace Melnotro.Data.Dimensional
                             }
                             break;
 
-                        case DimAutoPrecisionType.Map:
+                        case DimUnitAutoPrecisionType.Fixed:
                         default:
                             {
                                 // A per-unit entry in the map gives the decimal count directly and

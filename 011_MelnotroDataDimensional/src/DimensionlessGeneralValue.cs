@@ -12,7 +12,7 @@ namespace Melnotro.Data.Dimensional
     /// </summary>
     [Serializable]
     [DataContract(Namespace = "http://melnotro.com/ns/Data/Dimensional")]
-    [ComponentModel.TypeConverter(typeof(DimensionlessGeneralValueTypeConverter))]
+    [ComponentModel::TypeConverter(typeof(DimensionlessGeneralValueTypeConverter))]
     public struct DimensionlessGeneralValue : IDimValue, IComparable, IFormattable, IConvertible
     {
         #region Static Members

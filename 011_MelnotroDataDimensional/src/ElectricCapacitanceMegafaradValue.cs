@@ -313,27 +313,27 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public override string ToString()
         {
-            return ((DimValue)this).ToString(autoSelectUnit: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
         
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences: preferences, autoSelectUnit: true);
+            return ((DimValue)this).ToString(provider, preferences: preferences, preventUnitConversion: true);
         }
         
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, autoSelectUnit: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
         
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, autoSelectUnit: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, autoSelectUnit: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
         
         public string ToInvariantAsIsString()

@@ -1,7 +1,6 @@
 using System ;
 using System.Collections.Generic ;
 
-using Melnotro.Data.Infrastructure ;
 
 namespace Melnotro.Data.Dimensional
 {

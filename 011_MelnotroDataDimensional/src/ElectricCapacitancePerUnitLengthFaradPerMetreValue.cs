@@ -234,7 +234,7 @@ namespace Melnotro.Data.Dimensional
 
         public override int GetHashCode() => ((DimValue)this).GetHashCode();
 
-        public override string ToString() => ((DimValue)this).ToString(splitNumberAndUnit: true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
 
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, true);
 

@@ -355,27 +355,27 @@ public partial struct ElectricCapacitanceMicrofaradValue : IDimValue, IComparabl
 
     public override string ToString()
     {
-        return ((DimValue)this).ToString(fFull: true);
+        return ((DimValue)this).ToString(preventUnitConversion: true);
     }
 
     public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
     {
-        return ((DimValue)this).ToString(provider: provider, preferences: preferences, fFull: true);
+        return ((DimValue)this).ToString(provider: provider, preferences: preferences, preventUnitConversion: true);
     }
 
     public string ToString(string format)
     {
-        return ((DimValue)this).ToString(format, fFull: true);
+        return ((DimValue)this).ToString(format, preventUnitConversion: true);
     }
 
     public string ToString(string format, IFormatProvider provider)
     {
-        return ((DimValue)this).ToString(format, provider, fFull: true);
+        return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
     }
 
     public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
     {
-        return ((DimValue)this).ToString(format, provider, preferences, fFull: true);
+        return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
     }
 
     public string ToInvariantAsIsString()
@@ -884,27 +884,27 @@ public partial struct ElectricCapacitanceNanofaradValue : IDimValue, IComparable
 
     public override string ToString()
     {
-        return ((DimValue)this).ToString(fFull: true);
+        return ((DimValue)this).ToString(preventUnitConversion: true);
     }
 
     public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
     {
-        return ((DimValue)this).ToString(provider: provider, preferences: preferences, fFull: true);
+        return ((DimValue)this).ToString(provider: provider, preferences: preferences, preventUnitConversion: true);
     }
 
     public string ToString(string format)
     {
-        return ((DimValue)this).ToString(format, fFull: true);
+        return ((DimValue)this).ToString(format, preventUnitConversion: true);
     }
 
     public string ToString(string format, IFormatProvider provider)
     {
-        return ((DimValue)this).ToString(format, provider, fFull: true);
+        return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
     }
 
     public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
     {
-        return ((DimValue)this).ToString(format, provider, preferences, fFull: true);
+        return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
     }
 
     public string ToInvariantAsIsString()

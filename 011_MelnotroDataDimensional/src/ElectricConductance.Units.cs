@@ -69,7 +69,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The invariant culture returns the fixed Designator and does not touch resources. The
 			// reference comparison matches only the shared CultureInfo.InvariantCulture instance.
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			// A null culture falls back to DimPreferences.ActualCurrentCulture, not to
 			// CultureInfo.CurrentCulture directly. The resource key must match the name in the
 			// resource file exactly, or GetString yields null.
@@ -122,7 +122,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Femtosiemens_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Femtosiemens_DisplayDesignator", cultureInfo);
 		}
@@ -171,7 +171,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Kilosiemens_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Kilosiemens_DisplayDesignator", cultureInfo);
 		}
@@ -218,7 +218,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Megasiemens_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Megasiemens_DisplayDesignator", cultureInfo);
 		}
@@ -264,7 +264,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Gigasiemens_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Gigasiemens_DisplayDesignator", cultureInfo);
 		}
@@ -311,7 +311,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Terasiemens_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricConductance_Units_Terasiemens_DisplayDesignator", cultureInfo);
 		}

@@ -388,7 +388,7 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Returns the string representation of the current instance of <see cref="ElectricCurrentPicoampereValue" />.
         /// </summary>
-        public override string ToString() => ((DimValue)this).ToString(autoUnit: true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
         
         /// <summary>
         /// Returns the string representation of the current instance of <see cref="ElectricCurrentPicoampereValue" />.
@@ -397,27 +397,27 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Optional dimensional preferences, which determines the representation
         /// unit of this instance.</param>
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null) =>
-            ((DimValue)this).ToString(provider, preferences, autoUnit: true);
+            ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 
         /// <summary>
         /// Returns the numeric string representation of the current instance of <see
         /// cref="ElectricCurrentPicoampereValue" />.
         /// </summary>
-        public string ToString(string format) => ((DimValue)this).ToString(format, autoUnit: true);
+        public string ToString(string format) => ((DimValue)this).ToString(format, preventUnitConversion: true);
 
         /// <summary>
         /// Returns the numeric string representation of the current instance of <see
         /// cref="ElectricCurrentPicoampereValue" />.
         /// </summary>
         public string ToString(string format, IFormatProvider provider) =>
-            ((DimValue)this).ToString(format, provider, autoUnit: true);
+            ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 
         /// <summary>
         /// Returns the string representation of the current numeric instance of <see
         /// cref="ElectricCurrentPicoampereValue" />.
         /// </summary>
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) =>
-            ((DimValue)this).ToString(format, provider, preferences, autoUnit: true);
+            ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         /// <summary>
         /// Returns the string representation of the current numeric instance of <see

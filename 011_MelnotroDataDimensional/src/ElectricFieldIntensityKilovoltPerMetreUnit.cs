@@ -184,12 +184,12 @@ namespace Melnotro.Data.Dimensional
             // CultureInfo.CurrentCulture.
             if (cultureInfo == null)
             {
-                return global::Melnotro.Data.Dimensional.ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricFieldIntensity_Units_KilovoltPerMetre_DisplayDesignator", global::Melnotro.Data.Dimensional.DimPreferences.ActualCurrentCulture);
+                return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricFieldIntensity_Units_KilovoltPerMetre_DisplayDesignator", global::Melnotro.Data.Dimensional.DimPreferences.ActualCurrentCulture);
             }
 
             // Any other culture is looked up under the same key as the null branch; only the
             // culture argument differs.
-            return global::Melnotro.Data.Dimensional.ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricFieldIntensity_Units_KilovoltPerMetre_DisplayDesignator", cultureInfo);
+            return ResourceManager.GetString("DimensionalUnits_Dimensions_ElectricFieldIntensity_Units_KilovoltPerMetre_DisplayDesignator", cultureInfo);
         }
     }
 }

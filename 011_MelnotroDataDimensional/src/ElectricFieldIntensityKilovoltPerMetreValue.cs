@@ -7,7 +7,6 @@ using global::Melnotro.Data.Dimensional.TypeConverters;
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using System.Globalization.Serializable;
 using System.Runtime.Serialization;
 
 #endregion

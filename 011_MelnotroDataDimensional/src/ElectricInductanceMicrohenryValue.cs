@@ -643,7 +643,7 @@ namespace Melnotro.Data.Dimensional
         {
             // All ToString overloads pass withValueUnitSeparator true, so the output places a
             // separator between the number and the symbol.
-            return ((DimValue)this).ToString(withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         /// <summary>
@@ -663,7 +663,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
             // Passing null preferences falls back to the global defaults, as documented above.
-            return ((DimValue)this).ToString(provider, preferences, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -676,7 +676,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(string format)
         {
             // The format string applies to the number only; the unit symbol is added separately.
-            return ((DimValue)this).ToString(format, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -692,7 +692,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Valid string usable within the application.</returns>
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -714,7 +714,7 @@ namespace Melnotro.Data.Dimensional
         /// </returns>
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>

@@ -639,7 +639,7 @@ namespace Melnotro.Data.Dimensional
         {
             // All ToString overloads pass withValueUnitSeparator true, so the output separates the
             // number from the symbol.
-            return ((DimValue)this).ToString(withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
             // Passing null preferences falls back to the global defaults.
-            return ((DimValue)this).ToString(provider, preferences, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(string format)
         {
             // The format string applies to the number only; the unit symbol is added separately.
-            return ((DimValue)this).ToString(format, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -688,7 +688,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Valid string usable within the application.</returns>
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace Melnotro.Data.Dimensional
         /// </returns>
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, withValueUnitSeparator: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>

@@ -305,27 +305,27 @@ namespace Melnotro.Data.Dimensional
         public override string ToString()
         {
             // Every ToString overload passes dropUnitPrefix: true to DimValue.
-            return ((DimValue)this).ToString(dropUnitPrefix: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, dropUnitPrefix: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, dropUnitPrefix: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, dropUnitPrefix: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, dropUnitPrefix: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         public string ToInvariantAsIsString()

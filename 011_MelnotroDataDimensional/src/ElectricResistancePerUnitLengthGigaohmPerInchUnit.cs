@@ -1,6 +1,5 @@
 using System ;
 
-using Melnotro.Data.Infrastructure ;
 
 namespace Melnotro.Data.Dimensional
 {

@@ -237,7 +237,7 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Returns the string representation of a value.
         /// </summary>
-        public override string ToString() => ((DimValue)this).ToString(removeUnit:true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
 
         /// <summary>
         /// Converts current value to string based on the passed format provider, user defined prefences and parameters 
@@ -252,13 +252,13 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Converts current value to string based on the passed format provider and parameter
         /// </summary>
-        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, removeUnit:true);
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 
         /// <summary>
         /// Converts current value to string based on the passed format provider, user defined preferences and parameter
         /// </summary>
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
-            => ((DimValue)this).ToString(format, provider, preferences, removeUnit:true);
+            => ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         /// <summary>
         /// Converts the current dimension value to string in invariant culture

@@ -572,7 +572,7 @@ namespace Melnotro.Data.Dimensional
         public override string ToString()
         {
             // The unit symbol is always appended to the number.
-            return ((DimValue)this).ToString(includeUnitInString: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         /// <summary>
@@ -586,7 +586,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
             // Preferences may be null. The unit symbol is always included.
-            return ((DimValue)this).ToString(provider, preferences, includeUnitInString: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -607,7 +607,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(string format)
         {
             // The format string is passed through to DimValue as it is.
-            return ((DimValue)this).ToString(format, includeUnitInString: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -621,7 +621,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(string format, IFormatProvider provider)
         {
             // Format and provider are passed through, and the unit symbol is always included.
-            return ((DimValue)this).ToString(format, provider, includeUnitInString: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Format, provider and preferences are passed through, and the unit symbol is always
             // included.
-            return ((DimValue)this).ToString(format, provider, preferences, includeUnitInString: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>

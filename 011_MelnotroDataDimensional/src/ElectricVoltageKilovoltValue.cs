@@ -231,11 +231,11 @@ namespace Melnotro.Data.Dimensional
         /// All text output goes through DimValue with detailed unit names, so the unit is always
         /// written out.
         /// </summary>
-        public override string ToString() => ((DimValue)this).ToString(detailedUnits: true);
-        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, detailedUnits: true);
-        public string ToString(string format) => ((DimValue)this).ToString(format, detailedUnits: true);
-        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, detailedUnits: true);
-        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, detailedUnits: true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
+        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
+        public string ToString(string format) => ((DimValue)this).ToString(format, preventUnitConversion: true);
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         // schema serialization type
         [DataMember(Name = "Value")]

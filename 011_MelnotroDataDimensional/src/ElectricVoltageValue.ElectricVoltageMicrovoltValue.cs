@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.Serialization;
-using Melnotro.Data.Dimensional.Internal;
 using Melnotro.Data.Dimensional.Properties;
 using Melnotro.Data.Dimensional.TypeConverters;
 

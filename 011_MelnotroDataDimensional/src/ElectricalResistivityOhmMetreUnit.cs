@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Melnotro.Data.Dimensional.Library;
-using Melnotro.Data.Dimensional.Domains.Dimensions;
-using Melnotro.Data.Dimensional.Domains.Dimensions.Values;
-using static Melnotro.Data.Dimensional.Library.DimensionUnitBuilder;
 using System.Globalization;
 namespace Melnotro.Data.Dimensional {
     ///<summary>
@@ -38,7 +34,7 @@ namespace Melnotro.Data.Dimensional {
         { 
           get 
           { 
-            return new DimUnitId { Dimension = Dimension.ElectricalResistivity, UnitId = (int)ElectricalResistivityUnitId.OhmMetre }; 
+            return new DimUnitId { Dimension = Dimension.ElectricalResistivity, UnitId = (int)ElectricalResistivityUnit.OhmMetre }; 
           } 
         }
         

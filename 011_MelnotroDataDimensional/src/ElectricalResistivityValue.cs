@@ -13,7 +13,7 @@ namespace Melnotro.Data.Dimensional
     /// String representations of this value. Use this struct only for "blittable" values in collections, otherwise everything
     /// will be boxed.
     /// </summary>
-    [Serializable, TypeConverter( typeof( ElectricalResistivityValueTypeConverter ) ), DataContract( Namespace = DimValue.DataContractNameSpace )]
+    [Serializable, TypeConverter( typeof( ElectricalResistivityValueTypeConverter ) ), DataContract( Namespace = DimValue.DataContractNamespace )]
     public struct ElectricalResistivityValue : IDimValue, IComparable, IFormattable, IConvertible
     {
         #region Conversion

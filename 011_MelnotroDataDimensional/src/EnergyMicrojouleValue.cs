@@ -1,9 +1,5 @@
 using System;
 using Melnotro.Data.Dimensional;
-using Melnotro.Data.Dimensional.EcadUnits;
-using Melnotro.Data.Dimensional.SpecializedUnits;
-using Melnotro.Data.Dimensional.PeerSpecializedUnits;
-using Melnotro.Data.Dimensional.GeneralUnits;
 using Melnotro.Data.Dimensional.Properties;
 using Melnotro.Data.Dimensional.TypeConverters;
 using System.ComponentModel;

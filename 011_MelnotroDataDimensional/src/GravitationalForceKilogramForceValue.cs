@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.Serialization;
-using Melnotro.Data.Dimensional.Converters;
 using Melnotro.Data.Dimensional.TypeConverters;
-using Melnotro.Data.Dimensional.UnitSystems;
-using Melnotro.Data.Dimensional.UnitTypes;
 namespace Melnotro.Data.Dimensional
 {
 

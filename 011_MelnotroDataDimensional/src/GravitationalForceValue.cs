@@ -398,12 +398,12 @@ namespace Melnotro.Data.Dimensional
 
         public string ToString(IFormatProvider? provider, IDimPreferences? preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, AsIs: false);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: false);
         }
 
         public string ToString(string? format)
         {
-            return ((DimValue)this).ToString(format, AsIs: false);
+            return ((DimValue)this).ToString(format, preventUnitConversion: false);
         }
 
         public string ToString(string? format, IFormatProvider? provider)
@@ -413,7 +413,7 @@ namespace Melnotro.Data.Dimensional
 
         public string ToString(string? format, IFormatProvider? provider, IDimPreferences? preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, AsIs: false);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: false);
         }
 
         /// <summary>

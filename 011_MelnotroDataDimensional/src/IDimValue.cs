@@ -1,3 +1,4 @@
+using System;
 namespace Melnotro.Data.Dimensional;
 
 public interface IDimValue : IComparable, IFormattable

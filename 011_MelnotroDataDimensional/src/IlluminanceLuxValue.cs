@@ -114,7 +114,7 @@ namespace Melnotro.Data.Dimensional
         public static IlluminanceLuxValue operator /(IlluminanceLuxValue left, double right) => (IlluminanceLuxValue)new DimValue(left.Value / right, (DimUnitId)left.Unit);
 
         /// <summary>Applies the division operator /.</summary>
-        public static DimValue operator /(double left, IlluminanceLuxValue right) => new(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
+        public static DimValue operator /(double left, IlluminanceLuxValue right) => new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
 
         /// <summary>Applies the division operator /.</summary>
         public static DimValue operator /(IlluminanceLuxValue left, DimValue right) => (DimValue)left / right;

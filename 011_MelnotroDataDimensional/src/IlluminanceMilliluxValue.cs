@@ -111,7 +111,7 @@ namespace Melnotro.Data.Dimensional
         public static IlluminanceMilliluxValue operator /(IlluminanceMilliluxValue left, double right) => (IlluminanceMilliluxValue)new DimValue(left.Value / right, (DimUnitId)left.Unit);
 
         /// <summary>Applies the division operator /.</summary>
-        public static DimValue operator /(double left, IlluminanceMilliluxValue right) => new(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
+        public static DimValue operator /(double left, IlluminanceMilliluxValue right) => new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
 
         /// <summary>Applies the division operator /.</summary>
         public static DimValue operator /(IlluminanceMilliluxValue left, DimValue right) => (DimValue)left / right;

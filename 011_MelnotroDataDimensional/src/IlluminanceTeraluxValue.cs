@@ -415,7 +415,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Suffixes are considered on every ToString overload, so the unit text is part of the
 			// output.
-			return ((DimValue)this).ToString(considerSufixes: true);
+			return ((DimValue)this).ToString(preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -425,7 +425,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The preferences object to be used for number formatting.</param>
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
 		{
-			return ((DimValue)this).ToString(provider, preferences, considerSufixes: true);
+			return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -434,7 +434,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="format">Format string or null</param>
 		public string ToString(string format)
 		{
-			return ((DimValue)this).ToString(format, considerSufixes: true);
+			return ((DimValue)this).ToString(format, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -444,7 +444,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="provider">An object that supplies culture-specific formatting information.</param>
 		public string ToString(string format, IFormatProvider provider)
 		{
-			return ((DimValue)this).ToString(format, provider, considerSufixes: true);
+			return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -455,7 +455,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The preferences object to be used for number formatting.</param>
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, considerSufixes: true);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 		}
 
 		/// <summary>

@@ -322,7 +322,7 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Returns self.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem = UnitSystem.Unknown)
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // The unit of this struct is fixed. Automatic unit selection therefore never changes
             // it, whatever system is preferred.
@@ -905,7 +905,7 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Returns self.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem = UnitSystem.Unknown)
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // The mile unit never changes, whatever system is preferred.
             return this;
@@ -1464,7 +1464,7 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Returns self.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem = UnitSystem.Unknown)
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // The millimetre unit never changes.
             return this;

@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using Melnotro.Data.Dimensional.TypeConverters;
-using Melnotro.Data.Dimensional.Arithmetic;
 using System.Globalization;
-using Melnotro.Data.Dimensional.Preferences;
 
 namespace Melnotro.Data.Dimensional
 {

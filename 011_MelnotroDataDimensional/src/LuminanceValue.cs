@@ -12,8 +12,8 @@ namespace Melnotro.Data.Dimensional
     /// <summary>
     ///     A type for a dimensional LuminanceValue with Luminance unit.
     /// </summary>
-    [Serializable, DataContract(Namespace = DimValue.DataNamespace), TypeConverter(typeof(LuminanceValueTypeConverter))]
-    public partial struct LuminanceValue : IDimValue
+    [Serializable, DataContract(Namespace = DimValue.DataContractNamespace), TypeConverter(typeof(LuminanceValueTypeConverter))]
+    public partial struct LuminanceValue : IDimValue, IConvertible
     {
         #region Convenience
 

@@ -302,31 +302,31 @@ namespace Melnotro.Data.Dimensional
         public override string ToString()
         {
             // show unit string unless we are serializing to string using an invariant culture-relative formatting
-            return ((DimValue)this).ToString(showUnitString: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
             // show unit string unless we are serializing to string using an invariant culture-relative formatting
-            return ((DimValue)this).ToString(provider, preferences, showUnitString: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         public string ToString(string format)
         {
             // show unit string unless we are serializing to string using an invariant culture-relative formatting
-            return ((DimValue)this).ToString(format, showUnitString: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         public string ToString(string format, IFormatProvider provider)
         {
             // show unit string unless we are serializing to string using an invariant culture-relative formatting
-            return ((DimValue)this).ToString(format, provider, showUnitString: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
             // show unit string unless we are serializing to string using an invariant culture-relative formatting
-            return ((DimValue)this).ToString(format, provider, preferences, showUnitString: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         public string ToInvariantAsIsString()

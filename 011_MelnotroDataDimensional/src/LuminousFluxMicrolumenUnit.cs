@@ -1,6 +1,5 @@
 namespace Melnotro.Data.Dimensional;
 
-using Melnotro.Data.Dimensional.Abstract;
 using System;
 using System.Globalization;
 

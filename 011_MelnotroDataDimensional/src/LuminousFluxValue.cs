@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.Serialization;
 using Melnotro.Data.Dimensional.TypeConverters;
-using Melnotro.Data.Dimensional.UnitSystems;
 
 namespace Melnotro.Data.Dimensional
 {

@@ -291,23 +291,23 @@ namespace Melnotro.Data.Dimensional
         
         /// <inheritdoc />
         public override string ToString() => 
-            ((DimValue)this).ToString(showUnit: true);
+            ((DimValue)this).ToString(preventUnitConversion: true);
 
         /// <inheritdoc />
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null) =>
-            ((DimValue) this).ToString(provider, preferences, showUnit: true);
+            ((DimValue) this).ToString(provider, preferences, preventUnitConversion: true);
         
         /// <inheritdoc />
         public string ToString(string format) =>
-            ((DimValue) this).ToString(format, showUnit: true);
+            ((DimValue) this).ToString(format, preventUnitConversion: true);
 
         /// <inheritdoc />
         public string ToString(string format, IFormatProvider provider) =>
-            ((DimValue)this).ToString(format, provider, showUnit: true);
+            ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         
         /// <inheritdoc />
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) =>
-            ((DimValue) this).ToString(format, provider, preferences, showUnit: true);
+            ((DimValue) this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         /// <inheritdoc />
         public string ToInvariantAsIsString() => ((DimValue)this).ToInvariantAsIsString();

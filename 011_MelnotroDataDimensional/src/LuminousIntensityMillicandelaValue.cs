@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.Serialization;
-using Melnotro.Data.Configuration;
 using Melnotro.Data.Dimensional.Properties;
 using Melnotro.Data.Dimensional.TypeConverters;
 
@@ -529,7 +528,7 @@ public struct LuminousIntensityMillicandelaValue
 	/// <remarks>This method produces the same result as calling ToString(true).</remarks>
 	public override string ToString()
 	{
-		return ((DimValue)this).ToString(useAbbreviation: true);
+		return ((DimValue)this).ToString(preventUnitConversion: true);
 	}
 
 	/// <summary>

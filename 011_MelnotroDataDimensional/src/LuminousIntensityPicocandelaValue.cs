@@ -221,17 +221,17 @@ partial struct LuminousIntensityPicocandelaValue
 
     public override int GetHashCode() => ((DimValue)this).GetHashCode();
 
-    public override string ToString() => ((DimValue)this).ToString(validate: true);
+    public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
     #endregion Object overrides
 
     #region IFormattable implementation
-    public string ToString(IFormatProvider? provider, IDimPreferences? preferences = null) => ((DimValue)this).ToString(provider, preferences, validate: true);
+    public string ToString(IFormatProvider? provider, IDimPreferences? preferences = null) => ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 
-    public string ToString(string? format) => ((DimValue)this).ToString(format, validate: true);
+    public string ToString(string? format) => ((DimValue)this).ToString(format, preventUnitConversion: true);
 
-    public string ToString(string? format, IFormatProvider? provider) => ((DimValue)this).ToString(format, provider, validate: true);
+    public string ToString(string? format, IFormatProvider? provider) => ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 
-    public string ToString(string? format, IFormatProvider? provider, IDimPreferences? preferences) => ((DimValue)this).ToString(format, provider, preferences, validate: true);
+    public string ToString(string? format, IFormatProvider? provider, IDimPreferences? preferences) => ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
     public string ToInvariantAsIsString() => ((DimValue)this).ToInvariantAsIsString();
     #endregion IFormattable implementation

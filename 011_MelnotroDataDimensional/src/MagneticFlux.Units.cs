@@ -76,7 +76,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The invariant culture returns the fixed "Wb" without a resource lookup. Other
 			// cultures read the localized symbol.
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Weber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Weber_DisplayDesignator", cultureInfo);
 		}
@@ -125,7 +125,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Milliweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Milliweber_DisplayDesignator", cultureInfo);
 		}
@@ -178,7 +178,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Microweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Microweber_DisplayDesignator", cultureInfo);
 		}
@@ -224,7 +224,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Nanoweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Nanoweber_DisplayDesignator", cultureInfo);
 		}
@@ -271,7 +271,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Picoweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Picoweber_DisplayDesignator", cultureInfo);
 		}
@@ -320,7 +320,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Femtoweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Femtoweber_DisplayDesignator", cultureInfo);
 		}
@@ -369,7 +369,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Kiloweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Kiloweber_DisplayDesignator", cultureInfo);
 		}
@@ -416,7 +416,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Megaweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Megaweber_DisplayDesignator", cultureInfo);
 		}
@@ -466,7 +466,7 @@ namespace Melnotro.Data.Dimensional
 		/// CultureInfo.InvariantCulture.</param>
 		public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
 		{
-			if (cultureInfo == System.Globalization.CultureInfo.InvariantCulture) return Designator;
+			if (cultureInfo == global::System.Globalization.CultureInfo.InvariantCulture) return Designator;
 			if (cultureInfo == null) return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Gigaweber_DisplayDesignator", DimPreferences.ActualCurrentCulture);
 			return ResourceManager.GetString("DimensionalUnits_Dimensions_MagneticFlux_Units_Gigaweber_DisplayDesignator", cultureInfo);
 		}

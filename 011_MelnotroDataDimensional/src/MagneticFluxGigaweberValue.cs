@@ -538,7 +538,7 @@ namespace Melnotro.Data.Dimensional
         public override string ToString()
         {
             // The unit suffix is always shown; formatting comes from the DimValue defaults.
-            return ((DimValue)this).ToString(showUnit: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>String</returns>
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, showUnit: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Melnotro.Data.Dimensional
 	[DataContract(Namespace = "http://vendor.example/ns/Data/Dimensional")]
 	[System.ComponentModel.TypeConverter(typeof(MagneticFluxNanoweberValueTypeConverter))]
 	public struct MagneticFluxNanoweberValue
-		: IDimValue
+		: IDimValue, IConvertible
 	{
 		public static readonly MagneticFluxNanoweberValue Zero = new MagneticFluxNanoweberValue(0);
 

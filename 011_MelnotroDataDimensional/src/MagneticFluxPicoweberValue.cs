@@ -15,7 +15,7 @@ namespace Melnotro.Data.Dimensional
 	[DataContract(Namespace = "http://vendor.example/ns/Data/Dimensional")]
 	[System.ComponentModel.TypeConverter(typeof(MagneticFluxPicoweberValueTypeConverter))]
 	public struct MagneticFluxPicoweberValue
-		: IDimValue
+		: IDimValue, IConvertible
 	{
 		public static readonly MagneticFluxPicoweberValue Zero = new MagneticFluxPicoweberValue(0);
 

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.Serialization;
@@ -12,7 +13,7 @@ namespace Melnotro.Data.Dimensional;
 /// Use the <see cref="ToString(IFormatProvider, IDimPreferences)" /> (or variant) to create a formatted string.
 /// </remarks>
 [Serializable]
-[DataContract(Namespace = DimHelper.DataContractNamespce)]
+[DataContract(Namespace = DimValue.DataContractNamespace)]
 [TypeConverter(typeof(MagneticFluxWeberValueTypeConverter))]
 public struct MagneticFluxWeberValue : IDimValue, IComparable, IFormattable, IConvertible
 {
@@ -257,7 +258,6 @@ public struct MagneticFluxWeberValue : IDimValue, IComparable, IFormattable, ICo
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId) Unit, dimUnitId);
 
     /// <exception cref="ArgumentException"><paramref name="dimUnitId"/> is not in the same dimension as current unit</exception>
-    [IgnoreDataMember]
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
 
     /// <summary>Returns this value unchanged, as its unit is fixed.</summary>

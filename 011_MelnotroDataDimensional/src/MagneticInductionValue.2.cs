@@ -12,7 +12,7 @@ namespace Melnotro.Data.Dimensional
     /// Represents an amount of magnetic induction.
     /// </summary>
     [Serializable]
-    [DataContract(Namespace=DimUnit.Namespace)]
+    [DataContract(Namespace=DimValue.DataContractNamespace)]
     [TypeConverter(typeof(MagneticInductionGigateslaValueTypeConverter))]
     public struct MagneticInductionGigateslaValue : IDimValue, IComparable, IFormattable, IConvertible
     {
@@ -525,7 +525,7 @@ namespace Melnotro.Data.Dimensional
     /// Represents an amount of magnetic induction.
     /// </summary>
     [Serializable]
-    [DataContract(Namespace = DimUnit.Namespace)]
+    [DataContract(Namespace = DimValue.DataContractNamespace)]
     [TypeConverter(typeof(MagneticInductionTerateslaValueTypeConverter))]
     public struct MagneticInductionTerateslaValue : IDimValue, IComparable, IFormattable, IConvertible
     {

@@ -1047,7 +1047,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Every ToString overload asks for the unit abbreviation, so the output can be parsed
 			// back by Parse.
-			return ((DimValue)this).ToString(showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -1067,7 +1067,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// A null provider or null preferences are passed on to DimValue, which picks the
 			// defaults.
-			return ((DimValue)this).ToString(provider, preferences, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -1083,7 +1083,7 @@ namespace Melnotro.Data.Dimensional
 		public string ToString(string format)
 		{
 			// Format validation is done by DimValue.
-			return ((DimValue)this).ToString(format, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(format, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -1099,7 +1099,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="T:System.FormatException">The <paramref name="format"/> is not supported.</exception>
 		public string ToString(string format, IFormatProvider provider)
 		{
-			return ((DimValue)this).ToString(format, provider, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -1116,7 +1116,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="T:System.FormatException">The <paramref name="format"/> is not supported.</exception>
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 		}
 		#endregion
 
@@ -2126,7 +2126,7 @@ namespace Melnotro.Data.Dimensional
 		public override string ToString()
 		{
 			// The output includes the unit abbreviation, so it can be parsed back.
-			return ((DimValue)this).ToString(showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -2144,7 +2144,7 @@ namespace Melnotro.Data.Dimensional
 		/// thread is used if available otherwise the settings from the ambient account preferences are used.</param>
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
 		{
-			return ((DimValue)this).ToString(provider, preferences, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -2159,7 +2159,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="T:System.FormatException">The <paramref name="format"/> is not supported.</exception>
 		public string ToString(string format)
 		{
-			return ((DimValue)this).ToString(format, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(format, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -2175,7 +2175,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="T:System.FormatException">The <paramref name="format"/> is not supported.</exception>
 		public string ToString(string format, IFormatProvider provider)
 		{
-			return ((DimValue)this).ToString(format, provider, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 		}
 
 		/// <summary>
@@ -2192,7 +2192,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="T:System.FormatException">The <paramref name="format"/> is not supported.</exception>
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, showUnitAbbreviation: true);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 		}
 		#endregion
 

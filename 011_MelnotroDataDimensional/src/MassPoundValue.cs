@@ -7,9 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
-using Melnotro.Data.Dimensional.Preferences;
 using Melnotro.Data.Dimensional.Properties;
-using Melnotro.Data.Dimensional.QuantityUnits;
 using Melnotro.Data.Dimensional.TypeConverters;
 using DimVal = Melnotro.Data.Dimensional.DimValue;
 

@@ -1,7 +1,6 @@
 using System;
 using Melnotro.Data.Dimensional;
 using System.Globalization;
-using Melnotro.Data.Dimensional.Internal;
 
 namespace Melnotro.Data.Dimensional {
 　　　　[System.Serializable]        

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using System.ComponentModel;
 
 using Melnotro.Data.Dimensional.TypeConverters;
-using Melnotro.Data.Dimensional.Serialization;
 using Melnotro.Data.Dimensional.Properties;
 
 namespace Melnotro.Data.Dimensional;

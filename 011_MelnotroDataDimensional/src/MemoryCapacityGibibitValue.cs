@@ -815,7 +815,7 @@ namespace Melnotro.Data.Dimensional
 		public override string ToString()
 		{
 			// Every ToString overload passes silent: true to DimValue.
-			return ((DimValue)this).ToString(silent: true);
+			return ((DimValue)this).ToString(preventUnitConversion: true);
 		}
 
 		/// <summary>	
@@ -834,7 +834,7 @@ namespace Melnotro.Data.Dimensional
 		/// </returns>	
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
 		{
-			return ((DimValue)this).ToString(provider, preferences, silent: true);
+			return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 		}
 
 		/// <summary>	
@@ -848,7 +848,7 @@ namespace Melnotro.Data.Dimensional
 		/// </returns>	
 		public string ToString(string format)
 		{
-			return ((DimValue)this).ToString(format, silent: true);
+			return ((DimValue)this).ToString(format, preventUnitConversion: true);
 		}
 
 		/// <summary>	
@@ -866,7 +866,7 @@ namespace Melnotro.Data.Dimensional
 		/// </returns>	
 		public string ToString(string format, IFormatProvider provider)
 		{
-			return ((DimValue)this).ToString(format, provider, silent: true);
+			return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 		}
 
 		/// <summary>	
@@ -888,7 +888,7 @@ namespace Melnotro.Data.Dimensional
 		/// </returns>	
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, silent: true);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 		}
 
 		/// <summary>	

@@ -3,7 +3,6 @@ namespace Melnotro.Data.Dimensional
     using System;
     using System.Globalization;
 
-    using static ResourceManager;
     using static Dimension;
 
     /// <summary>
@@ -24,10 +23,10 @@ namespace Melnotro.Data.Dimensional
         }
 
         public override string              Name                 => "Megabit";
-        public override DimUnitId           Id                   => new DimUnitId { Dimension = MemoryCapacity, UnitId = 6 };
+        public override DimUnitId           Id                   => new DimUnitId { Dimension = Dimension.MemoryCapacity, UnitId = 6 };
         public override Type                ValueType            => typeof(MemoryCapacityMegabitValue);
         public override UnitSystem          System               => UnitSystem.SI;
-        public override Dimension           Dimension            => MemoryCapacity;
+        public override Dimension           Dimension            => Dimension.MemoryCapacity;
         public override bool                IsStandard           => false;
         public override string              Designator           => "Mbit";
         public override string[]            DesPatterns          => new[] { "||Mbit" };
@@ -57,8 +56,8 @@ namespace Melnotro.Data.Dimensional
             // A null culture falls back to DimPreferences.ActualCurrentCulture rather than the
             // thread culture.
             return cultureInfo == null
-                ? GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabit_DisplayDesignator", DimPreferences.ActualCurrentCulture)
-                : GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabit_DisplayDesignator", cultureInfo);
+                ? ResourceManager.GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabit_DisplayDesignator", DimPreferences.ActualCurrentCulture)
+                : ResourceManager.GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabit_DisplayDesignator", cultureInfo);
         }
     }
 }

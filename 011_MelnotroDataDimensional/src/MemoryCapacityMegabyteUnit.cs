@@ -3,7 +3,6 @@ namespace Melnotro.Data.Dimensional
     using System;
     using System.Globalization;
 
-    using static ResourceManager;
     using static Dimension;
 
     /// <summary>
@@ -24,10 +23,10 @@ namespace Melnotro.Data.Dimensional
         }
 
         public override string              Name                 => "Megabyte";
-        public override DimUnitId           Id                   => new DimUnitId { Dimension = MemoryCapacity, UnitId = 106 };
+        public override DimUnitId           Id                   => new DimUnitId { Dimension = Dimension.MemoryCapacity, UnitId = 106 };
         public override Type                ValueType            => typeof(MemoryCapacityMegabyteValue);
         public override UnitSystem          System               => UnitSystem.SI;
-        public override Dimension           Dimension            => MemoryCapacity;
+        public override Dimension           Dimension            => Dimension.MemoryCapacity;
         public override bool                IsStandard           => false;
         public override string              Designator           => "MB";
         public override string[]            DesPatterns          => new[] { "||MB" };
@@ -62,8 +61,8 @@ namespace Melnotro.Data.Dimensional
             // A null culture falls back to DimPreferences.ActualCurrentCulture rather than the
             // thread culture.
             return cultureInfo == null
-                ? GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabyte_DisplayDesignator", DimPreferences.ActualCurrentCulture)
-                : GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabyte_DisplayDesignator", cultureInfo);
+                ? ResourceManager.GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabyte_DisplayDesignator", DimPreferences.ActualCurrentCulture)
+                : ResourceManager.GetString("DimensionalUnits_Dimensions_MemoryCapacity_Units_Megabyte_DisplayDesignator", cultureInfo);
         }
     }
 }

@@ -419,7 +419,7 @@ namespace Melnotro.Data.Dimensional
         public override string ToString()
         {
             // Text is produced in editing form, which differs from the invariant serialized form.
-            return ((DimValue)this).ToString(forEditing: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         /// <summary>Gets textual representation of this instance.</summary>
@@ -429,7 +429,7 @@ namespace Melnotro.Data.Dimensional
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
             // Preferences may be null and are forwarded as is.
-            return ((DimValue)this).ToString(provider, preferences, forEditing: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>Gets textual representation of this instance.</summary>
@@ -437,7 +437,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Text suitable representation of the value.</returns>
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, forEditing: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         /// <summary>Gets textual representation of this instance.</summary>
@@ -446,7 +446,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Text suitable representation of the value.</returns>
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, forEditing: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         /// <summary>Gets textual representation of this instance.</summary>
@@ -456,7 +456,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Text suitable representation of the value.</returns>
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, forEditing: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
 

@@ -222,18 +222,18 @@ namespace Melnotro.Data.Dimensional
 
         // ToString
 
-        public override string ToString() => ((DimValue)this).ToString(sign:true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
 
         /// <summary>
         /// The value is formatted with its sign, matching the other ToString overloads.
         /// </summary>
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, true);
 
-        public string ToString(string format) => ((DimValue)this).ToString(format, sign:true);
+        public string ToString(string format) => ((DimValue)this).ToString(format, preventUnitConversion: true);
 
-        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, sign:true);
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 
-        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, sign:true);
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         /// <summary>
         /// This text is what the data contract writes, so its layout must stay readable by the

@@ -206,15 +206,15 @@ namespace Melnotro.Data.Dimensional
 
         // ToString
 
-        public override string ToString() => ((DimValue)this).ToString(sign:true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
 
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, true);
 
-        public string ToString(string format) => ((DimValue)this).ToString(format, sign:true);
+        public string ToString(string format) => ((DimValue)this).ToString(format, preventUnitConversion: true);
 
-        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, sign:true);
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 
-        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, sign:true);
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         /// <summary>
         /// The data contract writes this text, so it must stay parseable by the SerValue setter.

@@ -480,7 +480,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>
         /// A <see cref="String"/> that contains the unit suffix corresponding to the current culture's positive symbol, followed by this value as a smallest number of decimals possible, but not exceeding the NumberDecimalDigits for the current culture and current preferences precision (example: +34,5601 kuT).
         /// </returns>
-        public override string ToString() => ((DimValue)this).ToString(includeSuffix: true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
 
         /// <summary>
         /// Converts the numeric value of this instance to its equivalent string representation (see example below) by using the specified culture, default unit and current preferences.
@@ -491,7 +491,7 @@ namespace Melnotro.Data.Dimensional
         /// A string that contains the unit suffix corresponding to a positive symbol defined by provider , followed by this value as a smallest number of decimals possible, but not exceeding the NumberDecimalDigits for provider and current preferences precision (example: $+34.5601 WattUnit).
         /// </returns>
         /// <exception cref="System.ArgumentNullException"> provider is null.</exception>
-        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, includeSuffix: true);
+        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 
         /// <summary>
         /// Converts the numeric value of this instance to its equivalent string representation. The format of the string is determined by the given format. This method uses the default unit, preferences, and current culture.
@@ -499,7 +499,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="format">A numeric format string.</param>
         /// <exception cref="System.FormatException">The  format is not a valid format string.</exception>
         /// <returns>The string representation of the value of this instance as specified by format and including unit suffix.</returns>
-        public string ToString(string format) => ((DimValue)this).ToString(format, includeSuffix: true);
+        public string ToString(string format) => ((DimValue)this).ToString(format, preventUnitConversion: true);
 
         /// <summary>
         /// Converts the numeric value of this instance to its equivalent string representation in the given format and culture specific format information. This method uses the default unit and current preferences.
@@ -508,7 +508,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="provider">An object that supplies culture-specific formatting information.</param>
         /// <exception cref="System.FormatException">The  format is not a valid format string.</exception>
         /// <returns>The string representation of the value of this instance as specified by format and culture-specific format information supplied by provider and including unit suffix.</returns>
-        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, includeSuffix: true);
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 
         /// <summary>
         /// Converts the numeric value of this instance to its equivalent string representation in the given format, culture specific format information and preferences.
@@ -518,7 +518,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Unit preferences.</param>
         /// <exception cref="System.FormatException">The  format is not a valid format string.</exception>
         /// <returns>The string representation of the value of this instance as specified by format and culture-specific format information supplied by provider and including locale specific unit suffix.</returns>
-        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, includeSuffix: true);
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         /// <summary>
         /// The DimValue invariant form is used by SerValue for data contracts. Changing its format

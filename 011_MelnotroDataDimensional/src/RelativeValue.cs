@@ -13,7 +13,7 @@ namespace Melnotro.Data.Dimensional
     /// </summary>
     [Serializable]
     [DataContract(Namespace = "http://melnotro.com/ns/Data/Dimensional")]
-    [ComponentModel.TypeConverter(typeof(RelativeValueTypeConverter))]
+    [ComponentModel::TypeConverter(typeof(RelativeValueTypeConverter))]
     public struct RelativeValue : IDimValue, IComparable, IFormattable, IConvertible
     {
         #region Static Members

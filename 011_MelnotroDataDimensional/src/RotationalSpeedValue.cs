@@ -6,8 +6,6 @@ using System.ComponentModel;
 using System.Globalization;
 using Melnotro.Data.Dimensional.Properties;
 using Melnotro.Data.Dimensional.TypeConverters;
-using System.Text.Json;
-using System.Text.Json.Serialization;
 
 namespace Melnotro.Data.Dimensional
 {
@@ -368,12 +366,12 @@ namespace Melnotro.Data.Dimensional
             Justification = "preferences parameters are reserved for the future.")]
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, isWithNameOfUnit: false);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: false);
         }
 
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, isWithNameOfUnit: false);
+            return ((DimValue)this).ToString(format, preventUnitConversion: false);
         }
 
         /// <summary>
@@ -388,7 +386,7 @@ namespace Melnotro.Data.Dimensional
             Justification = "preferences parameters are reserved for the future.")]
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, isWithNameOfUnit: false);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: false);
         }
 
         public string ToInvariantAsIsString()

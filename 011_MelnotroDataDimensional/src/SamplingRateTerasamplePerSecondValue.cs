@@ -514,7 +514,7 @@ namespace Melnotro.Data.Dimensional
 		public override string ToString()
 		{
 			// Display form always includes the unit symbol.
-			return ((DimValue) this).ToString(useUnitSymbol: true);
+			return ((DimValue) this).ToString(preventUnitConversion: true);
 		}
 
 		#endregion // "Object method overrides"
@@ -523,22 +523,22 @@ namespace Melnotro.Data.Dimensional
 
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
 		{
-			return ((DimValue) this).ToString(provider, preferences, useUnitSymbol: true);
+			return ((DimValue) this).ToString(provider, preferences, preventUnitConversion: true);
 		}
 
 		public string ToString(string format)
 		{
-			return ((DimValue)this).ToString(format, useUnitSymbol: true);
+			return ((DimValue)this).ToString(format, preventUnitConversion: true);
 		}
 
 		public string ToString(string format, IFormatProvider provider)
 		{
-			return ((DimValue)this).ToString(format, provider, useUnitSymbol: true);
+			return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 		}
 
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, useUnitSymbol: true);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 		}
 
 		public string ToInvariantAsIsString()

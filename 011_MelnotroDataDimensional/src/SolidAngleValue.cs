@@ -9,7 +9,7 @@ namespace Melnotro.Data.Dimensional
 	/// <summary>
 	/// DimValue struct for the <see cref="Melnotro.Data.Dimensional.SolidAngleDimension"/> dimension with unit <see cref="Melnotro.Data.Dimensional.SolidAngleUnit"/>.
 	/// </summary>
-	[DataContract(Namespace = DimensionalConstants.NamespaceUri)]
+	[DataContract(Namespace = DimValue.DataContractNamespace)]
 	[TypeConverter(typeof(SolidAngleValueTypeConverter))]
 	[Serializable]
 	public struct SolidAngleValue : Melnotro.Data.Dimensional.IDimValue, IComparable, IFormattable, IConvertible

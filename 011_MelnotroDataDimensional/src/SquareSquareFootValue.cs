@@ -299,27 +299,27 @@ namespace Melnotro.Data.Dimensional
         {
             // Formatting goes through DimValue with alternate unit names allowed, so the text
             // shows the unit as well as the number.
-            return ((DimValue)this).ToString(useAltUnits: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, useAltUnits: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, useAltUnits: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
         
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, useAltUnits: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }       
 
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, useAltUnits: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         public string ToInvariantAsIsString()

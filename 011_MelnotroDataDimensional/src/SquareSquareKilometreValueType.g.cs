@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.Serialization;
-using Melnotro.Data.Dimensional.Converters;
 using Melnotro.Data.Dimensional.TypeConverters;
 
 

@@ -320,7 +320,7 @@ namespace Melnotro.Data.Dimensional
 
 		public override string ToString()
 		{
-			return ((DimValue) this).ToString(showDimensionalUnit: true);
+			return ((DimValue) this).ToString(preventUnitConversion: true);
 		}
 
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
@@ -330,17 +330,17 @@ namespace Melnotro.Data.Dimensional
 
 		public string ToString(string format)
 		{
-			return ((DimValue)this).ToString(format, showDimensionalUnit: true);
+			return ((DimValue)this).ToString(format, preventUnitConversion: true);
 		}
 
 		public string ToString(string format, IFormatProvider provider)
 		{
-			return ((DimValue)this).ToString(format, provider, showDimensionalUnit: true);
+			return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 		}
 
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, showDimensionalUnit: true);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 		}
 
 		public string ToInvariantAsIsString()

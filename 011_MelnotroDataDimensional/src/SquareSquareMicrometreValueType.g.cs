@@ -4,7 +4,6 @@ namespace Melnotro.Data.Dimensional
     using System.ComponentModel;
     using System.Globalization;
     using System.Runtime.Serialization;
-    using Melnotro.Data.Dimensional.Converters;
     using Melnotro.Data.Dimensional.TypeConverters;
 
 

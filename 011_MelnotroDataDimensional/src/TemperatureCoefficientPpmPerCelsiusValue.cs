@@ -6,8 +6,6 @@ using System.ComponentModel;
 using System.Globalization;
 using Melnotro.Data.Dimensional.Properties;
 using Melnotro.Data.Dimensional.TypeConverters;
-using System.Text.Json;
-using System.Text.Json.Serialization;
 
 namespace Melnotro.Data.Dimensional
 {
@@ -381,31 +379,31 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public override string ToString()
         {
-            return ((DimValue)this).ToString(isWithNameOfUnit: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Usage", "CA1801:Review unused parameters",
             Justification = "preferences parameters are reserved for the future.")]
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, isWithNameOfUnit: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, isWithNameOfUnit: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, isWithNameOfUnit: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Usage", "CA1801:Review unused parameters",
             Justification = "preferences parameters are reserved for the future.")]
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, isWithNameOfUnit: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace Melnotro.Data.Dimensional
     /// <summary>
     /// Represents a dimensional value of  Temperature Coefficient with an underlying <see cref="double"/> type.
     /// </summary>
-    [global::System.Runtime.Serialization.DataContract( Namespace = DimUnitRepository.XmlNamespace )]
+    [global::System.Runtime.Serialization.DataContract( Namespace = DimValue.DataContractNamespace )]
     [global::System.ComponentModel.TypeConverter( typeof( TypeConverters.TemperatureCoefficientValueTypeConverter ) )]
     [global::System.Serializable]
     public struct TemperatureCoefficientValue : IDimValue, IComparable, IFormattable, IConvertible

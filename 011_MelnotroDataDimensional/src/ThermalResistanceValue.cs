@@ -10,8 +10,6 @@ using Melnotro.Data.Dimensional.TypeConverters;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Json;
 using System.Globalization;
-using Melnotro.Data.Dimensional.Designer;
-using Melnotro.Data.Dimensional.Designer.Windows.Controls;
 
 namespace Melnotro.Data.Dimensional
 {

@@ -1,7 +1,6 @@
 namespace Melnotro.Data.Dimensional
 {
     using Melnotro.Data.Dimensional.TypeConverters;
-    using Melnotro.Data.Dimensional.Units;
     using System;
     using System.ComponentModel;
     using System.Globalization;

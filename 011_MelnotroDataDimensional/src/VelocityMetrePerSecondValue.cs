@@ -4,7 +4,6 @@ namespace Melnotro.Data.Dimensional
     using System.Runtime.Serialization;
     using System.ComponentModel;
     using TypeConverters;
-    using Specialized;
 
     /// <summary>
     /// A velocity always expressed in metres per second. Unit is not stored. Every conversion into

@@ -4,7 +4,6 @@ namespace Melnotro.Data.Dimensional
     using System.Runtime.Serialization;
     using System.ComponentModel;
     using TypeConverters;
-    using Specialized;
 
     /// <summary>
     /// Keeps a number together with any velocity unit, without normalising it. Equality, ordering,

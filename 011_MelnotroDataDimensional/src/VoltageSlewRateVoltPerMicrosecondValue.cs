@@ -613,7 +613,7 @@ namespace Melnotro.Data.Dimensional
         public override string ToString()
         {
             // truncateUnits is passed on every formatting path of this type.
-            return ((DimValue)this).ToString(truncateUnits: true);
+            return ((DimValue)this).ToString(preventUnitConversion: true);
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace Melnotro.Data.Dimensional
         /// format provider</see> using the <see cref="DimensionalPreferences.CurrentPreferences">current dimensional preferences</see>.</returns>
         public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
         {
-            return ((DimValue)this).ToString(provider, preferences, truncateUnits: true);
+            return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -642,7 +642,7 @@ namespace Melnotro.Data.Dimensional
         /// </returns>
         public string ToString(string format)
         {
-            return ((DimValue)this).ToString(format, truncateUnits: true);
+            return ((DimValue)this).ToString(format, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -658,7 +658,7 @@ namespace Melnotro.Data.Dimensional
         /// </returns>
         public string ToString(string format, IFormatProvider provider)
         {
-            return ((DimValue)this).ToString(format, provider, truncateUnits: true);
+            return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
         }
 
         /// <summary>
@@ -676,7 +676,7 @@ namespace Melnotro.Data.Dimensional
         /// </returns>
         public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
         {
-            return ((DimValue)this).ToString(format, provider, preferences, truncateUnits: true);
+            return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 namespace Melnotro.Data.Dimensional;
 
 /// <summary>

@@ -279,27 +279,27 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Every ToString overload here passes showUnit: true, so the text always includes the
 			// unit.
-			return ((DimValue)this).ToString(showUnit: true);
+			return ((DimValue)this).ToString(preventUnitConversion: true);
 		}
 
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
 		{
-			return ((DimValue)this).ToString(provider, preferences, showUnit: true);
+			return ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 		}
 
 		public string ToString(string format)
 		{
-			return ((DimValue)this).ToString(format, showUnit: true);
+			return ((DimValue)this).ToString(format, preventUnitConversion: true);
 		}
 
 		public string ToString(string format, IFormatProvider provider)
 		{
-			return ((DimValue)this).ToString(format, provider, showUnit: true);
+			return ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 		}
 
 		public string ToString(string format, IFormatProvider provider, IDimPreferences preferences)
 		{
-			return ((DimValue)this).ToString(format, provider, preferences, showUnit: true);
+			return ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 		}
 
 		public string ToInvariantAsIsString()

@@ -224,15 +224,15 @@ namespace Melnotro.Data.Dimensional
 
         public override int GetHashCode() => ((DimValue)this).GetHashCode();
 
-        public override string ToString() => ((DimValue)this).ToString(includeUnitName: true);
+        public override string ToString() => ((DimValue)this).ToString(preventUnitConversion: true);
 
-        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, includeUnitName: true);
+        public string ToString(IFormatProvider provider, IDimPreferences preferences = null) => ((DimValue)this).ToString(provider, preferences, preventUnitConversion: true);
 
-        public string ToString(string format) => ((DimValue)this).ToString(format, includeUnitName: true);
+        public string ToString(string format) => ((DimValue)this).ToString(format, preventUnitConversion: true);
 
-        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, includeUnitName: true);
+        public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider, preventUnitConversion: true);
 
-        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, includeUnitName: true);
+        public string ToString(string format, IFormatProvider provider, IDimPreferences preferences) => ((DimValue)this).ToString(format, provider, preferences, preventUnitConversion: true);
 
         public string ToInvariantAsIsString() => ((DimValue)this).ToInvariantAsIsString();
 

@@ -1,4 +1,3 @@
-using Melnotro.Data.Dimensional.Framework;
 using Melnotro.Data.Dimensional.Properties;
 using System;
 using System.ComponentModel;

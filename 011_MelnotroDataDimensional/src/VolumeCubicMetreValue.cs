@@ -235,7 +235,7 @@ namespace Melnotro.Data.Dimensional
 		/// Passes asIs true so text always shows cubic metres, matching the fixed unit.
 		/// </summary>
 		public override string ToString()
-			=> ((DimValue)this).ToString(asIs: true);
+			=> ((DimValue)this).ToString(preventUnitConversion: true);
 		public string ToString(IFormatProvider provider, IDimPreferences preferences = null)
 			=> ((DimValue)this).ToString(provider, preferences, true);
 

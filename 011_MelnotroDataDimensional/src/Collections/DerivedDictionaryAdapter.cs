@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 namespace Melnotro.Data.Dimensional.Collections;
 
 using Melnotro.Data.Dimensional.Extensions;

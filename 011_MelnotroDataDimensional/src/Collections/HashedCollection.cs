@@ -1,3 +1,4 @@
+using System;
 namespace Melnotro.Data.Dimensional.Collections;
 
 using System.Collections.Generic;
@@ -6,7 +7,7 @@ using System.Collections.Generic;
 /// Stores each item under the key KeyGetter derives from it; at most one item per key, and the key
 /// must not change while the item is stored.
 /// </summary>
-public class HashedCollection<TKey, TValue> : IHashedCollection<TKey, TValue>
+public class HashedCollection<TKey, TValue> : IHashedCollection<TKey, TValue>, System.Collections.ICollection
 {
     public HashedCollection(Func<TValue, TKey> keyGetter)
     {

@@ -1,3 +1,4 @@
+using System;
 namespace Melnotro.Data.Dimensional.ComponentModel;
 
 using System.ComponentModel;

@@ -518,7 +518,7 @@ internal static class CollectionExtensions
 
     public static IReadOnlyDictionary<TKey, TValue> AsReadOnly<TKey, TValue>(this IDictionary<TKey, TValue> dictionary)
     {
-        return new ReadOnlyDictionaryAdapter<TKey, TValue>(dictionary);
+        return new System.Collections.ObjectModel.ReadOnlyDictionary<TKey, TValue>(dictionary);
     }
 
     public static ICollection<TExternal> AsGeneralizedCollection<TInternal, TExternal>(this ICollection<TInternal> collection) where TInternal : TExternal

@@ -106,7 +106,7 @@ namespace DXP
                 HideImpl();
             else
             {
-                IntPtr hwnd = (IntPtr)(parentWindow.GetParentWindow());
+                IntPtr hwnd = (IntPtr)(long)(ulong)(parentWindow.GetParentWindow());
                 // A zero parent handle means the host has no window ready, so the form stays
                 // hidden rather than appearing as a top-level window.
                 if (hwnd == IntPtr.Zero)

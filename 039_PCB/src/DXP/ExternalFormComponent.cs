@@ -40,18 +40,18 @@ namespace DXP
         //IExternalFormHolder
         [DispId(69)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public uint GetParentWindow()
+        public object Internal_GetParentWindow()
         {
             // The handle is truncated to 32 bits; with no control this reports 0 even after
             // SetDialogHandle.
-            return (uint)(ctrl == null ? 0 : (int)handle);
+            return UIntPtrHelper.ToObject((uint)(ctrl == null ? 0 : (int)handle));
         }
 
         [DispId(70)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public void SetDialogHandle(uint argHandle)
+        public void SetDialogHandle(object argHandle)
         {
-            handle = (IntPtr)argHandle;
+            handle = (IntPtr)(long)(ulong)UIntPtrHelper.FromObject(argHandle);
         }
 
         [DispId(71)]

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Melnotro.SDK;
-using Melnotro.SDK.Interfaces;
 
 namespace DXP
 {

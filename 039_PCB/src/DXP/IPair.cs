@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Melnotro.SDK;
-using Melnotro.SDK.Interfaces;
 
 namespace DXP
 {

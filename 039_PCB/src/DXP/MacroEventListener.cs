@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Melnotro.SDK;
-using Melnotro.SDK.Interfaces;
 
 namespace DXP
 {

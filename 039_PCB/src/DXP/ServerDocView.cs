@@ -52,7 +52,7 @@ namespace DXP
         {
             base.SetParentWindowImpl(argParentWindow);
             if (Frm != null)
-                ((Frm as ServerPanelForm).SetParentWindowHolder(argParentWindow));
+                (Frm as ServerPanelForm).SetParentWindowHolder(argParentWindow);
         }
     }
     //////////////////////////////////////////////

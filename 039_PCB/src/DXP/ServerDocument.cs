@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.IO;
 using Melnotro.SDK;
-using Melnotro.SDK.Interfaces;
 
 namespace DXP
 {
@@ -369,7 +368,7 @@ namespace DXP
             // The date is refreshed even when FileSave returns false.
             UpdateModifiedDate();
 
-            IDocumentPreviewMgr previewMgr = IClientHelper.GetDocumentPreviewManager(GlobalVars.Client);
+            IDocumentPreviewManager previewMgr = IClientHelper.GetDocumentPreviewManager(GlobalVars.Client);
             // The preview is saved regardless of the save result.
             previewMgr.SavePreview(this, false);
 

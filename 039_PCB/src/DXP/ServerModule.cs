@@ -119,9 +119,9 @@ namespace DXP
 
 		[DispId(124)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public uint GetHandle()
+		public object Internal_GetHandle()
         {
-            return Handle;
+            return UIntPtrHelper.ToObject(Handle);
         }
 
 		[DispId(125)]

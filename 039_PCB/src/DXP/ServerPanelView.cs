@@ -21,7 +21,7 @@ namespace DXP
             // form learns of the new holder.
             base.SetParentWindowImpl(argParentWindow);
             if (Frm != null)
-                ((Frm as ServerPanelForm).SetParentWindowHolder(argParentWindow)); 
+                (Frm as ServerPanelForm).SetParentWindowHolder(argParentWindow); 
         }
     }
 }

@@ -13,7 +13,7 @@ public class ServerViewForm : FormWithHelp
     private const int DLGC_WANTALLKEYS = 0x0004;
 
     #region Overrides
-    protected override void WndProc(ref Message m)
+    protected override void WndProc(ref System.Windows.Forms.Message m)
     {
         switch (m.Msg)
         {

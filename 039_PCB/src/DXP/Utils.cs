@@ -90,7 +90,7 @@ namespace DXP
         {
             if (GlobalVars.Client != null)
             {
-                return new System.IntPtr(GlobalVars.Client.GetRealMainWindowHandle());
+                return new System.IntPtr((long)(ulong)GlobalVars.Client.GetRealMainWindowHandle());
             }
             else
             {
@@ -299,7 +299,7 @@ namespace DXP
             string ModuleName = GlobalVars.Client.GetProductName();
             string fname = argFullFileName;
             string ResourceURI = "FileName=" + argFullFileName;
-            int imageIndex = DXPConstant.ImageIndexErrorLevels[(int)IMessagesManager_ErrorLevel.eMessageError];
+            int imageIndex = DXPConstant.ImageIndexErrorLevels[(int)TErrorLevel.eErrorLevelError];
             {
                 msgManager.AddMessage("[Locked File]", Description, ModuleName, fname, "WorkspaceManager:OpenObject", ResourceURI, imageIndex,
                                       false, "", "");
@@ -333,7 +333,7 @@ namespace DXP
             string fname = argFullFileName;
             string ResourceURI = "WorkspaceManager:OpenObject";
             string ImageURI = "FileName=" + argFullFileName;
-            int imageIndex = DXPConstant.ImageIndexErrorLevels[(int)IMessagesManager_ErrorLevel.eMessageNotification];
+            int imageIndex = DXPConstant.ImageIndexErrorLevels[(int)TErrorLevel.eErrorLevelNoReport];
             {
                 msgManager.AddMessage(Description, Description2, ModuleName, fname, ResourceURI, ImageURI, imageIndex,
                                       false, "", "");

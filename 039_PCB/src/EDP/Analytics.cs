@@ -1,4 +1,5 @@
 using System;
+using DXP;
 
 namespace EDP
 {

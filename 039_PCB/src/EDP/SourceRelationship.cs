@@ -76,6 +76,34 @@ namespace EDP
         }
         protected abstract string GetState_SupplierSourceImpl();
 
+        [System.Runtime.InteropServices.DispId(513720)]
+        public string GetState_ProviderName()
+        {
+            return GetState_ProviderNameImpl();
+        }
+        protected abstract string GetState_ProviderNameImpl();
+
+        [System.Runtime.InteropServices.DispId(513722)]
+        public string GetState_PartId()
+        {
+            return GetState_PartIdImpl();
+        }
+        protected abstract string GetState_PartIdImpl();
+
+        [System.Runtime.InteropServices.DispId(513773)]
+        public string GetState_ProviderGUID()
+        {
+            return GetState_ProviderGUIDImpl();
+        }
+        protected abstract string GetState_ProviderGUIDImpl();
+
+        [System.Runtime.InteropServices.DispId(513941)]
+        public string GetState_SupplierPartNumberAlias()
+        {
+            return GetState_SupplierPartNumberAliasImpl();
+        }
+        protected abstract string GetState_SupplierPartNumberAliasImpl();
+
 
         /// <summary>
         /// The setters of these properties are empty: assigning a value is silently ignored and the

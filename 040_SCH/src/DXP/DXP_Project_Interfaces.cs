@@ -37,6 +37,12 @@ namespace DXP
 
         [DispId((Int32)676)]
         Boolean TryApplyFormOptions();
+
+        /// <summary>
+        /// From 009's copy of this interface (TASK.cs), the fuller one; OptionsPage calls it.
+        /// </summary>
+        [DispId(0x8bf)]
+        void SetReadOnly(Boolean argReadOnly);
     }
 
     /// <summary>

@@ -14,4 +14,12 @@ public interface IMelnotroLibrary
     /// </summary>
     [DispId(501727)]
     bool PathExists(string argPath);
+
+    /// <summary>
+    /// Load and save of library data through a stream, called by IMelnotroLibraryHelper (039);
+    /// the host's DispIds for these two are not known.
+    /// </summary>
+    bool LoadData(string argPath, object argStream);
+
+    bool SaveData(string argPath, object argStream);
 }

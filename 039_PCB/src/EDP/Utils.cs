@@ -1,0 +1,91 @@
+using System;
+using System.Runtime.InteropServices;
+using DXP;
+
+namespace EDP
+{
+    /// <summary>
+    /// Host helpers that plug-ins call as EDP.Utils (no file declared the class): workspace-server
+    /// access and connection state, and PCB coordinate units. Internal coordinates are 1/10000 mil.
+    /// </summary>
+    public static class Utils
+    {
+        private const double CoordsPerMil = 10000.0;
+        private const double MMsPerMil = 0.0254;
+
+        public static int MilsToCoord(double argMils)
+        {
+            return (int)Math.Round(argMils * CoordsPerMil);
+        }
+
+        public static double CoordToMils(int argCoord)
+        {
+            return argCoord / CoordsPerMil;
+        }
+
+        public static int MMsToCoord(double argMMs)
+        {
+            return (int)Math.Round(argMMs / MMsPerMil * CoordsPerMil);
+        }
+
+        public static double CoordToMMs(int argCoord)
+        {
+            return argCoord / CoordsPerMil * MMsPerMil;
+        }
+
+        /// <summary>
+        /// The host library is loaded once and its handle kept for the life of the process; if it
+        /// cannot be loaded the next call tries again.
+        /// </summary>
+        private static IntPtr edmsInterfaceLibraryHandle = IntPtr.Zero;
+
+        private delegate int InterfaceEntry(out IntPtr ptr);
+
+        /// <summary>
+        /// Workspace-server manager of the host (EDMSInterface.dll, entry API_GetEDMS_DXPServerManager);
+        /// null when the library or entry is not there or the entry reports failure.
+        /// </summary>
+        public static IEDMS_DXPServerManager GetDXPServerManager()
+        {
+            if (edmsInterfaceLibraryHandle == IntPtr.Zero)
+                edmsInterfaceLibraryHandle = WindowsAPI.LoadLibrary("EDMSInterface.dll");
+            if (edmsInterfaceLibraryHandle == IntPtr.Zero)
+                return null;
+            InterfaceEntry proc = (InterfaceEntry)WindowsAPI.GetFunctionAddress(edmsInterfaceLibraryHandle, "API_GetEDMS_DXPServerManager", typeof(InterfaceEntry));
+            if (proc == null || proc(out IntPtr unknown) != 0 || unknown == IntPtr.Zero)
+                return null;
+            return Marshal.GetObjectForIUnknown(unknown) as IEDMS_DXPServerManager;
+        }
+
+        public static bool IsConnectedToServer()
+        {
+            IEDMS_DXPServerManager manager = GetDXPServerManager();
+            return manager != null && manager.IsConnected();
+        }
+
+        /// <summary>
+        /// Connected, and the server is a cloud workspace host (Hosts.IsA365Host) rather than an
+        /// on-premises vault server.
+        /// </summary>
+        public static bool IsConnectedToWorkspace()
+        {
+            IEDMS_DXPServerManager manager = GetDXPServerManager();
+            if (manager == null || !manager.IsConnected())
+                return false;
+            manager.LoadConnectionOptions(out string address, out _, out _, out _, out _);
+            if (string.IsNullOrEmpty(address))
+                return false;
+            string host = Uri.TryCreate(address, UriKind.Absolute, out Uri uri) ? uri.Host : address;
+            return Hosts.IsA365Host(host);
+        }
+
+        /// <summary>
+        /// Release manager of the host workspace; null without a workspace.
+        /// </summary>
+        public static IReleaseManager GetReleaseManager()
+        {
+            IWorkspace workspace = GlobalVars.DXPWorkSpace as IWorkspace;
+            return workspace?.DM_GetReleaseManager();
+        }
+    }
+}

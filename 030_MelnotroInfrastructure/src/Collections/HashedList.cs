@@ -8,7 +8,7 @@ namespace Melnotro.Infrastructure.Collections
     /// <summary>
     /// List with fast lookup of items by key.
     /// </summary>
-    public class HashedList<TKey, TValue> : IHashedList<TKey, TValue>
+    public class HashedList<TKey, TValue> : IHashedList<TKey, TValue>, IReadOnlyHashedList<TKey, TValue>, IList
     {
         /// <summary>
         /// The list keeps order and the dictionary gives key lookup; every mutator must update both

@@ -8,7 +8,7 @@ namespace Melnotro.Infrastructure.Collections
     /// <summary>
     /// Dictionary which notifies about changes
     /// </summary>
-    public class ObservableDictionary<TKey, TValue> : Data.ObservableObject, IDictionary<TKey, TValue>, INotifyDictionaryChanged
+    public class ObservableDictionary<TKey, TValue> : Data.ObservableObject, IDictionary<TKey, TValue>, IReadOnlyDictionary<TKey, TValue>, IDictionary, INotifyDictionaryChanged
     {
         /// <summary>
         /// All reads and writes go through this inner dictionary; the overridden members add

@@ -1,10 +1,11 @@
 using System.Collections.Generic;
 using Melnotro.Infrastructure.AppDomains;
 using Guid = System.Guid;
-using IO = System.IO;
 
 namespace Melnotro.Infrastructure.Components
 {
+    using IO = System.IO;
+
     /// <summary>
     /// A list of descriptors; each Add or Load call appends, so scanning the same location twice
     /// adds duplicates.

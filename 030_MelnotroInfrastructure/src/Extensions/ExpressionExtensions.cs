@@ -76,7 +76,7 @@ namespace Melnotro.Infrastructure.Extensions
         /// "Values[key]". Each segment is a public instance property, optionally followed by one
         /// bracketed key. An unknown property throws.
         /// </summary>
-        public static LambdaExpression PathToLambda(Type sourceType, string path)
+        public static LambdaExpression PathToLambda(this Type sourceType, string path)
         {
             var type = sourceType;
             ParameterExpression param = Expression.Parameter(type);
@@ -150,7 +150,7 @@ namespace Melnotro.Infrastructure.Extensions
         /// reverse. Convert nodes are unwrapped and single-argument get_Item calls with a constant
         /// key become "[key]".
         /// </summary>
-        public static string PathFromLambda(LambdaExpression lambda)
+        public static string PathFromLambda(this LambdaExpression lambda)
         {
             List<string> path = new List<string>();
             var expression = lambda.Body;

@@ -18,7 +18,7 @@ namespace Melnotro.Infrastructure.Settings
 	public class SettingsDataSource : TransactionalDataSourceBase, ISettingsDataSource
 	{
 		public SettingsDataSource(IMessenger messenger, ISettingsStorageService storageService)
-			: base(messenger, transactionSupport: false)
+			: base(messenger)
 		{
 			StorageService = storageService;
 

@@ -1,0 +1,49 @@
+using System.Collections;
+using System.Collections.Generic;
+using Melnotro.Infrastructure.Extensions;
+
+namespace Melnotro.Infrastructure.Collections
+{
+    /// <summary>
+    /// Read-only view of a hashed list that exposes the items as the derived type TExternal; an item of another type throws InvalidCastException when it is read. Nothing is copied.
+    /// </summary>
+    internal class DerivedReadOnlyHashedListAdapter<TKey, TInternal, TExternal> : IReadOnlyHashedList<TKey, TExternal> where TExternal : TInternal
+    {
+        private readonly IReadOnlyHashedList<TKey, TInternal> hashedList;
+
+        private readonly IReadOnlyDictionary<TKey, TExternal> dictionaryAdapter;
+
+        public DerivedReadOnlyHashedListAdapter(IReadOnlyHashedList<TKey, TInternal> hashedList)
+        {
+            this.hashedList = hashedList;
+            this.dictionaryAdapter = hashedList.Dictionary.AsDerivedReadOnlyDictionary<TKey, TInternal, TExternal>();
+        }
+
+        public int Count => hashedList.Count;
+
+        public TExternal this[int index] => (TExternal)hashedList[index];
+
+        public int IndexByKey(TKey key) => hashedList.IndexByKey(key);
+
+        public bool ContainsKey(TKey key) => hashedList.ContainsKey(key);
+
+        public TExternal GetByKey(TKey key) => (TExternal)hashedList.GetByKey(key);
+
+        public bool TryGetByKey(TKey key, out TExternal value)
+        {
+            var result = hashedList.TryGetByKey(key, out var item);
+            value = result ? (TExternal)(object)item : default(TExternal);
+            return result;
+        }
+
+        public IReadOnlyDictionary<TKey, TExternal> Dictionary => dictionaryAdapter;
+
+        public IEnumerator<TExternal> GetEnumerator()
+        {
+            foreach (var item in hashedList)
+                yield return (TExternal)(object)item;
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Melnotro.Infrastructure.Collections
+{
+    /// <summary>
+    /// Read-only view that exposes the values as their base type TExternal. Nothing is copied.
+    /// </summary>
+    internal class GeneralizedReadOnlyDictionaryAdapter<TKey, TInternal, TExternal> : IReadOnlyDictionary<TKey, TExternal>
+        where TInternal : TExternal
+    {
+        private readonly IReadOnlyDictionary<TKey, TInternal> dictionary;
+
+        public GeneralizedReadOnlyDictionaryAdapter(IReadOnlyDictionary<TKey, TInternal> dictionary)
+        {
+            this.dictionary = dictionary;
+        }
+
+        public TExternal this[TKey key] => dictionary[key];
+
+        public int Count => dictionary.Count;
+
+        public IEnumerable<TKey> Keys => dictionary.Keys;
+
+        public IEnumerable<TExternal> Values => dictionary.Values.Select(x => (TExternal)x);
+
+        public bool ContainsKey(TKey key) => dictionary.ContainsKey(key);
+
+        public bool TryGetValue(TKey key, out TExternal value)
+        {
+            var result = dictionary.TryGetValue(key, out var internalValue);
+            value = internalValue;
+            return result;
+        }
+
+        public IEnumerator<KeyValuePair<TKey, TExternal>> GetEnumerator()
+        {
+            foreach (var kvp in dictionary)
+                yield return new KeyValuePair<TKey, TExternal>(kvp.Key, kvp.Value);
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

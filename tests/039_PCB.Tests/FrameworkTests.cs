@@ -1,0 +1,35 @@
+using SCH;
+using Xunit;
+
+namespace PCB.Tests
+{
+    public class FrameworkTests
+    {
+        [Fact]
+        public void MilsAndMillimetresTurnIntoInternalCoordinatesAndBack()
+        {
+            Assert.Equal(25000, EDP.Utils.MilsToCoord(2.5));
+            Assert.Equal(2.5, EDP.Utils.CoordToMils(25000));
+            Assert.Equal(25000, EDP.Utils.MMsToCoord(0.0635));
+            Assert.Equal(0.0635, EDP.Utils.CoordToMMs(25000), 10);
+            Assert.Equal(393701, EDP.Utils.MMsToCoord(1.0));
+            Assert.Equal(-10000, EDP.Utils.MilsToCoord(-1.0));
+        }
+
+        static PartChoice3 Choice(int? rawStatus) =>
+            new PartChoice3("g", "ig", "src", "srcg", "id", "mpn", "maker", "desc", rawStatus, "as given", "",
+                new string[0], new string[0], 0, TActionPartChoice.apcNone);
+
+        [Fact]
+        public void RawLifecycleNumberBecomesTypedStatusAndUnknownNumbersReadAsUnknown()
+        {
+            PartChoice3 production = Choice(2);
+            Assert.Equal((int)TSupplierLifecycleStatusID.eLifecycleStatus_Production, production.Internal_GetLifeCycleStatusID());
+            Assert.Equal("Production", production.GetLifeCycleStatus());
+            Assert.Equal("as given", production.GetLifeCycleStatusName());
+
+            Assert.Equal("Unknown", Choice(null).GetLifeCycleStatus());
+            Assert.Equal("Unknown", Choice(99).GetLifeCycleStatus());
+        }
+    }
+}

@@ -108,9 +108,9 @@ namespace Melnotro.Infrastructure.Wpf
             TWindow wnd = this.WindowFactory.Create<TWindow>(this.OwnerWindow, Container);
             wnd.WindowContainer.Configure(config =>
             {
-                config.RegisterInstance<IUIService>(new UIService(wnd.WindowContainer, 
+                config.RegisterInstance(typeof(IUIService), null, new UIService(wnd.WindowContainer, 
                     new WindowReference(wnd.Window), this.WindowFactory));
-                config.RegisterInstance<IInteractiveProcessFactory>(new InteractiveProcessFactory(wnd.WindowContainer));
+                config.RegisterInstance(typeof(IInteractiveProcessFactory), null, new InteractiveProcessFactory(wnd.WindowContainer));
             });
             return wnd;
         }

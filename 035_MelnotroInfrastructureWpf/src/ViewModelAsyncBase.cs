@@ -36,13 +36,13 @@ namespace Melnotro.Infrastructure.Wpf
             get { return taskInfo; }
             private set
             {
-                // Captured before SetAndRun because taskInfo already holds the new value when the
+                // Captured before SetAndNotify because taskInfo already holds the new value when the
                 // callback runs, and the old instance must still be unsubscribed.
                 var oldValue = taskInfo;
-                SetAndRun(ref taskInfo, value, () =>
+                SetAndNotify(ref taskInfo, value, nameof(TaskInfo), () =>
                 {
                     OnTaskInfoChanged(oldValue, taskInfo);
-                }, nameof(TaskInfo));
+                });
             }
         }
 
@@ -53,7 +53,7 @@ namespace Melnotro.Infrastructure.Wpf
             get { return isBusy; }
             private set
             {
-                SetAndRun(ref isBusy, value, OnIsBusyChanged, nameof(IsBusy));
+                SetAndNotify(ref isBusy, value, nameof(IsBusy), OnIsBusyChanged);
             }
         }
 

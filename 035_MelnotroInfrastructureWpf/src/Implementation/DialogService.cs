@@ -11,8 +11,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Data;
 using Melnotro.Infrastructure.Wpf.Properties;
-using Melnotro.Infrastructure.Wpf.Serialization;
-using Melnotro.Infrastructure.Composition.Extensions;
 using Melnotro.Infrastructure.Interactivity;
 using Melnotro.Infrastructure.Interactivity.FileDialogs;
 using Melnotro.Infrastructure.Wpf.Interactivity.FileDialogs;
@@ -297,8 +295,8 @@ namespace Melnotro.Infrastructure.Wpf.Implementation
             {
                 // Registered per window, so processes run from this dialog own their pickers and
                 // nested dialogs to it instead of to the parent.
-                config.RegisterInstance<IUIService>(new UIService(wnd.WindowContainer, new WindowReference(wnd.Window), WindowFactory));
-                config.RegisterInstance<IInteractiveProcessFactory>(new InteractiveProcessFactory(wnd.WindowContainer));
+                config.RegisterInstance(typeof(IUIService), null, new UIService(wnd.WindowContainer, new WindowReference(wnd.Window), WindowFactory));
+                config.RegisterInstance(typeof(IInteractiveProcessFactory), null, new InteractiveProcessFactory(wnd.WindowContainer));
             });
         }
 

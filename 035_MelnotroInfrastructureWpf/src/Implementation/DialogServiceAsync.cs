@@ -321,8 +321,8 @@ namespace Melnotro.Infrastructure.Wpf.Implementation
             // anything started from its content is owned by that dialog.
             wnd.WindowContainer.Configure(delegate (IContainerConfiguration config)
             {
-                config.RegisterInstance<IUIService>(new UIService(wnd.WindowContainer, new WindowReference(wnd.Window), WindowFactory));
-                config.RegisterInstance<IInteractiveProcessFactory>(new InteractiveProcessFactory(wnd.WindowContainer));
+                config.RegisterInstance(typeof(IUIService), null, new UIService(wnd.WindowContainer, new WindowReference(wnd.Window), WindowFactory));
+                config.RegisterInstance(typeof(IInteractiveProcessFactory), null, new InteractiveProcessFactory(wnd.WindowContainer));
             });
         }
     }

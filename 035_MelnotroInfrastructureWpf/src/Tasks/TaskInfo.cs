@@ -29,7 +29,13 @@ namespace Melnotro.Infrastructure.Wpf.Tasks
             get => status;
             // The Is* flags derive from Status, so each change must also raise their notifications
             // or bound views go stale.
-            set => SetAndNotifyChangedProperties(ref status, value, nameof(Status), nameof(IsRunning), nameof(IsCompleted), nameof(IsCanceled), nameof(IsFaulted));
+            set => SetAndNotify(ref status, value, nameof(Status), () =>
+            {
+                OnPropertyChanged(nameof(IsRunning));
+                OnPropertyChanged(nameof(IsCompleted));
+                OnPropertyChanged(nameof(IsCanceled));
+                OnPropertyChanged(nameof(IsFaulted));
+            });
         }
 
         public bool IsRunning => Status == TaskStatus.Running;

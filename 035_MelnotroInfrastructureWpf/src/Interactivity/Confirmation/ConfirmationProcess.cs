@@ -24,12 +24,12 @@ namespace Melnotro.Infrastructure.Wpf.Interactivity.Confirmation
             {
                 case DialogResult.Ok:
                     {
-                        Context.Result = ConfirmationResult.Yes;
+                        Context.Result = ConfirmationResult.Confirmed;
                         return;
                     }
                 case DialogResult.Cancel:
                     {
-                        Context.Result = ConfirmationResult.No;
+                        Context.Result = ConfirmationResult.Canceled;
                         return;
                     }
 
@@ -39,15 +39,15 @@ namespace Melnotro.Infrastructure.Wpf.Interactivity.Confirmation
             }
         }
         /// <summary>
-        /// Yes maps to OK, No to Cancel, anything else to no default button.
+        /// Confirmed maps to OK, Canceled to Cancel, no answer yet to no default button.
         /// </summary>
         private DialogButton? GetDefaultButton()
         {
             switch (Context.Result)
             {
-                case ConfirmationResult.Yes:
+                case ConfirmationResult.Confirmed:
                     return DialogButton.OK;
-                case ConfirmationResult.No:
+                case ConfirmationResult.Canceled:
                     return DialogButton.Cancel;
                 default:
                     return null;

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Melnotro.Infrastructure.Validation;
+using Melnotro.Infrastructure.Wpf.Validation;
+using Xunit;
+
+namespace Melnotro.Infrastructure.Wpf.Tests
+{
+    /// <summary>
+    /// View models loading their state asynchronously and validating it, the way 002's AppViewModel
+    /// builds on ViewModelAsyncBase. Loading and validation need no UI service.
+    /// </summary>
+    public class ViewModelAsyncBaseTests
+    {
+        private class PartViewModel : ViewModelAsyncBase
+        {
+            public string Source = "R1";
+            public readonly List<string> Written = new List<string>();
+            private string name;
+
+            public string Name
+            {
+                get => name;
+                set
+                {
+                    Set(ref name, value);
+                    UpdateSourceAsync("Rename", () => { Written.Add(value); return Task.CompletedTask; });
+                }
+            }
+
+            protected override async Task UpdateFromSourceCoreAsync(bool initializing)
+            {
+                await Task.Yield();
+                Name = Source;
+            }
+
+            public override IValidationResult ValidateCore() => NameRequired(this, Name);
+        }
+
+        private class CodeViewModel : ViewModelAsyncBase
+        {
+            private string code = "C1";
+
+            public string Code
+            {
+                get => code;
+                set => Set(ref code, value);
+            }
+
+            public override IValidationResult ValidateCore() => NameRequired(this, Code);
+        }
+
+        [Fact]
+        public async Task UpdateFromSourceAsync_loads_without_writing_back_and_validates()
+        {
+            var vm = new PartViewModel { Source = "" };
+
+            await vm.UpdateFromSourceAsync(false);
+
+            Assert.Equal("", vm.Name);
+            Assert.Empty(vm.Written);
+            Assert.True(vm.ValidationResult.HasErrors);
+            Assert.Equal(new[] { "value" }, vm.ValidationResult.AnnotatedProperties);
+        }
+
+        [Fact]
+        public void Property_change_validates_only_once_initialized_and_while_enabled()
+        {
+            var vm = new CodeViewModel();
+            vm.Code = "";
+            Assert.Null(vm.ValidationResult);
+
+            vm.Initialize();
+            vm.Code = "x";
+            Assert.False(vm.ValidationResult.HasErrors);
+            vm.Code = "";
+            Assert.True(vm.ValidationResult.HasErrors);
+
+            vm.ValidationManager.AutoValidationEnabled = false;
+            vm.Code = "ok";
+            Assert.True(vm.ValidationResult.HasErrors);
+            Assert.False(vm.Validate().HasErrors);
+        }
+
+        private static IValidationResult NameRequired(object target, string value)
+        {
+            var annotations = string.IsNullOrEmpty(value)
+                ? new[] { new ValidationAnnotation(target, "value", "required") }
+                : new ValidationAnnotation[0];
+            return new AggregateValidationResult(target, new FixedResult(annotations));
+        }
+
+        private class FixedResult : IValidationResult
+        {
+            private readonly ValidationAnnotation[] annotations;
+            public FixedResult(ValidationAnnotation[] annotations) { this.annotations = annotations; }
+            public object ValidationContext => null;
+            public bool HasErrors => annotations.Length > 0;
+            public IEnumerable<string> AnnotatedProperties => annotations.Select(x => x.PropertyName);
+            public IEnumerable<ValidationAnnotation> Annotations => annotations;
+            public IEnumerable<ValidationAnnotation> Errors => annotations;
+            public IEnumerable<ValidationAnnotation> Warnings => Enumerable.Empty<ValidationAnnotation>();
+            public IEnumerable<ValidationAnnotation> Infos => Enumerable.Empty<ValidationAnnotation>();
+            public IEnumerable<ValidationAnnotation> GetAnnotationsForProperty(string propertyName) => annotations;
+            public IEnumerable<ValidationAnnotation> GetAnnotationsForTarget(object target) => annotations;
+            public IEnumerable<ValidationAnnotation> GetErrorsForProperty(string propertyName) => annotations;
+            public IEnumerable<ValidationAnnotation> GetErrorsForTarget(object target) => annotations;
+        }
+    }
+}

@@ -1,0 +1,206 @@
+// Plain stand-in for the PCB design host (PcbHost): the client object a plug-in's factory receives
+// (IClient) and what it hands out: server modules by name, product info, the GUI manager with its
+// panels and status bar, the workspace with the focused project and document, notifications, the
+// theme manager, and the process launcher that runs "Server:Command" processes.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DXP;
+
+namespace PcbHost
+{
+    public static class HostLog
+    {
+        public static TextWriter Out { get; set; } = Console.Out;
+
+        public static void Print(string text) => Out.WriteLine("[PcbHost] " + text);
+    }
+
+    public sealed class Client : HostObject
+    {
+        private readonly Dictionary<string, object> modules = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+        public Client(Board board, IEnumerable<string> uiFeatures, Form mainWindow)
+        {
+            MainWindow = mainWindow;
+            Pcb = new PcbServer(board);
+            modules["PCB"] = Pcb.Proxy;
+            ProductInfo = new ProductInfo(uiFeatures);
+            GuiManager = new GuiManager(this);
+            Workspace = new Workspace(board);
+        }
+
+        public Form MainWindow { get; }
+        public PcbServer Pcb { get; }
+        public ProductInfo ProductInfo { get; }
+        public GuiManager GuiManager { get; }
+        public Workspace Workspace { get; }
+
+        /// <summary>The plug-in modules, in the order they were loaded.</summary>
+        public List<IServerModule> PlugIns { get; } = new List<IServerModule>();
+
+        protected override Type[] Interfaces => new[] { typeof(IClient), typeof(IUIThemeManager), typeof(IProcessLauncher) };
+
+        public void AddModule(IServerModule module)
+        {
+            PlugIns.Add(module);
+            modules[module.GetModuleName()] = module;
+        }
+
+        public object Internal_GetServerModuleByName(string name) => modules.TryGetValue(name, out object module) ? module : null;
+        public int GetCount() => modules.Count;
+        public object Internal_GetServerModule(int index) => modules.Values.ElementAtOrDefault(index);
+        public object Internal_ProductInfo() => ProductInfo;
+        public object Internal_GetGUIManager() => GuiManager;
+        public object Internal_GetDXPWorkspace() => Workspace;
+        public object Internal_GetCurrentView() => null;
+        public bool IsQuitting() => false;
+
+        public object Internal_GetRealMainWindowHandle() => MainWindow.Handle.ToInt32();
+        public int GetRealMainWindowHandle() => MainWindow.Handle.ToInt32();
+        public uint GetMainWindowHandle() => (uint)MainWindow.Handle.ToInt32();
+        public int GetApplicationHandle() => MainWindow.Handle.ToInt32();
+
+        /// <summary>The stand-in holds no licence, so it offers no technology sets.</summary>
+        public string GetTechnologySets(ref uint validAt) { validAt = 1; return ""; }
+        public bool LicenseInfoStillValid(uint retrievedAt) => true;
+
+        /// <summary>No UI theme is chosen in the stand-in.</summary>
+        public object Internal_CurrentUITheme() => null;
+
+        public void BroadcastNotification(object notification)
+        {
+            HostLog.Print("notification broadcast: " + Describe(notification));
+            foreach (IServerModule module in PlugIns.ToList())
+                module.ReceiveNotification(notification);
+        }
+
+        public void DispatchNotification(object serverModule, object notification)
+        {
+            HostLog.Print("notification sent: " + Describe(notification));
+            (serverModule as IServerModule)?.ReceiveNotification(notification);
+        }
+
+        private static string Describe(object notification)
+        {
+            var n = notification as INotification;
+            return n == null ? Convert.ToString(notification) : n.GetNotificationType() + " " + n.GetNotificationCode();
+        }
+
+        public void SendMessage(string process, ref string parameters, object context) => Run(process, ref parameters, context);
+        public void PostMessage(string process, ref string parameters, object context) => Run(process, ref parameters, context);
+
+        /// <summary>Runs "Server:Command" through that server module's command launcher.</summary>
+        public void Run(string process, ref string parameters, object context)
+        {
+            int colon = process.IndexOf(':');
+            string server = colon < 0 ? null : process.Substring(0, colon);
+            string command = colon < 0 ? process : process.Substring(colon + 1);
+            var module = (server == null ? PlugIns.FirstOrDefault() : Internal_GetServerModuleByName(server)) as IServerModule;
+            var launcher = module?.Internal_GetCommandLauncher() as ICommandLauncher;
+            if (launcher == null)
+                throw new InvalidOperationException("PcbHost: no server module runs " + process);
+            HostLog.Print("command " + module.GetModuleName() + ":" + command + (string.IsNullOrEmpty(parameters) ? "" : " " + parameters));
+            launcher.LaunchCommand(command, ref parameters, context);
+        }
+    }
+
+    public sealed class ProductInfo : HostObject
+    {
+        private readonly HashSet<string> features;
+
+        public ProductInfo(IEnumerable<string> features) { this.features = new HashSet<string>(features, StringComparer.OrdinalIgnoreCase); }
+
+        protected override Type[] Interfaces => new[] { typeof(IProductInfo) };
+
+        /// <summary>Features named on the command line are supported; for the rest the caller's default stands.</summary>
+        public bool SupportsUIFeature(string feature, bool defaultValue) => features.Contains(feature) || defaultValue && feature != "NoGUI";
+    }
+
+    /// <summary>Panels: the first time one is shown its module creates the view, which the host shows as a window.</summary>
+    public sealed class GuiManager : HostObject
+    {
+        private readonly Client client;
+        private readonly Dictionary<string, Form> panels = new Dictionary<string, Form>();
+        private readonly Dictionary<int, string> statusBar = new Dictionary<int, string>();
+
+        public GuiManager(Client client) { this.client = client; }
+
+        protected override Type[] Interfaces => new[] { typeof(IGUIManager) };
+
+        public bool IsPanelVisibleInCurrentForm(string name) => panels.TryGetValue(name, out Form panel) && panel.Visible;
+
+        public void SetPanelVisibleInCurrentForm(string name, bool visible)
+        {
+            if (!panels.TryGetValue(name, out Form panel))
+            {
+                if (!visible) return;
+                object view = client.PlugIns.Select(m => m.Internal_CreateServerView(name)).FirstOrDefault(v => v != null);
+                if (view == null)
+                {
+                    HostLog.Print("panel " + name + ": no module makes it");
+                    return;
+                }
+                foreach (IServerModule module in client.PlugIns) module.AddServerView(view);
+                panel = view as Form ?? new Form { Controls = { (Control)view } };
+                panel.Text = name;
+                panels[name] = panel;
+            }
+            if (visible) panel.Show(client.MainWindow); else panel.Hide();
+            HostLog.Print("panel " + name + (visible ? " shown" : " hidden"));
+        }
+
+        public void StatusBar_SetState(int index, string text) { statusBar[index] = text; }
+        public string StatusBar_GetState(int index) => statusBar.TryGetValue(index, out string text) ? text : "";
+    }
+
+    public sealed class Workspace : HostObject
+    {
+        private readonly Document document;
+        private readonly Project project;
+
+        public Workspace(Board board)
+        {
+            string file = board?.Get<string>("FileName");
+            document = string.IsNullOrEmpty(file) ? null : new Document(file);
+            project = document == null ? null : new Project(document);
+        }
+
+        protected override Type[] Interfaces => new[] { typeof(IDXPWorkSpace) };
+
+        public object Internal_DM_FocusedDocument() => document;
+        public object Internal_DM_FocusedProject() => project;
+    }
+
+    public sealed class Project : HostObject
+    {
+        private readonly Document document;
+
+        public Project(Document document) { this.document = document; }
+
+        protected override Type[] Interfaces => new[] { typeof(IDXPProject) };
+
+        public string DM_ProjectFullPath() => Path.ChangeExtension(document.DM_FullPath(), ".PrjPcb");
+        public string DM_ProjectFileName() => Path.GetFileName(DM_ProjectFullPath());
+        public int DM_LogicalDocumentCount() => 1;
+        public object Internal_DM_LogicalDocuments(int index) => index == 0 ? document : null;
+
+        /// <summary>A project on disk, not one managed by a workspace server.</summary>
+        public string DM_ManagedProjectGUID() => "";
+    }
+
+    public sealed class Document : HostObject
+    {
+        private readonly string path;
+
+        public Document(string path) { this.path = path; }
+
+        protected override Type[] Interfaces => new[] { typeof(IDXPDocument) };
+
+        public string DM_FileName() => Path.GetFileName(path);
+        public string DM_FullPath() => path;
+        public string DM_DocumentKind() => "PCB";
+    }
+}

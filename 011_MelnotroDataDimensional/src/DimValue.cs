@@ -1019,7 +1019,7 @@ namespace Melnotro.Data.Dimensional
             if (!dimension.HasValue && defaultUnitByDimension)
                 throw new ArgumentException("Dimension must be specified to apply default unit by dimension", nameof(defaultUnitByDimension));
 
-            // This profile falls back to DimProfile.Default, while SearchMatchedUnits falls back
+            // This profile falls back to DimUnitRepository.DefaultProfile (EDP), while SearchMatchedUnits falls back
             // to DimProfile.EDP. The value passed along is always non-null, so only the Default
             // fallback applies on this path.
             DimProfile profile = preferences?.Profile ?? DimUnitRepository.DefaultProfile;

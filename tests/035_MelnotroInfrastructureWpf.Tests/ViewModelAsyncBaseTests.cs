@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Melnotro.Infrastructure.Transactions;
+using Melnotro.Infrastructure.UndoRedo;
 using Melnotro.Infrastructure.Validation;
+using Melnotro.Infrastructure.Wpf.Services;
 using Melnotro.Infrastructure.Wpf.Validation;
 using Xunit;
 
@@ -16,7 +19,12 @@ namespace Melnotro.Infrastructure.Wpf.Tests
     {
         private class PartViewModel : ViewModelAsyncBase
         {
+            public PartViewModel() { }
+            public PartViewModel(IUIService uiService, IUndoRecorder undoRecorder) : base(uiService, null, undoRecorder) { }
+
             public string Source = "R1";
+            public Exception WriteError;
+            public readonly List<Exception> Reported = new List<Exception>();
             public readonly List<string> Written = new List<string>();
             private string name;
 
@@ -26,7 +34,14 @@ namespace Melnotro.Infrastructure.Wpf.Tests
                 set
                 {
                     Set(ref name, value);
-                    UpdateSourceAsync("Rename", () => { Written.Add(value); return Task.CompletedTask; });
+                    UpdateSourceAsync("Rename", () =>
+                    {
+                        if (WriteError != null)
+                            throw WriteError;
+                        Written.Add(value);
+                        Source = value;
+                        return Task.CompletedTask;
+                    }, e => { Reported.Add(e); return Task.CompletedTask; });
                 }
             }
 
@@ -82,6 +97,46 @@ namespace Melnotro.Infrastructure.Wpf.Tests
             vm.Code = "ok";
             Assert.True(vm.ValidationResult.HasErrors);
             Assert.False(vm.Validate().HasErrors);
+        }
+
+        [Fact]
+        public void UpdateSourceAsync_writes_in_one_undo_scope_and_reports_a_failed_write()
+        {
+            var undo = new UndoRecorder();
+            var uiService = new UIService(null, (IWindowReference)null, null);
+            var vm = new PartViewModel(uiService, undo);
+
+            vm.Name = "R2";
+            Assert.Equal(new[] { "R2" }, vm.Written);
+            Assert.Equal(new[] { "Rename:completed" }, undo.Log);
+
+            vm.WriteError = new InvalidOperationException("locked");
+            vm.Name = "R3";
+            Assert.Equal(new[] { "R2" }, vm.Written);
+            Assert.Equal(new[] { "Rename:completed", "Rename:abandoned" }, undo.Log);
+            Assert.Same(vm.WriteError, vm.Reported.Single());
+        }
+
+        private class UndoRecorder : IUndoRecorder
+        {
+            public readonly List<string> Log = new List<string>();
+            public IUndoScope BeginScope(string name) => new Scope(name, Log);
+            public IUndoScope AppendScope(IReversibleOperationFrame frame) => throw new NotSupportedException();
+            public void RegisterStateManager(IStateManager stateManager) { }
+            public void UnregisterStateManager(IStateManager stateManager) { }
+            public IReversibleOperationFrame LastFrame => null;
+
+            private class Scope : IUndoScope
+            {
+                private readonly string name;
+                private readonly List<string> log;
+                private bool completed;
+                public Scope(string name, List<string> log) { this.name = name; this.log = log; }
+                public void AddOperation(IReversibleOperation operation) { }
+                public void Complete() => completed = true;
+                public IReversibleOperationFrame Frame => null;
+                public void Dispose() => log.Add(name + (completed ? ":completed" : ":abandoned"));
+            }
         }
 
         private static IValidationResult NameRequired(object target, string value)

@@ -11,6 +11,7 @@ namespace Melnotro.Infrastructure.Wpf.Validation
   {
     private readonly IValidableObject owner;
     private IValidationResult validationResult;
+    private bool validating;
 
     public ValidationManager(IValidableObject owner)
     {
@@ -38,11 +39,24 @@ namespace Melnotro.Infrastructure.Wpf.Validation
 
     public event EventHandler ValidationResultChanged;
 
+    /// <summary>
+    /// A change notified while validating (such as the new result itself) does not validate again.
+    /// </summary>
     public IValidationResult Validate()
     {
-      using (owner.BeginValidationResultUpdateScope())
+      if (validating)
+        return ValidationResult;
+      validating = true;
+      try
       {
-        ValidationResult = owner.GetOverallValidationResult();
+        using (owner.BeginValidationResultUpdateScope())
+        {
+          ValidationResult = owner.GetOverallValidationResult();
+        }
+      }
+      finally
+      {
+        validating = false;
       }
       return ValidationResult;
     }

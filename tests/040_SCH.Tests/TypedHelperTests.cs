@@ -64,5 +64,22 @@ namespace SCH.Tests
             Assert.Equal(0x1234ul, (ulong)UIntPtrHelper.FromObject(boxed));
             Assert.Equal(IntPtr.Size == 4 ? uint.MaxValue : ulong.MaxValue, (ulong)UIntPtrHelper.FromObject(-1));
         }
+    
+        [Fact]
+        public void V7LayerIdCarriesTheV6LayerInItsLowByteAndClassifiesThroughIt()
+        {
+            var solder = new PCB.V7_Layer(PCB.TV6_Layer.eV6_BottomSolder);
+            Assert.Equal(PCB.TV6_Layer.eV6_BottomSolder, solder.Data.DEBUGV6LAYER);
+            Assert.Equal(0, solder.Data.DEBUGV6LAYERVALIDIFZERO1 + solder.Data.DEBUGV6LAYERVALIDIFZERO2);
+            Assert.True(solder.IsBottomSolder() && solder.IsSolderMaskLayer() && solder.IsBottomSideLayer());
+            Assert.False(solder.IsSignalLayer() || solder.IsTopSideLayer());
+
+            Assert.True(new PCB.V7_Layer().CreateFromIntegerForSave((int)PCB.TV6_Layer.eV6_MidLayer30).IsMidLayer());
+            Assert.True(new PCB.V7_Layer().BottomLayer().IsSignalLayer());
+
+            var v7Only = new PCB.V7_Layer(0x01000000u | (uint)PCB.TV6_Layer.eV6_TopLayer);
+            Assert.False(v7Only.IsV6Layer());
+            Assert.False(v7Only.IsSignalLayer() || v7Only.IsTopSideLayer());
+        }
     }
 }

@@ -197,13 +197,13 @@ namespace DXP
 			return CreateServerDocViewImpl(argName, argDocument as IServerDocument);
         }
 
-		public ICommandLauncher CommandLauncher
+		public CommandLauncher CommandLauncher
         {
             get 
             { 
                 // The getter goes through the virtual method so derived modules can supply their
-                // own launcher.
-                return GetCommandLauncherImpl(); 
+                // own launcher. Plug-ins register their commands on it (CommandLauncher.RegisterCommand).
+                return GetCommandLauncherImpl() as CommandLauncher; 
             }
         }
 

@@ -4,12 +4,13 @@ using System.Runtime.InteropServices;
 namespace PCB
 {
     /// <summary>
-    /// Host interface that the declarations here name but no file declared; written from its uses.
-    /// No DispIds are known, so the host binds its members by name.
+    /// Iterator over the footprints of a library (IPCB_Library.LibraryIterator_Create); an IPCB_AbstractIterator
+    /// like the board and group iterators.
+    /// No file declared it; written from its uses.
     /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("00020400-0000-0000-C000-000000000046")]
-    public interface IPCB_LibraryIterator
+    public interface IPCB_LibraryIterator : IPCB_AbstractIterator
     {
     }
 }

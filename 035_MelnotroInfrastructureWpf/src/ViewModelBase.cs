@@ -196,9 +196,20 @@ namespace Melnotro.Infrastructure.Wpf
             return provider?.GetValidatorFor(GetType(), this).Validate();
         }
 
+        /// <summary>
+        /// The annotations of the own and the external validation taken together.
+        /// </summary>
         public IValidationResult GetOverallValidationResult()
         {
-            return new AggregateValidationResult(this, ValidateCore(), ExternalValidateCore());
+            var result = new Melnotro.Infrastructure.Validation.ValidationResult(this);
+            foreach (var part in new[] { ValidateCore(), ExternalValidateCore() })
+            {
+                if (part == null)
+                    continue;
+                foreach (var annotation in part.Annotations)
+                    result.Add(annotation);
+            }
+            return result;
         }
 
         public IDisposable BeginValidationResultUpdateScope()

@@ -6,7 +6,6 @@ using Melnotro.Infrastructure.Transactions;
 using Melnotro.Infrastructure.UndoRedo;
 using Melnotro.Infrastructure.Validation;
 using Melnotro.Infrastructure.Wpf.Services;
-using Melnotro.Infrastructure.Wpf.Validation;
 using Xunit;
 
 namespace Melnotro.Infrastructure.Wpf.Tests
@@ -141,27 +140,10 @@ namespace Melnotro.Infrastructure.Wpf.Tests
 
         private static IValidationResult NameRequired(object target, string value)
         {
-            var annotations = string.IsNullOrEmpty(value)
-                ? new[] { new ValidationAnnotation(target, "value", "required") }
-                : new ValidationAnnotation[0];
-            return new AggregateValidationResult(target, new FixedResult(annotations));
-        }
-
-        private class FixedResult : IValidationResult
-        {
-            private readonly ValidationAnnotation[] annotations;
-            public FixedResult(ValidationAnnotation[] annotations) { this.annotations = annotations; }
-            public object ValidationContext => null;
-            public bool HasErrors => annotations.Length > 0;
-            public IEnumerable<string> AnnotatedProperties => annotations.Select(x => x.PropertyName);
-            public IEnumerable<ValidationAnnotation> Annotations => annotations;
-            public IEnumerable<ValidationAnnotation> Errors => annotations;
-            public IEnumerable<ValidationAnnotation> Warnings => Enumerable.Empty<ValidationAnnotation>();
-            public IEnumerable<ValidationAnnotation> Infos => Enumerable.Empty<ValidationAnnotation>();
-            public IEnumerable<ValidationAnnotation> GetAnnotationsForProperty(string propertyName) => annotations;
-            public IEnumerable<ValidationAnnotation> GetAnnotationsForTarget(object target) => annotations;
-            public IEnumerable<ValidationAnnotation> GetErrorsForProperty(string propertyName) => annotations;
-            public IEnumerable<ValidationAnnotation> GetErrorsForTarget(object target) => annotations;
+            var result = new ValidationResult(target);
+            if (string.IsNullOrEmpty(value))
+                result.Add(new ValidationAnnotation(target, "value", "required"));
+            return result;
         }
     }
 }

@@ -45,7 +45,7 @@ namespace PcbHost
             FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
             if (message != null)
                 return ": " + message.GetValue(form);
-            var fields = All(form).Where(c => c is ComboBox || c is NumericUpDown || c is TextBox || c is CheckBox)
+            var fields = All(form).Where(c => c.Name.Length > 0).Where(c => c is ComboBox || c is NumericUpDown || c is TextBox || c is CheckBox)
                 .Select(c => c.Name + "=" + (c is CheckBox box ? box.Checked.ToString() : c.Text)).ToList();
             return fields.Count == 0 ? "" : ": " + string.Join(", ", fields);
         }

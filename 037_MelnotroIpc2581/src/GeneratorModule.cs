@@ -11,6 +11,7 @@ using Melnotro.Ipc2581.Ipc2581Processing.RevA;
 using Melnotro.Ipc2581.Ipc2581Processing.RevB;
 using Melnotro.Ipc2581.Ipc2581Processing.RevB.Data;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives;
+using Melnotro.Ipc2581.PcbProcessing.Processing.Services;
 using DXP;
 using PCB;
 

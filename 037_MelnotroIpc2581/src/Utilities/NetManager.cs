@@ -1,3 +1,4 @@
+using PCB;
 using Melnotro.Ipc2581.PcbProcessing.Objects;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives;
 

@@ -196,7 +196,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         /// <summary>
         /// Copies X and Y directly without any unit or sign conversion; a null point throws.
         /// </summary>
-        public static explicit operator LocationType(BoardPoint boardPoint)
+        public static implicit operator LocationType(BoardPoint boardPoint)
         {
             return Parse(boardPoint);
         }

@@ -34,6 +34,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
 
             // add rotation to chosen layer pad
             var boardPad = padShape.Pad;
+            var component = (boardPad as Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad.BoardPad)?.Component;
             var boardPadRotation = boardPad.Rotation;
             var boardPadHoleRotation = boardPad.HoleRotation;
             var currentLayer = padShape.Layer;
@@ -53,9 +54,9 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
             };
 
             // Only pads owned by a component get a PinRef. Free pads are written without one.
-            if (boardPad.Component != null)
+            if (component != null)
             {
-                padType.PinRef = new PinRefType { componentRef = boardPad.Component.Designator, pin = boardPad.Name };
+                padType.PinRef = new PinRefType { componentRef = component.Designator, pin = boardPad.Name };
             }
 
             return padType;

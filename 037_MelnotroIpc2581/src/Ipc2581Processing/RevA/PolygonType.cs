@@ -35,7 +35,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         [XmlIgnore]
         public List<Object> ItemsGetOrCreate => itemsField ?? (itemsField = new List<object>());
 
-        public static explicit operator PolygonType(PolyShape polySegmentShape)
+        public static implicit operator PolygonType(PolyShape polySegmentShape)
         {
             return Parse(polySegmentShape.SimplestContourSegments);
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Melnotro.Ipc2581.Engine;
-using Melnotro.Ipc2581.Exceptions;
 
 namespace Melnotro.Ipc2581.PcbProcessing.Objects
 {

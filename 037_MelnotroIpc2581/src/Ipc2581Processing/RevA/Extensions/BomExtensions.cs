@@ -1,6 +1,5 @@
 using System.Data;
 using System.Linq;
-using Melnotro.Ipc2581.Ipc2581Processing.Extensions;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives;
 

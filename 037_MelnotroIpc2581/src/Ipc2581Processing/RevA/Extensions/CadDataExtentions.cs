@@ -157,7 +157,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
 			step.AddBoard(board, standard, boardShapeName, isWiseSupport);
 		}
 
-		public static IEnumerable<BoardLayer> ViewedLayers(Board board)
+		public static IEnumerable<BoardLayer> ViewedLayers(this Board board)
 		{
 			return board.Layers.OfType<BoardLayer>().Where(IsViewedLayer);
 		}
@@ -227,21 +227,21 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
 				return 0;
 			switch (layer.Tv6Type)
 			{
-				case PCB.TV6_Layer.eTopLayer:
+				case PCB.TV6_Layer.eV6_TopLayer:
 					return -100;
-				case PCB.TV6_Layer.eBottomLayer:
+				case PCB.TV6_Layer.eV6_BottomLayer:
 					return 100;
-				case PCB.TV6_Layer.eTopOverlay:
+				case PCB.TV6_Layer.eV6_TopOverlay:
 					return -100;
-				case PCB.TV6_Layer.eBottomOverlay:
+				case PCB.TV6_Layer.eV6_BottomOverlay:
 					return 100;
-				case PCB.TV6_Layer.eTopPaste:
+				case PCB.TV6_Layer.eV6_TopPaste:
 					return -100;
-				case PCB.TV6_Layer.eBottomPaste:
+				case PCB.TV6_Layer.eV6_BottomPaste:
 					return 100;
-				case PCB.TV6_Layer.eTopSolder:
+				case PCB.TV6_Layer.eV6_TopSolder:
 					return -100;
-				case PCB.TV6_Layer.eBottomSolder:
+				case PCB.TV6_Layer.eV6_BottomSolder:
 					return 100;
 			}
 			return 0;
@@ -258,7 +258,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
 			       || layer.LayerType == BoardLayerType.InternalPlane
 			       || layer.LayerType == BoardLayerType.SolderMask
 			       || layer.LayerType == BoardLayerType.PasteMask
-			       || (layer.LayerType == BoardLayerType.Undefined)
+			       || (layer.LayerType == BoardLayerType.Other)
 			       || layer.LayerType == BoardLayerType.Documentation
 			       || layer.LayerType == BoardLayerType.KeepOut
 			       || layer.LayerType == BoardLayerType.DrillGuide

@@ -22,9 +22,9 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
 			LayerType result = Parse(boardLayer);
 			var layerPair = boardLayer.LayerPair;
 			if (PCB.IPCB_LayerObjectHelper.V6_LayerID(PCB.IPCB_DrillLayerPairHelper.GetState_StartLayer(layerPair)) !=
-				PCB.TV6_Layer.eTopLayer
+				PCB.TV6_Layer.eV6_TopLayer
 			    || PCB.IPCB_LayerObjectHelper.V6_LayerID(PCB.IPCB_DrillLayerPairHelper.GetState_StopLayer(layerPair)) !=
-				PCB.TV6_Layer.eBottomLayer)
+				PCB.TV6_Layer.eV6_BottomLayer)
 			{
 				result.Span = new SpanType
 				              	{

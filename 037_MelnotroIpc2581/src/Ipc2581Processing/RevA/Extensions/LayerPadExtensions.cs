@@ -18,7 +18,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
         /// </summary>
         /// <param name="viaSolderMask">via solder mask placement parameters</param>
         /// <param name="dictionaryStandard">standard dictionary</param>
-        public static LayerPadType Parse(BoardVia.BoardViaSolderMask viaSolderMask, IDictionaryStandard dictionaryStandard)
+        public static LayerPadType Parse(this BoardVia.BoardViaSolderMask viaSolderMask, IDictionaryStandard dictionaryStandard)
         {
             // Only a circular solder mask shape is supported; other shapes end in the exception
             // thrown by ParseCircleShape.
@@ -33,7 +33,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
         /// </summary>
         /// <param name="viaPad">via pad placement parameters</param>
         /// <param name="dictionaryStandard">standard dictionary</param>
-        public static LayerPadType Parse(BoardVia.BoardViaPad viaPad, IDictionaryStandard dictionaryStandard)
+        public static LayerPadType Parse(this BoardVia.BoardViaPad viaPad, IDictionaryStandard dictionaryStandard)
         {
             var placementPad = viaPad.Placement;
             var shapePad = placementPad.Shape;
@@ -46,7 +46,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
         /// </summary>
         /// <param name="viaThermal">via thermal placement parameters</param>
         /// <param name="dictionaryStandard">standard dictionary</param>
-        public static LayerPadType Parse(BoardVia.BoardViaThermal viaThermal, IDictionaryStandard dictionaryStandard)
+        public static LayerPadType Parse(this BoardVia.BoardViaThermal viaThermal, IDictionaryStandard dictionaryStandard)
         {
             var placementThermal = viaThermal.Placement;
             var shapeThermal = placementThermal.Shape;
@@ -79,7 +79,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
          /// internal units rounded to the nearest integer. Example: offset (100, 0) at 90 degrees
          /// gives (0, 100).
          /// </summary>
-         public static BoardPoint AdjustPadOffset(double rotation, BoardPoint padOffset)
+         public static BoardPoint AdjustPadOffset(this double rotation, BoardPoint padOffset)
         {
             // A zero rotation returns the same point object unchanged.
             if (rotation == 0)
@@ -102,7 +102,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
         /// </summary>
         /// <param name="padShape">pad copper shape for pad layer</param>
         /// <param name="dictionaryStandard">standard dictionary</param>
-        public static LayerPadType Parse(PcbProcessing.Objects.BoardPad.BoardPadShapeOnLayer padShape, IDictionaryStandard dictionaryStandard)
+        public static LayerPadType Parse(this PcbProcessing.Objects.BoardPad.BoardPadShapeOnLayer padShape, IDictionaryStandard dictionaryStandard)
         {
             string standartId = dictionaryStandard.AddCachedShape(padShape.Geometry as IStandard);
             var pad = (PcbProcessing.Objects.BoardPad.BoardPad) padShape.Pad;

@@ -56,8 +56,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
             return padStackstack;
         }
 
-        static readonly Predicate<BoardPadShapeOnLayer> removeTopTestpointPredicate = x => x.Layer.Tv6Type == PCB.TV6_Layer.eTopLayer;
-        static readonly Predicate<BoardPadShapeOnLayer> removeBotTestpointPredicate = x => x.Layer.Tv6Type == PCB.TV6_Layer.eBottomLayer;
+        static readonly Predicate<BoardPadShapeOnLayer> removeTopTestpointPredicate = x => x.Layer.Tv6Type == PCB.TV6_Layer.eV6_TopLayer;
+        static readonly Predicate<BoardPadShapeOnLayer> removeBotTestpointPredicate = x => x.Layer.Tv6Type == PCB.TV6_Layer.eV6_BottomLayer;
 
         public static PadStackType Parse(BoardPad pad, IDictionaryStandard dictionaryStandard)
         {
@@ -67,7 +67,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
             };
             // A hole is written only for through-hole pads with a round hole whose
             // integer-truncated width is nonzero; other pads get no LayerHole.
-            if (!pad.IsSurfaceMount && pad.HoleType == TPadHoleType.ePadRound && (int)pad.HoleSize.X != 0)
+            if (!pad.IsSurfaceMount && pad.HoleType == BoardPadHoleType.Round && (int)pad.HoleSize.X != 0)
             {
                 var l = pad.Location;
                 padStack.LayerHole = new LayerHoleType

@@ -7,7 +7,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
     using Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent;
     using Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers;
     using Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad;
-    using Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad.Definitions;
     using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives;
     using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives;
     using Melnotro.Ipc2581.PcbProcessing.Objects.Shapes;
@@ -364,7 +363,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
 
                 // Only through-hole pads with a non-round hole get slot outlines; round holes go
                 // out as pad stack holes only.
-                if (!pad.IsSurfaceMount && (pad.HoleType != PcbPadHoleType.RoundHole))
+                if (!pad.IsSurfaceMount && (pad.HoleType != BoardPadHoleType.Round))
                 {
                     // Copies the loop variable so the lambda captures a stable pad.
                     var tempPad = pad;
@@ -372,15 +371,15 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
                     {
                         // Paste layers never get the slot, and solder layers get it only when the
                         // pad is tented on that side.
-                        if (x.Tv6Type == PCB.TV6_Layer._eTopPaste || x.Tv6Type == PCB.TV6_Layer._eBottomPaste)
+                        if (x.Tv6Type == PCB.TV6_Layer.eV6_TopPaste || x.Tv6Type == PCB.TV6_Layer.eV6_BottomPaste)
                         {
                             return false;
                         }
-                        if (!tempPad.TentingTop && x.Tv6Type == PCB.TV6_Layer._eTopSolder)
+                        if (!tempPad.TentingTop && x.Tv6Type == PCB.TV6_Layer.eV6_TopSolder)
                         {
                             return false;
                         }
-                        if (!tempPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer._eBottomSolder)
+                        if (!tempPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer.eV6_BottomSolder)
                         {
                             return false;
                         }
@@ -396,14 +395,14 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
                 {
                     // First throws if the board has no top layer; the pad shape on it may be null
                     // and is passed on as is.
-                    step.AddTestpointPad(pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer._eTopLayer), 
-                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer._eTopLayer), pad.Net.Name, dictionaryStandard);
+                    step.AddTestpointPad(pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer.eV6_TopLayer), 
+                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer.eV6_TopLayer), pad.Net.Name, dictionaryStandard);
                 }
 
                 if (pad.TestpointBottom)
                 {
-                    step.AddTestpointPad(pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer._eBottomLayer),
-                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer._eBottomLayer), pad.Net.Name, dictionaryStandard);
+                    step.AddTestpointPad(pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer.eV6_BottomLayer),
+                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer.eV6_BottomLayer), pad.Net.Name, dictionaryStandard);
                 }
             }
         }
@@ -492,12 +491,12 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
         {
             // Only drill guide layers of type BoardDrillGuideLayer are used; round holes become
             // drill holes, others become slots.
-            foreach (var layer in (from x in board.Layers where x.Tv6Type == PCB.TV6_Layer._eDrillGuide select x)
+            foreach (var layer in (from x in board.Layers where x.Tv6Type == PCB.TV6_Layer.eV6_DrillGuide select x)
                 .OfType<BoardDrillGuideLayer>())
             {
                 foreach(var pad in layer.Pads)
                 {
-                    if(pad.HoleType == PcbPadHoleType.RoundHole)
+                    if(pad.HoleType == BoardPadHoleType.Round)
                     {
                         step.AddPadDrillHoleToLayer(layer, pad);
                     }

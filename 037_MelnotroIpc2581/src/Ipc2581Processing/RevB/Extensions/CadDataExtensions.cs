@@ -26,7 +26,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             data.AddStep(args, board);
         }
 
-        public static IEnumerable<IBoardLayer> ViewedLayers(Board board)
+        public static IEnumerable<IBoardLayer> ViewedLayers(this Board board)
         {
             // Only the layer types listed in IsViewedLayer are exported as layers.
             return board.Layers.Where(IsViewedLayer);
@@ -139,7 +139,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                    layer.LayerType == BoardLayerType.InternalPlane ||
                    layer.LayerType == BoardLayerType.SolderMask ||
                    layer.LayerType == BoardLayerType.PasteMask ||
-                   layer.LayerType == BoardLayerType.Unknown ||
+                   layer.LayerType == BoardLayerType.Other ||
                    layer.LayerType == BoardLayerType.Documentation ||
                    layer.LayerType == BoardLayerType.KeepOut ||
                    layer.LayerType == BoardLayerType.DrillGuide ||

@@ -6,7 +6,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
 {
     public static class CircleExtensions
     {
-        public static CircleType Parse(Circle circleShape)
+        public static CircleType Parse(this Circle circleShape)
         {
             // Abs keeps the diameter positive even for a negative radius. For example, a radius of
             // -0.5 gives a diameter of 1.

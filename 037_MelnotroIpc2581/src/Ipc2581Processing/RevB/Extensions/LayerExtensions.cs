@@ -115,8 +115,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
 			PCB.TV6_Layer startLayer = PCB.IPCB_LayerObjectHelper.V6_LayerID(PCB.IPCB_DrillLayerPairHelper.GetState_StartLayer(drillLayerPair));
 			PCB.TV6_Layer stopLayer = PCB.IPCB_LayerObjectHelper.V6_LayerID(PCB.IPCB_DrillLayerPairHelper.GetState_StopLayer(drillLayerPair));
             // Compared through V6 layer ids so the check does not depend on layer names.
-            if (startLayer != PCB.TV6_Layer.eTopLayer ||
-                stopLayer != PCB.TV6_Layer.eBottomLayer)
+            if (startLayer != PCB.TV6_Layer.eV6_TopLayer ||
+                stopLayer != PCB.TV6_Layer.eV6_BottomLayer)
             {
                 span = new SpanType
                 {

@@ -339,7 +339,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             if (arc != null) { layerCopperRoute = ArcExtensions.Parse(arc); }
 
             var circle = boardRoute as Circle;
-            if (circle != null) { layerCopperRoute = ArcExtensions.Parse(circle); }
+            if (circle != null) { layerCopperRoute = ArcExtensions.Parse((Arc)circle); }
 
             return layerCopperRoute;
         }

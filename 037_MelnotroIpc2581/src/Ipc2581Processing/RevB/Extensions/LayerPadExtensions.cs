@@ -2,7 +2,7 @@ using Melnotro.Ipc2581.PcbProcessing.Objects;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives;
-using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives.BoardVia;
+using static Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives.BoardVia;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Shapes;
 
 using System;

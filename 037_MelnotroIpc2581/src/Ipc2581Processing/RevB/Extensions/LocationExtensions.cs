@@ -17,7 +17,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         ///
         /// <param name="boardPoint"> The BoardPoint object that contains the X and Y coordinates of a location. </param>
         ///
-        public static LocationType Parse(BoardPoint boardPoint)
+        public static LocationType Parse(this BoardPoint boardPoint)
         {
             // The explicit double conversion defined by the measure type decides which units the
             // coordinates are written in.

@@ -11,7 +11,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         /// Width and height are taken as absolute values, so a slot whose size carries a negative
         /// extent still yields a positive oval.
         /// </summary>
-        public static OvalType Parse(Slot slotShape)
+        public static OvalType Parse(this Slot slotShape)
         {
             BoardSize size = slotShape.Size;
             return new OvalType

@@ -1,7 +1,6 @@
 namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
 {
     using Data;
-    using Modules.CadData;
     using PcbProcessing.Objects;
     using PcbProcessing.Objects.BoardPad;
     using PcbProcessing.Objects.BoardLayers;

@@ -4,7 +4,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
     using System.Collections.Generic;
     using System.Linq;
     using Data;
-    using Modules.CadData;
     using PcbProcessing.Objects;
     using PcbProcessing.Objects.BoardPad;
     using PcbProcessing.Objects.Primitives.BoardPrimitives;
@@ -83,7 +82,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             };
 
             // A hole is written only for through-hole pads with a circular hole.
-            if (!pad.IsSurfaceMount && pad.HoleType == BoardPad.HoleTypeEnum.Circle)
+            if (!pad.IsSurfaceMount && pad.HoleType == BoardPadHoleType.Round)
             {
                 BoardPoint location = pad.Location;
                 // The cast truncates, so hole sizes whose X is below 1 in internal units count as
@@ -96,7 +95,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                         Y = location.Y,
                         Name = pad.Name + " Hole",
                         Diameter = Math.Abs(pad.HoleSize.X),
-                        PlatingStatus = pad.IsPlated ? PlatingStatusType.Plated : PlatingStatusType.NonPlated,
+                        PlatingStatus = pad.IsPlated ? PlatingStatusType.Plated : PlatingStatusType.Nonplated,
                         PlusTol = pad.PositiveTolerance,
                         MinusTol = pad.NegativeTolerance,
                         Span = new SpanType
@@ -113,12 +112,12 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             // top or bottom layer that carries a testpoint.
             if(pad.TestpointTop)
             {
-                shapesOnLayers.RemoveAll(x => x.Layer.Tv6Type == TV6_Layer.eTopLayer);
+                shapesOnLayers.RemoveAll(x => x.Layer.Tv6Type == TV6_Layer.eV6_TopLayer);
             }
 
             if(pad.TestpointBottom)
             {
-                shapesOnLayers.RemoveAll(x => x.Layer.Tv6Type == TV6_Layer.eBottomLayer);
+                shapesOnLayers.RemoveAll(x => x.Layer.Tv6Type == TV6_Layer.eV6_BottomLayer);
             }
 
             // Shapes without geometry are skipped, so they produce no layer pad.

@@ -22,7 +22,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             return polyStepGroups;
         }
 
-        public static PolygonType Parse(PolyShape polySegmentShape)
+        public static PolygonType Parse(this PolyShape polySegmentShape)
         {
             return Parse(polySegmentShape.SimplestContourSegments);
         }

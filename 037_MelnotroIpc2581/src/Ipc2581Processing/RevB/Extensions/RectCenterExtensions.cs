@@ -10,7 +10,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         /// <summary>
         /// Absolute values keep the rectangle size positive when Size has a negative extent.
         /// </summary>
-        public static RectCenterType Parse(Rectangle rectangleShape)
+        public static RectCenterType Parse(this Rectangle rectangleShape)
         {
             BoardSize size = rectangleShape.Size;
             return new RectCenterType

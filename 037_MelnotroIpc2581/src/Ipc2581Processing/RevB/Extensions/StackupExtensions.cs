@@ -4,7 +4,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
     using System.Linq;
     using Data;
     using PcbProcessing.Objects.Primitives;
-    using Modules.CadData;
 
     public static class StackupExtensions
     {

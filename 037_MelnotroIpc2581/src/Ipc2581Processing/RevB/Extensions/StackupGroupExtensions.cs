@@ -4,7 +4,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
     using System.Collections.Generic;
     using PcbProcessing.Objects.Primitives;
     using Data;
-    using Modules.CadData;
     using PcbProcessing.Objects.BoardLayers;
     using System.Linq;
 

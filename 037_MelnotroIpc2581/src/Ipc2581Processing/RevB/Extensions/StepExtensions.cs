@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.Ipc2581.IpcModelExport;
 using Melnotro.Ipc2581.Ipc2581Processing.RevB.Data;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers;
@@ -221,7 +220,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
 
         private static void AddBoardOutline(this StepType step, Board board)
         {
-            ContourType contour = board.BoardOutlineRegion.Parse();
+            ContourType contour = ContourExtensions.Parse(board.BoardOutlineRegion);
             step.Profile = contour;
         }
 
@@ -281,7 +280,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                     {
                         Number = padstack.Name,
                         Name = padstack.Name,
-                        Type = padstack.IsSurfaceMount ? CadPinType.Surface : CadPinType.Through,
+                        Type = padstack.IsSurfaceMount ? CadPinType.Surface : CadPinType.Thru,
                         ElectricalType = PinElectricalType.Electrical,
                         Location = location.Parse(),
                         StandardShape = new StandardPrimitiveRefType
@@ -358,9 +357,9 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                     BoardPad localCopyPad = pad;
                     var exportLayers = board.Layers.Where(x =>
                     {
-                        if (x.Tv6Type == PCB.TV6_Layer.eTopPaste || x.Tv6Type == PCB.TV6_Layer.eBottomPaste) return false;
-                        if (!localCopyPad.TentingTop && x.Tv6Type == PCB.TV6_Layer.eTopSolder) return false;
-                        if (!localCopyPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer.eBottomSolder) return false;
+                        if (x.Tv6Type == PCB.TV6_Layer.eV6_TopPaste || x.Tv6Type == PCB.TV6_Layer.eV6_BottomPaste) return false;
+                        if (!localCopyPad.TentingTop && x.Tv6Type == PCB.TV6_Layer.eV6_TopSolder) return false;
+                        if (!localCopyPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer.eV6_BottomSolder) return false;
                         return true;
                     });
                     foreach (var layer in exportLayers)
@@ -374,15 +373,15 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                 {
                     // If the pad has no shape on the top layer, null is passed on as the shape.
                     // First() throws when the board has no top layer.
-                    step.AddTestpointPad(args, pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer.eTopLayer),
-                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer.eTopLayer),
+                    step.AddTestpointPad(args, pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer.eV6_TopLayer),
+                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer.eV6_TopLayer),
                         pad.Net.Name);
                 }
 
                 if (pad.TestpointBottom)
                 {
-                    step.AddTestpointPad(args, pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer.eBottomLayer),
-                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer.eBottomLayer),
+                    step.AddTestpointPad(args, pad.ShapesOnLayers.FirstOrDefault(x => x.Layer.Tv6Type == PCB.TV6_Layer.eV6_BottomLayer),
+                        board.Layers.First(x => x.Tv6Type == PCB.TV6_Layer.eV6_BottomLayer),
                         pad.Net.Name);
                 }
             }
@@ -398,7 +397,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             var slotCavity = new SlotCavityType()
             {
                 Name = name,
-                PlatingStatus = pad.IsPlated ? PlatingStatusType.Plated : PlatingStatusType.NonPlated,
+                PlatingStatus = pad.IsPlated ? PlatingStatusType.Plated : PlatingStatusType.Nonplated,
                 Simple = new object[]
                 {
                     new OutlineType()
@@ -425,7 +424,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                 X = pad.Location.X,
                 Y = pad.Location.Y,
                 Name = name,
-                PlatingStatus = pad.IsPlated ? PlatingStatusType.Plated : PlatingStatusType.NonPlated,
+                PlatingStatus = pad.IsPlated ? PlatingStatusType.Plated : PlatingStatusType.Nonplated,
                 Diameter = System.Math.Abs(pad.HoleSize.X),
             };
             set.SafeGetItems().Add(hole);
@@ -468,7 +467,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
 
         private static void AddDrillGuideHoles(this StepType step, Board board)
         {
-            var drillGuideLayers = board.Layers.Where(x => x.Tv6Type == PCB.TV6_Layer.eDrillGuide)
+            var drillGuideLayers = board.Layers.Where(x => x.Tv6Type == PCB.TV6_Layer.eV6_DrillGuide)
                 .OfType<BoardDrillGuideLayer>();
             foreach (var layer in drillGuideLayers)
             {

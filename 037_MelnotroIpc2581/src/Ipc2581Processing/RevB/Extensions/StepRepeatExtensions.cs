@@ -1,4 +1,3 @@
-using Melnotro.Ipc2581.IpcModelExport;
 using Melnotro.Ipc2581.Ipc2581Processing.RevB.Data;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives;
 

@@ -11,7 +11,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
     public static class ThermalExtensions
     {
 
-        public static ThermalType Parse(Thermal thermalShape)
+        public static ThermalType Parse(this Thermal thermalShape)
         {
             // Inner and outer diameters are written as absolute values, so a negative source value
             // becomes positive. The spoke gap keeps its sign. Only a round thermal maps to CURVED;
@@ -21,7 +21,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                            Gap = (double)thermalShape.SpokeGap,
                            InnerDiameter = Math.Abs((double)thermalShape.InnerDiameter),
                            OuterDiameter = Math.Abs((double)thermalShape.OuterDiameter),
-                           Shape = thermalShape.Shape == ThermalShape.Round ? ThermalShapeType.CURVED : ThermalShapeType.SQUARE,
+                           Shape = thermalShape.Shape == ThermalShape.Round ? ThermalShapeType.Round : ThermalShapeType.Square,
                            SpokeCount = thermalShape.SpokeCount,
                            SpokeStartAngle = (decimal)(double)thermalShape.SpokeStartAngle
                        };

@@ -47,8 +47,8 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent
             // The footprint geometry is taken from a copy reset to the top layer, zero rotation
             // and the origin. This gives the footprint's own coordinates, and the placed component
             // is left unchanged.
-            IPCB_Component pcbComponentInBoardCoords = pcbComponent.ReplicateWithChildren();
-            pcbComponentInBoardCoords.SetState_Layer(TV6_Layer.eTopLayer);
+            IPCB_Component pcbComponentInBoardCoords = (IPCB_Component)pcbComponent.ReplicateWithChildren();
+            pcbComponentInBoardCoords.SetState_Layer(TV6_Layer.eV6_TopLayer);
             pcbComponentInBoardCoords.SetState_Rotation(0);
             pcbComponentInBoardCoords.SetState_XLocation(0);
             pcbComponentInBoardCoords.SetState_YLocation(0);
@@ -134,7 +134,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent
             }
             else
             {
-                IList<PolyShape> outlines = bodies.Select(x => PolyShape.ParseFirstContour(x.GetGeometricPolygon())).ToList();
+                IList<PolyShape> outlines = bodies.Select(x => PolyShape.ParseFirstContour(x.GetGeometricPolygon())).ToList<PolyShape>();
 
                 result.Outline = Shape.CalculateBoundingBox(outlines);
             }
@@ -172,11 +172,11 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent
                         // Tracks that are not on either overlay layer are left out entirely.
                         var layer = pcbObject.GetState_Layer();
 
-                        if (layer == TV6_Layer.eTopOverlay)
+                        if (layer == TV6_Layer.eV6_TopOverlay)
                         {
                             topSilkscreenPrimitives.Add(pcbObject);
                         }
-                        else if (layer == TV6_Layer.eBottomOverlay)
+                        else if (layer == TV6_Layer.eV6_BottomOverlay)
                         {
                             bottomSilkscreenPrimitives.Add(pcbObject);
                         }

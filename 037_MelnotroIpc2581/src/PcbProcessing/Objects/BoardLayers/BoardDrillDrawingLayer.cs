@@ -7,7 +7,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers
         /// includes the pair's description.
         /// </summary>
         public BoardDrillDrawingLayer(int layerPairIndex, PCB.IPCB_DrillLayerPair layerPair)
-            : base(string.Format("Drill Drawing ({0})", layerPair.GetState_Description()), PCB.TV6_Layer.eDrillDrawing, null)
+            : base(string.Format("Drill Drawing ({0})", layerPair.GetState_Description()), PCB.TV6_Layer.eV6_DrillDrawing, null)
         {
             LayerPair = layerPair;
             LayerPairIndex = layerPairIndex;

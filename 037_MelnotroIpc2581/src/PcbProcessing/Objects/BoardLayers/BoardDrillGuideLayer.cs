@@ -1,3 +1,4 @@
+using PCB;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad;
@@ -14,7 +15,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers
         /// lists start empty for the caller to fill.
         /// </summary>
         public BoardDrillGuideLayer(int layerPairIndex, PCB.IPCB_DrillLayerPair layerPair, Board board)
-            : base(string.Format("Drill Guide ({0})", layerPair.GetState_Description()), PCB.TV6_Layer.eDrillGuide, null)
+            : base(string.Format("Drill Guide ({0})", layerPair.GetState_Description()), PCB.TV6_Layer.eV6_DrillGuide, null)
         {
             base.LayerType = BoardLayerType.DrillGuide;
             base.LayerSide = BoardLayerSide.Internal;

@@ -1,3 +1,4 @@
+using PCB;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -11,12 +11,12 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers
         {
             switch (layerTv6Layer)
             {
-                case PCB.TV6_Layer.eTopOverlay:
+                case PCB.TV6_Layer.eV6_TopOverlay:
                     LayerType = BoardLayerType.Legend;
                     LayerSide = BoardLayerSide.Top;
                     break;
 
-                case PCB.TV6_Layer.eBottomOverlay:
+                case PCB.TV6_Layer.eV6_BottomOverlay:
                     LayerType = BoardLayerType.Legend;
                     LayerSide = BoardLayerSide.Bottom;
                     break;

@@ -4,6 +4,7 @@ using Melnotro.Ipc2581.PcbProcessing.Objects.Placement.PrimitivePlacement;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Shapes;
 using Melnotro.Ipc2581.Utilities;
+using Melnotro.Ipc2581.PcbProcessing.Processing.Algorithms;
 
 namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers
 {

@@ -86,7 +86,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
             // With no plane connection, or with the no-connect style, the plane gets an antipad
             // the size of the pad on that layer. It is a rectangle for square holes, a slot for
             // slot holes and otherwise a circle whose radius is the larger half-side.
-            if (!isConnectedToPlane || style == TPlaneConnectionStyle.eNoPowerPlaneConnect)
+            if (!isConnectedToPlane || style == TPlaneConnectionStyle.ePlaneNoConnect)
             {
                 BoardPoint size = padSizeOnLayer.ToPoint();
                 BoardPoint halfSize = size / new InternalMeasure(2);
@@ -103,12 +103,12 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
                     halfSize.Y.MelnotroInternalValue)), new InternalMeasure(0));
             }
             // A direct connection is written as a zero-radius circle at the pad origin.
-            if (style == TPlaneConnectionStyle.ePowerPlaneDirect)
+            if (style == TPlaneConnectionStyle.ePlaneDirectConnect)
             {
                 //direct connect case
                 return new Circle(loc, loc, new InternalMeasure(0), new InternalMeasure(0));
             }
-            if (style == TPlaneConnectionStyle.ePowerPlaneRelief)
+            if (style == TPlaneConnectionStyle.ePlaneReliefConnect)
             {
                 // For a relief connection the inner diameter is the larger hole side plus the
                 // relief expansion on each side. For example, a 40 by 30 hole with expansion 10
@@ -227,7 +227,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
                 IPCB_Pad hole = (IPCB_Pad)PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(PCB.GlobalVars.PCBServer,
                     TObjectId.ePadObject, TDimensionKind.eOriginalDimension, TObjectCreationMode.eCreate_Default);
 
-                hole.SetState_Layer(TV6_Layer.eTopLayer);
+                hole.SetState_Layer(TV6_Layer.eV6_TopLayer);
                 hole.SetState_XLocation(pad.Location.X.MelnotroInternalValue);
                 hole.SetState_YLocation(pad.Location.Y.MelnotroInternalValue);
                 hole.SetState_Rotation(pad.HoleRotation);
@@ -251,7 +251,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
                 hole.SetState_HoleWidth(0);
                 IPCB_ContourMaker contourMaker = PCB.IPCB_ServerInterfaceHelper.PCBContourMaker(PCB.GlobalVars.PCBServer);
                 pad.HoleGeometry =
-                    PolyShape.ParseFirstContour(PCB.IPCB_ContourMakerHelper.MakeContour_2(contourMaker, hole, 0, TV6_Layer.eTopLayer));
+                    PolyShape.ParseFirstContour(PCB.IPCB_ContourMakerHelper.MakeContour_2(contourMaker, hole, 0, TV6_Layer.eV6_TopLayer));
             }
 
             pad.TentingTop = pcbPad.GetState_IsTenting_Top();
@@ -265,7 +265,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
             IEnumerable<IBoardLayer> layers =
                 board.Layers.Where(x =>
                     x.LayerType == BoardLayerType.Signal ||
-                    (x.LayerType == BoardLayerType.Documentation && x.Tv6Type != TV6_Layer.eDrillDrawing) ||
+                    (x.LayerType == BoardLayerType.Documentation && x.Tv6Type != TV6_Layer.eV6_DrillDrawing) ||
                     x.LayerType == BoardLayerType.Legend ||
                     x.LayerType == BoardLayerType.InternalPlane ||
                     x.LayerType == BoardLayerType.SolderMask ||
@@ -276,7 +276,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
                 // Pads on the multi-layer get no paste-mask shape, so a through-hole pad never
                 // produces a paste opening; single-layer pads still get paste when their size
                 // there is non-zero.
-                if (layer.LayerType == BoardLayerType.PasteMask && pcbPad.GetState_Layer() == TV6_Layer.eMultiLayer)
+                if (layer.LayerType == BoardLayerType.PasteMask && pcbPad.GetState_Layer() == TV6_Layer.eV6_MultiLayer)
                     continue;
 
                 BoardPadShapeOnLayer padShapeOnLayer = GetPadShapeOnLayer(pad, layer);
@@ -290,8 +290,8 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
             // placement's list.
             pad.Placement =
                 new MultilayerPlacement<ISinglelayerPlacement<IBoardLayer, IShape>>(
-                    board.Layers.First(x => x.Tv6Type == TV6_Layer.eTopLayer),
-                    board.Layers.First(x => x.Tv6Type == TV6_Layer.eBottomLayer));
+                    board.Layers.First(x => x.Tv6Type == TV6_Layer.eV6_TopLayer),
+                    board.Layers.First(x => x.Tv6Type == TV6_Layer.eV6_BottomLayer));
             pad.ShapesOnLayers = list.ToArray();
             return true;
         }
@@ -334,8 +334,8 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
                     // On solder and paste layers the size comes from the expansion rules and can
                     // be negative or zero on one side. Such a layer is skipped, while other layers
                     // still accept a single zero side.
-                    if (layer2 == TV6_Layer.eTopSolder || layer2 == TV6_Layer.eBottomSolder ||
-                        layer2 == TV6_Layer.eTopPaste || layer2 == TV6_Layer.eBottomPaste)
+                    if (layer2 == TV6_Layer.eV6_TopSolder || layer2 == TV6_Layer.eV6_BottomSolder ||
+                        layer2 == TV6_Layer.eV6_TopPaste || layer2 == TV6_Layer.eV6_BottomPaste)
                     {
                         //size can be determined in other way for mask
                         if (halfSize.X.MelnotroInternalValue <= 0 || halfSize.Y.MelnotroInternalValue <= 0)
@@ -447,8 +447,8 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad
                         {
                             var drillGuideLayer = (BoardDrillGuideLayer)layer;
                             IPCB_DrillLayerPair pair = drillGuideLayer.LayerPair;
-                            if (pair.GetState_StartLayer().V6_LayerID() == TV6_Layer.eTopLayer &&
-                                pair.GetState_StopLayer().V6_LayerID() == TV6_Layer.eBottomLayer)
+                            if (pair.GetState_StartLayer().V6_LayerID() == TV6_Layer.eV6_TopLayer &&
+                                pair.GetState_StopLayer().V6_LayerID() == TV6_Layer.eV6_BottomLayer)
                             {
                                 drillGuideLayer.Pads.Add(pad);
                             }

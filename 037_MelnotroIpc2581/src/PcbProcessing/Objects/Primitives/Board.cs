@@ -11,9 +11,12 @@ using System.IO;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers;
 using Melnotro.Ipc2581.Utilities;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad;
+using Melnotro.Ipc2581.PcbProcessing.Processing.Services;
 
 namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
 {
+    using BoardComponent = Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent.BoardComponent;
+    using BoardPad = Melnotro.Ipc2581.PcbProcessing.Objects.BoardPad.BoardPad;
     /// <summary>
     /// represents one board design (one PcbDoc file)
     /// </summary>
@@ -116,9 +119,9 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                     // Multi, drill drawing and drill guide layers are left out here.
                     // CreateDrillLayers adds one drawing layer and one guide layer for each drill
                     // pair instead.
-                    if (senseLayer == TV6_Layer.eMultiLayer) continue;
-                    if (senseLayer == TV6_Layer.eDrillDrawing) continue;
-                    if (senseLayer == TV6_Layer.eDrillGuide) continue;
+                    if (senseLayer == TV6_Layer.eV6_MultiLayer) continue;
+                    if (senseLayer == TV6_Layer.eV6_DrillDrawing) continue;
+                    if (senseLayer == TV6_Layer.eV6_DrillGuide) continue;
 
                     //prevent double assignment
                     if (Layers.Any(x => x.V7Layer.ID == rawLayerId))
@@ -205,7 +208,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
 
                 var textKind = text.GetState_TextKind();
 
-                if (textKind == TTextKind.eText_Stroke)
+                if (textKind == TTextKind.eText_StrokeFont)
                 {
                     primitives.AddRange(BoardRoute.Parse(text, this, true, layerOverride));
                 }
@@ -296,7 +299,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                     // Drill drawing objects are skipped here because they are collected once per
                     // drill pair, with an override layer, in CollectDrillDrawingPrimitives. Taking
                     // them here too would duplicate them.
-                    if (layer == null || layer.Tv6Type != TV6_Layer.eDrillDrawing)
+                    if (layer == null || layer.Tv6Type != TV6_Layer.eV6_DrillDrawing)
                     {
                         ProcessBoardPrimitive(boardObject, null, ref convertSpecialStrings);
                     }
@@ -317,7 +320,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
 
         private void CollectDrillDrawingPrimitives(ref bool convertSpecialStrings)
         {
-            IEnumerable<BoardDrillDrawingLayer> drillDrawingLayers = Layers.Where(e => e.Tv6Type == TV6_Layer.eDrillDrawing).Cast<BoardDrillDrawingLayer>();
+            IEnumerable<BoardDrillDrawingLayer> drillDrawingLayers = Layers.Where(e => e.Tv6Type == TV6_Layer.eV6_DrillDrawing).Cast<BoardDrillDrawingLayer>();
 
             foreach (BoardDrillDrawingLayer boardLayer in drillDrawingLayers)
             {
@@ -328,7 +331,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                 RawBoard.HideHoleSymbols();
                 // The symbol size is a third of 50 mils in internal coordinates, roughly 16.7
                 // mils. The pair index picks which drill pair's holes get symbols.
-                RawBoard.ShowHoleSymbols(-1, Utils.MilsToCoord(50.0) / 3, boardLayer.LayerPairIndex);
+                RawBoard.ShowHoleSymbols(-1, EDP.Utils.MilsToCoord(50.0) / 3, boardLayer.LayerPairIndex);
 
                 try
                 {
@@ -341,7 +344,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
 
                         while (boardObject != null)
                         {
-                            if (boardObject.GetState_Layer() == TV6_Layer.eDrillDrawing)
+                            if (boardObject.GetState_Layer() == TV6_Layer.eV6_DrillDrawing)
                             {
                                 // The layer override makes these primitives belong to this pair's
                                 // drill drawing layer rather than to the single editor drill

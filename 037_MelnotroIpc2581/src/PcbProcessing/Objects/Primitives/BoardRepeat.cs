@@ -1,3 +1,4 @@
+using PCB;
 using System;
 
 namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
@@ -141,7 +142,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
             // Otherwise the child's outline corner, taken relative to its own origin, is
             // subtracted as well. For example, a location of 1000, parent origin 100, corner 300
             // and local origin 50 gives 650.
-            if (RawData.GetState_OriginMode() == PCB.TEmbeddedBoardOriginMode.eEmbeddedBoardOriginMode_BoardOrigin)
+            if (RawData.GetState_OriginMode() == PCB.TEmbeddedBoardOriginMode.eOriginMode_BoardOrigin)
             {
                 result = local - parentOrigin;
             }

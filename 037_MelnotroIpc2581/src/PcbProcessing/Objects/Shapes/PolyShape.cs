@@ -1,3 +1,4 @@
+using PCB;
 using System.Linq;
 using System.Collections.Generic;
 using Melnotro.Ipc2581.Utilities;

@@ -1,3 +1,4 @@
+using PCB;
 using Melnotro.Ipc2581.Utilities;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using PCB;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Ipc2581.PcbProcessing.Objects.BoardLayers;
@@ -18,7 +19,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
 
         private readonly BoardPoint location;
 
-        private readonly PCB.TBGAFanoutViaMode viaMode;
+        private readonly PCB.TPadMode viaMode;
 
         /// <summary>
         /// Gets the hole diameter.
@@ -43,7 +44,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
         /// <summary>
         /// Returns the via display mode.
         /// </summary>
-        public PCB.TBGAFanoutViaMode ViaMode
+        public PCB.TPadMode ViaMode
         {
             get { return this.viaMode; }
         }
@@ -101,7 +102,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
         }
 
         public BoardVia(Net parentNet, IBoardLayer startLayer, IBoardLayer stopLayer,
-            InternalMeasure holeSize, BoardPoint location, PCB.TBGAFanoutViaMode viaMode) :
+            InternalMeasure holeSize, BoardPoint location, PCB.TPadMode viaMode) :
             base(parentNet)
         {
             this.holeDiameter = holeSize;
@@ -232,7 +233,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
 
                 // The drill-guide check runs for every layer, independently of the shape creation
                 // above.
-                if (layer.Tv6Type == PCB.TV6_Layer.eTV6_DrillGuide)
+                if (layer.Tv6Type == PCB.TV6_Layer.eV6_DrillGuide)
                 {
                     var drillGuide = (BoardDrillGuideLayer)layer;
                     var layerPair = drillGuide.LayerPair;
@@ -315,7 +316,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
             // plane size as its radius.
             if (!isConnectedToPlane ||
                            (planeConnectionStyle ==
-                             PCB.TPlaneConnectionStyle.eNoConnect))
+                             PCB.TPlaneConnectionStyle.ePlaneNoConnect))
             {
                 // Not connected to plane
                 var size = diameter / 2.0;
@@ -323,11 +324,11 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
                   new InternalMeasure(0));
             }
             else if (planeConnectionStyle ==
-                                   PCB.TPlaneConnectionStyle.eReliefConnectToPlane)
+                                   PCB.TPlaneConnectionStyle.ePlaneReliefConnect)
             {
                 // With relief connect
                 var thermalShape = new Thermal(
-                    ThermalShape.ANNULAR_THERMAL, diameter, holeSize,
+                    ThermalShape.Round, diameter, holeSize,
                     cache.ReliefEntries, new InternalMeasure(
                     cache.ReliefConductorWidth), -45);
 

@@ -58,11 +58,11 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
 
             switch (layer.Tv6Type)
             {
-                case TV6_Layer.eV6_Top:
+                case TV6_Layer.eV6_TopLayer:
                     solderMaskForLayer = (BoardLayer)board.Layers.FirstOrDefault(x => x.Tv6Type == TV6_Layer.eV6_TopSolder);
                     pasteMaskForLayer = (BoardLayer)board.Layers.FirstOrDefault(x => x.Tv6Type == TV6_Layer.eV6_TopPaste);
                     break;
-                case TV6_Layer.eV6_Bottom:
+                case TV6_Layer.eV6_BottomLayer:
                     solderMaskForLayer = (BoardLayer)board.Layers.FirstOrDefault(x => x.Tv6Type == TV6_Layer.eV6_BottomSolder);
                     pasteMaskForLayer = (BoardLayer)board.Layers.FirstOrDefault(x => x.Tv6Type == TV6_Layer.eV6_BottomPaste);
                     break;

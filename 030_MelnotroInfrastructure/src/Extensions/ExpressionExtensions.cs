@@ -41,7 +41,7 @@ namespace Melnotro.Infrastructure.Extensions
         /// The lambda body must be a method call itself, e.g. () =&gt; Foo.Bar(); anything else
         /// throws.
         /// </summary>
-        public static MethodInfo GetMethodInfoFromLambda(Expression<Action> expression)
+        public static MethodInfo GetMethodInfoFromLambda(this Expression<Action> expression)
         {
             var call = expression.Body as MethodCallExpression;
             if (call != null)

@@ -28,7 +28,7 @@ namespace Melnotro.CommentViewer
         {
             if (uiMode == UiMode.MelnotroDesigner)
             {
-                commentPanel = new CommentPanel();
+                commentPanel = new Melnotro.CommentsPanel.CommentPanel();
                 settingsPanel = new SettingsPanel();
             }
             else if (uiMode == UiMode.CircuitMaker)
@@ -66,7 +66,7 @@ namespace Melnotro.CommentViewer
             control.AutoScroll = true;
             control.BackColor = Color.FromArgb(222, 222, 222);
             control.Dock = DockStyle.Fill;
-            control.Location = new Point(3, 43);
+            control.Location = new System.Drawing.Point(3, 43);
             control.MinimumSize = new Size(190, 0);
             control.Name = "commentPanel";
             control.Size = new Size(294, 754);
@@ -107,7 +107,7 @@ namespace Melnotro.CommentViewer
             else
                 comments_service.OpenThread(thread.GetGuid(), out errorMsg);
             Utils.SendThreadNotification(thread, CommentsNotificationCode.SelectThread);
-            Utils.SendPushNotification("CommentThreadChanged", null, thread, null);
+            Utils.SendPushNotification("CommentThreadChanged", new Comment(), thread, new CommentThreadGroup());
         }
 
         void CommentPanel_CommentThreadSelected(CommentThread thread)

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using DXP;
 using Melnotro.CommentsPanel.Contracts;
 using Data = Melnotro.CommentsPanel.Contracts.Data;
 
@@ -10,7 +11,7 @@ namespace Melnotro.CommentViewer
     {
         private CommentsViewer commentViewer = null;
         private string emptyRefString = String.Empty;
-        private UiMode uiMode = UiMode.Desktop;
+        private UiMode uiMode = UiMode.MelnotroDesigner;
 
         string errorMsg;
         /// <summary>
@@ -123,7 +124,7 @@ namespace Melnotro.CommentViewer
                 }
                 // A change push is sent even when the comment service is missing and no update was
                 // made.
-                Utils.SendPushNotification("CommentThreadChanged", default(Data.Comment));
+                Utils.SendPushNotification("CommentThreadChanged", new Data.Comment());
                 return;
             }
     

@@ -77,7 +77,7 @@ namespace Melnotro.CommentViewer
 		public static void SendPreferencesChangedNotification()
 		{
 			GlobalVars.Client.BroadcastNotification(
-					new SystemNotification(SystemNotificationCode.PreferencesChanged)
+					new SystemNotification(NotificationCode.SystemNotificationCode.SystemPreferencesChanged)
 			);
 		}
 
@@ -170,7 +170,7 @@ namespace Melnotro.CommentViewer
 			IEDMS_DXPServerManager EDMSManager = GetDXPServerManager();
 
 			if (EDMSManager == null) return null;
-			IEDMS_UserInformation user = EDMSManager.GetUserInfo();
+			IEDMS_DXPServerUserInfo user = EDMSManager.GetUserInfo();
 			if (user == null) return null;
 					return user.GetFullName();
 	}

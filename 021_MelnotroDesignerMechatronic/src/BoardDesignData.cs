@@ -375,5 +375,6 @@ namespace Melnotro.Designer.Mechatronic
         public string PushComment { get; set; }
         public BoardVariants Variants { get; set; }
         public BoardPoint BoardOrigin { get; set; }
+        public bool IsRF20Design { get; set; }
     }
 }

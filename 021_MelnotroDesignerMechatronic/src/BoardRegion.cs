@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Melnotro.Designer.Mechatronic.Contracts;
 
@@ -28,6 +29,7 @@ namespace Melnotro.Designer.Mechatronic
             this.InternalPoint = other.InternalPoint;
             this.IsFlex = other.IsFlex;
             this.IsLocked3d = other.IsLocked3d;
+            this.Layers = other.Layers;
         }
 
         [DataMember]
@@ -51,6 +53,12 @@ namespace Melnotro.Designer.Mechatronic
         /// </summary>
         [DataMember]
         public bool IsLocked3d { get; set; }
+
+        /// <summary>
+        /// The part of the layer stack the region is made of, top to bottom.
+        /// </summary>
+        [DataMember]
+        public List<BoardLayer> Layers { get; set; }
 
         public BoardRegion Clone()
             => (BoardRegion)this.CloneCore();

@@ -30,5 +30,13 @@ namespace Melnotro.Designer.Mechatronic
             {
             }
         }
+    
+        /// <summary>
+        /// True for a file of zero length.
+        /// </summary>
+        public static bool IsEmptyFile(string path)
+        {
+            return new FileInfo(path).Length == 0;
+        }
     }
 }

@@ -146,5 +146,22 @@ namespace Melnotro.Designer.Mechatronic
             }
             return shape;
         }
+    
+        /// <summary>
+        /// Z of each layer's bottom face by layer name, for layers listed top to bottom: the
+        /// bottom layer is at 0 and each layer above sits on the ones below. Layers 10/20/30
+        /// thick give 50, 30 and 0.
+        /// </summary>
+        public static Dictionary<string, int> GetLayersZOffset(List<BoardLayer> layers)
+        {
+            var offsets = new Dictionary<string, int>();
+            var offset = layers.Sum(x => x.Thickness);
+            foreach (var layer in layers)
+            {
+                offset -= layer.Thickness;
+                offsets[layer.Name] = offset;
+            }
+            return offsets;
+        }
     }
 }

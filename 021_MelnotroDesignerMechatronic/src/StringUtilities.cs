@@ -95,5 +95,64 @@ namespace Melnotro.Designer.Mechatronic
                 return serializedObject;
             }
         }
+    
+        /// <summary>
+        /// Replaces only the first occurrence of search; text without it is returned unchanged.
+        /// </summary>
+        public static string ReplaceFirst(string text, string search, string replace)
+        {
+            int index = text.IndexOf(search, StringComparison.Ordinal);
+            return index < 0 ? text : text.Substring(0, index) + replace + text.Substring(index + search.Length);
+        }
+
+        /// <summary>
+        /// Splits a value such as "12.5 mm" into its leading number (invariant culture, 0 when
+        /// there is none) and the trimmed rest ("mm").
+        /// </summary>
+        public static Tuple<double, string> SeparateStartingDecimalFromRest(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return Tuple.Create(0.0, string.Empty);
+            }
+
+            var trimmed = text.Trim();
+            int length = 0;
+            bool seenDigit = false;
+            bool seenPoint = false;
+            while (length < trimmed.Length)
+            {
+                char c = trimmed[length];
+                if (char.IsDigit(c))
+                {
+                    seenDigit = true;
+                }
+                else if (c == '.' && !seenPoint)
+                {
+                    seenPoint = true;
+                }
+                else if ((c == '-' || c == '+') && length == 0)
+                {
+                }
+                else
+                {
+                    break;
+                }
+                length++;
+            }
+
+            double value;
+            if (!seenDigit || !double.TryParse(trimmed.Substring(0, length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+            {
+                return Tuple.Create(0.0, trimmed);
+            }
+
+            return Tuple.Create(value, trimmed.Substring(length).Trim());
+        }
+
+        public static double ExtractStartingDecimal(string text)
+        {
+            return SeparateStartingDecimalFromRest(text).Item1;
+        }
     }
 }

@@ -64,6 +64,24 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public bool HasCCID => !string.IsNullOrEmpty(ccid);
 
         /// <summary>
+        /// Library item and revision the type comes from; both empty for types without one.
+        /// </summary>
+        [DataMember]
+        public string ItemGuid { get; set; }
+
+        [DataMember]
+        public string RevisionGuid { get; set; }
+
+        /// <summary>
+        /// Name of the native MCAD model in the data management system, when one is stored.
+        /// </summary>
+        [DataMember]
+        public string DMSComponentName { get; set; }
+
+        [DataMember]
+        public bool IsFromLocalPcbLibrary { get; set; }
+
+        /// <summary>
         /// Deep copy: the body shape is cloned, and each component is cloned and relinked to the
         /// new type. The Properties array is copied, but its tuples are shared; tuples are
         /// immutable.
@@ -76,6 +94,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             {
                 Id = Id,
                 CompanyComponentId = ccid,
+                ItemGuid = ItemGuid,
+                RevisionGuid = RevisionGuid,
+                DMSComponentName = DMSComponentName,
+                IsFromLocalPcbLibrary = IsFromLocalPcbLibrary,
                 BodyShape = BodyShape == null ? null : BodyShape.Clone() as ComponentBodyShape
             };
             ct.Components = Components.Select(x => { var c = (BoardComponent)x.Clone(); c.ComponentType = ct; return c;}).ToList();

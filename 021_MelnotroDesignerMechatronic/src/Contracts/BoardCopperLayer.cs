@@ -30,6 +30,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             }
         }
 
+        /// <summary>
+        /// Platform ids of the top and bottom copper (signal) layers.
+        /// </summary>
+        public const int TopLayerId = 1;
+        public const int BottomLayerId = 32;
+
         public string Name { get; set; }
         public int PlatformLayerID { get; set; }
         public int Thickness { get; set; }
@@ -51,17 +57,41 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         public bool IsSolder()
         {
-            return new HashSet<int>() { 37, 38 }.Contains(PlatformLayerID);
+            return IsSolder(PlatformLayerID);
         }
 
         public bool IsTopLayer()
         {
-            return new HashSet<int>() { 1, 33, 35, 37 }.Contains(PlatformLayerID);
+            return IsTopLayer(PlatformLayerID);
         }
 
         public bool IsBottomLayer()
         {
-            return new HashSet<int>() { 32, 34, 36, 38 }.Contains(PlatformLayerID);
+            return IsBottomLayer(PlatformLayerID);
+        }
+
+        public static bool IsSolder(int platformLayerId)
+        {
+            return new HashSet<int>() { 37, 38 }.Contains(platformLayerId);
+        }
+
+        public static bool IsTopLayer(int platformLayerId)
+        {
+            return new HashSet<int>() { 1, 33, 35, 37 }.Contains(platformLayerId);
+        }
+
+        public static bool IsBottomLayer(int platformLayerId)
+        {
+            return new HashSet<int>() { 32, 34, 36, 38 }.Contains(platformLayerId);
+        }
+
+        /// <summary>
+        /// Layers exchanged as copper with the mechanical tool: the copper layers and the two
+        /// solder mask layers.
+        /// </summary>
+        public bool IsCopperCollaborationLayer()
+        {
+            return IsTrueCopper() || IsSolder();
         }
 
         /// <summary>

@@ -5,6 +5,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface ISettingsService : IApplicationSpecific
     {
+        /// <summary>Components whose body is lower than this height (imperial units) are hidden; 0 hides none.</summary>
+        decimal IgnoreComponentsSmallerThanHeight { get; set; }
+
         /// <summary>Gets a text setting associated with the key.</summary>
         string GetStringValue( string key, string defaultValue = null );
 

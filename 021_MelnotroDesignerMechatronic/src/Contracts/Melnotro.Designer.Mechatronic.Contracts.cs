@@ -164,6 +164,42 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         public Status Level { get; set; }
+        /// <summary>
+        /// What an entry is about; callers pick entries of one kind, such as the micro segment or
+        /// copper/via setting messages. Unclassified is the default.
+        /// </summary>
+        public enum LogType
+        {
+            Unclassified,
+            Base,
+            Both,
+            CopperAndViasArePresentButSettignsIsOff,
+            CopperAndViasExistsWithSettingOff,
+            CopperAtEagleSide,
+            CopperExistsWithSettingOff,
+            CopperIsPresentButSettingsIsOff,
+            Debug,
+            Design,
+            Error,
+            ExportStarting,
+            Info,
+            Load,
+            MicroSegment,
+            ModelImportNew,
+            ModelImportedOld,
+            ModelUpdated,
+            Passive,
+            Push,
+            Simple,
+            Source,
+            System,
+            ViasAtEagleSide,
+            ViasExistsWithSettingOff,
+            ViasIArePresentButSettingsIsOff,
+            Warning
+        }
+
+        public LogType Type { get; set; }
         public string Message { get; set; }
         public string Details { get; set; }
         /// <summary>
@@ -775,7 +811,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         Top,
         Bottom,
-        Both
+        Both,
+        SmtComponentTop
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -834,7 +871,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Component,
         Hole,
         Cutout,
-        ComponentType
+        ComponentType,
+        BoardArea
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts

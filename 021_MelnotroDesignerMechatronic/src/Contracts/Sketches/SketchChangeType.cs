@@ -7,6 +7,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Sketches
     {
         Modified,
         Added,
-        Removed
+        Removed,
+        Modify,
+        Add,
+        Remove,
+        ArcLenghtChanged,
+        SegmentAdded,
+        SegmentDeleted
     }
 }

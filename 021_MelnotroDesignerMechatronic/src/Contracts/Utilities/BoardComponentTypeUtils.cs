@@ -148,7 +148,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Utilities
         {
             // The setting is given in imperial units and is converted to board coordinates before
             // comparing.
-            double ignoreComponentsSmallerThanHeight = settingsService.IgnoreComponentsSmallerThanHeight;
+            double ignoreComponentsSmallerThanHeight = (double)settingsService.IgnoreComponentsSmallerThanHeight;
             // ignoring components is disabled, don't need to go further
             if (ignoreComponentsSmallerThanHeight == 0)
             {

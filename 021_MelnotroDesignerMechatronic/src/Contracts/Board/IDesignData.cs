@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using Melnotro.Designer.Mechatronic;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// The board design exchanged between ECAD and MCAD: components, holes, cutouts, outline,
+    /// layer stack, copper and collaboration settings.
+    /// </summary>
+    public interface IDesignData
+    {
+        IEnumerable<BoardComponentType> ComponentTypes { get; }
+        IEnumerable<BoardHole> Holes { get; }
+        IEnumerable<BoardCutout> Cutouts { get; }
+
+        IEnumerable<Board3dBodyModelData> GetAll3dBodyModels();
+        BoardComponentType GetComponentTypeById(string id);
+        BoardComponent GetComponentById(string id);
+        BoardObject GetBoardObjectByDesignator(string nonUniqueDesignator, string uniqueID = null);
+
+        BoardUnitType Unit { get; set; }
+        int BoardThickness { get; set; }
+        uint BoardColor { get; set; }
+
+        ComplexShape BoardOutline { get; set; }
+        List<SplitLine> BoardSplitLines { get; set; }
+        Dictionary<string, BoardRegion> BoardRegions { get; set; }
+        List<BendingLine> BoardBendingLines { get; set; }
+
+        WorkflowState WorkflowState { get; set; }
+        LayersExportMode LayersExportMode { get; set; }
+        BoardCopperExportFeatures CopperExportFeatures { get; set; }
+        BoardCollaborationFlags CollaborationFlags { get; set; }
+        HistoryRecord[] HistoryRecords { get; set; }
+        BoardKeepout[] BoardKeepouts { get; set; }
+
+        BoardPoint CoordinateSystemTranslation { get; set; }
+
+        IDesignData Clone();
+
+        string DesignFileName { get; set; }
+        Dictionary<string, BoardNet> BoardNets { get; set; }
+        List<BoardCopperLayer> CopperLayers { get; set; }
+        List<BoardLayer> BoardLayers { get; set; }
+        List<BoardCopperRegion> CopperRegions { get; set; }
+        BoardTrack[] Tracks { get; set; }
+        BoardVia[] Vias { get; set; }
+        bool HasHatchedCopperPolygons { get; set; }
+        string PushComment { get; set; }
+        BoardVariants Variants { get; set; }
+        BoardPoint BoardOrigin { get; set; }
+
+        /// <summary>
+        /// True for a rigid-flex (multi-region) design built as one assembly per region.
+        /// </summary>
+        bool IsRF20Design { get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Resources (models, files) an MBA change set refers to, by key.
+    /// </summary>
+    public interface IMbaResourceDictionary : IDictionary<string, object>
+    {
+    }
+
+    /// <summary>
+    /// Message an auto-test server sends to a client.
+    /// </summary>
+    public class AutoTestCommonMessageEventArgs : EventArgs
+    {
+        public AutoTestCommonMessageEventArgs(string message)
+        {
+            Message = message;
+        }
+
+        public string Message { get; }
+    }
+}
+
+namespace Melnotro.Designer.Mechatronic.Contracts.Composition
+{
+    /// <summary>
+    /// A resolved component that lives until the scope is disposed.
+    /// </summary>
+    public interface IComponentScope<T> : IDisposable
+        where T : class
+    {
+        T Value { get; }
+    }
+}

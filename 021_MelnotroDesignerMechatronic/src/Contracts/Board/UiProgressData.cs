@@ -1,0 +1,70 @@
+using System;
+using System.Threading;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Progress of a long operation shown by the UI; every change calls ProgressChangedCallback.
+    /// </summary>
+    public class UiProgressData
+    {
+        public UiProgressData()
+        {
+            // -1 means the total is not yet known.
+            TotalCount = -1;
+            ProgressChangedCallback = () => Thread.Sleep(0);
+        }
+
+        public bool Cancelled { get; set; }
+        public int TotalCount { get; set; }
+        public int ProcessedCount { get; set; }
+        public string StatusMessage { get; set; }
+        public Action ProgressChangedCallback { get; set; }
+
+        public void Update()
+        {
+            ProgressChangedCallback?.Invoke();
+        }
+
+        /// <summary>
+        /// Shows a new status; with restart the count starts again from 0 of totalCount.
+        /// </summary>
+        public void Update(string statusMessage, bool restart, int totalCount = -1)
+        {
+            StatusMessage = statusMessage;
+            if (restart)
+            {
+                ProcessedCount = 0;
+                TotalCount = totalCount;
+            }
+            Update();
+        }
+
+        public void Update(int processedCount, string statusMessage)
+        {
+            ProcessedCount = processedCount;
+            StatusMessage = statusMessage;
+            Update();
+        }
+
+        public void IncProgress()
+        {
+            ProcessedCount++;
+            Update();
+        }
+
+        public void StartNewProgress(string statusMessage, int totalCount)
+        {
+            Update(statusMessage, true, totalCount);
+        }
+
+        public void FinishProgress()
+        {
+            if (TotalCount >= 0)
+            {
+                ProcessedCount = TotalCount;
+            }
+            Update();
+        }
+    }
+}

@@ -9,7 +9,7 @@ namespace Melnotro.Infrastructure.Collections
     /// A collection of items indexed by a key taken from each item. Keys are unique, so adding a
     /// second item with an existing key through Add throws ArgumentException.
     /// </summary>
-    public class HashedCollection<TKey, TValue> : IHashedCollection<TKey, TValue>, ICollection
+    public class HashedCollection<TKey, TValue> : IHashedCollection<TKey, TValue>, IReadOnlyHashedCollection<TKey, TValue>, ICollection
     {
         protected Dictionary<TKey, TValue> InnerDictionary { get; } = new Dictionary<TKey, TValue>();
 

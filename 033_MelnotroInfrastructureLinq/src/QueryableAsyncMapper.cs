@@ -24,7 +24,7 @@ namespace Melnotro.Infrastructure.Linq
     /// <typeparam name="TContext">
     /// Type of the context, which is required to define the source and to map objects
     /// </typeparam>
-    public class QueryableAsyncMapper<TInner, TOuter, TContext> : IOrderedQueryable<TOuter>, IAsyncQueryProvider, IQueryWithContext
+    public class QueryableAsyncMapper<TInner, TOuter, TContext> : IOrderedQueryable<TOuter>, IQueryProvider, IAsyncQueryProvider, IQueryWithContext
     {
         /// <summary>
         /// Context argument can be null across all of the handlers below

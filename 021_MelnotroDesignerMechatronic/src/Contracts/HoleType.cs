@@ -1,13 +1,28 @@
 namespace Melnotro.Designer.Mechatronic.Contracts
 {
     /// <summary>
-    /// Hole shape kinds; Unknown is the last member, not the default zero value.
+    /// Hole shape kinds; Unknown is not the default zero value.
     /// </summary>
     public enum HoleType
     {
         Circular,
         Rectangular,
         Slot,
-        Unknown
+        Unknown,
+        Circle,
+        Complex,
+        Cutout,
+        Hexagon,
+        Hole,
+        Oblong,
+        Oval,
+        Rect,
+        Rectangle,
+        Round,
+        RoundHole,
+        SlotHole,
+        Square,
+        SquareHole,
+        ViaHole
     }
 }

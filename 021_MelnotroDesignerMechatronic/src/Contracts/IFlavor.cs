@@ -11,7 +11,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         AD,     // AD Platform
         SWPCB,   // Standalone SW Platform
         CS,      // Collaboration Server
-        CM       // Collaboration Manager
+        CM,      // Collaboration Manager
+        Bridge,
+        Melnotro,
+        Melnotro_NEXUS,
+        Professional,
+        Server,
+        SolidWorks
     };
 
     /// <summary>

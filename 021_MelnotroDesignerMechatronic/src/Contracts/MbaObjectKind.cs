@@ -8,6 +8,16 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Unknown,
         MbaPart,
         BodyPart,
-        PcbPart
+        PcbPart,
+        Body,
+        EmbeddedBoard,
+        Mba,
+        MbaAsm,
+        McadPart,
+        Part,
+        PartBody,
+        PartPcb,
+        Pcb,
+        StandaloneBoard
     }
 }

@@ -812,7 +812,28 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Top,
         Bottom,
         Both,
-        SmtComponentTop
+        SmtComponentTop,
+        Adaptive,
+        AllLayer,
+        Bidirectional,
+        Board,
+        BothLayers,
+        BottomLayer,
+        BottomSide,
+        Component,
+        ComponentOnBottom,
+        ComponentOnTop,
+        Embedded,
+        Inout,
+        Layer_TOP,
+        Mirror,
+        OnBottom,
+        OnTop,
+        Overlaying,
+        TopAndBottom,
+        TopLayer,
+        TopSide,
+        Unspecified
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -872,7 +893,20 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Hole,
         Cutout,
         ComponentType,
-        BoardArea
+        BoardArea,
+        Board,
+        BoardComponent,
+        BoardCutout,
+        BoardHole,
+        BoardOutline,
+        CUTOUT,
+        DesignatorMark,
+        HOLE,
+        ImportedChange,
+        MechanicalLayersStack,
+        None,
+        Pad,
+        Project
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -881,7 +915,30 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         Metric,
         Imperial,
-        Coord
+        Coord,
+        ActiveUnit,
+        AdCoord,
+        Base,
+        BoardUnit,
+        CentiMils,
+        Cm,
+        Coords,
+        DM_Mils,
+        DXPUnits,
+        ECaos_Mils,
+        Inch,
+        Int,
+        Layer,
+        MILS,
+        MM,
+        Mechatronic,
+        MicroInch,
+        Mil,
+        Millimeter,
+        Mils,
+        Mm,
+        PcbUnits,
+        Unit_Native
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -941,6 +998,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Top,
         Internal,
         Bottom,
+        Inner
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -958,6 +1016,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Adequate only when <see cref="BoardLayerCategory.Physical" />.
         /// </summary>
         Signal,
-        InternalPlane
+        InternalPlane,
+        Mixed,
+        Plane
     }
 }

@@ -24,6 +24,44 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Multiboard project
         /// </summary>
         [EnumMember]
-        SystemDesign
+        SystemDesign,
+        [EnumMember]
+        ASDProject,
+        [EnumMember]
+        ElectroMechanic,
+        [EnumMember]
+        Electronic,
+        [EnumMember]
+        Harness,
+        [EnumMember]
+        MCAD,
+        [EnumMember]
+        Mba,
+        [EnumMember]
+        Mechatronic,
+        [EnumMember]
+        MechatronicDesktopModel,
+        [EnumMember]
+        MechatronicSystem,
+        [EnumMember]
+        MultiBoardProject,
+        [EnumMember]
+        Multiboard,
+        [EnumMember]
+        None,
+        [EnumMember]
+        PCBProject,
+        [EnumMember]
+        Pcb,
+        [EnumMember]
+        ProjectType_CGS,
+        [EnumMember]
+        ProjectType_SCHp,
+        [EnumMember]
+        System,
+        [EnumMember]
+        Unknown,
+        [EnumMember]
+        WiringProject
     }
 }

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Unity;
-using Unity.Builder;
-using Unity.Builder.Policy;
 using Unity.Injection;
 using Unity.Policy;
-using Unity.Registration;
 
 namespace Melnotro.Infrastructure.Composition.Unity
 {
@@ -25,18 +22,18 @@ namespace Melnotro.Infrastructure.Composition.Unity
 			this.ctorParameterOverrides = ctorParameterOverrides ?? new CtorParameterOverride[0];
 		}
 
-		public override void AddPolicies(Type serviceType, Type implementationType, string name, IPolicyList policies)
+		public override void AddPolicies<TContext, TPolicySet>(Type serviceType, Type implementationType, string name, ref TPolicySet policies)
 		{
 			var ctor = Melnotro.Infrastructure.Composition.Configuration.Implementation.CtorCache.FindConstructor(implementationType, ctorParameterOverrides);
 			var ctorParameters = GetSelectedConstructorParameterValues(ctor, ctorParameterOverrides);
-			// The policy is keyed by implementation type and registration name, so it applies only
-			// to that one named mapping.
-			policies.Set<IConstructorSelectorPolicy>(new SpecifiedConstructorSelectorPolicy(ctor, ctorParameters.ToArray()), new NamedTypeBuildKey(implementationType, name));
+			// The policy is set on the registration's own policy set, so it applies only to that
+			// one named mapping.
+			policies.Set(typeof(ISelect<ConstructorInfo>), new SpecifiedConstructorSelectorPolicy(new InjectionConstructor(ctor, ctorParameters.ToArray())));
         }
 
-		private static IEnumerable<InjectionParameterValue> GetSelectedConstructorParameterValues(ConstructorInfo ctor, IEnumerable<CtorParameterOverride> ctorParameterOverrides)
+		private static IEnumerable<object> GetSelectedConstructorParameterValues(ConstructorInfo ctor, IEnumerable<CtorParameterOverride> ctorParameterOverrides)
 		{
-			var result = new List<InjectionParameterValue>();
+			var result = new List<object>();
 
 			foreach (var ctorParameter in ctor.GetParameters())
 			{
@@ -45,7 +42,7 @@ namespace Melnotro.Infrastructure.Composition.Unity
 				var ctorParameterOverride = ctorParameterOverrides.FirstOrDefault(x => x.Name == ctorParameter.Name);
 				if (ctorParameterOverride != null)
 				{
-					result.Add(InjectionParameterValue.ToParameter(ctorParameterOverride.Value));
+					result.Add(new InjectionParameter(ctorParameter.ParameterType, ctorParameterOverride.Value));
 				}
 				else
 				{
@@ -54,6 +51,25 @@ namespace Melnotro.Infrastructure.Composition.Unity
 			}
 
 			return result;
+		}
+	}
+
+	/// <summary>
+	/// Constructor selection of one registration: always the constructor, with its parameter
+	/// values, that <see cref="AutoInjectionConstructor"/> chose.
+	/// </summary>
+	internal class SpecifiedConstructorSelectorPolicy : ISelect<ConstructorInfo>
+	{
+		private readonly InjectionConstructor injectionConstructor;
+
+		public SpecifiedConstructorSelectorPolicy(InjectionConstructor injectionConstructor)
+		{
+			this.injectionConstructor = injectionConstructor;
+		}
+
+		public IEnumerable<object> Select(Type type, IPolicySet registration)
+		{
+			yield return injectionConstructor;
 		}
 	}
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Unity;
+using Unity.Injection;
 using Unity.Lifetime;
-using Unity.Registration;
 
 namespace Melnotro.Infrastructure.Composition.Unity
 {
@@ -47,7 +47,7 @@ namespace Melnotro.Infrastructure.Composition.Unity
                     throw new Exception($"Unsupported lifetime policy: {lifetime}");
             }
 
-            container.RegisterInstance(type, name, instance, policy);
+            container.RegisterInstance(type, name, instance, (IInstanceLifetimeManager) policy);
 
             return this;
         }
@@ -84,7 +84,7 @@ namespace Melnotro.Infrastructure.Composition.Unity
                 injectionMembers.Add(new AutoInjectionConstructor(ctorParams));
             }
 
-            container.RegisterType(typeFrom, typeTo, name, policy, injectionMembers.ToArray());
+            container.RegisterType(typeFrom, typeTo, name, (ITypeLifetimeManager) policy, injectionMembers.ToArray());
 
             return this;
         }

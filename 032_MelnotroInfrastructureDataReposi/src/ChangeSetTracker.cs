@@ -60,16 +60,17 @@ namespace Melnotro.Infrastructure.Data.Repositories
             // The graph tracker is registered only for the outermost scope, so nested transaction
             // scopes do not register it a second time.
             TransactionManager = new DataTransactionManager(
-                afterScopeStart: scope => { if (scope.IsOuter) scope.RegisterReversibleOperationSource(graphTracker); },
-                afterScopeEnd: scope => { }
+                onAfterInit: scope => { if (scope.IsOuter) scope.RegisterReversibleOperationSource(graphTracker); },
+                onAfterEnd: scope => { }
             );
 
             stateTracker = new ObjectStateTracker();
             stateTracker.RegisterSource(graphTracker);
 
+            // Tracking is off while the outermost suppress scope is open and back on when it ends.
             suppressTrackingScopeManager = new NestedScopeManager<NestedScope>(
-                afterScopeStart: scope => { stateTracker.RegisterSource(graphTracker); },
-                afterScopeEnd: scope => { stateTracker.UnregisterSource(graphTracker); }
+                outerScopeEnterAction: scope => { stateTracker.UnregisterSource(graphTracker); },
+                outerScopeExitAction: scope => { stateTracker.RegisterSource(graphTracker); }
             );
         }
 

@@ -106,8 +106,9 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         /// <summary>
-        /// Splits a value such as "12.5 mm" into its leading number (invariant culture, 0 when
-        /// there is none) and the trimmed rest ("mm").
+        /// Splits a value such as "12.5 mm" into its leading number and the trimmed rest ("mm").
+        /// Leading digits, '.' and ',' make the number, ',' read as a decimal point ("1,5 cm" gives
+        /// 1.5); without a readable number the value is 0.
         /// </summary>
         public static Tuple<double, string> SeparateStartingDecimalFromRest(string text)
         {
@@ -116,38 +117,14 @@ namespace Melnotro.Designer.Mechatronic
                 return Tuple.Create(0.0, string.Empty);
             }
 
-            var trimmed = text.Trim();
-            int length = 0;
-            bool seenDigit = false;
-            bool seenPoint = false;
-            while (length < trimmed.Length)
-            {
-                char c = trimmed[length];
-                if (char.IsDigit(c))
-                {
-                    seenDigit = true;
-                }
-                else if (c == '.' && !seenPoint)
-                {
-                    seenPoint = true;
-                }
-                else if ((c == '-' || c == '+') && length == 0)
-                {
-                }
-                else
-                {
-                    break;
-                }
-                length++;
-            }
-
+            var number = new string(text.TakeWhile(c => char.IsDigit(c) || c == '.' || c == ',').ToArray());
             double value;
-            if (!seenDigit || !double.TryParse(trimmed.Substring(0, length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+            if (!double.TryParse(number.Replace(',', '.'), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out value))
             {
-                return Tuple.Create(0.0, trimmed);
+                value = 0.0;
             }
 
-            return Tuple.Create(value, trimmed.Substring(length).Trim());
+            return Tuple.Create(value, text.Substring(number.Length).Trim());
         }
 
         public static double ExtractStartingDecimal(string text)

@@ -35,7 +35,8 @@ namespace Melnotro.Infrastructure.Mapping.AutoMapper
         public static T GetMapperContext<T>(this ResolutionContext ctx) where T : class
         {
             object res;
-            return ctx.Items.TryGetValue(MapperContextItemName, out res) ? res as T : null;
+            // A call made without options has no Items (AutoMapper 10 throws on reading them).
+            return ctx.Options != null && ctx.Options.Items.TryGetValue(MapperContextItemName, out res) ? res as T : null;
         }
 
         public static void SetMapperContext<T>(this IMappingOperationOptions opt, T mapperContext)

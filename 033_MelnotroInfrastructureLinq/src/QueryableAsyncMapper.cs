@@ -92,6 +92,35 @@ namespace Melnotro.Infrastructure.Linq
                 // innerSource.Expression.
                 var innerExpression = outerToInnerExpressionMapper.MapExpression(expression, expressionSource, innerSource.Expression);
 
+                // A terminal operator (ToListAsync, CountAsync, FirstOrDefaultAsync, First...) is no
+                // sequence query: it runs on the inner provider, and its list items or its single
+                // item are mapped to the outer type; a value of a type both sides share is kept.
+                if (!typeof(IQueryable).IsAssignableFrom(innerExpression.Type))
+                {
+                    var innerResultType = outerToInnerExpressionMapper.MapType(resultType);
+                    object innerValue = await QueryableAsyncHelper.ExecuteAsync(innerSource.Provider, innerExpression, innerResultType, cancellationToken);
+                    if (innerPostProcessor != null)
+                        innerValue = await innerPostProcessor(executionContext, innerValue, CancellationToken.None);
+
+                    object outerValue = innerValue;
+                    var outerElementType = resultType.FindEnumerableElementType(true);
+                    if (innerResultType != resultType && outerElementType != null && innerValue is IEnumerable innerItems)
+                    {
+                        var outerList = (IList) Activator.CreateInstance(typeof(List<>).MakeGenericType(outerElementType));
+                        foreach (object innerItem in innerItems)
+                            outerList.Add(innerToOuterObjectMapper(executionContext, innerItem, outerElementType));
+                        outerValue = outerList;
+                    }
+                    else if (innerResultType != resultType)
+                    {
+                        outerValue = innerToOuterObjectMapper(executionContext, innerValue, resultType);
+                    }
+
+                    if (outerPostProcessor != null)
+                        outerValue = await outerPostProcessor(executionContext, outerValue, CancellationToken.None);
+                    return outerValue;
+                }
+
                 // For an IAsyncEnumerable<X> result the mapped element type is that of X;
                 // otherwise resultType itself is mapped.
                 var innerElementType = outerToInnerExpressionMapper.MapType(FindAsyncEnumerableElementType(resultType) ?? resultType);

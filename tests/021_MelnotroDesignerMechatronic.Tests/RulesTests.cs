@@ -125,8 +125,12 @@ public class RulesTests
         public List<LogEntry> Entries = new List<LogEntry>();
         public Logger Logger => LogManager.GetLogger("test");
         public IEnumerable<LogEntry> WarningsAndErrors => Entries;
-        public void LogError(string message, Exception exception = null) => Entries.Add(new LogEntry { Level = LogEntry.Status.Error, Message = message });
-        public void LogWarning(string message) => Entries.Add(new LogEntry { Level = LogEntry.Status.Warning, Message = message });
+        public void LogError(string message, Exception exception = null, LogEntry.LogType type = LogEntry.LogType.Unclassified,
+            LogEntry.Status status = LogEntry.Status.Error, string objectDesignator = null, string objectId = null, string details = null)
+            => Entries.Add(new LogEntry { Level = status, Type = type, Message = message });
+        public void LogWarning(string message, LogEntry.LogType type = LogEntry.LogType.Unclassified,
+            string objectDesignator = null, string objectId = null, string details = null)
+            => Entries.Add(new LogEntry { Level = LogEntry.Status.Warning, Type = type, Message = message });
         public void ClearLog() => Entries.Clear();
     }
 

@@ -160,7 +160,19 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         {
             Warning,
             Error,
-            Exception
+            Exception,
+            Critical,
+            ERROR,
+            Fail,
+            Failed,
+            Fatal,
+            Important,
+            Info,
+            Ok,
+            Success,
+            Unfinished,
+            Unset,
+            WARNING
         }
 
         public Status Level { get; set; }

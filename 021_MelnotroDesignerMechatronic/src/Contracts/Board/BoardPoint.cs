@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.Runtime.Serialization;
 
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -10,6 +12,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     public struct BoardPoint
     {
         public static readonly BoardPoint Zero = new BoardPoint(0, 0, 0);
+
+        /// <summary>
+        /// Stands for "no point", e.g. the crossing of parallel lines; all coordinates at
+        /// int.MinValue.
+        /// </summary>
+        public static readonly BoardPoint NoPoint = new BoardPoint(int.MinValue, int.MinValue, int.MinValue);
 
         public BoardPoint(int x, int y) : this(x, y, 0)
         {
@@ -30,6 +38,42 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         [DataMember]
         public int Z { get; set; }
+
+        public static BoardPoint operator +(BoardPoint first, BoardPoint second)
+        {
+            return new BoardPoint(first.X + second.X, first.Y + second.Y, first.Z + second.Z);
+        }
+
+        public static BoardPoint operator -(BoardPoint first, BoardPoint second)
+        {
+            return new BoardPoint(first.X - second.X, first.Y - second.Y, first.Z - second.Z);
+        }
+
+        /// <summary>
+        /// Z of the cross product of the two vectors in the XY plane; positive when second turns
+        /// counter-clockwise from first.
+        /// </summary>
+        public static long Cross(BoardPoint first, BoardPoint second)
+        {
+            return (long)first.X * second.Y - (long)first.Y * second.X;
+        }
+
+        /// <summary>
+        /// Reads the "(x, y, z)" form ToString writes; the parentheses and Z may be left out.
+        /// </summary>
+        public static BoardPoint Parse(string text)
+        {
+            var parts = text.Trim().TrimStart('(').TrimEnd(')').Split(',');
+            if (parts.Length < 2 || parts.Length > 3)
+            {
+                throw new FormatException("Not a board point: " + text);
+            }
+
+            return new BoardPoint(
+                int.Parse(parts[0].Trim(), CultureInfo.InvariantCulture),
+                int.Parse(parts[1].Trim(), CultureInfo.InvariantCulture),
+                parts.Length == 3 ? int.Parse(parts[2].Trim(), CultureInfo.InvariantCulture) : 0);
+        }
 
         public static bool operator ==(BoardPoint first, BoardPoint second)
         {
@@ -53,7 +97,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public override string ToString()
         {
-            return string.Format("({0}, {1}, {2})", X, Y, Z);
+            return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", X, Y, Z);
         }
     }
 }

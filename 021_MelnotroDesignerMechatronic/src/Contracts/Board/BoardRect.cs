@@ -13,5 +13,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public BoardPoint Location { get; set; }
         public BoardPoint Size { get; set; }
+
+        /// <summary>
+        /// The corner opposite Location.
+        /// </summary>
+        public BoardPoint RightBottom => new BoardPoint(Location.X + Size.X, Location.Y + Size.Y);
     }
 }

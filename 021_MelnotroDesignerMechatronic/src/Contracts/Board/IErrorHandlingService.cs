@@ -16,8 +16,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         IEnumerable<LogEntry> WarningsAndErrors { get; }
 
-        void LogError(string message, Exception exception = null);
-        void LogWarning(string message);
+        /// <summary>
+        /// Adds an entry for the user; the three texts name the object concerned and give details.
+        /// </summary>
+        void LogError(string message, Exception exception = null, LogEntry.LogType type = LogEntry.LogType.Unclassified,
+            LogEntry.Status status = LogEntry.Status.Error, string objectDesignator = null, string objectId = null, string details = null);
+
+        void LogWarning(string message, LogEntry.LogType type = LogEntry.LogType.Unclassified,
+            string objectDesignator = null, string objectId = null, string details = null);
         void ClearLog();
     }
 }

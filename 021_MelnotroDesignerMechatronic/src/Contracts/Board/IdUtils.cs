@@ -11,6 +11,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public const char TypeIdSeparator = '|';
 
         /// <summary>
+        /// Id of a harness connector type: its model name and design item id joined by '|'.
+        /// </summary>
+        public static string CreateTypeId(string modelName, string designItemId)
+        {
+            return modelName + TypeIdSeparator + designItemId;
+        }
+
+        /// <summary>
         /// Splits a library type id into its three GUIDs; false, with empty parts, for any other id.
         /// With logFailure a failed parse is written to the debug log.
         /// </summary>

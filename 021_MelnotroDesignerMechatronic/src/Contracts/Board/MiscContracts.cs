@@ -4,9 +4,9 @@ using System.Collections.Generic;
 namespace Melnotro.Designer.Mechatronic.Contracts
 {
     /// <summary>
-    /// Resources (models, files) an MBA change set refers to, by key.
+    /// Resources (models, files) an MBA change set refers to; passed through to ApplyChanges.
     /// </summary>
-    public interface IMbaResourceDictionary : IDictionary<string, object>
+    public interface IMbaResourceDictionary
     {
     }
 

@@ -27,16 +27,20 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
-        /// Shows a new status; with restart the count starts again from 0 of totalCount.
+        /// True while the running stage lets the user cancel it.
         /// </summary>
-        public void Update(string statusMessage, bool restart, int totalCount = -1)
+        public bool CanCancel { get; set; }
+
+        /// <summary>
+        /// Starts a new stage: shows the status, counts again from 0 of totalCount (-1 when not
+        /// known) and says whether the user may cancel it.
+        /// </summary>
+        public void Update(string statusMessage, bool canCancel = false, int totalCount = -1)
         {
             StatusMessage = statusMessage;
-            if (restart)
-            {
-                ProcessedCount = 0;
-                TotalCount = totalCount;
-            }
+            CanCancel = canCancel;
+            ProcessedCount = 0;
+            TotalCount = totalCount;
             Update();
         }
 
@@ -55,7 +59,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public void StartNewProgress(string statusMessage, int totalCount)
         {
-            Update(statusMessage, true, totalCount);
+            Update(statusMessage, CanCancel, totalCount);
         }
 
         public void FinishProgress()

@@ -28,7 +28,29 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface IServerConnectionService
     {
+        /// <summary>
+        /// The current connection, or null when not logged in.
+        /// </summary>
+        ServerConnectionData Connection { get; }
+
+        /// <summary>
+        /// Address of the web application of the connected server.
+        /// </summary>
+        string GetApplicationUrl { get; }
+
+        /// <summary>
+        /// Returns the connection, logging in first when needed.
+        /// </summary>
         ServerConnectionData CheckConnectionStatus(bool raiseOnCancel, bool throwExceptionsOnFailure = false);
+
+        bool IsLoggedIn();
+        void Logout(bool switchToCustomServer, bool dropSavedCredentials);
+
+        bool IsFeatureAllowed(string featureId);
+        bool IsCapabilitySupported(ServerConnectionData connection, Server.CollaborationCapabilities capability);
+        bool DoesVaultSupportsCollaboration(ServerConnectionData connection);
+        bool DoesVaultSupportMCADAdvancedHistory(ServerConnectionData connection);
+        bool DoesVaultSupportMCADPushIssues(ServerConnectionData connection);
 
         event System.EventHandler<ServerConnectionDataEventArgs> OnLoggedInHandler;
     }

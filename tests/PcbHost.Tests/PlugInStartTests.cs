@@ -14,21 +14,27 @@ namespace PcbHost.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "PcbHost.Tests." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string board = Path.Combine(folder, "board.txt");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "samples", "board.txt"), board);
-            var log = new StringWriter();
-            HostLog.Out = log;
+            try
+            {
+                string board = Path.Combine(folder, "board.txt");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "samples", "board.txt"), board);
+                var log = new StringWriter();
+                HostLog.Out = log;
 
-            Program.Run(typeof(Melnotro.Ipc2581.GeneratorModule).Assembly.Location, "ExportPCBToIPC2581", "", board, new string[0]);
+                Program.Run(typeof(Melnotro.Ipc2581.GeneratorModule).Assembly.Location, "ExportPCBToIPC2581", "", board, new string[0]);
 
-            string output = Path.Combine(folder, "demo.PcbDoc_IPC-2581.xml");
-            Assert.True(File.Exists(output), log.ToString());
-            Assert.Contains("file written: " + output, log.ToString());
-            Assert.Contains("clicked OK", log.ToString());
-            XDocument document = XDocument.Load(output);
-            var components = document.Descendants().Where(e => e.Name.LocalName == "Component")
-                .Select(e => (string)e.Attribute("packageRef") + " on " + (string)e.Attribute("layerRef")).OrderBy(c => c);
-            Assert.Equal(new[] { "HDR1X2 on Top Layer", "R0603 on Bottom Layer", "SO8 on Top Layer" }, components);
+                string output = Path.Combine(folder, "demo.PcbDoc_IPC-2581.xml");
+                Assert.True(File.Exists(output), log.ToString());
+                Assert.Contains("file written: " + output, log.ToString());
+                Assert.Contains("clicked OK", log.ToString());
+                var components = XDocument.Load(output).Descendants().Where(e => e.Name.LocalName == "Component")
+                    .Select(e => (string)e.Attribute("packageRef") + " on " + (string)e.Attribute("layerRef")).OrderBy(c => c);
+                Assert.Equal(new[] { "HDR1X2 on Top Layer", "R0603 on Bottom Layer", "SO8 on Top Layer" }, components);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

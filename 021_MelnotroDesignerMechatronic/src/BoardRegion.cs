@@ -30,6 +30,8 @@ namespace Melnotro.Designer.Mechatronic
             this.IsFlex = other.IsFlex;
             this.IsLocked3d = other.IsLocked3d;
             this.Layers = other.Layers;
+            this.Shape = (ComplexShape)other.Shape?.Clone();
+            this.Color = other.Color;
         }
 
         [DataMember]
@@ -59,6 +61,18 @@ namespace Melnotro.Designer.Mechatronic
         /// </summary>
         [DataMember]
         public List<BoardLayer> Layers { get; set; }
+
+        /// <summary>
+        /// Outline of the region.
+        /// </summary>
+        [DataMember]
+        public ComplexShape Shape { get; set; }
+
+        /// <summary>
+        /// Colour of the region's body, as the board colour.
+        /// </summary>
+        [DataMember]
+        public uint Color { get; set; }
 
         public BoardRegion Clone()
             => (BoardRegion)this.CloneCore();

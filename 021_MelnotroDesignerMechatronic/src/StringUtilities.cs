@@ -97,6 +97,14 @@ namespace Melnotro.Designer.Mechatronic
         }
     
         /// <summary>
+        /// Reads a JSON text with Json.NET.
+        /// </summary>
+        public static T DeserializeJson<T>(this string json)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
+        }
+
+        /// <summary>
         /// Replaces only the first occurrence of search; text without it is returned unchanged.
         /// </summary>
         public static string ReplaceFirst(string text, string search, string replace)

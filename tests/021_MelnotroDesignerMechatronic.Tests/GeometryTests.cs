@@ -12,9 +12,22 @@ public class GeometryTests
         Assert.Equal(new BoardPoint(110, 100), arc.StartPoint);
         Assert.Equal(new BoardPoint(100, 110), arc.EndPoint);
 
+        Assert.Equal(90, arc.WalkAngle);
+        arc.Clockwise = true;
+        Assert.Equal(-270, arc.WalkAngle);
+
         arc.StartPoint = new BoardPoint(100, 80);
         Assert.Equal(-90, arc.StartAngle, 6);
         Assert.Equal(20, arc.Radius);
+    }
+
+    [Fact]
+    public void PointTextReadsBack()
+    {
+        var point = new BoardPoint(-5, 7, 2);
+        Assert.Equal(point, BoardPoint.Parse(point.ToString()));
+        Assert.Equal(new BoardPoint(1, 2), BoardPoint.Parse("1,2"));
+        Assert.Throws<System.FormatException>(() => BoardPoint.Parse("1"));
     }
 
     [Fact]

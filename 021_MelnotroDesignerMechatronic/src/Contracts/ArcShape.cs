@@ -38,6 +38,19 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public bool Clockwise { get; set; }
 
+        /// <summary>
+        /// Signed sweep from start to end in degrees: positive counter-clockwise, negative
+        /// clockwise. For example 0 to 90 counter-clockwise gives 90, clockwise gives -270.
+        /// </summary>
+        public double WalkAngle
+        {
+            get
+            {
+                var sweep = MathUtilities.NormalizeAngle(EndAngle - StartAngle, 360.0);
+                return Clockwise && sweep != 0 ? sweep - 360.0 : sweep;
+            }
+        }
+
         public override GeometricShape Clone()
         {
             // StartPoint and EndPoint are not copied because they are derived from Center, Radius

@@ -3,7 +3,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     public enum ComponentRecognitionType
     {
         ByCCID,
-        ByName
+        ByName,
+        CompanyComponentId,
+        MethodName
     }
 
     /// <summary>

@@ -7,15 +7,17 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// The member name Assemly is used as spelled.
         /// </summary>
         Assemly,
-        Part
+        Part,
+        Unknown
     }
 
     /// <summary>
-    /// Names the two applications that exchange board data.
+    /// Names the applications that exchange board data.
     /// </summary>
     public enum SupportedApplication
     {
         MelnotroDesigner,
-        SolidWorks
+        SolidWorks,
+        Melnotro_Designer
     }
 }

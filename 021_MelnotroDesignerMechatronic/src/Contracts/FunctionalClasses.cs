@@ -68,6 +68,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public string LocalTestFileName { get; set; }
 
+        /// <summary>
+        /// File the model was converted to for the host, when a conversion was needed.
+        /// </summary>
+        public string ConvertedModelFileName { get; set; }
+
         public delegate void FileSaveMethod(string filePathName);
 
         public FileSaveMethod ModelSaveMethod { get; set; }
@@ -137,6 +142,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 ModelIdOnServer = this.ModelIdOnServer,
                 ModelDisplayName = this.ModelDisplayName,
                 LocalTestFileName = this.LocalTestFileName,
+                ConvertedModelFileName = this.ConvertedModelFileName,
                 ModelFileExtension = this.ModelFileExtension,
                 ModelSaveMethod = this.ModelSaveMethod,
                 ModelNetName = this.ModelNetName,

@@ -30,6 +30,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Placement of the object relative to its parent, as a matrix.
         /// </summary>
         LinearAlgebra.Matricies.DoubleMatrix LocalTransform { get; set; }
+        /// <summary>
+        /// Placement of the object in the whole assembly.
+        /// </summary>
+        LinearAlgebra.Matricies.DoubleMatrix Transform { get; set; }
+        /// <summary>
+        /// The host's object (e.g. the assembly component) standing for this one.
+        /// </summary>
+        object Instance { get; set; }
     }
 
     /// <summary>

@@ -5,7 +5,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public enum PSF
     {
-        PSF_VariantDetectionEnabled
+        PSF_VariantDetectionEnabled,
+        ALTCOMMANDER_ONLY,
+        NoUILogin
     }
 
     public interface IProductSpecificFlags

@@ -9,7 +9,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         Yes,
         No,
-        Exclusively
+        Exclusively,
+        Default,
+        Disabled,
+        Exclusive
     }
 
     /// <summary>
@@ -38,6 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         int OwnerID { get; set; }
         string SessionID { get; set; }
         string SpaceSubscriptionGUID { get; set; }
+        bool? IsSecure { get; set; }
         DateTime? StartDate { get; set; }
         int? Status { get; set; }
         string StatusName { get; set; }

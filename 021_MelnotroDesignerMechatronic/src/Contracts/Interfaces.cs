@@ -18,6 +18,10 @@ public enum HostProduct
     CircuitMaker,
     NX,
     Unknown,
+    CircuitMakerFree,
+    PadsProfessional,
+    PadsStandard,
+    SolidWorks
 }
 
 /// <summary>

@@ -13,6 +13,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         NoLayers,
         AllLayers,
-        OuterSignalLayersOnly
+        OuterSignalLayersOnly,
+        External,
+        TwoLayer
     }
 }

@@ -5,6 +5,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
     public class DesignChangeItem
     {
+        /// <summary>
+        /// Kind of MCAD part a change was made on, stored as a part property.
+        /// </summary>
+        public enum PartCategory
+        {
+            Component
+        }
+
+        public string ObjectId { get; set; }
         public string ComponentId { get; set; }
         public string ObjectDesignator { get; set; }
         public string VariantName { get; set; }
@@ -36,6 +45,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         {
             DesignChangeItem result = new DesignChangeItem
             {
+                ObjectId = this.ObjectId,
                 ComponentId = this.ComponentId,
                 ObjectDesignator = this.ObjectDesignator,
                 AssociatedComponentDesignator = this.AssociatedComponentDesignator,
@@ -465,6 +475,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public DateTime LastChangeNotificationAcknowledgement { get; set; }
         public string ModelName { get; set; }
         public string LocalFolder { get; set; }
+        public string HRID { get; set; }
+        public bool IsDemoProject { get; set; }
+        public bool IsSharedWithMe { get; set; }
+        public string Preview { get; set; }
+        /// <summary>
+        /// Repository named by the project definition the project was created from.
+        /// </summary>
+        public string RepositoryIDFromDefinition { get; set; }
     }
 
     /// <summary>
@@ -473,6 +491,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
     public class DesignRevisionData : IDesignRevisionData
     {
+        public string UserName { get; set; }
+
         /// <summary>
         /// GUID of project this design revision belongs to
         /// </summary>
@@ -606,6 +626,38 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public bool? VaultSupportsMCADCompression { get; set; }
         public List<IWorkspaceDefinition> Workspaces { get; set; }
         public int WorkspaceIndex { get; set; }
+        public string SessionID { get; set; }
+        public string SecureSessionID { get; set; }
+        public string IdentityToken { get; set; }
+        public string RefreshToken { get; set; }
+        public string AuthServiceUrl { get; set; }
+        public string DiscoveryServiceUrl { get; set; }
+        public string IsrServiceUrl { get; set; }
+        public string LogoutServiceUrl { get; set; }
+        public string PersonalSpaceUrl { get; set; }
+        public string ProjectHistoryServiceUrl { get; set; }
+        public string ProjectsUIUrl { get; set; }
+        public string SharingServiceUrl { get; set; }
+        public bool IsDemoMode { get; set; }
+        public bool IsOnPermiseServer { get; set; }
+        public bool IsPersonal { get; set; }
+        public bool IsUnifiedLogin { get; set; }
+        /// <summary>
+        /// CollaborationCapabilities flags the server reported, null until asked.
+        /// </summary>
+        public ulong? CollaborationCapabilities { get; set; }
+        public bool? VaultSupportsMCADAdvancedHistory { get; set; }
+        public bool? VaultSupportsMCADPushIssues { get; set; }
+
+        /// <summary>
+        /// Address of a REST call on the MCAD collaboration service, e.g. "/api/Status/capabilities"
+        /// appended to the service address.
+        /// </summary>
+        public string BuildCollaborationApiCall(string relativePath)
+        {
+            return (McadCollaborationServiceUrl ?? string.Empty).TrimEnd('/') + relativePath;
+        }
+
         /// <summary>
         /// MemberwiseClone is shallow. The Workspaces list and its definitions are shared between
         /// the original and the copy, while strings and nullable flags are independent.
@@ -665,6 +717,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         public ServerConnectionData Data { get; private set; }
+
+        /// <summary>
+        /// Set on logout when a switch to a custom server follows.
+        /// </summary>
+        public bool SwitchToCustomServerScheduled { get; set; }
     }
 
     public class ServerConnectionParameters
@@ -686,6 +743,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// followed depends on the caller.
         /// </summary>
         public ServerConnectionParameters DevParamsOverride { get; set; }
+
+        public AuthenticationTypes ConnectionType { get; set; }
+        public bool ForceKillingExistingSession { get; set; }
+        public bool IsPersonal { get; set; }
+        public string LastWorkspaceId { get; set; }
+        public string RefreshToken { get; set; }
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -807,7 +870,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         PNG,
         SVG,
-        X_T
+        X_T,
+        IdfWithCopper,
+        Regular
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -950,7 +1015,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Mils,
         Mm,
         PcbUnits,
-        Unit_Native
+        Unit_Native,
+        mm
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts

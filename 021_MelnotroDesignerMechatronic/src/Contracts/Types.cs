@@ -29,5 +29,9 @@ public enum AuthenticationTypes
     Google,
     Facebook,
     SSO,
-    UnifiedLogin
+    UnifiedLogin,
+    GooglePlus,
+    LegacyDataCenter,
+    ModernAuthenticationDataCenter,
+    Net
 }

@@ -8,7 +8,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
         Terminal,
         Splice,
         InlineSplice,
-        NotConnected
+        NotConnected,
+        Connector,
+        Harness,
+        Shield
     }
 
     /// <summary>
@@ -17,6 +20,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
     public enum CableType
     {
         Cable,
-        Twist
+        Twist,
+        Flexable,
+        Harness
     }
 }

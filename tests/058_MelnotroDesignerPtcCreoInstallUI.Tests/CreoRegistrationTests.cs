@@ -62,7 +62,7 @@ public class CreoRegistrationTests : IDisposable
 
         File.WriteAllLines(ConfigPath, new[] { "PROTKDAT C:\\x\\Melnotro.dat" });
         Assert.True(list.AddManual(version, textPath));
-        Assert.False(list.AddManual(version, textPath.ToUpperInvariant()));
+        Assert.False(list.AddManual(new CreoVersionList().FindByCliValue("13.4"), textPath));
 
         var installation = list.All.Single();
         Assert.True(installation.Linked);

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
-using Melnotro.Controls.Wpf.Reporting.UILogger;
+using static Melnotro.Controls.Wpf.Reporting.UILogger;
 
 namespace Melnotro.Controls.Wpf;
 public static class AsyncTaskRunner

@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using DevExpress.Data;
-using DevExpress.Data.Linq;
 
 namespace Melnotro.Controls.Wpf;
 

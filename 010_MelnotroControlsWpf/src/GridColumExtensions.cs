@@ -40,7 +40,7 @@ public static class GridColumExtensions
         return (obj as GridColumn)?.GroupIndex > -1;
     }
 
-    public static void SetIsGroupColumn(DependencyObject obj, bool value)
+    public static void SetIsGroupColumn(this DependencyObject obj, bool value)
     {
         SetGroupIndex(obj as GridColumn, value);
         obj.SetValue(IsGroupColumnProperty, value);

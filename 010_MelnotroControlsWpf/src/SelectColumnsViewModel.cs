@@ -9,7 +9,6 @@ using DevExpress.Data;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
-using Melnotro.Controls.Wpf.ColorPicking;
 
 namespace Melnotro.Controls.Wpf
 {

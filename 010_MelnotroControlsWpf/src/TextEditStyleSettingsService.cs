@@ -15,7 +15,7 @@ namespace Melnotro.Controls.Wpf
         /// therefore never has its HighlightedTextBackground set by this property.
         /// </summary>
         public static readonly DependencyProperty HighlightedBackgroundProperty = DependencyProperty.RegisterAttached(
-           nameof(HighlightedBackground),
+           "HighlightedBackground",
            typeof(Brush),
            typeof(TextEditStyleSettingsService),
            new PropertyMetadata(Brushes.Yellow, BackgroundChangedCallback));
@@ -25,7 +25,7 @@ namespace Melnotro.Controls.Wpf
         /// HighlightedTextForeground until a value is set.
         /// </summary>
         public static readonly DependencyProperty HighlightedForegroundProperty = DependencyProperty.RegisterAttached(
-           nameof(HighlightedForeground),
+           "HighlightedForeground",
            typeof(Brush),
            typeof(TextEditStyleSettingsService),
            new PropertyMetadata(Brushes.Black, ForegroundChangedCallback));

@@ -1,3 +1,5 @@
+using System.Windows.Controls.Primitives;
+
 namespace Melnotro.Controls.Wpf
 {
     /// <summary>

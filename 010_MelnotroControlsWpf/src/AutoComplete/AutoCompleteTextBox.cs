@@ -372,7 +372,7 @@ public abstract class AutoCompleteTextBox
     BeginUpdateDocument();
     // All lines go into one paragraph separated by LineBreaks. GetDocumentAsText writes each
     // LineBreak back as NewLine, so the split and join agree.
-    var lines = text.Split(NewLine);
+    var lines = text.Split(new[] { NewLine }, StringSplitOptions.None);
 
     Document = new FlowDocument();
     var paragraph = new Paragraph();

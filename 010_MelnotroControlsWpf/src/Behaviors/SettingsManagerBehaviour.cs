@@ -1,5 +1,3 @@
-using Melnotro.Settings.Abstractions.ViewModels.Controls;
-using DevExpress.Mvvm.Xpf;
 using DevExpress.Xpf.Grid;
 using System.IO;
 using System.Text;
@@ -49,7 +47,7 @@ namespace Melnotro.Controls.Wpf.Behaviors
 
         private void LoadBaseUiElementSettings()
         {
-            if (ParametersToSave == FrameworkElementParametersToSave.DontSave) return;
+            if (ParametersToSave == FrameworkElementParametersToSave.None) return;
 
             switch (ParametersToSave)
             {
@@ -101,7 +99,7 @@ namespace Melnotro.Controls.Wpf.Behaviors
                     double width = wpfWindow.ActualWidth;
 
                     wpfWindow.SetPlacement(placement);
-                    if (ParametersToSave == FrameworkElementParametersToSave.DontSave)
+                    if (ParametersToSave == FrameworkElementParametersToSave.None)
                     {
                         wpfWindow.Height = height;
                         wpfWindow.Width = width;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Melnotro.Utilities.Common;
 
 namespace Melnotro.Controls.Wpf.ColumnSettings
 {

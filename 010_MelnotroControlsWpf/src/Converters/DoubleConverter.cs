@@ -20,7 +20,7 @@ namespace Melnotro.Controls.Wpf.Converters
             // Zero shows as empty text under Default and as "0.000" under any other style. Without
             // a DoubleStyles parameter it is formatted normally.
             if (dValue == 0 && parameter is DoubleStyles)
-                return (DoubleStyles)parameter == DoubleStyles.Default ? string.Empty : "0.000";
+                return (DoubleStyles)parameter == DoubleStyles.ZeroAsEmpty ? string.Empty : "0.000";
 
             return dValue.ToString(FormatProvider);
         }

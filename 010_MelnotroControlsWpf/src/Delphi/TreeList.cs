@@ -19,6 +19,7 @@ using DevExpress.Xpf.Grid;
 using Melnotro.Controls.Wpf.Delphi.Interfaces.Controls;
 using Melnotro.Controls.Wpf.Delphi.Interfaces.Events;
 using Melnotro.Controls.Wpf.Delphi.Common;
+using Melnotro.Controls.Wpf.Delphi.Interfaces.Base;
 
 
 namespace Melnotro.Controls.Wpf.Delphi

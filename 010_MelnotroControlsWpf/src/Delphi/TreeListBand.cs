@@ -3,8 +3,6 @@ using DevExpress.Xpf.Grid;
 using System.Runtime.InteropServices;
 using Melnotro.Controls.Wpf.Delphi.Interfaces;
 using Melnotro.Controls.Wpf.Delphi.Common;
-using Melnotro.Controls.Wpf.Delphi.Infrastructure;
-using Melnotro.Controls.Wpf.Delphi.Interfaces.Withz;
 using Melnotro.Controls.Wpf.Delphi.Interfaces.Controls;
 
 namespace Melnotro.Controls.Wpf.Delphi

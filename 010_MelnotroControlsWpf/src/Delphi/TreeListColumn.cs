@@ -86,6 +86,26 @@ namespace Melnotro.Controls.Wpf.Delphi
 
         public int GetVertAlignment() { return 0; }
         public void SetVertAlignment(int value) { }
+
+        public TdxTreeListColumnSort GetSorted()
+        {
+            switch (SortOrder)
+            {
+                case DevExpress.Data.ColumnSortOrder.Ascending:
+                    return TdxTreeListColumnSort.csUp;
+                case DevExpress.Data.ColumnSortOrder.Descending:
+                    return TdxTreeListColumnSort.csDown;
+                default:
+                    return TdxTreeListColumnSort.csNone;
+            }
+        }
+
+        public void SetSorted(TdxTreeListColumnSort value)
+        {
+            SortOrder = value == TdxTreeListColumnSort.csUp ? DevExpress.Data.ColumnSortOrder.Ascending
+                : value == TdxTreeListColumnSort.csDown ? DevExpress.Data.ColumnSortOrder.Descending
+                : DevExpress.Data.ColumnSortOrder.None;
+        }
         
         #endregion
 

@@ -7,8 +7,6 @@ using Melnotro.Controls.Wpf.Delphi.Common;
 using DevExpress.Xpf.Grid;
 using System.ComponentModel;
 using Melnotro.Controls.Wpf.Delphi.Interfaces.Controls;
-using Melnotro.Controls.Wpf.Infrastructure;
-using Melnotro.Controls.Wpf.Infrastructure.Helper;
 
 namespace Melnotro.Controls.Wpf.Delphi
 {

@@ -24,7 +24,7 @@ namespace Melnotro.Controls.Wpf.Dialogs
                 Wires.Add(wire);
             }
 
-            MessageText = string.Format(Resources.SynchronizeWiresDialogMessageText, designator);
+            MessageText = string.Format(Properties.Resources.SynchronizeWiresDialogMessageText, designator);
         }
         public string MessageText { get; }
 

@@ -15,7 +15,7 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
     internal class TextBoxSelectedTextAdorner : Adorner
     {
         private readonly TextBox textBox;
-        private readonly CustomWpf.TextBox melnotroTextBox;
+        private readonly Melnotro.Controls.Wpf.TextBox melnotroTextBox;
         private readonly PropertyInfo selectionPropertyInfo;
         private readonly PropertyInfo caretPropertyInfo;
         private PropertyInfo selectionGeometryPropertyInfo;
@@ -30,7 +30,7 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
             IsHitTestVisible = false;
             Opacity = 0.75;
             textBox = ((DependencyObject)adornedElement).FindVisualParent<TextBox>(); // get to the textbox that encapsulates the selection
-            melnotroTextBox = textBox as CustomWpf.TextBox;
+            melnotroTextBox = textBox as Melnotro.Controls.Wpf.TextBox;
             // Reflection on non-public members: First throws at construction if the running
             // framework has no member with this name.
             selectionPropertyInfo = typeof(TextBox).GetProperties(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).First(it => it.Name == "TextSelectionInternal");

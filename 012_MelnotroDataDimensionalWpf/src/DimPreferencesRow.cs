@@ -1,6 +1,5 @@
 using Melnotro.Data.Dimensional.Extensions;
-using Melnotro.Data.Dimensional.Utilities;
-using Melnotro.Data.Dimensional.Wpf.Abstracts;
+using Melnotro.Infrastructure.Data;
 using System.Collections.ObjectModel;
 using System.Linq;
 

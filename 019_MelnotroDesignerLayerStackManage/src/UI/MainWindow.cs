@@ -114,7 +114,14 @@ namespace Melnotro.Designer.LayerStackManager.UI
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            InsertToggleUnitsMenuItem();
+            try
+            {
+                InsertToggleUnitsMenuItem();
+            }
+            catch (TypeLoadException)
+            {
+                // without user32's system menu (Mono) the units toggle stays on Ctrl+Q only
+            }
         }
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)

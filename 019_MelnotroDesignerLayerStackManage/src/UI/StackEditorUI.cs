@@ -402,13 +402,16 @@ namespace Melnotro.Designer.LayerStackManager.UI
                     {
                         // Only dielectric layers get a combo box. Other layer types get a fixed
                         // read-only text cell in this column instead of an empty list.
-                        row.Cells[MaterialColumn.Index] = new DataGridViewTextBoxCell();
+                        // Removed then inserted: Mono's cell indexer setter inserts instead of replacing.
+                        row.Cells.RemoveAt(MaterialColumn.Index);
+                        row.Cells.Insert(MaterialColumn.Index, new DataGridViewTextBoxCell());
                         row.Cells[MaterialColumn.Index].Value = "Copper";
                         row.Cells[MaterialColumn.Index].ReadOnly = true;
                     }
                     else
                     {
-                        row.Cells[MaterialColumn.Index] = new DataGridViewTextBoxCell();
+                        row.Cells.RemoveAt(MaterialColumn.Index);
+                        row.Cells.Insert(MaterialColumn.Index, new DataGridViewTextBoxCell());
                         row.Cells[MaterialColumn.Index].ReadOnly = true;
                     }
                     if (layer is DielectricLayer || layer is ElectricalLayer)
@@ -454,7 +457,8 @@ namespace Melnotro.Designer.LayerStackManager.UI
                     }
                     else
                     {
-                        row.Cells[OrientationColumn.Index] = new DataGridViewTextBoxCell();
+                        row.Cells.RemoveAt(OrientationColumn.Index);
+                        row.Cells.Insert(OrientationColumn.Index, new DataGridViewTextBoxCell());
                         row.Cells[OrientationColumn.Index].ReadOnly = true;
                     }
                     LayersGrid.Rows.Add(row);

@@ -6,6 +6,9 @@ using Melnotro.Designer.LayerStackManager.Interfaces.Data;
 using System.Threading;
 using System.Windows.Forms;
 
+// One editor at a time: the WinForms message loop and its open forms are shared.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Melnotro.Designer.LayerStackManager.Tests
 {
     /// <summary>

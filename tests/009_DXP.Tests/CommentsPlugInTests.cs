@@ -134,7 +134,7 @@ namespace Melnotro.CommentViewer.Tests
                 Assert.All(Pushed(host), p => Assert.StartsWith(CommentsHost.ProjectGuid + " ", p));
 
                 // A new thread at a place the host asks for (comments code 3): its first comment makes it on the service.
-                host.Notify("melnotro.dxp.comments", 3, new EdmsThreadHolder(CommentsHost.ProjectGuid, null, CommentsHost.SchData + "|New=1").Proxy);
+                host.Notify("melnotro.dxp.comments", 3, new EdmsThreadHolder(null, CommentsHost.SchData + "|New=1").Proxy);
                 Control added = ThreadPanels(host).Single(t => ((CommentThread)Prop(t, "Thread")).GetEmptyStatus());
                 Post(added, "Add a test point", "Comment");
                 EdmsCommentThread created = service.Threads.Single(t => t.GetData() == CommentsHost.SchData + "|New=1" && t.GetCommentsCount() > 0);
@@ -185,12 +185,12 @@ namespace Melnotro.CommentViewer.Tests
                 host.Notify("melnotro.dxp.document", 15);
                 Assert.Equal(4, Shown(host).Count);
 
-                host.Notify("melnotro.dxp.comments", 2, new EdmsThreadHolder(CommentsHost.ProjectGuid, bobs.GetTHREADID(), bobs.GetData()).Proxy);
+                host.Notify("melnotro.dxp.comments", 2, new EdmsThreadHolder(bobs.GetTHREADID(), bobs.GetData()).Proxy);
                 Assert.True(host.Panel.CommentPanel.HasActiveThread());
                 host.Notify("melnotro.dxp.comments", 2);
                 Assert.False(host.Panel.CommentPanel.HasActiveThread());
 
-                host.Notify("melnotro.dxp.comments", 4, new EdmsThreadHolder(CommentsHost.ProjectGuid, bobs.GetTHREADID(), CommentsHost.SchData + "|X=150").Proxy);
+                host.Notify("melnotro.dxp.comments", 4, new EdmsThreadHolder(bobs.GetTHREADID(), CommentsHost.SchData + "|X=150").Proxy);
                 Assert.Equal(CommentsHost.SchData + "|X=150", bobs.GetData());
                 Assert.Equal(new[] { CommentsHost.ProjectGuid + " CommentThreadChanged" }, Pushed(host));
 
@@ -199,8 +199,8 @@ namespace Melnotro.CommentViewer.Tests
                     "\"DocumentNAME\":\"Main.SchDoc\",\"ThreadGUID\":\"" + bobs.GetTHREADID() + "\",\"ThreadDATE\":\"2026-03-02 09:30:00\"," +
                     "\"ThreadDATA\":\"" + bobs.GetData() + "\",\"ThreadSTATUS\":\"False\",\"CommentGUID\":\"{0B0B0B0B-0000-4000-8000-000000000001}\"," +
                     "\"CommentAUTHOR\":\"Bob Stone\",\"CommentDATE\":\"2026-03-02 11:00:00\",\"CommentTEXT\":\"Done\"}}";
-                host.Notify("melnotro.dxp.comments", 6, new EdmsThreadHolder(CommentsHost.ProjectGuid, null, push.Replace(CommentsHost.ProjectGuid, "{00000000-0000-4000-8000-0000000000FF}")).Proxy);
-                host.Notify("melnotro.dxp.comments", 6, new EdmsThreadHolder(CommentsHost.ProjectGuid, null, push).Proxy);
+                host.Notify("melnotro.dxp.comments", 6, new EdmsThreadHolder(null, push.Replace(CommentsHost.ProjectGuid, "{00000000-0000-4000-8000-0000000000FF}")).Proxy);
+                host.Notify("melnotro.dxp.comments", 6, new EdmsThreadHolder(null, push).Proxy);
                 Assert.Equal(new[] { "Check R1 value", "Done" }, Comments(ThreadOf(host, bobs.GetTHREADID())).Select(c => c.Text));
             }
         }

@@ -80,10 +80,10 @@ namespace PcbHost
         /// <summary>A thread of the project, written by the given user (the signed-in one when null), with a first comment.</summary>
         public EdmsCommentThread AddThread(string projectGuid, string data, EdmsUser author, string text, DateTime at)
         {
-            var thread = new EdmsCommentThread(projectGuid, data, (author ?? server.User).GetGUID(), at);
+            var thread = new EdmsCommentThread(projectGuid, data, at);
             threads.Add(thread);
             if (text != null)
-                thread.Comments.Add(new EdmsComment(thread.GetTHREADID(), text, thread.GetCreatedBy(), at));
+                thread.Comments.Add(new EdmsComment(text, (author ?? server.User).GetGUID(), at));
             return thread;
         }
 
@@ -96,19 +96,19 @@ namespace PcbHost
         public void UpdateThread(string threadId, string data, out string error)
         {
             EdmsCommentThread thread = Thread(threadId, out error);
-            if (thread != null) thread.Modify(data, thread.GetStatus(), server.User);
+            if (thread != null) thread.Modify(data, thread.GetStatus());
         }
 
         public void OpenThread(string threadId, out string error)
         {
             EdmsCommentThread thread = Thread(threadId, out error);
-            if (thread != null) thread.Modify(thread.GetData(), StatusOpen, server.User);
+            if (thread != null) thread.Modify(thread.GetData(), StatusOpen);
         }
 
         public void CloseThread(string threadId, out string error)
         {
             EdmsCommentThread thread = Thread(threadId, out error);
-            if (thread != null) thread.Modify(thread.GetData(), StatusClosed, server.User);
+            if (thread != null) thread.Modify(thread.GetData(), StatusClosed);
         }
 
         public void DeleteThread(string threadId, out string error)
@@ -140,7 +140,7 @@ namespace PcbHost
                 error = "The comment text is empty";
                 return "";
             }
-            var comment = new EdmsComment(thread.GetTHREADID(), text, server.User.GetGUID(), DateTime.Now);
+            var comment = new EdmsComment(text, server.User.GetGUID(), DateTime.Now);
             thread.Comments.Add(comment);
             return comment.GetGUID();
         }
@@ -148,7 +148,7 @@ namespace PcbHost
         public void UpdateComment(string commentId, string text, out string error)
         {
             EdmsComment comment = Comment(commentId, out error);
-            if (comment != null) comment.Modify(text, server.User.GetGUID());
+            if (comment != null) comment.Modify(text);
         }
 
         public void DeleteComment(string commentId, out string error)
@@ -181,30 +181,26 @@ namespace PcbHost
     public sealed class EdmsCommentThread : HostObject
     {
         private readonly string id = Guid.NewGuid().ToString("B").ToUpperInvariant();
-        private readonly string projectGuid, createdBy;
+        private readonly string projectGuid;
         private readonly double createdAt;
-        private string data, modifiedBy;
-        private double modifiedAt;
+        private string data;
         private int status = EdmsCommentsService.StatusOpen;
 
-        public EdmsCommentThread(string projectGuid, string data, string createdBy, DateTime at)
+        public EdmsCommentThread(string projectGuid, string data, DateTime at)
         {
             this.projectGuid = projectGuid;
             this.data = data;
-            this.createdBy = modifiedBy = createdBy;
-            createdAt = modifiedAt = at.ToOADate();
+            createdAt = at.ToOADate();
         }
 
         public List<EdmsComment> Comments { get; } = new List<EdmsComment>();
 
         protected override Type[] Interfaces => new[] { typeof(IEDMS_CommentThread) };
 
-        public void Modify(string newData, int newStatus, EdmsUser by)
+        public void Modify(string newData, int newStatus)
         {
             data = newData;
             status = newStatus;
-            modifiedBy = by.GetGUID();
-            modifiedAt = DateTime.Now.ToOADate();
         }
 
         public string GetTHREADID() => id;
@@ -212,9 +208,6 @@ namespace PcbHost
         public string GetData() => data;
         public int GetStatus() => status;
         public double GetCREATEDAT() => createdAt;
-        public string GetCreatedBy() => createdBy;
-        public double GetMODIFIEDAT() => modifiedAt;
-        public string GetModifiedBy() => modifiedBy;
         public int GetCommentsCount() => Comments.Count;
         public object Internal_GetComment(int index) => Comments.ElementAtOrDefault(index);
     }
@@ -222,34 +215,28 @@ namespace PcbHost
     public sealed class EdmsComment : HostObject
     {
         private readonly string id = Guid.NewGuid().ToString("B").ToUpperInvariant();
-        private readonly string threadId, createdBy;
-        private readonly double createdAt;
-        private string text, modifiedBy;
+        private readonly string createdBy;
+        private string text;
         private double modifiedAt;
 
-        public EdmsComment(string threadId, string text, string createdBy, DateTime at)
+        public EdmsComment(string text, string createdBy, DateTime at)
         {
-            this.threadId = threadId;
             this.text = text;
-            this.createdBy = modifiedBy = createdBy;
-            createdAt = modifiedAt = at.ToOADate();
+            this.createdBy = createdBy;
+            modifiedAt = at.ToOADate();
         }
 
         protected override Type[] Interfaces => new[] { typeof(IEDMS_Comment) };
 
-        public void Modify(string newText, string by)
+        public void Modify(string newText)
         {
             text = newText;
-            modifiedBy = by;
             modifiedAt = DateTime.Now.ToOADate();
         }
 
         public string GetGUID() => id;
-        public string GetTHREADID() => threadId;
         public string GetText() => text;
         public string GetCreatedByGUID() => createdBy;
-        public double GetCREATEDAT() => createdAt;
-        public string GetModifiedByGUID() => modifiedBy;
         public double GetMODIFIEDAT() => modifiedAt;
     }
 
@@ -273,8 +260,6 @@ namespace PcbHost
 
         protected override Type[] Interfaces => new[] { typeof(IEDMS_NotificationService) };
 
-        public bool GetConnected() => true;
-
         public bool SendMessage(string channel, string message)
         {
             Sent.Add(new KeyValuePair<string, string>(channel, message));
@@ -283,21 +268,19 @@ namespace PcbHost
         }
     }
 
-    /// <summary>What the host sends with its comments notifications: a thread (or a pushed message) of a managed project.</summary>
+    /// <summary>What the host sends with its comments notifications: a thread (or a pushed message).</summary>
     public sealed class EdmsThreadHolder : HostObject
     {
-        private readonly string projectGuid, threadId, data;
+        private readonly string threadId, data;
 
-        public EdmsThreadHolder(string projectGuid, string threadId, string data)
+        public EdmsThreadHolder(string threadId, string data)
         {
-            this.projectGuid = projectGuid;
             this.threadId = threadId;
             this.data = data;
         }
 
         protected override Type[] Interfaces => new[] { typeof(IEDMS_CommentThreadHolder) };
 
-        public string GetManagedProjectGUID() => projectGuid;
         public string GetCommentThreadGUID() => threadId;
         public string GetCommentThreadData() => data;
     }

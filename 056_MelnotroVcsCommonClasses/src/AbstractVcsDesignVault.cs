@@ -265,13 +265,13 @@ namespace Melnotro.Vcs.Common.Classes
         }
         private Boolean CheckEqualityWipShareSpecialAttribute(IVcsDesignVault vault)
         {
-            return this.createKind == TCreateKind.vcMyWorkspaceRepo && this.repositoryType == TRepositoryType.vrtLocal && this.managedRepositoryGUID == vault.GetManagedRepositoryGUID();
+            return this.createKind == TCreateKind.ckAuto && this.repositoryType == TRepositoryType.rtInternal && this.managedRepositoryGUID == vault.GetManagedRepositoryGUID();
         }
         private Boolean CheckEqualityWipShareAttribute(IVcsDesignVault vault)
         {
             // Symmetric test: it does not matter which of the two vaults holds which create kind.
-            return (this.createKind == TCreateKind.vcCreateFromExisting && IVcsDesignVaultHelper.GetCreateKindKind(vault) == TCreateKind.vcMyWorkspaceRepo) ||
-                   (this.createKind == TCreateKind.vcMyWorkspaceRepo && IVcsDesignVaultHelper.GetCreateKindKind(vault) == TCreateKind.vcCreateFromExisting);
+            return (this.createKind == TCreateKind.ckManual && IVcsDesignVaultHelper.GetCreateKindKind(vault) == TCreateKind.ckAuto) ||
+                   (this.createKind == TCreateKind.ckAuto && IVcsDesignVaultHelper.GetCreateKindKind(vault) == TCreateKind.ckManual);
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
@@ -379,9 +379,9 @@ namespace Melnotro.Vcs.Common.Classes
         {
             // For local workspace repositories the user name comes from the signed-in server user,
             // not from the stored field.
-            if (this.createKind == TCreateKind.vcMyWorkspaceRepo || this.createKind == TCreateKind.vcMyWipshareRepo)
+            if (this.createKind == TCreateKind.ckAuto || this.createKind == TCreateKind.ckAutoProject)
             {
-                if (this.repositoryType == TRepositoryType.vrtLocal)
+                if (this.repositoryType == TRepositoryType.rtInternal)
                 {
                     String userName;
                     String password;
@@ -415,9 +415,9 @@ namespace Melnotro.Vcs.Common.Classes
         {
             // Same rule as for the user name. A local workspace vault reports the server
             // credential, which for a domain user is the user's GUID.
-            if (this.createKind == TCreateKind.vcMyWorkspaceRepo || this.createKind == TCreateKind.vcMyWipshareRepo)
+            if (this.createKind == TCreateKind.ckAuto || this.createKind == TCreateKind.ckAutoProject)
             {
-                if (this.repositoryType == TRepositoryType.vrtLocal)
+                if (this.repositoryType == TRepositoryType.rtInternal)
                 {
                     String userName;
                     String password;
@@ -549,9 +549,9 @@ namespace Melnotro.Vcs.Common.Classes
         {
             this.providerType = providerType;
             // Default setting
-            this.repositoryType = TRepositoryType.vrtPartnerSide;
+            this.repositoryType = TRepositoryType.rtExternal;
             this.activated = true;
-            this.DxpServerManager = Utils.GetDXPServerManager();
+            this.DxpServerManager = EDP.Utils.GetDXPServerManager();
 
         }
         #endregion

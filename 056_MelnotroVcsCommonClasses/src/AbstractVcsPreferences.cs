@@ -82,7 +82,7 @@ namespace Melnotro.Vcs.Common.Classes
                 TCreateKind createKind = IVcsDesignVaultHelper.GetCreateKindKind(designVault);
                 // Workspace kinds are taken out again because they are not kept in the file as
                 // full entries. Their suffix is still consumed.
-                if (createKind == TCreateKind.vcMyWorkspaceRepo || createKind == TCreateKind.vcMyWipshareRepo)
+                if (createKind == TCreateKind.ckAuto || createKind == TCreateKind.ckAutoProject)
                 {
                     int currentIndex = this.designVaults.IndexOf(designVault);
                     if (currentIndex >= 0) this.designVaults.RemoveAt(currentIndex);
@@ -126,7 +126,7 @@ namespace Melnotro.Vcs.Common.Classes
             {
                 IVcsDesignVault designVault = this.DesignVault[i];
                 TCreateKind createKind = IVcsDesignVaultHelper.GetCreateKindKind(designVault);
-                if (createKind != TCreateKind.vcMyWorkspaceRepo && createKind != TCreateKind.vcMyWipshareRepo)
+                if (createKind != TCreateKind.ckAuto && createKind != TCreateKind.ckAutoProject)
                 {
                     String suffix = index.ToString();
                     designVault.SaveToIni(writer, sectionName, suffix);
@@ -160,7 +160,7 @@ namespace Melnotro.Vcs.Common.Classes
 
             if (removeOnlyManualAndWipShare)
             {
-                this.designVaults.RemoveAll(designVault => (IVcsDesignVaultHelper.GetCreateKindKind(designVault) == TCreateKind.vcCreateFromExisting) || (IVcsDesignVaultHelper.GetCreateKindKind(designVault) == TCreateKind.vcWipshareRepo));
+                this.designVaults.RemoveAll(designVault => (IVcsDesignVaultHelper.GetCreateKindKind(designVault) == TCreateKind.ckManual) || (IVcsDesignVaultHelper.GetCreateKindKind(designVault) == TCreateKind.ckAutoWipShare));
             }
             else
             {

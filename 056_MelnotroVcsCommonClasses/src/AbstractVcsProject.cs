@@ -48,6 +48,8 @@ namespace Melnotro.Vcs.Common.Classes
 
         protected abstract int CommitImpl(IVcsFileNames fileNames, string comment);
 
+        protected abstract int CommitExImpl(IVcsFileNames fileNames, long commitTime, string author, string comment);
+
         protected abstract int UpdateImpl(IVcsFileNames fileNames, bool force);
 
         protected abstract int HistoryImpl(IVcsFileNames fileNames);

@@ -37,5 +37,14 @@ namespace Melnotro.Vcs.Common.Classes
 
             return s1.Equals(s2, System.StringComparison.OrdinalIgnoreCase);
         }
+
+        /// <summary>
+        /// Packs a status set into the mask the host reads, with the same member count as the
+        /// project's status calls; no set gives an empty mask.
+        /// </summary>
+        public static ITransportSet ToTransportSet(TVCSStatusSet status)
+        {
+            return new TransportSet(SetHelper<TVCSStatus>.GetSetMask(status ?? new TVCSStatusSet(), 11));
+        }
     }
 }

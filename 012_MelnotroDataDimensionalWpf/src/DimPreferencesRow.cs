@@ -54,7 +54,7 @@ public class DimPreferencesRow : ObservableObject
 
         // Only steps no larger than one standard unit are offered, listed from coarsest to finest.
         var metricPrecisionDimValues = precisionSelectionDimValues
-            .Where(x => x.Value.DimUnit.System == UnitSystem.Metric && x.StandardValue <= 1)
+            .Where(x => x.Value.DimUnit.System == UnitSystem.SI && x.StandardValue <= 1)
             .OrderByDescending(x => x.StandardValue);
 
         var imperialPrecisionDimValues = precisionSelectionDimValues
@@ -153,7 +153,7 @@ public class DimPreferencesRow : ObservableObject
             }
             else if (SelectedMetricPrecisionItem.AutoPrecision)
             {
-                dimUnitPreferences.AutoPrecisions[UnitSystem.Metric] = new DimUnitAutoPrecision();
+                dimUnitPreferences.AutoPrecisions[UnitSystem.SI] = new DimUnitAutoPrecision();
             }
         }
 
@@ -205,7 +205,7 @@ public class DimPreferencesRow : ObservableObject
             SelectedUnitItem = UnitItems.First();
         }
 
-        DimValue? sourceMetricPrecision = SourceDimUnitPreferences.DisplayPrecisions?.ContainsKey(UnitSystem.Metric) == true ? SourceDimUnitPreferences.DisplayPrecisions[UnitSystem.Metric] : null;
+        DimValue? sourceMetricPrecision = SourceDimUnitPreferences.DisplayPrecisions?.ContainsKey(UnitSystem.SI) == true ? SourceDimUnitPreferences.DisplayPrecisions[UnitSystem.SI] : null;
 
         // A stored precision may not match any offered step exactly, so the step nearest to it by
         // value is selected.
@@ -216,7 +216,7 @@ public class DimPreferencesRow : ObservableObject
                 .OrderBy(x => (x.DimValue!.Value - sourceMetricPrecision.Value).Abs())
                 .FirstOrDefault();
         }
-        else if (SourceDimUnitPreferences.AutoPrecisions?.ContainsKey(UnitSystem.Metric) == true)
+        else if (SourceDimUnitPreferences.AutoPrecisions?.ContainsKey(UnitSystem.SI) == true)
         {
             SelectedMetricPrecisionItem = MetricPrecisionItems
                 .Where(x => x.AutoPrecision)

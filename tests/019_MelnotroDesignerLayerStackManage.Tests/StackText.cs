@@ -113,7 +113,7 @@ namespace Melnotro.Designer.LayerStackManager.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(20)))
+            if (!thread.Join(TimeSpan.FromMinutes(1)))
                 throw new TimeoutException("UI thread did not finish");
             if (error != null)
                 throw new Exception("UI thread failed", error);

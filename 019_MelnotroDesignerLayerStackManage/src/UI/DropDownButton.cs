@@ -22,12 +22,6 @@ namespace Melnotro.Designer.LayerStackManager.UI
             }
         }
 
-        public override Size GetPreferredSize(Size proposedSize)
-        {
-            Size size = base.GetPreferredSize(proposedSize);
-            return new Size(size.Width + ArrowAreaWidth, size.Height);
-        }
-
         protected override void OnPaint(PaintEventArgs pevent)
         {
             base.OnPaint(pevent);

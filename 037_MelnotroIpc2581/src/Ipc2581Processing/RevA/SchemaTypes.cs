@@ -289,6 +289,12 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         IntegerAttribute,
         LineDescRef,
         Attribute,
+        BadBoardMark,
+        BooleanAttribute,
+        Color,
+        ColorGroup,
+        ColorRef,
+        DoubleAttribute,
     }
 
     [System.SerializableAttribute()]

@@ -1,0 +1,106 @@
+// Test helper: a small board as the host would show it to the exporter (outline 2000 x 1000 mil,
+// top and bottom copper, one 10 mil track on net GND), a PCB server and a client around it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DXP;
+using PCB;
+
+namespace Melnotro.Ipc2581.Tests
+{
+    public sealed class TestBoard
+    {
+        public const int Mil = 10000; // internal units (1e-7 inch) per mil
+
+        public TestBoard(string folder)
+        {
+            // Each test is a fresh host session: drop the PCB server the plug-in framework cached.
+            PCB.GlobalVars.CleanUp();
+            FileName = Path.Combine(folder, "Sample.PcbDoc");
+            Board = BuildBoard().As<IPCB_Board>();
+            Server = Fake.Of(typeof(IPCB_ServerInterface), typeof(IServerModule))
+                .On("Internal_GetCurrentPCBBoard", a => CurrentBoard)
+                .As<IPCB_ServerInterface>();
+            CurrentBoard = Board;
+            Client = Fake.Of(typeof(IClient), typeof(IUIThemeManager))
+                .On("Internal_GetServerModuleByName", a => (string)a[0] == "PCB" ? Server : null)
+                .On("Internal_ProductInfo", Fake.Of(typeof(IProductInfo)).Object)
+                .As<IClient>();
+        }
+
+        public string FileName { get; }
+        public IPCB_Board Board { get; }
+        public IPCB_Board CurrentBoard { get; set; }
+        public IPCB_ServerInterface Server { get; }
+        public IClient Client { get; }
+
+        private Fake BuildBoard()
+        {
+            var top = Layer(TV6_Layer.eV6_TopLayer, "Top Layer");
+            var bottom = Layer(TV6_Layer.eV6_BottomLayer, "Bottom Layer");
+            var multi = Layer(TV6_Layer.eV6_MultiLayer, "Multi-Layer");
+            var stack = Fake.Of(typeof(IPCB_MasterLayerStack))
+                .On("Internal_Iterator", a => LayerIterator(top, bottom));
+            var gnd = Fake.Of(typeof(IPCB_Net)).On("GetState_Name", "GND").Object;
+            var track = Fake.Of(typeof(IPCB_Track), typeof(IPCB_Primitive2))
+                .On("Internal_GetState_ObjectID", (int)TObjectId.eTrackObject)
+                .On("Internal_GetState_Layer", (int)TV6_Layer.eV6_TopLayer)
+                .On("Internal_GetState_Net", gnd)
+                .On("GetState_X1", 200 * Mil).On("GetState_Y1", 250 * Mil)
+                .On("GetState_X2", 1800 * Mil).On("GetState_Y2", 250 * Mil)
+                .On("GetState_Width", 10 * Mil).Object;
+            return Fake.Of(typeof(IPCB_Board))
+                .On("GetState_FileName", a => FileName)
+                .On("Internal_GetState_BoardOutline", a => Outline(2000 * Mil, 1000 * Mil))
+                .On("Internal_GetState_MasterStack", stack.Object)
+                .On("Internal_LayerIterator", a => LayerIterator(top, bottom, multi))
+                .On("Internal_BoardIterator_Create", a => Iterator(typeof(IPCB_BoardIterator), track))
+                .On("GetState_ViewConfigColor2D", 0x0000FFu);
+        }
+
+        private static object Layer(TV6_Layer id, string name)
+        {
+            return Fake.Of(typeof(IPCB_ElectricalLayer))
+                .On("GetState_LayerName", name)
+                .On("Internal_V6_LayerID", (int)id)
+                .On("Internal_V7_LayerID", new V7_Layer(id))
+                .On("GetState_CopperThickness", 14000).Object;
+        }
+
+        private static object LayerIterator(params object[] layers)
+        {
+            int index = -1;
+            return Fake.Of(typeof(IPCB_LayerObjectIterator))
+                .On("First", a => { index = 0; return layers.Length > 0; })
+                .On("Next", a => ++index < layers.Length)
+                .On("Internal_LayerObject", a => index >= 0 && index < layers.Length ? layers[index] : null)
+                .Object;
+        }
+
+        public static object Iterator(Type type, params object[] objects)
+        {
+            int index = -1;
+            return Fake.Of(type)
+                .On("Internal_FirstPCBObject", a => { index = 0; return objects.Length > 0 ? objects[0] : null; })
+                .On("Internal_NextPCBObject", a => ++index < objects.Length ? objects[index] : null)
+                .Object;
+        }
+
+        private static object Outline(int width, int height)
+        {
+            var corners = new[] { new[] { 0, 0 }, new[] { width, 0 }, new[] { width, height }, new[] { 0, height } };
+            return Fake.Of(typeof(IPCB_BoardOutline))
+                .On("GetState_PointCount", corners.Length)
+                .On("Internal_GetState_Segments", a =>
+                {
+                    var corner = corners[(int)a[0]];
+                    var segment = new PolySegment();
+                    segment.Kind = TPolySegmentType.ePolySegmentLine;
+                    segment.Vx = corner[0];
+                    segment.Vy = corner[1];
+                    return segment;
+                })
+                .On("Internal_GroupIterator_Create", a => Iterator(typeof(IPCB_GroupIterator))).Object;
+        }
+    }
+}

@@ -109,6 +109,9 @@ namespace Melnotro.Designer.LayerStackManager.Tests
             {
                 try { action(); }
                 catch (Exception e) { error = e; }
+                // Windows left behind (the closed editor) are released on their own thread.
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;

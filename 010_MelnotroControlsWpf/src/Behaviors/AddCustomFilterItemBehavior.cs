@@ -5,8 +5,8 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using System.Windows.Interactivity;
 using System.Windows.Controls;
-using DevExpress.Xpf.Editors.Popups;
 using DevExpress.Xpf.Editors.Native;
+using DevExpress.Xpf.Editors.Popups;
 
 namespace Melnotro.Controls.Wpf.Behaviors
 {

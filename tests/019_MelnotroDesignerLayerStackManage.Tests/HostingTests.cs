@@ -59,6 +59,22 @@ namespace Melnotro.Designer.LayerStackManager.Tests
         }
 
         [Fact]
+        public void Run_DrillPairs_HandsTheStackAndSubstackToTheHostCallback()
+        {
+            var callback = new HostCallback();
+            string result;
+            StackText.RunEditor(StackText.TwoLayerBoard(), main =>
+            {
+                var editor = Field<object>(main, "editorUI");
+                Field<Button>(Field<object>(editor, "stackEditorUI"), "DrillPairsButton").PerformClick();
+                Field<Button>(editor, "CancelBtn").PerformClick();
+            }, out result, callback);
+
+            Assert.Equal(new[] { "DrillPairs " + StackText.SubstackId }, callback.Calls);
+            Assert.Equal("Bottom Overlay", StackText.Parse(callback.LastStackData)["LAYER_V8_6NAME"]);
+        }
+
+        [Fact]
         public void RunWithConfiguration_FileExchange_WritesTheStackToTheOutputFile()
         {
             var folder = Path.Combine(Path.GetTempPath(), "lsm-019-files");

@@ -127,7 +127,7 @@ namespace Melnotro.Designer.LayerStackManager.Tests
         /// as owner) and, once its main window is up, runs the steps on the UI thread. Returns
         /// Run's status and result text.
         /// </summary>
-        public static int RunEditor(string input, Action<Form> steps, out string result)
+        public static int RunEditor(string input, Action<Form> steps, out string result, HostCallback callback = null)
         {
             int status = 0;
             string output = null;
@@ -153,8 +153,7 @@ namespace Melnotro.Designer.LayerStackManager.Tests
                         }
                     };
                     timer.Start();
-                    var callback = new HostCallback();
-                    status = new Hosting.LayerStackManagerHost().Run(input, owner.Handle.ToInt64(), null, callback, out output);
+                    status = new Hosting.LayerStackManagerHost().Run(input, owner.Handle.ToInt64(), null, callback ?? new HostCallback(), out output);
                 }
             });
             if (stepError != null)
@@ -205,10 +204,12 @@ namespace Melnotro.Designer.LayerStackManager.Tests
     internal class HostCallback : Hosting.ILayerStackManagerCallBack
     {
         public List<string> Calls = new List<string>();
+        public string LastStackData;
 
         public void RunDrillPairConfiguration(long modalParentHandle, string stackData, string substackId)
         {
             Calls.Add("DrillPairs " + substackId);
+            LastStackData = stackData;
         }
 
         public void RunImpedanceCalculation(long modalParentHandle, string stackData, string substackId)

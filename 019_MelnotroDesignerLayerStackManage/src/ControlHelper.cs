@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace Melnotro.Designer.LayerStackManager
 {
     /// <summary>
-    /// Stops a control from repainting while it is filled. Written for this build from its caller
-    /// (StackEditorUI), which pairs every SuspendDrawing with a ResumeDrawing.
+    /// Stops a control from repainting while it is filled; its caller (StackEditorUI) pairs every
+    /// SuspendDrawing with a ResumeDrawing. Written for this build.
     /// </summary>
     internal static class ControlHelper
     {

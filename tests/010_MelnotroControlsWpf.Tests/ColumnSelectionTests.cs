@@ -51,5 +51,33 @@ namespace Melnotro.Controls.Wpf.Tests
             Assert.False(model.ApplyCommand.CanExecute(null));
             Assert.False(model.RemoveColumnsCommand.CanExecute(null));
         }
+
+        [Fact]
+        public void Select_columns_dialog_model_reorders_and_writes_visibility_and_order_back_to_the_grid_columns()
+        {
+            var a = Column("A", true, 0);
+            var b = Column("B", true, 1);
+            var c = Column("C", false, -1);
+            var columns = new[] { a, b, c };
+            // As SelectColumns.ShowDialog hands them over: by VisibleIndex, each column as its own row.
+            var model = new SelectColumnsViewModel(columns.OrderBy(x => x.VisibleIndex).Select(x => (ColumnDisplayViewModel)x).ToList());
+
+            Assert.Equal(new[] { "A", "B", "C" }, model.ColumnsSource.Select(r => r.DisplayName));
+            Assert.Null(model.SelectAllState);
+
+            model.SelectedItem = model.ColumnsSource[0];
+            Assert.False(model.MoveUpCommand.CanExecute(null));
+            model.MoveDownCommand.Execute(null);
+            model.ColumnsSource.Single(r => r.DisplayName == "C").IsVisible = true;
+
+            Assert.Equal(true, model.SelectAllState);
+            model.UpdateColumnVisibilitySettings(columns);
+            Assert.True(c.Visible);
+            Assert.Equal(new[] { 1, 0, 2 }, columns.Select(x => x.VisibleIndex));
+
+            // Clearing all keeps the first row visible while the last column may not be removed.
+            model.SelectAllState = false;
+            Assert.Equal(new[] { "B" }, model.ColumnsSource.Where(r => r.IsVisible).Select(r => r.DisplayName));
+        }
     }
 }

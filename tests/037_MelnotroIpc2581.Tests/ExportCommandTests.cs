@@ -39,10 +39,21 @@ namespace Melnotro.Ipc2581.Tests
             Assert.Equal("IPC-2581", doc.Root.Name.LocalName);
             Assert.Equal("B", (string)doc.Root.Attribute("revision"));
             Assert.Equal("MILLIMETER", (string)doc.Root.Element(Ipc + "Ecad").Element(Ipc + "CadHeader").Attribute("units"));
-            Assert.Equal(new[] { "Top Layer", "Bottom Layer" },
+            Assert.Equal(new[] { "Top Layer", "Bottom Layer", "Drill Drawing (Top Layer-Bottom Layer)", "Drill Guide (Top Layer-Bottom Layer)" },
                 doc.Descendants(Ipc + "Layer").Select(l => (string)l.Attribute("name")));
             Assert.Equal("GND", (string)Track(doc).Parent.Parent.Attribute("net"));
             Assert.Equal("45.72", (string)Track(doc).Attribute("endX"));
+            // The 12 mil via hole, in the via's pad stack and on the drill guide layer.
+            var viaHole = doc.Descendants(Ipc + "LayerHole").Single();
+            Assert.Equal("0.3048", (string)viaHole.Attribute("diameter"));
+            Assert.Equal("25.4", (string)viaHole.Attribute("x"));
+            Assert.Equal("0.3048", (string)doc.Descendants(Ipc + "Hole").Single().Attribute("diameter"));
+            // Component R1 with its package and BOM line; designators carry the board name.
+            var component = doc.Descendants(Ipc + "Component").Single();
+            Assert.Equal("Sample_R1", (string)component.Attribute("refDes"));
+            Assert.Equal("0805", (string)component.Attribute("packageRef"));
+            Assert.Equal("0805", (string)doc.Descendants(Ipc + "Package").Single().Attribute("name"));
+            Assert.Equal("Sample_R1", (string)doc.Descendants(Ipc + "BomItem").Single().Element(Ipc + "RefDes").Attribute("name"));
         }
 
         [Fact]

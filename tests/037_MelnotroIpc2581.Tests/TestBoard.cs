@@ -1,5 +1,6 @@
 // Test helper: a small board as the host would show it to the exporter (outline 2000 x 1000 mil,
-// top and bottom copper, one 10 mil track on net GND), a PCB server and a client around it.
+// top and bottom copper, one 10 mil track and one via on net GND, one top-bottom drill pair, and
+// component R1 (footprint 0805) with one 60 x 50 mil SMD pad on the top layer), a PCB server and a client around it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,13 +50,53 @@ namespace Melnotro.Ipc2581.Tests
                 .On("GetState_X1", 200 * Mil).On("GetState_Y1", 250 * Mil)
                 .On("GetState_X2", 1800 * Mil).On("GetState_Y2", 250 * Mil)
                 .On("GetState_Width", 10 * Mil).Object;
+            var via = Fake.Of(typeof(IPCB_Via), typeof(IPCB_Primitive2))
+                .On("Internal_GetState_ObjectID", (int)TObjectId.eViaObject)
+                .On("Internal_GetState_Layer", (int)TV6_Layer.eV6_MultiLayer)
+                .On("Internal_GetState_Net", gnd)
+                .On("GetState_XLocation", 1000 * Mil).On("GetState_YLocation", 500 * Mil)
+                .On("GetState_HoleSize", 12 * Mil)
+                .On("GetState_SizeOnLayer", 24 * Mil)
+                .On("Internal_GetState_StartLayer", top).On("Internal_GetState_StopLayer", bottom).Object;
+            object component = null;
+            var pad = Fake.Of(typeof(IPCB_Pad), typeof(IPCB_Primitive2))
+                .On("Internal_GetState_ObjectID", (int)TObjectId.ePadObject)
+                .On("Internal_GetState_Layer", (int)TV6_Layer.eV6_TopLayer)
+                .On("Internal_GetState_Component", a => component)
+                .On("GetState_Name", "1")
+                .On("GetState_XLocation", 400 * Mil).On("GetState_YLocation", 700 * Mil)
+                .On("IsSurfaceMount", true)
+                .On("GetState_XSizeOnLayer", a => OnTop(a[0], 60 * Mil))
+                .On("GetState_YSizeOnLayer", a => OnTop(a[0], 50 * Mil))
+                .On("Internal_GetState_ShapeOnLayer", (int)TShape.eRectangular).Object;
+            var footprint = Fake.Of(typeof(IPCB_Component))
+                .On("GetState_Pattern", "0805")
+                .On("Internal_GroupIterator_Create", a => Iterator(typeof(IPCB_GroupIterator), pad)).Object;
+            component = Fake.Of(typeof(IPCB_Component))
+                .On("Internal_GetState_ObjectID", (int)TObjectId.eComponentObject)
+                .On("Internal_GetState_Layer", (int)TV6_Layer.eV6_TopLayer)
+                .On("Internal_GetState_V7Layer", new V7_Layer(TV6_Layer.eV6_TopLayer))
+                .On("GetState_Identifier", "R1")
+                .On("GetState_Pattern", "0805")
+                .On("GetState_XLocation", 400 * Mil).On("GetState_YLocation", 700 * Mil)
+                .On("Internal_ReplicateWithChildren", footprint).Object;
+            var drillPair = Fake.Of(typeof(IPCB_DrillLayerPair))
+                .On("Internal_GetState_StartLayer", top).On("Internal_GetState_StopLayer", bottom)
+                .On("GetState_Description", "Top Layer-Bottom Layer").Object;
             return Fake.Of(typeof(IPCB_Board))
                 .On("GetState_FileName", a => FileName)
                 .On("Internal_GetState_BoardOutline", a => Outline(2000 * Mil, 1000 * Mil))
                 .On("Internal_GetState_MasterStack", stack.Object)
                 .On("Internal_LayerIterator", a => LayerIterator(top, bottom, multi))
-                .On("Internal_BoardIterator_Create", a => Iterator(typeof(IPCB_BoardIterator), track))
+                .On("Internal_BoardIterator_Create", a => Iterator(typeof(IPCB_BoardIterator), track, via, component, pad))
+                .On("GetState_DrillLayerPairsCount", 1)
+                .On("Internal_GetState_LayerPair", drillPair)
                 .On("GetState_ViewConfigColor2D", 0x0000FFu);
+        }
+
+        private static int OnTop(object layer, int size)
+        {
+            return ((IV7_Layer)layer).GetID() == (uint)TV6_Layer.eV6_TopLayer ? size : 0;
         }
 
         private static object Layer(TV6_Layer id, string name)

@@ -1,22 +1,21 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
-using System.Text.RegularExpressions;
+using System.Linq;
 
 namespace Melnotro.Ipc2581.Utilities
 {
-	/// <summary>
-	/// Name helper; GetUniqueName has the same behaviour as the one in the PCB drawing part
-	/// (029 Implementation/Extensions/Helper.cs), which this assembly does not reference.
-	/// </summary>
 	public static class Helper
 	{
-		private static readonly Regex Pattern = new Regex(@"(?<body>\S.*)\s*(?<number>\d*)",
-			RegexOptions.Compiled | RegexOptions.RightToLeft);
-
+		/// <summary>
+		/// The name itself while no existing name equals it; otherwise the name with the first
+		/// free number appended, counting from suffixStartNumber: "Main_R1" taken gives
+		/// "Main_R1 1", then "Main_R1 2". (The PCB drawing part's helper of the same signature
+		/// also renumbers names that end in digits, "R1" to "R 1"; a designator must stay as the
+		/// board has it, so that is not done here.)
+		/// </summary>
 		public static string GetUniqueName(string sourceName,
 			IEnumerable<string> exists,
-			int suffixStartNumber = 0, int suffixSpaces = 1, bool forceSuffixNumber = false)
+			int suffixStartNumber = 0, int suffixSpaces = 1)
 		{
 			if (string.IsNullOrWhiteSpace(sourceName))
 			{
@@ -27,54 +26,19 @@ namespace Melnotro.Ipc2581.Utilities
 				throw new ArgumentNullException("exists");
 			}
 
-			var match = Pattern.Match(sourceName);
-			string body = match.Groups["body"].Value;
-			int suffixNumber;
-			bool suffixNumberSpecified = int.TryParse(match.Groups["number"].Value, out suffixNumber);
-			if (forceSuffixNumber && !suffixNumberSpecified)
+			var taken = new HashSet<string>(exists);
+			if (!taken.Contains(sourceName))
 			{
-				suffixNumber = suffixStartNumber;
-				suffixNumberSpecified = true;
+				return sourceName;
 			}
 
-			SortedSet<int> existSuffixNumbers = new SortedSet<int>();
-			bool withoutSuffix = false;
-			foreach (string existName in exists)
-			{
-				var existMatch = Pattern.Match(existName);
-				if (existMatch.Success && existMatch.Groups["body"].Value == body)
-				{
-					int existSuffixNumber;
-					if (!int.TryParse(existMatch.Groups["number"].Value, out existSuffixNumber))
-					{
-						withoutSuffix = true;
-					}
-					existSuffixNumbers.Add(existSuffixNumber);
-				}
-			}
-
-			if (!suffixNumberSpecified)
-			{
-				if (withoutSuffix)
-				{
-					suffixNumber = suffixStartNumber;
-				}
-				else
-				{
-					return body;
-				}
-			}
-
-			while (existSuffixNumbers.Contains(suffixNumber))
+			string separator = new string(' ', Math.Max(0, suffixSpaces));
+			int suffixNumber = suffixStartNumber;
+			while (taken.Contains(sourceName + separator + suffixNumber))
 			{
 				suffixNumber++;
 			}
-			StringBuilder stringBuilder = new StringBuilder();
-			for (int i = 0; i < suffixSpaces; i++)
-			{
-				stringBuilder.Append(' ');
-			}
-			return $"{body}{stringBuilder}{suffixNumber}";
+			return sourceName + separator + suffixNumber;
 		}
 	}
 }

@@ -595,7 +595,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA {
         /// </summary>
         public static explicit operator Melnotro.Ipc2581.Ipc2581Processing.RevA.CircleType(Melnotro.Ipc2581.PcbProcessing.Objects.Shapes.Circle circleShape) {
 
-            return new CircleType { Diameter = System.Math.Abs(circleShape.Radius * 2) };
+            return new CircleType { Diameter = System.Math.Abs((double)circleShape.Radius * 2) };
         }
     }
 
@@ -1224,8 +1224,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA {
             Melnotro.Ipc2581.PcbProcessing.Objects.BoardSize size = slotShape.Size;
 
             return new OvalType {
-                width = System.Math.Abs(size.Width),
-                height = System.Math.Abs(size.Height)
+                width = System.Math.Abs((double)size.Width),
+                height = System.Math.Abs((double)size.Height)
             };
         }
     }
@@ -1269,8 +1269,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA {
             Melnotro.Ipc2581.PcbProcessing.Objects.BoardSize size = rectangleShape.Size;
 
             return new RectCenterType {
-                width = System.Math.Abs(size.Width),
-                height = System.Math.Abs(size.Height)
+                width = System.Math.Abs((double)size.Width),
+                height = System.Math.Abs((double)size.Height)
             };
         }
     }

@@ -446,7 +446,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
                 minusTol = pad.NegativeTolerance,
                 name = pinName,
                 platingStatus = pad.IsPlated ? platingStatusType.PLATED : platingStatusType.NONPLATED,
-                diameter = System.Math.Abs(pad.HoleSize.X)
+                diameter = System.Math.Abs((double)pad.HoleSize.X)
             };
             set.SafeAddItem(hole);
             layerFeature.SafeGetSets().Add(set);
@@ -465,7 +465,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
                 minusTol = via.NegativeTolerance,
                 name = pinName,
                 platingStatus = platingStatusType.VIA,
-                diameter = System.Math.Abs(via.HoleDiameter)
+                diameter = System.Math.Abs((double)via.HoleDiameter)
             };
             set.SafeAddItem(hole);
             layerFeature.SafeGetSets().Add(set);

@@ -16,8 +16,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             BoardSize size = slotShape.Size;
             return new OvalType
             {
-                Width = Math.Abs(size.Width),
-                Height = Math.Abs(size.Height)
+                Width = Math.Abs((double)size.Width),
+                Height = Math.Abs((double)size.Height)
             };
         }
     }

@@ -15,8 +15,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             BoardSize size = rectangleShape.Size;
             return new RectCenterType
             {
-                Width = Math.Abs(size.Width),
-                Height = Math.Abs(size.Height)
+                Width = Math.Abs((double)size.Width),
+                Height = Math.Abs((double)size.Height)
             };
         }
     }

@@ -425,7 +425,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                 Y = pad.Location.Y,
                 Name = name,
                 PlatingStatus = pad.IsPlated ? PlatingStatusType.Plated : PlatingStatusType.Nonplated,
-                Diameter = System.Math.Abs(pad.HoleSize.X),
+                Diameter = System.Math.Abs((double)pad.HoleSize.X),
             };
             set.SafeGetItems().Add(hole);
             layerFeature.SafeGetSets().Add(set);
@@ -444,7 +444,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                 Y = via.Location.Y,
                 Name = name,
                 PlatingStatus = PlatingStatusType.Via,
-                Diameter = System.Math.Abs(via.HoleDiameter),
+                Diameter = System.Math.Abs((double)via.HoleDiameter),
             };
             set.SafeGetItems().Add(hole);
             layerFeature.SafeGetSets().Add(set);

@@ -49,14 +49,14 @@ namespace Melnotro.Data.XLibraries
             // The read and write share one ambient transaction, so if the restore fails the copy
             // is not committed.
             using (var ts = TransactionScopeManager.CreateScope(
-                    scopeOption: System.Transactions.TransactionScopeOption.Required,
+                    transactionScopeOption: System.Transactions.TransactionScopeOption.Required,
                     isolationLevel: System.Transactions.IsolationLevel.ReadCommitted
                 ))
             {
                 // The whole dump is buffered in memory, so memory use grows with the library size.
                 var stream = new MemoryStream();
 
-                using (var unitOfWork = await source.BeginUnitOfWork(true, transaction: ts.Transaction))
+                using (var unitOfWork = await source.BeginUnitOfWork(true, parentTransaction: ts.Transaction))
                 {
                     // The dump reports progress from 0 to 50 and the restore from 50 to 100, so
                     // the caller sees one continuous range.
@@ -71,7 +71,7 @@ namespace Melnotro.Data.XLibraries
                 // The stream must be rewound, or RestoreDump would read from its end.
                 stream.Position = 0;
 
-                using (var unitOfWork = await destination.BeginUnitOfWork(false, transaction: ts.Transaction))
+                using (var unitOfWork = await destination.BeginUnitOfWork(false, parentTransaction: ts.Transaction))
                 {
                     await unitOfWork.RestoreDump(stream, cancellationToken, new ProgressScaler(progress, 50, 100));
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using Melnotro.Data.Dimensional.Contracts;
 using Melnotro.Data.XLibraries.Serialization;
 using Melnotro.Infrastructure.Collections;
 using Melnotro.Infrastructure.Data.Repositories;
@@ -472,10 +471,8 @@ namespace Melnotro.Data.XLibraries.DataSource
                         return true;
                     }
                 },
-                transformSelector: null,
-                clearSelector: null,
                 // Synchronize Routines
-                applyProperties: (src, dst) =>
+                itemMapper: (src, dst) =>
                 {
                     // Matching source and target entity
                     if (src is IEntityReference sre && dst is IEntityReference dre)
@@ -502,10 +499,7 @@ namespace Melnotro.Data.XLibraries.DataSource
                             return;
                         }
                     }
-                },
-                insertAssociation: null,
-                deleteUnmatchedItem: null,
-                createUnmatchedItem: null);
+                });
         }
 
         /// <summary>

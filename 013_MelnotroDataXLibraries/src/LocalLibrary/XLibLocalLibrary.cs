@@ -102,7 +102,7 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 		protected override void InitializeCore()
 		{
 			base.InitializeCore();
-			base.ValidationNotificationMode = DataSourceValidationNotificationMode.Deferred;
+			base.ValidationNotificationMode = DataSourceValidationNotificationMode.Message;
 			DataAccessManager = new DataAccessManager<LocalDataModel, LocalDataModel>(DataContext);
 		}
 

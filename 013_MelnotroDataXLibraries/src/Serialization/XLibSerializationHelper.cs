@@ -29,7 +29,6 @@ namespace Melnotro.Data.XLibraries.Serialization
                 {
                     DefaultSerializer,
                     new XLibraryXmlSerializer_V1_2(),
-                    new XLibraryXmlSerializer_V1_1(),
                     new XLibraryXmlSerializer_V1_0()
                 });
 

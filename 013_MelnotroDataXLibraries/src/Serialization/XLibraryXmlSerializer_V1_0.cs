@@ -129,7 +129,7 @@ namespace Melnotro.Data.XLibraries.Serialization
             // Restore-dump mode is switched on before the clear and the inserts, and only when the
             // unit of work supports serialization control.
             if (serialzationControl != null)
-                await serialzationControl.SetRestoreDumpMode();
+                await serialzationControl.SetRestoreDumpMode(0, 0);
 
             // The library is wiped before any content is read. That is why the Id check above must
             // come first: a dump for another library throws before anything is deleted.

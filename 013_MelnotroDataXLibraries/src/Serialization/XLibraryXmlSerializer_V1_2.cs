@@ -145,7 +145,7 @@ namespace Melnotro.Data.XLibraries.Serialization
             // control.
             if (unitOfWork is IXLibrarySerializationControl control)
             {
-                await control.SetRestoreDumpMode(suppressValidation: false);
+                await control.SetRestoreDumpMode(0, 0);
             }
 
             // The library is emptied before anything is loaded. If loading fails part way after

@@ -43,11 +43,13 @@ namespace Melnotro.Ipc2581.Tests
                 doc.Descendants(Ipc + "Layer").Select(l => (string)l.Attribute("name")));
             Assert.Equal("GND", (string)Track(doc).Parent.Parent.Attribute("net"));
             Assert.Equal("45.72", (string)Track(doc).Attribute("endX"));
-            // The 12 mil via hole, in the via's pad stack and on the drill guide layer.
-            var viaHole = doc.Descendants(Ipc + "LayerHole").Single();
-            Assert.Equal("0.3048", (string)viaHole.Attribute("diameter"));
-            Assert.Equal("25.4", (string)viaHole.Attribute("x"));
-            Assert.Equal("0.3048", (string)doc.Descendants(Ipc + "Hole").Single().Attribute("diameter"));
+            // The 12 mil via hole and the 35 mil pad hole, in their pad stacks and on the drill
+            // guide layer.
+            var holes = doc.Descendants(Ipc + "LayerHole").ToDictionary(h => (string)h.Attribute("name"), h => (string)h.Attribute("diameter"));
+            Assert.Equal("0.3048", holes["Via_1"]);
+            Assert.Equal("0.889", holes["1 Hole"]);
+            Assert.Equal(new[] { "0.3048", "0.889" },
+                doc.Descendants(Ipc + "Hole").Select(h => (string)h.Attribute("diameter")).OrderBy(d => d));
             // Component R1 with its package and BOM line; designators carry the board name.
             var component = doc.Descendants(Ipc + "Component").Single();
             Assert.Equal("Sample_R1", (string)component.Attribute("refDes"));

@@ -1,6 +1,6 @@
 // Test helper: a small board as the host would show it to the exporter (outline 2000 x 1000 mil,
 // top and bottom copper, one 10 mil track and one via on net GND, one top-bottom drill pair, and
-// component R1 (footprint 0805) with one 60 x 50 mil SMD pad on the top layer), a PCB server and a client around it.
+// component R1 (footprint 0805) with one 60 x 50 mil through-hole pad, hole 35 mil), a PCB server and a client around it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -61,13 +61,13 @@ namespace Melnotro.Ipc2581.Tests
             object component = null;
             var pad = Fake.Of(typeof(IPCB_Pad), typeof(IPCB_Primitive2))
                 .On("Internal_GetState_ObjectID", (int)TObjectId.ePadObject)
-                .On("Internal_GetState_Layer", (int)TV6_Layer.eV6_TopLayer)
+                .On("Internal_GetState_Layer", (int)TV6_Layer.eV6_MultiLayer)
                 .On("Internal_GetState_Component", a => component)
                 .On("GetState_Name", "1")
                 .On("GetState_XLocation", 400 * Mil).On("GetState_YLocation", 700 * Mil)
-                .On("IsSurfaceMount", true)
-                .On("GetState_XSizeOnLayer", a => OnTop(a[0], 60 * Mil))
-                .On("GetState_YSizeOnLayer", a => OnTop(a[0], 50 * Mil))
+                .On("GetState_HoleSize", 35 * Mil).On("GetState_Plated", true)
+                .On("GetState_XSizeOnLayer", a => OnCopper(a[0], 60 * Mil))
+                .On("GetState_YSizeOnLayer", a => OnCopper(a[0], 50 * Mil))
                 .On("Internal_GetState_ShapeOnLayer", (int)TShape.eRectangular).Object;
             var footprint = Fake.Of(typeof(IPCB_Component))
                 .On("GetState_Pattern", "0805")
@@ -94,9 +94,10 @@ namespace Melnotro.Ipc2581.Tests
                 .On("GetState_ViewConfigColor2D", 0x0000FFu);
         }
 
-        private static int OnTop(object layer, int size)
+        private static int OnCopper(object layer, int size)
         {
-            return ((IV7_Layer)layer).GetID() == (uint)TV6_Layer.eV6_TopLayer ? size : 0;
+            uint id = ((IV7_Layer)layer).GetID();
+            return id == (uint)TV6_Layer.eV6_TopLayer || id == (uint)TV6_Layer.eV6_BottomLayer ? size : 0;
         }
 
         private static object Layer(TV6_Layer id, string name)

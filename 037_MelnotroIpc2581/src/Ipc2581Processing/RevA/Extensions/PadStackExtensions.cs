@@ -66,8 +66,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
                 Net = pad.Net.Name,
             };
             // A hole is written only for through-hole pads with a round hole whose
-            // integer-truncated width is nonzero; other pads get no LayerHole.
-            if (!pad.IsSurfaceMount && pad.HoleType == BoardPadHoleType.Round && (int)pad.HoleSize.X != 0)
+            // width is nonzero in internal units; other pads get no LayerHole.
+            if (!pad.IsSurfaceMount && pad.HoleType == BoardPadHoleType.Round && pad.HoleSize.X.MelnotroInternalValue != 0)
             {
                 var l = pad.Location;
                 padStack.LayerHole = new LayerHoleType

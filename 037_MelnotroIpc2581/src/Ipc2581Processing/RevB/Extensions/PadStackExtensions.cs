@@ -85,9 +85,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             if (!pad.IsSurfaceMount && pad.HoleType == BoardPadHoleType.Round)
             {
                 BoardPoint location = pad.Location;
-                // The cast truncates, so hole sizes whose X is below 1 in internal units count as
-                // no hole and LayerHole stays null.
-                if((int)pad.HoleSize.X != 0)
+                // A hole size of 0 internal units counts as no hole and LayerHole stays null.
+                if(pad.HoleSize.X.MelnotroInternalValue != 0)
                 {
                     parsed.LayerHole = new LayerHoleType
                     {

@@ -1,4 +1,3 @@
-using PCB;
 using Melnotro.Ipc2581.PcbProcessing.Objects;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Primitives;
 

@@ -44,6 +44,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfDesignSpecAnnularRing in IAmfDesignSpecAnnularRing_.cs (the fuller declaration, which is built).
     public partial interface IAmfDesignSpecAnnularRing
     {
         /// <summary>
@@ -64,4 +65,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

@@ -43,6 +43,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfDesignSpecClearance in IAmfDesignSpecClearance_.cs (the fuller declaration, which is built).
     public partial interface IAmfDesignSpecClearance
     {
         /// <summary>
@@ -63,4 +64,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

@@ -25,6 +25,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfDesignSpecExpansion in IAmfDesignSpecExpansion_.cs (the fuller declaration, which is built).
     public partial interface IAmfDesignSpecExpansion
     {
         /// <summary>
@@ -36,4 +37,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

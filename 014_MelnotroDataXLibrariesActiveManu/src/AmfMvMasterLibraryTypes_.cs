@@ -3,6 +3,7 @@ using System;
 using Melnotro.Data.Dimensional;
 using Melnotro.Data.XLibraries.MaterialLibrary;
 using Melnotro.Data.XLibraries.LayerStackLibrary;
+using Melnotro.Data.XLibraries.DataSource;
 
 namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
 {    

@@ -77,6 +77,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIGridContainer in IAmfUIGridContainer.cs (the fuller declaration, which is built).
     public partial interface IAmfUIGridContainer
     {
         /// <summary>
@@ -115,4 +116,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

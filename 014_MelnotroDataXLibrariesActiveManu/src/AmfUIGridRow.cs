@@ -27,6 +27,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIGridRow in IAmfUIGridRow.cs (the fuller declaration, which is built).
     public partial interface IAmfUIGridRow
     {
         /// <summary>
@@ -38,4 +39,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

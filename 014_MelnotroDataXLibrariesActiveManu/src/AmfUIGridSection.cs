@@ -26,6 +26,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIGridSection in IAmfUIGridSection.cs (the fuller declaration, which is built).
     public partial interface IAmfUIGridSection
     {
         /// <summary>
@@ -37,4 +38,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

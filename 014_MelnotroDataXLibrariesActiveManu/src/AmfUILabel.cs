@@ -59,6 +59,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUILabel in IAmfUILabel.cs (the fuller declaration, which is built).
     public partial interface IAmfUILabel
     {
         /// <summary>
@@ -88,4 +89,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

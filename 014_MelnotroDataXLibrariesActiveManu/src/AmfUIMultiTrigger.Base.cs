@@ -43,7 +43,9 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIMultiTrigger in IAmfUIMultiTrigger.cs (the fuller declaration, which is built).
     public partial interface IAmfUIMultiTrigger : IAmfUITriggerBase
     {
     }
+#endif
 }

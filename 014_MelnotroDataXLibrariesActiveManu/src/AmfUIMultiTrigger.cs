@@ -66,6 +66,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIMultiTrigger in IAmfUIMultiTrigger.cs (the fuller declaration, which is built).
     public partial interface IAmfUIMultiTrigger
     {
         /// <summary>
@@ -101,4 +102,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             get;
         }
     }
+#endif
 }

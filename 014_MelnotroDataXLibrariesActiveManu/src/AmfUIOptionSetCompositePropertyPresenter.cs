@@ -57,6 +57,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIOptionSetCompositePropertyPresenter in IAmfUIOptionSetCompositePropertyPresenter.cs (the fuller declaration, which is built).
     public partial interface IAmfUIOptionSetCompositePropertyPresenter
     {
         /// <summary>
@@ -86,4 +87,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

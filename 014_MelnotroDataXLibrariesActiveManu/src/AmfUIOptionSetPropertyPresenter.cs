@@ -208,6 +208,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIOptionSetPropertyPresenter in IAmfUIOptionSetPropertyPresenter.cs (the fuller declaration, which is built).
     public partial interface IAmfUIOptionSetPropertyPresenter
     {
         /// <summary>
@@ -318,4 +319,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

@@ -107,6 +107,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIPropertyGroup in IAmfUIPropertyGroup.cs (the fuller declaration, which is built).
     public partial interface IAmfUIPropertyGroup
     {
         /// <summary>
@@ -163,4 +164,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

@@ -59,6 +59,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUIScrollContainer in IAmfUIScrollContainer.cs (the fuller declaration, which is built).
     public partial interface IAmfUIScrollContainer
     {
         /// <summary>
@@ -88,4 +89,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

@@ -157,6 +157,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUISelectorItem in IAmfUISelectorItem.cs (the fuller declaration, which is built).
     public partial interface IAmfUISelectorItem
     {
         /// <summary>
@@ -240,4 +241,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

@@ -25,6 +25,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUITabItem in IAmfUITabItem.cs (the fuller declaration, which is built).
     public partial interface IAmfUITabItem
     {
         /// <summary>
@@ -36,4 +37,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

@@ -42,6 +42,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUITabsContainer in IAmfUITabsContainer.cs (the fuller declaration, which is built).
     public partial interface IAmfUITabsContainer
     {
         /// <summary>
@@ -62,4 +63,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

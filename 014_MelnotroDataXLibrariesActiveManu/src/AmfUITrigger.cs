@@ -76,6 +76,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
         }
     }
     
+#if false // Repeats IAmfUITrigger in IAmfUITrigger.cs (the fuller declaration, which is built).
     public partial interface IAmfUITrigger
     {
         /// <summary>
@@ -114,4 +115,5 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             set;
         }
     }
+#endif
 }

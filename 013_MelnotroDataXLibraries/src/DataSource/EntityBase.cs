@@ -154,7 +154,21 @@ namespace Melnotro.Data.XLibraries.DataSource
             }
         }
 
-        private static T ConvertValue<T>(object value)
+        /// <summary>
+        /// A set of stored integers seen as a set of enum values (a new set on each read).
+        /// </summary>
+        protected ISet<TEnum> ConvertEnumSet<TEnum>(IEnumerable<int> values) where TEnum : struct
+        {
+            var result = new HashSet<TEnum>();
+            if (values != null)
+            {
+                foreach (var value in values)
+                    result.Add((TEnum)Enum.ToObject(typeof(TEnum), value));
+            }
+            return result;
+        }
+
+        internal static T ConvertValue<T>(object value)
         {
             if (value == null)
                 return default(T);

@@ -11,10 +11,10 @@ namespace Melnotro.Data.XLibraries.LocalLibrary.Repositories.Mapping
     internal static class Mappers
     {
         public static Infrastructure.Mapping.IMapper DataToDtoMapper { get; } =
-            new AutoMapperWrapper(new MapperConfiguration(cfg => cfg.AddProfile<DataToDtoMappingProfile>()));
+            new AutoMapperWrapper(new MapperConfiguration(cfg => { cfg.AddGlobalIgnore("FreezeProperty"); cfg.AddProfile<DataToDtoMappingProfile>(); }));
 
         public static Infrastructure.Mapping.IMapper DtoToDataMapper { get; } =
-            new AutoMapperWrapper(new MapperConfiguration(cfg => cfg.AddProfile<DtoToDataMappingProfile>()));
+            new AutoMapperWrapper(new MapperConfiguration(cfg => { cfg.AddGlobalIgnore("FreezeProperty"); cfg.AddProfile<DtoToDataMappingProfile>(); }));
 
         public static IExpressionMapper DtoToTDataExpressionMapper { get; } = new DtoToDataExpressionMapper();
     }

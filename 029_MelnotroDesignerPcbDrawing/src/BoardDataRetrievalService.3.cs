@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using OccProxy;
 using System.Collections.ObjectModel;
 using System.Windows;

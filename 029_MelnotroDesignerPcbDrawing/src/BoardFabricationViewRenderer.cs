@@ -6,7 +6,6 @@ using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.BoardRendering;
-using Melnotro.Designer.PcbDrawing.Implementation.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.MefServices;
 using Melnotro.Designer.PcbDrawing.Implementation.View;
 using Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers;

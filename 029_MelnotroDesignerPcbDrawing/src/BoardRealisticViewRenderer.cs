@@ -9,7 +9,6 @@ using Melnotro.Common.Core;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Contracts.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.Composition;
-using Melnotro.Designer.PcbDrawing.Implementation.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.MefServices;
 using Melnotro.Designer.PcbDrawing.Implementation.View;

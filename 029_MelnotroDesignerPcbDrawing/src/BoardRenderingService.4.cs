@@ -1,6 +1,5 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
-using Melnotro.Designer.PcbDrawing.Implementation.Drawing;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

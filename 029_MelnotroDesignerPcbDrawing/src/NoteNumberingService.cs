@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Melnotro.Designer.PcbDrawing.Contracts;
 
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Implementation.Data.Managers.Preferences;

@@ -4,7 +4,6 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView;
-using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.ElementCollectionDocumentItem;
 using Color = System.Windows.Media.Color;
 using Colors = System.Windows.Media.Colors;
 

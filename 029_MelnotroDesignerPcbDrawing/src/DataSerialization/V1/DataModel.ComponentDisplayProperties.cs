@@ -29,6 +29,7 @@ internal enum ComponentGeometrySourceData
     AssemblyDrawing
 }
 
+#if COMPONENT_KIND_DATA_COPY // ComponentKindData.cs holds the same enum with its converters
 /// <summary>
 /// The member order sets the stored values, from Standard = 0 to Jumper = 6.
 /// </summary>
@@ -43,3 +44,4 @@ public enum ComponentKindData
     StandardNoBom,
     Jumper
 }
+#endif

@@ -9,7 +9,6 @@ using Melnotro.Designer.PcbDrawing.Contracts.Metadata;
 using FastWpfGrid;
 using GeometryOperation = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.GeometryOperation;
 using HarnessGeometryInformation = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness.HarnessGeometryInformation;
-using Melnotro.Designer.PcbDrawing.Contracts.Drawing;
 using System.Collections.Immutable;
 
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1

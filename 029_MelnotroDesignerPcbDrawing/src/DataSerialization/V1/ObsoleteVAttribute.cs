@@ -1,3 +1,5 @@
+using System;
+
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1;
 
 /// <summary>

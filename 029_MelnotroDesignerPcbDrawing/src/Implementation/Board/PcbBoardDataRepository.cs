@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Melnotro.Designer.PcbDrawing.Interfaces.Board;
 

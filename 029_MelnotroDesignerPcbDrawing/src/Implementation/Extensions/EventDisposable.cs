@@ -1,3 +1,4 @@
+using System;
 namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 
 /// <summary>

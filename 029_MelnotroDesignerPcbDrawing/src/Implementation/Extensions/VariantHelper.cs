@@ -1,7 +1,6 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
 using Melnotro.Designer.PcbDrawing.Interfaces.Board;
-using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView.GroupedComponentsList;
 using System.Collections.Generic;
 using System.Linq;

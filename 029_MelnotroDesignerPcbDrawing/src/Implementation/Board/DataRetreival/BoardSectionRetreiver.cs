@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;

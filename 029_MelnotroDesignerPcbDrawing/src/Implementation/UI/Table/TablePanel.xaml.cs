@@ -1,5 +1,4 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
-using Melnotro.Designer.PcbDrawing.Implementation.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.ModelConverters;
 using Melnotro.Designer.PcbDrawing.Implementation.UI;

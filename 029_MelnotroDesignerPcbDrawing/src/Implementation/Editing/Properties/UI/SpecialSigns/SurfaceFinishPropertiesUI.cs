@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using Melnotro.Designer.PcbDrawing.Contracts;
-using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.SpecialSigns.SurfaceFinish;

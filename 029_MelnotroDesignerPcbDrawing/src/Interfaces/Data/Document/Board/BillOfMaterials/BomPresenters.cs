@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.BillOfMaterials;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Board.BillOfMaterials.Items;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials;

@@ -195,7 +195,7 @@ namespace Melnotro.Data.XLibraries.Caching
                 TimeSpan rimeout = GetActualTimeout(timeout);
                 // This scope is owned by the returned unit of work on success and disposed here on
                 // any failure.
-                cacheTransactionScope = TransactionScopeManager.CreateScope(transactionScopeOption: transactionScopeOption2, isolationLevel: IsolationLevel.ReadCommitted, timeout: rimeout,
+                cacheTransactionScope = TransactionScopeManager.CreateScope(transactionScopeOption: transactionScopeOption2, isolationLevel: IsolationLevel.ReadCommitted, scopeTimeout: rimeout,
                     parentTransaction: parentTransaction, externalTransactionId: externalTransactionId);
             }
 

@@ -376,5 +376,9 @@ namespace Melnotro.Designer.Mechatronic
         public BoardVariants Variants { get; set; }
         public BoardPoint BoardOrigin { get; set; }
         public bool IsRF20Design { get; set; }
+
+        public Tuple<string, string>[] Properties { get; set; }
+
+        public List<Contracts.Design.Sketches.PointTransformSet> PointTransformSets { get; set; }
     }
 }

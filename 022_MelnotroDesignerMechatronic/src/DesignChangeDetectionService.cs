@@ -9,6 +9,7 @@ using System.Windows.Media;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using LinearAlgebra.Matricies;
 using Color = System.Drawing.Color;
+using CollaborationFlags = Melnotro.Designer.Mechatronic.Contracts.BoardCollaborationFlags;
 using VariantsCollection = System.Collections.Generic.IEnumerable<Melnotro.Designer.Mechatronic.Contracts.BoardComponentType>;
 
 namespace Melnotro.Designer.Mechatronic

@@ -32,5 +32,29 @@ namespace LinearAlgebra.Matricies
             }
             return result;
         }
+
+        /// <summary>
+        /// True for no matrix or one without rows.
+        /// </summary>
+        public static bool IsNullOrEmpty(DoubleMatrix matrix)
+        {
+            return matrix == null || matrix.Dimension == 0;
+        }
+
+        /// <summary>
+        /// Element-wise difference of two matrices of the same dimension.
+        /// </summary>
+        public static DoubleMatrix operator -(DoubleMatrix first, DoubleMatrix second)
+        {
+            var result = new DoubleMatrix(first.Dimension);
+            for (int r = 0; r < first.Dimension; r++)
+            {
+                for (int c = 0; c < first.Dimension; c++)
+                {
+                    result[r, c] = first[r, c] - second[r, c];
+                }
+            }
+            return result;
+        }
     }
 }

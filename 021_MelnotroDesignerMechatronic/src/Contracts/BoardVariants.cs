@@ -163,6 +163,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string Name { get; set; }
         public string Description { get; set; }
         public IEnumerable<ComponentVariation> Variations { get; set; }
+
+        /// <summary>
+        /// Project parameters (name, value) this variant sets over the design's own.
+        /// </summary>
+        public System.Tuple<string, string>[] Properties { get; set; }
     }
 
     public class ComponentVariation

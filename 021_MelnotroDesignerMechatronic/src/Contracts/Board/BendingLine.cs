@@ -1,5 +1,7 @@
 namespace Melnotro.Designer.Mechatronic
 {
+    using System.Collections.Generic;
+    using System.Linq;
     using Melnotro.Designer.Mechatronic.Contracts;
 
     /// <summary>
@@ -13,7 +15,31 @@ namespace Melnotro.Designer.Mechatronic
 
         protected BendingLine(BendingLine other) : base(other)
         {
+            FoldIndex = other.FoldIndex;
+            Radius = other.Radius;
+            Angle = other.Angle;
+            AffectedRegions = other.AffectedRegions?.ToList();
         }
+
+        /// <summary>
+        /// Order in which the bends are folded.
+        /// </summary>
+        public int FoldIndex { get; set; }
+
+        /// <summary>
+        /// Bend radius in board units.
+        /// </summary>
+        public double Radius { get; set; }
+
+        /// <summary>
+        /// Bend angle in degrees.
+        /// </summary>
+        public double Angle { get; set; }
+
+        /// <summary>
+        /// Names of the board regions the bend acts on.
+        /// </summary>
+        public List<string> AffectedRegions { get; set; }
 
         protected override object CloneCore()
         {

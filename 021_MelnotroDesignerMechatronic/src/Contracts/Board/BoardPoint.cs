@@ -85,6 +85,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             return !(first == second);
         }
 
+        /// <summary>
+        /// True when both X and Y differ by no more than tolerance board units.
+        /// </summary>
+        public bool IsCloseTo(BoardPoint other, int tolerance)
+        {
+            return System.Math.Abs((long)X - other.X) <= tolerance && System.Math.Abs((long)Y - other.Y) <= tolerance;
+        }
+
         public override bool Equals(object obj)
         {
             return obj is BoardPoint && this == (BoardPoint)obj;

@@ -23,6 +23,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         None = 0,
         IgnoreDuplicatePadDesignators = 1,
-        BaselineUnitImperial = 2
+        BaselineUnitImperial = 2,
+        /// <summary>
+        /// The design carries layer materials only; hole changes are not detected against it.
+        /// </summary>
+        MaterialsOnly = 4
     }
 }

@@ -54,5 +54,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// True for a rigid-flex (multi-region) design built as one assembly per region.
         /// </summary>
         bool IsRF20Design { get; set; }
+
+        /// <summary>
+        /// Project parameters (name, value) of the design.
+        /// </summary>
+        System.Tuple<string, string>[] Properties { get; set; }
+
+        /// <summary>
+        /// 2D replacements for 3D fillets and chamfers found on the MCAD board part.
+        /// </summary>
+        List<Design.Sketches.PointTransformSet> PointTransformSets { get; set; }
     }
 }

@@ -84,5 +84,38 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         {
             return (int)Math.Round(GetDistanceBetweenPoints(p1.X, p1.Y, p2.X, p2.Y));
         }
+
+        /// <summary>
+        /// True when the two values differ by no more than epsilon.
+        /// </summary>
+        public static bool AreClose(double value1, double value2, double epsilon)
+        {
+            return Math.Abs(value1 - value2) <= epsilon;
+        }
+
+        /// <summary>
+        /// True when the two angles (degrees) are within epsilon of each other modulo period, so
+        /// 359 and 1 are close for period 360 and 0 and 180 are the same for period 180.
+        /// </summary>
+        public static bool AreCloseAngle(double angle1, double angle2, double epsilon, double period)
+        {
+            var difference = NormalizeAngle(angle1 - angle2, period);
+            return difference <= epsilon || period - difference <= epsilon;
+        }
+
+        public static void Swap<T>(ref T first, ref T second)
+        {
+            T temp = first;
+            first = second;
+            second = temp;
+        }
+
+        /// <summary>
+        /// 4x4 identity transform (no rotation, no translation).
+        /// </summary>
+        public static LinearAlgebra.Matricies.DoubleMatrix MatrixIdentity()
+        {
+            return LinearAlgebra.Matricies.DoubleMatrix.Identity(4);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic.Core.Utils
 {

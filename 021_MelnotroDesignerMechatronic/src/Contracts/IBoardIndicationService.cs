@@ -1,0 +1,20 @@
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Host side of change indication: builds the highlight item for one board object.
+    /// </summary>
+    public interface IBoardIndicationService
+    {
+        IChangeIndicationItem CreateIndicationItemForObject(IndicationContext dataContext, BoardObject boardObject, DataChangeType changeType);
+
+        IChangeIndicationItem CreateIndicationItemForObject2(IndicationContext dataContext, BoardObject boardObject, DesignChangeItem changeItem);
+    }
+
+    /// <summary>
+    /// Host side of change indication for multiboard (MBA) changes; optional.
+    /// </summary>
+    public interface IMultiboardIndicationService
+    {
+        IChangeIndicationItem CreateIndicationItem(IndicationContext dataContext, DesignChangeItem changeItem);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// User interface of the hosting application as the core services use it: messages, questions
+    /// and a barrier that keeps an action's exception from reaching the host.
+    /// </summary>
+    public interface IUiService
+    {
+        void ShowWarning(string message, string caption = "");
+
+        /// <summary>
+        /// Asks a yes/no question on the UI thread; null when the user closes the question unanswered.
+        /// </summary>
+        bool? ShowQuestionUiWithDispatch(string question, string caption, bool defaultAnswer = false);
+
+        /// <summary>
+        /// Runs the action, reports an exception it throws to the user and returns it (null on success).
+        /// </summary>
+        Exception ExceptionBarrier(Action action);
+    }
+}

@@ -15,6 +15,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         IDesignData ImportDesign ( Stream stream, DataImportContext importContext );
 
         /// <summary>
+        /// Imports design data as above; with a settings cache the import can read the server's
+        /// MCAD settings (null: none).
+        /// </summary>
+        IDesignData ImportDesign ( Stream stream, DataImportContext importContext, Settings.Caching.ServerSettingsLazyCache serverSettingsCache );
+
+        /// <summary>
         /// Imports a multiboard from the designated stream.
         /// </summary>
         /// <param name="targetStream">The stream containing the serialized multiboard design.</param>

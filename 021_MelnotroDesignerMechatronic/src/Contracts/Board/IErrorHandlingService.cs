@@ -12,6 +12,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Logger Logger { get; }
 
         /// <summary>
+        /// User-Agent header value the add-in sends with its server requests.
+        /// </summary>
+        string UserAgent { get; }
+
+        /// <summary>
         /// Entries logged since the last ClearLog.
         /// </summary>
         IEnumerable<LogEntry> WarningsAndErrors { get; }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using Melnotro.Designer.Mechatronic.Core.RemoteActions;
 using Grpc.Core;
 using GrpcServer;
 using static GrpcServer.RemoteActionsServiceProto;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Melnotro.Designer.Mechatronic.Core.RemoteActions;
 
 namespace Melnotro.Mechatronic.Remoting
 {

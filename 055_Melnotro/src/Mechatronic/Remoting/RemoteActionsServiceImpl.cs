@@ -2,7 +2,6 @@ using System.ComponentModel.Composition;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Core.RemoteActions;
 using Grpc.Core;
 using GrpcServer;
 using static GrpcServer.RemoteActionsServiceProto;

@@ -124,6 +124,7 @@ public class RulesTests
     {
         public List<LogEntry> Entries = new List<LogEntry>();
         public Logger Logger => LogManager.GetLogger("test");
+        public string UserAgent => "test";
         public IEnumerable<LogEntry> WarningsAndErrors => Entries;
         public void LogError(string message, Exception exception = null, LogEntry.LogType type = LogEntry.LogType.Unclassified,
             LogEntry.Status status = LogEntry.Status.Error, string objectDesignator = null, string objectId = null, string details = null)

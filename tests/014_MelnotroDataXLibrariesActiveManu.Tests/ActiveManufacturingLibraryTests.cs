@@ -71,5 +71,30 @@ namespace Melnotro.Data.XLibraries.Tests
                 }
             }
         }
+    
+        [Fact]
+        public void Layers_added_to_a_new_board_are_kept_as_references_in_its_record()
+        {
+            var types = new[]
+            {
+                new TypeDto { Id = AmfPcbLayer.EntityTypeId, TypeName = "AmfPcbLayer", Properties = new[] { Property("Name", typeof(string)) } },
+                new TypeDto { Id = AmfPcbInfo.EntityTypeId, TypeName = "AmfPcbInfo", Properties = new[]
+                {
+                    new PropertyDto { Name = "Layers", Type = XLibSerializationHelper.DefaultValueSerializer.TypeToString(typeof(EntityReference)),
+                        IsCollection = true, ExtensibleTypeId = AmfPcbLayer.EntityTypeId }
+                } }
+            };
+            var strongTypes = MelnotroActiveManufacturingLibrary.StrongTypeProviderFactory.GetStrongTypeProvider(new LibraryTypeMetadataProvider(types), null);
+            var layer = strongTypes.CreateEntity<AmfPcbLayer>();
+            layer.Name = "Top";
+            var pcb = strongTypes.CreateEntity<AmfPcbInfo>();
+
+            pcb.Layers.Add(new EntityReference<IAmfPcbLayer>(layer));
+
+            var stored = pcb.ToDto().Properties.Single(x => x.Name == "Layers");
+            var references = ((System.Collections.IEnumerable)XLibSerializationHelper.DefaultValueSerializer.Deserialize(stored.Value)).Cast<EntityReference>().ToList();
+            Assert.Equal(new[] { layer.Id }, references.Select(x => x.Id));
+            Assert.Same(layer, pcb.Layers.Single().Entity);
+        }
     }
 }

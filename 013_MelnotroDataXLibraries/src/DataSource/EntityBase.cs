@@ -116,12 +116,14 @@ namespace Melnotro.Data.XLibraries.DataSource
             var value = Properties[propertyName];
             if (value is ICollection<IEntityReference<TEntity>> collection)
                 return collection;
-            if (value is ICollection<EntityReference<TEntity>> typedCollection)
-                return typedCollection.AsGeneralizedCollection<EntityReference<TEntity>, IEntityReference<TEntity>>();
-
-            var list = new List<IEntityReference<TEntity>>(ResolveReferences<TEntity>(value));
-            Properties[propertyName] = list;
-            return list;
+            if (!(value is ICollection<EntityReference<TEntity>> typedCollection))
+            {
+                // Kept as references of the class type, the form the strong-type provider stores
+                // and the value serializer writes as entity references.
+                typedCollection = new List<EntityReference<TEntity>>(ResolveReferences<TEntity>(value));
+                Properties[propertyName] = typedCollection;
+            }
+            return typedCollection.AsGeneralizedCollection<EntityReference<TEntity>, IEntityReference<TEntity>>();
         }
 
         /// <summary>
@@ -133,13 +135,15 @@ namespace Melnotro.Data.XLibraries.DataSource
             var value = Properties[propertyName];
             if (value is ISet<IEntityReference<TEntity>> set)
                 return set;
-
-            var newSet = new HashSet<IEntityReference<TEntity>>(ResolveReferences<TEntity>(value));
-            Properties[propertyName] = newSet;
-            return newSet;
+            if (!(value is ISet<EntityReference<TEntity>> typedSet))
+            {
+                typedSet = new HashSet<EntityReference<TEntity>>(ResolveReferences<TEntity>(value));
+                Properties[propertyName] = typedSet;
+            }
+            return typedSet.AsConvertibleSet<EntityReference<TEntity>, IEntityReference<TEntity>>(x => x, x => (EntityReference<TEntity>)x);
         }
 
-        private IEnumerable<IEntityReference<TEntity>> ResolveReferences<TEntity>(object value)
+        private IEnumerable<EntityReference<TEntity>> ResolveReferences<TEntity>(object value)
             where TEntity : IEntity
         {
             if (!(value is IEnumerable enumerable) || value is string)
@@ -147,7 +151,7 @@ namespace Melnotro.Data.XLibraries.DataSource
 
             foreach (var item in enumerable)
             {
-                if (item is IEntityReference<TEntity> typed)
+                if (item is EntityReference<TEntity> typed)
                     yield return typed;
                 else if (item is EntityReference entityReference)
                     yield return new EntityReference<TEntity>(entityReference, EntityProvider, StrongTypeProvider);

@@ -120,5 +120,24 @@ namespace Melnotro.Data.XLibraries.Tests
                 Assert.Contains("readonly", error.Message);
             }
         }
+    
+        [Fact]
+        public async Task A_library_copied_into_a_file_library_of_the_same_id_is_saved_there()
+        {
+            var entityId = Guid.NewGuid();
+            var source = await XLibLocalLibrary.Create(XLibRuntimeLibraryUriHelper.GetLibraryReference(
+                XLibRuntimeLibraryUriHelper.CreateXLibRuntimeServiceUri("Rules", Reference("x").Id, Guid.NewGuid())), null);
+            await AddEntity(source, entityId);
+            var destinationReference = Reference("copy.xlib");
+            var destination = await XLibLocalLibrary.Create(destinationReference, null);
+
+            await XLibUtils.CopyLibraryAsync(source, destination, default(System.Threading.CancellationToken));
+            ((IDisposable)destination).Dispose();
+
+            using (var reopened = (IDisposable)await XLibLocalLibrary.Create(destinationReference, null))
+            {
+                Assert.Equal(1, await CountEntities((IXLibrary)reopened));
+            }
+        }
     }
 }

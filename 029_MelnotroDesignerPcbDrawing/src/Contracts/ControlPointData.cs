@@ -1,0 +1,20 @@
+using System.Windows;
+
+namespace Melnotro.Designer.PcbDrawing.Contracts
+{
+    /// <summary>
+    /// One editing handle of a drawing item: its index within the item's control points, where it
+    /// is, and whether it is the one being dragged.
+    /// </summary>
+    public struct ControlPointData
+    {
+        public int Index { get; set; }
+        public Point Location { get; set; }
+        public bool Active { get; set; }
+
+        public ControlPointData Clone()
+        {
+            return this;
+        }
+    }
+}

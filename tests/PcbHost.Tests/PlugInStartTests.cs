@@ -10,6 +10,18 @@ namespace PcbHost.Tests
     public class PlugInStartTests
     {
         [Fact]
+        public void ShowCommentsPanel_ShowsTheBoardsCommentThreadsFromTheWorkspaceServer()
+        {
+            var log = new StringWriter();
+            HostLog.Out = log;
+
+            Program.Run(typeof(Melnotro.CommentViewer.CommentsViewerServerModule).Assembly.Location, "ShowCommentsPanel", "",
+                Path.Combine(Path.GetDirectoryName(typeof(PlugInStartTests).Assembly.Location), "samples", "board.txt"), new[] { "Panel_Comments" });
+
+            Assert.Contains("panel Comments shows: SettingsPanel | Display settings | CommentPanel | CommentThreadPanel | CommentThreadPanel", log.ToString());
+        }
+
+        [Fact]
         public void ExportPcbToIpc2581_RunsOnTheSampleBoardAndWritesItsFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), "PcbHost.Tests." + Guid.NewGuid().ToString("N"));
@@ -17,7 +29,7 @@ namespace PcbHost.Tests
             try
             {
                 string board = Path.Combine(folder, "board.txt");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "samples", "board.txt"), board);
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(PlugInStartTests).Assembly.Location), "samples", "board.txt"), board);
                 var log = new StringWriter();
                 HostLog.Out = log;
 

@@ -30,6 +30,8 @@ namespace PcbHost
         /// <summary>The board's own objects; a component's objects hang under it.</summary>
         public List<Primitive> Primitives { get; } = new List<Primitive>();
         public BoardOutline Outline { get; }
+        /// <summary>Comment threads on the board in the workspace server: User, X, Y (mils), Text.</summary>
+        public List<Dictionary<string, string>> CommentThreads { get; } = new List<Dictionary<string, string>>();
 
         protected override Type[] Interfaces => new[] { typeof(IPCB_Board) };
 

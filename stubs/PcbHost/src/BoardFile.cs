@@ -10,6 +10,8 @@
 //   signal|plane|dielectric|mask|layer "Name" Layer=eV6_TopLayer [V7ID=n] ...   layers, stack order
 //   drillpair eV6_TopLayer eV6_BottomLayer          a drill layer pair
 //   net GND                                         a net (nets named by net=... are made on first use)
+//   comment User="Bob Stone" X=900 Y=600 Text="..." a comment thread on the board in the workspace server's
+//                                                   project (board ManagedProjectGUID=..., DocumentUniqueID=...)
 //   component|pad|via|track|arc|text|fill|region Key=Value ... [net=GND] [points=x,y;...] [hole=x,y;...]
 //                                                   [strokes=x1,y1,x2,y2;...]
 using System;
@@ -100,6 +102,9 @@ namespace PcbHost
                             break;
                         case "net":
                             NetNamed(board, words[1]);
+                            break;
+                        case "comment":
+                            board.CommentThreads.Add(Pairs(words.Skip(1)));
                             break;
                         default:
                             throw new FormatException("unknown record " + keyword);

@@ -30,7 +30,20 @@ namespace PcbHost
             ProductInfo = new ProductInfo(uiFeatures);
             GuiManager = new GuiManager(this);
             Workspace = new Workspace(board);
+            Edms = new EdmsServerManager(Environment.UserName, Environment.UserName);
+            EdmsHost.EdmsInterface.Publish(Edms.Proxy);
+            foreach (Dictionary<string, string> thread in board?.CommentThreads ?? new List<Dictionary<string, string>>())
+                Edms.Comments.AddThread(board.Get<string>("ManagedProjectGUID"),
+                    "DocumentUniqueID=" + board.Get<string>("DocumentUniqueID") + "|DocumentName=" + Path.GetFileName(board.Get<string>("FileName")) + "|X=" + thread["X"] + "|Y=" + thread["Y"],
+                    Edms.AddUser(thread["User"], thread["User"]), thread["Text"], DateTime.Now);
         }
+
+        /// <summary>The workspace server the host library EDMSInterface.dll hands to plug-ins (stubs/EdmsHost).</summary>
+        public EdmsServerManager Edms { get; }
+        /// <summary>Views the plug-ins registered with the client; a panel shown by name is looked up here first.</summary>
+        public List<object> Views { get; } = new List<object>();
+        public string GetProductName() => "Melnotro Designer";
+        public void AddServerView(object view) => Views.Add(view);
 
         public Form MainWindow { get; }
         public PcbServer Pcb { get; }
@@ -137,20 +150,32 @@ namespace PcbHost
             if (!panels.TryGetValue(name, out Form panel))
             {
                 if (!visible) return;
-                object view = client.PlugIns.Select(m => m.Internal_CreateServerView(name)).FirstOrDefault(v => v != null);
+                object view = client.Views.OfType<IServerView>().FirstOrDefault(v => v.GetViewName() == name) ?? client.PlugIns.Select(m => m.Internal_CreateServerView(name)).FirstOrDefault(v => v != null);
                 if (view == null)
                 {
                     HostLog.Print("panel " + name + ": no module makes it");
                     return;
                 }
                 foreach (IServerModule module in client.PlugIns) module.AddServerView(view);
-                panel = view as Form ?? new Form { Controls = { (Control)view } };
+                panel = view as Form ?? (view as ExternalForm)?.Frm ?? new Form { Controls = { (Control)view } };
                 panel.Text = name;
                 panels[name] = panel;
             }
             if (visible) panel.Show(client.MainWindow); else panel.Hide();
             HostLog.Print("panel " + name + (visible ? " shown" : " hidden"));
+            if (visible)
+            {
+                Application.DoEvents();
+                HostLog.Print("panel " + name + " shows: " + string.Join(" | ", Texts(panel)));
+            }
         }
+
+        /// <summary>What the panel's visible controls show, top to bottom: their texts; the plug-in's own controls
+        /// without text (which paint their content) by their type name.</summary>
+        private static IEnumerable<string> Texts(Control control) =>
+            control.Controls.Cast<Control>().Where(c => c.Visible).OrderBy(c => c.Top)
+                .SelectMany(c => (c.Text.Trim().Length > 0 ? new[] { c.Text.Trim() }
+                    : c.GetType().Assembly == typeof(Control).Assembly ? new string[0] : new[] { c.GetType().Name }).Concat(Texts(c)));
 
         public void StatusBar_SetState(int index, string text) { statusBar[index] = text; }
         public string StatusBar_GetState(int index) => statusBar.TryGetValue(index, out string text) ? text : "";
@@ -164,8 +189,8 @@ namespace PcbHost
         public Workspace(Board board)
         {
             string file = board?.Get<string>("FileName");
-            document = string.IsNullOrEmpty(file) ? null : new Document(file);
-            project = document == null ? null : new Project(document);
+            document = string.IsNullOrEmpty(file) ? null : new Document(file, board.Get<string>("DocumentUniqueID"));
+            project = document == null ? null : new Project(document, board.Get<string>("ManagedProjectGUID") ?? "");
         }
 
         protected override Type[] Interfaces => new[] { typeof(IDXPWorkSpace) };
@@ -177,8 +202,13 @@ namespace PcbHost
     public sealed class Project : HostObject
     {
         private readonly Document document;
+        private readonly string managedGuid;
 
-        public Project(Document document) { this.document = document; }
+        public Project(Document document, string managedGuid)
+        {
+            this.document = document;
+            this.managedGuid = managedGuid;
+        }
 
         protected override Type[] Interfaces => new[] { typeof(IDXPProject) };
 
@@ -187,15 +217,23 @@ namespace PcbHost
         public int DM_LogicalDocumentCount() => 1;
         public object Internal_DM_LogicalDocuments(int index) => index == 0 ? document : null;
 
-        /// <summary>A project on disk, not one managed by a workspace server.</summary>
-        public string DM_ManagedProjectGUID() => "";
+        /// <summary>The workspace server's GUID of the project (the board file's ManagedProjectGUID); empty: a project on disk.</summary>
+        public string DM_ManagedProjectGUID() => managedGuid;
+        public object Internal_DM_GetDocumentByDocumentId(string id) => id != null && id == document.Id ? document : null;
     }
 
     public sealed class Document : HostObject
     {
         private readonly string path;
 
-        public Document(string path) { this.path = path; }
+        public Document(string path, string id = null)
+        {
+            this.path = path;
+            Id = id;
+        }
+
+        /// <summary>The document's unique id in its project (the board file's DocumentUniqueID).</summary>
+        public string Id { get; }
 
         protected override Type[] Interfaces => new[] { typeof(IDXPDocument) };
 

@@ -19,14 +19,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         ArcShape,
         BSPLINE,
         BSplineShape,
-        Bezier,
         CIRCLE,
         CircleShape,
         Circular,
-        ComplexShape,
         ELLIPSE,
         ELLIPTICALARC,
-        EllipseArc,
         EllipseShape,
         EllipticalArcShape,
         Empty,
@@ -38,6 +35,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         PolyPolylineBegins,
         PolylineShape,
         Rect,
-        ThreeDArc
+        ThreeDArc,
+
+        // Other names callers use for the kinds above; the same values, so a switch or test on
+        // either name matches the shape.
+        Bezier = BSpline,
+        ComplexShape = Complex,
+        EllipseArc = EllipticalArc
     }
 }

@@ -1,0 +1,65 @@
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.Linq;
+using Melnotro.Designer.Mechatronic;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Moq;
+using Xunit;
+
+public class ChangeDetectionTests
+{
+    // The core's catalog as the hosts load it, with the host-side services it imports.
+    private static IDesignChangeDetectionService Compose(HostingApplicationType host = HostingApplicationType.SolidWorks)
+    {
+        var container = new CompositionContainer(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly));
+        var shapes = new Mock<IDesignShapeService>();
+        shapes.Setup(s => s.PreprocessShape(It.IsAny<GeometricShape>())).Returns((GeometricShape s) => s);
+        var hosting = new Mock<IHostingEnvironmentService>();
+        hosting.SetupGet(h => h.HostApp).Returns(host);
+        container.ComposeExportedValue(container);
+        container.ComposeExportedValue(new Mock<IBoardGeometryService>().Object);
+        container.ComposeExportedValue(shapes.Object);
+        container.ComposeExportedValue(new Mock<IUiService>().Object);
+        container.ComposeExportedValue(hosting.Object);
+        container.ComposeExportedValue(new Mock<IBoardDesignService>().Object);
+        container.ComposeExportedValue(new Mock<IServerSettingsService>().Object);
+        container.ComposeExportedValue(new Mock<IProductSpecificFlags>().Object);
+        return container.GetExportedValue<IDesignChangeDetectionService>();
+    }
+
+    private static BoardDesignData Board(params BoardHole[] holes)
+    {
+        return new BoardDesignData(new BoardComponentType[0], holes, new BoardCutout[0], false);
+    }
+
+    private static BoardHole Hole(string designator, int x, int diameter = 300)
+    {
+        return new BoardHole { Designator = designator, OriginalDesignator = designator, HoleType = HoleType.Round, Diameter = diameter, Location = new BoardPoint(x, 0, 0) };
+    }
+
+    [Fact]
+    public void MovedAndRemovedHolesAreReported()
+    {
+        var service = Compose();
+        var oldBoard = Board(Hole("H1", 1000), Hole("H2", 2000), Hole("H3", 3000));
+        var newBoard = Board(Hole("H1", 1000), Hole("H2", 2500));
+
+        var changes = service.DetectDesignChanges(newBoard, oldBoard).SelectMany(vm => vm.Changes).ToList();
+
+        Assert.DoesNotContain(changes, c => c.ObjectDesignator == "H1");
+        Assert.Contains(changes, c => c.ObjectDesignator == "H2" && c.ChangeType == DataChangeType.Updated);
+        Assert.Contains(changes, c => c.ObjectDesignator == "H3" && c.ChangeType == DataChangeType.Removed);
+    }
+
+    [Fact]
+    public void MaterialsOnlyDesignSkipsHoles()
+    {
+        var service = Compose();
+        var oldBoard = Board(Hole("H1", 1000));
+        oldBoard.CollaborationFlags = BoardCollaborationFlags.MaterialsOnly;
+
+        var changes = service.DetectDesignChanges(Board(), oldBoard);
+
+        Assert.Empty(changes.SelectMany(vm => vm.Changes));
+    }
+}

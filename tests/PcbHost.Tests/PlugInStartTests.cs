@@ -42,6 +42,8 @@ namespace PcbHost.Tests
                 var components = XDocument.Load(output).Descendants().Where(e => e.Name.LocalName == "Component")
                     .Select(e => (string)e.Attribute("packageRef") + " on " + (string)e.Attribute("layerRef")).OrderBy(c => c);
                 Assert.Equal(new[] { "HDR1X2 on Top Layer", "R0603 on Bottom Layer", "SO8 on Top Layer" }, components);
+                // The last layer of the board's layer iterator is exported too.
+                Assert.Contains(XDocument.Load(output).Descendants().Where(e => e.Name.LocalName == "Layer"), e => (string)e.Attribute("name") == "Keep-Out Layer");
             }
             finally
             {

@@ -105,11 +105,10 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
             {
                 IPCB_LayerObject RawLayerObject;
 
-                while (true)
+                for (bool more = true; more; )
                 {
                     RawLayerObject = iterator.LayerObject();
-                    if (!iterator.Next())
-                        return;
+                    more = iterator.Next();
 
                     // The layer object is read before Next advances the iterator. Everything that
                     // follows works on that captured object.

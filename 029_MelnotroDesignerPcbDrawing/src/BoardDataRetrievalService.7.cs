@@ -28,7 +28,7 @@ using VariantHelper = Melnotro.Designer.PcbDrawing.Implementation.Extensions.Var
 using Melnotro.Designer.PcbDrawing.Implementation.Tools.ProgressInfo;
 using Melnotro.Designer.PcbDrawing.Contracts.Primitives.PcbLayout;
 using Melnotro.Designer.PcbDrawing.DataRetreival.Harness.PrimitivesGeometry;
-using BoardLayer = Melnotro.Designer.PcbDrawing.Contracts.BoardLayer;
+using BoardLayer = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack.BoardLayer;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;

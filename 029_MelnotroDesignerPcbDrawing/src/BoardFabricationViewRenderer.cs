@@ -10,7 +10,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.MefServices;
 using Melnotro.Designer.PcbDrawing.Implementation.View;
 using Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers;
 using Melnotro.Designer.PcbDrawing.Contracts.Session;
-using Melnotro.Designer.PcbDrawing.Implementation.Contracts.Rendering;
 using Melnotro.Designer.PcbDrawing.Implementation.Session;
 
 namespace Melnotro.Designer.PcbDrawing;

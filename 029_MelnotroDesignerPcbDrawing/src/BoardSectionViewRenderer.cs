@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Windows;
+using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
 using System.Windows.Media;
 using in3D = System.Windows.Media.Matrix;
 

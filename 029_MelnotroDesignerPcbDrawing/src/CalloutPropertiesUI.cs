@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Melnotro.Designer.PcbDrawing.Contracts;
-using Melnotro.Designer.PcbDrawing.Implementation.Contracts.SystemModes;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.BillOfMaterials;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;

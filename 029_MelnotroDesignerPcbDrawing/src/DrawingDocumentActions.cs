@@ -27,6 +27,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
+using Rect = System.Windows.Rect;
 using System.Windows.Media;
 
 namespace Melnotro.Designer.PcbDrawing

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
+using Point = System.Windows.Point;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;

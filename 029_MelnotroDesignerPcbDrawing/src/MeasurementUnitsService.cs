@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items;
 using System;
 using System.Windows;
 using System.ComponentModel.Composition;

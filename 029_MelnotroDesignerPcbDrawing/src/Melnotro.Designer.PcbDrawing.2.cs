@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
+using Point = System.Windows.Point;
 namespace Melnotro.Designer.PcbDrawing
 {
     public enum PCB3D_FaceSurfaceType

@@ -4,6 +4,8 @@ using System.ComponentModel.Composition;
 using DXP;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using System.Windows;
+using Rect = System.Windows.Rect;
+using Point = System.Windows.Point;
 
 namespace Melnotro.Designer.PcbDrawing
 {

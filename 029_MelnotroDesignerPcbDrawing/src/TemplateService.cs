@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 using System;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Projection;

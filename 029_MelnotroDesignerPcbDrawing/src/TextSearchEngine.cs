@@ -1,3 +1,5 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -84,8 +84,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Commands.ItemCommands { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Common { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Components { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Composition { }
-namespace Melnotro.Designer.PcbDrawing.Implementation.Contracts.Rendering { }
-namespace Melnotro.Designer.PcbDrawing.Implementation.Contracts.SystemModes { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Data.Document.Board { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Data.Document.Board.BillOfMaterials { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Data.Document.Board.Serialization.V1 { }
@@ -151,8 +149,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.Ui { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.WpfThemes { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.ImageBuilder { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Interaction.Editing.Properties.Records { }
-namespace Melnotro.Designer.PcbDrawing.Implementation.Interfaces.Commands { }
-namespace Melnotro.Designer.PcbDrawing.Implementation.Interfaces.Settings { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Legacy { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Manager { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Managers.Snapping { }

@@ -5,7 +5,7 @@ using System.Linq;
 using Melnotro.Designer.PcbDrawing.Interfaces;
 
 using PCB;
-using BoardLayer = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.BoardLayer;
+using BoardLayer = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack.BoardLayer;
 
 using SdkWindowsPoint = System.Windows.Point;
 using SdkWindowsRect = System.Windows.Rect;

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 namespace Melnotro.Designer.PcbDrawing.Contracts
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Dimensions;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts.Persistance;
 

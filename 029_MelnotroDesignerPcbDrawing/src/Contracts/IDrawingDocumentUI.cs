@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using Rect = System.Windows.Rect;
+using Point = System.Windows.Point;
 using System.Windows.Input;
 using Melnotro.Designer.PcbDrawing.DataRetreival;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics;

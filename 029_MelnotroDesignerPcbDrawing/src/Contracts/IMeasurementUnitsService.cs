@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items;
 using System.Windows;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts

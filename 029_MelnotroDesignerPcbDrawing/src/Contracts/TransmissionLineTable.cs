@@ -1,3 +1,5 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Dimensions;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 using System.Runtime.Serialization;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using PCB;

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using Size = System.Windows.Size;
 
-using DrillTableBoard = Melnotro.Designer.PcbDrawing.Contracts.DrillTableBoardView;
+using DrillTableBoard = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView;
 using DrillTableColumnInfoBase = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableColumnInfo;
 
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1;

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend;
 using System.Runtime.Serialization;
 using System.Windows;
 

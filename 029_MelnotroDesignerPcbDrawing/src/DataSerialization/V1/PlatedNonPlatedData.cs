@@ -1,5 +1,5 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
-using View = Melnotro.Designer.PcbDrawing.Contracts.DrillTableBoardView;
+using View = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView;
 
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 {

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items;
 using System.Windows;
 using Melnotro.Data.Dimensional;
 using System;

@@ -6,6 +6,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows;
+    using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
     using System.Windows.Media;
 
     using PCB;

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
+using Rect = System.Windows.Rect;
+using Point = System.Windows.Point;
 using System.Windows.Media;
 
 

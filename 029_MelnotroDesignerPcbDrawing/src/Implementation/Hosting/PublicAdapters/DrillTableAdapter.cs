@@ -48,9 +48,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.PublicAdapters;
 [ComVisible(true), ClassInterface(ClassInterfaceType.AutoDispatch)]
 public class DrillTableAdapter : DrawingDocumentItemAdapter, EDP.IDraftsman_DrillTable, EDP.IDraftsman_DocumentItem
 {
-    private Contracts.DrillTableBoardView view;
+    private Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView view;
 
-    public DrillTableAdapter(Contracts.DrillTableBoardView view, Contracts.IComponentCompositionService compositionService) : base(view, compositionService)
+    public DrillTableAdapter(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView view, Contracts.IComponentCompositionService compositionService) : base(view, compositionService)
     {
         this.view = view;
     }
@@ -63,7 +63,7 @@ public class DrillTableAdapter : DrawingDocumentItemAdapter, EDP.IDraftsman_Dril
     [DispId(527203)]
     public bool GetState_ShowNonPlated()
     {
-        return view.PlatedNonPlatedVisibility.HasFlag(Contracts.DrillTableBoardView.PlatedNonPlated.NonPlated);
+        return view.PlatedNonPlatedVisibility.HasFlag(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView.PlatedNonPlated.NonPlated);
     }
 
     [DispId(527171)]
@@ -75,7 +75,7 @@ public class DrillTableAdapter : DrawingDocumentItemAdapter, EDP.IDraftsman_Dril
     [DispId(527226)]
     public bool GetState_ShowPlated()
     {
-        return view.PlatedNonPlatedVisibility.HasFlag(Contracts.DrillTableBoardView.PlatedNonPlated.Plated);
+        return view.PlatedNonPlatedVisibility.HasFlag(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView.PlatedNonPlated.Plated);
     }
 
     [DispId(527120)]
@@ -94,9 +94,9 @@ public class DrillTableAdapter : DrawingDocumentItemAdapter, EDP.IDraftsman_Dril
         // kind, so that kind becomes shown even if it was hidden before, and the table never ends
         // up showing neither.
         if (argValue)
-            view.PlatedNonPlatedVisibility |= Contracts.DrillTableBoardView.PlatedNonPlated.NonPlated;
+            view.PlatedNonPlatedVisibility |= Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView.PlatedNonPlated.NonPlated;
         else
-            view.PlatedNonPlatedVisibility = Contracts.DrillTableBoardView.PlatedNonPlated.Plated;
+            view.PlatedNonPlatedVisibility = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView.PlatedNonPlated.Plated;
     }
 
     [DispId(527169)]
@@ -114,9 +114,9 @@ public class DrillTableAdapter : DrawingDocumentItemAdapter, EDP.IDraftsman_Dril
     {
         // Clearing plated leaves exactly NonPlated.
         if (argValue)
-            view.PlatedNonPlatedVisibility |= Contracts.DrillTableBoardView.PlatedNonPlated.Plated;
+            view.PlatedNonPlatedVisibility |= Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView.PlatedNonPlated.Plated;
         else
-            view.PlatedNonPlatedVisibility = Contracts.DrillTableBoardView.PlatedNonPlated.NonPlated;
+            view.PlatedNonPlatedVisibility = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableBoardView.PlatedNonPlated.NonPlated;
     }
 
     [DispId(527158)]

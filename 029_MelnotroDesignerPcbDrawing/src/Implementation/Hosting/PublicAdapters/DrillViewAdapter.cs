@@ -47,9 +47,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.PublicAdapters;
 [ComVisible(true), ClassInterface(ClassInterfaceType.AutoDispatch)]
 public class DrillViewAdapter : DrawingDocumentItemAdapter, EDP.IDraftsman_DrillView, EDP.IDraftsman_DocumentItem
 {
-    private Contracts.DrillViewView view;
+    private Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView.DrillViewView view;
 
-    public DrillViewAdapter(Contracts.DrillViewView view, Contracts.IComponentCompositionService compositionService) : base(view, compositionService)
+    public DrillViewAdapter(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView.DrillViewView view, Contracts.IComponentCompositionService compositionService) : base(view, compositionService)
     {
         this.view = view;
     }

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend;
 namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.PublicAdapters
 {
   using System.Runtime.InteropServices;

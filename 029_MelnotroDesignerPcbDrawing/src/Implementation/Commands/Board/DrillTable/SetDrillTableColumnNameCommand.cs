@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable;
 namespace Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.DrillTable
 {
     using Interfaces.Data.Document.Page.Items.Board.DrillTable;

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Contracts;
 namespace Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Table
 {
     using System;

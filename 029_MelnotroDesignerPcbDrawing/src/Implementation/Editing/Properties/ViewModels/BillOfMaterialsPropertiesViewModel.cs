@@ -18,6 +18,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     using System.ComponentModel.Composition;
     using System.Linq;
     using System.Windows.Input;
+    using ICommand = System.Windows.Input.ICommand;
     using System.Windows.Threading;
 
     public class BillOfMaterialsPropertiesViewModel : PropertiesViewPageModelBase<BillOfMaterialsView>,

@@ -5,6 +5,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     using System.Linq;
     using System.Windows.Forms;
     using System.Windows.Input;
+    using ICommand = System.Windows.Input.ICommand;
 
     using Melnotro.Controls.Wpf;
     using Melnotro.Designer.PcbDrawing.Contracts;

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using System.Windows.Media;
 using Melnotro.Controls.Wpf;
 using Melnotro.Designer.PcbDrawing.Contracts;

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 using System;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;

@@ -5,6 +5,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows.Input;
+    using ICommand = System.Windows.Input.ICommand;
     using Melnotro.Designer.PcbDrawing.Contracts;
     using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.DrillTable;
     using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable;

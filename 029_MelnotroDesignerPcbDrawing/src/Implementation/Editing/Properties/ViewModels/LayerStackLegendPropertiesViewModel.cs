@@ -1,6 +1,8 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend;
 using System;
 using System.ComponentModel.Composition;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Melnotro.Controls.Wpf;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.LayerStackLegend;

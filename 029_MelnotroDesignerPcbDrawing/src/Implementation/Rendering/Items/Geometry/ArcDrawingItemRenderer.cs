@@ -8,7 +8,6 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Utilities;
-using Melnotro.Designer.PcbDrawing.Implementation.Interfaces.Settings;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Geometry
 {

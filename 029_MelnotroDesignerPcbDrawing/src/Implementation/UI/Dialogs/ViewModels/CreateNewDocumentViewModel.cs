@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using System.Windows;
 using DXP;
 using System.ComponentModel.Composition;

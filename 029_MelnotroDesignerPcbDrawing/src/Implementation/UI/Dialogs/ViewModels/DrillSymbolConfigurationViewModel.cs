@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.Helpers;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Melnotro.Controls.Wpf;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels

@@ -2,6 +2,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using System.Windows;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels
 {

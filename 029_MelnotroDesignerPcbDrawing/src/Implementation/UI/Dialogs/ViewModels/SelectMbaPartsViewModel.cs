@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels
 {

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Contracts;
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.Board.Table
 {
     using System.ComponentModel;

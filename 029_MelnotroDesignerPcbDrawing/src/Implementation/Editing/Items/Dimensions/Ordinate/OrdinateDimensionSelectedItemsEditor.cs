@@ -7,7 +7,6 @@ using System.Windows;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Commands.Dimensions;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
-using Melnotro.Designer.PcbDrawing.Implementation.Interfaces.Commands;
 using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps;
 using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.SnapProviders;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Dimensions.Ordinate;

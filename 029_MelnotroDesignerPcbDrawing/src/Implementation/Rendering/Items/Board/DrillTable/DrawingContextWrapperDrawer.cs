@@ -2,6 +2,7 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using System;
 using System.Windows;
+using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
 using System.Windows.Media;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.DrillTable

@@ -3,6 +3,7 @@ using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using System;
 using System.Linq;
 using System.Windows;
+using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
 using System.Windows.Media;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.DrillTable

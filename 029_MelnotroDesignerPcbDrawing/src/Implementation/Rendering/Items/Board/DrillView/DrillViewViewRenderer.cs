@@ -16,13 +16,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
         /// Set only through Item, which moves the property-change subscriptions from the old item
         /// and document to the new ones.
         /// </summary>
-        private Contracts.DrillViewView item;
+        private Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView.DrillViewView item;
         private DrawingDocument document;
 
         [System.ComponentModel.Composition.Import]
         private IBoardRenderingService boardRenderingService;
 
-        public DrillViewViewRenderer(Contracts.DrillViewView viewView, IDrawingPageRenderer pageRenderer) : base(viewView, pageRenderer)
+        public DrillViewViewRenderer(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView.DrillViewView viewView, IDrawingPageRenderer pageRenderer) : base(viewView, pageRenderer)
         {
             // Item's setter subscribes to the document's PropertyChanged, while the lines below
             // subscribe separately to DocumentOptionsChanged.
@@ -85,7 +85,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
         /// <summary>
         /// Gets or sets the model item that renderer draw.
         /// </summary>
-        public Contracts.DrillViewView Item
+        public Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView.DrillViewView Item
         {
             get => item;
             private set

@@ -105,7 +105,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
                     return DrillPairWidth;
             }
         }
-        public LayerStackLegendViewRenderer(Contracts.LayerStackLegendView item, Contracts.IDrawingPageRenderer pageRenderer)
+        public LayerStackLegendViewRenderer(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend.LayerStackLegendView item, Contracts.IDrawingPageRenderer pageRenderer)
             :base(item, pageRenderer)
         {
             Item = item;
@@ -172,7 +172,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
         private Contracts.ITextCachingService textCachingService;
         [Import]
         private DimensionValueTextRenderingHelper dimensionValueTextRenderingHelper;
-        private Contracts.LayerStackLegendView item;
+        private Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend.LayerStackLegendView item;
         private Interfaces.Board.IDocumentBoardData boardData;
         private Contracts.DrawingDocument document;
 
@@ -180,7 +180,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
         /// Moves the item and document event subscriptions to the new item so the old ones stop
         /// driving this renderer. Setting null in Dispose unsubscribes everything.
         /// </summary>
-        public Contracts.LayerStackLegendView Item
+        public Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend.LayerStackLegendView Item
         {
             get { return item; }
             private set
@@ -222,7 +222,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
         private void ItemPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             bool isLocationPropertyChanged = false;
-            if (e.PropertyName != nameof(Contracts.LayerStackLegendView.Location))
+            if (e.PropertyName != nameof(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend.LayerStackLegendView.Location))
             {
                 sizeIsInvalid = true;
                 isLocationPropertyChanged = true;
@@ -664,7 +664,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
         {
             var stack = GetBoardLayersStack(Item.SourceStackId);
             var drillPairsWidth = GetDrillPairsWidth(stack);
-            return Math.Max(measurementUnitServise.MmsToPoints(Contracts.LayerStackLegendView.MinimalWidth), drillPairsWidth);
+            return Math.Max(measurementUnitServise.MmsToPoints(Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend.LayerStackLegendView.MinimalWidth), drillPairsWidth);
         }
 
         /// <summary>

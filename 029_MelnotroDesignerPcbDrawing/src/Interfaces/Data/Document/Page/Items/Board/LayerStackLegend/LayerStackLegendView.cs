@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Dimensions;

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Dimensions;
 using System.Linq;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Contracts;

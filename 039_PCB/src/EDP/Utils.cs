@@ -87,5 +87,31 @@ namespace EDP
             IWorkspace workspace = GlobalVars.DXPWorkSpace as IWorkspace;
             return workspace?.DM_GetReleaseManager();
         }
+            /// <summary>
+        /// The host's BOM manager factory: the server module that offers the "BomManagerFactory" service
+        /// (007's design data reads the active BOM through it); null when no module offers it.
+        /// </summary>
+        public static IBomManagerFactory GetBomManagerFactory()
+        {
+            IClient client = GlobalVars.Client;
+            if (client == null)
+                return null;
+            for (int i = 0; i < client.GetCount(); i++)
+            {
+                IServerModule module = client.GetServerModule(i);
+                if (module is ISupportService service && service.SupportsService(ServiceNames.BomManagerFactoryServiceName) && module is IBomManagerFactory factory)
+                    return factory;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Signs in to the cloud workspace with the given id through the host's workspace manager
+        /// (the "EDMSInterface" module's AFS manager; 007's panel connects a project's workspace).
+        /// </summary>
+        public static void LoginToWorkspace(string workspaceGuid)
+        {
+            (GlobalVars.Client?.GetServerModuleByName("EDMSInterface") as IEDMS_AFSManager)?.LoginWorkspace_Async(workspaceGuid);
+        }
     }
 }

@@ -145,7 +145,11 @@ namespace DXP
         /// <summary>
         /// Value 1.
         /// </summary>
-        boUseThemedBackground
+        boUseThemedBackground,
+        /// <summary>
+        /// Value 2: the browser shows no context menu (007's Galvaria browser asks for it).
+        /// </summary>
+        boDisableContextMenu
     }
 
     /// <summary>Specifies property type for INT_VaultBrowseItems request.</summary>

@@ -17,5 +17,10 @@ namespace PCB
     
     [DispId(0x0007C20D)]
     void SetState_CopperThickness(int argValue);
+    // The layer's return structure (007's design data lists it): its name, thickness and kind.
+    string GetState_ReturnStructureName();
+    double GetState_ReturnStructureThickness();
+    [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+    int Internal_GetReturnStructureKind();
   }
 }

@@ -807,6 +807,12 @@ namespace PCB
         mlDiePadsBottom = 46,  // "Bottom DiePads"
         mlWirebondingTop = 47,  // "Top Wirebonding"
         mlWirebondingBottom = 48,  // "Bottom Wirebonding"
+        // Names 007 uses: the two courtyard kinds above, and the kind of an electrical layer's return
+        // structure (conductive or not), appended so the values above are unchanged.
+        eMechanicalLayerKind_CourtyardTop = mlCourtyardTop,
+        eMechanicalLayerKind_CourtyardBottom = mlCourtyardBottom,
+        eMechanicalLayerKind_Conductive = 49,
+        eMechanicalLayerKind_NonConductive = 50,
     }
 
     public enum TMechanicalLayerPairKind // IUnivPCBLayerStack/Layer::TV6_MechanicalLayerPairKind
@@ -1016,7 +1022,10 @@ namespace PCB
         MinViaInnerLayerInsulation, // PADINNERLAYERINSULATION
         MinSolderMaskExpansion,     // PASTEMASKEXPANSION
         MinSolderMaskSliver,        // SOLDERMASKEXPANSION
-        MinTraceWidth               // WIDTH
+        MinTraceWidth,              // WIDTH
+        // Added after the first members, so their values are unchanged (007's fab-limit check runs these):
+        ConflictingCopper,          // WIDTH (copper narrower than the limit)
+        HoleSize                    // HOLESIZE
     }
 
     public enum TPCB_ShapeEdgeType // TShapeEdgeType

@@ -91,6 +91,8 @@ public class V7_Layer : V7_LayerBase
 
     public bool IsMultiLayer() => V6Layer() == TV6_Layer.eV6_MultiLayer;
 
+    public bool IsTopLayer() => V6Layer() == TV6_Layer.eV6_TopLayer;
+
     public bool IsTopSideLayer()
     {
         TV6_Layer layer = V6Layer();

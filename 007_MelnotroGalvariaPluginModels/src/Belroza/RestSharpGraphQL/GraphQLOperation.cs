@@ -3,6 +3,7 @@ using System.Text;
 using RestSharp;
 using RestSharp.Deserializers;
 using RestSharp.Serializers;
+using RestSharp.Serialization.Json;
 
 namespace Belroza.RestSharpGraphQL
 {

@@ -13,6 +13,7 @@ using EDP;
 using System.Collections.Concurrent;
 using Melnotro.Galvaria.UI.Views;
 using System.Runtime.InteropServices;
+using Melnotro.Data.Dimensional.Internal;
 
 namespace Melnotro.Galvaria.Plugin
 {

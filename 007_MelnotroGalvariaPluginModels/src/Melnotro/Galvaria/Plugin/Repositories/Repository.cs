@@ -33,6 +33,7 @@ using System.Windows;
 using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using Rect = System.Windows.Rect;
 
 namespace Melnotro.Galvaria.Plugin.Repositories
 {
@@ -103,7 +104,7 @@ namespace Melnotro.Galvaria.Plugin.Repositories
         {
             if (string.IsNullOrEmpty(projectInfo.PCBBoardDocumentPath)) return;
 
-            var board = IPCB_ServerInterfaceHelper.LoadPCBBoardByPath(GlobalVars.PCBServer, projectInfo.PCBBoardDocumentPath);
+            var board = IPCB_ServerInterfaceHelper.LoadPCBBoardByPath(PCB.GlobalVars.PCBServer, projectInfo.PCBBoardDocumentPath);
             // A missing or unloadable board is skipped without error.
             board?.RunBatchDesignRuleCheck(null, 0, false, false);
         }
@@ -257,7 +258,7 @@ namespace Melnotro.Galvaria.Plugin.Repositories
         private bool TryGetVcsProject(string projectFullPath, out IVcsProject vcsProj)
         {
             vcsProj = null;
-            var dxpWorkspace = IClientHelper.GetDXPWorkspace(GlobalVars.Client);
+            var dxpWorkspace = IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client);
             if (dxpWorkspace == null)
             {
                 return false;
@@ -285,7 +286,7 @@ namespace Melnotro.Galvaria.Plugin.Repositories
         public IList<string> GetProjectFiles(string projectFullPath)
         {
             var list = new List<string>();
-            var project = (IProject)IDXPWorkSpaceHelper.DM_GetProjectFromPath(IClientHelper.GetDXPWorkspace(GlobalVars.Client), projectFullPath);
+            var project = (IProject)IDXPWorkSpaceHelper.DM_GetProjectFromPath(IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client), projectFullPath);
             list.Add(project.DM_ProjectFullPath());
             var logicalDocumentCount = project.DM_LogicalDocumentCount();
             for (var i = 0; i < logicalDocumentCount; i++)
@@ -315,7 +316,7 @@ namespace Melnotro.Galvaria.Plugin.Repositories
 
         public string GetSessionId()
         {
-            return IClientHelper.GetDXPMelnotroPortal(GlobalVars.Client).PortalSessionHandle();
+            return IClientHelper.GetDXPMelnotroPortal(DXP.GlobalVars.Client).PortalSessionHandle();
         }
 
         /// <summary>
@@ -496,11 +497,11 @@ namespace Melnotro.Galvaria.Plugin.Repositories
         {
             try
             {
-                if (!string.IsNullOrEmpty(projectInfo.PCBBoardDocumentPath) && GlobalVars.PCBServer != null)
+                if (!string.IsNullOrEmpty(projectInfo.PCBBoardDocumentPath) && PCB.GlobalVars.PCBServer != null)
                 {
                     if (IsSourceDocumentIsLoaded(projectInfo?.PCBBoardDocumentPath))
                     {
-                        IPCB_Board board = IPCB_ServerInterfaceHelper.LoadPCBBoardByPath(GlobalVars.PCBServer, projectInfo.PCBBoardDocumentPath);
+                        IPCB_Board board = IPCB_ServerInterfaceHelper.LoadPCBBoardByPath(PCB.GlobalVars.PCBServer, projectInfo.PCBBoardDocumentPath);
                         return board == null ? "mil" : (IPCB_BoardHelper.GetState_DisplayUnit(board) == TUnit.eImperial ? "mil" : "mm");
                     }
                 }
@@ -705,7 +706,7 @@ namespace Melnotro.Galvaria.Plugin.Repositories
         /// </summary>
         private string ReadSection(string sectionName, string parameterName)
         {
-            IOptionsManager _optionsManager = IClientHelper.GetOptionsManager(GlobalVars.Client);
+            IOptionsManager _optionsManager = IClientHelper.GetOptionsManager(DXP.GlobalVars.Client);
             IOptionsReader optionsReader = IOptionsManagerHelper.GetOptionsReader(_optionsManager, "Galvaria", null);
             string value = optionsReader.ReadString(sectionName, parameterName, null);
 
@@ -714,7 +715,7 @@ namespace Melnotro.Galvaria.Plugin.Repositories
 
         private void WriteSection(string sectionName, string parameterName, string parameterValue)
         {
-            IOptionsManager _optionsManager = IClientHelper.GetOptionsManager(GlobalVars.Client);
+            IOptionsManager _optionsManager = IClientHelper.GetOptionsManager(DXP.GlobalVars.Client);
             IOptionsWriter optionsWriter = IOptionsManagerHelper.GetOptionsWriter(_optionsManager, "Galvaria");
             optionsWriter.WriteString(sectionName, parameterName, parameterValue);
         }

@@ -8,11 +8,13 @@ using Melnotro.Galvaria.Contracts.Repositories;
 using Melnotro.Galvaria.Contracts.Serialization;
 using Melnotro.Galvaria.Contracts.Services;
 using Melnotro.Galvaria.Plugin.DxpIntegration;
-using Melnotro.Galvaria.Plugin.Enums;
 using Melnotro.Galvaria.Plugin.Extensions;
 using Melnotro.Galvaria.Plugin.Infrastructure;
 using Melnotro.Galvaria.Plugin.Models.ProjectDesignData;
 using Melnotro.Data.Dimensional;
+using PCB;
+using DXP;
+using EDP;
 
 namespace Melnotro.Galvaria.Plugin.Services;
 public class DesignDataProviderService : IDesignDataProviderService
@@ -75,8 +77,8 @@ public class DesignDataProviderService : IDesignDataProviderService
 
         while (layerIterator.Next())
         {
-            PCB.TV6_Layer layerId = layerIterator.Layer();
-            if (layerId == PCB.TV6_Layer.eV6_LayerNone)
+            PCB.TV6_Layer layerId = new PCB.V7_Layer(layerIterator.Layer().Data).V6Layer();
+            if (layerId == PCB.TV6_Layer.eV6_NoLayer)
             {
                 continue;
             }
@@ -100,7 +102,7 @@ public class DesignDataProviderService : IDesignDataProviderService
                 // An electrical layer gives an Abstract entry for its return structure when that
                 // structure is conductive (with its thickness as the copper weight) or
                 // non-conductive (with thickness 0).
-                PCB.TMechanicalLayerKind returnStructureKind = PCB.IPCB_ElectricalLayer.GetReturnStructureKind(electrical);
+                PCB.TMechanicalLayerKind returnStructureKind = PCB.IPCB_ElectricalLayerHelper.GetReturnStructureKind(electrical);
                 if (returnStructureKind == PCB.TMechanicalLayerKind.eMechanicalLayerKind_Conductive)
                 {
                     yield return new LayerInfoData
@@ -112,7 +114,7 @@ public class DesignDataProviderService : IDesignDataProviderService
                         Type = LayerType.Abstract,
                         TypeName = "Abstract",
                         Number = null,
-                        Thickness = layerThickness
+                        Thickness = (int)layerThickness
                     };
                 }
 
@@ -140,12 +142,11 @@ public class DesignDataProviderService : IDesignDataProviderService
                     Name = dielectricLayer.GetState_Name(),
                     Material = dielectricLayer.GetState_Material(),
                     DielectricConstant = dielectricLayer.GetState_DielectricByFrequency().ToString(),
-                    Copper = false,
                     CopperWeight = null,
                     Type = LayerType.Dielectric,
                     TypeName = this.GetMaterialTypeString(dielectricLayer),
                     Number = null,
-                    Thickness = layerThickness
+                    Thickness = (int)layerThickness
                 };
             }
 

@@ -79,7 +79,7 @@ namespace Melnotro.Galvaria.Plugin.Services
             if (boardThickness > EDP.Utils.MMsToCoord(maxBoardThicknessMM))
                 yield return new ViolationInfo(Resources.GeneralLimitationsGroup, Resources.MaxBoardThicknessViolationCaption, ViolationSeverity.Error)
                 {
-                    Value = new LengthValue(maxBoardThicknessMM, LengthUnit.Millimeter).ToString(),
+                    Value = new LengthValue(maxBoardThicknessMM, LengthUnit.Millimetre).ToString(),
                     Action = () =>
                     {
                         DxpHelper.OpenLayerStackManager(board.GetState_FileName());
@@ -181,13 +181,13 @@ namespace Melnotro.Galvaria.Plugin.Services
             if (boardWidthMM > maxBoardDimensionMM)
                 yield return new ViolationInfo(Resources.GeneralLimitationsGroup, Resources.MaxBoardWidthViolationCaption, ViolationSeverity.Error)
                 {
-                    Value = new LengthValue(maxBoardDimensionMM, LengthUnit.Millimeter).ToString(),
+                    Value = new LengthValue(maxBoardDimensionMM, LengthUnit.Millimetre).ToString(),
                 };
 
             if (boardHeightMM > maxBoardDimensionMM)
                 yield return new ViolationInfo(Resources.GeneralLimitationsGroup, Resources.MaxBoardHeightViolationCaption, ViolationSeverity.Error)
                 {
-                    Value = new LengthValue(maxBoardDimensionMM, LengthUnit.Millimeter).ToString(),
+                    Value = new LengthValue(maxBoardDimensionMM, LengthUnit.Millimetre).ToString(),
                 };
         }
 
@@ -202,7 +202,7 @@ namespace Melnotro.Galvaria.Plugin.Services
             {
                 yield return new ViolationInfo(Resources.GeneralLimitationsGroup, Resources.MinComponentPitchViolationCaption, ViolationSeverity.Error)
                 {
-                    Value = $"{projectInfo.ProjectDesignData.PCBSpecs.MinComponentPitchComponentName} {new LengthValue(minComponentPitchMM, LengthUnit.Millimeter)}",
+                    Value = $"{projectInfo.ProjectDesignData.PCBSpecs.MinComponentPitchComponentName} {new LengthValue(minComponentPitchMM, LengthUnit.Millimetre)}",
                 };
             }
         }
@@ -244,8 +244,8 @@ namespace Melnotro.Galvaria.Plugin.Services
 
             // Blind and buried vias are rejected whenever present, regardless of how many; each
             // kind yields its own entry with no value and no action.
-            var hasBlindVias = projectInfo.ProjectDesignData.HolesData.ViaOptions.Contains(TManufacturingViaOption.Blind);
-            var hasBuriedVias = projectInfo.ProjectDesignData.HolesData.ViaOptions.Contains(TManufacturingViaOption.Buried);
+            var hasBlindVias = projectInfo.ProjectDesignData.HolesData.ViaOptions.Contains(TManufacturingViaOption.BlindVia);
+            var hasBuriedVias = projectInfo.ProjectDesignData.HolesData.ViaOptions.Contains(TManufacturingViaOption.BuriedVia);
 
             if (hasBlindVias)
             {
@@ -300,7 +300,7 @@ namespace Melnotro.Galvaria.Plugin.Services
 
         private IEnumerable<IViolationInfo> GetMinHoleSizeViolations(IPCB_ManufacturingDRCProvider drcProvider, IRepository repository)
         {
-            var ruleHole = PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(PCB.GlobalVars.PCBServer, TRuleKind.HoleSize) as IPCB_MaxMinHoleSizeConstraint;
+            var ruleHole = PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(PCB.GlobalVars.PCBServer, TRuleKind.eRule_MaxMinHoleSize) as IPCB_MaxMinHoleSizeConstraint;
             ruleHole.SetState_MinLimit(EDP.Utils.MilsToCoord(minHoleSizeMil));
             // The upper limit is set to int.MaxValue so that only holes below the minimum count as
             // violations.
@@ -336,7 +336,7 @@ namespace Melnotro.Galvaria.Plugin.Services
 
         private IEnumerable<IViolationInfo> GetViaUnderSMDViolations(IPCB_ManufacturingDRCProvider drcProvider)
         {
-            var rule = PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(PCB.GlobalVars.PCBServer, TRuleKind.ViasUnderSMD) as IPCB_ViasUnderSMDConstraint;
+            var rule = PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(PCB.GlobalVars.PCBServer, TRuleKind.eRule_ViasUnderSMD) as IPCB_ViasUnderSMDConstraint;
             rule.SetState_Allowed(false);
             var rundeckRules = PCB.IPCB_ManufacturingDRCProviderHelper.CreateRuleList(drcProvider);
             rundeckRules.AddPCBRule(rule);

@@ -1,12 +1,10 @@
 using Melnotro.Galvaria.Contracts.Repositories;
 using Melnotro.Galvaria.Contracts.Services;
-using Melnotro.Galvaria.Plugin.Extensions.Belroza;
 using Melnotro.Galvaria.Plugin.Infrastructure;
 using Melnotro.Galvaria.Plugin.Models;
 using Melnotro.Galvaria.Plugin.Models.BelrozaGraphQL;
 using Melnotro.Galvaria.Plugin.Models.ProjectDesignData;
 using Melnotro.Galvaria.Plugin.BelrozaAPI.Operations;
-using Melnotro.Galvaria.UI.Dialogs;
 using Melnotro.Galvaria.UI.Properties;
 using Melnotro.Controls.Wpf.Dialogs;
 using System;
@@ -106,11 +104,11 @@ public class RapidQuoteRequestService: IRapidQuoteRequestService
     {
         var boardOutline = projectDesignData.PCBSpecs.BoardOutline;
 
-        PCB.TPolySegmentType prevType = PCB.TPolySegmentType.eShapeLine;
+        PCB.TPolySegmentType prevType = PCB.TPolySegmentType.ePolySegmentLine;
         for (int i = 0; i < boardOutline.Length; i++)
         {
             // The polygon is defined as Line, Arc, Arc, Arc, ... Line, Arc,
-            if (prevType == PCB.TPolySegmentType.eShapeArc && boardOutline[i].Kind == PCB.TPolySegmentType.eShapeLine)
+            if (prevType == PCB.TPolySegmentType.ePolySegmentArc && boardOutline[i].Kind == PCB.TPolySegmentType.ePolySegmentLine)
             {
                 // The skipped Line still becomes the previous type, so the next Arc is kept.
                 prevType = boardOutline[i].Kind;
@@ -119,7 +117,7 @@ public class RapidQuoteRequestService: IRapidQuoteRequestService
 
             yield return new ManPathSegmentInput
             {
-                Type = boardOutline[i].Kind == PCB.TPolySegmentType.eShapeArc ? ManPathType.Arc : ManPathType.Line,
+                Type = boardOutline[i].Kind == PCB.TPolySegmentType.ePolySegmentArc ? ManPathType.Arc : ManPathType.Vertex,
                 Vertex = new ManPoint2DInput
                 {
                     X = boardOutline[i].Vx,
@@ -226,7 +224,7 @@ public class RapidQuoteRequestService: IRapidQuoteRequestService
                 Id = bomComponent.UniqueId,
                 ComponentId = repository.GetBelrozaComponentId(projectInfo, bomComponent.RevisionGuid, bomComponent.DesignItemId),
                 PinCount = bomComponent.PinCount,
-                Type = bomComponent.IsThroughHole ? ManMountingType.Through : ManMountingType.Smt,
+                Type = bomComponent.IsThroughHole ? ManMountingType.ThroughHole : ManMountingType.SurfaceMount,
                 PartChoices = partChoices,
                 Placements = placements
             };

@@ -7,18 +7,6 @@ using System.Threading.Tasks;
 namespace Melnotro.AFSSDK.Internal.Workspace
 {
 
-    public interface IInternalWorkspaceHelperClient
-    {
-        public Task<UserWorkspaceInfo> GetWorkspaceByGUIDAsync(string workspaceGuid);
-        public Task MapUserToWorkspaceAsync(string workspaceGuid, string userName, string firstName, string lastName);
-        public Task<PaginationResultOfUsersOfString> GetWorkspaceUsersAsync(string workspaceGuid, bool includeOwner, int take, int skip);
-        public Task AddUserToSubscriptionAsync(string workspaceGuid, string userName);
-        public Task RemoveUserFromSubscriptionAsync(string workspaceGuid, string userName);
-        public Task<bool> IsWorkspaceMember(string workspaceGuid, string userGuid);
-        public Task<string[]> GetWorkspaceAdminIdsAsync(string workspaceGuid);
-        public Task ChangeWorkspaceOwnerAsync(string workspaceGuid, string newOwnerUserName);
-        public Task<SpaceInformationDetail> GetSpaceInformationDetailById(string workspaceGuid);
-    }
 }
 
 namespace Melnotro.AFSSDK.Internal

@@ -1,4 +1,4 @@
-namespace Melnotro.ZALTEVIO.Internal.InternalClients.LicenseApi {
+namespace Melnotro.AFSSDK.Internal.InternalClients.LicenseApi {
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]

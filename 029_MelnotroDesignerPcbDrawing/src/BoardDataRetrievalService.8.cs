@@ -17,9 +17,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
-using DXP = Melnotro.CloudServices.Board.BoardCloud.Simple;
 using Rect = Melnotro.CloudServices.Board.BoardCloud.Simple.Rect;
-using PCB = PcbHelpers;
 
 namespace Melnotro.Designer.PcbDrawing
 {

@@ -13,8 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using DXP = Melnotro.INT.DXP.Framework;
-using PCB = Melnotro.Interop.OriginalInterfaces.PCB_400;
 
 namespace Melnotro.Designer.PcbDrawing;
 

@@ -14,9 +14,6 @@ using Melnotro.DXP.Clientaccess;
 using Melnotro.DXP.Display.SDK.Common.Model;
 using Melnotro.DXP.PCB.Interface;
 using Melnotro.DXP.PCB.Interface.Events;
-using EDP = Melnotro.DXP.DM.Project;
-using DXP = Melnotro.DXP.Clientaccess;
-using PCB = Melnotro.DXP.PCB.Interface;
 
 namespace Melnotro.Designer.PcbDrawing
 {

@@ -1,8 +1,6 @@
 using System.ComponentModel.Composition;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
-using DXP = DXP.DesignExplorer.Contracts.DXP;
-using EDP = EDP.DesignExplorer.Contracts.EDP;
 
 namespace Melnotro.Designer.PcbDrawing
 {

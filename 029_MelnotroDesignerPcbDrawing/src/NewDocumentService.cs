@@ -7,8 +7,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels;
 using Melnotro.Designer.PcbDrawing.Interfaces.UI.Dialogs;
 using Melnotro.Designer.PcbDrawing.Utility;
-using DXP=DXP.DesignExplorer.Contracts.DXP;
-using EDP=EDP.DesignExplorer.Contracts.EDP;
 
 namespace Melnotro.Designer.PcbDrawing
 {

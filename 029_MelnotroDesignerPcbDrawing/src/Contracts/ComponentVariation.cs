@@ -1,6 +1,5 @@
 using System;
 
-using EDP = Melnotro.Pcb.Execution.Parameters.Drawing;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts
 {

@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using EDP = Melnotro.Sch.Protocol;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts
 {

@@ -1,5 +1,4 @@
 using System.Windows;
-using DXP = DXP_Global;
 using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;

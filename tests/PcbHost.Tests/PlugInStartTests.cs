@@ -50,5 +50,64 @@ namespace PcbHost.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void OutputJob_GeneratesTheFileWithTheJobsSettings()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "PcbHost.Tests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                HostLog.Out = new StringWriter();
+
+                Program.RunOutputJob(typeof(Melnotro.OutputJobFactory).Assembly.Location, "IPC2581Version=A|MeasurementSystem=Imperial|FloatingPointPrecision=3",
+                    Path.Combine(Samples, "board.txt"), folder);
+
+                var doc = XDocument.Load(Path.Combine(folder, "demo.cvg"));
+                Assert.Equal("A", (string)doc.Root.Attribute("revision"));
+                Assert.Contains("units=\"INCH\"", doc.ToString());
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void LayerStackEditor_OkGivesTheStackTextBack()
+        {
+            var log = new StringWriter();
+            HostLog.Out = log;
+
+            int status = LayerStackManager.Run(typeof(Melnotro.Designer.LayerStackManager.Hosting.LayerStackManagerHost).Assembly.Location,
+                Path.Combine(Samples, "stack.txt"));
+
+            Assert.Equal(1, status);
+            Assert.Contains("dialog \"Layer Stack Manager\": clicked OK", log.ToString());
+            Assert.Contains("|LAYER_V8_3NAME=Dielectric 1|", log.ToString());
+        }
+
+        [Fact]
+        public void LayerStackImage_IsWrittenAsAPngOfTheGivenHeight()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "PcbHost.Tests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                HostLog.Out = new StringWriter();
+
+                LayerStackManager.WriteImage(typeof(Melnotro.Designer.LayerStackManager.Hosting.LayerStackManagerHost).Assembly.Location,
+                    Path.Combine(Samples, "stack.txt"), 300, folder);
+
+                using (var image = System.Drawing.Image.FromFile(Path.Combine(folder, "stack.png")))
+                    Assert.Equal(300, image.Height);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static string Samples => Path.Combine(Path.GetDirectoryName(typeof(PlugInStartTests).Assembly.Location), "samples");
     }
 }

@@ -18,7 +18,7 @@ namespace PcbHost
         public static void Print(string text) => Out.WriteLine("[PcbHost] " + text);
     }
 
-    public sealed class Client : HostObject
+    public sealed class Client : HostObject, IDisposable
     {
         private readonly Dictionary<string, object> modules = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -55,6 +55,14 @@ namespace PcbHost
         public List<IServerModule> PlugIns { get; } = new List<IServerModule>();
 
         protected override Type[] Interfaces => new[] { typeof(IClient), typeof(IUIThemeManager), typeof(IProcessLauncher) };
+
+        /// <summary>The session ends: the workspace server is withdrawn and the framework's cached host handles dropped.</summary>
+        public void Dispose()
+        {
+            EdmsHost.EdmsInterface.Publish(null);
+            DXP.GlobalVars.CleanUp();
+            PCB.GlobalVars.CleanUp();
+        }
 
         public void AddModule(IServerModule module)
         {

@@ -28,7 +28,8 @@ namespace PcbHost
                     continue;
                 answered.Add(form);
                 HostLog.Print("dialog \"" + form.Text + "\"" + Contents(form));
-                IButtonControl ok = form.AcceptButton ?? Buttons(form).FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes);
+                IButtonControl ok = form.AcceptButton ?? Buttons(form).FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes)
+                                    ?? Buttons(form).FirstOrDefault(b => b.Visible && b.Text.Replace("&", "") == "OK");
                 if (ok == null)
                 {
                     HostLog.Print("dialog \"" + form.Text + "\" has no OK button; left open");

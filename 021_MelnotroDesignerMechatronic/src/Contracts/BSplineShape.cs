@@ -18,6 +18,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public BoardPoint StartPoint { get; set; }
         public BoardPoint EndPoint { get; set; }
 
+        /// <summary>
+        /// Editing handles of the MCAD sketch spline (through points with tangents), when it has them.
+        /// </summary>
+        public BSplineShapeHandle[] Handles { get; set; }
+
         public override GeometricShape Clone()
         {
             return new BSplineShape
@@ -26,6 +31,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 Knots = Knots?.ToArray(),
                 Order = Order,
                 Closed = Closed,
+                Handles = Handles?.ToArray(),
                 StartPoint = StartPoint,
                 EndPoint = EndPoint
             };
@@ -84,5 +90,17 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         {
             return EndPoint;
         }
+    }
+
+    /// <summary>
+    /// A spline handle: the point it passes through and its tangent direction (degrees) and
+    /// magnitudes on either side.
+    /// </summary>
+    public class BSplineShapeHandle
+    {
+        public BoardPoint Position { get; set; }
+        public double TangentAngle { get; set; }
+        public double TangentMagnitude1 { get; set; }
+        public double TangentMagnitude2 { get; set; }
     }
 }

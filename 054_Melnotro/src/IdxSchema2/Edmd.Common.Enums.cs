@@ -171,6 +171,10 @@ namespace IdxSchema2 {
         MechanicalComponent,
         
         CustomElectroMechanicalComponent,
+        
+        PlatedHole,
+        
+        UnplatedHole,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.18020")]
@@ -274,6 +278,10 @@ namespace IdxSchema2 {
         EmbeddedPassiveCapacitorDielectric,
         
         EmbeddedPassiveResistor,
+        
+        Dielectric,
+        
+        Conductive,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.18020")]

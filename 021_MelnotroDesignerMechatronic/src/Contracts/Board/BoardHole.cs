@@ -40,6 +40,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         public string ActualDesignator => string.IsNullOrEmpty(Designator) ? OriginalDesignator : Designator;
 
+        /// <summary>
+        /// The actual designator made unique by the hole's UniqueID when it has one (designators
+        /// of holes can repeat); the IDX export builds the hole's object ids from it.
+        /// </summary>
+        public string ExtendedDesignator => string.IsNullOrEmpty(UniqueID) ? ActualDesignator : ActualDesignator + "_" + UniqueID;
+
         public override BoardObjectType ObjectType => BoardObjectType.Hole;
 
         public override BoardObject Clone()

@@ -103,6 +103,31 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             return difference <= epsilon || period - difference <= epsilon;
         }
 
+        /// <summary>
+        /// True when the two points are within epsilon of each other in X and in Y.
+        /// </summary>
+        public static bool AreClose(BoardPoint point1, BoardPoint point2, int epsilon)
+        {
+            return point1.IsCloseTo(point2, epsilon);
+        }
+
+        /// <summary>
+        /// Start and end points of an arc given by center, radius and start/end angles (degrees,
+        /// counter-clockwise), and its included angle: the sweep from start to end, counter-clockwise
+        /// or, with clockwise, the other way round.
+        /// </summary>
+        public static void ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle(double centerX, double centerY, double radius,
+            double startAngle, double endAngle, bool clockwise, out double startX, out double startY,
+            out double endX, out double endY, out double includedAngle)
+        {
+            startX = centerX + radius * Math.Cos(DegreesToRadians(startAngle));
+            startY = centerY + radius * Math.Sin(DegreesToRadians(startAngle));
+            endX = centerX + radius * Math.Cos(DegreesToRadians(endAngle));
+            endY = centerY + radius * Math.Sin(DegreesToRadians(endAngle));
+            var sweep = NormalizeAngle(endAngle - startAngle, 360.0);
+            includedAngle = clockwise ? 360.0 - sweep : sweep;
+        }
+
         public static void Swap<T>(ref T first, ref T second)
         {
             T temp = first;

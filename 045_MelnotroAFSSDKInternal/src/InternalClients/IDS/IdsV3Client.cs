@@ -4,6 +4,8 @@ namespace Melnotro.AFSSDK.Internal.InternalClients.IDS
     using System.Diagnostics;
     using System.Runtime.Serialization;
     using System.ServiceModel;
+    using IDS_Assets = Melnotro.AFSSDK.Internal.IDSSAMLServiceProxy.IDS_Assets;
+    using _IDS_ParameterList = Melnotro.AFSSDK.Internal.IDSSAMLServiceProxy._IDS_ParameterList;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

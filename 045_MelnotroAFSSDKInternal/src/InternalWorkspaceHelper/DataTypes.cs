@@ -1,0 +1,41 @@
+// Data types of the internal workspace helper web service that the proxy files use and no file declared,
+// written from their callers: a type carries only the members the part's code reads or sets.
+namespace Melnotro.AFSSDK.Internal.InternalWorkspaceHelper
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]
+    public partial class UserCredentials
+    {
+        public string userid { get; set; }
+        public string password { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]
+    public partial class UserWorkspaceInfo
+    {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]
+    public partial class PaginationResultOfUsersOfString
+    {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]
+    public partial class SpaceInformationDetail
+    {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]
+    public partial class SpaceInfoItem
+    {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]
+    public partial class WorkspaceInitializationInfo
+    {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]
+    public partial class NodeHostingInfo
+    {
+    }
+}

@@ -1,3 +1,4 @@
+using ViewModelBase = Melnotro.Controls.Wpf.Dialogs.ViewModelBase;
 using Melnotro.Controls;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
 using System.Windows;

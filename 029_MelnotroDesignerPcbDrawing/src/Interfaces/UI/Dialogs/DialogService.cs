@@ -10,7 +10,7 @@ using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.UI.Controls;
 using Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs;
 using Melnotro.Designer.PcbDrawing.Contracts;
-using Window = Melnotro.Controls.Wpf.Window;
+using Window = System.Windows.Window;
 
 namespace Melnotro.Designer.PcbDrawing.Interfaces.UI.Dialogs {
 	[Export(typeof(IDialogService))]

@@ -1,3 +1,4 @@
+using ViewModelBase = Melnotro.Controls.Wpf.Dialogs.ViewModelBase;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials;
 using System;

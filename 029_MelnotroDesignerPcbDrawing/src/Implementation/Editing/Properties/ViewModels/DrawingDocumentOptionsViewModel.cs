@@ -1,3 +1,4 @@
+using ViewModelBase = Melnotro.Controls.Wpf.Dialogs.ViewModelBase;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,3 +1,4 @@
+using ViewModelBase = Melnotro.Controls.Wpf.Dialogs.ViewModelBase;
 using System.Collections.Generic;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
 using FastWpfGrid;

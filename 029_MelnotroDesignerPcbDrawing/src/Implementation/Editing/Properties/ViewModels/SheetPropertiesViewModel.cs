@@ -1,3 +1,4 @@
+using ViewModelBase = Melnotro.Controls.Wpf.Dialogs.ViewModelBase;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using System;
 using System.Collections.Generic;
@@ -18,7 +19,7 @@ using Color = System.Windows.Media.Color;
 using System.Windows.Forms;
 using Melnotro.Designer.PcbDrawing.Implementation.Common;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Views;
-using Window = Melnotro.Controls.Wpf.Window;
+using Window = System.Windows.Window;
 using System.Globalization;
 
 

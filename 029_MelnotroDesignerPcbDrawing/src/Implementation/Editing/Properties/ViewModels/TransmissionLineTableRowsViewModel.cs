@@ -1,3 +1,4 @@
+using ViewModelBase = Melnotro.Controls.Wpf.Dialogs.ViewModelBase;
 using FastWpfGrid;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels

@@ -1,3 +1,4 @@
+using ViewModelBase = Melnotro.Controls.Wpf.Dialogs.ViewModelBase;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.DrillTable;

@@ -994,7 +994,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Imperial,
         Coord,
         ActiveUnit,
-        AdCoord,
         Base,
         BoardUnit,
         CentiMils,
@@ -1007,16 +1006,20 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Int,
         Layer,
         MILS,
-        MM,
         Mechatronic,
         MicroInch,
-        Mil,
         Millimeter,
-        Mils,
         Mm,
         PcbUnits,
         Unit_Native,
-        mm
+
+        // Other names callers use for the units above; the same values, so a switch or test on
+        // either name matches the unit.
+        mm = Metric,
+        MM = Metric,
+        Mil = Imperial,
+        Mils = Imperial,
+        AdCoord = Coord
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts

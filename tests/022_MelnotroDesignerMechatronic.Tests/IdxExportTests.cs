@@ -1,0 +1,56 @@
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Melnotro.Designer.Mechatronic;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Moq;
+using Xunit;
+
+public class IdxExportTests
+{
+    private static readonly XNamespace Foundation = "http://www.prostep.org/ecad-mcad/edmd/2.0/foundation";
+    private static readonly XNamespace Property = "http://www.prostep.org/ecad-mcad/edmd/2.0/property";
+
+    private static IDesignExportService Compose()
+    {
+        var container = new CompositionContainer(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly));
+        var geometry = new Mock<IBoardGeometryService>();
+        geometry.Setup(g => g.SimplifyPolyline(It.IsAny<PolylineShape>(), It.IsAny<int>())).Returns((PolylineShape p, int e) => p);
+        geometry.Setup(g => g.GetHoleShape(It.IsAny<BoardHole>()))
+            .Returns((BoardHole h) => new CircleShape { Center = h.Location, Diameter = h.Diameter });
+        container.ComposeExportedValue(geometry.Object);
+        return container.GetExportedValue<IDesignExportService>();
+    }
+
+    [Fact]
+    public void BoardIsWrittenAsIdxDataSet()
+    {
+        var outline = new ComplexShape
+        {
+            Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0, 0), new BoardPoint(100000, 0, 0), new BoardPoint(100000, 50000, 0), new BoardPoint(0, 50000, 0) } } }
+        };
+        var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Round, Diameter = 3000, IsPlated = true, Location = new BoardPoint(10000, 10000, 0) };
+        var board = new BoardDesignData(new BoardComponentType[0], new[] { hole }, new BoardCutout[0], false)
+        {
+            BoardOutline = outline,
+            BoardThickness = 16000,
+            BoardLayers = new System.Collections.Generic.List<BoardLayer>(),
+        };
+        var stream = new MemoryStream();
+
+        Compose().ExportDesign(board, stream);
+
+        stream.Position = 0;
+        var xml = XDocument.Load(stream).Root;
+        Assert.Equal(Foundation + "EDMDDataSet", xml.Name);
+        var body = xml.Element(Foundation + "Body");
+        var keys = xml.Descendants(Property + "Key").Select(k => (string)k.Element(Foundation + "ObjectName")).ToList();
+        Assert.Contains("IDX_VERSION", keys);
+        Assert.Contains(body.Elements(Foundation + "InterStratumFeature"), f => ((string)f.Attribute("id")).StartsWith("H1"));
+        // The outline's four corners, as points in the board's unit.
+        Assert.True(body.Elements(Foundation + "CartesianPoint").Count() >= 4);
+        Assert.DoesNotContain(xml.DescendantsAndSelf(), e => e.Attributes().Any(a => a.Name.LocalName == "nil"));
+    }
+}

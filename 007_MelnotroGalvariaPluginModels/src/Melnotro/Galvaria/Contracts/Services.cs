@@ -3,7 +3,6 @@
 // members those classes declare.
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using System.Windows.Forms.Integration;
 using DXP;
 using EDP;
 using Infrastructure.Messaging.Interfaces;
@@ -104,7 +103,6 @@ namespace Melnotro.Galvaria.Contracts.Repositories
         void OpenA365LearnMorePage();
         void ViewTermsOfServicePage();
         void ViewPrivatePolicyPage();
-        IWebBrowserModel CreateWebBrowser(WindowsFormsHost host);
         void ShowCreateWorkspaceDialog();
         void LoginWithUI();
         IList<IWorkspaceConnectionInfo> GetAvailableWorkspaceConnections();

@@ -32,7 +32,7 @@ namespace Melnotro.Galvaria.UI.Views
             Height = 600;
             WindowStartupLocation = WindowStartupLocation.CenterScreen;
             Content = host;
-            Loaded += (_, _) => viewModel.Repository.CreateWebBrowser(host)?.NavigateTo(viewModel.Url);
+            Loaded += (_, _) => new Melnotro.Galvaria.Plugin.Models.WebBrowserModel(host).NavigateTo(viewModel.Url);
         }
     }
 }

@@ -72,7 +72,9 @@ namespace Melnotro.Galvaria.Plugin.Repositories
 
             // Runs before the constructor returns, so any cost of building the dialog is paid here
             // and not when the user first opens it.
-            WarmUpDialog();
+            // Warm-up failures never stop the repository; where the dialog's assemblies cannot be
+            // loaded at all, the failure comes at the call, before WarmUpDialog's own catch.
+            try { WarmUpDialog(); } catch (Exception) { }
         }
 
         /// <summary>

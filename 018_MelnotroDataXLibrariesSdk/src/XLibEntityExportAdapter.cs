@@ -15,7 +15,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// Exposes IEntity over IDispatch; Guid members come out as strings and nested objects as
     /// further export adapters.
     /// </summary>
-    [Adapter(typeof(IEntity), typeof(IXLibEntity), AdapterKind.Export)]
+    [Adapter(typeof(IEntity), typeof(IXLibEntity), AdapterKind.ExportDispatch)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     [ComVisible(true)]
     public class XLibEntityExportAdapter : XLibObjExportDispAdapterBase, IXLibEntity

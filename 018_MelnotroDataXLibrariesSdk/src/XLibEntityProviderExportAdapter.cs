@@ -13,7 +13,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// Exposes an IEntityProvider to scripting clients; ids arrive as strings and results go out as
     /// COM-visible adapters.
     /// </summary>
-    [Adapter(typeof(IEntityProvider), typeof(IXLibEntityProvider), AdapterKind.Export)]
+    [Adapter(typeof(IEntityProvider), typeof(IXLibEntityProvider), AdapterKind.ExportDispatch)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     [ComVisible(true)]
     public class XLibEntityProviderExportAdapter : XLibObjExportDispAdapterBase, IXLibEntityProvider

@@ -12,7 +12,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// Exports an EntityReference; the resolved entity is available only when the source also
     /// implements IEntityReference.
     /// </summary>
-    [Adapter(typeof(EntityReference), typeof(IXLibEntityReference), AdapterKind.Export)]
+    [Adapter(typeof(EntityReference), typeof(IXLibEntityReference), AdapterKind.ExportDispatch)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     [ComVisible(true)]
     public class XLibEntityReferenceExportAdapter : XLibObjExportDispAdapterBase, IXLibEntityReference

@@ -11,7 +11,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(IEnumTypeMetadata), typeof(EDP.IXLibEnumTypeMetadata), AdapterKind.Export)]
+    [Adapter(typeof(IEnumTypeMetadata), typeof(EDP.IXLibEnumTypeMetadata), AdapterKind.ExportDispatch)]
     public class XLibEnumTypeMetadataExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibEnumTypeMetadata

@@ -13,7 +13,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// COM-visible export of an enum value identifier: the type id and extension id become strings,
     /// and the name passes through unchanged.
     /// </summary>
-    [Adapter(typeof(SourceObject), typeof(TargetObject), AdapterKind.Export)]
+    [Adapter(typeof(SourceObject), typeof(TargetObject), AdapterKind.ExportDispatch)]
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     public class XLibEnumValueIdExportAdapter : XLibObjExportDispAdapterBase

@@ -13,7 +13,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// Here the alias names are swapped: TargetObject is the internal metadata being exported and
     /// SourceObject is the COM interface, so the attribute still maps internal to COM.
     /// </summary>
-    [Adapter(typeof(TargetObject), typeof(SourceObject), AdapterKind.Export)]
+    [Adapter(typeof(TargetObject), typeof(SourceObject), AdapterKind.ExportDispatch)]
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     public class XLibEnumValueMetadataExportAdapter : XLibObjExportDispAdapterBase

@@ -15,7 +15,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// Exports any non-generic IEnumerable as an IXLibReadOnlyList; each element is exported again
     /// on access, so it's never copied up front.
     /// </summary>
-    [Adapter(typeof(IEnumerable), typeof(IXLibReadOnlyList), AdapterKind.Export)]
+    [Adapter(typeof(IEnumerable), typeof(IXLibReadOnlyList), AdapterKind.ExportDispatch)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     [ComVisible(true)]
     public class XLibEnumerableExportAdapter : XLibObjExportDispAdapterBase, IXLibReadOnlyList

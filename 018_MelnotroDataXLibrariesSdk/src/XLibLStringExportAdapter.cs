@@ -10,7 +10,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(Infrastructure.Globalization.LString), typeof(EDP.IXLibLString), AdapterKind.Export)]
+    [Adapter(typeof(Infrastructure.Globalization.LString), typeof(EDP.IXLibLString), AdapterKind.ExportDispatch)]
     public class XLibLStringExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibLString

@@ -13,7 +13,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// COM-visible export of a property identifier; Guids are exported as strings for late-bound
     /// callers.
     /// </summary>
-    [Adapter(typeof(SourceObject), typeof(TargetObject), AdapterKind.Export)]
+    [Adapter(typeof(SourceObject), typeof(TargetObject), AdapterKind.ExportDispatch)]
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     public class XLibPropertyIdExportAdapter : XLibObjExportDispAdapterBase

@@ -15,7 +15,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// COM-visible export adapter exposing internal property metadata through late-bound dispatch;
     /// each method reads the wrapped source on call.
     /// </summary>
-    [Adapter(typeof(SourceObject), typeof(TargetObject), AdapterKind.Export)]
+    [Adapter(typeof(SourceObject), typeof(TargetObject), AdapterKind.ExportDispatch)]
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     public class XLibPropertyMetadataExportAdapter : XLibObjExportDispAdapterBase

@@ -11,7 +11,7 @@ namespace Melnotro.Data.XLibraries.Sdk
 {
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(IReadOnlyDictionary<,>), typeof(EDP.IXLibReadOnlyDictionaryByString), AdapterKind.Export)]
+    [Adapter(typeof(IReadOnlyDictionary<,>), typeof(EDP.IXLibReadOnlyDictionaryByString), AdapterKind.ExportDispatch)]
     public class XLibReadOnlyDictionaryByStringExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibReadOnlyDictionaryByString

@@ -14,7 +14,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(IReadOnlyHashedCollection<,>), typeof(IXLibReadOnlyDictionaryByString), AdapterKind.Export)]
+    [Adapter(typeof(IReadOnlyHashedCollection<,>), typeof(IXLibReadOnlyDictionaryByString), AdapterKind.ExportDispatch)]
     public class XLibReadOnlyHashedCollectionByStringExportAdapter : XLibObjExportDispAdapterBase, IXLibReadOnlyDictionaryByString
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Melnotro.Data.XLibraries.Sdk
 {
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(System.Collections.Generic.IReadOnlyList<>), typeof(EDP.IXLibReadOnlyList), AdapterKind.Export)]
+    [Adapter(typeof(System.Collections.Generic.IReadOnlyList<>), typeof(EDP.IXLibReadOnlyList), AdapterKind.ExportDispatch)]
     public class XLibReadOnlyListExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibReadOnlyList

@@ -11,7 +11,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(ITypeMetadata), typeof(EDP.IXLibTypeMetadata), AdapterKind.Export)]
+    [Adapter(typeof(ITypeMetadata), typeof(EDP.IXLibTypeMetadata), AdapterKind.ExportDispatch)]
     public class XLibTypeMetadataExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibTypeMetadata

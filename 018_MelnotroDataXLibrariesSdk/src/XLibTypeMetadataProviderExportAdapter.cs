@@ -11,7 +11,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(ITypeMetadataProvider), typeof(EDP.IXLibTypeMetadataProvider), AdapterKind.Export)]
+    [Adapter(typeof(ITypeMetadataProvider), typeof(EDP.IXLibTypeMetadataProvider), AdapterKind.ExportDispatch)]
     public class XLibTypeMetadataProviderExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibTypeMetadataProvider

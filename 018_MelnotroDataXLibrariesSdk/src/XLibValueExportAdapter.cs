@@ -14,7 +14,7 @@ namespace Melnotro.Data.XLibraries.Sdk
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(object), typeof(EDP.IXLibValue), AdapterKind.Export)]
+    [Adapter(typeof(object), typeof(EDP.IXLibValue), AdapterKind.ExportDispatch)]
     public class XLibValueExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibValue

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Melnotro.Data.XLibraries.DataContracts;
-using Melnotro.Data.XLibraries.Extensions;
 using Melnotro.Infrastructure.Collections;
 using Melnotro.Infrastructure.Data;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Mapping;
 using Melnotro.Infrastructure.Transactions;
-using Melnotro.Infrastructure.Transactions.Extensions;
 
 namespace Melnotro.Data.XLibraries.DataSource
 {
@@ -96,8 +94,8 @@ namespace Melnotro.Data.XLibraries.DataSource
                     // The tracker is disposed last, because RebuildEntities still reads removed,
                     // affected and modified objects from it.
                     x.StateTracker.Dispose();
-                }, createScopeContext: (manager, _) => new DataChangeScope(manager.OuterScope == null),
-                registerScopeStateTracker: x => x.StateTracker.RegisterSource(DataSource.DataContextTracker));
+                }, scopeFactory: (manager, _) => new DataChangeScope(manager.OuterScope == null),
+                outerScopeEnterAction: x => x.StateTracker.RegisterSource(DataSource.DataContextTracker));
         }
 
         private XLibraryDataSource DataSource { get; }

@@ -8,7 +8,7 @@ namespace Melnotro.Infrastructure.Collections
     /// <summary>
     /// Hashed collection which notifies about changes.
     /// </summary>
-    public class ObservableHashedCollection<TKey, TValue> : Data.ObservableObject, IHashedCollection<TKey, TValue>, ICollection, INotifyDictionaryChanged
+    public partial class ObservableHashedCollection<TKey, TValue> : Data.ObservableObject, IHashedCollection<TKey, TValue>, ICollection, INotifyDictionaryChanged
     {
         /// <summary>
         /// Values are stored by the key that KeyGetter yields at insert time; if an item's key

@@ -12,7 +12,7 @@ namespace Melnotro.Infrastructure.Data
     /// list items differ from what they were when tracking (or the last reset) began. A change
     /// that is undone again leaves the object unaffected.
     /// </summary>
-    public class ObjectStateTracker : IDisposable
+    public partial class ObjectStateTracker : IDisposable
     {
         private readonly object publicLock = new object();
         private readonly List<IObjectStateDiffSource> sources = new List<IObjectStateDiffSource>();

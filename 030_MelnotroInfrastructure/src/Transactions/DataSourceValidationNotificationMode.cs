@@ -16,6 +16,14 @@ namespace Melnotro.Infrastructure.Transactions
 		/// <summary>
 		/// Validation errors will cause an exception in the current transaction and will trigger a notification to the user.
 		/// </summary>
-		Exception
+		Exception,
+		/// <summary>
+		/// Validation is performed on every commit; its errors stay in the data source's validation result.
+		/// </summary>
+		Always,
+		/// <summary>
+		/// The data context is validated when a transaction commits; its errors stay in the data source's validation result.
+		/// </summary>
+		DataContextPostCommit
 	}
 }

@@ -8,7 +8,7 @@ namespace Melnotro.Infrastructure.Validation
     /// The annotations of a validation run. <see cref="Annotations"/> is observable, so the
     /// annotations added and removed in a transaction can be tracked per target.
     /// </summary>
-    public class ValidationResult : IValidationResult
+    public partial class ValidationResult : IValidationResult
     {
         public ValidationResult(object validationContext = null)
         {

@@ -5,6 +5,7 @@ using AutoMapper;
 using Melnotro.Infrastructure.Collections;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Mapping.AutoMapper;
+using Melnotro.Data.XLibraries.LocalLibrary;
 
 namespace Melnotro.Data.XLibraries.DataSource.Mapping
 {

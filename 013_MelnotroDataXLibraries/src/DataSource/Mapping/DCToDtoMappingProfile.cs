@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
+using Melnotro.Data.XLibraries.LocalLibrary;
 using Melnotro.Data.XLibraries.Serialization;
 using Melnotro.Infrastructure.Mapping.AutoMapper;
 using Melnotro.Data.Dimensional;

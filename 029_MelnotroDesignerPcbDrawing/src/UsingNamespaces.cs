@@ -40,7 +40,6 @@ namespace Melnotro.Designer.PcbDrawing.Converters { }
 namespace Melnotro.Designer.PcbDrawing.DM { }
 namespace Melnotro.Designer.PcbDrawing.Data.Board { }
 namespace Melnotro.Designer.PcbDrawing.Data.Document { }
-namespace Melnotro.Designer.PcbDrawing.DataRetreival { }
 namespace Melnotro.Designer.PcbDrawing.DataRetreival.Harness { }
 namespace Melnotro.Designer.PcbDrawing.DataRetreival.Harness.PrimitivesGeometry { }
 namespace Melnotro.Designer.PcbDrawing.DataRetrieval { }

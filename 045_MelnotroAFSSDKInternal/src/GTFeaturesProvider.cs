@@ -1,6 +1,6 @@
 using Melnotro.AFSSDK.Clients;
 using Melnotro.AFSSDK.Clients.SystemClients;
-using IDSService;
+using Melnotro.AFSSDK.Internal.IDSService;
 using Microsoft.Extensions.Caching.Memory;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using Melnotro.AFSSDK.Clients;
 using Melnotro.AFSSDK.Data.IDS;
-using IDSService;
+using Melnotro.AFSSDK.Internal.IDSService;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using Melnotro.AFSSDK.ClientManagement;
 using Melnotro.AFSSDK.Internal.Workspace;
 using Melnotro.AFSSDK.Internal.WorkspaceServiceProxy;
 using System;

@@ -22,8 +22,8 @@ namespace Melnotro.AFSSDK.Internal.Workspace
         /// Unlike most members here, the list methods return mapped definitions rather than raw
         /// SOAP response types.
         /// </summary>
-        Task<System.Collections.Generic.List<Workspace.IWorkspaceDefinition>> GetAccountWorkspacesAsync(string accountId);
-        Task<System.Collections.Generic.List<Workspace.IWorkspaceDefinition>> GetUserWorkspacesAsync();
+        Task<System.Collections.Generic.List<IWorkspaceDefinition>> GetAccountWorkspacesAsync(string accountId);
+        Task<System.Collections.Generic.List<IWorkspaceDefinition>> GetUserWorkspacesAsync();
         Task<GetWorkspaceLocationsResponse> GetWorkspaceLocationsAsync();
         Task<GetWorkspaceLocationsWithPermissionCheckResponse> GetWorkspaceLocationsWithPermissionCheckAsync();
         Task<GetWorkspaceByIDResponse> GetWorkspaceByIDAsync(UserCredentials UserCredentials, int WorkspaceID);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ServiceModel.Description;
 using Melnotro.AFSSDK.Clients.SystemClients;
 using Melnotro.Rest.Http;
-using Melnotro.Sdk.Ids.Contracts.Http;
 
 namespace Melnotro.AFSSDK.Internal.Workspace
 {

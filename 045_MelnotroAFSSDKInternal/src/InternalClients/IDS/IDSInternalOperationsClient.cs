@@ -1,4 +1,3 @@
-using Melnotro.AFSSDK.Wcf;
 using System.ServiceModel;
 
 namespace Melnotro.AFSSDK.Internal.InternalClients.IDS

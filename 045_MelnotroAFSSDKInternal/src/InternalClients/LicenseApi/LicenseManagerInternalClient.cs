@@ -7,7 +7,6 @@ namespace Melnotro.AFSSDK.Internal.InternalClients.LicenseApi
     using System.ServiceModel;
     using System.ServiceModel.Channels;
     using Melnotro.AFSSDK.Internal.InternalClients.IDS;
-    using Melnotro.SharingService.Contract;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace = "http://tempuri.org/", ConfigurationName = "InternalClients.LicenseApi.LicenseManagerInternalService")]

@@ -16,8 +16,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         bool? ShowQuestionUiWithDispatch(string question, string caption, bool defaultAnswer = false);
 
         /// <summary>
-        /// Runs the action, reports an exception it throws to the user and returns it (null on success).
+        /// Runs the action and returns the exception it throws (null on success); the exception is
+        /// reported to the user, or with silent (background and event work) only logged.
         /// </summary>
-        Exception ExceptionBarrier(Action action);
+        Exception ExceptionBarrier(Action action, bool silent = false);
     }
 }

@@ -5,7 +5,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Melnotro.AFSSDK;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Core.Server.Utils;
 
 namespace Melnotro.Designer.Mechatronic.Utils
 {

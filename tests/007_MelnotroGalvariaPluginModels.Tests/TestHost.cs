@@ -41,12 +41,69 @@ namespace Melnotro.Galvaria.Plugin.Tests
         public object Internal_GetGUIManager() => GuiManager;
         public object Internal_GetDXPMelnotroPortal() => Portal;
         public object Internal_GetOptionsManager() => Options;
-        public object Internal_GetServerModuleByName(string name) => null;
-        public object Internal_GetDXPWorkspace() => null;
+        public Dictionary<string, object> Modules { get; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        public TestWorkspace Workspace { get; set; }
+        public object Internal_GetServerModuleByName(string name) => Modules.TryGetValue(name, out var module) ? module : null;
+        public object Internal_GetDXPWorkspace() => Workspace;
         public object Internal_GetCurrentView() => null;
         public int GetCount() => 0;
         public void AddServerView(object view) => AddedViews.Add(view);
         public void SendMessage(string process, ref string parameters, object context) => Commands.Add(process);
+    }
+
+    /// <summary>The open projects: each is a project file path and its documents (path, kind).</summary>
+    public sealed class TestWorkspace : HostObject
+    {
+        protected override Type[] Interfaces => new[] { typeof(IDXPWorkSpace), typeof(EDP.IWorkspace) };
+        public List<TestProject> Projects { get; } = new List<TestProject>();
+        public int DM_ProjectCount() => Projects.Count;
+        public object Internal_DM_Projects(int index) => Projects[index];
+        public object Internal_DM_FreeDocumentsProject() => null;
+        public object Internal_DM_FocusedProject() => Projects.FirstOrDefault();
+        public object Internal_DM_GetProjectFromPath(string path) => Projects.FirstOrDefault(p => string.Equals(p.Path, path, StringComparison.OrdinalIgnoreCase));
+    }
+
+    public sealed class TestProject : HostObject
+    {
+        public TestProject(string path) { Path = path; }
+        protected override Type[] Interfaces => new[] { typeof(EDP.IProject), typeof(EDP.IDMObject) };
+        public string Path { get; }
+        public List<TestDocument> Documents { get; } = new List<TestDocument>();
+        public TestDocument Add(string path, string kind)
+        {
+            var document = new TestDocument(this, path, kind);
+            Documents.Add(document);
+            return document;
+        }
+        public string DM_ProjectFullPath() => Path;
+        public int DM_LogicalDocumentCount() => Documents.Count;
+        public object Internal_DM_LogicalDocuments(int index) => Documents[index];
+        public object Internal_DM_GetDocumentFromPath(string path) => Documents.FirstOrDefault(d => string.Equals(d.Path, path, StringComparison.OrdinalIgnoreCase));
+    }
+
+    public sealed class TestDocument : HostObject
+    {
+        private readonly TestProject project;
+        public TestDocument(TestProject project, string path, string kind) { this.project = project; Path = path; Kind = kind; ServerDocument = new TestServerDocument(path, kind); }
+        protected override Type[] Interfaces => new[] { typeof(EDP.IDocument), typeof(EDP.IDMObject) };
+        public string Path { get; }
+        public string Kind { get; }
+        public TestServerDocument ServerDocument { get; }
+        public string DM_FullPath() => Path;
+        public string DM_DocumentKind() => Kind;
+        public bool DM_DocumentIsLoaded() => true;
+        public object Internal_DM_Project() => project;
+        public object Internal_DM_ServerDocument() => ServerDocument;
+    }
+
+    public sealed class TestServerDocument : HostObject
+    {
+        private readonly string path;
+        private readonly string kind;
+        public TestServerDocument(string path, string kind) { this.path = path; this.kind = kind; }
+        protected override Type[] Interfaces => new[] { typeof(IServerDocument) };
+        public string GetFileName() => path;
+        public string GetKind() => kind;
     }
 
     public sealed class TestClientApi : HostObject

@@ -1,6 +1,7 @@
 // Stand-in for the SDK's REST client base classes (Melnotro.Rest.Http and Melnotro.AFSSDK.Clients.RestClient):
 // builds requests against ServiceUrl, sends the session as "Authorization: AFSSessionID <id>" (the form the
-// plug-in server code uses), posts JSON bodies and reads JSON replies with Newtonsoft.Json over HttpClient.
+// plug-in server code uses), posts JSON bodies (Newtonsoft JTokens) and reads JSON replies with System.Text.Json (web defaults, so the
+// reply DTOs' System.Text.Json converters apply) over HttpClient.
 using System;
 using System.Net;
 using System.Net.Http;
@@ -86,10 +87,12 @@ namespace Melnotro.Rest.Http
             }
         }
 
-        protected async Task<T> ExecuteHttpCallAsync<T>(HttpRequestMessage message, CancellationToken cancellationToken = default, JsonSerializerSettings serializerSettings = null)
+        private static readonly System.Text.Json.JsonSerializerOptions ReplyOptions = new System.Text.Json.JsonSerializerOptions(System.Text.Json.JsonSerializerDefaults.Web);
+
+        protected async Task<T> ExecuteHttpCallAsync<T>(HttpRequestMessage message, CancellationToken cancellationToken = default, System.Text.Json.JsonSerializerOptions serializerOptions = null)
         {
             var body = await ExecuteHttpCallAsync(message, cancellationToken).ConfigureAwait(false);
-            return string.IsNullOrEmpty(body) ? default : JsonConvert.DeserializeObject<T>(body, serializerSettings);
+            return string.IsNullOrEmpty(body) ? default : System.Text.Json.JsonSerializer.Deserialize<T>(body, serializerOptions ?? ReplyOptions);
         }
 
         protected Task<T> GetAsync<T>(string path, string sessionId = null, CancellationToken cancellationToken = default) =>

@@ -36,11 +36,9 @@ namespace Melnotro.AFSSDK.Clients.SystemClients
 
         protected abstract TClient CreateClient(string idsAdminSession);
 
-        public IDSUser GetUser()
-        {
-            var login = SignIn();
-            return new IDSUser { UserName = systemLogin, Email = systemLogin, FullName = login.UserId };
-        }
+        /// <summary>The system account's user, read from the identity service under the admin session.</summary>
+        public IDSUser GetUser() =>
+            new IDSClient(identityServiceUrl) { SessionId = AdminSessionId }.GetUserAsync().GetAwaiter().GetResult();
 
         public TResult ExecuteFunction<TResult>(Func<TClient, TResult> func) => func(GetClient());
 

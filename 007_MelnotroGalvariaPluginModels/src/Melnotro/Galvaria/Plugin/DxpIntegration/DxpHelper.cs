@@ -10,8 +10,8 @@ namespace Melnotro.Galvaria.Plugin.DxpIntegration;
 /// <summary>
 /// The plug-in's access to the host (no part held it; written from its callers in the module, the
 /// repository and the services): the workspace and its projects and documents, the portal sign-in, the
-/// EDMS server connection (through the "EDMSInterface" server module, whose commands Consts names) with its
-/// workspaces, and the host commands and web pages the panel opens. Addresses of the quote service and of
+/// workspace-server connection (EDP.Utils' server manager from the host library EDMSInterface.dll), the
+/// workspace lists of the "EDMSInterface" server module (whose commands Consts names), and the host commands and web pages the panel opens. Addresses of the quote service and of
 /// the web pages are settings in the host options (server "Galvaria", section "Urls").
 /// </summary>
 public static class DxpHelper
@@ -75,7 +75,7 @@ public static class DxpHelper
 
     public static string GetSessionHandle() => GetServerManager()?.GetSessionID() ?? string.Empty;
 
-    public static bool IsConnectedToServer => !string.IsNullOrEmpty(GetSessionHandle());
+    public static bool IsConnectedToServer => EDP.Utils.IsConnectedToServer();
 
     public static IEDMS_DiscoveryServiceManager? GetDiscoveryService() => GetServerManager()?.GetDiscoveryService();
 
@@ -112,11 +112,7 @@ public static class DxpHelper
         (GlobalVars.Client as IProcessLauncher)?.SendMessage(process, ref parameters, null);
     }
 
-    private static IEDMS_DXPServerManager? GetServerManager()
-    {
-        var module = GlobalVars.Client?.GetServerModuleByName(EdmsModuleName);
-        return (module as IEDMS_GetDXPServerManager)?.GetDXPServerManagerInterface();
-    }
+    private static IEDMS_DXPServerManager? GetServerManager() => EDP.Utils.GetDXPServerManager();
 
     private static IEDMS_AFSManager? GetAfsManager() => GlobalVars.Client?.GetServerModuleByName(EdmsModuleName) as IEDMS_AFSManager;
 
@@ -132,12 +128,7 @@ public static class DxpHelper
 
     public static string GetConnectedWorkspaceGuid() => GetServerManager()?.GetEnterpriseVault()?.GetVaultGUID() ?? string.Empty;
 
-    public static bool IsCurrentConnectionWorkspace()
-    {
-        var vault = GetServerManager()?.GetEnterpriseVault();
-        var afs = GetAfsManager();
-        return vault != null && afs != null && afs.IsWorkspace(vault);
-    }
+    public static bool IsCurrentConnectionWorkspace() => EDP.Utils.IsConnectedToWorkspace();
 
     public static bool GetIsWorkspace(string guid)
     {

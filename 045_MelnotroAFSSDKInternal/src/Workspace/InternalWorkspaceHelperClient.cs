@@ -7,6 +7,20 @@ using System.Threading.Tasks;
 namespace Melnotro.AFSSDK.Internal.Workspace
 {
 
+#if false // the fuller copy is Workspace/IInternalWorkspaceHelperClient.cs, which is built
+    public interface IInternalWorkspaceHelperClient
+    {
+        public Task<UserWorkspaceInfo> GetWorkspaceByGUIDAsync(string workspaceGuid);
+        public Task MapUserToWorkspaceAsync(string workspaceGuid, string userName, string firstName, string lastName);
+        public Task<PaginationResultOfUsersOfString> GetWorkspaceUsersAsync(string workspaceGuid, bool includeOwner, int take, int skip);
+        public Task AddUserToSubscriptionAsync(string workspaceGuid, string userName);
+        public Task RemoveUserFromSubscriptionAsync(string workspaceGuid, string userName);
+        public Task<bool> IsWorkspaceMember(string workspaceGuid, string userGuid);
+        public Task<string[]> GetWorkspaceAdminIdsAsync(string workspaceGuid);
+        public Task ChangeWorkspaceOwnerAsync(string workspaceGuid, string newOwnerUserName);
+        public Task<SpaceInformationDetail> GetSpaceInformationDetailById(string workspaceGuid);
+    }
+#endif
 }
 
 namespace Melnotro.AFSSDK.Internal

@@ -66,7 +66,9 @@ namespace Melnotro.Galvaria.Plugin.Tests
     public sealed class TestProject : HostObject
     {
         public TestProject(string path) { Path = path; }
-        protected override Type[] Interfaces => new[] { typeof(EDP.IProject), typeof(EDP.IDMObject) };
+        protected override Type[] Interfaces => new[] { typeof(EDP.IProject), typeof(EDP.IDMObject), typeof(IDXPProject) };
+        public object VcsProject { get; set; }
+        public object DM_GetVCSProject() => VcsProject;
         public string Path { get; }
         public List<TestDocument> Documents { get; } = new List<TestDocument>();
         public TestDocument Add(string path, string kind)

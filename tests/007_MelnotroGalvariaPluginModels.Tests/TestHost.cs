@@ -77,7 +77,14 @@ namespace Melnotro.Galvaria.Plugin.Tests
             Documents.Add(document);
             return document;
         }
+        public string ManagedGuid { get; set; } = "";
+        public string VaultGuid { get; set; } = "";
         public string DM_ProjectFullPath() => Path;
+        public string DM_ProjectFileName() => System.IO.Path.GetFileName(Path);
+        public string DM_ShortDescriptorString() => DM_ProjectFileName();
+        public string DM_ManagedProjectGUID() => ManagedGuid;
+        public string DM_VaultGUID() => VaultGuid;
+        public bool DM_IsSharedWithMe() => false;
         public int DM_LogicalDocumentCount() => Documents.Count;
         public object Internal_DM_LogicalDocuments(int index) => Documents[index];
         public object Internal_DM_GetDocumentFromPath(string path) => Documents.FirstOrDefault(d => string.Equals(d.Path, path, StringComparison.OrdinalIgnoreCase));

@@ -430,7 +430,7 @@ public class RapidQuoteRequestService: IRapidQuoteRequestService
             } 
         }
 
-        return null;
+        return Enumerable.Empty<Contracts.Model.Validations.IViolationInfo>();
     }
     private IEnumerable<Contracts.Model.ProjectDesignData.ICostBreakdownItem> BuildCostBreakdown(ManQuote? quote)
     {

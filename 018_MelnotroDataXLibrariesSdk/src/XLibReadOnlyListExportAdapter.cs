@@ -7,7 +7,7 @@ namespace Melnotro.Data.XLibraries.Sdk
 {
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    [Adapter(typeof(System.Collections.Generic.IReadOnlyList<>), typeof(EDP.IXLibReadOnlyList), AdapterKind.ExportDispatch)]
+    [Adapter(typeof(System.Collections.Generic.IEnumerable<>), typeof(EDP.IXLibReadOnlyList), AdapterKind.ExportDispatch)]
     public class XLibReadOnlyListExportAdapter :
         XLibObjExportDispAdapterBase,
         EDP.IXLibReadOnlyList
@@ -18,7 +18,7 @@ namespace Melnotro.Data.XLibraries.Sdk
         /// </summary>
         private static ListTypeAdapter CreateListAdapter(object obj)
         {
-            var adapter = ListTypeAdapter.TryCreateForType(obj.GetType());
+            var adapter = ListTypeAdapter.TryCreateForType(obj.GetType(), true);
             if (adapter == null)
             {
                 throw new System.Exception("Can not create export adapter for type " + obj.GetType().Name);

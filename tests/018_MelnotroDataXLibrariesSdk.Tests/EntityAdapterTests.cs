@@ -98,6 +98,9 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
 
             var found = (IXLibEntity)provider.Internal_GetEntity(b.Id.ToString("B"));
             Assert.Same(b, factory.ImportObject<IXLibEntity, IEntity>(found));
+            var all = (IXLibReadOnlyList)provider.Internal_GetEntitiesOfType(Core.Id.ToString("B"));
+            Assert.Equal(2, all.GetCount());
+            Assert.Equal(a.Id.ToString("B").ToUpperInvariant(), ((IXLibEntity)all.Internal_GetItem(0)).GetState_Id());
             var reference = (IXLibEntityReference)provider.Internal_GetEntityReference(a.Id.ToString("B"));
             Assert.Equal(a.Id.ToString("B").ToUpperInvariant(), reference.GetState_Id());
         }

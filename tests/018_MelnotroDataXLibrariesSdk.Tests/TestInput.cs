@@ -45,7 +45,7 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
         IReadOnlyHashedCollection<string, IPropertyDefinition> ITypeDefinition.Properties => new HashedCollection<string, IPropertyDefinition>(x => x.PropertyName);
     }
 
-    /// <summary>Test input: entities by id, as a library gives them.</summary>
+    /// <summary>Test input: entities by id, as a library gives them (lists, as the data source gives).</summary>
     public class TestEntityProvider : IEntityProvider
     {
         private readonly List<IEntity> entities;
@@ -53,7 +53,7 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
         public TestEntityProvider(params IEntity[] entities) => this.entities = entities.ToList();
 
         public IEnumerable<IEntity> GetAllEntities() => entities;
-        public IEnumerable<IEntity> GetEntitiesOfType(Guid typeId) => entities.Where(x => x.TypeId == typeId);
+        public IEnumerable<IEntity> GetEntitiesOfType(Guid typeId) => entities.Where(x => x.TypeId == typeId).ToList();
         public IEntity GetEntity(Guid entityId) => entities.FirstOrDefault(x => x.Id == entityId);
         public EntityReference GetEntityReference(Guid entityId) => GetEntity(entityId)?.Reference;
     }

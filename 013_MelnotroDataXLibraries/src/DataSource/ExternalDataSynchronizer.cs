@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Melnotro.Data.XLibraries.DataContracts;
 using Melnotro.Data.XLibraries.Serialization;
@@ -15,7 +16,7 @@ namespace Melnotro.Data.XLibraries.DataSource
     /// Moves data between the data context and the libraries of its clients: loads every object of
     /// a library into the context (tagged with the client's name as Source), and writes the objects
     /// changed in the context back to the library of their source. Library work runs on a pool
-    /// thread, outside the data source's ambient transaction, and is awaited.
+    /// thread, outside the data source's ambient transaction scope, and is waited for.
     /// </summary>
     internal class ExternalDataSynchronizer
     {
@@ -332,8 +333,24 @@ namespace Melnotro.Data.XLibraries.DataSource
 
         #endregion
 
-        private static T Run<T>(Func<Task<T>> action) => Task.Run(action).GetAwaiter().GetResult();
+        /// <summary>
+        /// The library work starts without the caller's execution context, so the data source's
+        /// ambient transaction scope does not flow into it: each library commits its own unit of work.
+        /// </summary>
+        private static T Run<T>(Func<Task<T>> action)
+        {
+            Task<T> task;
+            using (ExecutionContext.SuppressFlow())
+                task = Task.Run(action);
+            return task.GetAwaiter().GetResult();
+        }
 
-        private static void Run(Func<Task> action) => Task.Run(action).GetAwaiter().GetResult();
+        private static void Run(Func<Task> action)
+        {
+            Task task;
+            using (ExecutionContext.SuppressFlow())
+                task = Task.Run(action);
+            task.GetAwaiter().GetResult();
+        }
     }
 }

@@ -125,6 +125,7 @@ namespace Melnotro.Data.XLibraries.DataSource.Mapping
         .ForMember(dst => dst.AggregatedProperties, opt => opt.Ignore())
         .ForMember(dst => dst.RawProperties, opt => opt.Ignore())
         .ForMember(dst => dst.Properties, opt => opt.Ignore())
+        .ForMember(dst => dst.DisplayNameParts, opt => opt.Ignore())
         .ForMember(dst => dst.EntityExtensions, opt => opt.Ignore());
 
       CreateMap<EntityExtensionDto, EntityExtension>()

@@ -110,7 +110,11 @@ namespace Melnotro.Data.XLibraries.LocalLibrary.Repositories.Mapping
                 {
                     ctx.Mapper.Map<IEnumerable<PropertyValueDto>, ObservableHashedCollection<string, PropertyValue>>(src.Properties, dst.Properties);
                 });
-            CreateMap<PropertyValueDto, PropertyValue>();
+            // The value is set as a new copy: mapped into the held ValueDto it would change in
+            // place, PropertyValue.Value would raise no change and the edit would not be saved.
+            CreateMap<PropertyValueDto, PropertyValue>()
+                .ForMember(dst => dst.Value, opt => opt.Ignore())
+                .AfterMap((src, dst, ctx) => dst.Value = ctx.Mapper.Map<ValueDto>(src.Value));
             CreateMap<StringResourceDto, StringResource>();
             // ValueDto maps onto itself to make a deep copy; Collection is ignored by the default
             // mapping and rebuilt below so that each nested item is copied recursively instead of

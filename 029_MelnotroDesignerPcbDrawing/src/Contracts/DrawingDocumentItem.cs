@@ -123,7 +123,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// While a batch is open the name goes into a set instead of being raised. A property
         /// changed several times in a batch is reported once, and the order of changes is not kept.
         /// </summary>
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             if (updateCount == 0)
             {

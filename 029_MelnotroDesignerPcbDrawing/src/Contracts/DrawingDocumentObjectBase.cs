@@ -32,10 +32,18 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                     return;
                 }
 
+                OnDocumentChanging();
                 document = value;
                 document?.RegisterObjectId(Id);
                 OnDocumentChanged();
             }
+        }
+
+        /// <summary>
+        /// Called before Document changes, while it still is the old document.
+        /// </summary>
+        protected virtual void OnDocumentChanging()
+        {
         }
 
         /// <summary>

@@ -38,6 +38,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// The host's object (e.g. the assembly component) standing for this one.
         /// </summary>
         object Instance { get; set; }
+
+        /// <summary>
+        /// Objects with the same group identifier are instances of one document (the same board
+        /// project or 3D model), which is opened once for all of them.
+        /// </summary>
+        string GroupIdentifier { get; }
     }
 
     /// <summary>
@@ -91,9 +97,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Provides the "root" multiboard design data.
         /// </summary>
         /// <param name="project">The multiboard project</param>
+        /// <param name="childPcbProjects">The board projects the assembly may hold</param>
         /// <param name="progressData">An optional progress callback.</param>
         /// <returns>Design entity for AD/Multiboard platforms. For SWPCB, null is returned.</returns>
-        IMbaDesignData GetDesignData(ProjectData project, UiProgressData progressData = null);
+        IMbaDesignData GetDesignData(ProjectData project, List<ProjectData> childPcbProjects, UiProgressData progressData = null);
 
         /// <summary>
         /// Applies the supplied changes to a Multiboard for a supplied project.
@@ -101,9 +108,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <param name="project">The multiboard project</param>
         /// <param name="currentData">Currently installed resource data</param>
         /// <param name="changes">A design change as received by a help of the <see cref="IDesignChangeDetectionService"/></param>
-        /// <param name="resources">Resource dictionary</param>
+        /// <param name="newDesignData">The design the changes come from</param>
+        /// <param name="definedMbaPcbPaths">Local board files to use, by managed project guid</param>
+        /// <param name="definedPcbVariants">Board variants to use, by managed project guid</param>
         /// <param name="progressData">An optional progress data</param>
-        void ApplyChanges(ProjectData project, IMbaDesignData currentData, IList<DesignChangeItemsViewModel> changes, IMbaResourceDictionary resources, UiProgressData progressData = null);
+        void ApplyChanges(ProjectData project, IMbaDesignData currentData, IMbaDesignData newDesignData, IList<DesignChangeItemsViewModel> changes,
+            Dictionary<string, string> definedMbaPcbPaths = null, Dictionary<string, string> definedPcbVariants = null, UiProgressData progressData = null);
 
         /// <summary>
         /// Captures all referenced 3d models from the supplied multiboard design and uploads

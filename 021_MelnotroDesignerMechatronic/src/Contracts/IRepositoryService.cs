@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Net;
 
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -11,5 +12,16 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Proxy to use for a download from the given url.
         /// </summary>
         IWebProxy GetWebProxy(string url);
+
+        /// <summary>
+        /// Uploads the 3D models of the list that the server does not hold yet.
+        /// </summary>
+        void Push3dBodyModels(ServerConnectionData serverConnection, List<Board3dBodyModelData> models);
+
+        /// <summary>
+        /// Downloads the listed 3D models missing locally, component models to one folder and
+        /// project models to the other.
+        /// </summary>
+        void DownloadMissing3dBodyModels(ServerConnectionData serverConnection, List<Board3dBodyModelData> models, string targetComponentFolder, string targetProjectFolder);
     }
 }

@@ -9,15 +9,18 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         MbaPart,
         BodyPart,
         PcbPart,
-        Body,
         EmbeddedBoard,
-        Mba,
         MbaAsm,
         McadPart,
         Part,
-        PartBody,
-        PartPcb,
-        Pcb,
-        StandaloneBoard
+        StandaloneBoard,
+
+        // Other names callers use for the kinds above; the same values, so a switch or test on
+        // either name matches the object.
+        Body = BodyPart,
+        PartBody = BodyPart,
+        Pcb = PcbPart,
+        PartPcb = PcbPart,
+        Mba = MbaPart
     }
 }

@@ -26,5 +26,18 @@ namespace Melnotro.Designer.Mechatronic.Core.Mba
         {
             return new MbaDesignData();
         }
+
+        public IMbaPartMba CreateMbaPart()
+        {
+            return new MbaPartMba();
+        }
+
+        /// <summary>
+        /// The objects are plain data, the same for every host application.
+        /// </summary>
+        public bool SupportsApplication(HostingApplicationType applicationId)
+        {
+            return true;
+        }
     }
 }

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
+
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Documents open in the MCAD host, as the multiboard services use them.
+    /// </summary>
+    public interface IDocumentService
+    {
+        /// <summary>
+        /// While set, switching the active document raises no active-document handling.
+        /// </summary>
+        bool ActiveDocNotificationSuspended { get; set; }
+
+        /// <summary>
+        /// Enclosure (mechanical) bodies chosen for the active assembly.
+        /// </summary>
+        List<EnclosureBody> EnclosureModels { get; set; }
+
+        void RaiseEnclosureModelsUpdated(string document);
+
+        /// <summary>
+        /// Stores the enclosure bodies with the assembly document.
+        /// </summary>
+        void SaveEnclouseComponents();
+
+        /// <summary>
+        /// Projects of the open documents (the active one even when it is not yet known, with
+        /// forceGetCurrentActiveDocument).
+        /// </summary>
+        List<DocumentProjectData> GetAvailableProjects(bool forceGetCurrentActiveDocument = false);
+    }
+
+    /// <summary>
+    /// Projects on the collaboration server.
+    /// </summary>
+    public interface IProjectService
+    {
+        ProjectData[] GetAvailableProjects(ServerConnectionData connection, UiProgressData progressData = null);
+    }
+}

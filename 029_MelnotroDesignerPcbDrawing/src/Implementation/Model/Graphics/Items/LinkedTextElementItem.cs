@@ -5,6 +5,7 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.DataStructures;
 using HorizontalAlignment = Melnotro.Designer.PcbDrawing.Contracts.HorizontalAlignment;
 using VerticalAlignment = Melnotro.Designer.PcbDrawing.Contracts.VerticalAlignment;
+using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
 {

@@ -62,4 +62,27 @@ public class ChangeDetectionTests
 
         Assert.Empty(changes.SelectMany(vm => vm.Changes));
     }
+
+    [Fact]
+    public void MultiboardObjectsMovedRemovedAndAddedAreReported()
+    {
+        LinearAlgebra.Matricies.DoubleMatrix At(double x)
+        {
+            var m = MathUtilities.MatrixIdentity();
+            m[0, 3] = x;
+            return m;
+        }
+        var oldDesign = new MbaDesignData();
+        oldDesign.Children.Add(new MbaPartBody { UID = "A", Name = "Case", LocalTransform = At(0) });
+        oldDesign.Children.Add(new MbaPartPcb { UID = "P", Name = "Main", LocalTransform = At(0), ManagedProjectGuid = "G1" });
+        var newDesign = new MbaDesignData();
+        newDesign.Children.Add(new MbaPartBody { UID = "A", Name = "Case", LocalTransform = At(5) });
+        newDesign.Children.Add(new MbaPartBody { UID = "B", Name = "Lid", LocalTransform = At(0) });
+
+        var changes = Compose().DetectMbaDesignChanges(newDesign, oldDesign).SelectMany(vm => vm.Changes).ToList();
+
+        Assert.Contains(changes, c => c.ComponentId == "A" && c.ChangeType == DataChangeType.Updated);
+        Assert.Contains(changes, c => c.ComponentId == "P" && c.ChangeType == DataChangeType.Removed);
+        Assert.Contains(changes, c => c.ComponentId == "B" && c.ChangeType == DataChangeType.New);
+    }
 }

@@ -99,6 +99,17 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
         public object Internal_GetItem(int argIndex) => Items[argIndex];
     }
 
+    public class HostLString : HostObject, IXLibLString
+    {
+        public readonly List<KeyValuePair<string, string>> Items = new List<KeyValuePair<string, string>>();
+
+        public int GetCount() => Items.Count;
+        public string GetCulture(int argIndex) => Items[argIndex].Key;
+        public string GetValue(string argCulture) => Items.FirstOrDefault(x => x.Key == argCulture).Value;
+        public bool ContainsCulture(string argCulture) => Items.Any(x => x.Key == argCulture);
+        public string ToDisplayString() => GetValue("en");
+    }
+
     public class HostEntity : HostObject, IXLibEntity
     {
         public string Id, TypeId, CategoryId, Source, DisplayName;

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using Melnotro.Data.Dimensional;
+using Melnotro.Infrastructure.Globalization;
 using EDP;
 using Xunit;
 
@@ -36,6 +38,25 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
             Assert.Equal(42, factory.ImportObject<IXLibValue, object>(new HostValue { TypeName = "Int32", SerMethod = "conversion", StrVal = "42" }));
             var refused = Assert.Throws<TargetInvocationException>(() => factory.ImportObject<IXLibValue, object>(new HostValue { TypeName = "Int32", SerMethod = "Zip", StrVal = "42" }));
             Assert.IsType<ArgumentException>(refused.InnerException);
+        }
+
+        [Fact]
+        public void LocalizedTextIsExportedByCultureAndTheHostsIsImported()
+        {
+            var factory = new XLibSdkAdapterFactory();
+
+            var exported = factory.ExportObject<LString, IXLibLString>(LString.FromLangValueList("en", "Core", "de", "Kern"));
+            Assert.Equal(2, exported.GetCount());
+            Assert.Equal("de", exported.GetCulture(1));
+            Assert.Equal("Kern", exported.GetValue("de"));
+            Assert.False(exported.ContainsCulture("fr"));
+
+            var host = new HostLString();
+            host.Items.Add(new KeyValuePair<string, string>("en", "Prepreg"));
+            host.Items.Add(new KeyValuePair<string, string>("de", "Prepreg DE"));
+            var imported = factory.ImportObject<IXLibLString, LString>(host);
+            Assert.Equal(2, imported.Count);
+            Assert.Equal("Prepreg DE", imported["de"]);
         }
 
         [Fact]

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Composition;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Interfaces.Editing.Properties;
+
+namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels
+{
+    /// <summary>
+    /// Base of the properties panel view models of one item type. Items are the selected items
+    /// (Model the first of them); a property of an item changing is reported as PropertyValuesChanged
+    /// and as a change of the view model property of the same name. Edits go to every item as
+    /// property change commands in one transaction, so they are one undo step.
+    /// </summary>
+    public class PropertiesViewModelBase<T> : IPropertiesViewModel, INotifyPropertyChanged, IDisposable
+        where T : DrawingDocumentItem
+    {
+        private IEnumerable<DrawingDocumentItem> items = Enumerable.Empty<DrawingDocumentItem>();
+
+        [Import]
+        private ICommandsService commandsService = null;
+
+        [Import]
+        private IPropertiesEditingService propertiesEditingService = null;
+
+        public PropertiesViewModelBase()
+        {
+        }
+
+        public PropertiesViewModelBase(IMeasurementUnitConversionsProvider unitsConversionsProvider,
+            IComponentCompositionService componentCompositionService, IDrawingDocumentUI ui,
+            PropertiesEditingUiMode uiMode = PropertiesEditingUiMode.ObjectProperties)
+        {
+            ComponentCompositionService = componentCompositionService;
+            componentCompositionService?.SatisfyImportsOnce(this);
+            UnitConversionsProvider = unitsConversionsProvider;
+            Ui = ui;
+            UiMode = uiMode;
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangedEventHandler PropertyValuesChanged;
+
+        public IDrawingDocumentUI Ui { get; }
+        public PropertiesEditingUiMode UiMode { get; }
+        public IMeasurementUnitConversionsProvider UnitConversionsProvider { get; }
+        protected IComponentCompositionService ComponentCompositionService { get; }
+        protected ICommandsService CommandsService => commandsService;
+
+        public virtual string ItemTypeName => typeof(T).Name;
+
+        public IEnumerable<DrawingDocumentItem> Items
+        {
+            get => items;
+            set
+            {
+                foreach (var item in items)
+                {
+                    item.PropertyChanged -= Item_PropertyChanged;
+                }
+
+                items = value?.ToArray() ?? Enumerable.Empty<DrawingDocumentItem>();
+
+                foreach (var item in items)
+                {
+                    item.PropertyChanged += Item_PropertyChanged;
+                }
+
+                OnItemsChanged();
+            }
+        }
+
+        /// <summary>
+        /// The first selected item; the panel shows its values.
+        /// </summary>
+        public T Model => items.OfType<T>().FirstOrDefault();
+
+        public DrawingDocument Document => Model?.Document ?? Ui?.Document;
+
+        public virtual void ReceiveDxpNotification(DXP.INotification notification)
+        {
+        }
+
+        public virtual void SetFocus()
+        {
+        }
+
+        /// <summary>
+        /// Sets the property on every item to the same value.
+        /// </summary>
+        public virtual void ExecutePropertyChangeCommand(string propertyName, object propertyValue)
+        {
+            ExecutePropertyChangeCommand<DrawingDocumentItem>(propertyName, x => propertyValue);
+        }
+
+        protected void ExecutePropertyChangeCommand(string propertyName, Func<T, object> propertyValueFunc, Action<T> beforeCommandAction = null,
+            Action beforeFinalCommitAction = null, bool reverseRollbackOrder = false)
+        {
+            ExecutePropertyChangeCommand<T>(propertyName, propertyValueFunc, beforeCommandAction, beforeFinalCommitAction, reverseRollbackOrder);
+        }
+
+        /// <summary>
+        /// Sets the property on every item to the value computed for it, all in one transaction.
+        /// </summary>
+        protected void ExecutePropertyChangeCommand<TItem>(string propertyName, Func<TItem, object> propertyValueFunc, Action<TItem> beforeCommandAction = null,
+            Action beforeFinalCommitAction = null, bool reverseRollbackOrder = false)
+            where TItem : DrawingDocumentItem
+        {
+            commandsService.BeginMultiCommandTransaction();
+
+            foreach (var item in items.OfType<TItem>().ToArray())
+            {
+                beforeCommandAction?.Invoke(item);
+                commandsService.Execute(propertiesEditingService.GetPropertiesChangeCommandForDrawingItem(item, propertyName, propertyValueFunc(item)));
+            }
+
+            beforeFinalCommitAction?.Invoke();
+
+            commandsService.CommitMultiCommandTransaction(reverseRollbackOrder);
+        }
+
+        protected virtual void OnItemsChanged()
+        {
+            OnPropertyChanged(string.Empty);
+        }
+
+        protected virtual void OnPropertyValuesChanged(PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(e.PropertyName);
+            PropertyValuesChanged?.Invoke(this, e);
+        }
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyValuesChanged(e);
+        }
+
+        public virtual void Dispose()
+        {
+            foreach (var item in items)
+            {
+                item.PropertyChanged -= Item_PropertyChanged;
+            }
+
+            items = Enumerable.Empty<DrawingDocumentItem>();
+        }
+    }
+}

@@ -22,6 +22,20 @@ namespace PcbHost.Tests
         }
 
         [Fact]
+        public void ShowGalvariaPanel_RunsWithTheModuleLoggingThroughTheHost()
+        {
+            var log = new StringWriter();
+            HostLog.Out = log;
+
+            Program.Run(typeof(Melnotro.Galvaria.Plugin.GalvariaServerModule).Assembly.Location, "ShowGalvariaPanel", "", Path.Combine(Samples, "board.txt"), new string[0]);
+
+            // Under Mono the panel's WPF view cannot be built: the module logs and reports it, and the command still runs.
+            Assert.Contains("log Galvaria error: ", log.ToString());
+            Assert.Contains("panel Galvaria: its module failed to make it", log.ToString());
+            Assert.Contains("command ShowGalvariaPanel done", log.ToString());
+        }
+
+        [Fact]
         public void ExportPcbToIpc2581_RunsOnTheSampleBoardAndWritesItsFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), "PcbHost.Tests." + Guid.NewGuid().ToString("N"));

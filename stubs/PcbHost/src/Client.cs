@@ -1,7 +1,8 @@
 // Plain stand-in for the PCB design host (PcbHost): the client object a plug-in's factory receives
 // (IClient) and what it hands out: server modules by name, product info, the GUI manager with its
 // panels and status bar, the workspace with the focused project and document, notifications, the
-// theme manager, and the process launcher that runs "Server:Command" processes.
+// theme manager, the process launcher that runs "Server:Command" processes, and the client API
+// (src/ClientApi.cs); exceptions a plug-in reports to the host are printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -78,6 +79,11 @@ namespace PcbHost
         public object Internal_GetDXPWorkspace() => Workspace;
         public object Internal_GetCurrentView() => null;
         public bool IsQuitting() => false;
+        public object Internal_GetClientAPI() => ClientApi;
+        public ClientApi ClientApi { get; } = new ClientApi();
+
+        /// <summary>The host reports an exception a plug-in hands it: here it is printed.</summary>
+        public void HandleException(string message) => HostLog.Print("exception reported: " + message);
 
         public object Internal_GetRealMainWindowHandle() => MainWindow.Handle.ToInt32();
         public int GetRealMainWindowHandle() => MainWindow.Handle.ToInt32();
@@ -152,13 +158,25 @@ namespace PcbHost
         protected override Type[] Interfaces => new[] { typeof(IGUIManager) };
 
         public bool IsPanelVisibleInCurrentForm(string name) => panels.TryGetValue(name, out Form panel) && panel.Visible;
+        /// <summary>The stand-in has one form, the main window.</summary>
+        public bool GetPanelIsVisibleInAnyForm(string name) => IsPanelVisibleInCurrentForm(name);
 
         public void SetPanelVisibleInCurrentForm(string name, bool visible)
         {
             if (!panels.TryGetValue(name, out Form panel))
             {
                 if (!visible) return;
-                object view = client.Views.OfType<IServerView>().FirstOrDefault(v => v.GetViewName() == name) ?? client.PlugIns.Select(m => m.Internal_CreateServerView(name)).FirstOrDefault(v => v != null);
+                object view;
+                try
+                {
+                    view = client.Views.OfType<IServerView>().FirstOrDefault(v => v.GetViewName() == name) ?? client.PlugIns.Select(m => m.Internal_CreateServerView(name)).FirstOrDefault(v => v != null);
+                }
+                catch (Exception ex)
+                {
+                    // As the host does, a module that fails to make its panel is reported and the panel stays closed.
+                    HostLog.Print("panel " + name + ": its module failed to make it: " + ex.GetType().Name + ": " + ex.Message);
+                    return;
+                }
                 if (view == null)
                 {
                     HostLog.Print("panel " + name + ": no module makes it");

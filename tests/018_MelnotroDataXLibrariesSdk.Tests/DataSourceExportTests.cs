@@ -22,12 +22,12 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
             File.Delete(file + ".bak");
         }
 
-        [Fact]
-        public async Task LibraryDataSourceIsExportedToTheHostWithItsEntitiesTypesAndPropertyMetadata()
+        private readonly Guid typeId = Guid.NewGuid();
+        private readonly Guid entityId = Guid.NewGuid();
+
+        private async Task<XLibraryDataSource> OpenDataSource(IDIContainer container)
         {
             var reference = new XLibraryReference { Id = Guid.NewGuid(), Name = "Parts", Uri = new Uri(file) };
-            var typeId = Guid.NewGuid();
-            var entityId = Guid.NewGuid();
             using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
             using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
             {
@@ -46,15 +46,22 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
                 await unitOfWork.Complete();
             }
 
+            container.Configure(config => config
+                .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
+                .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
+                .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton));
+            var dataSource = new XLibraryDataSource(container);
+            dataSource.SetSources(new[] { new SourceDefinition { Name = "Parts", LibraryReference = reference } });
+            return dataSource;
+        }
+
+        [Fact]
+        public async Task LibraryDataSourceIsExportedToTheHostWithItsEntitiesTypesAndPropertyMetadata()
+        {
             using (var container = new UnityContainerAdapter())
             using (var factory = new XLibSdkAdapterFactory())
             {
-                container.Configure(config => config
-                    .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
-                    .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
-                    .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton));
-                var dataSource = new XLibraryDataSource(container);
-                dataSource.SetSources(new[] { new SourceDefinition { Name = "Parts", LibraryReference = reference } });
+                var dataSource = await OpenDataSource(container);
 
                 var entities = (IXLibReadOnlyList)factory.ExportObject<IEntityProvider, IXLibEntityProvider>(dataSource).Internal_GetAllEntities();
                 Assert.Equal(1, entities.GetCount());
@@ -70,6 +77,30 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
                 Assert.Equal("Value", property.GetState_PropertyName());
                 Assert.True(property.GetState_IsOptional());
                 Assert.Equal(typeId.ToString("B").ToUpperInvariant(), ((IXLibPropertyId)property.Internal_GetState_Id()).GetState_TypeId());
+                dataSource.Dispose();
+            }
+        }
+
+        [Fact]
+        public async Task TypeTheHostHoldsIsImportedWithItsPropertyMetadata()
+        {
+            using (var container = new UnityContainerAdapter())
+            using (var factory = new XLibSdkAdapterFactory())
+            {
+                var dataSource = await OpenDataSource(container);
+                var exported = factory.ExportObject<ITypeMetadataProvider, IXLibTypeMetadataProvider>(dataSource).Internal_GetTypeMetadata(typeId.ToString("B"));
+
+                var type = factory.ImportObject<IXLibTypeMetadata, ITypeMetadata>((IXLibTypeMetadata)HostProxy.Wrap(exported));
+
+                Assert.NotSame(dataSource.GetTypeMetadata(typeId), type);
+                Assert.Equal(typeId, type.Id);
+                Assert.Equal("Resistor", type.TypeName);
+                Assert.True(type.IsOfType(typeId));
+                var property = type.DefaultProperties.GetByKey("Value");
+                Assert.Equal("Value", property.PropertyName);
+                Assert.True(property.IsOptional);
+                Assert.Equal(new PropertyId(typeId, null, "Value"), property.Id);
+                Assert.Equal("Value", type.Properties.GetByKey(property.Id).PropertyName);
                 dataSource.Dispose();
             }
         }

@@ -26,11 +26,9 @@ namespace Melnotro.Data.XLibraries.Tests
         private static PropertyValueDto Value(string name, object value) =>
             new PropertyValueDto { Name = name, Value = XLibSerializationHelper.DefaultValueSerializer.Serialize(value) };
 
-        [Fact]
-        public async Task The_data_source_over_a_local_library_gives_its_types_and_entities_and_writes_an_edit_back_to_the_file()
+        private async Task<XLibraryReference> CreateLibrary(Guid resistor)
         {
             var reference = new XLibraryReference { Id = Guid.NewGuid(), Name = "Parts", Uri = new Uri(file) };
-            var resistor = Guid.NewGuid();
             using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
             using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
             {
@@ -47,14 +45,27 @@ namespace Melnotro.Data.XLibraries.Tests
                 await unitOfWork.Entities.Create(new EntityDto { Id = resistor, TypeId = ResistorTypeId, Properties = new[] { Value("Value", "10k"), Value("Pins", 2) } });
                 await unitOfWork.Complete();
             }
+            return reference;
+        }
 
-            using (var container = new UnityContainerAdapter())
+        private static UnityContainerAdapter NewContainer()
+        {
+            var container = new UnityContainerAdapter();
+            container.Configure(config => config
+                .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
+                .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
+                .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton));
+            return container;
+        }
+
+        [Fact]
+        public async Task The_data_source_over_a_local_library_gives_its_types_and_entities_and_writes_an_edit_back_to_the_file()
+        {
+            var resistor = Guid.NewGuid();
+            var reference = await CreateLibrary(resistor);
+
+            using (var container = NewContainer())
             {
-                container.Configure(config => config
-                    .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
-                    .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
-                    .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton));
-
                 var dataSource = new XLibraryDataSource(container);
                 dataSource.SetSources(new[] { new SourceDefinition { Name = "Parts", LibraryReference = reference } });
 
@@ -85,6 +96,31 @@ namespace Melnotro.Data.XLibraries.Tests
                     .ToDictionary(x => x.Name, x => XLibSerializationHelper.DefaultValueSerializer.Deserialize(x.Value));
                 Assert.Equal("22k", saved["Value"]);
                 Assert.Equal(2, saved["Pins"]);
+            }
+        }
+
+        [Fact]
+        public async Task A_property_renamed_through_the_data_source_is_reported_as_renamed_and_written_to_the_file()
+        {
+            var reference = await CreateLibrary(Guid.NewGuid());
+            using (var container = NewContainer())
+            {
+                var dataSource = new XLibraryDataSource(container);
+                dataSource.SetSources(new[] { new SourceDefinition { Name = "Parts", LibraryReference = reference } });
+
+                dataSource.RenameTypeProperty(new PropertyId(ResistorTypeId, null, "Value"), "Resistance");
+                Assert.Equal("Resistance", dataSource.GetRenamedProperties()[new PropertyId(ResistorTypeId, null, "Value")]);
+                Assert.True(dataSource.HasChanges);
+
+                dataSource.CommitChangesToSources();
+                dataSource.Dispose();
+            }
+
+            using (var reopened = (IDisposable)await XLibLocalLibrary.Create(reference, null))
+            using (var unitOfWork = await ((IXLibrary)reopened).BeginUnitOfWork(true))
+            {
+                var type = (await unitOfWork.Types.GetMany(new[] { ResistorTypeId }))[ResistorTypeId];
+                Assert.Equal(new[] { "Pins", "Resistance" }, type.Properties.Select(x => x.Name).OrderBy(x => x));
             }
         }
     }

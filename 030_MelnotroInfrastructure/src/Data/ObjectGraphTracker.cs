@@ -19,8 +19,9 @@ namespace Melnotro.Infrastructure.Data
     /// x =&gt; x.Items.Select(i =&gt; i). Every change it sees (a property set, an item added to or
     /// removed from a collection) is raised as a state diff, and as a reversible operation that
     /// can undo or redo it. Property paths follow INotifyPropertyChanged, collection steps follow
-    /// INotifyDictionaryChanged or INotifyCollectionChanged; the objects at the end of a path
-    /// report all their property changes.
+    /// INotifyDictionaryChanged or INotifyCollectionChanged; every object on a path, and each item
+    /// of a collection at the end of a path that notifies property changes, reports all its
+    /// property changes.
     /// </summary>
     public class ObjectGraphTracker : IObjectStateDiffSource, IReversibleOperationSource, IDisposable
     {
@@ -224,6 +225,11 @@ namespace Melnotro.Infrastructure.Data
 
             private bool TracksItems => !IsLeaf && steps[stepIndex].Kind == StepKind.Items;
 
+            // A collection at the end of a path also watches its items that report property changes.
+            private bool TracksLeafItems => IsLeaf && (Target is INotifyDictionaryChanged || Target is INotifyCollectionChanged);
+
+            private bool IsTrackedItem(object item) => TracksItems || (TracksLeafItems && item is INotifyPropertyChanged);
+
             public void Attach()
             {
                 if (Target == null)
@@ -232,7 +238,12 @@ namespace Melnotro.Infrastructure.Data
                 if (!IsLeaf && steps[stepIndex].Kind == StepKind.Member)
                 {
                     if (Target is INotifyPropertyChanged npc)
+                    {
                         npc.PropertyChanged += OnMemberPropertyChanged;
+                        // An object on the path reports its other property changes as well.
+                        SnapshotProperties();
+                        npc.PropertyChanged += OnLeafPropertyChanged;
+                    }
                     child = new Node(owner, steps, stepIndex + 1, steps[stepIndex].GetValue(Target));
                     child.Attach();
                     return;
@@ -249,20 +260,29 @@ namespace Melnotro.Infrastructure.Data
                     listSnapshot = ((IEnumerable)Target).Cast<object>().ToList();
                 }
 
-                if (TracksItems)
+                if (TracksItems || TracksLeafItems)
                 {
                     itemNodes = new Dictionary<object, Node>(ReferenceComparer.Instance);
                     foreach (var item in GetItems(Target))
                         AttachItem(item);
                 }
-                else if (IsLeaf && Target is INotifyPropertyChanged leafNpc)
+
+                if (IsLeaf && Target is INotifyPropertyChanged leafNpc)
                 {
-                    propertyValues = new Dictionary<string, object>();
-                    foreach (var pi in Target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
-                    {
-                        propertyValues[pi.Name] = ReadProperty(pi.Name);
-                    }
+                    SnapshotProperties();
                     leafNpc.PropertyChanged += OnLeafPropertyChanged;
+                }
+            }
+
+            private void SnapshotProperties()
+            {
+                propertyValues = new Dictionary<string, object>();
+                foreach (var pi in Target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
+                {
+                    // On a path object the member the path goes through is followed by OnMemberPropertyChanged.
+                    if (!IsLeaf && pi.Name == steps[stepIndex].Member.Name)
+                        continue;
+                    propertyValues[pi.Name] = ReadProperty(pi.Name);
                 }
             }
 
@@ -304,7 +324,7 @@ namespace Melnotro.Infrastructure.Data
 
             private void AttachItem(object item)
             {
-                if (item == null || itemNodes.ContainsKey(item))
+                if (item == null || !IsTrackedItem(item) || itemNodes.ContainsKey(item))
                     return;
                 var node = new Node(owner, steps, stepIndex + 1, item);
                 itemNodes[item] = node;
@@ -356,7 +376,8 @@ namespace Melnotro.Infrastructure.Data
                 var names = string.IsNullOrEmpty(e.PropertyName) ? propertyValues.Keys.ToList() : new List<string> { e.PropertyName };
                 foreach (var name in names)
                 {
-                    propertyValues.TryGetValue(name, out var oldValue);
+                    if (!propertyValues.TryGetValue(name, out var oldValue) && !IsLeaf)
+                        continue;
                     var newValue = ReadProperty(name);
                     if (Equals(oldValue, newValue))
                         continue;
@@ -461,7 +482,7 @@ namespace Melnotro.Infrastructure.Data
 
             private void ItemAdded(object item)
             {
-                if (!TracksItems || item == null)
+                if (item == null || !IsTrackedItem(item))
                     return;
                 AttachItem(item);
                 owner.Raise(new ObjectStateDiffValue(item, ObjectStateDiffType.ObjectAdded, item), null);
@@ -469,7 +490,7 @@ namespace Melnotro.Infrastructure.Data
 
             private void ItemRemoved(object item)
             {
-                if (!TracksItems || item == null)
+                if (item == null || !IsTrackedItem(item))
                     return;
                 DetachItem(item);
                 owner.Raise(new ObjectStateDiffValue(item, ObjectStateDiffType.ObjectRemoved, null, item), null);

@@ -23,6 +23,7 @@ namespace Melnotro.Infrastructure.Wpf.Tests
 
             public string Source = "R1";
             public Exception WriteError;
+            public bool ResyncAfterWrite = true;
             public readonly List<Exception> Reported = new List<Exception>();
             public readonly List<string> Written = new List<string>();
             private string name;
@@ -51,6 +52,9 @@ namespace Melnotro.Infrastructure.Wpf.Tests
             }
 
             public override IValidationResult ValidateCore() => NameRequired(this, Name);
+
+            // The resync after a write runs in the background and freezes writes while it lasts.
+            protected override bool NeedResyncAfterSourceUpdate() => ResyncAfterWrite;
         }
 
         private class CodeViewModel : ViewModelAsyncBase
@@ -103,7 +107,7 @@ namespace Melnotro.Infrastructure.Wpf.Tests
         {
             var undo = new UndoRecorder();
             var uiService = new UIService(null, (IWindowReference)null, null);
-            var vm = new PartViewModel(uiService, undo);
+            var vm = new PartViewModel(uiService, undo) { ResyncAfterWrite = false };
 
             vm.Name = "R2";
             Assert.Equal(new[] { "R2" }, vm.Written);

@@ -70,6 +70,7 @@ namespace Melnotro.Data.XLibraries.Sdk.Tests
             Assert.Equal("host", imported.Source);
             Assert.Equal("Rule 1", imported.Properties["Name"]);
             Assert.Equal(new[] { "Name" }, imported.Properties.Keys.ToArray());
+            Assert.Same(host, factory.ExportObject<IEntity, IXLibEntity>(imported));
         }
 
         [Fact]

@@ -123,5 +123,25 @@ namespace Melnotro.Data.XLibraries.Tests
                 Assert.Equal(new[] { "Pins", "Resistance" }, type.Properties.Select(x => x.Name).OrderBy(x => x));
             }
         }
+
+        [Fact]
+        public async Task An_entity_value_of_the_wrong_type_is_reported_by_validation_until_it_is_corrected()
+        {
+            var resistor = Guid.NewGuid();
+            var reference = await CreateLibrary(resistor);
+            using (var container = NewContainer())
+            using (var dataSource = new XLibraryDataSource(container))
+            {
+                dataSource.SetSources(new[] { new SourceDefinition { Name = "Parts", LibraryReference = reference } });
+                var pins = new PropertyId(ResistorTypeId, null, "Pins");
+
+                dataSource.SetEntityProperty(resistor, pins, "two");
+                var error = Assert.Single(dataSource.ValidationResult.Errors);
+                Assert.Same(dataSource.GetEntity(resistor), error.Target);
+
+                dataSource.SetEntityProperty(resistor, pins, 3);
+                Assert.False(dataSource.ValidationResult.HasErrors);
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Melnotro.Data.XLibraries.DataSource
@@ -38,15 +39,19 @@ namespace Melnotro.Data.XLibraries.DataSource
         public bool IsActive => Library != null;
 
         /// <summary>
-        /// Opens the library. The proxy is created off the caller's thread and without its ambient
-        /// transaction, so a library that joins transactions does not join the data source's one.
+        /// Opens the library. The proxy is created off the caller's thread and without its execution
+        /// context, so the library's own transaction scopes (loading its file) do not join the data
+        /// source's ambient one.
         /// </summary>
         public void Activate()
         {
             if (IsActive)
                 return;
 
-            Library = Task.Run(() => LibraryProxyFactory.CreateProxy(LibraryReference)).GetAwaiter().GetResult();
+            Task<IXLibrary> proxy;
+            using (ExecutionContext.SuppressFlow())
+                proxy = Task.Run(() => LibraryProxyFactory.CreateProxy(LibraryReference));
+            Library = proxy.GetAwaiter().GetResult();
         }
 
         /// <summary>

@@ -8,6 +8,8 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Xml;
 using Melnotro.Sdk.DxpAppServer;
+using UserCredentials = Melnotro.AFSSDK.Internal.WorkspaceServiceProxy.UserCredentials;
+using UserWorkspaceInfo = Melnotro.AFSSDK.Internal.WorkspaceServiceProxy.UserWorkspaceInfo;
 using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic.Plugin.Server

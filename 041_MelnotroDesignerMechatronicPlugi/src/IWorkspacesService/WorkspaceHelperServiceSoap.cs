@@ -1,4 +1,5 @@
 namespace Melnotro.Designer.Mechatronic.Plugin.Server.IWorkspacesService {
+    using Melnotro.AFSSDK.Internal.WorkspaceServiceProxy;
     using System;
     
     

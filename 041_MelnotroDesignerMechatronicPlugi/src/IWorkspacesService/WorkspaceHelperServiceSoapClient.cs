@@ -1,4 +1,5 @@
 namespace Melnotro.Designer.Mechatronic.Plugin.Server.IWorkspacesService {
+    using Melnotro.AFSSDK.Internal.WorkspaceServiceProxy;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -1,5 +1,6 @@
 namespace Melnotro.Designer.Mechatronic.Plugin.Server.IWorkspacesService
 {
+    using Melnotro.AFSSDK.Internal.WorkspaceServiceProxy;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Diagnostics;

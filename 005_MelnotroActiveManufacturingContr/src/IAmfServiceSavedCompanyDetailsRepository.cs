@@ -1,0 +1,12 @@
+using Melnotro.ActiveManufacturing.Contracts.Dto;
+using Melnotro.Infrastructure.Data.Repositories;
+
+namespace Melnotro.ActiveManufacturing.Contracts
+{
+	/// <summary>
+	/// Company details the user saved, keyed by their int id. New ones can be created.
+	/// </summary>
+	public interface IAmfServiceSavedCompanyDetailsRepository : IRepository<int, AmfSavedCompanyDetailsDto>
+    {
+    }
+}

@@ -22,7 +22,7 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Caches;
 using Melnotro.Designer.Mechatronic.Contracts.Components;
 using Melnotro.Designer.Mechatronic.Contracts.Issues;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Repository;
 using Melnotro.Designer.Mechatronic.Contracts.Server;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
@@ -952,6 +952,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
 
                 return modelsFolder.GUID;
             }
+        }
+
+        public void Push3dBodyModels(ServerConnectionData serverConnection, List<Board3dBodyModelData> models)
+        {
+            Push3dBodyModelsInternal(serverConnection, models, false);
         }
 
         public void Push3dBodyModels(ServerConnectionData serverConnection, List<Board3dBodyModelData> models, bool forceModelsUpdate)

@@ -1,5 +1,6 @@
 namespace Melnotro.Designer.Mechatronic.Plugin.Server.McadCSClient {
     using System;
+    using Melnotro.Designer.Mechatronic.Plugin.Server.McadService;
     
     
     /// <remarks/>

@@ -82,6 +82,22 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public bool IsFromLocalPcbLibrary { get; set; }
 
         /// <summary>
+        /// Footprint (pattern) name and source library of the type, as the EDMD board reader (054)
+        /// records them.
+        /// </summary>
+        [DataMember]
+        public string FootprintId { get; set; }
+
+        [DataMember]
+        public string SourceLibraryReference { get; set; }
+
+        /// <summary>
+        /// Host body standing for the whole type (not placed per component), when there is one.
+        /// </summary>
+        [IgnoreDataMember]
+        public object StandaloneBody { get; set; }
+
+        /// <summary>
         /// Deep copy: the body shape is cloned, and each component is cloned and relinked to the
         /// new type. The Properties array is copied, but its tuples are shared; tuples are
         /// immutable.
@@ -98,6 +114,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 RevisionGuid = RevisionGuid,
                 DMSComponentName = DMSComponentName,
                 IsFromLocalPcbLibrary = IsFromLocalPcbLibrary,
+                FootprintId = FootprintId,
+                SourceLibraryReference = SourceLibraryReference,
+                StandaloneBody = StandaloneBody,
                 BodyShape = BodyShape == null ? null : BodyShape.Clone() as ComponentBodyShape
             };
             ct.Components = Components.Select(x => { var c = (BoardComponent)x.Clone(); c.ComponentType = ct; return c;}).ToList();

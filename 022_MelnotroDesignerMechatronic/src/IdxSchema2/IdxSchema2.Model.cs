@@ -68,10 +68,11 @@ namespace IdxSchema2
     }
 
     /// <summary>
-    /// Base of every identified object of a data set; other objects refer to it by id.
+    /// Base of every identified object of a data set and of the changes of a change set; other
+    /// objects refer to it by id.
     /// </summary>
     [XmlType(Namespace = EdmdNamespaces.Foundation)]
-    public abstract class EDMDObject
+    public abstract class EDMDExtensibleObject
     {
         [XmlAttribute(DataType = "ID")]
         public string id { get; set; }
@@ -84,6 +85,11 @@ namespace IdxSchema2
 
         [XmlElement("UserProperty", Namespace = EdmdNamespaces.Foundation)]
         public EDMDUserProperty[] UserProperty { get; set; }
+    }
+
+    [XmlType(Namespace = EdmdNamespaces.Foundation)]
+    public abstract class EDMDObject : EDMDExtensibleObject
+    {
     }
 
     [XmlType(Namespace = EdmdNamespaces.Foundation)]
@@ -122,6 +128,7 @@ namespace IdxSchema2
     /// </summary>
     [XmlType(Namespace = EdmdNamespaces.Property)]
     [XmlInclude(typeof(EDMDUserSimpleProperty))]
+    [XmlInclude(typeof(EDMDUserAnyProperty))]
     public abstract class EDMDUserProperty
     {
         [XmlAttribute(DataType = "ID")]
@@ -136,6 +143,23 @@ namespace IdxSchema2
     {
         [XmlElement(Namespace = EdmdNamespaces.Property)]
         public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// Property whose value is an XML element of the sender's own (history records, change lists).
+    /// </summary>
+    [XmlType(Namespace = EdmdNamespaces.Property)]
+    public class EDMDUserAnyProperty : EDMDUserProperty
+    {
+        [XmlElement(Namespace = EdmdNamespaces.Property)]
+        public EDMDUserAnyPropertyValue Value { get; set; }
+    }
+
+    [XmlType(Namespace = EdmdNamespaces.Property)]
+    public class EDMDUserAnyPropertyValue
+    {
+        [XmlAnyElement]
+        public System.Xml.XmlElement Any { get; set; }
     }
 
     [XmlType(Namespace = EdmdNamespaces.Foundation)]
@@ -156,11 +180,30 @@ namespace IdxSchema2
 
         [XmlElement(Namespace = EdmdNamespaces.Foundation)]
         public string Number { get; set; }
+
+        [XmlElement(Namespace = EdmdNamespaces.Foundation)]
+        public string Version { get; set; }
+
+        [XmlElement(Namespace = EdmdNamespaces.Foundation)]
+        public string Revision { get; set; }
+
+        [XmlElement(Namespace = EdmdNamespaces.Foundation)]
+        public string Sequence { get; set; }
     }
 
     [XmlType(Namespace = EdmdNamespaces.Property)]
     public class EDMDLengthProperty
     {
+        [XmlElement(Namespace = EdmdNamespaces.Property)]
+        public double Value { get; set; }
+    }
+
+    [XmlType(Namespace = EdmdNamespaces.Property)]
+    public class EDMDAngleProperty
+    {
+        [XmlElement(Namespace = EdmdNamespaces.Property)]
+        public string Unit { get; set; }
+
         [XmlElement(Namespace = EdmdNamespaces.Property)]
         public double Value { get; set; }
     }
@@ -259,11 +302,20 @@ namespace IdxSchema2
     }
 
     /// <summary>
-    /// Curves the export describes by their user properties.
+    /// Arc from a start to an end point (ids of CartesianPoints) turning by the included angle;
+    /// the design export describes its arcs by user properties instead.
     /// </summary>
     [XmlType(Namespace = EdmdNamespaces.Geometry2d)]
     public class EDMDArc : EDMDObject
     {
+        [XmlElement(Namespace = EdmdNamespaces.Geometry2d, DataType = "IDREF")]
+        public string StartPoint { get; set; }
+
+        [XmlElement(Namespace = EdmdNamespaces.Geometry2d, DataType = "IDREF")]
+        public string EndPoint { get; set; }
+
+        [XmlElement(Namespace = EdmdNamespaces.Geometry2d)]
+        public EDMDAngleProperty IncludeAngle { get; set; }
     }
 
     [XmlType(Namespace = EdmdNamespaces.Geometry2d)]
@@ -428,6 +480,7 @@ namespace IdxSchema2
 
     [XmlType(Namespace = EdmdNamespaces.Computational)]
     [XmlInclude(typeof(EDMDProcessInstructionSendInformation))]
+    [XmlInclude(typeof(EDMDProcessInstructionSendChanges))]
     public abstract class EDMDProcessInstruction
     {
     }
@@ -438,5 +491,44 @@ namespace IdxSchema2
     [XmlType(Namespace = EdmdNamespaces.Computational)]
     public class EDMDProcessInstructionSendInformation : EDMDProcessInstruction
     {
+    }
+
+    /// <summary>
+    /// The data set sends changes (proposals or answers) of objects of an earlier baseline.
+    /// </summary>
+    [XmlType(Namespace = EdmdNamespaces.Computational)]
+    public class EDMDProcessInstructionSendChanges : EDMDProcessInstruction
+    {
+        [XmlElement("Changes", Namespace = EdmdNamespaces.Computational)]
+        public EDMDAbstractChange[] Changes { get; set; }
+    }
+
+    [XmlType(Namespace = EdmdNamespaces.Computational)]
+    [XmlInclude(typeof(EDMDTransaction))]
+    public abstract class EDMDAbstractChange
+    {
+    }
+
+    /// <summary>
+    /// Changes that are accepted or declined together.
+    /// </summary>
+    [XmlType(Namespace = EdmdNamespaces.Computational)]
+    public class EDMDTransaction : EDMDAbstractChange
+    {
+        [XmlElement("Change", Namespace = EdmdNamespaces.Computational)]
+        public EDMDChange[] Change { get; set; }
+    }
+
+    /// <summary>
+    /// One object's change: the item it now is (NewItem) or the instance names it removes.
+    /// </summary>
+    [XmlType(Namespace = EdmdNamespaces.Computational)]
+    public class EDMDChange : EDMDExtensibleObject
+    {
+        [XmlElement(Namespace = EdmdNamespaces.Computational)]
+        public EDMDIdentifier NewItem { get; set; }
+
+        [XmlElement("DeletedInstanceName", Namespace = EdmdNamespaces.Computational)]
+        public EDMDName[] DeletedInstanceName { get; set; }
     }
 }

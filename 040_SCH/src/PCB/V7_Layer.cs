@@ -93,6 +93,8 @@ public class V7_Layer : V7_LayerBase
 
     public bool IsTopLayer() => V6Layer() == TV6_Layer.eV6_TopLayer;
 
+    public bool IsBottomLayer() => V6Layer() == TV6_Layer.eV6_BottomLayer;
+
     public bool IsTopSideLayer()
     {
         TV6_Layer layer = V6Layer();

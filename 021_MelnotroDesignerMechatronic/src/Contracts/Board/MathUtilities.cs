@@ -128,6 +128,97 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             includedAngle = clockwise ? 360.0 - sweep : sweep;
         }
 
+        /// <summary>
+        /// Inverse of ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle: the arc that turns
+        /// counter-clockwise from start to end by the included angle (degrees; a negative angle
+        /// turns clockwise, given here as the counter-clockwise arc from end to start).
+        /// </summary>
+        public static void ArcFrom_StartEndIncludedAngle_To_CenterRadiusTwoAngles(double startX, double startY,
+            double endX, double endY, double includedAngle, out double centerX, out double centerY,
+            out double radius, out double startAngle, out double endAngle)
+        {
+            if (includedAngle < 0)
+            {
+                Swap(ref startX, ref endX);
+                Swap(ref startY, ref endY);
+                includedAngle = -includedAngle;
+            }
+
+            var dx = endX - startX;
+            var dy = endY - startY;
+            var chord = Math.Sqrt(dx * dx + dy * dy);
+            var half = DegreesToRadians(includedAngle) / 2.0;
+            radius = chord / (2.0 * Math.Sin(half));
+            // The center lies left of the start-to-end direction for sweeps under 180 degrees.
+            var offset = chord == 0 ? 0 : radius * Math.Cos(half) / chord;
+            centerX = (startX + endX) / 2.0 - dy * offset;
+            centerY = (startY + endY) / 2.0 + dx * offset;
+            startAngle = ToPositiveAngle(RadiansToDegrees(Math.Atan2(startY - centerY, startX - centerX)));
+            endAngle = ToPositiveAngle(RadiansToDegrees(Math.Atan2(endY - centerY, endX - centerX)));
+        }
+
+        public static double RadiansToDegrees(double radians)
+        {
+            return radians * 180.0 / Math.PI;
+        }
+
+        /// <summary>
+        /// The angle in [0, 360), e.g. -90 gives 270.
+        /// </summary>
+        public static double ToPositiveAngle(double angle)
+        {
+            return NormalizeAngle(angle, 360.0);
+        }
+
+        public static double Lerp(double from, double to, double factor)
+        {
+            return from + (to - from) * factor;
+        }
+
+        /// <summary>
+        /// Share of the way covered at a time: uniform acceleration over the start duration covering
+        /// the start distance, then uniform deceleration to rest over the end duration covering the
+        /// end distance; 0 at time 0 and 1 from the end of both phases on.
+        /// </summary>
+        public static double SmoothTimeCurveInterpolation(double travelDurationOfStart, double travelDurationOfEnd,
+            double distanceTravelledFromStart, double distanceTravelledFromEnd, double time)
+        {
+            var total = distanceTravelledFromStart + distanceTravelledFromEnd;
+            double covered;
+            if (time <= 0)
+            {
+                covered = 0;
+            }
+            else if (time < travelDurationOfStart)
+            {
+                var share = time / travelDurationOfStart;
+                covered = distanceTravelledFromStart * share * share;
+            }
+            else if (time < travelDurationOfStart + travelDurationOfEnd)
+            {
+                var remaining = (travelDurationOfStart + travelDurationOfEnd - time) / travelDurationOfEnd;
+                covered = distanceTravelledFromStart + distanceTravelledFromEnd * (1 - remaining * remaining);
+            }
+            else
+            {
+                covered = total;
+            }
+            return covered / total;
+        }
+
+        /// <summary>
+        /// True when the four points, taken in order (either direction, any start corner), are the
+        /// corners of a rectangle: the diagonals share their midpoint and have the same length.
+        /// </summary>
+        public static bool IsRectangleInAnyOrder(int x0, int y0, int x1, int y1, int x2, int y2, int x3, int y3)
+        {
+            if (x0 + x2 != x1 + x3 || y0 + y2 != y1 + y3)
+                return false;
+            long d02 = (long)(x2 - x0) * (x2 - x0) + (long)(y2 - y0) * (y2 - y0);
+            long d13 = (long)(x3 - x1) * (x3 - x1) + (long)(y3 - y1) * (y3 - y1);
+            return d02 == d13 && d02 > 0;
+        }
+
         public static void Swap<T>(ref T first, ref T second)
         {
             T temp = first;

@@ -1,4 +1,13 @@
-using DXP=Melnotro.Designer.EdmdCollaboration.Interfaces;
+using Melnotro.Designer.EdmdCollaboration.Interfaces;
+using Melnotro.Designer.Mechatronic.Contracts;
+using PCB;
+// 021 holds newer types of these names; this module uses its own.
+using IDataSerializationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IDataSerializationService;
+using DataExportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataExportContext;
+using DataImportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataImportContext;
+using WorkflowState = Melnotro.Designer.EdmdCollaboration.Interfaces.WorkflowState;
+using IChangeIndicationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IChangeIndicationService;
+using IUiService = Melnotro.Designer.EdmdCollaboration.Interfaces.IUiService;
 using System.ComponentModel.Composition;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,8 +24,8 @@ namespace Melnotro.Designer.EdmdCollaboration
     /// compares it with incoming data, and writes accepted changes, a baseline, or placement
     /// rollbacks back to the board.
     /// </summary>
-    [Export(typeof(DXP.IBoardService))]
-    class BoardService : DXP.IBoardService
+    [Export(typeof(IBoardService))]
+    class BoardService : IBoardService
     {
         /// <summary>
         /// Returns the visible component bodies inside a component; hidden bodies are left out so
@@ -52,7 +61,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// regions always; tracks and vias only when the configuration's copper features ask for
         /// them.
         /// </summary>
-        private PCB.IPCB_Primitive[] GetBoardPrimitives(DXP.BoardDataConfiguration configuration)
+        private PCB.IPCB_Primitive[] GetBoardPrimitives(BoardDataConfiguration configuration)
         {
             PCB.IPCB_Board board = this.Board;
             List<PCB.IPCB_Primitive> eSizeOnRegion = new List<PCB.IPCB_Primitive>();
@@ -60,8 +69,8 @@ namespace Melnotro.Designer.EdmdCollaboration
             try
             {
                 ((PCB.IPCB_AbstractIterator)iterator).SetState_FilterAll();
-                bool exportTracks = (configuration.CopperExportFeatures & DXP.BoardCopperExportFeatures.Tracks) != 0;
-                bool exportVias = (configuration.CopperExportFeatures & DXP.BoardCopperExportFeatures.Vias) != 0;
+                bool exportTracks = (configuration.CopperExportFeatures & BoardCopperExportFeatures.Tracks) != 0;
+                bool exportVias = (configuration.CopperExportFeatures & BoardCopperExportFeatures.Vias) != 0;
                 PCB.IPCB_Primitive primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject((PCB.IPCB_AbstractIterator)iterator);
                 while (primitive != null)
                 {
@@ -110,7 +119,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             return eSizeOnRegion.ToArray();
         }
 
-        private DXP.BoardKeepout GetKeepout(PCB.IPCB_Primitive primitive)
+        private BoardKeepout GetKeepout(PCB.IPCB_Primitive primitive)
         {
             return null;
         }
@@ -119,7 +128,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Turns a fill, via, copper region, pad or track into copper outline shapes on its layer;
         /// returns null for other kinds and for regions that are not copper.
         /// </summary>
-        private DXP.BoardCopperRegion GetCopperRegion(PCB.IPCB_Primitive primitive)
+        private BoardCopperRegion GetCopperRegion(PCB.IPCB_Primitive primitive)
         {
             PCB.TObjectId sourceObjectId = primitive.GetState_ObjectID();
             if (sourceObjectId != PCB.TObjectId.eFillObject
@@ -147,16 +156,16 @@ namespace Melnotro.Designer.EdmdCollaboration
             if (sourceObjectId == PCB.TObjectId.eViaObject)
             {
                 PCB.IPCB_Via via = (PCB.IPCB_Via)primitive;
-                DXP.CircleShape circle = new DXP.CircleShape
+                CircleShape circle = new CircleShape
                 {
-                    Center = new DXP.BoardPoint { X = via.GetState_XLocation(), Y = via.GetState_YLocation() },
+                    Center = new BoardPoint { X = via.GetState_XLocation(), Y = via.GetState_YLocation() },
                     Diameter = via.GetState_Size()
                 };
 
-                var result = new DXP.BoardCopperRegion
+                var result = new BoardCopperRegion(layerName)
                 {
                     LayerName = layerName,
-                    OutlineShapes = new DXP.CircleShape[] { circle }
+                    OutlineShapes = new List<GeometricShape> { circle }
                 };
                 return result;
             }
@@ -175,24 +184,24 @@ namespace Melnotro.Designer.EdmdCollaboration
                 if (shapeOnLayer == PCB.TShape.eCircleShape ||
                     (shapeOnLayer == PCB.TShape.eRounded && sizeX == sizeY))
                 {
-                    DXP.CircleShape circle = new DXP.CircleShape
+                    CircleShape circle = new CircleShape
                     {
-                        Center = new DXP.BoardPoint { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() },
+                        Center = new BoardPoint { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() },
                         Diameter = sizeX
                     };
 
-                    var result = new DXP.BoardCopperRegion
+                    var result = new BoardCopperRegion(layerName)
                     {
                         LayerName = layerName,
-                        OutlineShapes = new DXP.CircleShape[] { circle }
+                        OutlineShapes = new List<GeometricShape> { circle }
                     };
                     return result;
                 }
             }
 
             PCB.IPCB_ContourMaker contourMaker = PCB.IPCB_ServerInterfaceHelper.PCBContourMaker(PCB.GlobalVars.PCBServer);
-            List<DXP.GeometricShape> outerShapes = new List<DXP.GeometricShape>();
-            List<DXP.GeometricShape> innerShapes = new List<DXP.GeometricShape>();
+            List<GeometricShape> outerShapes = new List<GeometricShape>();
+            List<GeometricShape> innerShapes = new List<GeometricShape>();
             // (Num layer = 0, because we pass IPCB_Object)
             var geometricPolygon = PCB.IPCB_ContourMakerHelper.MakeContour(contourMaker, primitive, 0, layer);
 
@@ -207,11 +216,11 @@ namespace Melnotro.Designer.EdmdCollaboration
                 // Empty contours are skipped.
                 if (numPoints != 0)
                 {
-                    List<DXP.BoardPoint> regionPoints = new List<DXP.BoardPoint>(numPoints);
+                    List<BoardPoint> regionPoints = new List<BoardPoint>(numPoints);
 
                     for (int pointIndex = 0; pointIndex < numPoints; pointIndex++)
                     {
-                        DXP.BoardPoint point = new DXP.BoardPoint
+                        BoardPoint point = new BoardPoint
                         {
                             X = contour.GetState_PointX(pointIndex),
                             Y = contour.GetState_PointY(pointIndex)
@@ -219,7 +228,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                         regionPoints.Add(point);
                     }
 
-                    DXP.PolylineShape polylineShape = new DXP.PolylineShape
+                    PolylineShape polylineShape = new PolylineShape
                     {
                         Points = regionPoints.ToArray()
                     };
@@ -235,19 +244,19 @@ namespace Melnotro.Designer.EdmdCollaboration
                 }
             }
 
-            return new DXP.BoardCopperRegion
+            return new BoardCopperRegion(layerName)
             {
                 LayerName = layerName,
-                OutlineShapes = outerShapes.ToArray(),
-                HoleShapes = innerShapes.Count == 0 ? null : innerShapes.ToArray()
+                OutlineShapes = outerShapes,
+                HoleShapes = innerShapes.Count == 0 ? null : innerShapes
             };
         }
 
-        private DXP.BoardVia GetVia(PCB.IPCB_Via via)
+        private BoardVia GetVia(PCB.IPCB_Via via)
         {
-            return new DXP.BoardVia
+            return new BoardVia
             {
-                Location = new DXP.BoardPoint
+                Location = new BoardPoint
                 {
                     X = via.GetState_XLocation(),
                     Y = via.GetState_YLocation(),
@@ -293,7 +302,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// seen twice.
         /// </summary>
         private void GetComponent(PCB.IPCB_Component component,
-            Dictionary<string, DXP.BoardComponentType> componentTypesByIds, HashSet<string> designators,
+            Dictionary<string, BoardComponentType> componentTypesByIds, HashSet<string> designators,
             HashSet<string> duplicateDesignators)
         {
             // A missing pattern is treated as an empty string so the type key is never null.
@@ -315,10 +324,10 @@ namespace Melnotro.Designer.EdmdCollaboration
                 footprintId = component_Pattern;
             }
 
-            DXP.BoardComponentType componentType;
+            BoardComponentType componentType;
             if (!componentTypesByIds.TryGetValue(footprintId, out componentType))
             {
-                componentType = new DXP.BoardComponentType
+                componentType = new BoardComponentType
                 {
                     Id = footprintId,
                     FootprintId = component_Pattern,
@@ -339,45 +348,45 @@ namespace Melnotro.Designer.EdmdCollaboration
             PCB.IPCB_Component componentShapeDummy = (PCB.IPCB_Component)((PCB.IPCB_Group)component).ReplicateWithChildren();
             // The copy is forced onto the top layer at rotation 0 so bodies of components placed
             // differently can be compared as the same shape.
-            PCB.IPCB_PrimitiveHelper.SetState_Layer((PCB.IPCB_Primitive)componentShapeDummy, PCB.TV6_Layer.eTopLayer);
+            PCB.IPCB_PrimitiveHelper.SetState_Layer((PCB.IPCB_Primitive)componentShapeDummy, PCB.TV6_Layer.eV6_TopLayer);
             componentShapeDummy.SetState_Rotation(0);
 
-            componentType.Components.Add(new DXP.BoardComponent
+            componentType.Components.Add(new BoardComponent
             {
                 Id = componentType.Id + "_" + designator,
                 Designator = designator,
                 Component = component,
                 ComponentShapeDummy = componentShapeDummy,
                 ComponentType = componentType,
-                Location = new DXP.BoardPoint { X = ((PCB.IPCB_Group)component).GetState_XLocation(), Y = ((PCB.IPCB_Group)component).GetState_YLocation() },
+                Location = new BoardPoint { X = ((PCB.IPCB_Group)component).GetState_XLocation(), Y = ((PCB.IPCB_Group)component).GetState_YLocation() },
                 Rotation = MathUtilities.ToPositiveAngle(component.GetState_Rotation()),
-                Placement = ((PCB.IPCB_Primitive)component).GetState_Layer() == PCB.TV6_Layer.eTopLayer ? DXP.BoardComponentPlacement.TopLayer : DXP.BoardComponentPlacement.BottomLayer
+                Placement = ((PCB.IPCB_Primitive)component).GetState_Layer() == PCB.TV6_Layer.eV6_TopLayer ? BoardComponentPlacement.TopLayer : BoardComponentPlacement.BottomLayer
             });
         }
 
         /// <summary>
         /// Turns a multilayer pad with a nonzero hole into a hole; other pads give null.
         /// </summary>
-        private DXP.BoardHole GetHole(PCB.IPCB_Pad pad, HashSet<string> designators,
-            Dictionary<string, List<DXP.BoardHole>> duplicateDesignators)
+        private BoardHole GetHole(PCB.IPCB_Pad pad, HashSet<string> designators,
+            Dictionary<string, List<BoardHole>> duplicateDesignators)
         {
-            if (pad.GetState_Layer() != PCB.TV6_Layer.eMultiLayer ||
+            if (pad.GetState_Layer() != PCB.TV6_Layer.eV6_MultiLayer ||
                 pad.GetState_HoleSize() == 0)
             {
                 return null;
             }
-            DXP.HoleType holeType;
+            HoleType holeType;
             switch (pad.GetState_HoleType())
             {
 
                 case PCB.TExtendedHoleType.eRoundHole:
-                    holeType = DXP.HoleType.Circular;
+                    holeType = HoleType.Circular;
                     break;
                 case PCB.TExtendedHoleType.eSlotHole:
-                    holeType = DXP.HoleType.Slot;
+                    holeType = HoleType.Slot;
                     break;
                 case PCB.TExtendedHoleType.eSquareHole:
-                    holeType = DXP.HoleType.Square;
+                    holeType = HoleType.Square;
                     break;
                 // Any other hole type throws.
                 default:
@@ -393,14 +402,14 @@ namespace Melnotro.Designer.EdmdCollaboration
                 associatedComponentDesignator = GetComponentDesignator(associatedComponent);
             }
 
-            DXP.BoardHole hole = new DXP.BoardHole
+            BoardHole hole = new BoardHole
             {
                 Designator = designator,
                 Diameter = pad.GetState_HoleSize(),
                 HoleType = holeType,
-                Location = new DXP.BoardPoint { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() },
+                Location = new BoardPoint { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() },
                 Rotation = pad.GetState_HoleRotation(),
-                Size = new DXP.BoardPoint { X = pad.GetState_HoleWidth(), Y = pad.GetState_HoleSize() },
+                Size = new BoardPoint { X = pad.GetState_HoleWidth(), Y = pad.GetState_HoleSize() },
                 Pad = pad,
                 AssociatedComponentDesignator = associatedComponentDesignator,
                 IsPlated = pad.GetState_Plated()
@@ -408,22 +417,22 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             // A square hole takes its hole size for both width and height, so the hole width is
             // dropped.
-            if (holeType == DXP.HoleType.Square)
+            if (holeType == HoleType.Square)
             {
-                hole.Size = new DXP.BoardPoint { X = hole.Size.Y, Y = hole.Size.Y };
+                hole.Size = new BoardPoint { X = hole.Size.Y, Y = hole.Size.Y };
             }
 
             // The pad designator goes into the same set as component designators, so a pad named
             // like a component also counts as a duplicate.
             if (!designators.Add(designator))
             {
-                List<DXP.BoardHole> duplicates;
+                List<BoardHole> duplicates;
 
                 // Every hole after the first with this designator is listed; the first one is not
                 // in the duplicate list.
                 if (!duplicateDesignators.TryGetValue(designator, out duplicates))
                 {
-                    duplicates = new List<DXP.BoardHole>();
+                    duplicates = new List<BoardHole>();
                     duplicateDesignators.Add(designator, duplicates);
                 }
                 duplicates.Add(hole);
@@ -435,7 +444,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Turns a simple board-cutout region into a cutout whose shape starts at the origin and
         /// whose Location holds the shape's minimum corner.
         /// </summary>
-        private DXP.BoardCutout GetCutout(PCB.IPCB_Region region, HashSet<string> designators,
+        private BoardCutout GetCutout(PCB.IPCB_Region region, HashSet<string> designators,
             HashSet<string> duplicateDesignators)
         {
             if (region.GetState_Kind() != PCB.TRegionKind.eRegionKind_BoardCutout)
@@ -457,13 +466,13 @@ namespace Melnotro.Designer.EdmdCollaboration
                 duplicateDesignators.Add(designator);
             }
 
-            DXP.ComplexShape shape = GetGeometricShape(region);
-            DXP.BoardPoint shapeLocation = DetermineShapeLocation(shape);
+            ComplexShape shape = GetGeometricShape(region);
+            BoardPoint shapeLocation = DetermineShapeLocation(shape);
 
             // shape translation is made after-the-fact to shift shape back to the point zero
             shape.Translate(-shapeLocation.X, -shapeLocation.Y);
 
-            DXP.BoardCutout cutout = new DXP.BoardCutout
+            BoardCutout cutout = new BoardCutout
             {
                 Designator = designator,
                 Shape = shape,
@@ -477,12 +486,12 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Returns the smallest X and smallest Y over all outline points, which may come from
         /// different points; an empty outline gives the default point.
         /// </summary>
-        private DXP.BoardPoint DetermineShapeLocation(DXP.ComplexShape complexShape)
+        private BoardPoint DetermineShapeLocation(ComplexShape complexShape)
         {
-            DXP.BoardPoint[] points = IdxUtils.GetShapeOutlinePoints(complexShape.Shapes);
+            BoardPoint[] points = IdxUtils.GetShapeOutlinePoints(complexShape.Shapes);
             if (points.Length == 0)
-                return new DXP.BoardPoint();
-            DXP.BoardPoint minimumCoordinate = points[0];
+                return new BoardPoint();
+            BoardPoint minimumCoordinate = points[0];
             foreach (var point in points)
             {
                 if (point.X < minimumCoordinate.X)
@@ -504,41 +513,41 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// vias, and throws when component or region designators repeat, or pad designators repeat
         /// without the ignore flag.
         /// </summary>
-        private void LoadBoardObjects(IEnumerable<PCB.IPCB_Primitive> primitives, DXP.BoardDataConfiguration configuration,
-            DXP.UiProgressData progressData,
+        private void LoadBoardObjects(IEnumerable<PCB.IPCB_Primitive> primitives, BoardDataConfiguration configuration,
+            UiProgressData progressData,
             out bool hasHatchedCopperPolygons, out bool hasDuplicatePadDesignators,
-            out IEnumerable<DXP.BoardComponentType> componentTypes,
-            out IEnumerable<DXP.BoardHole> holes,
-            out IEnumerable<DXP.BoardCutout> cutouts,
-            out IEnumerable<DXP.BoardKeepout> keepouts,
-            out IEnumerable<DXP.BoardCopperRegion> copperRegions,
+            out IEnumerable<BoardComponentType> componentTypes,
+            out IEnumerable<BoardHole> holes,
+            out IEnumerable<BoardCutout> cutouts,
+            out IEnumerable<BoardKeepout> keepouts,
+            out IEnumerable<BoardCopperRegion> copperRegions,
             out IEnumerable<PCB.IPCB_Track> trackSegments,
-            out IEnumerable<DXP.BoardVia> vias)
+            out IEnumerable<BoardVia> vias)
         {
-            Dictionary<string, DXP.BoardComponentType> componenttypesByDesignators = new Dictionary<string, DXP.BoardComponentType>();
-            List<DXP.BoardHole> holesList = new List<DXP.BoardHole>();
-            List<DXP.BoardCutout> cutoutsList = new List<DXP.BoardCutout>();
-            List<DXP.BoardKeepout> keepoutsList = new List<DXP.BoardKeepout>();
-            List<DXP.BoardCopperRegion> copperRegionsList = new List<DXP.BoardCopperRegion>();
+            Dictionary<string, BoardComponentType> componenttypesByDesignators = new Dictionary<string, BoardComponentType>();
+            List<BoardHole> holesList = new List<BoardHole>();
+            List<BoardCutout> cutoutsList = new List<BoardCutout>();
+            List<BoardKeepout> keepoutsList = new List<BoardKeepout>();
+            List<BoardCopperRegion> copperRegionsList = new List<BoardCopperRegion>();
             List<PCB.IPCB_Track> trackSegmentsList = new List<PCB.IPCB_Track>();
-            List<DXP.BoardVia> viasList = new List<DXP.BoardVia>();
+            List<BoardVia> viasList = new List<BoardVia>();
 
             var pcbBoard = this.Board;
 
             HashSet<string> componentDesignators = new HashSet<string>();
             HashSet<string> duplicateComponentDesignators = new HashSet<string>();
-            Dictionary<string, List<DXP.BoardHole>> duplicatePadDesignators = new Dictionary<string, List<DXP.BoardHole>>();
+            Dictionary<string, List<BoardHole>> duplicatePadDesignators = new Dictionary<string, List<BoardHole>>();
             HashSet<string> regionDesignators = new HashSet<string>();
-            Dictionary<PCB.IPCB_Region, DXP.BoardCutout> cutoutsByRegions = new Dictionary<PCB.IPCB_Region, DXP.BoardCutout>();
+            Dictionary<PCB.IPCB_Region, BoardCutout> cutoutsByRegions = new Dictionary<PCB.IPCB_Region, BoardCutout>();
             PCB.IPCB_LayerStack layerStack = pcbBoard.GetState_LayerStack();
 
             hasHatchedCopperPolygons = false;
             hasDuplicatePadDesignators = false;
 
-            bool exportPads = (configuration.CopperExportFeatures & DXP.BoardCopperExportFeatures.Pads) != 0;
-            bool exportVias = (configuration.CopperExportFeatures & DXP.BoardCopperExportFeatures.Vias) != 0;
-            bool exportTracks = (configuration.CopperExportFeatures & DXP.BoardCopperExportFeatures.Tracks) != 0;
-            bool exportCopperRegions = (configuration.CopperExportFeatures & DXP.BoardCopperExportFeatures.CopperRegions) != 0;
+            bool exportPads = (configuration.CopperExportFeatures & BoardCopperExportFeatures.Pads) != 0;
+            bool exportVias = (configuration.CopperExportFeatures & BoardCopperExportFeatures.Vias) != 0;
+            bool exportTracks = (configuration.CopperExportFeatures & BoardCopperExportFeatures.Tracks) != 0;
+            bool exportCopperRegions = (configuration.CopperExportFeatures & BoardCopperExportFeatures.CopperRegions) != 0;
 
             foreach (PCB.IPCB_Primitive primitive in primitives)
             {
@@ -564,9 +573,9 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                 // Keepouts are taken out before any other kind, so a keepout pad or region is not
                 // also treated as copper or a hole.
-                if (primitive.GetState_IsKeepout() || primitive.GetState_Layer() == PCB.TV6_Layer.eKeepOutLayer)
+                if (primitive.GetState_IsKeepout() || primitive.GetState_Layer() == PCB.TV6_Layer.eV6_KeepOutLayer)
                 {
-                    DXP.BoardKeepout keepout = GetKeepout(primitive);
+                    BoardKeepout keepout = GetKeepout(primitive);
                     if (keepout != null)
                     {
                         keepoutsList.Add(keepout);
@@ -594,17 +603,17 @@ namespace Melnotro.Designer.EdmdCollaboration
                 {
                     if (exportPads)
                     {
-                        DXP.BoardCopperRegion padRegion = GetCopperRegion(primitive);
+                        BoardCopperRegion padRegion = GetCopperRegion(primitive);
                         if (padRegion != null)
                         {
-                            padRegion.RegionType = DXP.BoardCopperRegionType.Pad;
+                            padRegion.RegionType = BoardCopperRegionType.Pad;
                             copperRegionsList.Add(padRegion);
                         }
                     }
 
                     PCB.IPCB_Pad pad = (PCB.IPCB_Pad)primitive;
                     // Holes are gathered from pads whatever the pad export flag says.
-                    DXP.BoardHole hole = GetHole(pad, componentDesignators, duplicatePadDesignators);
+                    BoardHole hole = GetHole(pad, componentDesignators, duplicatePadDesignators);
                     if (hole != null)
                     {
                         holesList.Add(hole);
@@ -615,7 +624,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                     if (exportVias)
                     {
                         PCB.IPCB_Via via = (PCB.IPCB_Via)primitive;
-                        DXP.BoardVia boardVia = GetVia(via);
+                        BoardVia boardVia = GetVia(via);
 
                         if (boardVia != null)
                         {
@@ -630,7 +639,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                     // Cutout designators are checked against the component set and duplicates go
                     // to regionDesignators, which therefore holds duplicates, not all region
                     // names.
-                    DXP.BoardCutout cutout = GetCutout(region, componentDesignators, regionDesignators);
+                    BoardCutout cutout = GetCutout(region, componentDesignators, regionDesignators);
                     if (cutout != null)
                     {
                         cutoutsByRegions.Add(region, cutout);
@@ -638,10 +647,10 @@ namespace Melnotro.Designer.EdmdCollaboration
                     }
                     else if (exportCopperRegions)
                     {
-                        DXP.BoardCopperRegion copperRegion = GetCopperRegion(primitive);
+                        BoardCopperRegion copperRegion = GetCopperRegion(primitive);
                         if (copperRegion != null)
                         {
-                            copperRegion.RegionType = DXP.BoardCopperRegionType.Region;
+                            copperRegion.RegionType = BoardCopperRegionType.Region;
                             copperRegionsList.Add(copperRegion);
                         }
                     }
@@ -667,10 +676,10 @@ namespace Melnotro.Designer.EdmdCollaboration
                 {
                     if (exportCopperRegions)
                     {
-                        DXP.BoardCopperRegion copperRegion = GetCopperRegion(primitive);
+                        BoardCopperRegion copperRegion = GetCopperRegion(primitive);
                         if (copperRegion != null)
                         {
-                            copperRegion.RegionType = DXP.BoardCopperRegionType.Region;
+                            copperRegion.RegionType = BoardCopperRegionType.Region;
                             copperRegionsList.Add(copperRegion);
                         }
                     }
@@ -704,7 +713,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             if (duplicatePadDesignators.Count > 0)
             {
                 hasDuplicatePadDesignators = true;
-                if ((configuration.CollaborationFlags & DXP.BoardCollaborationFlags.IgnoreDuplicatePadDesignators) == 0)
+                if ((configuration.CollaborationFlags & BoardCollaborationFlags.IgnoreDuplicatePadDesignators) == 0)
                 {
                     EnsureNoDuplicateDesignators(duplicatePadDesignators.Keys, "pad");
                 }
@@ -734,7 +743,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Adds "-index" to every hole listed for a designator, counting from 0; the first hole,
         /// which is not in the list, keeps its plain name.
         /// </summary>
-        private void FixDuplicatePadDesignators(Dictionary<string, List<DXP.BoardHole>> duplicatePadDesignators)
+        private void FixDuplicatePadDesignators(Dictionary<string, List<BoardHole>> duplicatePadDesignators)
         {
             foreach (var kvp in duplicatePadDesignators)
             {
@@ -751,12 +760,12 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Names each unnamed cutout "Cutout N" with the lowest N not used by any designator,
         /// ignoring case, and writes the name to the board region.
         /// </summary>
-        private void WriteMissingCutoutRegionNamesToBoard(Dictionary<PCB.IPCB_Region, DXP.BoardCutout> cutoutsByRegions, HashSet<string> allDesignators)
+        private void WriteMissingCutoutRegionNamesToBoard(Dictionary<PCB.IPCB_Region, BoardCutout> cutoutsByRegions, HashSet<string> allDesignators)
         {
             int index = 1;
             foreach (var kvp in cutoutsByRegions)
             {
-                DXP.BoardCutout cutout = kvp.Value;
+                BoardCutout cutout = kvp.Value;
                 PCB.IPCB_Region region = kvp.Key;
 
                 if (cutout.Designator == null)
@@ -808,30 +817,30 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Reads the first contour of a body as a polyline relative to its component's origin; a
         /// body with no component keeps board coordinates.
         /// </summary>
-        private DXP.ExtrusionBodyShape GetComponentBodyShape(PCB.IPCB_ComponentBody body)
+        private ExtrusionBodyShape GetComponentBodyShape(PCB.IPCB_ComponentBody body)
         {
-            var result = new DXP.ExtrusionBodyShape();
+            var result = new ExtrusionBodyShape();
             PCB.IPCB_GeometricPolygon geometricPolygon = PCB.IPCB_RegionHelper.GetGeometricPolygon((PCB.IPCB_Region)body);
             // Only the first contour is used; further contours of the body are dropped.
             PCB.IPCB_Contour first = geometricPolygon.GetState_Contour(0);
             int countPoints = first.GetState_Count();
-            List<DXP.BoardPoint> list = new List<DXP.BoardPoint>(countPoints);
+            List<BoardPoint> list = new List<BoardPoint>(countPoints);
             PCB.IPCB_Component component = ((PCB.IPCB_Primitive)body).GetState_Component();
 
-            DXP.BoardPoint componentOrigin;
+            BoardPoint componentOrigin;
             if (component != null)
             {
-                componentOrigin = new DXP.BoardPoint(((PCB.IPCB_Group)component).GetState_XLocation(), ((PCB.IPCB_Group)component).GetState_YLocation());
+                componentOrigin = new BoardPoint(((PCB.IPCB_Group)component).GetState_XLocation(), ((PCB.IPCB_Group)component).GetState_YLocation());
             }
             else
             {
-                componentOrigin = new DXP.BoardPoint();
+                componentOrigin = new BoardPoint();
             }
 
             for (int i = 0; i < countPoints; i++)
             {
-                DXP.BoardPoint boardPoint;
-                boardPoint = new DXP.BoardPoint
+                BoardPoint boardPoint;
+                boardPoint = new BoardPoint
                 {
                     X = first.GetState_PointX(i),
                     Y = first.GetState_PointY(i),
@@ -843,7 +852,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 list.Add(boardPoint);
             }
 
-            result.Shape = new DXP.PolylineShape
+            result.Shape = new PolylineShape
             {
                 Points = list.ToArray()
             };
@@ -857,10 +866,10 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Merges several body shapes into one axis-aligned rectangle with the greatest height and
         /// standoff of them; component rotation is not taken into account.
         /// </summary>
-        private DXP.ExtrusionBodyShape GetShapeBoundingBox(DXP.ExtrusionBodyShape[] bodyShapes)
+        private ExtrusionBodyShape GetShapeBoundingBox(ExtrusionBodyShape[] bodyShapes)
         {
             // we ignore components angles, we just find bounding box for all the shapes and put this bounding box around the location of component.
-            var set_coordinates = ((DXP.PolylineShape)bodyShapes[0].Shape).Points[0];
+            var set_coordinates = ((PolylineShape)bodyShapes[0].Shape).Points[0];
             int minX = set_coordinates.X;
             int minY = set_coordinates.Y;
             int maxX = set_coordinates.X;
@@ -868,7 +877,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             foreach (var bodyShape in bodyShapes)
             {
-                foreach (var point in ((DXP.PolylineShape)bodyShape.Shape).Points)
+                foreach (var point in ((PolylineShape)bodyShape.Shape).Points)
                 {
                     if (point.X < minX)
                         minX = point.X;
@@ -881,16 +890,16 @@ namespace Melnotro.Designer.EdmdCollaboration
                 }
             }
 
-            return new DXP.ExtrusionBodyShape
+            return new ExtrusionBodyShape
             {
-                Shape = new DXP.PolylineShape
+                Shape = new PolylineShape
                 {
                     Points = new[]
                     {
-                        new DXP.BoardPoint(minX, minY),
-                        new DXP.BoardPoint(maxX, minY),
-                        new DXP.BoardPoint(maxX, maxY),
-                        new DXP.BoardPoint(minX, maxY),
+                        new BoardPoint(minX, minY),
+                        new BoardPoint(maxX, minY),
+                        new BoardPoint(maxX, maxY),
+                        new BoardPoint(minX, maxY),
                     }
                 },
                 Height = bodyShapes.Max(x => x.Height),
@@ -902,7 +911,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Returns null when the component has no visible bodies, the body itself when it has one,
         /// and a bounding box of all bodies otherwise.
         /// </summary>
-        private DXP.ExtrusionBodyShape GetComponentShape(PCB.IPCB_Component component)
+        private ExtrusionBodyShape GetComponentShape(PCB.IPCB_Component component)
         {
             PCB.IPCB_ComponentBody[] childComponentBodies = GetChildComponentBodies(component);
 
@@ -918,35 +927,35 @@ namespace Melnotro.Designer.EdmdCollaboration
 
         // for example, "Unique Id" for different variants are assigned to the same component types so we have different bounding boxes.
         // the function separates them.
-        private DXP.BoardComponentTypeShaped[] ClassifyComponentsByShape(DXP.BoardComponentType componentType)
+        private BoardComponentTypeShaped[] ClassifyComponentsByShape(BoardComponentType componentType)
         {
             if (componentType.StandaloneBody != null)
-                return new DXP.BoardComponentTypeShaped[]
+                return new BoardComponentTypeShaped[]
                 {
-                    new DXP.BoardComponentTypeShaped
+                    new BoardComponentTypeShaped
                     {
                         ComponentType = componentType, 
-                        BodyShape = GetComponentBodyShape(componentType.StandaloneBody),
+                        BodyShape = GetComponentBodyShape((PCB.IPCB_ComponentBody)componentType.StandaloneBody),
                     }
                 };
 
-            var bodyShapes = new List<Tuple<DXP.ExtrusionBodyShape, List<DXP.BoardComponent>>>();
+            var bodyShapes = new List<Tuple<ExtrusionBodyShape, List<BoardComponent>>>();
 
             foreach (var component in componentType.Components)
             {
                 // The shape comes from the top-layer, zero-rotation copy, so rotation and side do
                 // not split components into different groups.
-                var boundingShape = GetComponentShape(component.ComponentShapeDummy); //order of components is crucial
+                var boundingShape = GetComponentShape((PCB.IPCB_Component)component.ComponentShapeDummy); //order of components is crucial
                 // Components with no visible body get no group and drop out of the result.
                 if (boundingShape != null)
                 {
-                    List<DXP.BoardComponent> components = null;
+                    List<BoardComponent> components = null;
 
                     foreach (var binding in bodyShapes)
                     {
                         // Shapes that are equal within a tolerance of 20 share a group; each
                         // component joins the first group that matches.
-                        if (DXP.ExtrusionBodyShapeComparisonUtility.Equals(binding.Item1, boundingShape, 20))
+                        if (ExtrusionBodyShapeComparisonUtility.Equals(binding.Item1, boundingShape, 20))
                         {
                             components = binding.Item2;
                             break;
@@ -955,8 +964,8 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                     if (components == null)
                     {
-                        components = new List<DXP.BoardComponent>();
-                        bodyShapes.Add(new Tuple<DXP.ExtrusionBodyShape, List<DXP.BoardComponent>>(boundingShape, components));
+                        components = new List<BoardComponent>();
+                        bodyShapes.Add(new Tuple<ExtrusionBodyShape, List<BoardComponent>>(boundingShape, components));
                     }
 
                     components.Add(component);
@@ -969,7 +978,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             {
                 return new[]
                 {
-                    new DXP.BoardComponentTypeShaped
+                    new BoardComponentTypeShaped
                     {
                         ComponentType = componentType,
                         BodyShape = bodyShapes.First().Item1
@@ -977,14 +986,14 @@ namespace Melnotro.Designer.EdmdCollaboration
                 };
             }
 
-            var result = new List<DXP.BoardComponentTypeShaped>();
+            var result = new List<BoardComponentTypeShaped>();
 
             foreach (var binding in bodyShapes)
             {
                 var boundShape = binding.Item1;
-                var newComponentType = componentType.Clone();
+                var newComponentType = (BoardComponentType)componentType.Clone();
 
-                var hash = DXP.ExtrusionBodyShapeComparisonUtility.GetHashCode(boundShape);
+                var hash = ExtrusionBodyShapeComparisonUtility.GetHashCode(boundShape);
                 newComponentType.Id = componentType.Id + "_" + hash;
                 newComponentType.FootprintId = componentType.FootprintId + "_" + hash;
 
@@ -993,22 +1002,22 @@ namespace Melnotro.Designer.EdmdCollaboration
                 // Each moved component gets a new Id from the new type Id and its designator.
                 foreach (var component in components)
                 {
-                    var pcbComponent = component.Component;
+                    var pcbComponent = (PCB.IPCB_Component)component.Component;
 
                     var componentDesignator = GetComponentDesignator(pcbComponent);
 
                     component.ComponentType = newComponentType;
                     component.Id = newComponentType.Id + "_" + componentDesignator;
                     component.Designator = componentDesignator;
-                    component.Location = new DXP.BoardPoint { X = ((PCB.IPCB_Group)pcbComponent).GetState_XLocation(), Y = ((PCB.IPCB_Group)pcbComponent).GetState_YLocation() };
+                    component.Location = new BoardPoint { X = ((PCB.IPCB_Group)pcbComponent).GetState_XLocation(), Y = ((PCB.IPCB_Group)pcbComponent).GetState_YLocation() };
                     component.Rotation = MathUtilities.ToPositiveAngle(pcbComponent.GetState_Rotation());
-                    component.Placement = ((PCB.IPCB_Primitive)pcbComponent).GetState_Layer() == PCB.TV6_Layer.eTopLayer ? DXP.BoardComponentPlacement.TopLayer : DXP.BoardComponentPlacement.BottomLayer;
+                    component.Placement = ((PCB.IPCB_Primitive)pcbComponent).GetState_Layer() == PCB.TV6_Layer.eV6_TopLayer ? BoardComponentPlacement.TopLayer : BoardComponentPlacement.BottomLayer;
                 }
 
                 newComponentType.Components.Clear();
                 newComponentType.Components.AddRange(components);
 
-                var collaboratedShape = new DXP.BoardComponentTypeShaped
+                var collaboratedShape = new BoardComponentTypeShaped
                 {
                     BodyShape = boundShape,
                     ComponentType = newComponentType,
@@ -1033,14 +1042,14 @@ namespace Melnotro.Designer.EdmdCollaboration
         }
 
         // return layer information from the physical layer stack of the current PCB
-        private DXP.BoardLayer[] GetLayers()
+        private BoardLayer[] GetLayers()
         {
-            List<DXP.BoardLayer> layers = new List<DXP.BoardLayer>();
+            List<BoardLayer> layers = new List<BoardLayer>();
 
             PCB.IPCB_LayerObjectIterator layerObjectIterator = PCB.IPCB_LayerStackBaseHelper.Iterator(PCB.IPCB_BoardHelper.GetState_LayerStack(this.Board));
             if (!layerObjectIterator.First())
             {
-                return new DXP.BoardLayer[0];
+                return new BoardLayer[0];
             }
 
             do
@@ -1048,10 +1057,10 @@ namespace Melnotro.Designer.EdmdCollaboration
                 PCB.IPCB_LayerObject state_LayerObject = layerObjectIterator.LayerObject();
                 PCB.V7_Layer v7_Layer = new PCB.V7_Layer(state_LayerObject.V7_LayerID());
 
-                DXP.BoardLayer layerInfo = new DXP.BoardLayer
+                BoardLayer layerInfo = new BoardLayer
                 {
                     Name = state_LayerObject.GetState_LayerName(),
-                    LayerPosition = DXP.BoardLayerPosition.Internal
+                    LayerPosition = BoardLayerPosition.Internal
                 };
 
                 bool ignoreLayer = false;
@@ -1062,26 +1071,26 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                     if (v7_Layer.IsSignalLayer())
                     {
-                        layerInfo.LayerType = DXP.BoardLayerType.Signal;
+                        layerInfo.LayerType = BoardLayerType.Signal;
 
                         if (v7_Layer.IsTopLayer())
                         {
-                            layerInfo.LayerPosition = DXP.BoardLayerPosition.Top;
+                            layerInfo.LayerPosition = BoardLayerPosition.Top;
                         }
                         else if (v7_Layer.IsBottomLayer())
                         {
-                            layerInfo.LayerPosition = DXP.BoardLayerPosition.Bottom;
+                            layerInfo.LayerPosition = BoardLayerPosition.Bottom;
                         }
                     }
                     else
                     {
-                        layerInfo.LayerType = DXP.BoardLayerType.InternalPlane;
+                        layerInfo.LayerType = BoardLayerType.InternalPlane;
                     }
                 }
-                else if (v7_Layer.IsDielectricLayer() && !v7_Layer.IsTopSolder() && !v7_Layer.IsBottomSolder() && !v7_Layer.IsPasteMaskLayer())
+                else if (state_LayerObject is PCB.IPCB_DielectricLayer && !v7_Layer.IsTopSolder() && !v7_Layer.IsBottomSolder() && !v7_Layer.IsPasteMaskLayer())
                 {
                     layerInfo.Thickness = ((PCB.IPCB_DielectricLayer)state_LayerObject).GetState_DielectricHeight();
-                    layerInfo.LayerType = DXP.BoardLayerType.Dielectric;
+                    layerInfo.LayerType = BoardLayerType.Dielectric;
                 }
                 else
                 {
@@ -1096,11 +1105,11 @@ namespace Melnotro.Designer.EdmdCollaboration
             return layers.ToArray();
         }
 
-        private IEnumerable<DXP.BoardTrack> PackTrackSegmentsIntoPolylines(IEnumerable<PCB.IPCB_Track> segments)
+        private IEnumerable<BoardTrack> PackTrackSegmentsIntoPolylines(IEnumerable<PCB.IPCB_Track> segments)
         {
             if (!segments.Any())
             {
-                return new DXP.BoardTrack[0];
+                return new BoardTrack[0];
             }
 
             List<TrackPolylineBuildData> buildSegments = new List<TrackPolylineBuildData>(
@@ -1150,7 +1159,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Builds the collaboration data for the current board; returns null if the progress object
         /// reports a cancel at any check point.
         /// </summary>
-        public DXP.ICollaborationData GetBoardData(DXP.BoardDataConfiguration configuration, DXP.UiProgressData progressData = null)
+        public ICollaborationData GetBoardData(BoardDataConfiguration configuration, UiProgressData progressData = null)
         {
             if (progressData != null)
             {
@@ -1185,13 +1194,13 @@ namespace Melnotro.Designer.EdmdCollaboration
                 }
             }
 
-            IEnumerable<DXP.BoardComponentType> componentTypes;
-            IEnumerable<DXP.BoardHole> holes;
-            IEnumerable<DXP.BoardCutout> cutouts;
-            IEnumerable<DXP.BoardKeepout> keepouts;
-            IEnumerable<DXP.BoardCopperRegion> copperRegions;
+            IEnumerable<BoardComponentType> componentTypes;
+            IEnumerable<BoardHole> holes;
+            IEnumerable<BoardCutout> cutouts;
+            IEnumerable<BoardKeepout> keepouts;
+            IEnumerable<BoardCopperRegion> copperRegions;
             IEnumerable<PCB.IPCB_Track> trackSegments;
-            IEnumerable<DXP.BoardVia> vias;
+            IEnumerable<BoardVia> vias;
 
             bool hasHatchedCopperPolygons = false;
 
@@ -1221,12 +1230,12 @@ namespace Melnotro.Designer.EdmdCollaboration
                 }
             }
 
-            List<DXP.BoardComponentTypeShaped> collaboratedTypes = new List<DXP.BoardComponentTypeShaped>();
+            List<BoardComponentTypeShaped> collaboratedTypes = new List<BoardComponentTypeShaped>();
             // Component types are processed in about three progress steps; with fewer than three
             // types every type counts as a step.
             int stepCount = componentTypes.Count() / 3;
             int collaboratedTypesCount = 0;
-            foreach (DXP.BoardComponentType componentType in componentTypes)
+            foreach (BoardComponentType componentType in componentTypes)
             {
                 var collabTypes = ClassifyComponentsByShape(componentType);
                 collaboratedTypes.AddRange(collabTypes);
@@ -1267,12 +1276,12 @@ namespace Melnotro.Designer.EdmdCollaboration
             }
 
             var trackPolylines = PackTrackSegmentsIntoPolylines(trackSegments);
-            DXP.BoardLayer[] boardPcbLayers = this.GetLayers();
+            BoardLayer[] boardPcbLayers = this.GetLayers();
 
             PCB.IPCB_Board pcbBoard = this.Board;
             CollaborationData data = new CollaborationData(collaboratedTypes, holes, cutouts)
             {
-                Unit = pcbBoard.GetState_DisplayUnit() == PCB.TUnit.eImperial ? DXP.BoardUnitType.Imperial : DXP.BoardUnitType.Metric,
+                Unit = pcbBoard.GetState_DisplayUnit() == PCB.TUnit.eImperial ? BoardUnitType.Imperial : BoardUnitType.Metric,
                 DesignFileName = System.IO.Path.GetFileName(pcbBoard.GetState_FileName()),
                 BoardOutline = this.GetBoardOutline(),
                 BoardThickness = this.GetBoardThickness(),
@@ -1288,9 +1297,9 @@ namespace Melnotro.Designer.EdmdCollaboration
             {
                 // The ignore flag travels with the data so DetectBoardChanges skips hole matching
                 // on renamed pads.
-                if ((configuration.CollaborationFlags & DXP.BoardCollaborationFlags.IgnoreDuplicatePadDesignators) != 0)
+                if ((configuration.CollaborationFlags & BoardCollaborationFlags.IgnoreDuplicatePadDesignators) != 0)
                 {
-                    data.CollaborationFlags |= DXP.BoardCollaborationFlags.IgnoreDuplicatePadDesignators;
+                    data.CollaborationFlags |= BoardCollaborationFlags.IgnoreDuplicatePadDesignators;
                 }
             }
 
@@ -1327,7 +1336,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                     {
                         height += ((PCB.IPCB_ElectricalLayer)layerObject).GetState_CopperThickness();
                     }
-                    else if (layer.IsDielectricLayer() && !layer.IsTopSolder() && !layer.IsBottomSolder() && !layer.IsPasteMaskLayer())
+                    else if (layerObject is PCB.IPCB_DielectricLayer && !layer.IsTopSolder() && !layer.IsBottomSolder() && !layer.IsPasteMaskLayer())
                     {
                         height += ((PCB.IPCB_DielectricLayer)layerObject).GetState_DielectricHeight();
                     }
@@ -1338,14 +1347,14 @@ namespace Melnotro.Designer.EdmdCollaboration
             return height;
         }
 
-        private DXP.ComplexShape GetGeometricShape(PCB.IPCB_Polygon polygon)
+        private ComplexShape GetGeometricShape(PCB.IPCB_Polygon polygon)
         {
             var segmentedShapes = GetPolySegments(polygon);
             var result = GetGeometricShapeFromPolySegments(segmentedShapes);
             return result;
         }
 
-        private DXP.ComplexShape GetGeometricShape(PCB.IPCB_Region region)
+        private ComplexShape GetGeometricShape(PCB.IPCB_Region region)
         {
             var segmentedShapes = GetPolySegments(region);
             var result = GetGeometricShapeFromPolySegments(segmentedShapes);
@@ -1386,7 +1395,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             return segments.ToArray();
         }
 
-        private DXP.ComplexShape GetGeometricShapeFromPolySegments(PCB.PolySegment[] segments)
+        private ComplexShape GetGeometricShapeFromPolySegments(PCB.PolySegment[] segments)
         {
             int count = segments.Length;
 
@@ -1409,7 +1418,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 currentGroup.Add(segment);
             }
 
-            List<DXP.GeometricShape> shapes = new List<DXP.GeometricShape>();
+            List<GeometricShape> shapes = new List<GeometricShape>();
 
             foreach (var group in groupedSegments)
             {
@@ -1417,9 +1426,9 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                 if (type == PCB.TPolySegmentType.ePolySegmentLine)
                 {
-                    DXP.PolylineShape polylineShape = new DXP.PolylineShape
+                    PolylineShape polylineShape = new PolylineShape
                     {
-                        Points = group.Select(x => new DXP.BoardPoint(x.Vx, x.Vy)).ToArray()
+                        Points = group.Select(x => new BoardPoint(x.Vx, x.Vy)).ToArray()
                     };
                     shapes.Add(polylineShape);
                 }
@@ -1430,9 +1439,9 @@ namespace Melnotro.Designer.EdmdCollaboration
                     {
                         foreach (var segment in group)
                         {
-                            DXP.ArcShape arc = new DXP.ArcShape
+                            ArcShape arc = new ArcShape
                             {
-                                Center = new DXP.BoardPoint(segment.Cx, segment.Cy),
+                                Center = new BoardPoint(segment.Cx, segment.Cy),
                                 Radius = segment.Radius
                             };
 
@@ -1466,7 +1475,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 }
             }
 
-            DXP.ComplexShape complexShape = new DXP.ComplexShape
+            ComplexShape complexShape = new ComplexShape
             {
                 Shapes = shapes.ToArray(),
             };
@@ -1476,7 +1485,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// <summary>
         /// Reads the board outline polygon as lines and arcs.
         /// </summary>
-        private DXP.ComplexShape GetBoardOutline()
+        private ComplexShape GetBoardOutline()
         {
             var polygon = (PCB.IPCB_Polygon)(Board.GetState_BoardOutline());
             return GetGeometricShape(polygon);
@@ -1484,11 +1493,11 @@ namespace Melnotro.Designer.EdmdCollaboration
 
         // these methods are used to write collaborated data to the board
 
-        private DXP.DataChangeItem[] DetectComponentsChanges(DXP.ICollaborationData boardData, DXP.ICollaborationData idxData)
+        private DataChangeItem[] DetectComponentsChanges(ICollaborationData boardData, ICollaborationData idxData)
         {
-            List<DXP.DataChangeItem> result = new List<DXP.DataChangeItem>();
+            List<DataChangeItem> result = new List<DataChangeItem>();
 
-            HashSet<DXP.BoardComponent> oldBoardComponents = new HashSet<DXP.BoardComponent>(boardData.ComponentTypes.SelectMany(x => x.ComponentType.Components));
+            HashSet<BoardComponent> oldBoardComponents = new HashSet<BoardComponent>(boardData.ComponentTypes.SelectMany(x => x.ComponentType.Components));
 
             foreach (var componentTypeShaped in idxData.ComponentTypes)
             {
@@ -1505,12 +1514,12 @@ namespace Melnotro.Designer.EdmdCollaboration
                             // exists only in the incoming data is one the board lacks, and is
                             // reported as Removed; one that exists only on the board is reported
                             // as Added below.
-                            DXP.DataChangeItem add = new DXP.DataChangeItem
+                            DataChangeItem add = new DataChangeItem
                             {
                                 ObjectId = newComponent.Id,
                                 ObjectDesignator = newComponent.Designator,
                                 BoardObject = newComponent,
-                                ChangeType = DXP.DataChangeType.Removed
+                                ChangeType = DataChangeType.Removed
                             };
                             result.Add(add);
                         }
@@ -1527,14 +1536,14 @@ namespace Melnotro.Designer.EdmdCollaboration
                             boardComponent.Placement != newComponent.Placement ||
                             !MathUtilities.AreClose(boardComponent.Rotation, newComponent.Rotation, 1e-12))
                         {
-                            DXP.DataChangeItem update = new DXP.DataChangeItem
+                            DataChangeItem update = new DataChangeItem
                             {
                                 ObjectId = newComponent.Id,
                                 ObjectDesignator = newComponent.Designator,
                                 BoardObject = newComponent,
-                                ChangeType = DXP.DataChangeType.PlacementChanged,
+                                ChangeType = DataChangeType.PlacementChanged,
                                 OldPlacement =
-                                new DXP.BoardObjectPlacementData
+                                new BoardObjectPlacementData
                                 {
                                     Location = newComponent.Location,
                                     Placement = newComponent.Placement,
@@ -1552,12 +1561,12 @@ namespace Melnotro.Designer.EdmdCollaboration
             {
                 if (!removedBoardbody.Id.StartsWith("STANDALONE_BODY_"))
                 {
-                    DXP.DataChangeItem add = new DXP.DataChangeItem
+                    DataChangeItem add = new DataChangeItem
                     {
                         ObjectId = removedBoardbody.Id,
                         BoardObject = removedBoardbody,
                         ObjectDesignator = removedBoardbody.Designator,
-                        ChangeType = DXP.DataChangeType.Added
+                        ChangeType = DataChangeType.Added
                     };
                     result.Add(add);
                 }
@@ -1570,22 +1579,22 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Matches holes by designator; the Added and Removed names follow the same board-side
         /// sense as for components.
         /// </summary>
-        private DXP.DataChangeItem[] DetectHolesChanges(DXP.ICollaborationData boardData, DXP.ICollaborationData idxData)
+        private DataChangeItem[] DetectHolesChanges(ICollaborationData boardData, ICollaborationData idxData)
         {
-            List<DXP.DataChangeItem> result = new List<DXP.DataChangeItem>();
+            List<DataChangeItem> result = new List<DataChangeItem>();
 
-            HashSet<DXP.BoardHole> oldBoardHoles = new HashSet<DXP.BoardHole>(boardData.Holes);
+            HashSet<BoardHole> oldBoardHoles = new HashSet<BoardHole>(boardData.Holes);
 
             foreach (var newHole in idxData.Holes)
             {
-                DXP.BoardHole boardHole = boardData.GetBoardObjectByDesignator(newHole.Designator) as DXP.BoardHole;
+                BoardHole boardHole = boardData.GetBoardObjectByDesignator(newHole.Designator) as BoardHole;
                 if (boardHole == null)
                 {
-                    DXP.DataChangeItem add = new DXP.DataChangeItem
+                    DataChangeItem add = new DataChangeItem
                     {
                         ObjectDesignator = newHole.Designator,
                         BoardObject = newHole,
-                        ChangeType = DXP.DataChangeType.Removed
+                        ChangeType = DataChangeType.Removed
                     };
                     result.Add(add);
                 }
@@ -1595,12 +1604,12 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                     if (boardHole.Location != newHole.Location || boardHole.Rotation != newHole.Rotation)
                     {
-                        DXP.DataChangeItem update = new DXP.DataChangeItem
+                        DataChangeItem update = new DataChangeItem
                         {
                             ObjectDesignator = newHole.Designator,
                             BoardObject = newHole,
-                            ChangeType = DXP.DataChangeType.PlacementChanged,
-                            OldPlacement = new DXP.BoardObjectPlacementData { Location = newHole.Location, Rotation = newHole.Rotation }
+                            ChangeType = DataChangeType.PlacementChanged,
+                            OldPlacement = new BoardObjectPlacementData { Location = newHole.Location, Rotation = newHole.Rotation }
                         };
                         result.Add(update);
                     }
@@ -1610,11 +1619,11 @@ namespace Melnotro.Designer.EdmdCollaboration
             // the remaining components don't exist in a new collaboration file
             foreach (var removedBoardBody in oldBoardHoles)
             {
-                DXP.DataChangeItem add = new DXP.DataChangeItem
+                DataChangeItem add = new DataChangeItem
                 {
                     ObjectDesignator = removedBoardBody.Designator,
                     BoardObject = removedBoardBody,
-                    ChangeType = DXP.DataChangeType.Added
+                    ChangeType = DataChangeType.Added
                 };
                 result.Add(add);
             }
@@ -1625,22 +1634,22 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// <summary>
         /// Matches cutouts by designator in the same way as holes.
         /// </summary>
-        private DXP.DataChangeItem[] DetectCutoutsChanges(DXP.ICollaborationData boardData, DXP.ICollaborationData idxData)
+        private DataChangeItem[] DetectCutoutsChanges(ICollaborationData boardData, ICollaborationData idxData)
         {
-            List<DXP.DataChangeItem> result = new List<DXP.DataChangeItem>();
+            List<DataChangeItem> result = new List<DataChangeItem>();
 
-            HashSet<DXP.BoardCutout> oldBoardCutouts = new HashSet<DXP.BoardCutout>(boardData.Cutouts);
+            HashSet<BoardCutout> oldBoardCutouts = new HashSet<BoardCutout>(boardData.Cutouts);
 
             foreach (var newCutout in idxData.Cutouts)
             {
-                DXP.BoardCutout boardCutout = boardData.GetBoardObjectByDesignator(newCutout.Designator) as DXP.BoardCutout;
+                BoardCutout boardCutout = boardData.GetBoardObjectByDesignator(newCutout.Designator) as BoardCutout;
                 if (boardCutout == null)
                 {
-                    DXP.DataChangeItem add = new DXP.DataChangeItem
+                    DataChangeItem add = new DataChangeItem
                     {
                         ObjectDesignator = newCutout.Designator,
                         BoardObject = newCutout,
-                        ChangeType = DXP.DataChangeType.Removed
+                        ChangeType = DataChangeType.Removed
                     };
                     result.Add(add);
                 }
@@ -1650,12 +1659,12 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                     if (boardCutout.Location != newCutout.Location || boardCutout.Rotation != newCutout.Rotation)
                     {
-                        DXP.DataChangeItem update = new DXP.DataChangeItem
+                        DataChangeItem update = new DataChangeItem
                         {
                             ObjectDesignator = newCutout.Designator,
                             BoardObject = newCutout,
-                            ChangeType = DXP.DataChangeType.PlacementChanged,
-                            OldPlacement = new DXP.BoardObjectPlacementData { Location = newCutout.Location, Rotation = newCutout.Rotation }
+                            ChangeType = DataChangeType.PlacementChanged,
+                            OldPlacement = new BoardObjectPlacementData { Location = newCutout.Location, Rotation = newCutout.Rotation }
                         };
                         result.Add(update);
                     }
@@ -1665,11 +1674,11 @@ namespace Melnotro.Designer.EdmdCollaboration
             // the remaining components don't exist in a new collaboration file
             foreach (var removedBoardBody in oldBoardCutouts)
             {
-                DXP.DataChangeItem add = new DXP.DataChangeItem
+                DataChangeItem add = new DataChangeItem
                 {
                     ObjectDesignator = removedBoardBody.Designator,
                     BoardObject = removedBoardBody,
-                    ChangeType = DXP.DataChangeType.Added
+                    ChangeType = DataChangeType.Added
                 };
                 result.Add(add);
             }
@@ -1677,9 +1686,9 @@ namespace Melnotro.Designer.EdmdCollaboration
             return result.ToArray();
         }
 
-        public DXP.DataChanges DetectBoardChanges(DXP.ICollaborationData boardData, DXP.ICollaborationData idxData)
+        public DataChanges DetectBoardChanges(ICollaborationData boardData, ICollaborationData idxData)
         {
-            List<DXP.DataChangeItem> result = new List<DXP.DataChangeItem>();
+            List<DataChangeItem> result = new List<DataChangeItem>();
 
             var componentChanges = DetectComponentsChanges(boardData, idxData);
             result.AddRange(componentChanges);
@@ -1690,7 +1699,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             // if we ignore duplicate designators, it means that we are likely want to reorder
             // pads in order to make them all have different designators.
-            if ((idxData.CollaborationFlags & DXP.BoardCollaborationFlags.IgnoreDuplicatePadDesignators) == 0)
+            if ((idxData.CollaborationFlags & BoardCollaborationFlags.IgnoreDuplicatePadDesignators) == 0)
             {
                 var holeChanges = DetectHolesChanges(boardData, idxData);
                 result.AddRange(holeChanges);
@@ -1699,7 +1708,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             var cutoutChanges = DetectCutoutsChanges(boardData, idxData);
             result.AddRange(cutoutChanges);
 
-            return new DXP.DataChanges { Items = result.ToArray() };
+            return new DataChanges { Items = result.ToArray() };
         }
 
         private Dictionary<string, PCB.IPCB_Primitive> GetBoardPrimitivesIndex()
@@ -1708,7 +1717,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             // The index is built with the default configuration, so tracks and vias are included
             // only if that configuration turns them on.
-            foreach (PCB.IPCB_Primitive primitive in GetBoardPrimitives(DXP.BoardDataConfiguration.Default))
+            foreach (PCB.IPCB_Primitive primitive in GetBoardPrimitives(BoardDataConfiguration.Default))
             {
                 string designator;
 
@@ -1773,9 +1782,9 @@ namespace Melnotro.Designer.EdmdCollaboration
             return pads.ToArray();
         }
 
-        public void ApplyChangesToBoard(DXP.ICollaborationData boardData)
+        public void ApplyChangesToBoard(ICollaborationData boardData)
         {
-            DXP.DataChanges dataChanges = boardData.DataChanges;
+            DataChanges dataChanges = boardData.DataChanges;
             if (dataChanges == null)
             {
                 return;
@@ -1790,10 +1799,10 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             try
             {
-                foreach (DXP.DataChangeItem change in dataChanges.Items)
+                foreach (DataChangeItem change in dataChanges.Items)
                 {
                     // process only accepted changed
-                    if (change.State != DXP.DataChangeState.Accepted)
+                    if (change.State != DataChangeState.Accepted)
                     {
                         continue;
                     }
@@ -1802,8 +1811,8 @@ namespace Melnotro.Designer.EdmdCollaboration
                     {
                         // An Added change is applied by creating a new pad for the hole found by
                         // designator; a change whose hole is not found is skipped.
-                        case DXP.DataChangeType.Added:
-                            DXP.BoardHole hole = boardData.GetBoardObjectByDesignator(change.ObjectDesignator) as DXP.BoardHole;
+                        case DataChangeType.Added:
+                            BoardHole hole = boardData.GetBoardObjectByDesignator(change.ObjectDesignator) as BoardHole;
                             if (hole == null)
                             {
                                 continue;
@@ -1813,7 +1822,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                             break;
 
-                        case DXP.DataChangeType.Removed:
+                        case DataChangeType.Removed:
                             PCB.IPCB_Primitive removeBoardObject = this.GetBoardPrimitive(boardPrimitiveIndex, change.ObjectDesignator);
                             if (removeBoardObject == null)
                             {
@@ -1857,8 +1866,8 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                             break;
 
-                        case DXP.DataChangeType.PlacementChanged:
-                            DXP.BoardObject changedBoardObject = boardData.GetBoardObjectByDesignator(change.ObjectDesignator);
+                        case DataChangeType.PlacementChanged:
+                            BoardObject changedBoardObject = boardData.GetBoardObjectByDesignator(change.ObjectDesignator);
                             if (changedBoardObject != null)
                             {
                                 PCB.IPCB_Primitive pcbBoardObject = this.GetBoardPrimitive(boardPrimitiveIndex, change.ObjectDesignator);
@@ -1867,7 +1876,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                                 // this loop can still be found.
                                 if (changedBoardObject != null && pcbBoardObject != null)
                                 {
-                                    DXP.BoardPoint location = changedBoardObject.Location;
+                                    BoardPoint location = changedBoardObject.Location;
 
                                     pcbBoardObject.BeginModify();
                                     try
@@ -1915,36 +1924,36 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Turns lines, arcs and circles back into board polygon segments, closing line-to-arc
         /// joins through the vertex of the following shape.
         /// </summary>
-        private PCB.PolySegment[] GetPolySegmentsFromShape(DXP.ComplexShape complexShape)
+        private PCB.PolySegment[] GetPolySegmentsFromShape(ComplexShape complexShape)
         {
             List<PCB.PolySegment> segments = new List<PCB.PolySegment>();
             int count = complexShape.Shapes.Length;
 
-            DXP.BoardPoint? currentPoint = null;
+            BoardPoint? currentPoint = null;
             for (int i = 0; i < count; i++)
             {
-                DXP.GeometricShape shape = complexShape.Shapes[i];
-                DXP.GeometricShape nextShape = null;
+                GeometricShape shape = complexShape.Shapes[i];
+                GeometricShape nextShape = null;
                 if (i < count - 1)
                 {
                     nextShape = complexShape.Shapes[i + 1];
                 }
 
-                DXP.GeometricShapeType shapeType = shape.ShapeType;
+                GeometricShapeType shapeType = shape.ShapeType;
 
-                if (shapeType == DXP.GeometricShapeType.Polyline)
+                if (shapeType == GeometricShapeType.Polyline)
                 {
-                    DXP.PolylineShape polylineShape = (DXP.PolylineShape)shape;
+                    PolylineShape polylineShape = (PolylineShape)shape;
 
                     int polylineLastIndex = polylineShape.Points.Length;
                     for (int pointIndex = 0; pointIndex < polylineLastIndex; pointIndex++)
                     {
-                        DXP.BoardPoint boardPoint = polylineShape.Points[pointIndex];
+                        BoardPoint boardPoint = polylineShape.Points[pointIndex];
                         currentPoint = boardPoint;
 
                         // if the current shape is not the last one there's no need to add the last point of the polygon polyline --
                         // this segment will be added with an another shape.
-                        if (pointIndex == polylineLastIndex - 1 && (nextShape == null || nextShape.ShapeType != DXP.GeometricShapeType.Polyline))
+                        if (pointIndex == polylineLastIndex - 1 && (nextShape == null || nextShape.ShapeType != GeometricShapeType.Polyline))
                         {
                             break;
                         }
@@ -1958,9 +1967,9 @@ namespace Melnotro.Designer.EdmdCollaboration
                         segments.Add(segment);
                     }
                 }
-                else if (shapeType == DXP.GeometricShapeType.Arc)
+                else if (shapeType == GeometricShapeType.Arc)
                 {
-                    DXP.ArcShape arcShape = (DXP.ArcShape)shape;
+                    ArcShape arcShape = (ArcShape)shape;
 
                     // we are considering the angles stored in a file to be the physical angles. First we convert them into mathematical angles final
                     double vertexX;
@@ -1968,12 +1977,12 @@ namespace Melnotro.Designer.EdmdCollaboration
                     double finalVertexX;
                     double finalVertexY;
                     double mathEndAngle;
-                    MathUtilities.ArcFrom_CenterRadiusTwoAngles_To_StartEndIncludedAngle(arcShape.Center.X, arcShape.Center.Y,
+                    MathUtilities.ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle(arcShape.Center.X, arcShape.Center.Y,
                         arcShape.Radius, arcShape.StartAngle, arcShape.EndAngle, false,
                         out vertexX, out vertexY, out finalVertexX, out finalVertexY, out mathEndAngle
                     );
 
-                    DXP.BoardPoint vertex = new DXP.BoardPoint((int)vertexX, (int)vertexY);
+                    BoardPoint vertex = new BoardPoint((int)vertexX, (int)vertexY);
                     // If the arc's computed start vertex does not meet the point where the
                     // previous shape ended (within 10 units), the arc is taken as running the
                     // other way: its end vertex becomes the segment vertex and its start becomes
@@ -1981,11 +1990,11 @@ namespace Melnotro.Designer.EdmdCollaboration
                     if (currentPoint.HasValue && !vertex.IsCloseTo(currentPoint.Value, 10))
                     {
                         currentPoint = vertex;
-                        vertex = new DXP.BoardPoint((int)finalVertexX, (int)finalVertexY);
+                        vertex = new BoardPoint((int)finalVertexX, (int)finalVertexY);
                     }
                     else
                     {
-                        currentPoint = new DXP.BoardPoint((int)finalVertexX, (int)finalVertexY);
+                        currentPoint = new BoardPoint((int)finalVertexX, (int)finalVertexY);
                     }
 
 
@@ -2003,9 +2012,9 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                     segments.Add(segment);
                 }
-                else if (shapeType == DXP.GeometricShapeType.Circle)
+                else if (shapeType == GeometricShapeType.Circle)
                 {
-                    DXP.CircleShape circleShape = (DXP.CircleShape)shape;
+                    CircleShape circleShape = (CircleShape)shape;
 
                     // A full circle is written as one arc segment from 0 to 360 degrees with
                     // radius Diameter / 2, e.g. diameter 1000 gives radius 500; integer division
@@ -2066,9 +2075,9 @@ namespace Melnotro.Designer.EdmdCollaboration
             shape.UpdateContourFromShape(false);
         }
 
-        private void ApplyBoardOutline(DXP.ICollaborationData data)
+        private void ApplyBoardOutline(ICollaborationData data)
         {
-            DXP.ComplexShape boardOutline = data.BoardOutline;
+            ComplexShape boardOutline = data.BoardOutline;
             PCB.PolySegment[] segments = this.GetPolySegmentsFromShape(boardOutline);
 
             PCB.IPCB_Board board = this.Board;
@@ -2080,21 +2089,21 @@ namespace Melnotro.Designer.EdmdCollaboration
             board.ViewManager_GraphicallyInvalidatePrimitive(board);
         }
 
-        private void AddBaselineHoles(DXP.ICollaborationData data)
+        private void AddBaselineHoles(ICollaborationData data)
         {
             if (data.Holes == null)
                 return;
-            foreach (DXP.BoardHole hole in data.Holes)
+            foreach (BoardHole hole in data.Holes)
             {
                 this.AddHole(hole, false);
             }
         }
 
-        private void AddBaselineCutouts(DXP.ICollaborationData data)
+        private void AddBaselineCutouts(ICollaborationData data)
         {
             if (data.Cutouts == null)
                 return;
-            foreach (DXP.BoardCutout cutout in data.Cutouts)
+            foreach (BoardCutout cutout in data.Cutouts)
             {
                 this.AddCutout(cutout, false);
             }
@@ -2105,7 +2114,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Creates a pad holding a hole; with allowUndo the addition is bracketed by a board
         /// modify.
         /// </summary>
-        private void AddHole(DXP.BoardHole hole, bool allowUndo)
+        private void AddHole(BoardHole hole, bool allowUndo)
         {
             PCB.IPCB_Board board = this.Board;
 
@@ -2128,18 +2137,18 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                 switch (hole.HoleType)
                 {
-                    case DXP.HoleType.Circular:
+                    case HoleType.Circular:
                         pad.SetState_HoleType(PCB.TExtendedHoleType.eRoundHole);
                         pad.SetState_HoleSize(hole.Diameter);
                         break;
 
-                    case DXP.HoleType.Square:
+                    case HoleType.Square:
                         pad.SetState_HoleType(PCB.TExtendedHoleType.eSquareHole);
                         pad.SetState_HoleWidth(hole.Size.X);
                         pad.SetState_HoleSize(hole.Size.Y);
                         break;
 
-                    case DXP.HoleType.Slot:
+                    case HoleType.Slot:
                         pad.SetState_HoleType(PCB.TExtendedHoleType.eSlotHole);
                         pad.SetState_HoleWidth(hole.Size.X);
                         pad.SetState_HoleSize(hole.Size.Y);
@@ -2166,7 +2175,7 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// Creates a board-cutout region on the multilayer; the shape is moved by the cutout's
         /// Location on a copy, so the stored cutout stays at the origin.
         /// </summary>
-        private void AddCutout(DXP.BoardCutout cutout, bool allowUndo)
+        private void AddCutout(BoardCutout cutout, bool allowUndo)
         {
             PCB.IPCB_Board board = this.Board;
 
@@ -2179,19 +2188,19 @@ namespace Melnotro.Designer.EdmdCollaboration
             {
                 PCB.IPCB_Region region = (PCB.IPCB_Region)PCB.GlobalVars.PCBServer.PCBObjectFactory(PCB.TObjectId.eRegionObject, PCB.TDimensionKind.eOriginalDimension, PCB.TObjectCreationMode.eCreate_Default);
                 region.SetState_Kind(PCB.TRegionKind.eRegionKind_BoardCutout);
-                region.SetState_Layer(PCB.TV6_Layer.eMultiLayer);
+                region.SetState_Layer(PCB.TV6_Layer.eV6_MultiLayer);
                 region.SetState_Name(cutout.Designator);
 
-                DXP.GeometricShape geometricShape = cutout.Shape;
+                GeometricShape geometricShape = cutout.Shape;
 
                 // A single shape is wrapped into a complex shape so it can be cloned and
                 // translated the same way.
-                if (geometricShape.ShapeType != DXP.GeometricShapeType.Complex)
+                if (geometricShape.ShapeType != GeometricShapeType.Complex)
                 {
-                    geometricShape = new DXP.ComplexShape { Shapes = new[] { cutout.Shape } };
+                    geometricShape = new ComplexShape { Shapes = new[] { cutout.Shape } };
                 }
 
-                DXP.ComplexShape translatedComplexShape = (DXP.ComplexShape)geometricShape.Clone();
+                ComplexShape translatedComplexShape = (ComplexShape)geometricShape.Clone();
                 translatedComplexShape.Translate(cutout.Location.X, cutout.Location.Y);
 
                 var segments = this.GetPolySegmentsFromShape(translatedComplexShape);
@@ -2211,34 +2220,34 @@ namespace Melnotro.Designer.EdmdCollaboration
         /// <summary>
         /// Seeds the board: outline first, then holes and cutouts added without undo records.
         /// </summary>
-        public void ApplyBaseline(DXP.ICollaborationData data)
+        public void ApplyBaseline(ICollaborationData data)
         {
             this.ApplyBoardOutline(data);
             this.AddBaselineHoles(data);
             this.AddBaselineCutouts(data);
         }
 
-        public void RollbackChanges(DXP.DataChangeItem[] changes)
+        public void RollbackChanges(DataChangeItem[] changes)
         {
             // Added and Removed changes cannot be undone here; the whole call throws before any
             // placement is touched if the list holds either kind.
-            if (changes.Any(x => x.ChangeType != DXP.DataChangeType.PlacementChanged)) // means Added or Removed
+            if (changes.Any(x => x.ChangeType != DataChangeType.PlacementChanged)) // means Added or Removed
             {
                 throw new Exception("Can rollback only placement changes.");
             }
 
             Dictionary<string, PCB.IPCB_Primitive> boardPrimitiveIndex = this.GetBoardPrimitivesIndex();
 
-            foreach (DXP.DataChangeItem change in changes)
+            foreach (DataChangeItem change in changes)
             {
                 PCB.IPCB_Primitive changedBoardObject = this.GetBoardPrimitive(boardPrimitiveIndex, change.ObjectDesignator);
 
-                DXP.BoardObjectPlacementData oldData = change.OldPlacement;
+                BoardObjectPlacementData oldData = change.OldPlacement;
                 // Changes with no OldPlacement or whose designator is no longer on the board are
                 // skipped.
                 if (oldData != null && changedBoardObject != null)
                 {
-                    DXP.BoardPoint location = oldData.Location;
+                    BoardPoint location = oldData.Location;
 
                     changedBoardObject.BeginModify();
                     try

@@ -7,6 +7,14 @@ using System.Windows.Forms;
 using System.ComponentModel.Composition;
 using PCB;
 using Melnotro.Designer.EdmdCollaboration.Interfaces;
+using Melnotro.Designer.Mechatronic.Contracts;
+// 021 holds newer types of these names; this module uses its own.
+using IDataSerializationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IDataSerializationService;
+using DataExportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataExportContext;
+using DataImportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataImportContext;
+using WorkflowState = Melnotro.Designer.EdmdCollaboration.Interfaces.WorkflowState;
+using IChangeIndicationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IChangeIndicationService;
+using IUiService = Melnotro.Designer.EdmdCollaboration.Interfaces.IUiService;
 
 namespace Melnotro.Designer.EdmdCollaboration
 {
@@ -221,7 +229,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
         static bool AddCircleToShape(CircleShape circle, IPCB_RegionShape2 shape)
         {
-            IPCB_ShapeEdge_Circle circle2 = shape.Add(TPCB_ShapeEdgeType.eShapeArc) as IPCB_ShapeEdge_Circle;
+            IPCB_ShapeEdge_Circle circle2 = shape.Add(TPCB_ShapeEdgeType.etCircle) as IPCB_ShapeEdge_Circle;
             // The diameter is rounded up when halved; for example, a diameter of 5 gives radius 3.
             circle2.FillClosed(MakeCoordPoint(circle.Center), (circle.Diameter+1)/2);
 
@@ -232,13 +240,13 @@ namespace Melnotro.Designer.EdmdCollaboration
         {
             double xs, ys, xe, ye, dummy;
 
-            MathUtilities.ArcFrom_CenterRadiusTwoAngles_To_StartEndIncludedAngle(arc.Center.X, arc.Center.Y, arc.Radius, arc.StartAngle, arc.EndAngle, false, out xs, out ys, out xe, out ye, out dummy);
+            MathUtilities.ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle(arc.Center.X, arc.Center.Y, arc.Radius, arc.StartAngle, arc.EndAngle, false, out xs, out ys, out xe, out ye, out dummy);
 
             // Arc end points are truncated to whole board units.
             BoardPoint startPoint = new BoardPoint((int)xs, (int)ys);
             BoardPoint endPoint = new BoardPoint((int)xe, (int)ye);
  
-            IPCB_ShapeEdge_Circle circle2 = shape.Add(TPCB_ShapeEdgeType.eShapeArc) as IPCB_ShapeEdge_Circle;
+            IPCB_ShapeEdge_Circle circle2 = shape.Add(TPCB_ShapeEdgeType.etCircle) as IPCB_ShapeEdge_Circle;
             circle2.Fill(MakeCoordPoint(arc.Center), MakeCoordPoint(startPoint), MakeCoordPoint(endPoint), arc.Radius, arc.Clockwise, 0, 0);
             
             return true;
@@ -277,7 +285,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                         else
                         {
                             BoardComponent boardComponent = boardObject as BoardComponent;
-                            ComponentType componentType = designData.GetComponentTypeById(boardComponent.ComponentType.Id);
+                            BoardComponentTypeShaped componentType = designData.GetComponentTypeById(boardComponent.ComponentType.Id);
 
                             // With no matching board component, the body outline from the
                             // component type is cloned before translation so the shared type data
@@ -294,8 +302,8 @@ namespace Melnotro.Designer.EdmdCollaboration
                         BoardHole hole = (BoardHole)boardObject;
                         // Round holes use a square of the diameter's size, and others use their
                         // Size. For example, diameter 100 gives corners at ±50.
-                        int X = hole.HoleType == BoardHoleType.Round ? hole.Diameter / 2 : hole.Size.X / 2;
-                        int Y = hole.HoleType == BoardHoleType.Round ? hole.Diameter / 2 : hole.Size.Y / 2;
+                        int X = hole.HoleType == HoleType.Round ? hole.Diameter / 2 : hole.Size.X / 2;
+                        int Y = hole.HoleType == HoleType.Round ? hole.Diameter / 2 : hole.Size.Y / 2;
                         
                         PolylineShape shape = new PolylineShape { Points = new BoardPoint[]
                         { 
@@ -480,7 +488,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             indicatorRegion.SetState_Board(Board);
 
             // Indicator regions are always placed on the top layer.
-            indicatorRegion.SetState_Layer(TV6_Layer.eTopLayer);
+            indicatorRegion.SetState_Layer(TV6_Layer.eV6_TopLayer);
 
             IPCB_RegionShape2 regionShape = indicatorRegion as IPCB_RegionShape2;
 

@@ -8,6 +8,14 @@ using EDP;
 using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
+using Melnotro.Designer.Mechatronic.Contracts;
+// 021 holds newer types of these names; this module uses its own.
+using IDataSerializationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IDataSerializationService;
+using DataExportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataExportContext;
+using DataImportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataImportContext;
+using WorkflowState = Melnotro.Designer.EdmdCollaboration.Interfaces.WorkflowState;
+using IChangeIndicationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IChangeIndicationService;
+using IUiService = Melnotro.Designer.EdmdCollaboration.Interfaces.IUiService;
 
 namespace Melnotro.Designer.EdmdCollaboration
 {
@@ -454,7 +462,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 double startX, startY, endX, endY, includedAngle;
                 // The start point is computed with the clockwise flag fixed to false, regardless
                 // of the arc's own direction.
-                MathUtilities.ArcFrom_CenterRadiusTwoAngles_To_StartEndIncludedAngle(
+                MathUtilities.ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle(
                     arc.Center.X, arc.Center.Y, arc.Radius, arc.StartAngle, arc.EndAngle, false,
                     out startX, out startY, out endX, out endY, out includedAngle);
 
@@ -510,7 +518,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             ArcShape shape, GeometricShape nextShape)
         {
             double startX, startY, endX, endY, includedAngle;
-            MathUtilities.ArcFrom_CenterRadiusTwoAngles_To_StartEndIncludedAngle(
+            MathUtilities.ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle(
                 shape.Center.X, shape.Center.Y, shape.Radius, shape.StartAngle, shape.EndAngle, shape.Clockwise,
                 out startX, out startY, out endX, out endY, out includedAngle);
 
@@ -1212,7 +1220,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 {
                     id = layerStratumTechId,
                     TechnologyType = EDMDStratumTechnologyType.Design,
-                    LayerPurpose = layer.LayerType == BoardLayerType.Dielectric ? EDMDLayerPurpose.dielectric : EDMDLayerPurpose.conductor,
+                    LayerPurpose = layer.LayerType == BoardLayerType.Dielectric ? EDMDLayerPurpose.Dielectric : EDMDLayerPurpose.Conductive,
                     LayerPositionType = layerPositionType
                 };
 
@@ -1357,7 +1365,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             {
                 id = hole.Designator.ToUpperInvariant() + "_FEATURE",
                 ShapeElement = new string[] { shapeElementId },
-                InterStratumFeatureType = hole.IsPlated ? EDMDInterStratumFeatureType.PlatedThroughHole : EDMDInterStratumFeatureType.NotPlatedThroughHole
+                InterStratumFeatureType = hole.IsPlated ? EDMDInterStratumFeatureType.PlatedHole : EDMDInterStratumFeatureType.UnplatedHole
             };
 
             bodyItems.Add(hole7DGeom);
@@ -2236,7 +2244,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                             componentTypeShaped = new BoardComponentTypeShaped()
                             {
                                 BodyShape = originalComponentTypeShaped.BodyShape,
-                                ComponentType = originalComponentTypeShaped.ComponentType.Clone()
+                                ComponentType = (BoardComponentType)originalComponentTypeShaped.ComponentType.Clone()
                             };
 
                             componentTypeShaped.ComponentType.Components.Clear();

@@ -5,6 +5,14 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.IO;
 using System.Linq;
+using Melnotro.Designer.Mechatronic.Contracts;
+// 021 holds newer types of these names; this module uses its own.
+using IDataSerializationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IDataSerializationService;
+using DataExportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataExportContext;
+using DataImportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataImportContext;
+using WorkflowState = Melnotro.Designer.EdmdCollaboration.Interfaces.WorkflowState;
+using IChangeIndicationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IChangeIndicationService;
+using IUiService = Melnotro.Designer.EdmdCollaboration.Interfaces.IUiService;
 
 namespace Melnotro.Designer.EdmdCollaboration
 {
@@ -67,11 +75,11 @@ namespace Melnotro.Designer.EdmdCollaboration
             var unitLength = dataSet.FindObjectById(globalUnitLengthId) as EDMDUnitLength;
             if (unitLength != null)
             {
-                if (unitLength.Fundamental.HasValue)
+                if (unitLength.FundamentalSpecified)
                 {
-                    switch (unitLength.Fundamental.Value)
+                    switch (unitLength.Fundamental)
                     {
-                        case EDMDUnitLengthFundamental.millimeter:
+                        case EDMDUnitLengthFundamental.mm:
                             return BoardUnitType.Metric;
 
                         case EDMDUnitLengthFundamental.mil:
@@ -523,7 +531,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                                         if (lastHistoryRecord.TransactionState == "ICMIDX_TRANSACTION_STATE_INITIAL")
                                             item.State = DataChangeState.Proposed;
                                         else
-                                            item.State = lastHistoryRecord.TransactionState == "ICMIDX_TRANSACTION_STATE_ACCEPT" ? DataChangeState.Accepted : DataChangeState.Declined;            
+                                            item.State = lastHistoryRecord.TransactionState == "ICMIDX_TRANSACTION_STATE_ACCEPT" ? DataChangeState.Accepted : DataChangeState.Rejected;            
                                     }
                                 }
                             }
@@ -552,7 +560,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             {
                 foreach (var assemblyComponent in assemblyComponents)
                 {
-                    var partItem = dataSet.FindObjectOfType<EDMDItem>(x => x.ItemType == EDMDItemType.part && x.Shape == assemblyComponent.id);
+                    var partItem = dataSet.FindObjectOfType<EDMDItem>(x => x.ItemType == EDMDItemType.single && x.Shape == assemblyComponent.id);
                     ExtrusionBodyShape bodyShape = null;
                     if (assemblyComponent.ShapeElement != null && assemblyComponent.ShapeElement.Length > 0)
                     {
@@ -832,7 +840,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                             break;
                     }
 
-                    var partItem = dataSet.FindObjectOfType<EDMDItem>(x => x.ItemType == EDMDItemType.part && x.Shape == cutoutItem.id);
+                    var partItem = dataSet.FindObjectOfType<EDMDItem>(x => x.ItemType == EDMDItemType.single && x.Shape == cutoutItem.id);
                     if (partItem != null)
                     {
                         var items = dataSet.FindObjectsOfType<EDMDItem>(x => x.ItemType == EDMDItemType.assembly && x.ItemInstance != null &&

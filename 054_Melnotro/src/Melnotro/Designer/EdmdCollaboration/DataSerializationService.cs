@@ -9,6 +9,14 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using Melnotro.Designer.EdmdCollaboration.Interfaces;
+using Melnotro.Designer.Mechatronic.Contracts;
+// 021 holds newer types of these names; this module uses its own.
+using IDataSerializationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IDataSerializationService;
+using DataExportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataExportContext;
+using DataImportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataImportContext;
+using WorkflowState = Melnotro.Designer.EdmdCollaboration.Interfaces.WorkflowState;
+using IChangeIndicationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IChangeIndicationService;
+using IUiService = Melnotro.Designer.EdmdCollaboration.Interfaces.IUiService;
 
 namespace Melnotro.Designer.EdmdCollaboration
 {

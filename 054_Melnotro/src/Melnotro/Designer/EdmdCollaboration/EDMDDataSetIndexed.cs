@@ -4,6 +4,7 @@ namespace Melnotro.Designer.EdmdCollaboration
     using System.Collections.Generic;
     using System.Linq;
     using IdxSchema2;
+    using Melnotro.Designer.Mechatronic.Contracts;
 
     /// <summary>
     /// Wraps a data set with lookups over its body items. The name and id indexes are built on

@@ -3,6 +3,8 @@ namespace Melnotro.Designer.EdmdCollaboration
     using System;
     using System.Collections.Generic;
     using IdxSchema2;
+    using Melnotro.Designer.Mechatronic.Contracts;
+    using WorkflowState = Melnotro.Designer.EdmdCollaboration.Interfaces.WorkflowState;
     using Interfaces;
 
     internal class IdxUtils

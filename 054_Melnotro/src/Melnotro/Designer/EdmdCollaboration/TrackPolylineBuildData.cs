@@ -3,6 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Designer.EdmdCollaboration.Interfaces;
 using PCB;
+using Melnotro.Designer.Mechatronic.Contracts;
+// 021 holds newer types of these names; this module uses its own.
+using IDataSerializationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IDataSerializationService;
+using DataExportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataExportContext;
+using DataImportContext = Melnotro.Designer.EdmdCollaboration.Interfaces.DataImportContext;
+using WorkflowState = Melnotro.Designer.EdmdCollaboration.Interfaces.WorkflowState;
+using IChangeIndicationService = Melnotro.Designer.EdmdCollaboration.Interfaces.IChangeIndicationService;
+using IUiService = Melnotro.Designer.EdmdCollaboration.Interfaces.IUiService;
 
 namespace Melnotro.Designer.EdmdCollaboration
 {

@@ -1,6 +1,7 @@
 using IdxSchema2;
 using System.IO;
 using System.Xml;
+using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.EdmdCollaboration.Interfaces
 {

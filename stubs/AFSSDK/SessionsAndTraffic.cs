@@ -21,6 +21,9 @@ namespace Melnotro.AFSSDK.OutboundTrafficControl
             AddSessionIdHeader = addSessionIdHeader;
         }
 
+        /// <summary>Direct calls without the session header (the MCAD server layer, 025/041).</summary>
+        public static readonly OutboundTrafficControlConfiguration None = new OutboundTrafficControlConfiguration();
+
         public Uri ProxyUri { get; }
         public bool AddSessionIdHeader { get; }
 
@@ -30,6 +33,14 @@ namespace Melnotro.AFSSDK.OutboundTrafficControl
 
     public sealed class LocalSessionId
     {
+        /// <summary>No local session: calls made for the signed-in user rather than for a sharing token (025/041).</summary>
+        public static readonly LocalSessionId None = new LocalSessionId();
+
+        private LocalSessionId()
+        {
+            Value = string.Empty;
+        }
+
         public LocalSessionId(GTToken token)
         {
             Value = (token ?? throw new ArgumentNullException(nameof(token))).Name;

@@ -21,6 +21,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Server
         CreateModelsFolder = 1 << 0,//same as RestAPI, -- legacy name
 
         /// <summary>
+        /// The name the MCAD add-ins' repository service (041) tests; the same bit as RestAPI.
+        /// </summary>
+        RestApi = RestAPI,
+
+        /// <summary>
         /// This capability - means that revision property works corretly (the same revision means the same content)
         /// </summary>
         GoodRevisions = 1 << 1,// HAR2-2270
@@ -34,6 +39,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Server
         /// Bit 4. Bit 3 is not assigned here.
         /// </summary>
         ProjectWasEverPulledChecking = 1 << 4, //HAR2-2317
+
+        /// <summary>
+        /// The name 041's repository service tests before asking /api/v1.0/Mcad/wasProjectEverPulled; the same bit.
+        /// </summary>
+        PullLatestIfNotShown = ProjectWasEverPulledChecking,
         
         /// <summary>
         /// This capability - means that server chechs the every body part of push-gz-ed content has defined Content-Disposition and correct content-encoding 

@@ -370,13 +370,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private IPCB_ComponentBody RetrieveComponentBody(IPCB_Board board, BoardComponent boardComponent)
         {
             var pcbObject = (IPCB_ComponentBody) IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer,
-                                                        TObjectId.eComponentBodyObject, TDimensionKind.eOriginalDimension);
+                                                        TObjectId.eComponentBodyObject, TDimensionKind.eOriginalDimension, TObjectCreationMode.eCreate_Default);
 
             // 3d model file may not yet be downloaded (as native 3d body component placement is created)
             if (string.IsNullOrEmpty(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath))
                 ModelsImporter.DownloadStandaloneComponentModel(boardComponent.ComponentType, board);
 
-            var model = (IPCB_Model) pcbObject.Internal_ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath);
+            var model = pcbObject.ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath, false);
             // If no model could be loaded from the path, the body is dropped and no preview is
             // made for it.
             if (model == null) return null;
@@ -414,7 +414,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private IPCB_Region CreateShapeIndicatorPcbRegion(IPCB_Board board, GeometricShape shape)
         {
             var pcbObject = (IPCB_Region)IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer,
-                                                        TObjectId.eRegionObject, TDimensionKind.eOriginalDimension);
+                                                        TObjectId.eRegionObject, TDimensionKind.eOriginalDimension, TObjectCreationMode.eCreate_Default);
             pcbObject.SetState_Board(board);
             // The region is set on the top layer, and its height comes from the Z range that
             // callers pass to the preview item.

@@ -16,7 +16,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         int z;
         int height;
 
-        public static BlinkedPrimitiveItem Create(IPCB_Primitive region, IndicationMaterial material, int z, int height)
+        public static BlinkedPrimitiveItem Create(IPCB_Primitive region, IndicationMaterial material, int z = 0, int height = 0)
         {
             BlinkedPrimitiveItem item = new BlinkedPrimitiveItem();
             item.material = material;

@@ -2,8 +2,7 @@ using System;
 using System.Linq;
 using System.IO;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Exceptions;
-using EDP = DXP;
+
 using Pcb = PCB;
 using System.ComponentModel.Composition;
 using System.Net;
@@ -42,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
 
             var serverManager = EDP.Utils.GetDXPServerManager();
-            var vault = EDP.IEDMS_DXPServerManagerHelper.GetEnterpriseVault(serverManager);
+            var vault = DXP.IEDMS_DXPServerManagerHelper.GetEnterpriseVault(serverManager);
 
             var modelsPath = GetImportedModelsPath(board);
 
@@ -77,16 +76,16 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// </summary>
         private static void DownLoadModel(Board3dBodyModelData modeldata,
                                           Pcb.IPCB_Board board,
-                                          EDP.IEDMS_Vault vault,
+                                          DXP.IEDMS_Vault vault,
                                           string targetFileName)
         {
             try
             {
-                var vaultflags = new EDP.TEDMS_VaultFlagSet(new EDP.TEDMS_VaultFlag[] { default(EDP.TEDMS_VaultFlag) });
-                var url = EDP.IEDMS_VaultHelper.GetItemRevisionDownloadURLs(vault, modeldata.ModelIdOnServer, vaultflags, null, null);
+                var vaultflags = new DXP.TEDMS_VaultFlagSet(new DXP.TEDMS_VaultFlag[] { default(DXP.TEDMS_VaultFlag) });
+                var url = DXP.IEDMS_VaultHelper.GetItemRevisionDownloadURLs(vault, modeldata.ModelIdOnServer, vaultflags, null, null);
                 if (url == null)
                     return;
-                var urllist = EDP.IULB_URLResultHelper.GetURLs(url);
+                var urllist = DXP.IULB_URLResultHelper.GetURLs(url);
                 var count = urllist.GetCount();
                 if (count == 0)
                     return;

@@ -342,7 +342,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                             var start = new CoordPoint { X = line.StartPoint.X, Y = line.StartPoint.Y };
                             var end = new CoordPoint { X = line.EndPoint.X, Y = line.EndPoint.Y };
-                            pcbRegion.CreateBendingLine(start, end, line.FoldIndex, line.Radius, line.Angle);
+                            pcbRegion.CreateBendingLine(start, end, line.FoldIndex, (int)Math.Round(line.Radius), line.Angle);
                         }
                     }
                 }
@@ -530,7 +530,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             var componentBody = (IPCB_ComponentBody)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentBodyObject, TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
 
-            var model = componentBody.Internal_ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath);
+            var model = componentBody.ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath, false);
             // The model standoff is measured from the board surface, so the board thickness is
             // subtracted. A height of 2000 on a 1600 thick board gives 400.
             var standoffHeight = boardComponent.Free3DBody_StandoffHeight - board.GetBoardThickness();
@@ -566,7 +566,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             ModelsImporter.DownloadStandaloneComponentModel(boardComponent.ComponentType, this.board, true);
 
             //Update model
-            var model = componentBody.Internal_ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath);
+            var model = componentBody.ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath, false);
             var standoffHeight = boardComponent.Free3DBody_StandoffHeight - board.GetBoardThickness();
             model.SetState(boardComponent.Free3DBody_RotationX, boardComponent.Free3DBody_RotationY, boardComponent.Free3DBody_RotationZ, standoffHeight);
 
@@ -663,7 +663,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 ModelsImporter.DownloadStandaloneComponentModel(boardComponent.ComponentType, this.board);
 
             var componentBody = (IPCB_ComponentBody)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentBodyObject, TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
-            var model = componentBody.ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath);
+            var model = componentBody.ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath, false);
             var component = (IPCB_Component)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentObject, TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
             component.SetState_Board(board);
 

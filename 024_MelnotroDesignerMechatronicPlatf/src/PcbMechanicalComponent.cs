@@ -23,7 +23,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var oneMenosT = 1.0 - t;
             // The cast to int truncates toward zero rather than rounding, and the point keeps the
             // start location's layer for the whole move.
-            var location = new Contracts.BoardPoint((int)(Start.Location.X * oneMenosT + Finish.Location.X * t), (int)(Start.Location.Y * oneMenosT + Finish.Location.Y * t), Start.Location.Layer);
+            var location = new Contracts.BoardPoint((int)(Start.Location.X * oneMenosT + Finish.Location.X * t), (int)(Start.Location.Y * oneMenosT + Finish.Location.Y * t), Start.Location.Z);
             double rotation = Start.Rotation * oneMenosT + Finish.Rotation * t;
             // A layer cannot be blended, so it flips from the start layer to the finish layer at
             // the midpoint of the move.

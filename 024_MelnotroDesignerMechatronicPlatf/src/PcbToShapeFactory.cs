@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Designer.Mechatronic.Contracts;
+using PCB;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {

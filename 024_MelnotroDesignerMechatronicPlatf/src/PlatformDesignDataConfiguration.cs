@@ -1,8 +1,5 @@
 using Pcb = PCB;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.WCF;
-using Melnotro.Designer.Mechatronic.Contracts.PcbLayoutSerialization;
-using Pcb3d = Pcb3d_4_0;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {

@@ -211,6 +211,14 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// Handles the "New project" button in UI, which lets you create a new project on the server
         /// </summary>
+        /// <summary>
+        /// The platform works on the project of the current document only.
+        /// </summary>
+        public ProjectData[] GetAvailableProjects(ServerConnectionData connection, UiProgressData progressData = null)
+        {
+            return CurrentProject == null ? new ProjectData[0] : new[] { CurrentProject };
+        }
+
         public ProjectData ShowProjectCreationUi(ServerConnectionData connection)
         {
             throw new NotSupportedException();

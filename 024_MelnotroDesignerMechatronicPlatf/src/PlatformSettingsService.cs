@@ -46,6 +46,17 @@ namespace Melnotro.Designer.Mechatronic.Platform
             set { this.SetBooleanValue(AdExportCopper, value); }
         }
 
+        private const string AdIgnoreComponentsSmallerThanHeight = "IgnoreComponentsSmallerThanHeight";
+
+        /// <summary>
+        /// Stored as text in the module's server options; 0 (the default) hides no component.
+        /// </summary>
+        public decimal IgnoreComponentsSmallerThanHeight
+        {
+            get { return decimal.TryParse(this.GetStringValue(AdIgnoreComponentsSmallerThanHeight, "0"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var height) ? height : 0m; }
+            set { this.SetStringValue(AdIgnoreComponentsSmallerThanHeight, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
+        }
+
         public bool ExportTopAndBottomCopperOnly
         {
             get { return this.GetBooleanValue(AdExportTopAndBottomCopperOnly, false); }
@@ -74,7 +85,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// </summary>
         public string GetStringValue(string key, string defaultValue = null)
         {
-            var reader = Utils.ServerOptionsReader(this.moduleServerName);
+            var reader = DXP.Utils.ServerOptionsReader(this.moduleServerName);
             return reader.ReadString(this.moduleServerName, key, defaultValue);
         }
 
@@ -83,7 +94,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// </summary>
         public void SetStringValue(string key, string value)
         {
-            var writer = Utils.ServerOptionsWriter(this.moduleServerName);
+            var writer = DXP.Utils.ServerOptionsWriter(this.moduleServerName);
             writer.WriteString(this.moduleServerName, key, value);
         }
 
@@ -99,13 +110,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// </summary>
         public bool GetBooleanValue(string key, bool defaultValue = false)
         {
-            var reader = Utils.ServerOptionsReader(this.moduleServerName);
+            var reader = DXP.Utils.ServerOptionsReader(this.moduleServerName);
             return reader.ReadBoolean(this.moduleServerName, key, defaultValue);
         }
 
         public void SetBooleanValue(string key, bool value)
         {
-            var writer = Utils.ServerOptionsWriter(this.moduleServerName);
+            var writer = DXP.Utils.ServerOptionsWriter(this.moduleServerName);
             writer.WriteBoolean(this.moduleServerName, key, value);
         }
     }

@@ -43,7 +43,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         public bool Update(int value)
         {
             if (progressData == null) return !Cancelled;
-            progressData.Update(value);
+            progressData.Update(value, progressData.StatusMessage);
             Cancelled = progressData.Cancelled;
             return !Cancelled;
         }

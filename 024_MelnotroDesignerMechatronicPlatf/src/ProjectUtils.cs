@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Melnotro.Designer.Mechatronic.Contracts;
+using EDP;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {

@@ -5,12 +5,12 @@ using System.Text;
 using Melnotro.Designer.Mechatronic.Contracts;
 using PCB;
 
-namespace Melnotro.Designer.Mechatronic.AD
+namespace Melnotro.Designer.Mechatronic.Platform
 {
 	/// <summary>
 	/// Provides methods for convenient access to internal Melnotro functionality.
 	/// </summary>
-	internal class AdBoardUtil
+	internal static partial class AdBoardUtil
 	{
 		#region Public interface
 
@@ -267,7 +267,7 @@ namespace Melnotro.Designer.Mechatronic.AD
 						{
 							boardLayer.LayerPosition = BoardLayerPosition.Top;
 						}
-						else if (layerId.IsBottomLayer())
+						else if (layerId.V6Layer() == TV6_Layer.eV6_BottomLayer)
 						{
 							boardLayer.LayerPosition = BoardLayerPosition.Bottom;
 						}
@@ -277,7 +277,7 @@ namespace Melnotro.Designer.Mechatronic.AD
 						boardLayer.LayerType = BoardLayerType.Plane;
 					}
 				}
-				else if (layerId.IsDielectricLayer() && !layerId.IsTopSolder() &&
+				else if (layer is IPCB_DielectricLayer && !layerId.IsTopSolder() &&
 					!layerId.IsBottomSolder() && !layerId.IsPasteMaskLayer())
 				{
 					boardLayer.Thickness = ((IPCB_DielectricLayer)layer).GetState_DielectricHeight();
@@ -304,7 +304,7 @@ namespace Melnotro.Designer.Mechatronic.AD
 			{
 				return ((IPCB_ElectricalLayer)layer).GetState_CopperThickness();
 			}
-			else if (layerId.IsDielectricLayer())
+			else if (layer is IPCB_DielectricLayer)
 			{
 				return ((IPCB_DielectricLayer)layer).GetState_DielectricHeight();
 			}
@@ -323,9 +323,9 @@ namespace Melnotro.Designer.Mechatronic.AD
 		{
 			get
 			{
-				// Set the color to the same as the typical PCB board substrate since this seems to be the correct way to query the
-				// default substrate color of the current theme.
-				return Board.GetState_ViewConfigColor3D(new V7_Layer(TV6_Layer.ePCBColorRegionsBoardSubstrate));
+				// The substrate colour region is a V7-only layer that the host declarations here do not name, so the
+				// board's top solder mask colour of the current 3D theme (what the board shows in 3D) is used.
+				return Board.GetState_ViewConfigTopSolderMaskColor3D();
 			}
 		}
 

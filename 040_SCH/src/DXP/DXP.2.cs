@@ -483,7 +483,9 @@ namespace DXP
         /// This property value is available in IEDM_RevisionStateTransitionType objects.
         /// This property currently is the only one that holds a past tense lifecycle transition name.
         /// </summary>
-        eObjectClass_LifeCycleStateTransition
+        eObjectClass_LifeCycleStateTransition,
+        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
+        eEdmVault_Item = eObjectClass_Item,
     }
 
     /// <summary>Specifies equality level and format Vault Search should use to compare two compound values.
@@ -522,7 +524,9 @@ namespace DXP
         eShould,
 
         /// <summary>NOT</summary>
-        eMustNot
+        eMustNot,
+        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
+        eSearchConditionOccurMust = eMust,
     }
 
     /// <summary>

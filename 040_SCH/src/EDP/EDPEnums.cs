@@ -1457,7 +1457,9 @@ public enum TMBAPartType
     /// </summary>
     ptPCB,
     ptMBA,
-    ptSTEP
+    ptSTEP,
+    // Names of another SDK generation for the same host values (the collaboration platform part uses them).
+    tmt_Board = ptPCB, tmt_Body = ptSTEP,
 }
 
 public enum TMBAUnit

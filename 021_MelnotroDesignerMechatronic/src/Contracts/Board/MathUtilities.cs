@@ -157,6 +157,16 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             endAngle = ToPositiveAngle(RadiansToDegrees(Math.Atan2(endY - centerY, endX - centerX)));
         }
 
+        /// <summary>
+        /// Angle in degrees, from 0 up to 360, of the vector (x, y) counted counter-clockwise from
+        /// the positive X axis.
+        /// </summary>
+        public static double CartesianAngle(double x, double y)
+        {
+            var angle = RadiansToDegrees(Math.Atan2(y, x));
+            return angle < 0 ? angle + 360 : angle;
+        }
+
         public static double RadiansToDegrees(double radians)
         {
             return radians * 180.0 / Math.PI;

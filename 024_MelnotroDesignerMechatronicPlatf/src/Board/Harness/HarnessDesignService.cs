@@ -27,7 +27,7 @@ using SchCP = SCH.ISch_HarnessLayoutConnectionPoint;
 using SchHarnessCP = SCH.ISch_HarnessLayoutConnectionPointConnector;
 using SchSplice = SCH.ISch_HarnessSpliceData;
 using SchNotConnected = SCH.ISch_HarnessNoConnectData;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 
 namespace Melnotro.Designer.Mechatronic.Platform.Board.Harness

@@ -653,7 +653,7 @@ namespace Melnotro.ActiveManufacturing
                         // SerializationMethod has to be written before WriteNode. Once child
                         // content is written, no more attributes can be added to the Property or
                         // Item element.
-                        writer.WriteAttributeString("SerializationMethod", XLibSerializationMethod.DataContractSerializer.ToString());
+                        writer.WriteAttributeString("SerializationMethod", XLibSerializationMethod.DataContract.ToString());
                         writer.WriteNode(reader, false);
                         return;
                     }
@@ -675,7 +675,7 @@ namespace Melnotro.ActiveManufacturing
                     using (var reader = XmlReader.Create(xmlStream))
                     {
                         reader.MoveToContent();
-                        writer.WriteAttributeString("SerializationMethod", XLibSerializationMethod.XmlSerializer.ToString());
+                        writer.WriteAttributeString("SerializationMethod", XLibSerializationMethod.Xml.ToString());
                         writer.WriteNode(reader, false);
                         return;
                     }
@@ -695,7 +695,7 @@ namespace Melnotro.ActiveManufacturing
                     binaryFormatter.Serialize(binaryStream, propertyValue);
                     // The binary result is written as Base64 text, so the document stays valid
                     // XML.
-                    writer.WriteAttributeString("SerializationMethod", XLibSerializationMethod.BinarySerializer.ToString());
+                    writer.WriteAttributeString("SerializationMethod", XLibSerializationMethod.Binary.ToString());
                     writer.WriteString(Convert.ToBase64String(binaryStream.ToArray()));
                     return;
                 }

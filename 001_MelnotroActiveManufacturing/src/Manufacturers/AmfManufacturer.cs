@@ -2,7 +2,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
 using Melnotro.ActiveManufacturing.Libraries;
-using Melnotro.ActiveManufacturing.Resources;
 using Melnotro.Data.Dimensional;
 using Melnotro.Data.XLibraries;
 using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;

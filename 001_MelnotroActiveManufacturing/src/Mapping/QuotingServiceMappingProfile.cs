@@ -111,7 +111,7 @@ namespace Melnotro.ActiveManufacturing.Mapping
                     // Reuses an existing destination result but clears all its earlier annotations
                     // first.
                     var result = dst ?? new ValidationResult();
-                    result.ClearAll();
+                    result.Annotations.Clear();
 
                     // InvalidEntities and each InvalidProperties list are assumed non-null; a null
                     // would throw.
@@ -123,7 +123,7 @@ namespace Melnotro.ActiveManufacturing.Mapping
                         {
                             foreach (var invalidOption in invalidEntity.InvalidProperties)
                             {
-                                result.Annotations.Add(new ValidationAnnotation(
+                                result.Add(new ValidationAnnotation(
                                     entity,
                                     invalidOption.PropertyName,
                                     invalidOption.ErrorMessage,

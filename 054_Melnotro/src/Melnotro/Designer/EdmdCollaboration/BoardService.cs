@@ -360,7 +360,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 ComponentType = componentType,
                 Location = new BoardPoint { X = ((PCB.IPCB_Group)component).GetState_XLocation(), Y = ((PCB.IPCB_Group)component).GetState_YLocation() },
                 Rotation = MathUtilities.ToPositiveAngle(component.GetState_Rotation()),
-                Placement = ((PCB.IPCB_Primitive)component).GetState_Layer() == PCB.TV6_Layer.eV6_TopLayer ? BoardComponentPlacement.TopLayer : BoardComponentPlacement.BottomLayer
+                Placement = ((PCB.IPCB_Primitive)component).GetState_Layer() == PCB.TV6_Layer.eV6_TopLayer ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom
             });
         }
 
@@ -1011,7 +1011,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                     component.Designator = componentDesignator;
                     component.Location = new BoardPoint { X = ((PCB.IPCB_Group)pcbComponent).GetState_XLocation(), Y = ((PCB.IPCB_Group)pcbComponent).GetState_YLocation() };
                     component.Rotation = MathUtilities.ToPositiveAngle(pcbComponent.GetState_Rotation());
-                    component.Placement = ((PCB.IPCB_Primitive)pcbComponent).GetState_Layer() == PCB.TV6_Layer.eV6_TopLayer ? BoardComponentPlacement.TopLayer : BoardComponentPlacement.BottomLayer;
+                    component.Placement = ((PCB.IPCB_Primitive)pcbComponent).GetState_Layer() == PCB.TV6_Layer.eV6_TopLayer ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom;
                 }
 
                 newComponentType.Components.Clear();

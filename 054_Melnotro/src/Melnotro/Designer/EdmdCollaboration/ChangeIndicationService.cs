@@ -302,8 +302,8 @@ namespace Melnotro.Designer.EdmdCollaboration
                         BoardHole hole = (BoardHole)boardObject;
                         // Round holes use a square of the diameter's size, and others use their
                         // Size. For example, diameter 100 gives corners at ±50.
-                        int X = hole.HoleType == HoleType.Round ? hole.Diameter / 2 : hole.Size.X / 2;
-                        int Y = hole.HoleType == HoleType.Round ? hole.Diameter / 2 : hole.Size.Y / 2;
+                        int X = hole.HoleType == HoleType.Circular ? hole.Diameter / 2 : hole.Size.X / 2;
+                        int Y = hole.HoleType == HoleType.Circular ? hole.Diameter / 2 : hole.Size.Y / 2;
                         
                         PolylineShape shape = new PolylineShape { Points = new BoardPoint[]
                         { 

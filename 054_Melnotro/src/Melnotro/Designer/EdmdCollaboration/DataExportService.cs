@@ -1365,7 +1365,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             {
                 id = hole.Designator.ToUpperInvariant() + "_FEATURE",
                 ShapeElement = new string[] { shapeElementId },
-                InterStratumFeatureType = hole.IsPlated ? EDMDInterStratumFeatureType.PlatedHole : EDMDInterStratumFeatureType.UnplatedHole
+                InterStratumFeatureType = hole.IsPlated ? EDMDInterStratumFeatureType.PlatedCutout : EDMDInterStratumFeatureType.Cutout
             };
 
             bodyItems.Add(hole7DGeom);

@@ -638,16 +638,16 @@ namespace Melnotro.Designer.EdmdCollaboration
             // The angle is normalised to positive degrees, so -90 becomes 270.
             rotation = MathUtilities.ToPositiveAngle(MathUtilities.RadiansToDegrees(tan));
 
-            // xx == -yy means a mirrored matrix. Here that is read as Top, so the top side is the
-            // mirrored one in this file. When xx is 0 (rotation of 90 or 270), the side is taken
-            // from the xy and yx terms instead.
+            // xx == -yy means a mirrored matrix, which is the bottom side (as the export writes it).
+            // When xx is 0 (rotation of 90 or 270), the side is taken from the xy and yx terms
+            // instead.
             if (transformation.xx != 0)
             {
-                placement = (transformation.xx == -transformation.yy) ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom;
+                placement = (transformation.xx == -transformation.yy) ? BoardComponentPlacement.Bottom : BoardComponentPlacement.Top;
             }
             else
             {
-                placement = (transformation.xy == -transformation.yx) ? BoardComponentPlacement.Bottom : BoardComponentPlacement.Top;
+                placement = (transformation.xy == -transformation.yx) ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom;
             }
         }
 

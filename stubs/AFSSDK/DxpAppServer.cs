@@ -1,0 +1,141 @@
+// Plain stand-in for the older namespaces of the server SDK (Melnotro.Sdk.DxpAppServer), which the MCAD server
+// layer (025/041) names and no registry serves: the identity (IDS) client with its user and login records, the
+// IDS proxy's login options and fault, and the portal licence-manager client. Like the IDSClient and licence
+// stand-ins in Melnotro.AFSSDK they hold no sign-in and no licence: every sign-in, session, user query and
+// portal lookup is refused, naming the service it would have gone to. Only the members 025/041 call.
+using System;
+using System.Collections.Generic;
+using System.Security.Authentication;
+using System.ServiceModel;
+using Melnotro.Sdk.DxpAppServer.Ids.Enums;
+
+namespace Melnotro.Sdk.DxpAppServer
+{
+    /// <summary>A user record of the identity service.</summary>
+    public class IDSUser
+    {
+        public string UserId { get; set; }
+        public string UserName { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string FullName { get; set; }
+        public string Email { get; set; }
+        public string Organisation { get; set; }
+        public string DefaultAvatarBrush { get; set; }
+        /// <summary>The user's global account guid, for a company record.</summary>
+        public string GlobalUserGuid { get; set; }
+        public string ProfilePictureName { get; set; }
+    }
+
+    /// <summary>Result of a sign-in or a session check.</summary>
+    public class IDSLoginResult
+    {
+        public string SessionId { get; set; }
+        public string SessionHandle { get; set; }
+        public string SecureSessionHandle { get; set; }
+        public string IdentityToken { get; set; }
+        public string RefreshToken { get; set; }
+        public IDSUser User { get; set; }
+        public List<string> AllowedFeatures { get; set; } = new List<string>();
+    }
+
+    /// <summary>One page of a user query.</summary>
+    public class IDSQueryUsers
+    {
+        public IDSUser[] Records { get; set; } = new IDSUser[0];
+    }
+
+    /// <summary>Identity service client stand-in: no sign-in, session check, logout or user query is accepted.</summary>
+    public class IDSClient : IDisposable
+    {
+        public IDSClient(string serviceUrl)
+        {
+            if (string.IsNullOrEmpty(serviceUrl)) throw new ArgumentException("IDS service URL can not be null or empty", nameof(serviceUrl));
+            ServiceUrl = serviceUrl;
+        }
+
+        public string ServiceUrl { get; }
+        public string SessionID { get; set; }
+
+        public IDSLoginResult Login(string userName, string password, bool securePassword, IDSServiceProxy.LoginOptions options, IDSServiceProxy.SessionType sessionType) =>
+            Refuse<IDSLoginResult>("sign in " + userName);
+
+        public IDSLoginResult ValidateSession(string sessionId, bool useLocalCache) => Refuse<IDSLoginResult>("validate a session");
+
+        public string GetUserIdBySession(string sessionId) => Refuse<string>("read the user of a session");
+
+        public void Logout(string sessionId, string clientName) => Refuse<object>("sign out");
+
+        public IDSQueryUsers QueryUsers(string[] userIds, string userID, string userGUID, string firstname, string lastname, bool activeUsersOnly, int pageSize, ref string searchSession) =>
+            Refuse<IDSQueryUsers>("query users");
+
+        public byte[] DowloadUserProfilePicture(IDSUser user, UserPictureSize size) => Refuse<byte[]>("download a profile picture");
+
+        public void Dispose()
+        {
+        }
+
+        private T Refuse<T>(string what) =>
+            throw new AuthenticationException($"The identity service at {ServiceUrl} did not accept the request to {what}.");
+    }
+}
+
+namespace Melnotro.Sdk.DxpAppServer.Ids.Enums
+{
+    public enum UserPictureSize
+    {
+        UserPictureSize_Small,
+        UserPictureSize_Medium,
+        UserPictureSize_Large
+    }
+}
+
+namespace Melnotro.Sdk.DxpAppServer.Common.Constants
+{
+    public static class IdsConstants
+    {
+        /// <summary>Fault code name the identity service answers wrong credentials with.</summary>
+        public const string InvalidCredentials = "InvalidCredentials";
+    }
+}
+
+namespace Melnotro.Sdk.DxpAppServer.IDSServiceProxy
+{
+    public enum LoginOptions
+    {
+        None,
+        KillExistingSession
+    }
+
+    public enum SessionType
+    {
+        Default
+    }
+
+    /// <summary>Fault detail of a sign-in refused because the user's session is in use elsewhere.</summary>
+    public class SessionIsAlreadyInUseFault
+    {
+    }
+}
+
+namespace Melnotro.Sdk.DxpAppServer.LicenseManagerServiceProxy
+{
+    [ServiceContract(Namespace = "http://tempuri.org/", ConfigurationName = "LicenseManagerServiceProxy.ILicenseManagerService")]
+    public interface ILicenseManagerService
+    {
+    }
+
+    /// <summary>
+    /// Portal licence-manager client stand-in: a WCF client of the configured address that answers no portal
+    /// service lookup (like every licence stand-in, it refuses).
+    /// </summary>
+    public class LicenseManagerServiceClient : ClientBase<ILicenseManagerService>
+    {
+        public LicenseManagerServiceClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
+        {
+        }
+
+        public string GetPRT_GlobalServiceUrl(string version, string sessionId, string serviceName, string securityType, string context, out string error) =>
+            throw new AuthenticationException($"The licence manager at {Endpoint.Address.Uri} did not give the url of portal service '{serviceName}'.");
+    }
+}

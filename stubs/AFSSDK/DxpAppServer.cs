@@ -1,5 +1,5 @@
 // Plain stand-in for the older namespaces of the server SDK (Melnotro.Sdk.DxpAppServer), which the MCAD server
-// layer (025/041) names and no registry serves: the identity (IDS) client with its user and login records, the
+// layer (025/041) names and no registry serves: the discovery service client, the identity (IDS) client with its user and login records, the
 // IDS proxy's login options and fault, and the portal licence-manager client. Like the IDSClient and licence
 // stand-ins in Melnotro.AFSSDK they hold no sign-in and no licence: every sign-in, session, user query and
 // portal lookup is refused, naming the service it would have gone to. Only the members 025/041 call.
@@ -137,5 +137,44 @@ namespace Melnotro.Sdk.DxpAppServer.LicenseManagerServiceProxy
 
         public string GetPRT_GlobalServiceUrl(string version, string sessionId, string serviceName, string securityType, string context, out string error) =>
             throw new AuthenticationException($"The licence manager at {Endpoint.Address.Uri} did not give the url of portal service '{serviceName}'.");
+    }
+}
+
+namespace Melnotro.Sdk.DxpAppServer.ServiceDiscoveryProxy
+{
+    /// <summary>One service of a server as its discovery service lists it: kind ("IDS", "VAULT", "MCADCS"...) and url.</summary>
+    [System.Xml.Serialization.XmlType(Namespace = "http://melnotro.com/")]
+    public class EndPointInfo
+    {
+        public string ServiceKind { get; set; }
+        public string ServiceUrl { get; set; }
+    }
+
+    [ServiceContract(Namespace = "http://melnotro.com/", ConfigurationName = "ServiceDiscoveryProxy.ServiceDiscoverySoap")]
+    public interface ServiceDiscoverySoap
+    {
+        [OperationContract(Action = "http://melnotro.com/GetServicesEndPoints", ReplyAction = "*")]
+        [XmlSerializerFormat(SupportFaults = true)]
+        EndPointInfo[] GetServicesEndPoints(string productName);
+    }
+
+    /// <summary>
+    /// Discovery service client: a SOAP client of the discovery url it is made with (no sign-in needed). This one
+    /// asks the service; it does not refuse.
+    /// </summary>
+    public class DiscoveryServiceClient : ClientBase<ServiceDiscoverySoap>, ServiceDiscoverySoap
+    {
+        public DiscoveryServiceClient(string serviceUrl)
+            : base(NewBinding(serviceUrl), new EndpointAddress(serviceUrl))
+        {
+        }
+
+        public EndPointInfo[] GetServicesEndPoints(string productName) => Channel.GetServicesEndPoints(productName);
+
+        private static System.ServiceModel.Channels.Binding NewBinding(string serviceUrl) =>
+            new BasicHttpBinding(serviceUrl.StartsWith("https:", StringComparison.OrdinalIgnoreCase) ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)
+            {
+                MaxReceivedMessageSize = int.MaxValue
+            };
     }
 }

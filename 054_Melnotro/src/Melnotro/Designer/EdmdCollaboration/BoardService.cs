@@ -103,10 +103,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                         eSizeOnRegion.Add(primitive);
                     }
 
-                    // The cast is to the component-body interface even though any primitive kind
-                    // comes back here; the value is only tested for null and used as the next
-                    // primitive.
-                    primitive = (PCB.IPCB_ComponentBody)PCB.IPCB_AbstractIteratorHelper.NextPCBObject((PCB.IPCB_AbstractIterator)iterator);
+                    primitive = PCB.IPCB_AbstractIteratorHelper.NextPCBObject((PCB.IPCB_AbstractIterator)iterator);
                 }
             }
             finally

@@ -62,6 +62,25 @@ namespace Melnotro.Designer.Mechatronic.Platform
         }
 
         /// <summary>
+        /// The board's primitives as the exporter collects them (progress and error log are not
+        /// used by the collection).
+        /// </summary>
+        public static IPCB_Primitive[] GetBoardPrimitives(IPCB_Board board, UiProgressData progressData, IErrorHandlingService errorHandlingService)
+        {
+            return GetBoardPrimitives(board);
+        }
+
+        /// <summary>
+        /// Key of a standalone 3D body, a pad and a pad's unique id in the board index: the names
+        /// the exporter gives them (a body and a pad are designated by their identifier).
+        /// </summary>
+        public static string GetComponentBodyDesignator(IPCB_ComponentBody body) => body.GetState_Identifier();
+
+        public static string GetPadDesignator(IPCB_Pad pad) => pad.GetState_Identifier();
+
+        public static string GetPadUniqueID(IPCB_Pad pad) => pad.GetState_UniqueId();
+
+        /// <summary>
         /// Points just left and just right of the middle of a split line (seen from its start to its
         /// end): one lies in the region on each side.
         /// </summary>

@@ -102,14 +102,14 @@ namespace Melnotro.Designer.Mechatronic.Platform
             bool v17_1 = MinimumADVersionReq(() => "17.1");
             if (!v17_1)
             {
-                uiService.ShowDefaultErrorUi("Current version of host application does not support MoveBoard operation", "Some board coordinates may remain in negative domain.");
+                uiService.ShowWarning("Current version of host application does not support MoveBoard operation. Some board coordinates may remain in negative domain.");
             }
             else
             {
                 BoardPoint translation = AdBoardUtil.BoardCoordinateTranslation(board);
                 // The environment service is requested without throwing, so a missing registration
                 // would surface as a null dereference on the next line.
-                IHostingEnvironmentService enviromentService = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.Melnotro, throwIfNotFound: false);
+                IHostingEnvironmentService enviromentService = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.Melnotro, optional: true);
                 // The delta is passed in internal board coordinate units, as produced by
                 // MMsToCoord.
                 enviromentService.ExecuteApplicationCommandInView("PCB:MoveBoard", string.Format("dX={0}|dY={1}|NonInteractiveMoveBoard=True", changes.X, changes.Y));
@@ -268,7 +268,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             ProgressUtil progress = new ProgressUtil(progressData);
             progress.Start("Initializing...", 10);
             
-            ISettingsService settings = applicationSpecificServiceFactory.GetService<ISettingsService>(HostingApplicationType.Melnotro, throwIfNotFound: false);
+            ISettingsService settings = applicationSpecificServiceFactory.GetService<ISettingsService>(HostingApplicationType.Melnotro, optional: true);
             DesignDataConfiguration configuration = new DesignDataConfiguration
             {
                 Export3DBodyModelsToFolder = true,

@@ -6,13 +6,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Melnotro.Designer.Mechatronic.Contracts;
-using EDP = Melnotro.Designer.Mechatronic.Contracts.OleServer.DxpServerSDK;
-using PCB = Melnotro.Designer.Mechatronic.Contracts.OleServer.PcbServer;
-using DXP = Melnotro.Designer.Mechatronic.Contracts.OleServer.Kernel;
 using System.Globalization;
-using Melnotro.Designer.Mechatronic.AD;
+using PCB;
+using EDP;
 
-namespace Melnotro.Designer.Mechatronic.AD
+namespace Melnotro.Designer.Mechatronic.Platform
 {
     /// <summary>
     /// Collects one board's design data and, when configured, exports each component type's 3D
@@ -20,7 +18,7 @@ namespace Melnotro.Designer.Mechatronic.AD
     /// </summary>
     internal class PcbExporter
     {
-        private Contracts.AdFlavor _adFlavor;
+        private Contracts.PlatformFlavor _adFlavor;
         private EDP.IProject _currentADProject;
         private HashSet<string> _designators = new HashSet<string>();
         private PCB.IPCB_Board _board;
@@ -224,7 +222,18 @@ namespace Melnotro.Designer.Mechatronic.AD
         private const int classifyComponentStageProgressStepsCount = 3;
         private const int freePrimitivesStageProgressStepsCount = 1;
 
-        public PcbExporter(Contracts.AdFlavor adFlavor, EDP.IProject currentADProject)
+        /// <summary>
+        /// Exporter of the given board of the given project (the form the platform services call;
+        /// the nexus flag selects nothing in this copy).
+        /// </summary>
+        public PcbExporter(EDP.IProject currentADProject, PCB.IPCB_Board board, bool nexus, Contracts.PlatformFlavor adFlavor)
+        {
+            _board = board;
+            _adFlavor = adFlavor;
+            _currentADProject = currentADProject;
+        }
+
+        public PcbExporter(Contracts.PlatformFlavor adFlavor, EDP.IProject currentADProject)
         {
             _board = AdBoardUtil.Board;
             _adFlavor = adFlavor;
@@ -241,7 +250,7 @@ namespace Melnotro.Designer.Mechatronic.AD
 
             // The total step count is one per primitive, plus 3 for component export, plus 1 for
             // the update after collection.
-            progressUtil.Update("Processing board data...", primitives.Length + classifyComponentStageProgressStepsCount + freePrimitivesStageProgressStepsCount);
+            progressUtil.Start("Processing board data...", primitives.Length + classifyComponentStageProgressStepsCount + freePrimitivesStageProgressStepsCount);
             if (progressUtil.Cancelled)
                 return null;
 
@@ -272,15 +281,15 @@ namespace Melnotro.Designer.Mechatronic.AD
             // shortened list.
             ExportComponents(boardComponentTypes);
 
-            BoardDesignData boardDesignData = new BoardDesignData(boardComponentTypes, boardHoles, boardCutouts)
+            BoardDesignData boardDesignData = new BoardDesignData(boardComponentTypes, boardHoles, boardCutouts, false)
             {
                 Unit = PCB.IPCB_BoardHelper.GetState_DisplayUnit(_board) == PCB.TUnit.eMetric ? BoardUnitType.Metric : BoardUnitType.Imperial,
                 DesignFileName = System.IO.Path.GetFileName(_board.GetState_FileName()),
                 BoardOutline = GetBoardOutline(),
                 BoardThickness = GetBoardThickness(),
                 BoardKeepouts = boardKeepout.ToArray(),
-                BoardLayers = AdBoardUtil.GetLayers(),
-                CopperRegions = copperRegions?.ToArray(),
+                BoardLayers = AdBoardUtil.GetLayers().ToList(),
+                CopperRegions = copperRegions?.ToList(),
                 Tracks = tracks == null ? null : tracks.ToArray(),
                 Vias = vias == null ? null : vias.ToArray(),
                 HasHatchedCopperPolygons = hasHatchedCopperPolygons,
@@ -308,7 +317,7 @@ namespace Melnotro.Designer.Mechatronic.AD
                         // height, excluding solder and paste mask layers.
                         thickness += ((PCB.IPCB_ElectricalLayer)layerObj).GetState_CopperThickness();
                     }
-                    else if (layerObjectId.IsDielectricLayer() && !layerObjectId.IsTopSolder() && !layerObjectId.IsBottomSolder() && !layerObjectId.IsPasteMaskLayer())
+                    else if (layerObj is PCB.IPCB_DielectricLayer && !layerObjectId.IsTopSolder() && !layerObjectId.IsBottomSolder() && !layerObjectId.IsPasteMaskLayer())
                     {
                         thickness += ((PCB.IPCB_DielectricLayer)layerObj).GetState_DielectricHeight();
                     }
@@ -471,7 +480,7 @@ namespace Melnotro.Designer.Mechatronic.AD
         {
             foreach (PCB.IPCB_Primitive primitive in polyObjects)
             {
-                var poly = (Melnotro.Designer.Mechatronic.Contracts.OleServer.PcbServer.IPCB_Polygon)primitive;
+                var poly = (PCB.IPCB_Polygon)primitive;
                 var layer = new PCB.V7_Layer(poly.GetState_Layer());
                 // Only electrical-layer polygons count. One non-solid hatch style is enough to
                 // return true.
@@ -658,7 +667,7 @@ namespace Melnotro.Designer.Mechatronic.AD
                     boardHole.Size = new BoardPoint(boardHole.Size.Y, boardHole.Size.Y);
 
                 // add corrective work in Xcode actually size Y and X is same location, so in Gui Size X is size Y
-                if (_adFlavor == Contracts.AdFlavor.PcbWorks)
+                if (_adFlavor == Contracts.PlatformFlavor.SWPCB)
                     boardHole.Size = new BoardPoint(boardHole.Size.Y, boardHole.Size.Y);
 
                 boardHole.Diameter = boardHole.Size.X;
@@ -767,10 +776,10 @@ namespace Melnotro.Designer.Mechatronic.AD
                     Diameter = via.GetState_Size()
                 };
 
-                return new BoardCopperRegion()
+                return new BoardCopperRegion(layerName)
                 {
                     LayerName = layerName,
-                    OutlineShapes = new[] { circle }
+                    OutlineShapes = new List<GeometricShape> { circle }
                 };
             }
             else if (objectType == PCB.TObjectId.ePadObject)
@@ -792,10 +801,10 @@ namespace Melnotro.Designer.Mechatronic.AD
                         Diameter = sizeX
                     };
 
-                    return new BoardCopperRegion()
+                    return new BoardCopperRegion(layerName)
                     {
                         LayerName = layerName,
-                        OutlineShapes = new[] { circle }
+                        OutlineShapes = new List<GeometricShape> { circle }
                     };
                 }
             }
@@ -837,11 +846,11 @@ namespace Melnotro.Designer.Mechatronic.AD
                     outlines.Add(shape);
             }
 
-            return new BoardCopperRegion()
+            return new BoardCopperRegion(layerName)
             {
                 LayerName = layerName, 
-                OutlineShapes = outlines.ToArray(),
-                HoleShapes = holes.Count == 0 ? null : holes.ToArray()
+                OutlineShapes = outlines.ToList(),
+                HoleShapes = holes.Count == 0 ? null : holes.ToList()
             };
         }
 

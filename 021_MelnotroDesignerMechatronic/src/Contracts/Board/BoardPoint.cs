@@ -50,6 +50,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
+        /// The opposite vector: a translation by it undoes a translation by this one.
+        /// </summary>
+        public BoardPoint Inversed()
+        {
+            return new BoardPoint(-X, -Y, -Z);
+        }
+
+        /// <summary>
         /// Z of the cross product of the two vectors in the XY plane; positive when second turns
         /// counter-clockwise from first.
         /// </summary>

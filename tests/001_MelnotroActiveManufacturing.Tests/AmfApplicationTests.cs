@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Melnotro.ActiveManufacturing.Components;
+using Melnotro.ActiveManufacturing.Connections;
+using Melnotro.ActiveManufacturing.Contracts.Dto;
+using Melnotro.ActiveManufacturing.Manufacturers;
+using Melnotro.ActiveManufacturing.Services;
+using Melnotro.Data.XLibraries;
+using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
+using Melnotro.Data.XLibraries.DataContracts;
+using Melnotro.Data.XLibraries.LocalLibrary;
+using Melnotro.Data.XLibraries.Serialization;
+using Melnotro.Infrastructure.Composition;
+using Melnotro.Infrastructure.Composition.Unity;
+using Melnotro.Infrastructure.Globalization;
+using Melnotro.Infrastructure.Threading;
+using Xunit;
+
+namespace Melnotro.ActiveManufacturing.Tests
+{
+    public class AmfApplicationTests : IDisposable
+    {
+        private static readonly Guid LibraryId = Guid.NewGuid();
+        private readonly string directory = Path.Combine(Path.GetTempPath(), "amf-app-" + Guid.NewGuid().ToString("N"));
+        private readonly Guid template = Guid.NewGuid(), profile = Guid.NewGuid(), options = Guid.NewGuid();
+
+        public AmfApplicationTests() => Directory.CreateDirectory(directory);
+
+        public void Dispose() => Directory.Delete(directory, true);
+
+        private class Host : IAmfManufacturerListProvider, IAmfConnectionProvider, IAmfQuoteService, IServiceFactory<Assembly, Guid>
+        {
+            public AmfManufacturerInfoDto Manufacturer;
+            public AmfConnectionInfo Connection;
+            public List<AmfQuoteRequestDto> QuoteRequests = new List<AmfQuoteRequestDto>();
+            public EntityDto DefaultOptions;
+
+            public Task<IEnumerable<AmfManufacturerInfoDto>> Get() => Task.FromResult<IEnumerable<AmfManufacturerInfoDto>>(new[] { Manufacturer });
+            public event EventHandler ManufacturerListChanged;
+            public IAmfConnectionInfo ConnectionInfo => Connection;
+            public Task<bool> ValidateConnection() => Task.FromResult(true);
+            public event EventHandler ConnectionChanged;
+            public bool IsConnected => true;
+            public bool RequoteOnStart => true;
+            public Task<AmfDefaultOptionsResponseDto> RequestDefaultPcbFabOptionSet(AmfDefaultOptionsRequestDto request, CancellationToken cancellationToken = default) =>
+                Task.FromResult(new AmfDefaultOptionsResponseDto { DefaultPcbFabOptions = new[] { DefaultOptions } });
+            public Task<AmfValidateOptionsResponseDto> ValidatePcbFabOptionSet(AmfValidateOptionsRequestDto request, CancellationToken cancellationToken = default) =>
+                Task.FromResult(new AmfValidateOptionsResponseDto { InvalidEntities = new List<AmfEntityValidationResultDto>() });
+            public Task<AmfOrderDto> RequestQuote(AmfQuoteRequestDto request, CancellationToken cancellationToken = default)
+            {
+                QuoteRequests.Add(request);
+                return Task.FromResult(new AmfOrderDto { IsQuoteValid = true, Total = 120m, Currency = Currency.USD, Options = request.Options });
+            }
+            // No manufacturer here ships a client-side adapter package.
+            public Task<Assembly> Create(Guid manufacturerId) => Task.FromResult<Assembly>(null);
+        }
+
+        private static PropertyValueDto Value(string name, object value) =>
+            new PropertyValueDto { Name = name, Value = XLibSerializationHelper.DefaultValueSerializer.Serialize(value) };
+
+        private async Task WriteManufacturerLibrary()
+        {
+            var reference = new XLibraryReference { Id = LibraryId, Name = "Fab", Uri = new Uri(Path.Combine(directory, LibraryId.ToString())) };
+            using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
+            using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
+            {
+                await unitOfWork.Types.CreateMany(new[]
+                {
+                    new TypeDto { Id = AmfTemplate.EntityTypeId, TypeName = "AmfTemplate", Properties = new PropertyDto[0] },
+                    new TypeDto { Id = AmfFabProfile.EntityTypeId, TypeName = "AmfFabProfile", Properties = new PropertyDto[0] },
+                    new TypeDto { Id = AmfOptionSet.EntityTypeId, TypeName = "AmfOptionSet", Properties = new[]
+                    {
+                        new PropertyDto { Name = "Quantity", Type = XLibSerializationHelper.DefaultValueSerializer.TypeToString(typeof(int)), IsOptional = true }
+                    } }
+                });
+                await unitOfWork.Entities.CreateMany(new[]
+                {
+                    new EntityDto { Id = template, TypeId = AmfTemplate.EntityTypeId, Properties = new PropertyValueDto[0] },
+                    new EntityDto { Id = profile, TypeId = AmfFabProfile.EntityTypeId, Properties = new PropertyValueDto[0] }
+                });
+                await unitOfWork.Complete();
+            }
+        }
+
+        private static async Task<T> Read<T>(IDataManager manager)
+        {
+            using (var scope = await ((DataManager)manager).DataAccessManager.ReadOnlyAccessAsync())
+                return (T)scope.Data;
+        }
+
+        [Fact]
+        public async Task The_application_opens_the_manufacturer_library_takes_the_default_options_and_quotes_them_again_when_an_option_is_set()
+        {
+            await WriteManufacturerLibrary();
+            var host = new Host
+            {
+                Manufacturer = new AmfManufacturerInfoDto { Id = Guid.NewGuid(), Name = "Fab", LibraryId = LibraryId },
+                Connection = new AmfConnectionInfo { XLibServiceUrl = new Uri(directory) },
+                DefaultOptions = new EntityDto { Id = options, TypeId = AmfOptionSet.EntityTypeId, Properties = new[] { Value("Quantity", 5) } }
+            };
+            using (var container = new UnityContainerAdapter())
+            {
+                container.Configure(config => config
+                    .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
+                    .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
+                    .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton)
+                    .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.External)
+                    .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.External)
+                    .RegisterInstance(typeof(IServiceFactory<IAmfManufacturer, AmfManufacturerInfoDto>), null,
+                        new AmfManufacturerFactory(container, host, new AmfXLibDirctoryReferenceProvider(), new AmfClientSideAdapterPackageProvider(host)), LifetimePolicy.External));
+
+                var component = new AmfAppLogicComponent(null, container, null);
+                var app = component.CreateApplication(new SourceInfo(), null);
+
+                await app.SetManufacturer(null);
+
+                Assert.True(app.AppState == AmfAppState.Actual, app.AppInvalidReason?.ToString());
+                var manufacturer = await Read<IAmfManufacturerData>(app.ManufacturerDataManager);
+                Assert.Equal(new[] { template }, manufacturer.ManufacturingTemplates.Select(x => x.Id));
+                Assert.Equal(profile, app.FabProfile.Id);
+                var templateData = await Read<IAmfManufacturingTemplateData>(app.ManufacturingTemplateManager);
+                Assert.Equal(template, templateData.TemplateId);
+                Assert.True(app.IsQuoteValid);
+                Assert.Equal(new Money(120m, Currency.USD), (await Read<IAmfQuote>(app.QuoteManager)).TotalCost);
+
+                await templateData.EntityEditor.SetProperty(options, "Quantity", 50);
+
+                Assert.Equal(AmfAppState.Actual, app.AppState);
+                Assert.Equal(2, host.QuoteRequests.Count);
+                var sent = host.QuoteRequests.Last().Options.Single(x => x.Id == options).Properties.Single(x => x.Name == "Quantity");
+                Assert.Equal(50, XLibSerializationHelper.DefaultValueSerializer.Deserialize(sent.Value));
+            }
+        }
+
+        private class SourceInfo : IAmfSourceInfo
+        {
+            public bool IsOnline => true;
+        }
+    }
+}

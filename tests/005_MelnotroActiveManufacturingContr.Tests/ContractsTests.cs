@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using Melnotro.ActiveManufacturing.Contracts.Dto;
+using Xunit;
+
+namespace Melnotro.ActiveManufacturing.Contracts.Tests
+{
+    public class ContractsTests
+    {
+        [Fact]
+        public void Order_operations_are_the_same_when_operation_suggestion_and_ordering_match()
+        {
+            var operations = new[]
+            {
+                new AmfOrderOperationDto { Operation = "Cancel", Ordering = 1, IsSuggested = false },
+                new AmfOrderOperationDto { Operation = "Cancel", Ordering = 1, IsSuggested = false },
+                new AmfOrderOperationDto { Operation = "Cancel", Ordering = 1, IsSuggested = true },
+                new AmfOrderOperationDto { Operation = "Cancel", Ordering = 2, IsSuggested = false },
+            };
+
+            Assert.Equal(3, operations.Distinct(AmfOrderOperationEqualityComparer.Default).Count());
+            Assert.False(AmfOrderOperationEqualityComparer.Default.Equals(operations[0], null));
+        }
+
+        [Fact]
+        public void A_saved_delivery_address_travels_in_the_contract_namespace()
+        {
+            var serializer = new DataContractSerializer(typeof(AmfSavedDeliveryAddressDto));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, new AmfSavedDeliveryAddressDto { Id = 7, Csid = 3, City = "Oslo", Country = Melnotro.Infrastructure.Globalization.Country.MO });
+                stream.Position = 0;
+                var xml = System.Xml.Linq.XDocument.Load(stream);
+                Assert.Equal(AmfConstants.ContractNamespace, xml.Root.Name.NamespaceName);
+                stream.Position = 0;
+                var read = (AmfSavedDeliveryAddressDto)serializer.ReadObject(stream);
+                Assert.Equal(7, read.Id);
+                Assert.Equal(3, read.Csid);
+                Assert.Equal("Oslo", read.City);
+            }
+        }
+    }
+}

@@ -215,7 +215,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         public UnifiedLoginRuntimeState RefreshCloudRuntimeState(
             ServerConnectionParameters connectionParameters,
             Func<UnifiedLoginEndpoints> endpointFactory,
-            Action<UnifiedLoginEndpoints, string> afterRefresh)
+            Action<UnifiedLoginEndpoints, string> afterRefresh = null)
         {
             if (connectionParameters == null ||
                 connectionParameters.ConnectionType != AuthenticationTypes.UnifiedLogin)

@@ -1,6 +1,6 @@
 // Plain stand-in for the older namespaces of the server SDK (Melnotro.Sdk.DxpAppServer), which the MCAD server
-// layer (025/041) names and no registry serves: the discovery service client, the identity (IDS) client with its user and login records, the
-// IDS proxy's login options and fault, and the portal licence-manager client. Like the IDSClient and licence
+// layer (025/041) names and no registry serves: WCF binding and proxy helpers, the discovery service client, the identity (IDS) client with its user and login records, the
+// IDS proxy's login options and fault, the caller context, and the portal licence-manager clients. Like the IDSClient and licence
 // stand-ins in Melnotro.AFSSDK they hold no sign-in and no licence: every sign-in, session, user query and
 // portal lookup is refused, naming the service it would have gone to. Only the members 025/041 call.
 using System;
@@ -11,6 +11,77 @@ using Melnotro.Sdk.DxpAppServer.Ids.Enums;
 
 namespace Melnotro.Sdk.DxpAppServer
 {
+    /// <summary>WCF binding helper of the older SDK namespace: the same binding as Melnotro.AFSSDK.WcfUtils.</summary>
+    public static class WcfUtils
+    {
+        public static System.ServiceModel.Channels.Binding CreateBindingByUrl(string url) => Melnotro.AFSSDK.WcfUtils.CreateBindingByUrl(url);
+    }
+
+    /// <summary>Proxy and endpoint helpers of the older SDK namespace, over Melnotro.AFSSDK.ClientUtils.</summary>
+    public static class ClientUtils
+    {
+        /// <summary>The proxy a request to the url goes through; the override when given, else the system proxy.</summary>
+        public static System.Net.IWebProxy GetClientWebProxy(string url, System.Net.IWebProxy proxyOverride) =>
+            proxyOverride ?? Melnotro.AFSSDK.ClientUtils.GetClientWebProxy(url);
+
+        /// <summary>Points the binding at a custom proxy (with its credentials on the client) when one is set up for the url.</summary>
+        public static Melnotro.AFSSDK.ProxyInfo SetupClientProxy(ICommunicationObject client, HttpBindingBase binding, Uri serviceUrl)
+        {
+            var info = Melnotro.AFSSDK.ClientUtils.GetProxyInfo(serviceUrl);
+            if (info.Mode == Melnotro.AFSSDK.WebProxyMode.UseCustom)
+            {
+                binding.UseDefaultWebProxy = false;
+                binding.ProxyAddress = info.Address;
+                var credentials = client.GetType().GetProperty("ClientCredentials")?.GetValue(client) as System.ServiceModel.Description.ClientCredentials;
+                if (credentials != null)
+                    Melnotro.AFSSDK.ClientUtils.SetClientBaseCredentials(credentials, info.User, info.Password);
+            }
+            return info;
+        }
+
+        public static void SetDefaultBehaviours(System.ServiceModel.Description.ServiceEndpoint endpoint) =>
+            Melnotro.AFSSDK.ClientUtils.SetDefaultBehaviors(endpoint, endpoint.Contract.Name);
+    }
+
+    public enum LoginOptions
+    {
+        None,
+        KillExistingSession
+    }
+
+    /// <summary>
+    /// Per-thread context of the service calls being made, which the SDK's clients log with; null until a caller
+    /// sets one.
+    /// </summary>
+    public class ServiceCallerContext
+    {
+        [ThreadStatic]
+        private static ServiceCallerContext current;
+
+        public static ServiceCallerContext Current
+        {
+            get => current;
+            set => current = value;
+        }
+
+        /// <summary>Name of the program the calls are made for (its user agent).</summary>
+        public string HostServiceName { get; set; }
+    }
+
+    /// <summary>Portal licence-manager sign-in stand-in: like every licence stand-in, it refuses.</summary>
+    public class LicenseManagerClientSdk
+    {
+        public LicenseManagerClientSdk(string serviceUrl)
+        {
+            ServiceUrl = serviceUrl;
+        }
+
+        public string ServiceUrl { get; }
+
+        public IDSLoginResult Login(string userName, string password, string context, LoginOptions options) =>
+            throw new AuthenticationException($"The licence manager at {ServiceUrl} did not accept the request to sign in {userName}.");
+    }
+
     /// <summary>A user record of the identity service.</summary>
     public class IDSUser
     {
@@ -157,19 +228,22 @@ namespace Melnotro.Sdk.DxpAppServer.ServiceDiscoveryProxy
         [XmlSerializerFormat(SupportFaults = true)]
         EndPointInfo[] GetServicesEndPoints(string productName);
     }
+}
 
+namespace Melnotro.Sdk.DxpAppServer
+{
     /// <summary>
     /// Discovery service client: a SOAP client of the discovery url it is made with (no sign-in needed). This one
     /// asks the service; it does not refuse.
     /// </summary>
-    public class DiscoveryServiceClient : ClientBase<ServiceDiscoverySoap>, ServiceDiscoverySoap
+    public class DiscoveryServiceClient : ClientBase<ServiceDiscoveryProxy.ServiceDiscoverySoap>, ServiceDiscoveryProxy.ServiceDiscoverySoap
     {
         public DiscoveryServiceClient(string serviceUrl)
             : base(NewBinding(serviceUrl), new EndpointAddress(serviceUrl))
         {
         }
 
-        public EndPointInfo[] GetServicesEndPoints(string productName) => Channel.GetServicesEndPoints(productName);
+        public ServiceDiscoveryProxy.EndPointInfo[] GetServicesEndPoints(string productName) => Channel.GetServicesEndPoints(productName);
 
         private static System.ServiceModel.Channels.Binding NewBinding(string serviceUrl) =>
             new BasicHttpBinding(serviceUrl.StartsWith("https:", StringComparison.OrdinalIgnoreCase) ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)

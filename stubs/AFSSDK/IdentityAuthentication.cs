@@ -1,6 +1,6 @@
 // Plain stand-in for the vendor's unified-login library (namespace Melnotro.Identity.Authentication), which no
 // registry serves: the browser sign-in, token refresh and token exchange client that 041's UnifiedLoginService
-// drives. Like the IDSClient stand-in it holds no sign-in: every request is refused, naming the auth service it
+// drives (sign-in, refresh, exchange, logout). Like the IDSClient stand-in it holds no sign-in: every request is refused, naming the auth service it
 // would have gone to. Only the members 041 calls.
 using System;
 using System.Security.Authentication;
@@ -45,6 +45,10 @@ namespace Melnotro.Identity.Authentication
 
         public AuthResult ExchangeToken(string sourceAccessToken, bool isSecure, bool offlineAccess, int timeout, CancellationToken cancellationToken) =>
             Refuse("exchange a token for workspace " + Configuration.WorkspaceId, cancellationToken);
+
+        /// <summary>Ends a unified-login session at the logout service; refused like every other request.</summary>
+        public static void Logout(string logoutServiceUrl, string identityToken, string postLogoutRedirectUri, System.Net.IWebProxy proxy) =>
+            throw new AuthenticationException($"The logout service at {logoutServiceUrl} did not accept the request to sign out.");
 
         private AuthResult Refuse(string what, CancellationToken cancellationToken)
         {

@@ -12,7 +12,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Exclusively,
         Default,
         Disabled,
-        Exclusive
+        Exclusive,
+
+        /// <summary>
+        /// The names 041's SupportWorkspaces gives the "SupportWS" setting's yes/no/ex: the same states as
+        /// Yes, No and Exclusively.
+        /// </summary>
+        Auto = Yes,
+        NotAuto = No,
+        Session = Exclusively
     }
 
     /// <summary>

@@ -33,5 +33,14 @@ public enum AuthenticationTypes
     GooglePlus,
     LegacyDataCenter,
     ModernAuthenticationDataCenter,
-    Net
+    Net,
+
+    /// <summary>
+    /// The names the MCAD server layer (041) uses: MelnotroLogin for the browser (unified) sign-in the add-ins'
+    /// login view asks for as UnifiedLogin, CoDesigner for the user-name/password sign-in (Melnotro), and
+    /// OpenIdProvider, which its sign-in log names the unified-login workflow.
+    /// </summary>
+    MelnotroLogin = UnifiedLogin,
+    CoDesigner = Melnotro,
+    OpenIdProvider = UnifiedLogin
 }

@@ -103,6 +103,28 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.IWorkspacesService
 
     }
 
+    // 045's proxy declares these two responses without their result (its callers read none); the client here reads
+    // it, so they are declared here with it (this namespace's types are found before the imported ones).
+    [DebuggerStepThrough]
+    [EditorBrowsable(EditorBrowsableState.Advanced)]
+    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [MessageContract(WrapperName = "CanUserCreateFreeWorkspaceResponse", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class CanUserCreateFreeWorkspaceResponse
+    {
+        [MessageBodyMember(Namespace = "http://tempuri.org/", Order = 0)]
+        public bool CanUserCreateFreeWorkspaceResult;
+    }
+
+    [DebuggerStepThrough]
+    [EditorBrowsable(EditorBrowsableState.Advanced)]
+    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [MessageContract(WrapperName = "GetWorkspaceSnapshotsByIDResponse", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class GetWorkspaceSnapshotsByIDResponse
+    {
+        [MessageBodyMember(Namespace = "http://tempuri.org/", Order = 0)]
+        public SnapshotModel[] GetWorkspaceSnapshotsByIDResult;
+    }
+
     // Data types of the same service that the client passes through and no file declares; nothing here reads their
     // members, so they carry none.
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://tempuri.org/")]

@@ -21,6 +21,8 @@ namespace Melnotro.AFSSDK.Internal.WorkspaceServiceProxy
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue = false)]
         public int workspaceid { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue = false)]
+        public int ownerid { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue = false)]
         public string name { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue = false)]
         public System.DateTime? createdate { get; set; }

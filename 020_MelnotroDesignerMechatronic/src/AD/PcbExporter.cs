@@ -23,7 +23,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private HashSet<string> _designators = new HashSet<string>();
         private PCB.IPCB_Board _board;
         private Contracts.DesignDataConfiguration _configuration;
-        private Contracts.AdDesignDataConfiguration _applicationSpecificConfiguration;
+        private PlatformDesignDataConfiguration _applicationSpecificConfiguration;
         private ProgressUtil _progressUtil;
         private ExportOptions _options = new ExportOptions();
         private class ExportOptions
@@ -244,7 +244,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             _progressUtil = progressUtil;
             _configuration = configuration;
-            _applicationSpecificConfiguration = configuration.ApplicationSpecificConfiguration as AdDesignDataConfiguration;
+            _applicationSpecificConfiguration = configuration.ApplicationSpecificConfiguration as PlatformDesignDataConfiguration;
 
             PCB.IPCB_Primitive[] primitives = AdBoardUtil.GetBoardPrimitives(_board);
 

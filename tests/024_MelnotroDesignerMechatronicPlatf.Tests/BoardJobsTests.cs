@@ -95,8 +95,8 @@ namespace Melnotro.Designer.Mechatronic.Platform.Tests
     /// <summary>The workspace server of the host with its enterprise (linked) vault.</summary>
     internal sealed class ServerManager : HostObject
     {
-        private readonly LinkedVault vault;
-        public ServerManager(LinkedVault vault) { this.vault = vault; }
+        private readonly HostObject vault;
+        public ServerManager(HostObject vault) { this.vault = vault; }
         protected override Type[] Interfaces => new[] { typeof(IEDMS_DXPServerManager) };
         public bool IsConnected() => true;
         public object Internal_GetEnterpriseVault() => vault;

@@ -356,8 +356,6 @@ namespace Melnotro.ActiveManufacturing
             {
                 data.DefaultOptionSets.AddRange(library.ConvertToStrongTyped<AmfOptionSet>(defaults.DefaultPcbFabOptions ?? Enumerable.Empty<Data.XLibraries.DataContracts.EntityDto>(), true));
                 data.DesignDrivenOptionSets.AddRange(library.ConvertToStrongTyped<AmfOptionSet>(defaults.DesignDrivenPcbFabOptions ?? Enumerable.Empty<Data.XLibraries.DataContracts.EntityDto>(), true));
-                if (defaults.ManufacturingProfileId != null && FabProfileSelectionMode != EAmfProfileSelectionMode.Manual)
-                    selectedFabProfileId = defaults.ManufacturingProfileId;
             }
 
             foreach (var optionSet in data.DefaultOptionSets.Concat(data.DesignDrivenOptionSets))

@@ -40,7 +40,7 @@ namespace Melnotro.ActiveManufacturing.Tests
             public List<AmfQuoteRequestDto> QuoteRequests = new List<AmfQuoteRequestDto>();
             public EntityDto DefaultOptions;
 
-            public Task<IEnumerable<AmfManufacturerInfoDto>> Get() => Task.FromResult<IEnumerable<AmfManufacturerInfoDto>>(new[] { Manufacturer });
+            public Task<IEnumerable<AmfManufacturerInfoDto>> Get() => Task.FromResult(Manufacturer == null ? Enumerable.Empty<AmfManufacturerInfoDto>() : new[] { Manufacturer });
             public event EventHandler ManufacturerListChanged;
             public IAmfConnectionInfo ConnectionInfo => Connection;
             public Task<bool> ValidateConnection() => Task.FromResult(true);
@@ -134,6 +134,26 @@ namespace Melnotro.ActiveManufacturing.Tests
                 Assert.Equal(2, host.QuoteRequests.Count);
                 var sent = host.QuoteRequests.Last().Options.Single(x => x.Id == options).Properties.Single(x => x.Name == "Quantity");
                 Assert.Equal(50, XLibSerializationHelper.DefaultValueSerializer.Deserialize(sent.Value));
+            }
+        }
+
+        [Fact]
+        public async Task Without_any_manufacturer_the_application_is_invalid_with_the_reason_and_quotes_nothing()
+        {
+            var host = new Host();
+            using (var container = new UnityContainerAdapter())
+            {
+                container.Configure(config => config
+                    .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.External)
+                    .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.External));
+                var app = new AmfAppLogicComponent(null, container, null).CreateApplication(new SourceInfo(), null);
+
+                await app.SetManufacturer(null);
+
+                Assert.Equal(AmfAppState.Invalid, app.AppState);
+                Assert.Equal("No manufacturer is available", app.AppInvalidReason.Message);
+                Assert.False(app.IsQuoteValid);
+                Assert.Empty(host.QuoteRequests);
             }
         }
 

@@ -157,6 +157,17 @@ namespace Melnotro.ActiveManufacturing.Tests
             }
         }
 
+        [Fact]
+        public void The_host_finds_the_logic_component_in_the_assembly_by_its_file_name_id_and_version()
+        {
+            var file = Path.Combine(Path.GetDirectoryName(typeof(AmfAppLogicComponent).Assembly.Location), "Melnotro.ActiveManufacturing.App.Logic.dll");
+
+            var descriptor = Melnotro.Infrastructure.Components.ComponentScanner.ScanAssembly(file, null).Single();
+
+            Assert.Equal(AmfAppLogicComponentReferences.AmfAppLogicComponent.Id, descriptor.Id);
+            Assert.Equal(typeof(AmfAppLogicComponent).FullName, descriptor.TypeName);
+        }
+
         private class SourceInfo : IAmfSourceInfo
         {
             public bool IsOnline => true;

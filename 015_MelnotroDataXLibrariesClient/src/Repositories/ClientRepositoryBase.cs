@@ -13,6 +13,7 @@ using Melnotro.Infrastructure.Linq;
 using Melnotro.Infrastructure.Mapping;
 using Melnotro.Infrastructure.Operations;
 using Melnotro.Infrastructure.Threading.Tasks;
+using JetBrains.Annotations;
 using Microsoft.OData.Client;
 
 namespace Melnotro.Data.XLibraries.Client.Repositories

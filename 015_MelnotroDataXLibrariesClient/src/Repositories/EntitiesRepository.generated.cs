@@ -8,7 +8,6 @@ using Melnotro.Infrastructure.Operations;
 using Microsoft.OData.Client;
 using Melnotro.Data.XLibraries.Client.Melnotro.Data.XLibraries;
 using DC = Melnotro.Data.XLibraries.DataContracts;
-using Mappings = Melnotro.Data.XLibraries.Client.Mappings;
 
 namespace Melnotro.Data.XLibraries.Client.Repositories
 {

@@ -24,7 +24,8 @@ namespace Melnotro.Data.XLibraries.Client.Repositories.Mapping
             // These maps copy members by matching names and rely on AutoMapper's default
             // conventions.
             this.CreateMap<LibraryKindDto, global::Melnotro.Data.XLibraries.DataContracts.LibraryKindDto>();
-            this.CreateMap<LibraryInfoDto, global::Melnotro.Data.XLibraries.DataContracts.LibraryInfoDto>();
+            this.CreateMap<LibraryInfoDto, global::Melnotro.Data.XLibraries.DataContracts.LibraryInfoDto>()
+                .ForMember(dst => dst.SharingMode, opt => opt.MapFrom(x => (global::Melnotro.Data.XLibraries.DataContracts.SharingMode)(x.SharingMode ?? SharingMode.None)));
             this.CreateMap<LibraryDependencyDto, global::Melnotro.Data.XLibraries.DataContracts.LibraryDependencyDto>();
             // The service sends both a plain record and a Data record for several kinds. Both are
             // mapped onto the same contract type, so callers receive one shape either way.

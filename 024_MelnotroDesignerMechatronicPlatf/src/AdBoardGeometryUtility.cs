@@ -32,7 +32,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         public static PCB.IPCB_Contour MakeContourForShape(GeometricShape shape)
         {
             var region = (PCB.IPCB_Region) PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(PCB.GlobalVars.PCBServer,
-                PCB.TObjectId.eRegionObject, PCB.TDimensionKind.eBoardDimension, PCB.TObjectCreationMode.eNoCreation);
+                PCB.TObjectId.eRegionObject, PCB.TDimensionKind.eNoDimension, PCB.TObjectCreationMode.eCreate_Default);
 
             var segments = GetPolySegmentsFromShape(shape);
 
@@ -41,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var contourMaker = PCB.IPCB_ServerInterfaceHelper.PCBContourMaker(PCB.GlobalVars.PCBServer);
             // The contour is made from the region with zero expansion and no layer. Only its first
             // contour is returned.
-            var regionContour = PCB.IPCB_ContourMakerHelper.MakeContour(contourMaker, region, 0, PCB.TV6_Layer.eNoLayer);
+            var regionContour = PCB.IPCB_ContourMakerHelper.MakeContour(contourMaker, region, 0, PCB.TV6_Layer.eV6_NoLayer);
             return PCB.IPCB_GeometricPolygonHelper.GetState_Contour(regionContour, 0);
         }
 

@@ -388,7 +388,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             pcbObject.SetModel(model);
 
             // set projection
-            pcbObject.SetBodyProjection(boardComponent.Placement == BoardComponentPlacement.Layer_TOP ? TBoardSide.eTop : TBoardSide.eBottom);
+            pcbObject.SetBodyProjection(boardComponent.Placement == BoardComponentPlacement.Layer_TOP ? TBoardSide.eBoardSide_Top : TBoardSide.eBoardSide_Bottom);
 
             // The model's origin is read after rotation and standoff have been set, so the move
             // below uses the origin as it stands after those changes.
@@ -418,7 +418,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             pcbObject.SetState_Board(board);
             // The region is set on the top layer, and its height comes from the Z range that
             // callers pass to the preview item.
-            pcbObject.SetState_Layer(TV6_Layer.eTopLayer);
+            pcbObject.SetState_Layer(TV6_Layer.eV6_TopLayer);
 
             var regionShape = (IPCB_RegionShape2) pcbObject;
 

@@ -50,7 +50,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 			component.SetState_Rotation(data.Rotation);
 
 			// Any placement other than Bottom is put on the top layer.
-			PCB.IPCB_PrimitiveHelper.SetState_Layer(component, data.Placement == BoardComponentPlacement.Bottom? TV6_Layer.eBottomLayer : TV6_Layer.eTopLayer);
+			PCB.IPCB_PrimitiveHelper.SetState_Layer(component, data.Placement == BoardComponentPlacement.Bottom? TV6_Layer.eV6_BottomLayer : TV6_Layer.eV6_TopLayer);
 
 			var b = PCB.IPCB_PrimitiveHelper.GetState_Board(component);
 			b.ViewManager_GraphicallyInvalidatePrimitive(component);

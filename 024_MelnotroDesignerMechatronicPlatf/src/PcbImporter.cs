@@ -189,8 +189,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
         static void SetComponentLocation(IPCB_Component pcbComponent, BoardComponent boardComponent)
         {
             var layer = boardComponent.Placement == BoardComponentPlacement.Bottom
-                    ? TV6_Layer.eBottomLayer
-                    : TV6_Layer.eTopLayer;
+                    ? TV6_Layer.eV6_BottomLayer
+                    : TV6_Layer.eV6_TopLayer;
 
             // The layer is set before rotation and position, so they apply to the flipped side.
             IPCB_PrimitiveHelper.SetState_Layer(pcbComponent, layer);
@@ -528,7 +528,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (string.IsNullOrEmpty(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath))
                 ModelsImporter.DownloadStandaloneComponentModel(boardComponent.ComponentType, this.board);
 
-            var componentBody = (IPCB_ComponentBody)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentBodyObject, TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
+            var componentBody = (IPCB_ComponentBody)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentBodyObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
 
             var model = componentBody.ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath, false);
             // The model standoff is measured from the board surface, so the board thickness is
@@ -536,7 +536,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var standoffHeight = boardComponent.Free3DBody_StandoffHeight - board.GetBoardThickness();
             model.SetState(boardComponent.Free3DBody_RotationX, boardComponent.Free3DBody_RotationY, boardComponent.Free3DBody_RotationZ, standoffHeight);
             componentBody.SetModel(model);
-            componentBody.SetBodyProjection(boardComponent.Placement == BoardComponentPlacement.Top ? TBoardSide.eTopLayer : TBoardSide.eBottomLayer);
+            componentBody.SetBodyProjection(boardComponent.Placement == BoardComponentPlacement.Top ? TBoardSide.eBoardSide_Top : TBoardSide.eBoardSide_Bottom);
 
             var identifier = boardComponent.ComponentType.BodyShape.ModelData.ModelIdOnServer +
                              " " +
@@ -572,7 +572,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             componentBody.SetState_Moveable(true);
             componentBody.SetModel(model);
-            componentBody.SetBodyProjection(boardComponent.Placement == BoardComponentPlacement.Top ? TBoardSide.eTopLayer : TBoardSide.eBottomLayer);
+            componentBody.SetBodyProjection(boardComponent.Placement == BoardComponentPlacement.Top ? TBoardSide.eBoardSide_Top : TBoardSide.eBoardSide_Bottom);
             var identifier = boardComponent.ComponentType.BodyShape.ModelData.ModelIdOnServer +
                              " " +
                              boardComponent.ComponentType.BodyShape.ModelData.ModelFileHash;
@@ -644,7 +644,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// </summary>
         public static IPCB_Component CreateAndLoadComponent(BoardComponent boardComponent, IPCB_Board board)
         {
-            var component = (IPCB_Component)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentObject, TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
+            var component = (IPCB_Component)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
 
             component.SetState_Board(board);
             component.SetState_Pattern(boardComponent.Pattern);
@@ -662,9 +662,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (string.IsNullOrEmpty(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath))
                 ModelsImporter.DownloadStandaloneComponentModel(boardComponent.ComponentType, this.board);
 
-            var componentBody = (IPCB_ComponentBody)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentBodyObject, TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
+            var componentBody = (IPCB_ComponentBody)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentBodyObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
             var model = componentBody.ModelFactory_FromFilename(boardComponent.ComponentType.BodyShape.ModelData.ModelFilePath, false);
-            var component = (IPCB_Component)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentObject, TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
+            var component = (IPCB_Component)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eComponentObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
             component.SetState_Board(board);
 
             var rotX = boardComponent.Free3DBody_RotationX;
@@ -682,8 +682,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             component.AddPCBObject(componentBody);
             var layer = boardComponent.Placement == BoardComponentPlacement.Bottom
-                      ? TV6_Layer.eBottomLayer
-                      : TV6_Layer.eTopLayer;
+                      ? TV6_Layer.eV6_BottomLayer
+                      : TV6_Layer.eV6_TopLayer;
 
             component.SetState_Layer(layer);
             
@@ -712,7 +712,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             var placement = BoardComponentPlacement.Top;
             var layer = component.GetState_Layer();
-            if (layer == TV6_Layer.eBottomLayer)
+            if (layer == TV6_Layer.eV6_BottomLayer)
                 return BoardComponentPlacement.Bottom;
             if (component.GetState_FlippedOnLayer())
                 placement = BoardComponentPlacement.Bottom;
@@ -750,11 +750,11 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var newLayer = pcbComponent.GetState_FlippedOnLayer()
                             ? boardComponent.Placement == BoardComponentPlacement.Top
-                                ? TV6_Layer.eBottomLayer
-                                : TV6_Layer.eTopLayer
+                                ? TV6_Layer.eV6_BottomLayer
+                                : TV6_Layer.eV6_TopLayer
                             : boardComponent.Placement == BoardComponentPlacement.Top
-                                ? TV6_Layer.eTopLayer
-                                : TV6_Layer.eBottomLayer;
+                                ? TV6_Layer.eV6_TopLayer
+                                : TV6_Layer.eV6_BottomLayer;
 
                     IPCB_PrimitiveHelper.SetState_Layer(pcbComponent, newLayer);
                     }
@@ -963,9 +963,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
                 var region =
                     (IPCB_Region) PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.eRegionObject,
-                        TDimensionKind.eRotation3D, TObjectCreationMode.eCreate_Default);
+                        TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
                 region.SetState_Kind(TRegionKind.eRegionKind_BoardCutout);
-                region.SetState_Layer(TV6_Layer.eMultiLayer);
+                region.SetState_Layer(TV6_Layer.eV6_MultiLayer);
                 region.SetState_Name(cutout.Designator);
                 var shape = cutout.Shape;
 

@@ -41,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// </summary>
         public static bool IsThroughHole(this IPCB_Pad pad) 
         {
-            return pad.GetState_Layer() == TV6_Layer.eMultiLayer && pad.GetState_HoleSize() > 0;
+            return pad.GetState_Layer() == TV6_Layer.eV6_MultiLayer && pad.GetState_HoleSize() > 0;
         }
     }
 

@@ -25,19 +25,19 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 GeometricShape shape = null;
                 switch (edge.GetState_EdgeType())
                 {
-                    case PCB.TPCB_ShapeEdgeType.IPCB_eLine:
+                    case PCB.TPCB_ShapeEdgeType.etLine:
                         shape = CreateShapeFromPCBLine(edge as PCB.IPCB_ShapeEdge_Line);
                         break;
-                    case PCB.TPCB_ShapeEdgeType.IPCB_eCircle:
+                    case PCB.TPCB_ShapeEdgeType.etCircle:
                         shape = CreateShapeFromPCBCircle(edge as PCB.IPCB_ShapeEdge_Circle);
                         break;
-                    case PCB.TPCB_ShapeEdgeType.IPCB_eEllipse:
+                    case PCB.TPCB_ShapeEdgeType.etEllipse:
                         shape = CreateShapeFromPCBEllipse(edge as PCB.IPCB_ShapeEdge_Ellipse);
                         break;
-                    case PCB.TPCB_ShapeEdgeType.IPCB_eParabola:
+                    case PCB.TPCB_ShapeEdgeType.etParabola:
                         shape = CreateShapeFromPCBParabola(edge as PCB.IPCB_ShapeEdge_Parabola);
                         break;
-                    case PCB.TPCB_ShapeEdgeType.IPCB_eBSpline:
+                    case PCB.TPCB_ShapeEdgeType.etBSpline:
                         shape = CreateShapeFromBSpline(edge as PCB.IPCB_ShapeEdge_BSpline);
                         break;
                     default:

@@ -50,7 +50,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 			// than two points nothing is added, but the method still reports success.
 			for (int i = 1; i < polyline.Points.Length; ++i)
 			{
-				var line = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSELine) as PCB.IPCB_ShapeEdge_Line;
+				var line = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etLine) as PCB.IPCB_ShapeEdge_Line;
 				line.SetState_StartPt(MakeCoordPoint(polyline.Points[i - 1]));
 				line.SetState_EndPt(MakeCoordPoint(polyline.Points[i]));
 			}
@@ -68,46 +68,46 @@ namespace Melnotro.Designer.Mechatronic.Platform
 			var p0 = new BoardPoint(circle.Center.X, circle.Center.Y - r, 0);
 			var p1 = new BoardPoint(circle.Center.X, circle.Center.Y + r, 0);
 
-			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSECircle) as PCB.IPCB_ShapeEdge_Circle;
+			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etCircle) as PCB.IPCB_ShapeEdge_Circle;
 			item.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(p0), MakeCoordPoint(p1), r, true, 0, 0);
 			// The second half runs from the top back to the bottom, so together with the first
 			// edge the two halves close the contour.
-			var item2 = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSECircle) as PCB.IPCB_ShapeEdge_Circle;
+			var item2 = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etCircle) as PCB.IPCB_ShapeEdge_Circle;
 			item2.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(p1), MakeCoordPoint(p0), r, true, 0, 0);
 			return true;
 		}
 
 		static bool AddArcToShape(ArcShape arc, PCB.IPCB_RegionShape2 shape)
 		{
-			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSECircle) as PCB.IPCB_ShapeEdge_Circle;
+			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etCircle) as PCB.IPCB_ShapeEdge_Circle;
 			item.Fill(MakeCoordPoint(arc.Center), MakeCoordPoint(arc.StartPoint), MakeCoordPoint(arc.EndPoint), arc.Radius, arc.Clockwise, 0, 0);
 			return true;
 		}
 
 		static bool AddEllipseToShape(EllipseShape ellipse, PCB.IPCB_RegionShape2 shape)
 		{
-			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSEEllipse) as PCB.IPCB_ShapeEdge_Ellipse;
+			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etEllipse) as PCB.IPCB_ShapeEdge_Ellipse;
 			item.FillClosed(MakeCoordPoint(ellipse.Center), MakeCoordPoint(ellipse.MinorAxisPoint), MakeCoordPoint(ellipse.MajorAxisPoint));
 			return true;
 		}
 
 		static bool AddEllipticalArcToShape(EllipticalArcShape arc, PCB.IPCB_RegionShape2 shape)
 		{
-			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSEEllipse) as PCB.IPCB_ShapeEdge_Ellipse;
+			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etEllipse) as PCB.IPCB_ShapeEdge_Ellipse;
 			item.Fill(MakeCoordPoint(arc.Center), MakeCoordPoint(arc.MinorAxisPoint), MakeCoordPoint(arc.MajorAxisPoint), MakeCoordPoint(arc.StartPoint), MakeCoordPoint(arc.EndPoint), arc.Clockwise);
 			return true;
 		}
 
 		static bool AddParabolaToShape(ParabolaShape parabola, PCB.IPCB_RegionShape2 shape)
 		{
-			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSEParabola) as PCB.IPCB_ShapeEdge_Parabola;
+			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etParabola) as PCB.IPCB_ShapeEdge_Parabola;
 			item.Fill(MakeCoordPoint(parabola.Apex), MakeCoordPoint(parabola.Focus), MakeCoordPoint(parabola.StartPoint), MakeCoordPoint(parabola.EndPoint));
 			return true;
 		}
 
 		static bool AddBSplineToShape(BSplineShape spline, PCB.IPCB_RegionShape2 shape)
 		{
-			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.epSEBSpline) as PCB.IPCB_ShapeEdge_BSpline;
+			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etBSpline) as PCB.IPCB_ShapeEdge_BSpline;
 			item.SetState_IsClosed(false);
 			// The edge takes a degree, while the spline stores its order, so a cubic of order 4
 			// becomes degree 3.

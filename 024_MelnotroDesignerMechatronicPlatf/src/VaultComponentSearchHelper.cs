@@ -20,7 +20,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private static void AddCondition_ComponentsOnly(IEDM_SearchConditionBooleanQuery condition)
         {
             var newCondition = condition.AddItem();
-            newCondition.SetOccur(TEDM_SearchConditionOccur.eSearchConditionOccurMust);
+            newCondition.SetOccur(TEDM_SearchConditionOccur.eMust);
             var term = newCondition.CreateStrictCondition().GetTerm();
             term.SetField($"ContentTypeGUID{ParamSuffix}");
             term.SetValue("CB3C11C4-E317-11DF-B822-12313F0024A2");
@@ -29,7 +29,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private static void AddCondition_LatestOnly(IEDM_SearchConditionBooleanQuery condition)
         {
             var newCondition = condition.AddItem();
-            newCondition.SetOccur(TEDM_SearchConditionOccur.eSearchConditionOccurMust);
+            newCondition.SetOccur(TEDM_SearchConditionOccur.eMust);
             var term = newCondition.CreateStrictCondition().GetTerm();
             // Only the latest revision of each item can match.
             term.SetField(EncodeVaultParameterName("LatestRevision"));
@@ -43,7 +43,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private static void AddCondition_ParamValue(IEDM_SearchConditionBooleanQuery condition, string paramName, string paramValue)
         {
             var newCondition = condition.AddItem();
-            newCondition.SetOccur(TEDM_SearchConditionOccur.eSearchConditionOccurMust);
+            newCondition.SetOccur(TEDM_SearchConditionOccur.eMust);
             var term = newCondition.CreateStrictCondition().GetTerm();
             term.SetField(EncodeVaultParameterName(paramName));
             term.SetValue(paramValue);
@@ -56,7 +56,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private static void AddCondition_DynamicValue(IEDM_SearchConditionBooleanQuery condition, string paramValue)
         {
             var newCondition = condition.AddItem();
-            newCondition.SetOccur(TEDM_SearchConditionOccur.eSearchConditionOccurMust);
+            newCondition.SetOccur(TEDM_SearchConditionOccur.eMust);
             var term = newCondition.CreateWildcardCondition().GetTerm();
             term.SetField(EncodeVaultParameterName("DynamicData"));
             term.SetValue(paramValue);
@@ -114,7 +114,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var hits = result.GetTotalHits();
 
             var item = result.GetSearchItem(0);
-            if (item.GetObjectClass() != TEDM_ObjectClass.eEdmVault_Item)
+            if (item.GetObjectClass() != TEDM_ObjectClass.eObjectClass_Item)
                 throw new InvalidOperationException("The wrong item found");            
 
             // The hit is accepted only if it carries the parameter directly or as a typed

@@ -370,7 +370,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 		/// <returns></returns>
 		public static IPCB_Pad CreatePcbPadForHole(BoardHole hole)
 		{
-			var pad = (IPCB_Pad)IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.ePadObject, TDimensionKind.eDimensionKind2D, TObjectCreationMode.eObjectCreate_Default);
+			var pad = (IPCB_Pad)IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.ePadObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
 			SetPadPropertiesFromHole(pad, hole);
 			return pad;
 		}

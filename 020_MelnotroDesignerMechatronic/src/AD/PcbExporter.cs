@@ -76,20 +76,20 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 foreach (PCB.IPCB_ComponentBody body in bodies)
                 {
                     PCB.IPCB_Model Model = body.GetModel();
-                    if (Model.GetState_ModelType() == PCB.T3DModelType.e3D_Step)
+                    if (Model.GetState_ModelType() == PCB.T3DModelType.e3DModelType_Generic)
                     {
                         uint checkSumValue = Model.GetChecksum();
                         // For STEP models the library's own model checksum stands for the
                         // geometry. The file contents are not read.
                         checkSumLoc = checkSumValue.ToString(CultureInfo.InvariantCulture);
                     }
-                    else if (Model.GetState_ModelType() == PCB.T3DModelType.e3D_Cylinder)
+                    else if (Model.GetState_ModelType() == PCB.T3DModelType.e3DModelType_Cylinder)
                     {
                         //Radius/height
                         PCB.IPCB_ModelProperties_Cylinder CylModel = Model as PCB.IPCB_ModelProperties_Cylinder;
                         checkSumLoc = $"Cylinder R={CylModel.GetState_Radius()} H={CylModel.GetState_Height()}";
                     }
-                    else if (Model.GetState_ModelType() == PCB.T3DModelType.e3D_Extruded)
+                    else if (Model.GetState_ModelType() == PCB.T3DModelType.e3DModelType_Extruded)
                     {
                         //Extruded boards may be Distorted wrongly in DLL. Safer to compile exact copy of geometry as check sum
                         PCB.IPCB_ModelProperties_Extruded ExtrudedModl = Model as PCB.IPCB_ModelProperties_Extruded;
@@ -595,7 +595,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 {
                     // A primitive is a keepout if it is flagged as one or sits on the keepout
                     // layer.
-                    if (primitive.GetState_IsKeepout() || primitive.GetState_Layer() == PCB.TV6_Layer.eKeepOutLayer)
+                    if (primitive.GetState_IsKeepout() || primitive.GetState_Layer() == PCB.TV6_Layer.eV6_KeepOutLayer)
                     {
                         keepOuts.Add(primitive);
                         continue;
@@ -615,7 +615,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private BoardHole GetHole(PCB.IPCB_Pad pad, HashSet<string> designators, Dictionary<string, List<BoardHole>> duplicateDesignators)
         {
             // if it not multilayer via - don't try to export it - will be added with tracks
-            if (pad.GetState_Layer() != PCB.TV6_Layer.eMultiLayer || pad.GetState_HoleSize() == 0)
+            if (pad.GetState_Layer() != PCB.TV6_Layer.eV6_MultiLayer || pad.GetState_HoleSize() == 0)
                 return null;
 
             HoleType boardHoleType;
@@ -996,7 +996,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 ComponentType = boardComponentType,
                 Location = new BoardPoint(component.GetState_XLocation(), component.GetState_YLocation()),
                 Rotation = MathUtilities.ToPositiveAngle(component.GetState_Rotation()),
-                Placement = component.GetState_Layer() == PCB.TV6_Layer.eTopLayer ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom
+                Placement = component.GetState_Layer() == PCB.TV6_Layer.eV6_TopLayer ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom
             };
             components.Add(boardComponent);
         }
@@ -1041,7 +1041,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 ComponentType = boardComponentType,
                 Location = new BoardPoint(origin.X, origin.Y),
                 Rotation = 0,
-                Placement = componentBody.GetBodyProjection() == PCB.TBoardSide.eTopSide ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom,
+                Placement = componentBody.GetBodyProjection() == PCB.TBoardSide.eBoardSide_Top ? BoardComponentPlacement.Top : BoardComponentPlacement.Bottom,
                 IsFree3DBody = true,
                 Free3DBody_RotationX = spinX,
                 Free3DBody_RotationY = spinY,
@@ -1064,7 +1064,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             // exported model is in a neutral pose. The board's own component is not touched, and
             // the copy is freed afterwards.
             PCB.IPCB_Component component = ((PCB.IPCB_Component)boardComponent.Component).ReplicateWithChildren() as PCB.IPCB_Component;
-            component.SetState_Layer(PCB.TV6_Layer.eTopLayer);
+            component.SetState_Layer(PCB.TV6_Layer.eV6_TopLayer);
             component.SetState_Rotation(0);
             component.SetState_XLocation(0);
             component.SetState_YLocation(0);

@@ -121,7 +121,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                     TMBAPartType partType = IMBA_PartDataModelHelper.GetPartType(part);
                     var mbaTransform = GetMbaTransform(part);
                     string partId = part.GetPartId();
-                    if (partType == TMBAPartType.tmt_Board)
+                    if (partType == TMBAPartType.ptPCB)
                     {
                         // The GUID comes from the project's document infos first; the open
                         // workspace is consulted only when that fails, and a missing GUID is
@@ -149,7 +149,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                                                           $"and project GUID '{mbaPartPcb.ManagedProjectGuid}'");
                         mbaObjects.Add(mbaPartPcb);
                     }
-                    else if (partType == TMBAPartType.tmt_Body)
+                    else if (partType == TMBAPartType.ptSTEP)
                     {
                         var modelData = this.GetStepModelData(part, bodyModelsExportPath);
                         var mbaPartBody = new MbaPartBody

@@ -483,9 +483,7 @@ namespace DXP
         /// This property value is available in IEDM_RevisionStateTransitionType objects.
         /// This property currently is the only one that holds a past tense lifecycle transition name.
         /// </summary>
-        eObjectClass_LifeCycleStateTransition,
-        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
-        eEdmVault_Item = eObjectClass_Item,
+        eObjectClass_LifeCycleStateTransition
     }
 
     /// <summary>Specifies equality level and format Vault Search should use to compare two compound values.
@@ -524,9 +522,7 @@ namespace DXP
         eShould,
 
         /// <summary>NOT</summary>
-        eMustNot,
-        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
-        eSearchConditionOccurMust = eMust,
+        eMustNot
     }
 
     /// <summary>

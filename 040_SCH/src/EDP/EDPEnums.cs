@@ -1457,9 +1457,7 @@ public enum TMBAPartType
     /// </summary>
     ptPCB,
     ptMBA,
-    ptSTEP,
-    // Names of another SDK generation for the same host values (the collaboration platform part uses them).
-    tmt_Board = ptPCB, tmt_Body = ptSTEP,
+    ptSTEP
 }
 
 public enum TMBAUnit

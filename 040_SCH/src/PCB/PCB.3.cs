@@ -12,8 +12,6 @@ namespace PCB
         e3DModelType_Generic,
         e3DModelType_Cylinder,
         e3DModelType_Sphere,
-        // Names of another SDK generation for the same host values (a STEP model is a generic model).
-        e3D_Extruded = e3DModelType_Extruded, e3D_Step = e3DModelType_Generic, e3D_Cylinder = e3DModelType_Cylinder, e3D_Sphere = e3DModelType_Sphere,
     }
     public enum T3DPrimitiveKind // TV6_3DPrimitiveKind
     {
@@ -166,9 +164,6 @@ namespace PCB
     {
         eBoardSide_Top,
         eBoardSide_Bottom,
-        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
-        eTop = eBoardSide_Top, eTopLayer = eBoardSide_Top, eBottom = eBoardSide_Bottom, eBottomLayer = eBoardSide_Bottom,
-        eTopSide = eBoardSide_Top, eBottomSide = eBoardSide_Bottom,
     }
     /// <summary>
     /// eDefaultCost comes after eFree, so it has the highest value (5). Comparing costs by number
@@ -384,10 +379,6 @@ namespace PCB
         eOriginalDimension,
         eLinearDiameterDimension,
         eRadialDiameterDimension,
-        // Names of another SDK generation for the kind passed when a non-dimension object (component, body, region)
-        // is made through PCBObjectFactory, where the host takes no dimension kind.
-        eRotation3D = eNoDimension, eBoardDimension = eNoDimension, eIndependent = eNoDimension,
-        eDimensionKind2D = eNoDimension,
     }
     public enum TDimensionTextPosition // TV6_DimensionTextPosition
     {
@@ -907,9 +898,6 @@ namespace PCB
     {
         eCreate_Default,
         eCreate_GlobalCopy,
-        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
-        eObjectCreate = eCreate_Default, eNoCreation = eCreate_Default,
-        eObjectCreate_Default = eCreate_Default,
     }
     public enum TObjectId // TObjectId
     {
@@ -1047,9 +1035,6 @@ namespace PCB
         etEllipse,
         etParabola,
         etBSpline,
-        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
-        IPCB_eLine = etLine, IPCB_eCircle = etCircle, IPCB_eEllipse = etEllipse, IPCB_eParabola = etParabola, IPCB_eBSpline = etBSpline,
-        epSELine = etLine, epSECircle = etCircle, epSEEllipse = etEllipse, epSEParabola = etParabola, epSEBSpline = etBSpline,
     }
 
     public enum TPackageCompareOption

@@ -436,12 +436,6 @@ namespace PCB
         eV6_GridColor10 = 80,
         eV6_PadHoleLayer = 81,
         eV6_ViaHoleLayer = 82,
-        // Names of another SDK generation for the same host values (the collaboration platform part uses them).
-        eNoLayer = eV6_NoLayer,
-        eTopLayer = eV6_TopLayer,
-        eBottomLayer = eV6_BottomLayer,
-        eMultiLayer = eV6_MultiLayer,
-        eKeepOutLayer = eV6_KeepOutLayer,
     }
 
     /// <summary>

@@ -485,7 +485,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Board.Harness
                 board = PCB.IPCB_ServerInterfaceHelper.GetPCBBoardByPath(pcbServer, boardPath);
                 if (board == null)
                 {
-                    board = PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(PCB.GlobalVars.PCBServer, PCB.TObjectId.Board, PCB.TDimensionKind.eIndependent, PCB.TObjectCreationMode.eObjectCreate) as PCB.IPCB_Board;
+                    board = PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(PCB.GlobalVars.PCBServer, PCB.TObjectId.Board, PCB.TDimensionKind.eNoDimension, PCB.TObjectCreationMode.eCreate_Default) as PCB.IPCB_Board;
                 }
             }
         }
@@ -825,7 +825,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Board.Harness
                                     // library footprint bodies, and it is destroyed after the
                                     // model is exported. It is attached to the board opened or
                                     // created in InitializeBoard.
-                                    PcbComponent cmp = PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(PCB.GlobalVars.PCBServer, PCB.TObjectId.Component, PCB.TDimensionKind.eIndependent, PCB.TObjectCreationMode.eObjectCreate) as PcbComponent;
+                                    PcbComponent cmp = PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(PCB.GlobalVars.PCBServer, PCB.TObjectId.Component, PCB.TDimensionKind.eNoDimension, PCB.TObjectCreationMode.eCreate_Default) as PcbComponent;
                                     cmp.SetState_Board(board);
 
                                     var parts = new List<string>

@@ -338,6 +338,10 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 			get { return HostingApplicationType.Solidworks; }
 		}
 
+		public HostProduct HostProduct => HostProduct.SolidWorks;
+
+		public bool IsHarnessSupported => false;
+
 		public RepositoryDomain Domain
 		{
 			get { return RepositoryDomain.Solidworks; }

@@ -85,6 +85,11 @@ namespace Melnotro.AFSSDK.Clients
         {
         }
 
+        /// <summary>A client whose session is read from the given function at each call.</summary>
+        public IDSClient(string serviceUrl, Func<string> sessionIdProvider, IWebProxy proxy = null) : this(serviceUrl)
+        {
+        }
+
         public IDSLoginResult ValidateSession(string sessionId, bool useLocalCache)
         {
             return ValidateSessionAsync(sessionId, useLocalCache).GetAwaiter().GetResult();

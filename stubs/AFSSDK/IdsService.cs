@@ -119,11 +119,19 @@ namespace Melnotro.AFSSDK.Data.IDS
 
     public class IDSUser
     {
+        public string UserId { get; set; }
         public string UserName { get; set; }
         public string Email { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
         public string FullName { get; set; }
+    }
+
+    /// <summary>One page of a user query.</summary>
+    public class IDSQueryUsersResult
+    {
+        public IDSUser[] Records { get; set; } = new IDSUser[0];
+        public string PaginationToken { get; set; }
     }
 
     public class IDSCreateUser : IDSUser
@@ -191,6 +199,10 @@ namespace Melnotro.AFSSDK.Clients
             Refuse<string[]>("read the allowed features");
 
         public Task<IDSUser> GetUserAsync() => Refuse<IDSUser>("read the signed-in user");
+
+        public Task<IDSQueryUsersResult> QueryUsersAsync(string[] userIds, string userName, string email, string firstName, string lastName,
+            bool activeUsersOnly, int pageSize, string paginationToken) =>
+            Refuse<IDSQueryUsersResult>("query users");
 
         private Task<T> Refuse<T>(string what)
         {

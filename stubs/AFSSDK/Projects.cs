@@ -16,6 +16,8 @@ namespace Melnotro.AFSSDK.Projects
         public DateTime LastModifiedAt { get; set; }
         public string CreatedByGUID { get; set; }
         public string RepositoryGUID { get; set; }
+        public string RepositoryPath { get; set; }
+        public int AccessType { get; set; }
     }
 
     public partial class ProjectsService
@@ -42,6 +44,29 @@ namespace Melnotro.AFSSDK.Projects
         public class ProjectExt : PJS_PROJECT
         {
             public List<PJS_PARAMETER> Parameters { get; set; }
+        }
+
+        public enum ProjectAccessTypeExt
+        {
+            unknown
+        }
+
+        public enum ProjectOwnerType
+        {
+            user
+        }
+
+        /// <summary>
+        /// Search of the projects service: access and owner kind, category, text filter and ordering.
+        /// </summary>
+        public class ProjectsSearchParams
+        {
+            public ProjectAccessTypeExt AccessType { get; set; }
+            public string CategoryGuid { get; set; }
+            public string Filter { get; set; }
+            public bool OrderByAsc { get; set; }
+            public string OrderByField { get; set; }
+            public ProjectOwnerType OwnerType { get; set; }
         }
 
         public class PJS_PARAMETER

@@ -62,6 +62,13 @@ namespace Melnotro.Rest.Http
         protected HttpRequestMessage BuildGetRequestMessage(string path, string sessionId = null) =>
             BuildRequestMessage(HttpMethod.Get, path, sessionId, null);
 
+        protected HttpRequestMessage BuildGetRequestMessage(string path, string sessionId, string accept)
+        {
+            var message = BuildGetRequestMessage(path, sessionId);
+            message.Headers.Accept.ParseAdd(accept);
+            return message;
+        }
+
         protected HttpRequestMessage BuildPostRequestMessage(string path, string sessionId = null, JToken content = null) =>
             BuildRequestMessage(HttpMethod.Post, path, sessionId, content);
 

@@ -13,6 +13,16 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         HostingApplicationType HostApp { get; }
 
         /// <summary>
+        /// Returns the product of the hosting application.
+        /// </summary>
+        HostProduct HostProduct { get; }
+
+        /// <summary>
+        /// Whether the host can open harness projects.
+        /// </summary>
+        bool IsHarnessSupported { get; }
+
+        /// <summary>
         /// Returns the type of the repository service that the client front-end is linked
         /// against.
         /// </summary>

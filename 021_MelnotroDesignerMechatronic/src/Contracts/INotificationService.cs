@@ -46,5 +46,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         void Subscribe(string argProjectGuid);
         void Unsubscribe(string argProjectGuid);
+
+        /// <summary>
+        /// Raises the notification event for the project locally, as if its change had come from the server.
+        /// </summary>
+        void MockChangeNotificationInternal(string argProjectGuid);
     }
 }

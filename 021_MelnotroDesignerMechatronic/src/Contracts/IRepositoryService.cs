@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -23,5 +24,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// project models to the other.
         /// </summary>
         void DownloadMissing3dBodyModels(ServerConnectionData serverConnection, List<Board3dBodyModelData> models, string targetComponentFolder, string targetProjectFolder);
+
+        /// <summary>
+        /// Number of the project's design revisions, of one domain or of all with none given.
+        /// </summary>
+        int GetRevisionCount(ServerConnectionData serverConnection, ProjectData project, RepositoryDomain? domain);
+
+        /// <summary>
+        /// Pushes a design to the project's repository as a new revision, with the notifications it raises.
+        /// </summary>
+        IEnumerable<NotificationMessage> PushDesign(ServerConnectionData serverConnection, string managedProjectId, RepositoryDomain domain, string comment, Stream design);
     }
 }

@@ -20,5 +20,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// reported to the user, or with silent (background and event work) only logged.
         /// </summary>
         Exception ExceptionBarrier(Action action, bool silent = false);
+
+        /// <summary>
+        /// Shows an error with its short and detailed report.
+        /// </summary>
+        void ShowDefaultErrorUi(string shortReport, string detailReport, bool showDetails = true);
     }
 }

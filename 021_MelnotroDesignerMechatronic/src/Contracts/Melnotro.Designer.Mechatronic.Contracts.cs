@@ -478,7 +478,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string HRID { get; set; }
         public bool IsDemoProject { get; set; }
         public bool IsSharedWithMe { get; set; }
-        public string Preview { get; set; }
+        public byte[] Preview { get; set; }
         /// <summary>
         /// Repository named by the project definition the project was created from.
         /// </summary>

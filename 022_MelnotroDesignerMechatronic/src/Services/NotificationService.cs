@@ -273,6 +273,12 @@ namespace Melnotro.Designer.Mechatronic.Services
             });
         }
 
+        public void MockChangeNotificationInternal(string argProjectGuid)
+        {
+            // Raises the plain handler with the guid as text, without any server round trip.
+            OnNewNotificationHandler?.Invoke(this, new NewNotificationEventArgs { NotificationText = argProjectGuid });
+        }
+
         private void OnNotification(object sender, MessageEventArgs e)
         {
             lock (syncObject)

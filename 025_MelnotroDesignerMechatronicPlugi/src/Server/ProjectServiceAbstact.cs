@@ -313,7 +313,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                 {
                     // Owned and shared projects are each sorted by name separately, so the final
                     // list puts owned projects first and then shared ones, not one merged order.
-                    var ownedProjects = dxpProjects.Select(x => x.FromDxpProject(usersDictionary)).OrderBy(p => p.Name)
+                    var ownedProjects = dxpProjects.Select(x => ProjectUtilities.FromDxpProject(x, usersDictionary)).OrderBy(p => p.Name)
                         .ToList();
                     progress?.IncProgress();
                     projects.AddRange(ownedProjects);
@@ -440,7 +440,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                     usersDictionary.Add(user.UserId, user.FirstName + "." + user.LastName);
                 }
 
-                var result = projects.Select(x => x.FromDxpProject(usersDictionary)).OrderBy(p => p.Name).ToList();
+                var result = projects.Select(x => ProjectUtilities.FromDxpProject(x, usersDictionary)).OrderBy(p => p.Name).ToList();
 
                 if (!HostingEnvironmentService.IsHarnessSupported)
                 {
@@ -765,7 +765,15 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
             string tempDir = Path.Combine(Path.GetTempPath(), projectId);
 
             Directory.CreateDirectory(tempDir);
-            ZipFile.ExtractToDirectory(filesZip, tempDir, true);
+            using (var zip = ZipFile.OpenRead(filesZip))
+            {
+                foreach (var entry in zip.Entries.Where(e => e.Name.Length > 0))
+                {
+                    var target = Path.Combine(tempDir, entry.FullName);
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    entry.ExtractToFile(target, true);
+                }
+            }
             var info = new DirectoryInfo(tempDir);
             FileInfo[] files = info.GetFiles("*", SearchOption.AllDirectories);
 
@@ -965,7 +973,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                         StringContent content = new StringContent(body, Encoding.UTF8, "text/xml");
                         var soapResponse = client.PostAsync(sharingServiceSoapUrl, content);
                         var document = new XmlDocument();
-                        document.Load(soapResponse.Result.Content.ReadAsStream());
+                        document.Load(soapResponse.Result.Content.ReadAsStreamAsync().Result);
                         // The first element named Id is read, ignoring namespaces. When none is
                         // found the link ends in "/".
                         string id = document.SelectSingleNode("//*[local-name() = 'Id']")?.InnerText;

@@ -18,7 +18,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
         const int Timeout = 120000;
         private readonly IErrorHandlingService errorHandlingService;
         const int MinRequestTimeout = 2000;
-        private readonly IDSClient client;
+        private readonly Melnotro.Sdk.DxpAppServer.IDSClient client;
         private readonly ServerConnectionParameters prarmeters;
         private readonly string serviceUrl;
         private readonly string urlGoogle;
@@ -26,7 +26,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
         private readonly string urlSSO;
         private readonly string addrIDS;
 
-        public SocialConnectionService(string serviceUrl, string liveUrl, string identifyUrl, ServerConnectionParameters parameters, IDSClient client, string addrIDS, IErrorHandlingService errorHandlingService)
+        public SocialConnectionService(string serviceUrl, string liveUrl, string identifyUrl, ServerConnectionParameters parameters, Melnotro.Sdk.DxpAppServer.IDSClient client, string addrIDS, IErrorHandlingService errorHandlingService)
         {
             prarmeters = parameters;
             this.client = client;

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 
 namespace Melnotro.Designer.Mechatronic.Core.Utils
 {
@@ -22,6 +23,22 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
             }
             var result = illegal.Aggregate(name, (current, c) => current.Replace(c, '_'));
             return maxLength > 0 && result.Length > maxLength ? result.Substring(0, maxLength) : result;
+        }
+
+        /// <summary>Lower-case hex MD5 of the bytes, with the given hasher.</summary>
+        public static string GetMd5Hash(MD5 md5Hash, byte[] data)
+        {
+            return string.Concat(md5Hash.ComputeHash(data).Select(b => b.ToString("x2")));
+        }
+
+        /// <summary>Lower-case hex MD5 of a file's content.</summary>
+        public static string GetMd5FileHash(string filePath)
+        {
+            using (var md5 = MD5.Create())
+            using (var stream = File.OpenRead(filePath))
+            {
+                return string.Concat(md5.ComputeHash(stream).Select(b => b.ToString("x2")));
+            }
         }
     }
 }

@@ -64,6 +64,8 @@ namespace Melnotro.Data.XLibraries.Client.Tests
                 return (200, new JObject { ["Id"] = Guid.Empty, ["WorkspaceId"] = Guid.Empty, ["KindId"] = Guid.Empty, ["Name"] = "Lib 1",
                     ["Version"] = "1.4", ["RevisionId"] = 7, ["SchemaRevisionId"] = 3, ["IsSecuritySupported"] = false, ["IsHistorySupported"] = true }.ToString());
             var set = path.StartsWith("Types") ? Types : path.StartsWith("Entities") ? Entities : null;
+            if (set == null && method == "GET" && path.IndexOf('(') < 0 && path.Length > 0 && char.IsUpper(path[0]))
+                return (200, "{\"value\":[]}");
             if (set == null)
                 return (404, null);
             var open = path.IndexOf('(');

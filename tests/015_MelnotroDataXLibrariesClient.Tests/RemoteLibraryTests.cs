@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using System.IO;
+using Melnotro.Data.XLibraries.Caching;
+using Melnotro.Infrastructure.Composition.Unity;
 using Melnotro.Infrastructure.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -80,6 +83,26 @@ namespace Melnotro.Data.XLibraries.Client.Tests
             var patch = Assert.Single(service.Requests, r => r.Method == "PATCH");
             Assert.Equal("Types(" + resistorId + ")", patch.PathAndQuery);
             Assert.Equal("Fixed resistor", (string)service.Types[resistorId]["TypeName"]);
+        }
+
+        [Fact]
+        public async Task Caching_provider_reads_the_library_from_a_local_copy_of_the_service_dump()
+        {
+            var cachePath = Path.Combine(Path.GetTempPath(), "xlib-cache-" + Guid.NewGuid());
+            var provider = new CachingRemoteXLibraryProxyProvider(new CacheOptions { LocalCachePath = cachePath }, new UnityContainerAdapter());
+            var library = await provider.CreateProxy(new XLibraryReference { Id = Guid.NewGuid(), Name = "Lib 1", Uri = service.LibraryUri, IsReadOnly = true });
+
+            using (var unitOfWork = await library.BeginUnitOfWork(isReadOnly: true))
+            {
+                var types = await unitOfWork.Types.Items.ToListAsync();
+                Assert.Equal(new[] { "Capacitor", "Resistor" }, types.Select(t => t.TypeName).OrderBy(n => n));
+            }
+            Assert.Contains(service.Requests, r => r.PathAndQuery.StartsWith("Types?$orderby="));
+        }
+
+        private class CacheOptions : IXLibCacheOptions
+        {
+            public string LocalCachePath { get; set; }
         }
 
         public void Dispose() => service.Dispose();

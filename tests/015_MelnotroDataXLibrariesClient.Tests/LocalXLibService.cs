@@ -69,6 +69,12 @@ namespace Melnotro.Data.XLibraries.Client.Tests
             if (set == null)
                 return (404, null);
             var open = path.IndexOf('(');
+            if (open < 0 && method == "POST")
+            {
+                var created = JObject.Parse(body);
+                set[(Guid)created["Id"]] = created;
+                return (201, body);
+            }
             if (open < 0 && method == "GET")
             {
                 // Only the key filters the client sends: "Id eq <guid>" terms.

@@ -86,6 +86,24 @@ namespace Melnotro.Data.XLibraries.Client.Tests
         }
 
         [Fact]
+        public async Task Creating_a_type_posts_it_to_the_set_and_updating_a_missing_one_sends_nothing()
+        {
+            var library = await OpenLibrary();
+            var newId = Guid.NewGuid();
+            using (var unitOfWork = await library.BeginUnitOfWork())
+            {
+                await unitOfWork.Types.Create(new DataContracts.TypeDto { Id = newId, BaseTypeId = resistorId, TypeName = "Thermistor" });
+
+                var missing = new DataContracts.TypeDto { Id = Guid.NewGuid(), TypeName = "Ghost" };
+                await Assert.ThrowsAsync<ArgumentException>(() => unitOfWork.Types.Update(missing));
+            }
+
+            Assert.Equal("Thermistor", (string)service.Types[newId]["TypeName"]);
+            Assert.Equal(resistorId, (Guid)service.Types[newId]["BaseTypeId"]);
+            Assert.DoesNotContain(service.Requests, r => r.Method == "PATCH");
+        }
+
+        [Fact]
         public async Task Caching_provider_reads_the_library_from_a_local_copy_of_the_service_dump()
         {
             var cachePath = Path.Combine(Path.GetTempPath(), "xlib-cache-" + Guid.NewGuid());

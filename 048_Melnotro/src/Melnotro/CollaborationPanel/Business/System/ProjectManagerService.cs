@@ -13,8 +13,9 @@ using DXP;
 using EDP;
 using SCH;
 using GlobalVars = DXP.GlobalVars;
+using IServerConnectionService = Melnotro.CollaborationPanel.Common.IServerConnectionService;
 
-namespace Melnotro.CollaborationPanel.Business.System
+namespace Melnotro.CollaborationPanel.Business.SystemServices
 {
 	[Export(typeof(IProjectManagerService))]
     public class ProjectManagerService : IProjectManagerService

@@ -56,6 +56,27 @@ namespace Melnotro.Designer.Mechatronic.Platform.Tests
         }
 
         [Fact]
+        public void Move_preview_carries_the_component_from_its_place_to_the_incoming_one_and_ends_there()
+        {
+            var component = new PlacedComponent { Layer = TV6_Layer.eV6_TopLayer };
+            var material = new IndicationMaterial { Color = 0xFF00FF, Transparency = 0.5, Scale = 1.0 };
+            var start = new BoardObjectPlacementData { Location = new BoardPoint(0, 0), Rotation = 0, Placement = BoardComponentPlacement.Top };
+            var finish = new BoardObjectPlacementData { Location = new BoardPoint(100000, -50000), Rotation = 90, Placement = BoardComponentPlacement.Bottom };
+
+            var preview = PcbComponentMoveChangeItem.Create((IPCB_Component)component.Proxy, material, start, finish, 0, 0);
+            Assert.Equal((0, 0, 0.0, TV6_Layer.eV6_TopLayer, true), (component.X, component.Y, component.Rotation, component.Layer, component.Previewed));
+
+            Assert.False(preview.Update(0.25));
+            Assert.Equal((25000, -12500, 22.5, TV6_Layer.eV6_TopLayer), (component.X, component.Y, component.Rotation, component.Layer));
+
+            Assert.True(preview.Update(1.3));
+            Assert.Equal((100000, -50000, 90.0, TV6_Layer.eV6_BottomLayer), (component.X, component.Y, component.Rotation, component.Layer));
+
+            preview.Dispose();
+            Assert.False(component.Previewed);
+        }
+
+        [Fact]
         public void Changes_are_not_applied_without_a_linked_vault()
         {
             EdmsInterface.Publish(new ServerManager(new LinkedVault(false, "{VAULT}")).Proxy);
@@ -89,6 +110,17 @@ namespace Melnotro.Designer.Mechatronic.Platform.Tests
         public void SetState_Rotation(double rotation) { Rotation = rotation; }
         public void BeginModify() { Calls.Add("BeginModify"); }
         public void EndModify() { Calls.Add("EndModify"); }
+        public void GraphicallyInvalidate() { }
+        public bool Previewed;
+        public void SetState_Preview(bool enable, uint color, float opacity, int z, int height, float sx, float sy, float sz) { Previewed = enable; }
+        public object Internal_GetState_Board() => new ViewBoard();
+    }
+
+    /// <summary>The board a previewed primitive redraws on.</summary>
+    internal sealed class ViewBoard : HostObject
+    {
+        protected override Type[] Interfaces => new[] { typeof(IPCB_Board) };
+        public void ViewManager_GraphicallyInvalidatePrimitive(object primitive) { }
         public void GraphicallyInvalidate() { }
     }
 

@@ -27,6 +27,12 @@ namespace Microsoft.OData.Client
 
         public Uri BaseUri { get; }
 
+        /// <summary>Raised before each request goes out; handlers may set its headers.</summary>
+        public event EventHandler<SendingRequest2EventArgs> SendingRequest2;
+
+        /// <summary>Raised when each response arrives, before its body is read.</summary>
+        public event EventHandler<ReceivingResponseEventArgs> ReceivingResponse;
+
         public EntityTracker EntityTracker { get; } = new EntityTracker();
 
         /// <summary>Client the requests go through (headers such as authorization may be set on it).</summary>
@@ -137,8 +143,10 @@ namespace Microsoft.OData.Client
                 request.Headers.Accept.ParseAdd("application/json");
                 if (jsonBody != null)
                     request.Content = new StringContent(jsonBody, Encoding.UTF8, "application/json");
+                SendingRequest2?.Invoke(this, new SendingRequest2EventArgs(new HttpRequestMessageData(request)));
                 using (var response = await HttpClient.SendAsync(request).ConfigureAwait(false))
                 {
+                    ReceivingResponse?.Invoke(this, new ReceivingResponseEventArgs(new HttpResponseMessageData(response)));
                     var text = response.Content == null ? null : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     if (notFoundAsNull && response.StatusCode == System.Net.HttpStatusCode.NotFound)
                         return null;

@@ -185,4 +185,37 @@ namespace Microsoft.OData.Client
 
         public void Execute() => ExecuteAsync().GetAwaiter().GetResult();
     }
+
+    public class DataServiceActionQuerySingle<T>
+    {
+        private readonly DataServiceContext context;
+        private readonly string requestUri;
+        private readonly BodyOperationParameter[] parameters;
+
+        public DataServiceActionQuerySingle(DataServiceContext context, string requestUriString, params BodyOperationParameter[] parameters)
+        {
+            this.context = context;
+            requestUri = requestUriString;
+            this.parameters = parameters ?? new BodyOperationParameter[0];
+        }
+
+        public Uri RequestUri => new Uri(context.BaseUri, requestUri);
+
+        /// <summary>POSTs the action with its parameters as one JSON object and reads the single result.</summary>
+        public async Task<T> GetValueAsync()
+        {
+            var body = new JObject();
+            foreach (var p in parameters)
+                body[p.Name] = p.Value == null ? JValue.CreateNull() : JToken.Parse(DataServiceContext.Serialize(p.Value));
+            var text = await context.SendAsync(HttpMethod.Post, RequestUri, body.ToString()).ConfigureAwait(false);
+            if (string.IsNullOrEmpty(text))
+                return default;
+            var token = JToken.Parse(text);
+            if (token is JObject obj && obj["value"] != null && obj.Properties().All(p => p.Name == "value" || p.Name.StartsWith("@")))
+                token = obj["value"];
+            return token.Type == JTokenType.Null ? default : context.Materialize<T>(token, requestUri);
+        }
+
+        public T GetValue() => GetValueAsync().GetAwaiter().GetResult();
+    }
 }

@@ -40,6 +40,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Tests
             {
                 DXP.GlobalVars.CleanUp();
                 PCB.GlobalVars.CleanUp();
+                File.Delete(file);
             }
         }
     }

@@ -105,6 +105,14 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         /// <summary>
+        /// Writes an object as JSON text with Json.NET (the counterpart of DeserializeJson).
+        /// </summary>
+        public static string SerializeJson<T>(T value)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(value);
+        }
+
+        /// <summary>
         /// Replaces only the first occurrence of search; text without it is returned unchanged.
         /// </summary>
         public static string ReplaceFirst(string text, string search, string replace)

@@ -113,11 +113,11 @@ namespace Melnotro.Sdk.DxpAppServer
     /// <summary>One page of a user query.</summary>
     public class IDSQueryUsers
     {
-        public IDSUser[] Records { get; set; } = new IDSUser[0];
+        public List<IDSUser> Records { get; set; } = new List<IDSUser>();
     }
 
     /// <summary>Identity service client stand-in: no sign-in, session check, logout or user query is accepted.</summary>
-    public class IDSClient : IDisposable
+    public partial class IDSClient : IDisposable
     {
         public IDSClient(string serviceUrl)
         {
@@ -157,7 +157,8 @@ namespace Melnotro.Sdk.DxpAppServer.Ids.Enums
     {
         UserPictureSize_Small,
         UserPictureSize_Medium,
-        UserPictureSize_Large
+        UserPictureSize_Large,
+        Standard
     }
 }
 

@@ -113,5 +113,13 @@ namespace EDP
         {
             (GlobalVars.Client?.GetServerModuleByName("EDMSInterface") as IEDMS_AFSManager)?.LoginWorkspace_Async(workspaceGuid);
         }
+
+        /// <summary>
+        /// The host's workspace manager (the "EDMSInterface" module's AFS manager); null when the module is not there.
+        /// </summary>
+        public static IEDMS_AFSManager GetAFSManager()
+        {
+            return GlobalVars.Client?.GetServerModuleByName("EDMSInterface") as IEDMS_AFSManager;
+        }
     }
 }

@@ -66,6 +66,7 @@ namespace Melnotro.CollaborationPanel.Common
         public string IdentityServiceUrl { get; set; }
         public string LocalIdsServiceUrl { get; set; }
         public string ProjectServiceUrl { get; set; }
+        public bool IsWorkspaceAdmin { get; set; }
     }
 
     /// <summary>Kinds of workspace connection the panel lists.</summary>

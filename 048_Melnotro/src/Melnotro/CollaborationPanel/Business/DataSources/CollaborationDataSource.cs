@@ -65,7 +65,7 @@ namespace Melnotro.CollaborationPanel.Business.DataSources
             var connectionData = GetRestConnectionData();
             IEnumerable<Collaboration> collaborations = null;
 
-            if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.REST))
+            if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.RestAPI))
             {
                 var url = connectionData
                     .BuildCollaborationApiCall($"/api/v1.0/Collaboration/collaborations/{projectGuid}");
@@ -155,7 +155,7 @@ namespace Melnotro.CollaborationPanel.Business.DataSources
                     Offset = filter.Offset,
                     FromDateTime = filter.FromDateTime
                 };
-                if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.REST))
+                if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.RestAPI))
                 {
                     var url = connectionData.BuildCollaborationApiCall("/api/v1.0/Collaboration/packageMessages");
                     using (var httpClient = WebUtils.CreateRestClient(url, serverConnection.ServerConnectionInfo.SessionId, errorHandlingService))
@@ -199,7 +199,7 @@ namespace Melnotro.CollaborationPanel.Business.DataSources
             return Task.Run(() =>
             {
                 var connectionData = GetRestConnectionData();
-                if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.REST))
+                if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.RestAPI))
                 {
                     var url = connectionData.BuildCollaborationApiCall($"/api/v1.0/Collaboration/notification/{projectGuid}");
                     using (var httpClient = WebUtils.CreateRestClient(url, serverConnection.ServerConnectionInfo.SessionId, errorHandlingService))
@@ -229,7 +229,7 @@ namespace Melnotro.CollaborationPanel.Business.DataSources
         private Domain[] GetDomainsFromServer()
         {
             var connectionData = GetRestConnectionData();
-            if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.REST))
+            if (serverConnectionService.IsCapabilitySupported(connectionData, CollaborationCapabilities.RestAPI))
             {
                 var url = connectionData.BuildCollaborationApiCall("/api/v1.0/Collaboration/domains");
                 using (var httpClient = WebUtils.CreateRestClient(url, serverConnection.ServerConnectionInfo.SessionId, errorHandlingService))

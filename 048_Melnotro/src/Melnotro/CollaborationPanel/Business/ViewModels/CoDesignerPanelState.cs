@@ -14,6 +14,8 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
         Connected,
         WipSharedProject,
         LicenseUnsupportsHarness,
-        LicenseUnsupportsCollaboration
+        LicenseUnsupportsCollaboration,
+        LocalWorkspace,
+        UnsupportedConfiguration
     }
 }

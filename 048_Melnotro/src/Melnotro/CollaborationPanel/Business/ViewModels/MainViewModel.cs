@@ -71,12 +71,12 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
             // Workspaces are not fetched during construction; the first read of State performs the
             // deferred refresh.
             UpdateState(allowRefreshWorkspaceConnections: false);
-            this.SignInToValutCommand = new Command(o => this.SignInToValut());
-            this.SignInCommand = new Command(o => this.OnSignIn());
+            this.SignInToValutCommand = new Command(o => SignInToValut());
+            this.SignInCommand = new Command(o => OnSignIn());
         
             this.CreateWorkspaceCommand = new Command(o => CreateWorkspace());
-            this.RegisterCommand = new Command(o => this.OnRegister());
-            this.LearnMoreCommand = new Command(o => this.OnLearnMore());
+            this.RegisterCommand = new Command(o => OnRegister());
+            this.LearnMoreCommand = new Command(o => OnLearnMore());
             this.UpgradeToProCommand = new Command(o => OnUpgradeToProCommand());
             this.NoHarnessCommand = new Command(o => OnNoHarnessCommand());
             this.HelpCommand = new Command(o => OnHelpCommand());

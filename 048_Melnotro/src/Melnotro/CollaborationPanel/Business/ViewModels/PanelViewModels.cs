@@ -65,6 +65,10 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
 
         public Melnotro.Sdk.DxpAppServer.IDSUser User { get; }
 
+        public string FirstName => User.FirstName ?? string.Empty;
+
+        public string LastName => User.LastName ?? string.Empty;
+
         public string Email => User.Email;
 
         public string FullNameAndEmail => $"{User.FullName} <{User.Email}>";

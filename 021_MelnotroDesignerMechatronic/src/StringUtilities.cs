@@ -113,6 +113,14 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         /// <summary>
+        /// The text cut to at most maxLength characters; null stays null.
+        /// </summary>
+        public static string LimitStringLength(string value, int maxLength)
+        {
+            return value != null && value.Length > maxLength ? value.Substring(0, maxLength) : value;
+        }
+
+        /// <summary>
         /// Replaces only the first occurrence of search; text without it is returned unchanged.
         /// </summary>
         public static string ReplaceFirst(string text, string search, string replace)

@@ -13,3 +13,17 @@ namespace Melnotro.AFSSDK.Clients.Exceptions
 namespace Melnotro.Rest.Http.Common
 {
 }
+
+// RepositoryService imports likewise, without using a type of them, the SDK's Melnotro.Sdk.DxpAppServer.VaultServices
+// and the contracts' Melnotro.Designer.Mechatronic.Contracts.Caches and .Components.
+namespace Melnotro.Sdk.DxpAppServer.VaultServices
+{
+}
+
+namespace Melnotro.Designer.Mechatronic.Contracts.Caches
+{
+}
+
+namespace Melnotro.Designer.Mechatronic.Contracts.Components
+{
+}

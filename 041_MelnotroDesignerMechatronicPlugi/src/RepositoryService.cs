@@ -17,6 +17,7 @@ using Melnotro.Sdk.DxpAppServer.CollaborationServiceProxy;
 using Melnotro.Sdk.DxpAppServer.Projects;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 using Ionic.Zip;
+using ZipFile = Ionic.Zip.ZipFile;
 using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Caches;
@@ -1408,7 +1409,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         private void DoDownloadMissing3dBodyModels(ServerConnectionData serverConnection, List<Board3dBodyModelData> models,
             string targetComponentFolder, string targetProjectFolder)
         {
-            using (var scoper = new ScopesLogger(errorHandlingService, traceScope: true))
+            using (var scoper = new ScopesLogger(errorHandlingService, debugLevel: true))
             {
                 if (models.Count == 0)
                     return;
@@ -1519,7 +1520,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 {
                     model.ModelFilePath = distinctModel.ModelFilePath;
                     string rev = null;
-                    if (distinctModel.TryGetVaultRevisionForDownloadedModel(ref rev))
+                    if (Board3dBodyModelDataUtils.TryGetVaultRevisionForDownloadedModel(distinctModel, out rev))
                         model.ModelPartName = Board3dBodyModelDataUtils.GenerateModelPartNameForDownloadedModel(model.ModelDisplayName, rev);
                 }
             }
@@ -1577,7 +1578,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                             {
                                 Term = new ALU_SearchConditionTerm
                                 {
-                                    Field = ccidParameterName.EncodeVaultParameterName(),
+                                    Field = EncodingUtils.EncodeVaultParameterName(ccidParameterName),
                                     Value = compType.CompanyComponentId
                                 }
                             },
@@ -1917,7 +1918,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
             foreach (VaultItemLink link in links)
                 arr.Add(link.ChildItemGUID);
 
-            List<ProjectData> recprojects = projectsClient.GetProjectsByGuids(connection.VaultSessionID, arr).Select(p => p.FromDxpProject()).ToList();
+            List<ProjectData> recprojects = projectsClient.GetProjectsByGuids(connection.VaultSessionID, arr).Select(p => ProjectUtilities.FromDxpProject(p)).ToList();
             var maybeChildProjects = recprojects.Where(p => p.ProjectType == ProjectType.MCAD).ToList();
 
             var visitedProjectIds = visitedProjects.Select(p => p.ID).ToList();
@@ -1934,7 +1935,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                     errorHandlingService.Logger.Warn(ex, $"GetProjectsByGuids API call failed due to {ex.Message}");
                     // If the recursive lookup fails, the whole project list is filtered to the
                     // direct links of the current project.
-                    childProjects = projectsClient.GetProjects().Where(p => links.Any(i => i.ChildItemGUID.Equals(p.GUID, StringComparison.InvariantCultureIgnoreCase))).Select(p => p.FromDxpProject()).ToList();
+                    childProjects = projectsClient.GetProjects().Where(p => links.Any(i => i.ChildItemGUID.Equals(p.GUID, StringComparison.InvariantCultureIgnoreCase))).Select(p => ProjectUtilities.FromDxpProject(p)).ToList();
                 }
                 // Projects already listed in visitedProjects are not added again from child
                 // results.

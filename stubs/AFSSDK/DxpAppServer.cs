@@ -21,7 +21,7 @@ namespace Melnotro.Sdk.DxpAppServer
     public static class ClientUtils
     {
         /// <summary>The proxy a request to the url goes through; the override when given, else the system proxy.</summary>
-        public static System.Net.IWebProxy GetClientWebProxy(string url, System.Net.IWebProxy proxyOverride) =>
+        public static System.Net.IWebProxy GetClientWebProxy(string url, System.Net.IWebProxy proxyOverride = null) =>
             proxyOverride ?? Melnotro.AFSSDK.ClientUtils.GetClientWebProxy(url);
 
         /// <summary>Points the binding at a custom proxy (with its credentials on the client) when one is set up for the url.</summary>

@@ -67,6 +67,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         [DataMember]
         public bool IsLocked { get; set; }
 
+        /// <summary>The MCAD side places its own 3D body for this component.</summary>
+        public bool IsMcadUsesOwn3dBody { get; set; }
+
+        /// <summary>The component is a part of the enclosure.</summary>
+        public bool PartOfEnclosure { get; set; }
+
         #region 3D body (if IsFree3DBody == true)
             
         [DataMember]

@@ -65,6 +65,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string ModelDisplayName { get; set; }
         public string ModelFileExtension { get; set; }
         public string ModelIdOnServer { get; set; }
+        /// <summary>A component's model (downloaded to the components folder), not a project's.</summary>
+        public bool IsComponent { get; set; }
 
         public string LocalTestFileName { get; set; }
 

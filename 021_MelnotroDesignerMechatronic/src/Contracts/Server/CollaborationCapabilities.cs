@@ -52,6 +52,16 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Server
         /// Servers with this capability will return an error if those requirements are not met:
         /// Error code: HttpStatusCode Conflicts, ErrorCode:10. // HAR2-3460
         /// </summary>
-        PushGZipContent = 1 << 5
+        PushGZipContent = 1 << 5,
+
+        /// <summary>
+        /// The server takes the host product (?mcad=) on a pull.
+        /// </summary>
+        McadPlatformId = 1 << 6,
+
+        /// <summary>
+        /// The server picks the last good revision itself (?goodOnly=true).
+        /// </summary>
+        PullGoodOption = 1 << 7
     }
 }

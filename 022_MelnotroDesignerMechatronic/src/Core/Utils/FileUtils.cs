@@ -25,6 +25,18 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
             return maxLength > 0 && result.Length > maxLength ? result.Substring(0, maxLength) : result;
         }
 
+        /// <summary>
+        /// Each character not allowed in a file name becomes its hex code, so ':' (58) becomes "3A".
+        /// </summary>
+        public static string RemoveIllegalPathChars(string str)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                str = str.Replace(c.ToString(), string.Format("{0:X}", System.Convert.ToUInt16(c)));
+            }
+            return str;
+        }
+
         /// <summary>Lower-case hex MD5 of the bytes, with the given hasher.</summary>
         public static string GetMd5Hash(MD5 md5Hash, byte[] data)
         {

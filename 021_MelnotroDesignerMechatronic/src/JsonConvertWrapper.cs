@@ -1,0 +1,13 @@
+namespace Melnotro.Designer.Mechatronic
+{
+    /// <summary>
+    /// Json.NET reads behind one name, for the server replies of the collaboration API.
+    /// </summary>
+    public static class JsonConvertWrapper
+    {
+        public static T DeserializeObject<T>(string json)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
+        }
+    }
+}

@@ -69,10 +69,10 @@ namespace Melnotro.ActiveManufacturing.Client
                 // The manager is kept so the unit of work can be registered with it once created;
                 // Required is used when no option is given.
                 transactionScope = TransactionScopeManager.CreateScope(
-                        manager: transactionManager = new DelegatingTransactionManager( log: null ),
+                        transactionManager: transactionManager = new DelegatingTransactionManager( log: null ),
                         transactionScopeOption: transactionScopeOption ?? TransactionScopeOption.Required,
                         isolationLevel: IsolationLevel.ReadCommitted,
-                        timeout: actualTimeout,
+                        scopeTimeout: actualTimeout,
                         parentTransaction: parentTransaction,
                         externalTransactionId: externalTransactionId );
             }

@@ -100,6 +100,25 @@ namespace Microsoft.OData.Client
     public class DataServiceRequestException : InvalidOperationException
     {
         public DataServiceRequestException(string message, int statusCode) : base(message) { StatusCode = statusCode; }
+        public DataServiceRequestException(string message, int statusCode, string responseBody) : this(message, statusCode) { ResponseBody = responseBody; }
+        public int StatusCode { get; }
+        /// <summary>The body of the error reply (the service's OData error JSON, when it sends one).</summary>
+        public string ResponseBody { get; }
+    }
+
+    /// <summary>Thrown when a query (GET) is answered with an error status.</summary>
+    public class DataServiceQueryException : DataServiceRequestException
+    {
+        public DataServiceQueryException(string message, int statusCode, string responseBody) : base(message, statusCode, responseBody)
+        {
+            Response = new QueryOperationResponse(statusCode);
+        }
+        public QueryOperationResponse Response { get; }
+    }
+
+    public class QueryOperationResponse
+    {
+        public QueryOperationResponse(int statusCode) { StatusCode = statusCode; }
         public int StatusCode { get; }
     }
 }

@@ -87,6 +87,24 @@ namespace Microsoft.OData.Client
             }
         }
 
+        /// <summary>Stops tracking the entity; false when it was not tracked.</summary>
+        public bool Detach(object entity)
+        {
+            var descriptor = EntityTracker.TryGetEntityDescriptor(entity);
+            if (descriptor == null)
+                return false;
+            pending.Remove(descriptor);
+            EntityTracker.Remove(entity);
+            return true;
+        }
+
+        /// <summary>Request timeout in seconds (that of the HttpClient the requests go through).</summary>
+        public int Timeout
+        {
+            get => (int)HttpClient.Timeout.TotalSeconds;
+            set => HttpClient.Timeout = TimeSpan.FromSeconds(value);
+        }
+
         public void DeleteObject(object entity)
         {
             var descriptor = EntityTracker.TryGetEntityDescriptor(entity)
@@ -135,7 +153,8 @@ namespace Microsoft.OData.Client
             }
         }
 
-        internal async Task<string> SendAsync(HttpMethod method, Uri uri, string jsonBody, bool notFoundAsNull = false)
+        internal async Task<string> SendAsync(HttpMethod method, Uri uri, string jsonBody, bool notFoundAsNull = false,
+            System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
             using (var request = new HttpRequestMessage(method, uri))
             {
@@ -144,14 +163,16 @@ namespace Microsoft.OData.Client
                 if (jsonBody != null)
                     request.Content = new StringContent(jsonBody, Encoding.UTF8, "application/json");
                 SendingRequest2?.Invoke(this, new SendingRequest2EventArgs(new HttpRequestMessageData(request)));
-                using (var response = await HttpClient.SendAsync(request).ConfigureAwait(false))
+                using (var response = await HttpClient.SendAsync(request, cancellationToken).ConfigureAwait(false))
                 {
                     ReceivingResponse?.Invoke(this, new ReceivingResponseEventArgs(new HttpResponseMessageData(response)));
                     var text = response.Content == null ? null : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     if (notFoundAsNull && response.StatusCode == System.Net.HttpStatusCode.NotFound)
                         return null;
                     if (!response.IsSuccessStatusCode)
-                        throw new DataServiceRequestException($"{method} {uri} failed: {(int)response.StatusCode} {text}", (int)response.StatusCode);
+                        throw method == HttpMethod.Get
+                            ? new DataServiceQueryException($"{method} {uri} failed: {(int)response.StatusCode} {text}", (int)response.StatusCode, text)
+                            : new DataServiceRequestException($"{method} {uri} failed: {(int)response.StatusCode} {text}", (int)response.StatusCode, text);
                     return text;
                 }
             }

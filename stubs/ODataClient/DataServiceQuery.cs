@@ -32,6 +32,16 @@ namespace Microsoft.OData.Client
             this.expression = expression;
         }
 
+        private DataServiceQuery(DataServiceQuery<TElement> query, string expand) : this(query.Context, query.Path, query.IsComposable, query.expression)
+        {
+            expands = query.expands.Concat(new[] { expand }).ToArray();
+        }
+
+        private string[] expands = new string[0];
+
+        /// <summary>The query with one more navigation path ("A/B") expanded in the results.</summary>
+        public DataServiceQuery<TElement> Expand(string path) => new DataServiceQuery<TElement>(this, path);
+
         public DataServiceContext Context { get; }
 
         public bool IsComposable { get; }
@@ -54,15 +64,17 @@ namespace Microsoft.OData.Client
         public DataServiceQuerySingle<T> CreateFunctionQuerySingle<T>(string functionName, bool isComposable, params UriOperationParameter[] parameters)
             => Context.CreateFunctionQuerySingle<T>(Path, functionName, isComposable, parameters);
 
-        public Uri RequestUri => new Uri(Context.BaseUri, Path + QueryTranslator.Translate(expression));
+        public Uri RequestUri => new Uri(Context.BaseUri, Path + QueryTranslator.AppendExpand(QueryTranslator.Translate(expression), expands));
 
-        public async Task<IEnumerable<TElement>> ExecuteAsync()
+        public Task<IEnumerable<TElement>> ExecuteAsync() => ExecuteAsync(default(System.Threading.CancellationToken));
+
+        public async Task<IEnumerable<TElement>> ExecuteAsync(System.Threading.CancellationToken cancellationToken)
         {
             var result = new List<TElement>();
             Uri next = RequestUri;
             while (next != null)
             {
-                var json = JObject.Parse(await Context.SendAsync(HttpMethod.Get, next, null).ConfigureAwait(false));
+                var json = JObject.Parse(await Context.SendAsync(HttpMethod.Get, next, null, cancellationToken: cancellationToken).ConfigureAwait(false));
                 foreach (var item in (JArray)json["value"] ?? new JArray())
                     result.Add(Context.Materialize<TElement>(item, EntitySetPath));
                 var nextLink = (string)json["@odata.nextLink"];
@@ -72,6 +84,8 @@ namespace Microsoft.OData.Client
         }
 
         public Task<IEnumerable<TElement>> GetAllPagesAsync() => ExecuteAsync();
+
+        public Task<IEnumerable<TElement>> GetAllPagesAsync(System.Threading.CancellationToken cancellationToken) => ExecuteAsync(cancellationToken);
 
         private string EntitySetPath
         {
@@ -125,7 +139,16 @@ namespace Microsoft.OData.Client
             IsComposable = isComposable;
         }
 
-        public DataServiceQuerySingle(DataServiceQuerySingle<TElement> query) : this(query.Context, query.Path, query.IsComposable) { }
+        public DataServiceQuerySingle(DataServiceQuerySingle<TElement> query) : this(query.Context, query.Path, query.IsComposable)
+        {
+            expands = query.expands;
+        }
+
+        private string[] expands = new string[0];
+
+        /// <summary>The query with one more navigation path ("A/B") expanded in the result.</summary>
+        public DataServiceQuerySingle<TElement> Expand(string path)
+            => new DataServiceQuerySingle<TElement>(this) { expands = expands.Concat(new[] { path }).ToArray() };
 
         public DataServiceContext Context { get; }
 
@@ -142,9 +165,11 @@ namespace Microsoft.OData.Client
             => Context.CreateFunctionQuerySingle<T>(Path, functionName, isComposable, parameters);
 
         /// <summary>GET of the resource; a missing resource (404) gives default.</summary>
-        public async Task<TElement> GetValueAsync()
+        public Task<TElement> GetValueAsync() => GetValueAsync(default(System.Threading.CancellationToken));
+
+        public async Task<TElement> GetValueAsync(System.Threading.CancellationToken cancellationToken)
         {
-            var text = await Context.SendAsync(HttpMethod.Get, new Uri(Context.BaseUri, Path), null, notFoundAsNull: true).ConfigureAwait(false);
+            var text = await Context.SendAsync(HttpMethod.Get, new Uri(Context.BaseUri, Path + QueryTranslator.AppendExpand("", expands)), null, notFoundAsNull: true, cancellationToken: cancellationToken).ConfigureAwait(false);
             if (string.IsNullOrEmpty(text))
                 return default;
             var token = JToken.Parse(text);
@@ -175,12 +200,14 @@ namespace Microsoft.OData.Client
         public Uri RequestUri => new Uri(context.BaseUri, requestUri);
 
         /// <summary>POSTs the action with its parameters as one JSON object.</summary>
-        public async Task ExecuteAsync()
+        public Task ExecuteAsync() => ExecuteAsync(default(System.Threading.CancellationToken));
+
+        public async Task ExecuteAsync(System.Threading.CancellationToken cancellationToken)
         {
             var body = new JObject();
             foreach (var p in parameters)
                 body[p.Name] = p.Value == null ? JValue.CreateNull() : JToken.Parse(DataServiceContext.Serialize(p.Value));
-            await context.SendAsync(HttpMethod.Post, RequestUri, body.ToString()).ConfigureAwait(false);
+            await context.SendAsync(HttpMethod.Post, RequestUri, body.ToString(), cancellationToken: cancellationToken).ConfigureAwait(false);
         }
 
         public void Execute() => ExecuteAsync().GetAwaiter().GetResult();
@@ -202,12 +229,14 @@ namespace Microsoft.OData.Client
         public Uri RequestUri => new Uri(context.BaseUri, requestUri);
 
         /// <summary>POSTs the action with its parameters as one JSON object and reads the single result.</summary>
-        public async Task<T> GetValueAsync()
+        public Task<T> GetValueAsync() => GetValueAsync(default(System.Threading.CancellationToken));
+
+        public async Task<T> GetValueAsync(System.Threading.CancellationToken cancellationToken)
         {
             var body = new JObject();
             foreach (var p in parameters)
                 body[p.Name] = p.Value == null ? JValue.CreateNull() : JToken.Parse(DataServiceContext.Serialize(p.Value));
-            var text = await context.SendAsync(HttpMethod.Post, RequestUri, body.ToString()).ConfigureAwait(false);
+            var text = await context.SendAsync(HttpMethod.Post, RequestUri, body.ToString(), cancellationToken: cancellationToken).ConfigureAwait(false);
             if (string.IsNullOrEmpty(text))
                 return default;
             var token = JToken.Parse(text);

@@ -38,6 +38,21 @@ namespace Microsoft.OData.Client
             return options.Count == 0 ? "" : "?" + string.Join("&", options);
         }
 
+        /// <summary>Adds $expand for the given navigation paths ("A/B" nests as A($expand=B)) to a query string.</summary>
+        public static string AppendExpand(string query, string[] paths)
+        {
+            if (paths == null || paths.Length == 0)
+                return query;
+            var expand = "$expand=" + Uri.EscapeDataString(string.Join(",", paths.Select(NestExpand)));
+            return string.IsNullOrEmpty(query) ? "?" + expand : query + "&" + expand;
+        }
+
+        private static string NestExpand(string path)
+        {
+            var cut = path.IndexOf('/');
+            return cut < 0 ? path : path.Substring(0, cut) + "($expand=" + NestExpand(path.Substring(cut + 1)) + ")";
+        }
+
         private static Expression StripQuotes(Expression e) => e is UnaryExpression u && u.NodeType == ExpressionType.Quote ? u.Operand : e;
 
         private static readonly Dictionary<ExpressionType, string> Operators = new Dictionary<ExpressionType, string>

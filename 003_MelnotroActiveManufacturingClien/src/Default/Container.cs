@@ -23,6 +23,22 @@ namespace Melnotro.ActiveManufacturing.Client.Default
         public DataServiceQuery<AmfSavedDeliveryAddressDto> SavedDeliveryAddresses => CreateQuery<AmfSavedDeliveryAddressDto>("SavedDeliveryAddresses");
         public DataServiceQuery<AmfSavedCompanyDetailsDto> SavedCompanyDetails => CreateQuery<AmfSavedCompanyDetailsDto>("SavedCompanyDetails");
 
+        /// <summary>The caller's own manufacturer profile (unbound function).</summary>
+        public DataServiceQuerySingle<AmfManufacturerDto> GetManufacturerProfile()
+            => CreateFunctionQuerySingle<AmfManufacturerDto>("", "GetManufacturerProfile", false);
+
+        /// <summary>The accepted payment providers (unbound function).</summary>
+        public DataServiceQuery<PayProviderInfoDto> GetPayProviders()
+            => CreateFunctionQuery<PayProviderInfoDto>("", "GetPayProviders", false);
+
+        /// <summary>Where and how attachments are uploaded, as named values (unbound function).</summary>
+        public DataServiceQuery<AmfNamedValueDto> GetClientUploadConfiguration()
+            => CreateFunctionQuery<AmfNamedValueDto>("", "GetClientUploadConfiguration", false);
+
+        /// <summary>Starts a payment (unbound action).</summary>
+        public DataServiceActionQuerySingle<PayAppResponseDto> Pay(PayAppRequestDto request)
+            => new DataServiceActionQuerySingle<PayAppResponseDto>(this, "Pay", new BodyOperationParameter("request", request));
+
         public void AddToManufacturers(AmfManufacturerDto manufacturer) => AddObject("Manufacturers", manufacturer);
         public void AddToSavedDeliveryAddresses(AmfSavedDeliveryAddressDto address) => AddObject("SavedDeliveryAddresses", address);
         public void AddToSavedCompanyDetails(AmfSavedCompanyDetailsDto details) => AddObject("SavedCompanyDetails", details);

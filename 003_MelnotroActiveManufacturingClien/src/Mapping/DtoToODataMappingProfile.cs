@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
-using Melnotro.ActiveManufacturing.Contracts.Services;
 using Melnotro.Infrastructure.Extensions;
 using AutoMapper;
 using Money = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.Money;

@@ -140,7 +140,7 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
 
 
             CreateMap<AmfProgressDetailsDto, Dto.AmfProgressDetailsDto>()
-                .ForMember(dst => dst.Date,                 opt => opt.ResolveUsing(src => src.Date?.UtcDateTime))
+                .ForMember(dst => dst.Date,                 opt => opt.MapFrom((src, dst) => src.Date?.UtcDateTime))
                 .ForMember(dst => dst.Timestamp,            opt => opt.Ignore()) // Ignore: read-only
                 ;
 
@@ -149,7 +149,7 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
             CreateMap<AmfSavedDeliveryAddressDto, Dto.AmfSavedDeliveryAddressDto>();
 
             CreateMap<AmfTaskProgressDto, Dto.AmfTaskProgressDto>()
-                .ForMember(dst => dst.StartTime,            opt => opt.ResolveUsing(src => src.StartTime?.UtcDateTime))
+                .ForMember(dst => dst.StartTime,            opt => opt.MapFrom((src, dst) => src.StartTime?.UtcDateTime))
                 .ForMember(dst => dst.StatusTime,           opt => opt.MapFrom(src => src.StatusTime.UtcDateTime))
                 ;
 

@@ -10,7 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing;
 using Melnotro.ActiveManufacturing.Client.Default;
-using Melnotro.ActiveManufacturing.Client.Mapping.Mappers;
+using static Melnotro.ActiveManufacturing.Client.Mapping.Mappers;
 using Melnotro.ActiveManufacturing.Contracts;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
 using Melnotro.Infrastructure.Data.Repositories;
@@ -202,7 +202,7 @@ namespace Melnotro.ActiveManufacturing.Client.Repositories
                     var operationContext = operationScope.OperationContext;
                     // All result pages are fetched before mapping, so the dictionary is complete.
                     var items = await operationContext.ODataClient.GetClientUploadConfiguration().GetAllPagesAsync();
-                    return items.MapWithContext<Dictionary<string, string>>(operationContext);
+                    return DataToDtoMapper.MapWithContext<Dictionary<string, string>>(items, operationContext);
                 }
             }
 #pragma warning disable MelnotroV007 // Don't swallow exceptions
@@ -326,10 +326,12 @@ namespace Melnotro.ActiveManufacturing.Client.Repositories
                         attachmentKind, 
                         objectKey,
                         manufacturerId, 
-                        invoiceId).GetValueAsync();
+                        invoiceId,
+                        null,
+                        null).GetValueAsync();
                     
                     progress?.Report(100);
-                    return result.MapWithContext<AmfAttachmentDto>(operationContext);
+                    return DataToDtoMapper.MapWithContext<AmfAttachmentDto>(result, operationContext);
                 }
             }
             catch

@@ -8,7 +8,7 @@ using Microsoft.OData.Client;
 using System.Threading;
 using Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing;
 using Melnotro.ActiveManufacturing.Client.Default;
-using Melnotro.ActiveManufacturing.Client.Mapping.Mappers;
+using static Melnotro.ActiveManufacturing.Client.Mapping.Mappers;
 using Melnotro.ActiveManufacturing.Contracts;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
 using AmfManufacturerInfoDto = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.AmfManufacturerInfoDto;

@@ -12,6 +12,9 @@ using Melnotro.Infrastructure.Linq;
 using Melnotro.Infrastructure.Operations;
 using AutoMapper;
 using Melnotro.ActiveManufacturing.Client.Default;
+using AmfManufacturerDto = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.AmfManufacturerDto;
+using AmfLogoDto = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.AmfLogoDto;
+using AmfMediaContentDto = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.AmfMediaContentDto;
 
 namespace Melnotro.ActiveManufacturing.Client.Repositories
 {

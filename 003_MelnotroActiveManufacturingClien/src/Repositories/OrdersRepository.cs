@@ -9,7 +9,7 @@ namespace Melnotro.ActiveManufacturing.Client.Repositories
 
     using global::Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing;
     using global::Melnotro.ActiveManufacturing.Client.Default;
-    using global::Melnotro.ActiveManufacturing.Client.Mapping.Mappers;
+    using static global::Melnotro.ActiveManufacturing.Client.Mapping.Mappers;
     using global::Melnotro.ActiveManufacturing.Contracts;
     using global::Melnotro.Infrastructure.Data.Repositories;
     using global::Melnotro.Infrastructure.Linq;

@@ -12,6 +12,7 @@ using Melnotro.ActiveManufacturing.Contracts;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
 using AmfTaskStateDto = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.AmfTaskStateDto;
 using AmfTaskProgressDto = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.AmfTaskProgressDto;
+using AmfProgressStatus = Melnotro.ActiveManufacturing.Client.Melnotro.ActiveManufacturing.AmfProgressStatus;
 
 namespace Melnotro.ActiveManufacturing.Client.Repositories
 {

@@ -17,6 +17,7 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
 		public DtoToODataMappingProfile()
 		{
 			CreateMap<AmfDeliveryAddressDto, ActiveManufacturing.AmfDeliveryAddressDto>();
+			CreateMap<AmfCompanyDetailsDto, ActiveManufacturing.AmfCompanyDetailsDto>();
 			CreateMap<AmfManufacturerDto, ActiveManufacturing.AmfManufacturerDto>();
 			CreateMap<AmfManufacturerEmployeeDto, ActiveManufacturing.AmfManufacturerEmployeeDto>();
 			CreateMap<AmfManufacturerInfoDto, ActiveManufacturing.AmfManufacturerInfoDto>();
@@ -76,6 +77,7 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
 			CreateMap<AmfQuoteRequestDto, ActiveManufacturing.AmfQuoteRequestDto>();
 			CreateMap<AmfVaultItemIdDto, ActiveManufacturing.AmfVaultItemIdDto>();
 			CreateMap<AmfSavedDeliveryAddressDto, ActiveManufacturing.AmfSavedDeliveryAddressDto>();
+			CreateMap<AmfSavedCompanyDetailsDto, ActiveManufacturing.AmfSavedCompanyDetailsDto>();
 
 			CreateMap<AmfTaskProgressDto, ActiveManufacturing.AmfTaskProgressDto>();
 			CreateMap<AmfTaskStateDto, ActiveManufacturing.AmfTaskStateDto>();

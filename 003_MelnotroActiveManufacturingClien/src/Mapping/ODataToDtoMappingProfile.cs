@@ -37,6 +37,7 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
             //   PayProviderInfoDto
             //
             CreateMap<AmfDeliveryAddressDto, Dto.AmfDeliveryAddressDto>();
+            CreateMap<AmfCompanyDetailsDto, Dto.AmfCompanyDetailsDto>();
             CreateMap<AmfManufacturerDto, Dto.AmfManufacturerDto>();
             CreateMap<AmfManufacturerEmployeeDto, Dto.AmfManufacturerEmployeeDto>();
             CreateMap<AmfManufacturerInfoDto, Dto.AmfManufacturerInfoDto>();
@@ -147,6 +148,7 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
             CreateMap<AmfQuoteRequestDto, Dto.AmfQuoteRequestDto>();
             CreateMap<AmfVaultItemIdDto, Dto.AmfVaultItemIdDto>();
             CreateMap<AmfSavedDeliveryAddressDto, Dto.AmfSavedDeliveryAddressDto>();
+            CreateMap<AmfSavedCompanyDetailsDto, Dto.AmfSavedCompanyDetailsDto>();
 
             CreateMap<AmfTaskProgressDto, Dto.AmfTaskProgressDto>()
                 .ForMember(dst => dst.StartTime,            opt => opt.MapFrom((src, dst) => src.StartTime?.UtcDateTime))

@@ -33,6 +33,68 @@ namespace Melnotro.ActiveManufacturing.Client.Tests
             }
         }
 
+        [Fact]
+        public async Task A_quote_is_requested_for_a_manufacturer()
+        {
+            var orderId = Guid.NewGuid();
+            service.Answers["POST Orders/Melnotro.ActiveManufacturing.RequestQuote"] = (200, new JObject
+            {
+                ["Id"] = orderId, ["Csid"] = 0, ["Title"] = "Quote 1", ["CreationDate"] = "2026-01-02T03:04:05Z", ["StateDate"] = "2026-01-02T03:04:05Z",
+                ["State"] = "Quote", ["ManufacturerId"] = manufacturerId, ["Total"] = 12.5, ["Currency"] = "USD", ["IsQuoteValid"] = true, ["Items"] = new JArray()
+            }.ToString());
+
+            using (var unitOfWork = await Client().BeginUnitOfWork(isReadOnly: false))
+            {
+                var quote = await unitOfWork.Orders.RequestQuote(new AmfQuoteRequestDto { ManufacturerId = manufacturerId, Title = "Quote 1", SaveQuote = false });
+
+                Assert.Equal(orderId, quote.Id);
+                Assert.Equal(12.5m, quote.Total);
+                Assert.Equal(global::Melnotro.Infrastructure.Globalization.Currency.USD, quote.Currency);
+            }
+            var request = service.Requests.Single(r => r.Method == "POST");
+            var sent = (JObject)JObject.Parse(request.Body)["quoteRequest"];
+            Assert.Equal(manufacturerId, (Guid)sent["ManufacturerId"]);
+            Assert.False((bool)sent["SaveQuote"]);
+        }
+
+        [Fact]
+        public async Task Invoices_are_read_from_the_service()
+        {
+            var invoiceId = Guid.NewGuid();
+            service.Answers["GET Invoices"] = (200, new JObject
+            {
+                ["value"] = new JArray(new JObject { ["Id"] = invoiceId, ["Csid"] = 0, ["Number"] = "INV-7", ["OrderId"] = Guid.NewGuid(), ["CreationDate"] = "2026-01-02T03:04:05Z",
+                    ["StatusDate"] = "2026-01-03T00:00:00Z", ["Total"] = 99, ["Currency"] = "EUR", ["Status"] = "Paid", ["Items"] = new JArray() })
+            }.ToString());
+
+            using (var unitOfWork = await Client().BeginUnitOfWork(isReadOnly: true))
+            {
+                var invoice = Assert.Single(await unitOfWork.Invoices.Items.ToListAsync());
+
+                Assert.Equal(invoiceId, invoice.Id);
+                Assert.Equal("INV-7", invoice.Number);
+                Assert.Equal(AmfInvoiceStatus.Paid, invoice.Status);
+            }
+        }
+
+        [Fact]
+        public async Task Saved_delivery_addresses_are_read_from_the_service()
+        {
+            service.Answers["GET SavedDeliveryAddresses"] = (200, new JObject
+            {
+                ["value"] = new JArray(new JObject { ["Id"] = 3, ["Csid"] = 0, ["Country"] = "DE", ["IsBusiness"] = true, ["City"] = "Berlin", ["Address"] = "Hauptstr. 1" })
+            }.ToString());
+
+            using (var unitOfWork = await Client().BeginUnitOfWork(isReadOnly: true))
+            {
+                var address = Assert.Single(await unitOfWork.SavedDeliveryAddresses.Items.ToListAsync());
+
+                Assert.Equal(3, address.Id);
+                Assert.Equal("Berlin", address.City);
+                Assert.Equal(global::Melnotro.Infrastructure.Globalization.Country.DE, address.Country);
+            }
+        }
+
         public void Dispose() => service.Dispose();
     }
 }

@@ -95,6 +95,29 @@ namespace Melnotro.ActiveManufacturing.Client.Tests
             }
         }
 
+        private sealed class FixedToken : global::Melnotro.Infrastructure.Security.IAuthTokenProvider
+        {
+            public string GetAuthToken() => "token-1";
+            public System.Threading.Tasks.Task<string> GetAuthTokenAsync() => Task.FromResult(GetAuthToken());
+        }
+
+        [Fact]
+        public async Task Requests_carry_the_token_and_an_error_reply_gives_the_services_message()
+        {
+            service.Answers["POST Orders/Melnotro.ActiveManufacturing.RequestQuote"] = (400,
+                "{\"error\":{\"code\":\"QuoteRejected\",\"message\":\"Board too large\"}}");
+
+            using (var unitOfWork = await new AmfClient(service.ServiceUri.ToString(), new FixedToken(), null).BeginUnitOfWork(isReadOnly: false))
+            {
+                var error = await Assert.ThrowsAsync<AmfServiceException>(() =>
+                    unitOfWork.Orders.RequestQuote(new AmfQuoteRequestDto { ManufacturerId = manufacturerId }));
+
+                Assert.Equal("Board too large", error.Message);
+                Assert.Equal("QuoteRejected", error.ErrorCode);
+            }
+            Assert.Equal("token-1", service.Requests.Single().Authorization);
+        }
+
         public void Dispose() => service.Dispose();
     }
 }

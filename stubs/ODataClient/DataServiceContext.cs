@@ -40,7 +40,7 @@ namespace Microsoft.OData.Client
 
         internal static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings
         {
-            Converters = { new StringEnumConverter() },
+            Converters = { new StringEnumConverter(), new DerivedTypeConverter() },
             NullValueHandling = NullValueHandling.Include,
             DateParseHandling = DateParseHandling.DateTimeOffset
         };

@@ -40,7 +40,9 @@ namespace Melnotro.ActiveManufacturing.Client.Tests
             service.Answers["POST Orders/Melnotro.ActiveManufacturing.RequestQuote"] = (200, new JObject
             {
                 ["Id"] = orderId, ["Csid"] = 0, ["Title"] = "Quote 1", ["CreationDate"] = "2026-01-02T03:04:05Z", ["StateDate"] = "2026-01-02T03:04:05Z",
-                ["State"] = "Quote", ["ManufacturerId"] = manufacturerId, ["Total"] = 12.5, ["Currency"] = "USD", ["IsQuoteValid"] = true, ["Items"] = new JArray()
+                ["State"] = "Quote", ["ManufacturerId"] = manufacturerId, ["Total"] = 12.5, ["Currency"] = "USD", ["IsQuoteValid"] = true,
+                ["Items"] = new JArray(new JObject { ["@odata.type"] = "#Melnotro.ActiveManufacturing.AmfOrderItemPcbFabDto", ["Id"] = Guid.NewGuid(), ["OrderId"] = orderId,
+                    ["Position"] = 1, ["Quantity"] = 5, ["Date"] = "2026-01-02T03:04:05Z", ["Name"] = "PCB" })
             }.ToString());
 
             using (var unitOfWork = await Client().BeginUnitOfWork(isReadOnly: false))
@@ -50,6 +52,7 @@ namespace Melnotro.ActiveManufacturing.Client.Tests
                 Assert.Equal(orderId, quote.Id);
                 Assert.Equal(12.5m, quote.Total);
                 Assert.Equal(global::Melnotro.Infrastructure.Globalization.Currency.USD, quote.Currency);
+                Assert.Equal(5, Assert.IsType<AmfOrderItemPcbFabDto>(Assert.Single(quote.Items)).Quantity);
             }
             var request = service.Requests.Single(r => r.Method == "POST");
             var sent = (JObject)JObject.Parse(request.Body)["quoteRequest"];

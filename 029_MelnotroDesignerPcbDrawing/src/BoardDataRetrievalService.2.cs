@@ -13,7 +13,6 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.EmbeddedBoard;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 using DXP;
 using PCB;
-using OccProxy_DotNet;
 using Melnotro.Designer.PcbDrawing.Implementation;
 using Melnotro.Designer.PcbDrawing.Implementation.PCBSDK;
 

@@ -27,7 +27,6 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Geometry;
 using Melnotro.Designer.PcbDrawing.Processor.Data.Board.Data.Geometry;
 using Melnotro.Designer.PcbDrawing.Processor.Data.Document.Data;
 using Melnotro.Designer.PcbDrawing.ViewModel.Board;
-using OccProxy.Shared;
 
 namespace Melnotro.Designer.PcbDrawing;
 

@@ -4,7 +4,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.StreamGeometry;
 using DirectXHelper.BoardRendering;
 using DirectXHelper.Meshes;
-using OccProxy.Impl;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;

@@ -1,4 +1,4 @@
-using DraftmanOccProxy;
+using OccProxy;
 using Point = System.Windows.Point;
 using System.Collections.Generic;
 using System.Diagnostics;

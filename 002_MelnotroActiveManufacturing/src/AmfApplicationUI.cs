@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using Melnotro.ActiveManufacturing.Common;
 using Melnotro.ActiveManufacturing.ViewModels;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Wpf;

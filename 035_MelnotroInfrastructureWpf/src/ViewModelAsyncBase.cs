@@ -11,7 +11,7 @@ using Melnotro.Infrastructure.Wpf.Tasks;
 
 namespace Melnotro.Infrastructure.Wpf
 {
-    public abstract class ViewModelAsyncBase : ViewModelBase
+    public abstract partial class ViewModelAsyncBase : ViewModelBase
     {
         protected ViewModelAsyncBase() : this(null, null, null) { }
         /// <summary>

@@ -12,7 +12,7 @@ namespace Melnotro.Infrastructure.Wpf
     /// Base of the view models: the UI services it works with, initialization and disposal, loading
     /// its state from the source (during which writes back to the source are frozen) and validation.
     /// </summary>
-    public abstract class ViewModelBase : ObservableObject, IViewModel, IValidableObject
+    public abstract partial class ViewModelBase : ObservableObject, IViewModel, IValidableObject
     {
         private int updateFromSourceDepth;
         private int validationResultUpdateDepth;
@@ -88,6 +88,7 @@ namespace Melnotro.Infrastructure.Wpf
         {
             if (IsInitialized)
                 return;
+            LoadSettings();
             InitializeCore();
             IsInitialized = true;
         }

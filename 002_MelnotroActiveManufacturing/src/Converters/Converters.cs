@@ -198,10 +198,10 @@ namespace Melnotro.ActiveManufacturing.Converters
             if (culture == null || culture.Name.StartsWith("en"))
             {
                 var suffix = boardsCount != 1 ? "s" : string.Empty;
-                return pcbPackaging == EAmfPcbPackaging.Board
+                return pcbPackaging == EAmfPcbPackaging.SinglePcb
                     ? $"{boardsCount} board{suffix}" : $"{boardsCount} panel{suffix}";
             }
-            return pcbPackaging == EAmfPcbPackaging.Board
+            return pcbPackaging == EAmfPcbPackaging.SinglePcb
                 ? $"{boardsCount} {Properties.Resources.PcbQuantitySuffix}"
                 : $"{boardsCount} {Properties.Resources.PanelQuantitySuffix}";
         

@@ -2,6 +2,7 @@ using System;
 using Melnotro.Infrastructure.Mapping;
 using Melnotro.Infrastructure.Mapping.AutoMapper;
 using AutoMapper;
+using IMapper = Melnotro.Infrastructure.Mapping.IMapper;
 
 namespace Melnotro.ActiveManufacturing.Mapping
 {

@@ -1,7 +1,5 @@
 using Melnotro.ActiveManufacturing.Properties;
-using Melnotro.ActiveManufacturing.Common;
 using Melnotro.ActiveManufacturing.Dfm;
-using Melnotro.ActiveManufacturing.Pictures;
 using Melnotro.ActiveManufacturing.ViewModels;
 using Melnotro.Infrastructure.Collections;
 using Melnotro.Infrastructure.Globalization;
@@ -12,7 +10,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
-using Melnotro.ActiveManufacturing.Logic.Contract.Actions;
 using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
 using Color = System.Drawing.Color;
 using Color8 = System.Numerics.Color8;
@@ -38,8 +35,8 @@ namespace Melnotro.ActiveManufacturing.Mapping
           if (src.QuoteDto != null)
           {
             // A tax of zero or below counts as excluding tax.
-            dst.TotalCostNotes = src.QuoteDto.Tax > 0 ? Resources.LabelIncludingTax : Resources.LabelExcludingTax;
-            dst.TotalTimeNotes = src.QuoteDto.EstimatedDeliveryTime != null ? Resources.LabelIncludingDelivery : Resources.LabelExcludingDelivery;
+            dst.TotalCostNotes = src.QuoteDto.Tax > 0 ? Properties.Resources.LabelIncludingTax : Properties.Resources.LabelExcludingTax;
+            dst.TotalTimeNotes = src.QuoteDto.EstimatedDeliveryTime != null ? Properties.Resources.LabelIncludingDelivery : Properties.Resources.LabelExcludingDelivery;
           }
         })
         .ForAllOtherMembers(opt => opt.Ignore());
@@ -92,9 +89,9 @@ namespace Melnotro.ActiveManufacturing.Mapping
         destination.Clear();
         foreach (var item in source)
         {
-          // The mapper context is passed on to each item map so estimations can read the chosen
-          // currency.
-          destination.Add(context.Mapper.Map<TDstItem>(item, opt => opt.SetMapperContext(mapperContext)));
+          // Each item is mapped within this resolution context, so the mapper context reaches the
+          // item maps and estimations can read the chosen currency.
+          destination.Add(context.Mapper.Map<TDstItem>(item));
         }
         return destination;
       }

@@ -1,8 +1,6 @@
 using Melnotro.ActiveManufacturing.Controls;
 using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
 using Melnotro.Data.XLibraries.DataSource;
-using Melnotro.Infrastructure.ViewModel;
-using Melnotro.Infrastructure.ViewModel.Services;
 
 namespace Melnotro.ActiveManufacturing.ViewModels
 {

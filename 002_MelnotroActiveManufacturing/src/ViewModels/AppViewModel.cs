@@ -7,13 +7,12 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Melnotro.ActiveManufacturing.App.UI.Dfm;
 using Melnotro.ActiveManufacturing.Connections;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
 using Melnotro.ActiveManufacturing.Dfm;
 using Melnotro.ActiveManufacturing.Libraries;
 using Melnotro.ActiveManufacturing.Messages;
-using Melnotro.ActiveManufacturing.Mapping.Mappers;
+using static Melnotro.ActiveManufacturing.Mapping.Mappers;
 using Melnotro.ActiveManufacturing.Settings;
 using Melnotro.Data.Dimensional;
 using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
@@ -29,7 +28,6 @@ using Melnotro.Infrastructure.Wpf.Commands;
 using Melnotro.Infrastructure.Wpf.Windows;
 using Melnotro.Infrastructure.Globalization;
 using Melnotro.ActiveManufacturing.Mapping;
-using Melnotro.ActiveManufacturing.App.Logic;
 using Melnotro.Infrastructure.Composition;
 
 namespace Melnotro.ActiveManufacturing.ViewModels
@@ -63,8 +61,8 @@ namespace Melnotro.ActiveManufacturing.ViewModels
 
         private readonly FabProfileItemViewModel[] autoFabProfileItems =
         {
-            new FabProfileItemViewModel(EAmfProfileSelectionMode.AllowAutoPcbSize, null),
-            new FabProfileItemViewModel(EAmfProfileSelectionMode.ForcePcbSizeAtMachineLimits, null)
+            new FabProfileItemViewModel(EAmfProfileSelectionMode.AutoFastest, null),
+            new FabProfileItemViewModel(EAmfProfileSelectionMode.AutoCheapest, null)
         };
 
         private IAmfUIElement optionsLayout;
@@ -135,12 +133,12 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         {
             base.InitializeCore();
 
-            // Every data state starts as Invalid until the first update from source replaces it.
-            ManufacturerDataState = DataManagerState.Invalid;
-            ManufacturingTemplateState = DataManagerState.Invalid;
-            DesignDataState = DataManagerState.Invalid;
-            QuoteState = DataManagerState.Invalid;
-            AppState = AmfAppState.Run;
+            // Every data state starts as Outdated until the first update from source replaces it.
+            ManufacturerDataState = DataManagerState.Outdated;
+            ManufacturingTemplateState = DataManagerState.Outdated;
+            DesignDataState = DataManagerState.Outdated;
+            QuoteState = DataManagerState.Outdated;
+            AppState = AmfAppState.Actual;
 
             // The field is set directly rather than through ViewMode, because the setter's handler
             // runs only on a change. OnVieModeChanged is then called explicitly so grouping and
@@ -304,9 +302,8 @@ namespace Melnotro.ActiveManufacturing.ViewModels
             get { return extraCommands; }
             set
             {
-                SetAndNotifyChangedProperties(ref extraCommands, value,
-                    nameof(ExtraCommands),
-                    nameof(HasExtraCommands));
+                if (Set(ref extraCommands, value, nameof(ExtraCommands)))
+                    OnPropertyChanged(nameof(HasExtraCommands));
             }
         }
         #endregion
@@ -368,7 +365,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public DataManagerState ManufacturersListState
         {
             get { return manufacturersListState; }
-            set { SetAndRun(ref manufacturersListState, value, OnManufacturersListStateChanged); }
+            set { SetAndNotify(ref manufacturersListState, value, changedAction: OnManufacturersListStateChanged); }
         }
 
         public DataManagerState ManufacturersListPrevState { get; private set; }
@@ -387,7 +384,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public DataManagerState ManufacturerDataState
         {
             get { return manufacturerDataState; }
-            set { SetAndRun(ref manufacturerDataState, value, OnManufacturerDataStateChanged); }
+            set { SetAndNotify(ref manufacturerDataState, value, changedAction: OnManufacturerDataStateChanged); }
         }
 
         public DataManagerState ManufacturerDataPrevState { get; private set; }
@@ -406,7 +403,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public DataManagerState ManufacturingTemplateState
         {
             get { return manufacturingTemplateState; }
-            set { SetAndRun(ref manufacturingTemplateState, value, OnManufacturingTemplateStateChanged); }
+            set { SetAndNotify(ref manufacturingTemplateState, value, changedAction: OnManufacturingTemplateStateChanged); }
         }
 
         public DataManagerState ManufacturingTemplatePrevState { get; private set; }
@@ -425,7 +422,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public DataManagerState DesignDataState
         {
             get { return designDataState; }
-            set { SetAndRun(ref designDataState, value, OnDesignDataStateChanged); }
+            set { SetAndNotify(ref designDataState, value, changedAction: OnDesignDataStateChanged); }
         }
 
         public DataManagerState DesignDataPrevState { get; private set; }
@@ -444,7 +441,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public DataManagerState QuoteState
         {
             get { return quoteState; }
-            set { SetAndRun(ref quoteState, value, OnQuoteStateChanged); }
+            set { SetAndNotify(ref quoteState, value, changedAction: OnQuoteStateChanged); }
         }
 
         public DataManagerState QuotePrevState { get; private set; }
@@ -463,7 +460,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public DataManagerState DfmRulesState
         {
             get { return dfmRulesState; }
-            set { SetAndRun(ref dfmRulesState, value, OnDfmRulesStateChanged); }
+            set { SetAndNotify(ref dfmRulesState, value, changedAction: OnDfmRulesStateChanged); }
         }
 
         public DataManagerState DfmRulesStatePrevState { get; private set; }
@@ -482,7 +479,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public DataManagerState DfmReportState
         {
             get { return dfmReportState; }
-            set { SetAndRun(ref dfmReportState, value, OnDfmReportStateChanged); }
+            set { SetAndNotify(ref dfmReportState, value, changedAction: OnDfmReportStateChanged); }
         }
 
         public DataManagerState DfmReportPrevState { get; private set; }
@@ -501,7 +498,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public AmfAppState AppState
         {
             get { return appState; }
-            set { SetAndRun(ref appState, value, OnAppStateChanged); }
+            set { SetAndNotify(ref appState, value, changedAction: OnAppStateChanged); }
         }
 
         /// <summary>
@@ -522,7 +519,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public string AppStateDetails
         {
             get { return appStateDetails; }
-            set { SetAndRun(ref appStateDetails, value, OnAppStateDetailsChanged); }
+            set { SetAndNotify(ref appStateDetails, value, changedAction: OnAppStateDetailsChanged); }
         }
         private void OnAppStateDetailsChanged()
         {
@@ -536,7 +533,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public bool IsConnected
         {
             get { return isConnected; }
-            set { SetAndRun(ref isConnected, value, OnIsConnectedChanged); }
+            set { SetAndNotify(ref isConnected, value, changedAction: OnIsConnectedChanged); }
         }
 
         #endregion
@@ -639,7 +636,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public IAmfTemplate SelectedTemplate
         {
             get { return selectedTemplate; }
-            set { SetAndRun(ref selectedTemplate, value, OnSelectedTemplateChanged); }
+            set { SetAndNotify(ref selectedTemplate, value, changedAction: OnSelectedTemplateChanged); }
         }
 
         /// <summary>
@@ -671,7 +668,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public FabProfileItemViewModel SelectedFabProfile
         {
             get { return selectedFabProfile; }
-            set { SetAndRun(ref selectedFabProfile, value, OnSelectedFabProfileChanged); }
+            set { SetAndNotify(ref selectedFabProfile, value, changedAction: OnSelectedFabProfileChanged); }
         }
 
         public object SelectedFabProfileObj
@@ -682,9 +679,9 @@ namespace Melnotro.ActiveManufacturing.ViewModels
 
         private async void OnSelectedFabProfileChanged()
         {
-            // A null selection falls back to AllowAutoPcbSize with no profile id.
+            // A null selection falls back to AutoFastest with no profile id.
             await UpdateSourceAsync("Set Fabriction Profile",
-                () => App.SetFabProfile(SelectedFabProfile?.SelectionMode ?? EAmfProfileSelectionMode.AllowAutoPcbSize, SelectedFabProfile?.FabProfile?.Id));
+                () => App.SetFabProfile(SelectedFabProfile?.SelectionMode ?? EAmfProfileSelectionMode.AutoFastest, SelectedFabProfile?.FabProfile?.Id));
         }
 
         #endregion
@@ -756,7 +753,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public ViewMode ViewMode
         {
             get { return viewMode; }
-            set { SetAndRun(ref viewMode, value, OnVieModeChanged); }
+            set { SetAndNotify(ref viewMode, value, changedAction: OnVieModeChanged); }
         }
 
         /// <summary>
@@ -850,7 +847,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
                     {
                         GroupName = s.Key
                     },
-                    updator: (s, d) =>
+                    itemMapper: (s, d) =>
                     {
                         using (d.Items.BeginBatch())
                         {
@@ -884,7 +881,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
                     {
                         GroupName = s.Key
                     },
-                    updator: (s, d) =>
+                    itemMapper: (s, d) =>
                     {
                         using (d.Items.BeginBatch())
                         {
@@ -905,7 +902,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
                     {
                         GroupName = s.Key
                     },
-                    updator: (s, d) =>
+                    itemMapper: (s, d) =>
                     {
                         using (d.Items.BeginBatch())
                         {
@@ -1277,14 +1274,14 @@ namespace Melnotro.ActiveManufacturing.ViewModels
                         // choice, so every top-level profile stays available.
                         if (SelectedTemplate.Profiles != null && SelectedTemplate.Profiles.Any())
                         {
-                            profiles = profiles.Where(x => SelectedTemplate.Profiles.Contains(x.Reference));
+                            profiles = profiles.Where(x => SelectedTemplate.Profiles.Contains((IEntityReference<IAmfFabProfile>)x.Reference));
                         }
 
                         // The two auto items always come first and are followed by real profiles,
                         // so FabProfiles always holds at least two entries.
                         var items = autoFabProfileItems.Concat(
                             profiles.OrderBy(x => x.RelTime).ThenBy(x => x.RelCost)
-                                    .Select(x => new FabProfileItemViewModel(EAmfProfileSelectionMode.ForceOverridePcbSize, x)));
+                                    .Select(x => new FabProfileItemViewModel(EAmfProfileSelectionMode.Manual, x)));
                         using (FabProfiles.BeginBatch())
                         {
                             FabProfiles.SynchronizeWith(items);
@@ -1325,7 +1322,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
                         // two auto items carry no profile, so their mode alone decides.
                         if (x.SelectionMode == App.FabProfileSelectionMode)
                         {
-                                if (x.SelectionMode == EAmfProfileSelectionMode.ForceOverridePcbSize)
+                                if (x.SelectionMode == EAmfProfileSelectionMode.Manual)
                                 {
                                     var guidValue = x.FabProfile?.Id;
                                     var guidAppValue = App.FabProfile?.Id;
@@ -1385,7 +1382,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
                             accessScope.Data.Violations,
                             (s, d) => s == d.SourceViolation,
                             s => new DfmViolationViewModel { SourceViolation = s },
-                            updator: (s, d) =>
+                            itemMapper: (s, d) =>
                             {
                                 ViewModelMapper.Map(s, d);
                             });
@@ -1508,11 +1505,11 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         }
 
         /// <summary>
-        /// A refresh needs a connection, a selected manufacturer and the Run state. Transitioning
+        /// A refresh needs a connection, a selected manufacturer and the Actual state. Transitioning
         /// and Invalid both disable it.
         /// </summary>
         private bool CanRefreshQuote()
-            => IsNotTransitioning && IsConnected && Manufacturer != null && AppState == AmfAppState.Run;
+            => IsNotTransitioning && IsConnected && Manufacturer != null && AppState == AmfAppState.Actual;
 
         private async void RefreshQuote()
         {

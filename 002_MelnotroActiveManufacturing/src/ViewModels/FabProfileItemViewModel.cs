@@ -18,7 +18,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
 
             // Only manual mode needs a profile; automatic modes accept null because the choice is
             // made elsewhere.
-            if (this.SelectionMode == EAmfProfileSelectionMode.ManualProfile && fabProfile == null)
+            if (this.SelectionMode == EAmfProfileSelectionMode.Manual && fabProfile == null)
             {
                 throw new ArgumentNullException(nameof(fabProfile));
             }
@@ -26,14 +26,14 @@ namespace Melnotro.ActiveManufacturing.ViewModels
             // A mode not listed here leaves DisplayName null.
             switch (this.SelectionMode)
             {
-                case EAmfProfileSelectionMode.ManualProfile:
+                case EAmfProfileSelectionMode.Manual:
                     // Safe to dereference: the check above guarantees a profile in manual mode.
                     this.DisplayName = fabProfile.DisplayName;
                     break;
-                case EAmfProfileSelectionMode.AutoFastestProfile:
+                case EAmfProfileSelectionMode.AutoFastest:
                     this.DisplayName = Resources.FabProfileItem_AutoFastest;
                     break;
-                case EAmfProfileSelectionMode.AutoCheapestProfile:
+                case EAmfProfileSelectionMode.AutoCheapest:
                     this.DisplayName = Resources.FabProfileItem_AutoCheapest;
                     break;
             }

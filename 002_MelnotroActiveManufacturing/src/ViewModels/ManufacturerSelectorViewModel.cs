@@ -75,9 +75,9 @@ namespace Melnotro.ActiveManufacturing.ViewModels
                 this.SelectedCulture = this.app.Culture;
 
                 this.Currencies.Clear();
-                this.Currencies.Add(Currency.Rub);
-                this.Currencies.Add(Currency.Usd);
-                this.Currencies.Add(Currency.Cny);
+                this.Currencies.Add(Currency.RUB);
+                this.Currencies.Add(Currency.USD);
+                this.Currencies.Add(Currency.CNY);
                 // As with culture, the app currency should be one of the listed values.
                 this.SelectedCurrency = this.app.Currency;
             }

@@ -17,7 +17,7 @@ namespace Melnotro.Infrastructure.Threading
 	/// the data; afterwards the state is the operation's promised state, or Canceled / Error. Every
 	/// manager has the "Invalidate" operation, which makes it Outdated and optionally clears the data.
 	/// </summary>
-	public class DataManager : IDataManager, IDisposable
+	public partial class DataManager : IDataManager, IDisposable
 	{
 		/// <summary>
 		/// Id of the built-in operation behind <see cref="Invalidate"/>.

@@ -24,6 +24,11 @@ namespace Melnotro.Infrastructure.Wpf.Commands
             remove { CommandManager.RequerySuggested -= value; }
         }
 
+        /// <summary>
+        /// Makes WPF ask the command's state again.
+        /// </summary>
+        public void RaiseCanExecuteChanged() => CommandManager.InvalidateRequerySuggested();
+
         public bool CanExecute(object parameter) => canExecute?.Invoke() ?? true;
 
         public void Execute(object parameter) => execute();

@@ -1,4 +1,3 @@
-using Melnotro.ActiveManufacturing.ViewModels.Services;
 using System;
 using System.Collections.Generic;
 

@@ -16,5 +16,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     public interface IMultiboardIndicationService
     {
         IChangeIndicationItem CreateIndicationItem(IndicationContext dataContext, DesignChangeItem changeItem);
+
+        /// <summary>Empties the cache of parts loaded for change previews.</summary>
+        void ClearCachedData();
+
+        /// <summary>Loads a multiboard part into the preview cache; false when it cannot be loaded.</summary>
+        bool LoadPartToCache(IMbaObject mbaPart);
     }
 }

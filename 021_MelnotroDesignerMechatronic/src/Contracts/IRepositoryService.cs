@@ -34,5 +34,22 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Pushes a design to the project's repository as a new revision, with the notifications it raises.
         /// </summary>
         IEnumerable<NotificationMessage> PushDesign(ServerConnectionData serverConnection, string managedProjectId, RepositoryDomain domain, string comment, Stream design);
+
+        /// <summary>
+        /// The project's latest revision of the domain (all domains with none given), with the server's
+        /// answer in statusCode.
+        /// </summary>
+        DesignRevisionData GetLastRevision(ServerConnectionData serverConnection, string projectId, RepositoryDomain? domain, bool intialPull, out HttpStatusCode statusCode);
+
+        /// <summary>
+        /// The applications made of one revision's (collaboration's) changes.
+        /// </summary>
+        List<Repository.ChangeApplication> GetChangesApplications(ServerConnectionData serverConnection, string projectId, string collaborationID);
+
+        /// <summary>
+        /// Records how a revision's changes were applied, with each change's outcome; returns the
+        /// record's id, null or empty when none was made.
+        /// </summary>
+        string PutApplyChanges(ServerConnectionData serverConnection, ProjectData project, Repository.ChangeApplication application, IEnumerable<Repository.ChangeApplicationItem> items);
     }
 }

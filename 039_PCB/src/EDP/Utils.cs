@@ -121,5 +121,24 @@ namespace EDP
         {
             return GlobalVars.Client?.GetServerModuleByName("EDMSInterface") as IEDMS_AFSManager;
         }
+
+        /// <summary>
+        /// The host licence lets harness designs be viewed but not edited: the host's server security
+        /// supports the "Melnotro_Designer_Harness_ViewOnly" technology set (named like the panel's
+        /// other technology sets); false without a host.
+        /// </summary>
+        public static bool IsHarnessDesignViewOnly()
+        {
+            return (GlobalVars.Server as IServerSecurity)?.IsTechnologySetSupported("Melnotro_Designer_Harness_ViewOnly") == true;
+        }
+
+        /// <summary>
+        /// The host licence lets system-level (multi-board) designs be viewed but not edited, told as
+        /// for IsHarnessDesignViewOnly by the "Melnotro_Designer_SystemLevelDesign_ViewOnly" technology set.
+        /// </summary>
+        public static bool IsSystemLevelDesignViewOnly()
+        {
+            return (GlobalVars.Server as IServerSecurity)?.IsTechnologySetSupported("Melnotro_Designer_SystemLevelDesign_ViewOnly") == true;
+        }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Melnotro.Designer.Mechatronic.Contracts
 {
@@ -6,8 +8,16 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// One row of the design change list: a group of change items shown under one object name,
     /// object type and change type, which the user accepts or rejects together.
     /// </summary>
-    public class DesignChangeItemsViewModel
+    public class DesignChangeItemsViewModel : INotifyPropertyChanged
     {
+        private bool accepted;
+        private bool showSourcePreview;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>Raised whenever Accepted is set to another value.</summary>
+        public event Action Accept;
+
         public DesignChangeItemsViewModel()
         {
             Changes = new List<DesignChangeItem>();
@@ -33,7 +43,45 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string ObjectName { get; set; }
         public string ObjectType { get; set; }
         public string ChangeType { get; set; }
-        public bool Accepted { get; set; }
+        public bool Accepted
+        {
+            get => accepted;
+            set
+            {
+                if (accepted == value)
+                    return;
+                accepted = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Accepted)));
+                Accept?.Invoke();
+            }
+        }
+
+        /// <summary>The user's note on the change, reported with the review outcome.</summary>
+        public string Comment { get; set; }
+
+        /// <summary>Accepting is forbidden, so the row's Accepted is not changed by check-all commands.</summary>
+        public bool IsReadonly => AcceptForbidden;
+
+        /// <summary>The change's data could not be read; the row counts for no accept state.</summary>
+        public bool IsInvalid { get; set; }
+
+        /// <summary>The row is a PCB room (its object type text names a room).</summary>
+        public bool IsPcbRoom => string.Equals(ObjectType, "Room", StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>Preview the source (incoming) state of the row's changes; set on each change of the row.</summary>
+        public bool ShowSourcePreview
+        {
+            get => showSourcePreview;
+            set
+            {
+                if (showSourcePreview == value)
+                    return;
+                showSourcePreview = value;
+                foreach (var change in Changes)
+                    change.ShowSourcePreview = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ShowSourcePreview)));
+            }
+        }
         public bool AcceptForbidden { get; set; }
         public string AcceptForbiddenMessage { get; set; }
         public bool EnableComponentsRecognition { get; }

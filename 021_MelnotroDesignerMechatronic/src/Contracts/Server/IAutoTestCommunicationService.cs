@@ -12,5 +12,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Server
         /// flush defaults to false, so pending data is discarded unless requested.
         /// </summary>
         void CloseChannel(bool flush = false);
+
+        /// <summary>Set while an automation API call runs; the service is enabled only then.</summary>
+        bool AutomationAPIInProgress { get; set; }
     }
 }

@@ -1,0 +1,22 @@
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Issues;
+
+namespace Melnotro.Designer.Mechatronic.UI2.ViewModels
+{
+    /// <summary>
+    /// One issue of a revision's export or import, as listed under the revision.
+    /// </summary>
+    public class IssueDescriptorVM : ViewModelBase
+    {
+        public IssueDescriptorVM(IssueDescriptor issue)
+        {
+            Issue = issue;
+        }
+
+        public IssueDescriptor Issue { get; }
+
+        public LogEntry.Status Level => Issue.Level;
+
+        public string Message => Issue.Message;
+    }
+}

@@ -46,6 +46,9 @@ namespace Melnotro.CollaborationPanel.Common
         string CurrentDocumentKind { get; }
         bool CurrentProjectIsManaged { get; }
         bool CurrentProjectIsWipShared { get; }
+        string CurrentProjectGuid { get; }
+        IList<string> CurrentProjectGetFiles();
+        bool CurrentProjectVcsCommit(IList<string> fileNames, string comment);
     }
 
     /// <summary>Users and groups of the signed-in organization.</summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using Melnotro.CollaborationPanel.Common;
 using Melnotro.CollaborationPanel.Vcs;
-using Melnotro.CollaborationPanel.Business.Utils;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Platform;

@@ -1,4 +1,3 @@
-using Melnotro.CollaborationPanel.Common.Application;
 using Melnotro.CollaborationPanel.Common.Infrastructure;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
@@ -15,7 +14,6 @@ using Melnotro.Designer.Mechatronic.Contracts.Repository;
 using System.Net;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using Melnotro.CollaborationPanel.Common.Manager;
 using Melnotro.CollaborationPanel.Business.UI.DataModel;
 
 namespace Melnotro.CollaborationPanel.Business.ViewModels

@@ -1,8 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Media;
-using static Delegates.PCB;
-using static Delegates.PCB.Interfaces;
+using PCB;
 
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static Delegates.PCB;
+using PCB;
 
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
 {

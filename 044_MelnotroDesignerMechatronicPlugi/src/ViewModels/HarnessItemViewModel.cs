@@ -28,7 +28,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             {
                 if (ObjectWithLength is Cable)
                 {
-                    if (((Cable)ObjectWithLength).Type == CableType.TwistedPair) return "Twisted Pair";
+                    if (((Cable)ObjectWithLength).Type == CableType.Twist) return "Twisted Pair";
                     else return "Cable";
                 }
                 if (ObjectWithLength is Wire) return "Wire";
@@ -55,7 +55,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         private bool IsTwist
         {
             get =>
-                ObjectWithLength is Cable cable && cable.Type == CableType.TwistedPair;
+                ObjectWithLength is Cable cable && cable.Type == CableType.Twist;
         }
         public string CalculatedLength
         {

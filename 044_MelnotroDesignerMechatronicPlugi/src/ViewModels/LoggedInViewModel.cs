@@ -1195,7 +1195,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             }
         }
 
-        public bool IsSiemensNX => this.hostingEnvironmentService.HostProduct == HostProduct.Siemens;
+        public bool IsSiemensNX => this.hostingEnvironmentService.HostProduct == HostProduct.NX;
 
         public bool IsFusion => this.hostingEnvironmentService.HostProduct == HostProduct.Fusion;
         public bool IsCreateVisible

@@ -180,7 +180,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 		/// warning. It is re-evaluated each time settings are applied.
 		/// </summary>
 		public bool IsCommonFolderWarning =>
-			hostingEnvironmentService.HostProduct == HostProduct.SOLIDWORKS
+			hostingEnvironmentService.HostProduct == HostProduct.SolidWorks
 			&& string.IsNullOrEmpty(settingsService.GetStringValue("SolidWorksPartsLibraryFolderPath", null));
 
 		public bool ProjectFromThisVault
@@ -208,9 +208,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 		/// Resolved through the factory on each read, so the property reports false instead of
 		/// throwing when no factory is set.
 		/// </summary>
-		public bool IsFusionEnvironment => _factory?.CompositionService.Resolve<IHostingEnvironmentService>()?.HostProduct == HostProduct.FUSION360;
+		public bool IsFusionEnvironment => _factory?.CompositionService.Resolve<IHostingEnvironmentService>()?.HostProduct == HostProduct.Fusion;
 
-		public bool IsNotFusionEnvironment => _factory?.CompositionService.Resolve<IHostingEnvironmentService>()?.HostProduct != HostProduct.FUSION360;
+		public bool IsNotFusionEnvironment => _factory?.CompositionService.Resolve<IHostingEnvironmentService>()?.HostProduct != HostProduct.Fusion;
 
 		public bool IsMultiboardSupported => hostingEnvironmentService.IsMultiboardSupported
 		                                     && serverConnectionService.IsFeatureAllowed("Melnotro_AFS_MCAD_Multiboard")
@@ -271,7 +271,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 				}
 				else
 				{
-					if (hostingEnvironmentService.HostProduct == HostProduct.FUSION360)
+					if (hostingEnvironmentService.HostProduct == HostProduct.Fusion)
 					{
 						return LocalizedStrings.OpenExistingDocFromServer;
 					}
@@ -288,7 +288,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 		{
 			get
 			{
-				if (hostingEnvironmentService.HostProduct == HostProduct.FUSION360)
+				if (hostingEnvironmentService.HostProduct == HostProduct.Fusion)
 				{
 					return LocalizedStrings.OpenMelnotroDemo;
 				}
@@ -311,7 +311,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 				{
 					// Fusion 360 and Inventor get the tooltip without copper/RF; every other host
 					// gets the copper/RF one.
-					if (hostingEnvironmentService.HostProduct == HostProduct.FUSION360 ||
+					if (hostingEnvironmentService.HostProduct == HostProduct.Fusion ||
 						hostingEnvironmentService.HostProduct == HostProduct.Inventor
 						)
 					{

@@ -30,7 +30,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.UserControls
         /// </summary>
         private void ButtonBuildAnyway_Click(object sender, RoutedEventArgs e)
         {
-            ComponentsAmountQuestionVm.ActionSelected = ComponentsAmountQuestionResult.AllowProcessing;
+            ComponentsAmountQuestionVm.ActionSelected = ComponentsAmountQuestionResult.BuildAnyway;
             Close();
         }
 

@@ -133,14 +133,14 @@ namespace Melnotro.Designer.Mechatronic.Remoting
 		    {
 			    case HostProduct.SolidWorks:
 				    return filename + ".sldasm";
-			    case HostProduct.CreoParametric:
+			    case HostProduct.Creo:
 				    return filename + ".prt";
-			    case HostProduct.AutodeskInventor:
+			    case HostProduct.Inventor:
 				    return filename + ".iam";
 			    // Fusion 360 gets only the guid plus extension, not a path in the created folder.
-			    case HostProduct.AutodeskFusion360:
+			    case HostProduct.Fusion:
 				    return guid + ".asm";
-				case HostProduct.Snx:
+				case HostProduct.NX:
 					return filename + ".asm";
 			    // Unknown hosts yield null, and InitialPull then passes null to
 			    // Path.GetDirectoryName.

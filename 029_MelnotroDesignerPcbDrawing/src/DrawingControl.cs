@@ -10,8 +10,6 @@ using Melnotro.Designer;
 using Melnotro.Designer.PcbDrawing;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation;
-using EDP = Melnotro.EDP.Contracts;
-using DXP = Melnotro.DXP.Contracts;
 using Melnotro.DXP.WinformHost;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using System.ComponentModel.Design;

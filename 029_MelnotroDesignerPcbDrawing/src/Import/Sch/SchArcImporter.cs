@@ -1,5 +1,4 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 
@@ -9,7 +8,7 @@ public class SchArcImporter : SchPrimitiveImporter
 	/// Objects that are not arcs are ignored, so every importer can be offered any graphical
 	/// object.
 	/// </summary>
-	public override void Import(DrawingDocument document, Datalinker.Standard.Sch.ISch_GraphicalObject schObject)
+	public override void Import(DrawingDocument document, SCH.ISch_GraphicalObject schObject)
 	{
 		if (!(schObject is SCH.ISch_Arc schArc)) return;
 		var lineStyle = new LineStyle

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Melnotro.Designer.PcbDrawing.Contracts;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 

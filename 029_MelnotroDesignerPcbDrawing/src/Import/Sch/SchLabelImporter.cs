@@ -1,5 +1,4 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 
@@ -7,7 +6,7 @@ public class SchLabelImporter : SchPrimitiveImporter
 {
     private readonly SchFontImporter fontImporter = new SchFontImporter();
 
-	public override void Import(DrawingDocument document, Datalinker.Standard.Sch.ISch_GraphicalObject schObject)
+	public override void Import(DrawingDocument document, SCH.ISch_GraphicalObject schObject)
 	{
 		if (!(schObject is SCH.ISch_Label schLabel)) return;
         // The justification is split into two alignments before the item is built, because the

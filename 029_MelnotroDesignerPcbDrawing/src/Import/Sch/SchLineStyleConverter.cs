@@ -1,5 +1,4 @@
 using JetBrains.Annotations;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 

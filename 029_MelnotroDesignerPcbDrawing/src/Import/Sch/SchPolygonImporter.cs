@@ -1,12 +1,11 @@
 using System.Linq;
 using Melnotro.Designer.PcbDrawing.Contracts;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 
 public class SchPolygonImporter : SchPrimitiveImporter
 {
-    public override void Import(DrawingDocument document, Datalinker.Standard.Sch.ISch_GraphicalObject schObject)
+    public override void Import(DrawingDocument document, SCH.ISch_GraphicalObject schObject)
     {
         if (!(schObject is SCH.ISch_Polygon schPolygon)) return;
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using Melnotro.Designer.PcbDrawing.Contracts;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 

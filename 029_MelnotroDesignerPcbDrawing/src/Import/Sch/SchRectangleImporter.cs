@@ -1,11 +1,10 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 
 public class SchRectangleImporter : SchPrimitiveImporter
 {
-	public override void Import(DrawingDocument document, Datalinker.Standard.Sch.ISch_GraphicalObject schObject)
+	public override void Import(DrawingDocument document, SCH.ISch_GraphicalObject schObject)
 	{
 		if (!(schObject is SCH.ISch_Rectangle schRectangle)) return;
 		var lineStyle = new LineStyle

@@ -1,5 +1,4 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
-using SCH = Melnotro.Datalinker.Standard.Sch;
 
 namespace Melnotro.Designer.PcbDrawing.Import.Sch;
 

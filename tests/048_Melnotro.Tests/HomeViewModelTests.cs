@@ -10,6 +10,9 @@ namespace Melnotro.CollaborationPanel.Business.Tests
 {
     public class HomeViewModelTests
     {
+        /// <summary>The export name of the panel's harness pull action (HarnessPullAction.ContractName).</summary>
+        private const string HarnessPullContract = "7538ABC0-6AA8-4513-BEC6-0044B7A03325_5D4AF86D-CE38-4446-ABFD-FB2F8166B9C2";
+
         private readonly Mock<IComponentCompositionService> composition = new Mock<IComponentCompositionService>();
         private readonly Mock<IProjectManagerService> projectManager = new Mock<IProjectManagerService>();
 
@@ -26,7 +29,7 @@ namespace Melnotro.CollaborationPanel.Business.Tests
             var harnessAction = new Mock<IPullAction>();
             harnessAction.SetupProperty(a => a.MessageViewModels);
             harnessAction.Setup(a => a.Pull()).Returns(changesView);
-            composition.Setup(c => c.Resolve<IPullAction>(HarnessPullAction.ContractName)).Returns(harnessAction.Object);
+            composition.Setup(c => c.Resolve<IPullAction>(HarnessPullContract)).Returns(harnessAction.Object);
             var home = new HomeViewModel(composition.Object) { CollaborationSupport = true };
             home.ReInit();
 

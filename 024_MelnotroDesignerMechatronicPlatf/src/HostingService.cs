@@ -10,7 +10,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
     [Export(typeof(IFlavor))]
     [Export(typeof(IHostingEnvironmentService))]
     [Export(typeof(IPlatformHostingService))]
-    class HostingService : IPlatformHostingService
+    class HostingService : IPlatformHostingService, IFlavor, IHostingEnvironmentService
     {
         private ServerModule module;
 
@@ -109,6 +109,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             get { return true; }
         }
+
+        public HostProduct HostProduct => HostUtils.HostProduct;
+
+        /// <summary>
+        /// This part builds no harness design service (its HarnessDesignService is left out).
+        /// </summary>
+        public bool IsHarnessSupported => false;
 
         public IWin32Window GetTopWindowHandle()
         {

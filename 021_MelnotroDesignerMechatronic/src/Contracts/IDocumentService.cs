@@ -38,5 +38,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     public interface IProjectService
     {
         ProjectData[] GetAvailableProjects(ServerConnectionData connection, UiProgressData progressData = null);
+
+        /// <summary>
+        /// Makes the project of the given document (file path) the current one; "" or null clears it.
+        /// </summary>
+        void SetCurrentDocument(string documentName);
     }
 }

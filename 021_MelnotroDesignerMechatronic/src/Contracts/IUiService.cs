@@ -8,6 +8,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface IUiService
     {
+        /// <summary>
+        /// Prepares the user interface for the given hosting application; called once by the host's module or add-in.
+        /// </summary>
+        void Initialize(HostingApplicationType hostingApplication);
+
         void ShowWarning(string message, string caption = "");
 
         /// <summary>

@@ -15,5 +15,21 @@ namespace Melnotro.Designer.Mechatronic.Core.Interfaces
         /// </summary>
         bool CheckoutPcbByManagedProjectGuid(string managedProjectGuid, IEnumerable<ProjectData> availableProjects,
             UiProgressData progressData, string variantName, out string error, bool makeActive = false);
+
+        /// <summary>
+        /// Test automation: pushes the current design to the test files its parameters name; results are added to
+        /// data.Parameters.
+        /// </summary>
+        void ExportToTestFiles(UserActionsData data);
+
+        /// <summary>
+        /// Test automation: checks a design out from the test files its parameters name.
+        /// </summary>
+        void CheckoutFromTestFiles(UserActionsData data);
+
+        /// <summary>
+        /// Test automation: applies the changes held in the test files its parameters name.
+        /// </summary>
+        void ApplyChangesFromTestFiles(UserActionsData data);
     }
 }

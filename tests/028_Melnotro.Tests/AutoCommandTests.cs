@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Core.Interfaces;
+using Xunit;
+
+namespace Melnotro.Designer.Mechatronic.SWPCB.Tests
+{
+    /// <summary>
+    /// The module's "AutoCommand" (test automation): its parameter text picks a user action and passes the other
+    /// parameters on; the action's results come back as parameter text.
+    /// </summary>
+    public class AutoCommandTests
+    {
+        private class RecordingActions : IUserActionsService
+        {
+            public readonly List<string> Calls = new List<string>();
+            public UserActionsData Data;
+
+            public bool CheckoutPcbByManagedProjectGuid(string managedProjectGuid, IEnumerable<ProjectData> availableProjects,
+                UiProgressData progressData, string variantName, out string error, bool makeActive = false)
+            {
+                error = null;
+                return false;
+            }
+
+            public void ExportToTestFiles(UserActionsData data) => Record("push", data);
+            public void CheckoutFromTestFiles(UserActionsData data) => Record("pull", data);
+            public void ApplyChangesFromTestFiles(UserActionsData data) => Record("apply", data);
+
+            private void Record(string action, UserActionsData data)
+            {
+                Calls.Add(action);
+                Data = data;
+                data.Parameters.Add("result", "ok");
+            }
+        }
+
+        [Fact]
+        public void PushRunsTheExportWithTheCallersParametersAndReturnsItsResult()
+        {
+            var actions = new RecordingActions();
+
+            var result = new AutoCommands("Command=Push|Folder=C:\\Tests\\Case1|noValue", actions).Process();
+
+            Assert.Equal(new[] { "push" }, actions.Calls);
+            Assert.Equal("C:\\Tests\\Case1", actions.Data.Parameters["folder"]);
+            Assert.False(actions.Data.Parameters.ContainsKey("command"));
+            Assert.Equal("|folder=C:\\Tests\\Case1|autonomous=true|result=ok", result);
+        }
+
+        [Fact]
+        public void UnknownCommandIsReportedInTheResultAndNoActionRuns()
+        {
+            var actions = new RecordingActions();
+
+            var result = new AutoCommands("command=merge", actions).Process();
+
+            Assert.Empty(actions.Calls);
+            Assert.Equal("|autonomous=true|result=unknown command [merge]", result);
+        }
+    }
+}

@@ -355,6 +355,10 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
         public event EventHandler PullStarted;
 
+        /// <summary>Raised before the accepted changes are written to the design, and after (also on failure).</summary>
+        public event EventHandler ChangesApplicationStarted;
+        public event EventHandler ChangesApplicationDone;
+
         public event EventHandler NewEcadActivity;
 
         public ICommand ChangesCheckAllCommand { get; }
@@ -963,7 +967,15 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                         DefinedMbaPcbPaths = CollectDefinedMbaPcbPaths(accepted),
                         DefinedPcbVariants = CollectSelectedVariants(accepted),
                     };
-                    this.userActionService.ApplyChanges(data, accepted.Select(i => i.ChangeData).ToList(), notAccepted.Select(i => i.ChangeData).ToList());
+                    this.ChangesApplicationStarted?.Invoke(this, EventArgs.Empty);
+                    try
+                    {
+                        this.userActionService.ApplyChanges(data, accepted.Select(i => i.ChangeData).ToList(), notAccepted.Select(i => i.ChangeData).ToList());
+                    }
+                    finally
+                    {
+                        this.ChangesApplicationDone?.Invoke(this, EventArgs.Empty);
+                    }
 
                     // The connection is checked again after applying because applying can take
                     // long enough for the connection to change.

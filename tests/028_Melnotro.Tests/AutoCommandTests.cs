@@ -27,6 +27,14 @@ namespace Melnotro.Designer.Mechatronic.SWPCB.Tests
             public void CheckoutFromTestFiles(UserActionsData data) => Record("pull", data);
             public void ApplyChangesFromTestFiles(UserActionsData data) => Record("apply", data);
 
+            // The pull members of the interface (048's panel uses them); no AutoCommand reaches them.
+            public CollaborationUiConfiguration Configuration => null;
+            public void Initialize(CollaborationUiConfiguration configuration) { }
+            public IList<DesignChangeItemsViewModel> DetectIncomingDesignChanges(UserActionsData data, out bool hasErrors,
+                out bool isInitialPull, out bool resolutionUpdateRequired) => throw new System.NotSupportedException();
+            public void ApplyChanges(UserActionsData data, IList<DesignChangeItemsViewModel> acceptedChanges,
+                IList<DesignChangeItemsViewModel> rejectedChanges) => throw new System.NotSupportedException();
+
             private void Record(string action, UserActionsData data)
             {
                 Calls.Add(action);

@@ -35,9 +35,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// <summary>
     /// Projects on the collaboration server.
     /// </summary>
-    public interface IProjectService
+    public interface IProjectService : IApplicationSpecific
     {
         ProjectData[] GetAvailableProjects(ServerConnectionData connection, UiProgressData progressData = null);
+
+        /// <summary>The project of the host's current document; null without one.</summary>
+        ProjectData CurrentProject { get; }
+
+        /// <summary>Marks the incoming designs up to the given time as seen for the current project.</summary>
+        void UpdateLastAcknowledgement(System.DateTime stamp);
 
         /// <summary>
         /// Makes the project of the given document (file path) the current one; "" or null clears it.

@@ -8,6 +8,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface IUiService
     {
+        /// <summary>A long operation starts; its progress is shown through the given view model.</summary>
+        event EventHandler<ProgressVM> ProgressBegin;
+
+        /// <summary>The operation of the given progress view model ended.</summary>
+        event EventHandler<ProgressVM> ProgressEnd;
+
         /// <summary>
         /// Prepares the user interface for the given hosting application; called once by the host's module or add-in.
         /// </summary>

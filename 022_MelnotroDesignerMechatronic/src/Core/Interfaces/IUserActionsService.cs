@@ -16,6 +16,23 @@ namespace Melnotro.Designer.Mechatronic.Core.Interfaces
         bool CheckoutPcbByManagedProjectGuid(string managedProjectGuid, IEnumerable<ProjectData> availableProjects,
             UiProgressData progressData, string variantName, out string error, bool makeActive = false);
 
+        /// <summary>The hosting application and repository domain given to Initialize.</summary>
+        CollaborationUiConfiguration Configuration { get; }
+
+        /// <summary>Sets the hosting application and repository domain the actions work for.</summary>
+        void Initialize(CollaborationUiConfiguration configuration);
+
+        /// <summary>
+        /// Compares the current design with the repository's latest one and returns the change rows (null when
+        /// there is nothing to compare); the designs and preview context are left in data.
+        /// </summary>
+        IList<DesignChangeItemsViewModel> DetectIncomingDesignChanges(UserActionsData data, out bool hasErrors,
+            out bool isInitialPull, out bool resolutionUpdateRequired);
+
+        /// <summary>Applies the accepted change rows to the current design; the rejected ones are left as they are.</summary>
+        void ApplyChanges(UserActionsData data, IList<DesignChangeItemsViewModel> acceptedChanges,
+            IList<DesignChangeItemsViewModel> rejectedChanges);
+
         /// <summary>
         /// Test automation: pushes the current design to the test files its parameters name; results are added to
         /// data.Parameters.

@@ -1,13 +1,28 @@
+using System;
 using System.Collections.Generic;
+using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic.Core.Interfaces
 {
     /// <summary>
     /// Data handed to a user action of IUserActionsService and filled by it: the action's named parameters in, its
-    /// results added to the same dictionary (028's AutoCommands reads them back as "|key=value" text).
+    /// results added to the same dictionary (028's AutoCommands reads them back as "|key=value" text). A pull also
+    /// leaves here the designs it compared and the board its previews are shown on (048's pull actions and dialog).
     /// </summary>
     public class UserActionsData
     {
         public Dictionary<string, string> Parameters { get; set; }
+
+        /// <summary>The host's design when the incoming changes were detected.</summary>
+        public IDesignData CurrentDesign { get; set; }
+
+        /// <summary>The repository's latest design the changes were detected against.</summary>
+        public IDesignData LatestDesignFromRepo { get; set; }
+
+        /// <summary>When the repository's latest design was pushed (the acknowledgement stamp after a review).</summary>
+        public DateTime LatestDesignFromRepoTimeStamp { get; set; }
+
+        /// <summary>The board the change previews are shown on; null when none can be shown.</summary>
+        public IndicationContext CurrentIndicationBoardContext { get; set; }
     }
 }

@@ -44,5 +44,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics
 
             return items.ToArray();
         }
+
+        /// <summary>
+        /// The document of the document item at the top of the item's chain; null for an item not on a sheet.
+        /// </summary>
+        public static Contracts.DrawingDocument GetDrawingDocument(this IElementItem item)
+        {
+            return (item.GetParentCollections().OfType<IElementItemCollectionDocumentItem>().LastOrDefault() as Contracts.DrawingDocumentItem)?.Document;
+        }
     }
 }

@@ -1,11 +1,10 @@
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using ProFeatureClass = Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.ProFeature;
+using ProFeatureClass = CreoApp.CreoHost.ProFeature;
 
 namespace CreoApp.CreoHost
 {

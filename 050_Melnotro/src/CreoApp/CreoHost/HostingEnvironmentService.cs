@@ -3,11 +3,8 @@ using NLog;
 using System;
 using System.ComponentModel.Composition;
 using ACreoHost = Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Interfaces.ICreoHostingService;
-using Melnotro.Designer.Mechatronic.Contracts.Preflight;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Core.Interaction;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using System.Windows;
-using ProEServerComponentClass = Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.ProEServerComponent;
 
 namespace CreoApp.CreoHost
 {
@@ -128,11 +125,11 @@ namespace CreoApp.CreoHost
         }
 
         /// <summary>
-        /// IntPtr.Zero means no parent window handle is given.
+        /// Null means no parent window is given.
         /// </summary>
-        public IntPtr GetTopWindowHandle()
+        public System.Windows.Forms.IWin32Window GetTopWindowHandle()
         {
-           return IntPtr.Zero;
+           return null;
         }
 
         public string GetPathToPcbAssembly()

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using CreoNative.Api;
 
 namespace CreoApp.CreoHost
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using CreoNative.Api;
 
 namespace CreoApp.CreoHost
 {

@@ -2,7 +2,6 @@ using System;
 
 using System.Runtime.InteropServices;
 
-using CreoNative.Api;
 
 namespace CreoApp.CreoHost
 {

@@ -1,4 +1,3 @@
-using Melnotro.Designer.Mechatronic.Plugin.Common.DotNetForCreo;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Board.Primitives;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common

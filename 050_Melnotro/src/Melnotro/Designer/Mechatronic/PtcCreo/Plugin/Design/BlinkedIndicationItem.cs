@@ -1,6 +1,5 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Core;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Extensions;
 using CreoApp.CreoHost;
 using System;
 

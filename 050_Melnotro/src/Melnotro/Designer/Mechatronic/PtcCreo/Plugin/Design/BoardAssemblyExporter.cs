@@ -7,18 +7,18 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     using System.Linq;
     using Contracts;
     using Contracts.Composition;
-    using Contracts.Db.DbModels;
     using Contracts.Design.Sketches;
     using Contracts.Settings.Caching;
     using Contracts.Sketches;
     using Contracts.Utilities;
     using CreoApp.CreoHost;
     using Hosting;
-    using Hosting.CreoApi.ProFeatureParameters;
+    using static Hosting.CreoApi.ProFeatureParameters;
     using Hosting.CreoDesign;
     using Interfaces;
     using Mechatronic.Design;
     using NLog;
+    using Melnotro.Designer.Mechatronic.Plugin.Server;
     using Plugin.Properties;
     using Settings;
 

@@ -1,7 +1,4 @@
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.CoDesigner.MultiBoard.DesignData;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Styling;
-using Melnotro.Designer.Mechatronic.Contracts.Math3d;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
@@ -10,12 +7,10 @@ using CreoApp.CreoHost;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.RegionRigidReferences;
+using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
 using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.Utilities.RigidFlexBoard;
 using Newtonsoft.Json;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design

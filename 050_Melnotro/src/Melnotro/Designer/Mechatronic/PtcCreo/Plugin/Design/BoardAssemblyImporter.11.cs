@@ -14,7 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using static Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.BoardAssembly;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design

@@ -16,19 +16,15 @@ using System.Text;
 using System.Windows;
 
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.AssemblyBuilders;
 
 
 
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
-using Melnotro.Designer.Mechatronic.Contracts.Composition.ComponentExportResultAdslib;
 using Melnotro.Designer.Mechatronic.Contracts.Design;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.Geometry;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
-using Melnotro.Designer.Mechatronic.Contracts.Service;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 
 
 using Melnotro.Designer.Mechatronic.Contracts.Settings;
@@ -37,14 +33,10 @@ using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 
 using Melnotro.Designer.Mechatronic.Plugin.Common;
 
-using Melnotro.Designer.Mechatronic.Plugin.Common.AssemblyBuilders;
 
 using Melnotro.Designer.Mechatronic.Plugin.Common.Services;
 
-using Melnotro.Designer.Mechatronic.Plugin.Server.Net.Abstract;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Extensions;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Mapping.Geometry;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings;
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Cloud;
-using Melnotro.Designer.Mechatronic.Contracts.Cloud.Configurator;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
-using Melnotro.Designer.Mechatronic.Utilities;
 using CreoApp.CreoHost;
 using static Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.HoleFactory;
 

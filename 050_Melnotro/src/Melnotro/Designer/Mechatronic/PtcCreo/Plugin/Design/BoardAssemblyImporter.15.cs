@@ -4,22 +4,9 @@ using System.Linq;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Design.BendingLines;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Configurations;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Data;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Data.Preferences;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Data.Versions;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Feedback;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Integration;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.CustomFeatures;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Exceptions;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.IO;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Logging;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.UserProperties;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Visualization;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {

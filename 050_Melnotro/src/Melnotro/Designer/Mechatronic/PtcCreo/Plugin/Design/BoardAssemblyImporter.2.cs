@@ -10,22 +10,14 @@ using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Core.Utils;
-using Melnotro.Designer.Mechatronic.Core.Utils.Wrappers;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Designator;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Interfaces;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.ParametricDesign;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Table;
 
 using CreoApp.CreoHost;
 using System.Drawing;
-using Melnotro.Designer.Mechatronic.owniodesigndata;
-using Melnotro.Designer.Mechatronic.Core.Utils.Wrappers.Windows;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Exceptions;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
-using Melnotro.Designer.Mechatronic.Core.Server.Interfaces;
+using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {

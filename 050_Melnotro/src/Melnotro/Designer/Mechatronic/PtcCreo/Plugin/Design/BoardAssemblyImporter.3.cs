@@ -4,14 +4,13 @@ using System.Linq;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Design;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Commands;
+using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
 using Melnotro.Designer.Mechatronic.Contracts.Properties;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using CreoApp.CreoHost;
-using CreoApp.CreoHost.ProCurveData;
+using static CreoApp.CreoHost.ProCurveData;
 using PolylineShape = Melnotro.Designer.Mechatronic.Contracts.PolylineShape;
 using ComplexShape = Melnotro.Designer.Mechatronic.Contracts.ComplexShape;
 

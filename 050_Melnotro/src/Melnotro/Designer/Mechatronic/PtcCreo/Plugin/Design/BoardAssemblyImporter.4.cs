@@ -1,8 +1,7 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
+using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Utils;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;

@@ -1,10 +1,7 @@
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
+using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.FunctionExtensions;
-using Melnotro.Designer.Mechatronic.Contracts.TrackingData;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
-using Melnotro.Designer.Mechatronic.ModelData.Validators;
 using CreoApp.CreoHost;
 using System;
 using System.Collections.Generic;

@@ -6,9 +6,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     using CreoApp.CreoHost;
     using Melnotro.Designer.Mechatronic.Contracts;
     using Melnotro.Designer.Mechatronic.Contracts.Utilities;
-    using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
-    using Melnotro.Designer.Mechatronic.Contracts.Components;
-    using Melnotro.Designer.Mechatronic.Contracts.Integration;
+    using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
     using PtcCreo.Plugin.Hosting;
 
     internal partial class BoardAssemblyImporter : IDisposable

@@ -1,25 +1,17 @@
 using CreoApp.CreoHost;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
-using Melnotro.Designer.Mechatronic.Contracts.DesignWorkspace;
-using Melnotro.Designer.Mechatronic.Contracts.DesignWorkspace.RegionRelationViews;
-using Melnotro.Designer.Mechatronic.Contracts.DesignWorkspace.Services;
-using Melnotro.Designer.Mechatronic.Contracts.DesignWorkspace.Services.Import;
-using Melnotro.Designer.Mechatronic.Contracts.LayerStackManager;
+using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Core.Utils;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Utilities;
-using CreoApp.CreoHost.UI;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Melnotro.Designer.Mechatronic.Contracts.DesignWorkspace.Collaboration;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {

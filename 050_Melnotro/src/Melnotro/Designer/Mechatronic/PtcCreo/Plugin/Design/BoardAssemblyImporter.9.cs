@@ -8,7 +8,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Design;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using Melnotro.Designer.Mechatronic.Contracts.Issues;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Settings;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
@@ -24,7 +24,6 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     internal partial class BoardAssemblyImporter : IDisposable
     {
         private readonly List<BoardHole> holesToAdd = new List<BoardHole>();
-        private readonly Dictionary<BoardRegion, ComplexShape> regions = new Dictionary<BoardRegion, ComplexShape>();
         private readonly List<string> modelsFailedConvertByCustomCsys = new List<string>();
         private readonly Dictionary<string, int> featNames = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         public event ProgressStartEventHandler ProgressStarted;

@@ -7,8 +7,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 	using Melnotro.Designer.Mechatronic.Contracts;
 	using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
 	using Melnotro.Designer.Mechatronic.Contracts.Composition;
-	using Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
-	using Melnotro.Designer.Mechatronic.Contracts.Geometry;
+	using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
 	using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 	using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 	using Melnotro.Designer.Mechatronic.Contracts.Utilities;

@@ -12,7 +12,6 @@ using Melnotro.Designer.Mechatronic.Contracts.UI;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Design.Harness;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Extensions;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Interfaces;

@@ -5,7 +5,6 @@ using Melnotro.Designer.Mechatronic.Contracts.Design;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Plugin.Common;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
-using Melnotro.Designer.Mechatronic.PtcCreo.Shared;
 using CreoApp.CreoHost;
 
 using LinearAlgebra.Matricies;

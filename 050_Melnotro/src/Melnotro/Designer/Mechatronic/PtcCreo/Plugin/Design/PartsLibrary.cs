@@ -1,6 +1,6 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings;
@@ -15,7 +15,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Melnotro.Designer.Mechatronic.Plugin.Common;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.src.Code.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.Plugin.Common.Properties;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design

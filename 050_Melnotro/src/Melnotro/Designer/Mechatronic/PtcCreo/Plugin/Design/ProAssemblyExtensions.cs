@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Core.Design;
 using Melnotro.Designer.Mechatronic.Core.Interfaces;
 using Melnotro.Designer.Mechatronic.Core.Utils;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;

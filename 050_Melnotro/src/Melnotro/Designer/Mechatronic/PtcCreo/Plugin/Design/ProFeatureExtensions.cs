@@ -1,6 +1,6 @@
 using Melnotro.Designer.Mechatronic.Design;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoApi.ProFeatureParameters;
+using static Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoApi.ProFeatureParameters;
 using CreoApp.CreoHost;
 using System;
 using System.Collections.Generic;

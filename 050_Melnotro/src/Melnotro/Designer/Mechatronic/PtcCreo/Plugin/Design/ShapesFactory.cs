@@ -6,12 +6,8 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using ClipperLib;
 using CreoApp.CreoHost;
-using CreoApp.CreoHost.MechatronicAddin;
+using static CreoApp.CreoHost.MechatronicAddin;
 using PCB;
-using PcbDesignGeometry.Extensions;
-using PcbDesignGeometry.Geometry;
-using PcbDesignGeometry.Manipulation;
-using PcbDesignGeometry.Trigonometry;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {

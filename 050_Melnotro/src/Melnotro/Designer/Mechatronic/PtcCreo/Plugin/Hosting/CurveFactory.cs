@@ -2,7 +2,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+    using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
     using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
     using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoApi.BaseGeometry;
     using global::CreoApp.CreoHost;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Components;
 using Melnotro.Designer.Mechatronic.Design;
 using Melnotro.Designer.Mechatronic.Plugin.Common;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;

@@ -10,12 +10,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 	using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 	using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 	using Melnotro.Designer.Mechatronic.Core.Utils;
-	using Melnotro.Designer.Mechatronic.Core.Windows.Settings;
 	using Melnotro.Designer.Mechatronic.Plugin;
 	using Melnotro.Designer.Mechatronic.Plugin.Common;
 	using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
 	using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings;
-        using Melnotro.Designer.Mechatronic.Rendering;
         using CreoApp.CreoHost;
 
         internal class DecalImageMaker

@@ -1,9 +1,7 @@
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Core.Windows;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Globalization;
 using CreoApp.CreoHost;
-using CreoApp.CreoHost.MechatronicAddin;
+using static CreoApp.CreoHost.MechatronicAddin;
 using System;
 using System.Collections.Generic;
 using System.Linq;

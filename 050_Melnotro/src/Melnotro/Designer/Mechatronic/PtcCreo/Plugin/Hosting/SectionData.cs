@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CreoApp.CreoHost.MechatronicAddin;
+using static CreoApp.CreoHost.MechatronicAddin;
 using CreoApp.CreoHost;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting

@@ -1,13 +1,9 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Core;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Base;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Board;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Hosting;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Window;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using Melnotro.Designer.Mechatronic.Properties;
 using CreoApp;

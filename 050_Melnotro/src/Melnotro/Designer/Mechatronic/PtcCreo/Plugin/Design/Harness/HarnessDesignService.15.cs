@@ -1,11 +1,8 @@
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Assemblies;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Enclosure;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
-using Melnotro.Designer.Mechatronic.Contracts.Plugin.ComponentParameters;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
@@ -16,9 +13,6 @@ using System.ComponentModel;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign;
 using System;
 using System.Diagnostics;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Harness.CablingPreferences;
-using Melnotro.Designer.Mechatronic.Contracts.MCADLibraryServices;
-using Melnotro.Designer.Mechatronic.Contracts.Plugin.ECAD;
 using Melnotro.Designer.Mechatronic.Contracts.Server;
 using System.IO;
 

@@ -11,31 +11,17 @@ using NLog;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Assemblies;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Sketcher;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Design;
 using Melnotro.Designer.Mechatronic.Contracts.Hosting;
-using Melnotro.Designer.Mechatronic.Contracts.Mode;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Assemblies;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Initializing;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Mechanical;
 
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common.Harness;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Conversion;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 {
-	[Export(typeof(IHarnessDesignService))]
-	internal class HarnessDesignService : IHarnessDesignService, IApplicationSpecific, IDeferredHarnessApplyCompletion
+	internal partial class HarnessDesignService : IHarnessDesignService, IApplicationSpecific, IDeferredHarnessApplyCompletion
 	{
-		#pragma warning disable 0649
-		[Import]
-		private IErrorHandlingService errorHandlingService;
-		#pragma warning restore 0649
-
 		/// <summary>
 		/// Gap allowed between curve ends when chaining curves and segments.
 		/// </summary>

@@ -2,8 +2,6 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
 using Melnotro.Designer.Mechatronic.Plugin.Common;
-using Melnotro.Designer.Mechatronic.PtcCreo.Core;
-using Melnotro.Designer.Mechatronic.PtcCreo.Core.Utilities;
 using CreoApp.CreoHost;
 using System;
 using System.Collections.Generic;

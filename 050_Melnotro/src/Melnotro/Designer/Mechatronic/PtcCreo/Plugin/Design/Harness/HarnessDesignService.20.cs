@@ -8,8 +8,6 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
 using Melnotro.Designer.Mechatronic.Design.Harness;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness.NETImportExport;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Model;
 using CreoApp.CreoHost;
 using NLog;
 
@@ -360,8 +358,5 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             return string.IsNullOrEmpty(physicalObjectName) || newCreoAsmLogicalObjectNames == null ? physicalObjectName : (newCreoAsmLogicalObjectNames.TryGetValue(physicalObjectName, out string logicalObjectName) ? logicalObjectName : physicalObjectName);
         }
 
-        private double intercurverange = 0.02;
-        private double nearBundleRange = 0.6;
-        private double notTooFarRange = 1.0;
     }
 }

@@ -8,7 +8,7 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign.DelayedRouting;
+using static Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign.DelayedRouting;
 using CreoApp.CreoHost;
 using NLog;
 

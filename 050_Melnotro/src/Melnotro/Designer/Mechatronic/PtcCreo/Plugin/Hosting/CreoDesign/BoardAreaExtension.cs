@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Collections.Generic;
 using CreoApp.CreoHost;
-using CreoApp.CreoHost.MechatronicAddin;
+using static CreoApp.CreoHost.MechatronicAddin;
 using Melnotro.Designer.Mechatronic.Design;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;

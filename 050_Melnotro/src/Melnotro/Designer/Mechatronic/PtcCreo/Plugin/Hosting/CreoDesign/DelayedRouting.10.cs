@@ -1,8 +1,7 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
 using CreoApp.CreoHost;
-using CreoApp.CreoHost.DefinedExceptions;
-using CreoApp.CreoHost.MechatronicAddin;
+using static CreoApp.CreoHost.MechatronicAddin;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

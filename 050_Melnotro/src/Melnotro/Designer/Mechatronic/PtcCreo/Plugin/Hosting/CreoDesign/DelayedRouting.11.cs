@@ -4,13 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Geometry;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Model;
 using CreoApp.CreoHost;
-using ErrorHandlingService = CreoApp.CreoHost.MechatronicAddin.ErrorHandlingService;
+using static CreoApp.CreoHost.MechatronicAddin;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 {

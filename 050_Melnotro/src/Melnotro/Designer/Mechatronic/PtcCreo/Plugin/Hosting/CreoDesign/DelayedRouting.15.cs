@@ -3,23 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Core.Server;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Resources;
 using Newtonsoft.Json;
 using NLog;
 using CreoApp.CreoHost;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Declaration.Specific.Enums;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Extensions;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.Execution;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Messaging;
-using Melnotro.Designer.Mechatronic.PtcCreo.Synchronization;
-using Melnotro.Designer.Mechatronic.PtcCreo.Utils;
 using System.ComponentModel;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Declaration.Analysis.Model;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Declaration.Generic;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Declaration.Specific.Comparers;
-using Melnotro.Designer.Mechatronic.PtcCreo.Properties;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 {
@@ -44,7 +32,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 
             public IList<DesignChangeItem> Changes { get; set; }
 
-            public IList<Melnotro.Designer.Mechatronic.Contracts.Design.Changes.DesignChangeItemsViewModel> NotAcceptedChanges { get; set; }
+            public IList<Melnotro.Designer.Mechatronic.Contracts.DesignChangeItemsViewModel> NotAcceptedChanges { get; set; }
 
             public ProAssembly TopAssembly { get; set; }
 

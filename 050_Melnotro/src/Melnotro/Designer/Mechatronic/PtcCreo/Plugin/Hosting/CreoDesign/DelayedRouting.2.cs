@@ -5,11 +5,9 @@ using CreoApp.CreoHost;
 using Melnotro.Designer.Mechatronic.Core;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using NLog;
-using Melnotro.Designer.Mechatronic.Contracts.Extensions;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
-using CreoApp.CreoHost.Core;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 {

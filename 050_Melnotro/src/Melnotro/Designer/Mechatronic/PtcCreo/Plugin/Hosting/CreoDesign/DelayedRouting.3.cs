@@ -1,6 +1,5 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Core.Windows;
 using CreoApp.CreoHost;
 using System;
 using System.Collections.Generic;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using CreoApp.CreoHost;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Services;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Contracts.Harness.CreoModel;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 
 using Pro = CreoApp.CreoHost;
 

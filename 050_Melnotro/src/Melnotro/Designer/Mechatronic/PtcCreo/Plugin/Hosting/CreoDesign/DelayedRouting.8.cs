@@ -1,13 +1,9 @@
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Common;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
-using Melnotro.Designer.Mechatronic.Contracts.Wiring;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Dto;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
 using CreoApp.CreoHost;
-using CreoApp.CreoHost.Events;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
-using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Extensions;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
 using CreoApp.CreoHost;
 using System.IO;

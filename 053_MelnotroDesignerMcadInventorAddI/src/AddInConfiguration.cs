@@ -2,11 +2,7 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Pdm;
 using System.ComponentModel.Composition.Hosting;
 using System.Windows.Forms;
-using Melnotro.Designer.Mechatronic.Contracts.Logging;
 using Melnotro.Designer.Mechatronic.Contracts.Settings;
-using Melnotro.Designer.Mechatronic.Contracts.Application;
-using Melnotro.Designer.Mechatronic.Contracts.Time;
-using Melnotro.Designer.Mechatronic.Contracts.RuleChecker;
 
 
 namespace Melnotro.Designer.Mcad.InventorAddIn

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows.Forms;
-using Melnotro.Designer.Mcad.InventorAddIn.InventorDocumentModel;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;

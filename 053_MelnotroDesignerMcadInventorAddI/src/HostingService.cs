@@ -342,6 +342,8 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 		return IntPtr.Zero;
 	}
 
+	IWin32Window IHostingEnvironmentService.GetTopWindowHandle() => new InvAddIn.UI.NativeWindowWrapper(GetTopWindowHandle());
+
 	public bool InTestMode()
 	{
 		return false;

@@ -1,5 +1,4 @@
 using Melnotro.AFSSDK.Clients;
-using Melnotro.AFSSDK.Exceptions;
 using Melnotro.AFSSDK.Projects;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
 using Melnotro.Designer.Mechatronic;
@@ -9,7 +8,6 @@ using Melnotro.Designer.Mechatronic.Contracts.Projects;
 using Melnotro.Designer.Mechatronic.Contracts.Server;
 using Melnotro.Designer.Mechatronic.Interfaces;
 using Melnotro.Designer.Mechatronic.Plugin.Common;
-using Melnotro.Designer.Mechatronic.UI2.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

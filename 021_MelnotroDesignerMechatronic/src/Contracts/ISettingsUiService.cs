@@ -7,7 +7,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface ISettingsUiService : IApplicationSpecific
     {
-        /// <summary>Shows the settings ui.</summary>
-        void ShowSettingsUi();
+        /// <summary>Shows the settings ui; true when the user accepted changed settings.</summary>
+        bool ShowSettingsUi();
     }
 }

@@ -7,7 +7,6 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Sketches;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration;
-using Melnotro.Designer.Mcad.InventorAddIn.Trace;
 using Inventor;
 using Melnotro.Designer.Mcad.InventorAddIn.Tools;
 

@@ -6,13 +6,12 @@ using System.IO;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Utils;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Design;
 using Melnotro.Designer.Mechatronic.Plugin;
-using Melnotro.Designer.Mechatronic.Plugin.Server.EventArgs;
 using Melnotro.Designer.Mcad.InventorAddIn.Enumerations;
 using Melnotro.Designer.Mcad.InventorAddIn.Extensions;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
@@ -21,7 +20,6 @@ using ComponentOccurrence = Inventor.ComponentOccurrence;
 using System.Linq;
 using Melnotro.Designer.Mcad.InventorAddIn.Design;
 using Melnotro.Designer.Mcad.InventorAddIn.Properties;
-using Transform = Melnotro.Designer.Mechatronic.Utils.Transform;
 using CommonLocalizedStrings = Melnotro.Designer.Mechatronic.Plugin.Common.Properties.LocalizedStrings;
 
 namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration

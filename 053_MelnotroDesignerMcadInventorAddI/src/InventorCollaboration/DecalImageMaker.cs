@@ -6,8 +6,6 @@ using Melnotro.Designer.Mechatronic.Core.Utils;
 using Melnotro.Designer.Mechatronic.Design;
 using Melnotro.Designer.Mechatronic.Plugin;
 using Melnotro.Designer.Mechatronic.Plugin.Common;
-using Melnotro.Designer.Mechatronic.Plugin.Instance;
-using Melnotro.Designer.Mechatronic.Plugins;
 using Melnotro.Designer.Mechatronic.Utils;
 using Melnotro.Designer.Mcad.InventorAddIn.Enumerations;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
@@ -22,7 +20,6 @@ using Point = Inventor.Point;
 using Color = System.Drawing.Color;
 using File = System.IO.File;
 using Path = System.IO.Path;
-using Melnotro.Designer.Mcad.InventorAddIn.InventorModel;
 using Melnotro.Designer.Mcad.InventorAddIn.Properties;
 
 namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration

@@ -21,7 +21,7 @@ using Melnotro.Designer.Mcad.InventorAddIn.Enumerations;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration;
 using Melnotro.Designer.Mcad.InventorAddIn.Properties;
 using Melnotro.Designer.Mcad.InventorAddIn.Tools;
-using MathUtilities = Melnotro.Designer.Mechatronic.MathUtilities;
+using MathUtilities = Melnotro.Designer.Mechatronic.Contracts.MathUtilities;
 using System.ComponentModel.Composition;
 
 namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using Inventor;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using DataMedium = Inventor.DataMedium;
 

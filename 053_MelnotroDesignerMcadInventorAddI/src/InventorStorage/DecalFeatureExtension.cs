@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Melnotro.Designer.Mcad.InventorAddIn.Enumerations;
-using Melnotro.Designer.Mcad.InventorAddIn.WorkInventor;
 using Inventor;
 using static Melnotro.Designer.Mcad.InventorAddIn.InventorStorage.ParamsStorage;
 

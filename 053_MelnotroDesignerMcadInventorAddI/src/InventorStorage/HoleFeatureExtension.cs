@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration.BoardConstructor;
+using static Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration.BoardConstructor;
 using Inventor;
 using InventorUnitsService = Melnotro.Designer.Mcad.InventorAddIn.Tools.MeasurmentUnitsServiceExtension;
 

@@ -75,6 +75,17 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 
 	public event EventHandler<string> BeforeDocumentSave;
 
+	/// <summary>
+	/// Keeps the running host and listens for occurrence moves (to keep component holes in place) and
+	/// document saves.
+	/// </summary>
+	public void Initialize(Inventor.Application application)
+	{
+		McadApplication = application;
+		McadApplication.AssemblyEvents.OnOccurrenceChange += OccurrenceChanged;
+		McadApplication.ApplicationEvents.OnSaveDocument += OnSaveDocument;
+	}
+
 	public AssemblyDocument ActiveAssembly()
 	{
 		// The project assembly takes precedence over whatever document is active in the host. The
@@ -111,8 +122,8 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 					isBottomPlacement = !MathUtilities.AreClose(bodyTransformation.RotationX, 0.0, 0.0001);
 				}
 				occurrence.SetIsBottomPlacement(isBottomPlacement);
-				IEnumerable<ExtrudeFeature> holeExtrudes = documentObject.GetAllBoardHoleExtrudes().Where((ExtrudeFeature h) => h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == designator);
-				IEnumerable<HoleFeature> holeFeatures = documentObject.GetAllBoardHoleFeatures().Where((HoleFeature h) => h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == designator);
+				IEnumerable<ExtrudeFeature> holeExtrudes = ((AssemblyDocument)documentObject).GetAllBoardHoleExtrudes().Where((ExtrudeFeature h) => h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == designator);
+				IEnumerable<HoleFeature> holeFeatures = ((AssemblyDocument)documentObject).GetAllBoardHoleFeatures().Where((HoleFeature h) => h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == designator);
 				// Location is written only for components that own board holes, and the
 				// after-event needs it to run the hole sync.
 				if (holeExtrudes.Count() > 0 || holeFeatures.Count() > 0)
@@ -169,14 +180,14 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 		double rotationDelta = (double)BodyTransformation.FromTransformationMatrix(transformService.ConvertInventorMatrixToDoubleMatrix(matrix)).RotationZ - offsetRot;
 		Matrix transformation = occurrence.Transformation;
 		BoardPoint boardPoint = transformService.ConvertPointToBoardPoint(point, BoardUnitType.Unit_Native);
-		ExtrudeFeature boardOutlineFeature = documentObject.GetBoardOutlineFeature();
+		ExtrudeFeature boardOutlineFeature = ((AssemblyDocument)documentObject).GetBoardOutlineFeature();
 		if (boardOutlineFeature == null)
 		{
 			throw new InformationMessageException(Melnotro.Designer.Mcad.InventorAddIn.Properties.LocalizedStrings.BoardExtrusionCannotBeFound);
 		}
-		foreach (PartFeature feature in (from h in documentObject.GetAllBoardHoleExtrudes()
+		foreach (PartFeature feature in (from h in ((AssemblyDocument)documentObject).GetAllBoardHoleExtrudes()
 			where h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == componentDesignator
-			select h).OfType<PartFeature>().Concat(from h in documentObject.GetAllBoardHoleFeatures()
+			select h).OfType<PartFeature>().Concat(from h in ((AssemblyDocument)documentObject).GetAllBoardHoleFeatures()
 			where h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == componentDesignator
 			select h).OfType<PartFeature>())
 		{

@@ -3,6 +3,8 @@ namespace Inventor
 {
     public interface _Document
     {
+        string DisplayName { get; }
+        string FullFileName { get; }
     }
 
     public interface _AssemblyDocument : _Document

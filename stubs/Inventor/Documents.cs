@@ -163,6 +163,14 @@ namespace Inventor
         public WorkPoints WorkPoints { get; }
 
         internal Document OwnerDocument => (Document)Document;
+
+        /// <summary>The bodies of a part (none for an assembly).</summary>
+        public SurfaceBodies SurfaceBodies => (this as PartComponentDefinition)?.PartBodies ?? new SurfaceBodies();
+
+        /// <summary>The occurrences of an assembly (none for a part).</summary>
+        public ComponentOccurrences Occurrences => (this as AssemblyComponentDefinition)?.AssemblyOccurrences;
+
+        public ObjectTypeEnum Type => this is AssemblyComponentDefinition ? ObjectTypeEnum.kAssemblyComponentDefinitionObject : ObjectTypeEnum.kPartComponentDefinitionObject;
     }
 
     public partial class PartComponentDefinition : ComponentDefinition
@@ -180,7 +188,7 @@ namespace Inventor
         public bool IsContentMember { get; set; }
 
         /// <summary>The bodies of the part: one per solid or surface extrude not under the end-of-part marker.</summary>
-        public SurfaceBodies SurfaceBodies
+        internal SurfaceBodies PartBodies
         {
             get
             {
@@ -219,11 +227,11 @@ namespace Inventor
     {
         internal AssemblyComponentDefinition(AssemblyDocument document) : base(document)
         {
-            Occurrences = new ComponentOccurrences(this);
+            AssemblyOccurrences = new ComponentOccurrences(this);
             Constraints = new AssemblyConstraints();
         }
 
-        public ComponentOccurrences Occurrences { get; }
+        internal ComponentOccurrences AssemblyOccurrences { get; }
         public AssemblyConstraints Constraints { get; }
 
         /// <summary>The occurrence being edited in place, or null.</summary>
@@ -306,7 +314,7 @@ namespace Inventor
         public object Application => parent.OwnerDocument.Application;
 
         /// <summary>The component definition of the placed document (PartComponentDefinition or AssemblyComponentDefinition).</summary>
-        public object Definition => document is PartDocument p ? (object)p.ComponentDefinition : ((AssemblyDocument)document).ComponentDefinition;
+        public ComponentDefinition Definition => document is PartDocument p ? (ComponentDefinition)p.ComponentDefinition : ((AssemblyDocument)document).ComponentDefinition;
 
         public DocumentTypeEnum DefinitionDocumentType => document.DocumentType;
         public DocumentDescriptor ReferencedFileDescriptor => new DocumentDescriptor(document.FullFileName);
@@ -550,8 +558,8 @@ namespace Inventor
 
         public Plane Geometry => new Plane(Origin, Normal);
 
-        /// <summary>Fixed planes give an AssemblyWorkPlaneDef (origin and axes).</summary>
-        public object Definition => new AssemblyWorkPlaneDef(Origin, XAxisVector, YAxisVector);
+        /// <summary>A fixed plane's definition: AssemblyWorkPlaneDef (origin and axes) in an assembly, FixedWorkPlaneDef in a part.</summary>
+        public object Definition => owner is AssemblyComponentDefinition ? new AssemblyWorkPlaneDef(Origin, XAxisVector, YAxisVector) : (object)new FixedWorkPlaneDef(Origin);
 
         public void SetFixed(Point origin, UnitVector xAxis, UnitVector yAxis)
         {
@@ -579,7 +587,11 @@ namespace Inventor
 
     public partial class WorkAxes : ItemList<WorkAxis>
     {
-        internal void Add(WorkAxis a) => AddItem(a);
+        internal void Add(WorkAxis a)
+        {
+            a.Owner = this;
+            AddItem(a);
+        }
     }
 
     public partial class WorkAxis
@@ -672,7 +684,7 @@ namespace Inventor
         public ObjectCollection FindObjects(string attributeSetName = "*", string attributeName = "*", object value = null)
         {
             var result = new ObjectCollection();
-            foreach (var o in document.AttributedObjects.Where(o => o.HasAttributeSets))
+            foreach (var o in DocumentObjects())
             {
                 foreach (AttributeSet set in o.AttributeSets)
                 {
@@ -689,6 +701,8 @@ namespace Inventor
             }
             return result;
         }
+
+        private IEnumerable<AttributedObject> DocumentObjects() => document.AttributedObjects.Where(o => o.HasAttributeSets);
 
         private static bool Matches(string name, string pattern) =>
             pattern == null || pattern == "*" || (pattern.EndsWith("*") ? name.StartsWith(pattern.TrimEnd('*')) : name == pattern);

@@ -61,6 +61,13 @@ namespace Inventor
     public enum ObjectTypeEnum
     {
         kAssemblyComponentDefinitionObject,
+        kPartComponentDefinitionObject,
+        kSketchLineObject,
+        kSketchArcObject,
+        kSketchCircleObject,
+        kSketchEllipseObject,
+        kSketchPointObject,
+        kSketchEntityObject,
         kCoincidentConstraintObject,
         kFilletConstantRadiusEdgeSetObject,
         kSketchControlPointSplineObject,

@@ -247,8 +247,8 @@ namespace Inventor
             EndSketchPoint = end;
         }
 
-        public SketchPoint StartSketchPoint { get; }
-        public SketchPoint EndSketchPoint { get; }
+        public SketchPoint StartSketchPoint { get; private set; }
+        public SketchPoint EndSketchPoint { get; private set; }
         public double Length => StartSketchPoint.Geometry.DistanceTo(EndSketchPoint.Geometry);
         internal override SketchPoint[] Ends => new[] { StartSketchPoint, EndSketchPoint };
     }
@@ -304,9 +304,9 @@ namespace Inventor
             CounterClockwise = counterClockwise;
         }
 
-        public SketchPoint CenterSketchPoint { get; }
-        public SketchPoint StartSketchPoint { get; }
-        public SketchPoint EndSketchPoint { get; }
+        public SketchPoint CenterSketchPoint { get; private set; }
+        public SketchPoint StartSketchPoint { get; private set; }
+        public SketchPoint EndSketchPoint { get; private set; }
         internal bool CounterClockwise { get; }
         public double Radius => CenterSketchPoint.Geometry.DistanceTo(StartSketchPoint.Geometry);
 

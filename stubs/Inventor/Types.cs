@@ -2,6 +2,8 @@
 // Each class is filled in by the partial class files beside this one with the members the add-in calls.
 namespace Inventor
 {
+    public partial class iMateDefinition { }
+    public partial class iMateDefinitions { }
     public partial class ChamferDefinition { }
     public partial class EdgeCollection { }
     public partial class FilletDefinition { }

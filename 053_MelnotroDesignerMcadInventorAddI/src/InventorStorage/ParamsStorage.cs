@@ -287,7 +287,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
         /// Creates the set when absent, so reading a key that was never written still leaves an
         /// empty set behind on the entity.
         /// </summary>
-        public static string GetParameter<T>(T entity, string attSetName, string paramName)
+        public static string GetParameter<T>(this T entity, string attSetName, string paramName)
         {
             var attSet = GetOrCreateAttributeSet(entity, attSetName);
 
@@ -299,7 +299,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
             return attSet.GetStringParameter(paramName);
         }
 
-        public static void SetParameter<T>(T entity,
+        public static void SetParameter<T>(this T entity,
                                                 string attSetName,
 	                                            string paramName,
                                                 string value)
@@ -474,7 +474,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
         /// Reads the AttributeSets property by reflection, so T can be any object that exposes it;
         /// objects without it surface as a reflection exception, not as null.
         /// </summary>
-        public static AttributeSet GetOrCreateAttributeSet<T>(T entity, string attSetName)
+        public static AttributeSet GetOrCreateAttributeSet<T>(this T entity, string attSetName)
         {
             // A null entity or a null or empty set name is rejected up front, before any
             // reflection call.

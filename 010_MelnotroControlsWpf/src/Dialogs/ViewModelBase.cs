@@ -12,5 +12,17 @@ namespace Melnotro.Controls.Wpf.Dialogs
         {
             base.OnPropertyChanged(propertyName);
         }
+
+        /// <summary>
+        /// Help topic of the view the model is shown in; null when it has none.
+        /// </summary>
+        public virtual string HelpTopic => null;
+
+        /// <summary>
+        /// Releases what the view model holds when its view closes.
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
     }
 }

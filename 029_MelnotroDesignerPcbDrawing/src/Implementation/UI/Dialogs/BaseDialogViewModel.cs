@@ -20,13 +20,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs
         /// <summary>
         /// Null makes the dialog service use the dialog title without spaces.
         /// </summary>
-        public virtual string HelpTopic => null;
+        public override string HelpTopic => null;
 
         public virtual void Initialize()
         {
         }
 
-        public virtual void Dispose()
+        public override void Dispose()
         {
             ApplyAction = null;
         }

@@ -41,7 +41,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
         public Color TextColor
         {
-            get => Model?.TextColor ?? Colors.Black;
+            get => Model?.TextColor ?? System.Windows.Media.Colors.Black;
             set => Change(nameof(TextColor), TextColor, value);
         }
 

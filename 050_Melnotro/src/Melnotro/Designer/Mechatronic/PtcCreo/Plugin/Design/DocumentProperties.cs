@@ -24,12 +24,28 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         private const string ReplacementN = "##0x000A";
         private const string ReplacementTab = "##0x0009";
 
+        // Property and parameter names the callers read through this class; the values are Naming's.
+        public const string Hole = Naming.HoleDesignator;
+        public const string HoleOrig = Naming.HoleOriginalDesignator;
+        public const string HoleUid = Naming.HoleUniqueId;
+        public const string Plated = Naming.HolePlated;
+        public const string IsRectangular = Naming.HoleIsRectangular;
+        public const string AssociatedComponent = Naming.HoleAssociatedComponentDesignator;
+        public const string CutoutName = Naming.CutoutDesignator;
+        public const string CopperLayerName = Naming.CopperLayerName;
+        public const string ZOffset = Naming.CopperLayerZOffset;
+        public const string BoardColor = Naming.BoardColor;
+        public const string BendFoldIndex = Naming.BendFoldIndex;
+        public const string RigidFlexVersion = Naming.RigiFlexPropertyName;
+        public const string RigidFlexVersion_RF1 = Naming.RigiFlex1;
+        public const string RestrictsCopper = "RestrictsCopper";
+
         /// <summary>
         /// Returns DateTime.MinValue when the parameter is missing, empty or not text. Values in
         /// the millisecond format are tried first, then the older format without milliseconds. If
         /// neither matches, ParseExact throws FormatException.
         /// </summary>
-        public static DateTime GetDataTimeProperty(ProModel model, string propertyName)
+        public static DateTime GetDataTimeProperty(this ProModel model, string propertyName)
         {
             var str = GetModelStringProperty(model, propertyName);
             if (string.IsNullOrEmpty(str))
@@ -46,7 +62,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return DateTime.ParseExact(str, DateTimeFormatOld, CultureInfo.InvariantCulture);
         }
 
-        public static void SetDataTimeProperty(ProModel model, string propertyName, DateTime argDateTime)
+        public static void SetDataTimeProperty(this ProModel model, string propertyName, DateTime argDateTime)
         {
             // Always written in the millisecond format with the invariant culture, so reading does
             // not depend on the machine locale.
@@ -57,7 +73,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// Unloaded components keep their values in the property list under the M_ prefix, and
         /// loaded components use parameters on their model.
         /// </summary>
-        public static string GetModelStringProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property)
+        public static string GetModelStringProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property)
         {
             if (component.Instance != null)
             {
@@ -70,7 +86,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// A missing parameter or one that is not text gives "" rather than null, so callers cannot
         /// tell those cases from a stored empty string.
         /// </summary>
-        public static string GetModelStringProperty(ProModel model, string property)
+        public static string GetModelStringProperty(this ProModel model, string property)
         {
             var pp = ProParameter.GetModelParameter(model, property);
             if (pp == null) 
@@ -83,7 +99,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return pv.StringValue;
         }
 
-        public static void DeleteModelProperty(ProModel model, string property)
+        public static void DeleteModelProperty(this ProModel model, string property)
         {
             var pp = ProParameter.GetModelParameter(model, property);
             if (pp == null)
@@ -92,7 +108,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             ProParameter.DeleteModelParameter(model, property);
         }
 
-        public static void DeleteModelProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property)
+        public static void DeleteModelProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property)
         {
             if (component.Instance != null)
             {
@@ -102,7 +118,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             DeleteSerializedProperty(component, ModelPrefix, property);
         }
 
-        public static string GetModelLongStringProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property)
+        public static string GetModelLongStringProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property)
         {
             // When the component is not loaded, the value comes from its property list under the
             // ML_ prefix as one whole string, with no splitting into numbered parts.
@@ -113,7 +129,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return GetSerializedProperty(component, ModelLongPrefix, property);
         }
 
-        public static string GetModelLongStringProperty(ProModel model, string property)
+        public static string GetModelLongStringProperty(this ProModel model, string property)
         {
             var result = GetModelStringProperty(model, property);
             if (result == null)
@@ -135,7 +151,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return result;
         }
 
-        public static void RemoveModelLongStringProperty(ProModel model, string property)
+        public static void RemoveModelLongStringProperty(this ProModel model, string property)
         {
             var result = GetModelStringProperty(model, property);
             if (result == null)
@@ -155,7 +171,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
         }
 
-        public static void SetModelStringProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property, string value)
+        public static void SetModelStringProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property, string value)
         {
             if (component.Instance != null)
             {
@@ -165,7 +181,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             SetSerializedProperty(component, ModelPrefix, property, value);
         }
 
-        public static void SetModelStringProperty(ProModel model, string property, string value)
+        public static void SetModelStringProperty(this ProModel model, string property, string value)
         {
             // This runs first so a shorter value does not leave stale numbered parts behind.
             // Otherwise GetModelLongStringProperty would append them to the new value.
@@ -190,7 +206,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// <summary>
         /// Only changes a parameter that already exists. A missing parameter is not created.
         /// </summary>
-        public static void UpdateModelDoubleProperty(ProModel model, string property, double value)
+        public static void UpdateModelDoubleProperty(this ProModel model, string property, double value)
         {
             var pv = new ProParameterValue(ProParameterValue.ValueType.DOUBLE);
             pv.DoubleValue = value;
@@ -209,7 +225,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// stripped before the name is passed on. The ToDictionary call throws if two keys become
         /// equal once the prefix is removed.
         /// </summary>
-        public static Tuple<string, string>[] GetModelStringProperties(IMcadComponentProxy<ProAssemblyComponent> component, bool keepPrefix = false)
+        public static Tuple<string, string>[] GetModelStringProperties(this IMcadComponentProxy<ProAssemblyComponent> component, bool keepPrefix = false)
         {
             if (component.Instance != null)
             {
@@ -242,7 +258,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
         }
 
-        public static void SetModelLongStringProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property, string value)
+        public static void SetModelLongStringProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property, string value)
         {
             if (component.Instance != null)
             {
@@ -257,7 +273,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// A 200-character value becomes property (80), property1 (80) and property2 (40). Each
         /// write first clears any numbered parts left over from a longer earlier value.
         /// </summary>
-        public static void SetModelLongStringProperty(ProModel model, string property, string value)
+        public static void SetModelLongStringProperty(this ProModel model, string property, string value)
         {
             var i = -1;
             // i starts at -1, so the first chunk gets index 0 and no suffix.
@@ -267,7 +283,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
         }
 
-        public static string GetLongStringProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property)
+        public static string GetLongStringProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property)
         {
             if (component.Instance != null)
             {
@@ -291,7 +307,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return component.GetProperty(prefix + property);
         }
 
-        public static string GetLongStringProperty(ProModelitem modelItem, string property)
+        public static string GetLongStringProperty(this ProModelitem modelItem, string property)
         {
             var result = GetStringProperty(modelItem, property);
             var i = 1;
@@ -311,7 +327,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return DecodeSpecialSymbols(result);
         }
 
-        public static void SetLongStringProperty(ICreoComponentProxy component, string property, string value)
+        public static void SetLongStringProperty(this ICreoComponentProxy component, string property, string value)
         {
             if (component.Instance != null)
             {
@@ -326,7 +342,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// SetStringProperty escapes each chunk again with its own 80 limit, but a chunk that is
         /// already escaped has no raw line breaks or tabs left to replace.
         /// </summary>
-        public static void SetLongStringProperty(ProModelitem modelItem, string property, string value)
+        public static void SetLongStringProperty(this ProModelitem modelItem, string property, string value)
         {
             // An empty or null value writes one empty parameter under the bare name. Numbered
             // parts from an earlier longer value are not removed here.
@@ -357,7 +373,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return value?.Replace(ReplacementR, "\r").Replace(ReplacementN, "\n").Replace(ReplacementTab, "\t");
         }
 
-        public static string GetStringProperty(ICreoComponentProxy component, string property)
+        public static string GetStringProperty(this ICreoComponentProxy component, string property)
         {
             if (component.Instance != null)
             {
@@ -366,7 +382,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return component.GetProperty(property);
         }
 
-        public static string GetStringProperty(ProModelitem modelItem, string property)
+        public static string GetStringProperty(this ProModelitem modelItem, string property)
         {
             ProParameter pp = ProParameter.GetModelItemParameter(modelItem, property);
             if (pp == null) 
@@ -380,7 +396,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return DecodeSpecialSymbols(pv.StringValue);
         }
 
-        public static void SetStringProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property, string value, int limitSize = 80)
+        public static void SetStringProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property, string value, int limitSize = 80)
         {
             if (component.Instance != null)
             {
@@ -394,7 +410,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// An escaped value longer than limitSize is cut off, not split. Callers that need the
         /// whole text must use SetLongStringProperty.
         /// </summary>
-        public static void SetStringProperty(ProModelitem modelItem, string property, string value, int limitSize = 80)
+        public static void SetStringProperty(this ProModelitem modelItem, string property, string value, int limitSize = 80)
         {
             if (value != null) {
                 value = EncodeSpecialSymbols(value);
@@ -414,7 +430,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
         }
 
-        public static void SetDoubleProperty(ProModelitem modelItem, string property, double value)
+        public static void SetDoubleProperty(this ProModelitem modelItem, string property, double value)
         {
             var pv = new ProParameterValue(ProParameterValue.ValueType.DOUBLE) { DoubleValue = value };
 
@@ -429,7 +445,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
         }
 
-        public static double? GetDoubleProperty(ProModelitem modelItem, string property)
+        public static double? GetDoubleProperty(this ProModelitem modelItem, string property)
         {
             var pp = ProParameter.GetModelItemParameter(modelItem, property);
             if (pp == null)
@@ -446,7 +462,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// Unloaded components store the number as invariant-culture text. GetIntegerProperty
         /// parses it back and returns null when the text does not parse.
         /// </summary>
-        public static void SetIntegerProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property, int value)
+        public static void SetIntegerProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property, int value)
         {
             if (component.Instance != null)
             {
@@ -456,7 +472,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             component.SetProperty(property, value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static void SetIntegerProperty(ProModelitem modelItem, string property, int value)
+        public static void SetIntegerProperty(this ProModelitem modelItem, string property, int value)
         {
             var pv = new ProParameterValue(ProParameterValue.ValueType.INTEGER) { IntegerValue = value };
 
@@ -471,7 +487,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
         }
 
-        public static int? GetIntegerProperty(IMcadComponentProxy<ProAssemblyComponent> component, string property)
+        public static int? GetIntegerProperty(this IMcadComponentProxy<ProAssemblyComponent> component, string property)
         {
             if (component.Instance != null)
             {
@@ -485,7 +501,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return null;
         }
 
-        public static int? GetIntegerProperty(ProModelitem modelItem, string property)
+        public static int? GetIntegerProperty(this ProModelitem modelItem, string property)
         {
             var pp = ProParameter.GetModelItemParameter(modelItem, property);
             if (pp == null)
@@ -502,12 +518,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// Stored as integer 1 or 0. On reading, any non-zero integer means true, and a missing or
         /// non-integer parameter gives null.
         /// </summary>
-        public static void SetBooleanProperty(ProModelitem modelItem, string property, bool value)
+        public static void SetBooleanProperty(this ProModelitem modelItem, string property, bool value)
         {
             SetIntegerProperty(modelItem, property, value ? 1 : 0);
         }
 
-        public static bool? GetBooleanProperty(ProModelitem modelItem, string property)
+        public static bool? GetBooleanProperty(this ProModelitem modelItem, string property)
         {
             var x = GetIntegerProperty(modelItem, property);
             if (x == null)
@@ -515,7 +531,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return x != 0;
         }
 
-        public static void DeleteProperty(ProModelitem modelitem, string property)
+        public static void DeleteProperty(this ProModelitem modelitem, string property)
         {
             ProParameter.DeleteModelItemParameter(modelitem, property);
         }
@@ -523,7 +539,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// <summary>
         /// Parameters that are missing, not text or empty are left in place.
         /// </summary>
-        public static void DeleteStringProperty(ProModelitem modelitem, string property)
+        public static void DeleteStringProperty(this ProModelitem modelitem, string property)
         {
             if (string.IsNullOrEmpty(GetStringProperty(modelitem, property)))
                 return;
@@ -533,7 +549,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// <summary>
         /// Stops at the first missing or empty numbered part, which matches how the parts are read.
         /// </summary>
-        public static void DeleteLongStringProperty(ProModelitem modelItem, string property)
+        public static void DeleteLongStringProperty(this ProModelitem modelItem, string property)
         {
             DeleteStringProperty(modelItem, property);
             var i = 1;

@@ -340,13 +340,13 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
         }
 
-        public static ProFeature FindFirstValidSplitAreaFeature(ProPart part)
+        public static ProFeature FindFirstValidSplitAreaFeature(this ProPart part)
         {
             var inspector = new AssemblyInspector(part);
             return inspector.GetFeatures().FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.FEATTYPE_FILL && f.IsFeatureCorrect());
         }
 
-        public static ProFeature FindSplitAreaFeature(ProPart part, string splitAreaName)
+        public static ProFeature FindSplitAreaFeature(this ProPart part, string splitAreaName)
         {
             var inspector = new AssemblyInspector(part);
             return inspector.GetFeatures().FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.FEATTYPE_FILL && f.ModelItemName == splitAreaName);

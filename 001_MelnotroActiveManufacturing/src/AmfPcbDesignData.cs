@@ -7,7 +7,7 @@ namespace Melnotro.ActiveManufacturing
     using Melnotro.Data.XLibraries.DataSource;
 
     /// <inheritdoc />
-    internal class AmfPcbDesignData : IAmfPcbDesignData
+    public class AmfPcbDesignData : IAmfPcbDesignData
     {
         /// <inheritdoc />
         public string DesignName { get; set; }

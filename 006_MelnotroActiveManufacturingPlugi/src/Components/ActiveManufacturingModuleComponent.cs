@@ -4,7 +4,6 @@ namespace Melnotro.ActiveManufacturing.Plugin.Components
     using System.IO;
     using System.Reflection;
 
-    using Melnotro.ActiveManufacturing.Common.Caching;
     using Melnotro.ActiveManufacturing.Components;
     using Melnotro.ActiveManufacturing.Connections;
     using Melnotro.ActiveManufacturing.Contracts;
@@ -21,7 +20,6 @@ namespace Melnotro.ActiveManufacturing.Plugin.Components
     using Melnotro.Infrastructure.Components.Hosting;
     using Melnotro.Infrastructure.Composition;
     using Melnotro.Infrastructure.Composition.Unity;
-    using Melnotro.Infrastructure.PackageManagement;
     using Melnotro.Infrastructure.Security;
     using Melnotro.Infrastructure.Settings;
     using Melnotro.Infrastructure.Wpf.Components;

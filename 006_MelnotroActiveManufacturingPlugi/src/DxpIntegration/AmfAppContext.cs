@@ -1,7 +1,6 @@
 namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
 {
     using System;
-    using Melnotro.ActiveManufacturing.App.UI.Wpf;
     using Melnotro.Infrastructure.Composition;
 
     /// <summary>

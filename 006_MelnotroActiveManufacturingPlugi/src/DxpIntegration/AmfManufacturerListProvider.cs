@@ -52,12 +52,12 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
             // service proxy is created.
             if (connectionInfo == null || !connectionInfo.IsConnected)
             {
-                throw new Exception(Resources.NotConnected);
+                throw new Exception(Properties.Resources.NotConnected);
             }
 
             var amfServiceProxy = await amfServiceProxyFactory.Create(connectionInfo);
 
-            using (var unitOfWork = await amfServiceProxy.BeginUnitOfWork())
+            using (var unitOfWork = await amfServiceProxy.BeginUnitOfWork(true))
             {
                 // The list is materialized before the unit of work is disposed, and it includes
                 // all dependants so callers get no lazy access afterwards.

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using Melnotro.ActiveManufacturing.Contracts.InternalFeatures;
-using Melnotro.ActiveManufacturing.Contracts.Integration;
 using DXP;
 
 namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration

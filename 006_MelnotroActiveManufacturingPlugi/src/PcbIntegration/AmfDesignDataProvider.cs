@@ -71,7 +71,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
             lastPcbUnit = pcbBoard?.GetState_DisplayUnit() ?? TUnit.eImperial;
             // Only two display units exist here: imperial maps to mils, anything else to
             // millimetres.
-            LengthUnit xLibLengthUnit = lastPcbUnit == TUnit.eImperial ? LengthUnit.Mil : LengthUnit.Mm;
+            LengthUnit xLibLengthUnit = lastPcbUnit == TUnit.eImperial ? LengthUnit.Mil : LengthUnit.Millimetre;
             IDimUnit localUnit = DimUnitRepository.Units[(DimUnitId)xLibLengthUnit];
 
             // Copies the global preferences instead of changing them, so only the returned object
@@ -83,8 +83,8 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
             newUnitPreferences.DimUnitId = localUnit.Id;
             newUnitPreferences.AutoUnitSelection = false;
             newUnitPreferences.System = localUnit.System;
-            newUnitPreferences.AutoPrecisions[UnitSystem.Imperial] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.Decimals, PcbPrecisionProvider.ImperialDigits);
-            newUnitPreferences.AutoPrecisions[UnitSystem.Metric] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.Decimals, PcbPrecisionProvider.MetricDigits);
+            newUnitPreferences.AutoPrecisions[UnitSystem.Imperial] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.Fixed, PcbPrecisionProvider.ImperialDigits);
+            newUnitPreferences.AutoPrecisions[UnitSystem.Metric] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.Fixed, PcbPrecisionProvider.MetricDigits);
 
             // Length preferences are keyed by dimension; the old entry is removed before adding so
             // the key is not present twice.
@@ -109,7 +109,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
                 var pcbInfo = amfLibrary.StrongTypeProvider.CreateEntity<AmfPcbInfo>();
                 // The board info entity must be added first: FillBoardInfo and FillLayersInfo look
                 // it up with First() and would throw without it.
-                designData.DesignSpecs.Add(pcbInfo);
+                designData.DesignData.Add(pcbInfo);
 
                 IPCB_ManufacturingInfo manufacturingInfo = await IPCB_ManufacturingInfoProviderHelper.GetManufacturingInfoAsync(amfInfoProvider).RunTask();
 
@@ -122,7 +122,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
                 // name.
                 designData.DesignName = pcbInfo.Name;
                 // DTOs are built last so they include every spec added by the Fill steps.
-                designData.DesignSpecsDto.AddRange(designData.DesignSpecs.Select(x => x.ToDto()));
+                designData.DesignDataDto.AddRange(designData.DesignData.Select(x => x.ToDto()));
                 return designData;
             }, System.Windows.Threading.DispatcherPriority.Background);
         }
@@ -143,7 +143,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
 
         private void FillBoardInfo(IPCB_ManufacturingInfo manufacturingInfo, AmfPcbDesignData designData, IAmfLibrary amfLibrary)
         {
-            IAmfPcbInfo pcbInfo = designData.DesignSpecs.OfType<IAmfPcbInfo>().First();
+            IAmfPcbInfo pcbInfo = designData.DesignData.OfType<IAmfPcbInfo>().First();
             IPCB_ManufacturingInfo_Board boardInfo = manufacturingInfo.GetBoardInfo();
 
             pcbInfo.Name = Path.GetFileNameWithoutExtension(pcbBoard.GetState_FileName());
@@ -158,7 +158,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
         {
             IEnumerable<IAmfDesignSpecItemBase> specItems = xlibSdkAdapterFactory.ImportObject<IXLibReadOnlyList, IReadOnlyList<IEntity>>(manufacturingInfo.GetDesignSpecs())
                 .Select(x => amfLibrary.StrongTypeProvider.GetEntity<IAmfDesignSpecItemBase>(x)).ToList();
-            designData.DesignSpecs.AddRange(specItems);
+            designData.DesignData.AddRange(specItems);
         }
 
         private void FillLayersInfo(AmfPcbDesignData designData, IAmfLibrary amfLibrary)
@@ -180,13 +180,13 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
             ILsmSdkStackup stackup = doc.GetState_Stackup();
             // Prefers the normal stack; on boards with only other stack types the first stack is
             // used instead.
-            ILsmSdkLayerStack lsmStack = stackup.GetState_Stacks().AsEnumerable().Where(x => x.GetState_Type() == TLayerStackType.eLayerStackType_Normal).FirstOrDefault();
+            ILsmSdkLayerStack lsmStack = stackup.GetState_Stacks().AsEnumerable().Where(x => x.GetState_Type() == TLayerStackType.eBoardLayerStack).FirstOrDefault();
             if (lsmStack == null)
                 lsmStack = stackup.GetState_Stacks().AsEnumerable().FirstOrDefault();
             if (lsmStack == null)
                 throw new Exception("Board does not contain any layer stack");
 
-            IAmfPcbInfo pcbInfo = designData.DesignSpecs.OfType<IAmfPcbInfo>().First();
+            IAmfPcbInfo pcbInfo = designData.DesignData.OfType<IAmfPcbInfo>().First();
             // Layer order from the stack is kept in pcbInfo.Layers. Layers that are neither
             // physical nor overlay are skipped and add nothing to counts or thickness.
             foreach (ILsmSdkLayer lsmLayerItem in lsmStack.GetState_Layers().AsEnumerable())
@@ -203,7 +203,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
                     layer.MaterialName = physicalLayer.Material;
                     layer.Thickness = physicalLayer.Thickness;
                     layer.Material = GetMaterialReference(lsmLayer);
-                    designData.DesignSpecs.Add(layer);
+                    designData.DesignData.Add(layer);
                     pcbInfo.Layers.Add(new EntityReference<IAmfPcbLayer>(layer));
                 }
                 else
@@ -218,19 +218,19 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
                         // Overlay layers add zero to the board thickness sum.
                         layer.Thickness = LengthValue.Zero;
                         layer.Material = GetMaterialReference(lsmLayer);
-                        designData.DesignSpecs.Add(layer);
+                        designData.DesignData.Add(layer);
                         pcbInfo.Layers.Add(new EntityReference<IAmfPcbLayer>(layer));
                     }
                 }
             }
 
-            IEnumerable<IAmfPcbLayer> items = designData.DesignSpecs.OfType<IAmfPcbLayer>();
+            IEnumerable<IAmfPcbLayer> items = designData.DesignData.OfType<IAmfPcbLayer>();
             // Counts every IAmfPcbLayer in DesignSpecs, including any that arrived through
             // FillClearanceInfo, not only those added above.
             pcbInfo.ElectricalLayersCount = items.Where(x => x.LayerType == EAmfPcbLayerType.Foil).Count();
             // Sum starts at 0 mm and adds each layer's thickness in its own unit, e.g. two 0.035
             // mm foils and a 1.5 mm core give 1.57 mm.
-            pcbInfo.Thickness = items.Aggregate(new LengthValue(0, LengthUnit.Mm), (a, layer) => a + layer.Thickness);
+            pcbInfo.Thickness = items.Aggregate(new LengthValue(0, LengthUnit.Millimetre), (a, layer) => a + layer.Thickness);
         }
 
         private void FillComponentsInfo(AmfPcbDesignData designData, IAmfLibrary amfLibrary)
@@ -280,7 +280,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
             stw.Stop();
 
             Debug.WriteLine($"Components collection : {stw.ElapsedMilliseconds} ms");
-            designData.DesignSpecs.Add(componentsInfo);
+            designData.DesignData.Add(componentsInfo);
         }
 
         private IEntityReference<IPcbLayerMaterial> GetMaterialReference(IAbstractLayer lsmLayer)
@@ -296,15 +296,15 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
             // match wins.
             if (lsmLayer is IOverlayLayer)
             {
-                return EAmfPcbLayerType.Overlay;
+                return EAmfPcbLayerType.Silkscreen;
             }
             else if (lsmLayer is ISolderMaskLayer)
             {
-                return EAmfPcbLayerType.SolderMask;
+                return EAmfPcbLayerType.Soldermask;
             }
             else if (lsmLayer is ICopperPlatingLayer)
             {
-                return EAmfPcbLayerType.Plating;
+                return EAmfPcbLayerType.Finishing;
             }
             else if (lsmLayer is IFoilLayer)
             {

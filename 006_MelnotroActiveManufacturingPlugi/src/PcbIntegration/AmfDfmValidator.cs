@@ -15,12 +15,14 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
     using Melnotro.Data.XLibraries;
     using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
     using Melnotro.Data.XLibraries.DataSource;
-    using Melnotro.Data.XLibraries.DataSource.Utils;
     using Melnotro.Data.XLibraries.Sdk;
     using Melnotro.Infrastructure.Adapters;
     using Melnotro.Infrastructure.Composition;
 
+    using DXP;
     using EDP;
+    using Melnotro.Infrastructure.Extensions;
+    using PCB;
 
     /// <summary>
     /// Runs the board's manufacturing DRC against a fabrication profile and converts each PCB
@@ -133,7 +135,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
         private void FixDfmRules(IAmfFabProfile profile)
         {
             var boardOutlineBBox = ((PCB.IPCB_Primitive)pcbBoard.GetState_BoardOutline()).BoundingRectangle();
-            LengthValue boardOutlineLength = new LengthValue(EDP.Utils.CoordToMils(Math.Max(boardOutlineBBox.Hx - boardOutlineBBox.Lx, boardOutlineBBox.Hy - boardOutlineBBox.Ly)), LengthUnit.Mils);
+            LengthValue boardOutlineLength = new LengthValue(EDP.Utils.CoordToMils(Math.Max(boardOutlineBBox.Hx - boardOutlineBBox.Lx, boardOutlineBBox.Hy - boardOutlineBBox.Ly)), LengthUnit.Mil);
 
             foreach (IAmfDfmRuleBase rule in profile.Rules.Select(x => x.Entity))
             {
@@ -300,7 +302,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
             /// </summary>
             private void SetTargetAndActualLength(DimValue? min, DimValue? max, double value)
             {
-                LengthValue actualValue = new LengthValue(value / 10000d, LengthUnit.Mils);
+                LengthValue actualValue = new LengthValue(value / 10000d, LengthUnit.Mil);
 
                 ActualValue = actualValue;
                 // With only one bound, that bound is the target. With both, the bound that is

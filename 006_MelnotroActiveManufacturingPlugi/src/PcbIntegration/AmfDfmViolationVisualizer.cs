@@ -3,6 +3,8 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
     using Melnotro.ActiveManufacturing.Dfm;
     using Melnotro.ActiveManufacturing.Plugin.DxpIntegration;
     using Melnotro.Infrastructure.Composition;
+    using DXP;
+    using PCB;
     using System;
 
     internal class AmfDfmViolationVisualizer : IAmfDfmViolationVisualizer

@@ -1,0 +1,571 @@
+/* Plain stand-in for the Creo add-in's native host library Melnotro.Designer.PtcCreo.HostLib.dll (the bridge between
+   Creo's toolkit and the add-in's CreoApp.CreoHost wrappers), which is not in the project and no registry serves.
+   It keeps a small in-memory Creo session instead of Creo: models (name, type, folder, string/int/double
+   parameters), windows showing them, the current window, config options, the version string, the add-in's UI
+   commands and notification registrations. Only the entry points below exist; the add-in's other wrappers
+   (features, sections, geometry, cabling, import/export...) find no entry point and fail with
+   EntryPointNotFoundException, as nothing here models solid geometry.
+   The CreoHost_* functions are the host's side: the stand-in "user" runs a command, opens a model, sets an option.
+   Strings: CharSet.Unicode arguments are UTF-16 (uint16_t), CharSet.Ansi/Auto ones are UTF-8 (char). */
+
+#include <stdint.h>
+#include <stdlib.h>
+#include <string.h>
+#include <stdio.h>
+#include <unistd.h>
+
+typedef uint16_t wch;
+
+#define NAME_LEN 260
+#define LINE_LEN 81
+#define MAX_WINDOWS 64
+
+/* Toolkit statuses the wrappers compare with. */
+#define PRO_TK_NO_ERROR 0
+#define PRO_TK_GENERAL_ERROR -1
+#define PRO_TK_BAD_INPUTS -2
+#define PRO_TK_E_NOT_FOUND -4
+
+/* Model types (ProModel.MdlType) and parameter value types (ProParameterValue.ValueType). */
+#define PRO_ASSEMBLY 1
+#define PRO_PART 2
+#define VALUE_DOUBLE 50
+#define VALUE_STRING 51
+#define VALUE_INTEGER 52
+#define VALUE_NOT_SET 58
+
+static size_t wlen(const wch *s) { size_t n = 0; if (s) while (s[n]) n++; return n; }
+
+static void wcopy(wch *dst, const wch *src, size_t cap)
+{
+    size_t n = 0;
+    if (cap == 0) return;
+    if (src) for (; src[n] && n + 1 < cap; n++) dst[n] = src[n];
+    dst[n] = 0;
+}
+
+static int wequal_ci(const wch *a, const wch *b)
+{
+    size_t i = 0;
+    for (;; i++) {
+        wch x = a[i], y = b[i];
+        if (x >= 'a' && x <= 'z') x -= 32;
+        if (y >= 'a' && y <= 'z') y -= 32;
+        if (x != y) return 0;
+        if (!x) return 1;
+    }
+}
+
+/* Byte strings (file paths) widened character by character. */
+static void wfrombytes(wch *dst, const char *src, size_t cap)
+{
+    size_t n = 0;
+    if (cap == 0) return;
+    if (src) for (; src[n] && n + 1 < cap; n++) dst[n] = (unsigned char)src[n];
+    dst[n] = 0;
+}
+
+/* ---------------------------------------------------------------- parameters */
+
+typedef struct Value {
+    int type;
+    double d;
+    int i;
+    wch s[LINE_LEN];
+} Value;
+
+typedef struct Param {
+    wch name[NAME_LEN];
+    Value value;
+    struct Param *next;
+} Param;
+
+/* ---------------------------------------------------------------- models and windows */
+
+typedef struct Model {
+    wch name[NAME_LEN];
+    wch dir[NAME_LEN];
+    int type;
+    int id;
+    int modified;
+    Param *params;
+    struct Model *next;
+} Model;
+
+static Model *models;
+static int next_model_id = 1;
+
+static struct { int used; Model *model; } windows[MAX_WINDOWS];
+static int current_window = -1;
+
+static Model *find_model(const wch *name, int type)
+{
+    for (Model *m = models; m; m = m->next)
+        if ((type <= 0 || m->type == type) && wequal_ci(m->name, name)) return m;
+    return NULL;
+}
+
+static Model *new_model(const wch *name, int type, const wch *dir)
+{
+    Model *m = calloc(1, sizeof(Model));
+    wcopy(m->name, name, NAME_LEN);
+    wcopy(m->dir, dir, NAME_LEN);
+    m->type = type;
+    m->id = next_model_id++;
+    m->next = models;
+    models = m;
+    return m;
+}
+
+static int window_of(Model *m)
+{
+    for (int i = 0; i < MAX_WINDOWS; i++)
+        if (windows[i].used && windows[i].model == m) return i;
+    return -1;
+}
+
+static int open_window(Model *m)
+{
+    int w = window_of(m);
+    if (w >= 0) return w;
+    for (int i = 0; i < MAX_WINDOWS; i++)
+        if (!windows[i].used) { windows[i].used = 1; windows[i].model = m; return i; }
+    return -1;
+}
+
+static void remove_model(Model *m)
+{
+    for (int i = 0; i < MAX_WINDOWS; i++)
+        if (windows[i].used && windows[i].model == m) windows[i].model = NULL;
+    for (Model **p = &models; *p; p = &(*p)->next)
+        if (*p == m) { *p = m->next; break; }
+    while (m->params) { Param *n = m->params->next; free(m->params); m->params = n; }
+    free(m);
+}
+
+static const char *type_extension(int type) { return type == PRO_ASSEMBLY ? "asm" : type == PRO_PART ? "prt" : "sec"; }
+
+/* Model handles are the session's model records: every wrapper of one model gets the same handle, so freeing a
+   wrapper does not free the model (ProMdlWrapper_Free is a no-op); erasing or deleting the model does. */
+
+void *ProMdlWrapper_CurrentGet(void)
+{
+    return current_window >= 0 && windows[current_window].used ? windows[current_window].model : NULL;
+}
+
+void *ProMdlWrapper_ByNameGet(const wch *name, int type) { return find_model(name, type); }
+
+/* Retrieving a model that is not in session fails: the stand-in reads no model files. */
+void *ProMdlWrapper_MdlnameRetrieve(const wch *name, int type) { return find_model(name, type); }
+
+void ProMdlWrapper_Free(void *model) { (void)model; }
+
+void ProMdlWrapper_Delete(Model *model) { if (model) remove_model(model); }
+
+void ProMdlWrapper_Erase(Model *model) { if (model) remove_model(model); }
+
+void ProMdlWrapper_EraseAll(Model *model) { if (model) remove_model(model); }
+
+void ProMdlWrapper_EraseNotDisplayed(void)
+{
+    Model *m = models;
+    while (m) { Model *n = m->next; if (window_of(m) < 0) remove_model(m); m = n; }
+}
+
+void ProMdlWrapper_Save(Model *model) { if (model) model->modified = 0; }
+
+void ProMdlWrapper_Rename(Model *model, const wch *name) { if (model) { wcopy(model->name, name, NAME_LEN); model->modified = 1; } }
+
+/* Shows the model in the current window, or in a new window that becomes current. */
+void ProMdlWrapper_Display(Model *model)
+{
+    if (!model) return;
+    if (current_window >= 0 && windows[current_window].used) windows[current_window].model = model;
+    else current_window = open_window(model);
+}
+
+void ProMdlWrapper_TreetoolRefresh(Model *model) { (void)model; }
+
+int ProMdlWrapper_TypeGet(Model *model) { return model ? model->type : -1; }
+
+int ProMdlWrapper_IdGet(Model *model) { return model ? model->id : -1; }
+
+void ProMdlWrapper_MdlnameGet(Model *model, wch *buffer, int capacity) { wcopy(buffer, model ? model->name : NULL, capacity); }
+
+void ProMdlWrapper_DisplaynameGet(Model *model, int includeExtension, wch *buffer, int capacity)
+{
+    wcopy(buffer, model ? model->name : NULL, capacity);
+    if (model && includeExtension) {
+        size_t n = wlen(buffer);
+        const char *ext = type_extension(model->type);
+        if (n + 5 < (size_t)capacity) { buffer[n] = '.'; for (int i = 0; i < 3; i++) buffer[n + 1 + i] = ext[i]; buffer[n + 4] = 0; }
+    }
+}
+
+void ProMdlWrapper_DirectoryPathGet(Model *model, wch *buffer, int capacity) { wcopy(buffer, model ? model->dir : NULL, capacity); }
+
+int ProMdlWrapper_ModificationVerify(Model *model) { return model ? model->modified : 0; }
+
+int ProMdlWrapper_IsModifiable(Model *model, int showUi) { (void)showUi; return model != NULL; }
+
+int ProMdlWrapper_IsSaveAllowed(Model *model, int showUi) { (void)showUi; return model != NULL; }
+
+int ProMdlWrapper_WindowGet(Model *model) { return model ? window_of(model) : -1; }
+
+void ProMdlWrapper_VerstampGet(Model *model, char *buffer, int capacity)
+{
+    if (capacity > 0) snprintf(buffer, (size_t)capacity, "%d-%d", model ? model->id : 0, model ? model->modified : 0);
+}
+
+void ProMdlWrapper_SessionModels(int type, void (*callback)(void *))
+{
+    for (Model *m = models; m; m = m->next)
+        if (m->type == type) callback(m);
+}
+
+/* Copying a template model needs its file; the stand-in has no model files, so the template is not found. */
+int ProMdlWrapper_ModelFileCopy(int type, const wch *from, const wch *to)
+{
+    (void)type; (void)from; (void)to;
+    return PRO_TK_E_NOT_FOUND;
+}
+
+/* A new empty solid in session, in the working folder (the process's current folder). */
+void *ProSolidWrapper_MdlnameCreate(const wch *name, int type)
+{
+    char cwd[NAME_LEN];
+    wch folder[NAME_LEN];
+    if (!name || !name[0] || find_model(name, type)) return NULL;
+    wfrombytes(folder, getcwd(cwd, sizeof cwd) ? cwd : "", NAME_LEN);
+    Model *m = new_model(name, type, folder);
+    m->modified = 1;
+    return m;
+}
+
+void *ProAssemblyWrapper_CurrentGet(void)
+{
+    Model *m = ProMdlWrapper_CurrentGet();
+    return m && m->type == PRO_ASSEMBLY ? m : NULL;
+}
+
+int ProWindowWrapper_CurrentGet(void) { return current_window >= 0 && windows[current_window].used ? current_window : -1; }
+
+int ProWindowWrapper_CurrentSet(int window)
+{
+    if (window < 0 || window >= MAX_WINDOWS || !windows[window].used) return PRO_TK_BAD_INPUTS;
+    current_window = window;
+    return PRO_TK_NO_ERROR;
+}
+
+int ProWindowWrapper_Activate(int window) { return ProWindowWrapper_CurrentSet(window); }
+
+int ProWindowWrapper_Delete(int window)
+{
+    if (window < 0 || window >= MAX_WINDOWS || !windows[window].used) return PRO_TK_BAD_INPUTS;
+    windows[window].used = 0;
+    windows[window].model = NULL;
+    if (current_window == window) current_window = -1;
+    return PRO_TK_NO_ERROR;
+}
+
+int ProWindowWrapper_CurrentClose(void) { return ProWindowWrapper_Delete(current_window); }
+
+int ProWindowWrapper_ObjectwindowCreate(const wch *name, int type)
+{
+    Model *m = find_model(name, type);
+    return m ? open_window(m) : -1;
+}
+
+void *ProWindowWrapper_MdlGet(int window)
+{
+    return window >= 0 && window < MAX_WINDOWS && windows[window].used ? windows[window].model : NULL;
+}
+
+void ProWindowWrapper_IdsGet(void (*callback)(int))
+{
+    for (int i = 0; i < MAX_WINDOWS; i++)
+        if (windows[i].used) callback(i);
+}
+
+typedef struct HarnessContext {
+    int currentWindow, currentWindowStatus;
+    void *currentModel;
+    int currentModelStatus;
+    void *currentWindowModel;
+    int currentWindowModelStatus;
+    int harnessWindow, harnessWindowStatus;
+    int topWindow, topWindowStatus;
+} HarnessContext;
+
+void ProWindowWrapper_HarnessContextGet(Model *cabling, Model *top, HarnessContext *context)
+{
+    int current = ProWindowWrapper_CurrentGet();
+    context->currentWindow = current;
+    context->currentWindowStatus = current >= 0 ? PRO_TK_NO_ERROR : PRO_TK_E_NOT_FOUND;
+    context->currentModel = ProMdlWrapper_CurrentGet();
+    context->currentModelStatus = context->currentModel ? PRO_TK_NO_ERROR : PRO_TK_E_NOT_FOUND;
+    context->currentWindowModel = ProWindowWrapper_MdlGet(current);
+    context->currentWindowModelStatus = context->currentWindowModel ? PRO_TK_NO_ERROR : PRO_TK_E_NOT_FOUND;
+    context->harnessWindow = cabling ? window_of(cabling) : -1;
+    context->harnessWindowStatus = context->harnessWindow >= 0 ? PRO_TK_NO_ERROR : PRO_TK_E_NOT_FOUND;
+    context->topWindow = top ? window_of(top) : -1;
+    context->topWindowStatus = context->topWindow >= 0 ? PRO_TK_NO_ERROR : PRO_TK_E_NOT_FOUND;
+}
+
+/* ---------------------------------------------------------------- parameters of models */
+
+typedef struct ParamRef { Model *model; wch name[NAME_LEN]; } ParamRef;
+
+static Param *find_param(Model *m, const wch *name)
+{
+    for (Param *p = m ? m->params : NULL; p; p = p->next)
+        if (wequal_ci(p->name, name)) return p;
+    return NULL;
+}
+
+static ParamRef *param_ref(Model *m, const wch *name)
+{
+    ParamRef *r = calloc(1, sizeof(ParamRef));
+    r->model = m;
+    wcopy(r->name, name, NAME_LEN);
+    return r;
+}
+
+Value *ProParamValueWrapper_Create(int type)
+{
+    Value *v = calloc(1, sizeof(Value));
+    v->type = type;
+    return v;
+}
+
+void ProParamValueWrapper_Free(Value *v) { free(v); }
+void ProParamValueWrapper_SetDouble(Value *v, double d) { v->type = VALUE_DOUBLE; v->d = d; }
+void ProParamValueWrapper_SetInt(Value *v, int i) { v->type = VALUE_INTEGER; v->i = i; }
+void ProParamValueWrapper_SetString(Value *v, const wch *s) { v->type = VALUE_STRING; wcopy(v->s, s, LINE_LEN); }
+int ProParamValueWrapper_ValueTypeGet(Value *v) { return v->type; }
+double ProParamValueWrapper_GetDouble(Value *v) { return v->d; }
+int ProParamValueWrapper_GetInt(Value *v) { return v->i; }
+/* The wrapper's buffer holds 100 characters; a parameter line holds at most 80. */
+void ProParamValueWrapper_GetString(Value *v, wch *buffer) { wcopy(buffer, v->s, LINE_LEN); }
+
+/* A handle to a model's parameter of this name, or NULL when the model has none. */
+ParamRef *ProParameterWrapper_InitModel(Model *model, const wch *name)
+{
+    return find_param(model, name) ? param_ref(model, name) : NULL;
+}
+
+ParamRef *ProParameterWrapper_CreateModelStringParameter(Model *model, const wch *name, const wch *value)
+{
+    if (!model || !name || !name[0] || find_param(model, name)) return NULL;
+    Param *p = calloc(1, sizeof(Param));
+    wcopy(p->name, name, NAME_LEN);
+    p->value.type = VALUE_STRING;
+    wcopy(p->value.s, value, LINE_LEN);
+    p->next = model->params;
+    model->params = p;
+    model->modified = 1;
+    return param_ref(model, name);
+}
+
+void ProParameterWrapper_Free(ParamRef *r) { free(r); }
+
+ParamRef *ProParameterWrapper_Clone(ParamRef *r) { return r ? param_ref(r->model, r->name) : NULL; }
+
+void ProParameterWrapper_Delete(ParamRef *r)
+{
+    if (!r || !r->model) return;
+    for (Param **p = &r->model->params; *p; p = &(*p)->next)
+        if (wequal_ci((*p)->name, r->name)) { Param *d = *p; *p = d->next; free(d); r->model->modified = 1; return; }
+}
+
+void ProParameterWrapper_ValueWithUnitsGet(ParamRef *r, Value *value, void *unit)
+{
+    (void)unit;
+    Param *p = r ? find_param(r->model, r->name) : NULL;
+    if (p) *value = p->value;
+    else value->type = VALUE_NOT_SET;
+}
+
+void ProParameterWrapper_ValueWithUnitsSet(ParamRef *r, Value *value, void *unit)
+{
+    (void)unit;
+    Param *p = r ? find_param(r->model, r->name) : NULL;
+    if (p) { p->value = *value; r->model->modified = 1; }
+}
+
+int ProParameterWrapper_ParameterTypeGet(ParamRef *r)
+{
+    Param *p = r ? find_param(r->model, r->name) : NULL;
+    return p ? p->value.type : VALUE_NOT_SET;
+}
+
+/* The wrapper's buffer holds 40 characters. */
+void ProParameterWrapper_ParameterNameGet(ParamRef *r, wch *buffer) { wcopy(buffer, r ? r->name : NULL, 40); }
+
+/* ---------------------------------------------------------------- session, config and version */
+
+typedef struct Option { char name[NAME_LEN]; wch value[NAME_LEN]; struct Option *next; } Option;
+static Option *options;
+static wch version[64] = { '1', '0', '.', '0', 0 };
+static int decimal_places = 2;
+static double accuracy_lower_bound = 0.0001;
+
+static void to_key(char *key, const wch *name)
+{
+    size_t n = 0;
+    for (; name && name[n] && n + 1 < NAME_LEN; n++) key[n] = (char)((name[n] >= 'A' && name[n] <= 'Z') ? name[n] + 32 : name[n]);
+    key[n] = 0;
+}
+
+int ProConfigOptionSet(const wch *name, const wch *value)
+{
+    char key[NAME_LEN];
+    if (!name || !name[0]) return PRO_TK_BAD_INPUTS;
+    to_key(key, name);
+    Option *o = options;
+    while (o && strcmp(o->name, key)) o = o->next;
+    if (!o) { o = calloc(1, sizeof(Option)); strcpy(o->name, key); o->next = options; options = o; }
+    wcopy(o->value, value, NAME_LEN);
+    return PRO_TK_NO_ERROR;
+}
+
+/* An option that is not set reads as an empty string, as in Creo. */
+int GetParameterAsString(const wch *name, wch *buffer, int capacity)
+{
+    char key[NAME_LEN];
+    to_key(key, name);
+    for (Option *o = options; o; o = o->next)
+        if (!strcmp(o->name, key)) { wcopy(buffer, o->value, capacity); return PRO_TK_NO_ERROR; }
+    wcopy(buffer, NULL, capacity);
+    return PRO_TK_E_NOT_FOUND;
+}
+
+void GetVersionString(wch *buffer, int capacity) { wcopy(buffer, version, capacity); }
+
+int GetDefaultDecimalPlaces(void) { return decimal_places; }
+int SetDefaultDecimalPlaces(int count) { if (count < 0) return PRO_TK_BAD_INPUTS; decimal_places = count; return PRO_TK_NO_ERROR; }
+int UpdateDefaultDecimalPlacesOption(void) { return PRO_TK_NO_ERROR; }
+double GetAccuracyLowerBound(void) { return accuracy_lower_bound; }
+int SetAccuracyLowerBound(double bound) { if (bound <= 0) return PRO_TK_BAD_INPUTS; accuracy_lower_bound = bound; return PRO_TK_NO_ERROR; }
+
+static int session_marker, wsession_marker;
+void *PfcSession_create(void) { return &session_marker; }
+void PfcSession_delete(void *session) { (void)session; }
+void *WfcWSession_create(void *session) { return session ? &wsession_marker : NULL; }
+void WfcWSession_delete(void *session) { (void)session; }
+
+/* ---------------------------------------------------------------- UI commands, ribbon and notifications */
+
+typedef struct Listener { int (*callback)(int); int id; } Listener;
+
+typedef struct Command {
+    char name[NAME_LEN], label[NAME_LEN], help[NAME_LEN], icon[NAME_LEN];
+    Listener *listener;
+    struct Command *next;
+} Command;
+
+static Command *commands;
+static char ribbon_file[NAME_LEN];
+
+Listener *UICommandListener_create(int (*callback)(int), int id)
+{
+    Listener *l = calloc(1, sizeof(Listener));
+    l->callback = callback;
+    l->id = id;
+    return l;
+}
+
+void UICommandListener_delete(Listener *l) { (void)l; }
+
+static void copy8(char *dst, const char *src) { snprintf(dst, NAME_LEN, "%s", src ? src : ""); }
+
+/* A command of the name is made once; asking again gives the same command, bound to the new listener. */
+Command *WfcWSession_UICreateCommand(void *session, const char *name, Listener *listener)
+{
+    (void)session;
+    Command *c = commands;
+    while (c && strcmp(c->name, name)) c = c->next;
+    if (!c) {
+        c = calloc(1, sizeof(Command));
+        copy8(c->name, name);
+        Command **tail = &commands;
+        while (*tail) tail = &(*tail)->next;
+        *tail = c;
+    }
+    c->listener = listener;
+    return c;
+}
+
+void PfcUICommand_Designate(Command *c, const char *messageFile, const char *label, const char *help, const char *description)
+{
+    (void)messageFile; (void)description;
+    copy8(c->label, label);
+    copy8(c->help, help);
+}
+
+void PfcUICommand_SetIcon(Command *c, const char *icon) { copy8(c->icon, icon); }
+
+void PfcUICommand_delete(Command *c) { (void)c; }
+
+void WfcWSession_RibbonDefinitionfileLoad(void *session, const char *file) { (void)session; copy8(ribbon_file, file); }
+
+#define NOTIFY_COUNT 256
+static void *notifications[NOTIFY_COUNT];
+
+void ProNotifyWrapper_NotificationSet(int type, void *callback) { if (type >= 0 && type < NOTIFY_COUNT) notifications[type] = callback; }
+void ProNotifyWrapper_NotificationUnset(int type) { if (type >= 0 && type < NOTIFY_COUNT) notifications[type] = NULL; }
+
+/* ---------------------------------------------------------------- the host's side */
+
+/* Runs the command as a click on its ribbon button does: the listener's callback with the listener's id.
+   -1 when no command of the name exists or it has no listener. */
+int CreoHost_RunCommand(const char *name)
+{
+    for (Command *c = commands; c; c = c->next)
+        if (!strcmp(c->name, name)) return c->listener && c->listener->callback ? c->listener->callback(c->listener->id) : -1;
+    return -1;
+}
+
+int CreoHost_CommandCount(void)
+{
+    int n = 0;
+    for (Command *c = commands; c; c = c->next) n++;
+    return n;
+}
+
+/* Name, label and icon of the index-th command, as "name|label|icon". */
+int CreoHost_CommandInfo(int index, char *buffer, int capacity)
+{
+    Command *c = commands;
+    while (c && index-- > 0) c = c->next;
+    if (!c) return PRO_TK_E_NOT_FOUND;
+    snprintf(buffer, (size_t)capacity, "%s|%s|%s", c->name, c->label, c->icon);
+    return PRO_TK_NO_ERROR;
+}
+
+void CreoHost_RibbonFile(char *buffer, int capacity) { snprintf(buffer, (size_t)capacity, "%s", ribbon_file); }
+
+int CreoHost_NotificationActive(int type) { return type >= 0 && type < NOTIFY_COUNT && notifications[type] != NULL; }
+
+void CreoHost_SetVersion(const wch *value) { wcopy(version, value, 64); }
+
+/* Puts a model of this name and type in session (a new empty one when there is none), shows it in a window and
+   makes that window current, as opening a file in Creo does. The window id, or -1. */
+int CreoHost_OpenModel(const wch *name, int type, const wch *folder)
+{
+    Model *m = find_model(name, type);
+    if (!m) m = new_model(name, type, folder);
+    int w = open_window(m);
+    if (w >= 0) current_window = w;
+    return w;
+}
+
+/* Reads a model's string parameter as the user would see it; -1 when the model or parameter does not exist. */
+int CreoHost_ModelParameter(const wch *modelName, const wch *parameter, wch *buffer, int capacity)
+{
+    Model *m = find_model(modelName, 0);
+    Param *p = find_param(m, parameter);
+    if (!p) return -1;
+    wcopy(buffer, p->value.type == VALUE_STRING ? p->value.s : NULL, capacity);
+    return 0;
+}

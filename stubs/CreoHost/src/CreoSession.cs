@@ -1,0 +1,101 @@
+// Plain stand-in (stubs/CreoHost): the host's side of the stand-in for the Creo add-in's native host library
+// Melnotro.Designer.PtcCreo.HostLib.dll. It starts the add-in the way the host library does when Creo loads it (the
+// entry class's static Start), and acts as the Creo user: runs a UI command as its ribbon button would, opens a
+// model in a window, sets config options and the version, and reads back what the add-in registered or wrote.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace CreoHost
+{
+    public static class CreoSession
+    {
+        const string HostLib = "Melnotro.Designer.PtcCreo.HostLib.dll";
+
+        /// <summary>The add-in's entry class, which the host library calls.</summary>
+        public const string EntryClass = "CreoApp.CreoHost.MechatronicAddin";
+
+        [DllImport(HostLib, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_RunCommand(string name);
+        [DllImport(HostLib, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_CommandCount();
+        [DllImport(HostLib, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_CommandInfo(int index, StringBuilder buffer, int capacity);
+        [DllImport(HostLib, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
+        static extern void CreoHost_RibbonFile(StringBuilder buffer, int capacity);
+        [DllImport(HostLib, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_NotificationActive(int type);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern void CreoHost_SetVersion(string version);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_OpenModel(string name, int type, string folder);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_ModelParameter(string model, string parameter, StringBuilder buffer, int capacity);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int ProConfigOptionSet(string name, string value);
+
+        /// <summary>Calls the add-in's entry class (its static Start); its result, 0 when the add-in started.</summary>
+        public static int StartAddin(Assembly addin)
+        {
+            var entry = addin.GetType(EntryClass, true);
+            return (int)entry.GetMethod("Start", BindingFlags.Public | BindingFlags.Static).Invoke(null, null);
+        }
+
+        /// <summary>Calls the entry class's static Stop, as Creo does when it ends the add-in.</summary>
+        public static void StopAddin(Assembly addin)
+        {
+            addin.GetType(EntryClass, true).GetMethod("Stop", BindingFlags.Public | BindingFlags.Static).Invoke(null, null);
+        }
+
+        /// <summary>Runs a UI command as its button does; the command's result, -1 when no such command exists.</summary>
+        public static int RunCommand(string name) => CreoHost_RunCommand(name);
+
+        /// <summary>The commands the add-in created: name, label and icon.</summary>
+        public static IList<Tuple<string, string, string>> Commands
+        {
+            get
+            {
+                var list = new List<Tuple<string, string, string>>();
+                int count = CreoHost_CommandCount();
+                for (int i = 0; i < count; i++)
+                {
+                    var buffer = new StringBuilder(1024);
+                    CreoHost_CommandInfo(i, buffer, buffer.Capacity);
+                    var parts = buffer.ToString().Split('|');
+                    list.Add(Tuple.Create(parts[0], parts[1], parts[2]));
+                }
+                return list;
+            }
+        }
+
+        /// <summary>The ribbon definition file the add-in loaded, empty when none.</summary>
+        public static string RibbonFile
+        {
+            get
+            {
+                var buffer = new StringBuilder(300);
+                CreoHost_RibbonFile(buffer, buffer.Capacity);
+                return buffer.ToString();
+            }
+        }
+
+        /// <summary>Whether the add-in has a handler set for the notification type (the toolkit's number).</summary>
+        public static bool IsNotificationActive(int type) => CreoHost_NotificationActive(type) != 0;
+
+        public static void SetVersion(string version) => CreoHost_SetVersion(version);
+
+        public static void SetOption(string name, string value) => ProConfigOptionSet(name, value);
+
+        /// <summary>Opens the model (type 1 assembly, 2 part) in a window that becomes current; the window id.</summary>
+        public static int OpenModel(string name, int type, string folder) => CreoHost_OpenModel(name, type, folder);
+
+        /// <summary>A model's string parameter, null when the model or the parameter does not exist.</summary>
+        public static string ModelParameter(string model, string parameter)
+        {
+            var buffer = new StringBuilder(100);
+            return CreoHost_ModelParameter(model, parameter, buffer, buffer.Capacity) == 0 ? buffer.ToString() : null;
+        }
+    }
+}

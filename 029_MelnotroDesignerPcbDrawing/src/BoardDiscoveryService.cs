@@ -1,4 +1,3 @@
-using Melnotro.DXP.DM.Project;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.DM;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
@@ -10,10 +9,6 @@ using System.ComponentModel.Composition;
 using System.IO;
 using System.Linq;
 using System.Windows;
-using Melnotro.DXP.Clientaccess;
-using Melnotro.DXP.Display.SDK.Common.Model;
-using Melnotro.DXP.PCB.Interface;
-using Melnotro.DXP.PCB.Interface.Events;
 
 namespace Melnotro.Designer.PcbDrawing
 {
@@ -179,7 +174,7 @@ namespace Melnotro.Designer.PcbDrawing
 
 	        // An open document's modified date takes the place of the file write time, so unsaved
 	        // edits in the editor count as a change.
-	        var document = (Melnotro.DXP.Clientaccess.IServerDocument)DXP.IClientHelper.GetDocumentByPath(DXP.GlobalVars.Client, boardFileName);
+	        var document = (DXP.IServerDocument)DXP.IClientHelper.GetDocumentByPath(DXP.GlobalVars.Client, boardFileName);
 	        if (document != null)
 	        {
 		        double documentModifiedDate = document.GetDocumentModifiedDate();
@@ -263,7 +258,7 @@ namespace Melnotro.Designer.PcbDrawing
 	        return sourceDocuments.FirstOrDefault();
         }
 
-        public bool IsFileNameExistsInProject(Melnotro.DXP.Clientaccess.IDXPProject project, string fileName)
+        public bool IsFileNameExistsInProject(DXP.IDXPProject project, string fileName)
         {
 	        if (project == null)
 	        {

@@ -9,7 +9,7 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Services;
 using Melnotro.Designer.PcbDrawing.Retrieval.LayerInfo;
 using Melnotro.Designer.PcbDrawing.Tools;
 using OccProxy;
-using static Melnotro.Designer.PcbDrawing.Retrieval.LayerInfo.StackupComponentExtensions;
+using Melnotro.Designer.PcbDrawing.Retrieval.LayerInfo.StackupComponentExtensions;
 
 namespace Melnotro.Designer.PcbDrawing;
 

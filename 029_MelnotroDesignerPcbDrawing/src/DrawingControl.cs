@@ -10,7 +10,6 @@ using Melnotro.Designer;
 using Melnotro.Designer.PcbDrawing;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation;
-using Melnotro.DXP.WinformHost;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using System.ComponentModel.Design;
 

@@ -364,3 +364,34 @@ namespace Melnotro.Designer.PcbDrawing.ViewModels.Editing.Properties.ViewModels.
 namespace Melnotro.Designer.PcbDrawing.ViewModels.Editing.Properties.ViewModels.Helpers.ObjectsValues.Table { }
 namespace Melnotro.Designer.PcbDrawing.Views { }
 namespace Melnotro.Designer.PcbDrawing.WPF.Controls.Backgrounds { }
+// Outside namespaces the usings name (an older board-rendering library, the CAD utility library, older SDK
+// namespaces) whose types the files no longer use: declared empty so the directives bind.
+namespace AD.BoardRendering { }
+namespace AD.BoardRendering.Helpers { }
+namespace BoardRenderingData.Collections { }
+namespace DirectXHelper.Extensions { }
+namespace RDS.CAD.Utility.Contracts.Collections { }
+namespace RDS.CAD.Utility.Contracts.DataRetrieval { }
+namespace RDS.CAD.Utility.Contracts.Geometries { }
+namespace Melnotro.SDK.Interop.SchLib.Objects { }
+namespace Melnotro.SDK.Interfaces.UI { }
+namespace Melnotro.Sdk.Core.Graphics { }
+namespace Melnotro.Common.Core { }
+namespace FastWpfGridBinding { }
+namespace Melnotro.DirectX2014 { }
+namespace PCBMath { }
+namespace Melnotro.DbSchDoc.Interfaces.Enums { }
+namespace Melnotro.DraftsmanGenerated { }
+namespace LayerStackApi.Files.Services { }
+namespace Melnotro.Designer.BoardServices.Data.PrimitiveData { }
+namespace WinCopyPaste.Proxies { }
+namespace Melnotro.Designer.DataStructures { }
+namespace Melnotro.PCB.Contracts.Contracts { }
+namespace Melnotro.Utilities { }
+namespace DXP.Board.Editor { }
+namespace LP { }
+namespace Melnotro.UIControlsWpf.RangeBox { }
+namespace Melnotro.Base { }
+namespace SolletiaCommon.Utils { }
+namespace Melnotro.Data.Dimensional.Geometry.Double { }
+namespace Melnotro.Controls.Custom { }

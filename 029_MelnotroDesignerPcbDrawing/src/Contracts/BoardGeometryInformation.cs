@@ -1,5 +1,5 @@
 using System.Windows;
-using static Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.StreamGeometry;
+using Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.StreamGeometry;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts
 {

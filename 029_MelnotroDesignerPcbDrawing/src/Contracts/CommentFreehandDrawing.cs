@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Contracts.Persistance;
 using Melnotro.SDK.Interop.SchLib.Objects;
-using Interop.EDP.Common.Documents.Projects.Comments;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts;
 

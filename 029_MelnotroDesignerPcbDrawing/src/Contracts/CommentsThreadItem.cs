@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Contracts.Persistance;
-using Interop.EDP.Common.Documents.Projects.Comments;
+using TCommentThreadKind = EDP.TCommentThreadKind;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using static Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.StreamGeometry;
+using Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.StreamGeometry;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts
 {

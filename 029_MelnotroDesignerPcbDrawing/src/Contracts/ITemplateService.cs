@@ -1,5 +1,5 @@
 using Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics;
-using static Melnotro.Designer.PcbDrawing.Services.TemplateService;
+using Melnotro.Designer.PcbDrawing.Services.TemplateService;
 
 namespace Melnotro.Designer.PcbDrawing.Contracts
 {

@@ -279,7 +279,7 @@ namespace DirectXHelper.BoardRendering
                 DXRenderingContext.SetWritingState(DXRenderingContext.WritingState.ToScreen);
         }
 
-        public void DrawFigureAsConvex(FigureInfo figure, DXBaseBrush dxbrush, DXColor penColor, Pen pen, double penThickness)
+        public void DrawFigureAsConvex(FigureInfo figure, DXBaseBrush dxbrush, uint penColor, Pen pen, double penThickness)
         {
             // Thickness is only converted to world units when an outline will be drawn.
             if (penColor != null)
@@ -303,7 +303,7 @@ namespace DirectXHelper.BoardRendering
         /// Figures are filled together so holes and overlaps are resolved by the triangulator;
         /// figures[0] alone decides whether any fill happens.
         /// </summary>
-        public void DrawFigures(List<FigureInfo> figures, Pen pen, DXBaseBrush dxbrush, DXColor penColor, double penThickness)
+        public void DrawFigures(List<FigureInfo> figures, Pen pen, DXBaseBrush dxbrush, uint penColor, double penThickness)
         {
             if (figures.Count == 0)
                 return;

@@ -37,7 +37,7 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Graphics;
 using Melnotro.Designer.PcbDrawing.Interfaces.Graphics.Instances.Attributes;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using static Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.View.ViewBase;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.View.ViewBase;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.PublicAdapters;
 

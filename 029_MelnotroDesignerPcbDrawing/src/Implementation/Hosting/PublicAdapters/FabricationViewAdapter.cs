@@ -39,7 +39,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Policy;
-using static Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.View.ViewBase;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.View.ViewBase;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.PublicAdapters;
 

@@ -12,8 +12,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows.Media;
 
-using static ElementItems.LinkedTextElementItem;
-using static ElementItems.SchematicPrimitiveParameterItem;
+using ElementItems.LinkedTextElementItem;
 
 /// <summary>
 /// View model behind the property panel of a board fabrication view; it also serves as the

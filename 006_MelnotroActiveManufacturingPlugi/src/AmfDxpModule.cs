@@ -12,7 +12,6 @@ namespace Melnotro.ActiveManufacturing.Plugin
 
     using DXP;
 
-    using Melnotro.ActiveManufacturing.Components;
     using Melnotro.ActiveManufacturing.Plugin.Components;
     using Melnotro.ActiveManufacturing.Plugin.DxpIntegration;
     using Melnotro.Infrastructure.Composition;
@@ -29,7 +28,16 @@ namespace Melnotro.ActiveManufacturing.Plugin
 
         public const string ShowPanelCommand = "ShowAmfPanel";
 
-        private readonly ActiveManufacturingModuleComponent moduleComponent;
+        /// <summary>
+        /// The quote panel's name: 002's PanelName, which cannot be read where the UI
+        /// component's WPF base cannot be loaded.
+        /// </summary>
+        public const string PanelName = "AmfPanel";
+
+        /// <summary>
+        /// The module component's container; null when the component could not be made.
+        /// </summary>
+        private IDIContainer moduleContainer;
 
         public AmfDxpModule(IClient client) : base(client, ServerModuleName)
         {
@@ -40,13 +48,22 @@ namespace Melnotro.ActiveManufacturing.Plugin
 
             try
             {
-                moduleComponent = new ActiveManufacturingModuleComponent(this);
+                CreateModuleComponent();
             }
             catch (Exception exception)
             {
                 // Reported to the host rather than thrown, so the module still loads without its panel.
                 GlobalVars.Client.HandleException(exception.ToString());
             }
+        }
+
+        /// <summary>
+        /// Made in a method of its own, so that a component class that cannot be loaded (its WPF base needs
+        /// PresentationFramework) fails the call, which the constructor catches, not the constructor itself.
+        /// </summary>
+        private void CreateModuleComponent()
+        {
+            moduleContainer = new ActiveManufacturingModuleComponent(this).ComponentContainer;
         }
 
         /// <summary>
@@ -77,9 +94,9 @@ namespace Melnotro.ActiveManufacturing.Plugin
         private void ShowPanel(IServerDocumentView argContext, ref string argParameters)
         {
             var guiManager = IClientHelper.GetGUIManager(GlobalVars.Client);
-            if (guiManager != null && !guiManager.GetPanelIsVisibleInAnyForm(AmfAppUIComponent.QuotePanelName))
+            if (guiManager != null && !guiManager.GetPanelIsVisibleInAnyForm(PanelName))
             {
-                guiManager.SetPanelVisibleInCurrentForm(AmfAppUIComponent.QuotePanelName, true);
+                guiManager.SetPanelVisibleInCurrentForm(PanelName, true);
             }
         }
 
@@ -91,17 +108,22 @@ namespace Melnotro.ActiveManufacturing.Plugin
 
         protected override IServerView CreateServerViewImpl(string argName)
         {
-            if (argName != AmfAppUIComponent.QuotePanelName)
+            if (argName != PanelName)
             {
                 return null;
             }
 
-            if (moduleComponent == null)
+            if (moduleContainer == null)
             {
                 throw new InvalidOperationException("The Active Manufacturing module did not start");
             }
 
-            return ((DxpUiComponentHostingProvider)moduleComponent.ComponentContainer.Resolve<IAmfAppUIHostingProvider>()).PanelView;
+            return GetPanelView();
+        }
+
+        private IServerView GetPanelView()
+        {
+            return ((DxpUiComponentHostingProvider)moduleContainer.Resolve<IAmfAppUIHostingProvider>()).PanelView;
         }
 
         protected override void ReceiveNotificationImpl(INotification argNotification)

@@ -10,9 +10,8 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using PCB;
 using QuadTreeLib;
 using WinCopyPaste.Proxies;
-using Constants = Melnotro.Designer.PcbDrawing.Contracts.Constants;
+using Constants = Melnotro.Designer.PcbDrawing.Constants;
 using DrawingBoardHoleType = Melnotro.Designer.PcbDrawing.Contracts.DrawingBoardHoleType;
-using Rectangle = Melnotro.Designer.PcbDrawing.Contracts.Rectangle;
 
 namespace Melnotro.Designer.PcbDrawing
 {

@@ -8,8 +8,6 @@ using System.Windows.Media;
 using Melnotro.Designer.DataStructures;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.BillOfMaterials;
-using Melnotro.PCB.Contracts.Contracts;
-using Melnotro.Utilities;
 using Pair = System.Tuple<Melnotro.Designer.PcbDrawing.Contracts.DrawingComponentType, System.Collections.Generic.List<Melnotro.Designer.PcbDrawing.BoardRenderingService.ComponentGeometry>>;
 
 namespace Melnotro.Designer.PcbDrawing

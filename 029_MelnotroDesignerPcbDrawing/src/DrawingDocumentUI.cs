@@ -422,6 +422,7 @@ namespace Melnotro.Designer.PcbDrawing
                viewOnlyIndicator = new ViewOnlyIndicator(null);
                hostOverlay.Children.Add(viewOnlyIndicator);
                host.Child = hostOverlay;
+               drawingControl.Loaded += (sender, args) => SetRenderOptions(drawingControl);
                // The WPF background copies the form's back color so resizing does not flash a
                // different color.
                drawingControl.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(BackColor.A, BackColor.R, BackColor.G, BackColor.B));
@@ -569,7 +570,7 @@ namespace Melnotro.Designer.PcbDrawing
          DrawingControl = new DrawingDocumentControl(componentCompositionService);
       }
 
-      protected override void SetRenderOptions(UIElement element)
+      protected virtual void SetRenderOptions(UIElement element)
       {
          if (element == null)
          {

@@ -18,8 +18,12 @@ namespace Melnotro.Designer.PcbDrawing
 
         public IDrawingItemEditor TryGetItemEditor(DrawingItemEditingData data)
         {
-            // The first exported editor whose ItemType matches is used; no match gives null.
-            IDrawingItemEditor prototype = componentCompositionService.ResolveAll<IDrawingItemEditor>().FirstOrDefault(x => x.ItemType == data.ItemType);
+            // The editor that can edit the data (by default: of the data's item type) is used, the one of
+            // highest priority first; none gives null.
+            IDrawingItemEditor prototype = componentCompositionService.ResolveAll<IDrawingItemEditor>()
+                .Where(x => x.CanEdit(data))
+                .OrderByDescending(x => (x as DrawingItemEditorBase)?.Priority ?? 0)
+                .FirstOrDefault();
             return GetEditorByPrototype(prototype);
         }
 

@@ -54,7 +54,11 @@ namespace Melnotro.Designer.PcbDrawing
         public event EventHandler<DrawingItemEditingEndedEventArgs> EditEnded;
         public event ItemMovedEventHandler OnItemMovedTo;
 
-        public abstract DrawingDocumentItemType ItemType { get; }
+        /// <summary>
+        /// The kind of item the editor edits; editors that pick their items in CanEdit (several kinds,
+        /// one editing mode) take the kind of the item being edited.
+        /// </summary>
+        public virtual DrawingDocumentItemType ItemType => EditingData?.ItemType ?? default;
 
         public DrawingItemEditingData EditingData { get; private set; }
 
@@ -64,7 +68,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public bool HasCreationStarted { get; set; }
 
-        public bool RepeatCreationAfterThisFinishes { get; set; }
+        public virtual bool RepeatCreationAfterThisFinishes { get; set; }
 
         public GroupDragSynchronizer DragSynchronizer { get; set; }
 

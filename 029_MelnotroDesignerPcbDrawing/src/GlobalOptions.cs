@@ -1,4 +1,3 @@
-using DXP=DXP.DesignExplorer.Contracts.DXP;
 
 namespace Melnotro.Designer.PcbDrawing
 {

@@ -11,7 +11,6 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Board.Selections;
 using Melnotro.Designer.PcbDrawing.Template;
 using DevExpress.Xpf.Grid;
 using FastWpfGrid;
-using ToolStrip = Melnotro.Designer.PcbDrawing.Controls.ToolStrip;
 using DXP;
 using EDP;
 using System.Windows.Controls;

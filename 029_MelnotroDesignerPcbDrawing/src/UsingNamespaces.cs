@@ -386,8 +386,6 @@ namespace LayerStackApi.Files.Services { }
 namespace Melnotro.Designer.BoardServices.Data.PrimitiveData { }
 namespace WinCopyPaste.Proxies { }
 namespace Melnotro.Designer.DataStructures { }
-namespace Melnotro.PCB.Contracts.Contracts { }
-namespace Melnotro.Utilities { }
 namespace DXP.Board.Editor { }
 namespace LP { }
 namespace Melnotro.UIControlsWpf.RangeBox { }

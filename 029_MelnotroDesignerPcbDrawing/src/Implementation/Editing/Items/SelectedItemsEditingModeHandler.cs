@@ -8,7 +8,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.View;
 using Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers;
 using Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers.Editors;
-using VectorExtensions = Melnotro.Designer.PcbDrawing.Implementation.Extensions.VectorExtensions;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items
 {

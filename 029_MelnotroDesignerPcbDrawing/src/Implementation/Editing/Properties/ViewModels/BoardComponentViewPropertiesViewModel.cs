@@ -15,7 +15,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics;
 using Melnotro.Designer.PcbDrawing.Implementation.Views.Messages;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.Assembly;
-using Img = Melnotro.Designer.PcbDrawing.Core.Implementation.Assets.Imaging.Constants.Icons;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Messages;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.DrillTable;
-using Img = Melnotro.Designer.PcbDrawing.Core.Implementation.Assets.Imaging.Constants.Icons;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels
 {

@@ -19,6 +19,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         where T : DrawingDocumentItem
     {
         private IEnumerable<DrawingDocumentItem> items = Enumerable.Empty<DrawingDocumentItem>();
+        private DrawingDocument subscribedDocument;
 
         [Import]
         private ICommandsService commandsService = null;
@@ -50,19 +51,28 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         protected IComponentCompositionService ComponentCompositionService { get; }
         protected ICommandsService CommandsService => commandsService;
 
-        public virtual string ItemTypeName => typeof(T).Name;
+        public virtual string ItemTypeName => DisplayName;
+
+        /// <summary>
+        /// The name of the edited item kind; the panel header shows it.
+        /// </summary>
+        public virtual string DisplayName => typeof(T).Name;
 
         public IEnumerable<DrawingDocumentItem> Items
         {
             get => items;
             set
             {
+                OnItemsChanging();
+
                 foreach (var item in items)
                 {
                     item.PropertyChanged -= Item_PropertyChanged;
                 }
 
+                SubscribeDocument(null);
                 items = value?.ToArray() ?? Enumerable.Empty<DrawingDocumentItem>();
+                SubscribeDocument(Model?.Document);
 
                 foreach (var item in items)
                 {
@@ -122,6 +132,20 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             commandsService.CommitMultiCommandTransaction(reverseRollbackOrder);
         }
 
+        /// <summary>
+        /// Called before the selected items are replaced, while Items still holds the old ones.
+        /// </summary>
+        protected virtual void OnItemsChanging()
+        {
+        }
+
+        /// <summary>
+        /// A property of the edited items' document changed (measurement system, options, ...).
+        /// </summary>
+        protected virtual void OnDocumentPropertyChanged(string propertyName)
+        {
+        }
+
         protected virtual void OnItemsChanged()
         {
             OnPropertyChanged(string.Empty);
@@ -143,6 +167,25 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             OnPropertyValuesChanged(e);
         }
 
+        private void SubscribeDocument(DrawingDocument document)
+        {
+            if (subscribedDocument != null)
+            {
+                subscribedDocument.PropertyChanged -= Document_PropertyChanged;
+            }
+
+            subscribedDocument = document;
+            if (subscribedDocument != null)
+            {
+                subscribedDocument.PropertyChanged += Document_PropertyChanged;
+            }
+        }
+
+        private void Document_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnDocumentPropertyChanged(e.PropertyName);
+        }
+
         public virtual void Dispose()
         {
             foreach (var item in items)
@@ -151,6 +194,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             }
 
             items = Enumerable.Empty<DrawingDocumentItem>();
+            SubscribeDocument(null);
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-using Interfaces = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView;
+using BomView = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView;
 
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 {
@@ -27,7 +27,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
     }
 
     /// <summary>
-    /// used for conversion between <see cref="Interfaces.VariantSelectionType"/> and <see cref="VariantSelectionTypeData"/>
+    /// used for conversion between <see cref="BomView.VariantSelectionType"/> and <see cref="VariantSelectionTypeData"/>
     /// </summary>
     internal static class VariantSelectionTypeDataExtensions
     {
@@ -35,15 +35,15 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         /// NoVariants is stored as AllVariants, WithVariants as ShowAsColumns and OnlyVariants as
         /// ShowOnlyVariations; any other value throws NotSupportedException.
         /// </summary>
-        public static VariantSelectionTypeData ToData(this Interfaces.VariantSelectionType obj)
+        public static VariantSelectionTypeData ToData(this BomView.VariantSelectionType obj)
         {
             switch (obj)
             {
-                case Interfaces.VariantSelectionType.NoVariants: return VariantSelectionTypeData.AllVariants;
-                case Interfaces.VariantSelectionType.ByVariant: return VariantSelectionTypeData.ByVariant;
-                case Interfaces.VariantSelectionType.WithVariants: return VariantSelectionTypeData.ShowAsColumns;
-                case Interfaces.VariantSelectionType.OnlyVariants: return VariantSelectionTypeData.ShowOnlyVariations;
-                case Interfaces.VariantSelectionType.ByDocument: return VariantSelectionTypeData.ByDocument;
+                case BomView.VariantSelectionType.NoVariants: return VariantSelectionTypeData.AllVariants;
+                case BomView.VariantSelectionType.ByVariant: return VariantSelectionTypeData.ByVariant;
+                case BomView.VariantSelectionType.WithVariants: return VariantSelectionTypeData.ShowAsColumns;
+                case BomView.VariantSelectionType.OnlyVariants: return VariantSelectionTypeData.ShowOnlyVariations;
+                case BomView.VariantSelectionType.ByDocument: return VariantSelectionTypeData.ByDocument;
                 default: throw new NotSupportedException();
             }
         }
@@ -51,15 +51,15 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         /// <summary>
         /// Reverse of the mapping above; an unknown stored number throws, failing the load.
         /// </summary>
-        public static Interfaces.VariantSelectionType ToObject(this VariantSelectionTypeData data)
+        public static BomView.VariantSelectionType ToObject(this VariantSelectionTypeData data)
         {
             switch (data)
             {
-                case VariantSelectionTypeData.AllVariants: return Interfaces.VariantSelectionType.NoVariants;
-                case VariantSelectionTypeData.ByVariant: return Interfaces.VariantSelectionType.ByVariant;
-                case VariantSelectionTypeData.ShowAsColumns: return Interfaces.VariantSelectionType.WithVariants;
-                case VariantSelectionTypeData.ShowOnlyVariations: return Interfaces.VariantSelectionType.OnlyVariants;
-                case VariantSelectionTypeData.ByDocument: return Interfaces.VariantSelectionType.ByDocument;
+                case VariantSelectionTypeData.AllVariants: return BomView.VariantSelectionType.NoVariants;
+                case VariantSelectionTypeData.ByVariant: return BomView.VariantSelectionType.ByVariant;
+                case VariantSelectionTypeData.ShowAsColumns: return BomView.VariantSelectionType.WithVariants;
+                case VariantSelectionTypeData.ShowOnlyVariations: return BomView.VariantSelectionType.OnlyVariants;
+                case VariantSelectionTypeData.ByDocument: return BomView.VariantSelectionType.ByDocument;
                 default: throw new NotSupportedException();
             }
         }

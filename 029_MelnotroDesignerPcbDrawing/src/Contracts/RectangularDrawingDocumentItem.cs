@@ -1,0 +1,42 @@
+using System.Windows;
+
+namespace Melnotro.Designer.PcbDrawing.Contracts
+{
+    /// <summary>
+    /// An item placed by a rectangle on the page (rectangle, text frame, picture), which may be
+    /// rotated.
+    /// </summary>
+    public abstract class RectangularDrawingDocumentItem : DrawingDocumentItem
+    {
+        private Rect rect;
+        private double rotation;
+
+        protected RectangularDrawingDocumentItem(DrawingDocument document) : base(document)
+        {
+        }
+
+        protected RectangularDrawingDocumentItem(int id) : base(id)
+        {
+        }
+
+        public Rect Rect
+        {
+            get => rect;
+            set => Set(ref rect, value);
+        }
+
+        /// <summary>
+        /// Angle in degrees.
+        /// </summary>
+        public double Rotation
+        {
+            get => rotation;
+            set => Set(ref rotation, value);
+        }
+
+        public override bool CanRotate()
+        {
+            return true;
+        }
+    }
+}

@@ -374,6 +374,8 @@ namespace Melnotro.Designer.Mechatronic
         public bool HasHatchedCopperPolygons { get; set; }
         public string PushComment { get; set; }
         public BoardVariants Variants { get; set; }
+
+        public string DesignVariantId { get; set; }
         public BoardPoint BoardOrigin { get; set; }
         public bool IsRF20Design { get; set; }
 

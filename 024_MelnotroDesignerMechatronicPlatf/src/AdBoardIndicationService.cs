@@ -34,6 +34,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
         //
         // IBoardIndicationService interface implementation
         //
+        /// <summary>The previews are animated by 022's ChangeIndicationService; this service runs none of its own.</summary>
+        public bool IsRunning => false;
+
         public IChangeIndicationItem CreateIndicationItem(IndicationContext dataContext, DesignChangeItem change)
         {
             return null;

@@ -121,5 +121,16 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             return null;
         }
+
+        /// <summary>The platform's board is edited by the host itself; it never stops the MCAD flow from changing it.</summary>
+        public bool BoardModificationEnabled => true;
+
+        public event EventHandler<object> BoardModificationEnabledChanged { add { } remove { } }
+
+        /// <summary>This part builds no multiboard services (its Mba folders are left out).</summary>
+        public bool IsMultiboardSupported => false;
+
+        /// <summary>There is no MCAD assembly to choose on the platform.</summary>
+        public string GetPathToPcbAssembly() => string.Empty;
     }
 }

@@ -224,6 +224,36 @@ namespace Melnotro.Designer.Mechatronic.Platform
             throw new NotSupportedException();
         }
 
+        // The server-side project members the MCAD add-ins' views call (041's ProjectServiceAbstact answers them
+        // there); the platform keeps no server project list, history or sign-in state of its own.
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<Contracts.Projects.ProjectRevisionData>> GetHistory(ServerConnectionData connection, ProjectData project)
+        {
+            throw new NotSupportedException();
+        }
+
+        public object GetProjectByGUID(ServerConnectionData connection, string guid)
+        {
+            throw new NotSupportedException();
+        }
+
+        public string GetWebViewerUrl(ServerConnectionData connection, ProjectData project)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>The platform holds none of the MCAD feature licences these ask for, so both refuse.</summary>
+        public bool IsPullPushActionAvailableByLicense(ProjectData project, IDesignData designData = null) => false;
+
+        public bool IsPullFromPreviousRevisionAvailableByLicense() => false;
+
+        public void OnLoginFinished(ServerConnectionData connection)
+        {
+        }
+
+        public void OnWorkspaceChanged(ServerConnectionData connection)
+        {
+        }
+
         #endregion
     }
 }

@@ -119,5 +119,16 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var writer = DXP.Utils.ServerOptionsWriter(this.moduleServerName);
             writer.WriteBoolean(this.moduleServerName, key, value);
         }
+
+        /// <summary>The platform exports copper (and its vias with it) under one flag, kept in the options.</summary>
+        public void TurnOnCopperCollaboration()
+        {
+            this.ExportCopper = true;
+        }
+
+        public void TurnOnViasCollaboration()
+        {
+            this.ExportCopper = true;
+        }
     }
 }

@@ -1,5 +1,5 @@
 // The shared UI's files import namespaces of the add-ins' other assemblies that no file declares (shared utilities,
-// resources, data, SDK, UI helpers, the task pane, the core's server/serialization, MCAD contracts, local plug-in
+// resources, data, SDK, UI helpers, the core's server/serialization, MCAD contracts, local plug-in
 // code, error reporting, the UI2 user controls and views, change migration). They are declared here, empty, so those imports resolve; the types the files use from them
 // are written where the files need them.
 namespace Melnotro.Designer.MelnotroShared { }
@@ -7,7 +7,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Resources { }
 namespace Melnotro.Designer.Mechatronic.Data { }
 namespace Melnotro.Designer.Mechatronic.Plugin.Common.SDK { }
 namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.Util { }
-namespace Melnotro.Designer.Mechatronic.Plugin.WPFTaskPane { }
 namespace Melnotro.Designer.Mechatronic.Core.Server { }
 namespace Melnotro.Designer.Mechatronic.Core.Serialization { }
 namespace Melnotro.Designer.Mechatronic.Contracts.Mecad { }

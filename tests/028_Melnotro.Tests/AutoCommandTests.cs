@@ -35,6 +35,17 @@ namespace Melnotro.Designer.Mechatronic.SWPCB.Tests
             public void ApplyChanges(UserActionsData data, IList<DesignChangeItemsViewModel> acceptedChanges,
                 IList<DesignChangeItemsViewModel> rejectedChanges) => throw new System.NotSupportedException();
 
+            // The checkout/push members (the MCAD add-ins' views use them); no AutoCommand reaches them.
+            public bool CheckoutLocalProjectFromServer(UserActionsData data, bool checkoutMultiboardProject = false,
+                bool createNewMultiboard = false, bool plainCheckout = false) => throw new System.NotSupportedException();
+            public bool CreateInitialLocalProjectAndLinkToServer(UserActionsData data) => throw new System.NotSupportedException();
+            public IEnumerable<NotificationMessage> PushLocalDesignToServer(UserActionsData data, string comment) => throw new System.NotSupportedException();
+            public void RunCommandInUIThread(System.Action<object> command) => throw new System.NotSupportedException();
+            public void UserActionPostBuild() => throw new System.NotSupportedException();
+            public bool CheckoutLocalProjectFromServerSilent(UserActionsData data, string serverProjectName, string targetProjectName,
+                bool checkoutMultiboardProject) => throw new System.NotSupportedException();
+            public void SaveDataModelToFile(UserActionsData data, string fileName) => throw new System.NotSupportedException();
+
             private void Record(string action, UserActionsData data)
             {
                 Calls.Add(action);

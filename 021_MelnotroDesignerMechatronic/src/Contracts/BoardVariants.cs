@@ -11,6 +11,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public List<BoardComponentType> ComponentTypeVariantLibrary { get; set; }
         public IEnumerable<BoardVariant> Variants { get; set; }
 
+        /// <summary>
+        /// Variants written before variants had unique ids: none of them can be chosen by id.
+        /// </summary>
+        public bool IsLegacyVariantsCollection => Variants != null && Variants.Any(v => string.IsNullOrEmpty(v.UniqueId));
+
         public BoardVariants()
         {
             ComponentTypeVariantLibrary = new List<BoardComponentType>();
@@ -160,6 +165,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
     public class BoardVariant
     {
+        /// <summary>The variant's id in the ECAD design (a design names its chosen variant by it).</summary>
+        public string UniqueId { get; set; }
         public string Name { get; set; }
         public string Description { get; set; }
         public IEnumerable<ComponentVariation> Variations { get; set; }

@@ -68,5 +68,30 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             // Only Warning level counts, so a service holding just errors returns false here.
             return errorHandlingService.WarningsAndErrors.Any(entry => entry.Level == LogEntry.Status.Warning);
         }
+
+        /// <summary>
+        /// The messages of the logged warnings and errors, one a line (what the error window shows first).
+        /// </summary>
+        public static string CreateShortReport(this IErrorHandlingService errorHandlingService)
+        {
+            return string.Join(System.Environment.NewLine, errorHandlingService.WarningsAndErrors.Select(entry => entry.Message));
+        }
+
+        /// <summary>
+        /// Each logged entry with its level, type, object details and exception text (the error window's details).
+        /// </summary>
+        public static string CreateDetailReport(this IErrorHandlingService errorHandlingService)
+        {
+            var report = new System.Text.StringBuilder();
+            foreach (var entry in errorHandlingService.WarningsAndErrors)
+            {
+                report.AppendLine($"{entry.Level} ({entry.Type}): {entry.Message}");
+                if (!string.IsNullOrEmpty(entry.Details))
+                    report.AppendLine(entry.Details);
+                if (!string.IsNullOrEmpty(entry.ExceptionString))
+                    report.AppendLine(entry.ExceptionString);
+            }
+            return report.ToString();
+        }
     }
 }

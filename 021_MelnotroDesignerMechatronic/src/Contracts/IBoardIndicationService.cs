@@ -5,6 +5,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface IBoardIndicationService
     {
+        /// <summary>Whether an indication (preview) of the service's own is running on the board.</summary>
+        bool IsRunning { get; }
+
         IChangeIndicationItem CreateIndicationItemForObject(IndicationContext dataContext, BoardObject boardObject, DataChangeType changeType);
 
         IChangeIndicationItem CreateIndicationItemForObject2(IndicationContext dataContext, BoardObject boardObject, DesignChangeItem changeItem);

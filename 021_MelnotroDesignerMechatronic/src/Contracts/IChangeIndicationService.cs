@@ -9,5 +9,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         void ShowChangesPreview(IndicationContext context, IEnumerable<DesignChangeItem> changes);
         void CancelAllChangePreviews();
+
+        /// <summary>Ends the change preview on the board of the context (items removed, animation stopped).</summary>
+        void EndPreviewMode(IndicationContext context);
     }
 }

@@ -67,5 +67,19 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         IWin32Window GetTopWindowHandle();
 
+        /// <summary>
+        /// Whether the host lets the board be modified now (e.g. not while a command runs); raises
+        /// BoardModificationEnabledChanged when it changes.
+        /// </summary>
+        bool BoardModificationEnabled { get; }
+
+        event System.EventHandler<object> BoardModificationEnabledChanged;
+
+        /// <summary>Whether the host can open multiboard (system) assemblies.</summary>
+        bool IsMultiboardSupported { get; }
+
+        /// <summary>Asks the user for the PCB assembly file of a board; empty when none was chosen.</summary>
+        string GetPathToPcbAssembly();
+
     }
 }

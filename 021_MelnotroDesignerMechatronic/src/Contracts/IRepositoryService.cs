@@ -28,7 +28,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>
         /// Number of the project's design revisions, of one domain or of all with none given.
         /// </summary>
-        int GetRevisionCount(ServerConnectionData serverConnection, ProjectData project, RepositoryDomain? domain);
+        int GetRevisionCount(ServerConnectionData serverConnection, ProjectData project, RepositoryDomain? domain = null);
 
         /// <summary>
         /// Pushes a design to the project's repository as a new revision, with the notifications it raises.
@@ -51,5 +51,33 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// record's id, null or empty when none was made.
         /// </summary>
         string PutApplyChanges(ServerConnectionData serverConnection, ProjectData project, Repository.ChangeApplication application, IEnumerable<Repository.ChangeApplicationItem> items);
+
+        /// <summary>The project's revisions in a domain (null: all); the latest only, or at most countLimit.</summary>
+        IEnumerable<DesignRevisionData> GetRevisions(ServerConnectionData serverConnection, ProjectData project, RepositoryDomain? domain, bool latestOnly, int? countLimit = null);
+
+        /// <summary>A page of the project's revisions, oldest first: count revisions from offset.</summary>
+        IEnumerable<DesignRevisionData> GetRevisions(ServerConnectionData serverConnection, ProjectData project, RepositoryDomain? domain, int offset, int count);
+
+        /// <summary>
+        /// The latest revision without blocking issues; issues are those of the latest revision when it is not
+        /// that one, lastRevision the latest revision itself.
+        /// </summary>
+        DesignRevisionData GetLastGoodRevision(ServerConnectionData serverConnection, string projectId, RepositoryDomain? domain, bool intialPull,
+            out List<Issues.IssueDescriptor> issues, out DesignRevisionData lastRevision, out HttpStatusCode statusCode);
+
+        /// <summary>The preview image of a revision of the project; null when there is none.</summary>
+        byte[] GetPreview(ServerConnectionData connection, string projectId, string revision);
+
+        /// <summary>Whether the project has been pulled into MCAD before.</summary>
+        bool WasProjectPulled(ServerConnectionData serverConnection, ProjectData projectData);
+
+        List<Repository.ChangeApplicationItem> GetChangeApplicationItems(ServerConnectionData serverConnection, string projectId, Repository.ChangeApplication application);
+
+        /// <summary>The issues reported for a revision (collaboration) of the project.</summary>
+        List<Issues.IssueDescriptor> GetIssues(ServerConnectionData serverConnection, string projectId, string collaborationID);
+
+        List<ProjectData> GetChildProjects(ServerConnectionData connection, string projectId);
+
+        List<FolderData> GetFolders(ServerConnectionData connection);
     }
 }

@@ -20,6 +20,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>Sets the setting value to the boolean value.</summary>
         void SetBooleanValue(string key, bool value);
 
+        /// <summary>Turns copper collaboration on and keeps the setting.</summary>
+        void TurnOnCopperCollaboration();
+
+        /// <summary>Turns vias collaboration on and keeps the setting.</summary>
+        void TurnOnViasCollaboration();
+
         /// <summary>
         /// Returns an <see cref="IDesignDataConfiguration"/> based upon actual registry keys that are set by platform 
         /// (and settings manager backend).

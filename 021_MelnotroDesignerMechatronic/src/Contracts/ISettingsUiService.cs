@@ -7,6 +7,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface ISettingsUiService : IApplicationSpecific
     {
+        /// <summary>Raised when the user applied changed settings; true when the pulled changes must be detected again.</summary>
+        event System.EventHandler<bool> SettingsApplied;
+
         /// <summary>Shows the settings ui; true when the user accepted changed settings.</summary>
         bool ShowSettingsUi();
     }

@@ -36,5 +36,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Shows an error with its short and detailed report.
         /// </summary>
         void ShowDefaultErrorUi(string shortReport, string detailReport, bool showDetails = true);
+
+        void ShowErrorMessage(string message, string caption);
+
+        /// <summary>Shows the form of the given type over the view model; true when the user accepted it.</summary>
+        bool ShowModalForm(UiFormType formType, object viewModel);
+
+        /// <summary>Shows the licence upgrade notice (isPull: asked for by a pull).</summary>
+        void ShowUpgradeLicenseUi(UI.LicenseVm licenseVm, bool isPull = false);
     }
 }

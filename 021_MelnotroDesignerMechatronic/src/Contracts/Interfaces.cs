@@ -21,7 +21,10 @@ public enum HostProduct
     CircuitMakerFree,
     PadsProfessional,
     PadsStandard,
-    SolidWorks
+    SolidWorks,
+    /// <summary>Products 044's views tell apart that no host of the suite names itself as yet.</summary>
+    ES,
+    MCAD
 }
 
 /// <summary>

@@ -35,6 +35,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public object OldObject { get; set; }
         public object NewObject { get; set; }
 
+        /// <summary>The design the change comes from when it is applied from another project (a multiboard's board).</summary>
+        public IDesignData DesignData { get; set; }
+
         /// <summary>
         /// Returns a copy that leaves out VariantName, HRID, BoardObject, MbaObject,
         /// BoardComponentType and ObjectTypeString. These members are null or default in the
@@ -483,6 +486,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Repository named by the project definition the project was created from.
         /// </summary>
         public string RepositoryIDFromDefinition { get; set; }
+
+        /// <summary>The board variant chosen for the pull (id and name); null for none.</summary>
+        public string SelectedVariantId { get; set; }
+        public string SelectedVariantName { get; set; }
+
+        /// <summary>The revision chosen to pull instead of the latest; null for the latest.</summary>
+        public DesignRevisionData SpecificRevision { get; set; }
     }
 
     /// <summary>

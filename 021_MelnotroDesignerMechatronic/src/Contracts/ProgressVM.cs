@@ -27,6 +27,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public bool CanCancel => Data.CanCancel;
 
+        /// <summary>The operation asks the views to show its progress over the whole panel.</summary>
+        public bool ForceFullscreenProgressState { get; set; }
+
         public void Refresh()
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));

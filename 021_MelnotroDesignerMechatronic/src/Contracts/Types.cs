@@ -42,5 +42,12 @@ public enum AuthenticationTypes
     /// </summary>
     MelnotroLogin = UnifiedLogin,
     CoDesigner = Melnotro,
-    OpenIdProvider = UnifiedLogin
+    OpenIdProvider = UnifiedLogin,
+
+    /// <summary>
+    /// The names 044's sign-in views use: AzureAD for the single sign-on (SSO) sign-in, which asks for the e-mail
+    /// first, and Forms for the user-name/password sign-in (Melnotro).
+    /// </summary>
+    AzureAD = SSO,
+    Forms = Melnotro
 }

@@ -67,6 +67,13 @@ namespace Melnotro.Designer.Mechatronic.Core
             ClearCurrentIndicationContext();
         }
 
+        public void EndPreviewMode(IndicationContext context)
+        {
+            // Unlike CancelAllChangePreviews, the animation is stopped at once: the board is about to be changed.
+            indicationBlinkTimer?.Stop();
+            ClearCurrentIndicationContext();
+        }
+
         private IEnumerable<IChangeIndicationItem> CreateIndicationItem(DesignChangeItem changeItem)
         {
             if (changeItem.ObjectType == DataChangeObjectType.MbaBoard)

@@ -299,7 +299,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.DataModel
 			{
 				// The server returns these oldest first, so they are reversed to keep the history
 				// newest first.
-				this.History = revisions.Result.Reverse().Concat(this.History);
+				this.History = Enumerable.Reverse(revisions.Result).Concat(this.History);
 				this.totalRevisionsCount = totalRevisionCountTask.Result;
 			}
 
@@ -324,7 +324,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.DataModel
 			if (revisions.Result != null && revisions.Result.Any())
 			{
 				var list = new List<DesignRevisionData>(History);
-				foreach (var revision in revisions.Result.Reverse())
+				foreach (var revision in Enumerable.Reverse(revisions.Result))
 					if(!list.Any(r => r.ID == revision.ID))
 						list.Add(revision);
 				

@@ -445,7 +445,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         {
             // The connection service itself uses the credentials saved above, so SaveCredentials
             // must run before the task starts.
-            var userProfile = connectionService.CheckConnectionStatus(serverOperation: false, showAuthOnFail: true);
+            var userProfile = connectionService.CheckConnectionStatus(false, true);
             if (userProfile is not null)
             {
                 projectService?.OnLoginFinished(userProfile);

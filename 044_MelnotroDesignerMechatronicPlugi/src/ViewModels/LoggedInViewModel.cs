@@ -617,7 +617,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                     this.ModeContent = this.connectedToProject ?  this.ServerActivities as object : this.NonPcbAssembly;
                 }
 
-                this.OnPropertyChanged(nameof(this.ProjectFromThisVault));
+                this.OnPropertyChanged(nameof(this.NonPcbAssembly.ProjectFromThisVault));
                 this.OnPropertyChanged(nameof(this.ProjectFromDifferentVault));
                 this.OnPropertyChanged(nameof(this.ConnectedToProject));
                 this.OnPropertyChanged(nameof(this.ConnectedToProjectAndValid));

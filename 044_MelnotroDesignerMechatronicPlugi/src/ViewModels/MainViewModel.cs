@@ -68,6 +68,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             uiService.ProgressBegin += UiService_ProgressBegin;
             uiService.ProgressEnd += UiService_ProgressEnd;
             this.wpfControl = wpfControl;
+            WPFTaskPane.MainWPFTaskPane.MainViewModel = this;
             this.SwitchToNotLogged();
 
             HelpCommand = new SimpleCommand(HelpCommandExecute);

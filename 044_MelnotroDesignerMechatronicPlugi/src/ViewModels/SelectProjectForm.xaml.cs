@@ -48,7 +48,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             helper.EnsureHandle();
             // In the PCB host the given window becomes the owner. Otherwise the process main
             // window is used, so the dialog centres on and stays above it.
-            helper.Owner = hostProduct == HostProduct.PCB ? mainWindow : Process.GetCurrentProcess().MainWindowHandle;
+            helper.Owner = hostProduct == HostProduct.MelnotroDesigner ? mainWindow : Process.GetCurrentProcess().MainWindowHandle;
             SelectProjectViewModel svm = null;
             SelectProjectVM projectModel = vm as SelectProjectVM;
             string source = string.Empty;

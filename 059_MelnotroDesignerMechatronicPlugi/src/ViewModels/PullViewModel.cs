@@ -73,6 +73,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         [Import]
         private ISettingsUiService settingsUiService;
 
+        [Import]
+        private Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings localSettings;
+
         private ServerActivitiesData serverActivities;
 
         private UserActivityViewModel activeMessage;
@@ -907,8 +910,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             this.OperationStatusResult = null;
         }
 
-        private object latestDesignFromRepo;
-        private object currentDesign;
+        private IDesignData latestDesignFromRepo;
+        private IDesignData currentDesign;
         private IndicationContext currentIndicationBoardContext;
 
         private void AcceptCommandExecute()
@@ -1328,7 +1331,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                     false, out var _);
                 return lastRevision != null
                     ? Common.ProjectUtils.DownloadDesignData(lastRevision, repositoryService,
-                        designImportService, errorHandlingService, connection, this.cancellationTokenSource.Token)
+                        designImportService, errorHandlingService, connection, this.localSettings, this.cancellationTokenSource.Token)
                     : null;
             }
             finally

@@ -86,5 +86,30 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string AcceptForbiddenMessage { get; set; }
         public bool EnableComponentsRecognition { get; }
         public HostingApplicationType HostApplication { get; }
+
+        /// <summary>The change moves an object against a constraint of the MCAD design.</summary>
+        public bool ConstraintsViolation { get; set; }
+
+        /// <summary>The row starts unaccepted; check-all commands leave it so.</summary>
+        public bool NotAcceptedByDefault { get; set; }
+
+        /// <summary>The warning shown for the row; HasWarnings while it is set.</summary>
+        public string WarningMessage { get; set; }
+
+        public bool HasWarnings => !string.IsNullOrEmpty(WarningMessage);
+
+        /// <summary>The row has component type property changes to show in its details.</summary>
+        public bool HasDetails => ComponentTypePropChanges.Count > 0;
+
+        /// <summary>Component type properties the row's change alters, shown in its details.</summary>
+        public List<ComponentTypePropChange> ComponentTypePropChanges { get; } = new List<ComponentTypePropChange>();
+
+        /// <summary>One changed component type property: its name with the value before and after.</summary>
+        public class ComponentTypePropChange
+        {
+            public string PropertyName { get; set; }
+            public string OldValue { get; set; }
+            public string NewValue { get; set; }
+        }
     }
 }

@@ -48,6 +48,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         bool HasHatchedCopperPolygons { get; set; }
         string PushComment { get; set; }
         BoardVariants Variants { get; set; }
+
+        /// <summary>The UniqueId of the variant the design was pushed with; null or empty for none.</summary>
+        string DesignVariantId { get; set; }
         BoardPoint BoardOrigin { get; set; }
 
         /// <summary>

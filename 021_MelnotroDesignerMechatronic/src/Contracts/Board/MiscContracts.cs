@@ -21,6 +21,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         public string Message { get; }
+
+        /// <summary>The message id: the line's first tab-separated field (the items follow it).</summary>
+        public string Id => Message.Split('\t')[0];
     }
 }
 

@@ -22,6 +22,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
         Cable,
         Twist,
         Flexable,
-        Harness
+        Harness,
+        /// <summary>A cable given as one lumped length (its wires have no lengths of their own).</summary>
+        Lumped
     }
 }

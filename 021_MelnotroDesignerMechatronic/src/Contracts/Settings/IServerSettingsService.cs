@@ -28,6 +28,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public interface IServerConnectionService
     {
+        /// <summary>The user signed out on purpose (no automatic sign-in until cleared).</summary>
+        bool LoggedOut { get; set; }
+
+        /// <summary>Cancels a browser (unified) sign-in in progress.</summary>
+        void CancelUnifiedLogin();
+
+        /// <summary>Signs in with the parameters; null when that fails.</summary>
+        ServerConnectionData Connect(ServerConnectionParameters connectionParameters, out bool needToSaveCredentials);
+
         /// <summary>
         /// The current connection, or null when not logged in.
         /// </summary>

@@ -48,5 +48,33 @@ namespace Melnotro.Designer.Mechatronic.Core.Interfaces
         /// Test automation: applies the changes held in the test files its parameters name.
         /// </summary>
         void ApplyChangesFromTestFiles(UserActionsData data);
+
+        /// <summary>
+        /// Pulls the server's project into a new local MCAD project (checkoutMultiboardProject: a multiboard
+        /// assembly, createNewMultiboard: a new one; plainCheckout: the plain checkout of the current project);
+        /// data.Environment is left with the connection and project. False when nothing was checked out.
+        /// </summary>
+        bool CheckoutLocalProjectFromServer(UserActionsData data, bool checkoutMultiboardProject = false, bool createNewMultiboard = false, bool plainCheckout = false);
+
+        /// <summary>
+        /// Checks the server project of the given name out into targetProjectName without asking the user (test
+        /// automation); false when nothing was checked out.
+        /// </summary>
+        bool CheckoutLocalProjectFromServerSilent(UserActionsData data, string serverProjectName, string targetProjectName, bool checkoutMultiboardProject);
+
+        /// <summary>Writes the host's current design data model to the file (test automation).</summary>
+        void SaveDataModelToFile(UserActionsData data, string fileName);
+
+        /// <summary>Creates the server project for the local design and links the design to it; false when not done.</summary>
+        bool CreateInitialLocalProjectAndLinkToServer(UserActionsData data);
+
+        /// <summary>Pushes the local design to the server with the comment; the server's notifications about it.</summary>
+        IEnumerable<NotificationMessage> PushLocalDesignToServer(UserActionsData data, string comment);
+
+        /// <summary>Runs the command on the host's UI thread and returns when it is done.</summary>
+        void RunCommandInUIThread(System.Action<object> command);
+
+        /// <summary>Lets the host rebuild the design after the user's action changed it (e.g. applied changes).</summary>
+        void UserActionPostBuild();
     }
 }

@@ -24,5 +24,22 @@ namespace Melnotro.Designer.Mechatronic.Core.Interfaces
 
         /// <summary>The board the change previews are shown on; null when none can be shown.</summary>
         public IndicationContext CurrentIndicationBoardContext { get; set; }
+
+        /// <summary>The server connection and project the action worked with (a checkout leaves them here).</summary>
+        public ServerEnvironment Environment { get; set; }
+
+        /// <summary>Board files the user chose for the multiboard's boards, by managed project GUID.</summary>
+        public Dictionary<string, string> DefinedMbaPcbPaths { get; set; }
+
+        /// <summary>Board variants the user chose for the multiboard's boards (UniqueId), by managed project GUID.</summary>
+        public Dictionary<string, string> DefinedPcbVariants { get; set; }
+    }
+
+    /// <summary>A server connection with the project on it.</summary>
+    public class ServerEnvironment
+    {
+        public ServerConnectionData Connection { get; set; }
+
+        public ProjectData Project { get; set; }
     }
 }

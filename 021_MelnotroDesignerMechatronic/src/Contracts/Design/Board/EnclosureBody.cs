@@ -25,6 +25,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
         [JsonIgnore]
         public object Component { get; set; }
 
+        /// <summary>The body's host component was found in this session.</summary>
+        [JsonIgnore]
+        public bool IsAlive => Component != null;
+
         public string GetDesignator()
         {
             return Name;

@@ -259,6 +259,9 @@ int ProWindowWrapper_CurrentSet(int window)
 
 int ProWindowWrapper_Activate(int window) { return ProWindowWrapper_CurrentSet(window); }
 
+/* The stand-in draws nothing, so fitting the view only checks the window. */
+int ProWindowWrapper_Refit(int window) { return window >= 0 && window < MAX_WINDOWS && windows[window].used ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS; }
+
 int ProWindowWrapper_Delete(int window)
 {
     if (window < 0 || window >= MAX_WINDOWS || !windows[window].used) return PRO_TK_BAD_INPUTS;

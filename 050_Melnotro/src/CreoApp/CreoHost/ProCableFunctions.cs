@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 
 namespace CreoApp.CreoHost
 {

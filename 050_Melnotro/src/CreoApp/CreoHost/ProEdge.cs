@@ -54,14 +54,14 @@ namespace CreoApp.CreoHost
             get { return ApiIdGet(Handle); }
         }
 
-        ProCurveData ICurve.Data
+        public ProCurveData Data
         {
             get { return EdgeData; }
         }
 
         public ProCurveData EdgeData { get; }
 
-        ProCurveData.ProEnttype ICurve.CurveType
+        public ProCurveData.ProEnttype CurveType
         {
             get { return (ProCurveData.ProEnttype)ApiTypeGet(Handle); }
         }
@@ -80,7 +80,7 @@ namespace CreoApp.CreoHost
             }
         }
 
-        Point3D ICurve.EvaluateXYZ(double param)
+        public Point3D EvaluateXYZ(double param)
         {
             double[] point = new double[3];
             // The native call always fills a direction too, so a scratch three-element array is

@@ -55,6 +55,8 @@ namespace CreoApp.CreoHost
         static extern int ApiActivate(int windowId);
         [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_Delete", CallingConvention = CallingConvention.Cdecl)]
         static extern int ApiDelete(int windowId);
+        [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_Refit", CallingConvention = CallingConvention.Cdecl)]
+        static extern int ApiRefit(int windowId);
         [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_CurrentClose", CallingConvention = CallingConvention.Cdecl)]
         static extern int ApiCurrentClose();
         [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_ObjectwindowCreate", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
@@ -136,6 +138,12 @@ namespace CreoApp.CreoHost
         public void Activate()
         {
             ApiActivate(Id);
+        }
+
+        /// <summary>Fits the view of the window to its model.</summary>
+        public void Refit()
+        {
+            ApiRefit(Id);
         }
 
         public void Delete()

@@ -157,7 +157,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     AssemblyInspector assemblyInspector = new AssemblyInspector(namePartPair.Value);
                     // Suppressed bends are collected as well as regenerated ones.
                     IEnumerable<ProFeature> bendingFeatures = assemblyInspector.GetFeatures().Where(x => x.FeatureType == ProFeatureType.BendingGraphicalFeature &&
-                        (x.FeatureStatus == ProFeature.Status.OK || x.FeatureStatus == ProFeature.Status.SUPPRESSED));
+                        (x.FeatureStatus == ProFeature.Status.ACTIVE || x.FeatureStatus == ProFeature.Status.SUPPRESSED));
 
                     GeometryTransformService transformer = new GeometryTransformService(namePartPair.Value);
 

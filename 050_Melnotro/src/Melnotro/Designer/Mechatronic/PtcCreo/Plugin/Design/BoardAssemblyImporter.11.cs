@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using static Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.BoardAssembly;
 

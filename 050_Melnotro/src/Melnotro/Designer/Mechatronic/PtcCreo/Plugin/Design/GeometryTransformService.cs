@@ -8,6 +8,7 @@ using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using CreoApp.CreoHost;
 
 using LinearAlgebra.Matricies;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 using Point3D = CreoApp.CreoHost.Point3D;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design

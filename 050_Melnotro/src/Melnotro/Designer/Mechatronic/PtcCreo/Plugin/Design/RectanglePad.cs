@@ -4,6 +4,7 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Design;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting;
 using CreoApp;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 using CreoHost = CreoApp.CreoHost;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design

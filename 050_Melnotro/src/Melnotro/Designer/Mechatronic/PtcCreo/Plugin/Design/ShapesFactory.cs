@@ -8,6 +8,7 @@ using ClipperLib;
 using CreoApp.CreoHost;
 using static CreoApp.CreoHost.MechatronicAddin;
 using PCB;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {

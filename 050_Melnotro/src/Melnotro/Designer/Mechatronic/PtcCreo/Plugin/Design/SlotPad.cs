@@ -5,6 +5,7 @@ using CreoApp.CreoHost;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {

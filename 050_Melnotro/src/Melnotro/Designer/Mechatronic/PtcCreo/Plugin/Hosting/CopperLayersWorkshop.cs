@@ -15,6 +15,7 @@ using CreoApp.CreoHost;
 using Point = Melnotro.Designer.Mechatronic.Contracts.BoardPoint;
 using System.IO;
 using System.Diagnostics;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 {

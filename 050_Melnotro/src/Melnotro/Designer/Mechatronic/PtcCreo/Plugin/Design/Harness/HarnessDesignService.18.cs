@@ -16,6 +16,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Design;
 using Melnotro.Designer.Mechatronic.Contracts.Hosting;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 {

@@ -301,6 +301,27 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
 		#region ISwHostingService implementation
 
+		/// <summary>
+		/// Keeps the host, follows its document, idle and shutdown events, registers the add-in's attribute
+		/// definitions and registers this machine after each login.
+		/// </summary>
+		public void Initialize(SolidWorksApp hostApp)
+		{
+			SwHostApp = hostApp;
+			SolidDocManager.Host = hostApp.UnsafeObject;
+
+			var app = hostApp.UnsafeObject;
+			app.ActiveDocChangeNotify += On_ActiveDocChangeNotifyEventHandler;
+			app.OnIdleNotify += On_IdleNotifyEventHandler;
+			app.FileOpenPostNotify += On_FileOpenEventHandler;
+			app.DestroyNotify += On_HostApp_DestroyNotify;
+
+			RegisterAttributes();
+
+			_serverConnectionService.OnLoggedInHandler += ServerConnectionService_OnLoggedInHandler;
+			_docCount = SwHostApp.DocumentCount;
+		}
+
 		public bool SupportsApplication(HostingApplicationType applicationId)
 		{
 			return applicationId == HostingApplicationType.Solidworks;
@@ -341,6 +362,30 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 		public HostProduct HostProduct => HostProduct.SolidWorks;
 
 		public bool IsHarnessSupported => false;
+
+		/// <summary>
+		/// The board is edited in the host's own documents; the add-in never locks it.
+		/// </summary>
+		public bool BoardModificationEnabled => true;
+
+		public event EventHandler<object> BoardModificationEnabledChanged
+		{
+			add { }
+			remove { }
+		}
+
+		public bool IsMultiboardSupported => false;
+
+		/// <summary>
+		/// Asks the user for the board's assembly file; empty when none was chosen.
+		/// </summary>
+		public string GetPathToPcbAssembly()
+		{
+			using (var dialog = new OpenFileDialog { Multiselect = false, Filter = "PCB Assembly Files (*.sldasm)|*.sldasm" })
+			{
+				return dialog.ShowDialog(GetTopWindowHandle()) == DialogResult.OK ? dialog.FileName : string.Empty;
+			}
+		}
 
 		public RepositoryDomain Domain
 		{

@@ -45,7 +45,6 @@ namespace Melnotro.Designer.PcbDrawing.DataRetreival.Harness.PrimitivesGeometry 
 namespace Melnotro.Designer.PcbDrawing.DataRetrieval { }
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1.ObjectAccess { }
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1.ObjectAccess.BomColumn { }
-namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1.ReferenceMarkerDisplayModeDataExtensions { }
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1.ViewSerialization.BillOfMaterial { }
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1.ViewSerialization.BillOfMaterial.ProcessingDataBrick { }
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1.ViewSerialization.BillOfMaterial.ProcessingDataHolders { }
@@ -275,7 +274,6 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Internal { }
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.LayerStack { }
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.LegacyLayoutDrawing.Harness { }
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page { }
-namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView.GroupedComponentsList { }
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Notes { }
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Projection { }
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Shared { }
@@ -393,3 +391,5 @@ namespace Melnotro.Base { }
 namespace SolletiaCommon.Utils { }
 namespace Melnotro.Data.Dimensional.Geometry.Double { }
 namespace Melnotro.Controls.Custom { }
+namespace DevExpress.Pdf.Drawing { }
+namespace DevExpress.Data.Platform.Compatibility { }

@@ -51,7 +51,7 @@ namespace DevExpress.Xpf.PdfViewer
     /// <summary>
     /// Holds an open PDF file; printing hands it to the system's print verb.
     /// </summary>
-    public class PdfViewerControl : Control
+    public partial class PdfViewerControl : Control
     {
         public PdfViewerControl()
         {

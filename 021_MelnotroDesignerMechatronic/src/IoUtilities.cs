@@ -1,10 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace Melnotro.Designer.Mechatronic
 {
     public static class IoUtilities
     {
+        /// <summary>
+        /// Full paths of the files directly in the folder (not in its subfolders).
+        /// </summary>
+        public static List<string> GetFilesNames(string folderPath)
+        {
+            return new List<string>(Directory.GetFiles(folderPath));
+        }
+
         /// <summary>
         /// Recursive delete. Any failure stops the walk silently, so part of the tree may remain.
         /// </summary>

@@ -88,6 +88,7 @@ typedef struct Model {
     int type;
     int id;
     int modified;
+    wch length_unit[8];
     Param *params;
     struct Model *next;
 } Model;
@@ -112,6 +113,7 @@ static Model *new_model(const wch *name, int type, const wch *dir)
     wcopy(m->dir, dir, NAME_LEN);
     m->type = type;
     m->id = next_model_id++;
+    m->length_unit[0] = 'i'; m->length_unit[1] = 'n'; m->length_unit[2] = 0;
     m->next = models;
     models = m;
     return m;
@@ -314,6 +316,46 @@ void ProWindowWrapper_HarnessContextGet(Model *cabling, Model *top, HarnessConte
     context->topWindow = top ? window_of(top) : -1;
     context->topWindowStatus = context->topWindow >= 0 ? PRO_TK_NO_ERROR : PRO_TK_E_NOT_FOUND;
 }
+
+/* ---------------------------------------------------------------- unit systems (a model's principal length unit) */
+
+typedef struct UnitSystem { Model *model; } UnitSystem;
+typedef struct Unit { wch name[8]; } Unit;
+
+/* Other kinds of units than length are not kept; they read as an empty name. */
+UnitSystem *ProUnitsystemWrapper_ModelGet(Model *model)
+{
+    if (!model) return NULL;
+    UnitSystem *u = calloc(1, sizeof(UnitSystem));
+    u->model = model;
+    return u;
+}
+
+void ProUnitsystemWrapper_Free(UnitSystem *u) { free(u); }
+
+Unit *ProUnitsystemWrapper_UnitGet(UnitSystem *u, int type)
+{
+    Unit *unit = calloc(1, sizeof(Unit));
+    if (u && type == 0) wcopy(unit->name, u->model->length_unit, 8);
+    return unit;
+}
+
+int ProUnitsystemWrapper_LengthUnitSet(Model *model, const wch *name)
+{
+    static const char *known[] = { "in", "mm", "cm", "m", "ft" };
+    if (!model || !name) return PRO_TK_BAD_INPUTS;
+    for (int i = 0; i < 5; i++) {
+        wch k[8];
+        size_t n = strlen(known[i]);
+        for (size_t j = 0; j <= n; j++) k[j] = (unsigned char)known[i][j];
+        if (wequal_ci(k, name)) { wcopy(model->length_unit, k, 8); model->modified = 1; return PRO_TK_NO_ERROR; }
+    }
+    return PRO_TK_BAD_INPUTS;
+}
+
+void ProUnitWrapper_Free(Unit *unit) { free(unit); }
+
+void ProUnitWrapper_NameGet(Unit *unit, wch *buffer, int capacity) { wcopy(buffer, unit ? unit->name : NULL, capacity); }
 
 /* ---------------------------------------------------------------- parameters of models */
 

@@ -42,7 +42,7 @@ namespace CreoApp.CreoHost
         {
             get
             {
-                return HostProduct.PtcCreo;
+                return HostProduct.Creo;
             }
         }
 
@@ -144,7 +144,7 @@ namespace CreoApp.CreoHost
 
             // Cancel or any non-OK result gives an empty string, not null.
             var dialogResult = ProFileManagement.OpenModelNameDialogShow(dialogParams);
-            if (dialogResult != ProFileManagement.DialogResult.OK)
+            if (dialogResult != ProFileManagement.DialogResult.Ok)
             {
                 return string.Empty;
             }

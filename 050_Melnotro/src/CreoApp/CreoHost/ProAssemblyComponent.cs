@@ -135,7 +135,7 @@ namespace CreoApp.CreoHost
         public static ProAssemblyComponent FromFeature(ProFeature componentFeature)
         {
             // Only component features are wrapped. Any other feature type gives null.
-            if (componentFeature.FeatureType == ProFeattype.FEATTYPE_COMPONENT)
+            if (componentFeature.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT)
                 return new ProAssemblyComponent(componentFeature.Handle);
             return null;
         }

@@ -505,7 +505,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             // Surfaces come before edges, and both come only from the outline extrude.
             IEnumerable<ProGeometryItem> boardGeometryItems = boardGeometrySurface.Concat(boardGeometryEntities);
 
-            foreach (BoardAssembly.HoleFeature hole in board.HoleFeatures.Values.Where(f => f.Feature.FeatureType == (int)ProFeatType.FEATTYPE_HOLE))
+            foreach (BoardAssembly.HoleFeature hole in board.HoleFeatures.Values.Where(f => f.Feature.FeatureType == (int)ProFeatureType.PRO_FEAT_HOLE))
 			{
 				var holeParams = HoleFactory.ExtractParameters(hole.Feature);
 

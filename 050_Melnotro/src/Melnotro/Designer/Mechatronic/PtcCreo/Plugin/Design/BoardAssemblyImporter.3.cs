@@ -731,7 +731,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     if (sketchReferenceId != -1)
                     {
                         var sketch = assemblyInspector.GetFeatures().FirstOrDefault(f => 
-                            f.FeatureType == ProFeattype.PRO_FEAT_CURVE && f.ModelItemId == sketchReferenceId);
+                            f.FeatureType == (int)ProFeatureType.PRO_FEAT_CURVE && f.ModelItemId == sketchReferenceId);
 
                         if (sketch != null)
                         {

@@ -4,6 +4,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     using System.Collections.Generic;
     using System.Linq;
     using CreoApp.CreoHost;
+    using CreoHost = CreoApp.CreoHost;
     using Melnotro.Designer.Mechatronic.Contracts;
     using Melnotro.Designer.Mechatronic.Contracts.Utilities;
     using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;

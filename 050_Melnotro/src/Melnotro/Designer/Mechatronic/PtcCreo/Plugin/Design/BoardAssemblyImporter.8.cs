@@ -1,4 +1,5 @@
 using CreoApp.CreoHost;
+using CreoHost = CreoApp.CreoHost;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using static Melnotro.Designer.Mechatronic.Contracts.Design.Board.MultiRegionUtils;
@@ -228,7 +229,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             var childSketches = childFeatures.Where(f =>
                 (f.FeatureType == PRO_FEATURE_TYPE.PRO_FEAT_DETAIL_GROUP ||
                 f.FeatureType == PRO_FEATURE_TYPE.PRO_FEAT_SKETCH_ALT ||
-                f.FeatureType == PRO_FEATURE_TYPE.PRO_FEAT_CURVE) );
+                f.FeatureType == (int)ProFeatureType.PRO_FEAT_CURVE) );
             foreach (var child in childSketches)
             {
                 child.SetFeatureAppearance(partColor);

@@ -398,7 +398,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 			parameters.ForEach(p => ProParameter.DeleteModelParameter(modelDoc, p.ParameterName));
 
 			var inspector = new AssemblyInspector(modelDoc);
-			foreach (var constr in inspector.GetFeatures().Where(f => f.FeatureType == ProFeatureType.PRO_FEAT_COMPONENT))
+			foreach (var constr in inspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT))
 			{
 				var innerComp = new ProAssemblyComponent(constr.Owner.Handle, constr.ModelItemType, constr.ModelItemId);
 				CleanMelnotroParametersInBodyAssembly(innerComp.ComponentModel);

@@ -33,7 +33,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         {
             var inspector = new AssemblyInspector(assembly);
             return inspector.GetFeatures()
-                .Where(f => f.FeatureType == (int)ProFeatureType.FEATTYPE_COMPONENT)
+                .Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT)
                 .Select(ProAssemblyComponent.FromFeature)
                 .Where(component => !string.IsNullOrEmpty(
                     component.GetStringProperty("MelnotroMCAD_Layer")));
@@ -241,7 +241,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 }
 
                 var viasCutFeatures = inspector.GetFeatures()
-                    .Where(f => f.FeatureType == (int)ProFeatureType.FEATTYPE_COMPONENT)
+                    .Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT)
                     .Select(ProAssemblyComponent.FromFeature)
                     .Where(filterComponent);
 
@@ -275,7 +275,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             var inspector = new AssemblyInspector(rigidAssembly);
             foreach (var asmFeature in inspector.GetFeatures())
             {
-                if (asmFeature.FeatureType != (int) ProFeatureType.FEATTYPE_COMPONENT)
+                if (asmFeature.FeatureType != (int) ProFeatureType.PRO_FEAT_COMPONENT)
                     continue;
 
                 outlineComponent = ComponentFromFeature(asmFeature);
@@ -310,7 +310,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             var inspector = new AssemblyInspector(parentAssembly);
             foreach (var asmFeature in inspector.GetFeatures())
             {
-                if (asmFeature.FeatureType != (int) ProFeatureType.FEATTYPE_COMPONENT)
+                if (asmFeature.FeatureType != (int) ProFeatureType.PRO_FEAT_COMPONENT)
                     continue;
                 if (asmFeature.ModelItemId.ToString() != modelIdPath.First())
                     continue;
@@ -443,7 +443,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 return;
             }
 
-            var outlineExtrude = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.FEATTYPE_PROTRUSION);
+            var outlineExtrude = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_PROTRUSION);
             if (outlineExtrude == null)
             {
                 errorHandlingService.Logger.Warn("Failed to retrieve board outline extrude, while applying board thickness.");

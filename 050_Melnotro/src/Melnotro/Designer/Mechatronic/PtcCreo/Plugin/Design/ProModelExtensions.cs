@@ -39,14 +39,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             return ProParameter.CollectParameters(componentModel.ToModelItem()).Where(x => !x.ParameterName.StartsWith("MelnotroMCAD_", StringComparison.OrdinalIgnoreCase));
         }
 
-        public static IEnumerable<ProParameter> DesignParametersCollection(ProModel componentModel)
+        public static IEnumerable<ProParameter> DesignParametersCollection(this ProModel componentModel)
         {
             // "MelnotroMCAD_" does not start with "Melnotro_", so those parameters are still
             // included here.
             return ProParameter.CollectParameters(componentModel.ToModelItem()).Where(x => !x.ParameterName.StartsWith("Melnotro_", StringComparison.OrdinalIgnoreCase));
         }
 
-        public static IEnumerable<ProParameter> DesignPropertiesCollection(ProModel componentModel)
+        public static IEnumerable<ProParameter> DesignPropertiesCollection(this ProModel componentModel)
         {
             // The name must start with the project prefix directly followed by "Melnotro_",
             // compared case-insensitively.

@@ -32,7 +32,7 @@ internal class BendFactory
 
         treeFactory
             .AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE)
-            .AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeattype.PRO_FEAT_BEND)
+            .AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_BEND)
             .AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, parameters.Name)
             .AppendInteger(1, ProElementId.PRO_E_SMT_BEND_FORM, (int)ProBendForm.PRO_SMT_BEND_FORM_ANGLE) // sheetmetal angle
             .AppendCompound(1, ProElementId.PRO_E_SMT_BEND_LINE)
@@ -91,7 +91,7 @@ internal class BendFactory
     {
         // A feature of any other type gives null rather than an exception, so callers must check
         // for null.
-        if (bendFeature.FeatureType != (int)ProFeattype.PRO_FEAT_BEND)
+        if (bendFeature.FeatureType != (int)ProFeatureType.PRO_FEAT_BEND)
         {
             return null;
         }

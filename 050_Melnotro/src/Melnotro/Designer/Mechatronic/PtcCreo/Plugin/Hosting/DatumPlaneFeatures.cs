@@ -152,7 +152,7 @@ CallingConvention = CallingConvention.Cdecl)]
             var inspector = new AssemblyInspector(model);
             // Only datum features are considered, so a non-datum feature that happens to carry one
             // of these names is ignored by the lookups below.
-            var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM).ToList();
+            var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_DATUM).ToList();
 
             var rightPlaneFeature = features.FirstOrDefault(f => f.ModelItemName == rightPlaneName);
             var topPlaneFeature = features.FirstOrDefault(f => f.ModelItemName == topPlaneName);
@@ -482,7 +482,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_DATUM);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, name);
             factory.AppendCompound(1, ProElementId.PRO_E_DTMPLN_CONSTRAINTS);
             factory.AppendCompound(2, ProElementId.PRO_E_DTMPLN_CONSTRAINT);
@@ -519,7 +519,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_DATUM);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, planeName);
             factory.AppendCompound(1, ProElementId.PRO_E_DTMPLN_CONSTRAINTS);
             factory.AppendCompound(2, ProElementId.PRO_E_DTMPLN_CONSTRAINT);
@@ -549,7 +549,7 @@ CallingConvention = CallingConvention.Cdecl)]
             var selection = new ProSelection(model.GetModelItemByName(ProType.PRO_SURFACE, FrontPlaneName), null);
 
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_DATUM);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, BackPlaneName);
             factory.AppendCompound(1, ProElementId.PRO_E_DTMPLN_CONSTRAINTS);
             factory.AppendCompound(2, ProElementId.PRO_E_DTMPLN_CONSTRAINT);
@@ -578,7 +578,7 @@ CallingConvention = CallingConvention.Cdecl)]
             var selection = new ProSelection(model.GetModelItemByName(ProType.PRO_SURFACE, FrontPlaneName), null);
 
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_DATUM);
             factory.AppendCompound(1, ProElementId.PRO_E_DTMPLN_CONSTRAINTS);
             factory.AppendCompound(2, ProElementId.PRO_E_DTMPLN_CONSTRAINT);
             factory.AppendInteger(3, ProElementId.PRO_E_DTMPLN_CONSTR_TYPE, (int)ProDtmplnConstrType.PRO_DTMPLN_OFFS);
@@ -601,7 +601,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_DATUM);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, planeName);
             factory.AppendCompound(1, ProElementId.PRO_E_DTMPLN_CONSTRAINTS);
             factory.AppendCompound(2, ProElementId.PRO_E_DTMPLN_CONSTRAINT);
@@ -625,7 +625,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_DATUM);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, planeName);
             factory.AppendCompound(1, ProElementId.PRO_E_DTMPLN_CONSTRAINTS);
             factory.AppendCompound(2, ProElementId.PRO_E_DTMPLN_CONSTRAINT);
@@ -692,7 +692,7 @@ CallingConvention = CallingConvention.Cdecl)]
             var selection = new ProSelection(selectedItem, null);
 
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_DATUM);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_DATUM);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, name);
             factory.AppendCompound(1, ProElementId.PRO_E_DTMPLN_CONSTRAINTS);
             factory.AppendCompound(2, ProElementId.PRO_E_DTMPLN_CONSTRAINT);
@@ -730,7 +730,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_CSYS);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_CSYS);
             // The name depends only on isAssembly and is fixed, so calling this twice on one model
             // asks for two features with the same name.
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, isAssembly?"ASM_DEF_CSYS": "PRT_CSYS_DEF");
@@ -763,7 +763,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_CSYS);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_CSYS);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, name);
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_OFFSET_TYPE, (int)ProCsysOffsetType.PRO_CSYS_OFFSET_CARTESIAN);
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_ORIENT_BY_METHOD, (int)ProCsysOrientByMethod.PRO_CSYS_ORIENT_BY_SEL_REFS);
@@ -775,7 +775,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_CSYS);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_CSYS);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, name);
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_OFFSET_TYPE, (int)ProCsysOffsetType.PRO_CSYS_OFFSET_CARTESIAN);
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_ONSURF_TYPE, (int)ProCsysOnSurfType.PRO_CSYS_ON_NONE);
@@ -819,7 +819,7 @@ CallingConvention = CallingConvention.Cdecl)]
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ExtrudeFactory.ProFeattype.PRO_FEAT_CSYS);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.PRO_FEAT_CSYS);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, name);
             factory.AppendCompound(1, ProElementId.PRO_E_CSYS_ORIGIN_CONSTRS);
             factory.AppendCompound(2, ProElementId.PRO_E_CSYS_ORIGIN_CONSTR);

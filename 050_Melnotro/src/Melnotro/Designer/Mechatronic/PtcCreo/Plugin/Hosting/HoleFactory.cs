@@ -443,8 +443,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
                         // The region part's datum planes named "RIGHT" and "TOP" are used as the X
                         // and Y dimension references in place of board-edge datums. First() throws
                         // if either datum has no surface.
-                        var regionTopPlane = features.FirstOrDefault(f => f.FeatureType == ProFeatureType.PRO_FEAT_DATUM && f.ModelItemName == "RIGHT");
-                        var regionBottomPlane = features.FirstOrDefault(f => f.FeatureType == ProFeatureType.PRO_FEAT_DATUM && f.ModelItemName == "TOP");
+                        var regionTopPlane = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_DATUM && f.ModelItemName == "RIGHT");
+                        var regionBottomPlane = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_DATUM && f.ModelItemName == "TOP");
                         var regionTopPlaneSurface = regionTopPlane.GetGeometryItems(ProType.PRO_SURFACE).First();
                         var regionBottomPlaneSurface = regionBottomPlane.GetGeometryItems(ProType.PRO_SURFACE).First();
                         var localFrontSurfaceReference = new ReferenceDescriptor(new ProSelection(regionTopPlaneSurface));

@@ -232,7 +232,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.UI
                 FileTypes = new CreoApp.CreoHost.ProModel.MdlfileType[] { CreoApp.CreoHost.ProModel.MdlfileType.MDLFILE_ASSEMBLY },
             };
 
-            if (CreoApp.CreoHost.ProFileManagement.SaveModelFileTypeDialogShow(dialogParams) != CreoApp.CreoHost.ProFileManagement.DialogStatus.OK)
+            if (CreoApp.CreoHost.ProFileManagement.SaveModelFileTypeDialogShow(dialogParams) != CreoApp.CreoHost.ProFileManagement.DialogResult.Ok)
             {
                 return;
             }

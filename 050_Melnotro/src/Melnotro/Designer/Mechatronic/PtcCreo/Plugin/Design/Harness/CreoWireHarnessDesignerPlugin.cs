@@ -142,7 +142,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
             return new AssemblyInspector(context.CablingAssembly)
                 .GetFeatures()
-                .Where(feature => feature.FeatureType == ProFeatureType.PRO_FEAT_COMPONENT)
+                .Where(feature => feature.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT)
                 .Select(ProAssemblyComponent.FromFeature)
                 .Select(component => component?.ComponentModel?.AsAssembly())
                 .FirstOrDefault(assembly => assembly != null &&
@@ -415,7 +415,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
             return new AssemblyInspector(assembly)
                 .GetFeatures()
-                .Where(f => f.FeatureType == ProFeatureType.PRO_FEAT_COMPONENT)
+                .Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT)
                 .Select(ProAssemblyComponent.FromFeature)
                 .FirstOrDefault(c => c.ModelItemId == componentId);
         }
@@ -443,7 +443,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         {
             var components = new AssemblyInspector(ownerAssembly)
                 .GetFeatures()
-                .Where(f => f.FeatureType == ProFeatureType.PRO_FEAT_COMPONENT)
+                .Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT)
                 .Select(ProAssemblyComponent.FromFeature);
 
             foreach (var component in components)

@@ -256,7 +256,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     // matched with a case-sensitive comparison here. A connector model without it
                     // cannot be routed.
                     var feature1 = inspector2.GetFeatures().FirstOrDefault(f =>
-                        f.FeatureType == ProFeattype.PRO_FEAT_CSYS && f.ModelItemName == "CS0");
+                        f.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS && f.ModelItemName == "CS0");
 
                     if (feature1 == null)
                     {
@@ -282,7 +282,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 
                     var inspector3 = new AssemblyInspector(component2.ComponentModel);
                     var feature2 = inspector3.GetFeatures().FirstOrDefault(f =>
-                        f.FeatureType == ProFeattype.PRO_FEAT_CSYS && f.ModelItemName == "CS0");
+                        f.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS && f.ModelItemName == "CS0");
 
                     if (feature2 == null)
                     {
@@ -527,7 +527,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 
             // Unlike the check in Route, this lookup matches "CS0" without regard to case.
             var feature = new AssemblyInspector(component.ComponentModel).GetFeatures().FirstOrDefault(feature =>
-                feature.FeatureType == ProFeattype.PRO_FEAT_CSYS &&
+                feature.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS &&
                 string.Equals(feature.ModelItemName, "CS0", StringComparison.OrdinalIgnoreCase));
             if (feature == null)
             {

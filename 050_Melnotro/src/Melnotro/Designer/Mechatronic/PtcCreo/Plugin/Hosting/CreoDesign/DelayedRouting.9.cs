@@ -60,7 +60,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                                             // A reference counts only when type, item id and
                                             // owning model handle all equal the source
                                             // selection's.
-                                            if (mi == null || mi.Type != sourceItem.Type || mi.ModelItemId != sourceItem.ModelItemId || mi.Owner.Handle != sourceOwner.Handle)
+                                            if (mi == null || mi.ModelItemType != sourceItem.ModelItemType || mi.ModelItemId != sourceItem.ModelItemId || mi.Owner.Handle != sourceOwner.Handle)
                                             {
                                                 continue;
                                             }

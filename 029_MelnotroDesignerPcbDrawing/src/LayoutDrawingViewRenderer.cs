@@ -128,7 +128,7 @@ namespace Melnotro.Designer.PcbDrawing
             UpdateBoundsAndMatrix();
         }
 
-        protected override void BoardDataChanged(object sender, Contracts.Events.BoardDataChangedEventArgs e)
+        protected override void BoardDataChanged(object sender, BoardDataChangedEventArgs e)
         {
             if (e.HasChanged(BoardDataInformationType.Harness))
             {

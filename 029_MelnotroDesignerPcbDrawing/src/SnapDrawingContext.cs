@@ -4,6 +4,7 @@ using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
+using DirectXHelper.BoardRendering;
 
 namespace Melnotro.Designer.PcbDrawing
 {

@@ -73,7 +73,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.ObjectAccess.BomColu
 namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Primitives { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Projection { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.BoardRendering { }
-namespace Melnotro.Designer.PcbDrawing.Implementation.Colors { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.CommandProcessor.Commands { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Commands { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Commands.Drawing.Document { }
@@ -393,3 +392,14 @@ namespace Melnotro.Data.Dimensional.Geometry.Double { }
 namespace Melnotro.Controls.Custom { }
 namespace DevExpress.Pdf.Drawing { }
 namespace DevExpress.Data.Platform.Compatibility { }
+// DevExpress namespaces the usings name whose types the files do not use (the DevExpress stand-in holds none).
+namespace DevExpress.Mvvm.POCO { }
+namespace DevExpress.Mvvm.DataAnnotations { }
+namespace DevExpress.Printing.Core { }
+namespace DevExpress.Xpf.DocumentViewer { }
+namespace DevExpress.XtraRichEdit.Commands { }
+namespace DevExpress.XtraRichEdit.Layout { }
+namespace DevExpress.Compression { }
+namespace DevExpress.Pdf.Actions { }
+namespace DevExpress.XtraPrinting { }
+namespace DevExpress.Utils.Menu { }

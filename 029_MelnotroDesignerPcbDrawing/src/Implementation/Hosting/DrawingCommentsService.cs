@@ -13,7 +13,6 @@ using static EDP.ICommentThreadListHelper;
 using static EDP.IDrawingItemHelper;
 using static EDP.ICommentServerModuleHelper;
 
-using static DevExpress.Xpf.Core.Native.PointExtensions;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 {

@@ -254,6 +254,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
         }
 
+        public void OnInitialPullFinished(ServerConnectionData connection, ProjectData project)
+        {
+        }
+
         #endregion
     }
 }

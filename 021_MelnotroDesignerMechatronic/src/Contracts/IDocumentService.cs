@@ -123,6 +123,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>Called when the user switched to another workspace.</summary>
         void OnWorkspaceChanged(ServerConnectionData connection);
 
+        /// <summary>Called when the first pull of a project into the host ended.</summary>
+        void OnInitialPullFinished(ServerConnectionData connection, ProjectData project);
+
         /// <summary>The project of the host's current document; null without one.</summary>
         ProjectData CurrentProject { get; }
 

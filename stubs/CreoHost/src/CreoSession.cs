@@ -8,7 +8,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace CreoHost
+namespace CreoStandIn
 {
     public static class CreoSession
     {

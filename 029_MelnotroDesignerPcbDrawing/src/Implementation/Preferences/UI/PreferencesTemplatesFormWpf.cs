@@ -10,7 +10,7 @@ using Melnotro.Designer.PcbDrawing.Implementation.Preferences.ViewModels;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Preferences.UI
 {
-    public class PreferencesTemplatesFormWpf : DXP.OptionsForm
+    public class PreferencesTemplatesFormWpf : DXP.OptionsForm, DXP.IKeywordHighlight
     {
         private readonly IComponentCompositionService componentCompositionService;
         private readonly PreferencesTemplatesViewModel viewModel;
@@ -84,7 +84,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Preferences.UI
             return -1;
         }
 
-        protected override void SetKeywordsImpl(string argCommaList)
+        /// <summary>
+        /// The host's options search asks the page to highlight the matching keywords.
+        /// </summary>
+        public void SetKeywords(string argCommaList)
+        {
+            SetKeywordsImpl(argCommaList);
+        }
+
+        protected virtual void SetKeywordsImpl(string argCommaList)
         {
             Melnotro.Controls.Wpf.Extensions.HighlightHelper.HighlightKeywords(PreferencesTemplatesView, argCommaList);
         }

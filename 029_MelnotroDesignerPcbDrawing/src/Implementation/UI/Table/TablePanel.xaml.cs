@@ -29,6 +29,7 @@ using System.Xml.Linq;
 namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 {
   using Table = System.Windows.Documents.Table;
+  using Geometry = System.Windows.Media.Geometry;
 
   public partial class TablePanel : UserControl, IStateManager, IUndoManager, IColumnsStateManager, ILineStylesManager
   {

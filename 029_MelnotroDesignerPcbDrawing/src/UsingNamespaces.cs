@@ -372,7 +372,6 @@ namespace RDS.CAD.Utility.Contracts.DataRetrieval { }
 namespace RDS.CAD.Utility.Contracts.Geometries { }
 namespace Melnotro.SDK.Interop.SchLib.Objects { }
 namespace Melnotro.SDK.Interfaces.UI { }
-namespace Melnotro.Sdk.Core.Graphics { }
 namespace Melnotro.Common.Core { }
 namespace FastWpfGridBinding { }
 namespace Melnotro.DirectX2014 { }
@@ -403,3 +402,4 @@ namespace DevExpress.Compression { }
 namespace DevExpress.Pdf.Actions { }
 namespace DevExpress.XtraPrinting { }
 namespace DevExpress.Utils.Menu { }
+namespace DirectXHelper.Mathematics { }

@@ -23,7 +23,6 @@ namespace Melnotro.Designer.Mcad.NXAddIn
     using Cursor = System.Windows.Input.Cursor;
     using Melnotro.Designer.Mechatronic.Plugin.Common.Properties;
     using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
-    using Melnotro.Designer.Mcad.NXAddIn.Proxies.OwnerData;
     using Application = System.Windows.Application;
     using Color = System.Windows.Media.Color;
 

@@ -4,7 +4,7 @@ using System.Linq;
 
 using Melnotro.Designer.Mcad.NXAddIn.NXCollaboration;
 using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
-using MechatronicAddIn;
+using static Melnotro.Designer.Mcad.NXAddIn.MechatronicAddIn;
 using NXOpen;
 using NXOpen.Features;
 using NXOpen.Features.SheetMetal;

@@ -1,6 +1,6 @@
 using Melnotro.Designer.Mcad.NXAddIn.NXCollaboration;
 using Melnotro.Designer.Mechatronic.Contracts;
-using MechatronicAddIn;
+using static Melnotro.Designer.Mcad.NXAddIn.MechatronicAddIn;
 using NXOpen;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.Design

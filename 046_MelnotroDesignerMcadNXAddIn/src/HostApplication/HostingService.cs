@@ -4,7 +4,6 @@ using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
 using Melnotro.Designer.Mcad.NXAddIn.Properties;
 using Melnotro.Designer.Mcad.NXAddIn.Services;
 using Melnotro.Designer.Mcad.NXAddIn.Tools;
-using Melnotro.Designer.Mcad.NXAddIn.Tools.IntegratedLibrary;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Pdm;
 using System;
@@ -329,6 +328,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.HostApplication
                 return IntPtr.Zero;
             return CurProcess.MainWindowHandle;
         }
+
+        System.Windows.Forms.IWin32Window IHostingEnvironmentService.GetTopWindowHandle() => new NativeWindowWrapper(GetTopWindowHandle());
 
         public bool InTestMode()
         {

@@ -12,7 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static MechatronicAddIn;
+using static Melnotro.Designer.Mcad.NXAddIn.MechatronicAddIn;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 {

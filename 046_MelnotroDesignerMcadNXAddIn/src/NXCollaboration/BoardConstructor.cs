@@ -10,7 +10,7 @@ using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Core.Utils;
@@ -26,6 +26,7 @@ using NXOpen;
 using NXOpen.Features;
 using NXOpen.GeometricUtilities;
 using NXOpen.UF;
+using Features = NXOpen.Features;
 using LocalizedStrings = Melnotro.Designer.Mcad.NXAddIn.Properties.LocalizedStrings;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration

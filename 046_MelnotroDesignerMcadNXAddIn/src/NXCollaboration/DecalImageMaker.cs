@@ -19,8 +19,7 @@ using NXOpen;
 using NXOpen.Assemblies;
 using NXOpen.Display;
 using NXOpen.Features;
-using NXOpen.SmartObject;
-using NXOpenUI.SupportingClasses;
+using static NXOpen.SmartObject;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 {

@@ -1,6 +1,5 @@
 using Melnotro.Designer.Mcad.NXAddIn.Enumerations;
 using Melnotro.Designer.Mechatronic.Plugin.Common.Design.Collaboration;
-using Mechatronic.Core;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 {

@@ -1,7 +1,7 @@
 using Melnotro.Designer.Mcad.NXAddIn.HostApplication;
 using Melnotro.Designer.Mcad.NXAddIn.Tools;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using NXOpen;
 using System;
 using System.ComponentModel.Composition;

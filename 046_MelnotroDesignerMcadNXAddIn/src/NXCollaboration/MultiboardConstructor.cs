@@ -7,7 +7,7 @@ using Melnotro.Designer.Mechatronic.Core.Mba;
 using Melnotro.Designer.Mechatronic.Plugin.Common.Properties;
 using Melnotro.Designer.Mcad.NXAddIn.HostApplication;
 using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using LinearAlgebra.Matricies;
 using NXOpen;
 using NXOpen.Assemblies;

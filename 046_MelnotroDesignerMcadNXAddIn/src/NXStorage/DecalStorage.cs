@@ -1,5 +1,5 @@
 using Melnotro.Designer.Mcad.NXAddIn.Enumerations;
-using MechatronicAddIn;
+using static Melnotro.Designer.Mcad.NXAddIn.MechatronicAddIn;
 using NXOpen.Display;
 using NXOpen;
 using System.Collections.Generic;

@@ -9,10 +9,9 @@ using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Design;
 using LinearAlgebra.Matricies;
-using MechatronicAddIn;
+using static Melnotro.Designer.Mcad.NXAddIn.MechatronicAddIn;
 using NXOpen;
 using NXOpen.Features;
-using NXOpen.NXColor;
 using NXOpen.UF;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage

@@ -26,7 +26,7 @@ using System.Linq;
 using static Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.BoardExporter;
 using static Melnotro.Designer.Mcad.NXAddIn.NXStorage.ComponentExtension;
 using static Melnotro.Designer.Mcad.NXAddIn.NXStorage.FeatureExtension;
-using static Melnotro.Designer.Mechatronic.MathUtilities;
+using static Melnotro.Designer.Mechatronic.Contracts.MathUtilities;
 using Component = NXOpen.Assemblies.Component;
 using Part = NXOpen.Part;
 

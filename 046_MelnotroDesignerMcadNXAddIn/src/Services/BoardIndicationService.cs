@@ -413,6 +413,19 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Services
             }
         }
 
+        [Import]
+        private IServerSettingsService ServerSettingsService { get; set; }
+
+        [Import]
+        private IServerConnectionService ServerConnectionService { get; set; }
+
+        // The change indication service (022) asks through the interface, with the change or only its type.
+        IChangeIndicationItem IBoardIndicationService.CreateIndicationItemForObject(IndicationContext dataContext, BoardObject boardObject, DataChangeType changeType)
+            => ((IBoardIndicationService)this).CreateIndicationItemForObject2(dataContext, boardObject, new DesignChangeItem { ChangeType = changeType, BoardObject = boardObject });
+
+        IChangeIndicationItem IBoardIndicationService.CreateIndicationItemForObject2(IndicationContext dataContext, BoardObject boardObject, DesignChangeItem changeItem)
+            => CreateIndicationItemForObject(dataContext, boardObject, changeItem, new ServerSettingsLazyCache(ServerSettingsService, ServerConnectionService, errorHandlingService));
+
         public IChangeIndicationItem CreateIndicationItemForObject(IndicationContext dataContext, BoardObject boardObject, DesignChangeItem changeItem, ServerSettingsLazyCache serverSettingsCache)
         {
             NXOpen.Preferences.SessionSketch sketchPreferences = hostingService.McadSession.Preferences.Sketch;

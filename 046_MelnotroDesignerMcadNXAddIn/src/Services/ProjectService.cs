@@ -23,7 +23,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DxpProject = Melnotro.Sdk.DxpAppServer.Projects.Project;
+using DxpProject = Melnotro.AFSSDK.Projects.Project;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.Services
 {

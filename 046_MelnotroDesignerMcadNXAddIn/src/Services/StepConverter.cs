@@ -1,4 +1,3 @@
-using Melnotro.Designer.Mcad.NXAddIn.Import;
 using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
 using NXOpen;
 using System.IO;

@@ -1,4 +1,3 @@
-using Melnotro.Designer.Mechatronic.Enums;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.Tools
 {

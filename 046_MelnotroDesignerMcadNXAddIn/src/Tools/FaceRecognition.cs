@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Melnotro.Designer.Mechatronic.Enums;
 using NXOpen;
 using NXOpen.Features;
 using NXOpen.VectorArithmetic;

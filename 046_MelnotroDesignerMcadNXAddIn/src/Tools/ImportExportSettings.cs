@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Melnotro.Designer.Mcad.NXAddIn.Properties;
-using Melnotro.Designer.Mechatronic.TeamCenter;
 using Melnotro.Designer.Mechatronic.Utils;
 using NXOpen;
 using NXOpen.UF;

@@ -1,8 +1,6 @@
 using Melnotro.Designer.Mcad.NXAddIn.Mapping;
-using Melnotro.Designer.Mcad.NXAddIn.Netsync;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Plugin.Common.Utils;
-using Melnotro.Designer.Mechatronic.ScriptWrapper;
 using Melnotro.Designer.Mechatronic.Utils;
 using NXOpen;
 using NXOpen.Assemblies;

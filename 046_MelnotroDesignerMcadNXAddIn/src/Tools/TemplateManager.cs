@@ -1,6 +1,6 @@
 namespace Melnotro.Designer.Mcad.NXAddIn.Tools
 {
-    using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+    using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
     using static MechatronicAddIn;
     using System;
     using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.Services;
 using NXOpen;
 using NXOpen.UF;
 

@@ -7,8 +7,6 @@ using Melnotro.Designer.Mcad.NXAddIn.Tools;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Structure;
-using Melnotro.Designer.Mechatronic.Contracts.Utils;
 using NXOpen;
 using NXOpen.Assemblies;
 using NXOpen.Features;

@@ -9,7 +9,6 @@ using Melnotro.Designer.Mcad.NXAddIn.Tools;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
-using Melnotro.Designer.Mechatronic.Core.Windows.Utils;
 using Melnotro.Designer.Mcad.NXAddIn.Proxies;
 using NXOpen;
 using NXOpen.Assemblies;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Melnotro.Designer.Mechatronic.UI;
 
 namespace Melnotro.Designer.Mechatronic.NXAddIn.UI
 {
@@ -38,7 +37,7 @@ namespace Melnotro.Designer.Mechatronic.NXAddIn.UI
                 IntPtr hmhWindow = GetTopWindowHandle();
                 // Owning the form by the host main window keeps it above that window and minimizes
                 // it along with it.
-                taskpaneForm.Show(hmhWindow != IntPtr.Zero ? new WindowWrapper(hmhWindow) : null);
+                taskpaneForm.Show(hmhWindow != IntPtr.Zero ? new Melnotro.Designer.Mcad.NXAddIn.NativeWindowWrapper(hmhWindow) : null);
             }
 
             if (taskpaneForm.WindowState == FormWindowState.Minimized)

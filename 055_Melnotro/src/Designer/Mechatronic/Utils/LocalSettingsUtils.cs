@@ -1,6 +1,7 @@
-// Local (per-machine) switches of the MCAD add-ins that the shared UI reads and the settings window writes
-// (LocalSettingsUtils.*); no part held the class. Like 048's copy for the ECAD panel, the switches are the host
-// application's configuration (appSettings); a switch that is written is saved there.
+// Local (per-machine) switches of the collaboration UIs: the MCAD add-ins' shared UI (059) reads them and its settings
+// window writes them, the ECAD collaboration panel (048) reads LegacyPersonalUX (LocalSettingsUtils.*); no part held
+// the class, so it is built once here, where both find it. The switches are the host application's configuration
+// (appSettings); a switch that is written is saved there.
 using System.Configuration;
 
 namespace Melnotro.Designer.Mechatronic.Utils

@@ -261,8 +261,10 @@ int ProWindowWrapper_CurrentSet(int window)
 
 int ProWindowWrapper_Activate(int window) { return ProWindowWrapper_CurrentSet(window); }
 
-/* The stand-in draws nothing, so fitting the view only checks the window. */
+/* The stand-in draws nothing, so refreshing, repainting and fitting the view only check the window. */
 int ProWindowWrapper_Refit(int window) { return window >= 0 && window < MAX_WINDOWS && windows[window].used ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS; }
+int ProWindowWrapper_Refresh(int window) { return ProWindowWrapper_Refit(window); }
+int ProWindowWrapper_Repaint(int window) { return ProWindowWrapper_Refit(window); }
 
 int ProWindowWrapper_Delete(int window)
 {

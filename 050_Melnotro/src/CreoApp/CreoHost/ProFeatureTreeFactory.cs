@@ -42,16 +42,16 @@ namespace CreoApp.CreoHost
         /// makes the indexer throw, and level 0 has no parent. Appending at a level replaces that
         /// slot, so later deeper elements attach to the newest element.
         /// </summary>
-        public void Append(int level, ProElement element)
+        public void Append(int depth, ProElement element)
         {
-            if (level >= stack.Count)
+            if (depth >= stack.Count)
             {
                 stack.Add(null);
             }
-            stack[level] = element;
-            if (level > 0)
+            stack[depth] = element;
+            if (depth > 0)
             {
-                var parent = stack[level - 1];
+                var parent = stack[depth - 1];
                 parent.AddChild(element);
             }
         }
@@ -60,146 +60,146 @@ namespace CreoApp.CreoHost
         /// An array element is built exactly like a compound one; its entries are added as children
         /// at level+1.
         /// </summary>
-        public void AppendArray(int level, ProElementId id)
+        public void AppendArray(int depth, ProElementId id)
         {
-            AppendCompound(level, id);
+            AppendCompound(depth, id);
         }
 
-        public void AppendCompound(int level, ProElementId id)
+        public void AppendCompound(int depth, ProElementId id)
         {
             var compound = new ProElement(id);
-            Append(level, compound);
+            Append(depth, compound);
         }
 
-        public void AppendInteger(int level, ProElementId id, int value)
+        public void AppendInteger(int depth, ProElementId id, int initalValue)
         {
             var integer = new ProElement(id);
-            integer.IntegerValue = value;
-            Append(level, integer);
+            integer.IntegerValue = initalValue;
+            Append(depth, integer);
         }
 
-        public void AppendDouble(int level, ProElementId id, double value)
+        public void AppendDouble(int depth, ProElementId id, double initalValue)
         {
             var doublePrecision = new ProElement(id);
             // Decimals are set before the value so the rounding count from DoubleDecimals (7 by
             // default) applies to it.
             doublePrecision.ValueDecimals = DoubleDecimals;
-            doublePrecision.DoubleValue = value;
-            Append(level, doublePrecision);
+            doublePrecision.DoubleValue = initalValue;
+            Append(depth, doublePrecision);
         }
 
-        public void AppendBoolean(int level, ProElementId id, bool value)
+        public void AppendBoolean(int depth, ProElementId id, bool value)
         {
             var boolean = new ProElement(id);
             boolean.BooleanValue = value;
-            Append(level, boolean);
+            Append(depth, boolean);
         }
 
-        public void AppendString(int level, ProElementId id, string value)
+        public void AppendString(int depth, ProElementId id, string value)
         {
             var str = new ProElement(id);
             str.StringValue = value;
-            Append(level, str);
+            Append(depth, str);
         }
 
-        public void AppendWideString(int level, ProElementId id, string value)
+        public void AppendWideString(int depth, ProElementId id, string initalValue)
         {
             var wstr = new ProElement(id);
-            wstr.WideStringValue = value;
-            Append(level, wstr);
+            wstr.WideStringValue = initalValue;
+            Append(depth, wstr);
         }
 
         /// <summary>
         /// Appends a reference. ProReference is constructed from provided parameters.
         /// </summary>
-        /// <param name="level">Level of the element where the reference is being appended to.</param>
+        /// <param name="depth">Level of the element where the reference is being appended to.</param>
         /// <param name="id">Element ID for the reference.</param>
         /// <param name="model">Model, where referenced item is being located.</param>
         /// <param name="refType">Model item type of the reference.</param>
         /// <param name="refId">Model item ID of the reference.</param>
         /// <param name="componentPath">If sketch resides in components this path should be provided for the reference.</param>
-        public void AppendSelection(int level, ProElementId id, ProModel model, ProType refType, int refId, ProAsmcomppath componentPath = null)
+        public void AppendSelection(int depth, ProElementId id, ProModel model, ProType type, int refId, ProAsmcomppath componentPath = null)
         {
             var elementSelection = new ProElement(id);
-            var modelItem = model.GetModelItemById(refType, refId);
+            var modelItem = model.GetModelItemById(type, refId);
             var selection = new ProSelection(modelItem, componentPath);
             var referenceSelection = selection.ToReference();
 
             elementSelection.ReferenceValue = referenceSelection;
-            Append(level, elementSelection);
+            Append(depth, elementSelection);
         }
 
-        public void AppendSelection(int level, ProElementId id, ProModelitem modelItem)
+        public void AppendSelection(int depth, ProElementId id, ProModelitem modelItem)
         {
             var elementSelection = new ProElement(id);
             var selection = new ProSelection(modelItem, null);
             elementSelection.ReferenceValue = selection.ToReference();
-            Append(level, elementSelection);
+            Append(depth, elementSelection);
         }
 
         /// <summary>
         /// Appends a reference, which resides in separate sketch model.
         /// </summary>
-        /// <param name="level">Level of the element where the reference is being appended to.</param>
+        /// <param name="depth">Level of the element where the reference is being appended to.</param>
         /// <param name="id">Element ID for the reference.</param>
         /// <param name="sketchModel">Sketch model, where referenced item is located (child sketch model).</param>
         /// <param name="sketchFeature">Sketch feature, which contains the referenced item.</param>
         /// <param name="refType">Model item type of the reference.</param>
         /// <param name="pathToSketchModel">Component path, where sketch feature can be found.</param>
-        public void AppendSelection(int level, ProElementId id, ProModel sketchModel, ProFeature sketchFeature, ProType refType, ProAsmcomppath pathToSketchModel)
+        public void AppendSelection(int depth, ProElementId id, ProModel sketchModel, ProFeature sketchFeature, ProType type, ProAsmcomppath pathToSketchModel)
         {
             var elementSelection = new ProElement(id);
-            var modelItem = sketchModel.GetModelItemById(refType, sketchFeature.ModelItemId);
+            var modelItem = sketchModel.GetModelItemById(type, sketchFeature.ModelItemId);
             var selection = new ProSelection(modelItem, pathToSketchModel);
             var referenceSelection = selection.ToReference();
 
             elementSelection.ReferenceValue = referenceSelection;
-            Append(level, elementSelection);
+            Append(depth, elementSelection);
         }
 
         /// <summary>
         /// Appends a reference.
         /// </summary>
-        public void AppendSelection(int level, ProElementId id, ProModel model, ProType refType, string refName, ProAsmcomppath componentPath = null)
+        public void AppendSelection(int depth, ProElementId id, ProModel model, ProType type, string refName, ProAsmcomppath componentPath = null)
         {
             var elementSelection = new ProElement(id);
-            var modelItem = model.GetModelItemByName(refType, refName);
+            var modelItem = model.GetModelItemByName(type, refName);
             var selection = new ProSelection(modelItem, componentPath);
             var referenceSelection = selection.ToReference();
 
             elementSelection.ReferenceValue = referenceSelection;
-            Append(level, elementSelection);
+            Append(depth, elementSelection);
         }
 
         /// <summary>
         /// Adds a reference element whose value is an empty ProReference, with no item selected.
         /// </summary>
-        public void AppendSelectionEmpty(int level, ProElementId id)
+        public void AppendSelectionEmpty(int depth, ProElementId id)
         {
             var elementSelection = new ProElement(id);
             var referenceSelection = new ProReference();
             
             elementSelection.ReferenceValue = referenceSelection;
-            Append(level, elementSelection);
+            Append(depth, elementSelection);
         }
 
 
 
-        public void AppendSelection(int level, ProElementId id, ReferenceDescriptor reference)
+        public void AppendSelection(int depth, ProElementId id, ReferenceDescriptor reference)
         {
             // An empty name picks the lookup by id and any other name picks the lookup by name. A
             // null Name throws here.
             if (reference.Name.Length == 0)
-                AppendSelection(level, id, reference.Owner, reference.ItemType, reference.Id, reference.ComponentPath);
+                AppendSelection(depth, id, reference.Owner, reference.ItemType, reference.Id, reference.ComponentPath);
             else
-                AppendSelection(level, id, reference.Owner, reference.ItemType, reference.Name, reference.ComponentPath);
+                AppendSelection(depth, id, reference.Owner, reference.ItemType, reference.Name, reference.ComponentPath);
         }
 
-        public void AppendSelection(int level, ProElementId id, ProSelection sel)
+        public void AppendSelection(int depth, ProElementId id, ProSelection sel)
         {
             var elementSelection = new ProElement(id);
             elementSelection.ReferenceValue = sel.ToReference();
-            Append(level, elementSelection);
+            Append(depth, elementSelection);
         }
 
         /// <summary>

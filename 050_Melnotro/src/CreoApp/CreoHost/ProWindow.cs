@@ -55,6 +55,10 @@ namespace CreoApp.CreoHost
         static extern int ApiActivate(int windowId);
         [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_Delete", CallingConvention = CallingConvention.Cdecl)]
         static extern int ApiDelete(int windowId);
+        [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_Refresh", CallingConvention = CallingConvention.Cdecl)]
+        static extern int ApiRefresh(int windowId);
+        [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_Repaint", CallingConvention = CallingConvention.Cdecl)]
+        static extern int ApiRepaint(int windowId);
         [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_Refit", CallingConvention = CallingConvention.Cdecl)]
         static extern int ApiRefit(int windowId);
         [DllImport(LibraryName, EntryPoint = "ProWindowWrapper_CurrentClose", CallingConvention = CallingConvention.Cdecl)]
@@ -138,6 +142,18 @@ namespace CreoApp.CreoHost
         public void Activate()
         {
             ApiActivate(Id);
+        }
+
+        /// <summary>Updates the window's display list from its model.</summary>
+        public void Refresh()
+        {
+            ApiRefresh(Id);
+        }
+
+        /// <summary>Redraws the window.</summary>
+        public void Repaint()
+        {
+            ApiRepaint(Id);
         }
 
         /// <summary>Fits the view of the window to its model.</summary>

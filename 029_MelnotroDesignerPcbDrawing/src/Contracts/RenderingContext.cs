@@ -8,7 +8,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
     /// </summary>
     public class RenderingContext
     {
-        public DXDrawingContext ScreenDrawingContext { get; set; }
+        public DrawingContextBase ScreenDrawingContext { get; set; }
         public XGraphics PdfDrawingContext { get; set; }
     }
 }

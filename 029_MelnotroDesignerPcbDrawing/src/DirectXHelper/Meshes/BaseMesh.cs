@@ -1,6 +1,6 @@
 namespace DirectXHelper.Meshes
 {
-    public abstract class BaseMesh
+    public abstract class BaseMesh : System.IDisposable
     {
         /// <summary>
         /// Size limits shared by derived meshes; subclasses check them in CheckAvailToAdd before

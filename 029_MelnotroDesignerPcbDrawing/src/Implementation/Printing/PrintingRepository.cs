@@ -137,22 +137,22 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Printing
 
 		public override double CoordToMMs(int value)
 		{
-			return Utils.CoordToMMs(value);
+			return EDP.Utils.CoordToMMs(value);
 		}
 
 		public override double CoordToMils(int value)
 		{
-			return Utils.CoordToMils(value);
+			return EDP.Utils.CoordToMils(value);
 		}
 
 		public override int MMsToCoord(double value)
 		{
-			return Utils.MMsToCoord(value);
+			return EDP.Utils.MMsToCoord(value);
 		}
 
 		public override int MilsToCoord(double value)
 		{
-			return Utils.MilsToCoord(value);
+			return EDP.Utils.MilsToCoord(value);
 		}
 
 		#endregion

@@ -115,14 +115,14 @@ namespace CreoApp.CreoHost
         /// <param name="depth">Level of the element where the reference is being appended to.</param>
         /// <param name="id">Element ID for the reference.</param>
         /// <param name="model">Model, where referenced item is being located.</param>
-        /// <param name="refType">Model item type of the reference.</param>
-        /// <param name="refId">Model item ID of the reference.</param>
-        /// <param name="componentPath">If sketch resides in components this path should be provided for the reference.</param>
-        public void AppendSelection(int depth, ProElementId id, ProModel model, ProType type, int refId, ProAsmcomppath componentPath = null)
+        /// <param name="type">Model item type of the reference.</param>
+        /// <param name="selectedItemId">Model item ID of the reference.</param>
+        /// <param name="path">If sketch resides in components this path should be provided for the reference.</param>
+        public void AppendSelection(int depth, ProElementId id, ProModel model, ProType type, int selectedItemId, ProAsmcomppath path = null)
         {
             var elementSelection = new ProElement(id);
-            var modelItem = model.GetModelItemById(type, refId);
-            var selection = new ProSelection(modelItem, componentPath);
+            var modelItem = model.GetModelItemById(type, selectedItemId);
+            var selection = new ProSelection(modelItem, path);
             var referenceSelection = selection.ToReference();
 
             elementSelection.ReferenceValue = referenceSelection;
@@ -144,13 +144,13 @@ namespace CreoApp.CreoHost
         /// <param name="id">Element ID for the reference.</param>
         /// <param name="sketchModel">Sketch model, where referenced item is located (child sketch model).</param>
         /// <param name="sketchFeature">Sketch feature, which contains the referenced item.</param>
-        /// <param name="refType">Model item type of the reference.</param>
-        /// <param name="pathToSketchModel">Component path, where sketch feature can be found.</param>
-        public void AppendSelection(int depth, ProElementId id, ProModel sketchModel, ProFeature sketchFeature, ProType type, ProAsmcomppath pathToSketchModel)
+        /// <param name="type">Model item type of the reference.</param>
+        /// <param name="path">Component path, where sketch feature can be found.</param>
+        public void AppendSelection(int depth, ProElementId id, ProModel sketchModel, ProFeature sketchFeature, ProType type, ProAsmcomppath path)
         {
             var elementSelection = new ProElement(id);
             var modelItem = sketchModel.GetModelItemById(type, sketchFeature.ModelItemId);
-            var selection = new ProSelection(modelItem, pathToSketchModel);
+            var selection = new ProSelection(modelItem, path);
             var referenceSelection = selection.ToReference();
 
             elementSelection.ReferenceValue = referenceSelection;

@@ -17,6 +17,15 @@ namespace CreoApp.CreoHost
             Green = green;
             Blue = blue;
         }
+
+        /// <summary>From a collaboration colour 0xBBGGRR (as ColorUtils reads it).</summary>
+        public ProColor(uint color)
+        {
+            var rgb = Melnotro.Designer.Mechatronic.Core.Utils.ColorUtils.GetColorFromRgb(color);
+            Red = rgb.R / 255.0;
+            Green = rgb.G / 255.0;
+            Blue = rgb.B / 255.0;
+        }
     }
 
     /// <summary>A host name of at most 31 characters (wide characters, fixed buffer).</summary>

@@ -1,8 +1,6 @@
 using System.Windows;
 using Melnotro.Designer.Mechatronic.Plugin.Common;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Serializers;
 using Melnotro.Designer.Mechatronic.SolidSDK;
-using MechatronicEngineLib.Server.Protocol.V1;
 using Newtonsoft.Json.Linq;
 using SolidWorks.Interop.sldworks;
 

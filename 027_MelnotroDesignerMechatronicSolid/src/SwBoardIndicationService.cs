@@ -8,6 +8,7 @@ using Melnotro.Designer.Mechatronic.Core;
 using Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Design;
 using Microsoft.CSharp.RuntimeBinder;
 using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swconst;
 using Binder = Microsoft.CSharp.RuntimeBinder.Binder;
 
 namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
@@ -796,6 +797,11 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 		}
 
 		#region IBoardIndicationService implementation
+
+		/// <summary>
+		/// Indication items are made and updated on the caller's thread; nothing runs in the background.
+		/// </summary>
+		public bool IsRunning => false;
 
 		public bool SupportsApplication(HostingApplicationType application)
 		{

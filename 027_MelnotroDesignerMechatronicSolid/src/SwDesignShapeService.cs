@@ -1,5 +1,4 @@
 using System.ComponentModel.Composition;
-using Melnotro.Designer.Mechatronic.Common.Config;
 using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin

@@ -9,7 +9,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 {
     [Export(typeof(IDocumentService))]
     [Export(typeof(ISwDocumentService))]
-    class SwDocumentService : ISwDocumentService, IDocumentService, System.ComponentModel.INotifyPropertyChanged
+    partial class SwDocumentService : ISwDocumentService, IDocumentService, System.ComponentModel.INotifyPropertyChanged
     {
         private bool _documentNotificationsSuspended;
 

@@ -309,6 +309,8 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 		{
 			SwHostApp = hostApp;
 			SolidDocManager.Host = hostApp.UnsafeObject;
+			SwUnitConverter.PcbToSw = _measurementUnitService.CoordsToMeters;
+			SwUnitConverter.SwToPcb = _measurementUnitService.MetersToCoords;
 
 			var app = hostApp.UnsafeObject;
 			app.ActiveDocChangeNotify += On_ActiveDocChangeNotifyEventHandler;

@@ -4,14 +4,9 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using System.Linq;
-using Melnotro.Designer.Mechatronic.Contracts.V1;
 using Newtonsoft.Json;
 using System.Windows;
 using System.ComponentModel;
-using Melnotro.Designer.Mechatronic.Contracts.V1.Utils;
-using Melnotro.Designer.Mechatronic.Core.Types;
-using Melnotro.Designer.Mechatronic.Mapping.Mechanical.SW;
-using Melnotro.Designer.Mechatronic.Contracts.V1.Dto.Features;
 
 namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 {

@@ -1,4 +1,4 @@
-// Stand-in for Clipper 6's public surface that 029 calls (IntPoint, Clipper, ClipperOffset and their enums),
+// Stand-in for Clipper 6's public surface that 029 and 027 call (IntPoint, Clipper, ClipperOffset and their enums),
 // carried out by the served Clipper2 library.
 using System.Collections.Generic;
 using System.Linq;
@@ -36,6 +36,17 @@ namespace ClipperLib
         public override bool Equals(object obj) => obj is IntPoint other && this == other;
 
         public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 31);
+
+        // Vector arithmetic 027's topology code (Contours) uses on points.
+        public static IntPoint operator +(IntPoint a, IntPoint b) => new IntPoint(a.X + b.X, a.Y + b.Y);
+
+        public static IntPoint operator -(IntPoint a, IntPoint b) => new IntPoint(a.X - b.X, a.Y - b.Y);
+
+        /// <summary>The vector scaled, each coordinate rounded to the nearest integer.</summary>
+        public static IntPoint operator *(IntPoint a, double k) => new IntPoint((long)System.Math.Round(a.X * k), (long)System.Math.Round(a.Y * k));
+
+        /// <summary>The length of the vector from the origin to the point.</summary>
+        public double Length() => System.Math.Sqrt((double)X * X + (double)Y * Y);
     }
 
     internal static class Convert

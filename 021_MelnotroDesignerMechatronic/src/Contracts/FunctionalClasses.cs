@@ -19,6 +19,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             set;
         }
 
+        /// <summary>
+        /// The key the object is kept under on the MCAD side: its unique id when it has one, else its designator
+        /// (027's hole metadata looks holes up the same way).
+        /// </summary>
+        public String UniqueKey => string.IsNullOrEmpty(UniqueID) ? Designator : UniqueID;
+
         public override BoardObjectType ObjectType
         {
             get

@@ -84,6 +84,13 @@ namespace NXOpen.Assemblies
 
         public void Unsuppress() => IsSuppressed = false;
 
+        public bool CoordinateSystemShown { get; private set; } = true;
+
+        public void HideCoordinateSystem() => CoordinateSystemShown = false;
+
+        /// <summary>The attributes set on this instance (not on its part).</summary>
+        public AttributeInformation[] GetInstanceUserAttributes() => GetUserAttributes();
+
         public bool IsFixed => GetConstraints().Any(c => c.ConstraintType == Positioning.Constraint.Type.Fix);
 
         internal IEnumerable<Component> Descendants() => children.SelectMany(c => new[] { c }.Concat(c.Descendants()));
@@ -204,11 +211,12 @@ namespace NXOpen.Assemblies
         public void ReplaceReferenceSet(Component component, string referenceSet) => component.ReferenceSet = referenceSet;
     }
 
-    public class AssemblyManager
+    /// <summary>The part's assembly builders (the type the part's AssemblyManager property gives).</summary>
+    public class PartAssemblyManager
     {
         private readonly BasePart part;
 
-        internal AssemblyManager(BasePart part)
+        internal PartAssemblyManager(BasePart part)
         {
             this.part = part;
         }
@@ -332,7 +340,7 @@ namespace NXOpen.Positioning
     {
         public enum Type { Undefined, Touch, Concentric, Distance, Angle, Parallel, Perpendicular, Fix, Bond, Center, Fit, Align, AlignLock }
 
-        public enum Alignment { Infer, Contra, Co }
+        public enum Alignment { Infer, ContraAlign, CoAlign }
 
         internal readonly List<ConstraintReference> references = new List<ConstraintReference>();
 
@@ -388,7 +396,7 @@ namespace NXOpen.Positioning
 
         public ConstraintCollection Constraints => new ConstraintCollection(constraints);
 
-        public bool ConstraintsShown { get; private set; }
+        public bool DisplayConstraints { get; set; }
 
         public void ClearNetwork() => network = null;
 
@@ -407,7 +415,6 @@ namespace NXOpen.Positioning
             return c;
         }
 
-        public void DisplayConstraints(bool display) => ConstraintsShown = display;
 
         public void DeleteNonPersistentConstraints() => constraints.RemoveAll(c => !c.Persistent);
 

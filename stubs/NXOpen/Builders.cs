@@ -91,7 +91,7 @@ namespace NXOpen.GeometricUtilities
 
     public class ProjectionOptions
     {
-        public enum DirectionType { AlongFaceNormal, AlongVector, AlongViewDirection }
+        public enum DirectionType { AlongFaceNormal, AlongVector, AlongViewDirection, AlongZAxis }
 
         public DirectionType ProjectDirectionMethod { get; set; }
 
@@ -387,6 +387,8 @@ namespace NXOpen.Features
 
         public ScCollector Edges { get; }
 
+        public Expression Distance1 { get; } = Expression.Number(0);
+
         public CrossSectionType CrossSectionOptions { get; set; }
     }
 
@@ -450,7 +452,7 @@ namespace NXOpen.Features
 
         public void SetConstraints(DatumConstraint[] constraints) { }
 
-        public void UpdateFeature() => CommitFeature();
+        public Feature UpdateFeature() => CommitFeature();
 
         protected override Feature Build(Feature existing)
         {
@@ -500,13 +502,20 @@ namespace NXOpen.Features
             this.part = part;
         }
 
-        public DatumPlane Plane { get; set; }
+        public SelectDatumPlane Plane { get; } = new SelectDatumPlane();
+
+        public bool ResizeDuringUpdate { get; set; }
 
         public double[] CornerPoint1 { get; private set; }
 
         public void SetCornerPoints(Point3d[] corners) => CornerPoint1 = corners.SelectMany(c => new[] { c.X, c.Y, c.Z }).ToArray();
 
-        public override NXObject Commit() => Plane;
+        public override NXObject Commit() => Plane.Value;
+    }
+
+    public class SelectDatumPlane
+    {
+        public DatumPlane Value { get; set; }
     }
 
     public class ColorFeatureBuilder : Builder

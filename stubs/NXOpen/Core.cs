@@ -92,7 +92,16 @@ namespace NXOpen
             public string StringValue;
             public string TimeValue;
             public string Category;
+            public string TitleAlias;
             public bool Locked;
+            public bool Unset;
+            public bool Required;
+            public bool PdmBased;
+            public bool NotSaved;
+            public bool Inherited;
+            public bool IsOverride;
+            public bool OwnedBySystem;
+            public Expression Expression;
         }
 
         internal readonly List<AttributeInformation> attributes = new List<AttributeInformation>();
@@ -121,9 +130,11 @@ namespace NXOpen
 
         private int IndexOf(string title) => attributes.FindIndex(a => string.Equals(a.Title, title, StringComparison.Ordinal));
 
+        private int IndexOf(string category, string title) => attributes.FindIndex(a => string.Equals(a.Title, title, StringComparison.Ordinal) && string.Equals(a.Category ?? string.Empty, category ?? string.Empty, StringComparison.Ordinal));
+
         private void Store(AttributeInformation info)
         {
-            var index = IndexOf(info.Title);
+            var index = IndexOf(info.Category, info.Title);
             if (index >= 0)
             {
                 attributes[index] = info;
@@ -210,7 +221,7 @@ namespace NXOpen
             }
         }
 
-        public void DeleteUserAttribute(AttributeType type, string title, bool deleteEntireArray, Update.Option option)
+        public void DeleteUserAttribute(AttributeType type, string title, bool bPrompt, Update.Option option)
         {
             attributes.RemoveAll(a => a.Title == title && (type == AttributeType.Any || a.Type == type));
         }

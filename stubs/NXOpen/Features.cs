@@ -105,6 +105,9 @@ namespace NXOpen.Features
 
         public void RemoveParameters() { }
 
+        /// <summary>The colour of the feature's first body (the part's default colour 1 without a body).</summary>
+        public NXColor GetFeatureColor() => new NXColor(bodies.Count > 0 ? bodies[0].Color : 1);
+
         public void Highlight() { }
 
         public void Unhighlight() { }

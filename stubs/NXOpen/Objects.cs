@@ -62,7 +62,7 @@ namespace NXOpen
         public Edge[] GetEdges() => edges.ToArray();
     }
 
-    public class Edge : DisplayableObject
+    public class Edge : DisplayableObject, ICurve
     {
         public enum EdgeType { Undefined, Linear, Circular, Elliptical, Intersection, Spline, SpCurve, Foreign, ConstantParameter, TrimmedCurve, Convergent }
 
@@ -110,7 +110,7 @@ namespace NXOpen
         double GetLength();
     }
 
-    public abstract class Curve : SmartObject, IBaseCurve
+    public abstract class Curve : SmartObject, IBaseCurve, ICurve
     {
         public abstract double GetLength();
 
@@ -219,6 +219,8 @@ namespace NXOpen
 
         public Point4d[] Get() => Poles.ToArray();
 
+        public Point3d[] Get3DPoles() => Poles.Select(p => p.ToPoint3d()).ToArray();
+
         public double[] GetKnots() => Knots.ToArray();
 
         public override Point3d StartPoint => Poles.Length == 0 ? new Point3d() : Poles[0].ToPoint3d();
@@ -293,6 +295,8 @@ namespace NXOpen
 
     public class Axis : SmartObject
     {
+        public void Evaluate() { }
+
         internal Axis(Point3d origin, Direction direction)
         {
             Origin = origin;
@@ -406,9 +410,15 @@ namespace NXOpen
 
         public Point3d Origin { get; }
 
-        public Vector3d XDirection { get; }
+        public Vector3d XDirection { get; private set; }
 
-        public Vector3d YDirection { get; }
+        public Vector3d YDirection { get; private set; }
+
+        public void SetOrientation(Matrix3x3 orientation)
+        {
+            XDirection = new Vector3d(orientation.Xx, orientation.Xy, orientation.Xz);
+            YDirection = new Vector3d(orientation.Yx, orientation.Yy, orientation.Yz);
+        }
 
         public double Scale { get; }
     }
@@ -473,6 +483,8 @@ namespace NXOpen
 
         public string Equation => Name + "=" + RightHandSide;
 
+        public string ExpressionString => Equation;
+
         public double Value
         {
             get => double.TryParse(RightHandSide, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : 0.0;
@@ -505,7 +517,7 @@ namespace NXOpen
 
     public class UnitCollection
     {
-        public enum UnitDefaults { GramMillimeterNewton, KgMeterNewton, LbmInchLbf, LbmFeetLbf }
+        public enum UnitDefaults { GramMillimeterNewton, KgMeterNewton, LbmInchLbf, LbmFeetLbf, Millimeter = GramMillimeterNewton }
 
         private readonly Dictionary<string, Unit> units = new Dictionary<string, Unit>();
 
@@ -522,6 +534,11 @@ namespace NXOpen
         public Unit GetBase(string measure) => FindObject(measure == "Length" ? "MilliMeter" : measure);
 
         public Unit[] GetDefaultDataEntryUnits(UnitDefaults defaults) => new[] { FindObject(defaults == UnitDefaults.LbmInchLbf ? "Inch" : "MilliMeter") };
+
+        /// <summary>The length unit data is entered in, after the part's units.</summary>
+        internal BasePart.Units PartUnits { get; set; } = BasePart.Units.Millimeters;
+
+        public Unit GetDefaultDataEntryUnits() => FindObject(PartUnits == BasePart.Units.Inches ? "Inch" : "MilliMeter");
     }
 
     public class ExpressionCollection : PartObjectCollection<Expression>
@@ -617,6 +634,26 @@ namespace NXOpen
 
         public Point CreatePoint(Point3d coordinates) => Part.Add(new Point(coordinates));
 
+        /// <summary>The point on the curve or edge at the scalar's fraction of its length.</summary>
+        public Point CreatePoint(IBaseCurve curve, Scalar scalar, SmartObject.UpdateOption option)
+        {
+            var t = scalar?.Value ?? 0;
+            Point3d p;
+            if (curve is Curve c)
+            {
+                p = c.PointAtFraction(t);
+            }
+            else if (curve is Edge e)
+            {
+                p = new Point3d(e.Start.X + (e.End.X - e.Start.X) * t, e.Start.Y + (e.End.Y - e.Start.Y) * t, e.Start.Z + (e.End.Z - e.Start.Z) * t);
+            }
+            else
+            {
+                throw new NXException(640001, "Not a curve");
+            }
+            return Part.Add(new Point(p));
+        }
+
         public void DeletePoint(Point point) => Part.Remove(point);
     }
 
@@ -641,6 +678,35 @@ namespace NXOpen
 
         public Direction CreateDirection(Point3d origin, Vector3d vector, SmartObject.UpdateOption option) => Part.Add(new Direction(origin, vector));
 
+        public Direction CreateDirection(Point3d origin, Vector3d vector) => CreateDirection(origin, vector, SmartObject.UpdateOption.WithinModeling);
+
+        /// <summary>Along a linear edge, from its start to its end (reversed for Sense.Reverse).</summary>
+        public Direction CreateDirection(Edge edge, Sense sense, SmartObject.UpdateOption option)
+        {
+            var sign = sense == Sense.Reverse ? -1 : 1;
+            var v = new Vector3d(sign * (edge.End.X - edge.Start.X), sign * (edge.End.Y - edge.Start.Y), sign * (edge.End.Z - edge.Start.Z));
+            return Part.Add(new Direction(edge.Start, v) { Sense = sense });
+        }
+
+        /// <summary>The normal of a planar face, from the plane of its first three edge points.</summary>
+        public Direction CreateDirection(Face face, Sense sense, SmartObject.UpdateOption option)
+        {
+            var pts = face.GetEdges().SelectMany(e => new[] { e.Start, e.End }).ToList();
+            for (int i = 2; i < pts.Count; i++)
+            {
+                var u = new Point3d(pts[1].X - pts[0].X, pts[1].Y - pts[0].Y, pts[1].Z - pts[0].Z);
+                var w = new Point3d(pts[i].X - pts[0].X, pts[i].Y - pts[0].Y, pts[i].Z - pts[0].Z);
+                var n = new Vector3d(u.Y * w.Z - u.Z * w.Y, u.Z * w.X - u.X * w.Z, u.X * w.Y - u.Y * w.X);
+                var len = Math.Sqrt(n.X * n.X + n.Y * n.Y + n.Z * n.Z);
+                if (len > 1e-12)
+                {
+                    var sign = sense == Sense.Reverse ? -1 : 1;
+                    return Part.Add(new Direction(pts[0], new Vector3d(sign * n.X / len, sign * n.Y / len, sign * n.Z / len)) { Sense = sense });
+                }
+            }
+            throw new NXException(640002, "The face has no plane");
+        }
+
         /// <summary>The normal of the sketch's plane, reversed for Sense.Reverse.</summary>
         public Direction CreateDirection(Sketch sketch, Sense sense, SmartObject.UpdateOption option)
         {
@@ -656,6 +722,12 @@ namespace NXOpen
 
         public CartesianCoordinateSystem CreateCoordinateSystem(Point3d origin, NXMatrix matrix, bool isTemporary)
             => Part.Add(new CartesianCoordinateSystem(origin, matrix?.Element ?? Matrix3x3.Identity));
+
+        public CartesianCoordinateSystem CreateCoordinateSystem(Point3d origin, Matrix3x3 matrix, bool isTemporary)
+            => Part.Add(new CartesianCoordinateSystem(origin, matrix));
+
+        public CartesianCoordinateSystem CreateCoordinateSystem(Point3d origin, Vector3d xDirection, Vector3d yDirection)
+            => CreateCoordinateSystem(new Xform(origin, xDirection, yDirection, 1), SmartObject.UpdateOption.WithinModeling);
 
         public CartesianCoordinateSystem CreateCoordinateSystem(Xform xform, SmartObject.UpdateOption option)
         {
@@ -680,6 +752,48 @@ namespace NXOpen
             var y = new Vector3d(normal.Y * x.Z - normal.Z * x.Y, normal.Z * x.X - normal.X * x.Z, normal.X * x.Y - normal.Y * x.X);
             return Part.Add(new Xform(point.Coordinates, x, y, scale));
         }
+    }
+
+    public class AxisCollection : PartObjectCollection<Axis>
+    {
+        internal AxisCollection(BasePart part) : base(part) { }
+
+        public Axis CreateAxis(Point point, Direction direction, SmartObject.UpdateOption option) => Part.Add(new Axis(point.Coordinates, direction));
+    }
+
+    public class ScCollectorCollection
+    {
+        public ScCollector CreateCollector() => new ScCollector();
+    }
+
+    public class NXColor : NXObject
+    {
+        public struct Rgb
+        {
+            public double R;
+            public double G;
+            public double B;
+        }
+
+        /// <summary>The colour's components from the session's colour table, as fractions 0..1.</summary>
+        public Rgb GetRgb()
+        {
+            var values = new double[3];
+            UF.UFSession.GetUFSession().Disp.AskColor(Index, 0, out _, values);
+            return new Rgb { R = values[0], G = values[1], B = values[2] };
+        }
+
+        internal NXColor(int index)
+        {
+            Index = index;
+        }
+
+        public int Index { get; }
+    }
+
+    public class ColorManager
+    {
+        public NXColor Find(int colorIndex) => new NXColor(colorIndex);
     }
 
     public class ScalarCollection : PartObjectCollection<Scalar>

@@ -48,6 +48,8 @@ namespace NXOpen
             this.session = session;
         }
 
+        internal Session Session => session;
+
         public LoadOptions LoadOptions { get; } = new LoadOptions();
 
         public Part Work { get; private set; }
@@ -140,7 +142,11 @@ namespace NXOpen
             => parts.Any(p => string.Equals(p.FullPath, fileName, StringComparison.OrdinalIgnoreCase)) ? PartLoadState.Fully : PartLoadState.PartNotOpen;
 
         /// <summary>The loaded part of that path, or the part saved there (a new empty part when only the file is there).</summary>
-        public BasePart Open(string fileName, out PartLoadStatus loadStatus)
+        public void EnsurePartsLoadedFully(BasePart[] partsToLoad, bool loadComponents) { }
+
+        public Part Open(string fileName, out PartLoadStatus loadStatus) => (Part)OpenBase(fileName, out loadStatus);
+
+        public BasePart OpenBase(string fileName, out PartLoadStatus loadStatus)
         {
             loadStatus = new PartLoadStatus();
             var loaded = parts.FirstOrDefault(p => string.Equals(p.FullPath, fileName, StringComparison.OrdinalIgnoreCase));
@@ -160,14 +166,14 @@ namespace NXOpen
 
         public BasePart OpenDisplay(string fileName, out PartLoadStatus loadStatus)
         {
-            var part = Open(fileName, out loadStatus);
+            var part = OpenBase(fileName, out loadStatus);
             SetDisplay(part, false, false, out _);
             return part;
         }
 
         public BasePart OpenActiveDisplay(string fileName, DisplayPartOption option, out PartLoadStatus loadStatus)
         {
-            var part = Open(fileName, out loadStatus);
+            var part = OpenBase(fileName, out loadStatus);
             SetActiveDisplay(part, option, PartDisplayPartWorkPartOption.SameAsDisplay, out _);
             return part;
         }
@@ -263,7 +269,9 @@ namespace NXOpen
 
         public string Specialization { get; set; }
 
-        public bool SetCanCreateAltrep { get; set; }
+        public bool CanCreateAltrep { get; private set; }
+
+        public void SetCanCreateAltrep(bool canCreate) => CanCreateAltrep = canCreate;
 
         public string NewFileName { get; set; }
 
@@ -271,9 +279,21 @@ namespace NXOpen
 
         public bool MakeDisplayedPart { get; set; }
 
-        public bool DisplayPartOption { get; set; }
+        public DisplayPartOption DisplayPartOption { get; set; }
+
+        /// <summary>Template files in the program's template folder (UGII_TEMPLATE_DIR); none when it is not set.</summary>
+        public string[] GetAvailableTemplates()
+        {
+            var folder = parts.Session.GetEnvironmentVariableValue("UGII_TEMPLATE_DIR");
+            return string.IsNullOrEmpty(folder) || !Directory.Exists(folder) ? new string[0] : Directory.GetFiles(folder, "*.prt").Select(Path.GetFileName).ToArray();
+        }
+
+        /// <summary>The templates of GetAvailableTemplates: millimetre ones unless the name says inch.</summary>
+        public FileNewTemplate[] GetTemplates() => GetAvailableTemplates().Select(t => new FileNewTemplate(t)).ToArray();
 
         public PDM.PartOperationCreateBuilder GetPartCreateBuilder() => new PDM.PartOperationCreateBuilder();
+
+        public void SetPartOperationCreateBuilder(PDM.PartOperationCreateBuilder builder) { }
 
         public void SetPartCreateBuilder(PDM.PartOperationCreateBuilder builder) { }
 
@@ -294,6 +314,22 @@ namespace NXOpen
     }
 
     public enum FileNewTemplateType { Item, None }
+
+    public class FileNewTemplate
+    {
+        private readonly string fileName;
+
+        internal FileNewTemplate(string fileName)
+        {
+            this.fileName = fileName;
+        }
+
+        public string GetName() => Path.GetFileNameWithoutExtension(fileName);
+
+        public bool IsBlank() => fileName.IndexOf("blank", StringComparison.OrdinalIgnoreCase) >= 0;
+
+        public Part.Units GetUnits() => fileName.IndexOf("inch", StringComparison.OrdinalIgnoreCase) >= 0 ? BasePart.Units.Inches : BasePart.Units.Millimeters;
+    }
 
     public class BasePart : NXObject
     {
@@ -332,10 +368,11 @@ namespace NXOpen
             Features = new Features.FeatureCollection(this);
             Images = new Display.ImageCollection(this);
             ScRuleFactory = new ScRuleFactory(this);
-            AssemblyManager = new Assemblies.AssemblyManager(this);
+            AssemblyManager = new Assemblies.PartAssemblyManager(this);
             ImportManager = new ImportManager(this);
             UnitCollection = new UnitCollection();
             ModelingViews = new ModelingViewCollection();
+            Axes = new AxisCollection(this);
         }
 
         internal Session Session { get; }
@@ -388,13 +425,19 @@ namespace NXOpen
 
         public ScRuleFactory ScRuleFactory { get; }
 
-        public Assemblies.AssemblyManager AssemblyManager { get; }
+        public Assemblies.PartAssemblyManager AssemblyManager { get; }
 
         public ImportManager ImportManager { get; }
 
         public UnitCollection UnitCollection { get; }
 
         public ModelingViewCollection ModelingViews { get; }
+
+        public AxisCollection Axes { get; }
+
+        public ScCollectorCollection ScCollectors { get; } = new ScCollectorCollection();
+
+        public ColorManager Colors { get; } = new ColorManager();
 
 
         internal IReadOnlyList<NXObject> Objects => objects;

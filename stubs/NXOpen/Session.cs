@@ -222,6 +222,9 @@ namespace NXOpen
     public class MathUtils
     {
         public Matrix3x3 Multiply(Matrix3x3 a, Matrix3x3 b) => Matrix3x3.Multiply(a, b);
+
+        /// <summary>The point given in the matrix's axes, in absolute coordinates.</summary>
+        public Point3d Multiply(Matrix3x3 matrix, Point3d point) => matrix.Apply(point);
     }
 
     public class AttributeManager
@@ -237,7 +240,7 @@ namespace NXOpen
 
         public enum DataTypeOptions { Boolean, Integer, Number, String, Date, Reference }
 
-        private readonly NXObject[] objects;
+        private NXObject[] objects;
 
         internal AttributePropertiesBuilder(NXObject[] objects)
         {
@@ -256,7 +259,20 @@ namespace NXOpen
 
         public bool IsArray { get; set; }
 
-        public DateItemBuilder DateValue { get; } = new DateItemBuilder();
+        public string Category { get; set; }
+
+        public enum BooleanValueOptions { False, True }
+
+        public BooleanValueOptions BooleanValue { get; set; }
+
+        public DateBuilder DateValue { get; } = new DateBuilder();
+
+        public void SetAttributeObjects(NXObject[] newObjects)
+        {
+            objects = newObjects ?? new NXObject[0];
+        }
+
+        public bool CreateOrModifyAttribute() => CreateAttribute();
 
         public bool CreateAttribute()
         {
@@ -266,8 +282,9 @@ namespace NXOpen
                 {
                     case DataTypeOptions.Integer: o.SetAttribute(Title, IntegerValue); break;
                     case DataTypeOptions.Number: o.SetAttribute(Title, NumberValue); break;
-                    case DataTypeOptions.Date: o.SetAttribute(Title, DateValue.DateItem.ToString()); break;
-                    default: o.SetAttribute(Title, StringValue); break;
+                    case DataTypeOptions.Date: o.SetUserAttribute(new NXObject.AttributeInformation { Title = Title, Category = Category, Type = NXObject.AttributeType.Time, TimeValue = DateValue.DateItem.ToDateTime().ToString("s") }, Update.Option.Now); continue;
+                    case DataTypeOptions.Boolean: o.SetUserAttribute(new NXObject.AttributeInformation { Title = Title, Category = Category, Type = NXObject.AttributeType.Boolean, BooleanValue = BooleanValue == BooleanValueOptions.True }, Update.Option.Now); continue;
+                    default: o.SetUserAttribute(new NXObject.AttributeInformation { Title = Title, Category = Category, Type = NXObject.AttributeType.String, StringValue = StringValue }, Update.Option.Now); continue;
                 }
             }
             return true;
@@ -283,9 +300,26 @@ namespace NXOpen
         }
     }
 
+    public class DateBuilder
+    {
+        public DateItemBuilder DateItem { get; } = new DateItemBuilder();
+    }
+
     public class DateItemBuilder
     {
-        public DateTime DateItem { get; set; } = DateTime.Now;
+        public enum MonthOfYear { Jan, Feb, Mar, Apr, May, Jun, Jul, Aug, Sep, Oct, Nov, Dec }
+
+        public enum DayOfMonth { Day01, Day02, Day03, Day04, Day05, Day06, Day07, Day08, Day09, Day10, Day11, Day12, Day13, Day14, Day15, Day16, Day17, Day18, Day19, Day20, Day21, Day22, Day23, Day24, Day25, Day26, Day27, Day28, Day29, Day30, Day31 }
+
+        public string Year { get; set; } = DateTime.Now.Year.ToString();
+
+        public MonthOfYear Month { get; set; }
+
+        public DayOfMonth Day { get; set; }
+
+        public string Time { get; set; } = "00:00:00";
+
+        internal DateTime ToDateTime() => DateTime.Parse($"{Year}-{(int)Month + 1:00}-{(int)Day + 1:00}T{Time}", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>Base of the builders: Commit makes the object, Destroy lets the builder go.</summary>
@@ -316,7 +350,23 @@ namespace NXOpen
 
         public static UI GetUI() => theUI ?? (theUI = new UI());
 
+        public SelectionManager SelectionManager { get; } = new SelectionManager();
+
         public NXMessageBox NXMessageBox { get; } = new NXMessageBox();
+    }
+
+    /// <summary>What the user has selected in the graphics window (the stand-in's list, filled by Select).</summary>
+    public class SelectionManager
+    {
+        private readonly List<TaggedObject> selected = new List<TaggedObject>();
+
+        public void Select(params TaggedObject[] objects) => selected.AddRange(objects);
+
+        public void ClearGlobalSelectionList() => selected.Clear();
+
+        public int GetNumSelectedObjects() => selected.Count;
+
+        public TaggedObject GetSelectedTaggedObject(int index) => selected[index];
     }
 
     /// <summary>Message box; in the stand-in each message is kept in Messages (the program would show it).</summary>

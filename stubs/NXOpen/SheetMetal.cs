@@ -59,7 +59,10 @@ namespace NXOpen.Features
 
         internal BendBuilder.FixedSideOptions FixedSide { get; set; }
     }
+}
 
+namespace NXOpen.Features.SheetMetal
+{
     public class TabBuilder : FeatureBuilder
     {
         public enum ThicknessSideOptions { Centered, Forward, Reverse }
@@ -146,7 +149,12 @@ namespace NXOpen.Features
 
         public void SetBendAngle(string value) => angle = value;
 
-        public string GetBendAngle() => angle;
+        public Expression GetBendAngle()
+        {
+            var e = Expression.Number(0);
+            e.SetFormula(angle);
+            return e;
+        }
 
         protected override Feature Build(Feature existing)
         {

@@ -93,7 +93,7 @@ namespace NXOpen
             }
         }
 
-        public void AddGeometry(Curve curve) => AddGeometry(curve, InferConstraintsOption.InferNoConstraints);
+        public void AddGeometry(NXObject geometryObject) => AddGeometry(geometryObject, InferConstraintsOption.InferNoConstraints);
 
         public NXObject[] GetAllGeometry() => geometry.ToArray();
 
@@ -111,6 +111,8 @@ namespace NXOpen
             }
             return 0;
         }
+
+        public SketchConstraint[] GetAllConstraintsOfType(ConstraintClass constraintClass) => GetAllConstraintsOfType(constraintClass, SketchConstraint.ConstraintType.NoCon);
 
         public SketchConstraint[] GetAllConstraintsOfType(ConstraintClass constraintClass, SketchConstraint.ConstraintType type)
             => constraints.Where(c => c.Class == constraintClass && (type == SketchConstraint.ConstraintType.NoCon || c.Type == type)).ToArray();

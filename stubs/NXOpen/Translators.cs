@@ -136,6 +136,8 @@ namespace NXOpen.PDM
 
         public void SetDefaultFolder(string folder) => DefaultFolder = folder;
 
+        public void CreateFolder(string name, string parentPath) => throw NotConnected();
+
         private static NXException NotConnected() => new NXException(3900002, "Teamcenter is not connected in this session");
 
         public PartOperationCreateBuilder CreateCreateOperationBuilder(PartOperationCreateBuilder.OperationType type) => throw NotConnected();
@@ -221,7 +223,7 @@ namespace NXOpen.PDM
 
         public string OutputLogFile { get; set; }
 
-        public void AddParts(string[] parts) { }
+        public void AddParts(string[] parts, ref string[] errors) => errors = new string[0];
 
         public void UpdateTeamcenterInformation(LogicalObject[] objects) { }
 

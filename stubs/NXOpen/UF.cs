@@ -36,6 +36,12 @@ namespace NXOpen.UF
 
         public UFUf UF { get; } = new UFUf();
 
+        public UFMtx4 Mtx4 { get; } = new UFMtx4();
+
+        public UFVec2 Vec2 { get; } = new UFVec2();
+
+        public UFVec3 Vec3 { get; } = new UFVec3();
+
         internal static T Find<T>(Tag tag) where T : TaggedObject
         {
             if (!(TaggedObject.Find(tag) is T obj))
@@ -82,6 +88,14 @@ namespace NXOpen.UF
         }
 
         public void LoadColorTable() { }
+
+        /// <summary>The table colour nearest (in RGB) to the given one.</summary>
+        public void AskClosestColor(int model, double[] values, int method, out int colorNum)
+        {
+            colorNum = Enumerable.Range(0, colors.Count)
+                .OrderBy(i => Enumerable.Range(0, 3).Sum(k => (colors[i].Item2[k] - values[k]) * (colors[i].Item2[k] - values[k])))
+                .First();
+        }
     }
 
     public class UFModl
@@ -195,6 +209,8 @@ namespace NXOpen.UF
 
         public void AskFaceParm(Tag face, double[] point, double[] parameter, double[] facePoint) => throw new NXException(615003, "Face parameters need the modeller");
 
+        public void AskFaceParm2(Tag face, double[] point, double[] parameter, double[] facePoint) => throw new NXException(615003, "Face parameters need the modeller");
+
         public void AskFaceUvMinmax(Tag face, double[] uvMinMax) => throw new NXException(615003, "Face parameters need the modeller");
     }
 
@@ -232,6 +248,8 @@ namespace NXOpen.UF
 
         /// <summary>Each save of a part is one history entry.</summary>
         public void AskNumHistories(IntPtr historyList, out int count) => count = 1;
+
+        public bool IsModified(Tag part) => UFSession.Find<BasePart>(part).IsModified;
     }
 
     public class UFPs
@@ -269,5 +287,105 @@ namespace NXOpen.UF
         public void ListPartRevisions(Tag part, out int count, out Tag[] revisions) => throw NotActive();
 
         public void EncodePartFilename(string partNumber, string revision, string fileType, string fileName, out string encoded) => throw NotActive();
+    }
+
+    /// <summary>4x4 transforms as 16 doubles, row-major, rotation in the upper 3x3 and translation in the last column.</summary>
+    public class UFMtx4
+    {
+        /// <summary>The transform taking coordinates in the first system to the second (origins and X/Y axes given).</summary>
+        public void CsysToCsys(double[] fromOrigin, double[] fromX, double[] fromY, double[] toOrigin, double[] toX, double[] toY, double[] matrix)
+        {
+            double[][] Frame(double[] x, double[] y)
+            {
+                var z = new[] { x[1] * y[2] - x[2] * y[1], x[2] * y[0] - x[0] * y[2], x[0] * y[1] - x[1] * y[0] };
+                return new[] { x, y, z };
+            }
+            var f = Frame(fromX, fromY);
+            var t = Frame(toX, toY);
+            // R = T^T * F (rows of F are the from axes), translation = to origin - R * from origin.
+            var r = new double[3, 3];
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    r[i, j] = t[0][i] * f[0][j] + t[1][i] * f[1][j] + t[2][i] * f[2][j];
+                }
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    matrix[i * 4 + j] = r[i, j];
+                }
+                matrix[i * 4 + 3] = toOrigin[i] - (r[i, 0] * fromOrigin[0] + r[i, 1] * fromOrigin[1] + r[i, 2] * fromOrigin[2]);
+            }
+            matrix[12] = matrix[13] = matrix[14] = 0;
+            matrix[15] = 1;
+        }
+
+        public void AskRotation(double[] matrix, double[] rotation)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    rotation[i * 3 + j] = matrix[i * 4 + j];
+                }
+            }
+        }
+
+        public void AskTranslation(double[] matrix, double[] translation)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                translation[i] = matrix[i * 4 + 3];
+            }
+        }
+    }
+
+    public class UFVec2
+    {
+        public void Dot(double[] a, double[] b, out double dot) => dot = a[0] * b[0] + a[1] * b[1];
+
+        public void Mag(double[] vector, out double magnitude) => magnitude = Math.Sqrt(vector[0] * vector[0] + vector[1] * vector[1]);
+
+        public void Unitize(double[] vector, double tolerance, out double magnitude, double[] unitVector)
+        {
+            Mag(vector, out magnitude);
+            if (magnitude < tolerance)
+            {
+                throw new NXException(800001, "The vector is too short to unitize");
+            }
+            var m = magnitude;
+            unitVector[0] = vector[0] / m;
+            unitVector[1] = vector[1] / m;
+        }
+    }
+
+    public class UFVec3
+    {
+        public void Cross(double[] a, double[] b, double[] result)
+        {
+            var x = a[1] * b[2] - a[2] * b[1];
+            var y = a[2] * b[0] - a[0] * b[2];
+            var z = a[0] * b[1] - a[1] * b[0];
+            result[0] = x;
+            result[1] = y;
+            result[2] = z;
+        }
+
+        /// <summary>The angle from a to b in radians, positive when a x b points along the reference vector.</summary>
+        public void AngleBetween(double[] a, double[] b, double[] reference, out double angle)
+        {
+            var c = new double[3];
+            Cross(a, b, c);
+            var sin = Math.Sqrt(c[0] * c[0] + c[1] * c[1] + c[2] * c[2]);
+            var cos = a[0] * b[0] + a[1] * b[1] + a[2] * b[2];
+            angle = Math.Atan2(sin, cos);
+            if (c[0] * reference[0] + c[1] * reference[1] + c[2] * reference[2] < 0)
+            {
+                angle = 2 * Math.PI - angle;
+            }
+        }
     }
 }

@@ -405,7 +405,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return name;
         }
 
-        public static bool IsHoleFeatureType(string featureType)
+        public static bool IsHoleFeatureType(this string featureType)
         {
             return featureType.Equals(SimpleHoleFeatureType, StringComparison.OrdinalIgnoreCase) ||
                    featureType.Equals(CounterboreHoleFeatureType, StringComparison.OrdinalIgnoreCase) ||

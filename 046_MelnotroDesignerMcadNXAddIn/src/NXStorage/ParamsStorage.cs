@@ -146,7 +146,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
         public static string CopperLayer => "CopperLayer";
         public static string InterLayer => "InterLayerCopper";
         
-        public static bool HasStringParameter<T>(T entity, string paramName)
+        public static bool HasStringParameter<T>(this T entity, string paramName)
         {
             var obj = entity as NXObject;
             if (obj is null)
@@ -158,7 +158,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return obj.HasUserAttribute(paramName, NXObject.AttributeType.String, -1);
         }
 
-        public static string GetParameter<T>(T entity, string attSetName, string paramName, bool allowalias = false)
+        public static string GetParameter<T>(this T entity, string attSetName, string paramName, bool allowalias = false)
         {
             // The logger scope is disposed when the method returns.
             using var scopes = new ScopesLogger(MechatronicAddIn.ErrorHandlingService, false);
@@ -217,7 +217,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return User.StringValue;
         }
 
-        public static Dictionary<string, string> GetAllParameters(NXObject nxobject, string attSetName)
+        public static Dictionary<string, string> GetAllParameters(this NXObject nxobject, string attSetName)
         {
             var dict = new Dictionary<string, string>();
             var objectAttributes = nxobject.GetUserAttributes();
@@ -233,7 +233,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return dict;
         }
 
-        public static void SetParameter<T>(T entity, string attSetName, string paramName, string value)
+        public static void SetParameter<T>(this T entity, string attSetName, string paramName, string value)
         {
             var obj = entity as NXObject;
             if (obj == null)
@@ -248,7 +248,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             obj.SetUserAttribute(attInfos, Update.Option.Later);
         }
 
-        public static bool GetBooleanParameter<T>(T entity, string attSetName, string paramName)
+        public static bool GetBooleanParameter<T>(this T entity, string attSetName, string paramName)
         {
             var obj = entity as NXObject;
             if (obj is null)
@@ -260,7 +260,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return isTrueCopper.BooleanValue;
         }
 
-        public static void SetBooleanParameter<T>(T entity, string attSetName, string paramName, bool value)
+        public static void SetBooleanParameter<T>(this T entity, string attSetName, string paramName, bool value)
         {
             var obj = entity as NXObject;
             if (obj is null)
@@ -271,7 +271,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             obj.SetUserAttribute(attrInfo, Update.Option.Later);
         }
 
-        public static DateTime GetDateTimeParameter<T>(T entity, string attSetName, string paramName)
+        public static DateTime GetDateTimeParameter<T>(this T entity, string attSetName, string paramName)
         {
             var obj = entity as NXObject;
             if (obj == null)
@@ -300,7 +300,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return dateTime;
         }
 
-        public static void SetDateTimeParameter<T>(T entity, string attSetName, string paramName, DateTime value)
+        public static void SetDateTimeParameter<T>(this T entity, string attSetName, string paramName, DateTime value)
         {
             var obj = entity as NXObject;
             if (obj == null)
@@ -322,7 +322,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             obj.SetUserAttribute(attr, Update.Option.Later);
         }
 
-        public static double? GetDoubleParameter<T>(T entity, string attSetName, string paramName)
+        public static double? GetDoubleParameter<T>(this T entity, string attSetName, string paramName)
         {
             var obj = entity as NXObject;
             if (obj == null)
@@ -336,7 +336,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return doubleValue.RealValue;
         }
 
-        public static void SetDoubleParameter<T>(T entity, string attSetName, string paramName, double value)
+        public static void SetDoubleParameter<T>(this T entity, string attSetName, string paramName, double value)
         {
             var obj = entity as NXObject;
             if (obj == null)
@@ -347,7 +347,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             obj.SetUserAttribute(attInfo, Update.Option.Later);
         }
 
-        public static int? GetIntegerParameter<T>(T entity, string attSetName, string paramName) where T : NXObject
+        public static int? GetIntegerParameter<T>(this T entity, string attSetName, string paramName) where T : NXObject
         {
             // T is constrained to NXObject, so this check only catches a null entity.
             NXObject obj = (NXObject)entity;
@@ -366,7 +366,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             return intValue.IntegerValue;
         }
 
-        public static void SetIntegerParameter<T>(T entity, string attSetName, string paramName, int value)
+        public static void SetIntegerParameter<T>(this T entity, string attSetName, string paramName, int value)
         {
             var obj = entity as NXObject;
             if (obj == null)
@@ -377,7 +377,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             obj.SetUserAttribute(attInfo, Update.Option.Later);
         }
 
-        public static void ClearParameter<T>(T entity, string attTitle)
+        public static void ClearParameter<T>(this T entity, string attTitle)
         {
             var obj = entity as NXObject;
             if (obj == null)

@@ -22,7 +22,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
     /// assemblies. Every public entry point catches NXException, logs it and returns null, so
     /// callers must check for null instead of catching.
     /// </summary>
-    internal class TeamCenterPartsExtension
+    internal static class TeamCenterPartsExtension
     {
         private const string ModelTemplateMM = "model-plain-1-mm-template";
         private const string AssemblyTemplateMM = "assembly-mm-template";
@@ -125,7 +125,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         /// initialOrientation, or at the world origin with identity axes when that is null. Returns
         /// null when either argument is null or the commit throws.
         /// </summary>
-        public static NXObject AddNewComponentToAssembly(Part assembly, Part part, CoordinateSystem initialOrientation = null)
+        public static NXObject AddNewComponentToAssembly(this Part assembly, Part part, CoordinateSystem initialOrientation = null)
         {
             if (assembly == null || part == null)
                 return null;
@@ -242,7 +242,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         /// Creates a part and adds it as a component of the assembly. After a successful add, the
         /// new part becomes the work part.
         /// </summary>
-        public static Component AddNewComponent(Part assembly, string localFolder, string modelName, ModelAttributesMapping attributesMapping, ModelType modelType, BoardComponentType boardComponentType = null, string subType = null, CoordinateSystem initialOrientation = null)
+        public static Component AddNewComponent(this Part assembly, string localFolder, string modelName, ModelAttributesMapping attributesMapping, ModelType modelType, BoardComponentType boardComponentType = null, string subType = null, CoordinateSystem initialOrientation = null)
         {
             try
             {

@@ -13,7 +13,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         /// Moves the component so that it ends up at newPosition, by applying the transform that
         /// maps its current coordinate system onto the target one.
         /// </summary>
-        public static void ApplyPositionToPhysicalComponent(NXOpen.Assemblies.Component component, DoubleMatrix newPosition, NXCollaboration.TransformService transformService, HostingService hostingService)
+        public static void ApplyPositionToPhysicalComponent(this NXOpen.Assemblies.Component component, DoubleMatrix newPosition, NXCollaboration.TransformService transformService, HostingService hostingService)
         {
             component.GetPosition(out var existingOrigin, out var existingOrientation);
             // from 4x4 matrix

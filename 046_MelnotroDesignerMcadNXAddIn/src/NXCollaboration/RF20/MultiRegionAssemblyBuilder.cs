@@ -401,7 +401,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
 
 					// The neighbour region's name is stored on the feature, because region proxies
 					// look datums up by that name through GetDatumCsys.
-					_ = ParamsStorage.SetParameter(aDatumCsys, "Melnotro_NX_CollaborationAttribSet", "ForRegion", datumInfo.flexRegionName);
+					ParamsStorage.SetParameter(aDatumCsys, "Melnotro_NX_CollaborationAttribSet", "ForRegion", datumInfo.flexRegionName);
 
 					// Hides the new datum feature in the region component.
 					this.rigidRegionConstructor.BlankFeature(aRegion.region.Component, aDatumCsys);

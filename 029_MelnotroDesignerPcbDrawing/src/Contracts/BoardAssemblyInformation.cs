@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Threading;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.StreamGeometry;
 using Melnotro.Designer.PcbDrawing.Implementation.Data.Managers.Preferences;

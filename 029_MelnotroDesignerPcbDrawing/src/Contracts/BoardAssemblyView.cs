@@ -13,7 +13,6 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.Assembly;
 using System.ComponentModel.Composition;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.Common;
-using PcbDrawing.Implementation.Model.Common;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Board.BillOfMaterials;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Board.Assembly;
 using Melnotro.Designer.PcbDrawing.Interfaces;

@@ -4,7 +4,6 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Standard;
-using SDKInterfaces;
 using System;
 using System.ComponentModel;
 using System.Linq;

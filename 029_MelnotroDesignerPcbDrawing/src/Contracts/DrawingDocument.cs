@@ -22,6 +22,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         private DrawingDocumentOptions documentOptions;
         private bool isModified;
         private string documentId;
+        private Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsViewController bomViewController;
 
         public DrawingDocument()
         {
@@ -47,6 +48,17 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// A property of an item on one of the pages changed; the sender is the item.
         /// </summary>
         public event PropertyChangedEventHandler ItemPropertyChanged;
+
+        /// <summary>
+        /// Raised for an item leaving a page, just before <see cref="ItemRemoved"/>, while the item
+        /// still knows its page.
+        /// </summary>
+        public event EventHandler<DrawingDocumentItemEventArgs> ItemRemoving;
+
+        /// <summary>
+        /// Raised after sheets are added, removed or moved.
+        /// </summary>
+        public event NotifyCollectionChangedEventHandler DocumentPageCollectionChanged;
 
         public ObservableCollection<DrawingDocumentPage> Pages { get; }
 
@@ -133,6 +145,54 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         public BoardAssemblyInformation BoardAssemblyInformation { get; set; }
 
+        /// <summary>
+        /// The items of every sheet, sheet by sheet.
+        /// </summary>
+        public IEnumerable<DrawingDocumentItem> Items => Pages.SelectMany(p => p.Items);
+
+        public IEnumerable<T> ItemsOfType<T>(DrawingDocumentItemType itemType) where T : DrawingDocumentItem
+            => Items.Where(i => i.ItemType == itemType).OfType<T>();
+
+        /// <summary>
+        /// Ties the BOM tables to the assembly views whose components they list.
+        /// </summary>
+        public Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsViewController BomViewController
+            => bomViewController ??= new Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsViewController(this);
+
+        // The board data's parts under the names the editing code reads them by.
+        public BoardProjectionInformation BoardProjectionInformation
+        {
+            get => BoardData.Projection;
+            set => BoardData.Projection = value;
+        }
+
+        public Interfaces.Data.Document.Board.BillOfMaterials.BillOfMaterialsLogic BillOfMaterialsLogic
+        {
+            get => BoardData.BillOfMaterialsLogic;
+            set => BoardData.BillOfMaterialsLogic = value;
+        }
+
+        public Interfaces.Data.Document.Board.BillOfMaterials.BillOfMaterialsInformation BillOfMaterialsInformation => BoardData.BillOfMaterials;
+
+        public Interfaces.Data.Document.Board.DrillTable.DrillTableInformation DrillTableInformation => BoardData.DrillTable;
+
+        public Interfaces.Data.Document.Board.DrillTable.DrillTableLogic DrillTableLogic => BoardData.DrillTableLogic;
+
+        /// <summary>
+        /// The vault item the document is stored as (set by the host).
+        /// </summary>
+        public string VaultGUID { get; set; }
+
+        public string ItemGUID { get; set; }
+
+        /// <summary>
+        /// Sets the modified flag as the host reports it.
+        /// </summary>
+        public void InternalSetModified(bool value)
+        {
+            IsModified = value;
+        }
+
         public BoardFabricationInformation BoardFabricationInformation { get; set; }
 
         public BoardLayersGeometryInformation BoardLayersGeometryInformation { get; set; }
@@ -196,6 +256,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         internal void OnItemRemoved(DrawingDocumentItem item)
         {
+            ItemRemoving?.Invoke(this, new DrawingDocumentItemEventArgs(item));
             item.PropertyChanged -= Item_PropertyChanged;
             ItemRemoved?.Invoke(this, new DrawingDocumentItemEventArgs(item));
         }
@@ -241,6 +302,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                     }
                 }
             }
+
+            DocumentPageCollectionChanged?.Invoke(this, e);
         }
 
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)

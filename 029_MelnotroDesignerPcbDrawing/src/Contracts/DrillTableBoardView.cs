@@ -13,7 +13,11 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Dri
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Standard;
 using Color = System.Windows.Media.Color;
 
-namespace Melnotro.Designer.PcbDrawing.Contracts
+using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items;
+using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Dimensions;
+
+namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable
 {
   public class DrillTableBoardView : BoardDataDocumentItem, IUnitsProperties, ILocation
   {

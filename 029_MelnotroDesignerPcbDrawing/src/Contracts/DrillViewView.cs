@@ -7,7 +7,9 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Dri
 using Color = System.Windows.Media.Color;
 using Colors = System.Windows.Media.Colors;
 
-namespace Melnotro.Designer.PcbDrawing.Contracts
+using Melnotro.Designer.PcbDrawing.Contracts;
+
+namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView
 {
     public class DrillViewView : BoardViewBase
     {

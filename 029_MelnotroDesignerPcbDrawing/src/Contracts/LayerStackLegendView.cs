@@ -7,9 +7,15 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Standard;
 using Melnotro.Designer.PcbDrawing.Interfaces.Board;
-using IUnitsProperties = Melnotro.Designer.PcbDrawing.Interfaces.IUnitsProperties;
+using IUnitsProperties = Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.IUnitsProperties;
+using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Dimensions;
 
-namespace Melnotro.Designer.PcbDrawing.Contracts
+using Melnotro.Designer.PcbDrawing.Contracts;
+using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
+using HorizontalAlignment = Melnotro.Designer.PcbDrawing.Contracts.HorizontalAlignment;
+using VerticalAlignment = Melnotro.Designer.PcbDrawing.Contracts.VerticalAlignment;
+
+namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend
 {
     /// <summary>
     /// Document item that draws a legend of the board's layer stack; every setting starts from

@@ -4,6 +4,8 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using PCB;
 using System.Windows.Media;
 
+using BoardLayer = Melnotro.Designer.PcbDrawing.Contracts.BoardLayer;
+
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 {
 

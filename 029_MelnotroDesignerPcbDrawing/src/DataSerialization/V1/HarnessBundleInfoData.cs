@@ -1,9 +1,7 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness;
 using Melnotro.Designer.PcbDrawing.Scene;
-using BaseGraphicsPath = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.BaseGraphicsPath;
 using HarnessGeometryInformation = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness.HarnessGeometryInformation;
-using LineCapType = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.LineCapType;
 
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 {

@@ -12,8 +12,9 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.TransmissionLi
 using JetBrains.Annotations;
 
 using Tuple = System.Tuple;
-using TLayer = PCB.TLayer;
 using TDrillLayerPairType = PCB.TDrillLayerPairType;
+
+using BoardLayer = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack.BoardLayer;
 
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 {

@@ -7,7 +7,7 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Contracts.Metadata;
 using FastWpfGrid;
-using GeometryOperation = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.GeometryOperation;
+using GeometryOperation = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness.Geometry.GeometryOperation;
 using HarnessGeometryInformation = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness.HarnessGeometryInformation;
 using System.Collections.Immutable;
 

@@ -1,6 +1,5 @@
 using Melnotro.Designer.PcbDrawing;
 using Melnotro.Designer.PcbDrawing.Contracts;
-using Melnotro.Designer.PcbDrawing.Implementation.Colors;
 using DirectXHelper.AtlasMaker;
 using DirectXHelper.Meshes;
 using DirectXHelper.Utils;

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
 /// by its item type.
 /// </summary>
 [Export(typeof (IDocumentFactory))]
-internal class BoardAssemblyFactory : BaseDocumentFactory<BoardAssemblyPropertiesViewModel>
+internal class BoardAssemblyFactory : BaseDocumentFactory<BoardAssamblyPropertiesViewModel>
 {
   [ImportingConstructor]
   public BoardAssemblyFactory(IComponentCompositionService componentCompositionService)

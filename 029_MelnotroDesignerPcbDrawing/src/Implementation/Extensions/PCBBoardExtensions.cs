@@ -130,7 +130,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// or an empty string when the document, its file name or its revision id is missing, when
         /// there is no revision info file, or when creation fails.
         /// </summary>
-        public static string CreateAdditionalPcbDocument(DrawingDocument document, bool useExisting = false)
+        public static string CreateAdditionalPcbDocument(this DrawingDocument document, bool useExisting = false)
         {
             if (document == null || string.IsNullOrEmpty(document.FileName) || string.IsNullOrEmpty(document.RevisionGUID))
             {

@@ -1,7 +1,7 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
 using Melnotro.Designer.PcbDrawing.Interfaces.Board;
-using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView.GroupedComponentsList;
+using static Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -59,7 +59,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// The document name resolves to the document's own assembly variant. The no-variant name,
         /// and only that name, yields NoVariations.
         /// </summary>
-        public static VariantReference GetActualVariant(string variantValue, DrawingDocumentOptions documentOptions)
+        public static VariantReference GetActualVariant(this string variantValue, DrawingDocumentOptions documentOptions)
         {
             if (variantValue == Variant.Document.Name)
             {

@@ -1,13 +1,13 @@
     using Melnotro.Designer.PcbDrawing.Contracts;
     using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
     using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
-    using Com;
     using PCB;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Globalization;
     using System.Linq;
+    using BoardLayer = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack.BoardLayer;
 
     namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
     {

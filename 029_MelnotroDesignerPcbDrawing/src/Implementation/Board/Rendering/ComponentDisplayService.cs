@@ -9,7 +9,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.Primitives;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.Rendering;
-using PrimitiveExtensions = Melnotro.Designer.PcbDrawing.Implementation.Extensions.PrimitiveExtensions;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 {

@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
-using DrillTableNEW;
-using DrillTableNEW.Extensions;
 using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
 
 

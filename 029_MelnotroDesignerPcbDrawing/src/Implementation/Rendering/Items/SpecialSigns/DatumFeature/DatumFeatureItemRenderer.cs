@@ -4,7 +4,7 @@ using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Interfaces.Rendering;
 using System;
 using System.Windows;
-using SelectionHelpers = Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SelectionHelper;
+using SelectionHelpers = Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSigns.SelectionHelper;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSigns.DatumFeature
 {

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board;
-using DrawingContext = Melnotro.Designer.PcbDrawing.Contracts.DrawingContext;
 
 namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness.Geometry
 {

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;

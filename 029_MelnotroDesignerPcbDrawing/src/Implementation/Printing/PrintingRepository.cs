@@ -311,7 +311,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Printing
 			{
 				// A failure to start the wizard is shown as a message instead of being thrown to
 				// the dialog.
-				Melnotro.Controls.Wpf.Dialogs.MessageBox.Show(Resources.MessageBox_ErrorTitle, Resources.MessageBox_CanNotRunPrinterInstalation, MessageBoxImage.Error);
+				Melnotro.Controls.Wpf.Dialogs.MessageBox.Show(Melnotro.Designer.PcbDrawing.Properties.Resources.MessageBox_ErrorTitle, Melnotro.Designer.PcbDrawing.Properties.Resources.MessageBox_CanNotRunPrinterInstalation, MessageBoxImage.Error);
 			}
 		}
 
@@ -624,7 +624,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Printing
 				}
 				catch (Exception exception)
 				{
-					System.Windows.MessageBox.Show(exception.Message, Resources.MessageBox_ErrorTitle);
+					System.Windows.MessageBox.Show(exception.Message, Melnotro.Designer.PcbDrawing.Properties.Resources.MessageBox_ErrorTitle);
 				}
 			}
 		}

@@ -62,6 +62,18 @@ namespace DevExpress.Mvvm
 
 namespace DevExpress.Mvvm.Native
 {
+    /// <summary>
+    /// Sequence helper of the MVVM library's native namespace: runs the action on each item.
+    /// </summary>
+    public static class IEnumerableExtensions
+    {
+        public static void ForEach<T>(this System.Collections.Generic.IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+                action(item);
+        }
+    }
+
     public static class MayBe
     {
         public static TResult Return<TInput, TResult>(TInput input, Func<TInput, TResult> evaluator, Func<TResult> fallback) where TInput : class

@@ -9,6 +9,8 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.BillOfMaterial
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials;
 using EDP;
 
+using BomExtensions = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.BillOfMaterials.BomExtensions;
+
 namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 {
 	[DataContract(Name = "BillOfMaterialsInformation")]

@@ -41,7 +41,7 @@ public class BoardPropertiesViewModelBase<T> : ElementItemCollectionViewModel<T>
             // scale, so turning it back on starts from that scale.
             if (!Model.UseCustomScale)
             {
-                foreach (var item in Items)
+                foreach (var item in Items.OfType<T>())
                 {
                     item.CustomScale = item.Scale.Value;
                 }

@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces.Editing.Properties;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels
 {
@@ -26,6 +28,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
         [Import]
         private IPropertiesEditingService propertiesEditingService = null;
+
+        [Import(AllowDefault = true)]
+        private IBoardDataRetrievalUiService boardDataRetrievalUiService = null;
 
         public PropertiesViewModelBase()
         {
@@ -90,6 +95,16 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
         public DrawingDocument Document => Model?.Document ?? Ui?.Document;
 
+        /// <summary>
+        /// The document of the edited item; null without one.
+        /// </summary>
+        protected DrawingDocument CurrentItemDocument => Model?.Document;
+
+        /// <summary>
+        /// True when the panel edits placed items (not the defaults of a kind of item).
+        /// </summary>
+        public bool IsObjectProperties => UiMode == PropertiesEditingUiMode.ObjectProperties;
+
         public virtual void ReceiveDxpNotification(DXP.INotification notification)
         {
         }
@@ -110,6 +125,65 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             Action beforeFinalCommitAction = null, bool reverseRollbackOrder = false)
         {
             ExecutePropertyChangeCommand<T>(propertyName, propertyValueFunc, beforeCommandAction, beforeFinalCommitAction, reverseRollbackOrder);
+        }
+
+        protected void ExecutePropertyChangeCommand<TValue>(Expression<Func<T, TValue>> property, object propertyValue)
+        {
+            ExecutePropertyChangeCommand(PropertyUtility.GetPropertyName(property), propertyValue);
+        }
+
+        /// <summary>
+        /// Sets the property on each of the given items (which need not be selected) to the value computed
+        /// for it, within the caller's transaction.
+        /// </summary>
+        protected void ExecuteItemsPropertyChangeCommand<TItem>(IEnumerable<TItem> targetItems, string propertyName, Func<TItem, object> propertyValueFunc,
+            Action<TItem> beforeCommandAction = null, Action beforeFinalCommitAction = null)
+            where TItem : DrawingDocumentItem
+        {
+            foreach (var item in targetItems.ToArray())
+            {
+                beforeCommandAction?.Invoke(item);
+                commandsService.Execute(propertiesEditingService.GetPropertiesChangeCommandForDrawingItem(item, propertyName, propertyValueFunc(item)));
+            }
+
+            beforeFinalCommitAction?.Invoke();
+        }
+
+        /// <summary>
+        /// The edited items collect their property changes until EndItemsUpdate.
+        /// </summary>
+        protected void BeginItemsUpdate()
+        {
+            foreach (var item in items)
+            {
+                item.BeginUpdate();
+            }
+        }
+
+        protected void EndItemsUpdate(bool notifyChanges = true)
+        {
+            foreach (var item in items)
+            {
+                item.EndUpdate(notifyChanges);
+            }
+        }
+
+        /// <summary>
+        /// Fetches again the board data the edited items show (after a change of what they show: side,
+        /// variant, component, parts).
+        /// </summary>
+        protected void RetrieveActualInformation()
+        {
+            if (Ui == null || boardDataRetrievalUiService == null)
+            {
+                return;
+            }
+
+            foreach (var item in items.OfType<BoardDataDocumentItem>().ToArray())
+            {
+                var boardName = item.BoardReference?.SourceBoardName ?? item.Document?.SourceDocumentName;
+                boardDataRetrievalUiService.RetrieveBoardInformationForItem(Ui, boardName, item);
+            }
         }
 
         /// <summary>

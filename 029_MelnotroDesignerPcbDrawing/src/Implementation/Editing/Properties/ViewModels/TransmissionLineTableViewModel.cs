@@ -367,9 +367,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 													{
 														ExecutePropertyChangeCommand(x => x.HorizontalAlignment, horz);
 														ExecutePropertyChangeCommand(x => x.VerticalAlignment, vert);
-														ExecutePropertyChangeCommand(x => x.Location, x => x.Location, null, false, false);
+														ExecutePropertyChangeCommand(nameof(TransmissionLineTable.Location), x => x.Location);
 													});
 			}
+		}
+
+		private void OnPropertyChanged<TValue>(System.Linq.Expressions.Expression<Func<TransmissionLineTableViewModel, TValue>> property)
+		{
+			OnPropertyChanged(PropertyUtility.GetPropertyName(property));
 		}
 	}
 }

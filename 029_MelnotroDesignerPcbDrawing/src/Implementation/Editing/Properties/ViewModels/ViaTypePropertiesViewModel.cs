@@ -228,5 +228,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 OnPropertyChanged(x => x.SourceStack);
             }
         }
+
+        private void OnPropertyChanged<TValue>(System.Linq.Expressions.Expression<Func<ViaTypePropertiesViewModel, TValue>> property)
+        {
+            OnPropertyChanged(PropertyUtility.GetPropertyName(property));
+        }
     }
 }

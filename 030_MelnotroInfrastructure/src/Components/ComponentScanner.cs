@@ -90,8 +90,10 @@ namespace Melnotro.Infrastructure.Components
             var assembly = type.Assembly;
             var guid = GetGuid(type.CustomAttributes) ?? GetGuid(assembly.CustomAttributes) ?? NameGuid(type.FullName);
             var version = assembly.GetName().Version;
+            // The attribute's type is read from its constructor: Mono's CustomAttributeData.AttributeType is not
+            // virtual, so it fails on attributes read without loading (ComponentScanner2's metadata context).
             var description = assembly.CustomAttributes
-                .Where(a => a.AttributeType.FullName == typeof(AssemblyDescriptionAttribute).FullName)
+                .Where(a => a.Constructor.DeclaringType.FullName == typeof(AssemblyDescriptionAttribute).FullName)
                 .Select(a => a.ConstructorArguments[0].Value as string)
                 .FirstOrDefault();
 
@@ -102,7 +104,7 @@ namespace Melnotro.Infrastructure.Components
         private static Guid? GetGuid(IEnumerable<CustomAttributeData> attributes)
         {
             var value = attributes
-                .Where(a => a.AttributeType.FullName == typeof(GuidAttribute).FullName)
+                .Where(a => a.Constructor.DeclaringType.FullName == typeof(GuidAttribute).FullName)
                 .Select(a => a.ConstructorArguments[0].Value as string)
                 .FirstOrDefault();
             return Guid.TryParse(value, out var guid) ? guid : (Guid?)null;

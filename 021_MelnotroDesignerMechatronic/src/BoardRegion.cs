@@ -32,6 +32,7 @@ namespace Melnotro.Designer.Mechatronic
             this.Layers = other.Layers;
             this.Shape = (ComplexShape)other.Shape?.Clone();
             this.Color = other.Color;
+            this.IsRebuildNeeded = other.IsRebuildNeeded;
         }
 
         [DataMember]
@@ -73,6 +74,16 @@ namespace Melnotro.Designer.Mechatronic
         /// </summary>
         [DataMember]
         public uint Color { get; set; }
+
+        /// <summary>Thickness of the region: from its bottom layer's z to its top layer's z.</summary>
+        public int Height => RegionLayerZTop - RegionLayerZBottom;
+
+        /// <summary>The region has an outline with at least one shape.</summary>
+        public bool HasShape() => Shape?.Shapes != null && Shape.Shapes.Length > 0;
+
+        /// <summary>Set by an MCAD add-in when the region's body must be built again; not exchanged.</summary>
+        [IgnoreDataMember]
+        public bool IsRebuildNeeded { get; set; }
 
         public BoardRegion Clone()
             => (BoardRegion)this.CloneCore();

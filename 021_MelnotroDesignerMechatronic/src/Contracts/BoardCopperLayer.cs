@@ -36,6 +36,37 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public const int TopLayerId = 1;
         public const int BottomLayerId = 32;
 
+        /// <summary>
+        /// Platform ids of the side layers (the host's layer numbering: overlays 33/34, pastes 35/36, solder masks
+        /// 37/38, internal planes 39 to 54).
+        /// </summary>
+        public const int TopOverlayLayerId = 33;
+        public const int BottomOverlayLayerId = 34;
+        public const int TopSolderLayerId = 37;
+        public const int BottomSolderLayerId = 38;
+
+        /// <summary>The layers drawn into the top side's decal, copper first.</summary>
+        public static IEnumerable<int> TopLayers => new[] { TopLayerId, TopOverlayLayerId, 35, TopSolderLayerId };
+
+        /// <summary>The layers drawn into the bottom side's decal, copper first.</summary>
+        public static IEnumerable<int> BottomLayers => new[] { BottomLayerId, BottomOverlayLayerId, 36, BottomSolderLayerId };
+
+        public static bool IsSilkscreen(int platformLayerId)
+        {
+            return platformLayerId == TopOverlayLayerId || platformLayerId == BottomOverlayLayerId;
+        }
+
+        /// <summary>An outer (top or bottom side) layer, shown as a decal on the board's surface.</summary>
+        public bool IsOutherLayer()
+        {
+            return IsTopLayer() || IsBottomLayer();
+        }
+
+        public bool IsInternalPlaneLayer()
+        {
+            return PlatformLayerID >= 39 && PlatformLayerID <= 54;
+        }
+
         public string Name { get; set; }
         public int PlatformLayerID { get; set; }
         public int Thickness { get; set; }

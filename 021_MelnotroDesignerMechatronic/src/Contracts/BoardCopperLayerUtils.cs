@@ -9,7 +9,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Ids must match exactly, while names are compared ignoring case. A layer with a null Name
         /// throws.
         /// </summary>
-        public static bool HasLayerWithIdAndName(IEnumerable<BoardCopperLayer> layers, int id, string name)
+        public static bool HasLayerWithIdAndName(this IEnumerable<BoardCopperLayer> layers, int id, string name)
         {
             return layers.Any(layer => layer.PlatformLayerID == id && layer.Name.Equals(name, System.StringComparison.OrdinalIgnoreCase));
         }

@@ -89,6 +89,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public string ModelPartName { get; set; }
 
+        /// <summary>Colour of a layer model (0xBBGGRR); null: the layer's default.</summary>
+        public uint? Color { get; set; }
+
+        /// <summary>Opacity of a layer model from 0 to 1; null: opaque.</summary>
+        public float? Opacity { get; set; }
+
+        /// <summary>The ECAD side sent the 3D model as it is, so the footprint transform applies to it.</summary>
+        public bool IsEcadProvidesRaw3dModel { get; set; }
+
         /// <summary>
         /// Both PNG and SVG files count as decals, but only SVG counts as copper.
         /// </summary>
@@ -154,7 +163,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 ModelFileExtension = this.ModelFileExtension,
                 ModelSaveMethod = this.ModelSaveMethod,
                 ModelNetName = this.ModelNetName,
-                ModelPartName = this.ModelPartName
+                ModelPartName = this.ModelPartName,
+                Color = this.Color,
+                Opacity = this.Opacity,
+                IsEcadProvidesRaw3dModel = this.IsEcadProvidesRaw3dModel
             };
         }
     }

@@ -69,6 +69,16 @@ namespace Melnotro.Designer.PcbDrawing
             return new ScreenDrawingContextWrapper(context);
         }
 
+        /// <summary>
+        /// Wrapper over the rendering target in use: the screen context when there is one, else the PDF page.
+        /// </summary>
+        public static DrawingContextWrapper Create(RenderingContext context, IComponentCompositionService componentCompositionService)
+        {
+            return context.ScreenDrawingContext != null
+                ? Create(context.ScreenDrawingContext)
+                : Create(context.PdfDrawingContext, componentCompositionService);
+        }
+
         public virtual PageCoordsAdapterDrawingContextWrapper GetInPageCoordsWrapper(IDrawingPageRenderer pageRenderer, IComponentCompositionService componentCompositionService)
         {
             var result = new PageCoordsAdapterDrawingContextWrapper(this, pageRenderer);
@@ -366,7 +376,7 @@ namespace Melnotro.Designer.PcbDrawing
         protected override void PopTransformInScope()
         {
             // Popping more often than pushing throws, because the stack is empty.
-            DrawingContext.Transform = transformStack.Pop();
+            DrawingContext.SetTransform(transformStack.Pop());
         }
 
         public override void DrawArc(Rect rect, double startAngle, double sweepAngle, LineStyle lineStyle, FillStyle fillStyle)
@@ -411,7 +421,7 @@ namespace Melnotro.Designer.PcbDrawing
         public override void DrawLine(Point p1, Point p2, LineStyle lineStyle, PenLineCap startLineCap = PenLineCap.Round, PenLineCap endLineCap = PenLineCap.Round)
         {
             DrawingContext.DrawLine(graphicResourcesService.GetPdfPen(lineStyle.Color, lineStyle.Thickness, lineStyle.DashPattern, startLineCap),
-                measurementUnitsService.PointsToPdf(p1), measurementUnitsService.PointsToPdf(p2));
+                measurementUnitsService.PointsToPdf(p1).ToXPoint(), measurementUnitsService.PointsToPdf(p2).ToXPoint());
         }
 
         public override void DrawBitmap(Rect rect, System.Drawing.Bitmap bitmap, ref IDisposable cache)
@@ -435,11 +445,11 @@ namespace Melnotro.Designer.PcbDrawing
                     // The GDI bitmap handle is released even if the conversion throws.
                     NativeMethods.DeleteObject(pImage);
                 }
-                image = XImage.FromBitmapSource(source);
+                image = source.ToXImage();
                 cache = image;
             }
 
-            DrawingContext.DrawImage(image, new XRect(new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight))));
+            DrawingContext.DrawImage(image, new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight)).ToXRect());
         }
 
         public override void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle)
@@ -462,8 +472,8 @@ namespace Melnotro.Designer.PcbDrawing
                 // Nothing is drawn when neither a pen nor a brush results.
                 if (pdfPen != null || pdfBrush != null)
                 {
-                    DrawingContext.DrawRectangle(pdfPen, pdfBrush, new XRect(new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft),
-                        measurementUnitsService.PointsToPdf(rect.BottomRight))));
+                    DrawingContext.DrawRectangle(pdfPen, pdfBrush, new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft),
+                        measurementUnitsService.PointsToPdf(rect.BottomRight)).ToXRect());
                 }
             }
         }
@@ -514,14 +524,13 @@ namespace Melnotro.Designer.PcbDrawing
                 // the same text must be used for formatting and drawing.
                 string wholeLine = text.Substring(line.TextStartIndex, line.TextLength);
                 XRect rect;
-                rect = new XRect { Location = measurementUnitsService.PointsToPdf(location1) };
+                rect = new XRect { Location = measurementUnitsService.PointsToPdf(location1).ToXPoint() };
                 if (maxTextWidth.HasValue)
                     rect.Width = measurementUnitsService.PointsToPdf(maxTextWidth.Value);
                 // Trailing line breaks are dropped because each line is already placed on its own
                 // row.
                 DrawingContext.DrawString(wholeLine.TrimEnd('\r', '\n'), pdfFont, pdfBrush, rect,
-                    new XStringFormat { Alignment = HorizontalAlignmentToXStringAlignment(horizontalAlignment) }
-                    , MeasureStringCallback);
+                    new XStringFormat { Alignment = HorizontalAlignmentToXStringAlignment(horizontalAlignment) });
                 location1.Y += line.Size.Height;
                 totalLinesHeight += line.Size.Height;
             }
@@ -550,8 +559,8 @@ namespace Melnotro.Designer.PcbDrawing
                 lineStyle == null ? null : graphicResourcesService.GetPdfPen(lineStyle),
                 fillStyle == null ? null : graphicResourcesService.GetPdfBrush(fillStyle),
                 new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft),
-                measurementUnitsService.PointsToPdf(rect.BottomRight)),
-                new Size(measurementUnitsService.PointsToPdf(radius.Width) * 2, measurementUnitsService.PointsToPdf(radius.Height) * 2));
+                measurementUnitsService.PointsToPdf(rect.BottomRight)).ToXRect(),
+                new Size(measurementUnitsService.PointsToPdf(radius.Width) * 2, measurementUnitsService.PointsToPdf(radius.Height) * 2).ToXSize());
         }
 
         public override void PushClip(StreamGeometryWrapper clip)

@@ -62,6 +62,11 @@ namespace Melnotro.Designer.PcbDrawing
 
         public DrawingItemEditingData EditingData { get; private set; }
 
+        /// <summary>
+        /// The snap providers of the document being edited.
+        /// </summary>
+        public ISnapProviderContainer SnapProviderContainer => EditingData?.UI?.Editing?.SnapProviderContainer;
+
         public virtual DrawingDocumentItem Item => EditingData?.Item;
 
         public bool IsActive { get; private set; }

@@ -4,7 +4,6 @@ using System.Windows;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
-using DrawingPoint = System.Windows.Point;
 using System;
 using System.Linq;
 
@@ -52,7 +51,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override void RenderToWrapper(DrawingContextWrapper context)
         {
-            DrawingPoint positionOfZero = PageRenderer.PointOnPageToCanvas(new DrawingPoint(0, 0));
+            Point positionOfZero = PageRenderer.PointOnPageToCanvas(new Point(0, 0));
 
             // The page's Y axis is flipped around the canvas position of the page origin. Snap
             // points and the line are given in page coordinates.
@@ -63,7 +62,7 @@ namespace Melnotro.Designer.PcbDrawing
                 context.DrawSnapPoint(Line.EndPoint, SnapConsts.EndPoint);
                 // Math.Abs makes the midpoint differ from the true centre when the coordinate sums
                 // are negative. GetAlignmentPoints uses the plain average.
-                DrawingPoint middlePoint = new DrawingPoint(Math.Abs(Line.EndPoint.X + Line.StartPoint.X) / 2, Math.Abs(Line.EndPoint.Y + Line.StartPoint.Y) / 2);
+                Point middlePoint = new Point(Math.Abs(Line.EndPoint.X + Line.StartPoint.X) / 2, Math.Abs(Line.EndPoint.Y + Line.StartPoint.Y) / 2);
                 context.DrawSnapPoint(middlePoint, SnapConsts.MidPoint, startsection: string.Empty, DrawingSnapDesignation.LineCenter);
 
                 // Do not put start and end snap points (keep only mid one)
@@ -181,7 +180,7 @@ namespace Melnotro.Designer.PcbDrawing
                 new AlignmentPoint
                 {
                     AlignmentType = Contracts.AlignmentType.Center,
-                    Point = new DrawingPoint((Line.StartPoint.X + Line.EndPoint.X)/2,
+                    Point = new Point((Line.StartPoint.X + Line.EndPoint.X)/2,
                                              (Line.StartPoint.Y + Line.EndPoint.Y)/2)
                 }
             };
@@ -233,7 +232,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override void RenderToWrapper(DrawingContextWrapper context)
         {
-            DrawingPoint positionOfZero = PageRenderer.PointOnPageToCanvas(new DrawingPoint(0, 0));
+            Point positionOfZero = PageRenderer.PointOnPageToCanvas(new Point(0, 0));
 
             // The two transforms flip Y around the canvas position of the page origin. Page
             // coordinates point up, canvas coordinates point down, so item geometry can be drawn
@@ -390,22 +389,22 @@ namespace Melnotro.Designer.PcbDrawing
                 new AlignmentPoint
                 {
                     AlignmentType = Contracts.AlignmentType.Edge,
-                    Point = new DrawingPoint(bounds.Left + bounds.Width / 2, bounds.Top)
+                    Point = new Point(bounds.Left + bounds.Width / 2, bounds.Top)
                 },
                 new AlignmentPoint
                 {
                     AlignmentType = Contracts.AlignmentType.Edge,
-                    Point = new DrawingPoint(bounds.Right, bounds.Top + bounds.Height / 2)
+                    Point = new Point(bounds.Right, bounds.Top + bounds.Height / 2)
                 },
                 new AlignmentPoint
                 {
                     AlignmentType = Contracts.AlignmentType.Edge,
-                    Point = new DrawingPoint(bounds.Left, bounds.Top + bounds.Height / 2)
+                    Point = new Point(bounds.Left, bounds.Top + bounds.Height / 2)
                 },
                 new AlignmentPoint
                 {
                     AlignmentType = Contracts.AlignmentType.Edge,
-                    Point = new DrawingPoint(bounds.Left + bounds.Width / 2, bounds.Bottom)
+                    Point = new Point(bounds.Left + bounds.Width / 2, bounds.Bottom)
                 },
                 new AlignmentPoint
                 {

@@ -14,11 +14,19 @@ namespace Melnotro.Designer.PcbDrawing
         public bool SkipSnaps { get; set; }
         public string SnapItem { get; set; }
 
-        public abstract void BeginFigure(Point startPoint, bool isFilled, bool isClosed, double startPointZ = 0);
-        public abstract void LineTo(Point point, bool isStroked, bool isSmoothJoin, double pointZ = 0);
+        public abstract void BeginFigure(Point startPoint, bool isFilled = true, bool isClosed = false, double startPointZ = 0);
+        public abstract void LineTo(Point point, bool isStroked = true, bool isSmoothJoin = false, double pointZ = 0);
         public abstract void ArcTo(Point point, double radius, bool isLargeArc, SweepDirection sweepDirection, bool isSmoothJoin);
         public abstract void AddEllipse(Point center, Size radius, bool isFilled);
-        public abstract void Draw(LineStyle lineStyle, FillStyle fillStyle);
+        public abstract void Draw(LineStyle lineStyle, FillStyle fillStyle = null);
+
+        /// <summary>
+        /// A geometry drawn on the rendering target in use (screen or PDF page).
+        /// </summary>
+        public static StreamGeometryWrapper Create(RenderingContext context, IComponentCompositionService componentCompositionService)
+        {
+            return DrawingContextWrapper.Create(context, componentCompositionService).CreateStreamGeometry();
+        }
 
         public virtual StreamGeometryWrapper GetInPageCoords(IDrawingPageRenderer pageRenderer)
         {

@@ -12,6 +12,11 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         public Point Location { get; set; }
         public bool Active { get; set; }
 
+        /// <summary>
+        /// A handle the item keeps but does not offer for dragging (the selection shows no marker for it).
+        /// </summary>
+        public bool IsHidden { get; set; }
+
         public ControlPointData Clone()
         {
             return this;

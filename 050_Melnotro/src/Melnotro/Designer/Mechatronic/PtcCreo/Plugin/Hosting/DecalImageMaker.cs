@@ -137,10 +137,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 				// Pre-increment gives the top name the new counter value. The bottom name reuses
 				// that value unchanged.
 				var decalImageTop = CombineDecals(commonRect, rectData.Item2, BoardCopperLayer.TopLayers, "MelnotroMCAD_DecalImageTop" + nameSuffix + ++counter);
-				CreateDecal(decalImageTop, McadDecalType.PRO_TOP_SURFACE, regionPart, regionExtrude, baseColor);
+				CreateDecal(decalImageTop, McadDecalType.BoardTop, regionPart, regionExtrude, baseColor);
 
 				var decalImageBottom = CombineDecals(commonRect, rectData.Item2, BoardCopperLayer.BottomLayers, "MelnotroMCAD_DecalImageBottom" + nameSuffix + counter);
-				CreateDecal(decalImageBottom, McadDecalType.PRO_BOTTOM_SURFACE, regionPart, regionExtrude, baseColor);
+				CreateDecal(decalImageBottom, McadDecalType.BoardBottom, regionPart, regionExtrude, baseColor);
 
 				progressIncremented?.Invoke();
 			}
@@ -172,12 +172,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 			if (layer.IsTopLayer())
 			{
 				var decalImage = CombineDecals(boardRect, boardRect, new List<int> { BoardCopperLayer.TopOverlayLayerId }, "MelnotroMCAD_DecalSolderTop" + nameSuffix);
-				CreateDecal(decalImage, McadDecalType.PRO_TOP_SOLDER_SURFACE, part, extrude, baseColor, opacity);
+				CreateDecal(decalImage, McadDecalType.SolderTop, part, extrude, baseColor, opacity);
 			}
 			else
 			{
 				var decalImage = CombineDecals(boardRect, boardRect, new List<int> { BoardCopperLayer.BottomOverlayLayerId }, "MelnotroMCAD_DecalSolderBottom" + nameSuffix);
-				CreateDecal(decalImage, McadDecalType.PRO_BOTTOM_SOLDER_SURFACE, part, extrude, baseColor, opacity);
+				CreateDecal(decalImage, McadDecalType.SolderBottom, part, extrude, baseColor, opacity);
 			}
 		}
 
@@ -217,10 +217,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 			// add the decals to the bottom & top surfaces
 			var decalImageTop = CombineDecals(boardRect, boardRect, BoardCopperLayer.TopLayers, "MelnotroMCAD_DecalImageTop" + nameSuffix);
-			CreateDecal(decalImageTop, McadDecalType.PRO_TOP_SURFACE, boardContext.BoardOutlinePart, extrude, baseColor);
+			CreateDecal(decalImageTop, McadDecalType.BoardTop, boardContext.BoardOutlinePart, extrude, baseColor);
 
 			var decalImageBottom = CombineDecals(boardRect, boardRect, BoardCopperLayer.BottomLayers, "MelnotroMCAD_DecalImageBottom" + nameSuffix);
-			CreateDecal(decalImageBottom, McadDecalType.PRO_BOTTOM_SURFACE, boardContext.BoardOutlinePart, extrude, baseColor);
+			CreateDecal(decalImageBottom, McadDecalType.BoardBottom, boardContext.BoardOutlinePart, extrude, baseColor);
 
 			// Stores "0" when copper collaboration is on. A later call then resets images once
 			// collaboration is turned off.

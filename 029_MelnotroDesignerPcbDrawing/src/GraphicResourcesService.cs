@@ -9,6 +9,7 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace Melnotro.Designer.PcbDrawing
 {

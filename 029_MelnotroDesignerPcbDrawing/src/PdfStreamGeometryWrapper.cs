@@ -32,6 +32,8 @@ namespace Melnotro.Designer.PcbDrawing
         bool pathClosed;
         IGraphicResourcesService graphicResourcesService;
         double? onePointScale;
+        // Bounds of what the path holds, in PDF units (the hatch fill spans them).
+        Rect pathBounds = Rect.Empty;
 
         public PdfStreamGeometryWrapper(PdfDrawingContextWrapper wrapper, IMeasurementUnitsService measurementUnitsService, IGraphicResourcesService graphicResourcesService)
         {
@@ -57,6 +59,7 @@ namespace Melnotro.Designer.PcbDrawing
             // lastPoint is stored in PDF units, so LineTo and ArcTo can use it as the segment
             // start without converting it again.
             lastPoint = measurementUnitsService.PointsToPdf(startPoint);
+            pathBounds.Union(lastPoint);
             this.isFilled = isFilled;
             this.isClosed = isClosed;
         }
@@ -64,7 +67,8 @@ namespace Melnotro.Designer.PcbDrawing
         public override void LineTo(Point point, bool isStroked, bool isSmoothJoin, double pointZ = 0)
         {
             var point2 = measurementUnitsService.PointsToPdf(point);
-            Path.AddLine(lastPoint, point2);
+            Path.AddLine(lastPoint.ToXPoint(), point2.ToXPoint());
+            pathBounds.Union(point2);
             lastPoint = point2;
         }
 
@@ -76,13 +80,16 @@ namespace Melnotro.Designer.PcbDrawing
             var rd = measurementUnitsService.PointsToPdf(Math.Abs(radius));
 
             Path.AddArc(
-                startPoint: new XPoint(lastPoint),
-                endPoint: new XPoint(point2),
+                point1: lastPoint.ToXPoint(),
+                point2: point2.ToXPoint(),
                 size: new XSize(rd, rd),
                 rotationAngle: 0,
-                isLargeArc: isLargeArc,
-                sweepDirection: sweepDirection);
+                isLargeArg: isLargeArc,
+                sweepDirection: sweepDirection.ToXSweepDirection());
 
+            // The arc stays within its radius of both ends.
+            pathBounds.Union(new Rect(point2.X - rd, point2.Y - rd, 2 * rd, 2 * rd));
+            pathBounds.Union(new Rect(lastPoint.X - rd, lastPoint.Y - rd, 2 * rd, 2 * rd));
             lastPoint = point2;
         }
 
@@ -94,7 +101,9 @@ namespace Melnotro.Designer.PcbDrawing
             var center2 = measurementUnitsService.PointsToPdf(center);
             var rx = measurementUnitsService.PointsToPdf(radius.Width);
             var ry = measurementUnitsService.PointsToPdf(radius.Height);
-            Path.AddEllipse(new Rect(new Point(center2.X - rx, center2.Y - ry), new Point(center2.X + rx, center2.Y + ry)));
+            var ellipse = new Rect(new Point(center2.X - rx, center2.Y - ry), new Point(center2.X + rx, center2.Y + ry));
+            Path.AddEllipse(ellipse.ToXRect());
+            pathBounds.Union(ellipse);
         }
 
         /// <summary>
@@ -109,8 +118,8 @@ namespace Melnotro.Designer.PcbDrawing
                 if (onePointScale == null)
                 {
                     var transform = DrawingContext.Transform;
-                    var p0 = transform.Transform(new Point(0, 0));
-                    var p1 = transform.Transform(new Point(1, 0));
+                    var p0 = transform.Transform(new XPoint(0, 0));
+                    var p1 = transform.Transform(new XPoint(1, 0));
                     var dx = p1.X - p0.X;
                     var dy = p1.Y - p0.Y;
                     onePointScale = Math.Sqrt(dx * dx + dy * dy);
@@ -146,7 +155,7 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 // Bounds are taken in device space, then enlarged to cover the hatch rotation
                 // around their centre, so the rotated lines still span the whole shape.
-                var bounds = (Path.Internals.WpfPath as Geometry).Bounds;
+                var bounds = pathBounds;
                 var transform = DrawingContext.Transform;
                 var inveseTransform = transform;
                 if (transform.HasInverse)
@@ -179,12 +188,12 @@ namespace Melnotro.Designer.PcbDrawing
 
                     while (startX < bounds.Right)
                     {
-                        DrawingContext.DrawLine(hatchPen, new Point(startX + bounds.Height, bounds.Top),
-                            new Point(startX, bounds.Bottom));
+                        DrawingContext.DrawLine(hatchPen, new XPoint(startX + bounds.Height, bounds.Top),
+                            new XPoint(startX, bounds.Bottom));
                         // Ansi37 adds lines leaning the other way to make a crosshatch.
                         if (fillStyle.Pattern == FillPattern.Ansi37)
-                            DrawingContext.DrawLine(hatchPen, new Point(startX, bounds.Top),
-                                new Point(startX + bounds.Height, bounds.Bottom));
+                            DrawingContext.DrawLine(hatchPen, new XPoint(startX, bounds.Top),
+                                new XPoint(startX + bounds.Height, bounds.Bottom));
                         startX += step;
                     }
                 }
@@ -192,7 +201,7 @@ namespace Melnotro.Designer.PcbDrawing
                 {
                     // Restores the saved transform, which undoes both the inverse and the
                     // rotation.
-                    DrawingContext.Transform = transform;
+                    DrawingContext.SetTransform(transform);
                 }
             }
             finally

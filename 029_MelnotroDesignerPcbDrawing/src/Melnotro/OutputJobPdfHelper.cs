@@ -267,7 +267,7 @@ namespace Melnotro
 
         public int GetPDFObjectCount()
         {
-            return pdfDocument?.ReferenceCount ?? 0;
+            return pdfDocument?.Internals.AllObjects.Length ?? 0;
         }
 
         public void SavePDFObjectToFile(string filename, int index)

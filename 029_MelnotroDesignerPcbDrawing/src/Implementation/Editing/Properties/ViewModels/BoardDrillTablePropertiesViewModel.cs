@@ -17,7 +17,6 @@ using Melnotro.Designer.PcbDrawing.Interfaces.UI.Dialogs;
 using DevExpress.XtraGrid.Columns;
 using SolletiaCommon.Utils;
 using DataV1 = Melnotro.Designer.PcbDrawing.DataSerialization.V1;
-using DataV2 = Melnotro.Designer.PcbDrawing.DataSerialization.V2;
 using System.ComponentModel.Composition;
 using Color = System.Windows.Media.Color;
 using DrillTableColumn = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable.DrillTableColumn;
@@ -25,7 +24,7 @@ using DrillTableColumnInfo = Melnotro.Designer.PcbDrawing.Interfaces.Data.Docume
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels
 {
-    public class BoardDrillTablePropertiesViewModel : ElementItemCollectionViewModel<DrillTableBoardView>, IUnitsPropertiesViewModel, DataV2.ICollectionSource
+    public class BoardDrillTablePropertiesViewModel : ElementItemCollectionViewModel<DrillTableBoardView>, IUnitsPropertiesViewModel, ICollectionSource
     {
         private IEnumerable<LayerPairPresenter> layerPairPresenterItems;
 

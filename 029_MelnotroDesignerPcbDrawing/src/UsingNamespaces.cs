@@ -333,7 +333,6 @@ namespace Melnotro.Designer.PcbDrawing.Primitives { }
 namespace Melnotro.Designer.PcbDrawing.Processor.Data.Board.Data.Geometry { }
 namespace Melnotro.Designer.PcbDrawing.Processor.Data.Document.Data { }
 namespace Melnotro.Designer.PcbDrawing.Properties { }
-namespace Melnotro.Designer.PcbDrawing.Resources { }
 namespace Melnotro.Designer.PcbDrawing.Retrieval.LayerInfo { }
 namespace Melnotro.Designer.PcbDrawing.Retrieval.LayerInfo.StackupComponentExtensions { }
 namespace Melnotro.Designer.PcbDrawing.Scene { }

@@ -1,5 +1,4 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
-using Melnotro.Designer.PcbDrawing.Resources;
 using System.Collections.ObjectModel;
 using System.Linq;
 

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -72,6 +72,21 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             return TargetAnchor?.AnchorType == SnapAnchorType.Snap;
         }
 
+        /// <summary>
+        /// The engineering default of the mark's lines: black, 0.25 mm; a new instance each time.
+        /// </summary>
+        public static LineStyle DefaultLineStyle => new LineStyle { Color = Colors.Black, Thickness = MeasurementUnitsConverter.MmsToPoints(0.25) };
+
+        /// <summary>
+        /// Copies the settings a new item takes from the primitive defaults (not its place or
+        /// target) onto the target; styles are cloned.
+        /// </summary>
+        public void CopyTo(CenterMarkDocumentItem target)
+        {
+            target.LineStyle = LineStyle?.Clone();
+            target.Rotation = Rotation;
+        }
+
         public override DrawingDocumentItem Clone(DrawingDocument document, CloneTarget target)
         {
             return new CenterMarkDocumentItem(document)

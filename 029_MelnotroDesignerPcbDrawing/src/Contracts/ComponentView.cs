@@ -162,7 +162,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             get => wireBondingColor;
             set => Set(ref wireBondingColor, value, nameof(WireBondingColor));
         }
-        public bool ShowWireBonding => BondWiresDisplayMode != BondWiresDisplayMode.DoNotShow;
+        public bool ShowWireBonding => BondWiresDisplayMode != BondWiresDisplayMode.ShowNone;
 
         public BondWiresDisplayMode BondWiresDisplayMode
         {

@@ -58,7 +58,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         private uint? topAssemblyLayerId;
         private uint? bottomAssemblyLayerId;
         private BomDataSource bomDataSource;
-        private string bomGroupPattern;
+        private IEnumerable<Interfaces.Data.Document.Board.BillOfMaterials.BomColumn> bomGroupPattern;
         private Tuple<GoalType, DielectricType, FillStyle>[] layerColors;
         private LineStyleSettings lineStyleSettings;
 
@@ -310,7 +310,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             set => SetField(ref bomDataSource, value);
         }
 
-        public string BomGroupPattern
+        public IEnumerable<Interfaces.Data.Document.Board.BillOfMaterials.BomColumn> BomGroupPattern
         {
             get => bomGroupPattern;
             set => SetField(ref bomGroupPattern, value);

@@ -215,6 +215,35 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             OnPropertyChanged(nameof(SelectedRow) + "." + propertyName);
         }
 
+        /// <summary>
+        /// The engineering default of the symbol lines: black, 0.25 mm; a new instance each time.
+        /// </summary>
+        public static LineStyle DefaultSymbolLineStyle => new LineStyle { Color = Colors.Black, Thickness = MeasurementUnitsConverter.MmsToPoints(0.25) };
+
+        /// <summary>
+        /// The engineering default of the extension lines: black, 0.18 mm; a new instance each time.
+        /// </summary>
+        public static LineStyle DefaultExtensionLineStyle => new LineStyle { Color = Colors.Black, Thickness = MeasurementUnitsConverter.MmsToPoints(0.18) };
+
+        /// <summary>
+        /// Copies the settings a new item takes from the primitive defaults (not its place or
+        /// target) onto the target; styles are cloned.
+        /// </summary>
+        public void CopyTo(FeatureControlFrameDocumentItem target)
+        {
+            target.FrameShift = FrameShift;
+            target.ElbowLength = ElbowLength;
+            target.Symbol = Symbol;
+            target.AdditionalSymbol = AdditionalSymbol;
+            target.CompositeFeature = CompositeFeature;
+            target.SymbolLineStyle = SymbolLineStyle?.Clone();
+            target.ExtensionLineStyle = ExtensionLineStyle?.Clone();
+            target.UseDocumentFontForText = UseDocumentFontForText;
+            target.Font = Font?.Clone();
+            target.TextColor = TextColor;
+            target.ArrowStyle = ArrowStyle?.Clone();
+        }
+
         public override DrawingDocumentItem Clone(DrawingDocument document, CloneTarget target)
         {
             var clone = new FeatureControlFrameDocumentItem(document)

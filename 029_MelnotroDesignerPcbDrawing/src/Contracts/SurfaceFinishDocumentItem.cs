@@ -259,6 +259,35 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             return TargetAnchor?.AnchorType == SnapAnchorType.Snap;
         }
 
+        /// <summary>
+        /// The engineering default of the symbol lines: black, 0.25 mm; a new instance each time.
+        /// </summary>
+        public static LineStyle DefaultSymbolLineStyle => new LineStyle { Color = Colors.Black, Thickness = MeasurementUnitsConverter.MmsToPoints(0.25) };
+
+        /// <summary>
+        /// The engineering default of the extension lines: black, 0.18 mm; a new instance each time.
+        /// </summary>
+        public static LineStyle DefaultExtensionLineStyle => new LineStyle { Color = Colors.Black, Thickness = MeasurementUnitsConverter.MmsToPoints(0.18) };
+
+        /// <summary>
+        /// Copies the settings a new item takes from the primitive defaults (not its place or
+        /// target) onto the target; styles are cloned.
+        /// </summary>
+        public void CopyTo(SurfaceFinishDocumentItem target)
+        {
+            target.Symbol = Symbol;
+            target.LayAndOrientationSymbol = LayAndOrientationSymbol;
+            target.FrameShift = FrameShift;
+            target.SymbolLineStyle = SymbolLineStyle?.Clone();
+            target.ExtensionLineStyle = ExtensionLineStyle?.Clone();
+            target.ExtensionLinesGap = ExtensionLinesGap;
+            target.ExtensionLinesOffset = ExtensionLinesOffset;
+            target.ArrowStyle = ArrowStyle?.Clone();
+            target.UseDocumentFontForText = UseDocumentFontForText;
+            target.Font = Font?.Clone();
+            target.TextColor = TextColor;
+        }
+
         public override DrawingDocumentItem Clone(DrawingDocument document, CloneTarget target)
         {
             return new SurfaceFinishDocumentItem(document)

@@ -1,3 +1,5 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.LayerStackLegend;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView;
 using Melnotro.Designer.PcbDrawing;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation;
@@ -1925,7 +1927,7 @@ internal class PrimitiveDefaultsService : IPrimitiveDefaultsService
         // The bond wire mode depends on a global option read each time defaults are applied, so
         // the same defaults can differ between runs.
         primitive.BondWiresDisplayMode = GlobalOptions.WireBondImprovements() ?
-            BondWiresDisplayMode.AsWires : BondWiresDisplayMode.AsBondingPadsOnly;
+            BondWiresDisplayMode.WithOverrideColor : BondWiresDisplayMode.ShowLayerColor;
 
         primitive.ViewComponentDisplaySettings = new ViewComponentDisplaySettings
         {
@@ -1968,7 +1970,7 @@ internal class PrimitiveDefaultsService : IPrimitiveDefaultsService
         SetEngineeringDefaultsToBaseViewPrimitive(primitive);
 
         primitive.LayerV6Id = 1;
-        primitive.LayerV7Id = new V7_Layer(TV6_Layer.eTopLayer).ID;
+        primitive.LayerV7Id = new V7_Layer(TV6_Layer.eV6_TopLayer).ID;
         primitive.BoardShapeLineStyle = new LineStyle
         {
             Color = Colors.Black,
@@ -1997,7 +1999,7 @@ internal class PrimitiveDefaultsService : IPrimitiveDefaultsService
             DashPatternPresetId = 0
         };
         primitive.BondWiresDisplayMode = GlobalOptions.WireBondImprovements() ?
-            BondWiresDisplayMode.AsWires : BondWiresDisplayMode.AsBondingPadsOnly;
+            BondWiresDisplayMode.WithOverrideColor : BondWiresDisplayMode.ShowLayerColor;
     }
 
     private void SetEngineeringDefaultsToBoardDetailViewPrimitive(BoardDetailView primitive)
@@ -2050,7 +2052,7 @@ internal class PrimitiveDefaultsService : IPrimitiveDefaultsService
         primitive.MinimumHoleDiameter = measurementUnitsService.MmsToPoints(1.5);
         primitive.SilkScreenDisplayMode = SilkScreenDisplayMode.None;
         primitive.BondWiresDisplayMode = GlobalOptions.WireBondImprovements() ?
-            BondWiresDisplayMode.AsWires : BondWiresDisplayMode.AsBondingPadsOnly;
+            BondWiresDisplayMode.WithOverrideColor : BondWiresDisplayMode.ShowLayerColor;
 
         primitive.ViewComponentDisplaySettings = new ViewComponentDisplaySettings
         {

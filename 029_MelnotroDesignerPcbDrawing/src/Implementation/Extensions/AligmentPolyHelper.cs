@@ -5,14 +5,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 
 /// <summary>
 /// Maps a horizontal and vertical alignment to one of nine anchor positions laid out as a 3x3 grid,
-/// row by row from top to bottom: Poly1 to Poly3 on the top row, Poly4 to Poly6 in the center row,
-/// Poly7 to Poly9 on the bottom row.
+/// row by row from top to bottom: TopLeft to TopRight, CenterLeft to CenterRight,
+/// BottomLeft to BottomRight.
 /// </summary>
 public static class AligmentPolyHelper
 {
     /// <summary>
     /// Any alignment value not listed falls back to the bottom row of its column, and an unknown
-    /// horizontal value gives Poly7, so the result always lies in the grid.
+    /// horizontal value gives BottomLeft, so the result always lies in the grid.
     /// </summary>
     public static AlignmentPoly FromAligments(HorizontalAlignment horz, VerticalAlignment vert)
     {
@@ -22,106 +22,106 @@ public static class AligmentPolyHelper
                 switch (vert)
                 {
                     case VerticalAlignment.Bottom:
-                        return AlignmentPoly.Poly7;
+                        return AlignmentPoly.BottomLeft;
                     case VerticalAlignment.Center:
-                        return AlignmentPoly.Poly4;
+                        return AlignmentPoly.CenterLeft;
                     case VerticalAlignment.Top:
-                        return AlignmentPoly.Poly1;
+                        return AlignmentPoly.TopLeft;
                     default:
-                        return AlignmentPoly.Poly7;
+                        return AlignmentPoly.BottomLeft;
                 }
             case Contracts.HorizontalAlignment.Center:
                 switch (vert)
                 {
                     case VerticalAlignment.Bottom:
-                        return AlignmentPoly.Poly8;
+                        return AlignmentPoly.BottomCenter;
                     case VerticalAlignment.Center:
-                        return AlignmentPoly.Poly5;
+                        return AlignmentPoly.Center;
                     case VerticalAlignment.Top:
-                        return AlignmentPoly.Poly2;
+                        return AlignmentPoly.TopCenter;
                     default:
-                        return AlignmentPoly.Poly8;
+                        return AlignmentPoly.BottomCenter;
                 }
             case Contracts.HorizontalAlignment.Right:
                 switch (vert)
                 {
                     case VerticalAlignment.Bottom:
-                        return AlignmentPoly.Poly9;
+                        return AlignmentPoly.BottomRight;
                     case VerticalAlignment.Center:
-                        return AlignmentPoly.Poly6;
+                        return AlignmentPoly.CenterRight;
                     case VerticalAlignment.Top:
-                        return AlignmentPoly.Poly3;
+                        return AlignmentPoly.TopRight;
                     default:
-                        return AlignmentPoly.Poly9;
+                        return AlignmentPoly.BottomRight;
                 }
             default:
-                return AlignmentPoly.Poly7;
+                return AlignmentPoly.BottomLeft;
         }
     }
 
     /// <summary>
     /// Inverse of FromAligments for the nine known values; any other value gives Left and Bottom,
-    /// the same pair that maps back to Poly7.
+    /// the same pair that maps back to BottomLeft.
     /// </summary>
     public static void ToAligments(AlignmentPoly poly, out HorizontalAlignment horz, out VerticalAlignment vert)
     {
-        if (poly == AlignmentPoly.Poly1)
+        if (poly == AlignmentPoly.TopLeft)
         {
             vert = VerticalAlignment.Top;
             horz = Contracts.HorizontalAlignment.Left;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly2)
+        if (poly == AlignmentPoly.TopCenter)
         {
             vert = VerticalAlignment.Top;
             horz = Contracts.HorizontalAlignment.Center;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly3)
+        if (poly == AlignmentPoly.TopRight)
         {
             vert = VerticalAlignment.Top;
             horz = Contracts.HorizontalAlignment.Right;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly4)
+        if (poly == AlignmentPoly.CenterLeft)
         {
             vert = VerticalAlignment.Center;
             horz = Contracts.HorizontalAlignment.Left;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly5)
+        if (poly == AlignmentPoly.Center)
         {
             vert = VerticalAlignment.Center;
             horz = Contracts.HorizontalAlignment.Center;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly6)
+        if (poly == AlignmentPoly.CenterRight)
         {
             vert = VerticalAlignment.Center;
             horz = Contracts.HorizontalAlignment.Right;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly7)
+        if (poly == AlignmentPoly.BottomLeft)
         {
             vert = VerticalAlignment.Bottom;
             horz = Contracts.HorizontalAlignment.Left;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly8)
+        if (poly == AlignmentPoly.BottomCenter)
         {
             vert = VerticalAlignment.Bottom;
             horz = Contracts.HorizontalAlignment.Center;
             return;
         }
 
-        if (poly == AlignmentPoly.Poly9)
+        if (poly == AlignmentPoly.BottomRight)
         {
             vert = VerticalAlignment.Bottom;
             horz = Contracts.HorizontalAlignment.Right;

@@ -12,29 +12,29 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         {
             switch (viaType)
             {
-                case TViaStructureType.eViaStructureType_1a:
+                case TViaStructureType.eViaStructureType_1A_Tenting:
                     return "Type 1A";
-                case TViaStructureType.eViaStructureType_1b:
+                case TViaStructureType.eViaStructureType_1B_Tenting:
                     return "Type 1B";
-                case TViaStructureType.eViaStructureType_2a:
+                case TViaStructureType.eViaStructureType_2A_TentingAndCovering:
                     return "Type 2A";
-                case TViaStructureType.eViaStructureType_2b:
+                case TViaStructureType.eViaStructureType_2B_TentingAndCovering:
                     return "Type 2B";
-                case TViaStructureType.eViaStructureType_3a:
+                case TViaStructureType.eViaStructureType_3A_Plugging:
                     return "Type 3A";
-                case TViaStructureType.eViaStructureType_3b:
+                case TViaStructureType.eViaStructureType_3B_Plugging:
                     return "Type 3B";
-                case TViaStructureType.eViaStructureType_4a:
+                case TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
                     return "Type 4A";
-                case TViaStructureType.eViaStructureType_4b:
+                case TViaStructureType.eViaStructureType_4B_PluggingAndCovering:
                     return "Type 4B";
-                case TViaStructureType.eViaStructureType_5:
+                case TViaStructureType.eViaStructureType_5_Filling:
                     return "Type 5";
-                case TViaStructureType.eViaStructureType_6a:
+                case TViaStructureType.eViaStructureType_6A_FillingAndCovering:
                     return "Type 6A";
-                case TViaStructureType.eViaStructureType_6b:
+                case TViaStructureType.eViaStructureType_6B_FillingAndCovering:
                     return "Type 6B";
-                case TViaStructureType.eViaStructureType_7:
+                case TViaStructureType.eViaStructureType_7_FillingAndCapping:
                     return "Type 7";
                 default:
                     return String.Empty;
@@ -62,30 +62,30 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 
             switch (viaType)
             {
-                case TViaStructureType.eViaStructureType_1a:
-                case TViaStructureType.eViaStructureType_1b:
+                case TViaStructureType.eViaStructureType_1A_Tenting:
+                case TViaStructureType.eViaStructureType_1B_Tenting:
                     return $"Tenting {sideStr}";
 
-                case TViaStructureType.eViaStructureType_2a:
-                case TViaStructureType.eViaStructureType_2b:
+                case TViaStructureType.eViaStructureType_2A_TentingAndCovering:
+                case TViaStructureType.eViaStructureType_2B_TentingAndCovering:
                     return $"Tenting {sideStr}, Covering {sideStr}";
 
-                case TViaStructureType.eViaStructureType_3a:
-                case TViaStructureType.eViaStructureType_3b:
+                case TViaStructureType.eViaStructureType_3A_Plugging:
+                case TViaStructureType.eViaStructureType_3B_Plugging:
                     return $"Plugging {sideStr}";
 
-                case TViaStructureType.eViaStructureType_4a:
-                case TViaStructureType.eViaStructureType_4b:
+                case TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
+                case TViaStructureType.eViaStructureType_4B_PluggingAndCovering:
                     return $"Plugging {sideStr}, Covering {sideStr}";
 
-                case TViaStructureType.eViaStructureType_5:
+                case TViaStructureType.eViaStructureType_5_Filling:
                     return "Filling";
 
-                case TViaStructureType.eViaStructureType_6a:
-                case TViaStructureType.eViaStructureType_6b:
+                case TViaStructureType.eViaStructureType_6A_FillingAndCovering:
+                case TViaStructureType.eViaStructureType_6B_FillingAndCovering:
                     return $"Filling, Covering {sideStr}";
 
-                case TViaStructureType.eViaStructureType_7:
+                case TViaStructureType.eViaStructureType_7_FillingAndCapping:
                     return $"Filling, Capping {sideStr}";
 
                 default:

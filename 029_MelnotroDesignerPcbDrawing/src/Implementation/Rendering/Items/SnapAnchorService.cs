@@ -291,11 +291,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items
 
         private void TransformToLocal(Vector[] startPoints, Vector[] endPoints, in double[] startPointsZ, in double[] endPointsZ, ref Vector direction, ref Vector dimension, ref Matrix4x4 matrix_to_world)
         {
-            var t1 = new Vector3(startPoints[0].X, startPoints[0].Y, startPointsZ[0]);
-            var t2 = new Vector3(endPoints[0].X, endPoints[0].Y, endPointsZ[0]);
+            var t1 = new Vector3((float)startPoints[0].X, (float)startPoints[0].Y, (float)startPointsZ[0]);
+            var t2 = new Vector3((float)endPoints[0].X, (float)endPoints[0].Y, (float)endPointsZ[0]);
 
-            Vector3? tangent1 = startPoints.Length > 1 ? new Vector3(startPoints[1].X, startPoints[1].Y, startPointsZ[1]) : null;
-            Vector3? tangent2 = endPoints.Length > 1 ? new Vector3(endPoints[1].X, endPoints[1].Y, endPointsZ[1]) : null;
+            Vector3? tangent1 = startPoints.Length > 1 ? new Vector3((float)startPoints[1].X, (float)startPoints[1].Y, (float)startPointsZ[1]) : null;
+            Vector3? tangent2 = endPoints.Length > 1 ? new Vector3((float)endPoints[1].X, (float)endPoints[1].Y, (float)endPointsZ[1]) : null;
 
 
             // At least one anchor must carry a second point, because the caller sets
@@ -308,12 +308,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items
             // base. A tangent parallel to the base gives a zero normal and a degenerate plane.
             Vector3 normal = Vector3.Cross(tangent, base_);
 
-            Vector3 dimension_ = new Vector3(dimension.X, dimension.Y, 0);
+            Vector3 dimension_ = new Vector3((float)dimension.X, (float)dimension.Y, 0);
             // Lifts the 2D dimension point onto the plane through t1 with the given normal by
             // solving for z. A normal with Z equal to zero, meaning a plane seen edge-on, divides
             // by zero and yields infinity or NaN.
             double z = Vector3.Dot(normal, t1 - dimension_) / normal.Z;
-            dimension_.Z = z;
+            dimension_.Z = (float)z;
 
             // The look-at view uses the tangent as its up vector. In the view, the normal becomes
             // the depth axis, so the X and Y coordinates lie in the dimension plane.
@@ -363,10 +363,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items
 
         private void TransformToWorld(in Matrix4x4 matrix_to_world, ref Vector start, ref Vector end, ref Vector startExtension, ref Vector endExtension, ref double startPointZ, ref double endPointZ)
         {
-            var start_ = new Vector3(start.X, start.Y, 0);
-            var end_ = new Vector3(end.X, end.Y, 0);
-            var startExtension_ = new Vector3(startExtension.X, startExtension.Y, 0);
-            var endExtension_ = new Vector3(endExtension.X, endExtension.Y, 0);
+            var start_ = new Vector3((float)start.X, (float)start.Y, 0);
+            var end_ = new Vector3((float)end.X, (float)end.Y, 0);
+            var startExtension_ = new Vector3((float)startExtension.X, (float)startExtension.Y, 0);
+            var endExtension_ = new Vector3((float)endExtension.X, (float)endExtension.Y, 0);
 
             Vector3 start_world_ = Vector3.Transform(start_, matrix_to_world);
             Vector3 end_world_ = Vector3.Transform(end_, matrix_to_world);

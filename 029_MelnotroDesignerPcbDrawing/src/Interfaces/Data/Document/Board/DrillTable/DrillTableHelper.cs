@@ -25,7 +25,7 @@ public static class DrillTableHelper
     /// <summary>
     /// For each column, a test that returns true when two holes would show different values in that
     /// column. GetRowValue shows the shared value only when no hole in the group differs from the
-    /// first. Columns missing here, such as GraphSymbol, get a null cell from GetRowValue.
+    /// first. Columns missing here, such as DrillSymbol, get a null cell from GetRowValue.
     /// </summary>
     private static Dictionary<DrillTableColumn, Func<LayerStackBoardHole, LayerStackBoardHole, bool>> uniquePredicate = new()
     {
@@ -166,7 +166,7 @@ public static class DrillTableHelper
         {
             // The symbol cell comes from the assigned code, not from the holes, so it skips the
             // mixed check.
-            if (columnTuple.Item1 == DrillTableColumn.GraphSymbol)
+            if (columnTuple.Item1 == DrillTableColumn.DrillSymbol)
             {
                 columnTuple.Item2.Add(new DrillSymbolData(groupIndex, assignedCode, tableSize, viewSize));
 
@@ -194,11 +194,11 @@ public static class DrillTableHelper
     {
         switch (stateHoleType)
         {
-            case PCB.TExtendedHoleType.eExtHoleTypeRound:
+            case PCB.TExtendedHoleType.eRoundHole:
                 return "Round";
-            case PCB.TExtendedHoleType.eExtHoleTypeSquare:
+            case PCB.TExtendedHoleType.eSquareHole:
                 return "Square";
-            case PCB.TExtendedHoleType.eExtHoleTypeSlot:
+            case PCB.TExtendedHoleType.eSlotHole:
                 return "Slot";
             default:
                 // Any unlisted hole type is shown as round.
@@ -219,23 +219,23 @@ public static class DrillTableHelper
 
         switch (topShape)
         {
-            case PCB.TShape.eShapeRounded:
+            case PCB.TShape.eRounded:
                 return "Rounded";
-            case PCB.TShape.eShapeRectangular:
+            case PCB.TShape.eRectangular:
                 return "Rectangular";
-            case PCB.TShape.eShapeOctagonal:
+            case PCB.TShape.eOctagonal:
                 return "Octagonal";
-            case PCB.TShape.eShapeCircle:
+            case PCB.TShape.eCircleShape:
                 return "Circle Shape";
-            case PCB.TShape.eShapeArc:
+            case PCB.TShape.eArcShape:
                 return "Arc Shape";
-            case PCB.TShape.eShapeTerminator:
+            case PCB.TShape.eTerminator:
                 return "Terminator";
-            case PCB.TShape.eShapeRoundRect:
+            case PCB.TShape.eRoundRectShape:
                 return "Round Rect Shape";
-            case PCB.TShape.eShapeRotatedRect:
+            case PCB.TShape.eRotatedRectShape:
                 return "Rotated Rect Shape";
-            case PCB.TShape.eShapeRoundedRect:
+            case PCB.TShape.eRoundedRectangular:
                 return "Rounded Rectangular";
             default:
                 return "";
@@ -252,11 +252,11 @@ public static class DrillTableHelper
 
         switch (hole.ViaType)
         {
-            case PCB.TViaType.eViaType_BlindDrilled:
+            case PCB.TViaType.BackdrillHole:
                 return "[BD] " + hole.TopLayerName + " - " + hole.BottomLayerName;
-            case PCB.TViaType.eViaType_Microvia:
+            case PCB.TViaType.MicroVia:
                 return "[UVIA] " + hole.TopLayerName + " - " + hole.BottomLayerName;
-            case PCB.TViaType.eViaType_Skip:
+            case PCB.TViaType.SkipVia:
                 return "[SKIP] " + hole.TopLayerName + " - " + hole.BottomLayerName;
             default:
                 return hole.TopLayerName + " - " + hole.BottomLayerName;

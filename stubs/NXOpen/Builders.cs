@@ -444,10 +444,10 @@ namespace NXOpen.Features
 
         public bool ResizeDuringUpdate { get; set; }
 
-        public void SetPointAndDirection(Point3d point, Vector3d direction)
+        public void SetPointAndDirection(Point point, Direction direction)
         {
-            GetPlane().Origin = point;
-            GetPlane().Normal = direction;
+            GetPlane().Origin = point.Coordinates;
+            GetPlane().Normal = direction.Vector;
         }
 
         public void SetConstraints(DatumConstraint[] constraints) { }
@@ -533,7 +533,7 @@ namespace NXOpen.Features
 
         public SelectNXObjectList SelectFeature { get; } = new SelectNXObjectList();
 
-        public int Color { get; set; }
+        public NXColor Color { get; set; }
 
         public override NXObject Commit()
         {
@@ -541,7 +541,7 @@ namespace NXOpen.Features
             {
                 foreach (var body in feature.GetBodies())
                 {
-                    body.Color = Color;
+                    body.Color = Color?.Index ?? body.Color;
                 }
             }
             return null;

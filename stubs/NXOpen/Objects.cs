@@ -62,7 +62,7 @@ namespace NXOpen
         public Edge[] GetEdges() => edges.ToArray();
     }
 
-    public class Edge : DisplayableObject, ICurve
+    public class Edge : DisplayableObject, ICurve, IBaseCurve
     {
         public enum EdgeType { Undefined, Linear, Circular, Elliptical, Intersection, Spline, SpCurve, Foreign, ConstantParameter, TrimmedCurve, Convergent }
 
@@ -679,6 +679,8 @@ namespace NXOpen
         public Direction CreateDirection(Point3d origin, Vector3d vector, SmartObject.UpdateOption option) => Part.Add(new Direction(origin, vector));
 
         public Direction CreateDirection(Point3d origin, Vector3d vector) => CreateDirection(origin, vector, SmartObject.UpdateOption.WithinModeling);
+
+        public Direction CreateDirection(Point origin, Vector3d vector) => CreateDirection(origin.Coordinates, vector, SmartObject.UpdateOption.WithinModeling);
 
         /// <summary>Along a linear edge, from its start to its end (reversed for Sense.Reverse).</summary>
         public Direction CreateDirection(Edge edge, Sense sense, SmartObject.UpdateOption option)

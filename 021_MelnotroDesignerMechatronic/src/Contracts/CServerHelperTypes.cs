@@ -5,7 +5,17 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         ByCCID,
         ByName,
         CompanyComponentId,
-        MethodName
+        MethodName,
+
+        // The NX add-in's (046) names: recognition by the CCID part attribute is CompanyComponentId, by the
+        // component model's name MethodName (the two the server setting gives); the other three it tests for
+        // are not given by the setting.
+        CCID = CompanyComponentId,
+        PartAttribute = CompanyComponentId,
+        ComponentModelName = MethodName,
+        None = MethodName + 1,
+        UsingPropertyAndProvidedCADModels,
+        UsingPropertyAndDefault3DModels
     }
 
     /// <summary>

@@ -221,7 +221,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             ViasAtEagleSide,
             ViasExistsWithSettingOff,
             ViasIArePresentButSettingsIsOff,
-            Warning
+            Warning,
+            /// <summary>Only for the local log (not reported to the user); the NX add-in's template lookup.</summary>
+            Local
         }
 
         public LogType Type { get; set; }
@@ -1029,7 +1031,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         MM = Metric,
         Mil = Imperial,
         Mils = Imperial,
-        AdCoord = Coord
+        AdCoord = Coord,
+
+        /// <summary>Micrometres (the NX add-in's multiboard transforms).</summary>
+        um = Unit_Native + 1
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts

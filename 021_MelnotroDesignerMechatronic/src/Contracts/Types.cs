@@ -8,7 +8,9 @@ public enum DataChangeSubType
     StandoffHeightChanged,
     AppearanceShown,
     AppearanceHidden,
-    NestedObjectChanged
+    NestedObjectChanged,
+    /// <summary>The component's 3D model changed (the NX add-in (046) applies these appearance changes).</summary>
+    Model
 }
 
 /// <summary>
@@ -21,6 +23,19 @@ public enum CounterType
     CountersinkBottom,
     CounterboreTop,
     CounterboreBottom,
+
+    // The names the NX add-in (046) gives the same counters: the simple hole has none, "1" and lower mark the
+    // counter on the bottom side, cylindrical is a counterbore and conical a countersink.
+    none = None,
+    SimpleHole = None,
+    Counterbore = CounterboreTop,
+    Countersink = CountersinkTop,
+    CounterBored1 = CounterboreBottom,
+    CounterSunk1 = CountersinkBottom,
+    UpperCylindrical = CounterboreTop,
+    LowerCylindrical = CounterboreBottom,
+    UpperConical = CountersinkTop,
+    LowerConical = CountersinkBottom,
 }
 
 public enum AuthenticationTypes

@@ -841,7 +841,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 			// flagged internal, leaving out the kinds of feature this add-in builds itself.
 			var unsupportedFeatureNames = boardPart.Features.GetFeatures()
                                             .ToList()
-                                            .Where(f => f.GetFeatureType() == FeatureType.Internal && !f.IsInternal
+                                            .Where(f => f.GetFeatureType() == Enumerations.BoardFeatureType.Internal && !f.IsInternal
 								                        && !(f is DatumCsys)
 							                            && !(f is SketchFeature)
 							                            && !(f is Extrude)

@@ -11,6 +11,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Enumerations
         Hole = 3,
         Keepout = 4,
         Copper = 5,
+        BoardHole = 6,
+        BoardCutout = 7,
+        Holes = 8,
+        Name = 9,
+        Internal = 10,
     }
 
     public enum CollaborationComponentType

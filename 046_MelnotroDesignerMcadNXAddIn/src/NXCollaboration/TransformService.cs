@@ -164,7 +164,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
         public BoardPoint ConvertPoint3dToBoardPoint(
             NXOpen.Point3d pt,
-            NXOpen.NXMatrix transformMatrix,
+            NXOpen.NXMatrix transformMatrix = null,
             BoardUnitType unitType = BoardUnitType.Mils)
         {
             if (transformMatrix != null)

@@ -76,7 +76,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
         /// The array is enumerated once here; an empty sequence still runs an update with nothing
         /// queued.
         /// </summary>
-        public static void Delete(IEnumerable<Feature> features)
+        public static void Delete(this IEnumerable<Feature> features)
         {
             Session nsession = Session.GetSession();
             nsession.UpdateManager.ClearDeleteList();
@@ -392,7 +392,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
         /// <summary>
         /// Replaces each of @ ! * ? " : &lt; &gt; | \ ' with an underscore; "a:b?" becomes "a_b_".
         /// </summary>
-        public static string ReplaceWrongSymbolsInName(string featureName)
+        public static string ReplaceWrongSymbolsInName(this string featureName)
         {
             var name = featureName;
             var invalidChars = @"@!*?"":<>|\'";

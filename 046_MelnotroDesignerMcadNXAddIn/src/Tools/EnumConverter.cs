@@ -11,7 +11,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         /// </summary>
         /// <param name="enumObj">Enumeration object</param>
         /// <returns>Enumeration string representation</returns>
-        public static string EnumToString(System.Enum enumObj)
+        public static string EnumToString(this System.Enum enumObj)
         {
             return enumObj.ToString();
         }

@@ -8,7 +8,7 @@ using NXOpenUI;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.Tools
 {
-    class TeamCenterFileExtensions
+    static class TeamCenterFileExtensions
     {
         public const char PathSeparator = ':';
         public const string DBPrfix = "@DB/";
@@ -174,7 +174,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
             return null;
         }
 
-        public static string FindPartByPartIdentifierAndReturnDbPath(string partIdentifier)
+        public static string FindPartByPartIdentifierAndReturnDbPath(this string partIdentifier)
         {
             if (string.IsNullOrEmpty(partIdentifier))
                 return null;
@@ -189,7 +189,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
             return DBPrfix + partIdentifier + "/" + GetPartRevision(partTag);
         }
 
-        public static string FindPartInFolderAndReturnDbPath(string folderPath, string partName)
+        public static string FindPartInFolderAndReturnDbPath(this string folderPath, string partName)
         {
             if (string.IsNullOrEmpty(folderPath) || string.IsNullOrEmpty(partName))
                 return null;
@@ -309,7 +309,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
             }
         }
 
-        public static string GetPartFolderPath(string partPath)
+        public static string GetPartFolderPath(this string partPath)
         {
             var ufSession = UFSession.GetUFSession();
             Tag rootFolderTag = Tag.Null;
@@ -528,7 +528,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
 
         public static bool SelectFolder(ref string folderPath)
         {
-            var uiSession = UI.GetUI();
+            var uiSession = NXOpen.UI.GetUI();
 
             try
             {

@@ -139,6 +139,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Updated,
         Variant,
         VariantChange,
-        VariantName
+        VariantName,
+
+        // Component change kinds the NX add-in's (046) component appender switches on.
+        BoardRegionChange,
+        ChangeComponentAppearance,
+        ChangeComponentDesignator,
+        LayerChange,
+        LockStateChange,
+        PlacementChange
     }
 }

@@ -19,7 +19,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design.Serialization
         public override string Name
         {
             get {
-                if (!TryGetPropertyInternal("Name", (int)Mapping.PropertyGroupType.Component, out string name)) { return null; }
+                if (!TryGetPropertyInternal("Name", PropertyType.InternalProperty, out string name)) { return null; }
                 return name;
             }
         }
@@ -41,13 +41,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design.Serialization
 
         public void SetName(string name)
         {
-            SetPropertyInternal("Name", name, (int)Mapping.PropertyGroupType.Component);
+            SetPropertyInternal("Name", name, PropertyType.InternalProperty);
         }
 
         public bool HasProperty(string name)
         {
             // Key format must match the one the base class uses when storing properties.
-            var searchName = TypeToPrefix(Mapping.PropertyGroupType.Component) + "@" + name;
+            var searchName = TypeToPrefix(PropertyType.InternalProperty) + "@" + name;
             return InternalDict.ContainsKey(searchName);
         }
     }

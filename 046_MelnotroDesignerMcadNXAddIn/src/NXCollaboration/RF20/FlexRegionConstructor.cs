@@ -320,7 +320,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
             foreach (var res in bendResults)
             {
                 var bl = res.Line;
-                var fixedSide = res.Side == Side.GeometryStart ? BendBuilder.FixedSideOptions.GeometryStart : BendBuilder.FixedSideOptions.GeometryEnd;
+                var fixedSide = res.Side == BendingLineSorter.BendingSide.LEFT ? BendBuilder.FixedSideOptions.GeometryStart : BendBuilder.FixedSideOptions.GeometryEnd;
 
                 var nxSketch = SketchUtils.CreateEmptySketchOnPart(part);
                 SketchUtils.ApplyShape(nxSketch, ShapeConverter, new PolylineShape { Points = new BoardPoint[] { bl.StartPoint, bl.EndPoint } }, false);

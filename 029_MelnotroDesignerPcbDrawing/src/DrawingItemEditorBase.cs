@@ -60,7 +60,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// </summary>
         public virtual DrawingDocumentItemType ItemType => EditingData?.ItemType ?? default;
 
-        public DrawingItemEditingData EditingData { get; private set; }
+        public DrawingItemEditingData EditingData { get; protected set; }
 
         /// <summary>
         /// The snap providers of the document being edited.

@@ -20,6 +20,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
             return kind == DrawingDocumentKind.MultiBoardDocument || kind == DrawingDocumentKind.MultiBoardDocumentTemplate;
         }
 
+        /// <summary>
+        /// Sheet and document templates of every kind.
+        /// </summary>
+        public static bool IsTemplate(this DrawingDocumentKind kind)
+        {
+            return kind == DrawingDocumentKind.SheetTemplate || kind == DrawingDocumentKind.DocumentTemplate
+                || kind == DrawingDocumentKind.HarnessDocumentTemplate || kind == DrawingDocumentKind.MultiBoardDocumentTemplate;
+        }
+
         public static bool IsPCBDocument(this DrawingDocumentKind kind)
         {
             return !kind.IsHarnessDocument() && !kind.IsMultiBoardDocument();
@@ -41,7 +50,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// The drawing kind of a file extension (with its dot, any case); unknown extensions are regular
         /// PCB drawings.
         /// </summary>
-        public static DrawingDocumentKind DrawingDocumentKindFromExt(string extension)
+        public static DrawingDocumentKind DrawingDocumentKindFromExt(this string extension)
         {
             switch (extension?.ToLowerInvariant())
             {

@@ -50,7 +50,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics
         /// </summary>
         public static Contracts.DrawingDocument GetDrawingDocument(this IElementItem item)
         {
-            return (item.GetParentCollections().OfType<IElementItemCollectionDocumentItem>().LastOrDefault() as Contracts.DrawingDocumentItem)?.Document;
+            return item.GetDrawingDocumentItem()?.Document;
+        }
+
+        /// <summary>
+        /// The document item at the top of the item's chain (the view or table it is part of).
+        /// </summary>
+        public static Contracts.DrawingDocumentItem GetDrawingDocumentItem(this IElementItem item)
+        {
+            return item.GetParentCollections().OfType<IElementItemCollectionDocumentItem>().LastOrDefault() as Contracts.DrawingDocumentItem;
         }
     }
 }

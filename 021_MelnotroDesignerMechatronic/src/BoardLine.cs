@@ -31,6 +31,20 @@ namespace Melnotro.Designer.Mechatronic
         [DataMember]
         public BoardPoint EndPoint { get; set; }
 
+        /// <summary>The point halfway between the ends (board units, rounded down).</summary>
+        public BoardPoint MiddlePoint => new BoardPoint((StartPoint.X + EndPoint.X) / 2, (StartPoint.Y + EndPoint.Y) / 2);
+
+        /// <summary>Distance between the ends in the board plane.</summary>
+        public double Length
+        {
+            get
+            {
+                double dx = (double)EndPoint.X - StartPoint.X;
+                double dy = (double)EndPoint.Y - StartPoint.Y;
+                return Math.Sqrt(dx * dx + dy * dy);
+            }
+        }
+
         public BoardLine Clone()
             =>   (BoardLine)this.CloneCore();
 

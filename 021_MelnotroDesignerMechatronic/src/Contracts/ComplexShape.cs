@@ -10,6 +10,23 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public GeometricShape[] Shapes { get; set; }
         public bool IsHole { get; set; }
 
+        /// <summary>The shape is a B-spline or a complex shape holding one, at any depth.</summary>
+        public static bool HasSpline(GeometricShape shape)
+        {
+            return shape is ComplexShape complex ? complex.HasSpline() : shape is BSplineShape;
+        }
+
+        public bool HasSpline()
+        {
+            return Shapes != null && Shapes.Any(HasSpline);
+        }
+
+        /// <summary>One of the shapes, at any depth, is a circular arc.</summary>
+        public bool HasArc()
+        {
+            return Shapes != null && Shapes.Any(s => s is ComplexShape complex ? complex.HasArc() : s is ArcShape || s is SimpleArcShape);
+        }
+
         /// <summary>
         /// Makes a deep copy: each child shape is cloned, so later changes to the copy leave the
         /// original unchanged.

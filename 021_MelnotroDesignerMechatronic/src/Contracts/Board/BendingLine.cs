@@ -41,6 +41,15 @@ namespace Melnotro.Designer.Mechatronic
         /// </summary>
         public List<string> AffectedRegions { get; set; }
 
+        /// <summary>Adds the region to the regions the bend affects, once.</summary>
+        public void AddRegion(string regionName)
+        {
+            if (AffectedRegions == null)
+                AffectedRegions = new List<string>();
+            if (!AffectedRegions.Contains(regionName))
+                AffectedRegions.Add(regionName);
+        }
+
         protected override object CloneCore()
         {
             return new BendingLine(this);

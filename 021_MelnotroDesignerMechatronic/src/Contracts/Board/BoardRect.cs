@@ -18,5 +18,22 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// The corner opposite Location.
         /// </summary>
         public BoardPoint RightBottom => new BoardPoint(Location.X + Size.X, Location.Y + Size.Y);
+
+        /// <summary>A rectangle of no size at the origin.</summary>
+        public static BoardRect EmptyBoardRect => new BoardRect(new BoardPoint(0, 0), new BoardPoint(0, 0));
+
+        /// <summary>The rectangles share some area (touching edges do not count).</summary>
+        public bool Intersects(BoardRect other)
+        {
+            return Location.X < other.RightBottom.X && other.Location.X < RightBottom.X
+                && Location.Y < other.RightBottom.Y && other.Location.Y < RightBottom.Y;
+        }
+
+        /// <summary>The other rectangle lies wholly inside this one (edges included).</summary>
+        public bool Contains(BoardRect other)
+        {
+            return Location.X <= other.Location.X && other.RightBottom.X <= RightBottom.X
+                && Location.Y <= other.Location.Y && other.RightBottom.Y <= RightBottom.Y;
+        }
     }
 }

@@ -22,7 +22,8 @@ namespace Melnotro.ActiveManufacturing.Plugin.Tests
         public object Internal_GetDXPMelnotroPortal() => Portal;
         public object Internal_GetOptionsManager() => Options;
         public object Internal_GetDXPWorkspace() => Workspace;
-        public object Internal_GetServerModuleByName(string name) => null;
+        public TestPcbServer Pcb { get; set; }
+        public object Internal_GetServerModuleByName(string name) => name == "PCB" ? Pcb : null;
         public object Internal_GetCurrentView() => null;
         public string GetTechnologySets(ref uint validAt) { validAt = 1; return ""; }
         public bool LicenseInfoStillValid(uint retrievedAt) => true;
@@ -124,7 +125,31 @@ namespace Melnotro.ActiveManufacturing.Plugin.Tests
         private readonly string kind;
         public TestServerDocument(string path, string kind) { this.path = path; this.kind = kind; }
         protected override Type[] Interfaces => new[] { typeof(IServerDocument) };
+        public double ModifiedDate { get; set; } = 46000.5;
         public string GetFileName() => path;
         public string GetKind() => kind;
+        public double GetDocumentModifiedDate() => ModifiedDate;
+    }
+
+    /// <summary>The "PCB" server with the open boards by file.</summary>
+    public sealed class TestPcbServer : HostObject
+    {
+        protected override Type[] Interfaces => new[] { typeof(IServerModule), typeof(PCB.IPCB_ServerInterface) };
+        public Dictionary<string, TestBoard> Boards { get; } = new Dictionary<string, TestBoard>(StringComparer.OrdinalIgnoreCase);
+        public object Internal_GetPCBBoardByPath(string path) => Boards.TryGetValue(path, out var board) ? board : null;
+    }
+
+    public sealed class TestBoard : HostObject
+    {
+        protected override Type[] Interfaces => new[] { typeof(PCB.IPCB_Board), typeof(PCB.IPCB_XLibManufacturingDRCProvider) };
+        public PCB.TUnit DisplayUnit { get; set; } = PCB.TUnit.eImperial;
+        public List<(object Violation, bool Zoom)> Highlighted { get; } = new List<(object, bool)>();
+        public int Internal_GetState_DisplayUnit() => (int)DisplayUnit;
+        public void HighlightViolation(object violation, bool zoom) => Highlighted.Add((violation, zoom));
+    }
+
+    public sealed class TestViolation : HostObject
+    {
+        protected override Type[] Interfaces => new[] { typeof(PCB.IPCB_XLibManufacturingViolation) };
     }
 }

@@ -51,7 +51,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration
                 // a different date and raise a change once.
                 lastCheckedModificationTimestamp = projectDocument.DocumentInfo?.Document?.GetDocumentModifiedDate() ?? default(double);
                 ignoreModification = false;
-            }, null, null, scope => { ignoreModification = true; });
+            }, null, null, outerScopeEnterAction: scope => { ignoreModification = true; });
             // Started last, after pcbBoard and the scope manager are set, because the first tick
             // reads both.
             modificationCheckTimer = new Timer(ModificationCheckTimer_Tick, null, ModificationCheckInterval, ModificationCheckInterval);

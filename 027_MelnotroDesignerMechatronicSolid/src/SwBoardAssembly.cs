@@ -9,8 +9,16 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         public SwBoardAssembly(SwBoardContext boardContext)
         {
             BoardContext = boardContext;
+            OutlinePart = boardContext.BoardOutlinePart;
+            OutlineComponent = boardContext.BoardOutlineComponent;
             HoleCollector = new SwHoleCollector(boardContext);
         }
+
+        /// <summary>The board (outline) part found when the assembly was read.</summary>
+        public global::SolidWorks.Interop.sldworks.PartDoc OutlinePart { get; }
+
+        /// <summary>The board part's component in the assembly.</summary>
+        public global::SolidWorks.Interop.sldworks.Component2 OutlineComponent { get; }
 
         public SwBoardContext BoardContext { get; }
 

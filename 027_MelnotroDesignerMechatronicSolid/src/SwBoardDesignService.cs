@@ -206,6 +206,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 _repositoryService.DownloadMissing3dBodyModels(
                         _serverConnectionService.CheckConnectionStatus(true),
                         board3DBodyModels.ToList(),
+                        boardContext.DownloadedModelsFolderPath,
                         boardContext.DownloadedModelsFolderPath);
 
                 // Set after the download and before the import, so documents opened from here on

@@ -74,6 +74,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 			_repositoryService.DownloadMissing3dBodyModels(
 				client,
 				context.BoardData.GetAll3dBodyModels().ToList(),
+				context.DownloadedModelsFolderPath,
 				context.DownloadedModelsFolderPath);
 
 			// Downloading and opening models can change the active document, so the assembly is

@@ -109,12 +109,22 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
     }
 
     /// <summary>
-    /// The Z range of a board (region) in board units: the bottom and top of its layers.
+    /// The Z range of a board (region) in the host's units (meters): the bottom and top of its layers. 021's
+    /// BoardZRange holds the same range in board units; the casts between them convert the units.
     /// </summary>
     public class SwBoardZRange
     {
-        public int ZBottom { get; set; }
-        public int ZTop { get; set; }
+        public double ZBottom { get; set; }
+        public double ZTop { get; set; }
+
+        public static explicit operator BoardZRange(SwBoardZRange range) =>
+            new BoardZRange(SwUnitConverter.SwToPcb(range.ZTop), SwUnitConverter.SwToPcb(range.ZBottom));
+
+        public static explicit operator SwBoardZRange(BoardZRange range) => new SwBoardZRange
+        {
+            ZTop = SwUnitConverter.PcbToSw((int)Math.Round(range.ZTop)),
+            ZBottom = SwUnitConverter.PcbToSw((int)Math.Round(range.ZBottom))
+        };
     }
 
     /// <summary>
@@ -131,13 +141,12 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
     /// </summary>
     public class SwBoardDesignData : BoardDesignData
     {
+        /// <summary>Names are compared with case (SwHostingService.BoardDataCaseSensitive).</summary>
         public SwBoardDesignData(
             SwBoardContext context,
             IEnumerable<BoardComponentType> componentTypes,
             IEnumerable<BoardHole> holes,
-            IEnumerable<BoardCutout> cutouts,
-            IEnumerable<BoardArea> boardAreas,
-            IErrorHandlingService errorHandlingService) : base(componentTypes, holes, cutouts, boardAreas, false, errorHandlingService, false)
+            IEnumerable<BoardCutout> cutouts) : base(componentTypes, holes, cutouts, true)
         {
             SwContext = context;
         }
@@ -166,5 +175,18 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         public string Name { get; set; }
         public string Hash { get; set; }
         public string FileExt { get; set; }
+        /// <summary>
+        /// The model is placed as a decal (an image on the board faces), not as a part: a PNG or SVG file, as
+        /// Board3dBodyModelData.IsDecalModel tells.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public bool IsDecal
+        {
+            get
+            {
+                var ext = (FileExt ?? "").TrimStart('.');
+                return ext.Equals("png", StringComparison.OrdinalIgnoreCase) || ext.Equals("svg", StringComparison.OrdinalIgnoreCase);
+            }
+        }
     }
 }

@@ -56,7 +56,6 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         return false;
 
                     var context = new SwBoardContext { Assembly = (AssemblyDoc)doc.UnsafeObject };
-                    SwBoardDesignService.InitializeBoardContextPaths(context);
                     SwComponents.TryFindBoardOutlinePart(context);
                     context.MultiRegionContext.Initialize();
                     return context.MultiRegionContext.IsMultiRegionBoard;

@@ -764,7 +764,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
                     if (!exists_and_nonempty)
                     {
-                        PartDoc outPart = SwParts.Import3dModelIntoPart(model, component_model_filepath);
+                        PartDoc outPart = SwParts.Import3dModelIntoPart(model, component_model_filepath, swSaveAsmAsPartOptions_e.swSaveAsmAsPart_AllComponents, null, 0);
 
                         // If the import fails this model is skipped and nothing is yielded for it,
                         // so the caller never inserts a missing file.
@@ -1532,7 +1532,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         {
             // The bounding box is recomputed on every call because decal placement uses it even
             // when the outline did not change.
-            boardOutlineBBox = _boardGeometryService.GetShapeBoundingBox2(_boardContext.BoardData.BoardOutline);
+            boardOutlineBBox = _boardGeometryService.GetShapeBoundingBox2(_boardContext.BoardData.BoardOutline, true);
 
             boardOutlineWidth = SwUnitConverter.PcbToSw.Invoke(boardOutlineBBox.Size.X);
             boardOutlineHeight = SwUnitConverter.PcbToSw.Invoke(boardOutlineBBox.Size.Y);
@@ -1688,7 +1688,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                     }
                     else
                     {
-                        _errorHandlingService.LogError($"Can't create board body", null, LogEntry.Status.Failed);
+                        _errorHandlingService.LogError($"Can't create board body", null, status: LogEntry.Status.Failed);
                     }
 
                     newOutline = true;

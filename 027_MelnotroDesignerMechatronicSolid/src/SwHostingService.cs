@@ -92,7 +92,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 		{
 			try
 			{
-				_serverConnectionService.Logout(false);
+				_serverConnectionService.Logout(false, false);
 				SolidSDKDisposer.DisposeObj(SwHostApp, true);
 				SwHostApp = null;
 			}

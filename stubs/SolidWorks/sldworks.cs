@@ -45,7 +45,7 @@ namespace SolidWorks.Interop.sldworks
     {
         object MaterialPropertyValues { get; set; }
 
-        object Copy();
+        dynamic Copy();
         bool ApplyTransform(MathTransform transform);
         int Display3(object part, int color, int option);
         int Hide(object part);
@@ -63,7 +63,7 @@ namespace SolidWorks.Interop.sldworks
         MathTransform Transform2 { get; set; }
 
         string GetPathName();
-        object GetModelDoc2();
+        dynamic GetModelDoc2();
         Component2 GetParent();
         object GetBodies2(int bodyType);
         object GetMates();
@@ -73,6 +73,7 @@ namespace SolidWorks.Interop.sldworks
         bool IsEnvelope();
         bool IsFixed();
         bool Select4(bool append, SelectData data, bool showPopup);
+        bool Select(bool append);
     }
 
     public interface Configuration
@@ -91,7 +92,7 @@ namespace SolidWorks.Interop.sldworks
         object GetPCurveParams2();
         SplineParamData GetBCurveParams5(bool wantCubic, bool wantNRational, bool forceNonPeriodic, bool isClosed);
         object Evaluate2(double parameter, int derivatives);
-        object GetClosestPointOn(double x, double y, double z);
+        dynamic GetClosestPointOn(double x, double y, double z);
         Curve CreateTrimmedCurve2(double x1, double y1, double z1, double x2, double y2, double z2);
     }
 
@@ -111,7 +112,14 @@ namespace SolidWorks.Interop.sldworks
         string Get(string fieldName);
         int Set(string fieldName, string fieldValue);
         int Add2(string fieldName, int fieldType, string fieldValue);
+        int Delete(string fieldName);
         object GetNames();
+    }
+
+    /// <summary>The custom properties of a document's configurations, by configuration name ("" = the document's own).</summary>
+    public interface CustomPropertyManagers
+    {
+        CustomPropertyManager this[string configName] { get; }
     }
 
     public interface Decal
@@ -134,6 +142,7 @@ namespace SolidWorks.Interop.sldworks
     public interface Entity
     {
         object FindAttribute(object attributeDef, int whichOne);
+        bool Select(bool append);
         bool Select4(bool append, SelectData data);
     }
 
@@ -175,6 +184,7 @@ namespace SolidWorks.Interop.sldworks
         object GetFaces();
         string GetNameForSelection(out string ownerName);
         bool Select2(bool append, int mark);
+        bool Select(bool append);
     }
 
     public interface FeatureManager
@@ -182,7 +192,7 @@ namespace SolidWorks.Interop.sldworks
         bool EnableFeatureTree { get; set; }
         bool EnableFeatureTreeWindow { get; set; }
 
-        object GetFeatures(bool topLevelOnly);
+        dynamic GetFeatures(bool topLevelOnly);
         object CreateDefinition(int type);
         Feature CreateFeature(object definition);
         Feature FeatureExtrusion2(bool sd, bool flip, bool dir, int t1, int t2, double d1, double d2, bool dchk1, bool dchk2, bool ddir1, bool ddir2,
@@ -200,6 +210,8 @@ namespace SolidWorks.Interop.sldworks
 
     public interface ISketchContour
     {
+        bool Select(bool append, int mark);
+        bool Select2(bool append, SelectData data);
         object GetEdges();
         object GetSketchSegments();
         int GetSketchSegmentsCount();
@@ -233,7 +245,7 @@ namespace SolidWorks.Interop.sldworks
         void EditSketch();
         void Save();
         void EditDelete();
-        object FirstFeature();
+        dynamic FirstFeature();
         object MaterialPropertyValues { get; set; }
         object GetFirstModelView();
         object GetActiveSketch2();
@@ -250,7 +262,14 @@ namespace SolidWorks.Interop.sldworks
         Loop2 GetNext();
         Face2 GetFace();
         object GetEdges();
-        object EnumEdges();
+        EnumEdges EnumEdges();
+    }
+
+    /// <summary>Steps through a loop's edges.</summary>
+    public interface EnumEdges
+    {
+        /// <summary>The next edge; fetched is 0 at the end.</summary>
+        void Next(int count, out Edge edge, ref int fetched);
     }
 
     public interface Mate2
@@ -305,6 +324,9 @@ namespace SolidWorks.Interop.sldworks
         object GetConfigurationByName(string name);
         object GetConfigurationNames();
         bool ShowConfiguration2(string name);
+
+        /// <summary>Adds a sketch relation (e.g. "sgCOINCIDENT") between the selected sketch entities.</summary>
+        void SketchAddConstraints(string relation);
     }
 
     public interface ConfigurationManager
@@ -317,8 +339,15 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>The custom properties of the named configuration ("" = the document's own).</summary>
         CustomPropertyManager this[string configName] { get; }
 
+        /// <summary>The same, as the named indexed property (CustomPropertyManager[""]).</summary>
+        CustomPropertyManagers CustomPropertyManager { get; }
+
         bool SelectByID2(string name, string type, double x, double y, double z, bool append, int mark, object callout, int selectOption);
         bool DeleteSelection2(int options);
+        /// <summary>Moves (or copies) the selected sketch entities by the vector from the first point to the second.</summary>
+        bool MoveOrCopy(bool copy, int numCopies, bool keepRelations, double x1, double y1, double z1, double x2, double y2, double z2);
+        /// <summary>Rotates (or copies) the selected sketch entities about the axis through the centre.</summary>
+        bool RotateOrCopy(bool copy, int numCopies, bool keepRelations, double xc, double yc, double zc, double xAxis, double yAxis, double zAxis, double angle);
         bool Rebuild(int options);
         bool SaveAs(string name, int version, int options, object exportData, ref int errors, ref int warnings);
         Decal CreateDecal();
@@ -356,7 +385,7 @@ namespace SolidWorks.Interop.sldworks
     {
         object MaterialPropertyValues { get; set; }
 
-        object GetBodies2(int bodyType, bool visibleOnly);
+        dynamic GetBodies2(int bodyType, bool visibleOnly);
     }
 
     public interface RenderMaterial
@@ -386,6 +415,7 @@ namespace SolidWorks.Interop.sldworks
     public interface SelectionMgr
     {
         SelectData CreateSelectData();
+        int GetSelectedObjectCount();
     }
 
     public interface SelectionSet
@@ -395,6 +425,7 @@ namespace SolidWorks.Interop.sldworks
     public interface Sketch
     {
         MathTransform ModelToSketchTransform { get; set; }
+        SketchRelationManager RelationManager { get; }
 
         object GetSketchContours();
         object GetSketchRegions();
@@ -403,11 +434,14 @@ namespace SolidWorks.Interop.sldworks
         object GetReferenceEntity(ref int entityType);
     }
 
-    public interface SketchContour
+    public interface SketchRelationManager
+    {
+        bool DeleteAllRelations();
+    }
+
+    public interface SketchContour : ISketchContour
     {
         bool IsClosed();
-        object GetEdges();
-        object GetSketchSegments();
     }
 
     public interface SketchLine
@@ -422,8 +456,24 @@ namespace SolidWorks.Interop.sldworks
         bool AutoInference { get; set; }
         bool AutoSolve { get; set; }
 
+        /// <summary>Opens a new sketch on the selected plane or face, or closes the sketch being edited.</summary>
+        void InsertSketch(bool updateEditRebuild);
+
         SketchPoint CreatePoint(double x, double y, double z);
         SketchSegment CreateCenterLine(double x1, double y1, double z1, double x2, double y2, double z2);
+        SketchSegment CreateLine(double x1, double y1, double z1, double x2, double y2, double z2);
+        SketchSegment CreateCircleByRadius(double xc, double yc, double zc, double radius);
+        /// <summary>An arc from the start to the end point around the centre; direction 1 counter-clockwise, -1 clockwise.</summary>
+        SketchSegment CreateArc(double xc, double yc, double zc, double x1, double y1, double z1, double x2, double y2, double z2, short direction);
+        SketchSegment CreateEllipse(double xc, double yc, double zc, double xMajor, double yMajor, double zMajor, double xMinor, double yMinor, double zMinor);
+        SketchSegment CreateEllipticalArc(double xc, double yc, double zc, double xMajor, double yMajor, double zMajor, double xMinor, double yMinor, double zMinor,
+            double x1, double y1, double z1, double x2, double y2, double z2, short direction);
+        SketchSegment CreateParabola(double xFocus, double yFocus, double zFocus, double xApex, double yApex, double zApex,
+            double x1, double y1, double z1, double x2, double y2, double z2);
+        /// <summary>A spline through the points (x, y, z triples).</summary>
+        SketchSegment CreateSpline2(object pointData, bool simulateNaturalEnds);
+        /// <summary>A straight slot between two arc centres, of the given width.</summary>
+        SketchSlot CreateSketchSlot(double x1, double y1, double x2, double y2, double width);
     }
 
     public interface SketchPoint
@@ -435,7 +485,9 @@ namespace SolidWorks.Interop.sldworks
         int Status { get; }
 
         int IGetID();
+        int GetRelationsCount();
         dynamic GetRelations();
+        bool Select(bool append);
     }
 
     public interface SketchRegion
@@ -463,6 +515,7 @@ namespace SolidWorks.Interop.sldworks
         double Width { get; }
 
         SketchPoint GetCenterPointHandle();
+        object GetSketchSegments();
     }
 
     public delegate int DSldWorksEvents_ActiveDocChangeNotifyEventHandler();

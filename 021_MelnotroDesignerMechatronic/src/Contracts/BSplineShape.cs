@@ -15,6 +15,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public double[] Knots { get; set; }
         public int Order { get; set; }
         public bool Closed { get; set; }
+        /// <summary>The knot vector is periodic (the SolidWorks add-ins pass it to the host's B-spline curves).</summary>
+        public bool Periodic { get; set; }
         public BoardPoint StartPoint { get; set; }
         public BoardPoint EndPoint { get; set; }
 
@@ -31,6 +33,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 Knots = Knots?.ToArray(),
                 Order = Order,
                 Closed = Closed,
+                Periodic = Periodic,
                 Handles = Handles?.ToArray(),
                 StartPoint = StartPoint,
                 EndPoint = EndPoint

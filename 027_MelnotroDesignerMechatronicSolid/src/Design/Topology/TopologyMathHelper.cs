@@ -38,7 +38,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Design.Topology
                     if (bendingLineContour.Points == null)
                     {
 
-                        errorHandlingService.LogError("Can not create bending line", null, LogEntry.Status.Error);
+                        errorHandlingService.LogError("Can not create bending line", null, status: LogEntry.Status.Error);
                     }
                     else
                     {
@@ -83,7 +83,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Design.Topology
 
             if (longestLockedContour == null)
             {
-                errorHandlingService.LogError("Can not find locked contour", null, LogEntry.Status.Error);
+                errorHandlingService.LogError("Can not find locked contour", null, status: LogEntry.Status.Error);
                 // Falls back to the first bend strip; this throws when there are no bend lines
                 // either, because First() on an empty list fails.
                 longestLockedContour = additionalContours.SubContours.First();

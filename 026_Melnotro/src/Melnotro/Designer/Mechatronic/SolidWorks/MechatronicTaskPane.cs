@@ -34,7 +34,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks
 
             // Only MEF composition sets _uiFactory, so compose before calling; a non-Control
             // result makes the cast throw.
-            var ui = (Control)_uiFactory.CreateCollaborationUi(new CollaborationUiConfiguration { HostApplication = SupportedApplication.SolidWorks, RepositoryDomain = RepositoryDomain.Mechanical } );
+            var ui = (Control)_uiFactory.CreateCollaborationUi(new CollaborationUiConfiguration { HostApplication = HostingApplicationType.Solidworks, RepositoryDomain = RepositoryDomain.Mechanical } );
 
             ui.Dock = DockStyle.Fill;
 

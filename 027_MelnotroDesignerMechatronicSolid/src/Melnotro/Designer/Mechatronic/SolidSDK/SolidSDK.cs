@@ -90,7 +90,7 @@ namespace Melnotro.Designer.Mechatronic.SolidSDK
         /// <summary>
         /// Opens a document of any type (the type is taken from the file's extension).
         /// </summary>
-        public SolidModelDoc LoadDoc(string path, string configuration)
+        public SolidModelDoc LoadDoc(string path, string configuration = null)
         {
             return OpenDoc(path, (int)DocumentTypeOf(path), (int)swOpenDocOptions_e.swOpenDocOptions_Silent, configuration ?? "");
         }

@@ -126,6 +126,9 @@ namespace OccProxy
             return Vector3D.DotProduct(p.ToMedia() - Location.ToMedia(), n);
         }
 
+        /// <summary>The plane moved by the transform: its point and normal transformed.</summary>
+        public GeomPlane Transformed(Transform transform) => new GeomPlane(transform.Apply(Location), transform.Apply(Normal));
+
         public bool IsCoplanar(GeomPlane other)
         {
             var a = Normal.ToMedia();

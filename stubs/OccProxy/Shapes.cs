@@ -242,6 +242,9 @@ namespace OccProxy
     {
         public OCCShape CreateCompound() => new OCCShape(OCCShapeType.COMPOUND);
 
+        /// <summary>A vertex: a point shape at (x, y, z), with no edges.</summary>
+        public OCCShape CreateVertex(double x, double y, double z) => new OCCShape(OCCShapeType._0D_VERTEX) { Start = new Point3D(x, y, z), End = new Point3D(x, y, z) };
+
         public OCCShape CreateEdgeLine(Point3D start, Point3D end) => new OCCShape(OCCShapeType._1D_EDGE) { Start = start, End = end };
 
         public void AddToMainShape(OCCShape main, OCCShape shape) => main.Children.Add(shape);

@@ -192,6 +192,26 @@ namespace DevExpress.Xpf.Editors.Helpers
     using DevExpress.Xpf.Editors.Settings;
 
     /// <summary>
+    /// A brush taken as one colour: a solid brush as it is, a gradient by its first stop, anything else
+    /// (or none) as transparent.
+    /// </summary>
+    public static class BrushHelper
+    {
+        public static System.Windows.Media.SolidColorBrush ToSolidColorBrush(System.Windows.Media.Brush brush)
+        {
+            switch (brush)
+            {
+                case System.Windows.Media.SolidColorBrush solid:
+                    return solid;
+                case System.Windows.Media.GradientBrush gradient when gradient.GradientStops.Count > 0:
+                    return new System.Windows.Media.SolidColorBrush(gradient.GradientStops[0].Color);
+                default:
+                    return new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
+            }
+        }
+    }
+
+    /// <summary>
     /// Which editor type goes with which settings type.
     /// </summary>
     public class EditorSettingsProvider

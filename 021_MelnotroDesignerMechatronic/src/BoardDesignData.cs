@@ -170,6 +170,16 @@ namespace Melnotro.Designer.Mechatronic
         public BoardUnitType Unit { get; set; }
         public int BoardThickness { get; set; }
         public uint BoardColor { get; set; }
+        public uint? BoardCoreColor { get; set; }
+        public string DesignVariantName { get; set; }
+        public BoardPoint BoardOffsetMcadToEcadOrigin { get; set; }
+        public List<string> Messages { get; } = new List<string>();
+
+        /// <summary>Height (board units) under which the MCAD side leaves components out.</summary>
+        public int MinimalHeightComponentsShown { get; set; }
+
+        /// <summary>Z offsets of the copper layers, by layer name (board units).</summary>
+        public Dictionary<string, int> CopperLayersOffsets { get; set; }
 
         public ComplexShape BoardOutline { get; set; }
         public List<SplitLine> BoardSplitLines { get; set; }
@@ -242,6 +252,9 @@ namespace Melnotro.Designer.Mechatronic
                 DesignFileName = this.DesignFileName,
                 BoardThickness = this.BoardThickness,
                 BoardColor = this.BoardColor,
+                BoardCoreColor = this.BoardCoreColor,
+                DesignVariantName = this.DesignVariantName,
+                BoardOffsetMcadToEcadOrigin = this.BoardOffsetMcadToEcadOrigin,
                 CoordinateSystemTranslation = this.CoordinateSystemTranslation,
                 Unit = this.Unit,
                 WorkflowState = this.WorkflowState,

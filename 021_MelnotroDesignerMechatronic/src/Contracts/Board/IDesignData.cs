@@ -22,6 +22,18 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         int BoardThickness { get; set; }
         uint BoardColor { get; set; }
 
+        /// <summary>Colour of the board's core (0xBBGGRR) when it differs from BoardColor; null: BoardColor.</summary>
+        uint? BoardCoreColor { get; set; }
+
+        /// <summary>Name of the design variant the data was made for.</summary>
+        string DesignVariantName { get; set; }
+
+        /// <summary>Offset from the MCAD board origin to the ECAD origin, in board units.</summary>
+        BoardPoint BoardOffsetMcadToEcadOrigin { get; set; }
+
+        /// <summary>Messages the side that made the data has for the user.</summary>
+        List<string> Messages { get; }
+
         ComplexShape BoardOutline { get; set; }
         List<SplitLine> BoardSplitLines { get; set; }
         Dictionary<string, BoardRegion> BoardRegions { get; set; }

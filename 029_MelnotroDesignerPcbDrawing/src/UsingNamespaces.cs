@@ -402,3 +402,4 @@ namespace DevExpress.Pdf.Actions { }
 namespace DevExpress.XtraPrinting { }
 namespace DevExpress.Utils.Menu { }
 namespace DirectXHelper.Mathematics { }
+namespace DevExpress.XtraGrid.Views.Layout { }

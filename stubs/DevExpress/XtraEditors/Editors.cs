@@ -61,8 +61,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>An editor: a control holding an EditValue, shown as its Text.</summary>
-    public class BaseEdit : Control
+    public class BaseEdit : Control, DevExpress.LookAndFeel.ISupportLookAndFeel
     {
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
         private object editValue;
 
         public BaseEdit()
@@ -180,6 +182,31 @@ namespace DevExpress.XtraEditors
 
     public class LabelControl : Label
     {
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+    }
+
+    public enum ProgressViewStyle
+    {
+        Solid,
+        Broken,
+    }
+
+    public class RadioGroup : BaseEdit
+    {
+    }
+
+    /// <summary>A progress bar: Position between the Minimum and Maximum of its settings.</summary>
+    public class ProgressBarControl : BaseEdit
+    {
+        protected override RepositoryItem CreateProperties() => new RepositoryItemProgressBar();
+
+        public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
+
+        public int Position
+        {
+            get => EditValue is int i ? i : Properties.Minimum;
+            set => EditValue = System.Math.Max(Properties.Minimum, System.Math.Min(Properties.Maximum, value));
+        }
     }
 }
 
@@ -362,6 +389,15 @@ namespace DevExpress.XtraEditors.Repository
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
         public TextEditStyles TextEditStyle { get; set; }
+    }
+
+    public class RepositoryItemProgressBar : RepositoryItem
+    {
+        public int Minimum { get; set; }
+        public int Maximum { get; set; } = 100;
+        public Color StartColor { get; set; }
+        public Color EndColor { get; set; }
+        public ProgressViewStyle ProgressViewStyle { get; set; }
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem

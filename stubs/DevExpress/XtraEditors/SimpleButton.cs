@@ -6,5 +6,6 @@ namespace DevExpress.XtraEditors
 {
     public class SimpleButton : Button
     {
+        public DevExpress.Utils.DefaultBoolean ShowFocusRectangle { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
     }
 }

@@ -48,6 +48,15 @@ namespace DevExpress.XtraGrid
 
         internal IList Rows => dataSource as IList ?? (dataSource as IListSource)?.GetList() ?? (dataSource is IEnumerable e ? e.Cast<object>().ToList() : null);
 
+        /// <summary>Sets the paint style of every view of the grid.</summary>
+        public void SwitchPaintStyle(string paintStyleName)
+        {
+            foreach (var view in ViewCollection)
+                view.PaintStyleName = paintStyleName;
+            if (MainView != null)
+                MainView.PaintStyleName = paintStyleName;
+        }
+
         public void BeginInit()
         {
         }

@@ -8,8 +8,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         public static bool IsConstFont(DesignatorLocation location)
         {
             return location == DesignatorLocation.CenterFit ||
-                   location == DesignatorLocation.CenterLeft ||
-                   location == DesignatorLocation.CenterRight;
+                   location == DesignatorLocation.Left ||
+                   location == DesignatorLocation.Right;
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
             // Spacing and thickness are added only for a real pattern and when a provider exists
             // to format the length; without one the text stays short.
-            if (fillStyle.Pattern != FillPattern.Noghing && unitConversionsProvider != null)
+            if (fillStyle.Pattern != FillPattern.Solid && unitConversionsProvider != null)
             {
                 text += string.Format(", {0}, {1}",
                                       fillStyle.HatchSpacingScale,

@@ -646,7 +646,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
 
             item.SetState(GetState());
 
-            if (target == CloneTarget.Copy)
+            if (target == CloneTarget.DifferentDocument)
             {
                 if ((Document?.BoardData?.LayerStackLogic != null) && (document?.BoardData?.LayerStackLogic != null))
                 {

@@ -95,7 +95,7 @@ public class GeometryOperationsConverter
             // lines stay visible when heavily scaled down.
             resultPen.Thickness = Math.Max(ConvertLength(pen.GetWidth()), pen.GetMinWidth());
             resultPen.Color = ConvertColor(pen.GetColor());
-            if (IGeometryPenInfoHelper.GetDashStyle(pen) == TPenDashStyle.psUser)
+            if (IGeometryPenInfoHelper.GetDashStyle(pen) == TPenDashStyle.pdsCustom)
             {
                 var count = pen.GetDashCount();
                 // A user dash style with zero entries leaves DashPattern unset.
@@ -120,7 +120,7 @@ public class GeometryOperationsConverter
             resultFill.Color = ConvertColor(brush.GetColor());
             result.Fill = resultFill;
 
-            if (IGeometryBrushInfoHelper.GetBrushType(brush) == TGeometryBrushType.bpPattern)
+            if (IGeometryBrushInfoHelper.GetBrushType(brush) == TGeometryBrushType.gbtPattern)
             {
                 // The pattern is exported to a temporary file and read back into memory, so the
                 // file can be deleted in the finally block whatever happens.

@@ -50,7 +50,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             result.DataSourceKind = obj.DataSourceKind.ToData();
             result.DataSourceKindV2 = obj.DataSourceKind.ToDataV2();
             result.CurrentVariation = obj.CurrentVariation.ToData();
-            result.ShowNotFitted = obj.ShowNotFitted != IncludeNotFittedState.None;
+            result.ShowNotFitted = obj.ShowNotFitted != IncludeNotFittedState.Fitted;
             result.ShowNotFittedV2 = obj.ShowNotFitted.ToDataV2();
             result.ViewMode = obj.ViewMode;
             result.PageGroupId = obj.PageGroupId;
@@ -217,7 +217,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 
             // The legacy flag can only widen the state: a nonzero V2 value always wins over the
             // boolean.
-            if (ShowNotFitted && showNotFitted == IncludeNotFittedState.None)
+            if (ShowNotFitted && showNotFitted == IncludeNotFittedState.Fitted)
             {
                 showNotFitted = IncludeNotFittedState.All;
             }

@@ -122,7 +122,7 @@ internal class BoardAssemblyViewData : BoardViewBaseData
 
         // Hide is never persisted: it is written as WithOverrideColor, and reading maps Hide the
         // same way.
-        if (obj.BondWiresDisplayMode == Interfaces.Data.Document.Board.Assembly.BondWiresDisplayMode.Hide)
+        if (obj.BondWiresDisplayMode == Interfaces.Data.Document.Board.Assembly.BondWiresDisplayMode.ShowNone)
         {
             data.BondWiresDisplayMode = Interfaces.Data.Document.Board.Assembly.BondWiresDisplayMode.WithOverrideColor.ToDataV2();
         }
@@ -161,7 +161,7 @@ internal class BoardAssemblyViewData : BoardViewBaseData
             obj.SilkScreenDisplayMode = SilkScreenDisplayMode.WithoutComponents;
         }
 
-        if (obj.BondWiresDisplayMode == Interfaces.Data.Document.Board.Assembly.BondWiresDisplayMode.Hide)
+        if (obj.BondWiresDisplayMode == Interfaces.Data.Document.Board.Assembly.BondWiresDisplayMode.ShowNone)
         {
             obj.BondWiresDisplayMode = Interfaces.Data.Document.Board.Assembly.BondWiresDisplayMode.WithOverrideColor;
         }

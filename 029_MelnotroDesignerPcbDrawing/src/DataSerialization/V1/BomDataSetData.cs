@@ -45,7 +45,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 DataSourceV2 = options.DataSource.ToDataV2(),
 
                 // Deprecated in V24
-                ShowNotFitted = options.ShowNotFitted != IncludeNotFittedState.Off,
+                ShowNotFitted = options.ShowNotFitted != IncludeNotFittedState.Fitted,
                 ShowNotFittedV2 = options.ShowNotFitted.ToDataV2(),
                 
 
@@ -62,7 +62,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             var showNotFitted = ShowNotFittedV2.ToObject<IncludeNotFittedState>();
             // An older file may hold only the boolean flag, which leaves the newer value at its
             // default; a true flag then maps to All instead of Off.
-            if (ShowNotFitted && showNotFitted == IncludeNotFittedState.Off)
+            if (ShowNotFitted && showNotFitted == IncludeNotFittedState.Fitted)
             {
                 showNotFitted = IncludeNotFittedState.All;
             }

@@ -24,11 +24,11 @@ internal static class LayerPairsDataExtensions
 		return new LayerPairsData
 		{
 			Version = 3,
-			LowLayer = ((obj.Kind == TDrillLayerPairType.eDrillBack) ? obj.HighLayerId : obj.LowLayerId),
-			HightLayer = ((obj.Kind == TDrillLayerPairType.eDrillBack) ? obj.LowLayerId : obj.HighLayerId),
+			LowLayer = ((obj.Kind == TDrillLayerPairType.Backdrill) ? obj.HighLayerId : obj.LowLayerId),
+			HightLayer = ((obj.Kind == TDrillLayerPairType.Backdrill) ? obj.LowLayerId : obj.HighLayerId),
 			LowLayerV3 = obj.LowLayerId,
 			HightLayerV3 = obj.HighLayerId,
-			IsBackDrill = (obj.Kind == TDrillLayerPairType.eDrillBack),
+			IsBackDrill = (obj.Kind == TDrillLayerPairType.Backdrill),
 			Kind = obj.Kind.ToDataV2(),
 			LayerStackIds = stackNames,
 			LayerStackGuids = obj.LayerStackIds.ToArray()
@@ -72,9 +72,9 @@ internal static class LayerPairsDataExtensions
 		TDrillLayerPairType tDrillLayerPairType = data.Kind.ToObject<TDrillLayerPairType>();
 		// Older records flagged back drill only through IsBackDrill, so a through kind is promoted
 		// to back drill when that flag is set.
-		if (tDrillLayerPairType == TDrillLayerPairType.eDrillThru && data.IsBackDrill)
+		if (tDrillLayerPairType == TDrillLayerPairType.Regular && data.IsBackDrill)
 		{
-			tDrillLayerPairType = TDrillLayerPairType.eDrillBack;
+			tDrillLayerPairType = TDrillLayerPairType.Backdrill;
 		}
 		return new LayerPair(lowLayerId.Value, highLayerId.Value, tDrillLayerPairType, layerStackIds);
 	}

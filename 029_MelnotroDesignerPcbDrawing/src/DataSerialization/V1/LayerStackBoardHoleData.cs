@@ -97,15 +97,15 @@ internal static class LayerStackBoardHoleDataExtensions
 		};
 		// Records without a via type read as unknown; a backdrill becomes a back-drill via and
 		// anything else a through via.
-		if (obj.ViaType == TViaType.eUnknownType)
+		if (obj.ViaType == TViaType.InvalidVia)
 		{
 			if (obj.IsBackdrill)
 			{
-				obj.ViaType = TViaType.eViaBackDrill;
+				obj.ViaType = TViaType.BackdrillHole;
 			}
 			else
 			{
-				obj.ViaType = TViaType.eThroughVia;
+				obj.ViaType = TViaType.Thru;
 			}
 		}
 		return obj;

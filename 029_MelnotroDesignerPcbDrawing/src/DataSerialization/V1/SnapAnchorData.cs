@@ -130,7 +130,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                     result.Snap.SnapDesignation = result.UnparsedSnapDesignation;
                     // A resolved snap with a Free anchor is promoted to Snap, so a file that
                     // stored a snap id alongside the default type still attaches.
-                    if (result.AnchorType == SnapAnchorType.Free)
+                    if (result.AnchorType == SnapAnchorType.PointOnPage)
                     {
                         result.AnchorType = SnapAnchorType.Snap;
                     }

@@ -108,7 +108,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             if( this.LayerID != null )
                 component.Layer = this.LayerID.Value.ToObject<TV6_Layer>();
             else
-                component.Layer = component.BoardSide == Contracts.BoardSide.Top ? TV6_Layer.eTopLayer : TV6_Layer.eBottomLayer;
+                component.Layer = component.BoardSide == Contracts.BoardSide.Top ? TV6_Layer.eV6_TopLayer : TV6_Layer.eV6_BottomLayer;
 
             // A null Parameters array is treated as empty, so records without parameters load with
             // no values.

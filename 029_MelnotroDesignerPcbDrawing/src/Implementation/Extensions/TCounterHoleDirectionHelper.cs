@@ -12,9 +12,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         {
             switch (dir)
             {
-                case TCounterHoleDirection.TCounterHoleDir_Top_Bottom:
+                case TCounterHoleDirection.eFromTopToBottom:
                     return CounterHoleDirection.FromTopToBottom;
-                case TCounterHoleDirection.TCounterHoleDir_Bottom_Top:
+                case TCounterHoleDirection.eFromBottomToTop:
                     return CounterHoleDirection.FromBottomToTop;
                 default:
                     return CounterHoleDirection.None;

@@ -12,11 +12,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         {
             switch (source)
             {
-                case THarnessCavityPartType.THarnessCavityPartType_Crimp:
+                case THarnessCavityPartType.hctCrimp:
                     return HarnessCavityPartType.Crimp;
-                case THarnessCavityPartType.THarnessCavityPartType_Seal:
+                case THarnessCavityPartType.hctSeal:
                     return HarnessCavityPartType.Seal;
-                case THarnessCavityPartType.THarnessCavityPartType_Plug:
+                case THarnessCavityPartType.hctPlug:
                     return HarnessCavityPartType.Plug;
                 default:
                     return HarnessCavityPartType.Other;

@@ -136,7 +136,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 			var isLocationRectInitialized = IsNotInitializedRect(locationRect);
 			var kind = GetKind(sourceCommentThread);
 
-			if (kind == EDP.TCommentThreadKind.eCommentThread_Point || kind == EDP.TCommentThreadKind.eCommentThread_Page)
+			if (kind == EDP.TCommentThreadKind.ctkPoint || kind == EDP.TCommentThreadKind.ctkUnknown)
 			{
 				// Point and page threads anchor at the area centre, e.g. area (0,0)-(4,2) gives
 				// anchor (2,1).
@@ -199,7 +199,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 			// Each call adds one thick polyline; point coordinates are truncated to integer
 			// service units.
 			var polyline = (EDP.IPolylineDrawingItem)commentThread.Internal_CreateDrawingItem((int)EDP.TDrawingItemKind.eDrawingItem_Polyline);
-			SetLineSize(polyline, EDP.TDrawingLineSize.eDrawingLineSize_Thick);
+			SetLineSize(polyline, EDP.TDrawingLineSize.dlsLarge);
 			foreach (var point in line)
 			{
 				var serviceIntPoint = new DXP.Point()

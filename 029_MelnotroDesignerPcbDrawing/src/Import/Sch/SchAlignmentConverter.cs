@@ -15,11 +15,11 @@ internal static class SchAlignmentConverter
     {
         switch (value)
         {
-            case SCH.THorizontalAlign.eHorizontalAlign_Center:
+            case SCH.THorizontalAlign.eHorizontalCentreAlign:
                 return HorizontalAlignment.Center;
-            case SCH.THorizontalAlign.eHorizontalAlign_Left:
+            case SCH.THorizontalAlign.eLeftAlign:
                 return HorizontalAlignment.Left;
-            case SCH.THorizontalAlign.eHorizontalAlign_Right:
+            case SCH.THorizontalAlign.eRightAlign:
                 return HorizontalAlignment.Right;
             default:
                 return HorizontalAlignment.Left;

@@ -39,7 +39,7 @@ public class SchImageImporter : SchPrimitiveImporter
 			try
 			{
 				// The handle is cast to uint, which truncates it in a 64-bit process.
-				SCH.ISch_ImageHelper.DrawToHDC(schImage, (uint)hdc, 0, 0, result.Width, result.Height, SCH.TPaintColorMode.eAsCurrentlySet);
+				SCH.ISch_ImageHelper.DrawToHDC(schImage, (uint)hdc, 0, 0, result.Width, result.Height, SCH.TPaintColorMode.ePaintColorMode_FullColor);
 			}
 			finally
 			{

@@ -13,13 +13,13 @@ internal static class SchLineStyleConverter
     {
         switch (size)
         {
-            case SCH.TSize.eSize_Smallest:
+            case SCH.TSize.eZeroSize:
                 return 0;
-            case SCH.TSize.eSize_Small:
+            case SCH.TSize.eSmall:
                     return 1;
-            case SCH.TSize.eSize_Medium:
+            case SCH.TSize.eMedium:
                     return 2;
-            case SCH.TSize.eSize_Larger:
+            case SCH.TSize.eLarge:
                     return 3;
             default:
                 return 1;
@@ -35,13 +35,13 @@ internal static class SchLineStyleConverter
     {
         switch (lineStyle)
         {
-            case SCH.TLineStyle.eLineStyle_Solid:
+            case SCH.TLineStyle.eLineStyleSolid:
                 return 0;
-            case SCH.TLineStyle.eLineStyle_Dotted:
+            case SCH.TLineStyle.eLineStyleDot:
                 return 1;
-            case SCH.TLineStyle.eLineStyle_Dashed:
+            case SCH.TLineStyle.eLineStyleDash:
                 return 5;
-            case SCH.TLineStyle.eLineStyle_DashDotted:
+            case SCH.TLineStyle.eLineStyleDashDotDot:
                 return 3;
             default:
                 return 0;

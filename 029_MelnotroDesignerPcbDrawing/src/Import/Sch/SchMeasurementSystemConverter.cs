@@ -14,16 +14,15 @@ internal static class SchMeasurementSystemConverter
     {
         switch (value)
         {
-            case SCH.TUnit.eInch:
-            case SCH.TUnit.eMils:
+            case SCH.TUnit.eIN:
+            case SCH.TUnit.eMil:
                 return MeasurementSystem.Mils;
-            case SCH.TUnit.eMetric:
+            case SCH.TUnit.eM:
             case SCH.TUnit.eCM:
-            case SCH.TUnit.eDxpDefault:
-            case SCH.TUnit.eDMils:
+            case SCH.TUnit.eDXP:
             case SCH.TUnit.eMM:
                 return MeasurementSystem.Millimeters;
-            case SCH.TUnit.eImperial:
+            case SCH.TUnit.eAutoImperial:
                 return MeasurementSystem.Inches;
             default:
                 return null;

@@ -133,7 +133,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
                     double zBottom = 0 - thickness;
                     // Inner-layer parts take their Z span from the matching layer in the stack; if
                     // the layer id is not found, the default span is kept.
-                    if (result.Layer != TV6_Layer.eBottomLayer && result.Layer != TV6_Layer.eTopLayer)
+                    if (result.Layer != TV6_Layer.eV6_BottomLayer && result.Layer != TV6_Layer.eV6_TopLayer)
                     {
                         uint layerId = new V7_Layer(result.Layer).ID;
 

@@ -29,20 +29,20 @@ public static class EdpBomAdapter
         switch (options.ShowNotFitted)
         {
             case IncludeNotFittedState.Fitted:
-                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.bimnfIncludeNotFitted_Fitted);
+                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.infFitted);
                 break;
             case IncludeNotFittedState.All:
-                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.bimnfIncludeNotFitted_All);
+                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.infAll);
                 break;
             case IncludeNotFittedState.NotFitted:
-                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.bimnfIncludeNotFitted_NotFitted);
+                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.infNotFitted);
                 break;
             case IncludeNotFittedState.Replaced:
-                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.bimnfIncludeNotFitted_Replaced);
+                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.infReplaced);
                 break;
             // Unknown states fall back to fitted parts only, the same as Fitted.
             default:
-                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.bimnfIncludeNotFitted_Fitted);
+                IBomManagerOptionsHelper.SetIncludeNotFitted2(bomOptions, TBomIncludeNotFitted.infFitted);
                 break;
         }
 
@@ -67,14 +67,14 @@ public static class EdpBomAdapter
         var pcbDoc = BoardRetrievalHelper.GetProjectDocuments(project, null, false).FirstOrDefault(d => BoardRetrievalHelper.IsPcbDocument(d) && d.DM_FullPath() == board.GetState_FileName());
         switch (options.DataSource)
         {
-            // Query falls through to the next case when the board document is not found in the
+            // The board source falls through to the next case when the board document is not found in the
             // project.
-            case BomDataSource.Query when pcbDoc != null:
+            case BomDataSource.Board when pcbDoc != null:
                 bomManager = managerFactory.GetManagerForDocument(pcbDoc);
                 activeBomManger = null;
                 break;
 
-            case BomDataSource.LinkedBom or BomDataSource.Project or BomDataSource.Query:
+            case BomDataSource.ActiveBom or BomDataSource.Project or BomDataSource.Board:
                 var bomDoc = BoardRetrievalHelper.GetProjectDocuments(project, null, false).FirstOrDefault(d => BoardRetrievalHelper.IsBomDocument(d));
                 if (bomDoc != null)
                 {
@@ -266,7 +266,7 @@ public static class EdpBomAdapter
         }
 
         // Pins count only when the parameter is typed integer; any other type gives 0.
-        return IBomParameterDefinitionHelper.GetType((IBomParameterDefinition)pinsParameter) != TBomParameterType.bptInteger
+        return IBomParameterDefinitionHelper.GetType((IBomParameterDefinition)pinsParameter) != TBomParameterType.ptInteger
             ? 0
             : pinsParameter.GetIntValue();
     }
@@ -283,13 +283,13 @@ public static class EdpBomAdapter
         var type = (TBomParameterType)((IBomParameterDefinition)heightParameter).Internal_GetType();
         return type switch
         {
-            TBomParameterType.bptFloat => heightParameter.GetFloatValue(),
-            TBomParameterType.bptInteger => heightParameter.GetIntValue(),
-            TBomParameterType.bptStr
+            TBomParameterType.ptFloat => heightParameter.GetFloatValue(),
+            TBomParameterType.ptInteger => heightParameter.GetIntValue(),
+            TBomParameterType.ptString
                 => Melnotro.Data.Dimensional.DimValue.TryParse(heightParameter.GetStrValue(), out var value)
                     ? value.Value
                     : 0,
-            TBomParameterType.bptBoolean => 0,
+            TBomParameterType.ptBoolean => 0,
             _ => 0
         };
     }

@@ -472,7 +472,7 @@
                     }
                 }
                 else if (isSignal)
-                    goal = isPrinted ? GoalType.Conductor : GoalType.Signal;
+                    goal = isPrinted ? GoalType.Conductive : GoalType.Signal;
                 else if (isInternalPlane)
                     goal = GoalType.InternalPlane;
                 else if (isOverlay)
@@ -706,7 +706,7 @@
             {
                 double currentZ = 0;
                 bool passed = false;
-                V7_Layer topLayer = new V7_Layer(TV6_Layer.eTopLayer);
+                V7_Layer topLayer = new V7_Layer(TV6_Layer.eV6_TopLayer);
                 for (int i = 0; i < layers.Count; i++)
                 {
                     var layer = layers[i];
@@ -950,7 +950,7 @@
             /// </summary>
             private bool ReadLayerPairType(string paramPrefix, int index, bool isBackDrill, out TDrillLayerPairType type)
             {
-                type = TDrillLayerPairType.cLayerPairType_BackDrill;
+                type = TDrillLayerPairType.Backdrill;
                 if (isBackDrill)
                 {
                     return true;
@@ -967,11 +967,11 @@
                         case "0":
                         case "1":
                         case "2":
-                            type = TDrillLayerPairType.cLayerPairType_Normal;
+                            type = TDrillLayerPairType.Regular;
                             return true;
                         case "3":
                         case "4":
-                            type = TDrillLayerPairType.cLayerPairType_Adjacent;
+                            type = TDrillLayerPairType.MicroViaDrill;
                             return true;
                     }
                     return false;

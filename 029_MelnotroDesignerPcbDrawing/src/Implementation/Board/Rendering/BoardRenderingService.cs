@@ -2024,7 +2024,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                     var matrix = Matrix.Identity;
 
                     // Y is negated for every view. The back view also mirrors X.
-                    if (viewSide == ViewSide.Front)
+                    if (viewSide == ViewSide.Top)
                     {
                         matrix.Scale(symbolSize.X, -symbolSize.X);
                     }
@@ -2157,7 +2157,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 
                 // Render board holes.
 
-                if (holeDisplayMode != HoleDisplayMode.NoHoles)
+                if (holeDisplayMode != HoleDisplayMode.ShowNone)
                 {
                     this.RenderBoardHolesForAssemblyDrawing(context,
                         clipRect, boardAssemblyInformation.Holes, holeDisplayMode, minHoleSize,
@@ -2234,7 +2234,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             /////////////////////////////////////////////////////////////
             // Render the silk screen.
 
-            if (boardView.SilkScreenDisplayMode != SilkScreenDisplayMode.NotShow)
+            if (boardView.SilkScreenDisplayMode != SilkScreenDisplayMode.None)
             {
                 layers.Add(new BoardLayerDisplay(boardView.ViewSide.EffectiveOverlayLayer())
                 {

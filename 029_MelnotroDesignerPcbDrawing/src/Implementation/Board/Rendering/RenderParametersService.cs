@@ -101,7 +101,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 
             bool boundingBoxFound = false;
             if (componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.BodyProjection
-                || componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.Best
+                || componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.Default
                 || componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.BodyProjectionSimple)
             {
                 componentBoundingBox = component.ParentComponentType.BodiesBoundingBox;
@@ -114,7 +114,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             if (!boundingBoxFound)
             {
                 if (componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.SilkScreen
-                    || componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.Best)
+                    || componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.Default)
                 {
                     componentBoundingBox = component.ParentComponentType.SilkscreenBoundingBox;
                     if (componentBoundingBox.Width != 0 && componentBoundingBox.Height != 0)
@@ -136,7 +136,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             // If the boundingBox hasn't been found yet, or if the Best mode has been selected, look at the TopCopperBoundingBox
             if (!boundingBoxFound)
             {
-                if (componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.Best
+                if (componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.Default
                     || componentDisplaySettings.ComponentGeometrySource == ComponentGeometrySource.BoundingBox)
                 {
                     // Top copper is taken without checking for zero size, since it is the last

@@ -30,7 +30,7 @@ public class BoardProjectionViewAdapter : DrawingDocumentItemAdapter, IDraftsman
     /// as shown.
     /// </summary>
     [DispId(527241)]
-    public bool GetState_DisplayHoles() => view.HoleDisplayMode != Contracts.HoleDisplayMode.None;
+    public bool GetState_DisplayHoles() => view.HoleDisplayMode != Contracts.HoleDisplayMode.ShowNone;
 
     [DispId(527134)]
     public bool GetState_ShowNoBom() => view.ShowNoBom;
@@ -49,7 +49,7 @@ public class BoardProjectionViewAdapter : DrawingDocumentItemAdapter, IDraftsman
     [DispId(527164)]
     public void SetState_DisplayHoles(bool argValue)
     {
-        view.HoleDisplayMode = argValue ? Contracts.HoleDisplayMode.ShowAll : Contracts.HoleDisplayMode.None;
+        view.HoleDisplayMode = argValue ? Contracts.HoleDisplayMode.ShowAll : Contracts.HoleDisplayMode.ShowNone;
         // Hole visibility changes the board data drawn in the view, so the board information is
         // rebuilt after the change.
         UpdateBoardInformation();

@@ -52,13 +52,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
         private static double GetLayerPairsStackWidth(LayerPair[] layerPairsStack)
         {
             // Has any back drill
-            if (layerPairsStack.Any(pair => pair.Kind == TDrillLayerPairType.eBackDrillLayerPairType))
+            if (layerPairsStack.Any(pair => pair.Kind == TDrillLayerPairType.Backdrill))
             {
                 return BackDrillWidth;
             }
 
             // Has any microvia
-            if (layerPairsStack.Any(pair => pair.Kind == TDrillLayerPairType.eMicroViaLayerPairType))
+            if (layerPairsStack.Any(pair => pair.Kind == TDrillLayerPairType.MicroViaDrill))
             {
                 return MicroViaWidth;
             }
@@ -97,9 +97,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
         {
             switch (layerPair.Kind)
             {
-                case TDrillLayerPairType.eMicroViaLayerPairType:
+                case TDrillLayerPairType.MicroViaDrill:
                     return MicroViaWidth;
-                case TDrillLayerPairType.eBackDrillLayerPairType:
+                case TDrillLayerPairType.Backdrill:
                     return BackDrillWidth;
                 default:
                     return DrillPairWidth;
@@ -737,7 +737,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
             int highLayerId = lowSignalLayer.Id;
             int lowLayerId = highSignalLayer.Id;
             var stackIds = new[] { stack.Name };
-            var portReplacementLayerPair = new LayerPair(highLayerId, lowLayerId, TDrillLayerPairType.eDefaultLayerPairType, stackIds);
+            var portReplacementLayerPair = new LayerPair(highLayerId, lowLayerId, TDrillLayerPairType.Regular, stackIds);
 
             // The board's top and bottom layer ids are taken from the library object. A pair
             // recorded from bottom to top is rewritten to this stack's outer signal layers when
@@ -761,7 +761,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
                 {
                     // Back-drill positions are looked up in the id map, so the pair's layer ids
                     // must be present in it; IsCanDraw checks that beforehand.
-                    LayerPair[] pairStack = i.Kind == TDrillLayerPairType.eBackDrillLayerPairType
+                    LayerPair[] pairStack = i.Kind == TDrillLayerPairType.Backdrill
                         ? GetLayerPairStack(portReplacementLayerPair, i, stack, id => layerIdToStackPosition[id])
                         : new[] { i };
 
@@ -802,10 +802,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
                     lowIndex = innerLowIndex;
                 }
 
-                result.Add(new LayerPair(layerStack.Stack[innerLowIndex].Id, layerStack.Stack[innerHighIndex].Id, TDrillLayerPairType.eBackDrillLayerPairType, stackIds));
+                result.Add(new LayerPair(layerStack.Stack[innerLowIndex].Id, layerStack.Stack[innerHighIndex].Id, TDrillLayerPairType.Backdrill, stackIds));
             }
 
-            result.Add(new LayerPair(layerStack.Stack[lowIndex].Id, layerStack.Stack[highIndex].Id, TDrillLayerPairType.eDefaultLayerPairType, stackIds));
+            result.Add(new LayerPair(layerStack.Stack[lowIndex].Id, layerStack.Stack[highIndex].Id, TDrillLayerPairType.Regular, stackIds));
 
             return result.OrderBy(pair => layerIdToStackPositionFunc(pair.LowLayerId)).ToArray();
         }
@@ -1114,7 +1114,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
             {
                 switch (pair.Kind)
                 {
-                    case TDrillLayerPairType.eMicroViaLayerPairType:
+                    case TDrillLayerPairType.MicroViaDrill:
                         {
                             var pairOffset = new Vector(offset.X + (backdrillWidth - holeWidth)/2, offset.Y);
                             
@@ -1126,7 +1126,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
                         break;
                     default:
                         {
-                            if (pair.Kind == TDrillLayerPairType.eBackDrillLayerPairType)
+                            if (pair.Kind == TDrillLayerPairType.Backdrill)
                             {
                                 DrawBackdrill(streamWrapper, pair, offset, internalHoleWidth, backdrillWidth, lineStyle, stack);
                                 break;

@@ -73,7 +73,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
 			this.arrowDrawingService.DrawArrowLine(context, arrowStyle, arrowStart, this.targetPoint, lineStyle);
 
 			// Arrow head
-			if (arrowStyle.HeadStyle != ArrowHeadStyle.Undefined)
+			if (arrowStyle.HeadStyle != ArrowHeadStyle.None)
 			{
 				// The arrow head is drawn on the real context, so both points are converted from
 				// page to canvas coordinates first.

@@ -172,7 +172,7 @@ internal class VariantValuePrinter : BaseBomPresenter
             case BomColumnType.Quantity:
                 // A not-fitted variant shows the words "Not Fitted" instead of a count; any other
                 // variant shows the number of components in the group.
-                if (this.GroupedVariable.Key.VariantParameters != null && this.GroupedVariable.Key.VariantParameters.Item1 == EDP.TVariationKind.TV_NotFitted)
+                if (this.GroupedVariable.Key.VariantParameters != null && this.GroupedVariable.Key.VariantParameters.Item1 == EDP.TVariationKind.eVariation_NotFitted)
                 {
                     stringValue = "Not Fitted";
                 }

@@ -26,9 +26,9 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
         /// The top height comes from the first layer that is not top paste, and the bottom height
         /// from the last layer that is not bottom paste. A null or empty stack gives 0.
         /// </summary>
-        public double ZTop => Stack?.FirstOrDefault(x => (x.Id != new V7_Layer(TV6_Layer.eTopPaste).ID))?.ZTop ?? 0;
+        public double ZTop => Stack?.FirstOrDefault(x => (x.Id != new V7_Layer(TV6_Layer.eV6_TopPaste).ID))?.ZTop ?? 0;
 
-        public double ZBottom => Stack?.LastOrDefault(x => (x.Id != new V7_Layer(TV6_Layer.eBottomPaste).ID))?.ZBottom ?? 0;
+        public double ZBottom => Stack?.LastOrDefault(x => (x.Id != new V7_Layer(TV6_Layer.eV6_BottomPaste).ID))?.ZBottom ?? 0;
 
         public BoardLayerStack(string id, string name, bool isFlex, BoardLayer[] stack, Tuple<string, DrawingPolySegment[]>[] regions)
         {

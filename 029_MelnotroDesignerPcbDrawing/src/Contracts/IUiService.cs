@@ -35,5 +35,10 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         void PropagateDxpNotification(INotification notification);
 
         void ForceRedrawTextControls(IDrawingDocumentUI ui);
+
+        /// <summary>
+        /// Runs a UI action, showing a failure to the user (when displayErrorUI) instead of passing it on.
+        /// </summary>
+        void ExceptionBarrier(Action action, bool displayErrorUI = true);
     }
 }

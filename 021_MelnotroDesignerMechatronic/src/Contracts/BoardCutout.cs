@@ -15,6 +15,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         public int MultiHoleSketchId { get; set; }
 
+        /// <summary>Set by an MCAD add-in when the cutout's feature must be made again; not exchanged.</summary>
+        [IgnoreDataMember]
+        public bool NeedUpdate { get; set; }
+
+        /// <summary>Set by an MCAD add-in when the cutout could not be applied to the model; not exchanged.</summary>
+        [IgnoreDataMember]
+        public bool NotApplied { get; set; }
+
         public override BoardObjectType ObjectType { get { return BoardObjectType.Cutout; } }
 
         public override BoardObject Clone()

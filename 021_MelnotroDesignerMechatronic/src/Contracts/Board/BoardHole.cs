@@ -20,6 +20,33 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         [DataMember]
         public bool IsPlated { get; set; }
 
+        /// <summary>Counterbore or countersink of the hole and the side it opens on; None for a plain hole.</summary>
+        [DataMember]
+        public CounterType CounterType { get; set; }
+
+        /// <summary>Diameter of the counterbore or countersink (board units).</summary>
+        [DataMember]
+        public int CounterSize { get; set; }
+
+        /// <summary>Depth of the counterbore (board units).</summary>
+        [DataMember]
+        public int CounterDepth { get; set; }
+
+        /// <summary>Angle of the countersink in degrees.</summary>
+        [DataMember]
+        public double CounterAngle { get; set; }
+
+        public bool HasCounterbore => CounterType == CounterType.CounterboreTop || CounterType == CounterType.CounterboreBottom;
+
+        public bool HasCountersink => CounterType == CounterType.CountersinkTop || CounterType == CounterType.CountersinkBottom;
+
+        /// <summary>The counter opens on the board's top side.</summary>
+        public bool IsOnTop => CounterType == CounterType.CounterboreTop || CounterType == CounterType.CountersinkTop;
+
+        /// <summary>Set by an MCAD add-in when the hole's feature must be made again; not exchanged.</summary>
+        [IgnoreDataMember]
+        public bool NeedUpdate { get; set; }
+
         [DataMember]
         public override string OriginalDesignator { get; set; }
 
@@ -56,6 +83,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 Diameter = Diameter,
                 Size = Size,
                 IsPlated = IsPlated,
+                CounterType = CounterType,
+                CounterSize = CounterSize,
+                CounterDepth = CounterDepth,
+                CounterAngle = CounterAngle,
                 OriginalDesignator = OriginalDesignator,
                 UniqueID = UniqueID,
                 Pad = Pad,

@@ -477,17 +477,16 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
         private static ProFeature CreateCircularHoleFeature(BoardHole boardHole, ProModel model, ReferenceDescriptor frontSurfaceReference, ReferenceDescriptor backSurfaceReference, ReferenceDescriptor datumXEdgeReference, ReferenceDescriptor datumYEdgeReference, double thickness)
         {
-            if (boardHole.CounterType == CounterType.NoCounter)
+            if (boardHole.CounterType == CounterType.None)
             {
                 return CreateStraightHoleFeature(boardHole, model, backSurfaceReference, datumXEdgeReference, datumYEdgeReference, thickness);
             }
             else if (boardHole.HasCounterbore || boardHole.HasCountersink)
             {
-                // Face-one and face-two counters are placed on the front surface, and every other
-                // counter type is placed on the back surface. The placement surface decides which
-                // side the counterbore or countersink opens on.
-                var surface = boardHole.CounterType == CounterType.FaceOneCounter
-                              || boardHole.CounterType == CounterType.FaceTwoCounter
+                // Counters opening on the top side are placed on the front surface, the others on
+                // the back surface. The placement surface decides which side the counterbore or
+                // countersink opens on.
+                var surface = boardHole.IsOnTop
                     ? frontSurfaceReference
                     : backSurfaceReference;
 
@@ -793,7 +792,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         /// </summary>
         public static void UpdateHoleProperties(ProModel model, ProFeature feature, BoardHole boardHole)
         {
-            if (boardHole.CounterType == CounterType.NoCounter)
+            if (boardHole.CounterType == CounterType.None)
             {
                 return;
             }

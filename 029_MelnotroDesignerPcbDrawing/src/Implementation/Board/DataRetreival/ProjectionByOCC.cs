@@ -10,6 +10,7 @@ using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using OccProxy;
 using Point3D = OccProxy.Point3D;
+using Transform = System.Windows.Media.Transform;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
 {

@@ -155,7 +155,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// Adds one figure for the segments; arcs are joined by a line when their nearer end does
         /// not meet the previous point within 1e-05.
         /// </summary>
-        public static void RenderPolySegments(StreamGeometryWrapper wrapper, IEnumerable<DrawingPolySegment> segments, bool isClosed)
+        public static void RenderPolySegments(StreamGeometryWrapper wrapper, IEnumerable<DrawingPolySegment> segments, bool isClosed = true)
         {
             Point? firstPoint = null;
             Point? lastPoint = null;

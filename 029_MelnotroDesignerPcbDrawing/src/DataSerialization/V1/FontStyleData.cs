@@ -1,3 +1,4 @@
+using System;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using System.Runtime.Serialization;
 

@@ -99,6 +99,8 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             return snapAnchorData;
         }
 
+        public SnapAnchor ToObject() => ToObject(this);
+
         /// <summary>
         /// Null data gives a null anchor. A missing page point becomes (0,0).
         /// </summary>

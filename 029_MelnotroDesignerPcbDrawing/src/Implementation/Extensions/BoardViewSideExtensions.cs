@@ -7,6 +7,30 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 /// </summary>
 internal static class BoardViewSideExtensions
 {
+    /// <summary>
+    /// The projection taken from the side of the same name.
+    /// </summary>
+    public static BoardAssemblyProjectionSide ToProjectionSide(this BoardAssemblyViewSide side)
+    {
+        switch (side)
+        {
+            case BoardAssemblyViewSide.Bottom: return BoardAssemblyProjectionSide.Bottom;
+            case BoardAssemblyViewSide.Left: return BoardAssemblyProjectionSide.Left;
+            case BoardAssemblyViewSide.Right: return BoardAssemblyProjectionSide.Right;
+            case BoardAssemblyViewSide.Front: return BoardAssemblyProjectionSide.Front;
+            case BoardAssemblyViewSide.Back: return BoardAssemblyProjectionSide.Back;
+            default: return BoardAssemblyProjectionSide.Top;
+        }
+    }
+
+    /// <summary>
+    /// The board side facing the viewer: Bottom for the bottom view, Top for every other side.
+    /// </summary>
+    public static BoardSide ToBoardSide(this BoardAssemblyViewSide side)
+    {
+        return side == BoardAssemblyViewSide.Bottom ? BoardSide.Bottom : BoardSide.Top;
+    }
+
     public static bool IsFlatSide(this BoardAssemblyViewSide side)
     {
         return side == BoardAssemblyViewSide.Top || side == BoardAssemblyViewSide.Bottom;

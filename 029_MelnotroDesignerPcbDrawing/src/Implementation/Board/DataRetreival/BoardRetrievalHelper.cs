@@ -130,7 +130,7 @@ public static class BoardRetrievalHelper
         // The path is inserted unquoted into a pipe-separated command string.
         var parameters = $"Action=Compile|ObjectKind=Document|DocumentPath={path}|SuppressMessagesPanel=True";
 
-        var commandLauncher = IClientHelper.GetCommandLauncher(GlobalVars.Client);
+        var commandLauncher = IClientHelper.GetCommandLauncher(DXP.GlobalVars.Client);
         commandLauncher.LaunchCommand("WorkspaceManager:Compile", ref parameters, null);
     }
 

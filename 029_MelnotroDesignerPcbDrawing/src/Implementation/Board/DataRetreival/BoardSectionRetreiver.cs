@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces.Board;

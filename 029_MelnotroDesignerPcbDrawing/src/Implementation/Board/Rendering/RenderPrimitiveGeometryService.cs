@@ -768,7 +768,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
         private IPCB_Contour PointArrayToPCBContour(Point[] p2d, double accuracy = 100000)
         {
             int count = p2d.Length;
-            IPCB_Contour contour = IPCB_ServerInterfaceHelper.PCBContourFactory(GlobalVars.PCBServer);
+            IPCB_Contour contour = IPCB_ServerInterfaceHelper.PCBContourFactory(PCB.GlobalVars.PCBServer);
             contour.SetState_Count(count);
             for (int i = 0; i < count; i++)
             {
@@ -795,7 +795,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 
         private Point[][] Union2DPolygons(IList<Polygon2D> p2d)
         {
-            IPCB_ContourUtilities contourUtility = IPCB_ServerInterfaceHelper.PCBContourUtilities(GlobalVars.PCBServer);
+            IPCB_ContourUtilities contourUtility = IPCB_ServerInterfaceHelper.PCBContourUtilities(PCB.GlobalVars.PCBServer);
             IInterfaceList icol = IPCB_ContourUtilitiesHelper.CreateInterfaceList(contourUtility);
             icol.SetCapacity(p2d.Count);
             for (int i = 0; i < p2d.Count; i++)
@@ -803,7 +803,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                 IPCB_Contour contour = PointArrayToPCBContour(p2d[i].PointList.ToArray(), 100000);
                 icol.Add(contour);
             }
-            IPCB_GeometricPolygon gp = IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
+            IPCB_GeometricPolygon gp = IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(PCB.GlobalVars.PCBServer);
             // All input contours are merged in one batch into gp, which can return several
             // separate outlines.
             contourUtility.UnionBatchContour(icol, gp);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials;
@@ -31,6 +32,19 @@ public class BillOfMaterialsLogic
     /// The bill of materials this logic reads; set by the board data that holds both.
     /// </summary>
     public BillOfMaterialsInformation Information { get; set; }
+
+    /// <summary>
+    /// Raised when the BOM options of a table change, so the items that show BOM data refresh.
+    /// </summary>
+    public event EventHandler OptionsChanged;
+
+    /// <summary>
+    /// The sender is passed on as the event's sender (null: the logic itself).
+    /// </summary>
+    public void NotifyOptionsChanged(object sender)
+    {
+        OptionsChanged?.Invoke(sender ?? this, EventArgs.Empty);
+    }
 
     public IEnumerable<KeyValuePair<BomColumn, string>> ColumnNames => columnNames;
 

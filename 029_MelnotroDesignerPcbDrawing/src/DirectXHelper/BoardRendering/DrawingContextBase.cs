@@ -41,7 +41,7 @@ namespace DirectXHelper.BoardRendering
 
         public abstract void DrawImage(System.Drawing.Bitmap image, System.Windows.Rect rectangle, ref IDisposable cache);
 
-        public abstract void DrawLine(LineStyle pen, System.Windows.Point point0, System.Windows.Point point1, double z0, double z1);
+        public abstract void DrawLine(LineStyle pen, System.Windows.Point point0, System.Windows.Point point1, double z0 = 0, double z1 = 0);
 
         public abstract void DrawRectangle(FillStyle fillStyle, LineStyle lineStyle, System.Windows.Rect rectangle);
         public abstract void DrawArc(System.Windows.Rect rect, double startAngle, double sweepAngle, LineStyle lineStyle, FillStyle fillStyle);

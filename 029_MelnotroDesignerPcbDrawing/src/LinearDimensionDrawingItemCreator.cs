@@ -68,13 +68,13 @@ namespace Melnotro.Designer.PcbDrawing
 		private Vector3 AnchorPointsDirection3D()
 		{
 			var d = Dimension.EndAnchor.AnchorPoint - Dimension.StartAnchor.AnchorPoint;
-			return new Vector3(d.X, d.Y, Dimension.EndAnchor.AnchorPointZ - Dimension.StartAnchor.AnchorPointZ);
+			return new Vector3((float)d.X, (float)d.Y, (float)(Dimension.EndAnchor.AnchorPointZ - Dimension.StartAnchor.AnchorPointZ));
 		}
 
 		private bool SetDimensionBetweenLineAndLine(SnapAnchor start, SnapAnchor snap0, SnapAnchor snap1)
 		{
 			var line1Dir = snap1.AnchorPoint - snap0.AnchorPoint;
-			if (!SetDimensionBetweenLineAndLinePossible(AnchorPointsDirection3D(), new Vector3(line1Dir.X, line1Dir.Y, snap1.AnchorPointZ - snap0.AnchorPointZ)))
+			if (!SetDimensionBetweenLineAndLinePossible(AnchorPointsDirection3D(), new Vector3((float)line1Dir.X, (float)line1Dir.Y, (float)(snap1.AnchorPointZ - snap0.AnchorPointZ))))
 				return false;
 
 			Dimension.StartAnchor = start;
@@ -294,9 +294,9 @@ namespace Melnotro.Designer.PcbDrawing
 						&& (creationState != CreationState.FirstAnchorSelected
 							|| snapPrimitive.SnapType != DrawingSnapType.Line
 							|| SetDimensionBetweenLineAndLinePossible(AnchorPointsDirection3D(), new Vector3(
-									snapPrimitive.Points[1].X - snapPrimitive.Points[0].X,
-									snapPrimitive.Points[1].Y - snapPrimitive.Points[0].Y,
-									snapPrimitive.PointsZ[1] - snapPrimitive.PointsZ[0]))))
+									(float)(snapPrimitive.Points[1].X - snapPrimitive.Points[0].X),
+									(float)(snapPrimitive.Points[1].Y - snapPrimitive.Points[0].Y),
+									(float)(snapPrimitive.PointsZ[1] - snapPrimitive.PointsZ[0])))))
 					{
 						snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, page, new[] { snapPrimitive });
 					}

@@ -38,7 +38,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
         private bool AnyCommandMatches(KeyEventArgs e, params RoutedCommand[] commands)
         {
-            return commands.Any(command => command.MatchesGesture(e));
+            return commands.Any(command => command.MatchesGesture(e, e.Source));
         }
     }
 }

@@ -453,10 +453,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           --columnIndex;
           for (; columnIndex >= 0 && index2 < contentSize.Columns; ++index2)
           {
-            TableCellPoint table = new TableCellPoint() { Column = index2, Row = index1 };
-            TableCellPoint ideal = table;
+            TableCellPoint cell = new TableCellPoint() { Column = index2, Row = index1 };
+            TableCellPoint ideal = cell;
             TableCellPoint array = new TableCellPoint() { Column = columnIndex, Row = rowIndex };
-            TablePanel.SetLocations(mapsArray, table, ideal, array);
+            TablePanel.SetLocations(mapsArray, cell, ideal, array);
           }
           ++index1;
           ++rowIndex;

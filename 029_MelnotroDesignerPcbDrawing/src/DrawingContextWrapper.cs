@@ -149,7 +149,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public abstract void DrawArc(Rect rect, double startAngle, double sweepAngle, LineStyle lineStyle, FillStyle fillStyle);
         public abstract void DrawLine(Point p1, Point p2, LineStyle lineStyle, PenLineCap startLineCap = PenLineCap.Round, PenLineCap endLineCap = PenLineCap.Round);
-        public abstract void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle);
+        public abstract void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle = null);
         public abstract void DrawRoundedRectangle(Rect rect, Size radius, LineStyle lineStyle, FillStyle fillStyle);
         public abstract void DrawBitmap(Rect rect, System.Drawing.Bitmap bitmap, ref IDisposable cache);
 
@@ -254,7 +254,7 @@ namespace Melnotro.Designer.PcbDrawing
             RealContext.DrawLine(PageRenderer.PointOnPageToCanvas(p1), PageRenderer.PointOnPageToCanvas(p2), lineStyle, startLineCap, endLineCap);
         }
 
-        public override void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle)
+        public override void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle = null)
         {
             RealContext.DrawRectangle(PageRenderer.RectOnPageToCanvas(rect), lineStyle, fillStyle);
         }
@@ -452,7 +452,7 @@ namespace Melnotro.Designer.PcbDrawing
             DrawingContext.DrawImage(image, new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight)).ToXRect());
         }
 
-        public override void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle)
+        public override void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle = null)
         {
             // Hatched fills cannot use a plain brush, so the rectangle is built as a closed figure
             // and drawn through the geometry path.

@@ -25,6 +25,12 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         public Point[] Points { get; set; }
         public double[] PointsZ { get; set; }
         public string GroupId { get; set; }
+
+        /// <summary>
+        /// The primitive's index string (type, ids and coordinates), which
+        /// DrawingSnapPrimitiveIndex.GetPrimitive reads back.
+        /// </summary>
+        public string Id => DrawingSnapPrimitiveIndex.GetIndex(this);
         public string ItemId { get; set; }
 
         public object Clone()

@@ -26,6 +26,24 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         }
 
         /// <summary>
+        /// The rectangle's width; setting it keeps the left and top edges.
+        /// </summary>
+        public double Width
+        {
+            get => Rect.Width;
+            set => Rect = new Rect(Rect.X, Rect.Y, value, Rect.Height);
+        }
+
+        /// <summary>
+        /// The rectangle's height; setting it keeps the left and top edges.
+        /// </summary>
+        public double Height
+        {
+            get => Rect.Height;
+            set => Rect = new Rect(Rect.X, Rect.Y, Rect.Width, value);
+        }
+
+        /// <summary>
         /// Angle in degrees.
         /// </summary>
         public double Rotation

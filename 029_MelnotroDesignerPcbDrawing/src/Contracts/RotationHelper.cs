@@ -5,7 +5,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 {
     public static class RotationHelper
     {
-        public static double GetViewRotationValue(OrthogonalRotation rotation)
+        public static double GetViewRotationValue(this OrthogonalRotation rotation)
         {
             switch (rotation)
             {

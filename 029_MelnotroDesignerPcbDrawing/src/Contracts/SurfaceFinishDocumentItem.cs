@@ -262,6 +262,12 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// <summary>
         /// The engineering default of the symbol lines: black, 0.25 mm; a new instance each time.
         /// </summary>
+        /// <summary>
+        /// The direction the symbol stands in before any rotation: up the sheet (page Y grows
+        /// upwards).
+        /// </summary>
+        public static readonly Vector DefaultDirection = new Vector(0, 1);
+
         public static LineStyle DefaultSymbolLineStyle => new LineStyle { Color = Colors.Black, Thickness = MeasurementUnitsConverter.MmsToPoints(0.25) };
 
         /// <summary>

@@ -30,7 +30,7 @@ internal static class BoardComponentElementItemDataExtension
             Matrix = source.Matrix.ToData()
         };
 
-        source.FillToData(componentElementItemData, environment);
+        componentElementItemData.FillToData(source, environment);
         return componentElementItemData;
     }
 }

@@ -9,7 +9,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
     /// </summary>
     internal static class CalloutElbowPositionDataConverter
     {
-        public static CalloutElbowPositionData FromObject(CalloutElbowPosition obj)
+        public static CalloutElbowPositionData FromObject(this CalloutElbowPosition obj)
         {
             // Anything other than Left or Right saves as Right.
             return obj switch
@@ -20,7 +20,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             };
         }
 
-        public static CalloutElbowPosition ToObject(CalloutElbowPositionData data)
+        public static CalloutElbowPosition ToObject(this CalloutElbowPositionData data)
         {
             // Only Right and Left load; any other saved value throws.
             switch (data)

@@ -8,7 +8,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
     /// </summary>
     internal static class CalloutElbowStyleDataConverter
     {
-        public static CalloutElbowStyleData FromObject(CalloutElbowStyle obj)
+        public static CalloutElbowStyleData FromObject(this CalloutElbowStyle obj)
         {
             // An unmapped style is written as NoElbow, so it reads back as NoElbow rather than
             // failing.
@@ -21,7 +21,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             };
         }
 
-        public static CalloutElbowStyle ToObject(CalloutElbowStyleData data)
+        public static CalloutElbowStyle ToObject(this CalloutElbowStyleData data)
         {
             // Keep these cases in step with FromObject; a saved value without a case stops the
             // whole load.

@@ -8,7 +8,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
     /// </summary>
     internal static class CalloutSourceTypeDataConverter
     {
-        public static CalloutSourceTypeData FromObject(CalloutSourceType obj)
+        public static CalloutSourceTypeData FromObject(this CalloutSourceType obj)
         {
             // Unmapped source types save as CustomText, so after a round trip the callout shows
             // custom text.
@@ -22,7 +22,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             };
         }
 
-        public static CalloutSourceType ToObject(CalloutSourceTypeData data)
+        public static CalloutSourceType ToObject(this CalloutSourceTypeData data)
         {
             // On load only the four known types are accepted; anything else throws with the value
             // in the message.

@@ -28,7 +28,7 @@ internal static class DesignatorElementItemDataExtensions
             ManualOffset = source.ManualOffset.ToData()
         };
 
-        source.FillToData(designatorElementItemData, environment);
+        designatorElementItemData.FillToData(source, environment);
         return designatorElementItemData;
     }
 }

@@ -36,7 +36,7 @@ internal static class LinkedTextElementItemDataExtensions
             Scaled = source.Scaled
         };
 
-        source.FillToData(elementItemData, environment);
+        elementItemData.FillToData(source, environment);
         return elementItemData;
     }
 }

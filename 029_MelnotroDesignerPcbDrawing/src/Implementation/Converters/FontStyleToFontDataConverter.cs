@@ -17,7 +17,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
             // A non-FontStyle value throws here; null throws if FontStyle is a class.
             var fontStyle = (FontStyle) value;
             // Regular is the starting value, and each decoration found is ORed onto it.
-            FontEditorStyle editorStyle = FontEditorStyle.Regular;
+            FontEditorStyle editorStyle = FontEditorStyle.Normal;
             var fontFamily = fontStyle.FamilyName;
             if (fontStyle.Decorations.HasFlag(FontDecorationFlags.Bold))
             {
@@ -36,7 +36,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
 
             if (fontStyle.Decorations.HasFlag(FontDecorationFlags.StrikeOut))
             {
-                editorStyle |= FontEditorStyle.Strikeout;
+                editorStyle |= FontEditorStyle.StrikeOut;
             }
 
             // The family name goes into a WPF FontFamily, so it is read back through ToString in
@@ -73,7 +73,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                 fontStyle |= FontDecorationFlags.Underline;
             }
 
-            if (fontData.Style.HasFlag(FontEditorStyle.Strikeout))
+            if (fontData.Style.HasFlag(FontEditorStyle.StrikeOut))
             {
                 fontStyle |= FontDecorationFlags.StrikeOut;
             }

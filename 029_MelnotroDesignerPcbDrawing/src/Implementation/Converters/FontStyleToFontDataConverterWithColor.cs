@@ -33,7 +33,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
             // targetType - FontData
 
             var fontStyle = (FontStyle) values[0];
-            FontEditorStyle editorStyle = FontEditorStyle.Regular;
+            FontEditorStyle editorStyle = FontEditorStyle.Normal;
             var fontFamily = fontStyle.FamilyName;
             if (fontStyle.Decorations.HasFlag(FontDecorationFlags.Bold))
             {
@@ -52,7 +52,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
 
             if (fontStyle.Decorations.HasFlag(FontDecorationFlags.StrikeOut))
             {
-                editorStyle |= FontEditorStyle.Strikeout;
+                editorStyle |= FontEditorStyle.StrikeOut;
             }
 
             // The color is wrapped in a new SolidColorBrush each time, so ConvertBack can read it
@@ -100,7 +100,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                 fontStyle |= FontDecorationFlags.Underline;
             }
 
-            if (fontData.Style.HasFlag(FontEditorStyle.Strikeout))
+            if (fontData.Style.HasFlag(FontEditorStyle.StrikeOut))
             {
                 fontStyle |= FontDecorationFlags.StrikeOut;
             }

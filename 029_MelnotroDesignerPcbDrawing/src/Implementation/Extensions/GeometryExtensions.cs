@@ -126,6 +126,20 @@ public static class GeometryExtensions
     public static Vector GetCenter(this Rect rect) => rect.GetRectangleCenter().ToVector();
 
     /// <summary>
+    /// The bitmap decoded from the bytes, or null for no bytes. GDI+ reads the image from its
+    /// stream for as long as the bitmap lives, so the stream is handed to the caller to keep and
+    /// dispose with it.
+    /// </summary>
+    public static System.Drawing.Bitmap ArrayToBitmap(this byte[] data, out MemoryStream stream)
+    {
+        stream = null;
+        if (data == null || data.Length == 0)
+            return null;
+        stream = new MemoryStream(data);
+        return new System.Drawing.Bitmap(stream);
+    }
+
+    /// <summary>
     /// The bitmap encoded in the format, or null for no bitmap.
     /// </summary>
     public static byte[] BitmapToArray(this System.Drawing.Image bitmap, ImageFormat format)

@@ -107,7 +107,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 
 		public void UpdateThreadOnServer(string projectGuid, string threadGuid)
 		{
-			var commentThread = (EDP.ICommentThreadGraphical)GetCommentThread(this.CommentsService, projectGuid, threadGuid);
+			var commentThread = (EDP.ICommentThreadGraphical)EDP.ICommentServiceHelper.GetCommentThread(this.CommentsService, projectGuid, threadGuid);
 			if (commentThread == null)
 			{
 				return;
@@ -117,7 +117,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 
 		public void SetCoordinatesBack(CommentsThreadItem drawingItem)
 		{
-			var commentThread = (EDP.ICommentThreadGraphical)GetCommentThread(this.CommentsService, drawingItem.ProjectGuid, drawingItem.CommentId);
+			var commentThread = (EDP.ICommentThreadGraphical)EDP.ICommentServiceHelper.GetCommentThread(this.CommentsService, drawingItem.ProjectGuid, drawingItem.CommentId);
 			this.UpdateCoordinates(commentThread, drawingItem.Location, drawingItem.StartPoint, drawingItem.EndPoint);
 		}
 
@@ -195,7 +195,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 
 		public void AddFreehandLine(string projectGuid, string threadGuid, List<Point> line)
 		{
-			var commentThread = (EDP.ICommentThreadGraphical)GetCommentThread(this.CommentsService, projectGuid, threadGuid);
+			var commentThread = (EDP.ICommentThreadGraphical)EDP.ICommentServiceHelper.GetCommentThread(this.CommentsService, projectGuid, threadGuid);
 			// Each call adds one thick polyline; point coordinates are truncated to integer
 			// service units.
 			var polyline = (EDP.IPolylineDrawingItem)commentThread.Internal_CreateDrawingItem((int)EDP.TDrawingItemKind.eDrawingItem_Polyline);

@@ -20,17 +20,17 @@ public static class SnapManagerExtension
         // Each key must match the string used later to look the provider up, such as
         // ItemSnapProvider below.
         snapManager.AddSnapProvider("ControlPointsSnapProvider", new ControlPointsSnapProvider(options, ui),
-            new SnapProviderMetadata(isPointSnapProvider: false));
+            new SnapProviderMetadata(isDominant: false));
         snapManager.AddSnapProvider("ItemSnapProvider", new ItemSnapProvider(options),
-            new SnapProviderMetadata(isPointSnapProvider: true));
+            new SnapProviderMetadata(isDominant: true));
         snapManager.AddSnapProvider("BoundariesSnapProvider",
             new BoundariesSnapProvider(options, primitiveAlignmentService),
-            new SnapProviderMetadata(isPointSnapProvider: false));
+            new SnapProviderMetadata(isDominant: false));
         snapManager.AddSnapProvider("DragItemsBoudariesSnapProvider",
             new DragItemsBoudariesSnapProvider(options, primitiveAlignmentService),
-            new SnapProviderMetadata(isPointSnapProvider: false));
+            new SnapProviderMetadata(isDominant: false));
         snapManager.AddSnapProvider("GridSnapProvider", new GridSnapProvider(options, gridSnapping),
-            new SnapProviderMetadata(isPointSnapProvider: false));
+            new SnapProviderMetadata(isDominant: false));
         return snapManager;
     }
 

@@ -387,7 +387,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Bill
                     // The text width is limited to the cell width minus padding on both sides.
                     double? maxSize = width - 2 * CellSpace;
                     wrapper.DrawText(text, point, TextFontStyle,Item.TextColor, 
-                        align, VerticalAlignment.Top, maxSize);
+                        align, Contracts.VerticalAlignment.Top, maxSize);
 
                     y += height + thickness;
                 }

@@ -561,7 +561,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
                 textColor = GetLayerTextColor(l.Item1);
             }
 
-            var fText = textCachingService.GetFormattedText(t, fontStyle, textColor, HorizontalAlignment.Left, null, null);
+            var fText = textCachingService.GetFormattedText(t, fontStyle, textColor, Contracts.HorizontalAlignment.Left, null, null);
 
             return new Vector(fText.Width, fText.Height);
         }
@@ -1048,7 +1048,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
 
                     xShift += TextSpace.X;
                     wrapper.DrawText(str, new Point(xShift, yPosition), fontStyle, textColor,
-                                     HorizontalAlignment.Left, VerticalAlignment.Top,
+                                     Contracts.HorizontalAlignment.Left, Contracts.VerticalAlignment.Top,
                                      null, null);
                     xShift += TextSpace.X;
                     xShift += commonTextWidths[j];
@@ -1061,8 +1061,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
                 wrapper.DrawLine(new Point(xPosition, footerLinePosition), new Point(xPosition + tableSize.X, footerLinePosition), Item.LineStyle);
 
                 wrapper.DrawText(totalString, new Point(xPosition, footerTextPosition), TextFontStyle,
-                                 Item.TextColor, HorizontalAlignment.Left,
-                                 VerticalAlignment.Top, null, null);
+                                 Item.TextColor, Contracts.HorizontalAlignment.Left,
+                                 Contracts.VerticalAlignment.Top, null, null);
             }
 
             // Draw relations

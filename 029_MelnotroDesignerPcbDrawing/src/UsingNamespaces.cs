@@ -185,7 +185,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Regions { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Replication { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.HighlighchingProviders { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.Support { }
-namespace Melnotro.Designer.PcbDrawing.Implementation.Resources.Plugin { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Serialization { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Services { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Services.BOM { }

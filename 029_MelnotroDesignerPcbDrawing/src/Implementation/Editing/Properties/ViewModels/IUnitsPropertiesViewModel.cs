@@ -15,7 +15,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels.
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Actions;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Actions.Undo;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.DataStructures;
-using Melnotro.Designer.PcbDrawing.Implementation.Resources.Plugin;
 using Melnotro.Designer.PcbDrawing.Implementation.UI;
 using Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs;
 using Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ModalDialog.Board;

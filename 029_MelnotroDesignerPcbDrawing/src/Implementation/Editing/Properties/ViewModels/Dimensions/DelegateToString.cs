@@ -1,7 +1,6 @@
 using Melnotro.Common.Dialogs;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Commands;
-using Melnotro.Designer.PcbDrawing.Implementation.Resources.Plugin;
 using Melnotro.Designer.PcbDrawing.Implementation.UI;
 using Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.FontSelector;
 

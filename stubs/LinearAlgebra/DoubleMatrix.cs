@@ -15,7 +15,69 @@ namespace LinearAlgebra.Matricies
             values = new double[matrixDimension, matrixDimension];
         }
 
+        /// <summary>
+        /// A square matrix holding a copy of the given values.
+        /// </summary>
+        public DoubleMatrix(double[,] x)
+        {
+            values = (double[,])x.Clone();
+        }
+
         public int Dimension => values.GetLength(0);
+
+        public DoubleMatrix Copy => new DoubleMatrix(values);
+
+        /// <summary>
+        /// The inverse (Gauss-Jordan elimination with partial pivoting); a singular matrix throws.
+        /// </summary>
+        public DoubleMatrix Inverse
+        {
+            get
+            {
+                int n = Dimension;
+                var a = (double[,])values.Clone();
+                var result = Identity(n);
+                for (int col = 0; col < n; col++)
+                {
+                    int pivot = col;
+                    for (int r = col + 1; r < n; r++)
+                    {
+                        if (System.Math.Abs(a[r, col]) > System.Math.Abs(a[pivot, col]))
+                        {
+                            pivot = r;
+                        }
+                    }
+                    if (System.Math.Abs(a[pivot, col]) < 1e-15)
+                    {
+                        throw new System.InvalidOperationException("The matrix is singular.");
+                    }
+                    for (int c = 0; c < n; c++)
+                    {
+                        (a[col, c], a[pivot, c]) = (a[pivot, c], a[col, c]);
+                        (result[col, c], result[pivot, c]) = (result[pivot, c], result[col, c]);
+                    }
+                    double d = a[col, col];
+                    for (int c = 0; c < n; c++)
+                    {
+                        a[col, c] /= d;
+                        result[col, c] /= d;
+                    }
+                    for (int r = 0; r < n; r++)
+                    {
+                        if (r != col && a[r, col] != 0)
+                        {
+                            double f = a[r, col];
+                            for (int c = 0; c < n; c++)
+                            {
+                                a[r, c] -= f * a[col, c];
+                                result[r, c] -= f * result[col, c];
+                            }
+                        }
+                    }
+                }
+                return result;
+            }
+        }
 
         public double this[int row, int column]
         {

@@ -91,6 +91,8 @@ namespace NXOpen.Assemblies
         /// <summary>The attributes set on this instance (not on its part).</summary>
         public AttributeInformation[] GetInstanceUserAttributes() => GetUserAttributes();
 
+        public void SetInstanceUserAttribute(AttributeInformation info, Update.Option option) => SetUserAttribute(info, option);
+
         public bool IsFixed => GetConstraints().Any(c => c.ConstraintType == Positioning.Constraint.Type.Fix);
 
         internal IEnumerable<Component> Descendants() => children.SelectMany(c => new[] { c }.Concat(c.Descendants()));

@@ -289,6 +289,21 @@ namespace NXOpen.Features
             hole.OwningPart = Part;
             return hole;
         }
+
+        /// <summary>The package's holes are remade for its positions.</summary>
+        protected override void AfterCommit(Feature feature)
+        {
+            var package = (HolePackage)feature;
+            foreach (var old in package.Holes)
+            {
+                Part.Remove(old);
+            }
+            package.Holes.Clear();
+            foreach (var origin in package.Origins)
+            {
+                package.Holes.Add(Part.Features.Add(new HoleFeature(package, origin)));
+            }
+        }
     }
 
     public class DividefaceBuilder : FeatureBuilder

@@ -192,7 +192,10 @@ namespace NXOpen.Features
 
         internal Point3d[] Origins { get; set; } = new Point3d[0];
 
-        public Point3d[] GetOrigins() => Origins.ToArray();
+        public void GetOrigins(ref Point3d[] origins) => origins = Origins.ToArray();
+
+        /// <summary>The hole features the package made, one per position.</summary>
+        internal List<HoleFeature> Holes { get; } = new List<HoleFeature>();
 
         public Sketch[] Sketches => parents.OfType<SketchFeature>().Select(s => s.Sketch).ToArray();
 
@@ -211,6 +214,21 @@ namespace NXOpen.Features
                 s.IsInternal = false;
             }
         }
+    }
+
+    /// <summary>One hole of a hole package ("SIMPLE HOLE", "CBORE_HOLE" or "CSUNK_HOLE" after the package's form).</summary>
+    internal class HoleFeature : BodyFeature
+    {
+        internal HoleFeature(HolePackage package, Point3d origin) : base(
+            package.HoleType == HolePackageBuilder.Types.Counterbored ? "CBORE_HOLE"
+            : package.HoleType == HolePackageBuilder.Types.Countersink ? "CSUNK_HOLE" : "SIMPLE HOLE")
+        {
+            Package = package;
+            Location = origin;
+            parents.Add(package);
+        }
+
+        internal HolePackage Package { get; }
     }
 
     public class Divideface : Feature
@@ -370,6 +388,9 @@ namespace NXOpen.Features
 
         protected abstract Feature Build(Feature existing);
 
+        /// <summary>Called once the feature is in its part.</summary>
+        protected virtual void AfterCommit(Feature feature) { }
+
         public Feature CommitFeature()
         {
             var feature = Build(Edited);
@@ -386,6 +407,7 @@ namespace NXOpen.Features
                 sketch.IsInternal = ParentFeatureInternal || sketch.IsInternal;
             }
             Committed = feature;
+            AfterCommit(feature);
             return feature;
         }
 

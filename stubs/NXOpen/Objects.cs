@@ -517,7 +517,7 @@ namespace NXOpen
 
     public class UnitCollection
     {
-        public enum UnitDefaults { GramMillimeterNewton, KgMeterNewton, LbmInchLbf, LbmFeetLbf, Millimeter = GramMillimeterNewton }
+        public enum UnitDefaults { Inch = 0, Feet = 1, Meter = 4, Millimeter = 5 }
 
         private readonly Dictionary<string, Unit> units = new Dictionary<string, Unit>();
 
@@ -533,12 +533,10 @@ namespace NXOpen
 
         public Unit GetBase(string measure) => FindObject(measure == "Length" ? "MilliMeter" : measure);
 
-        public Unit[] GetDefaultDataEntryUnits(UnitDefaults defaults) => new[] { FindObject(defaults == UnitDefaults.LbmInchLbf ? "Inch" : "MilliMeter") };
-
         /// <summary>The length unit data is entered in, after the part's units.</summary>
         internal BasePart.Units PartUnits { get; set; } = BasePart.Units.Millimeters;
 
-        public Unit GetDefaultDataEntryUnits() => FindObject(PartUnits == BasePart.Units.Inches ? "Inch" : "MilliMeter");
+        public UnitDefaults GetDefaultDataEntryUnits() => PartUnits == BasePart.Units.Inches ? UnitDefaults.Inch : UnitDefaults.Millimeter;
     }
 
     public class ExpressionCollection : PartObjectCollection<Expression>

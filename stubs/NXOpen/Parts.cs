@@ -307,6 +307,7 @@ namespace NXOpen
             }
             created = parts.NewPart(NewFileName, MakeDisplayedPart);
             created.PartUnits = Units;
+            created.UnitCollection.PartUnits = Units;
             return created;
         }
 

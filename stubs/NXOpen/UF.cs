@@ -100,9 +100,16 @@ namespace NXOpen.UF
 
     public class UFModl
     {
+        /// <summary>The package of a hole feature (or the package itself).</summary>
+        private static Features.HolePackage PackageOf(Tag feature)
+        {
+            var f = UFSession.Find<Features.Feature>(feature);
+            return f as Features.HolePackage ?? (f as Features.HoleFeature)?.Package ?? throw new NXException(675010, "Not a hole feature");
+        }
+
         public void AskSimpleHoleParms(Tag feature, int edit, out string diameter, out string depth, out string tipAngle, out int throughFlag)
         {
-            var hole = UFSession.Find<Features.HolePackage>(feature);
+            var hole = PackageOf(feature);
             diameter = F(hole.Diameter);
             depth = F(hole.Depth);
             tipAngle = "0";
@@ -111,7 +118,7 @@ namespace NXOpen.UF
 
         public void AskCBoreHoleParms(Tag feature, int edit, out string counterboreDiameter, out string diameter, out string counterboreDepth, out string depth, out string tipAngle, out int throughFlag)
         {
-            var hole = UFSession.Find<Features.HolePackage>(feature);
+            var hole = PackageOf(feature);
             counterboreDiameter = F(hole.CounterDiameter);
             diameter = F(hole.Diameter);
             counterboreDepth = F(hole.CounterDepth);
@@ -120,9 +127,9 @@ namespace NXOpen.UF
             throughFlag = hole.Depth == 0 ? 1 : 0;
         }
 
-        public void AskCSunkHoleParms(Tag feature, int edit, out string countersinkDiameter, out string diameter, out string countersinkAngle, out string depth, out string tipAngle, out int throughFlag)
+        public void AskCSunkHoleParms(Tag feature, int edit, out string countersinkDiameter, out string diameter, out string depth, out string countersinkAngle, out string tipAngle, out int throughFlag)
         {
-            var hole = UFSession.Find<Features.HolePackage>(feature);
+            var hole = PackageOf(feature);
             countersinkDiameter = F(hole.CounterDiameter);
             diameter = F(hole.Diameter);
             countersinkAngle = F(hole.CounterAngle);

@@ -187,8 +187,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         public static Features.Feature CreateExtrude(
             Sketch sketch,
             Tuple<double, double> extrudeLimits,
-            BooleanOperation.BooleanType booleanType,
-            Body[] targetBodies,
+            BooleanOperation.BooleanType booleanType = BooleanOperation.BooleanType.Create,
+            Body[] targetBodies = null,
             FeatureOptions.BodyStyle bodyStyle = FeatureOptions.BodyStyle.Solid,
             Sense sense = Sense.Forward,
             bool logAsError = true)
@@ -206,8 +206,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         public static Features.Feature CreateExtrude(
             Sketch sketch,
             Tuple<double?, double?> extrudeLimits,
-            BooleanOperation.BooleanType booleanType,
-            Body[] targetBodies,
+            BooleanOperation.BooleanType booleanType = BooleanOperation.BooleanType.Create,
+            Body[] targetBodies = null,
             FeatureOptions.BodyStyle bodyStyle = FeatureOptions.BodyStyle.Solid,
             Sense sense = Sense.Forward,
             bool logAsError = true)

@@ -244,7 +244,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         
         public IEnumerable<Melnotro.Designer.Mechatronic.Contracts.BoardHole> CollectBoardHolesFromAssembly(
             Part boardPart,
-            AddInConfiguration addInConfig
+            AddInConfiguration addInConfig = null
         )
         {
             var boardHolesList = new List<Melnotro.Designer.Mechatronic.Contracts.BoardHole>();
@@ -792,7 +792,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         /// occurrence matches.
         /// </summary>
         private Melnotro.Designer.Mechatronic.Contracts.Design.Board.BodyTransformation GetTransformForComponentByPath(List<string> modelIdPath)
-        {using (new ScopesLogger(errorHandlingService, logInOut: false))
+        {using (new ScopesLogger(errorHandlingService, false))
         {
             var outputComponentPath = new List<Component>();
 
@@ -831,7 +831,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             Dictionary<string, Melnotro.Designer.Mechatronic.Contracts.BoardComponentType> componentTypesCache,
             Melnotro.Designer.Mechatronic.Contracts.Settings.Caching.ServerSettingsLazyCache serverSettingsCache,
             bool isenclosurePart = false)
-        {using (var scope = new ScopesLogger(errorHandlingService, logInOut: false))
+        {using (var scope = new ScopesLogger(errorHandlingService, false))
         {
             string typeId = component.GetComponentTypeId(serverSettingsCache);
             bool hasCcid = component.GetComponentTypeHasCCID(serverSettingsCache);

@@ -570,7 +570,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                                     analyticsService.TrackEvent("CoDesigner.MCAD.Pull.BrokenModel");
                                     errorHandlingService.LogWarning(
                                         string.Format(LocalizedStrings.MessageModelWasNotProperlyImported, boardComponent.ComponentType.Id),
-                                        designator: boardComponent.Designator);
+                                        objectDesignator: boardComponent.Designator);
                                 }
 
                                 if (!useTeamcenterModel)

@@ -360,7 +360,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
 		void AddDecalImages(ProjectData project, BoardCopperLayer layer, bool forceAdd)
 		{
-			using (var logScope = new ScopesLogger(errorHandlingService, doLogScopes: false))
+			using (var logScope = new ScopesLogger(errorHandlingService, false))
 			{
 				if (layer == null)
 				{
@@ -471,7 +471,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
 		string CombineDecals(List<int> indexesList, string fileIdentifier, Color baseFillColor, bool isTop, BoardRegion region, BoardRect boardRect)
 		{
-			using (var logScope = new ScopesLogger(errorHandlingService, doLogScopes: false))
+			using (var logScope = new ScopesLogger(errorHandlingService, false))
 			{
 				// Only layers that have a PNG on disk take part. The order of indexesList is the
 				// drawing order: later ids paint over earlier ones because of SourceOver.

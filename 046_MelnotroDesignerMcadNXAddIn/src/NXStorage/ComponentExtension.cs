@@ -107,10 +107,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 				: HasSerializedParameter(component, name, getFromModel ? NxParameterType.ModelParameter : NxParameterType.InstanceParameter);
 		}
 
-		public static string GetComponentParameter(this Component component, string name, bool getFromModel = false, string category = CollaborationStorageNAME, bool allowalias = false)
+		public static string GetComponentParameter(this Component component, string name, bool serverParam = false, string category = CollaborationStorageNAME, bool allowalias = false)
 		{
 			using var profiler = new ScopesLogger(MechatronicAddIn.ErrorHandlingService);
-			if (getFromModel)
+			if (serverParam)
 			{
 				return ParamsStorage.GetParameter<Part>(component.Prototype as Part, category, name, allowalias);
 			}
@@ -118,12 +118,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 			return ParamsStorage.GetParameter(component, category, name, allowalias);
 		}
 
-		public static string GetComponentParameter(this INxComponentProxy component, string name, bool getFromModel = false, string category = CollaborationStorageNAME, bool allowalias = false)
+		public static string GetComponentParameter(this INxComponentProxy component, string name, bool serverParam = false, string category = CollaborationStorageNAME, bool allowalias = false)
 		{
 			using var profiler = new ScopesLogger(MechatronicAddIn.ErrorHandlingService);
 			return component.Instance != null
-				? GetComponentParameter(component.Instance, name, getFromModel, category, allowalias)
-				: GetSerializedParameter(component, name, getFromModel ? NxParameterType.ModelParameter : NxParameterType.InstanceParameter);
+				? GetComponentParameter(component.Instance, name, serverParam, category, allowalias)
+				: GetSerializedParameter(component, name, serverParam ? NxParameterType.ModelParameter : NxParameterType.InstanceParameter);
 		}
 
 		/// <summary>
@@ -152,9 +152,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 			return FindComponentByPath(child, path.Skip(1).ToList());
 		}
 
-		public static void SetComponentParameter(this Component component, string paramName, string value, bool setToModel = false)
+		public static void SetComponentParameter(this Component component, string paramName, string value, bool serverParam = false)
 		{
-			if (setToModel)
+			if (serverParam)
 			{
 				if (component.Prototype is Part part)
 				{
@@ -171,15 +171,15 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 			}
 		}
 
-		public static void SetComponentParameter(this INxComponentProxy component, string paramName, string value, bool setToModel = false)
+		public static void SetComponentParameter(this INxComponentProxy component, string paramName, string value, bool serverParam = false)
 		{
 			if (component.Instance != null)
 			{
-				SetComponentParameter(component.Instance, paramName, value, setToModel);
+				SetComponentParameter(component.Instance, paramName, value, serverParam);
 			}
 			else
 			{
-				SetSerializedParameter(component, paramName, value, setToModel ? NxParameterType.ModelParameter : NxParameterType.InstanceParameter);
+				SetSerializedParameter(component, paramName, value, serverParam ? NxParameterType.ModelParameter : NxParameterType.InstanceParameter);
 			}
 		}
 
@@ -276,9 +276,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 			comp.SetComponentParameter(name, value, true);
 		}
 
-		public static void SetIntParameter(this Component occurrence, string paramName, int value, bool setToModel = false)
+		public static void SetIntParameter(this Component occurrence, string paramName, int value, bool serverParam = false)
 		{
-			if (setToModel)
+			if (serverParam)
 			{
 				if (occurrence.Prototype is Part part)
 				{
@@ -295,17 +295,17 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 			}
 		}
 
-		public static void SetIntParameter(this INxComponentProxy component, string paramName, int value, bool setToModel = false)
+		public static void SetIntParameter(this INxComponentProxy component, string paramName, int value, bool serverParam = false)
 		{
 			if (component.Instance != null)
 			{
-				SetIntParameter(component.Instance, paramName, value, setToModel);
+				SetIntParameter(component.Instance, paramName, value, serverParam);
 			}
 			else
 			{
 				// Invariant culture keeps the stored text parsable by int.TryParse regardless of
 				// locale.
-				SetSerializedParameter(component, paramName, value.ToString(CultureInfo.InvariantCulture), setToModel ? NxParameterType.ModelParameter : NxParameterType.InstanceParameter);
+				SetSerializedParameter(component, paramName, value.ToString(CultureInfo.InvariantCulture), serverParam ? NxParameterType.ModelParameter : NxParameterType.InstanceParameter);
 			}
 		}
 

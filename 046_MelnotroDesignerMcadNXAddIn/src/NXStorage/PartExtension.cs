@@ -282,10 +282,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             }
         }
         
-        public static bool IsAnyTrueCopperLayerExistsAndNotSuppressed(this Part doc, bool isVias = false)
+        public static bool IsAnyTrueCopperLayerExistsAndNotSuppressed(this Part doc, bool isVia = false)
         {
             var copperLayerOccurrences = doc.GetCollaborationCopperLayers(false).ToList();
-            if (isVias)
+            if (isVia)
             {
                 // For vias, the set is the layers present only when inter-layers are included,
                 // which is the same difference SetSuppressionForVias uses.

@@ -167,7 +167,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         /// reference rather than a file path. In Teamcenter mode with a folder set, returns the
         /// setting as is without creating it.
         /// </summary>
-        public static string GetImportedComponentPartsFolderPath(Part asmDoc)
+        public static string GetImportedComponentPartsFolderPath(Part asmDoc = null)
         {
             string folderPath = Settings.Default.ImportedComponentsPath == null ? "" : Settings.Default.ImportedComponentsPath.Trim();
             if (IsTeamCenterMode)

@@ -502,7 +502,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
             var holePackage = boardPart.GetHolePackage(holeFeature);
             if (holePackage == null)
             {
-                ErrorHandlingService.LogError($"Cannot update properties for '{holeFeature.GetFeatureName()}'", ex: null);
+                ErrorHandlingService.LogError($"Cannot update properties for '{holeFeature.GetFeatureName()}'", exception: null);
                 return;
             }
 

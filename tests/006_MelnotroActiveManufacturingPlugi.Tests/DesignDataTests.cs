@@ -52,6 +52,9 @@ namespace Melnotro.ActiveManufacturing.Plugin.Tests
                 var length = provider.GetUnitPreferences().UnitPreferences[Dimension.Length];
                 Assert.Equal((DimUnitId)LengthUnit.Mil, length.DimUnitId);
                 Assert.Equal(3, length.AutoPrecisions[UnitSystem.Imperial].Decimals);
+                // The first check (after a second) takes the document as changed, since none was seen before.
+                Assert.True(await Within(TimeSpan.FromSeconds(3), () => dataChanges == 1));
+                dataChanges = 0;
 
                 // Edits made inside an ignore scope (the DFM check's own) are taken as seen.
                 using (provider.BeginIgnoreDocumentChangesScope())

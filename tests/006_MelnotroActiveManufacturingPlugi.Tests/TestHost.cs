@@ -135,7 +135,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.Tests
     public sealed class TestPcbServer : HostObject
     {
         protected override Type[] Interfaces => new[] { typeof(IServerModule), typeof(PCB.IPCB_ServerInterface) };
-        public Dictionary<string, TestBoard> Boards { get; } = new Dictionary<string, TestBoard>(StringComparer.OrdinalIgnoreCase);
+        public Dictionary<string, HostObject> Boards { get; } = new Dictionary<string, HostObject>(StringComparer.OrdinalIgnoreCase);
         public object Internal_GetPCBBoardByPath(string path) => Boards.TryGetValue(path, out var board) ? board : null;
     }
 

@@ -27,7 +27,7 @@ namespace Melnotro.Designer.PcbDrawing
         protected DrawingDocument Document => ViewBase.Page?.Document;
 
         protected ElementHostOverlayControl ParentHostOverlayControl =>
-            parentHostOverlayControlCached ?? (parentHostOverlayControlCached = Common.FindParent<ElementHostOverlayControl>(this));
+            parentHostOverlayControlCached ?? (parentHostOverlayControlCached = DirectXHelper.Utils.Common.FindParent<ElementHostOverlayControl>(this));
 
         public BoardViewBase ViewBase { get; }
 

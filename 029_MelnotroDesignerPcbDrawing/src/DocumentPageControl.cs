@@ -1296,7 +1296,7 @@ namespace Melnotro.Designer.PcbDrawing
             // repeats on every call and a 1x1 rect at the origin is returned.
             if (parentOVCcached == null)
             {
-                parentOVCcached = Common.FindParent<ElementHostOverlayControl>(this);
+                parentOVCcached = DirectXHelper.Utils.Common.FindParent<ElementHostOverlayControl>(this);
             }
             
             if(parentOVCcached==null)

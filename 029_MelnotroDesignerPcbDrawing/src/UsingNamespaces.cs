@@ -1,7 +1,6 @@
 // Namespaces that the files' using directives name but that hold no type in this part (their types
 // live in other namespaces now). Declared empty so those using directives bind.
 namespace Melnotro.Designer.PcbDrawing.BillOfMaterials { }
-namespace Melnotro.Designer.PcbDrawing.Common { }
 namespace Melnotro.Designer.PcbDrawing.Config { }
 namespace Melnotro.Designer.PcbDrawing.Contracts.BillOfMaterials { }
 namespace Melnotro.Designer.PcbDrawing.Contracts.BillOfMaterials.BomPreprocess { }
@@ -229,7 +228,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Services { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Undo.Geometry.Poly { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.UndoRedoSystem { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.Utility.LineStyles { }
-namespace Melnotro.Designer.PcbDrawing.Implementation.Utils { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.View { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.View.Controls { }
 namespace Melnotro.Designer.PcbDrawing.Implementation.View.DocumentView { }

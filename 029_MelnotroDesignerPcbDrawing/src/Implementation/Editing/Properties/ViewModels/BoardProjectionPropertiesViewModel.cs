@@ -5,7 +5,6 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels.Board.Variants;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics;
-using Melnotro.Designer.PcbDrawing.Implementation.Utils;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels

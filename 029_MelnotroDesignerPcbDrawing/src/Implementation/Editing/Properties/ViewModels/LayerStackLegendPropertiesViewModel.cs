@@ -9,7 +9,6 @@ using Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.LayerStackLegen
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.LayerStackLegend;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics;
-using Melnotro.Designer.PcbDrawing.Implementation.Utils;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 using System.Collections.Generic;
 using System.Linq;

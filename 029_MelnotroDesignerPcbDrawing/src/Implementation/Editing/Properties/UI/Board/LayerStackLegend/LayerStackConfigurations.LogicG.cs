@@ -825,7 +825,7 @@ public partial class LayerStackConfigurations : BaseForm
     /// Draws a header strip 22 pixels high in headerBackgroundColor, with the text centered
     /// vertically. A 13-pixel text height gives y = 4.5.
     /// </summary>
-    private void DrawGroupBox(System.Windows.Forms.GroupBox? box, Graphics g, System.Drawing.Color textColor, System.Drawing.Color headerBackgroundColor)
+    private void DrawGroupBox(System.Windows.Forms.GroupBox? box, System.Drawing.Graphics g, System.Drawing.Color textColor, System.Drawing.Color headerBackgroundColor)
     {
         if (box is not null)
         {

@@ -26,7 +26,6 @@ using DevExpress.Printing.Core;
 using DevExpress.Xpf.DocumentViewer;
 using DevExpress.Xpf.PdfViewer;
 using DevExpress.XtraRichEdit.Commands;
-using Melnotro.Designer.PcbDrawing.Controls;
 using Melnotro.Designer.PcbDrawing.Implementation.UI;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
 using Melnotro.Designer.PcbDrawing.Implementation.Board.DocumentCreation;

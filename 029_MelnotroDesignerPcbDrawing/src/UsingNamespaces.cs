@@ -34,7 +34,6 @@ namespace Melnotro.Designer.PcbDrawing.Contracts.Services.SnapProvider { }
 namespace Melnotro.Designer.PcbDrawing.Contracts.Session { }
 namespace Melnotro.Designer.PcbDrawing.Contracts.Text { }
 namespace Melnotro.Designer.PcbDrawing.Contracts.UI { }
-namespace Melnotro.Designer.PcbDrawing.Controls { }
 namespace Melnotro.Designer.PcbDrawing.Converters { }
 namespace Melnotro.Designer.PcbDrawing.DM { }
 namespace Melnotro.Designer.PcbDrawing.Data.Board { }

@@ -1,5 +1,6 @@
 using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.Dialogs;
+using DialogService = Melnotro.Controls.Wpf.Dialogs.DialogService;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Commands.Table;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;

@@ -89,7 +89,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public bool IsHarness => EditingData?.UI?.Document?.DocumentKind is DrawingDocumentKind.HarnessDocument or DrawingDocumentKind.HarnessDocumentTemplate;
 
-        public virtual bool DocumentDeactivationStopsEditing => true;
+        public virtual bool DocumentDeactivationStopsEditing { get; set; } = true;
         public virtual bool EscapePressStopsEditing => true;
         public virtual bool RightMouseClickStopsEditing => true;
         public virtual bool NeedsMouseCapture => handler?.NeedsMouseCapture ?? true;

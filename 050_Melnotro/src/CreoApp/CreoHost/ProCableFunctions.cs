@@ -216,7 +216,7 @@ namespace CreoApp.CreoHost
         {
             //export: https://support.ptc.com/help/creo/creo_pma/usascii/index.html#page/wp9252/part/include/creo_cab_txt8.703153.13.html 
             //document for file format https://support.ptc.com/help/creo/creo_pma/usascii/index.html#page/wp9252/part/include/creo_cab_txt10.703154.13.html 
-            return CablingExtenstions.ProFileWrite(assembly, filename, ProImportExportFile.EXPORT_PRO_CABLE_SPOOL, assembly.Harnesses.FirstOrDefault()?.Handle ?? IntPtr.Zero, Name) == 0;
+            return CablingExtenstions.ProFileWrite(assembly, filename, ProImportExportFile.PRO_SPOOL_FILE, assembly.Harnesses.FirstOrDefault()?.Handle ?? IntPtr.Zero, Name) == 0;
         }
 
    
@@ -225,7 +225,7 @@ namespace CreoApp.CreoHost
         {
             // Mirrors ToFile: same spool format, first harness or IntPtr.Zero, and the cable is
             // identified by Name.
-            return CablingExtenstions.ProFileRead(assembly, filename, ProImportExportFile.EXPORT_PRO_CABLE_SPOOL, assembly.Harnesses.FirstOrDefault()?.Handle ?? IntPtr.Zero, Name) == 0;
+            return CablingExtenstions.ProFileRead(assembly, filename, ProImportExportFile.PRO_SPOOL_FILE, assembly.Harnesses.FirstOrDefault()?.Handle ?? IntPtr.Zero, Name) == 0;
         }
 
         public ProCableLocations Locations

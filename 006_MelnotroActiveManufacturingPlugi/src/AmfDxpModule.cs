@@ -29,7 +29,7 @@ namespace Melnotro.ActiveManufacturing.Plugin
         public const string ShowPanelCommand = "ShowAmfPanel";
 
         /// <summary>
-        /// The quote panel's name: 002's PanelName, which cannot be read where the UI
+        /// The quote panel's name: 002's AmfAppUIComponent.QuotePanelName, which cannot be read where the UI
         /// component's WPF base cannot be loaded.
         /// </summary>
         public const string PanelName = "AmfPanel";

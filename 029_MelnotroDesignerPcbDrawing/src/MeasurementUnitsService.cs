@@ -19,57 +19,57 @@ namespace Melnotro.Designer.PcbDrawing
 	{  
 		public static double PointsToInches(double points)
 		{
-			return points.PointsToInches();
+			return MeasurementUtils.PointsToInches(points);
 		}
 
         public double PointsToMms(double points)
         {
-            return points.PointsToMms();
+            return MeasurementUtils.PointsToMms(points);
         }
 
         public double PointsToMils(double points)
         {
-            return points.PointsToMils();
+            return MeasurementUtils.PointsToMils(points);
         }
 
         public double PointsToCoords(double points)
         {
-            return points.PointsToCoords();
+            return MeasurementUtils.PointsToCoords(points);
         }
 
         public double MmsToPoints(double mms)
         {
-            return mms.MmsToPoints();
+            return MeasurementUtils.MmsToPoints(mms);
         }
 
         public double MilsToPoints(double mils)
         {
-            return mils.MilsToPoints();
+            return MeasurementUtils.MilsToPoints(mils);
         }
 
         public double UnitsToPoints(double unitValue, MeasurementSystem unit)
         {
-            return unitValue.UnitsToPoints(unit);
+            return MeasurementUtils.UnitsToPoints(unitValue, unit);
         }
 
         public double PdfToPoints(double pdfPts)
         {
-            return pdfPts.PdfToPoints();
+            return MeasurementUtils.PdfToPoints(pdfPts);
         }
 
         public double PointsToPdf(double points)
         {
-            return points.PointsToPdf();
+            return MeasurementUtils.PointsToPdf(points);
         }
 
         public Point PointsToPdf(Point points)
         {
-            return points.PointsToPdf();
+            return MeasurementUtils.PointsToPdf(points);
         }
 
         public double CoordsToPoints(double coords)
 		{
-			return coords.CoordsToPoints();
+			return MeasurementUtils.CoordsToPoints(coords);
 		}
         
         public Point CoordsToPoints(Point coords)
@@ -132,7 +132,7 @@ namespace Melnotro.Designer.PcbDrawing
 		/// </summary>
 		public bool TryParseLength(string str, MeasurementSystem defaultSystem, out double value)
 		{
-			return str.TryParseLength(defaultSystem, out value);
+			return MeasurementUtils.TryParseLength(str, defaultSystem, out value);
 
         }
 
@@ -143,7 +143,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             value = 0;
             DimValue dimV;
-            if (DimValue.TryParse(str, Dimension.Resistance, out dimV))
+            if (DimValue.TryParse(str, Dimension.ElectricResistance, out dimV))
             {
                 value = dimV.Value;
                 return true;
@@ -154,7 +154,7 @@ namespace Melnotro.Designer.PcbDrawing
         
         public string ToLengthString(double points, MeasurementSystem system, bool trimTrailingZeros)
         {
-            return points.ToLengthString(system,
+            return MeasurementUtils.ToLengthString(points, system,
                                         document: null,
                                         documentPrecisionType: DocumentPrecisionType.PrimaryNominal,
                                         precision: 4,
@@ -167,22 +167,22 @@ namespace Melnotro.Designer.PcbDrawing
         /// </summary>
         public string ToLengthString(double points, MeasurementSystem system, string decimalSeparator = null, int precision = 4, bool showUnits = true, bool supressLeadingZero = false)
         {
-		    return points.ToLengthString(system, (DrawingDocument)null, DocumentPrecisionType.PrimaryNominal, decimalSeparator, precision, showUnits, false, supressLeadingZero);
+		    return MeasurementUtils.ToLengthString(points, system, (DrawingDocument)null, DocumentPrecisionType.PrimaryNominal, decimalSeparator, precision, showUnits, false, supressLeadingZero);
 		}
 
         public string ToLengthString(double points, IUnitsProperties properties)
         {
-            return points.ToLengthString(properties);
+            return MeasurementUtils.ToLengthString(points, properties);
         }
 
         public string ToLengthString(double points, MeasurementSystem system, DrawingDocument document, DocumentPrecisionType documentPrecisionType, string decimalSeparator = null, int precision = 4, bool showUnits = true, bool trimTrailingZeros = false, bool supressLeadingZero = false)
         {
-            return points.ToLengthString(system, document, documentPrecisionType, decimalSeparator, precision, showUnits, trimTrailingZeros, supressLeadingZero);
+            return MeasurementUtils.ToLengthString(points, system, document, documentPrecisionType, decimalSeparator, precision, showUnits, trimTrailingZeros, supressLeadingZero);
         }
 
         private double PointsToValue(double points, MeasurementSystem system)
         {
-            return points.PointsToValue(system);
+            return MeasurementUtils.PointsToValue(points, system);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace Melnotro.Designer.PcbDrawing
         public string ToAreaString(double points, MeasurementSystem system, string decimalSeparator = null, int precision = 4)
         {
             double coordSq = Math.Pow(PointsToValue(Math.Sqrt(points), system), 2);
-            string areaUnit = "sq." + system.SuffixForMeasurementSystem();
+            string areaUnit = "sq." + MeasurementUtils.SuffixForMeasurementSystem(system);
             return DoubleToString(Math.Round(coordSq, precision), decimalSeparator, precision) + areaUnit;
         }
 
@@ -310,7 +310,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// <returns>Отображаемое имя</returns>
         public string GetMeasurementDisplayName(MeasurementSystem system)
         {
-            return system.SuffixForMeasurementSystem();
+            return MeasurementUtils.SuffixForMeasurementSystem(system);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
         public override string ToString()
         {
-            var suffix = measurementSystem.SuffixForMeasurementSystem();
+            var suffix = MeasurementUtils.SuffixForMeasurementSystem(measurementSystem);
             return documentSource ? $"Document: {suffix}" : suffix;
         }
 

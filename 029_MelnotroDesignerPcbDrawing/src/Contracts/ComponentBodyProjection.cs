@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.Brushes;
 using Melnotro.Designer.PcbDrawing.Implementation.Graphics.Wrappers.StreamGeometry;

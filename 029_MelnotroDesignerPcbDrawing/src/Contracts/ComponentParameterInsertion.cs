@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.BillOfMaterials;

@@ -203,7 +203,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// </summary>
         protected bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null, params string[] dependentPropertiesNames)
         {
-            bool changed = !EqualityComparer<T>.Default.Equals(field, value);
+            bool changed = !System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value);
             if (changed)
             {
                 field = value;

@@ -412,7 +412,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
       // a via gives Vias; with PadsViasVisibility set to Pads, the AND is 0 and the hole is
       // filtered out. A plated hole with PlatedNonPlatedVisibility = All (3) gives 1 & 3 = 1 and
       // passes.
-      if ((((hole.HoleType == HoleType.Via ? DrillTableHelper.PadsVias.Vias : DrillTableHelper.PadsVias.Pads) & PadsViasVisibility) == 0) ||
+      if ((((hole.HoleType == DrawingBoardHoleType.Via ? DrillTableHelper.PadsVias.Vias : DrillTableHelper.PadsVias.Pads) & PadsViasVisibility) == 0) ||
         (((hole.Plated ? PlatedNonPlated.Plated : PlatedNonPlated.NonPlated) & PlatedNonPlatedVisibility) == 0))
         return false;
       return layerPair?.AcceptsHole(hole) ?? true;

@@ -154,7 +154,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
                 };
                 Location = new System.Windows.Point(x: 0, y: 0);
                 Rotation = OrthogonalRotation.Ccw0;
-                Scale = new Scale(scaleNumerator: 1, scaleDenominator: 1);
+                Scale = new Scale(1, 1);
             }
 
             /// <summary>

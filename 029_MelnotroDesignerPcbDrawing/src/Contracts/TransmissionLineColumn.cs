@@ -69,7 +69,7 @@ public class TransmissionLineColumn : ICloneable, IEquatable<TransmissionLineCol
             case TransmissionLineColumnType.ReferenceLayers:
                 // Null layers give null, not an empty string. Names are joined with a bare comma,
                 // e.g. "L2,L4".
-                return line.ReferenceLayers is not null ? string.Join(',', line.ReferenceLayers) : null;
+                return line.ReferenceLayers is not null ? string.Join(",", line.ReferenceLayers) : null;
             case TransmissionLineColumnType.SubStack:
                 return line.SubStack;
             case TransmissionLineColumnType.Clearance:

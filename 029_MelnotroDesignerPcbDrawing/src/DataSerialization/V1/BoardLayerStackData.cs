@@ -21,7 +21,7 @@ internal static class BoardLayerStackDataExtensions
 			Id = obj.Id,
 			Name = obj.Name,
 			IsFlex = obj.IsFlex,
-			Stack = obj.Stack.Select((BoardLayer l) => l.ToData()),
+			Stack = obj.Stack.Select((Interfaces.Data.Document.Board.LayerStack.BoardLayer l) => l.ToData()),
 			Regions = obj.Regions.Select((Tuple<string, DrawingPolySegment[]> p) => new Tuple<string, IEnumerable<DrawingPolySegmentData>>(p.Item1, p.Item2.Select(DrawingPolySegmentData.FromObject)))
 		};
 	}

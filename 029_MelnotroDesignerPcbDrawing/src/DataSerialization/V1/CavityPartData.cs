@@ -59,7 +59,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 pin: Pin,
                 partId: PartId,
                 partName: PartName,
-                param: paramList);
+                paramList: paramList);
         }
 
         private void FixParamLengthValue(System.Collections.Generic.Dictionary<string, string> paramList)

@@ -181,7 +181,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 // The settings are copied into a fresh object keyed by the stored designator and
                 // id. ShowDesignator is forced off for component views whatever was saved.
                 var newSettings = new ContractsComponentDisplaySettings(ComponentDisplaySettings.Designator, ComponentDisplaySettings.UniqueId);
-                ComponentDisplaySettings.ToObject(environment).ComponentDisplaySettings.CopyTo(dest: newSettings);
+                ComponentDisplaySettings.ToObject(environment).ComponentDisplaySettings.CopyTo(destination: newSettings);
                 newSettings.ShowDesignator = false;
                 res.ComponentDisplaySettings = newSettings;
             }

@@ -132,7 +132,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 
         public int GetHashCode(ComponentBodyProjectionData obj)
         {
-            return obj == null ? 0 : HashCode.Combine(obj.ComponentRotationX, obj.ComponentRotationZ);
+            return obj == null ? 0 : unchecked((obj.ComponentRotationX.GetHashCode() * 397) ^ obj.ComponentRotationZ.GetHashCode());
         }
     }
 }

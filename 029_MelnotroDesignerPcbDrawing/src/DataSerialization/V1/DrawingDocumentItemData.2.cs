@@ -120,7 +120,7 @@ internal class SurfaceFinishDocumentItemData : DrawingDocumentItemData
             Symbol = Symbol,
             LayAndOrientationSymbol = LayAndOrientationSymbol,
             WithLeader = WithLeader,
-            FreePoint = FreePoint.ToObject(freeze: false),
+            FreePoint = FreePoint.ToObject(),
             TargetAnchor = SnapAnchorData.ToObject(TargetAnchor),
             FrameShift = FrameShift.ToObject(),
             UseDocumentFontForText = UseDocumentFontForText,

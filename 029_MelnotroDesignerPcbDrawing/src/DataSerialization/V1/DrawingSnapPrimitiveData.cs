@@ -12,7 +12,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1;
 /// </summary>
 internal static class DrawingSnapPrimitiveDataExtensions
 {
-	public static DrawingSnapPrimitiveData ToData(DrawingSnapPrimitive obj)
+	public static DrawingSnapPrimitiveData ToData(this DrawingSnapPrimitive obj)
 	{
 		if (obj == null) return null;
 		return new()
@@ -31,7 +31,7 @@ internal static class DrawingSnapPrimitiveDataExtensions
 	/// SnapType and SnapDesignation are ints; unknown values go through the generic enum
 	/// conversion.
 	/// </summary>
-	public static DrawingSnapPrimitive ToObject(DrawingSnapPrimitiveData data)
+	public static DrawingSnapPrimitive ToObject(this DrawingSnapPrimitiveData data)
 	{
 		if (data == null) return null;
 		var obj = new DrawingSnapPrimitive()

@@ -76,7 +76,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 HatchSpacingScale = HatchSpacingScale,
                 Color = Color.ToObject(),
                 HatchBackColor = HatchBackColor?.ToObject() ?? System.Windows.Media.Colors.Transparent,
-                Pattern = PatternV2.ToObject(FillPatternDataConverter.ToObject(Pattern)),
+                Pattern = PatternV2.ToObject(FillPatternDataConverter.ToObject(Pattern ?? FillPatternData.Solid)),
             };
         }
     }

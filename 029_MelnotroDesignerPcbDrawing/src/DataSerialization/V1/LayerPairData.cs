@@ -22,7 +22,7 @@ internal static class LayerPairDataExtensions
         // them as integer ids cast to LayerType.
         if (data.Version == 0)
         {
-            return Tuple.Create<LayerType, LayerType>(data.Top, data.Bottom);
+            return Tuple.Create((LayerType)(int)data.Top, (LayerType)(int)data.Bottom);
         }
 
         return Tuple.Create((LayerType)data.TopLayerId, (LayerType) data.BottomLayerId);

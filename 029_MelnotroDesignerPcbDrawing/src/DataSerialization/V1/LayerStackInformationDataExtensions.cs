@@ -167,7 +167,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         /// Returns null when no layer in the stack has the given type; when several match, the
         /// first in stack order is used.
         /// </summary>
-        public static int? GetLayerId(IEnumerable<BoardLayer> stack, LayerType layerType)
+        public static int? GetLayerId(this IEnumerable<BoardLayer> stack, LayerType layerType)
         {
             return stack.FirstOrDefault(layer => layer.LayerType == layerType)?.Id;
         }

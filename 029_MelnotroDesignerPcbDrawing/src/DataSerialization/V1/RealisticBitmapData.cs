@@ -47,7 +47,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         {
             var data = new RealisticBitmapData
             {
-                CameraSettings = CustomCameraSettingsData.ToData(obj.CameraSettings),
+                CameraSettings = CustomCameraSettingsData.ToData(obj.CameraSettings.GetValueOrDefault()),
                 ViewSideDataV2 = obj.ViewSide.ToDataV2(),
                 Resolution = obj.Resolution,
                 Width = obj.Width,

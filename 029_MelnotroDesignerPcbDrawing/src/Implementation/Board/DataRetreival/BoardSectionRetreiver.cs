@@ -138,7 +138,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
                     {
                         uint layerId = new V7_Layer(result.Layer).ID;
 
-                        BoardLayer boardLayer = boardData.LayerStack.Stacks.Values.SelectMany(x => x.Stack).FirstOrDefault(y => y.Id == layerId);
+                        var boardLayer = boardData.LayerStack.Stacks.Values.SelectMany(x => x.Stack).FirstOrDefault(y => y.Id == layerId);
                         if (boardLayer != null)
                         {
                             zTop = 0 - boardLayer.ZTop;

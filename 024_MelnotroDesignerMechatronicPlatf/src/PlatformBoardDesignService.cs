@@ -464,6 +464,16 @@ namespace Melnotro.Designer.Mechatronic.Platform
         }
         #endregion Methods
 
+        // The interface's forms (the MCAD hosts read server settings through the cache; this host's reads need none).
+        IDesignData IBoardDesignService.GetDesignData(DesignDataConfiguration configuration, Contracts.Settings.Caching.ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData)
+            => GetDesignData(configuration, progressData);
+
+        IDesignData IBoardDesignService.GetDesignDataForProject(ProjectData project, Contracts.Settings.Caching.ServerSettingsLazyCache serverSettingsCache, bool forceModelsUpdate, UiProgressData progressData)
+            => GetDesignDataForProject(project, progressData);
+
+        void IBoardDesignService.ApplyChangesToProject(ProjectData project, IDesignData boardData, IList<DesignChangeItemsViewModel> changes, Contracts.Settings.Caching.ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData)
+            => ApplyChangesToProject(project, boardData, changes, progressData);
+
         #endregion IBoardDesignService implementation
     }
 }

@@ -136,7 +136,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             double width = 0;
             double height = PagesOuterMargin;
-            foreach (DocumentPageControl pageControl in pageControls.Where(x => Document.ViewMode == DocumentViewMode.MultiSheet || x.Page == Document.CurrentPage))
+            foreach (DocumentPageControl pageControl in pageControls.Where(x => Document.ViewMode == DocumentViewMode.Continuous || x.Page == Document.CurrentPage))
             {
                 height += SpaceBetweenPages + pageControl.ActualHeight;
                 width = Math.Max(width, pageControl.ActualWidth);
@@ -223,7 +223,7 @@ namespace Melnotro.Designer.PcbDrawing
                     // Width is the widest visible page, and narrower pages are centred against it;
                     // e.g. widths 800 and 600 give the 600 page a left of 10 + 100 = 110.
                     double width =
-                        pageControls.Where(x => Document.ViewMode == DocumentViewMode.MultiSheet ||
+                        pageControls.Where(x => Document.ViewMode == DocumentViewMode.Continuous ||
                                                 x.Page == Document.CurrentPage)
                             .Select(c => c.Width)
                             .Max();
@@ -259,7 +259,7 @@ namespace Melnotro.Designer.PcbDrawing
                         SetLeft(control, left);
                         SetTop(control, y);
                         control.SavedLocation = new Point(left, y);
-                        if (Document.ViewMode == DocumentViewMode.MultiSheet || Document.CurrentPage == control.Page)
+                        if (Document.ViewMode == DocumentViewMode.Continuous || Document.CurrentPage == control.Page)
                         {
                             control.Visibility = Visibility.Visible;
                         }

@@ -30,6 +30,8 @@ using DXP;
 
 using Control = System.Windows.Forms.Control;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
+using VerticalAlignment = System.Windows.VerticalAlignment;
+using Message = System.Windows.Forms.Message;
 using Image = System.Windows.Controls.Image;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
@@ -946,7 +948,7 @@ namespace Melnotro.Designer.PcbDrawing
             return;
          }
 
-         if (Document.ViewMode == DocumentViewMode.OneLargeSheet)
+         if (Document.ViewMode == DocumentViewMode.Continuous)
          {
             // One wheel notch scrolls 50 pixels. The integer division drops partial notches, so
             // high-resolution deltas below one notch do not scroll. Without a matching modifier,
@@ -1761,7 +1763,7 @@ namespace Melnotro.Designer.PcbDrawing
       {
          // Logging happens only at trace level. The level is read once and cached for the life of
          // the form.
-         if (GetLogLevel() != TLogLevel.LEVEL_TRACE)
+         if (GetLogLevel() != TLogLevel.llTrace)
          {
             return;
          }
@@ -1779,7 +1781,7 @@ namespace Melnotro.Designer.PcbDrawing
       {
          if (!logLevel.HasValue)
          {
-            logLevel = ILogManagerHelper.GetLogLevel(Utils.GetLogManager());
+            logLevel = ILogManagerHelper.GetLogLevel(IClientAPI_InterfaceHelper.GetLogManager(IClientHelper.GetClientAPI(GlobalVars.Client)));
          }
 
          return logLevel.Value;

@@ -663,9 +663,9 @@ namespace Melnotro.Designer.PcbDrawing
       private ISnapManagerPositionResult GetSnapResultForSelectMousePoint(Point position)
       {
          // Only point-type snap primitives are offered while a point is being picked.
-         SnapFiltersDelegates filter = new SnapFiltersDelegates(snapProviderFilter: null,
-            drawingDocumentItemFilter: null,
-            drawingSnapPrimitiveFilter: (p, i, s) => s.SnapType == DrawingSnapType.Point, hitTestExtendedResultFunction: null);
+         SnapFiltersDelegates filter = new SnapFiltersDelegates(providerFilter: null,
+            itemFilter: null,
+            snapPrimitiveFilter: (p, i, s) => s.SnapType == DrawingSnapType.Point);
          ISnapManagerPositionResult snapResult = SnapManager
             .GetSnapPosition(position.ToVector(), DrawingHitTestOptions.IncludeBoardViewOverlays, filter);
 

@@ -151,7 +151,7 @@ public class DrawingServerDocument : DXP.ServerDocument, DXP.IFreeBinaryDocument
                 // stored name, the first source document of the project is used.
                 for (int index = 0; index < (ui.Document.SourceDocumentName?.Length ?? 0) && sourceDocumentName == null; index++)
                 {
-                    string currentPart = ui.Document.SourceDocumentName[index..];
+                    string currentPart = ui.Document.SourceDocumentName.Substring(index);
                     sourceDocumentName = sourceDocumentNames.FirstOrDefault(x => x.EndsWith(currentPart));
                 }
                 ui.Document.SourceDocumentName = sourceDocumentName ?? sourceDocumentNames[0];

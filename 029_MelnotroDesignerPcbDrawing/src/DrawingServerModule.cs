@@ -1233,7 +1233,7 @@ public class DrawingServerModule : ServerModule, IComponentCompositionContainer,
 			if (drawingDocumentUI != null && DXP.Utils.GetParamterValue(argParameters, "X", ref value) && double.TryParse(value, out var x) && DXP.Utils.GetParamterValue(argParameters, "Y", ref value) && double.TryParse(value, out var y) && DXP.Utils.GetParamterValue(argParameters, "W", ref value) && double.TryParse(value, out var width) && DXP.Utils.GetParamterValue(argParameters, "H", ref value) && double.TryParse(value, out var height))
 			{
 				// Rect throws on a negative width or height, so W and H must be zero or more.
-				drawingDocumentUI.Actions.Zoom(new Rect(x, y, width, height));
+				drawingDocumentUI.Actions.Zoom(new System.Windows.Rect(x, y, width, height));
 			}
 			break;
 		}

@@ -263,7 +263,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
           return;
         columns = new Dictionary<DrillTableColumn, DrillTableColumnInfo>();
         if (value != null)
-          columns.AddRange(value);
+          foreach (var column in value) columns.Add(column.Key, column.Value);
         OnPropertyChanged(nameof (Columns));
         OnPropertyChanged(nameof (VisibleColumns));
       }

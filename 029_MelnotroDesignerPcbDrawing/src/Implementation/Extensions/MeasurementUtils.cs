@@ -297,7 +297,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
                        trimTrailingZeros, supressLeadingZero) + str;
         }
 
-        public static string ConvertLength(string value, DrawingDocumentUnitsItem item)
+        public static string ConvertLength(this string value, DrawingDocumentUnitsItem item)
         {
             var system = item.UseDocumentUnits ? item.Document.MeasurementSystem : item.Units;
             var precision = item.ValuePrecision == -1 ? item.Document.DocumentOptions.PrimaryNominalPrecision : item.ValuePrecision;

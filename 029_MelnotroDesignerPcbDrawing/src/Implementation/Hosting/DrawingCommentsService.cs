@@ -1,3 +1,8 @@
+using static EDP.ICommentThreadHelper;
+using static EDP.IDrawingItemHelper;
+using static EDP.ICommentServiceHelper;
+using static EDP.ICommentThreadListHelper;
+using static EDP.ICommentServerModuleHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

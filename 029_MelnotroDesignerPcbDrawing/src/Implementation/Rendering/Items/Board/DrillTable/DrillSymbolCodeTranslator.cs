@@ -1,3 +1,5 @@
+using System;
+
 namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.DrillTable
 {
     /// <summary> Translator for drill hole symbol code </summary>

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillView;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using System.ComponentModel;
 using System.Windows;

@@ -20,6 +20,14 @@ public class BomColumn : IEquatable<BomColumn>
     {
     }
 
+    /// <summary>
+    /// A component field column taken from a BOM source.
+    /// </summary>
+    public BomColumn(BomColumnType bomColumnType, TBomParameterSource? source)
+        : this(bomColumnType, 0, null, source)
+    {
+    }
+
     public BomColumn(BomColumnType bomColumnType, int dataType, string schematicParameter, TBomParameterSource? source = null)
     {
         BomColumnType = bomColumnType;
@@ -35,6 +43,13 @@ public class BomColumn : IEquatable<BomColumn>
     public string SchematicParameter { get; }
 
     public TBomParameterSource? Source { get; }
+
+    /// <summary>
+    /// The column holds integer or floating-point values.
+    /// </summary>
+    public bool IsNumber => DataType == (int)TBomParameterType.ptInteger || DataType == (int)TBomParameterType.ptFloat;
+
+    public BomColumn Clone() => new BomColumn(BomColumnType, DataType, SchematicParameter, Source);
 
     public bool Equals(BomColumn other)
     {

@@ -425,7 +425,7 @@ public static class BomExtensions
     /// rowIndex is zero-based and is shown one-based. Dimension columns use dimensionToStringFunc
     /// only when the value is a double and the function is given.
     /// </summary>
-    public static string GetItemStringValue(object value, BomColumnType columnType, int rowIndex, Func<double, string> dimensionToStringFunc)
+    public static string GetItemStringValue(this object value, BomColumnType columnType, int rowIndex, Func<double, string> dimensionToStringFunc)
     {
         string cellValue = null;
 
@@ -570,10 +570,10 @@ public static class BomExtensions
     public static string GetFullPatternName(this BomColumn column) => $"{{{GetDefaultName(column)}}}";
     public static string GetFullPatternName(BomColumnType type) => $"{{{GetDefaultName(type, "")}}}";
 
-    public static string GetPatternValue<T>(string source, T itemParameters, Func<string, T, string> actions)
+    public static string GetPatternValue<T>(this string source, T itemParameters, Func<string, T, string> actions)
         => ColumnPattern.Replace(source, match => GetPatternItemValue(match, itemParameters, actions));
 
-    public static string GetPatternValue(string source, Func<string, string> actions)
+    public static string GetPatternValue(this string source, Func<string, string> actions)
         => ColumnPattern.Replace(source, match => GetPatternItemValue<object>(match, null, (name, _) => actions(name)));
 
     /// <summary>

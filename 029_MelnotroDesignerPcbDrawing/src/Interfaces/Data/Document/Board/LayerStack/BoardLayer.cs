@@ -117,7 +117,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
 
         public bool IsDielectricLayer()
         {
-            return GoalType == GoalType.Undefined || GoalType == GoalType.NonConductive;
+            return GoalType == GoalType.Dielectric || GoalType == GoalType.NonConductive;
         }
 
         public static bool operator !=(BoardLayer l, BoardLayer r)

@@ -59,9 +59,9 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
         public int? PreferredDrillSymbolCode { get; set; }
 
         /// <summary>
-        /// Defaults to eFlipped unless it is set.
+        /// Defaults to both sides unless it is set.
         /// </summary>
-        public TViaStructureFeatureSide ViaStructureSide { get; set; } = TViaStructureFeatureSide.eFlipped;
+        public TViaStructureFeatureSide ViaStructureSide { get; set; } = TViaStructureFeatureSide.eViaStructureFeatureSide_Both;
 
         public bool MinusToleranceDefined { get; set; }
 
@@ -72,7 +72,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
         /// </summary>
         public bool IsCounterHole()
         {
-            return CounterHoleDirection != CounterHoleDirection.NotCounterDrilled;
+            return CounterHoleDirection != CounterHoleDirection.None;
         }
 
         public double Angle { get; set; }

@@ -9,7 +9,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
 		{
 			// Stacks with duplicate ids do not throw here; only one entry per id ends up in the
 			// dictionary.
-			Stacks = stacks.ToDictionarySafe(s => s.Id, s => s, throwIfExists: false);
+			Stacks = stacks.ToDictionarySafe(s => s.Id, s => s, performAssertion: false);
 			Holes = holes;
 			LayerPairs = layerPairs;
 		}

@@ -15,6 +15,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         public int MultiHoleSketchId { get; set; }
 
+        /// <summary>The component the cutout belongs to, as for holes (BoardCutAbstruct).</summary>
+        public string AssociatedComponentDesignator { get; set; }
+
         /// <summary>Set by an MCAD add-in when the cutout's feature must be made again; not exchanged.</summary>
         [IgnoreDataMember]
         public bool NeedUpdate { get; set; }
@@ -28,7 +31,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public override BoardObject Clone()
         {
             // Shape is cloned without a null check, so a cutout without a shape throws here.
-            var clone = new BoardCutout { Shape = Shape.Clone() };
+            var clone = new BoardCutout { Shape = Shape.Clone(), AssociatedComponentDesignator = AssociatedComponentDesignator };
             clone.AssignFrom(this);
             return clone;
         }

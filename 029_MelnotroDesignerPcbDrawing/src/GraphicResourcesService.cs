@@ -452,6 +452,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // Unlike the other getters this is not cached; each call builds a new XFont with size
             // converted from points.
+            PdfFontResolver.EnsureInstalled();
             return new XFont(fontStyle.FamilyName, measurementUnitsService.PointsToPdf(fontStyle.Size), 
                 GetPdfFontStyle(fontStyle.Decorations),
                 new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));

@@ -13,6 +13,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
     using Melnotro.Designer.Mechatronic.Plugin.Common;
     using Melnotro.Designer.Mechatronic.Contracts;
     using Melnotro.Designer.Mechatronic.Contracts.Composition;
+    using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
     using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
     using Melnotro.Designer.Mechatronic.SolidSDK;
     using Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Design;
@@ -643,6 +644,23 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         public void ApplyChangesToProject(ProjectData project, IDesignData boardData, IList<DesignChangeItemsViewModel> changes, UiProgressData progressData)
         {
             throw new NotSupportedException();
+        }
+
+        // The contract's forms with the server settings cache: this host reads its settings through its own settings
+        // service, so the cache is not used.
+        public IDesignData GetDesignData(DesignDataConfiguration configuration, ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData = null)
+        {
+            return GetDesignData(configuration, progressData);
+        }
+
+        public IDesignData GetDesignDataForProject(ProjectData project, ServerSettingsLazyCache serverSettingsCache, bool forceModelsUpdate, UiProgressData progressData = null)
+        {
+            return GetDesignDataForProject(project, progressData);
+        }
+
+        public void ApplyChangesToProject(ProjectData project, IDesignData boardData, IList<DesignChangeItemsViewModel> changes, ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData = null)
+        {
+            ApplyChangesToProject(project, boardData, changes, progressData);
         }
 
         public IEnumerable<Board3dBodyModelData> Get3DModelsToUpload(IDesignData designData)

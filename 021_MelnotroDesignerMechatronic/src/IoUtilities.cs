@@ -43,9 +43,40 @@ namespace Melnotro.Designer.Mechatronic
         /// <summary>
         /// True for a file of zero length.
         /// </summary>
-        public static bool IsEmptyFile(string path)
+        public static bool IsEmptyFile(this string path)
         {
             return new FileInfo(path).Length == 0;
+        }
+
+        /// <summary>
+        /// Deletes the file when it is there; a file that is not there is no error.
+        /// </summary>
+        public static void DeleteFile(string path)
+        {
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// Empties the folder (its files and subfolders) and keeps the folder; a folder that is not there is left so.
+        /// </summary>
+        public static void DeleteFolderContent(this string folderPath)
+        {
+            if (!Directory.Exists(folderPath))
+            {
+                return;
+            }
+            var directory = new DirectoryInfo(folderPath);
+            foreach (var file in directory.GetFiles())
+            {
+                file.Delete();
+            }
+            foreach (var dir in directory.GetDirectories())
+            {
+                dir.Delete(true);
+            }
         }
     }
 }

@@ -9,5 +9,10 @@ namespace Melnotro.Designer.Mechatronic
         {
             return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
         }
+
+        public static string SerializeObject(object value)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(value);
+        }
     }
 }

@@ -705,7 +705,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
 			boardDesignData.MinimalHeightComponentsShown = measurementUnitsService.UnitToCoord(
 				BoardUnitType.MicroInch,
-				Mcad.NXAddIn.Properties.Settings.Default.IgnoreComponentsSmallerThanHeight);
+				(double)Mcad.NXAddIn.Properties.Settings.Default.IgnoreComponentsSmallerThanHeight);
 			boardDesignData.BoardOffsetMcadToEcadOrigin = boardExporter.GetEcadOriginPoint(assembly);
 			boardDesignData.CopperLayersOffsets = assembly.GetCopperLayersZOffsetsFromAssembly();
 			// An empty array means vias are present; null means there are none.
@@ -1052,7 +1052,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
                 int minComponentHeight =  measurementUnitsService.UnitToCoord(
                         BoardUnitType.MicroInch,
-						Mcad.NXAddIn.Properties.Settings.Default.IgnoreComponentsSmallerThanHeight);
+						(double)Mcad.NXAddIn.Properties.Settings.Default.IgnoreComponentsSmallerThanHeight);
 				var filteredMcadModels = boardData.GetAll3dBodyModelsForVariantId(variantId, (double)minComponentHeight);
 
 				if (!string.IsNullOrEmpty(variantId))
@@ -1211,7 +1211,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 			SerializedNxComponentStorage storage, Component boardComponent, List<DesignChangeItem> boardObjectChangeItems,
 			ModelAttributesMapping attributesMapping)
 		{
-            DesignChangeUtils.UpdateAppearanceChange(changeItem, boardObjectChangeItems);
+            DesignChangeItemUtils.UpdateAppearanceChange(changeItem, boardObjectChangeItems);
 			ApplyComponentRemovalChange(changeItem, asmPart, boardComponent, storage);
 			ApplyComponentAdditionChange(projectData, boardData, changeItem, asmPart, boardComponent, serverSettingsCache, storage, attributesMapping);
 		}

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using Melnotro.Designer.Mechatronic.Contracts;
 
@@ -13,7 +14,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         /// Returns null for any item that is not a cutout or whose change type carries no cutout;
         /// Sweep is not handled here, unlike for holes.
         /// </summary>
-        public static BoardCutout GetBoardCutoutFromChange(DesignChangeItem change)
+        public static BoardCutout GetBoardCutoutFromChange(this DesignChangeItem change)
         {
             if (change.ObjectType != DataChangeObjectType.BoardCutout)
             {
@@ -40,7 +41,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         /// <summary>
         /// Same mapping as for cutouts, with Sweep also resolving to the new object.
         /// </summary>
-        public static BoardHole GetBoardHoleFromChange(DesignChangeItem change)
+        public static BoardHole GetBoardHoleFromChange(this DesignChangeItem change)
         {
             if (change.ObjectType != DataChangeObjectType.BoardHole)
             {
@@ -69,7 +70,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         /// item for NewObject; other change types pass through unchanged and non-hole items yield
         /// nothing.
         /// </summary>
-        public static IEnumerable<DesignChangeItem> TransformHoleChange(DesignChangeItem change)
+        public static IEnumerable<DesignChangeItem> TransformHoleChange(this DesignChangeItem change)
         {
             if (change.ObjectType != DataChangeObjectType.BoardHole)
             {
@@ -115,7 +116,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         /// Cutout counterpart of TransformHoleChange; these items carry no UniqueID, so they are
         /// matched by designator only.
         /// </summary>
-        public static IEnumerable<DesignChangeItem> TransformCutoutChange(DesignChangeItem change)
+        public static IEnumerable<DesignChangeItem> TransformCutoutChange(this DesignChangeItem change)
         {
             if (change.ObjectType != DataChangeObjectType.BoardCutout)
             {
@@ -147,6 +148,32 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                 default:
                     yield return change;
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Layer changes (board or collaboration copper layers) of a silkscreen (overlay) layer, by the layer's
+        /// platform id in the change's new or old object.
+        /// </summary>
+        public static IEnumerable<DesignChangeItem> GetSilkscreenLayerChanges(this IEnumerable<DesignChangeItem> changes)
+        {
+            return changes.Where(c => (c.ObjectType == DataChangeObjectType.Layer || c.ObjectType == DataChangeObjectType.CopperCollaborationLayer)
+                && new[] { c.NewObject, c.OldObject }.OfType<BoardCopperLayer>().Any(l => BoardCopperLayer.IsSilkscreen(l.PlatformLayerID)));
+        }
+
+        /// <summary>
+        /// Brings an appearance change up to the component's state after the other changes of the same component:
+        /// the last of them that carries the component gives the new object the component is added again with.
+        /// </summary>
+        public static void UpdateAppearanceChange(this DesignChangeItem change, IEnumerable<DesignChangeItem> changes)
+        {
+            var latest = changes
+                .Where(c => !ReferenceEquals(c, change) && c.ObjectDesignator == change.ObjectDesignator && c.NewObject is BoardComponent)
+                .LastOrDefault();
+            if (latest != null)
+            {
+                change.NewObject = latest.NewObject;
+                change.BoardObject = (BoardComponent)latest.NewObject;
             }
         }
     }

@@ -66,7 +66,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             this.updateInterLayerGeometry = FindBoardThicknessChange(changes.SelectMany(c => c.Changes).ToList()) ||
                                             addedLayerItems.Any() ||
                                             removedLayerItems.Any();
-            this.isSilkscreenChanged = DesignChangeUtils.GetSilkscreenLayerChanges(changes.SelectMany(c => c.Changes)).Any();
+            this.isSilkscreenChanged = Design.DesignChangeItemUtils.GetSilkscreenLayerChanges(changes.SelectMany(c => c.Changes)).Any();
             this.progressData = progressData;
             this.project = project;
             this.nxsession = nxsession;

@@ -147,7 +147,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
         /// </summary>
         /// <param name="entities">Unsequential list of entities starting and end position.</param>
         public static IEnumerable<Tuple<Curve, Point3d, Point3d, bool>> GetSequence(
-            IEnumerable<Tuple<Curve, Point3d, Point3d, bool>> entities)
+            this IEnumerable<Tuple<Curve, Point3d, Point3d, bool>> entities)
         { // Description of a tuple: item1:entity, item 2: startPoint, item 3: endPoint, item 4: isClockwise (arc only)
             // The first entity in the input becomes the anchor of the chain, and its direction is
             // kept as given.
@@ -200,7 +200,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
         /// closing gap from the last end point to the first start point.
         /// </summary>
         public static double GetMaxGapDistances(
-           IEnumerable<Tuple<Curve, Point3d, Point3d, bool>> entities)
+           this IEnumerable<Tuple<Curve, Point3d, Point3d, bool>> entities)
         {        
             UFSession theUfSession = UFSession.GetUFSession();
 

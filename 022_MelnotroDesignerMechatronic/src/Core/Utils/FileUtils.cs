@@ -28,7 +28,7 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
         /// <summary>
         /// Each character not allowed in a file name becomes its hex code, so ':' (58) becomes "3A".
         /// </summary>
-        public static string RemoveIllegalPathChars(string str)
+        public static string RemoveIllegalPathChars(this string str)
         {
             foreach (char c in Path.GetInvalidFileNameChars())
             {
@@ -41,6 +41,23 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
         public static string GetMd5Hash(MD5 md5Hash, byte[] data)
         {
             return string.Concat(md5Hash.ComputeHash(data).Select(b => b.ToString("x2")));
+        }
+
+        /// <summary>
+        /// Lower-case hex MD5 of a Parasolid text model without its header (which holds the date and the writing
+        /// program), so the same bodies exported twice hash the same; a file without the header's end mark is
+        /// hashed whole.
+        /// </summary>
+        public static string ComputeParasolidModelHash(string filePath)
+        {
+            const string EndOfHeader = "**END_OF_HEADER";
+            var text = File.ReadAllText(filePath);
+            var end = text.IndexOf(EndOfHeader, System.StringComparison.Ordinal);
+            var body = end < 0 ? text : text.Substring(end + EndOfHeader.Length);
+            using (var md5 = MD5.Create())
+            {
+                return GetMd5Hash(md5, System.Text.Encoding.UTF8.GetBytes(body));
+            }
         }
 
         /// <summary>Lower-case hex MD5 of a file's content.</summary>

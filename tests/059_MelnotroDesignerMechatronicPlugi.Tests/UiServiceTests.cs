@@ -1,0 +1,38 @@
+using System;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Moq;
+using Xunit;
+
+namespace Melnotro.Designer.Mechatronic.Plugin.Tests
+{
+    /// <summary>
+    /// The add-ins' UI service as MEF composes it: the exception barrier runs the action and hands back what it threw.
+    /// </summary>
+    public class UiServiceTests
+    {
+        private static IUiService Compose(Mock<IErrorHandlingService> errors)
+        {
+            var container = new CompositionContainer(new TypeCatalog(typeof(UiService)));
+            container.ComposeExportedValue(errors.Object);
+            container.ComposeExportedValue(new Mock<IUiFactory>().Object);
+            return container.GetExportedValue<IUiService>();
+        }
+
+        [Fact]
+        public void Barrier_returns_the_actions_exception_and_null_after_success()
+        {
+            var errors = new Mock<IErrorHandlingService>();
+            errors.SetupGet(e => e.Logger).Returns(NLog.LogManager.GetLogger("test"));
+            var ui = Compose(errors);
+            var failure = new InvalidOperationException("boom");
+            var ran = false;
+
+            Assert.Same(failure, ui.ExceptionBarrier(() => throw failure, silent: true));
+            Assert.Null(ui.ExceptionBarrier(() => ran = true, silent: true));
+            Assert.True(ran);
+            errors.VerifyGet(e => e.Logger);
+        }
+    }
+}

@@ -31,6 +31,8 @@ public static class GeometryExtensions
 
     public static double ToDegrees(this double radians) => radians * 180.0 / Math.PI;
 
+    public static double Distance(this Point point, Point other) => (point - other).Length;
+
     public static Point GetMiddlePoint(this Point first, Point second) => new Point((first.X + second.X) / 2, (first.Y + second.Y) / 2);
 
     public static Vector ToAbs(this Vector vector) => new Vector(Math.Abs(vector.X), Math.Abs(vector.Y));

@@ -155,7 +155,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 			return l.SequenceEqual(r);
 		}
 
-		public static int SequenceHashCode<T>(IEnumerable <T > l)
+		public static int SequenceHashCode<T>(this IEnumerable <T > l)
 		{
 			// XOR ignores order and makes pairs of equal items cancel, so sequences with the same
 			// items in any order hash alike. A null item throws here.
@@ -192,7 +192,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 		/// Orders like strings: the first unequal pair decides, and if one sequence ends first the
 		/// shorter one is smaller. Neither sequence may be null.
 		/// </summary>
-		public static int SequenceCompare<T>(IEnumerable<T> l, IEnumerable<T> r) where T : IComparable
+		public static int SequenceCompare<T>(this IEnumerable<T> l, IEnumerable<T> r) where T : IComparable
 		{
 			var comparsion = 0;
 			using (var lenumerator = l.GetEnumerator())

@@ -162,7 +162,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 
 
             var parameters = string.Format("|DocumentKind={0}|BinaryFilesKind={1}|{2}", (object)"PCB", (object)"PCB Binary Files", (object)"FileName=" + expectFilePath);
-            Utils.MessageRouterSendCommandToModule("WorkspaceManager:CreateNewDocument", ref parameters, (IServerDocumentView)null);
+            DXP.Utils.MessageRouterSendCommandToModule("WorkspaceManager:CreateNewDocument", ref parameters, (IServerDocumentView)null);
 
             // The command gives no result, so the file's presence is the only success signal.
             if (!System.IO.File.Exists(expectFilePath))

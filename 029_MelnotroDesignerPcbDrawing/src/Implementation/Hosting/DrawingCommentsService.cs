@@ -1,8 +1,3 @@
-using static EDP.ICommentThreadHelper;
-using static EDP.IDrawingItemHelper;
-using static EDP.ICommentServiceHelper;
-using static EDP.ICommentThreadListHelper;
-using static EDP.ICommentServerModuleHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -12,11 +7,6 @@ using System.Windows;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces;
 
-using static EDP.ICommentServiceHelper;
-using static EDP.ICommentThreadHelper;
-using static EDP.ICommentThreadListHelper;
-using static EDP.IDrawingItemHelper;
-using static EDP.ICommentServerModuleHelper;
 
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
@@ -59,7 +49,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 				{
 					DXP.GlobalVars.Client.StartServer(CommentServerModuleName);
 					var drawingServerModule = DXP.IClientHelper.GetServerModuleByName(DXP.GlobalVars.Client!, CommentServerModuleName);
-					this.commentsService = GetCommentService((EDP.ICommentServerModule)drawingServerModule);
+					this.commentsService = EDP.ICommentServerModuleHelper.GetCommentService((EDP.ICommentServerModule)drawingServerModule);
 				}
 				return this.commentsService;
 			}
@@ -139,7 +129,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 			// True when all four text edges are zero, which is taken to mean no text position was
 			// stored.
 			var isLocationRectInitialized = IsNotInitializedRect(locationRect);
-			var kind = GetKind(sourceCommentThread);
+			var kind = EDP.ICommentThreadHelper.GetKind(sourceCommentThread);
 
 			if (kind == EDP.TCommentThreadKind.ctkPoint || kind == EDP.TCommentThreadKind.ctkUnknown)
 			{
@@ -204,7 +194,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 			// Each call adds one thick polyline; point coordinates are truncated to integer
 			// service units.
 			var polyline = (EDP.IPolylineDrawingItem)commentThread.Internal_CreateDrawingItem((int)EDP.TDrawingItemKind.eDrawingItem_Polyline);
-			SetLineSize(polyline, EDP.TDrawingLineSize.dlsLarge);
+			EDP.IDrawingItemHelper.SetLineSize(polyline, EDP.TDrawingLineSize.dlsLarge);
 			foreach (var point in line)
 			{
 				var serviceIntPoint = new DXP.Point()
@@ -228,11 +218,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 			var documentUniqueId = doc.GetDocumentId(false);
 			var documentName = Path.GetFileName(doc.FileName);
 			// Threads are found by project, document id and file name without folder.
-			var threadList = GetDocumentCommentThreadsEx(this.CommentsService, projectId, documentUniqueId, documentName);
+			var threadList = EDP.ICommentServiceHelper.GetDocumentCommentThreadsEx(this.CommentsService, projectId, documentUniqueId, documentName);
 			var count = threadList.GetCount();
 			for(var i = 0; i < count; i++)
 			{
-				yield return (EDP.ICommentThreadGraphical)GetThread(threadList, i);
+				yield return (EDP.ICommentThreadGraphical)EDP.ICommentThreadListHelper.GetThread(threadList, i);
 			}
 		}
 

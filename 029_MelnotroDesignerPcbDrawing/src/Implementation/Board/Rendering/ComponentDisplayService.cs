@@ -31,7 +31,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             {
                 Color = Colors.Black,
                 DesignatorLocation = DesignatorLocation.CenterFit,
-                FontStyle = new FontStyle
+                FontStyle = new Contracts.FontStyle
                 {
                     FamilyName = "Arial",
                     Size = 2,

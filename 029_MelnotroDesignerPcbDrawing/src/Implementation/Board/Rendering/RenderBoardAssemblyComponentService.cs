@@ -170,7 +170,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                         return;
                     case ReferenceMarkerDisplayMode.InsideContour:
                         var boundRect = GetFirstPinBoundRect(firstPin);
-                        var point = boundRect.Center();
+                        var point = boundRect.GetRectangleCenter();
                         // A zero-length line with round caps draws a dot whose diameter is the pen
                         // thickness. The thickness is capped at 1.5 and at the pad's smaller side,
                         // so the dot never spills outside a tiny pad.

@@ -815,13 +815,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                 point2d[i] = PCBContourToPointArray(contour, 100000);
                 // Each returned contour is destroyed after it is copied, and each input contour is
                 // destroyed after the union.
-                IPCB_ServerInterfaceHelper.DestroyPCBContour(GlobalVars.PCBServer, ref contour);
+                IPCB_ServerInterfaceHelper.DestroyPCBContour(PCB.GlobalVars.PCBServer, ref contour);
             }
             count = icol.GetCount();
             for (int i = 0; i < count; i++)
             {
                 object item = icol.Get(i);
-                GlobalVars.PCBServer.DestroyPCBContour(ref item);
+                PCB.GlobalVars.PCBServer.DestroyPCBContour(ref item);
             }
             return point2d;
         }

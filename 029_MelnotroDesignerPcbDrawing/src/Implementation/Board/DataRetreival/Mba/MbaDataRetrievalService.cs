@@ -192,7 +192,7 @@ public class MbaDataRetrievalService : IMbaDataRetrievalService
             {
                 MbaSectionProjectionContext mbaProjContext = new MbaSectionProjectionContext(item)
                 {
-                    BoardOrigin = new Point(0, 0),
+                    BoardOrigin = new System.Windows.Point(0, 0),
                     BoardBounds = GetMbaViewBounds(shapeManager, shape),
                     ShapeManager = shapeManager,
                     MbaShape = shape.Clone()

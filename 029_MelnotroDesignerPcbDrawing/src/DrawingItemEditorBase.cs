@@ -277,6 +277,28 @@ namespace Melnotro.Designer.PcbDrawing
 
         protected virtual bool ItemFilter(DrawingDocumentItem item, ISnapProvider snapProvider, DrawingDocumentItem drawingDocumentItem) => drawingDocumentItem != item;
 
+        /// <summary>
+        /// Whether the document's snap options allow snapping to points of this designation (the mapping
+        /// the snap filters use): vertices, line centers, circle centers and component references each have
+        /// an option; other designations are always allowed.
+        /// </summary>
+        public static bool IsSnapDesignationEnabled(DrawingDocumentOptions options, DrawingSnapDesignation designation)
+        {
+            switch (designation)
+            {
+                case DrawingSnapDesignation.None:
+                    return options.SnapToVertices;
+                case DrawingSnapDesignation.LineCenter:
+                    return options.SnapToLineCenters;
+                case DrawingSnapDesignation.CircleCenter:
+                    return options.SnapToCircleCenters;
+                case DrawingSnapDesignation.ComponentReference:
+                    return options.SnapToComponentReferences;
+                default:
+                    return true;
+            }
+        }
+
         public virtual bool SnapPrimitiveFilter(DrawingDocumentItem item, ISnapProvider snapProvider, DrawingDocumentItem drawingDocumentItem, DrawingSnapPrimitive snapPrimitive) => true;
 
         private class EditorSnapFilters : ISnapFilters

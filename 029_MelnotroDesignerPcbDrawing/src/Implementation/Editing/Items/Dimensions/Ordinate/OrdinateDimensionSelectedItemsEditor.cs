@@ -110,7 +110,7 @@ internal class OrdinateDimensionSelectedItemsEditor : CustomEditingModeHandler
         if (state == OrdinateEditorState.MovingBaseLines)
         {
             BaseLineEditing(cursorLocationInWindow);
-            Editor.OnEndEdit();
+            Editor.OnEndEdit(false);
         }
         return false;
     }
@@ -167,7 +167,7 @@ internal class OrdinateDimensionSelectedItemsEditor : CustomEditingModeHandler
         {
             if (!ReferenceEquals(snapPosition.HitTestResult.DrawingItem, OrdinateItem))
             {
-                Editor.OnEndEdit();
+                Editor.OnEndEdit(false);
                 return false;
             }
             state = OrdinateEditorState.MovingBaseLines;

@@ -1,5 +1,4 @@
 using Melnotro.Designer.Mcad.NXAddIn.Enumerations;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Design.Collaboration;
 
 namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 {

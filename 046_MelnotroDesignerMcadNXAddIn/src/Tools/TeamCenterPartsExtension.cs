@@ -1,6 +1,5 @@
 using Melnotro.Designer.Mcad.NXAddIn.Mapping;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Utils;
 using Melnotro.Designer.Mechatronic.Utils;
 using NXOpen;
 using NXOpen.Assemblies;

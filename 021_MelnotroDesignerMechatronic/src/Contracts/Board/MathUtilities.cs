@@ -88,7 +88,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>
         /// True when the two values differ by no more than epsilon.
         /// </summary>
-        public static bool AreClose(this double value1, double value2, double epsilon)
+        public static bool AreClose(double value1, double value2, double epsilon)
         {
             return Math.Abs(value1 - value2) <= epsilon;
         }

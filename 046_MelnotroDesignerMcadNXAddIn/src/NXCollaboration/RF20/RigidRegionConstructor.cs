@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using Melnotro.Designer.Mechatronic;
-using Melnotro.Designer.Mechatronic.Plugin.Common.Tools;
 using Melnotro.Designer.Mcad.NXAddIn.Design;
 using Melnotro.Designer.Mcad.NXAddIn.Enumerations;
 using Melnotro.Designer.Mcad.NXAddIn.HostApplication;

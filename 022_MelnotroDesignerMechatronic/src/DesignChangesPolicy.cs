@@ -48,6 +48,10 @@ namespace Melnotro.Designer.Mechatronic
 
         public bool SkipComponentsHoles { get; set; }
 
+        public bool DetectViasChanges { get; set; }
+
+        public bool HandleUnrecognizedModelAsFree3dBody { get; set; }
+
         #region private fields
         private readonly Dictionary<DataChangeType, Dictionary<DataChangeObjectType, bool>> enabledChanges = new Dictionary<DataChangeType, Dictionary<DataChangeObjectType, bool>>();
         private readonly Dictionary<DataChangeType, Dictionary<DataChangeObjectType, string>> descriptions = new Dictionary<DataChangeType, Dictionary<DataChangeObjectType, string>>();

@@ -850,6 +850,12 @@ namespace Melnotro.Designer.Mechatronic
 
         bool SkipComponentsHoles { get; set; }
 
+        /// <summary>Vias are exchanged and their changes detected (the add-ins' "build vias" setting).</summary>
+        bool DetectViasChanges { get; set; }
+
+        /// <summary>A component model the server does not recognize is kept as a free 3D body.</summary>
+        bool HandleUnrecognizedModelAsFree3dBody { get; set; }
+
         // The following methods can't be implemented as properties.
         // Because DataChangeObjectType has no 'None' object.
         bool IsChangeEnableGet(DataChangeType changeType, DataChangeObjectType changeObjectType);

@@ -576,7 +576,7 @@ namespace Melnotro.Designer.PcbDrawing
             foreach (var text in texts)
             {
                 var formatTextResult = textCachingService.GetFormattedText(text, font, Colors.Black,
-                    HorizontalAlignment.Left);
+                    Contracts.HorizontalAlignment.Left);
 
                 height[index++] = formatTextResult.Height;
                 if (formatTextResult.Width > width)
@@ -671,7 +671,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             var calloutFont = this.GetEffectiveFont();
             var length = direction.Length;
-            var formatTextResult = textCachingService.GetFormattedText(text, calloutFont, Colors.Black, HorizontalAlignment.Left);
+            var formatTextResult = textCachingService.GetFormattedText(text, calloutFont, Colors.Black, Contracts.HorizontalAlignment.Left);
             var textSize = new Vector(formatTextResult.Width, formatTextResult.Height);
             // The Y component is negated because the rotate transform works with the opposite Y
             // sense to page vectors.
@@ -699,8 +699,8 @@ namespace Melnotro.Designer.PcbDrawing
                 // For example, a 100-point line with reference 0.5 and text 20 points wide puts
                 // the text's left edge 40 points along the line, centring it at 50.
                 location += new Vector(length * reference - textSize.X / 2, verticalOffset);
-                context.DrawText(text, location, calloutFont, Callout.TextColor, HorizontalAlignment.Left,
-                    VerticalAlignment.Top);
+                context.DrawText(text, location, calloutFont, Callout.TextColor, Contracts.HorizontalAlignment.Left,
+                    Contracts.VerticalAlignment.Top);
             }
             finally
             {
@@ -779,8 +779,8 @@ namespace Melnotro.Designer.PcbDrawing
                         });
                 }
 
-                 context.DrawText(texts[i], textPosition, font, Callout.TextColor, HorizontalAlignment.Left,
-                    VerticalAlignment.Top);
+                 context.DrawText(texts[i], textPosition, font, Callout.TextColor, Contracts.HorizontalAlignment.Left,
+                    Contracts.VerticalAlignment.Top);
 
                 // Leaving here, instead of at the end of the loop, keeps origin at the last elbow,
                 // so the closing line below spans exactly the stacked elbows.
@@ -1084,7 +1084,7 @@ namespace Melnotro.Designer.PcbDrawing
                 // height, so the text handles sit roughly where one line of text is drawn.
                 var textSize = textCachingService.GetFormattedText(
                     "0", GetEffectiveFont(), Colors.Black,
-                    HorizontalAlignment.Left);
+                    Contracts.HorizontalAlignment.Left);
                 // One millimetre is added so the text-above handle clears the leader line itself.
                 var lineThickness = measurementUnitsService.MmsToPoints(1);
                 var textControlPointYOffset = textSize.Height / 2.0 + lineThickness;

@@ -134,7 +134,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // The extra 'W' widens the measured text by one wide character, giving the bubble side
             // margins around the real text.
-            var formattedText = this.textCachingService.GetFormattedText(text + 'W', localCommentFont, Colors.Black, HorizontalAlignment.Left);
+            var formattedText = this.textCachingService.GetFormattedText(text + 'W', localCommentFont, Colors.Black, Contracts.HorizontalAlignment.Left);
             // Height is taken at 1.5 times the text height to leave vertical room inside the
             // bubble.
             var textSize = new Size(formattedText.Width, formattedText.Height * 1.5);
@@ -200,8 +200,8 @@ namespace Melnotro.Designer.PcbDrawing
                 new Point(bounds.Left, bounds.Bottom - (bounds.Height - formattedText.Height) / 2),
                 localCommentFont,
                 currentTextColor,
-                HorizontalAlignment.Center,
-                VerticalAlignment.Top,
+                Contracts.HorizontalAlignment.Center,
+                Contracts.VerticalAlignment.Top,
                 textSize.Width);
         }
 

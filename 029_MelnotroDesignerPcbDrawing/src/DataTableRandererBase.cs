@@ -506,7 +506,7 @@ namespace Melnotro.Designer.PcbDrawing
                 minTextHeight: 0,
                 this.TableItem.GetCellTextColor(i, j),
                 this.TableItem.GetCellFont(i, j),
-                VerticalAlignment.Center,
+                Contracts.VerticalAlignment.Center,
                 this.TableItem.Columns.GetVisibleColumn(i).HorizontalAlignment,
                 this.TableItem.GetCellFill(i, j));
         }

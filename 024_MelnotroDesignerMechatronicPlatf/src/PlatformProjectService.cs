@@ -224,6 +224,22 @@ namespace Melnotro.Designer.Mechatronic.Platform
             throw new NotSupportedException();
         }
 
+        // The platform's projects are opened and made through the host's own workspace commands, not checked out here.
+        public ProjectData SelectProjectUi(ServerConnectionData connection, ProjectData[] availableProjects, bool allowCreateNewProject, bool multiboard)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void CheckoutProject(ProjectData project, IDesignData designData)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void CreateProject(ServerConnectionData connection, ProjectData project)
+        {
+            throw new NotSupportedException();
+        }
+
         // The server-side project members the MCAD add-ins' views call (041's ProjectServiceAbstact answers them
         // there); the platform keeps no server project list, history or sign-in state of its own.
         public System.Threading.Tasks.Task<System.Collections.Generic.List<Contracts.Projects.ProjectRevisionData>> GetHistory(ServerConnectionData connection, ProjectData project)

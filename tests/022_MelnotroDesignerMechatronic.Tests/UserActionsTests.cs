@@ -18,6 +18,7 @@ public class UserActionsTests
     private readonly Mock<IRepositoryService> repository = new Mock<IRepositoryService>();
     private readonly Mock<IDesignImportService> import = new Mock<IDesignImportService>();
     private readonly ProjectData project = new ProjectData { ID = "P1", Name = "Demo" };
+    private readonly Mock<IProjectService> projects = new Mock<IProjectService>();
 
     // The core's catalog as an MCAD add-in loads it, with the host's and the server layer's services as mocks.
     private IUserActionsService Compose()
@@ -29,8 +30,6 @@ public class UserActionsTests
         geometry.Setup(g => g.GetHoleShape(It.IsAny<BoardHole>())).Returns((BoardHole h) => new CircleShape { Center = h.Location, Diameter = h.Diameter });
         var connection = new Mock<IServerConnectionService>();
         connection.Setup(c => c.CheckConnectionStatus(false, false)).Returns(new ServerConnectionData { VaultSessionID = "S" });
-        var projects = new Mock<IProjectService>();
-        projects.SetupGet(p => p.CurrentProject).Returns(project);
         var hosting = new Mock<IHostingEnvironmentService>();
         hosting.SetupGet(h => h.HostApp).Returns(HostingApplicationType.SolidWorks);
         container.ComposeExportedValue(container);
@@ -51,6 +50,16 @@ public class UserActionsTests
         return service;
     }
 
+    private string RevisionFile(bool initial, IDesignData design)
+    {
+        var file = Path.GetTempFileName();
+        var status = HttpStatusCode.OK;
+        repository.Setup(r => r.GetLastRevision(It.IsAny<ServerConnectionData>(), "P1", RepositoryDomain.ECAD, initial, out status))
+            .Returns(new DesignRevisionData { ID = "R1", DesignUrl = new System.Uri(file).AbsoluteUri });
+        import.Setup(i => i.ImportDesign(It.IsAny<Stream>(), It.IsAny<DataImportContext>(), It.IsAny<ServerSettingsLazyCache>())).Returns(design);
+        return file;
+    }
+
     private static BoardDesignData Board(params int[] holeXs)
     {
         var holes = holeXs.Select((x, i) => new BoardHole { Designator = "H" + i, OriginalDesignator = "H" + i, HoleType = HoleType.Round, Diameter = 300, Location = new BoardPoint(x, 0, 0) });
@@ -60,6 +69,7 @@ public class UserActionsTests
     [Fact]
     public void IncomingChangesAreDetectedThenTheAcceptedOnesApplied()
     {
+        projects.SetupGet(p => p.CurrentProject).Returns(project);
         var local = Board(1000, 2000);
         var incoming = Board(1000, 2500);
         var file = Path.GetTempFileName();
@@ -85,11 +95,8 @@ public class UserActionsTests
     [Fact]
     public void NoBoardInTheHostIsAnInitialPull()
     {
-        var status = HttpStatusCode.OK;
-        var file = Path.GetTempFileName();
-        repository.Setup(r => r.GetLastRevision(It.IsAny<ServerConnectionData>(), "P1", RepositoryDomain.ECAD, true, out status))
-            .Returns(new DesignRevisionData { ID = "R1", DesignUrl = new System.Uri(file).AbsoluteUri });
-        import.Setup(i => i.ImportDesign(It.IsAny<Stream>(), It.IsAny<DataImportContext>(), It.IsAny<ServerSettingsLazyCache>())).Returns(Board(1000));
+        projects.SetupGet(p => p.CurrentProject).Returns(project);
+        RevisionFile(true, Board(1000));
         var service = Compose();
 
         var changes = service.DetectIncomingDesignChanges(new UserActionsData(), out var hasErrors, out var initial, out _);
@@ -100,8 +107,32 @@ public class UserActionsTests
     }
 
     [Fact]
+    public void SilentCheckoutMakesTheHostsBoardAndAddsTheWholeDesign()
+    {
+        var incoming = Board(1000, 2000);
+        RevisionFile(true, incoming);
+        projects.Setup(p => p.GetAvailableProjects(It.IsAny<ServerConnectionData>(), null)).Returns(new[] { project });
+        IList<DesignChangeItemsViewModel> applied = null;
+        board.Setup(b => b.ApplyChangesToProject(project, incoming, It.IsAny<IList<DesignChangeItemsViewModel>>(), It.IsAny<ServerSettingsLazyCache>(), null))
+            .Callback((ProjectData p, IDesignData d, IList<DesignChangeItemsViewModel> c, ServerSettingsLazyCache s, UiProgressData u) => applied = c);
+        var service = Compose();
+
+        var data = new UserActionsData();
+        Assert.True(service.CheckoutLocalProjectFromServerSilent(data, "Demo", "/tmp/demo/Demo.asm", false));
+
+        projects.Verify(p => p.CheckoutProject(project, incoming));
+        Assert.Equal("Demo", project.ModelName);
+        var added = applied.SelectMany(c => c.Changes).Select(c => c.ObjectDesignator).ToList();
+        Assert.Contains("H0", added);
+        Assert.Contains("H1", added);
+        Assert.Same(project, data.Environment.Project);
+        Assert.False(service.CheckoutLocalProjectFromServerSilent(new UserActionsData(), "Other", "/tmp/o/Other.asm", false));
+    }
+
+    [Fact]
     public void PushSendsTheBoardAsIdxToTheMcadDomain()
     {
+        projects.SetupGet(p => p.CurrentProject).Returns(project);
         board.Setup(b => b.GetDesignDataForProject(project, It.IsAny<ServerSettingsLazyCache>(), true, null)).Returns(Board(1000));
         long pushed = 0;
         repository.Setup(r => r.PushDesign(It.IsAny<ServerConnectionData>(), "P1", RepositoryDomain.MCAD, "first", It.IsAny<Stream>()))

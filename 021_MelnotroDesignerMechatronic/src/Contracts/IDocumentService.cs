@@ -102,6 +102,18 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>Asks the user for a new project and creates it; null when none was created.</summary>
         ProjectData ShowProjectCreationUi(ServerConnectionData connection);
 
+        /// <summary>
+        /// Asks the user for one of the projects (allowCreateNewProject: the short list that can also create one, else
+        /// the projects browser); null when none was chosen.
+        /// </summary>
+        ProjectData SelectProjectUi(ServerConnectionData connection, ProjectData[] availableProjects, bool allowCreateNewProject, bool multiboard);
+
+        /// <summary>Makes the host's new local board document of the project (linked to it) for the given design.</summary>
+        void CheckoutProject(ProjectData project, IDesignData designData);
+
+        /// <summary>Creates the project on the server.</summary>
+        void CreateProject(ServerConnectionData connection, ProjectData project);
+
         /// <summary>The project's history events (commits and releases), newest first.</summary>
         System.Threading.Tasks.Task<List<Projects.ProjectRevisionData>> GetHistory(ServerConnectionData connection, ProjectData project);
 

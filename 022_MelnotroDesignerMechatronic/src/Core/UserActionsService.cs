@@ -126,7 +126,9 @@ namespace Melnotro.Designer.Mechatronic.Core
             if (changeIndicationService != null && data.CurrentIndicationBoardContext != null)
                 changeIndicationService.EndPreviewMode(data.CurrentIndicationBoardContext);
             boardDesignService.ApplyChangesToProject(project, incoming, acceptedChanges, CreateSettingsCache());
-            projectService.UpdateLastAcknowledgement(data.LatestDesignFromRepoTimeStamp);
+            // Applied changes count as seen (the add-ins' pull view, which passes no stamp, acknowledges on its own).
+            if (data.LatestDesignFromRepoTimeStamp != default(DateTime))
+                projectService.UpdateLastAcknowledgement(data.LatestDesignFromRepoTimeStamp);
         }
 
         public IEnumerable<NotificationMessage> PushLocalDesignToServer(UserActionsData data, string comment)
@@ -147,6 +149,11 @@ namespace Melnotro.Designer.Mechatronic.Core
                 return Enumerable.Empty<NotificationMessage>();
             }
 
+            return Push(connection, project, design, comment);
+        }
+
+        private IEnumerable<NotificationMessage> Push(ServerConnectionData connection, ProjectData project, IDesignData design, string comment)
+        {
             using (var stream = new MemoryStream())
             {
                 designExportService.ExportDesign(design, stream);
@@ -187,60 +194,155 @@ namespace Melnotro.Designer.Mechatronic.Core
             data.Parameters["result"] = "ok";
         }
 
+        /// <summary>
+        /// The test folder's design is checked out: into a new local board of the host (a project named after the
+        /// folder) when no project's board is open, else onto the open board.
+        /// </summary>
         public void CheckoutFromTestFiles(UserActionsData data)
         {
-            ReadTestDesign(data);
-            // A checkout into a new board needs the host's project checkout, which no contract offers.
-            data.Parameters["result"] = "error: the host offers no project checkout";
+            var incoming = ReadTestDesign(data);
+            var project = projectService.CurrentProject;
+            if (project == null)
+            {
+                var folder = data.Parameters[TestFolderParameter];
+                var name = Path.GetFileName(folder.TrimEnd('/', '\\'));
+                project = new ProjectData { Name = name, ModelName = name, LocalFolder = folder };
+                projectService.CheckoutProject(project, incoming);
+            }
+            data.Parameters["changes"] = ApplyDesign(project, incoming, CreateSettingsCache()).ToString();
+            data.Parameters["result"] = "ok";
+        }
+
+        /// <summary>Brings the project's board to the design: detects what differs and applies all of it.</summary>
+        private int ApplyDesign(ProjectData project, IDesignData incoming, ServerSettingsLazyCache settingsCache)
+        {
+            // A new board holds nothing yet: every object of the design is an added change.
+            var current = boardDesignService.GetDesignDataForProject(project, settingsCache, false)
+                          ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
+            var changes = designChangeDetectionService.DetectDesignChanges(incoming, current);
+            if (changes != null && changes.Any())
+                boardDesignService.ApplyChangesToProject(project, incoming, changes, settingsCache);
+            return changes?.Count ?? 0;
         }
 
         public void ApplyChangesFromTestFiles(UserActionsData data)
         {
             var incoming = ReadTestDesign(data);
             var project = projectService.CurrentProject ?? throw new InvalidOperationException("No project is open.");
-            var current = boardDesignService.GetDesignDataForProject(project, CreateSettingsCache(), false)
-                          ?? throw new InvalidOperationException("The project's board is not open.");
-            var changes = designChangeDetectionService.DetectDesignChanges(incoming, current) ?? new List<DesignChangeItemsViewModel>();
-            if (changes.Any())
-                boardDesignService.ApplyChangesToProject(project, incoming, changes, CreateSettingsCache());
-            data.Parameters["changes"] = changes.Count.ToString();
+            if (boardDesignService.GetDesignDataForProject(project, CreateSettingsCache(), false) == null)
+                throw new InvalidOperationException("The project's board is not open.");
+            data.Parameters["changes"] = ApplyDesign(project, incoming, CreateSettingsCache()).ToString();
             data.Parameters["result"] = "ok";
         }
 
         public bool CheckoutPcbByManagedProjectGuid(string managedProjectGuid, IEnumerable<ProjectData> availableProjects,
             UiProgressData progressData, string variantName, out string error, bool makeActive = false)
         {
+            error = null;
             var project = availableProjects?.FirstOrDefault(p => string.Equals(p.ID, managedProjectGuid, StringComparison.OrdinalIgnoreCase));
-            error = project == null
-                ? "The board project " + managedProjectGuid + " is not among the available projects."
-                : "Checking out " + project.Name + " needs the host's project checkout, which no contract offers.";
-            errorHandlingService.LogError(error);
-            return false;
+            var connection = serverConnectionService.CheckConnectionStatus(false);
+            if (project == null || connection == null)
+            {
+                error = project == null
+                    ? "The board project " + managedProjectGuid + " is not among the available projects."
+                    : "Sign in to check out " + project.Name + ".";
+                errorHandlingService.LogError(error);
+                return false;
+            }
+
+            project.SelectedVariantName = variantName;
+            if (!CheckoutProject(new UserActionsData(), connection, project))
+            {
+                error = "The board project " + project.Name + " was not checked out.";
+                return false;
+            }
+            return true;
         }
 
+        /// <summary>
+        /// The user picks one of the server's projects (plainCheckout: its board projects only), which is checked out
+        /// into a new local board. Multiboard assemblies are made by the host's multiboard constructor, not here.
+        /// </summary>
         public bool CheckoutLocalProjectFromServer(UserActionsData data, bool checkoutMultiboardProject = false, bool createNewMultiboard = false, bool plainCheckout = false)
         {
-            errorHandlingService.LogError("Checking out a server project needs the host's project checkout, which no contract offers.");
-            return false;
-        }
-
-        public bool CheckoutLocalProjectFromServerSilent(UserActionsData data, string serverProjectName, string targetProjectName, bool checkoutMultiboardProject)
-        {
-            errorHandlingService.LogError("Checking out " + serverProjectName + " needs the host's project checkout, which no contract offers.");
-            return false;
-        }
-
-        public bool CreateInitialLocalProjectAndLinkToServer(UserActionsData data)
-        {
-            var connection = serverConnectionService.CheckConnectionStatus(false);
+            if (checkoutMultiboardProject || createNewMultiboard)
+            {
+                errorHandlingService.LogError("A multiboard assembly is made by the host's multiboard service; it cannot be checked out as a board.");
+                return false;
+            }
+            var connection = serverConnectionService.CheckConnectionStatus(true);
             if (connection == null)
                 return false;
-            // The project service asks the user for the new project and creates it on the server.
+            var projects = projectService.GetAvailableProjects(connection);
+            var project = projectService.SelectProjectUi(connection, projects, false, false);
+            return project != null && CheckoutProject(data, connection, project);
+        }
+
+        /// <summary>Test automation: the project is found by name and checked out to the target file, with no question.</summary>
+        public bool CheckoutLocalProjectFromServerSilent(UserActionsData data, string serverProjectName, string targetProjectName, bool checkoutMultiboardProject)
+        {
+            var connection = serverConnectionService.CheckConnectionStatus(false);
+            var project = connection == null ? null
+                : projectService.GetAvailableProjects(connection)?.FirstOrDefault(p => p.Name == serverProjectName);
+            if (project == null || checkoutMultiboardProject)
+            {
+                errorHandlingService.LogError("The server project " + serverProjectName + " cannot be checked out.");
+                return false;
+            }
+            project.ProjectFullPath = targetProjectName;
+            project.LocalFolder = Path.GetDirectoryName(targetProjectName);
+            project.ModelName = Path.GetFileNameWithoutExtension(targetProjectName);
+            return CheckoutProject(data, connection, project);
+        }
+
+        /// <summary>
+        /// The latest design of the project is downloaded, the host makes the project's new local board for it and
+        /// the design is applied to that board; data is left with the connection, project and designs.
+        /// </summary>
+        private bool CheckoutProject(UserActionsData data, ServerConnectionData connection, ProjectData project)
+        {
+            var settingsCache = CreateSettingsCache();
+            var revision = repositoryService.GetLastRevision(connection, project.ID, IncomingDomain, true, out _);
+            if (revision == null)
+            {
+                errorHandlingService.LogWarning("The project " + project.Name + " has no design to check out.");
+                return false;
+            }
+
+            var incoming = DownloadDesign(revision, connection, settingsCache);
+            projectService.CheckoutProject(project, incoming);
+            ApplyDesign(project, incoming, settingsCache);
+            projectService.OnInitialPullFinished(connection, project);
+
+            data.Environment = new ServerEnvironment { Connection = connection, Project = project };
+            data.LatestDesignFromRepo = incoming;
+            data.LatestDesignFromRepoTimeStamp = revision.Timestamp;
+            return true;
+        }
+
+        /// <summary>
+        /// The user names the new server project (the project service creates it), and the host's active board is
+        /// pushed to it as its first design.
+        /// </summary>
+        public bool CreateInitialLocalProjectAndLinkToServer(UserActionsData data)
+        {
+            var connection = serverConnectionService.CheckConnectionStatus(true);
+            if (connection == null)
+                return false;
+            var settingsCache = CreateSettingsCache();
+            var design = boardDesignService.GetDesignData(new DesignDataConfiguration(), settingsCache);
+            if (design == null)
+            {
+                errorHandlingService.LogWarning("No board is open: there is no design to make the project of.");
+                return false;
+            }
             var project = projectService.ShowProjectCreationUi(connection);
             if (project == null)
                 return false;
-            if (data != null)
-                data.Environment = new ServerEnvironment { Connection = connection, Project = project };
+
+            Push(connection, project, design, string.Empty);
+            data.Environment = new ServerEnvironment { Connection = connection, Project = project };
+            data.CurrentIndicationBoardContext = new IndicationContext { Project = project, CurrentDesignData = design };
             return true;
         }
 

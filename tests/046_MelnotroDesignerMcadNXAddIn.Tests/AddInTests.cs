@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using Melnotro.Designer.Mcad.NXAddIn;
+using Melnotro.Designer.Mcad.NXAddIn.Design;
+using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
+using NXOpen;
+using NXOpen.Features;
+using Xunit;
+
+public class AddInTests
+{
+    private static Part NewPart(string name)
+    {
+        var path = Path.Combine(Path.GetTempPath(), "nx046-" + Guid.NewGuid().ToString("N"), name + ".prt");
+        return Session.GetSession().Parts.NewPart(path, true);
+    }
+
+    // NX calls Main with the toolbar command; an enclosure needs the composed services, so before any other
+    // command has started the add-in it is refused with a message.
+    [Fact]
+    public void EnclosureBeforeThePanelIsRefused()
+    {
+        var messages = NXOpen.UI.GetUI().NXMessageBox.Messages;
+        messages.Clear();
+
+        Assert.Equal(-1, MechatronicAddIn.Main(new[] { "enclosure" }));
+        Assert.Contains(messages, m => m.Contains("Please activate CoDesigner Panel at first"));
+    }
+
+    // Project data is kept in the collaboration attribute set of the assembly; another set's attribute of the
+    // same title does not take its place.
+    [Fact]
+    public void ProjectParametersStayInTheirAttributeSet()
+    {
+        var assembly = NewPart("asm");
+        assembly.SetParameter(ParamsStorage.ProjectParameterManagedProjectGuid, "G1");
+        ParamsStorage.SetParameter(assembly, "OtherSet", ParamsStorage.ProjectParameterManagedProjectGuid, "X");
+
+        Assert.Equal("G1", assembly.GetParameter(ParamsStorage.ProjectParameterManagedProjectGuid));
+        Assert.True(assembly.IsManagedProject());
+    }
+
+    // The board body is an extrusion of the outline sketch: the feature is built on the sketch's curves.
+    [Fact]
+    public void OutlineSketchIsExtruded()
+    {
+        var board = NewPart("board");
+        var sketch = SketchUtils.CreateEmptySketchOnPart(board);
+        var corners = new[] { new Point3d(0, 0, 0), new Point3d(50, 0, 0), new Point3d(50, 30, 0), new Point3d(0, 30, 0) };
+        for (int i = 0; i < corners.Length; i++)
+        {
+            sketch.AddGeometry(board.Curves.CreateLine(corners[i], corners[(i + 1) % corners.Length]));
+        }
+
+        var feature = FeatureUtils.CreateExtrude(sketch, Tuple.Create(0.0, 1.6));
+
+        Assert.IsType<Extrude>(feature);
+        Assert.Contains(sketch.Feature, feature.GetParents());
+        Assert.Single(feature.GetBodies());
+        Assert.Equal(4, feature.GetFaces().Single().GetEdges().Length);
+    }
+}

@@ -108,6 +108,42 @@ public class BomDataSet
     public IReadOnlyList<string> CustomColumns { get; }
 
     public BomDataSet Clone() => new BomDataSet(OriginOptions, Rows, new Dictionary<string, string>(Aliases), CustomColumns);
+
+    /// <summary>
+    /// The data type (an EDP.TBomParameterType value) of a column whose pattern is just one
+    /// component field: integer for line number, quantity, pins and group number, floating point
+    /// for height, location and rotation, else string.
+    /// </summary>
+    public static int GetDefaultDataType(string sourcePattern)
+    {
+        var names = new List<string>();
+        var rest = sourcePattern.GetPatternValue(name =>
+        {
+            names.Add(name);
+            return "";
+        });
+        if (names.Count != 1 || rest.Trim().Length != 0)
+            return (int)EDP.TBomParameterType.ptString;
+
+        var type = System.Enum.GetValues(typeof(BomColumnType)).Cast<BomColumnType>()
+            .Where(t => t != BomColumnType.Parameters && t != BomColumnType.Variation)
+            .FirstOrDefault(t => BomExtensions.GetDefaultName(t, null) == names[0]);
+        switch (type)
+        {
+            case BomColumnType.Index:
+            case BomColumnType.Quantity:
+            case BomColumnType.Pins:
+            case BomColumnType.GroupNum:
+                return names[0] == BomExtensions.GetDefaultName(type, null) ? (int)EDP.TBomParameterType.ptInteger : (int)EDP.TBomParameterType.ptString;
+            case BomColumnType.Height:
+            case BomColumnType.LocationX:
+            case BomColumnType.LocationY:
+            case BomColumnType.Rotation:
+                return (int)EDP.TBomParameterType.ptFloat;
+            default:
+                return (int)EDP.TBomParameterType.ptString;
+        }
+    }
 }
 
 /// <summary>

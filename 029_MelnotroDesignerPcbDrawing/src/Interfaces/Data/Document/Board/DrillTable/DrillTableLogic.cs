@@ -22,6 +22,49 @@ public class DrillTableInformation
     public IEnumerable<LayerStackBoardHole> Holes { get; set; }
 
     public IEnumerable<CounterHole> CounterHoles { get; set; }
+
+    /// <summary>
+    /// The hole groups (position, holes) ordered by the sort columns in turn, each ascending or,
+    /// when its flag is set, descending; groups that compare equal keep their order.
+    /// </summary>
+    public static IEnumerable<Tuple<int, LayerStackBoardHole[]>> GetOrderedGroups(
+        IEnumerable<Tuple<int, LayerStackBoardHole[]>> groups, IEnumerable<KeyValuePair<DrillTableColumn, bool>> sortColumns)
+    {
+        IOrderedEnumerable<Tuple<int, LayerStackBoardHole[]>> ordered = null;
+        var list = groups.ToList();
+        foreach (var column in sortColumns)
+        {
+            var key = column.Key;
+            Func<Tuple<int, LayerStackBoardHole[]>, IComparable> sortKey = g => SortKey(g, key);
+            if (ordered == null)
+                ordered = column.Value ? list.OrderByDescending(sortKey) : list.OrderBy(sortKey);
+            else
+                ordered = column.Value ? ordered.ThenByDescending(sortKey) : ordered.ThenBy(sortKey);
+        }
+        return ordered ?? (IEnumerable<Tuple<int, LayerStackBoardHole[]>>)list;
+    }
+
+    /// <summary>
+    /// Sizes, lengths and angles compare as numbers (of the group's first hole), the symbol by
+    /// group position, the count by the number of holes, other columns by their table text.
+    /// </summary>
+    private static IComparable SortKey(Tuple<int, LayerStackBoardHole[]> group, DrillTableColumn column)
+    {
+        var holes = group.Item2;
+        var first = holes.FirstOrDefault();
+        switch (column)
+        {
+            case DrillTableColumn.DrillSymbol: return group.Item1;
+            case DrillTableColumn.CountHoles: return holes.Length;
+            case DrillTableColumn.HoleSize: return first?.HoleSize ?? 0;
+            case DrillTableColumn.HoleTolerance: return first?.PlusTolerance ?? 0;
+            case DrillTableColumn.HoleLength: return first?.Lenght ?? 0;
+            case DrillTableColumn.Angle: return first?.Angle ?? 0;
+            case DrillTableColumn.Depth: return first?.Depth ?? 0;
+            default:
+                return DrillTableHelper.GetRowValue(holes, column, v => v.ToString(System.Globalization.CultureInfo.InvariantCulture))?.ToString() ?? "";
+        }
+    }
 }
 
 /// <summary>

@@ -169,7 +169,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Geometry
         {
             // Only option changes to line styles matter. A redraw is needed only when this arc's
             // style refers to a preset that those settings may have redefined.
-            if (e.PropertyName == nameof(IDocumentOptions.LineStyleSettings))
+            if (e.PropertyName == nameof(DrawingDocumentOptions.LineStyleSettings))
             {
                 if(Arc.LineStyle.DashPatternPresetId.HasValue || Arc.LineStyle.ThicknessPresetId.HasValue)
                     OnGeometryChanged(true);

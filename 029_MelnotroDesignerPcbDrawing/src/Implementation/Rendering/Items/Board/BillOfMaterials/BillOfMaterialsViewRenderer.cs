@@ -70,11 +70,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Bill
         {
             switch (e.PropertyName)
             {
-                case nameof(DocumentOptions.FontStyle):
+                case nameof(DrawingDocumentOptions.FontStyle):
                     if (Item.UseDocumentFont)
                         OnGeometryChanged(true);
                     break;
-                case nameof(DocumentOptions.LineStyleSettings):
+                case nameof(DrawingDocumentOptions.LineStyleSettings):
                     // Line style changes matter only when the item's style refers to a preset,
                     // since only then can its dash pattern or thickness come from the document
                     // options.

@@ -37,7 +37,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Tran
         {
             switch (e.PropertyName)
             {
-                case nameof(PcbDrawing.Contracts.DocumentOptions.LineStyleSettings):
+                case nameof(PcbDrawing.Contracts.DrawingDocumentOptions.LineStyleSettings):
                     // Only preset-based line styles depend on document settings, so other styles
                     // skip the relayout.
                     if (Item.LineStyle.DashPatternPresetId != null || Item.LineStyle.ThicknessPresetId != null)
@@ -46,7 +46,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Tran
                     }
                     break;
 
-                case nameof(PcbDrawing.Contracts.DocumentOptions.FontStyle):
+                case nameof(PcbDrawing.Contracts.DrawingDocumentOptions.FontStyle):
                     // The table is relaid out only if a section actually takes the document font.
                     if (this.Item.CaptionUseDocumentFont || this.Item.RowsUseDocumentFont)
                     {

@@ -227,7 +227,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
 
     private void Document_DocumentOptionsChanged(object sender, PropertyChangedEventArgs e)
     {
-      if (e.PropertyName == nameof(Document.DocumentOptions.LineStyleSettings))
+      if (e.PropertyName == nameof(DrawingDocumentOptions.LineStyleSettings))
         OnGeometryChanged(true);
     }
 

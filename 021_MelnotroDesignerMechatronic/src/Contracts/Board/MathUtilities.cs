@@ -18,6 +18,17 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
+        /// The 4x4 transform of a placement: rotations in degrees (X, then the turned Y, then the turned Z),
+        /// translation and scale, as BodyTransformation composes it.
+        /// </summary>
+        public static LinearAlgebra.Matricies.DoubleMatrix GetTransformationMatrix(double rotationX, double rotationY, double rotationZ,
+            double translateX, double translateY, double translateZ, double scaleX, double scaleY, double scaleZ)
+        {
+            return new Design.Board.BodyTransformation(translateX, translateY, translateZ,
+                rotationX, rotationY, rotationZ, scaleX, scaleY, scaleZ).TransformationMatrix;
+        }
+
+        /// <summary>
         /// Brings an angle into [0, period), e.g. -90 with period 360 gives 270.
         /// </summary>
         public static double NormalizeAngle(double angle, double period)

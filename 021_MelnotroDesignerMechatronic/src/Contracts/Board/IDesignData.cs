@@ -7,7 +7,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// The board design exchanged between ECAD and MCAD: components, holes, cutouts, outline,
     /// layer stack, copper and collaboration settings.
     /// </summary>
-    public interface IDesignData
+    public interface IDesignData : Design.IWithProperties
     {
         IEnumerable<BoardComponentType> ComponentTypes { get; }
         IEnumerable<BoardHole> Holes { get; }
@@ -71,9 +71,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         bool IsRF20Design { get; set; }
 
         /// <summary>
-        /// Project parameters (name, value) of the design.
+        /// Project parameters (name, value) of the design (as IWithProperties, which the MCAD add-ins' attribute
+        /// mappings read).
         /// </summary>
-        System.Tuple<string, string>[] Properties { get; set; }
+        new System.Tuple<string, string>[] Properties { get; set; }
 
         /// <summary>
         /// 2D replacements for 3D fillets and chamfers found on the MCAD board part.

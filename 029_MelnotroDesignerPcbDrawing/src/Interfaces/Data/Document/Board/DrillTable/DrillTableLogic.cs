@@ -126,20 +126,19 @@ public class DrillTableLogic
     }
 
     /// <summary>
-    /// Groups the holes whose values match in every grouping column, in the order of their
-    /// first hole, or by hole size (then plating and hole type) when sorted.
+    /// Groups the holes whose values match in every grouping column, ordered by hole size (then
+    /// plating and hole type). A group's place in this order is the position its symbol is
+    /// assigned to, so the order is the same for every caller; the flag does not change it.
     /// </summary>
     public IEnumerable<IGrouping<HoleGroupingKey, LayerStackBoardHole>> GetGroupedHoles(IEnumerable<LayerStackBoardHole> holes, bool sorted = true)
     {
         var grouping = Grouping.ToArray();
-        var groups = (holes ?? Enumerable.Empty<LayerStackBoardHole>()).GroupBy(h => new HoleGroupingKey(h, grouping));
-        if (sorted)
-        {
-            groups = groups.OrderBy(g => HoleGroupingKey.RoundedLenght(g.First().HoleSize))
-                .ThenBy(g => g.First().Plated ? 0 : 1)
-                .ThenBy(g => g.First().StateHoleType);
-        }
-        var result = groups.ToList();
+        var result = (holes ?? Enumerable.Empty<LayerStackBoardHole>())
+            .GroupBy(h => new HoleGroupingKey(h, grouping))
+            .OrderBy(g => HoleGroupingKey.RoundedLenght(g.First().HoleSize))
+            .ThenBy(g => g.First().Plated ? 0 : 1)
+            .ThenBy(g => g.First().StateHoleType)
+            .ToList();
 
         if (SyncSymbolsWithPcb)
         {

@@ -14,10 +14,20 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
     {
         private static IUiService Compose(Mock<IErrorHandlingService> errors)
         {
-            var container = new CompositionContainer(new TypeCatalog(typeof(UiService)));
+            var container = new CompositionContainer(new TypeCatalog(typeof(UiService), typeof(UiFactory)));
             container.ComposeExportedValue(errors.Object);
-            container.ComposeExportedValue(new Mock<IUiFactory>().Object);
             return container.GetExportedValue<IUiService>();
+        }
+
+        [Fact]
+        public void The_factory_the_add_ins_resolve_is_the_extended_one()
+        {
+            var container = new CompositionContainer(new TypeCatalog(typeof(UiFactory)));
+
+            var factory = container.GetExportedValue<IUiFactory>();
+
+            Assert.IsType<UiFactory>(factory);
+            Assert.Same(factory, container.GetExportedValue<IUiFactoryEx>());
         }
 
         [Fact]

@@ -57,8 +57,11 @@ namespace Melnotro.Designer.Mechatronic
             return panel;
         }
 
-        /// <summary>The shown content (the sign-in or signed-in view model) over a progress bar shown while InProgress.</summary>
-        private static UIElement CreatePaneContent()
+        /// <summary>
+        /// The shown content (the sign-in or signed-in view model) over a progress bar shown while InProgress (returned
+        /// as object: MEF reads the class where WPF is absent).
+        /// </summary>
+        private static object CreatePaneContent()
         {
             var grid = new Grid();
             grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });

@@ -62,7 +62,8 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
             : base(client, ServerName)
         {
             //There's a set of added module tests that need COM, and the App doesn't support that by default, so we need this.
-            Thread.CurrentThread.DisableComObjectEagerCleanup();
+            // A runtime without COM interop (Mono) has no eager cleanup to turn off.
+            try { Thread.CurrentThread.DisableComObjectEagerCleanup(); } catch (PlatformNotSupportedException) { }
 
             // Set before composition so that any part reading these names while being created sees
             // them.

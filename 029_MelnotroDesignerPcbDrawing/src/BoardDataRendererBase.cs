@@ -12,6 +12,11 @@ namespace Melnotro.Designer.PcbDrawing
     /// </summary>
     public abstract class BoardDataRendererBase : RenderItemCollectionRendererBase
     {
+        /// <summary>
+        /// The bounds a board view falls back to before its board data is there.
+        /// </summary>
+        protected static System.Windows.Rect DefaultRect => BoardViewBase.DefaultRect;
+
         BoardDataDocumentItem item;
 
         protected BoardDataRendererBase(BoardDataDocumentItem itemCollection, IDrawingPageRenderer pageRenderer)

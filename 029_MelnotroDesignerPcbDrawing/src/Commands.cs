@@ -6,7 +6,7 @@ namespace Melnotro.Designer.PcbDrawing
     {
         public static void ShowMessagePanel()
         {
-            DXP.Utils.MessageRouterSendCommandToModule("Client:CustomizeResources", "ObjectKind=Panel|Action=Show|Id=Messages");
+            DXP.Utils.MessageRouterSendCommandToModule("Client:CustomizeResources", "ObjectKind=Panel|Action=Show|Id=Messages", null);
         }
 
         /// <summary>
@@ -20,13 +20,13 @@ namespace Melnotro.Designer.PcbDrawing
             DXP.Utils.SetParamterValue(ref arguments, "ObjectKind", "Project");
             DXP.Utils.SetParamterValue(ref arguments, "Action", "Compile");
             DXP.Utils.SetParamterValue(ref arguments, "SuppressMessagesPanel", "True");
-            DXP.Utils.MessageRouterSendCommandToModule("WorkspaceManager:Compile", ref arguments);
+            DXP.Utils.MessageRouterSendCommandToModule("WorkspaceManager:Compile", ref arguments, null);
         }
 
         public static void OpenAndActivateDocument(string path)
         {
             // The path goes in unquoted and unescaped in the parameter string.
-            DXP.Utils.MessageRouterSendCommandToModule("WorkspaceManager:OpenObject", $"FileName={path}");
+            DXP.Utils.MessageRouterSendCommandToModule("WorkspaceManager:OpenObject", $"FileName={path}", null);
         }
     }
 }

@@ -149,7 +149,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public abstract void DrawArc(Rect rect, double startAngle, double sweepAngle, LineStyle lineStyle, FillStyle fillStyle);
         public abstract void DrawLine(Point p1, Point p2, LineStyle lineStyle, PenLineCap startLineCap = PenLineCap.Round, PenLineCap endLineCap = PenLineCap.Round);
-        public abstract void DrawRectangle(Rect rect, LineStyle lineStyle, FillStyle fillStyle = null);
+        public abstract void DrawRectangle(Rect rect, LineStyle lineStyle = null, FillStyle fillStyle = null);
         public abstract void DrawRoundedRectangle(Rect rect, Size radius, LineStyle lineStyle, FillStyle fillStyle);
         public abstract void DrawBitmap(Rect rect, System.Drawing.Bitmap bitmap, ref IDisposable cache);
 

@@ -383,7 +383,7 @@ namespace Melnotro.Designer.PcbDrawing
       var bounds = GetBounds();
       var rect = PageRenderer.RectOnPageToCanvas(bounds);
       var location = new Point(rect.X - ControlLocation.X, rect.Y - ControlLocation.Y);
-      wrapper.DrawRectangle(new Rect(location.X, location.Y, rect.Width, rect.Height), style:
+      wrapper.DrawRectangle(new Rect(location.X, location.Y, rect.Width, rect.Height), fillStyle:
         new FillStyle { Color = HitTestColor });
       RenderWithBoardTransforms(wrapper);
     }
@@ -528,7 +528,7 @@ namespace Melnotro.Designer.PcbDrawing
           while (x < bounds.Right - radius)
           {
             wrapper.DrawRectangle(new Rect(x - radius / 2, y + radius / 2, radius, radius),
-              style: standard);
+              fillStyle: standard);
             wrapper.DrawSnapPoint(new Point(x, y), Filled, SnapConsts.ViaStructureGroupInstanceTag + index);
             x += step;
           }

@@ -14,7 +14,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common
             return ReplaceInvalidProjectNameChars(name, hostingService);
         }
 
-        public static string ReplaceInvalidProjectNameChars(string name, IHostingEnvironmentService hostingService)
+        public static string ReplaceInvalidProjectNameChars(this string name, IHostingEnvironmentService hostingService)
         {
             // A null hosting service is handled like a non-MCAD host, so the wider set of allowed
             // characters applies.

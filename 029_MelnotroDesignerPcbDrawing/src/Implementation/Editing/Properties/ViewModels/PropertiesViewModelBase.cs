@@ -150,6 +150,22 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         }
 
         /// <summary>
+        /// Runs a command made for each edited item (then the follow-up for that item), all in one
+        /// transaction.
+        /// </summary>
+        protected void ExecuteCommandForAllItems(Func<T, ICommand> createCommand, Action<T> afterCommandAction = null)
+        {
+            commandsService.BeginMultiCommandTransaction();
+            foreach (var item in items.OfType<T>().ToArray())
+            {
+                commandsService.Execute(createCommand(item));
+                afterCommandAction?.Invoke(item);
+            }
+
+            commandsService.CommitMultiCommandTransaction();
+        }
+
+        /// <summary>
         /// The edited items collect their property changes until EndItemsUpdate.
         /// </summary>
         protected void BeginItemsUpdate()

@@ -278,7 +278,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UIWpf
         {
             // Rebuild only when the selection or the document changed. An unchanged selection is
             // refreshed only when forced, and only the sheet options are rebuilt.
-            if (!items.NullableSequenceEqual(documentItems) || document != Document)
+            if (!Helper.NullableSequenceEqual(items, documentItems) || document != Document)
             {
                 panelPropertiesPresenter.ClearSearch();
                 // Disposes the previous view models before any new one is created.

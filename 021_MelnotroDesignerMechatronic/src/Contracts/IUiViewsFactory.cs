@@ -18,5 +18,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Creates a view (a class derived from Form) to be used as a modal dialog.
         /// </summary>
         object CreateUiDialogForm ( UiFormType formType, object viewModel );
+
+        /// <summary>
+        /// Window handle of the application's main window, the owner of the dialogs the views open.
+        /// </summary>
+        System.IntPtr MainWindow { get; set; }
     }
 }

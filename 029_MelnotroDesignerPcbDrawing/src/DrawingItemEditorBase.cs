@@ -392,6 +392,8 @@ namespace Melnotro.Designer.PcbDrawing
             return newPropValues.TryGetValue(name, out var value) ? (T)value : (T)Item.GetType().GetProperty(name).GetValue(Item);
         }
 
+        public bool HasChangedProperties() => newPropValues.Count > 0;
+
         public void ClearPropChangesData()
         {
             originalPropValues.Clear();

@@ -17,6 +17,11 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// </summary>
         public bool IsHidden { get; set; }
 
+        /// <summary>
+        /// How the selection draws the handle (filled by default; region edge handles are blank).
+        /// </summary>
+        public ControlPointRenderStyle RenderStyle { get; set; }
+
         public ControlPointData Clone()
         {
             return this;

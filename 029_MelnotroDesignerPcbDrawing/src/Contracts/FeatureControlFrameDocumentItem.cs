@@ -27,6 +27,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         private LineStyle extensionLineStyle;
         private ArrowStyle arrowStyle;
         private FeatureControlFrameRow selectedRow;
+        private bool selected;
 
         public FeatureControlFrameDocumentItem(DrawingDocument document) : base(document)
         {
@@ -190,6 +191,20 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             {
                 if (Equals(arrowStyle, value)) return;
                 arrowStyle = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Whether the item is being edited, so its selected line is highlighted (not stored).
+        /// </summary>
+        public bool Selected
+        {
+            get => selected;
+            set
+            {
+                if (selected == value) return;
+                selected = value;
                 OnPropertyChanged();
             }
         }

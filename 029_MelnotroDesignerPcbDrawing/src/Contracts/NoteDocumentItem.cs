@@ -19,6 +19,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         private bool useDocumentFontForElements;
         private FontStyle elementFont = new FontStyle("Arial", 14);
         private NoteElementItem selectedElement;
+        private bool selected;
 
         public NoteDocumentItem(DrawingDocument document) : base(document)
         {
@@ -94,6 +95,20 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             {
                 if (elementFont == value) return;
                 elementFont = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Whether the item is being edited, so its selected line is highlighted (not stored).
+        /// </summary>
+        public bool Selected
+        {
+            get => selected;
+            set
+            {
+                if (selected == value) return;
+                selected = value;
                 OnPropertyChanged();
             }
         }

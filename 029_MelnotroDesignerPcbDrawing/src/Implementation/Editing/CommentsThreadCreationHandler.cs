@@ -126,7 +126,7 @@ public class CommentsThreadCreationHandler : CreationEditingModeHandler
                 var docId = Item.Document.GetDocumentId();
                 // The thread is a drawing only when an area was started and its two corners
                 // differ; a click without a drag gives a note.
-                var kind = ItemEditor.IsDrawingArea && startPoint.HasDistance(endPoint) ? EDP.TCommentThreadKind.ckDraw : EDP.TCommentThreadKind.ckNote;
+                var kind = ItemEditor.IsDrawingArea && startPoint.HasDistance(endPoint) ? EDP.TCommentThreadKind.ctkArea : EDP.TCommentThreadKind.ctkPoint;
                 
                 var commentsThreadGuid = commentsService.CreateCommentsThread(fileName, kind, position, startPoint, endPoint, Item.Page.Id.ToString(), projectGuid, docId, screenshot);
                 var posOnPage = pageRenderer.PointOnPageToCanvas(position);

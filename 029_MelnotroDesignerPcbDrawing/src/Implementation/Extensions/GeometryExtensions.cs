@@ -52,6 +52,15 @@ public static class GeometryExtensions
     }
 
     /// <summary>
+    /// The vector turned to the nearest multiple of <paramref name="stepAngle"/> (radians), keeping its length.
+    /// </summary>
+    public static Vector GetCorrectedDirection(this Vector direction, double stepAngle)
+    {
+        var angle = Math.Round(Math.Atan2(direction.Y, direction.X) / stepAngle) * stepAngle;
+        return new Vector(Math.Cos(angle), Math.Sin(angle)) * direction.Length;
+    }
+
+    /// <summary>
     /// Half of a size given as a vector: the centre of a rectangle at the origin.
     /// </summary>
     public static Vector ToCenter(this Vector size) => size / 2;

@@ -87,7 +87,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// the angle between them. With a diagonal of length 2 at 60°, the step is 1 / 0.5 = 2
         /// units. At 90° the cosine is zero and the step has no finite value.
         /// </summary>
-        public static Point TuneCornerPoint(Point endPoint, Point oppositePoint, Vector sideDirection)
+        public static Point TuneCornerPoint(this Point endPoint, Point oppositePoint, Vector sideDirection)
         {
             Vector diagonalDirection = oppositePoint - endPoint;
             double angle = Math.Abs(Vector.AngleBetween(-sideDirection, diagonalDirection));
@@ -101,7 +101,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// horizontal or vertical and the other is at 45°. The inverted flag picks which leg comes
         /// first. Coincident points, and points on a vertical or horizontal line, need no bend.
         /// </summary>
-        public static Point GetSegments45DegreeIntersectionPoint(Point startPoint, Point point, bool inverted)
+        public static Point GetSegments45DegreeIntersectionPoint(this Point startPoint, Point point, bool inverted)
         {
             Vector diff = point - startPoint;
             if (diff.X == 0 && diff.Y == 0)
@@ -163,7 +163,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// <summary>
         /// Inverted puts the horizontal leg first; otherwise the vertical leg comes first.
         /// </summary>
-        public static Point GetSegment90DegreeIntersectionPoint(Point startPoint, Point point, bool inverted)
+        public static Point GetSegment90DegreeIntersectionPoint(this Point startPoint, Point point, bool inverted)
         {
             if (inverted)
             {
@@ -178,7 +178,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// For clockwise arcs the bounds are swapped, because IsBetween expects counter-clockwise
         /// order.
         /// </summary>
-        public static bool IsPointOnArc(DrawingPolySegment segment, Point point, double snappingDistance = Epsilon)
+        public static bool IsPointOnArc(this DrawingPolySegment segment, Point point, double snappingDistance = Epsilon)
         {
             SegmentWrapper wrapper = new SegmentWrapper(segment);
 

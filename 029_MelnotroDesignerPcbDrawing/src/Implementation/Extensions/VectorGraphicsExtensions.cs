@@ -176,7 +176,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// The point must lie strictly between the endpoints, so the endpoints themselves fail. A
         /// zero-length edge normalizes to NaN and always yields false.
         /// </summary>
-        public static bool IsPointOnEdge(Point point, Point startEdge, Point endEdge, double maxDistanceToEdge = Epsilon)
+        public static bool IsPointOnEdge(this Point point, Point startEdge, Point endEdge, double maxDistanceToEdge = Epsilon)
         {
             var edge = endEdge - startEdge;
             var edgeLength = edge.Length;

@@ -74,11 +74,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items
             // The element under the cursor is preferred over the containing item, and the source
             // itself is never a target.
             if (! ReferenceEquals(elementItem, source))
-                if (formatProviderService.CanApplyFormat(source, elementItem))
+                if (formatProviderService.CanApplyFormat(source, elementItem, true))
                     return elementItem;
 
             if (!ReferenceEquals(page, source))
-                if (formatProviderService.CanApplyFormat(source, page))
+                if (formatProviderService.CanApplyFormat(source, page, true))
                         return page;
 
             return null;

@@ -85,7 +85,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items
 
 		public override bool OnKeyDown(Key key, Keys modifiers, System.Windows.Point cursorLocationInWindow)
 		{
-			return Editor.EditingData.UI.Editing.EditorManager.OnKeyAction(new KeysParameters(key, down: true));
+			return Editor.EditingData.UI.Editing.EditorManager.OnKeyAction(new KeysParameters(key, pressed: true));
 		}
 
 		public override bool OnLeftMouseButtonUp(System.Windows.Point cursorLocationInWindow)

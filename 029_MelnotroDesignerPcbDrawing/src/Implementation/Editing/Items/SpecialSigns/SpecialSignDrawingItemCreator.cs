@@ -62,7 +62,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.SpecialSigns
 				Editor.OnEndEdit(!snapResult.IsTargetPageValidForItem(base.SpecialSign));
 			}
 			// After the base is placed, the next release sets the frame offset.
-			if (base.PlacingMode != ControlPointPlacingMode.None)
+			if (base.PlacingMode != ControlPointPlacingMode.NoAction)
 			{
 				base.PlacingMode = ControlPointPlacingMode.PlaceFrame;
 			}

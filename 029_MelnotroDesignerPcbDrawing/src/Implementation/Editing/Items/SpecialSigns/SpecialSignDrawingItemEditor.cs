@@ -119,7 +119,7 @@ internal class SpecialSignDrawingItemEditor<T> : SpecialSignDrawingItemEditorBas
         // Reset first so an index other than 0 or 1, or none, leaves NoAction and the next move
         // tries again.
         PlacingMode = ControlPointPlacingMode.NoAction;
-        controlPointShift = VectorGraphicsExtensions.EmptyVector;
+        controlPointShift = Rendering.Items.SpecialSigns.VectorGraphicsExtensions.EmptyVector;
 
         int? controlPointIndex = null;
         // In multi-edit every sign is driven through its base point, control point 0.

@@ -55,7 +55,7 @@ internal class TableItemEditor : DrawingItemEditorBase
     public override bool CanStartEditing(DrawingItemEditingData data)
     {
         // Cancelling the insert dialog returns false, which stops placement.
-        if (data.EditingMode == DrawingItemEditingMode.ObjectPlacement)
+        if (data.EditingMode == DrawingItemEditingMode.Creation)
             return ShowInsertOptionsDialog(data.UI.DxpServerForm);
         return base.CanStartEditing(data);
     }

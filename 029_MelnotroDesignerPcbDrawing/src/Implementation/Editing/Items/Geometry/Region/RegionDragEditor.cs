@@ -115,7 +115,8 @@ internal class RegionDragEditor : CustomEditingModeHandler, IDragItemEditor
 
             SnapFiltersDelegates filters = new(
                 p => Editor.ProviderFilter(Item, p),
-                (p, i) => i != Item && (!EditingData.UI.Editing.IsInMultiEdit || !EditingData.UI.Editing.IsItemEditing(i)));
+                (p, i) => i != Item && (!EditingData.UI.Editing.IsInMultiEdit || !EditingData.UI.Editing.IsItemEditing(i)),
+                null);
 
             this.moveStrategy = moveItemStrategyFactory.NewMovingStrategy(this, this.EditingData, filters);
         }
@@ -185,7 +186,7 @@ internal class RegionDragEditor : CustomEditingModeHandler, IDragItemEditor
 
         this.HiglightSnaps(snapResult);
 
-        Point point = snapResult.SnapPosition;
+        Point point = snapResult.SnapPosition.ToWindowsPoint();
 
         // Ctrl at the start of a drag splits the edge under the cursor or, when no edge is hit and
         // a vertex is held, deletes that vertex.
@@ -333,7 +334,7 @@ internal class RegionDragEditor : CustomEditingModeHandler, IDragItemEditor
             if (!snapResult.IsTargetPageValidForItem((DrawingDocumentItem)this.Region))
                 return base.OnKeyUp(key, modifiers, cursorLocationInWindow);
 
-            Point point = snapResult.SnapPosition;
+            Point point = snapResult.SnapPosition.ToWindowsPoint();
 
             if (modifiers.HasFlag(System.Windows.Forms.Keys.Shift))
             {

@@ -3,6 +3,7 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Input;
 using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.Geometry.Region.SegmentCreators;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.Geometry.Region.SegmentRemover;
 using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps;
@@ -126,7 +127,7 @@ public class RegionDrawingItemCreator : CreationEditingModeHandler
         if (!snapResult.IsTargetPageValidForItem(Region))
             return false;
 
-        Point point = snapResult.SnapPosition;
+        Point point = snapResult.SnapPosition.ToWindowsPoint();
 
         if (Region.NodesCount == 0)
         {
@@ -187,7 +188,7 @@ public class RegionDrawingItemCreator : CreationEditingModeHandler
         if (Region.NodesCount == 0)
             return true;
 
-        Point point = snapResult.SnapPosition;
+        Point point = snapResult.SnapPosition.ToWindowsPoint();
 
         currentSegmentCreator.EditSegments(point);
         Region.NotifySegmentsChanged();
@@ -203,7 +204,7 @@ public class RegionDrawingItemCreator : CreationEditingModeHandler
             if (!snapResult.IsTargetPageValidForItem(Region))
                 return false;
 
-            Point point = snapResult.SnapPosition;
+            Point point = snapResult.SnapPosition.ToWindowsPoint();
 
             if (modifiers.HasFlag(Keys.Shift))
                 SwitchPlacingMode(point);
@@ -229,7 +230,7 @@ public class RegionDrawingItemCreator : CreationEditingModeHandler
             return false;
         }
 
-        Point point = snapResult.SnapPosition;
+        Point point = snapResult.SnapPosition.ToWindowsPoint();
 
         // The arc is the third node from the end; with too few nodes nothing is adjusted.
         var arcSegment = Region.GetSegmentByIndex(Region.NodesCount - ArcSegmentIndexShift);

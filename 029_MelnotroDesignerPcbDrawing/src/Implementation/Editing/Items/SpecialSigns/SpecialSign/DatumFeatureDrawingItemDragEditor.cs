@@ -7,5 +7,5 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.SpecialSigns
 internal class DatumFeatureDrawingItemDragEditor : SpecialSignDrawingItemEditor<DatumFeatureDocumentItem>
 {
     protected override ISnapFilters GetMovingSnapFilters(object parameters = null)
-        => new DatumFeatureSnapFilters(EditingData);
+        => new DatumFeatureSnapFilters(EditingData, EditingData.MouseDraggingControlPointIndex);
 }

@@ -45,7 +45,7 @@ public struct Bounds
         Max = double.IsNaN(max) ? double.PositiveInfinity : max;
     }
 
-    public static Bounds CreateByValues(double[] values)
+    public static Bounds CreateByValues(params double[] values)
     {
         // A null or empty array gives Empty.
         if (values == null || values.Length == 0)

@@ -1,3 +1,4 @@
+using System;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using System.Windows;
@@ -19,7 +20,7 @@ internal class OrthogonalArcSegmentsCreator : TripleSegmentsCreatorBase
 	{
 		Point segment90DegreeIntersectionPoint = StartPoint.GetSegment90DegreeIntersectionPoint(point, Inverted);
 		// Radius is at least the custom value, so a larger radius already on the arc is kept.
-		double radius = ArcSegment.Radius.Max(CustomArcRadius);
+		double radius = Math.Max(ArcSegment.Radius, CustomArcRadius);
 		ArcSegment.EditAsCornerArc(StartPoint, segment90DegreeIntersectionPoint, point, radius, out var movedStartPoint);
 		// The arc shortens the second leg, so the second vertex moves to where the arc ends.
 		SecondSegment.Point = movedStartPoint;

@@ -25,6 +25,15 @@ namespace Melnotro.Designer.Mechatronic.Utils
             set => SetValue(nameof(SmartSketchUpdate), value.ToString());
         }
 
+        /// <summary>The Teamcenter template the NX add-in (046) makes board assemblies from; empty for the default.</summary>
+        public static string NXTeamCenterAssemblyTemplate => ConfigurationManager.AppSettings[nameof(NXTeamCenterAssemblyTemplate)] ?? string.Empty;
+
+        /// <summary>The Teamcenter template the NX add-in makes component and board parts from; empty for the default.</summary>
+        public static string NXTeamCenterModelTemplate => ConfigurationManager.AppSettings[nameof(NXTeamCenterModelTemplate)] ?? string.Empty;
+
+        /// <summary>The NX add-in imports its local templates into Teamcenter at once, without trying Teamcenter's first.</summary>
+        public static bool IsImportLocalTemplateToTeamCenter => GetBool(nameof(IsImportLocalTemplateToTeamCenter));
+
         private static bool GetBool(string name)
         {
             return bool.TryParse(ConfigurationManager.AppSettings[name], out bool value) && value;

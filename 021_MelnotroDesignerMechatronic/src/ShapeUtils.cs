@@ -163,5 +163,54 @@ namespace Melnotro.Designer.Mechatronic
             }
             return offsets;
         }
+
+        /// <summary>
+        /// Turns a two-point line so the given point (the corner of a fillet or chamfer) is its start; a line
+        /// that starts there already is left as it is.
+        /// </summary>
+        public static void SwapEndsIfPointIsNotStart(PolylineShape line, BoardPoint point)
+        {
+            if (line?.Points == null || line.Points.Length < 2 || line.Points[0].Equals(point))
+            {
+                return;
+            }
+            line.Points = line.Points.Reverse().ToArray();
+        }
+
+        /// <summary>
+        /// The length cut from each of two lines meeting at their start (the corner) by a fillet of the given
+        /// radius: radius / tan(angle between the lines / 2), the tangent points' distance from the corner.
+        /// </summary>
+        public static double GetFilletCuttingLength(PolylineShape line1, PolylineShape line2, double radius)
+        {
+            var d1x = (double)line1.Points[1].X - line1.Points[0].X;
+            var d1y = (double)line1.Points[1].Y - line1.Points[0].Y;
+            var d2x = (double)line2.Points[1].X - line2.Points[0].X;
+            var d2y = (double)line2.Points[1].Y - line2.Points[0].Y;
+            var angle = Math.Abs(Math.Atan2(d1x * d2y - d1y * d2x, d1x * d2x + d1y * d2y));
+            return radius / Math.Tan(angle / 2);
+        }
+
+        /// <summary>
+        /// What is left of a line (starting at the corner) when the given length is cut from its start: the line
+        /// from the cut point to its end; null when the line is not longer than the cut.
+        /// </summary>
+        public static PolylineShape GetCuttedLine(PolylineShape line, double length)
+        {
+            var start = line.Points[0];
+            var end = line.Points[line.Points.Length - 1];
+            var dx = (double)end.X - start.X;
+            var dy = (double)end.Y - start.Y;
+            var lineLength = Math.Sqrt(dx * dx + dy * dy);
+            if (lineLength <= length)
+            {
+                return null;
+            }
+            var cutPoint = new BoardPoint(
+                (int)Math.Round(start.X + dx * length / lineLength),
+                (int)Math.Round(start.Y + dy * length / lineLength),
+                start.Z);
+            return new PolylineShape { Points = new[] { cutPoint, end } };
+        }
     }
 }

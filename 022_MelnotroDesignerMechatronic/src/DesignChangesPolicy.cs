@@ -52,6 +52,10 @@ namespace Melnotro.Designer.Mechatronic
 
         public bool HandleUnrecognizedModelAsFree3dBody { get; set; }
 
+        public bool DetectComponentAppearanceChanges { get; set; }
+
+        public bool DetectBoardOriginChange { get; set; }
+
         #region private fields
         private readonly Dictionary<DataChangeType, Dictionary<DataChangeObjectType, bool>> enabledChanges = new Dictionary<DataChangeType, Dictionary<DataChangeObjectType, bool>>();
         private readonly Dictionary<DataChangeType, Dictionary<DataChangeObjectType, string>> descriptions = new Dictionary<DataChangeType, Dictionary<DataChangeObjectType, string>>();

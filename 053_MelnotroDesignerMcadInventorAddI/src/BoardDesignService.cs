@@ -373,7 +373,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             // for components below it are left out of the download list.
             var minimalHeight =
                 measurementUnitsService.UnitToCoord(BoardUnitType.Mils,
-                    Settings.Default.IgnoreComponentsSmallerThanHeight);
+                    (double)Settings.Default.IgnoreComponentsSmallerThanHeight);
             var notAvailableModels = boardData
                 .GetAll3dBodyModelsForVariantId(downloadVariantId, minimalHeight)
                 .ToList();
@@ -527,7 +527,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             result.BoardOffsetMcadToEcadOrigin = GetOffsetMcadToEcadBoardOrigin(assembly);
             result.MinimalHeightComponentsShown =
                 measurementUnitsService.UnitToCoord(BoardUnitType.Mils,
-                    Settings.Default.IgnoreComponentsSmallerThanHeight);
+                    (double)Settings.Default.IgnoreComponentsSmallerThanHeight);
             result.PointTransformSets = assembly.GetAllSupportedTransforms(transformService,
                 boardExporter.ShapeConverter);
             UpdateCopperAndViasToSettingsCorrespondance(assembly, serverSettingsCache);
@@ -818,7 +818,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                 // from 1. For a 4-point outline this gives BodyShape1 to BodyShape8.
                 int bodyShapeVertexCount = 0;
                 inventorComponent.SetIntParameter(ParamsStorage.BodyShapeHeight, component.ComponentType.BodyShape.Height);
-                foreach (var point in boardGeometryService.GetShapeOutlinePoints(component.ComponentType.BodyShape.Shape))
+                foreach (var point in boardGeometryService.GetShapeOutlinePoints(new[] { component.ComponentType.BodyShape.Shape }))
                 {
                     inventorComponent.SetIntParameter($"{ParamsStorage.BodyShape}{++bodyShapeVertexCount}", point.X);
                     inventorComponent.SetIntParameter($"{ParamsStorage.BodyShape}{++bodyShapeVertexCount}", point.Y);
@@ -999,7 +999,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                 
                 string destPath = Path.GetDirectoryName(RetrieveDestinationFilePathForUpdatedComponents(change.BoardComponentType.Id, partFileName, componentsFolderPath, oldDoc, asmDoc));
                 string aCustomModelPartName = BoardComponentTypeUtils
-                    .GenerateMcadModelName(change.BoardComponentType, serverSettingsCache, errorHandlingService, cutOffModelNameForCcidComponent: false, calledFromCreateModel: false)
+                    .GenerateMcadModelName(change.BoardComponentType, serverSettingsCache, errorHandlingService)
                     .RemoveIllegalPathChars();
                 string fullPath = ParasolidTranslator.ImportParasolidFile(partFileName, aCustomModelPartName, destPath);
 
@@ -1066,7 +1066,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
         {
             var data = componentType.BodyShape.ModelData;
             string aCustomModelPartName = BoardComponentTypeUtils
-                .GenerateMcadModelName(componentType, serverSettingsCache, errorHandlingService, cutOffModelNameForCcidComponent: false, calledFromCreateModel: true)
+                .GenerateMcadModelName(componentType, serverSettingsCache, errorHandlingService)
                 .RemoveIllegalPathChars();
 
             string destFolder = ImportExportSettings.GetImportedComponentPartsFolderPath(asmDoc);

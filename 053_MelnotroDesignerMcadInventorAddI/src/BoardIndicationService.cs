@@ -255,7 +255,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             // Every preview feature gets the same name and colour from
             // DesignConstants.PreviewIndication.
             feature.Name = DesignConstants.PreviewIndication;
-            feature.SetColor(material.Color.GetColorFromRgb(), DesignConstants.PreviewIndication, material.Transparency);
+            feature.SetColor(ColorUtils.GetColorFromRgb(material.Color), DesignConstants.PreviewIndication, material.Transparency);
 
             return feature;
         }
@@ -435,6 +435,14 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
             return feature;
         }
+
+        // The change indication service (022) asks through the interface, with the change or only its type;
+        // this service reads no server settings, so no settings cache is made.
+        IChangeIndicationItem IBoardIndicationService.CreateIndicationItemForObject(IndicationContext dataContext, BoardObject boardObject, DataChangeType changeType)
+            => ((IBoardIndicationService)this).CreateIndicationItemForObject2(dataContext, boardObject, new DesignChangeItem { ChangeType = changeType, BoardObject = boardObject });
+
+        IChangeIndicationItem IBoardIndicationService.CreateIndicationItemForObject2(IndicationContext dataContext, BoardObject boardObject, DesignChangeItem changeItem)
+            => CreateIndicationItemForObject(dataContext, boardObject, changeItem, null);
 
         public IChangeIndicationItem CreateIndicationItemForObject(
             IndicationContext dataContext,

@@ -193,7 +193,7 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 		{
 			foreach (BoardHole hole in melnotroInventorShapeConverter.ConvertPartFeatureToBoardHoles(feature))
 			{
-				BoardPoint location = new BoardPoint(hole.Location);
+				BoardPoint location = hole.Location;
 				location.X += melnotroDeltaX;
 				location.Y += melnotroDeltaY;
 				// Rotation changes of 1e-6 or less are skipped so pure translations avoid rounding

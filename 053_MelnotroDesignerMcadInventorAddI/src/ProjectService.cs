@@ -23,6 +23,7 @@ using MechatronicProject = Melnotro.AFSSDK.Projects.Project;
 using UiProject = Melnotro.Designer.Mechatronic.Contracts.ProjectData;
 using Melnotro.Designer.Mechatronic.Plugin.Server.Server;
 using Melnotro.Designer.Mechatronic.Plugin.Common.UI.ViewModels;
+using Melnotro.Designer.Mechatronic.UI2.ViewModels;
 
 namespace Melnotro.Designer.Mcad.InventorAddIn
 {
@@ -452,7 +453,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             if (!currentDocumentFullName.Equals(fullName))
             {
                currentDocumentFullName = fullName;
-               CurrentProject = CreateProjectDataFromDocument(_doc);
+               CurrentProject = CreateProjectDataFromDocument((Document)_doc);
             }
         }
 

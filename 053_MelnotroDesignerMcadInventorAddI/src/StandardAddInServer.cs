@@ -170,7 +170,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
         {
             handlingCode = HandlingCodeEnum.kEventCanceled;
 
-            this.uiService.ShowErrorMessage(message);
+            this.uiService.ShowErrorMessage(message, "");
             // The created feature is deleted only for host major versions above 24; on version 24
             // and below the feature is left in place after the message.
             if (InventorApplication.SoftwareVersion.Major > Inventor2020MajorVersion)
@@ -719,7 +719,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             };
             // The factory is cast to the extended interface; if the resolved factory lacks it,
             // this line fails.
-            Control ui = (Control)uiFactory.CreateCollaborationUiEx(cfg, null);
+            Control ui = (Control)uiFactory.CreateCollaborationUiEx(cfg, null, false);
             ui.Dock = DockStyle.Fill;
 
             DockableWindow w = inventorApplication.UserInterfaceManager.DockableWindows

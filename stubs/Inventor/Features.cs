@@ -115,8 +115,8 @@ namespace Inventor
         public bool Suppressed { get; set; }
         public Asset Appearance { get; set; }
 
-        /// <summary>Takes the feature out of the part (the flags keep or delete the sketches and features it uses).</summary>
-        public void Delete(bool retainConsumedSketches = false, bool retainDependentFeaturesAndSketches = false, bool retainDependentWorkFeatures = false)
+        /// <summary>Takes the feature out of the part (the flags keep or delete the sketches and planes it uses).</summary>
+        public void Delete(bool doNotDeleteParentPlanesAndSketches = false, bool doNotDeleteSketches = false, bool AllowAssociatedPlaneDeletion = false)
         {
             Parent.Features.Remove(this);
             Parent.OwnerDocument.Unregister(this);
@@ -241,7 +241,8 @@ namespace Inventor
             Definition = definition;
         }
 
-        public ExtrudeDefinition Definition { get; }
+        /// <summary>Setting a changed definition rebuilds the extrusion from it.</summary>
+        public ExtrudeDefinition Definition { get; set; }
         public Profile Profile => Definition.Profile;
         public object Extent => Definition.Extent;
 
@@ -331,6 +332,9 @@ namespace Inventor
                 return b;
             }
         }
+
+        /// <summary>The one body the extrusion makes (null when it only cuts or intersects).</summary>
+        public SurfaceBody SurfaceBody => SurfaceBodies.Count > 0 ? SurfaceBodies[1] : null;
 
         private SurfaceBody body;
     }
@@ -585,7 +589,8 @@ namespace Inventor
 
         public PartFeatureFilletTypeEnum FilletType { get; }
         public int EdgeSetCount => sets.Count;
-        public FilletRadiusEdgeSet EdgeSetItem(int index) => sets[index - 1];
+        /// <summary>The edge sets by 1-based index (EdgeSetItem[i]).</summary>
+        public IndexedProperty<int, FilletRadiusEdgeSet> EdgeSetItem => new IndexedProperty<int, FilletRadiusEdgeSet>(index => sets[index - 1]);
     }
 
     public partial class FilletRadiusEdgeSet

@@ -135,7 +135,7 @@ namespace Inventor
 
         internal WorkAxes Owner { get; set; }
 
-        public void Delete()
+        public void Delete(bool retainDependents = false)
         {
             if (IsCoordinateSystemElement)
             {

@@ -88,8 +88,8 @@ namespace Inventor
         public SketchEllipses SketchEllipses { get; }
         public SketchImages SketchImages { get; }
         public Profiles Profiles { get; }
-        public ObjectCollection DimensionConstraints { get; } = new ObjectCollection();
-        public ObjectCollection GeometricConstraints { get; } = new ObjectCollection();
+        public SketchConstraints DimensionConstraints { get; } = new SketchConstraints();
+        public SketchConstraints GeometricConstraints { get; } = new SketchConstraints();
 
         public SketchEntitiesEnumerator SketchEntities => new SketchEntitiesEnumerator(Entities.Where(e => !(e is SketchPoint)));
 

@@ -69,3 +69,21 @@ namespace Inventor
         }
     }
 }
+
+namespace Inventor
+{
+    /// <summary>A dimension or geometric constraint of a sketch; the stand-in sketches record none of their own.</summary>
+    public class SketchConstraint
+    {
+        internal SketchConstraints Owner { get; set; }
+
+        public ObjectTypeEnum Type { get; internal set; }
+
+        public void Delete() => Owner?.RemoveItem(this);
+    }
+
+    /// <summary>A sketch's dimension or geometric constraints, 1-based.</summary>
+    public class SketchConstraints : ItemList<SketchConstraint>
+    {
+    }
+}

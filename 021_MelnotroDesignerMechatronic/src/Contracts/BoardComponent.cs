@@ -73,6 +73,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>The component is a part of the enclosure.</summary>
         public bool PartOfEnclosure { get; set; }
 
+        /// <summary>The MCAD instance of the component is held by assembly constraints (read by the MCAD exporters).</summary>
+        public bool HasConstraints { get; set; }
+
         #region 3D body (if IsFree3DBody == true)
             
         [DataMember]

@@ -45,6 +45,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public const int TopSolderLayerId = 37;
         public const int BottomSolderLayerId = 38;
 
+        /// <summary>The host's internal plane layers (planes 1 to 16), after the solder masks.</summary>
+        public const int InternalPlane1Id = 39;
+        public const int InternalPlane16Id = 54;
+
         /// <summary>The layers drawn into the top side's decal, copper first.</summary>
         public static IEnumerable<int> TopLayers => new[] { TopLayerId, TopOverlayLayerId, 35, TopSolderLayerId };
 

@@ -15,7 +15,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         ComponentModelName = MethodName,
         None = MethodName + 1,
         UsingPropertyAndProvidedCADModels,
-        UsingPropertyAndDefault3DModels
+        UsingPropertyAndDefault3DModels,
+
+        // The Inventor add-in's (053) names: the CCID part attribute (Cid, or CCID only), the model file's own name
+        // (an individual STEP file); recognition by electrical signature and body shape is not given by the setting.
+        Cid = CompanyComponentId,
+        UseCompanyComponentIdOnly = CompanyComponentId,
+        IndividualStepFile = MethodName,
+        ByElectricalSignatureAndBodyShape = UsingPropertyAndDefault3DModels + 1
     }
 
     /// <summary>

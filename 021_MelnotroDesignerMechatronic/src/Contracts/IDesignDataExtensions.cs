@@ -22,7 +22,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// board (thickness to 0) when no region applies. Solder layer thickness is then removed
         /// from each face.
         /// </summary>
-        public static BoardZRange GetBoardRegionZRange(this IDesignData designData, string boardRegionName)
+        public static BoardZRange GetBoardRegionZRange(this IDesignData designData, string boardRegionName = null)
         {
             var zRange = new BoardZRange(designData.BoardThickness, 0);
             var regionContainsTopSolder = true;

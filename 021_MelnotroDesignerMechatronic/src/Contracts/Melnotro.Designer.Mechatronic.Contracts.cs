@@ -25,6 +25,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public IMbaObject MbaObject { get; set; }
         public BoardComponentType BoardComponentType { get; set; }
         public DataChangeType ChangeType { get; set; }
+        /// <summary>The kind of an appearance change (Undefined when the change has no sub kind).</summary>
+        public DataChangeSubType ChangeSubType { get; set; }
         public BoardObjectPlacementData OldPlacement { get; set; }
         public DataChangeObjectType ObjectType { get; set; }
         public string ObjectTypeString { get; set; }
@@ -53,6 +55,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 ObjectDesignator = this.ObjectDesignator,
                 AssociatedComponentDesignator = this.AssociatedComponentDesignator,
                 ChangeType = this.ChangeType,
+                ChangeSubType = this.ChangeSubType,
                 ObjectType = this.ObjectType,
                 ComponentTypeId = this.ComponentTypeId,
                 BoardOutlineChangeDetails = this.BoardOutlineChangeDetails,
@@ -855,6 +858,12 @@ namespace Melnotro.Designer.Mechatronic
 
         /// <summary>A component model the server does not recognize is kept as a free 3D body.</summary>
         bool HandleUnrecognizedModelAsFree3dBody { get; set; }
+
+        /// <summary>Component appearance (shown/hidden, model) changes are detected (set by the MCAD add-ins).</summary>
+        bool DetectComponentAppearanceChanges { get; set; }
+
+        /// <summary>A moved board origin is detected as a change (set by the MCAD add-ins).</summary>
+        bool DetectBoardOriginChange { get; set; }
 
         // The following methods can't be implemented as properties.
         // Because DataChangeObjectType has no 'None' object.

@@ -10,7 +10,9 @@ public enum DataChangeSubType
     AppearanceHidden,
     NestedObjectChanged,
     /// <summary>The component's 3D model changed (the NX add-in (046) applies these appearance changes).</summary>
-    Model
+    Model,
+    /// <summary>The component's body shape changed (the Inventor add-in (053) rebuilds those components' bodies).</summary>
+    BodyShapeChanged
 }
 
 /// <summary>

@@ -19,7 +19,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Design
         private readonly Application inventorApp;
 
         public InventorModelImporter(ProjectDirectoryStructure directoryStructure, Application inventorApp, IRepositoryService repositoryService, IErrorHandlingService errorHandlingService, IServerConnectionService serverConnectionService) 
-            : base(directoryStructure, repositoryService, errorHandlingService, serverConnectionService, fileExtension: ".ipt")
+            : base(directoryStructure, repositoryService, errorHandlingService, serverConnectionService, partExtension: ".ipt")
         {
             this.inventorApp = inventorApp;
         }

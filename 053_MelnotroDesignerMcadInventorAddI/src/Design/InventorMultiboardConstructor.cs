@@ -36,7 +36,7 @@ public class InventorMultiboardConstructor : MultiBoardConstructor<AssemblyDocum
         IErrorHandlingService errorHandlingService, 
         IUserActionsService userActionsService, 
         IDocumentService documentService) 
-        : base(assemblyDoc, directoryStructure, serverConnectionService, projectService, errorHandlingService, userActionsService, documentService, fileExtension: ".ipt")
+        : base(assemblyDoc, directoryStructure, serverConnectionService, projectService, errorHandlingService, userActionsService, documentService, partExtension: ".ipt")
     {
         componentDefinition = assemblyDoc.ComponentDefinition;
         this.inventorApp = inventorApp;

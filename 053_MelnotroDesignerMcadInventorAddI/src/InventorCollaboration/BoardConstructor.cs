@@ -87,7 +87,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         public void ApplyBoardChanges(IDesignData boardData, IList<DesignChangeItemsViewModel> changes, AssemblyDocument asmDoc, UiProgressData? progressData)
         {
-            using var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false);
+            using var _ = new ScopesLogger(errorHandlingService, false);
 
             progressData?.StartNewProgress("Applying Board Changes...", GetBoardChangesCount(changes));
 
@@ -331,7 +331,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         private void UpdatePlacementPlane(AssemblyComponentDefinition boardDefinition, WorkPlane placementPlane, bool isTopPlane, BoardZRange boardZRange)
         {
             var placementPlaneName = isTopPlane ? DefaultTopPlacementPlaneName : DefaultBottomPlacementPlaneName;
-            using (var scopesLogger = new ScopesLogger(errorHandlingService, traceScoopedMethods: false))
+            using (var scopesLogger = new ScopesLogger(errorHandlingService, false))
             {
                 var planeDef = placementPlane.Definition as AssemblyWorkPlaneDef;
 
@@ -390,7 +390,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private void UpdateOriginPlane(AssemblyComponentDefinition boardDefinition, WorkPlane placementPlane, int newOrigin, RefPlaneType type)
         {
-            using (var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false))
+            using (var _ = new ScopesLogger(errorHandlingService, false))
             {
                 var boardRefPlane = boardDefinition.FindRefPlane(type)?.Definition as AssemblyWorkPlaneDef;
                 if (boardRefPlane == null)
@@ -437,7 +437,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         private void CreatePlacementPlane(AssemblyComponentDefinition definition, bool isTopPlane, BoardZRange boardZRange, RefPlaneType planeType)
         {
             var planeName = isTopPlane ? DefaultTopPlacementPlaneName : DefaultBottomPlacementPlaneName;
-            using (var scopesLogger = new ScopesLogger(errorHandlingService, traceScoopedMethods: false))
+            using (var scopesLogger = new ScopesLogger(errorHandlingService, false))
             {
                 var badFlag = false;
 
@@ -484,7 +484,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private void CreateBoardOriginPlane(AssemblyComponentDefinition definition, string planeName, int offset, RefPlaneType planeType)
         {
-            using (new ScopesLogger(errorHandlingService, traceScoopedMethods: false))
+            using (new ScopesLogger(errorHandlingService, false))
             {
                 var boardRefPlane = definition.FindRefPlane(planeType)?.Definition as AssemblyWorkPlaneDef;
                 if (boardRefPlane == null)
@@ -540,7 +540,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         /// </summary>
         private Dictionary<string, HoleFeatureInfo> CollectHoleAndCutFeatures(PartDocument brdDoc)
         {
-            using var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false);
+            using var _ = new ScopesLogger(errorHandlingService, false);
 
             var featuresCashe = new Dictionary<string, HoleFeatureInfo>();
 
@@ -629,7 +629,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private List<BoardObject> ApplyBoardHolesAndCutsChanges(AssemblyDocument asmDoc, IDesignData boardData, IList<DesignChangeItemsViewModel> changes, PartDocument brdDoc, Dictionary<string, HoleFeatureInfo> holeAndCutFeatures)
         {
-            using var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false);
+            using var _ = new ScopesLogger(errorHandlingService, false);
 
             List<BoardObject> objectsToAdd = new List<BoardObject>();
 
@@ -703,7 +703,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private List<BoardObject> ApplyKeepoutChanges(AssemblyDocument asmDoc, IDesignData boardData, IList<DesignChangeItemsViewModel> changes, PartDocument brdDoc)
         {
-            using var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false);
+            using var _ = new ScopesLogger(errorHandlingService, false);
 
             List<BoardObject> objectsToAdd = new List<BoardObject>();
 
@@ -784,7 +784,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private void ExecuteBoardObjectsAdding(List<BoardObject> objectsToAdd, PartDocument brdDoc)
         {
-            using var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false);
+            using var _ = new ScopesLogger(errorHandlingService, false);
 
             var boardFeature = brdDoc.GetBoardOutlineFeature();
             if (boardFeature == null || !objectsToAdd.Any())
@@ -902,7 +902,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private PartDocument CreateNewBoardOutline(IDesignData boardData, AssemblyDocument asmDoc)
         {
-            using var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false);
+            using var _ = new ScopesLogger(errorHandlingService, false);
 
             var boardDoc = inventorApplication.Documents.Add(DocumentTypeEnum.kPartDocumentObject, inventorApplication.FileManager.GetTemplateFile(DocumentTypeEnum.kPartDocumentObject), true) as PartDocument;
 
@@ -1000,7 +1000,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private void EditBoardThickness(IDesignData boardData, AssemblyDocument asmDoc)
         {
-            using (var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false))
+            using (var _ = new ScopesLogger(errorHandlingService, false))
             {
                 var brdDoc = asmDoc.FindBoard()?.Definition?.Document as PartDocument;
                 var boardFeature = brdDoc.GetBoardOutlineFeature();
@@ -1091,7 +1091,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private void RebuildBoardShape(ExtrudeFeature boardFeature, IDesignData boardData, out bool anyDimensionsRemoved, out bool anyConstraintsRemoved)
         {
-            using (new ScopesLogger(errorHandlingService, traceScoopedMethods: false))
+            using (new ScopesLogger(errorHandlingService, false))
             {
                 var outlineSketch = boardFeature.Profile.Parent as PlanarSketch;
 
@@ -1376,7 +1376,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         private void UpdateDecals(IDesignData boardData, IList<DesignChangeItemsViewModel> changes,
             AssemblyDocument asmDoc, bool forceUpdate = false)
         {
-            using var _ = new ScopesLogger(errorHandlingService, traceScoopedMethods: false);
+            using var _ = new ScopesLogger(errorHandlingService, false);
 
             decalImageMaker.ProcessDecalImages(boardData, boardGeometryService, transformService, forceUpdate);
         }

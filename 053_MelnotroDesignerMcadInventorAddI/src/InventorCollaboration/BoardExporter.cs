@@ -269,7 +269,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 {
                     boardCutouts.Add(cutout);
 
-                    if (showErrors && cutout.Shape.HasSpline())
+                    if (showErrors && ComplexShape.HasSpline(cutout.Shape))
                     {
                         LogWarning_SplinesAreNotSupportedForObject(
                             string.Format(LocalizedStrings.Cutout0, cutout.Designator));
@@ -355,7 +355,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 throw new InformationMessageException("Can't find board outline in assembly");
             }
 
-            if (showErrors && boardShape.HasSpline())
+            if (showErrors && ComplexShape.HasSpline(boardShape))
             {
                 LogWarning_SplinesAreNotSupportedForObject(LocalizedStrings.BoardOutline);
             }
@@ -384,7 +384,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                     case "Fitted_in_Variant":
                         return ComponentVariation.Kind.Fitted;
                     default:
-                        return ComponentVariation.Kind.AlternateItem;
+                        return ComponentVariation.Kind.Alternate;
                 }
             };
 
@@ -523,7 +523,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         private BodyTransformation GetGlobalTransformForOccurrenceByPath(IReadOnlyList<string> path)
         {
-            using (var scopeLogger = new ScopesLogger(errorHandlingService, disposeParentScope: false))
+            using (var scopeLogger = new ScopesLogger(errorHandlingService, false))
             {
                 // An empty or null path returns null, which callers treat as unresolvable.
                 if (path == null || !path.Any())

@@ -272,7 +272,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
         /// <summary>
         /// Builds one part holding copper bodies for plated holes or one via group, saved under
-        /// copperBodyIdentifier in the copper folder. Holes with CounterType.No are extruded
+        /// copperBodyIdentifier in the copper folder. Holes with CounterType.None are extruded
         /// together from one sketch; each countersunk or counterbored hole gets its own revolve.
         /// The part is saved and closed before the path is returned, so callers only place it by
         /// file name.
@@ -284,7 +284,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             uint color = ColorUtils.DefaultCopperColorUint;
             float opacity = 1f;
             //extrude
-            var extrudeHoles = holes.Where(h => h.CounterType == CounterType.No);
+            var extrudeHoles = holes.Where(h => h.CounterType == CounterType.None);
             if (extrudeHoles.Any())
             {
                 // The plain holes are sketched and extruded inside one transaction on the part
@@ -299,12 +299,12 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
             // Each counter hole gets its own sketch on a work plane offset from the XZ plane by
             // the hole's Y, so the revolve axis lies at the hole centre.
-            foreach (var hole in holes.Where(h => h.CounterType != CounterType.No))
+            foreach (var hole in holes.Where(h => h.CounterType != CounterType.None))
             {
                 var holeComponent = holesDoc.ComponentDefinition;
                 var planeXY = holeComponent.WorkPlanes[XZPlaneIndex];
                 var planeInventor = holesDoc.ComponentDefinition.WorkPlanes.AddByPlaneAndOffset(planeXY,
-                    ConvertToInventorUnits(measurementUnitsService, hole.Location.Y, BoardUnitType.BoardUnit), false);
+                    measurementUnitsService.ConvertToInventorUnits(hole.Location.Y, BoardUnitType.BoardUnit), false);
                 var sketch = holeComponent.Sketches.Add(planeInventor, false);
                 var outline = hole.GetProfileForRevolve(thickness, boardbottom);
                 SketchPoint firstPoint = null;
@@ -414,7 +414,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             }
 
             var boardPartDocument = boardOccurrence.Definition.Document as PartDocument;
-            var layersZOffsets = boardData.BoardLayers.GetLayersZOffset();
+            var layersZOffsets = ShapeUtils.GetLayersZOffset(boardData.BoardLayers);
 
             foreach (var viasGroup in vias.GroupBy(v => new { v.StartLayerName, v.EndLayerName })) //one via geometry per layer group
             {
@@ -439,13 +439,13 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 // extended is false here, so only the bare hole outline is cut, without the
                 // enlarged ring used for the copper barrel.
                 var holePlanarSketch = GetSketchFromBoardHoles(boardPartDocument, holes, false,
-                    ConvertToInventorUnits(measurementUnitsService, viaEnd, BoardUnitType.BoardUnit));
+                    measurementUnitsService.ConvertToInventorUnits(viaEnd, BoardUnitType.BoardUnit));
                 var holeProfile = holePlanarSketch.Profiles.AddForSolid();
                 var viaComponent = boardPartDocument.ComponentDefinition;
                 var viaExtrudeDefinition = viaComponent.Features.ExtrudeFeatures.CreateExtrudeDefinition(
                     holeProfile, PartFeatureOperationEnum.kCutOperation);
                 viaExtrudeDefinition.SetDistanceExtent(
-                    ConvertToInventorUnits(measurementUnitsService, viaStart - viaEnd, BoardUnitType.BoardUnit),
+                    measurementUnitsService.ConvertToInventorUnits(viaStart - viaEnd, BoardUnitType.BoardUnit),
                     PartFeatureExtentDirectionEnum.kPositiveExtentDirection);
                 viaComponent.Features.ExtrudeFeatures.Add(viaExtrudeDefinition).Name = viaStaticName;
             }
@@ -472,7 +472,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 if (plattedHoles.Any())
                 {
                     var topBottomZrange = boardData.GetTopBottomCopperLayersZRange();
-                    boardData.CopperLayers.GetCollaborationLayersThickness(
+                    CopperLayerUtils.GetCollaborationLayersThickness(boardData.CopperLayers,
                         out var topSolderThickness, 
                         out var topCopperThickness, 
                         out var bottomSolderThickness,
@@ -486,7 +486,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
                 if (vias.Any())
                 {
-                    var layersZOffsets = boardData.BoardLayers.GetLayersZOffset();
+                    var layersZOffsets = ShapeUtils.GetLayersZOffset(boardData.BoardLayers);
                     foreach (var viasGroup in vias.GroupBy(v => new { v.StartLayerName, v.EndLayerName })) //one via geometry per layer group
                     {
                         var startLayer = boardData.BoardLayers.FirstOrDefault(l => l.Name == viasGroup.Key.StartLayerName);
@@ -521,7 +521,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                     // identity.
                     var subpartMatrix = matrix.Copy();
                     subpartMatrix.Cell[3, 4] =
-                        ConvertToInventorUnits(measurementUnitsService, bodiesIDsToZbottom[id].ZBottom, BoardUnitType.BoardUnit);
+                        measurementUnitsService.ConvertToInventorUnits(bodiesIDsToZbottom[id].ZBottom, BoardUnitType.BoardUnit);
                     interLayer.ComponentDefinition.Occurrences.Add(id, subpartMatrix);
                 }
 
@@ -615,7 +615,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             {
                 progressData?.IncProgress();
                 var layerSubpartFilePath = Path.Combine(ImportExportSettings.GetCopperFolderPath(asmDoc),
-                    string.Format(DesignConstants.CopperLayerPrefix + copperLayer.GetUiFriendlyName() + projName + ".iam"));
+                    string.Format(DesignConstants.CopperLayerPrefix + CopperLayerUtils.GetUiFriendlyName(copperLayer) + projName + ".iam"));
                 var layerSubasmPart = RetrieveCopperLayerSubAssembly(layerSubpartFilePath);
                 var matrix2 = inventorApplication.TransientGeometry.CreateMatrix();
                 foreach (var filePath in filePaths)
@@ -624,11 +624,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 }
 
                 var zrange2 = inventorApplication.TransientGeometry.CreateMatrix();
-                zrange2.Cell[1, 4] = -ConvertToInventorUnits(measurementUnitsService, boardData.CoordinateSystemTranslation.X, BoardUnitType.BoardUnit);
-                zrange2.Cell[2, 4] = -ConvertToInventorUnits(measurementUnitsService, boardData.CoordinateSystemTranslation.Y, BoardUnitType.BoardUnit);
-                zrange2.Cell[3, 4] = ConvertToInventorUnits(measurementUnitsService, actualZoffset, BoardUnitType.BoardUnit);
+                zrange2.Cell[1, 4] = -measurementUnitsService.ConvertToInventorUnits(boardData.CoordinateSystemTranslation.X, BoardUnitType.BoardUnit);
+                zrange2.Cell[2, 4] = -measurementUnitsService.ConvertToInventorUnits(boardData.CoordinateSystemTranslation.Y, BoardUnitType.BoardUnit);
+                zrange2.Cell[3, 4] = measurementUnitsService.ConvertToInventorUnits(actualZoffset, BoardUnitType.BoardUnit);
                 var newOccLayerAssemly = asmDoc.ComponentDefinition.Occurrences.Add(layerSubpartFilePath, zrange2);
-                newOccLayerAssemly.Name = asmDoc.GetVerifiedComponentOccurrenceName(DesignConstants.CopperLayerPrefix + copperLayer.GetUiFriendlyName() + "_" + projName);
+                newOccLayerAssemly.Name = asmDoc.GetVerifiedComponentOccurrenceName(DesignConstants.CopperLayerPrefix + CopperLayerUtils.GetUiFriendlyName(copperLayer) + "_" + projName);
                 newOccLayerAssemly.SetCollaborationComponentType(CollaborationComponentType.Layer);
                 newOccLayerAssemly.SetComponentParameter(ParamsStorage.LayerParameterDesignator, copperLayer.Name);
                 newOccLayerAssemly.SetComponentParameter(ParamsStorage.LayerParameterName, copperLayer.Name);
@@ -673,7 +673,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         {
             using var scopeLogger = new ScopesLogger(StandardAddInServer.ErrorHandlingService);
             progressData?.IncProgress();
-            var partName = $"{copperLayer.GetUiFriendlyName()}_{projName}_{modelIndex}";
+            var partName = $"{CopperLayerUtils.GetUiFriendlyName(copperLayer)}_{projName}_{modelIndex}";
             var partPath = Path.Combine(ImportExportSettings.GetCopperFolderPath(asmDoc), $"{partName}.ipt");
             var doc = RetrieveCopperLayerPart(partPath);
             uint inventorColor = copperLayer.IsSolder() ? ColorUtils.DefaultSolderColorUint : ColorUtils.DefaultCopperColorUint;
@@ -769,7 +769,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             try
             {
                 Profile profile = sketch.Profiles.AddForSolid();
-                var layerThickness = ConvertToInventorUnits(measurementUnitsService, thickness, BoardUnitType.BoardUnit);
+                var layerThickness = measurementUnitsService.ConvertToInventorUnits(thickness, BoardUnitType.BoardUnit);
                 ExtrudeDefinition extrDef = partComponentDef.Features.ExtrudeFeatures.CreateExtrudeDefinition(
                     profile, PartFeatureOperationEnum.kNewBodyOperation);
                 extrDef.SetDistanceExtent(layerThickness, PartFeatureExtentDirectionEnum.kPositiveExtentDirection);

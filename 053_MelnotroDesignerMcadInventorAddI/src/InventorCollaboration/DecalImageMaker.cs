@@ -148,19 +148,19 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             // The order of these ids is the stacking order passed to CombineDecals; the first id
             // that has an image also names the merged output file.
             var topLayersIds = new List<int>() { 1, 35, 37, 33 };
-            var topImage = CombineDecals(topLayersIds, fillColor, McadDecalType.Top);
+            var topImage = CombineDecals(topLayersIds, fillColor, McadDecalType.BoardTop);
             if (string.IsNullOrEmpty(topImage) == false)
             {
                 CreateDecalFeature(board, boardData.BoardOutline, boardGeometryService, transformService,
-                    topLayersIds, topImage, McadDecalType.Top, asmDoc.GetBoardThickness());
+                    topLayersIds, topImage, McadDecalType.BoardTop, asmDoc.GetBoardThickness());
             }
 
             var bottomLayersIds = new List<int>() { 32, 36, 38, 34 };
-            var bottomImage = CombineDecals(bottomLayersIds, fillColor, McadDecalType.Bottom);
+            var bottomImage = CombineDecals(bottomLayersIds, fillColor, McadDecalType.BoardBottom);
             if (string.IsNullOrEmpty(bottomImage) == false)
             {
                 CreateDecalFeature(board, boardData.BoardOutline, boardGeometryService, transformService,
-                    bottomLayersIds, bottomImage, McadDecalType.Bottom, asmDoc.GetBoardThickness());
+                    bottomLayersIds, bottomImage, McadDecalType.BoardBottom, asmDoc.GetBoardThickness());
             }
 
             // Must run after decals are created, because it writes every layer id not in either
@@ -603,7 +603,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 var solderIndex = alteredIdsList.FindIndex(BoardCopperLayer.IsSolder);
                 if (smIndex != -1 && solderIndex != -1 && smIndex < solderIndex)
                 {
-                    alteredIdsList.Swap(smIndex, solderIndex);
+                    ListUtils.Swap(alteredIdsList, smIndex, solderIndex);
                 }
                 var firstLayerId = alteredIdsList.First();
                 var resultImagePath = decalParams[firstLayerId].PngFileName;

@@ -340,7 +340,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             Face holeFace = boardFeature.EndFaces[1];
             // Bottom counterbores and countersinks start on the board's start face; all other
             // holes start on the end face.
-            if (hole.CounterType == CounterType.BottomCounterbore || hole.CounterType == CounterType.BottomCountersink)
+            if (hole.CounterType == CounterType.CounterboreBottom || hole.CounterType == CounterType.CountersinkBottom)
             {
                 holeFace = boardFeature.StartFaces[1];
             }
@@ -607,13 +607,13 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                     var isTop = feature.Sketch.PlanarEntityGeometry.Normal.Z > 0;
                     if (feature.HoleType == HoleTypeEnum.kCounterBoreHole)
                     {
-                        hole.CounterType = isTop ? CounterType.TopCounterbore : CounterType.BottomCounterbore;
+                        hole.CounterType = isTop ? CounterType.CounterboreTop : CounterType.CounterboreBottom;
                         hole.CounterSize = (int)measurementUnitsService.ConvertFromInventorUnits(feature.CBoreDiameter._Value, BoardUnitType.MILS);
                         hole.CounterDepth = (int)measurementUnitsService.ConvertFromInventorUnits(feature.CBoreDepth._Value, BoardUnitType.MILS);
                     }
                     else
                     {
-                        hole.CounterType = isTop ? CounterType.TopCountersink : CounterType.BottomCountersink;
+                        hole.CounterType = isTop ? CounterType.CountersinkTop : CounterType.CountersinkBottom;
                         hole.CounterSize = (int)measurementUnitsService.ConvertFromInventorUnits(feature.CSinkDiameter._Value, BoardUnitType.MILS);
                         // The angle is read in radians and stored in degrees: pi/2 gives 90.
                         hole.CounterAngle = 180 / System.Math.PI * feature.CSinkAngle._Value;
@@ -1174,6 +1174,13 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         /// <param name="profile"></param>
         /// <returns></returns>
         private ExtrudeFeature AddCutFeature(BoardCutAbstruct changedObject, PartComponentDefinition compDef, Profile profile)
+            => AddCutFeature(changedObject, changedObject.OriginalDesignator, changedObject.UniqueID, changedObject.AssociatedComponentDesignator, compDef, profile);
+
+        // Cutouts (and cavities) are no BoardCutAbstruct in the contracts but carry the same identifiers.
+        private ExtrudeFeature AddCutFeature(BoardCutout changedObject, PartComponentDefinition compDef, Profile profile)
+            => AddCutFeature(changedObject, changedObject.OriginalDesignator, changedObject.UniqueID, changedObject.AssociatedComponentDesignator, compDef, profile);
+
+        private ExtrudeFeature AddCutFeature(BoardObject changedObject, string originalDesignator, string uniqueId, string associatedComponentDesignator, PartComponentDefinition compDef, Profile profile)
         {
             ExtrudeDefinition extDef = compDef.Features.ExtrudeFeatures.CreateExtrudeDefinition(profile, PartFeatureOperationEnum.kCutOperation);
             BoardCavity cavity = changedObject as BoardCavity;
@@ -1194,9 +1201,9 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             // later.
             result.SetFeatureType(changedObject.ObjectType == BoardObjectType.Hole ? BoardFeatureType.Hole : BoardFeatureType.Cutout);
             result.SetParameter(ParamsStorage.FeatureParameterDesignator, changedObject.Designator);
-            result.SetParameter(ParamsStorage.FeatureParameterHoleOriginalDesignator, changedObject.OriginalDesignator);
-            result.SetParameter(ParamsStorage.FeatureParameterHoleUniqueId, changedObject.UniqueID);
-            result.SetParameter(ParamsStorage.FeatureParameterAssociatedDesignator, changedObject.AssociatedComponentDesignator);
+            result.SetParameter(ParamsStorage.FeatureParameterHoleOriginalDesignator, originalDesignator);
+            result.SetParameter(ParamsStorage.FeatureParameterHoleUniqueId, uniqueId);
+            result.SetParameter(ParamsStorage.FeatureParameterAssociatedDesignator, associatedComponentDesignator);
             return result;
         }
 

@@ -92,7 +92,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
     public BoardPoint ConvertPoint2dToBoardPoint(
       Point2d pt,
-      Matrix transformMatrix,
+      Matrix transformMatrix = null,
       BoardUnitType unitType = BoardUnitType.Mil)
     {
       // Transforms the caller's point in place before converting.

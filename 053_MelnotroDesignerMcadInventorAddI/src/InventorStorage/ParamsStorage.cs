@@ -370,7 +370,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
         /// A missing value is returned as DateTime.MinValue, so callers should compare against that
         /// sentinel rather than expect null.
         /// </summary>
-        public static DateTime GetDateTimeParameter<T>(T entity,
+        public static DateTime GetDateTimeParameter<T>(this T entity,
                                                         string attSetName,
                                                         string paramName)
         {
@@ -391,7 +391,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
             return value.GetValueOrDefault();
         }
 
-        public static void SetDateTimeParameter<T>(T entity,
+        public static void SetDateTimeParameter<T>(this T entity,
                                                 string attSetName,
 	                                            string paramName,
                                                 DateTime value)

@@ -166,7 +166,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
                 {
                     BoardFeatureType featureType = feature.GetFeatureType();
                     // Backward compatibility
-                    if ((featureType == BoardFeatureType.None) && (feature.Definition.Operation == PartFeatureOperationEnum.kCutOperation))
+                    if ((featureType == BoardFeatureType.Undefined) && (feature.Definition.Operation == PartFeatureOperationEnum.kCutOperation))
                     {
                         feature.SetFeatureType(BoardFeatureType.Cutout);
                         string designator = MakeNewDesignator(feature as PartFeature, allDesignators);
@@ -384,7 +384,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
 
                 foreach (ExtrudeFeature feature in features)
                 {
-                    if (feature.GetFeatureType() == BoardFeatureType.None && feature.Definition.Operation == PartFeatureOperationEnum.kSurfaceOperation)
+                    if (feature.GetFeatureType() == BoardFeatureType.Undefined && feature.Definition.Operation == PartFeatureOperationEnum.kSurfaceOperation)
                     {
                         bool isBoardArea = feature.IsActualBoardArea();
                         if (includePotential || isBoardArea)
@@ -396,7 +396,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
                                 {
                                     ComplexShape shape = shapeConverter.ConvertExtrudeFeatureToComplexShape(feature, false, false);
                                     area.Shape = shape;
-                                    if (showErrors && shape.HasSpline())
+                                    if (showErrors && ComplexShape.HasSpline(shape))
                                     {
                                         BoardExporter.LogWarning_SplinesAreNotSupportedForObject(string.Format(LocalizedStrings.BoardArea0, area.Designator));
                                     }

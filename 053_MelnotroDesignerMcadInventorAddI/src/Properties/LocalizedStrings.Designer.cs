@@ -105,6 +105,15 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Support of rigid-flex boards is limited..
+        /// </summary>
+        internal static string LimitedRigidFlexSupportWarning {
+            get {
+                return ResourceManager.GetString("LimitedRigidFlexSupportWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to CoDesigner.
         /// </summary>
         internal static string CoDesigner {

@@ -9,7 +9,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tools
       /// </summary>
       /// <param name="enumObj">the enum to convert</param>
       /// <returns>string representation of the enum</returns>
-      public static string EnumToString(Enum enumObj)
+      public static string EnumToString(this Enum enumObj)
       {
          return enumObj.ToString();
       }
@@ -20,7 +20,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tools
       /// <typeparam name="T">Enum type</typeparam>
       /// <param name="str">String representation of the enum</param>
       /// <returns>Enum</returns>
-      public static T StringToEnum<T>(string str) where T : struct
+      public static T StringToEnum<T>(this string str) where T : struct
       {
          // Numeric strings such as "42" also parse. IsDefined then rejects values with no named
          // member, and null, empty or unmatched text gives default(T).

@@ -50,7 +50,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>
         /// Returns the connection, logging in first when needed.
         /// </summary>
-        ServerConnectionData CheckConnectionStatus(bool raiseOnCancel, bool throwExceptionsOnFailure = false);
+        ServerConnectionData CheckConnectionStatus(bool raiseOnCancel = false, bool throwExceptionsOnFailure = false);
 
         bool IsLoggedIn();
         void Logout(bool switchToCustomServer, bool dropSavedCredentials);

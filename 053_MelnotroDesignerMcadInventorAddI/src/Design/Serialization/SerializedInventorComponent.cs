@@ -38,7 +38,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Design.Serialization
             {
                 // The trailing 1 selects the internal slot used for add-in values; the
                 // collaboration and user groups use 0.
-                if (!TryGetGroupPropertyInternal(InternalGroupName, nameof(Transformation), 1, out var stringValue))
+                if (!TryGetGroupPropertyInternal(InternalGroupName, nameof(Transformation), PropertyType.InternalProperty, out var stringValue))
                 {
                     // A component that has no stored transformation yields null rather than an
                     // identity matrix.
@@ -46,15 +46,15 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Design.Serialization
                 }
                 return StringToDoubleMatrix(stringValue);
             }
-            set => SetGroupPropertyInternal(InternalGroupName, nameof(Transformation), DoubleMatrixToString(value), 1);
+            set => SetGroupPropertyInternal(InternalGroupName, nameof(Transformation), DoubleMatrixToString(value), PropertyType.InternalProperty);
         }
 
         public override bool IsLocked
         {
             // A missing or unparsable value reads as unlocked.
-            get => TryGetGroupPropertyInternal(InternalGroupName, nameof(IsLocked), 1, out var stringValue) &&
+            get => TryGetGroupPropertyInternal(InternalGroupName, nameof(IsLocked), PropertyType.InternalProperty, out var stringValue) &&
                 bool.TryParse(stringValue, out var result) && result;
-            set => SetGroupPropertyInternal(InternalGroupName, nameof(IsLocked), value.ToString(CultureInfo.InvariantCulture), 1);
+            set => SetGroupPropertyInternal(InternalGroupName, nameof(IsLocked), value.ToString(CultureInfo.InvariantCulture), PropertyType.InternalProperty);
         }
 
         public override string GetProperty(string key)
@@ -71,7 +71,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Design.Serialization
         {
             get
             {
-                if (!TryGetGroupPropertyInternal(InternalGroupName, nameof(BoardRegion), 1, out var stringValue))
+                if (!TryGetGroupPropertyInternal(InternalGroupName, nameof(BoardRegion), PropertyType.InternalProperty, out var stringValue))
                 {
                     return null;
                 }
@@ -79,7 +79,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Design.Serialization
             }
             // Calling ToString on a null value throws here, so clearing the region needs a
             // non-null string.
-            set => SetGroupPropertyInternal(InternalGroupName, nameof(BoardRegion), value.ToString(CultureInfo.InvariantCulture), 1);
+            set => SetGroupPropertyInternal(InternalGroupName, nameof(BoardRegion), value.ToString(CultureInfo.InvariantCulture), PropertyType.InternalProperty);
         }
 
         /// <summary>

@@ -126,14 +126,17 @@ namespace CreoApp.CreoHost
             set { ApiEpsilonSet(Handle, value); }
         }
 
-        /// <summary>Origin of the section plane in model coordinates.</summary>
-        public Point2D Location
+        /// <summary>
+        /// Placement of the section plane in the model: a 4x4 transform, row by row (16 values; [10] is the
+        /// z part of the plane's normal, so it is positive when the section faces up).
+        /// </summary>
+        public double[] Location
         {
             get
             {
-                double[] point = new double[2];
-                ApiLocationGet(Handle, point);
-                return new Point2D(point[0], point[1]);
+                double[] matrix = new double[16];
+                ApiLocationGet(Handle, matrix);
+                return matrix;
             }
         }
 
@@ -170,12 +173,12 @@ namespace CreoApp.CreoHost
             return ids;
         }
 
-        /// <summary>The point of the entity at the parameter (0 start, 1 end).</summary>
-        public Point2D EvaluateEntityCoord(int entityId, double parameter)
+        /// <summary>The point of the entity at the parameter (0 start, 1 end), in section coordinates (z 0).</summary>
+        public Point3D EvaluateEntityCoord(int entityId, double parameter)
         {
-            double[] point = new double[2];
+            double[] point = new double[3];
             ApiEntityCoordEval(Handle, entityId, parameter, point);
-            return new Point2D(point[0], point[1]);
+            return new Point3D(point[0], point[1], point[2]);
         }
 
         public bool EntityIsConstruction(int entityId) => ApiEntityIsConstruction(Handle, entityId) != 0;

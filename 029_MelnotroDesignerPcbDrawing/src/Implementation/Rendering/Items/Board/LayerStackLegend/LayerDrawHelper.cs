@@ -48,10 +48,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
 
             // The figure is filled and closed, so the last contour point joins back to the
             // bottom-right corner.
-            geometry.BeginFigure(contour.First(), true, true, parameter: 0);
+            geometry.BeginFigure(contour.First(), true, true, startPointZ: 0);
             foreach (var point in contour.Skip(1))
             {
-                geometry.LineTo(point, true, true, parameter: 0);
+                geometry.LineTo(point, true, true, pointZ: 0);
             }
             geometry.Draw(borderLineStyle, fillStyle);
         }

@@ -114,7 +114,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Tran
                 // Wrap width is the column interior, never below MinColumnWidth. Example: width
                 // 20, thickness 1 gives 20 - 4 - 1 = 15.
                 double width = Math.Max(MinColumnWidth, column.Width - HorizontalIdent * 2 - item.LineStyle.Thickness);
-                return this.textCachingService.GetFormattedText(text, font, color, column.Align, maxWidth: width);
+                return this.textCachingService.GetFormattedText(text, font, color, column.Align, maxTextWidth: width);
             }
         }
 
@@ -283,7 +283,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Tran
                     // vertical alignment.
                     Point textPosition = new Point(offset + heShift, rowHeights[0] - veShift);
                     wrapper.DrawText(column.Caption, textPosition, this.CaptionTextFontStyle, this.Item.CaptionTextColor, column.Align,
-                        PcbDrawing.Contracts.VerticalAlignment.Top, maxWidth: columnWidths[i] - 2 * heShift);
+                        PcbDrawing.Contracts.VerticalAlignment.Top, maxTextWidth: columnWidths[i] - 2 * heShift);
 
                     double y = rowHeights[0];
 
@@ -305,7 +305,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Tran
                         {
                             textPosition = new Point(offset + heShift, y + rowHeights[j] - veShift);
                             wrapper.DrawText(text, textPosition, this.RowsTextFontStyle, this.Item.RowsTextColor, column.Align,
-                                PcbDrawing.Contracts.VerticalAlignment.Top, maxWidth: columnWidths[i] - 2 * heShift);
+                                PcbDrawing.Contracts.VerticalAlignment.Top, maxTextWidth: columnWidths[i] - 2 * heShift);
                         }
                         y = y + rowHeights[j];
                         lineIndex++;

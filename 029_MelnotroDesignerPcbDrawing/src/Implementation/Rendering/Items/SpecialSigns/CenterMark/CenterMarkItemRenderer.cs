@@ -262,7 +262,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
                 using (context.PushTransform(new RotateTransform(-CenterMark.Rotation, center.X, center.Y)))
                 {
                     context.DrawCross(center, lineStyle, crossSize);
-                    context.DrawSnapPoint(center, SnapConsts.Center, snapDesignation: DrawingSnapDesignation.None);
+                    context.DrawSnapPoint(center, SnapConsts.Center, designation: DrawingSnapDesignation.None);
 
                     // Width 1 with a transparent colour: the lines exist only as snap targets and
                     // are never visible.
@@ -270,12 +270,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
 
                     // Snap renderer is unable to draw horzontal or vertical lines, because they are invisible.
                     // We draw them transparent and snap to them.
-                    using (context.ProcessSnapItem(SnapConsts.VLine, snapDesignation: DrawingSnapDesignation.None))
+                    using (context.ProcessSnapItem(SnapConsts.VLine, boundsDesignation: DrawingSnapDesignation.None))
                     {
                         context.DrawLine(new Point(center.X, center.Y - halfSize), new Point(center.X, center.Y + halfSize), snapLineStyle);
                     }
 
-                    using (context.ProcessSnapItem(SnapConsts.HLine, snapDesignation: DrawingSnapDesignation.None))
+                    using (context.ProcessSnapItem(SnapConsts.HLine, boundsDesignation: DrawingSnapDesignation.None))
                     {
                         context.DrawLine(new Point(center.X - halfSize, center.Y), new Point(center.X + halfSize, center.Y), snapLineStyle);
                     }

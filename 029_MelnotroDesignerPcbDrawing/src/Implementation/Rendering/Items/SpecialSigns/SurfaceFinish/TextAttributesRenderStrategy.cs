@@ -219,7 +219,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
         {
             // A null field draws as empty text, and passing TextHeight gives every row the same
             // height.
-            context.DrawText(value ?? "", position, textFont, target.TextColor, HorizontalAlignment.Left, VerticalAlignment.Bottom, height: TextHeight);
+            context.DrawText(value ?? "", position, textFont, target.TextColor, HorizontalAlignment.Left, VerticalAlignment.Bottom, maxTextHeight: TextHeight);
         }
     }
 }

@@ -85,7 +85,7 @@ namespace CreoApp.CreoHost
             return paramHandle != IntPtr.Zero ? new ProParameter(paramHandle) : null;
         }
 
-        public static ProParameter CreateParameter(ProModelitem modelItem, string parameterName, ProParameterValue parameterValue, ProUnitItem unitItem)
+        public static ProParameter CreateParameter(ProModelitem modelItem, string parameterName, ProParameterValue parameterValue, ProUnitItem unitItem = null)
         {
             // A null unit is passed to the native side as a zero pointer, which allows a parameter
             // with no units.

@@ -169,7 +169,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     /// Returns the highest numeric suffix among holes named with this component's prefix, or with
     /// "Free-" when there is no component. The caller adds 1 to get a free designator.
     /// </summary>
-    public static int MaxHoleDesignatorIndex(IEnumerable<string> holeNames, string holeAssotiatedComponentDesignator)
+    public static int MaxHoleDesignatorIndex(IEnumerable<string> holeNames, string holeAssotiatedComponentDesignator = null)
     {
       string prefix = string.IsNullOrEmpty(holeAssotiatedComponentDesignator)
         ? HoleFreeDesignatorPrefix

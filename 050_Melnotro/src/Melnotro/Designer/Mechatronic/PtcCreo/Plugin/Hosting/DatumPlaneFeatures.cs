@@ -597,7 +597,7 @@ CallingConvention = CallingConvention.Cdecl)]
             return new ProFeature(model, elem, ProFeature.CreateOptions.NO_OPTS, null);
         }
 
-        public static ProFeature CreateFrontPlane(ProModel model, string planeName)
+        public static ProFeature CreateFrontPlane(ProModel model, string planeName = FrontPlaneName)
         {
             var factory = new ProFeatureTreeFactory();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);

@@ -50,7 +50,7 @@ public class ProSelection: CreoApiObject {
     public ProSelection(IntPtr handle) : base(handle, ApiDelete) {}
 
     /// <summary>A selection of the model item, in the assembly component path (null: in its own model).</summary>
-    public ProSelection(ProModelitem modelItem, ProAsmcomppath path) : base(ApiCreate(path != null ? path.Handle : IntPtr.Zero, modelItem.Handle), ApiDelete) {}
+    public ProSelection(ProModelitem modelItem, ProAsmcomppath path = null) : base(ApiCreate(path != null ? path.Handle : IntPtr.Zero, modelItem.Handle), ApiDelete) {}
 
     /// <summary>
     /// The handle from the copy call gets its own wrapper, which releases it independently of this

@@ -14,7 +14,7 @@ public static class AligmentPolyHelper
     /// Any alignment value not listed falls back to the bottom row of its column, and an unknown
     /// horizontal value gives BottomLeft, so the result always lies in the grid.
     /// </summary>
-    public static AlignmentPoly FromAligments(HorizontalAlignment horz, VerticalAlignment vert)
+    public static AlignmentPoly FromAligments(this HorizontalAlignment horz, VerticalAlignment vert)
     {
         switch (horz)
         {
@@ -63,7 +63,7 @@ public static class AligmentPolyHelper
     /// Inverse of FromAligments for the nine known values; any other value gives Left and Bottom,
     /// the same pair that maps back to BottomLeft.
     /// </summary>
-    public static void ToAligments(AlignmentPoly poly, out HorizontalAlignment horz, out VerticalAlignment vert)
+    public static void ToAligments(this AlignmentPoly poly, out HorizontalAlignment horz, out VerticalAlignment vert)
     {
         if (poly == AlignmentPoly.TopLeft)
         {

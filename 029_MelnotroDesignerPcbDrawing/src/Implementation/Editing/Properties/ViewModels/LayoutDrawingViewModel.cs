@@ -95,9 +95,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         /// </summary>
         public AlignmentPoly Alignment
         {
-            // With no model this falls back to DownLeft. A model with a null vertical alignment is
+            // With no model this falls back to BottomLeft. A model with a null vertical alignment is
             // read as Bottom.
-            get => Model?.HorizontalAlignment.FromAligments(Model?.VerticalAlignment ?? VerticalAlignment.Bottom) ?? AlignmentPoly.DownLeft;
+            get => Model?.HorizontalAlignment.FromAligments(Model?.VerticalAlignment ?? VerticalAlignment.Bottom) ?? AlignmentPoly.BottomLeft;
             set
             {
                 // Splits the 9-point value into separate horizontal and vertical parts before

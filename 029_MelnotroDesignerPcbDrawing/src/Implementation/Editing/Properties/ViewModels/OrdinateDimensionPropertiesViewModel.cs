@@ -187,10 +187,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 // These settings change only how values are formatted, so the presenters are
                 // simply told to re-read their text.
-                case nameof(Units):
+                case nameof(Model.Units):
                 case nameof(ValuePrecision):
                 case nameof(ShowUnitNames):
-                case nameof(UseDocumentUnits):
+                case nameof(Model.UseDocumentUnits):
                     NotifyPresenterChanged();
                     break;
                 case nameof(DimensionAnchors):
@@ -292,7 +292,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         {
             // Parses in the effective primary units of this view, so text without a unit name is
             // read in those units.
-            return unitsService.TryParseLength(source, helper.GetEffectvePrimaryUnits(Units, UseDocumentUnits, Document), out result);
+            return unitsService.TryParseLength(source, helper.GetEffectvePrimaryUnits(Model.Units, Model.UseDocumentUnits, Document), out result);
         }
 
         public double ExtentionLineTextTransition

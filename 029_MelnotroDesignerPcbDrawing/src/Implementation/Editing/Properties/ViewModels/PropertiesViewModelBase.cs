@@ -20,7 +20,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     public class PropertiesViewModelBase<T> : IPropertiesViewModel, INotifyPropertyChanged, IDisposable
         where T : DrawingDocumentItem
     {
-        private IEnumerable<DrawingDocumentItem> items = Enumerable.Empty<DrawingDocumentItem>();
+        private IEnumerable<T> items = Enumerable.Empty<T>();
         private DrawingDocument subscribedDocument;
 
         [Import]
@@ -63,7 +63,16 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         /// </summary>
         public virtual string DisplayName => typeof(T).Name;
 
-        public IEnumerable<DrawingDocumentItem> Items
+        /// <summary>
+        /// The panel hands over the whole selection; only the items of this view model's kind are kept.
+        /// </summary>
+        IEnumerable<DrawingDocumentItem> IPropertiesViewModel.Items
+        {
+            get => Items;
+            set => Items = value?.OfType<T>();
+        }
+
+        public IEnumerable<T> Items
         {
             get => items;
             set
@@ -76,7 +85,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 }
 
                 SubscribeDocument(null);
-                items = value?.ToArray() ?? Enumerable.Empty<DrawingDocumentItem>();
+                items = value?.ToArray() ?? Enumerable.Empty<T>();
                 SubscribeDocument(Model?.Document);
 
                 foreach (var item in items)
@@ -283,7 +292,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 item.PropertyChanged -= Item_PropertyChanged;
             }
 
-            items = Enumerable.Empty<DrawingDocumentItem>();
+            items = Enumerable.Empty<T>();
             SubscribeDocument(null);
         }
     }

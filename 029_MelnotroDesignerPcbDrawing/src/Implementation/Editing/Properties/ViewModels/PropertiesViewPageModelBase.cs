@@ -285,8 +285,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
             // Combines the selection with every member of the affected page groups. Distinct drops
             // an item that appears both in the selection and in its group.
-            var allList = new List<T>(Items);
-            var pageGroups = this.Ui.GetAffectedPageGroups<T>(Items);
+            var allList = new List<T>(Items.OfType<T>());
+            var pageGroups = this.Ui.GetAffectedPageGroups<T>(Items.OfType<T>());
             foreach (var pageGroupId in pageGroups)
             {
                 allList.AddRange(Ui.GetAllItemsInPageGroup<T>(pageGroupId));
@@ -326,10 +326,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         {
             // Without a UI, only the selected items are changed. With one, all members of their
             // page groups are included.
-            var allList = new List<T>(Items);
+            var allList = new List<T>(Items.OfType<T>());
             if (this.Ui != null)
             {
-                var pageGroups = Ui.GetAffectedPageGroups<T>(Items);
+                var pageGroups = Ui.GetAffectedPageGroups<T>(Items.OfType<T>());
                 foreach (var pageGroupId in pageGroups)
                 {
                     allList.AddRange(Ui.GetAllItemsInPageGroup<T>(pageGroupId));

@@ -33,7 +33,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         
         private void Document_DocumentOptionsChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(DocumentOptions.AssemblyVariant))
+            if (e.PropertyName == nameof(DrawingDocumentOptions.AssemblyVariant))
             {
                 UpdateVariantItems();
             }

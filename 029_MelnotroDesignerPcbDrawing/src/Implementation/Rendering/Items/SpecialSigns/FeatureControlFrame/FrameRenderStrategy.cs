@@ -117,7 +117,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
           }
         case LeaderConnectionSide.Bottom:
           {
-            var actualFrameConnectionWidth = rowRenderers?.Count > 0 ? FeatureSymbolFrameWidth + rowRenderers[^1].RowSize.Width : FeatureSymbolFrameWidth;
+            var actualFrameConnectionWidth = rowRenderers?.Count > 0 ? FeatureSymbolFrameWidth + rowRenderers[rowRenderers.Count - 1].RowSize.Width : FeatureSymbolFrameWidth;
             var connectionWidth = Math.Min(actualFrameConnectionWidth, FrameSize.Width / 2);
             cornerShiftingVector = new Vector(-connectionWidth, 0);
             break;

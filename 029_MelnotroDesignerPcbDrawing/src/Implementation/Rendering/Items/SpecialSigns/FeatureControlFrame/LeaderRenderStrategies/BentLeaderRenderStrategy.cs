@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
 using Melnotro.Designer.PcbDrawing.Contracts;
@@ -56,7 +57,7 @@ internal class BentLeaderRenderStrategy(
         ConnectionPoint = TargetPoint + target.FrameShift;
 
         // A negative ElbowLength is treated as zero.
-        double elbowLength = double.Max(target.ElbowLength, 0);
+        double elbowLength = Math.Max(target.ElbowLength, 0);
         if (elbowLength == 0)
         {
             ElbowPoint = ConnectionPoint;

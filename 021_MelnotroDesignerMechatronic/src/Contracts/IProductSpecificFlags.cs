@@ -7,7 +7,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         PSF_VariantDetectionEnabled,
         ALTCOMMANDER_ONLY,
-        NoUILogin
+        NoUILogin,
+        /// <summary>Board drills are exchanged (the SolidWorks product flags, 059's SW_PSF, set it).</summary>
+        Drill
     }
 
     public interface IProductSpecificFlags

@@ -140,6 +140,8 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
             var catalog = new AggregateCatalog();
             var corePath = AssemblyDirectory;
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.Core.dll")));
+            // The core's server services (notifications, server settings) are built in Core.Server.Net.dll (055).
+            catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.Core.Server.Net.dll")));
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.Platform.dll")));
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.HostingSW.dll")));
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.SWPCB.dll")));

@@ -36,6 +36,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         [Import] private IDesignExportService designExportService = null;
         [Import] private IErrorHandlingService errorHandlingService = null;
         [Import(AllowDefault = true)] private IChangeIndicationService changeIndicationService = null;
+        [Import(AllowDefault = true)] private IHostingEnvironmentService hostingEnvironmentService = null;
         [Import(AllowDefault = true)] private ILocalSettings localSettings = null;
 
         private SynchronizationContext uiContext;
@@ -51,9 +52,18 @@ namespace Melnotro.Designer.Mechatronic.Core
             uiThread = Thread.CurrentThread;
         }
 
-        /// <summary>The ECAD host pushes the ECAD domain and pulls the MCAD one; the MCAD hosts the other way round.</summary>
-        private bool IsEcadHost => Configuration != null &&
-            (Configuration.HostApplication == HostingApplicationType.Ad || Configuration.HostApplication == HostingApplicationType.AD);
+        /// <summary>
+        /// The ECAD host pushes the ECAD domain and pulls the MCAD one; the MCAD hosts the other way round. The host is
+        /// the hosting environment's (028's AutoCommand gives no configuration), else the configuration's.
+        /// </summary>
+        private bool IsEcadHost
+        {
+            get
+            {
+                var host = hostingEnvironmentService?.HostApp ?? Configuration?.HostApplication;
+                return host == HostingApplicationType.Ad || host == HostingApplicationType.AD;
+            }
+        }
 
         private RepositoryDomain OwnDomain => IsEcadHost ? RepositoryDomain.ECAD : RepositoryDomain.MCAD;
 

@@ -717,6 +717,8 @@ namespace Melnotro.Designer.PcbDrawing
                 DeleteAllDependentItems(item, removedDependentItems);
         }
 
+        public void DeleteAllItemsDependentFrom(DrawingDocumentItem targetItem) => DeleteAllItemsDependentFrom(new[] { targetItem });
+
         /// <summary>
         /// Redraws all the items the targets are the DrawingDocumentItems.
         /// </summary>

@@ -99,6 +99,11 @@ public interface IDrawingDocumentActions : IDisposable
 	void DeleteAllItemsDependentFrom(IEnumerable<DrawingDocumentItem> targetItems);
 
 	/// <summary>
+	/// The same for one target item (the properties panels pass the edited item).
+	/// </summary>
+	void DeleteAllItemsDependentFrom(DrawingDocumentItem targetItem);
+
+	/// <summary>
 	/// Fix all items dependent from the target items.
 	/// </summary>
 	/// <param name="targetItems">Target items.</param>

@@ -6,7 +6,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
     /// An item placed by a rectangle on the page (rectangle, text frame, picture), which may be
     /// rotated.
     /// </summary>
-    public abstract class RectangularDrawingDocumentItem : DrawingDocumentItem
+    public abstract class RectangularDrawingDocumentItem : DrawingDocumentUnitsItem
     {
         private Rect rect;
         private double rotation;
@@ -41,6 +41,24 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         {
             get => Rect.Height;
             set => Rect = new Rect(Rect.X, Rect.Y, Rect.Width, value);
+        }
+
+        /// <summary>
+        /// The left edge; setting it moves the rectangle and keeps its size (the properties panel's start point X).
+        /// </summary>
+        public double LocationX
+        {
+            get => Rect.X;
+            set => Rect = new Rect(value, Rect.Y, Rect.Width, Rect.Height);
+        }
+
+        /// <summary>
+        /// The top edge; setting it moves the rectangle and keeps its size (the properties panel's start point Y).
+        /// </summary>
+        public double LocationY
+        {
+            get => Rect.Y;
+            set => Rect = new Rect(Rect.X, value, Rect.Width, Rect.Height);
         }
 
         /// <summary>

@@ -17,7 +17,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         {
             this.parent = parent;
             this.document = document;
-            document.DocumentOptionsChanged += Document_DocumentOptionsChanged;
+            if (document != null)
+                document.DocumentOptionsChanged += Document_DocumentOptionsChanged;
         }
 
         /// <summary>
@@ -25,7 +26,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         /// </summary>
         public override void Dispose()
         {
-            document.DocumentOptionsChanged -= Document_DocumentOptionsChanged;
+            if (document != null)
+                document.DocumentOptionsChanged -= Document_DocumentOptionsChanged;
 
             parent = null;
             variantItems.Clear();

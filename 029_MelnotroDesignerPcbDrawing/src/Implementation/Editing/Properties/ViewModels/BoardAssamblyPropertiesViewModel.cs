@@ -51,8 +51,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             IDrawingDocumentUI ui,
             PropertiesEditingUiMode uiMode = PropertiesEditingUiMode.ObjectProperties) : base(unitsConversionsProvider, componentCompositionService, ui, uiMode)
         {
-            this.BoardComponentViewModel = new ElementItems.BoardComponentElementItem.BoardComponentViewModel(ui, componentCompositionService, uiMode, unitsConversionsProvider);
-            this.VariantSelection = new VariantSelectionViewModel(ui, this);
+            this.BoardComponentViewModel = new ElementItems.BoardComponentElementItem.BoardComponentViewModel(ui, componentCompositionService, uiMode, unitsConversionsProvider, StateGroups);
+            // Without a UI (primitive defaults) there is no document to follow.
+            this.VariantSelection = new VariantSelectionViewModel(ui?.Document, this);
         }
 
         #endregion

@@ -161,7 +161,7 @@ public class BoardDrillViewPropertiesViewModel : BoardPropertiesViewModelBase<Dr
 	{
 		// Layer pairs come from the board's drill holes, which preferences mode does not edit
 		// against.
-		if (!IsPreferences)
+		if (UiMode != PropertiesEditingUiMode.PrimitiveDefaults)
 		{
 			RefreshLayerPairs();
 		}

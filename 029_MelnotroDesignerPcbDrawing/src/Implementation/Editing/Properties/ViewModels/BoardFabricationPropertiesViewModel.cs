@@ -184,16 +184,15 @@ public class BoardFabricationPropertiesViewModel : BoardPropertiesViewModelBase<
       .Select((view => view.Title))
       .ToArray();
 
-    if (this.Items == null)
+    if (this.Items == null || !this.Items.Any())
     {
       return;
     }
 
-    // Only the first view supplies the document and event hooks, even when several views are
-    // selected.
-    var view = this.Items.First();
-
-    CurrentItemDocument = view.Document;
+    // Only the first view supplies the document, even when several views are selected.
+    // The base class has already taken the first view's document (CurrentItemDocument) and
+    // forwards the view's and the document's property changes (OnPropertyValuesChanged,
+    // OnDocumentPropertyChanged).
     if (CurrentItemDocument != null)
     {
       // The controller tracks fabrication views and reacts only to LayerV7Id changes, since only
@@ -202,8 +201,6 @@ public class BoardFabricationPropertiesViewModel : BoardPropertiesViewModelBase<
         (item => item is BoardFabricationView),
         ((item, propertyName) => nameof(LayerV7Id) == propertyName));
 
-      view.PropertyChanged += ItemPropertyChanged;
-      CurrentItemDocument.PropertyChanged += DocumentPropertyChanged;
     }
 
     OnPropertyValuesChanged(new PropertyChangedEventArgs(nameof(Items)));
@@ -214,7 +211,7 @@ public class BoardFabricationPropertiesViewModel : BoardPropertiesViewModelBase<
 
   protected override void OnPropertyValuesChanged(PropertyChangedEventArgs e)
   {
-    if (e.PropertyName == nameof(ShowedLayers))
+    if (e.PropertyName == nameof(BoardFabricationView.ShowedLayers))
     {
       // Newly shown layers may lack geometry, so it is loaded before the list is rebuilt.
       RetrieveLayersInformation();
@@ -339,7 +336,7 @@ public class BoardFabricationPropertiesViewModel : BoardPropertiesViewModelBase<
         .Cast<BoardLayerItemPresenter>()
         .Select(p => p.ToLayerDisplay());
 
-      ExecutePropertyChangeCommand(nameof(ShowedLayers), layersToStore.ToList());
+      ExecutePropertyChangeCommand(nameof(BoardFabricationView.ShowedLayers), layersToStore.ToList());
       RetrieveLayersInformation();
     }
     finally

@@ -121,14 +121,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             }
             set
             {
-                // The change is applied with removeBrokenSnaps set. After that, every item whose
-                // snaps broke because the hole display changed is removed through the UI actions,
-                // when a UI is present.
+                // After the change, every item whose snaps broke because the hole display changed
+                // is removed through the UI actions, when a UI is present.
                 if (HoleDisplayMode != value)
                 {
-                    ExecutePropertyChangeCommand(nameof(Model.HoleDisplayMode),
-                        p => value,
-                        null, null, isFireAndForget: false, removeBrokenSnaps: true);
+                    ExecutePropertyChangeCommand(nameof(Model.HoleDisplayMode), p => value);
                     Ui?.Actions.RemoveAllItemsWithBrokenSnaps();
                 }
             }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Linq;
 using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Interfaces.Preferences;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
 
@@ -22,7 +23,13 @@ public class BoardPropertiesViewModelBase<T> : ElementItemCollectionViewModel<T>
         PropertiesEditingUiMode uiMode = PropertiesEditingUiMode.ObjectProperties)
         : base(unitsConversionsProvider, componentCompositionService, ui, uiMode)
     {
+        StateGroups = new StateGroupCollection(GetType().Name, componentCompositionService?.Resolve<IViewGroupService>());
     }
+
+    /// <summary>
+    /// The expanded/collapsed state of the panel's groups, kept per view model kind (null without composition).
+    /// </summary>
+    public StateGroupCollection StateGroups { get; }
 
     private IEnumerable<object> orthogonalRotationItems;
 

@@ -12,11 +12,12 @@ internal static class BoardViewModelHelper
     private const string OccSufix = "OCC";
 
     public static BoardAssemblyViewModelViewSide ToViewModelSide(
-        this BoardAssemblyViewSide side, bool useOCC)
+        this BoardAssemblyViewSide side, bool useOCC = false)
     {
         string sideStr = side.ToString();
-        // None and Bottom never get the suffix, so they map to the same name whatever useOCC is.
-        if (useOCC && side != BoardAssemblyViewSide.None && side != BoardAssemblyViewSide.Bottom)
+        // Top and Bottom never get the suffix (the view-model enum has no TopOCC/BottomOCC), so
+        // they map to the same name whatever useOCC is.
+        if (useOCC && side != BoardAssemblyViewSide.Top && side != BoardAssemblyViewSide.Bottom)
         {
             sideStr += OccSufix;
         }

@@ -300,7 +300,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         /// </summary>
         public bool PrefixIsVisible
         {
-            get { return IsVisibleSourceNoteItemNumber && SupportGost || UiMode == PropertiesEditingUiMode.PrimitiveDefaults; }
+            get { return IsVisibleSourceNoteItemNumber && Constants.SupportGost || UiMode == PropertiesEditingUiMode.PrimitiveDefaults; }
         }
 
         public bool IsVisibleSourceComponentParameter
@@ -361,7 +361,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                             {
                                 Document = Model.Document,
                                 Object = noteElement.Element,
-                                PropertyName = nameof(ConnectedNoteElement.BorderStyle),
+                                PropertyName = nameof(NoteElementItem.BorderStyle),
                                 Value = value
                             };
                             CommandsService.Execute(editNoteElementStyleComm);
@@ -488,7 +488,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     ReferenceBorderStyle.Hexagon,
                     ReferenceBorderStyle.Flag,
                 };
-                if (SupportGost || (SourceBorderStyle.IsGost()))
+                if (Constants.SupportGost || (SourceBorderStyle.IsGost()))
                 {
                     retult.Add(ReferenceBorderStyle.CircleGost);
                     retult.Add(ReferenceBorderStyle.TriangleGost);

@@ -244,9 +244,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 CommandsService.DoInMultyCommandTransaction(() =>
                 {
                     // refresh location to recalc all points
-                    ExecutePropertyChangeCommand(nameof(Model.Location), p => p.Location, null,
-                        null, false,
-                        false);
+                    ExecutePropertyChangeCommand(nameof(Model.Location), p => p.Location);
                     
                     ExecutePropertyChangeCommand(nameof(Model.HorizontalAlignment), horz);
                     ExecutePropertyChangeCommand(nameof(Model.VerticalAlignment), vert);

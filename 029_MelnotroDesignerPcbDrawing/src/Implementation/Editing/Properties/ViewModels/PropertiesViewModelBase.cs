@@ -32,6 +32,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         [Import(AllowDefault = true)]
         private IBoardDataRetrievalUiService boardDataRetrievalUiService = null;
 
+        [Import(AllowDefault = true)]
+        private IBoardDataRetrievalService boardDataRetrievalService = null;
+
+        [Import(AllowDefault = true)]
+        private IBoardDiscoveryService boardDiscoveryService = null;
+
         public PropertiesViewModelBase()
         {
         }
@@ -55,6 +61,21 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         public IMeasurementUnitConversionsProvider UnitConversionsProvider { get; }
         protected IComponentCompositionService ComponentCompositionService { get; }
         protected ICommandsService CommandsService => commandsService;
+
+        /// <summary>
+        /// Board data lookups of the panels (visible components of a variant, ...); null before composition.
+        /// </summary>
+        protected IBoardDataRetrievalService BoardDataRetrievalService => boardDataRetrievalService;
+
+        /// <summary>
+        /// Board data fetched for the edited document through its UI (projections, layer geometry).
+        /// </summary>
+        protected IBoardDataRetrievalUiService BoardDataRetrievalUiService => boardDataRetrievalUiService;
+
+        /// <summary>
+        /// Finds the project and source documents of the edited document.
+        /// </summary>
+        protected IBoardDiscoveryService BoardDiscoveryService => boardDiscoveryService;
 
         public virtual string ItemTypeName => DisplayName;
 

@@ -309,7 +309,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 					// The current Location is recorded before the alignment changes, inside the
 					// same transaction. That way one undo restores position and alignment
 					// together.
-					ExecutePropertyChangeCommand(nameof(Model.Location), x => x.Location, null, null, false, false);
+					ExecutePropertyChangeCommand(nameof(Model.Location), x => x.Location);
 					ExecutePropertyChangeCommand(nameof(Model.HorizontalAlignment), horz);
 					ExecutePropertyChangeCommand(nameof(Model.VerticalAlignment), vert);
 				});

@@ -28,12 +28,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         [System.ComponentModel.Composition.Import]
         private IDrawingDocumentUiService drawingDocumentUiService;
 
-        /// <summary>
-        /// Finds the project of the document and its wiring diagrams (set by MEF like the one above).
-        /// </summary>
-        [System.ComponentModel.Composition.Import]
-        private IBoardDiscoveryService boardDiscoveryService;
-
 #pragma warning restore 0649
 
         #endregion // Imports
@@ -73,8 +67,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
             // The project is looked up through the server document and then cast to a DXP project
             // for the enumeration.
-            var wiringDiagramProject = boardDiscoveryService.GetProjectByServerDocument(wiringDiagramUi.DxpServerDocument);
-            foreach (var document in boardDiscoveryService.GetWorspaceProjectDocuments((DXP.IDXPProject)wiringDiagramProject,
+            var wiringDiagramProject = BoardDiscoveryService.GetProjectByServerDocument(wiringDiagramUi.DxpServerDocument);
+            foreach (var document in BoardDiscoveryService.GetWorspaceProjectDocuments((DXP.IDXPProject)wiringDiagramProject,
                                                                                        "HarnessWiringDiagram"))
             {
                 sourceDocuments.Add(new PathContainer(document.Document.DM_FullPath()));

@@ -94,6 +94,36 @@ namespace Melnotro.Designer.Mechatronic
             CollaborationFlags = BoardCollaborationFlags.None;
         }
 
+        /// <summary>
+        /// The MCAD add-ins' form: the board areas (keepouts, regions) read from the MCAD model come with the
+        /// design and are found by designator like the other board objects; an area whose designator is taken
+        /// already is kept in BoardAreas but not indexed, with a warning.
+        /// </summary>
+        public BoardDesignData(
+            IEnumerable<BoardComponentType> componentTypes,
+            IEnumerable<BoardHole> holes,
+            IEnumerable<BoardCutout> cutouts,
+            IEnumerable<BoardArea> boardAreas,
+            bool caseSensitiveArg,
+            IErrorHandlingService errorHandlingService,
+            bool updateEmbedded = false)
+            : this(componentTypes, holes, cutouts, caseSensitiveArg, updateEmbedded)
+        {
+            BoardAreas = boardAreas?.ToList() ?? new List<BoardArea>();
+            foreach (var area in BoardAreas.Where(a => !string.IsNullOrEmpty(a.Designator)))
+            {
+                if (boardObjectsByDesignatorIndex.ContainsKey(area.Designator))
+                {
+                    errorHandlingService?.LogWarning($"Board area '{area.Designator}' has the designator of another board object.");
+                    continue;
+                }
+                boardObjectsByDesignatorIndex.Add(area.Designator, area);
+            }
+        }
+
+        /// <summary>The board areas the MCAD side gave with the design (empty for designs from ECAD).</summary>
+        public List<BoardArea> BoardAreas { get; private set; } = new List<BoardArea>();
+
         public IEnumerable<BoardComponentType> ComponentTypes { get; private set; }
         public IEnumerable<BoardHole> Holes { get; private set; }
         public IEnumerable<BoardCutout> Cutouts { get; private set; }
@@ -249,6 +279,7 @@ namespace Melnotro.Designer.Mechatronic
             // not copied, so the clone has them at default values.
             var clone = new BoardDesignData(CloneList(ComponentTypes), CloneBoardList(Holes), CloneBoardList(Cutouts), caseSensitive)
             {
+                BoardAreas = CloneBoardList(BoardAreas),
                 DesignFileName = this.DesignFileName,
                 BoardThickness = this.BoardThickness,
                 BoardColor = this.BoardColor,

@@ -165,6 +165,41 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         /// <summary>
+        /// Z range of a via from its start layer down to its end layer: the via top on the start layer and
+        /// the via bottom on the end layer (CopperLayerUtils.GetViaTop/GetViaBottom).
+        /// </summary>
+        public static BoardZRange GetLayersZRange(IDesignData boardData, BoardLayer startLayer, BoardLayer endLayer)
+        {
+            return new BoardZRange(CopperLayerUtils.GetViaTop(boardData, startLayer), CopperLayerUtils.GetViaBottom(boardData, endLayer));
+        }
+
+        /// <summary>
+        /// Z range from the bottom of the bottom copper to the top of the top copper: the board without its
+        /// top and bottom solder masks (where plated holes carry copper).
+        /// </summary>
+        public static BoardZRange GetTopBottomCopperLayersZRange(IDesignData boardData)
+        {
+            CopperLayerUtils.GetCollaborationLayersThickness(boardData.CopperLayers, out var topSolderThickness, out _,
+                out var bottomSolderThickness, out _);
+            return new BoardZRange(boardData.BoardThickness - topSolderThickness, bottomSolderThickness);
+        }
+
+        /// <summary>
+        /// Whether the layer lies in the layer stack strictly between a via's start and end layers (in either
+        /// order); false when one of the three is not in the stack.
+        /// </summary>
+        public static bool IsLayerInsideCopperStartEndLayers(IDesignData boardData, string startLayerName, string endLayerName, string layerName)
+        {
+            var names = (boardData.BoardLayers ?? new List<BoardLayer>()).Select(l => l.Name).ToList();
+            int start = names.IndexOf(startLayerName), end = names.IndexOf(endLayerName), index = names.IndexOf(layerName);
+            if (start < 0 || end < 0 || index < 0)
+            {
+                return false;
+            }
+            return index > Math.Min(start, end) && index < Math.Max(start, end);
+        }
+
+        /// <summary>
         /// Turns a two-point line so the given point (the corner of a fillet or chamfer) is its start; a line
         /// that starts there already is left as it is.
         /// </summary>

@@ -93,5 +93,33 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             }
             return report.ToString();
         }
+
+        /// <summary>
+        /// Writes the service's log (debug and up) to the named file in the user's local application data
+        /// folder (Melnotro\Logs), beside any logging already configured; the MCAD add-ins call it at start.
+        /// </summary>
+        public static void ConfigureLogging(this IErrorHandlingService errorHandlingService, string logFileName)
+        {
+            var config = NLog.LogManager.Configuration ?? new NLog.Config.LoggingConfiguration();
+            var target = new NLog.Targets.FileTarget(System.IO.Path.GetFileNameWithoutExtension(logFileName))
+            {
+                FileName = System.IO.Path.Combine(
+                    System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Melnotro", "Logs", logFileName),
+                Layout = "${longdate} ${level:uppercase=true} ${logger} ${message} ${exception:format=tostring}"
+            };
+            config.AddTarget(target);
+            config.AddRule(NLog.LogLevel.Debug, NLog.LogLevel.Fatal, target);
+            NLog.LogManager.Configuration = config;
+        }
+
+        /// <summary>
+        /// Writes the product information (add-in and host versions) at the head of the log: the full form with
+        /// the host's install path, the short form as the product line.
+        /// </summary>
+        public static void SetProductInformation(this IErrorHandlingService errorHandlingService, string productInformation, string shortProductInformation)
+        {
+            errorHandlingService.Logger?.Info(productInformation);
+            errorHandlingService.Logger?.Info("Product: " + shortProductInformation);
+        }
     }
 }

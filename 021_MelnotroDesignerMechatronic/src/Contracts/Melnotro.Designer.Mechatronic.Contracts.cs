@@ -827,6 +827,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public static string PlatformName { get; set; }
 
         public static string ProductName { get; set; }
+
+        /// <summary>The add-in's own name in the host (the MCAD add-ins set it, e.g. "CoDesigner Add-In").</summary>
+        public static string FeatureName { get; set; }
     }
 }
 namespace Melnotro.Designer.Mechatronic

@@ -104,7 +104,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                             var additionalShapes = layer.PlatformLayerID >= BoardCopperLayer.InternalPlane1Id &&
                                                    layer.PlatformLayerID <= BoardCopperLayer.InternalPlane16Id
                                 ? new List<GeometricShape>()
-                                : GetViasCircleShapes(vias.Where(v => v.StartLayerName == layer.Name || v.EndLayerName == layer.Name || boardData.IsLayerInsideCopperStartEndLayers(v.StartLayerName, v.EndLayerName, layer.Name)));
+                                : GetViasCircleShapes(vias.Where(v => v.StartLayerName == layer.Name || v.EndLayerName == layer.Name || ShapeUtils.IsLayerInsideCopperStartEndLayers(boardData, v.StartLayerName, v.EndLayerName, layer.Name)));
                             AddCopperGeometryLayer(boardData, layer, zaxis, additionalShapes);
                         }
                         catch (Exception e)
@@ -388,7 +388,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 });
             }
 
-            viasZRange = boardData.GetLayersZRange(startLayer, endLayer);
+            viasZRange = ShapeUtils.GetLayersZRange(boardData, startLayer, endLayer);
 
             return holes;
         }
@@ -471,7 +471,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
                 if (plattedHoles.Any())
                 {
-                    var topBottomZrange = boardData.GetTopBottomCopperLayersZRange();
+                    var topBottomZrange = ShapeUtils.GetTopBottomCopperLayersZRange(boardData);
                     CopperLayerUtils.GetCollaborationLayersThickness(boardData.CopperLayers,
                         out var topSolderThickness, 
                         out var topCopperThickness, 
@@ -500,7 +500,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                         var holes = GetViasHoles(boardData, layersZOffsets, viasGroup, startLayer, endLayer, out var viasZRange);
                         var viaStart = CopperLayerUtils.GetViaTop(boardData, startLayer);
                         var viaEnd = CopperLayerUtils.GetViaBottom(boardData, endLayer);
-                        var interLayerZOffset = boardData.GetLayersZRange(startLayer, endLayer);
+                        var interLayerZOffset = ShapeUtils.GetLayersZRange(boardData, startLayer, endLayer);
                         var inventorBodyName =
                             $"{DesignConstants.CopperLayerPrefix}{DesignConstants.ViaLayerName}{viasGroup.Key.StartLayerName}-{viasGroup.Key.EndLayerName}_{projName}";
                         // The via part height is viaStart - viaEnd; unlike the board cut, it is

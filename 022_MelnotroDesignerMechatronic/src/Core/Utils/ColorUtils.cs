@@ -25,6 +25,28 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
             return Color.FromArgb(opacity, rgb.B, rgb.G, rgb.R);
         }
 
+        /// <summary>
+        /// Colour a layer model is drawn in (decals, copper bodies): the model's own colour (0xBBGGRR) at its
+        /// opacity when it has one, else the layer kind's default: solder mask, silkscreen (white), copper.
+        /// </summary>
+        public static Color GetColorForModel(this BoardCopperLayer layer, Board3dBodyModelData model, IErrorHandlingService errorHandlingService)
+        {
+            if (model?.Color != null)
+            {
+                return GetColorFromRgb(model.Color.Value, (byte)System.Math.Round(255 * (model.Opacity ?? 1f)));
+            }
+            errorHandlingService?.Logger?.Debug($"Layer '{layer?.Name}' model has no colour; the layer's default is used.");
+            if (layer != null && BoardCopperLayer.IsSolder(layer.PlatformLayerID))
+            {
+                return DefaultSolderColor;
+            }
+            if (layer != null && BoardCopperLayer.IsSilkscreen(layer.PlatformLayerID))
+            {
+                return DefaultLayerFallbackColor;
+            }
+            return DefaultCopperColor;
+        }
+
         /// <param name="color">0xAABBGGRR for ARGB</param>
         public static Color GetColorFromArgb(uint color)
         {

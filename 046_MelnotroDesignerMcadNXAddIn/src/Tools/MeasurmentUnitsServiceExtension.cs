@@ -114,6 +114,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
             return (double)value / InchToCoord;
         }
 
+        /// <summary>Inches to board coordinates (the counterpart of the service's MMsToCoord).</summary>
+        public static double InchesToCoord(this IMeasurementUnitsService measurementUnitsService, double value) => InchesToCoord(value);
+
         private static double InchesToCoord(double value)
         {
             const int InchToCoord = 10000000;

@@ -74,6 +74,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
             }
         }
 
+        /// <summary>The turn alone (no move, unit scale), as a 4x4 matrix like TransformationMatrix.</summary>
+        public DoubleMatrix RotationMatrix => new BodyTransformation(0, 0, 0, RotationX, RotationY, RotationZ, 1, 1, 1).TransformationMatrix;
+
         /// <summary>The transform that undoes this one.</summary>
         public BodyTransformation Inversed => FromTransformationMatrix(TransformationMatrix.Inverse);
 

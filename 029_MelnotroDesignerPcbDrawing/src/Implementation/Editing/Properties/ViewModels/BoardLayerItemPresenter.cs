@@ -74,7 +74,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         public Brush Brush
         {
             get { return new SolidColorBrush(Color); }
-            set { Color = value.ToSolidColorBrush().Color; }
+            set { Color = BrushHelper.ToSolidColorBrush(value).Color; }
         }
 
         public BoardLayerDisplay ToLayerDisplay()

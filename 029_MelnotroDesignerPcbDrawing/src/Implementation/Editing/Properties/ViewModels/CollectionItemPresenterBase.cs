@@ -51,7 +51,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             }
         }
 
-        public CollectionItemPresenterBase( int id, IMeasurementUnitConversionsProvider unitsConversionsProvider )
+        public CollectionItemPresenterBase( int id, IMeasurementUnitConversionsProvider unitsConversionsProvider = null )
         {
             this.Id = id;
             this.UnitsConversionsProvider = unitsConversionsProvider;

@@ -137,7 +137,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 var width = this.width;
                 // Written as "not <= 0" so NaN is formatted as a length rather than shown as Auto;
                 // 0 and -5 both display "Auto".
-                return !( width <= 0 ) ? this.UnitsConversionsProvider.ToLengthString( width, this.UnitsConversionsProvider.CurrentMeasurementSystem, displayUnits: false ) : Auto;
+                return !( width <= 0 ) ? MeasurementUtils.ToLengthString( width, this.UnitsConversionsProvider.CurrentMeasurementSystem, showUnits: false ) : Auto;
             }
 
             set

@@ -114,7 +114,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     const string LIFECYCLE_FEATURE = "Melnotro_AFS_Lifecycle";
 
                     DXP.IEDMS_DXPServerManager manager = EDP.Utils.GetDXPServerManager();
-                    DXP.IUserInfo userInfo = manager != null ? DXP.IEDMS_DXPServerManagerHelper.GetUserInfo(manager) : null;
+                    DXP.IEDMS_DXPServerUserInfo userInfo = manager != null ? DXP.IEDMS_DXPServerManagerHelper.GetUserInfo(manager) : null;
 
                     isLifecycleFeatureAvailable = userInfo?.FeatureAllowed(LIFECYCLE_FEATURE);
                 }
@@ -723,12 +723,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         }
 
         /// <summary>
-        /// Local templates are listed only when the workspace template source is the default or
-        /// local setting; a missing workspace or preferences object counts as unavailable.
+        /// Local templates are listed only when the workspace template source is any (the default)
+        /// or local setting; a missing workspace or preferences object counts as unavailable.
         /// </summary>
         private bool IsLocalTemplatesAvailable() {
-            return (GlobalVars.Client?.GetDXPWorkspace() as EDP.IWorkspace)?.DM_Preferences()?.GetTemplateSource() == TTemplateSource.tsDefault ||
-                (GlobalVars.Client?.GetDXPWorkspace() as EDP.IWorkspace)?.DM_Preferences()?.GetTemplateSource() == TTemplateSource.tsLocalTemplates;
+            return (GlobalVars.Client?.GetDXPWorkspace() as EDP.IWorkspace)?.DM_Preferences()?.GetTemplateSource() == TTemplateSource.tsAny ||
+                (GlobalVars.Client?.GetDXPWorkspace() as EDP.IWorkspace)?.DM_Preferences()?.GetTemplateSource() == TTemplateSource.tsLocal;
         }
     }
 }

@@ -52,6 +52,27 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 		public TransmissionLineColumnsViewModel ColumnsViewModel { get; private set;}
 		public TransmissionLineTableRowsViewModel RowsViewModel { get; private set; }
 
+		/// <summary>
+		/// Shows or hides one line of the table (the row id is the line id) or, for row 0 ("All"),
+		/// every line, as one property change of VisibleLines (one undo step). No stored list
+		/// means every line is shown; the kept ids follow the layer stack's line order.
+		/// </summary>
+		public void SetRowVisible(int rowId, bool visible)
+		{
+			if (Model == null)
+			{
+				return;
+			}
+
+			var allIds = Model.BoardData?.LayerStack?.TransmissionLines?.Lines?.Select(line => line.Id).ToArray() ?? new int[0];
+			var current = Model.VisibleLines ?? (ICollection<int>)allIds;
+			var result = rowId == 0
+				? (visible ? allIds.ToList() : new List<int>())
+				: allIds.Where(id => id == rowId ? visible : current.Contains(id)).ToList();
+
+			ExecutePropertyChangeCommand(x => x.VisibleLines, result);
+		}
+
 		public LineStyle LineStyle
 		{
 			get { return Model.LineStyle; }
@@ -322,7 +343,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 				                                              Visible = p.Visible,
 				                                              Caption = p.Name,
 				                                              Align = p.HAlign,
-															  Width = (MeasuredValue)p.Width
+															  Width = p.Width
 			                                              };
 			// ToArray runs the query once here. position is captured by the query, so a second
 			// enumeration would go on counting from where the first stopped.

@@ -371,7 +371,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Services
             IsPreventSetCurrentDocumentMode = true;
             try
             {
-                var availableProjects = documentService.GetAvailableProjects(showLoadingUi: false);
+                var availableProjects = documentService.GetAvailableProjects(false);
 
                 bool containsCurrentProject = documentService.ActiveProjectContext != null && availableProjects.Any(p => p.ID == documentService.ActiveProjectContext.ID);
 

@@ -6,5 +6,9 @@ namespace DevExpress.XtraEditors
 {
     public class XtraForm : Form
     {
+        /// <summary>
+        /// The form's appearance settings (which of them the form uses, e.g. its font).
+        /// </summary>
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -23,7 +23,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 			RegexOptions.Compiled | RegexOptions.RightToLeft);
 		private static String directorySeparatorString = Path.DirectorySeparatorChar.ToString();
 
-		public static string GetUniqueName(string sourceName,
+		public static string GetUniqueName(this string sourceName,
 			IEnumerable<string> exists,
 			int suffixStartNumber = 0, int suffixSpaces = 1, bool forceSuffixNumber = false)
 		{

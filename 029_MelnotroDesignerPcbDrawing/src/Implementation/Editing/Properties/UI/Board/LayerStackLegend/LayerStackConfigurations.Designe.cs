@@ -26,7 +26,7 @@ partial class LayerStackConfigurations
         this.Panel_Border = new System.Windows.Forms.Panel();
         this.groupBox3 = new System.Windows.Forms.GroupBox();
         this.label4 = new System.Windows.Forms.Label();
-        this.fillStyle = new global::Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.LayerStackLegend.FillStyleButtonEdit();
+        this.fillStyle = new global::Melnotro.Designer.PcbDrawing.FillStyleButtonEdit();
         this.checkUseBoardColor = new DevExpress.XtraEditors.CheckEdit();
         this.groupBox2 = new System.Windows.Forms.GroupBox();
         this.textTotalValue = new DevExpress.XtraEditors.TextEdit();

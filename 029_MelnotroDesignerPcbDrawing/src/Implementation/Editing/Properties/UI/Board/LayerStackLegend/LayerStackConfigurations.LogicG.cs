@@ -17,6 +17,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using BoardLayer = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack.BoardLayer;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.LayerStackLegend;
 
@@ -96,14 +97,14 @@ public partial class LayerStackConfigurations : BaseForm
         InternalInitialize();
         ApplyStyle();
 
-        dataGridView.Appearance.HideSelectionRow.ForeColor = Melnotro.Controls.Style.HighlightTextColor;
+        dataGridView.Appearance.HideSelectionRow.ForeColor = Style.HighlightTextColor;
 
         dataGridView.ShownEditor += DataGridView_ShownEditor;
         dataGridView.PopupMenuShowing += DataGridView_PopupMenuShowing;
 
-        checkedColumns.Properties.AppearanceDropDown.BackColor = Melnotro.Controls.Style.SystemEditBoxBack;
+        checkedColumns.Properties.AppearanceDropDown.BackColor = Style.SystemEditBoxBack;
 
-        Panel_Border.Paint += Melnotro.Controls.Style.DrawGrayBorder;
+        Panel_Border.Paint += Style.DrawGrayBorder;
 
         groupBox1.Paint += GroupBox_Paint;
         groupBox2.Paint += GroupBox_Paint;
@@ -818,7 +819,7 @@ public partial class LayerStackConfigurations : BaseForm
     void GroupBox_Paint(object? sender, PaintEventArgs e)
     {
         var box = sender as System.Windows.Forms.GroupBox;
-        DrawGroupBox(box, e.Graphics, Melnotro.Controls.Style.DefaultTextColor, this.BackColor);
+        DrawGroupBox(box, e.Graphics, Style.DefaultTextColor, this.BackColor);
     }
 
     /// <summary>

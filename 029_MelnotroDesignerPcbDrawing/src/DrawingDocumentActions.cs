@@ -911,8 +911,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// </summary>
         public void SelectAll()
         {
-            // Aggregate throws on a document with no pages.
-            DrawingDocumentItem[] items = Document.Pages.Select(x => x.Items).Aggregate((a, b) => a.Concat(b)).Where(i => i.Selectable).ToArray();
+            DrawingDocumentItem[] items = Document.Pages.SelectMany(x => x.Items).Where(i => i.Selectable).ToArray();
             ui.Editing.SelectedItems = items;
         }
 
@@ -991,7 +990,7 @@ namespace Melnotro.Designer.PcbDrawing
             // no reference point. Otherwise the user picks a reference point first.
             if (clipboardService.IsTableItemContentFocused(ui.Editing.SelectedItems) && clipboardService.IsTableItemContentSelected(ui.Editing.SelectedItems))
             {
-                clipboardService.CopyToClipboard(ui.Editing.SelectedItems);
+                clipboardService.CopyToClipboard(ui.Editing.SelectedItems, new Vector());
                 return;
             }
 
@@ -1007,7 +1006,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             if (clipboardService.IsTableItemContentFocused(ui.Editing.SelectedItems) && clipboardService.IsTableItemContentSelected(ui.Editing.SelectedItems))
             {
-                clipboardService.CutToClipboard(ui, ui.Editing.SelectedItems);
+                clipboardService.CutToClipboard(ui, ui.Editing.SelectedItems, new Vector());
                 return;
             }
 
@@ -1384,7 +1383,7 @@ namespace Melnotro.Designer.PcbDrawing
                 return;
             }
 
-            if (!IVcsManagerHelper.GetDocumentStatus(IClientHelper.GetServerModuleByName(GlobalVars.Client, "VersionControl") as IVcsManager, ui.Document.FileName).Contains(TVCSStatus.vcssSynced))
+            if (!IVcsManagerHelper.GetDocumentStatus(IClientHelper.GetServerModuleByName(GlobalVars.Client, "VersionControl") as IVcsManager, ui.Document.FileName).Contains(TVCSStatus.vcsControlled))
             {
                 if (!uiService.NoUiMode)
                     Melnotro.Controls.Wpf.MessageBox.Show(Resources.PlaceCommentWarningNotUnderVCS, "Warning", MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -1441,7 +1440,7 @@ namespace Melnotro.Designer.PcbDrawing
             if (!lastItemsCache.Contains(selectedRenderItem))
                 lastItemsCache.Clear(false);
 
-            var currentRect = selectedRenderItem.Bounds.LocalToPage(selectedRenderItem);
+            var currentRect = selectedRenderItem.LocalToPage(selectedRenderItem.Bounds);
             var overlappedRenderItems = parentRenderItemCollection.BoundsOverlapChildren(currentRect);
 
             var nextRenderItem = GetNextRenderItem(selectedRenderItem, overlappedRenderItems);

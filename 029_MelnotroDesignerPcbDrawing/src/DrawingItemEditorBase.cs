@@ -97,7 +97,11 @@ namespace Melnotro.Designer.PcbDrawing
         public virtual bool ApplyChangesWhenRightMouseClick => false;
         public virtual bool NeedDragItemOnMouseMove => true;
         public virtual bool RetrieveDataOnCreation => false;
-        public virtual bool RetrieveDataOnEndEdit => false;
+        /// <summary>
+        /// Whether the item's board data is fetched again when editing ends; off unless an editor
+        /// (or its handler, e.g. a section view taking the clicked view's scale) turns it on.
+        /// </summary>
+        public virtual bool RetrieveDataOnEndEdit { get; set; }
         public virtual int Priority => 0;
 
         /// <summary>

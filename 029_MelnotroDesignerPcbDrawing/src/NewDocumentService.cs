@@ -102,8 +102,8 @@ namespace Melnotro.Designer.PcbDrawing
             string backend;
             if (templateIsUsed)
             {
-                // A File location is reported as the server code and any other location as local.
-                string templateLocationCode = templateLocation == TemplateLocation.File ? TemplateLocationServer : TemplateLocationLocal;
+                // A server (vault) template is reported as the server code and any other location as local.
+                string templateLocationCode = templateLocation == TemplateLocation.Server ? TemplateLocationServer : TemplateLocationLocal;
                 backend = $"PcbDrawing.TrueTemplate.{templateLocationCode}";
             }
             else

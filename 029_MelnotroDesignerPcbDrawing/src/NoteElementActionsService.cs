@@ -1,6 +1,7 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
 
 using System.ComponentModel.Composition;
+using System.Linq;
 
 namespace Melnotro.Designer.PcbDrawing;
 

@@ -69,7 +69,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // At 90 or 270 degrees the image is drawn sideways, so its width and height are
             // swapped before taking the ratio.
-            Size imageSize = picture.Rotation == OrthogonalRotation.Up || picture.Rotation == OrthogonalRotation.Ccw180 ?
+            Size imageSize = Math.Abs(Math.IEEERemainder(picture.Rotation, 180)) < 45 ?
              new Size(
               picture.Bitmap.Width,
               picture.Bitmap.Height) :

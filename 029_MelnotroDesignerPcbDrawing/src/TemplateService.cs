@@ -5,6 +5,7 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Pro
 using System.Linq;
 using System.ComponentModel.Composition;
 using System.Windows;
+using Rect = System.Windows.Rect;
 using Melnotro.Designer.PcbDrawing.Interfaces.Board;
 using System.Collections.Generic;
 using Melnotro.Controls.Wpf;
@@ -216,7 +217,7 @@ namespace Melnotro.Designer.PcbDrawing
         public void GetTemplates(LoadTemplateFinished loadFinished)
         {
             VaultTemplatesDownloader vaultDownloader = new VaultTemplatesDownloader();
-            vaultDownloader.OnTemplatesDownloaded += delegate (IEnumerable<IULB_ItemRevision> itemRevisions)
+            vaultDownloader.OnTemplatesDownloaded += delegate (List<IULB_ItemRevision> itemRevisions)
             {
                 List<TemplateContainer> templatesToSelect = new List<TemplateContainer>
                 {
@@ -237,7 +238,7 @@ namespace Melnotro.Designer.PcbDrawing
                         if (!string.IsNullOrEmpty(fileName) && !string.IsNullOrEmpty(displayName))
                         {
                             templatesToSelect.Add(new TemplateContainer(displayName, fileName, vaultHRID,
-                                TemplateLocation.VAULT, DrawingDocumentKind.RegularDocument));
+                                TemplateLocation.Server, DrawingDocumentKind.RegularDocument));
                         }
                     }
                 }
@@ -254,19 +255,19 @@ namespace Melnotro.Designer.PcbDrawing
                         foreach (var textFile in Directory.EnumerateFiles(localDocumentTemplatesPath, string.Format("*{0}", ".DwfDot"), SearchOption.TopDirectoryOnly))
                         {
                             templatesToSelect.Add(new TemplateContainer(Path.GetFileNameWithoutExtension(textFile), textFile, localVaultId, 
-                                TemplateLocation.LOCAL_DIRECTORY, DrawingDocumentKind.RegularDocument));
+                                TemplateLocation.Local, DrawingDocumentKind.RegularDocument));
                         }
 
                         foreach (var textFile in Directory.EnumerateFiles(localDocumentTemplatesPath, string.Format("*{0}", ".HarDot"), SearchOption.TopDirectoryOnly))
                         {
                             templatesToSelect.Add(new TemplateContainer(Path.GetFileNameWithoutExtension(textFile), textFile, localVaultId,
-                                TemplateLocation.LOCAL_DIRECTORY, DrawingDocumentKind.HarnessDocument));
+                                TemplateLocation.Local, DrawingDocumentKind.HarnessDocument));
                         }
 
                         foreach (var textFile in Directory.EnumerateFiles(localDocumentTemplatesPath, string.Format("*{0}", ".MbDot"), SearchOption.TopDirectoryOnly))
                         {
                             templatesToSelect.Add(new TemplateContainer(Path.GetFileNameWithoutExtension(textFile), textFile, localVaultId,
-                                TemplateLocation.LOCAL_DIRECTORY, DrawingDocumentKind.MultiBoardDocument));
+                                TemplateLocation.Local, DrawingDocumentKind.MultiBoardDocument));
                         }
                     }
                 }
@@ -284,8 +285,8 @@ namespace Melnotro.Designer.PcbDrawing
             var client = GlobalVars.Client;
             var workspace = (client?.GetDXPWorkspace()) as IWorkspace;
             var templateSource = workspace?.DM_Preferences()?.GetTemplateSource();
-            if (templateSource == TTemplateSource.TTemplateSource_DuplicateVaultFiles ||
-                templateSource == TTemplateSource.TTemplateSource_UserLocalFiles)
+            if (templateSource == TTemplateSource.tsAny ||
+                templateSource == TTemplateSource.tsLocal)
             {
                 return true;
             }
@@ -362,7 +363,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// Layer kinds are checked in this order, so a layer flagged as several kinds follows the
         /// first match. Layers of any other kind are always excluded.
         /// </summary>
-        private bool NeedToIncludeLayer(DocumentCreationSettings creationSettings, BoardLayer layer)
+        private bool NeedToIncludeLayer(DocumentCreationSettings creationSettings, Contracts.BoardLayer layer)
         {
             if (layer.IsElectrical)
             {

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using System.Windows.Documents;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
@@ -47,10 +48,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
                 Top = tableItem.CellPaddingVertical,
                 Bottom = tableItem.CellPaddingVertical
             };
-            // A table with no horizontal alignment set gives left-aligned cells.
-            targetCell.TextAlignment = tableItem.HorizontalTextAlignment.HasValue
-                ? tableItem.HorizontalTextAlignment.Value
-                : System.Windows.TextAlignment.Left;
+            // The table's horizontal alignment (Left by default) as the cell's text alignment.
+            targetCell.TextAlignment = tableItem.HorizontalTextAlignment.ToHorizontalAlignment();
         }
 
         private void UpdateCache()

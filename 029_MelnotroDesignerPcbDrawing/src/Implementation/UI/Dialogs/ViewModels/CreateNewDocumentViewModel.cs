@@ -95,12 +95,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels
             Result = new DocumentCreationSettings
             {
                 DocumentName = documentName,
-                ParentProject = project,
+                // The workspace objects implement both the DXP and the EDP interfaces.
+                ParentProject = project as EDP.IDMObject,
                 UseSignalLayers = signalLayerGroupViewModel.IsSelected,
                 UseMaskLayers = maskLayerGroupViewModel.IsSelected,
                 UsePastelLayers = pasteLayerGroupViewModel.IsSelected,
                 UseSilkLayers = silkLayerGroupViewModel.IsSelected,
-                SourceDocument = SelectedDocument.Document,
+                SourceDocument = SelectedDocument.Document as EDP.IDocument,
                 TemplateLocation = SelectedTemplate.Location,
                 TemplateFileName = SelectedTemplate.FileName,
                 DocumentKind = documentKind,
@@ -239,10 +240,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels
                     .OrderBy(t => t.Location)
                     .ThenBy(t => t.TemplateName).ToList();
 
-                // Templates are grouped by location only when both User and UserAll templates are
-                // present. With one location there would be nothing to group.
-                hasUserDefined = items.Any(t => t.Location == TemplateLocation.User)
-                    && items.Any(t => t.Location == TemplateLocation.UserAll);
+                // Templates are grouped by location only when both server and local templates are
+                // present (the two kinds the location enum has). With one location there would be
+                // nothing to group.
+                hasUserDefined = items.Any(t => t.Location == TemplateLocation.Local)
+                    && items.Any(t => t.Location == TemplateLocation.Server);
 
                 templateItems.AddRange(items);
             }

@@ -71,7 +71,7 @@ internal class RadialDimensionDrawingItemCreator : CreationEditingModeHandler
         Dimension.Leader = leader;
 
         // The signed angle is taken against (0,1). A negative angle together with a leader end
-        // inside the arc radius gives Inside; a positive angle reverses that mapping.
+        // inside the arc radius gives Left; a positive angle reverses that mapping.
         double angle = Vector.AngleBetween(Dimension.Leader, new(0, 1));
 
         // Squared lengths are compared so that no square root is needed. For example, radius 5
@@ -81,14 +81,14 @@ internal class RadialDimensionDrawingItemCreator : CreationEditingModeHandler
         if (angle < 0)
         {
             Dimension.ElbowPosition = isLeaderEndInsideCircle
-                ? RadialDimensionElbowPosition.Inside
-                : RadialDimensionElbowPosition.Outside;
+                ? RadialDimensionElbowPosition.Left
+                : RadialDimensionElbowPosition.Right;
         }
         else
         {
             Dimension.ElbowPosition = isLeaderEndInsideCircle
-                ? RadialDimensionElbowPosition.Outside
-                : RadialDimensionElbowPosition.Inside;
+                ? RadialDimensionElbowPosition.Right
+                : RadialDimensionElbowPosition.Left;
         }
     }
 
@@ -187,7 +187,7 @@ internal class RadialDimensionDrawingItemCreator : CreationEditingModeHandler
             // When nothing was snapped, null is passed so that the previous highlight is cleared.
             if (resultSnapResult != null)
             {
-                snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hit.Page, resultSnapResult);
+                snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hit.Page, new[] { resultSnapResult });
             }
             else
             {

@@ -76,7 +76,7 @@ internal class RadialDimensionItemRenderer : DimensionItemRendererBase
     {
         var dimension = Dimension;
         var snap = SnapAnchorService.GetAnchorSnap(PageRenderer, Dimension.TargetAnchor);
-        var anchorMiddlePointOnPage = SnapAnchorService.GetAnchorMiddlePointOnPage(Dimension.TargetAnchor, PageRenderer).ToVector();
+        var anchorMiddlePointOnPage = SnapAnchorService.GetAnchorMiddlePointOnPage(Dimension.TargetAnchor, PageRenderer);
 
         // Without a resolved snap there is no arc to measure against, so nothing is drawn.
         if (snap is null)
@@ -108,7 +108,7 @@ internal class RadialDimensionItemRenderer : DimensionItemRendererBase
         // radius places the handle inside the circle, and the text direction is mirrored by x.
         var isLeaderPointingOutside = dimension.Leader.Length < targetSnapArc.Radius;
         var x = isLeaderPointingOutside ? -1 : 1;
-        var y = dimension.ElbowPosition == RadialDimensionElbowPosition.Text ? 1 : -1;
+        var y = dimension.ElbowPosition == RadialDimensionElbowPosition.Right ? 1 : -1;
 
         var textInsertPoint = leaderEnd.ToVector();
         var elbowDir = Dimension.Leader.Normalized();
@@ -422,7 +422,7 @@ internal class RadialDimensionItemRenderer : DimensionItemRendererBase
             return;
         }
 
-        Point selecableCircleCenter = SnapAnchorService.GetAnchorMiddlePointOnPage(Dimension.TargetAnchor, PageRenderer).ToVector() + dimension.Leader;
+        Point selecableCircleCenter = SnapAnchorService.GetAnchorMiddlePointOnPage(Dimension.TargetAnchor, PageRenderer) + dimension.Leader;
         DrawingSnapPrimitiveArc arc = snap.Arc;
         Point arcCenter = arc.Center;
         // The snapped radius is used here even when the value is overridden, so the selection

@@ -42,14 +42,14 @@ internal class RadialDimensionSelectedItemsEditor : CustomEditingModeHandler
         if (angle < 0)
         {
             elbowPosition = isLeaderEndInsideCircle
-                ? RadialDimensionElbowPosition.Inside
-                : RadialDimensionElbowPosition.Outside;
+                ? RadialDimensionElbowPosition.Left
+                : RadialDimensionElbowPosition.Right;
         }
         else
         {
             elbowPosition = isLeaderEndInsideCircle
-                ? RadialDimensionElbowPosition.Outside
-                : RadialDimensionElbowPosition.Inside;
+                ? RadialDimensionElbowPosition.Right
+                : RadialDimensionElbowPosition.Left;
         }
 
         SetItemProperty(nameof(Dimension.ElbowPosition), elbowPosition);

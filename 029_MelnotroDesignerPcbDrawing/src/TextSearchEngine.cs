@@ -89,18 +89,18 @@ public static class TextSearchEngine
 
     private static Func<DrawingDocumentItem, bool> GetIdentifierScope(FindTextIdentifierScope scope)
     {
-        // Geometry scope keeps only assembly views whose side is All or Top. Bottom views are then
+        // The designators scope keeps only assembly views whose side is Top. Bottom views are
         // excluded at item level, before FixIdentifierElementScopeForGeometry sees them.
         Func<DrawingDocumentItem, bool> geometryFilter = item =>
             item.ItemType == DrawingDocumentItemType.BoardAssemblyView
-            && (item is BoardAssemblyView { ViewSide: BoardAssemblyViewSide.All }
+            && (item is BoardAssemblyView { ViewSide: BoardAssemblyViewSide.Top }
                 || ((BoardAssemblyView)item).ViewSide == BoardAssemblyViewSide.Top);
 
         Func<DrawingDocumentItem, bool> textFilter = item => item.ItemType == DrawingDocumentItemType.Text;
 
         return scope switch
         {
-            FindTextIdentifierScope.Geometry => geometryFilter,
+            FindTextIdentifierScope.DesignatorsOnly => geometryFilter,
             FindTextIdentifierScope.Texts => textFilter,
             _ => _ => true,
         };
@@ -110,7 +110,7 @@ public static class TextSearchEngine
     {
         return scope switch
         {
-            FindTextIdentifierScope.Geometry => element => BoardComponentElementItem.DesignatorKey.Equals(element.Name),
+            FindTextIdentifierScope.DesignatorsOnly => element => BoardComponentElementItem.DesignatorKey.Equals(element.Name),
             _ => _ => true,
         };
     }
@@ -120,9 +120,9 @@ public static class TextSearchEngine
         if (item.ItemType == DrawingDocumentItemType.BoardAssemblyView
             && (item as BoardAssemblyView) is { } view)
         {
-            // All and Bottom views get the board-side check. Every other view side falls through
+            // Top and Bottom views get the board-side check. Every other view side falls through
             // to the Title-only rule below.
-            if (view.ViewSide is BoardAssemblyViewSide.All or BoardAssemblyViewSide.Bottom)
+            if (view.ViewSide is BoardAssemblyViewSide.Top or BoardAssemblyViewSide.Bottom)
             {
                 return delegate (IElementItem element)
                 {
@@ -147,16 +147,15 @@ public static class TextSearchEngine
                         return true;
                     }
 
-                    // A Bottom view matches only Bottom components, and an All view only
-                    // components whose BoardSide is All. A Top component seen in an All view is
-                    // excluded.
-                    return (drawingComponent.BoardSide == BoardSide.All && view.ViewSide == BoardAssemblyViewSide.All) ||
+                    // A Bottom view matches only Bottom components, and a Top view only Top
+                    // components.
+                    return (drawingComponent.BoardSide == BoardSide.Top && view.ViewSide == BoardAssemblyViewSide.Top) ||
                            (drawingComponent.BoardSide == BoardSide.Bottom && view.ViewSide == BoardAssemblyViewSide.Bottom);
                 };
             }
 
-            // Views that are neither All nor Bottom (for example Top) match only their "Title"
-            // element, so component designators never match through a Top view here.
+            // Views that are neither Top nor Bottom (for example Left) match only their "Title"
+            // element, so component designators never match through a side view here.
             return element => "Title".Equals(element.Name) && elementFilter(element);
         }
 

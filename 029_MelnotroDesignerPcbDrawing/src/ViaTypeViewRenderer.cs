@@ -108,16 +108,16 @@ namespace Melnotro.Designer.PcbDrawing
 
       switch (View.ViaType)
       {
-        case PCB.TViaStructureType.SM:
-        case PCB.TViaStructureType.SS:
-        case PCB.TViaStructureType.BothPlug:
-        case PCB.TViaStructureType.USM:
-        case PCB.TViaStructureType.HS:
-        case PCB.TViaStructureType.Capped:
-        case PCB.TViaStructureType.TopPlug:
+        case PCB.TViaStructureType.eViaStructureType_1A_Tenting:
+        case PCB.TViaStructureType.eViaStructureType_1B_Tenting:
+        case PCB.TViaStructureType.eViaStructureType_4B_PluggingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_6B_FillingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_7_FillingAndCapping:
+        case PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
           return 1;
-        case PCB.TViaStructureType.BSM:
-        case PCB.TViaStructureType.BS:
+        case PCB.TViaStructureType.eViaStructureType_2A_TentingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_2B_TentingAndCovering:
           return 2;
         default:
           return 0;
@@ -225,7 +225,7 @@ namespace Melnotro.Designer.PcbDrawing
 
       strokeGeometry.Draw(line, fill);
 
-      if (View.ViaType == PCB.TViaStructureType.Capped)
+      if (View.ViaType == PCB.TViaStructureType.eViaStructureType_7_FillingAndCapping)
         wrapper.DrawSnapPoint(new Point((bounds.Left + bounds.Right) / 2, (bounds.Top + bounds.Bottom) / 2),
           Capped, SnapConsts.ViaStructureGroupInstanceTag + SnapConsts.ViaStructureTop);
     }
@@ -651,13 +651,13 @@ namespace Melnotro.Designer.PcbDrawing
       bool bottom;
       switch (View.ViaType)
       {
-        case PCB.TViaStructureType.USF:
-        case PCB.TViaStructureType.TopPlug:
+        case PCB.TViaStructureType.eViaStructureType_3A_Plugging:
+        case PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
           top = View.Side == ViaTypeViewSide.Top;
           bottom = View.Side == ViaTypeViewSide.Bottom;
           break;
-        case PCB.TViaStructureType.HUF:
-        case PCB.TViaStructureType.BothPlug:
+        case PCB.TViaStructureType.eViaStructureType_3B_Plugging:
+        case PCB.TViaStructureType.eViaStructureType_4B_PluggingAndCovering:
           top = true;
           bottom = true;
           break;
@@ -851,15 +851,15 @@ namespace Melnotro.Designer.PcbDrawing
 
       switch (View.ViaType)
       {
-        case PCB.TViaStructureType.SM:
-        case PCB.TViaStructureType.SS:
+        case PCB.TViaStructureType.eViaStructureType_1A_Tenting:
+        case PCB.TViaStructureType.eViaStructureType_1B_Tenting:
           var soldercover = GetLayerFill(stack, LayerType.TopSolder);
           if (soldercover == null)
             return;
           DrawCoverTop(wrapper, bounds, firstWidth, lineStyle, soldercover, Tented);
           break;
-        case PCB.TViaStructureType.BSM:
-        case PCB.TViaStructureType.BS:
+        case PCB.TViaStructureType.eViaStructureType_2A_TentingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_2B_TentingAndCovering:
           soldercover = GetLayerFill(stack, LayerType.TopSolder);
           if (soldercover == null)
             return;
@@ -869,17 +869,17 @@ namespace Melnotro.Designer.PcbDrawing
           DrawCoverTop(wrapper, covered, firstWidth, lineStyle, View.CoverFillStyle, Covered);
           DrawHighCoverTop(wrapper, bounds, firstWidth, lineStyle, soldercover);
           break;
-        case PCB.TViaStructureType.TopPlug:
-        case PCB.TViaStructureType.BothPlug:
-        case PCB.TViaStructureType.USM:
-        case PCB.TViaStructureType.HS:
+        case PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_4B_PluggingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_6B_FillingAndCovering:
           DrawCoverTop(wrapper, bounds, firstWidth, lineStyle, View.CoverFillStyle, Covered);
           break;
-        case PCB.TViaStructureType.USF:
-        case PCB.TViaStructureType.HUF:
-        case PCB.TViaStructureType.ED:
+        case PCB.TViaStructureType.eViaStructureType_3A_Plugging:
+        case PCB.TViaStructureType.eViaStructureType_3B_Plugging:
+        case PCB.TViaStructureType.eViaStructureType_5_Filling:
           break;
-        case PCB.TViaStructureType.Capped:
+        case PCB.TViaStructureType.eViaStructureType_7_FillingAndCapping:
           DrawCappingTop(wrapper, bounds, firstWidth, lineStyle, signalFill);
           break;
       }
@@ -899,15 +899,15 @@ namespace Melnotro.Designer.PcbDrawing
 
       switch (View.ViaType)
       {
-        case PCB.TViaStructureType.SM:
-        case PCB.TViaStructureType.SS:
+        case PCB.TViaStructureType.eViaStructureType_1A_Tenting:
+        case PCB.TViaStructureType.eViaStructureType_1B_Tenting:
           var soldercover = GetLayerFill(stack, LayerType.BottomSolder);
           if (soldercover == null)
             return;
           DrawCoverBottom(wrapper, bounds, lastWidth, lineStyle, soldercover, Tented);
           break;
-        case PCB.TViaStructureType.BSM:
-        case PCB.TViaStructureType.BS:
+        case PCB.TViaStructureType.eViaStructureType_2A_TentingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_2B_TentingAndCovering:
           soldercover = GetLayerFill(stack, LayerType.BottomSolder);
           if (soldercover == null)
             return;
@@ -915,17 +915,17 @@ namespace Melnotro.Designer.PcbDrawing
           DrawCoverBottom(wrapper, covered, lastWidth, lineStyle, View.CoverFillStyle, Covered);
           DrawHighCoverBottom(wrapper, bounds, lastWidth, lineStyle, soldercover);
           break;
-        case PCB.TViaStructureType.TopPlug:
-        case PCB.TViaStructureType.BothPlug:
-        case PCB.TViaStructureType.USM:
-        case PCB.TViaStructureType.HS:
+        case PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_4B_PluggingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_6B_FillingAndCovering:
           DrawCoverBottom(wrapper, bounds, lastWidth, lineStyle, View.CoverFillStyle, Covered);
           break;
-        case PCB.TViaStructureType.USF:
-        case PCB.TViaStructureType.HUF:
-        case PCB.TViaStructureType.ED:
+        case PCB.TViaStructureType.eViaStructureType_3A_Plugging:
+        case PCB.TViaStructureType.eViaStructureType_3B_Plugging:
+        case PCB.TViaStructureType.eViaStructureType_5_Filling:
           break;
-        case PCB.TViaStructureType.Capped:
+        case PCB.TViaStructureType.eViaStructureType_7_FillingAndCapping:
           DrawCappingBottom(wrapper, bounds, lastWidth, lineStyle, signalFill);
           break;
       }
@@ -955,12 +955,12 @@ namespace Melnotro.Designer.PcbDrawing
 
       switch (View.ViaType)
       {
-        case PCB.TViaStructureType.ED:
-        case PCB.TViaStructureType.USM:
-        case PCB.TViaStructureType.HS:
+        case PCB.TViaStructureType.eViaStructureType_5_Filling:
+        case PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering:
+        case PCB.TViaStructureType.eViaStructureType_6B_FillingAndCovering:
           DrawFillingVia(wrapper, bounds, firstWidth, lastWidth, lineStyle, fillStyle);
           break;
-        case PCB.TViaStructureType.Capped:
+        case PCB.TViaStructureType.eViaStructureType_7_FillingAndCapping:
           DrawFillingAndCappingVia(wrapper, bounds, firstWidth, lastWidth, lineStyle, fillStyle);
           break;
         default:

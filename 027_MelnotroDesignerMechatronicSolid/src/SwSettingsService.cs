@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.Composition;
 using System.Globalization;
+using Melnotro.Designer.Mechatronic.ApplicationSpecific;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Microsoft.Win32;
 
@@ -8,7 +9,8 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 {
     /// <summary>
     /// The add-in's settings (ISwSettingsService, which no part implemented; SwSettingsForm edits them): kept per user
-    /// in the registry under HKEY_CURRENT_USER\Software\Melnotro\Mechatronic\SolidWorks, one value per setting.
+    /// in the registry under HKEY_CURRENT_USER\Software\Melnotro\Mechatronic\SolidWorks, one value per setting, named by
+    /// 022's SwSettingKeys where it names the setting.
     /// Unset settings read as: components not fixed on the board (electrical components not fixed), components' holes
     /// made and moved with them, no parts library folder (the board's folder is used), copper and vias collaboration off.
     /// </summary>
@@ -40,33 +42,33 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
         public bool MoveHolesWithComponent
         {
-            get => GetBooleanValue(nameof(MoveHolesWithComponent), true);
-            set => SetBooleanValue(nameof(MoveHolesWithComponent), value);
+            get => GetBooleanValue(SwSettingKeys.SwMoveHolesWithComponent, true);
+            set => SetBooleanValue(SwSettingKeys.SwMoveHolesWithComponent, value);
         }
 
         public string PartsLibraryFolderPath
         {
-            get => GetStringValue(nameof(PartsLibraryFolderPath), "");
-            set => SetStringValue(nameof(PartsLibraryFolderPath), value ?? "");
+            get => GetStringValue(SwSettingKeys.SwPartsLibraryFolderPath, "");
+            set => SetStringValue(SwSettingKeys.SwPartsLibraryFolderPath, value ?? "");
         }
 
         public bool EnableCopperCollaboration
         {
-            get => GetBooleanValue(nameof(EnableCopperCollaboration));
-            set => SetBooleanValue(nameof(EnableCopperCollaboration), value);
+            get => GetBooleanValue(SwSettingKeys.SwEnableCopperCollaboration);
+            set => SetBooleanValue(SwSettingKeys.SwEnableCopperCollaboration, value);
         }
 
         public bool EnableViasCollaboration
         {
-            get => GetBooleanValue(nameof(EnableViasCollaboration));
-            set => SetBooleanValue(nameof(EnableViasCollaboration), value);
+            get => GetBooleanValue(SwSettingKeys.SwEnableViasCollaboration);
+            set => SetBooleanValue(SwSettingKeys.SwEnableViasCollaboration, value);
         }
 
         /// <summary>Components lower than this (board units) are left out of a push.</summary>
         public decimal IgnoreComponentsSmallerThanHeight
         {
-            get => decimal.TryParse(GetStringValue(nameof(IgnoreComponentsSmallerThanHeight)), NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m;
-            set => SetStringValue(nameof(IgnoreComponentsSmallerThanHeight), value.ToString(CultureInfo.InvariantCulture));
+            get => decimal.TryParse(GetStringValue(SwSettingKeys.SwIgnoreComponentsSmallerThanHeight), NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m;
+            set => SetStringValue(SwSettingKeys.SwIgnoreComponentsSmallerThanHeight, value.ToString(CultureInfo.InvariantCulture));
         }
 
         public string GetStringValue(string key, string defaultValue = null)

@@ -114,13 +114,17 @@ namespace Melnotro.Designer.PcbDrawing
             var genericStream = stream;
             if (useCompression)
             {
-                // The compressing wrapper is never flushed or disposed here, so the caller's
-                // stream may not receive all compressed bytes.
+                // The compressing wrapper leaves the caller's stream open; disposing it below
+                // writes the last block.
                 genericStream = new LZ4Stream(stream, LZ4StreamMode.Compress);
             }
             var serializer = new DataContractSerializer(typeof(DrawingDocumentData));
             var foo = DrawingDocumentData.FromObject(document, componentCompositionService);
             serializer.WriteObject(genericStream, foo);
+            if (useCompression)
+            {
+                genericStream.Dispose();
+            }
         }
     }
 }

@@ -250,6 +250,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         internal void OnItemAdded(DrawingDocumentItem item)
         {
             RegisterObjectId(item.Id);
+            // An item reported again (a loaded sheet is filled, then added) is watched once.
+            item.PropertyChanged -= Item_PropertyChanged;
             item.PropertyChanged += Item_PropertyChanged;
             ItemAdded?.Invoke(this, new DrawingDocumentItemEventArgs(item));
         }

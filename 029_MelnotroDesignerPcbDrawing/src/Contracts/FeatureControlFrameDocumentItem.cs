@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
@@ -39,7 +40,21 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         public override DrawingDocumentItemType ItemType => DrawingDocumentItemType.FeatureControlFrame;
 
-        public List<FeatureControlFrameRow> Rows { get; } = new List<FeatureControlFrameRow>();
+        private ObservableCollection<FeatureControlFrameRow> rows = new ObservableCollection<FeatureControlFrameRow>();
+
+        /// <summary>
+        /// The frame's rows; the properties panel lists them and replaces the whole collection as one undoable change.
+        /// </summary>
+        public ObservableCollection<FeatureControlFrameRow> Rows
+        {
+            get => rows;
+            set
+            {
+                if (rows == value) return;
+                rows = value;
+                OnPropertyChanged();
+            }
+        }
 
         public ControlFrameSymbol Symbol
         {
@@ -279,7 +294,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                 ExtensionLineStyle = ExtensionLineStyle?.Clone(),
                 ArrowStyle = ArrowStyle?.Clone(),
             };
-            clone.Rows.AddRange(Rows.Select(r => r.Clone(clone)));
+            foreach (var row in Rows) clone.Rows.Add(row.Clone(clone));
             return clone;
         }
     }

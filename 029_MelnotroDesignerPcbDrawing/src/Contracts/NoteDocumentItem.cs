@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items;
@@ -31,7 +32,21 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         public override DrawingDocumentItemType ItemType => DrawingDocumentItemType.Note;
 
-        public List<NoteElementItem> Elements { get; } = new List<NoteElementItem>();
+        private ObservableCollection<NoteElementItem> elements = new ObservableCollection<NoteElementItem>();
+
+        /// <summary>
+        /// The note's lines; the properties panel lists them and replaces the whole collection as one undoable change.
+        /// </summary>
+        public ObservableCollection<NoteElementItem> Elements
+        {
+            get => elements;
+            set
+            {
+                if (elements == value) return;
+                elements = value;
+                OnPropertyChanged();
+            }
+        }
 
         public double Width
         {
@@ -142,7 +157,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                 UseDocumentFontForElements = UseDocumentFontForElements,
                 ElementFont = ElementFont?.Clone(),
             };
-            note.Elements.AddRange(Elements.Select(e => e.Clone()));
+            foreach (var element in Elements) note.Elements.Add(element.Clone());
             note.SetInternalData(GetInternalData());
             return note;
         }

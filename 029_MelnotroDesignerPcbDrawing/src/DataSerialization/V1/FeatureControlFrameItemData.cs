@@ -120,7 +120,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             // Rows need the frame as parent, so they are built after it and added to its list.
             if (Rows != null)
             {
-                result.Rows.AddRange(Rows.Select(r => r.ToObject(result)));
+                foreach (var row in Rows) result.Rows.Add(row.ToObject(result));
             }
 
             // Runs last, once the frame and its rows exist.

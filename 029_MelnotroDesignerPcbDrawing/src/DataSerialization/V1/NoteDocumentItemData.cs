@@ -139,7 +139,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
 
             if (Elements != null)
             {
-                result.Elements.AddRange(Elements.Select(x => x.ToObject()).ToArray());
+                foreach (var element in Elements) result.Elements.Add(element.ToObject());
             }
 
             // Guarded lookup: a file whose font style table lacks this id still loads, keeping the

@@ -638,12 +638,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     return;
                 }
 
-                // The checkbox has no value of its own. Checking it picks the default-color mode
+                // The checkbox has no value of its own. Checking it picks the layer-colour mode
                 // and unchecking hides the wires, so a view in override-color mode becomes
-                // default-color after an uncheck and recheck.
+                // layer-colour after an uncheck and recheck.
                 BondWiresDisplayMode = value
-                                           ? BondWiresDisplayMode.WithDefaultColor
-                                           : BondWiresDisplayMode.Hidden;
+                                           ? BondWiresDisplayMode.ShowLayerColor
+                                           : BondWiresDisplayMode.ShowNone;
             }
         }
 

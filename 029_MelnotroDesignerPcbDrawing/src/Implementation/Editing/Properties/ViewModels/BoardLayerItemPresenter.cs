@@ -3,6 +3,7 @@ using System;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using DevExpress.Xpf.Editors.Helpers;
+using BoardLayer = Melnotro.Designer.PcbDrawing.Contracts.BoardLayer;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels
 {

@@ -750,10 +750,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         public bool ShowNonFittedHatchingStyle => IsPCBDocument && DocumentOptions.NonFittedComponentDisplayMode == NonFittedComponentDisplayMode.MeshBox;
 
         /// <summary>
-        /// The text options are shown for every mode except Hatched, and the hatching style only
+        /// The text options are shown for every mode except Hide (the renderer draws the text unless the parts are hidden), and the hatching style only
         /// for MeshBox, and in both cases only for PCB documents.
         /// </summary>
-        public bool ShowNonFittedText => IsPCBDocument && DocumentOptions.NonFittedComponentDisplayMode != NonFittedComponentDisplayMode.Hatched;
+        public bool ShowNonFittedText => IsPCBDocument && DocumentOptions.NonFittedComponentDisplayMode != NonFittedComponentDisplayMode.Hide;
         public FontStyle NonFittedFont
         {
             get => GetPropertyDocumentOptions<FontStyle>();

@@ -181,7 +181,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             var dialogSetup = new DrillTableDialogSetup
             {
                 BoardData = Model.BoardData,
-                Holes = Model.BoardData.DrillTable.Holes,
+                Holes = Model.BoardData.DrillTable.Holes.ToArray(),
                 VisibleColumns = Model.VisibleColumns.Select(p => p.Key).ToArray(),
                 UnitConverter = GetItemDimensionValue,
                 Logic = Model.BoardData.DrillTableLogic.Clone(),

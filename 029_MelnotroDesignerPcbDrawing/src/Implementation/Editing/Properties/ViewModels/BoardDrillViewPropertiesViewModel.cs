@@ -134,7 +134,7 @@ public class BoardDrillViewPropertiesViewModel : BoardPropertiesViewModelBase<Dr
 		var dialogSetup = new DrillTableDialogSetup
 		{
 			BoardData = Model.BoardData,
-			Holes = Model.BoardData.DrillTable.Holes,
+			Holes = Model.BoardData.DrillTable.Holes.ToArray(),
 			UnitConverter = GetItemDimensionValue,
 			Logic = Model.BoardData.DrillTableLogic.Clone(),
 			GroupColumns = DrillTableBoardView.DefaultColumnQueue.ToArray(),

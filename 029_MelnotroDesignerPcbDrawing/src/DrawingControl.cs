@@ -149,7 +149,8 @@ namespace Melnotro.Designer.PcbDrawing
 
                 foreach (var line in lines)
                 {
-                    var lineStyle = line.AlignmentType == AlignmentType.Horizontal ? horizontalLineStyle : verticalLineStyle;
+                    // A guide line runs horizontally or vertically; its direction picks the style.
+                    var lineStyle = line.IsHorizontal() ? horizontalLineStyle : verticalLineStyle;
                     drawingContext.DrawLine(graphicResourcesService.GetPen(lineStyle), PageControl.PointOnPageToCanvas(line.StartPoint), PageControl.PointOnPageToCanvas(line.EndPoint));
                 }
             }
@@ -421,7 +422,7 @@ namespace Melnotro.Designer.PcbDrawing
                     {
                         var lineStyle = new LineStyle
                         {
-                            Color = line.AlignmentType == AlignmentType.Horizontal ? Colors.MediumBlue : Colors.Green,
+                            Color = line.IsHorizontal() ? Colors.MediumBlue : Colors.Green,
                             Thickness = 0.5 / zoom, // keep pixel style
                             DashPattern = new[] { pixelWidth, pixelWidth }
                         };
@@ -618,5 +619,16 @@ namespace Melnotro.Designer.PcbDrawing
         public static readonly Color DefaultTopologyColor = Color.FromRgb(0xFF, 0x00, 0x00);
 
         public static readonly Color DefaultSilkScreenColor = Color.FromRgb(0xFF, 0xFF, 0x00);
+    }
+
+    internal static class AlignmentLineExtensions
+    {
+        /// <summary>
+        /// True for a guide line that runs more across than up or down (the horizontal guides).
+        /// </summary>
+        public static bool IsHorizontal(this AlignmentLine line)
+        {
+            return Math.Abs(line.EndPoint.Y - line.StartPoint.Y) <= Math.Abs(line.EndPoint.X - line.StartPoint.X);
+        }
     }
 }

@@ -124,7 +124,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // Line style presets only matter when the component line refers to a dash or thickness
             // preset. Otherwise the change to the presets leaves the drawing as it is.
-            if (e.PropertyName == nameof(DocumentOptions.LineStyleSettings) &&
+            if (e.PropertyName == nameof(DrawingDocumentOptions.LineStyleSettings) &&
                 (view.ComponentLineStyle.DashPatternPresetId != null ||
                  view.ComponentLineStyle.ThicknessPresetId != null))
             {

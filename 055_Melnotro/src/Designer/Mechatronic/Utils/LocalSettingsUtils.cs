@@ -39,7 +39,7 @@ namespace Melnotro.Designer.Mechatronic.Utils
             return bool.TryParse(ConfigurationManager.AppSettings[name], out bool value) && value;
         }
 
-        private static void SetValue(string name, string value)
+        internal static void SetValue(string name, string value)
         {
             var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             var settings = configuration.AppSettings.Settings;

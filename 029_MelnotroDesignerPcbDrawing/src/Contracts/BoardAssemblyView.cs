@@ -721,6 +721,16 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             }
         }
 
+        /// <summary>
+        /// The silkscreen on/off switch of the properties panel, over <see cref="SilkScreenDisplayMode"/>: on is
+        /// WithoutComponents, as an old file's ShowSilkScreen flag loads.
+        /// </summary>
+        public bool ShowSilkScreen
+        {
+            get => SilkScreenDisplayMode != SilkScreenDisplayMode.None;
+            set => SilkScreenDisplayMode = value ? SilkScreenDisplayMode.WithoutComponents : SilkScreenDisplayMode.None;
+        }
+
         public Color SilkScreenColor
         {
             get => silkScreenColor;

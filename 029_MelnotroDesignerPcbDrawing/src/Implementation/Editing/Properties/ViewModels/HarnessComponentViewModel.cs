@@ -122,7 +122,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
         /// <summary>
         /// Components in a PCB document, or with no document at all, always count as valid.
-        /// Elsewhere a component needs a pattern plus either a source library name or a revision
+        /// Elsewhere a component needs a pattern plus either the source library of its footprint or a revision
         /// GUID.
         /// </summary>
         private bool IsValidComponent(BoardComponent component)
@@ -139,7 +139,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 return false;
             }
 
-            return !string.IsNullOrEmpty(component.SourceLibraryName) || !string.IsNullOrEmpty(component.RevisionGuid);
+            return !string.IsNullOrEmpty(component.SourceFootprintLibrary) || !string.IsNullOrEmpty(component.RevisionGuid);
         }
 
         private void InitAllComponents()

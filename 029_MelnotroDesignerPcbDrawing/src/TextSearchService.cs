@@ -4,6 +4,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
 using Rect = System.Windows.Rect;
+using Point = System.Windows.Point;
 using System.Windows.Controls;
 using Melnotro.Controls.Wpf;
 using Melnotro.Designer.PcbDrawing.Contracts;

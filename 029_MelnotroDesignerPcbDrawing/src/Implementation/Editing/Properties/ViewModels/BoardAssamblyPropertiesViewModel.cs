@@ -195,7 +195,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         {
             get
             {
-                return this.Model?.Document?.BoardAssemblyInformation?.Variants ?? Enumerable.Empty<Variant>();
+                return this.Model?.BoardData?.BillOfMaterials?.Variants ?? Enumerable.Empty<Variant>();
             }
         }
 

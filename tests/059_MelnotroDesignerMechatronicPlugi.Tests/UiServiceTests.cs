@@ -8,7 +8,7 @@ using Xunit;
 namespace Melnotro.Designer.Mechatronic.Plugin.Tests
 {
     /// <summary>
-    /// The add-ins' UI service as MEF composes it: the exception barrier runs the action and hands back what it threw.
+    /// The add-ins' UI services as MEF composes them: the exception barrier, the error log, the panel factory.
     /// </summary>
     public class UiServiceTests
     {
@@ -17,6 +17,21 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
             var container = new CompositionContainer(new TypeCatalog(typeof(UiService), typeof(UiFactory)));
             container.ComposeExportedValue(errors.Object);
             return container.GetExportedValue<IUiService>();
+        }
+
+        [Fact]
+        public void Logged_warnings_and_errors_make_the_report_until_the_log_is_cleared()
+        {
+            var container = new CompositionContainer(new TypeCatalog(typeof(ErrorHandlingService)));
+            var errors = container.GetExportedValue<IErrorHandlingService>();
+
+            errors.LogWarning("Copper is off", LogEntry.LogType.CopperIsPresentButSettingsIsOff);
+            errors.LogError("Board not found", new InvalidOperationException("no part"));
+
+            Assert.Equal("Copper is off" + Environment.NewLine + "Board not found", errors.CreateShortReport());
+            Assert.Contains("no part", errors.CreateDetailReport());
+            errors.ClearLog();
+            Assert.Empty(errors.WarningsAndErrors);
         }
 
         [Fact]

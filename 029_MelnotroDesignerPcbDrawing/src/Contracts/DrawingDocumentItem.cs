@@ -166,6 +166,21 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         }
 
         /// <summary>
+        /// Holds the item's change notices while set (a batch opened by BeginUpdate); clearing it
+        /// ends the batch and raises the collected notices.
+        /// </summary>
+        public bool FreezePropertyChangedEvents
+        {
+            get => updateCount > 0;
+            set
+            {
+                if (value == FreezePropertyChangedEvents) return;
+                if (value) BeginUpdate();
+                else EndUpdate(true);
+            }
+        }
+
+        /// <summary>
         /// Extra calls at zero never push the count below zero. Only the outermost EndUpdate raises
         /// or drops the collected names.
         /// </summary>

@@ -421,14 +421,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             // The dialog's filter mode is kept as the document default even when the settings
             // themselves are unchanged.
             this.CommandsService.Execute(
-                new SetBoardAssemblyDefaultUiFilterCommand(this.Document, componentDisplayPropertiesUI.UiMode));
+                new SetBoardAssemblyDefaultUiFilterCommand(this.Document, model.BoardData, componentDisplayPropertiesUI.UiMode));
 
             var settings = new Dictionary<string, ComponentDisplaySettings>();
 
             foreach (var setting in componentDisplayPropertiesUI.Settings)
             {
                 // Settings are copied so later edits to the dialog objects do not reach the model.
-                var settingsCopy = new ComponentDisplaySettings();
+                var settingsCopy = new ComponentDisplaySettings(setting.ComponentDisplaySettings.Designator, setting.ComponentDisplaySettings.UniqueId);
                 setting.ComponentDisplaySettings.CopyTo(settingsCopy);
                 // Dictionary.Add throws if two dialog entries share one designator.
                 settings.Add(setting.Component.Designator, settingsCopy);

@@ -89,7 +89,7 @@ namespace Melnotro.Designer.PcbDrawing
                 // it is ignored while the silkscreen is hidden.
                 if (e.HasChanged(BoardDataInformationType.Assembly) || 
                     e.HasChanged(BoardDataInformationType.BillOfMaterials) || 
-                    (e.HasChanged(BoardDataInformationType.LayersGeometry) && View.SilkScreenDisplayMode != SilkScreenDisplayMode.Hide))
+                    (e.HasChanged(BoardDataInformationType.LayersGeometry) && View.SilkScreenDisplayMode != SilkScreenDisplayMode.None))
                 {
                     this.OnGeometryChanged(true);
                 }

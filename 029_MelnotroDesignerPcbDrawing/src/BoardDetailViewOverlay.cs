@@ -84,7 +84,7 @@ namespace Melnotro.Designer.PcbDrawing
             // clickable area; dividing by drawingScale keeps the width the same at any zoom.
             RenderSourceAreaShape(wrapper, new LineStyle
             {
-                Color     = HitTestColor,
+                Color     = DrawingItemRendererBase.HitTestColor,
                 Thickness = 10 / drawingScale,
             }, null);
 
@@ -107,7 +107,7 @@ namespace Melnotro.Designer.PcbDrawing
                 DrawLeaderOrConnectionLine(wrapper, 
                     new LineStyle
                     {
-                        Color = HitTestColor,
+                        Color = DrawingItemRendererBase.HitTestColor,
                         Thickness = 15
                     }, true);
             }
@@ -135,7 +135,7 @@ namespace Melnotro.Designer.PcbDrawing
             wrapper.PushTranslateTransform(boardDepositPosition.X, boardDepositPosition.Y);
             try
             {
-                if (detailView.DisplayMode == BoardDetailViewDisplayMode.NoConnections)
+                if (detailView.DisplayMode == BoardDetailViewDisplayMode.Connected)
                 {
                     DrawConnectionLine(wrapper, connectionLineStyle);
                 }
@@ -296,9 +296,9 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 var detailView = OwnerRenderer.View;
 
-                // Views without a leader expose no control points; otherwise the single point is
-                // at the leader end.
-                if (BoardRenderer == null || detailView.DisplayMode == BoardDetailViewDisplayMode.NoConnections)
+                // Connected views (a connection line, no leader) expose no control points;
+                // otherwise the single point is at the leader end.
+                if (BoardRenderer == null || detailView.DisplayMode == BoardDetailViewDisplayMode.Connected)
                 {
                     return [];
                 }

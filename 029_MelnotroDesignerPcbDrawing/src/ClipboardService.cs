@@ -527,7 +527,7 @@ namespace Melnotro.Designer.PcbDrawing
 
                 // Views with silkscreen turned off, and sides other than Top or Bottom, need no
                 // overlay layer entry.
-                if (pv.SilkScreenDisplayMode == BoardAssemblySilkScreenDisplayMode.None) continue;
+                if (pv.SilkScreenDisplayMode == SilkScreenDisplayMode.None) continue;
                 if (pv.ViewSide != BoardAssemblyViewSide.Top && pv.ViewSide != BoardAssemblyViewSide.Bottom) continue;
 
                 // Top maps to the top overlay layer and Bottom maps to the bottom overlay layer.

@@ -967,6 +967,12 @@ namespace Melnotro.Designer.PcbDrawing
 
         public static readonly Color HitTestColor = Colors.Transparent;
 
+        /// <summary>
+        /// Width added around thin geometry (or given to a bare line) so it can be clicked; the value
+        /// the region and arc renderers use for their own hit-test expansion.
+        /// </summary>
+        public const double HitTestThickness = 6;
+
         #region IDrawingItemRenderer members
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Preferences
 		/// </summary>
 		public string ReadSection(string sectionName, string parameterName)
 		{
-			var optionsReader = IOptionsManagerHelper.GetOptionsReader(IClientHelper.GetOptionsManager(GlobalVars.Client), "InteractiveProperties");
+			var optionsReader = IOptionsManagerHelper.GetOptionsReader(IClientHelper.GetOptionsManager(GlobalVars.Client), "InteractiveProperties", null);
 			return optionsReader.ReadString(sectionName, parameterName, null);
 		}
 

@@ -89,7 +89,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers
 			// down level by level. documentItem is used without a null check, so the item must
 			// belong to a document item.
 			var parents = item.GetParentItems(false, out documentItem).Reverse().ToArray();
-			IRenderItemCollection collection = getPageFunc(documentItem.Page).GetItemRenderer(documentItem) as IRenderItemCollection;
+			// The owning item is a placed document item; its page renderer holds its renderer.
+			if (!(documentItem is DrawingDocumentItem drawingItem)) return null;
+			IRenderItemCollection collection = getPageFunc(drawingItem.Page).GetItemRenderer(drawingItem) as IRenderItemCollection;
 			if (collection == null) return null;
 
 			foreach (var parent in parents)

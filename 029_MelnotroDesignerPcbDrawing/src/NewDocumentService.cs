@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel.Composition;
 using System.IO;
+using DXP;
+using EDP;
 using Melnotro.Controls.Wpf;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;

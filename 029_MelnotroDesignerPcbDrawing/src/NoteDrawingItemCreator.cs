@@ -128,7 +128,7 @@ namespace Melnotro.Designer.PcbDrawing
             // start point.
             if (page != null)
             {
-                this.note.StartPoint = position;
+                this.note.Location = position;
             }
         }
     }

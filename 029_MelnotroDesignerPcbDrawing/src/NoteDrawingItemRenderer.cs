@@ -78,8 +78,8 @@ internal class NoteDrawingItemRenderer : RenderItemCollectionRendererBase, INote
     private void Document_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // issue PCB-15405: it's to update the display when the Document Parameter have changed altered
-        if (e.PropertyName == nameof(IDrawingDocument.Parameters)||
-            e.PropertyName == nameof(IDrawingDocument.SourceDocumentName))
+        if (e.PropertyName == nameof(DrawingDocument.Parameters)||
+            e.PropertyName == nameof(DrawingDocument.SourceDocumentName))
         {
             OnGeometryChanged(true);
         }

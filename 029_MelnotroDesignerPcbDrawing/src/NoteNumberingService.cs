@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Melnotro.Designer.PcbDrawing.Contracts;
 
 using System.ComponentModel;

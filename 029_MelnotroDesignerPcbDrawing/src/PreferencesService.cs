@@ -54,7 +54,7 @@ internal class PreferencesService : IPreferencesService, INotifyPropertyChanged
         /// </summary>
         public const string ComponentDisplaySettingsShowComponent = nameof(ComponentDisplaySettings) + "." + nameof(ComponentDisplaySettings.ShowComponent);
         public const string ComponentDisplaySettingsColor = nameof(ComponentDisplaySettings) + "." + nameof(ComponentDisplaySettings.Color);
-        public const string ComponentDisplaySettingsGeometrySource = nameof(ComponentDisplaySettings) + "." + nameof(ComponentDisplaySettings.GeometrySource);
+        public const string ComponentDisplaySettingsGeometrySource = nameof(ComponentDisplaySettings) + ".GeometrySource"; // the stored key (OldRegistryKeys), not the property name ComponentGeometrySource
         public const string ComponentDisplaySettingsReferenceMarkerDisplayMode = nameof(ComponentDisplaySettings) + "." + nameof(ComponentDisplaySettings.ReferenceMarkerDisplayMode);
 
         public const string ComponentDisplaySettingsShowDesignator = nameof(ComponentDisplaySettings) + "." + nameof(ComponentDisplaySettings.ShowDesignator);
@@ -151,7 +151,7 @@ internal class PreferencesService : IPreferencesService, INotifyPropertyChanged
         var writer = Utils.ServerOptionsWriter(ServerName);
         string sectionPath = SectionPath;
         writer.WriteString(sectionPath, key, value);
-        // Only string-backed settings (grid colour and hatching pattern) stamp the Version key.
+        // Only string-backed settings (grid colour, hatching pattern, templates location) stamp the Version key.
         // Boolean, int and double setters leave it unchanged.
         UpdateSavedVersion();
     }
@@ -290,9 +290,12 @@ internal class PreferencesService : IPreferencesService, INotifyPropertyChanged
     /// </value>
     public string DocumentTemplatesLocation
     {
-        // Returns an empty string, never null, when the workspace, its preferences or the template
-        // path is missing.
-        get => GlobalVars.DXPWorkSpace?.DM_Preferences()?.GetTemplatePath()?.ToString() ?? string.Empty;
+        // The folder chosen on the templates options page (or migrated from the registry) is kept
+        // under this key; until one is stored the host's template path is used, an empty string,
+        // never null, when the workspace, its preferences or the template path is missing.
+        get => GetStringValue(nameof(DocumentTemplatesLocation),
+            GlobalVars.DXPWorkSpace?.DM_Preferences()?.GetTemplatePath()?.ToString() ?? string.Empty);
+        set => SetStringValue(nameof(DocumentTemplatesLocation), value);
     }
 
     public bool SnapToGrid

@@ -42,7 +42,7 @@ namespace Melnotro.Designer.PcbDrawing
 
                         // Only straight edges become drawing lines; curved edges of the projection
                         // are dropped.
-                        if(IPCB3D_EdgeHelper.GetEdgeCurveType(edge) == PCB3D_GeomEdgeCurveType.LINETYPE)
+                        if(IPCB3D_EdgeHelper.GetEdgeCurveType(edge) == PCB3D_EdgeCurveType.Curve_Line)
                         {
                             IPCB3D_EdgeHelper.GetLine(edge);
                             var drawingLine = new DrawingLine();

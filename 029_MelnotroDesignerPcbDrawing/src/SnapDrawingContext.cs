@@ -53,7 +53,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override void DrawRectangle(FillStyle? fillStyle, LineStyle? lineStyle, Rect rectangle)
         {
-            var r = CurrentTransform.TransformRect(rectangle);
+            var r = Rect.Transform(rectangle, CurrentTransform);
             SnapContext.DrawRectanle(r);
         }
         private Point GetArcPoint(Point center, double angle, double radiusX, double radiusY)

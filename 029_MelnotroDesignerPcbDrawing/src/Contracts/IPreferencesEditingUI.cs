@@ -52,9 +52,9 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         bool SnapToGridDefault { get; }
 
         /// <summary>
-        /// Read-only; this setting has no default counterpart.
+        /// Set by the templates options page; this setting has no default counterpart.
         /// </summary>
-        string DocumentTemplatesLocation { get; }
+        string DocumentTemplatesLocation { get; set; }
 
         bool ComponentDisplayShowComponent { get; set; }
         bool ComponentDisplayShowComponentDefault { get; }

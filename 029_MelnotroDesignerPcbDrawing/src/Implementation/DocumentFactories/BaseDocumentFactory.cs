@@ -36,4 +36,13 @@ public abstract class BaseDocumentFactory<TViewModel> : IDocumentFactory where T
     // reflection.
     return (IPropertiesViewModel)Activator.CreateInstance(typeof (TViewModel), (object) unitsConversionsProvider, (object) this.ComponentCompositionService, (object) ui, (object) uiMode);
   }
+
+  /// <summary>
+  /// These factories make no WinForms defaults editor (their kinds are edited in the WPF properties
+  /// panel); BaseDocumentFactory&lt;TUi, TViewModel&gt; makes one of its TUi.
+  /// </summary>
+  public virtual IPrimitiveDefaultsEditingUI CreatePrimitiveDefaultsEditingUi(IPropertiesViewModel viewModel)
+  {
+    return null;
+  }
 }

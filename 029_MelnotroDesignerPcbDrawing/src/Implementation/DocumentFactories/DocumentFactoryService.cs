@@ -31,6 +31,16 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 			return factory.CreatePropertiesViewModel(unitsConversionsProvider, ui, uiMode);
 		}
 
+		public bool IsSupportItemType(DrawingDocumentItemType primitiveType)
+		{
+			return TryGetFactory(primitiveType, out _);
+		}
+
+		public IPrimitiveDefaultsEditingUI CreatePrimitiveDefaultsEditingUiByPrimitiveType(DrawingDocumentItemType primitiveType, IPropertiesViewModel viewModel)
+		{
+			return GetFactory(primitiveType).CreatePrimitiveDefaultsEditingUi(viewModel);
+		}
+
 		private IDocumentFactory GetFactory(DrawingDocumentItemType primitiveType)
 		{
 			if(!TryGetFactory(primitiveType, out IDocumentFactory factory))

@@ -47,6 +47,18 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         }
 
         /// <summary>
+        /// The host's document kind a new drawing of this kind is created as (templates as the drawings of their kind).
+        /// </summary>
+        public static string GetServerDocumentKind(this DrawingDocumentKind kind)
+        {
+            if (kind.IsHarnessDocument())
+                return Constants.HarnessDrawingDocumentKind;
+            if (kind.IsMultiBoardDocument())
+                return Constants.MultiBoardDrawingDocumentKind;
+            return Constants.PcbDrawingDocumentKind;
+        }
+
+        /// <summary>
         /// The drawing kind of a file extension (with its dot, any case); unknown extensions are regular
         /// PCB drawings.
         /// </summary>

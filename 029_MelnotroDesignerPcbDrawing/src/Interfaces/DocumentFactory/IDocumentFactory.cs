@@ -16,4 +16,9 @@ public interface IDocumentFactory
     IPropertiesViewModel CreatePropertiesViewModel(IMeasurementUnitConversionsProvider unitsConversionsProvider,
                                                    IDrawingDocumentUI ui,
                                                    PropertiesEditingUiMode uiMode = PropertiesEditingUiMode.ObjectProperties);
+
+    /// <summary>
+    /// The options page's editor of this kind's primitive defaults; null where the kind has none.
+    /// </summary>
+    IPrimitiveDefaultsEditingUI CreatePrimitiveDefaultsEditingUi(IPropertiesViewModel viewModel);
 }

@@ -12,4 +12,8 @@ public interface IDocumentFactoryService
                                                                   IMeasurementUnitConversionsProvider unitsConversionsProvider,
                                                                   IDrawingDocumentUI ui,
                                                                   PropertiesEditingUiMode uiMode = PropertiesEditingUiMode.ObjectProperties);
+
+    bool IsSupportItemType(DrawingDocumentItemType primitiveType);
+
+    IPrimitiveDefaultsEditingUI CreatePrimitiveDefaultsEditingUiByPrimitiveType(DrawingDocumentItemType primitiveType, IPropertiesViewModel viewModel);
 }

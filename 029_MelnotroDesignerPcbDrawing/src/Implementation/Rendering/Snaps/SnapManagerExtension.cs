@@ -83,6 +83,20 @@ public static class SnapManagerExtension
         return IsTargetPageValidForItem(snapManagerResult.HitTestResult, item);
     }
 
+    /// <summary>
+    /// While the mouse moves an item it may follow the mouse onto any page that is hit (the note
+    /// creator moves its note to the hovered page); only a miss of every page stops the move.
+    /// </summary>
+    public static bool IsTargetPageValidForMouseMoving(this DrawingHitTestResult hitTestResult, DrawingDocumentItem item)
+    {
+        return hitTestResult?.Page != null;
+    }
+
+    public static bool IsTargetPageValidForMouseMoving(this ISnapManagerPositionResult snapManagerResult, DrawingDocumentItem item)
+    {
+        return IsTargetPageValidForMouseMoving(snapManagerResult.HitTestResult, item);
+    }
+
     public static ItemRendererSnapProviderResult GetAsItemRendererSnapProviderResult(this ISnapManagerPositionResult snapManagerResult)
     {
         return snapManagerResult.SnapProviderResult as ItemRendererSnapProviderResult;

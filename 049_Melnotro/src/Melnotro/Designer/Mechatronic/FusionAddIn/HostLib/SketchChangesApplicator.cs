@@ -8,7 +8,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
   /// Polyline and arc edits are not supported; fillets, chamfers and feature deletions are queued
   /// as changes.
   /// </summary>
-  public class SketchChangesApplicator : ISketchChangesApplicator
+  public partial class SketchChangesApplicator : ISketchChangesApplicator
   {
     private ExtrudeFeatureObject m_extrude;
     private SketchObject m_sketch;

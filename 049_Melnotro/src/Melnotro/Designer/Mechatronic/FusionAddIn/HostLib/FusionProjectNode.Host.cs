@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
+{
+  /// <summary>
+  /// The project node's tree over the host's data project its handle holds.
+  /// </summary>
+  public partial class FusionProjectNode
+  {
+    internal FusionProjectNode(global::DataProjectHandle project)
+    {
+      m_project = project;
+      m_nodeType = FusionNodeType.Project;
+    }
+
+    public virtual string Id => m_project.Project.Id;
+
+    public virtual string Name => m_project.Project.Name;
+
+    public virtual IList<IFusionNode> Children => FusionFolderNode.ChildrenOf(m_project.Project, this);
+
+    public virtual IList<IFusionNode> ChildFolders => Children.Where(n => n.NodeType == FusionNodeType.Folder).ToList();
+
+    public virtual IFusionNode CreateChildNode(string childName, FusionNodeType nodeType) =>
+      FusionFolderNode.CreateChild(m_project.Project, this, childName, nodeType);
+  }
+
+  /// <summary>
+  /// A folder or file under a project node.
+  /// </summary>
+  public class FusionFolderNode : IFusionNode
+  {
+    private readonly global::Fusion.StandIn.DataFolder m_folder;
+    private readonly string m_fileName;
+
+    internal FusionFolderNode(global::Fusion.StandIn.DataFolder folder, string fileName, IFusionNode parent)
+    {
+      m_folder = folder;
+      m_fileName = fileName;
+      Parent = parent;
+    }
+
+    public string Id => m_fileName == null ? m_folder.Id : m_folder.Id + "/" + m_fileName;
+
+    public FusionNodeType NodeType => m_fileName == null ? FusionNodeType.Folder : FusionNodeType.File;
+
+    public string Name => m_fileName ?? m_folder.Name;
+
+    public string Path => Parent.Path + "/" + Name;
+
+    public IFusionNode Parent { get; }
+
+    public IList<IFusionNode> Children => m_fileName == null ? ChildrenOf(m_folder, this) : new List<IFusionNode>();
+
+    public IList<IFusionNode> ChildFolders => Children.Where(n => n.NodeType == FusionNodeType.Folder).ToList();
+
+    public IFusionNode CreateChildNode(string childName, FusionNodeType nodeType) => CreateChild(m_folder, this, childName, nodeType);
+
+    public void Dispose()
+    {
+    }
+
+    internal static IList<IFusionNode> ChildrenOf(global::Fusion.StandIn.DataFolder folder, IFusionNode node) =>
+      folder.Folders.Select(f => (IFusionNode) new FusionFolderNode(f, null, node))
+        .Concat(folder.Files.Select(f => (IFusionNode) new FusionFolderNode(folder, f, node)))
+        .ToList();
+
+    internal static IFusionNode CreateChild(global::Fusion.StandIn.DataFolder folder, IFusionNode node, string childName, FusionNodeType nodeType)
+    {
+      if (nodeType == FusionNodeType.Folder)
+        return new FusionFolderNode(folder.AddFolder(childName), null, node);
+      if (nodeType == FusionNodeType.File)
+      {
+        folder.Files.Add(childName);
+        return new FusionFolderNode(folder, childName, node);
+      }
+      return null;
+    }
+  }
+}

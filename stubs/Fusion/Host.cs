@@ -1,0 +1,94 @@
+// Plain stand-in for the Fusion host's data and user-interface objects that 049's host library wraps (the native
+// Fusion API is reachable only inside the Fusion process): data projects with folders and files, toolbar tabs,
+// attributes and timeline features, kept in memory.
+using System;
+using System.Collections.Generic;
+
+namespace Fusion.StandIn
+{
+    /// <summary>A folder of the host's data panel; files are kept by name.</summary>
+    public class DataFolder
+    {
+        public DataFolder(string name, DataFolder parent)
+        {
+            Id = Guid.NewGuid().ToString("N");
+            Name = name;
+            Parent = parent;
+        }
+
+        public string Id { get; }
+        public string Name { get; set; }
+        public DataFolder Parent { get; }
+        public List<DataFolder> Folders { get; } = new List<DataFolder>();
+        public List<string> Files { get; } = new List<string>();
+
+        public DataFolder AddFolder(string name)
+        {
+            var folder = new DataFolder(name, this);
+            Folders.Add(folder);
+            return folder;
+        }
+    }
+
+    /// <summary>A project of the host's data panel: the root folder of its tree.</summary>
+    public class DataProject : DataFolder
+    {
+        public DataProject(string name) : base(name, null)
+        {
+        }
+    }
+
+    /// <summary>A tab of the host's toolbar.</summary>
+    public class ToolbarTab
+    {
+        public ToolbarTab(string id, string name)
+        {
+            Id = id;
+            Name = name;
+        }
+
+        public string Id { get; }
+        public string Name { get; }
+    }
+
+    /// <summary>A named value in a group, stored on a host object.</summary>
+    public class Attribute
+    {
+        public Attribute(string groupName, string name, string value)
+        {
+            GroupName = groupName;
+            Name = name;
+            Value = value;
+        }
+
+        public string GroupName { get; }
+        public string Name { get; }
+        public string Value { get; set; }
+    }
+
+    /// <summary>A feature in a design's timeline; deleting it takes it out of its timeline.</summary>
+    public class Feature
+    {
+        public Feature(string name, List<Feature> timeline)
+        {
+            Name = name;
+            Timeline = timeline;
+            timeline?.Add(this);
+        }
+
+        public string Name { get; }
+        public List<Feature> Timeline { get; }
+        /// <summary>Where a point-placed feature (a hole) sits, in the units its creator gave.</summary>
+        public object Location { get; set; }
+        public bool IsDeleted { get; private set; }
+
+        public bool DeleteMe()
+        {
+            if (IsDeleted)
+                return false;
+            Timeline?.Remove(this);
+            IsDeleted = true;
+            return true;
+        }
+    }
+}

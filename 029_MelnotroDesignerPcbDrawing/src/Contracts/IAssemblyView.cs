@@ -10,7 +10,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts;
 /// Board assembly view placed on a document page, carrying its board data, placement, scale, view
 /// side and the per-layer and per-component display settings used when it is rendered.
 /// </summary>
-public interface IAssemblyView : IElementItemCollection, IElementItemCollectionDocumentItem
+public interface IAssemblyView : IElementItemCollection, IElementItemCollectionDocumentItem, System.ComponentModel.INotifyPropertyChanged
 {
 	int Id { get; }
 	DrawingDocument Document { get; set; }

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
@@ -12,9 +14,17 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
     /// sits on the component and how it is turned, and the manual scale, rotation and offset the user gave it.
     /// Its settings can be taken and applied as <see cref="InternalData"/>.
     /// </summary>
-    public class DesignatorElementItem : IElementItem
+    public class DesignatorElementItem : IElementItem, INotifyPropertyChanged
     {
         private IElementItemCollection parent;
+        private Color textColor;
+        private FontStyle fontStyle;
+        private DesignatorLocation location;
+        private bool isShow;
+        private TextOrientation textOrientation;
+        private Vector manualScale;
+        private double manualRotation;
+        private Vector manualOffset;
 
         public DesignatorElementItem(string name)
         {
@@ -54,14 +64,35 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
         /// </summary>
         public BoardComponentElementItem ParentBoardComponentElementItem => Parent as BoardComponentElementItem;
 
-        public Color TextColor { get; set; }
-        public FontStyle FontStyle { get; set; }
-        public DesignatorLocation Location { get; set; }
-        public bool IsShow { get; set; }
-        public TextOrientation TextOrientation { get; set; }
-        public Vector ManualScale { get; set; }
-        public double ManualRotation { get; set; }
-        public Vector ManualOffset { get; set; }
+        /// <summary>
+        /// The assembly view the designator's component is drawn in (the component's owner).
+        /// </summary>
+        public IAssemblyView BoardAssemblyView => ParentBoardComponentElementItem?.Parent as IAssemblyView;
+
+        public Color TextColor { get => textColor; set => Set(ref textColor, value); }
+        public FontStyle FontStyle { get => fontStyle; set => Set(ref fontStyle, value); }
+        public DesignatorLocation Location { get => location; set => Set(ref location, value); }
+        public bool IsShow { get => isShow; set => Set(ref isShow, value); }
+        public TextOrientation TextOrientation { get => textOrientation; set => Set(ref textOrientation, value); }
+        public Vector ManualScale { get => manualScale; set => Set(ref manualScale, value); }
+        public double ManualRotation { get => manualRotation; set => Set(ref manualRotation, value); }
+        public Vector ManualOffset { get => manualOffset; set => Set(ref manualOffset, value); }
+
+        /// <summary>
+        /// Raised when a designator setting changes (the component properties panel follows it).
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (Equals(field, value))
+            {
+                return;
+            }
+
+            field = value;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
 
         public IInternalData GetInternalData()
         {
@@ -102,6 +133,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
         {
             Parent = null;
             ParentChanged = null;
+            PropertyChanged = null;
         }
 
         /// <summary>

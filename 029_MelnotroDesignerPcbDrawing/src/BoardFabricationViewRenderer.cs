@@ -71,7 +71,7 @@ class BoardFabricationViewRenderer : BoardViewRendererBase
     public override void UpdateBoundsAndMatrix()
     {
         Bounds = this.GetBoardBounds();
-        Matrix = GetBoardMatrix();
+        Matrix = GetBoardMatrix(default(Point));
     }
 
     protected override Rect GetBoardBounds()

@@ -333,7 +333,11 @@ namespace Melnotro.Designer.PcbDrawing
             return this.ViewBase.EffectiveScaleValue - LastDrawingScale.Value;
         }
 
-        public bool HaveEditTimeScaleDelta(double epsilon)
+        /// <summary>
+        /// Whether the scale changed since the last scene build by more than epsilon (by default the
+        /// 1e-8 the geometry helpers use: any real change).
+        /// </summary>
+        public bool HaveEditTimeScaleDelta(double epsilon = 1e-8)
         {
             return Math.Abs(GetEditTimeScaleDelta()) > epsilon;
         }

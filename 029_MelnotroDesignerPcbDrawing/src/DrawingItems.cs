@@ -63,10 +63,10 @@ namespace Melnotro.Designer.PcbDrawing
                 // Math.Abs makes the midpoint differ from the true centre when the coordinate sums
                 // are negative. GetAlignmentPoints uses the plain average.
                 Point middlePoint = new Point(Math.Abs(Line.EndPoint.X + Line.StartPoint.X) / 2, Math.Abs(Line.EndPoint.Y + Line.StartPoint.Y) / 2);
-                context.DrawSnapPoint(middlePoint, SnapConsts.MidPoint, startsection: string.Empty, DrawingSnapDesignation.LineCenter);
+                context.DrawSnapPoint(middlePoint, SnapConsts.MidPoint, snapGroup: string.Empty, DrawingSnapDesignation.LineCenter);
 
                 // Do not put start and end snap points (keep only mid one)
-                using(context.ProcessSnapItem(SnapConsts.Line, startsection: string.Empty, rendermode: SnapRenderingMode.SkipLinePoints))
+                using(context.ProcessSnapItem(SnapConsts.Line, groupName: string.Empty, mode: SnapRenderingMode.SkipLinePoints))
                 {
                     context.DrawLine(Line.StartPoint, Line.EndPoint, Line.LineStyle,
                                            startLineCap: PenLineCap.Round, endLineCap: PenLineCap.Round);
@@ -90,7 +90,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override DrawingSnapPrimitive GetTransformedSnapToPage(SnapAnchor anchor)
         {
-            DrawingSnapCollection snapCollection = GetPossibleSnapTargets();
+            DrawingItemSnapTargets snapCollection = GetPossibleSnapTargets();
 
             DrawingSnapPrimitive transformed = snapCollection.FindNamedSnap(anchor?.Snap);
             return transformed;
@@ -251,7 +251,7 @@ namespace Melnotro.Designer.PcbDrawing
                 if(context.IsWpf && fillStyle != null)
                     fillStyle.Rotation += 90;
 
-                using(context.ProcessSnapItem(SnapConsts.Circle, snapDesignation: DrawingSnapDesignation.None))
+                using(context.ProcessSnapItem(SnapConsts.Circle, boundsDesignation: DrawingSnapDesignation.None))
                 {
                     geometry.Draw(Circle.LineStyle, fillStyle);
                 }
@@ -269,7 +269,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override DrawingSnapPrimitive GetTransformedSnapToPage(SnapAnchor anchor)
         {
-            DrawingSnapCollection snapCollection = GetPossibleSnapTargets();
+            DrawingItemSnapTargets snapCollection = GetPossibleSnapTargets();
 
             DrawingSnapPrimitive transformed = snapCollection.FindNamedSnap(anchor?.Snap);
 

@@ -51,7 +51,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // Only a unit system change alters the value text, so other document properties are
             // ignored here.
-            if (e.PropertyName == nameof(PcbDocument.MeasurementSystem))
+            if (e.PropertyName == nameof(DrawingDocument.MeasurementSystem))
                 Invalidate();
         }
 

@@ -743,7 +743,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         /// With nothing selected, the change goes to every board component of every view. The
         /// elementItems argument is not read; Models is used in its place.
         /// </summary>
-        private IEnumerable<IElementItem> GetExecutingModels(IEnumerable<Model.Graphics.Items.BoardComponentElementItem> elementItems, bool applyToDesignator = false)
+        private IEnumerable<IElementItem> GetExecutingModels(IEnumerable<IElementItem> elementItems, bool applyToDesignator = false)
         {
             HashSet<IElementItem> models = new HashSet<IElementItem>();
             if (Models != null && Models.Any())
@@ -781,8 +781,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         }
 
         /// <summary>
-        /// Ends the update with cached data rebuilt. If that throws, every view is ended again
-        /// without a rebuild, so none stays in update mode, and the first exception is rethrown.
+        /// Ends the update raising the held change notices (the views rebuild from them). If that throws, every view is ended again
+        /// without notices, so none stays in update mode, and the first exception is rethrown.
         /// </summary>
         protected void EndItemsUpdate()
         {
@@ -790,14 +790,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 foreach (var view in Views)
                 {
-                    view.EndUpdate(rebuildCachedData: true);
+                    view.EndUpdate(notifyChange: true);
                 }
             }
             catch
             {
                 foreach (var view in Views)
                 {
-                    view.EndUpdate(rebuildCachedData: false);
+                    view.EndUpdate(notifyChange: false);
                 }
                 throw;
             }

@@ -30,5 +30,28 @@ namespace Melnotro.Designer.PcbDrawing
             // neither is a bitmap.
             return bitmap ?? Properties.Resources.ResourceManager.GetObject(imageName) as Bitmap;
         }
+
+        /// <summary>
+        /// WPF units (1/96 inch) to screen pixels at the system DPI.
+        /// </summary>
+        public static System.Windows.Point LogicalPixelsToDevice(System.Windows.Point point)
+        {
+            var scale = GetSystemDpiScale();
+            return new System.Windows.Point(point.X * scale.Width, point.Y * scale.Height);
+        }
+
+        public static System.Windows.Point DevicePixelsToLogical(System.Windows.Point point)
+        {
+            var scale = GetSystemDpiScale();
+            return new System.Windows.Point(point.X / scale.Width, point.Y / scale.Height);
+        }
+
+        private static SizeF GetSystemDpiScale()
+        {
+            using (var graphics = Graphics.FromHwnd(System.IntPtr.Zero))
+            {
+                return new SizeF(graphics.DpiX / 96f, graphics.DpiY / 96f);
+            }
+        }
     }
 }

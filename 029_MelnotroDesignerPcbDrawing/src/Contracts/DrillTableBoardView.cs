@@ -12,6 +12,7 @@ using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Standard;
 using Color = System.Windows.Media.Color;
+using static DXP.IClientHelper;
 
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items;

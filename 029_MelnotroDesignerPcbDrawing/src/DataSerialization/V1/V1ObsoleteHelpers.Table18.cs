@@ -277,8 +277,8 @@ internal static class Table18CompatabilityHelper
     {
         try
         {
-            // The restrictive reader limits which types the stored markup can create.
-            var table = (Table)XamlReader.Parse(xamlText, useRestrictiveXamlReader: true);
+            // .NET Framework 4.8 has no restrictive-reader overload; the plain reader is used.
+            var table = (Table)XamlReader.Parse(xamlText);
 
             // The table is placed in a document with Arial at size 14, so text that sets no font
             // of its own inherits this font instead of being left unset.

@@ -40,4 +40,12 @@ public static class EnumHelper
         var field = value.GetType().GetField(name);
         return field?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? name;
     }
+
+    /// <summary>
+    /// The attribute of the given type on the value's enum member; null when it has none.
+    /// </summary>
+    public static T GetAttributeOfType<T>(this Enum value) where T : Attribute
+    {
+        return value.GetType().GetField(value.ToString())?.GetCustomAttribute<T>();
+    }
 }

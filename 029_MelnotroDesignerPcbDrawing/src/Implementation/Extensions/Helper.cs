@@ -260,7 +260,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 
 		public static BitmapImage GetBitmapImage(System.Drawing.Bitmap bitmap)
 		{
-			using (MemoryStream stream = new MRUMemoryStream())
+			using (MemoryStream stream = new MemoryStream())
 			{
 				bitmap.Save(stream, ImageFormat.Png);
 				stream.Position = 0;

@@ -26,7 +26,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
                 boardIterator.AddFilter_ObjectSet(filterSet);
                 // A second object-set filter is built from the mask of the same set, so the
                 // iterator sees the set in both forms it accepts.
-                boardIterator.AddFilter_ObjectSet(new TransportSet(filterSet.GetSetMask(filterSet.Count)));
+                boardIterator.AddFilter_ObjectSet(new TransportSet(SetHelper<TObjectId>.GetSetMask(filterSet, filterSet.Count)));
                 boardIterator.AddFilter_AllLayers();
 
 
@@ -63,7 +63,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
             try
             {
                 boardIterator.AddFilter_ObjectSet(filterSet);
-                boardIterator.AddFilter_ObjectSet(new TransportSet(filterSet.GetSetMask(filterSet.Count)));
+                boardIterator.AddFilter_ObjectSet(new TransportSet(SetHelper<TObjectId>.GetSetMask(filterSet, filterSet.Count)));
                 boardIterator.AddFilter_IPCB_LayerSet(layerSet);
 
                 T obj = boardIterator.FirstPCBObject() as T;
@@ -98,7 +98,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
             try
             {
                 boardIterator.AddFilter_ObjectSet(filterSet);
-                boardIterator.AddFilter_ObjectSet(new TransportSet(filterSet.GetSetMask(filterSet.Count)));
+                boardIterator.AddFilter_ObjectSet(new TransportSet(SetHelper<TObjectId>.GetSetMask(filterSet, filterSet.Count)));
                 boardIterator.AddFilter_AllLayers();
 
                 T1 obj = boardIterator.FirstPCBObject() as T1;
@@ -145,7 +145,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
                 return string.Empty;
             }
 
-            var expectFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), nameof(PcbDocAdditional), document.RevisionGUID, System.IO.Path.GetFileNameWithoutExtension(document.FileName) + ".PcbDoc");
+            var expectFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PcbDocAdditional", document.RevisionGUID, System.IO.Path.GetFileNameWithoutExtension(document.FileName) + ".PcbDoc");
 
             if (System.IO.File.Exists(expectFilePath))
             {

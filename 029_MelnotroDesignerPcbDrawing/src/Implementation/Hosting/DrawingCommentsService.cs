@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows;
 
 using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Interfaces;
 
 
@@ -75,8 +76,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 
 		public string CreateCommentsThread(string fileName, EDP.TCommentThreadKind kind, Point location, Point start, Point end, string pageId, string projectId, string docId, nint screen)
 		{
-			var commentThread = this.CommentsService.CreateCommentThreadGraphical();
-			commentThread.SetKind(kind);
+			var commentThread = EDP.ICommentServiceHelper.CreateCommentThreadGraphical(this.CommentsService);
+			EDP.ICommentThreadHelper.SetKind(commentThread, kind);
 			commentThread.SetEntityId(projectId);
 			commentThread.SetDocumentUniqueId(docId);
 			this.UpdateCoordinates(commentThread, location, start, end);
@@ -193,7 +194,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting
 			var commentThread = (EDP.ICommentThreadGraphical)EDP.ICommentServiceHelper.GetCommentThread(this.CommentsService, projectGuid, threadGuid);
 			// Each call adds one thick polyline; point coordinates are truncated to integer
 			// service units.
-			var polyline = (EDP.IPolylineDrawingItem)commentThread.Internal_CreateDrawingItem((int)EDP.TDrawingItemKind.eDrawingItem_Polyline);
+			var polyline = (EDP.IPolylineDrawingItem)commentThread.Internal_CreateDrawingItem((int)EDP.TDrawingItemType.ditPolyline);
 			EDP.IDrawingItemHelper.SetLineSize(polyline, EDP.TDrawingLineSize.dlsLarge);
 			foreach (var point in line)
 			{

@@ -88,7 +88,7 @@ public static class BoardRetrievalHelper
         // project-wide compile on every call.
         if (compile && project.DM_NeedsCompile())
         {
-            Commands.SilentCompileProject();
+            global::Melnotro.Designer.PcbDrawing.Commands.SilentCompileProject();
         }
 
         var documents = new List<IDocument>();
@@ -421,7 +421,7 @@ public static class BoardRetrievalHelper
         var iterator = component.SchIterator_Create();
         try
         {
-            var filter = new SCH.TObjectSet { ObjectId.ImplementationParameterObject };
+            var filter = new SCH.TObjectSet { SCH.TObjectId.eParameter };
             iterator.AddFilter_ObjectSet(filter);
 
             var traversalResult = iterator.FirstSchObject();
@@ -593,7 +593,7 @@ public static class BoardRetrievalHelper
         }
     }
     
-    public static string GetVariantDecoratedDesignator(string designator, string sourceUniqueId)
+    public static string GetVariantDecoratedDesignator(this string designator, string sourceUniqueId)
     {
         if (sourceUniqueId != null)
         {
@@ -609,5 +609,18 @@ public static class BoardRetrievalHelper
         }
 
         return designator;
+    }
+
+    public static string GetVariantDecoratedDesignator(this Interfaces.Data.Document.Board.BillOfMaterials.BoardComponent component)
+    {
+        return GetVariantDecoratedDesignator(component.Designator, component.SourceUniqueId);
+    }
+
+    /// <summary>
+    /// The variant a component was placed for (none for a component of no variant).
+    /// </summary>
+    public static string GetVariantName(this Interfaces.Data.Document.Board.BillOfMaterials.BoardComponent component)
+    {
+        return DesignatorText.TryGetVariant(component.GetVariantDecoratedDesignator(), out var variant) ? variant : null;
     }
 }

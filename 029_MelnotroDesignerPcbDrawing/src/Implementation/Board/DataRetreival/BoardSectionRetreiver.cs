@@ -42,16 +42,16 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
         }
 
         /// <summary>
-        /// Turns the cutting line offset into a board-relative position: BottomLeft cuts along X,
+        /// Turns the cutting line offset into a board-relative position: Horizontal cuts along X,
         /// every other mode along Y.
         /// </summary>
         private double GetCuttingLinePosition(Point boardOrigin, double cuttingLineOffset, BoardSectionPositioningMode positioningMode)
         {
             switch (positioningMode)
             {
-                case BoardSectionPositioningMode.BottomLeft:
+                case BoardSectionPositioningMode.Horizontal:
                     return cuttingLineOffset - boardOrigin.X;
-                case BoardSectionPositioningMode.TopRight:
+                case BoardSectionPositioningMode.Vertical:
                 default:
                     return cuttingLineOffset - boardOrigin.Y;
             }
@@ -94,7 +94,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
 
             switch (positioningMode)
             {
-                case BoardSectionPositioningMode.BottomLeft:
+                case BoardSectionPositioningMode.Horizontal:
                     {
                         // Shifts the line into the component's local frame, where the bounds are
                         // expressed; the origin is added back because the line position had it
@@ -104,7 +104,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
                         // crossed.
                         return bounds.Left < intersectValue && bounds.Right > intersectValue;
                     }
-                case BoardSectionPositioningMode.TopRight:
+                case BoardSectionPositioningMode.Vertical:
                 default:
                     {
                         intersectValue = (intersectValue - component.Location.Y) + boardOrigin.Y;

@@ -1166,7 +1166,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                                       : SnapConsts.LayerPrefix + geometry.Layer.Name;
 
                 var snapMode = string.IsNullOrEmpty(snapGroup)
-                                   ? SnapRenderingMode.Outline
+                                   ? SnapRenderingMode.SkipLinePoints
                                    : SnapRenderingMode.Full;
 
                 using (wrapper.ProcessSnapItem(snapGroup, SnapConsts.GroupInstanceTag,
@@ -1302,7 +1302,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             {
                 // Text snaps by outline only and every other type snaps fully.
                 var mode = primitive.PrimitiveType == BoardPrimitiveType.Text
-                               ? SnapRenderingMode.Outline
+                               ? SnapRenderingMode.SkipLinePoints
                                : SnapRenderingMode.Full;
 
                 // The per-primitive override colour yields a derived style, so the shared style is
@@ -1324,7 +1324,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                 foreach (var item in primitive.CopperCutoutItems)
                 {
                     var mode = primitive.PrimitiveType == BoardPrimitiveType.Text
-                        ? SnapRenderingMode.Outline
+                        ? SnapRenderingMode.SkipLinePoints
                         : SnapRenderingMode.Full;
 
                     var overridden = cutoutRenderingStyle.OverrideDrawingColor(primitive.OverrideColor);

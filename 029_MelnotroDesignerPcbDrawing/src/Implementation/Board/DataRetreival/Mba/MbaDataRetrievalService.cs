@@ -210,7 +210,7 @@ public class MbaDataRetrievalService : IMbaDataRetrievalService
 
     public bool RetrieveBoardInformationForBoardRealisticView(RetrieveDataContext context, BoardRealisticView view)
     {
-        IMBA2_SDK_DocumentView mbaView = (IMBA2_SDK_DocumentView)context.SourceDocument.GetView(ViewType.ePrimaryView);
+        IMBA2_SDK_DocumentView mbaView = (IMBA2_SDK_DocumentView)context.SourceDocument.GetView(0);
         
         string backup = null;
         // A stored view state is applied only for the screenshot, and the previous state is put
@@ -242,7 +242,7 @@ public class MbaDataRetrievalService : IMbaDataRetrievalService
     
     public string GetCurrentViewConfiguration(IServerDocument document)
     {
-        IMBA2_SDK_DocumentView mbaView = (IMBA2_SDK_DocumentView)document.GetView(ViewType.ePrimaryView);
+        IMBA2_SDK_DocumentView mbaView = (IMBA2_SDK_DocumentView)document.GetView(0);
         return mbaView.GetFullViewState();
     }
 

@@ -106,7 +106,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
             return ret;
         }
 
-        public static FontStyle CreateY14FontStyle(double size)
+        public static FontStyle CreateY14FontStyle(this double size)
         {
             return new FontStyle
                    {

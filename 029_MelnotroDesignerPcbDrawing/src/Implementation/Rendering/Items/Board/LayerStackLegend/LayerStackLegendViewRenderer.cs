@@ -968,7 +968,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
             UpdateControlLocation();
             UpdateBoundsAndMatrix();
 
-            IsInvalidated = true;
+            Invalidate();
         }
 
         public override void UpdateBoundsAndMatrix()

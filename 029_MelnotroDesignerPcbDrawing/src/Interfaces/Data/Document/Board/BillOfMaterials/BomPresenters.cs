@@ -69,9 +69,9 @@ internal class GroupItemPresenter : BaseBomPresenter
             return group.GetFormattedValue(column);
         }
 
-        if (column.BomColumnType == BomColumnType.BoardDesignator)
+        if (column.BomColumnType == BomColumnType.Index)
         {
-            // The designator column shows the 1-based row number, e.g. row index 0 shows "1".
+            // The line number column shows the 1-based row number, e.g. row index 0 shows "1".
             return (row.Index + 1).ToString();
         }
 

@@ -46,7 +46,7 @@ internal abstract class LeaderRenderStrategyBase
         // The line is drawn in page coordinates through the wrapper, but the head goes to the raw
         // context and so needs both points converted to canvas coordinates first.
         ArrowDrawingService.DrawArrowLine(context, arrowStyle, ArrowStart, TargetPoint, lineStyle);
-        if (arrowStyle.HeadStyle != HeadStyle.None)
+        if (arrowStyle.HeadStyle != ArrowHeadStyle.None)
             ArrowDrawingService.DrawArrowHead(context.RealContext, arrowStyle,
                 PageRenderer.PointOnPageToCanvas(ArrowStart),
                 PageRenderer.PointOnPageToCanvas(TargetPoint), lineStyle);

@@ -82,7 +82,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public void DrawArrowHead(DrawingContextWrapper context, ArrowStyle arrowStyle, Point fromPoint, Point toPoint, LineStyle lineStyle)
         {
-            if (arrowStyle.HeadStyle == ArrowHeadStyle.NoArrow)
+            if (arrowStyle.HeadStyle == ArrowHeadStyle.None)
             {
                 return;
             }

@@ -548,7 +548,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             var source = Callout.TargetAnchors.GetSource(0);
 
-            if (source.SourceType == CalloutSourceType._undefined ||
+            if (!Enum.IsDefined(typeof(CalloutSourceType), source.SourceType) ||
                 source.SourceType == CalloutSourceType.BomItem ||
                 source.SourceType == CalloutSourceType.ComponentParameter ||
                 source.SourceType == CalloutSourceType.BoardRegion ||
@@ -720,12 +720,12 @@ namespace Melnotro.Designer.PcbDrawing
             var context = wrapper.GetInPageCoordsWrapper(PageRenderer,ComponentCompositionService);
             // Only the left elbow position, or an undefined one, is accepted here. Any other value
             // throws before anything is drawn.
-            if (Callout.ElbowPosition != CalloutElbowPosition.Left && Callout.ElbowPosition != CalloutElbowPosition._undefined)
+            if (Callout.ElbowPosition != CalloutElbowPosition.Left && Enum.IsDefined(typeof(CalloutElbowPosition), Callout.ElbowPosition))
                 throw new Exception();
 
             // The elbow style must lie in the enum range from None to ElbowUnderTag. Later
             // placement code only distinguishes None, ElbowUnderTag and the rest.
-            if (Callout.ElbowStyle < CalloutElbowStyle.None || Callout.ElbowStyle > CalloutElbowStyle.ElbowUnderTag)
+            if (Callout.ElbowStyle < CalloutElbowStyle.NoElbow || Callout.ElbowStyle > CalloutElbowStyle.ElbowUnderTag)
                 throw new Exception();
 
             // The leader always starts from anchor 0. Callout.Leader is an offset from that
@@ -821,11 +821,11 @@ namespace Melnotro.Designer.PcbDrawing
             var direction = (Callout.ElbowPosition == CalloutElbowPosition.Left) ? -1 : 1; 
             var elbowEnd = leaderEnd + direction * new Vector(Callout.ElbowLength, 0);
 
-            if (Callout.ElbowStyle != CalloutElbowStyle.None)
+            if (Callout.ElbowStyle != CalloutElbowStyle.NoElbow)
             {
                 context.DrawLine(leaderEnd, elbowEnd, Callout.LineStyle, PenLineCap.Round, PenLineCap.Round);
             }
-            return (Callout.ElbowStyle == CalloutElbowStyle.None || Callout.ElbowStyle == CalloutElbowStyle.ElbowUnderTag) ?
+            return (Callout.ElbowStyle == CalloutElbowStyle.NoElbow || Callout.ElbowStyle == CalloutElbowStyle.ElbowUnderTag) ?
                 leaderEnd : elbowEnd;
         }
 
@@ -947,7 +947,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // A GOST circle with no elbow is placed so its edge touches the leader end along the
             // leader's direction rather than at its left side.
-            if (borderStyle == ReferenceBorderStyle.CircleGost && Callout.ElbowStyle == CalloutElbowStyle.None)
+            if (borderStyle == ReferenceBorderStyle.CircleGost && Callout.ElbowStyle == CalloutElbowStyle.NoElbow)
             {
                 var angle = Vector.AngleBetween(new Vector(1, 0), Callout.Leader)*Math.PI/180;
                 return elbowEnd +
@@ -968,7 +968,7 @@ namespace Melnotro.Designer.PcbDrawing
                 {
                     // triangle border is in the center of the area and we need to move it
                     // halfway towards left border (or right) so as the border doesn't go too far
-                    var direction = (Callout.ElbowPosition == CalloutElbowPosition._undefined) ? -1 : 1;
+                    var direction = !Enum.IsDefined(typeof(CalloutElbowPosition), Callout.ElbowPosition) ? -1 : 1;
                     var triangleAdj = GetTriangleBorderXPositionAdjustment(Callout, borderSize.Width, borderSize.Height) * direction;
                     point += new Vector(triangleAdj, 0);
                 }

@@ -66,18 +66,18 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 IPCB_Model model = body.GetModel();
                 GeneralTransform3DGroup modelToComponentTransform = GetModelToComponentTransform(model, componentRotationX);
-                Boolean bottomSide = body.GetBodyProjection() == TBoardSide.eBoardSide_Back;
+                Boolean bottomSide = body.GetBodyProjection() == TBoardSide.eBoardSide_Bottom;
                 GeneralTransform3DGroup componentToBoardTransform = GetComponentToBoardTransform(model, bottomSide, componentRotationX, viewParameters);
                 T3DModelType type = model.GetState_ModelType();
                 switch (type)
                 {
-                    case T3DModelType.e3DModel_GENERIC:
+                    case T3DModelType.e3DModelType_Generic:
                         // maxHeight is overwritten by each body, so the final value comes from the
                         // last body handled. A body of an unhandled type leaves the previous
                         // value.
                         GetGenericModelContourData(contoursByOffsetAlongViewAxis, sectionContours, (IPCB_ModelProperties_Generic)model, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
                         break;
-                    case T3DModelType.e3DModel_EXTRUDED:
+                    case T3DModelType.e3DModelType_Extruded:
                         if (viewParameters.ProjectionSide == ComponentBodyProjectionSide.Top)
                         {
                             // We want top projected view to look slick - draw the flat body top silhouette, not a triangle mess that we usually clip in
@@ -97,7 +97,7 @@ namespace Melnotro.Designer.PcbDrawing
                             GetContourData(contoursByOffsetAlongViewAxis, sectionContours, new IEnumerable<Point3D>[] { vertices }, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
                         }
                         break;
-                    case T3DModelType.e3DModel_CYLINDER:
+                    case T3DModelType.e3DModelType_Cylinder:
                         {
                             IPCB_ModelProperties_Cylinder cylinder = (IPCB_ModelProperties_Cylinder)model;
                             double rotationX, rotationY, rotationZ;
@@ -113,7 +113,7 @@ namespace Melnotro.Designer.PcbDrawing
                             }
                             break;
                         }
-                    case T3DModelType.e3DModel_SPHERE:
+                    case T3DModelType.e3DModelType_Sphere:
                         {
                             IPCB_ModelProperties_Sphere sphere = (IPCB_ModelProperties_Sphere)model;
                             // Outside section views, a sphere projects to a circle from any side.
@@ -168,7 +168,7 @@ namespace Melnotro.Designer.PcbDrawing
                     }
                     // Clipper polygons become straight-line segments. Coordinates are cast to
                     // Int32, which assumes the board range fits in 32 bits.
-                    allSegments = pair.Value.Contours.Select(x => x.Select(y => new PolySegment(new SPolySegment { Kind = TPolySegmentType.eSegmentLine, Vx = (Int32)y.X, Vy = (Int32)y.Y })).ToList()).ToList();
+                    allSegments = pair.Value.Contours.Select(x => x.Select(y => new PolySegment(new SPolySegment { Kind = TPolySegmentType.ePolySegmentLine, Vx = (Int32)y.X, Vy = (Int32)y.Y })).ToList()).ToList();
                 }
                 foreach (var segmentPolygon in allSegments)
                 {
@@ -191,7 +191,7 @@ namespace Melnotro.Designer.PcbDrawing
                 {
                     IsSection = true,
                     OffsetAlongViewAxis = measurementUnitsService.CoordsToPoints(contourData.OffsetAlongViewAxis),
-                    Segments = contourData.Contours[0].Select(x => geometryService.PolySegmentFromPcb(new PolySegment(new SPolySegment { Kind = TPolySegmentType.eSegmentLine, Vx = (Int32)x.X, Vy = (Int32)x.Y }))).ToArray()
+                    Segments = contourData.Contours[0].Select(x => geometryService.PolySegmentFromPcb(new PolySegment(new SPolySegment { Kind = TPolySegmentType.ePolySegmentLine, Vx = (Int32)x.X, Vy = (Int32)x.Y }))).ToArray()
                 };
                 yield return projectedContour;
             }
@@ -272,7 +272,7 @@ namespace Melnotro.Designer.PcbDrawing
                 Angle1 = 0, // As per given PCB server contract
                 Angle2 = 360,
                 Radius = radius,
-                Kind = TPolySegmentType.eArc,
+                Kind = TPolySegmentType.ePolySegmentArc,
                 Vx = radius + (Int32)translation.X,
                 Vy = (Int32)translation.Y
             });
@@ -844,7 +844,7 @@ namespace Melnotro.Designer.PcbDrawing
         IEnumerable<ContourVertex> MakeRegionContour(IPCB_Region region, double z)
         {
             var contourMaker = GlobalVars.PCBServer.PCBContourMaker();
-            var geo = contourMaker.MakeContour(region, 0, TV6_Layer.eMultiLayer);
+            var geo = contourMaker.MakeContour(region, 0, TV6_Layer.eV6_MultiLayer);
             // A missing contour throws here, and nothing in this class catches it.
             if (geo.GetState_Count() == 0) // workaround - Maker sometimes fails to form a contour, but forms segments on the side
             {
@@ -1119,7 +1119,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // For non-extruded models the origin's Z offset is applied after rotation. Extruded
             // models carry Z through MinZ and MaxZ.
-            if (model.GetState_ModelType() != T3DModelType.e3DModel_EXTRUDED)
+            if (model.GetState_ModelType() != T3DModelType.e3DModelType_Extruded)
             {
                 var tD = new TranslateTransform3D(0, 0, originZ); // Some models have non-zero map2d_ps-height for some reason
                 group.Children.Add(tD);
@@ -1133,7 +1133,7 @@ namespace Melnotro.Designer.PcbDrawing
             var group = new GeneralTransform3DGroup();
             CoordPoint origin = model.GetOrigin();
             // Flips generic bottom-side models 180 degrees about X, but only in section views.
-            if (model.GetState_ModelType() == T3DModelType.e3DModel_GENERIC && bottomSide && viewParameters.IsSectionView) // Hack our way through flat view's projecting bottom models weirdly
+            if (model.GetState_ModelType() == T3DModelType.e3DModelType_Generic && bottomSide && viewParameters.IsSectionView) // Hack our way through flat view's projecting bottom models weirdly
             {
                 var rT = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(1, 0, 0), 180));
                 group.Children.Add(rT);
@@ -1141,7 +1141,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // Extruded regions are already placed on the board, so they get only an identity
             // translation. Other models are moved to the model origin in X and Y.
-            if (model.GetState_ModelType() != T3DModelType.e3DModel_EXTRUDED)
+            if (model.GetState_ModelType() != T3DModelType.e3DModelType_Extruded)
             {
                 // Extruded body rotation (!!!) is already included into model's standard transform
                 // And we're applying it to base polygon because of that

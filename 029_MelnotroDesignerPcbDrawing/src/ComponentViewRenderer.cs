@@ -475,16 +475,16 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // Line style presets matter only when one of the view's styles refers to a preset id.
             // Font changes matter only when designators use the document font.
-            if (e.PropertyName == nameof(DrawingDocument.LineStyleSettings)
+            if (e.PropertyName == nameof(DrawingDocumentOptions.LineStyleSettings)
                 && (view.BoardShapeLineStyle.DashPatternPresetId.HasValue // Board line styles must take LineStyleSettings into consideration
                     || view.BoardShapeLineStyle.ThicknessPresetId.HasValue
                     || view.ComponentLineStyle.DashPatternPresetId.HasValue
                     || view.ComponentLineStyle.ThicknessPresetId.HasValue)
-                || e.PropertyName == nameof(DrawingDocument.FontStyle)
+                || e.PropertyName == nameof(DrawingDocumentOptions.FontStyle)
                   && view.UseDocumentFontForDesignators // And component font style
-                || e.PropertyName == nameof(DrawingDocument.NonFittedComponentDisplayMode)
-                || e.PropertyName == nameof(DrawingDocument.NonFittedComponentHatchingStyle)
-                || e.PropertyName == nameof(DrawingDocument.AssemblyVariant))
+                || e.PropertyName == nameof(DrawingDocumentOptions.NonFittedComponentDisplayMode)
+                || e.PropertyName == nameof(DrawingDocumentOptions.NonFittedComponentHatchingStyle)
+                || e.PropertyName == nameof(DrawingDocumentOptions.AssemblyVariant))
             {
                 OnGeometryChanged(invalidate: true);
             }

@@ -2,13 +2,10 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Modification;
-using Melnotro.Designer.Mechatronic.Contracts.Design.Routing;
 using Melnotro.Designer.Mechatronic.Contracts.Issues;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Core;
-using Melnotro.Designer.Mechatronic.Core.Windows.Utils;
 using Melnotro.Designer.Mechatronic.Design;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Extensions;
 using Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration;
@@ -16,8 +13,6 @@ using Melnotro.Designer.Mechatronic.FusionAddIn.HostLib;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Properties;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Serialization;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Services;
-using Melnotro.Designer.Mechatronic.Plugin.Core;
-using Melnotro.Designer.Mechatronic.Plugin.Server.Models;
 using LinearAlgebra.Matricies;
 using Newtonsoft.Json;
 using System;
@@ -28,13 +23,11 @@ using System.Linq;
 using System.IO;
 using System.Xml;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
-using Melnotro.Designer.Mechatronic.FusionAddIn.Services.Ui;
 using System.Globalization;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Core.Utils;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
-using Melnotro.Designer.Mechatronic.FusionAddIn.Utilities;
 
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
 {

@@ -9,7 +9,6 @@ using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Core.Utils;
 using Melnotro.Designer.Mechatronic.Design;
-using Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration.Releases;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Properties;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Design;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Extensions;

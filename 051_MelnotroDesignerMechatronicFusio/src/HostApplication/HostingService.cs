@@ -140,6 +140,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostApplication
             return Process.GetCurrentProcess()?.MainWindowHandle ?? IntPtr.Zero;
         }
 
+        System.Windows.Forms.IWin32Window IHostingEnvironmentService.GetTopWindowHandle() => new UI.NativeWindowWrapper(GetTopWindowHandle());
+
         public bool InTestMode()
         {
             return false;

@@ -23,6 +23,12 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
         [Import]
         private IErrorHandlingService errorHandlingService;
 
+        [Import]
+        private IServerSettingsService ServerSettingsService;
+
+        [Import]
+        private IServerConnectionService ServerConnectionService;
+
         public bool IsRunning => false;
 
         private BoardDesignData newData;
@@ -161,6 +167,12 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
         {
             return null;
         }
+
+        IChangeIndicationItem IBoardIndicationService.CreateIndicationItemForObject(IndicationContext dataContext, BoardObject boardObject, DataChangeType changeType)
+            => ((IBoardIndicationService)this).CreateIndicationItemForObject2(dataContext, boardObject, new DesignChangeItem { ChangeType = changeType, BoardObject = boardObject });
+
+        IChangeIndicationItem IBoardIndicationService.CreateIndicationItemForObject2(IndicationContext dataContext, BoardObject boardObject, DesignChangeItem changeItem)
+            => CreateIndicationItemForObject(dataContext, boardObject, changeItem, new ServerSettingsLazyCache(ServerSettingsService, ServerConnectionService, errorHandlingService));
 
         public IChangeIndicationItem CreateIndicationItemForObject(IndicationContext dataContext, BoardObject boardObject, DesignChangeItem changeItem, ServerSettingsLazyCache serverSettingsCache)
         {

@@ -73,6 +73,25 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
         public ReferenceMarkerDisplayMode ReferenceMarkerDisplayMode { get; set; }
         public Matrix Matrix { get; set; }
 
+        /// <summary>
+        /// The component's parameter label (insertion 0 of its display settings): whether it is shown, the
+        /// parameter it shows, where it sits and its colour.
+        /// </summary>
+        public bool ParameterVisible { get; set; }
+        public string ParameterName { get; set; }
+        public DesignatorLocation ParameterLocation { get; set; }
+        public Color ParameterColor { get; set; }
+
+        /// <summary>
+        /// The board component of this element's designator in the board data of the view holding it;
+        /// null when the view has no board data or the board has no such component.
+        /// </summary>
+        public DrawingComponent FindDrawingComponent()
+        {
+            var components = (Parent as IAssemblyView)?.BoardData?.Assembly?.DesignatedComponents;
+            return components != null && components.TryGetValue(Designator, out var component) ? component : null;
+        }
+
         public DesignatorElementItem DesignatorElementItem => (DesignatorElementItem)elements[DesignatorKey];
 
         public IEnumerable<IElementItem> Children => elements.Children;
@@ -99,6 +118,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
                 GeometrySource = GeometrySource,
                 ReferenceMarkerDisplayMode = ReferenceMarkerDisplayMode,
                 Matrix = Matrix,
+                ParameterVisible = ParameterVisible,
+                ParameterName = ParameterName,
+                ParameterLocation = ParameterLocation,
+                ParameterColor = ParameterColor,
                 Designator = DesignatorElementItem.GetInternalData(),
             };
         }
@@ -113,6 +136,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
                 GeometrySource = data.GeometrySource;
                 ReferenceMarkerDisplayMode = data.ReferenceMarkerDisplayMode;
                 Matrix = data.Matrix;
+                ParameterVisible = data.ParameterVisible;
+                ParameterName = data.ParameterName;
+                ParameterLocation = data.ParameterLocation;
+                ParameterColor = data.ParameterColor;
                 DesignatorElementItem.SetInternalData(data.Designator);
             }
         }
@@ -140,6 +167,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
             public ComponentGeometrySource GeometrySource { get; set; }
             public ReferenceMarkerDisplayMode ReferenceMarkerDisplayMode { get; set; }
             public Matrix Matrix { get; set; }
+            public bool ParameterVisible { get; set; }
+            public string ParameterName { get; set; }
+            public DesignatorLocation ParameterLocation { get; set; }
+            public Color ParameterColor { get; set; }
             public IInternalData Designator { get; set; }
         }
     }

@@ -66,8 +66,27 @@ namespace Fusion.StandIn
         public string Value { get; set; }
     }
 
+    /// <summary>A host object that carries attributes (named values in groups); one value per group and name.</summary>
+    public class AttributableObject
+    {
+        public List<Attribute> Attributes { get; } = new List<Attribute>();
+
+        public Attribute FindAttribute(string groupName, string name) =>
+            Attributes.Find(a => a.GroupName == groupName && a.Name == name);
+
+        public Attribute SetAttribute(string groupName, string name, string value)
+        {
+            Attribute attribute = FindAttribute(groupName, name);
+            if (attribute == null)
+                Attributes.Add(attribute = new Attribute(groupName, name, value));
+            else
+                attribute.Value = value;
+            return attribute;
+        }
+    }
+
     /// <summary>A feature in a design's timeline; deleting it takes it out of its timeline.</summary>
-    public class Feature
+    public class Feature : AttributableObject
     {
         public Feature(string name, List<Feature> timeline)
         {
@@ -76,7 +95,7 @@ namespace Fusion.StandIn
             timeline?.Add(this);
         }
 
-        public string Name { get; }
+        public string Name { get; set; }
         public List<Feature> Timeline { get; }
         /// <summary>Where a point-placed feature (a hole) sits, in the units its creator gave.</summary>
         public object Location { get; set; }

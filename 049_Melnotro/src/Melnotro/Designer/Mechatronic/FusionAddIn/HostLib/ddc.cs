@@ -2,7 +2,7 @@ using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 {
-  public class FusionAttribute : System.IDisposable
+  public partial class FusionAttribute : System.IDisposable
   {
     private readonly global::AttributeHandle m_attribute;
 

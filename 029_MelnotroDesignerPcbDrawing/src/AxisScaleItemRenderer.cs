@@ -387,7 +387,7 @@ namespace Melnotro.Designer.PcbDrawing
 			if ((res & SnapAnchorBindingResult.NotFound) == SnapAnchorBindingResult.NotFound)
 			{
 				AxisScale.HasBrokenSnaps = true;
-				res &= ~SnapAnchorBindingResult.Bound;
+				res &= ~SnapAnchorBindingResult.Found;
 				res |= SnapAnchorBindingResult.Updated;
 			}
 			return res;

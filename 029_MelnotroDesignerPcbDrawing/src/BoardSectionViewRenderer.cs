@@ -707,7 +707,7 @@ namespace Melnotro.Designer.PcbDrawing
             // of None and Ccw180.
             switch (sourceView.Rotation)
             {
-                case OrthogonalRotation.None:
+                case OrthogonalRotation.Ccw0:
                     if (view.PositioningMode == BoardSectionPositioningMode.Horizontal)
                     {
                         additionalRotation += 90;

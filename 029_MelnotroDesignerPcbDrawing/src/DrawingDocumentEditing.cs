@@ -2121,7 +2121,9 @@ namespace Melnotro.Designer.PcbDrawing
             thread.Text = commentsService.TryGetLwTaskId(commentThreadGraphical, out unavailableReason) && commentsService.TryGetLwTaskHrid(commentThreadGraphical, out lwTaskHrid) ?
                              lwTaskHrid :
                              commentThreadGraphical.GetNumber();
-            thread.Resolved = commentThreadGraphical.GetStatus() == EDP.ICommentThread.Statuses.Resolved;
+            // The host declares no status values (GetStatus is a raw int); a resolved thread is a
+            // closed one.
+            thread.Resolved = commentThreadGraphical.GetIsClosed();
             AssignFreehandDrawing(commentThreadGraphical, thread);
 
             if(page != null)

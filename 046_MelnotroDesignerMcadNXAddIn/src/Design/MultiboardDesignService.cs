@@ -79,7 +79,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
             var connectionData = serverConnectionService.CheckConnectionStatus(true, false);
             // ToList materializes the lazy query once, so the design children are read at this
             // point and not later inside the push.
-            repositoryService.Push3dBodyModels(connectionData, models3dData.ToList(), false);
+            repositoryService.Push3dBodyModels(connectionData, models3dData.ToList());
         }
 
         /// <summary>

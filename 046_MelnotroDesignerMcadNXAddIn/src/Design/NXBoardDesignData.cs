@@ -15,7 +15,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
   public class NXBoardDesignData : Mechatronic.BoardDesignData
   {
     public NXBoardDesignData(TransformService transformService, IEnumerable<BoardComponentType> componentTypes, IEnumerable<BoardHole> holes, IEnumerable<BoardCutout> cutouts, IEnumerable<BoardArea> boardareas, IErrorHandlingService errorHandlingService) 
-      : base(componentTypes, holes, cutouts, boardareas, true, errorHandlingService, false, null)
+      : base(componentTypes, holes, cutouts, boardareas, true, errorHandlingService, false)
     {
       TransformService = transformService;
     }

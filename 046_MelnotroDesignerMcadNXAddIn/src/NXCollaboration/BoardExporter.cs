@@ -691,7 +691,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // reference, so two occurrences of one type get distinct ids, for example type
                 // "R0603" and designator "R5" give "R0603_" followed by the extracted designator.
                 componentId = $"{componentType.Id}_" +
-                    $"{BoardVariants.ExtractDesignatorFromReference(componentDesignator, true)}";
+                    $"{BoardVariants.ExtractDesignatorFromReference(componentDesignator)}";
             }
 
             scopeLogger.Debug($"Component id: {componentId}, Designator: {componentDesignator}");

@@ -674,7 +674,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // data is searched by id and then by designator.
                 if (!(change.NewObject is BoardComponent newComponent))
                 {
-                    newComponent = boardData.GetComponentById(changedObject.Id);
+                    newComponent = boardData.GetComponentById(((BoardComponent)changedObject).Id);
                 }
 
                 if (newComponent == null)
@@ -806,7 +806,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             var assemblyManager = AssemblyManager.GetInstance();
             if (!(change.NewObject is BoardComponent newComponent))
             {
-                newComponent = boardData.GetComponentById(changedObject.Id);
+                newComponent = boardData.GetComponentById(((BoardComponent)changedObject).Id);
             }
 
             if (newComponent == null)

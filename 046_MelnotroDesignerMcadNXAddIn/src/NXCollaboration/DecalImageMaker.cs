@@ -9,6 +9,7 @@ using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
 using Melnotro.Designer.Mcad.NXAddIn.Tools;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Design.Topology;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Core.Utils;

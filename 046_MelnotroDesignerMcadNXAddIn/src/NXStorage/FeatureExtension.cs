@@ -284,7 +284,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
         {
             if (keepoutFeature == null)
             {
-                ErrorHandlingService.Logger.Warn(string.Format(LocalizedStrings.MessageCannotGetPropertiesAndPlacementForBoardArea0, keepout.Designator));
+                MechatronicAddIn.ErrorHandlingService.Logger.Warn(string.Format(LocalizedStrings.MessageCannotGetPropertiesAndPlacementForBoardArea0, keepout.Designator));
                 return false;
             }
 
@@ -316,10 +316,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             }
             catch (Exception e)
             {
-                ErrorHandlingService.Logger.Error(e,
+                MechatronicAddIn.ErrorHandlingService.Logger.Error(e,
                     string.Format(LocalizedStrings.MessageCannotGetPropertiesAndPlacementForBoardArea0,
                         keepout.Designator));
-                ErrorHandlingService.LogWarning(
+                MechatronicAddIn.ErrorHandlingService.LogWarning(
                     string.Format(LocalizedStrings.MessageCannotGetPropertiesAndPlacementForBoardArea0,
                         keepout.Designator));
                 return false;
@@ -331,7 +331,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             if (boardExtrude == null || boardExtrudeBoundingBox[5] - boardExtrudeBoundingBox[2] < Precision.NXGeometricValue ||
                             keepoutBoundingBox[5] - keepoutBoundingBox[2] < Precision.NXGeometricValue)
             {
-                ErrorHandlingService.Logger.Warn("Cannot get placement for boardarea " + keepoutFeature.Name);
+                MechatronicAddIn.ErrorHandlingService.Logger.Warn("Cannot get placement for boardarea " + keepoutFeature.Name);
             }
             upperZPosition = boardExtrudeBoundingBox[5];
             lowerZPosition = boardExtrudeBoundingBox[2];

@@ -38,6 +38,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public bool Clockwise { get; set; }
 
+        /// <summary>The arc sweeps more than half a turn.</summary>
+        public bool IsLargeArc => Math.Abs(WalkAngle) > 180.0;
+
         /// <summary>
         /// Signed sweep from start to end in degrees: positive counter-clockwise, negative
         /// clockwise. For example 0 to 90 counter-clockwise gives 90, clockwise gives -270.

@@ -21,6 +21,18 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             return Shapes != null && Shapes.Any(HasSpline);
         }
 
+        /// <summary>The shapes form a chain whose end meets its start within tolerance.</summary>
+        public bool IsClosed(double tolerance)
+        {
+            if (Shapes == null || Shapes.Length == 0)
+            {
+                throw new InvalidOperationException("The shape is empty.");
+            }
+            var start = GetStartPoint();
+            var end = GetEndPoint();
+            return MathUtilities.GetDistanceBetweenPoints(start.X, start.Y, end.X, end.Y) <= tolerance;
+        }
+
         /// <summary>One of the shapes, at any depth, is a circular arc.</summary>
         public bool HasArc()
         {

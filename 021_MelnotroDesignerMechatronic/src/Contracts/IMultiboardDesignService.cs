@@ -7,7 +7,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// Root of a multiboard design; Unit applies to all child transforms and ProjectId ties it to
     /// the repository project.
     /// </summary>
-    public interface IMbaDesignData
+    public interface IMbaDesignData : Design.IWithProperties
     {
         BoardUnitType Unit { get; set; }
         string ProjectId { get; set; }

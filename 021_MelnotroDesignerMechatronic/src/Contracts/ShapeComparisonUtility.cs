@@ -74,6 +74,31 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
+        /// The shapes as single pieces: complex shapes are opened (at any depth) and polylines cut into their
+        /// two-point segments; other shapes are given as they are.
+        /// </summary>
+        public static IEnumerable<GeometricShape> SplitShapeToPrimitives(GeometricShape[] shapes)
+        {
+            foreach (var shape in shapes ?? new GeometricShape[0])
+            {
+                if (shape is ComplexShape complex)
+                {
+                    foreach (var inner in SplitShapeToPrimitives(complex.Shapes))
+                        yield return inner;
+                }
+                else if (shape is PolylineShape polyline && polyline.Points != null && polyline.Points.Length > 2)
+                {
+                    for (int i = 0; i < polyline.Points.Length - 1; i++)
+                        yield return new PolylineShape { Points = new[] { polyline.Points[i], polyline.Points[i + 1] } };
+                }
+                else
+                {
+                    yield return shape;
+                }
+            }
+        }
+
+        /// <summary>
         /// The two pieces have the same chord (distance from start to end point) within epsilon.
         /// </summary>
         public static bool SameStartToEndLength(GeometricShape shape1, GeometricShape shape2, double epsilon)

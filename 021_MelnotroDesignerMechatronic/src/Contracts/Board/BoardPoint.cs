@@ -96,9 +96,18 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>
         /// True when both X and Y differ by no more than tolerance board units.
         /// </summary>
-        public bool IsCloseTo(BoardPoint other, int tolerance)
+        public bool IsCloseTo(BoardPoint other, int tolerance = 0)
         {
             return System.Math.Abs((long)X - other.X) <= tolerance && System.Math.Abs((long)Y - other.Y) <= tolerance;
+        }
+
+        /// <summary>False for <see cref="NoPoint"/> (e.g. the crossing of parallel lines).</summary>
+        public bool IsValid => this != NoPoint;
+
+        /// <summary>Distance to the other point in the board plane (Z ignored).</summary>
+        public double Distance(BoardPoint other)
+        {
+            return MathUtilities.GetDistanceBetweenPoints(X, Y, other.X, other.Y);
         }
 
         public override bool Equals(object obj)

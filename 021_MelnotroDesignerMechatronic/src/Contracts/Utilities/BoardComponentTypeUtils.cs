@@ -81,7 +81,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Utilities
             return true;
         }
 
-        public static bool IsMcadComponentTypeModelUnableToUpload(BoardComponentType componentType)
+        public static bool IsMcadComponentTypeModelUnableToUpload(this BoardComponentType componentType)
         {
             var model = componentType?.BodyShape?.ModelData;
             if (model == null)

@@ -31,6 +31,40 @@ namespace Melnotro.Designer.Mechatronic.Plugin
             // size was read. Without the size, the bitmap itself is tiny.
             svgModel.SaveAsImage(toFilePath, 0.0001);
         }
+
+        /// <summary>
+        /// The NX/Creo/Inventor form: with splitIntersectsBounds the shapes are grouped by overlapping bounds as in
+        /// the one-argument form, else they all stay in one group.
+        /// </summary>
+        public static ISVGModel LoadSVGModel(string fileName, bool splitIntersectsBounds, IErrorHandlingService errorHandlingService)
+        {
+            return new SVGModel(fileName, splitIntersectsBounds);
+        }
+
+        /// <summary>
+        /// A decal image of a copper layer model: PNG files are copied as they are, SVG files are filled with the
+        /// layer's colour for the model and rendered (as ConvertToImage does), other files are rendered as they are.
+        /// </summary>
+        public static void ConvertLayerModelSvgToPng(Board3dBodyModelData model, BoardCopperLayer layer, string resultFilePath, bool splitIntersectsBounds, IErrorHandlingService errorHandlingService)
+        {
+            var fromFilePath = model.ModelFilePath;
+            if (string.IsNullOrEmpty(fromFilePath))
+                throw new InformationMessageException("Failed to create decal for '" + (model.ModelDisplayName ?? "unknown") + "' layer due to decal file is missing");
+            if (string.IsNullOrEmpty(resultFilePath))
+                throw new ArgumentException("resultFilePath");
+            var ext = Path.GetExtension(fromFilePath).ToLower();
+            if (ext == ".png")
+                File.Copy(fromFilePath, resultFilePath);
+            else if (ext == ".svg")
+            {
+                var svgModel = LoadSVGModel(fromFilePath, splitIntersectsBounds, errorHandlingService);
+                var color = Core.Utils.ColorUtils.GetColorForModel(layer, model, errorHandlingService);
+                svgModel.UpdateFillColor(color.R, color.G, color.B);
+                svgModel.SaveAsImage(resultFilePath, 0.0001);
+            }
+            else
+                ConvertToImage(fromFilePath, resultFilePath);
+        }
     }
 
     internal class CustomSVGReader : StreamReader
@@ -426,6 +460,12 @@ namespace Melnotro.Designer.Mechatronic.Plugin
         public SVGModel(string filePath)
         {
             Model = BuildModel(filePath);
+        }
+
+        public SVGModel(string filePath, bool splitIntersectsBounds) : this(filePath)
+        {
+            if (!splitIntersectsBounds)
+                Model = new List<List<GeometryDrawing>> { Model.SelectMany(shapes => shapes).ToList() };
         }
 
         public IEnumerable<List<GeometryDrawing>> Geometry => model;

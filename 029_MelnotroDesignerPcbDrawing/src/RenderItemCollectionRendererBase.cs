@@ -97,10 +97,18 @@ namespace Melnotro.Designer.PcbDrawing
         }
 
         /// <summary>
-        /// Builds the render item of an element item; null when the element item has none.
+        /// Builds the render item of an element item (a linked text draws itself); null when the
+        /// element item has none.
         /// </summary>
         protected virtual IRenderItem CreateRenderItem(IElementItem item)
         {
+            if (item is Implementation.Model.Graphics.Items.LinkedTextElementItem linkedText)
+            {
+                var services = new Implementation.View.ItemRenderers.Services(ComponentCompositionService, ComponentCompositionService.Resolve<ITextCachingService>(),
+                    MeasurementUnitsService, ComponentCompositionService.Resolve<Interfaces.Rendering.ISnapAnchorService>());
+                return new Implementation.View.ItemRenderers.Items.LinkedTextRenderItem(services, linkedText, this);
+            }
+
             return null;
         }
 

@@ -53,7 +53,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Commands.Document
                 return;
 
             // A snapshot is taken on each Execute, so redo always records the state it replaces.
-            this.internalData = editable.Item.GetInternalData();
+            this.internalData = (LinkedTextElementItem.LinkedTextInternalData)editable.Item.GetInternalData();
 
             // Both properties are set inside the counter scope so they change together as one
             // update.

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Model.DataStructures;
+using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using HorizontalAlignment = Melnotro.Designer.PcbDrawing.Contracts.HorizontalAlignment;
 using VerticalAlignment = Melnotro.Designer.PcbDrawing.Contracts.VerticalAlignment;
 using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
@@ -14,8 +15,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
     /// font (or the document font) and colour, its alignment, and an offset when the user placed it
     /// by hand. Its settings can be taken and applied as LinkedTextInternalData.
     /// </summary>
-    public class LinkedTextElementItem : IElementItem
+    public class LinkedTextElementItem : IElementItem, ICounterLogicProvider
     {
+        private readonly Counter counter = new Counter();
         private IElementItemCollection parent;
 
         public LinkedTextElementItem(string name)
@@ -55,6 +57,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
         public bool ManualPositioning { get; set; }
         public Vector ManualOffset { get; set; }
         public bool Scaled { get; set; }
+
+        /// <summary>
+        /// Changes made while a counter scope is open belong together (one edit of the text).
+        /// </summary>
+        public CounterLogic GetCounterLogic() => new CounterLogic(counter);
 
         public IInternalData GetInternalData()
         {

@@ -431,7 +431,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
 
                         if (child == null)
                         {
-                            child = folder.CreateChildNode(nodeName, FusionNodeType.FolderNodeType) as FusionFolderNode;
+                            child = folder.CreateChildNode(nodeName, FusionNodeType.Folder) as FusionFolderNode;
                         }
 
                         folder = child;

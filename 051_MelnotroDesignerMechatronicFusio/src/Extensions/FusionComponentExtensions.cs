@@ -18,7 +18,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Extensions
         /// </summary>
         public static IEnumerable<ExtrudeFeatureObject> GetAllBoardAreaFeatures(this FusionComponent boardComponent)
         {
-            var features = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.kNewBodyFeatureOperation);
+            var features = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.NewBody);
             return features?.Where(f => AttributesHelper.GetAttributeValue(f, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.FeatureParameterType) == "BoardArea").OfType<ExtrudeFeatureObject>();
         }
 
@@ -28,7 +28,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Extensions
         /// </summary>
         public static ExtrudeFeatureObject GetBoard(this FusionComponent boardComponent)
         {
-            var boardFeatures = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.kNewBodyFeatureOperation);
+            var boardFeatures = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.NewBody);
 
             //New versions
             var extrudeFeatureObject = boardFeatures?
@@ -55,7 +55,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Extensions
         public static IEnumerable<FusionFeatureObject> GetAllHoles(this FusionComponent component)
         {
             var nativeHoles = component.GetHoles();
-            var extrudeHoles = component.GetExtrudeFeatures(FusionFeatureOperation.kCutFeatureOperation).Where(IsHoleExtrudeFeature);
+            var extrudeHoles = component.GetExtrudeFeatures(FusionFeatureOperation.Cut).Where(IsHoleExtrudeFeature);
             return nativeHoles.Concat(extrudeHoles);
         }
 

@@ -83,7 +83,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                     {
                         // The first cut extrude on the board component supplies the profile that
                         // smart sketch modification compares against the new outline.
-                        var extrudeFeatures = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.fusionFeatureOperationCut);
+                        var extrudeFeatures = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.Cut);
                         ComplexShape oldComplexShape = null;
                         var oldExtrudeFeature = extrudeFeatures.FirstOrDefault();
 
@@ -610,7 +610,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                     }
                 }
 
-                var allCutouts = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.fusionFeatureOperationCut).OfType<ExtrudeFeatureObject>();
+                var allCutouts = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.Cut).OfType<ExtrudeFeatureObject>();
                 foreach (var feature in allCutouts)
                 {
                     var featureInfo = new HoleFeatureInfo()

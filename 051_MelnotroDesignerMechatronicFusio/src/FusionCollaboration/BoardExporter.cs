@@ -498,7 +498,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
         private static BoardZRange GetComponentZRange(FusionComponent boardComponent)
         {
             var layers = DecalRecordsManager.ExtractLayersInfoFromBoard(boardComponent);
-            var extrudes = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.kNewBodyFeatureOperation);
+            var extrudes = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.NewBody);
             var boardZMax = extrudes?.FirstOrDefault()?.ExtentDistance ?? default;
             var topSolderLayer = layers.FirstOrDefault(layer =>
                     layer.PlatformLayerID == BoardCopperLayer.BottomSolderLayerId)
@@ -798,7 +798,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             if (boardComponent == null)
                 return null;
 
-            var boardExtrude = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.kNewBodyFeatureOperation).FirstOrDefault();
+            var boardExtrude = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.NewBody).FirstOrDefault();
 
             if (boardExtrude != null)
             {
@@ -917,7 +917,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             var designatorGenerator = new DesignatorGenerator();
 
             var thickness = GetBoardThickness(boardComponent);
-            var features = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.kCutFeatureOperation).Where(f => f.GetFeatureType() != BoardFeatureType.Hole).OfType<ExtrudeFeatureObject>();
+            var features = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.Cut).Where(f => f.GetFeatureType() != BoardFeatureType.Hole).OfType<ExtrudeFeatureObject>();
             foreach (var feature in features)
             {
 
@@ -1015,7 +1015,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
         /// </summary>
         private int GetBoardThickness(FusionComponent boardComponent)
         {
-            var extrudes = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.kNewBodyFeatureOperation);
+            var extrudes = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.NewBody);
             if (!extrudes.Any())
                 return 0;
 
@@ -1048,7 +1048,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             if (boardComponent == null)
                 return;
 
-            var boardExtrude = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.kNewBodyFeatureOperation).FirstOrDefault(); 
+            var boardExtrude = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.NewBody).FirstOrDefault(); 
             if (boardExtrude == null)
                 return;
 

@@ -24,6 +24,16 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 
     public virtual IFusionNode CreateChildNode(string childName, FusionNodeType nodeType) =>
       FusionFolderNode.CreateChild(m_project.Project, this, childName, nodeType);
+
+    /// <summary>
+    /// The folder that holds the project's top-level folders and files.
+    /// </summary>
+    public virtual IFusionNode RootFolder => new FusionFolderNode(m_project.Project, null, this);
+
+    /// <summary>
+    /// The folder with this id anywhere in the project; null when there is none.
+    /// </summary>
+    public virtual IFusionNode GetChildFolderNodeById(string id) => FusionFolderNode.FindFolder(RootFolder, id);
   }
 
   /// <summary>
@@ -47,7 +57,26 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 
     public string Name => m_fileName ?? m_folder.Name;
 
-    public string Path => Parent.Path + "/" + Name;
+    // The root folder stands for its project in a path.
+    public string Path => Parent is FusionProjectNode && m_folder.Parent == null && m_fileName == null ? Parent.Path : Parent.Path + "/" + Name;
+
+    /// <summary>
+    /// The direct child with this id; null when there is none.
+    /// </summary>
+    public IFusionNode GetChildNodeById(string id) => Children.FirstOrDefault(n => n.Id == id);
+
+    internal static IFusionNode FindFolder(IFusionNode node, string id)
+    {
+      foreach (IFusionNode child in node.ChildFolders)
+      {
+        if (child.Id == id)
+          return child;
+        IFusionNode found = FindFolder(child, id);
+        if (found != null)
+          return found;
+      }
+      return null;
+    }
 
     public IFusionNode Parent { get; }
 

@@ -4,6 +4,8 @@ using System.Linq;
 using Melnotro.Designer.Mcad.NXAddIn;
 using Melnotro.Designer.Mcad.NXAddIn.Design;
 using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
+using Melnotro.Designer.Mechatronic;
+using Melnotro.Designer.Mechatronic.Contracts;
 using NXOpen;
 using NXOpen.Features;
 using Xunit;
@@ -59,5 +61,28 @@ public class AddInTests
         Assert.Contains(sketch.Feature, feature.GetParents());
         Assert.Single(feature.GetBodies());
         Assert.Equal(4, feature.GetFaces().Single().GetEdges().Length);
+    }
+
+    // A rigid-flex board's outline is the regions' outlines joined: the edge two regions share is their split line
+    // and no part of the outline.
+    [Fact]
+    public void RegionsJoinIntoOneOutlineWithTheirSplitLine()
+    {
+        ComplexShape Rect(int x0, int x1) => new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[]
+            { new BoardPoint(x0, 0), new BoardPoint(x1, 0), new BoardPoint(x1, 5000), new BoardPoint(x0, 5000), new BoardPoint(x0, 0) } } } };
+        var design = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
+        {
+            BoardRegions = new[] { new BoardRegion { Name = "Rigid", Shape = Rect(0, 10000) }, new BoardRegion { Name = "Flex", Shape = Rect(10000, 20000) } }
+                .ToDictionary(r => r.Name)
+        };
+
+        var outline = BoardDesignService.GetMultiRegionBoardOutlineRF20(design, out var splitLines);
+
+        var split = Assert.Single(splitLines);
+        Assert.Equal(new[] { "Rigid", "Flex" }, new[] { split.LeftRegionName, split.RightRegionName });
+        Assert.Equal(new[] { 10000, 10000 }, new[] { split.StartPoint.X, split.EndPoint.X });
+        Assert.Equal(6, outline.Shapes.Length);
+        Assert.True(outline.IsClosed(0));
+        Assert.DoesNotContain(outline.Shapes, s => s.GetStartPoint().X == 10000 && s.GetEndPoint().X == 10000);
     }
 }

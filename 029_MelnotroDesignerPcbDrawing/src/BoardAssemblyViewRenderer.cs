@@ -413,7 +413,7 @@ namespace Melnotro.Designer.PcbDrawing
                     case nameof(BoardAssemblyView.ViewSide):
                         // Other items built from this view are redrawn when anything that changes
                         // their picture changes: component display, rotation or view side.
-                        PageRenderer.ParentDocumentControl.OwnerUI.Actions.RedrawAllItemsDependentFrom(View);
+                        PageRenderer.ParentDocumentControl.OwnerUI.Actions.RedrawAllItemsDependentFrom(new DrawingDocumentItem[] { View });
                         break;
                     default:
                         break;

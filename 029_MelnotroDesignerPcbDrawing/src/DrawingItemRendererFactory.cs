@@ -125,12 +125,12 @@ namespace Melnotro.Designer.PcbDrawing
 
                 case DrawingDocumentItemType.BoardDrillView:
 
-                    renderer = new DrillViewViewRenderer((Contracts.DrillViewView)item, pageRenderer);
+                    renderer = new DrillViewViewRenderer((Interfaces.Data.Document.Page.Items.Board.DrillView.DrillViewView)item, pageRenderer);
                     break;
 
                 case DrawingDocumentItemType.LayerStackLegend:
 
-                    renderer = new LayerStackLegendViewRenderer((Contracts.LayerStackLegendView)item, pageRenderer);
+                    renderer = new LayerStackLegendViewRenderer((Interfaces.Data.Document.Page.Items.Board.LayerStackLegend.LayerStackLegendView)item, pageRenderer);
                     break;
 
                 case DrawingDocumentItemType.BillOfMaterials:

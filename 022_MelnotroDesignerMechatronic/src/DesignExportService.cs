@@ -147,8 +147,7 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         /// <summary>
-        /// The matrix is read by columns, so column j gives the j-th axis and column 3 gives the
-        /// translation.
+        /// The axes are read as MatrixUtils writes them back; row 3 gives the translation (the add-ins' row form).
         /// </summary>
         EDMDTransformation MakeTrancformation(LinearAlgebra.Matricies.DoubleMatrix tm)
         {
@@ -166,9 +165,9 @@ namespace Melnotro.Designer.Mechatronic
                 zy = tm[1, 2],
                 zz = tm[2, 2],
 
-                tx = new EDMDLengthProperty() { Value = tm[0, 3] },
-                ty = new EDMDLengthProperty() { Value = tm[1, 3] },
-                tz = new EDMDLengthProperty() { Value = tm[2, 3] },
+                tx = new EDMDLengthProperty() { Value = tm[3, 0] },
+                ty = new EDMDLengthProperty() { Value = tm[3, 1] },
+                tz = new EDMDLengthProperty() { Value = tm[3, 2] },
 
                 TransformationType = EDMDTransformationType.d3,
                 xzSpecified = true,

@@ -42,6 +42,7 @@ namespace Melnotro.Designer.Mechatronic.SWPCB.Tests
             public IEnumerable<NotificationMessage> PushLocalDesignToServer(UserActionsData data, string comment) => throw new System.NotSupportedException();
             public void RunCommandInUIThread(System.Action<object> command) => throw new System.NotSupportedException();
             public void UserActionPostBuild() => throw new System.NotSupportedException();
+            public void ApplyCopperVisibility() => throw new System.NotSupportedException();
             public bool CheckoutLocalProjectFromServerSilent(UserActionsData data, string serverProjectName, string targetProjectName,
                 bool checkoutMultiboardProject) => throw new System.NotSupportedException();
             public void SaveDataModelToFile(UserActionsData data, string fileName) => throw new System.NotSupportedException();

@@ -44,5 +44,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         /// <summary>Shows the licence upgrade notice (isPull: asked for by a pull).</summary>
         void ShowUpgradeLicenseUi(UI.LicenseVm licenseVm, bool isPull = false);
+
+        /// <summary>
+        /// Offers the update service's newer version to the user: a version the user declines is written back to
+        /// versionToIgnore (and not offered again); an accepted one is downloaded. The task gives the downloaded
+        /// installer's path, or null when there is nothing to install.
+        /// </summary>
+        System.Threading.Tasks.Task<string> DownloadUpdateWithUI(ref string versionToIgnore);
     }
 }

@@ -37,6 +37,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string Title { get; set; }
         public Board3dBodyModelData ModelData { get; set; }
 
+        /// <summary>Axis-aligned box of the body in the assembly (coordinates), for its preview placeholder.</summary>
+        public Melnotro.Designer.Mechatronic.Design.Model.BoundingBox BoundingBox { get; set; }
+
         public override string GroupIdentifier => ModelData?.ModelIdOnServer ?? ModelData?.ModelDisplayName ?? UID;
     }
 

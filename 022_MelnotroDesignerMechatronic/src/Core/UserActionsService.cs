@@ -187,6 +187,30 @@ namespace Melnotro.Designer.Mechatronic.Core
             changeIndicationService?.CancelAllChangePreviews();
         }
 
+        /// <summary>
+        /// The add-ins call this when copper was switched on and the board has no copper layers to show: the copper
+        /// changes (layers and their models) between the project's latest incoming design and the board are applied.
+        /// Nothing happens without a connection, a project, its board or an incoming revision.
+        /// </summary>
+        public void ApplyCopperVisibility()
+        {
+            var connection = serverConnectionService.CheckConnectionStatus(false);
+            var project = projectService.CurrentProject;
+            if (connection == null || project == null)
+                return;
+            var settingsCache = CreateSettingsCache();
+            var currentDesign = boardDesignService.GetDesignDataForProject(project, settingsCache, false);
+            var revision = currentDesign == null ? null : repositoryService.GetLastRevision(connection, project.ID, IncomingDomain, false, out _);
+            if (revision == null)
+                return;
+            var incoming = DownloadDesign(revision, connection, settingsCache);
+            var copperChanges = designChangeDetectionService.DetectDesignChanges(incoming, currentDesign)?
+                .Where(c => c.Changes.Any(i => i.ObjectType == DataChangeObjectType.CopperLayer || i.ObjectType == DataChangeObjectType.CopperModel))
+                .ToList();
+            if (copperChanges != null && copperChanges.Any())
+                boardDesignService.ApplyChangesToProject(project, incoming, copperChanges, settingsCache);
+        }
+
         public void SaveDataModelToFile(UserActionsData data, string fileName)
         {
             var design = CurrentDesign();

@@ -76,5 +76,10 @@ namespace Melnotro.Designer.Mechatronic.Core.Interfaces
 
         /// <summary>Lets the host rebuild the design after the user's action changed it (e.g. applied changes).</summary>
         void UserActionPostBuild();
+        /// <summary>
+        /// Copper collaboration was switched on while the board holds no copper layers: builds the copper of the
+        /// project's latest incoming design on the board.
+        /// </summary>
+        void ApplyCopperVisibility();
     }
 }

@@ -20,6 +20,7 @@ namespace Melnotro.Designer.Mechatronic
         [Import] private IUiFactory uiFactory = null;
         [Import(AllowDefault = true)] private IHostingEnvironmentService hostingEnvironmentService = null;
         [Import(AllowDefault = true)] private IPluginServerConnectionService pluginServerConnectionService = null;
+        [Import(AllowDefault = true)] private Contracts.Server.IUpdateService updateService = null;
 
         private SynchronizationContext uiContext;
         private Thread uiThread;
@@ -119,6 +120,33 @@ namespace Melnotro.Designer.Mechatronic
         public void ShowUpgradeLicenseUi(LicenseVm licenseVm, bool isPull = false)
         {
             Dispatch(() => new UpgradeLicenseWindow(TopWindowHandle(), pluginServerConnectionService, errorHandlingService, licenseVm).ShowDialog());
+        }
+
+        /// <summary>
+        /// With updates enabled, a version above this part's (and not the skipped one) is offered by a question: no
+        /// skips it from now on, yes downloads its installer into the temp folder (the task gives the file's path).
+        /// </summary>
+        public System.Threading.Tasks.Task<string> DownloadUpdateWithUI(ref string versionToIgnore)
+        {
+            var updates = updateService != null && updateService.IsEnabled ? updateService.GetUpdatesDescription() : null;
+            if (updates == null || string.IsNullOrEmpty(updates.Installer) || updates.Version == versionToIgnore
+                || !Version.TryParse(updates.Version, out var offered) || offered <= GetType().Assembly.GetName().Version)
+                return System.Threading.Tasks.Task.FromResult<string>(null);
+
+            var answer = ShowQuestionUiWithDispatch("Version " + updates.Version + " is available. Download it now?", "Update available", true);
+            if (answer != true)
+            {
+                if (answer == false)
+                    versionToIgnore = updates.Version;
+                return System.Threading.Tasks.Task.FromResult<string>(null);
+            }
+
+            var localPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(updates.Installer));
+            return System.Threading.Tasks.Task.Run(() =>
+            {
+                updateService.DownloadFile(updates.Installer, localPath);
+                return localPath;
+            });
         }
 
         private WinForms.IWin32Window Owner() => hostingEnvironmentService?.GetTopWindowHandle();

@@ -4,10 +4,11 @@ using LinearAlgebra.Matricies;
 namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
 {
     /// <summary>
-    /// Placement of a 3D body read from a 4x4 transform whose last column holds the translation.
+    /// Placement of a 3D body read from a 4x4 transform in the add-ins' row form: row j holds the j-th axis, the last
+    /// row the translation (a point p goes to p * M).
     /// The rotations are in degrees about X, then the turned Y, then the turned Z (the order the MCAD
     /// add-ins apply them in, e.g. the Creo coordinate-system orient moves), so the transform is
-    /// translation * Rx * Ry * Rz * scale.
+    /// the transpose of translation * Rx * Ry * Rz * scale.
     /// </summary>
     public class BodyTransformation
     {
@@ -64,12 +65,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
                 {
                     for (int col = 0; col < 3; col++)
                     {
-                        m[row, col] = r[row, col] * scale[col];
+                        m[col, row] = r[row, col] * scale[col];
                     }
                 }
-                m[0, 3] = TranslationX;
-                m[1, 3] = TranslationY;
-                m[2, 3] = TranslationZ;
+                m[3, 0] = TranslationX;
+                m[3, 1] = TranslationY;
+                m[3, 2] = TranslationZ;
                 return m;
             }
         }
@@ -92,7 +93,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
                     double sum = 0;
                     for (int k = 0; k < 4; k++)
                     {
-                        sum += x[row, k] * y[k, col];
+                        sum += y[row, k] * x[k, col];
                     }
                     product[row, col] = sum;
                 }
@@ -108,21 +109,21 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
         }
 
         /// <summary>
-        /// Reads translation, scale (the lengths of the first three columns) and the rotations from a 4x4
-        /// transform. A column of zero length leaves its scale 0 and the rotations 0.
+        /// Reads translation, scale (the lengths of the first three rows) and the rotations from a 4x4
+        /// transform. A row of zero length leaves its scale 0 and the rotations 0.
         /// </summary>
         public static BodyTransformation FromTransformationMatrix(DoubleMatrix matrix)
         {
             var result = new BodyTransformation
             {
-                TranslationX = matrix[0, 3],
-                TranslationY = matrix[1, 3],
-                TranslationZ = matrix[2, 3]
+                TranslationX = matrix[3, 0],
+                TranslationY = matrix[3, 1],
+                TranslationZ = matrix[3, 2]
             };
             double[] scale = new double[3];
             for (int col = 0; col < 3; col++)
             {
-                scale[col] = Math.Sqrt(matrix[0, col] * matrix[0, col] + matrix[1, col] * matrix[1, col] + matrix[2, col] * matrix[2, col]);
+                scale[col] = Math.Sqrt(matrix[col, 0] * matrix[col, 0] + matrix[col, 1] * matrix[col, 1] + matrix[col, 2] * matrix[col, 2]);
             }
             result.ScaleX = scale[0];
             result.ScaleY = scale[1];
@@ -132,7 +133,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
                 return result;
             }
 
-            double R(int row, int col) => matrix[row, col] / scale[col];
+            double R(int row, int col) => matrix[col, row] / scale[col];
             double sinB = Math.Max(-1, Math.Min(1, R(0, 2)));
             double b = Math.Asin(sinB), a, c;
             if (Math.Abs(sinB) < 1 - 1e-12)

@@ -1,0 +1,105 @@
+using System.ComponentModel.Composition.Hosting;
+using System.Reflection;
+using Inventor;
+using Melnotro.Designer.Mcad.InventorAddIn;
+using Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration;
+using Melnotro.Designer.Mcad.InventorAddIn.Tools;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Moq;
+using Xunit;
+
+namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
+{
+    /// <summary>
+    /// The add-in on the stand-in Inventor program: its commands and the check of the features they lead to, and the
+    /// placement of pulled components and its read-back on export. The full Activate composes the add-in folder's
+    /// catalogs, which the build does not hold (see the README section); the command part is started as
+    /// InitialiseCommands does it, with the UI service it uses.
+    /// </summary>
+    public class AddInTests
+    {
+        private static (StandardAddInServer addIn, Application app, Mock<IUiService> ui) StartCommands()
+        {
+            var app = new Application();
+            var addIn = new StandardAddInServer();
+            var ui = new Mock<IUiService>();
+            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+            typeof(StandardAddInServer).GetField("inventorApplication", flags).SetValue(null, app);
+            typeof(StandardAddInServer).GetField("uiService", flags).SetValue(addIn, ui.Object);
+            typeof(StandardAddInServer).GetMethod("InitialiseCommands", flags).Invoke(addIn, null);
+            return (addIn, app, ui);
+        }
+
+        private static IMeasurementUnitsService Units()
+        {
+            var type = Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType("Melnotro.Designer.Mechatronic.MeasurementUnitsService");
+            return new CompositionContainer(new TypeCatalog(type)).GetExportedValue<IMeasurementUnitsService>();
+        }
+
+        [Fact]
+        public void CoDesigner_button_toggles_the_panel()
+        {
+            var (_, app, _) = StartCommands();
+            var panel = app.UserInterfaceManager.DockableWindows.Add("adc95bc7-8bc9-48f5-a9e3-4c1f781d1370", "MelnotroDesignerCollaboration_DW_1", "Melnotro CoDesigner");
+            panel.Visible = false;
+
+            var button = (ButtonDefinition)app.CommandManager.ControlDefinitions["MelnotroCoDesignerPanel"];
+            button.Execute();
+            Assert.True(panel.Visible);
+            button.Execute();
+            Assert.False(panel.Visible);
+        }
+
+        [Fact]
+        public void A_cutout_made_without_cut_is_refused_and_removed()
+        {
+            var (addIn, app, ui) = StartCommands();
+            typeof(StandardAddInServer).GetField("cutoutScheduled", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(addIn, true);
+            var part = (PartDocument)app.Documents.Add(DocumentTypeEnum.kPartDocumentObject);
+            var extrudes = part.ComponentDefinition.Features.ExtrudeFeatures;
+
+            var join = extrudes.CreateExtrudeDefinition(null, PartFeatureOperationEnum.kJoinOperation);
+            join.SetDistanceExtent(0.16, PartFeatureExtentDirectionEnum.kPositiveExtentDirection);
+            extrudes.Add(join);
+
+            ui.Verify(u => u.ShowErrorMessage("Creating cutout using Cut feature..", ""), Times.Once);
+            Assert.Equal(0, extrudes.Count);
+
+            // One press applies to one feature: the next extrude is ordinary.
+            extrudes.Add(join);
+            Assert.Equal(1, extrudes.Count);
+            ui.Verify(u => u.ShowErrorMessage(It.IsAny<string>(), It.IsAny<string>()), Times.Once);
+        }
+
+        [Theory]
+        [InlineData(BoardComponentPlacement.Top, 30)]
+        [InlineData(BoardComponentPlacement.Bottom, 30)]
+        public void A_pulled_component_is_placed_and_exported_back_with_its_placement(BoardComponentPlacement side, double rotation)
+        {
+            var app = new Application();
+            var units = Units();
+            var transforms = new TransformService(app, units);
+            var zRange = new BoardZRange(62, 0);
+            var pulled = new BoardComponent { Designator = "U1", Location = new BoardPoint(1000, 2000, 0), Rotation = rotation, Placement = side };
+
+            // As BoardDesignService places it: board placement, translation to Inventor units, Inventor matrix.
+            var matrix = transforms.ConvertDoubleMatrixToInventorMatrix(transforms.TranslationPcbToInventor(pulled.GetComponentTransformationOnBoard(zRange)));
+            Assert.Equal(units.ConvertToInventorUnits(1000, BoardUnitType.Mil), matrix.Cell[1, 4], 9);
+            Assert.Equal(units.ConvertToInventorUnits(2000, BoardUnitType.Mil), matrix.Cell[2, 4], 9);
+            Assert.Equal(units.ConvertToInventorUnits(side == BoardComponentPlacement.Top ? 62 : 0, BoardUnitType.Mil), matrix.Cell[3, 4], 9);
+            Assert.Equal(side == BoardComponentPlacement.Top ? 1 : -1, matrix.Cell[3, 3], 9);
+
+            // As BoardExporter reads an occurrence back: transformation in board units, applied to a new component.
+            var geometry = new Mock<IBoardGeometryService>().Object;
+            var exported = new BoardComponent();
+            var placement = transforms.ConvertInventorMatrixToTransformation(matrix)
+                .ConvertTranslation(d => units.ConvertFromInventorUnits(d, BoardUnitType.Mil));
+            Assert.Equal(side == BoardComponentPlacement.Top, geometry.IsTransformationOnTopOfBoard(placement.TransformationMatrix, zRange));
+            geometry.ConvertTransformAndApplyToComponent(exported, zRange, placement);
+
+            Assert.Equal(side, exported.Placement);
+            Assert.Equal(rotation, exported.Rotation, 6);
+            Assert.Equal(new BoardPoint(1000, 2000, 0), exported.Location);
+        }
+    }
+}

@@ -112,7 +112,7 @@ public class ViaTypeView : BoardViewBase
         get
         {
             var type = ViaType;
-            if (type is PCB.TViaStructureType.ePadThroughHole or PCB.TViaStructureType.ePadToPad or PCB.TViaStructureType.ePadTentedPlugged or PCB.TViaStructureType.eMicroViaFilled or PCB.TViaStructureType.eMicroViaCapped)
+            if (type is PCB.TViaStructureType.eViaStructureType_1A_Tenting or PCB.TViaStructureType.eViaStructureType_2A_TentingAndCovering or PCB.TViaStructureType.eViaStructureType_3A_Plugging or PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering or PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering)
             {
                 return side == ViaTypeViewSide.Both ? ViaTypeViewSide.Top : side;
             }
@@ -129,7 +129,7 @@ public class ViaTypeView : BoardViewBase
     public bool HasTopCover()
     {
         var type = ViaType;
-        if (type is PCB.TViaStructureType.ePadThroughHole or PCB.TViaStructureType.ePadToPad or PCB.TViaStructureType.ePadTentedPlugged or PCB.TViaStructureType.eMicroViaFilled or PCB.TViaStructureType.eMicroViaCapped)
+        if (type is PCB.TViaStructureType.eViaStructureType_1A_Tenting or PCB.TViaStructureType.eViaStructureType_2A_TentingAndCovering or PCB.TViaStructureType.eViaStructureType_3A_Plugging or PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering or PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering)
         {
             return side == ViaTypeViewSide.Top;
         }
@@ -144,7 +144,7 @@ public class ViaTypeView : BoardViewBase
     public bool HasBottomCover()
     {
         var type = ViaType;
-        if (type is PCB.TViaStructureType.ePadThroughHole or PCB.TViaStructureType.ePadToPad or PCB.TViaStructureType.ePadTentedPlugged or PCB.TViaStructureType.eMicroViaFilled or PCB.TViaStructureType.eMicroViaCapped)
+        if (type is PCB.TViaStructureType.eViaStructureType_1A_Tenting or PCB.TViaStructureType.eViaStructureType_2A_TentingAndCovering or PCB.TViaStructureType.eViaStructureType_3A_Plugging or PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering or PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering)
         {
             return side == ViaTypeViewSide.Bottom;
         }

@@ -2296,7 +2296,7 @@ internal class PrimitiveDefaultsService : IPrimitiveDefaultsService
     {
         SetEngineeringDefaultsToBaseViewPrimitive(primitive);
         primitive.Title.Title = "Via Type =ViaType (Scale =ViewScale)";
-        primitive.ViaType = TViaStructureType.vsFilledVia;
+        primitive.ViaType = TViaStructureType.eViaStructureType_5_Filling;
         primitive.LineStyle = new LineStyle
         {
             ThicknessPresetId = 0,

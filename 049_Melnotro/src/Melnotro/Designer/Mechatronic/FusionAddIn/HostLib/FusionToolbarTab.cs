@@ -1,6 +1,6 @@
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 {
-  public class FusionToolbarTab : System.IDisposable
+  public partial class FusionToolbarTab : System.IDisposable
   {
     private readonly global::ToolbarTabHandle m_toolbar_tab;
 

@@ -1,4 +1,5 @@
-// Plain stand-in for the running Fusion application as 049's host library reaches it: the toolbar (tabs, panels,
+// Plain stand-in for the running Fusion application as 049's host library reaches it: the active hub's data
+// projects, online/offline state, the toolbar (tabs, panels,
 // command buttons), starting commands (a started command is reported to the command-start listeners, then, when it
 // ends, to the command-end listeners), the host's event queue that DoEvents works off, and the document events.
 using System;
@@ -53,7 +54,15 @@ namespace Fusion.StandIn
         public List<ToolbarPanel> Panels { get; } = new List<ToolbarPanel>();
         public Dictionary<string, CommandDefinition> CommandDefinitions { get; } = new Dictionary<string, CommandDefinition>();
 
-        /// <summary>Command id, when a command starts and when it ends.</summary>
+        /// <summary>The data projects of the active hub.</summary>
+        public List<DataProject> DataProjects { get; } = new List<DataProject>();
+
+        /// <summary>Whether the active hub is a team hub (not a personal one).</summary>
+        public bool IsTeamHub { get; set; }
+
+        public bool IsOffline { get; private set; }
+
+                /// <summary>Command id, when a command starts and when it ends.</summary>
         public event Action<string> CommandStarting;
         public event Action<string> CommandTerminated;
 
@@ -95,6 +104,9 @@ namespace Fusion.StandIn
         public void StartCommand(string commandId)
         {
             CommandStarting?.Invoke(commandId);
+            // The host's own command that switches between working online and offline.
+            if (commandId == "WorkOfflineCommand")
+                IsOffline = !IsOffline;
             pendingEvents.Enqueue(() => CommandTerminated?.Invoke(commandId));
         }
 

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 {
@@ -63,6 +65,31 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public event DocumentActivatedEventHandler OnDocumentActivated;
 
     public event DocumentSavedEventHandler OnDocumentSaved;
+
+    public bool IsTeamHub => m_app.IsTeamHub;
+
+    public bool IsOffLine => m_app.IsOffline;
+
+    /// <summary>
+    /// The projects of the active hub.
+    /// </summary>
+    public IList<IFusionNode> GetProjectNodes() =>
+      m_app.DataProjects.Select(p => (IFusionNode) new FusionProjectNode(new global::DataProjectHandle(p))).ToList();
+
+    /// <summary>
+    /// The project with this id; null when the hub has none.
+    /// </summary>
+    public IFusionNode GetProjectById(string id) => GetProjectNodes().FirstOrDefault(p => p.Id == id);
+
+    /// <summary>
+    /// Creates a project of this name in the active hub.
+    /// </summary>
+    public IFusionNode CreateProjectNode(string name)
+    {
+      var project = new global::Fusion.StandIn.DataProject(name);
+      m_app.DataProjects.Add(project);
+      return new FusionProjectNode(new global::DataProjectHandle(project));
+    }
 
     public FusionToolbarTab AddTab(string workspaceId, string tabId, string tabName) =>
       new FusionToolbarTab(new global::ToolbarTabHandle(m_app.AddTab(workspaceId, tabId, tabName)));

@@ -14,7 +14,7 @@ public class ViaTypeView : BoardViewBase
 {
     #region Members
 
-    private PCB.TViaStructureType viaType = PCB.TViaStructureType.ePadThroughHole;
+    private PCB.TViaStructureType viaType = PCB.TViaStructureType.eViaStructureType_1A_Tenting;
     private LineStyle lineStyle;
     private FillStyle coverFillStyle;
     private FillStyle plugFillStyle;

@@ -47,7 +47,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     // only on first read.
                     IEnumerable<ViaTypeListViewModel> viaTypes = Enum
                         .GetValues(typeof (TViaStructureType)).Cast<TViaStructureType>()
-                        .Where(x => x != TViaStructureType.None)
+                        .Where(x => x != TViaStructureType.eViaStructureType_None)
                         .Select(x => new ViaTypeListViewModel(x));
                     viaTypeItems = new ObservableCollection<ViaTypeListViewModel>(viaTypes);
                 }
@@ -72,23 +72,23 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         }
 
         /// <summary>
-        /// Blind, buried and micro vias may be drawn from the top or the bottom; every other type
-        /// offers only Both. With no model the default type HiddenStart gives Both.
+        /// The one-sided types (1A, 2A, 3A, 4A, 6A) may be drawn from the top or the bottom; every other type
+        /// offers only Both. With no model the type is None, which gives Both.
         /// </summary>
         private void UpdateSideItems(bool notify)
         {
             // The collection is cleared and refilled in place rather than replaced, so bindings
             // keep the same instance.
             sideItems.Clear();
-            TViaStructureType viaType = Model?.ViaType ?? TViaStructureType.HiddenStart;
+            TViaStructureType viaType = Model?.ViaType ?? TViaStructureType.eViaStructureType_None;
 
             switch (viaType)
             {
-                case TViaStructureType.BlindStart:
-                case TViaStructureType.BlindEnd:
-                case TViaStructureType.BuriedStart:
-                case TViaStructureType.BuriedEnd:
-                case TViaStructureType.Microvia:
+                case TViaStructureType.eViaStructureType_1A_Tenting:
+                case TViaStructureType.eViaStructureType_2A_TentingAndCovering:
+                case TViaStructureType.eViaStructureType_3A_Plugging:
+                case TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
+                case TViaStructureType.eViaStructureType_6A_FillingAndCovering:
                     sideItems.Add(new ViaSideListViewModel(ViaTypeViewSide.Top));
                     sideItems.Add(new ViaSideListViewModel(ViaTypeViewSide.Bottom));
                     break;

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.DrillTable;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.DrillTable;
 using System;
 using System.Collections.Generic;
@@ -33,8 +34,8 @@ namespace Melnotro.Designer.PcbDrawing
             IPCB_Via via = primitive as IPCB_Via;
             // A via counts as hidden when either end stops short of the outer copper, so a via
             // from top to an inner layer is hidden too.
-            return via.GetState_StartLayer().V6_LayerID() != TV6_Layer.eTopLayer ||
-           via.GetState_StopLayer().V6_LayerID() != TV6_Layer.eBottomLayer;
+            return via.GetState_StartLayer().V6_LayerID() != TV6_Layer.eV6_TopLayer ||
+           via.GetState_StopLayer().V6_LayerID() != TV6_Layer.eV6_BottomLayer;
         }
 
         /// <summary>
@@ -83,7 +84,7 @@ namespace Melnotro.Designer.PcbDrawing
         private LayerStackBoardHole GetLayerStackViaHole(IPCB_ViaManager manager, IPCB_Board board,
         IPCB_Via via, BoardPrimitiveGeometryItem[] holeGeometry, out IPCB_Primitive parent)
         {
-            Point location = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = via.GetState_XLocation(), Y = via.GetState_YLocation() });
+            System.Windows.Point location = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = via.GetState_XLocation(), Y = via.GetState_YLocation() });
             // Vias carry no designator, so an empty string is stored rather than null.
             string designator = string.Empty;
             uint lowLayerId = via.GetState_LowLayer().ID;
@@ -144,7 +145,7 @@ namespace Melnotro.Designer.PcbDrawing
                 MinusTolerance = minusTolerance,
                 MinusToleranceDefined = minusToleranceDefined,
                 HoleSize = measurementUnitsService.CoordsToPoints((double)via.GetState_HoleSize()),
-                StateHoleType = TExtendedHoleType.eHoleRoundCircular,
+                StateHoleType = TExtendedHoleType.eRoundHole,
                 Lenght = 0,
                 Plated = parent == null,
                 TopShape = TShape.eNoShape,
@@ -173,7 +174,7 @@ namespace Melnotro.Designer.PcbDrawing
 
                 layerStackHole.Angle = counterHoleParams.GetAngle();
                 layerStackHole.Depth = measurementUnitsService.CoordsToPoints((double)counterHoleParams.GetDepth());
-                layerStackHole.Plated = counterHoleParams.GetMaterial() == TCounterHoleMaterial.eCHMaterialCopperPlated;
+                layerStackHole.Plated = counterHoleParams.GetMaterial() == TCounterHoleMaterial.eCopperPlated;
                 layerStackHole.CounterHoleDirection = counterHoleParams.GetDirection().ToCounterHoleDirection();
             }
 
@@ -186,14 +187,14 @@ namespace Melnotro.Designer.PcbDrawing
             double holeWidth = 0;
 
             DrawingBoardHoleType holeType = DrawingBoardHoleType.Pad;
-            Point location = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() });
+            System.Windows.Point location = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() });
             string designator = pad.GetState_Name();
             double holeSize = measurementUnitsService.CoordsToPoints((double)pad.GetState_HoleSize());
             TExtendedHoleType stateHoleType = pad.GetState_HoleType();
             bool plated = pad.GetState_Plated();
             // Rotation and slot length matter only for non-round holes; round holes keep 0 for
             // both.
-            if (stateHoleType != TExtendedHoleType.eHoleRoundCircular)
+            if (stateHoleType != TExtendedHoleType.eRoundHole)
             {
                 holeRotation = pad.GetState_HoleRotation();
                 holeWidth = measurementUnitsService.CoordsToPoints((double)pad.GetState_HoleWidth());
@@ -296,18 +297,18 @@ namespace Melnotro.Designer.PcbDrawing
                 {
                     // Returns false when the layer stack server cannot be started, leaving
                     // LayerStack null so a later call can try again.
-                    if (!GlobalVars.Client.StartServer("LayerStackManager"))
+                    if (!DXP.GlobalVars.Client.StartServer("LayerStackManager"))
                     {
                         return false;
                     }
                     
-                    ILayerStackDocument lsmDocument = ((ILayerStackManager)DXP.IClientHelper.GetServerModuleByName(GlobalVars.Client, "LayerStackManager")).CreateDocument();
+                    ILayerStackDocument lsmDocument = ((ILayerStackManager)DXP.IClientHelper.GetServerModuleByName(DXP.GlobalVars.Client, "LayerStackManager")).CreateDocument();
 
                     // The stack is read from the saved file, so unsaved edits in the open board
                     // are not reflected.
                     lsmDocument.LoadFromPcb(context.SourceDocumentName);
 
-                    string docBytesStr = lsmDocument.SerializeToString( TLayerStackDocumentFormat.eLsmXML);
+                    string docBytesStr = lsmDocument.SerializeToString( TLayerStackDocumentFormat.dfXml);
 
                     Dictionary<string, List<Tuple<string, DrawingPolySegment[]>>> geometriesByNameAndLayerName = GetBoardStackRegions(context.Board);
 
@@ -413,7 +414,7 @@ namespace Melnotro.Designer.PcbDrawing
         private IPCB_Primitive[] GetBoardHolesPrimitivesArray(IPCB_Board board)
         {
             TObjectSet objectSet = new TObjectSet() { TObjectId.ePadObject, TObjectId.eViaObject, };
-            TV6_LayerSet layerSet = new TV6_LayerSet() { TV6_Layer.eMultiLayer };
+            TV6_LayerSet layerSet = new TV6_LayerSet() { TV6_Layer.eV6_MultiLayer };
 
             // The count only sets the initial list capacity; the filters below decide what is
             // collected.
@@ -426,7 +427,7 @@ namespace Melnotro.Designer.PcbDrawing
                 iterator.AddFilter_ObjectSet(objectSet);
                 iterator.AddFilter_ObjectSet(objectSet.AsTransportSet());
 
-                layerSet.Add(TV6_Layer.eMultiLayer);
+                layerSet.Add(TV6_Layer.eV6_MultiLayer);
 
                 iterator.AddFilter_LayerSet(layerSet);
 
@@ -458,7 +459,7 @@ namespace Melnotro.Designer.PcbDrawing
                 iterator.AddFilter_ObjectSet(objectSet);
                 iterator.AddFilter_ObjectSet(objectSet.AsTransportSet());
 
-                TV6_LayerSet boardLayerSet = new TV6_LayerSet() { TV6_Layer.eMultiLayer };
+                TV6_LayerSet boardLayerSet = new TV6_LayerSet() { TV6_Layer.eV6_MultiLayer };
 
                 iterator.AddFilter_LayerSet(boardLayerSet);
 
@@ -548,7 +549,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // Layer stack pairs take priority; mechanical layer pairs are consulted only when the
             // stack has no opposite layer.
-            BoardLayer oppositeLayer = layerStack.GetOppositeLayer((int)layerId);
+            Interfaces.Data.Document.Board.LayerStack.BoardLayer oppositeLayer = layerStack.GetOppositeLayer((int)layerId);
 
             if (oppositeLayer != null)
             {

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Collections.Generic;
 using OccProxy;
 using System.Collections.ObjectModel;
@@ -203,13 +205,13 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         // Label positions are read only from the assembly layer that matches the component's
         // copper layer. Components on other layers, or with no assembly layer id set, keep no
         // assembly positions.
-        if (drawingComponent.Layer == TV6_Layer.eTopLayer && context.TopAssemblyLayerId.HasValue)
+        if (drawingComponent.Layer == TV6_Layer.eV6_TopLayer && context.TopAssemblyLayerId.HasValue)
         {
             dictionary = GetComponentAssemblyDrawingParameterLabelsPositions(component, context.TopAssemblyLayerId.Value);
             drawingComponent.AssemblyDrawingDesignatorPosition =
                 GetComponentAssemblyDrawingDesignatorPosition(component, context.TopAssemblyLayerId.Value);
         }
-        else if (drawingComponent.Layer == TV6_Layer.eBottomLayer && context.BottomAssemblyLayerId.HasValue)
+        else if (drawingComponent.Layer == TV6_Layer.eV6_BottomLayer && context.BottomAssemblyLayerId.HasValue)
         {
             dictionary = GetComponentAssemblyDrawingParameterLabelsPositions(component, context.BottomAssemblyLayerId.Value);
             drawingComponent.AssemblyDrawingDesignatorPosition =
@@ -334,9 +336,9 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         {
             if (mechanicalLayer.LayerObject is IPCB_MechanicalLayer layerObject)
             {
-                if (layerObject.GetState_Kind() == TMechanicalLayerKind.eMechanicalLayer_AssemblyTop)
+                if (layerObject.GetState_Kind() == TMechanicalLayerKind.mlAssemblyTop)
                     context.TopAssemblyLayerId = new uint?(mechanicalLayer.LayerObject.V7_LayerID().ID);
-                else if (layerObject.GetState_Kind() == TMechanicalLayerKind.eMechanicalLayer_AssemblyBottom)
+                else if (layerObject.GetState_Kind() == TMechanicalLayerKind.mlAssemblyBottom)
                     context.BottomAssemblyLayerId = new uint?(mechanicalLayer.LayerObject.V7_LayerID().ID);
             }
             // The search stops early once both assembly layers are found. Any side still missing
@@ -459,7 +461,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
                 Location = measurementUnitsService.CoordsToPoints(new Point((double) text.GetState_XLocation(), (double) text.GetState_YLocation())),
                 Rotation = text.GetState_Rotation()
             };
-            if (text.GetState_TextKind() == TTextKind.eText_TrueType)
+            if (text.GetState_TextKind() == TTextKind.eText_TrueTypeFont)
             {
                 // TrueType text height is scaled to 60% of the stated size, so that it is measured
                 // like stroke text.
@@ -478,15 +480,15 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         // on the opposite side, the bottom.
         if (!layerPlacements.TryGetValue((uint) componentLayer, out var placmentType))
         {
-            placmentType = TComponentPlacementType.eComponentPlacement_TopSide;
+            placmentType = TComponentPlacementType.eComponentPlacement_BodyUp;
             TV6_Layer componentLayersV7Layer = (TV6_Layer) (int) (component.GetState_Board() as PCB.IPCB_BoardEx).GetState_SingleLayer().ID;
-            if (componentLayersV7Layer != TV6_Layer.eNoLayer && layerPlacements.TryGetValue((uint) componentLayersV7Layer, out var placmentType2) && placmentType2 == TComponentPlacementType.eComponentPlacement_TopSide)
+            if (componentLayersV7Layer != TV6_Layer.eV6_NoLayer && layerPlacements.TryGetValue((uint) componentLayersV7Layer, out var placmentType2) && placmentType2 == TComponentPlacementType.eComponentPlacement_BodyUp)
             {
-                placmentType = TComponentPlacementType.eComponentPlacement_BottomSide;
+                placmentType = TComponentPlacementType.eComponentPlacement_BodyDown;
             }
         }
 
-        var checkCompSide = placmentType == TComponentPlacementType.eComponentPlacement_BottomSide ? BoardSide.Bottom : BoardSide.Top;
+        var checkCompSide = placmentType == TComponentPlacementType.eComponentPlacement_BodyDown ? BoardSide.Bottom : BoardSide.Top;
         // Flipping the component on its layer and mirroring the embedded board each swap the side,
         // so when both are true they cancel out and the side stays as the layer placement gave it.
         if (component.GetState_FlippedOnLayer() ^ mirror) checkCompSide = checkCompSide == BoardSide.Top ? BoardSide.Bottom : BoardSide.Top;

@@ -79,7 +79,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
             {
                 // Each track or arc is turned into a contour with no expansion, and only its first
                 // contour is kept.
-                var contour = cm.MakeContour(prim, 0, TV6_Layer.eTopLayer);
+                var contour = cm.MakeContour(prim, 0, TV6_Layer.eV6_TopLayer);
                 cutouts.Add(new DrawingContour
                 {
                     Segments = GetPolySegments(contour, false)[0]
@@ -260,7 +260,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
                     // after it is mirrored in X and rotated like the child. For example, a corner
                     // at (-100, -50) from the origin, with no mirror and no rotation, moves the
                     // location by (-100, -50).
-                    if (embeddedBoard.GetState_OriginMode() == TEmbeddedBoardOriginMode.eEmbeddedBoardOrigin_BoardOutlineLeftBottom)
+                    if (embeddedBoard.GetState_OriginMode() == TEmbeddedBoardOriginMode.eOriginMode_BottomLeft)
                     {
                         var size = embeddedBoardInfo.ChildBoard.GetState_BoardOutline();
 
@@ -359,7 +359,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 
         if (oldPositions != null && newPositions != null)
         {
-            var comparer = EqualityComparer<HoleGroupingKey>.Default;
+            var comparer = System.Collections.Generic.EqualityComparer<HoleGroupingKey>.Default;
 
             // First pass: an old group matching a new group by grouping key hands its symbol over,
             // even if the group moved to another index. The hash code is checked first as a cheap

@@ -58,7 +58,7 @@ namespace Melnotro.Designer.PcbDrawing
             // Old aliases carry over only when the project has no BOM document, or the options ask
             // for the board's own data. Otherwise the new data set keeps the aliases the adapter
             // returned.
-            if (!(BoardRetrievalHelper.ProjectHasDocumentKind(context.Project, "BOM") && options.DataSource != BomDataSource.Own))
+            if (!(BoardRetrievalHelper.ProjectHasDocumentKind(context.Project, "BOM") && options.DataSource != BomDataSource.Board))
             {
                 // OldData is the clone taken in CleanRetrievedInformation before BoardData was
                 // cleared, so this reads the aliases from the previous load. ContainsKey is
@@ -203,7 +203,7 @@ namespace Melnotro.Designer.PcbDrawing
             // Only region objects whose viewable id is a stack region are returned. Other regions
             // on the board are ignored.
             return board.GetPcbObjects<IPCB_Region>(new TObjectSet(new[] { TObjectId.eRegionObject }), null)
-                .Where(r => IPCB_PrimitiveHelper.GetState_ViewableObjectID(r) == TViewableObjectID.eViewableObject_StackRegion);
+                .Where(r => IPCB_PrimitiveHelper.GetState_ViewableObjectID(r) == TViewableObjectID.eViewableObject_BoardRegion);
         }
 
         /// <summary>

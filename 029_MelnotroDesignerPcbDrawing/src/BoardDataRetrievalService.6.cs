@@ -242,9 +242,9 @@ namespace Melnotro.Designer.PcbDrawing
 							// than top and bottom look up the layer stack.
 							double compOffsetTop = offsetBottom;
 							double compOffsetBottom = offsetTop;
-							if (component.Layer != TV6_Layer.eBottomLayer)
+							if (component.Layer != TV6_Layer.eV6_BottomLayer)
 							{
-								if (component.Layer != TV6_Layer.eTopLayer)
+								if (component.Layer != TV6_Layer.eV6_TopLayer)
 								{
 									if (GetLayerStackInformation(context))
 									{
@@ -322,16 +322,16 @@ namespace Melnotro.Designer.PcbDrawing
 
 			string tempFile = Path.Combine(GetBoardModelFolder(board), "WholeBoard.step");
 			var exporter = IPCB_ServerInterfaceHelper.Board3DModelExporter(GlobalVars.PCBServer);
-			IPCB_Board3DModelExporterHelper.SetState_ExportComponentOptions(exporter, TBoard3DModelExportComponentOptions.e3DCOAll);
+			IPCB_Board3DModelExporterHelper.SetState_ExportComponentOptions(exporter, TBoard3DModelExportComponentOptions.eBoard3DModelExportComponentOptions_AllComponents);
 			exporter.SetState_ExportFoldedBoard(false);
 			// All holes and free pad holes are always exported; ShowAll adds electrical and
 			// mechanical pad holes, ShowOnlyPads adds only electrical pad holes.
-			IPCB_Board3DModelExporterHelper.SetState_ExportHolesOption(exporter, TBoard3DModelExportHolesOptions.eExportAllHoles);
+			IPCB_Board3DModelExporterHelper.SetState_ExportHolesOption(exporter, TBoard3DModelExportHolesOptions.eBoard3DModelExportHolesOptions_AllHoles);
 			exporter.SetState_IncludeFreePadHoles(true);
 
 			if (mode == Contracts.HoleDisplayMode.ShowAll)
 			{
-				IPCB_Board3DModelExporterHelper.SetState_ExportHolesOption(exporter, TBoard3DModelExportHolesOptions.eExportAllHoles);
+				IPCB_Board3DModelExporterHelper.SetState_ExportHolesOption(exporter, TBoard3DModelExportHolesOptions.eBoard3DModelExportHolesOptions_AllHoles);
 				exporter.SetState_IncludeElectricalPadHoles(true);
 				exporter.SetState_IncludeMechanicalPadHoles(true);
 				exporter.SetState_IncludeFreePadHoles(true);
@@ -341,7 +341,7 @@ namespace Melnotro.Designer.PcbDrawing
 
 			exporter.SetState_IncludeCoverLayer(false);
 			IPCB_Board3DModelExporterHelper.SetState_ComponentSuffixType(exporter, TBoard3DModelExportComponentSuffix.OutputModelMode);
-			IPCB_Board3DModelExporterHelper.ExportBoard3DModel(exporter, tempFile, TBoard3DModelExportFormat.STEP, board, null);
+			IPCB_Board3DModelExporterHelper.ExportBoard3DModel(exporter, tempFile, TBoard3DModelExportFormat.eBoard3DModelExportFormat_Step, board, null);
 			if (File.Exists(tempFile))
 			{
 				IOccWrapperHelper.SetOCCPath();

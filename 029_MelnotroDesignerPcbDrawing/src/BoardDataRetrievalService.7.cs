@@ -206,7 +206,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         {
             return string.Empty;
         }
-        DXP.IVcsManager vcs = DXP.GlobalVars.Client.GetServerModuleByName("VersionControl") as DXP.IVcsManager;
+        DXP.IVcsManager vcs = DXP.IClientHelper.GetServerModuleByName(DXP.GlobalVars.Client, "VersionControl") as DXP.IVcsManager;
         return vcs.GetVcsRevisionStringForDocumentExt(path, shortened);
     }
 
@@ -496,7 +496,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
                         RetrieveRequiredLevelGeometry(context, item.ViewSide.EffectivePasteLayer());
                     }
                 }
-                if (item.SilkScreenDisplayMode != SilkScreenDisplayMode.Hidden)
+                if (item.SilkScreenDisplayMode != SilkScreenDisplayMode.None)
                 {
                     RetrieveRequiredLevelGeometry(context, item.ViewSide.EffectiveOverlayLayer());
                 }

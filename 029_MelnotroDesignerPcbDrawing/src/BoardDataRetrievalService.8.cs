@@ -533,7 +533,7 @@ namespace Melnotro.Designer.PcbDrawing
             for (int i = 0; i < pairs.Count(); i++)
             {
                 PCB.TMechanicalLayerPairKind kind = PCB.IPCB_MechanicalLayerPairsHelper.GetState_LayerPairKind(pairs, i);
-                if (kind == PCB.TMechanicalLayerPairKind.eMechanicalLayerPairKind_Bonding)
+                if (kind == PCB.TMechanicalLayerPairKind.mlpWirebonding)
                 {
                     PCB.MechanicalLayerPair pair = PCB.IPCB_MechanicalLayerPairsHelper.GetState_LayerPair(pairs, i);
                     info.BondLayers[0] = new PCB.V7_Layer() { ID = pair.GetLayer1().GetID() };
@@ -542,7 +542,7 @@ namespace Melnotro.Designer.PcbDrawing
                     bonding = true;
                 }
 
-                if (kind == PCB.TMechanicalLayerPairKind.eMechanicalLayerPairKind_DiePadUpperLower)
+                if (kind == PCB.TMechanicalLayerPairKind.mlpDiePads)
                 {
                     PCB.MechanicalLayerPair pair = PCB.IPCB_MechanicalLayerPairsHelper.GetState_LayerPair(pairs, i);
                     info.DiePadLayers[0] = new PCB.V7_Layer() { ID = pair.GetLayer1().GetID() };
@@ -557,7 +557,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         private void AddWireBondingToList(List<PCB.IPCB_Wirebond> list, PCB.IPCB_Primitive obj)
         {
-            if (PCB.IPCB_PrimitiveHelper.GetState_ViewableObjectID(obj) == PCB.TViewableObjectID.eWirebondObject)
+            if (PCB.IPCB_PrimitiveHelper.GetState_ViewableObjectID(obj) == PCB.TViewableObjectID.eViewableObject_Wirebond)
                 list.Add((PCB.IPCB_Wirebond)obj);
         }
 

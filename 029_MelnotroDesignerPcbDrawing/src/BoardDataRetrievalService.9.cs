@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -316,7 +317,7 @@ namespace Melnotro.Designer.PcbDrawing
 		            // The current assembly view is waited on again explicitly. The document's own
 		            // item list may not contain it.
 		            boardData.ProjectionTasks.WaitForItems(new []{item as BoardAssemblyView});
-		            if (boardAssemblyView.ViewSide == BoardSide.Top)
+		            if (boardAssemblyView.ViewSide == BoardAssemblyViewSide.Top)
 		            {
 			            // Counts component instances whose top projections exceed 1000 detail
 			            // lines in total, for performance analytics only.
@@ -434,7 +435,7 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 ComponentCopy = (IPCB_Component)IPCB_GroupHelper.ReplicateWithChildren(component);
 
-                IPCB_PrimitiveHelper.SetState_Layer(ComponentCopy, TV6_Layer.eTopLayer);
+                IPCB_PrimitiveHelper.SetState_Layer(ComponentCopy, TV6_Layer.eV6_TopLayer);
                 ComponentCopy.SetState_FlippedOnLayer(false);
                 ComponentCopy.SetState_Rotation(0);
                 ComponentCopy.SetState_XLocation(0);
@@ -455,7 +456,7 @@ namespace Melnotro.Designer.PcbDrawing
             public PCB.V7_Layer V7Layer { get; set; }
         }
 
-        private readonly PCB.V7_Layer noLayer = new PCB.V7_Layer(TLayerConstant.eNoLayer);
+        private readonly PCB.V7_Layer noLayer = new PCB.V7_Layer(TV6_Layer.eV6_NoLayer);
 
 
         /// <summary>

@@ -232,7 +232,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		if (GetShowPcbPasteMaskVariants())
 		{
 			PCB.TV6_Layer num = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
-			return num == PCB.TV6_Layer.eBottomPaste || num == PCB.TV6_Layer.eTopPaste;
+			return num == PCB.TV6_Layer.eV6_BottomPaste || num == PCB.TV6_Layer.eV6_TopPaste;
 		}
 		return false;
 	}
@@ -303,7 +303,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 					}
 					if (GlobalOptions.CustomMasks() && layer.V7Layer.IsPasteMaskLayer())
 					{
-						flag = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)iPCB_Pad) == PCB.TV6_Layer.eMultiLayer;
+						flag = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)iPCB_Pad) == PCB.TV6_Layer.eV6_MultiLayer;
 					}
 					break;
 				}
@@ -440,16 +440,16 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)layer.V7Layer);
 			// On paste and solder layers, copper on the same side is added too, so pads and vias
 			// that reach the mask are collected.
-			if (num == PCB.TV6_Layer.eTopPaste || num == PCB.TV6_Layer.eTopSolder)
+			if (num == PCB.TV6_Layer.eV6_TopPaste || num == PCB.TV6_Layer.eV6_TopSolder)
 			{
 				AddVisibleLayers(iPCB_LayerSet, topSide: true, context.BoardData);
 			}
-			if (num == PCB.TV6_Layer.eBottomPaste || num == PCB.TV6_Layer.eBottomSolder)
+			if (num == PCB.TV6_Layer.eV6_BottomPaste || num == PCB.TV6_Layer.eV6_BottomSolder)
 			{
 				AddVisibleLayers(iPCB_LayerSet, topSide: false, context.BoardData);
 			}
 			// The multilayer is always included, because through-hole pads and vias live on it.
-			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eMultiLayer));
+			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_MultiLayer));
 			((PCB.IPCB_AbstractIterator)iPCB_BoardIterator).AddFilter_IPCB_LayerSet(iPCB_LayerSet);
 			PCB.IPCB_Primitive iPCB_Primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject((PCB.IPCB_AbstractIterator)iPCB_BoardIterator);
 			while (iPCB_Primitive != null)
@@ -473,11 +473,11 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			if (topSide)
 			{
-				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eTopLayer));
+				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_TopLayer));
 			}
 			else
 			{
-				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eBottomLayer));
+				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_BottomLayer));
 			}
 		}
 		else

@@ -21,6 +21,7 @@ namespace Melnotro.Designer.PcbDrawing.DataRetreival
         {
             Errors = new List<string>();
             EmbeddedBoards = new EmbeddedBoardInformation[0];
+            ComponentToFootprintId = new Dictionary<IPCB_Component, string>();
         }
 
         /// <summary>
@@ -41,7 +42,11 @@ namespace Melnotro.Designer.PcbDrawing.DataRetreival
             Board = embeddedBoard;
             BoardData = embeddedBoardData;
             EmbeddedBoards = new EmbeddedBoardInformation[0];
+            geometryMaker = parent.geometryMaker;
+            ComponentToFootprintId = parent.ComponentToFootprintId;
         }
+
+        private IPCB_GeometryMaker geometryMaker;
 
         public DrawingDocument Document { get; set; }
         public IProject Project { get; set; }
@@ -62,6 +67,18 @@ namespace Melnotro.Designer.PcbDrawing.DataRetreival
         public uint? BottomAssemblyLayerId { get; set; }
         public List<string> Errors { get; }
         public bool SelectionCleared { get; set; }
+
+        /// <summary>
+        /// The host's geometry maker (taken from the PCB server on first use), shared with embedded
+        /// board contexts.
+        /// </summary>
+        public IPCB_GeometryMaker GeometryMaker => geometryMaker ?? (geometryMaker = PCB.GlobalVars.PCBServer.PCBGeometryMaker());
+
+        /// <summary>
+        /// The footprint id prepared for each component during this update, shared with embedded
+        /// board contexts.
+        /// </summary>
+        public Dictionary<IPCB_Component, string> ComponentToFootprintId { get; }
 
         public void Dispose()
         {

@@ -300,7 +300,7 @@ namespace Melnotro.Designer.PcbDrawing
                 this.GetSymmetricToleranceText(),
                 this.GetBilateralPositiveToleranceText(),
                 this.GetBilateralNegativeToleranceText(),
-                allowVerticalText: true,
+                alignTextToXAxis: false,
                 Contracts.VerticalAlignment.Center,
                 new Vector(1, 0),
                 context,

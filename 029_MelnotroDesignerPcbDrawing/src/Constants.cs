@@ -89,15 +89,15 @@ namespace Melnotro.Designer.PcbDrawing
         /// Layer IDs come from the PCB library's V6 to V7 layer mapping and are computed once, when
         /// the type is first used.
         /// </summary>
-        public static readonly uint NoLayerTv7Id = new V7_Layer(TV6_Layer.eNoLayer).ID;
-        public static readonly uint TopTopologyLayerTv7Id = new V7_Layer(TV6_Layer.eTopLayer).ID;
-        public static readonly uint BottomTopologyLayerTv7Id = new V7_Layer(TV6_Layer.eBottomLayer).ID;
-        public static readonly uint TopMaskLayerTv7Id = new V7_Layer(TV6_Layer.eTopSolder).ID;
-        public static readonly uint BottomMaskLayerTv7Id = new V7_Layer(TV6_Layer.eBottomSolder).ID;
-        public static readonly uint TopPasteLayerTv7Id = new V7_Layer(TV6_Layer.eTopPaste).ID;
-        public static readonly uint BottomPasteLayerTv7Id = new V7_Layer(TV6_Layer.eBottomPaste).ID;
-        public static readonly uint TopOverlayLayerTv7Id = new V7_Layer(TV6_Layer.eTopOverlay).ID;
-        public static readonly uint BottomOverlayLayerTv7Id = new V7_Layer(TV6_Layer.eBottomOverlay).ID;
+        public static readonly uint NoLayerTv7Id = new V7_Layer(TV6_Layer.eV6_NoLayer).ID;
+        public static readonly uint TopTopologyLayerTv7Id = new V7_Layer(TV6_Layer.eV6_TopLayer).ID;
+        public static readonly uint BottomTopologyLayerTv7Id = new V7_Layer(TV6_Layer.eV6_BottomLayer).ID;
+        public static readonly uint TopMaskLayerTv7Id = new V7_Layer(TV6_Layer.eV6_TopSolder).ID;
+        public static readonly uint BottomMaskLayerTv7Id = new V7_Layer(TV6_Layer.eV6_BottomSolder).ID;
+        public static readonly uint TopPasteLayerTv7Id = new V7_Layer(TV6_Layer.eV6_TopPaste).ID;
+        public static readonly uint BottomPasteLayerTv7Id = new V7_Layer(TV6_Layer.eV6_BottomPaste).ID;
+        public static readonly uint TopOverlayLayerTv7Id = new V7_Layer(TV6_Layer.eV6_TopOverlay).ID;
+        public static readonly uint BottomOverlayLayerTv7Id = new V7_Layer(TV6_Layer.eV6_BottomOverlay).ID;
 
         /// <summary>
         /// Pseudo-layers count down from uint.MaxValue - 1 so they stay apart from real V7 layer
@@ -153,7 +153,7 @@ namespace Melnotro.Designer.PcbDrawing
         static Constants()
         {
             SupportGost = false;
-            var client = GlobalVars.Client;
+            var client = DXP.GlobalVars.Client;
             // With no client, or when running in test mode, GOST support stays off.
             if (client is null || client.InTestMode())
             {

@@ -35,7 +35,7 @@ namespace Melnotro.Designer.PcbDrawing
 			var snapPrimitive = snapAnchorService.GetAnchorSnap(snapResult.GetPageRenderer(), Dimension.TargetAnchor);
 			var middlePoint = snapAnchorService.GetAnchorMiddlePointOnPage(Dimension.TargetAnchor, snapResult.GetPageRenderer()).ToVector();
 			var relativePosition = snapResult.SnapPosition - middlePoint;
-			SetItemProperty<Vector>(nameof(Dimension.Leader), relativePosition);
+			SetItemProperty(nameof(Dimension.Leader), relativePosition);
 
 			var leaderAngle = Vector.AngleBetween(Dimension.Leader, new Vector(0, 1));
 			// Squared lengths are compared, avoiding a square root; a leader of length 3 on a
@@ -43,12 +43,12 @@ namespace Melnotro.Designer.PcbDrawing
 			bool modifyingDimension = Dimension.Leader.LengthSquared < snapPrimitive.Arc.Radius * snapPrimitive.Arc.Radius;
 
 			RadialDimensionElbowPosition elbowPosition;
-			// A negative angle (measured from the vector (0, 1)) swaps which side counts as Inside
-			// and Outside.
+			// A negative angle (measured from the vector (0, 1)) swaps which side counts as Left
+			// (inside) and Right (outside).
 			if (leaderAngle < 0)
-				elbowPosition = modifyingDimension ? RadialDimensionElbowPosition.Inside : RadialDimensionElbowPosition.Outside;
+				elbowPosition = modifyingDimension ? RadialDimensionElbowPosition.Left : RadialDimensionElbowPosition.Right;
 			else
-				elbowPosition = modifyingDimension ? RadialDimensionElbowPosition.Outside : RadialDimensionElbowPosition.Inside;
+				elbowPosition = modifyingDimension ? RadialDimensionElbowPosition.Right : RadialDimensionElbowPosition.Left;
 			SetItemProperty(nameof(Dimension.ElbowPosition), elbowPosition);
 		}
 

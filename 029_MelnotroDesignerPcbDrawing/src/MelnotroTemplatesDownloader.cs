@@ -77,7 +77,7 @@ namespace Melnotro.Designer.PcbDrawing
             EdmAsyncItemsCallback callback = new EdmAsyncItemsCallback(this.HandleVaultSearchItems);
             // With onlyEffective set, only the latest effective revision is asked for; otherwise
             // the latest revision.
-            TEDMS_GetOptionSet options = onlyEffective ? new TEDMS_GetOptionSet { TEDMS_GetOption.TEDMS_GetOption_LatestEffective } : new TEDMS_GetOptionSet { TEDMS_GetOption.TEDMS_GetOption_Latest };
+            TEDMS_GetOptionSet options = onlyEffective ? new TEDMS_GetOptionSet { TEDMS_GetOption.eGetOption_GetEffectiveItemRevision } : new TEDMS_GetOptionSet();
 
             this.vault.SearchItems(string.Empty, string.Empty, contentTypeGUIDs, string.Empty, string.Empty, string.Empty, 0,
                 options, new TEDMS_VaultFlagSet() { TEDMS_VaultFlag.TEDMS_VaultFlag_ShowWarnings },
@@ -272,7 +272,7 @@ namespace Melnotro.Designer.PcbDrawing
         private bool IsServerTemplatesAvailable() =>
             GlobalVars.Client?.GetDXPWorkspace() is IWorkspace workspace &&
             workspace.DM_Preferences()?.GetTemplateSource() is TTemplateSource templateSource &&
-            (templateSource == TTemplateSource.TTemplateSource_Offline || templateSource == TTemplateSource.TTemplateSource_OfflineAndVault);
+            (templateSource == TTemplateSource.tsServer || templateSource == TTemplateSource.tsAny);
 
         public IULB_LifeCycleState GetLifeCycleStateByGUID(string guid)
         {

@@ -418,14 +418,14 @@ namespace Melnotro.Designer.PcbDrawing
 
             // The count only sets the initial list capacity; the filters below decide what is
             // collected.
-            List<IPCB_Primitive> primitiveList = new List<IPCB_Primitive>(board.GetPrimitiveCount(objectSet.AsTransportSet(), layerSet.AsTransportSet(), 0));
+            List<IPCB_Primitive> primitiveList = new List<IPCB_Primitive>(board.GetPrimitiveCount(objectSet, layerSet, 0));
 
             IPCB_BoardIterator iterator = board.BoardIterator_Create();
 
             try
             {
                 iterator.AddFilter_ObjectSet(objectSet);
-                iterator.AddFilter_ObjectSet(objectSet.AsTransportSet());
+                iterator.AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<TObjectId>.GetSetMask(objectSet, objectSet.Count)));
 
                 layerSet.Add(TV6_Layer.eV6_MultiLayer);
 
@@ -457,7 +457,7 @@ namespace Melnotro.Designer.PcbDrawing
                 TObjectSet objectSet = new TObjectSet() { TObjectId.ePadObject, TObjectId.eViaObject, };
 
                 iterator.AddFilter_ObjectSet(objectSet);
-                iterator.AddFilter_ObjectSet(objectSet.AsTransportSet());
+                iterator.AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<TObjectId>.GetSetMask(objectSet, objectSet.Count)));
 
                 TV6_LayerSet boardLayerSet = new TV6_LayerSet() { TV6_Layer.eV6_MultiLayer };
 

@@ -75,6 +75,23 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         }
     }
     
+    /// <summary>
+    /// The component's designator, decorated with the variant/project part of its source unique id
+    /// (as the BOM components' designators are), so assembly data and BOM rows name it alike.
+    /// </summary>
+    string GetComponentDesignator(PCB.IPCB_Component component)
+    {
+        return component.GetState_Name().GetState_Text().GetVariantDecoratedDesignator(component.GetState_SourceUniqueId());
+    }
+
+    /// <summary>
+    /// The footprint name shown for a component's primitives.
+    /// </summary>
+    string GetFootprintDisplayName(PCB.IPCB_Component component)
+    {
+        return component.GetState_Pattern();
+    }
+
     string GenerateDesignatorInsteadOfEmpty(HashSet<string> componentDesignators)
     {
         var substituteDesignatorWithIndex = (int index) => "NONAME" + index;

@@ -209,6 +209,109 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         return contours;
     }
 
+    /// <summary>
+    /// The region's shape segments (lines and arcs) in points.
+    /// </summary>
+    private DrawingPolySegment[] GetPolySegments(IPCB_Region region)
+    {
+        var shape = (IPCB_RegionShape)region;
+        var segments = new DrawingPolySegment[shape.GetState_ShapeSegmentCount()];
+        for (int i = 0; i < segments.Length; i++)
+        {
+            segments[i] = ToDrawingPolySegment(shape.GetState_ShapeSegment(i));
+        }
+
+        return segments;
+    }
+
+    /// <summary>
+    /// The polygon's segments (the board outline), one per polygon point, in points.
+    /// </summary>
+    private DrawingPolySegment[] GetPolySegments(IPCB_Polygon polygon)
+    {
+        var segments = new DrawingPolySegment[polygon.GetState_PointCount()];
+        for (int i = 0; i < segments.Length; i++)
+        {
+            segments[i] = ToDrawingPolySegment(polygon.GetState_Segments(i));
+        }
+
+        return segments;
+    }
+
+    /// <summary>
+    /// The outer contours of a geometric polygon, or its hole contours when <paramref name="holes"/>
+    /// is set; a contour is a point list, so each one is a run of line segments in points.
+    /// </summary>
+    private DrawingPolySegment[][] GetPolySegments(IPCB_GeometricPolygon polygon, bool holes)
+    {
+        var contours = new List<DrawingPolySegment[]>();
+        for (int i = 0; i < polygon.GetState_Count(); i++)
+        {
+            if (polygon.GetState_IsHole(i) != holes)
+            {
+                continue;
+            }
+
+            IPCB_Contour contour = polygon.GetState_Contour(i);
+            var segments = new DrawingPolySegment[contour.GetState_Count()];
+            for (int j = 0; j < segments.Length; j++)
+            {
+                segments[j] = new DrawingPolySegment(measurementUnitsService.CoordsToPoints(new CoordPoint() { X = contour.GetState_PointX(j), Y = contour.GetState_PointY(j) }));
+            }
+
+            contours.Add(segments);
+        }
+
+        return contours.ToArray();
+    }
+
+    private DrawingPolySegment ToDrawingPolySegment(PolySegment segment)
+    {
+        var point = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = segment.Vx, Y = segment.Vy });
+        if (segment.Kind != TPolySegmentType.ePolySegmentArc)
+        {
+            return new DrawingPolySegment(point);
+        }
+
+        return new DrawingPolySegment()
+        {
+            Kind = PolySegmentKind.Arc,
+            Point = point,
+            Center = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = segment.Cx, Y = segment.Cy }),
+            Radius = measurementUnitsService.CoordsToPoints((double)segment.Radius),
+            Angle1 = segment.Angle1,
+            Angle2 = segment.Angle2
+        };
+    }
+
+    /// <summary>
+    /// The board's thickness in points: the copper of its electrical layers and the dielectric
+    /// heights of its layer stack, without the solder and paste masks.
+    /// </summary>
+    private double GetBoardThickness(RetrieveDataContext context)
+    {
+        IPCB_LayerObjectIterator iterator = context.Board.LayerIterator();
+        int height = 0;
+        if (iterator.First())
+        {
+            do
+            {
+                IPCB_LayerObject layerObject = iterator.LayerObject();
+                var layer = new V7_Layer(iterator.Layer());
+                if (layer.IsElectricalLayer())
+                {
+                    height += ((IPCB_ElectricalLayer)layerObject).GetState_CopperThickness();
+                }
+                else if (layerObject is IPCB_DielectricLayer dielectric && !layer.IsTopSolder() && !layer.IsBottomSolder() && !layer.IsPasteMaskLayer())
+                {
+                    height += dielectric.GetState_DielectricHeight();
+                }
+            } while (iterator.Next());
+        }
+
+        return measurementUnitsService.CoordsToPoints((double)height);
+    }
+
     private bool BoardInProject(IProject project, IPCB_EmbeddedBoard board)
         => project.GetPcbDocuments(false).Any(x => x.DM_FullPath() == board.GetState_DocumentPath());
     

@@ -357,7 +357,7 @@ namespace Melnotro.Designer.PcbDrawing
 			return null;
 		}
 
-		private Contracts.BoardProjectionInformation RetrieveBoardProjectionInformation(RetrieveDataContext context, Contracts.BoardProjectionInformation retrievedInfo,
+		public Contracts.BoardProjectionInformation RetrieveBoardProjectionInformation(RetrieveDataContext context, Contracts.BoardProjectionInformation retrievedInfo,
 		                                                                               Contracts.BoardProjectionSettings projectionSettings)
 		{
 			if (retrievedInfo == null)

@@ -68,6 +68,10 @@ namespace Melnotro.Designer.PcbDrawing;
 
 public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 {
+    public string[] GetVisibleComponentModelLabelNames(DrawingDocument document, string variantName,
+        IReadOnlyDictionary<string, ComponentDisplaySettings> componentDisplaySettings)
+        => GetVisibleComponentModelLabelNames(document.BoardData, document.DocumentOptions, variantName, componentDisplaySettings);
+
     private string[] GetVisibleComponentModelLabelNames(IDocumentBoardData boardData,
         DrawingDocumentOptions documentOptions,
         string variantName,
@@ -394,7 +398,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         return true;
     }
 
-    private List<BoardLayerDisplay> RetrieveShowedLayers(RetrieveDataContext context, List<BoardLayerDisplay> showedLayers, Func<BoardLayer, bool> filter, uint activeLayer)
+    private List<BoardLayerDisplay> RetrieveShowedLayers(RetrieveDataContext context, List<BoardLayerDisplay> showedLayers, Func<Contracts.BoardLayer, bool> filter, uint activeLayer)
     {
         // An empty id list creates the layer list without loading any primitives, which is enough
         // to build the display entries.

@@ -112,7 +112,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		return retrievedInfo;
 	}
 
-	private BoardLayersGeometryInformation RetrieveBoardLayersGeometry(RetrieveDataContext context, BoardLayersGeometryInformation retrievedInfo, IEnumerable<uint> boardLayers)
+	public BoardLayersGeometryInformation RetrieveBoardLayersGeometry(RetrieveDataContext context, BoardLayersGeometryInformation retrievedInfo, IEnumerable<uint> boardLayers)
 	{
 		CheckEmbeddedBoards(context);
 		// Full geometry export is switched on only when layer 35 or 36 is requested and the
@@ -165,7 +165,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		foreach (LayerInfo layer in workingLayers)
 		{
 			uiService.ReportProgress(context.ProgressData, "Retrieving layer " + layer.LayerObject.GetState_LayerName(), num, ++num2);
-			BoardLayer layer2 = GetLayer(context, layer);
+			Contracts.BoardLayer layer2 = GetLayer(context, layer);
 			BoardPrimitiveGeometry[] items = null;
 			// A null boardLayers means all layers. Layers not requested still get an entry with
 			// null Primitives, so the layer list stays complete.
@@ -265,6 +265,53 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			return state_Kind == PCB.TMechanicalLayerKind.eMechanicalLayer_Board_Shape_3D;
 		}
 		return true;
+	}
+
+	/// <summary>
+	/// The drawing's primitive kind of a host object collected from a layer (a split plane is a
+	/// plane polygon).
+	/// </summary>
+	private static BoardPrimitiveType GetPrimitiveType(PCB.TObjectId objectId)
+	{
+		switch (objectId)
+		{
+			case PCB.TObjectId.eArcObject: return BoardPrimitiveType.Arc;
+			case PCB.TObjectId.eFillObject: return BoardPrimitiveType.Fill;
+			case PCB.TObjectId.ePadObject: return BoardPrimitiveType.Pad;
+			case PCB.TObjectId.ePolyObject:
+			case PCB.TObjectId.eSplitPlaneObject: return BoardPrimitiveType.Poly;
+			case PCB.TObjectId.eRegionObject: return BoardPrimitiveType.Region;
+			case PCB.TObjectId.eTextObject: return BoardPrimitiveType.Text;
+			case PCB.TObjectId.eTrackObject: return BoardPrimitiveType.Track;
+			case PCB.TObjectId.eViaObject: return BoardPrimitiveType.Via;
+			default: throw new ArgumentOutOfRangeException(nameof(objectId), objectId, null);
+		}
+	}
+
+	/// <summary>
+	/// The drawing's description of a working layer: ids, name, colour, kind and thickness (copper
+	/// or dielectric, in points); solder masks are the inverted (negative) layers.
+	/// </summary>
+	private Contracts.BoardLayer GetLayer(RetrieveDataContext context, LayerInfo layer)
+	{
+		PCB.V7_Layer v7Layer = layer.V7Layer;
+		int thickness = layer.LayerObject is PCB.IPCB_ElectricalLayer electrical && v7Layer.IsElectricalLayer()
+			? electrical.GetState_CopperThickness()
+			: layer.LayerObject is PCB.IPCB_DielectricLayer dielectric ? dielectric.GetState_DielectricHeight() : 0;
+		return new Contracts.BoardLayer
+		{
+			V7LayerId = v7Layer.ID,
+			V6LayerId = (int)PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject),
+			Thickness = measurementUnitsService.CoordsToPoints((double)thickness),
+			Name = layer.LayerObject.GetState_LayerName(),
+			MaskInverted = v7Layer.IsSolderMaskLayer(),
+			IsOverlay = v7Layer.IsOverlayLayer(),
+			IsPasteMask = v7Layer.IsPasteMaskLayer(),
+			IsSolderMask = v7Layer.IsSolderMaskLayer(),
+			IsElectrical = v7Layer.IsElectricalLayer(),
+			IsMechanical = v7Layer.IsMechanicalLayer(),
+			Color = BoardRetrievalHelper.GetLayerColor(context.Board, v7Layer)
+		};
 	}
 
 	private BoardPrimitiveGeometry[] GetLayerGeometry(RetrieveDataContext context, LayerInfo layer)

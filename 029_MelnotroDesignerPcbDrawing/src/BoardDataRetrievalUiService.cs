@@ -106,6 +106,24 @@ namespace Melnotro.Designer.PcbDrawing
             return result;
         }
 
+        public BoardProjectionInformation RetrieveBoardProjectionInformation(DrawingDocument document, IDrawingDocumentUI ui, string boardName,
+            BoardProjectionInformation retrievedInfo, BoardProjectionSettings projectionSettings)
+        {
+            using (var context = CreateRetrieveDataContext(ui, null))
+            {
+                return boardDataRetrievalService.RetrieveBoardProjectionInformation(context, retrievedInfo, projectionSettings);
+            }
+        }
+
+        public BoardLayersGeometryInformation RetrieveBoardLayersGeometry(DrawingDocument document, IDrawingDocumentUI ui, string boardName,
+            BoardLayersGeometryInformation retrievedInfo, System.Collections.Generic.IEnumerable<uint> boardLayers)
+        {
+            using (var context = CreateRetrieveDataContext(ui, null))
+            {
+                return boardDataRetrievalService.RetrieveBoardLayersGeometry(context, retrievedInfo, boardLayers);
+            }
+        }
+
         public void WaitAllProjectionTasks(DrawingDocument document)
         {
             // With no pending projection tasks no dialog is shown. The null-conditional call

@@ -1,4 +1,5 @@
 using System.ComponentModel.Composition;
+using DXP;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 
@@ -52,6 +53,15 @@ namespace Melnotro.Designer.PcbDrawing
 
             // All other kinds need both the manufacturer and the layout sets.
             return serverModule.IsTechnologySetSupported("Cylelor_Manufacturer") && serverModule.IsTechnologySetSupported("Cylelor_Layout");
+        }
+
+        /// <summary>
+        /// The host's template folder, the templates location until the user sets another (as the
+        /// preferences service reads it); empty when the workspace or its preferences are missing.
+        /// </summary>
+        public string GetExtensionTemplatesFolder()
+        {
+            return DXP.GlobalVars.DXPWorkSpace?.DM_Preferences()?.GetTemplatePath()?.ToString() ?? string.Empty;
         }
 
         public bool IsAdLicenseValid(IDrawingDocumentUI view)

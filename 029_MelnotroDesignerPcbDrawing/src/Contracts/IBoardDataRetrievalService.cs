@@ -33,5 +33,23 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// <param name="item">Item to verify.</param>
         /// <returns>True if the item requires board data.</returns>
         bool ItemRequiresBoardInformation(DrawingDocumentItem item);
+
+        /// <summary>
+        /// Model label names of the components shown in a variant with the given display settings.
+        /// </summary>
+        string[] GetVisibleComponentModelLabelNames(DrawingDocument document, string variantName,
+            System.Collections.Generic.IReadOnlyDictionary<string, ComponentDisplaySettings> componentDisplaySettings);
+
+        /// <summary>
+        /// Retrieves the board projections the settings ask for, added to the given information (new when null).
+        /// </summary>
+        BoardProjectionInformation RetrieveBoardProjectionInformation(RetrieveDataContext context, BoardProjectionInformation retrievedInfo,
+            BoardProjectionSettings projectionSettings);
+
+        /// <summary>
+        /// Retrieves the geometry of the given board layers, added to the given information (new when null).
+        /// </summary>
+        BoardLayersGeometryInformation RetrieveBoardLayersGeometry(RetrieveDataContext context, BoardLayersGeometryInformation retrievedInfo,
+            System.Collections.Generic.IEnumerable<uint> boardLayers);
     }
 }

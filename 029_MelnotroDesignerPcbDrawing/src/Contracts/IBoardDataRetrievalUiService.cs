@@ -27,6 +27,18 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         DocumentParameters RetrieveDocumentParameters(DrawingDocument document, IDrawingDocumentUI ui, string boardName);
 
         /// <summary>
+        /// Retrieves the board projections the settings ask for, added to the given information (new when null).
+        /// </summary>
+        BoardProjectionInformation RetrieveBoardProjectionInformation(DrawingDocument document, IDrawingDocumentUI ui, string boardName,
+            BoardProjectionInformation retrievedInfo, BoardProjectionSettings projectionSettings);
+
+        /// <summary>
+        /// Retrieves the geometry of the given board layers, added to the given information (new when null).
+        /// </summary>
+        BoardLayersGeometryInformation RetrieveBoardLayersGeometry(DrawingDocument document, IDrawingDocumentUI ui, string boardName,
+            BoardLayersGeometryInformation retrievedInfo, System.Collections.Generic.IEnumerable<uint> boardLayers);
+
+        /// <summary>
         /// Retrieves all the board information for an item that has a dependency on the board.
         /// </summary>
         /// <param name="ui">Drawing document user interface service.</param>

@@ -15,5 +15,6 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         void LaunchCommand(string command, string paratemets);
         bool IsAdLicenseValid(IDrawingDocumentUI view);
         bool IsAdLicenseValid(DrawingDocumentKind kind);
+        string GetExtensionTemplatesFolder();
     }
 }

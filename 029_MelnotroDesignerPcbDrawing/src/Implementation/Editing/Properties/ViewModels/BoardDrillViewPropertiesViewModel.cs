@@ -117,7 +117,7 @@ public class BoardDrillViewPropertiesViewModel : BoardPropertiesViewModelBase<Dr
 		}
 
 		return dimensionValueTextRenderingHelper.GetDimensionValue(value, Document.MeasurementSystem,
-			Document.DocumentOptions.DualUnits, useFileDefaultInUnitOrderType: true, includeUnits: false,
+			Document.DocumentOptions.DualUnits, showUnitNames: false, showDualUnits: true,
 			Document.DocumentOptions.DecimalSeparator, Document.DocumentOptions.PrimaryNominalPrecision,
 			Document.DocumentOptions.DualNominalPrecision);
 	}

@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Moq;
@@ -70,5 +72,27 @@ public class BoardGeometryServiceTests
         Assert.Equal(new BoardPoint(radius, 1000), precise.Size);
         Assert.Equal(new BoardPoint(-radius, 500 - radius), fast.Location);
         Assert.Equal(new BoardPoint(2 * radius, 2 * radius), fast.Size);
+    }
+    [Fact]
+    public void SlotHoleIsExportedAsAStadiumOfItsSize()
+    {
+        var export = Compose().GetExportedValue<IDesignExportService>();
+        var slot = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Slot, Size = new BoardPoint(5000, 2000, 0), Location = new BoardPoint(10000, 10000, 0) };
+        var outline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(50000, 0), new BoardPoint(50000, 50000), new BoardPoint(0, 50000) } } } };
+        var board = new BoardDesignData(new BoardComponentType[0], new[] { slot }, new BoardCutout[0], false)
+        {
+            BoardOutline = outline, BoardThickness = 16000, BoardLayers = new System.Collections.Generic.List<BoardLayer>(),
+        };
+        var stream = new MemoryStream();
+
+        export.ExportDesign(board, stream);
+
+        stream.Position = 0;
+        var arcs = XDocument.Load(stream).Descendants().Where(e => e.Name.LocalName == "Arc" && ((string)e.Attribute("id")).StartsWith("H1")).ToList();
+        Assert.Equal(2, arcs.Count);
+        string Value(XElement arc, string id) => (string)arc.Descendants().First(p => (string)p.Attribute("id") == id).Elements().First(v => v.Name.LocalName == "Value");
+        Assert.All(arcs, a => Assert.Equal("1000", Value(a, "Radius")));
+        // Half circles around the ends of the 3000 long straight part, in outline order.
+        Assert.Equal(new[] { "1500", "-1500" }, arcs.Select(a => Value(a, "CenterX")));
     }
 }

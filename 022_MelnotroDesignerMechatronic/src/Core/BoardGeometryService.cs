@@ -24,20 +24,33 @@ namespace Melnotro.Designer.Mechatronic.Core
         private const int ChainGapTolerance = 10;
 
         /// <summary>
-        /// The hole's shape at the origin: a circle of its diameter, a square with its diameter as side, a rectangle of its
-        /// size, a slot as a stadium of its size. Other hole types have no shape of their own and throw.
+        /// The hole's shape at the origin, by the names the platforms give the hole kinds: a circle of its diameter, a
+        /// rectangle of its size for square holes (a square of its diameter when it has no size), a stadium of its size
+        /// for slots. Other hole types have no shape of their own and throw.
         /// </summary>
         public GeometricShape GetHoleShape(BoardHole hole)
         {
             switch (hole.HoleType)
             {
+                case HoleType.Round:
+                case HoleType.Circle:
                 case HoleType.Circular:
+                case HoleType.RoundHole:
+                case HoleType.Hole:
+                case HoleType.ViaHole:
                     return new CircleShape { Center = new BoardPoint(), Diameter = hole.Diameter };
                 case HoleType.Square:
-                    return GetRectangleShape(hole.Diameter, hole.Diameter);
+                case HoleType.SquareHole:
                 case HoleType.Rectangular:
-                    return GetRectangleShape(hole.Size.X, hole.Size.Y);
+                case HoleType.Rect:
+                case HoleType.Rectangle:
+                    return hole.Size.X == 0 && hole.Size.Y == 0
+                        ? GetRectangleShape(hole.Diameter, hole.Diameter)
+                        : GetRectangleShape(hole.Size.X, hole.Size.Y);
                 case HoleType.Slot:
+                case HoleType.SlotHole:
+                case HoleType.Oblong:
+                case HoleType.Oval:
                     return GetStadiumShape(hole.Size.X, hole.Size.Y);
                 default:
                     throw new NotSupportedException("Unsupported hole type: " + hole.HoleType);

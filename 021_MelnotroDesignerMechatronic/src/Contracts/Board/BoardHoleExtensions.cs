@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Melnotro.Designer.Mechatronic.Contracts;
 
-namespace Melnotro.Designer.Mcad.InventorAddIn
+namespace Melnotro.Designer.Mechatronic.Contracts
 {
-    // The same half section as the NX add-in (046) builds; better held once in 021 when both build.
     public static class BoardHoleExtensions
     {
         /// <summary>

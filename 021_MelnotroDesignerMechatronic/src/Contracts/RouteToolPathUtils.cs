@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.Designer.Mechatronic.Contracts;
 
-namespace Melnotro.Designer.Mcad.NXAddIn
+namespace Melnotro.Designer.Mechatronic.Contracts
 {
     /// <summary>
     /// Route tool paths come from ECAD as cutouts named "Route Tool Path_..." (BoardCutoutExtensions.IsRouteToolPathCutout).
-    /// They are not built as board features: the add-in keeps them on the project assembly (PartExtension.SetRouteToolPathCutouts)
-    /// and adds them back to the cutouts it exports.
+    /// They are not built as board features: each MCAD add-in keeps them on its project
+    /// assembly and adds them back to the cutouts it exports.
     /// </summary>
     public static class RouteToolPathUtils
     {

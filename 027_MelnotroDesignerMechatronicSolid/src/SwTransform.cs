@@ -153,27 +153,4 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             return x;
         }
     }
-
-    /// <summary>
-    /// BoardGeometryService.CreateBoardObjectPlacementData, which SwFromPcbImporter calls; the shared geometry service
-    /// (IBoardGeometryService) has no implementation in any part, so the one member is kept here.
-    /// </summary>
-    internal static class BoardGeometryService
-    {
-        /// <summary>A component's placement as the board data holds it.</summary>
-        public static BoardObjectPlacementData CreateBoardObjectPlacementData(BoardComponent component)
-        {
-            return new BoardObjectPlacementData
-            {
-                Location = component.Location,
-                Placement = component.Placement,
-                Rotation = component.Rotation,
-                IsFree3DBody = component.IsFree3DBody,
-                Free3DBody_RotationX = component.Free3DBody_RotationX,
-                Free3DBody_RotationY = component.Free3DBody_RotationY,
-                Free3DBody_RotationZ = component.Free3DBody_RotationZ,
-                Free3DBody_StandoffHeight = component.Free3DBody_StandoffHeight
-            };
-        }
-    }
 }

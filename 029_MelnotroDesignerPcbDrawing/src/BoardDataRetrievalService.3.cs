@@ -92,6 +92,80 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         return component.GetState_Pattern();
     }
 
+    /// <summary>
+    /// The board's component classes (the user's classes, not the all-components super class) by
+    /// name.
+    /// </summary>
+    IEnumerable<Tuple<string, IPCB_ObjectClass>> GetAllBoardComponentClasses(PCB.IPCB_Board board)
+    {
+        return board.GetPcbObjects<IPCB_ObjectClass>(new TObjectSet { TObjectId.eClassObject },
+                objectClass => objectClass.GetState_MemberKind() == TClassMemberKind.eClassMemberKind_Component && !objectClass.GetState_SuperClass())
+            .Select(objectClass => Tuple.Create(objectClass.GetState_Name(), objectClass));
+    }
+
+    /// <summary>
+    /// The names of the classes the component is a member of (members are named by designator).
+    /// </summary>
+    IEnumerable<string> GetComponentClasses(PCB.IPCB_Component component, IEnumerable<Tuple<string, IPCB_ObjectClass>> classes)
+    {
+        string designator = component.GetState_Name().GetState_Text();
+        return classes.Where(c => c.Item2.IsMember(designator)).Select(c => c.Item1);
+    }
+
+    /// <summary>
+    /// The positions of the component's special-string labels (.Designator, .Comment,
+    /// .&lt;parameter&gt;) drawn on the given assembly layer, by their string; hidden labels have none.
+    /// </summary>
+    Dictionary<string, DrawingComponentTypeDesignatorPosition> GetComponentAssemblyDrawingParameterLabelsPositions(PCB.IPCB_Component component, uint layerId)
+    {
+        var positions = new Dictionary<string, DrawingComponentTypeDesignatorPosition>();
+        foreach (IPCB_Text text in GetComponentTextsOnLayer(component, layerId))
+        {
+            string key = text.GetState_UnderlyingString();
+            if (key != null && key.StartsWith(".") && !positions.ContainsKey(key) && GetDesignatorPosition(text) is { } position)
+            {
+                positions.Add(key, position);
+            }
+        }
+
+        return positions;
+    }
+
+    /// <summary>
+    /// The position of the component's .Designator label on the given assembly layer (null when it
+    /// has none there or the label is hidden).
+    /// </summary>
+    DrawingComponentTypeDesignatorPosition GetComponentAssemblyDrawingDesignatorPosition(PCB.IPCB_Component component, uint layerId)
+    {
+        IPCB_Text text = GetComponentTextsOnLayer(component, layerId)
+            .FirstOrDefault(t => string.Equals(t.GetState_UnderlyingString(), ".Designator", StringComparison.OrdinalIgnoreCase));
+        return text != null ? GetDesignatorPosition(text) : null;
+    }
+
+    List<IPCB_Text> GetComponentTextsOnLayer(PCB.IPCB_Component component, uint layerId)
+    {
+        var texts = new List<IPCB_Text>();
+        IPCB_GroupIterator iterator = component.GroupIterator_Create();
+        try
+        {
+            iterator.AddFilter_ObjectSet(new TObjectSet { TObjectId.eTextObject });
+            iterator.AddFilter_AllLayers();
+            for (var text = iterator.FirstPCBObject() as IPCB_Text; text != null; text = iterator.NextPCBObject() as IPCB_Text)
+            {
+                if (text.GetState_V7Layer().ID == layerId)
+                {
+                    texts.Add(text);
+                }
+            }
+        }
+        finally
+        {
+            component.GroupIterator_Destroy(ref iterator);
+        }
+
+        return texts;
+    }
+
     string GenerateDesignatorInsteadOfEmpty(HashSet<string> componentDesignators)
     {
         var substituteDesignatorWithIndex = (int index) => "NONAME" + index;
@@ -134,7 +208,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
             foreach (var variant in context.Variants)
             {
                 string name = variant.Name;
-                foreach (var parameter in BoardRetrievalHelper.AsEnumerable<PCB.IPCB_Parameter>(
+                foreach (var parameter in BoardRetrievalHelper.AsEnumerable(
                              PCB.IPCB_PrimitiveParametersHelper.ExportToList(PCB.IPCB_ParametersFactoryHelper.CreatePrimitiveParameters(context.ParametersSource, (PCB.IPCB_Primitive) component, name == Variant.NoVariant.Name ? (string) null : name))))
                 {
                     string name1 = parameter.GetName();

@@ -525,7 +525,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 
             // Child holes are copied into this board's coordinates through the placement in
             // Embedded before they join the parent table.
-            context.EmbeddedBoards.ForEachEmbedded(embeddedData => { holes = holes.Concat(embeddedData.Embedded.CreateCopyToEmbedded(embeddedData.DrillTable.Holes)); });
+            context.EmbeddedBoards.ForEachEmbedded(embeddedData => { holes = holes.Concat(embeddedData.Embedded.CreateCopyToEmbedded(embeddedData.DrillTable.Holes.ToArray())); });
             
             context.BoardData.DrillTable = new DrillTableInformation(holes);
             UpdateDrilTableLogic(context);

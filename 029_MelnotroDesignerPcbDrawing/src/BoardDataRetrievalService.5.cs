@@ -72,7 +72,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // Only the single options key is updated, so BOM data stored for other options stays
             // as it is.
-            board_data.BillOfMaterials.BomData.Update(options.Yield(), _ => dataSet);
+            board_data.BillOfMaterials.BomData.Update(new[] { options }, _ => dataSet);
 
             // Schematic-to-board ids can only be mapped when the document is a PCB document. Other
             // kinds leave SourceUniqueId unset.

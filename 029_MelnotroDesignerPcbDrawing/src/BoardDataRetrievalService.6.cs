@@ -25,6 +25,30 @@ namespace Melnotro.Designer.PcbDrawing
 	public partial class BoardDataRetrievalService : Contracts.IBoardDataRetrievalService
 	{
 		#region Методы
+		/// <summary>
+		/// Lists the errors collected during a board data update in the host's Messages panel,
+		/// under one message class per document. An update of the whole document replaces the
+		/// messages of its earlier updates; an update of one item adds its own.
+		/// </summary>
+		private void ShowResults(Contracts.DrawingDocument document, List<string> errors, bool wholeDocument)
+		{
+			DXP.IDXPWorkSpace workSpace = DXP.GlobalVars.DXPWorkSpace;
+			DXP.IDXPMessagesManager msgManager = workSpace != null ? DXP.IDXPWorkSpaceHelper.DM_MessagesManager(workSpace) : null;
+			if (msgManager == null)
+				return;
+
+			string msgClassName = "Draftsman: " + document.FileName;
+			if (wholeDocument)
+				msgManager.ClearMessagesOfClass(msgClassName);
+			if (errors.Count == 0)
+				return;
+
+			Commands.ShowMessagePanel();
+			int imageIndex = DXP.DXPConstant.ImageIndexErrorLevels[(int)DXP.TErrorLevel.eErrorLevelError];
+			foreach (string error in errors)
+				msgManager.AddMessage(msgClassName, error, "Draftsman", document.FileName, "", "", imageIndex, false, "", "");
+		}
+
 		private void ProcessFailedComponentModels(RetrieveDataContext context, Contracts.DrawingDocumentItem item)
 		{
 			// The passed item is added as well, since it may not be in the document yet; each side

@@ -106,16 +106,18 @@ namespace Melnotro.Designer.PcbDrawing
             //
             // 'graphicalView.Is3D()' is the only thing we've found that properly
             // states the current state.
-            graphicalView.SetState_FoldingRate(settings.CameraSettings.FoldingRate);
+            // A view without captured camera settings reads as all zeros (no zoom, no quaternion).
+            CustomCameraSettings camera = settings.CameraSettings.GetValueOrDefault();
+            graphicalView.SetState_FoldingRate(camera.FoldingRate);
             // Folding rate and the 2D/3D mode are applied before any camera call. The existing
             // comment ties the exception in SetState_CameraFov to views that are not in 3D mode,
             // so this order must stay.
             graphicalView.SetIs3D(settings.Is3D);
 
-            float lookAtX = settings.CameraSettings.LookAtX;
-            float lookAtY = settings.CameraSettings.LookAtY;
-            float lookAtZ = settings.CameraSettings.LookAtZ;
-            double zoom = settings.CameraSettings.Zoom;
+            float lookAtX = camera.LookAtX;
+            float lookAtY = camera.LookAtY;
+            float lookAtZ = camera.LookAtZ;
+            double zoom = camera.Zoom;
 
             // A zero zoom is read as "no usable camera zoom". The look-at point and zoom are then
             // replaced by the view extents that include components, taken from the bottom side
@@ -132,26 +134,26 @@ namespace Melnotro.Designer.PcbDrawing
             // An all-zero quaternion means no camera was captured, because GetGraphicalViewState
             // leaves the camera fields at their defaults when GetState_Camera fails. In that case
             // FOV, camera and up vector are all left untouched.
-            if (settings.CameraSettings.QuatX != 0 ||
-                settings.CameraSettings.QuatY != 0 ||
-                settings.CameraSettings.QuatZ != 0 ||
-                settings.CameraSettings.QuatW != 0)
+            if (camera.QuatX != 0 ||
+                camera.QuatY != 0 ||
+                camera.QuatZ != 0 ||
+                camera.QuatW != 0)
             {
                 // FOV is set before SetState_Camera, and the up vector after it. Keep this order
                 // when adding camera fields.
-                graphicalView.SetState_CameraFov(settings.CameraSettings.Fov);
+                graphicalView.SetState_CameraFov(camera.Fov);
                 graphicalView.SetState_Camera(lookAtX,
                                               lookAtY,
                                               lookAtZ,
-                                              settings.CameraSettings.QuatX,
-                                              settings.CameraSettings.QuatY,
-                                              settings.CameraSettings.QuatZ,
-                                              settings.CameraSettings.QuatW,
+                                              camera.QuatX,
+                                              camera.QuatY,
+                                              camera.QuatZ,
+                                              camera.QuatW,
                                               zoom);
 
-                graphicalView.SetState_CameraUpVector(settings.CameraSettings.UpX,
-                                                      settings.CameraSettings.UpY,
-                                                      settings.CameraSettings.UpZ);
+                graphicalView.SetState_CameraUpVector(camera.UpX,
+                                                      camera.UpY,
+                                                      camera.UpZ);
             }
         }
         #endregion
@@ -317,12 +319,12 @@ namespace Melnotro.Designer.PcbDrawing
             else
             {
                 nWidth = view.Settings.Width;
-                Debug.Assert(view.Settings.CameraSettings.ScreenWidth > 0 && view.Settings.CameraSettings.ScreenHeight > 0,
+                Debug.Assert(view.CameraSettings.ScreenWidth > 0 && view.CameraSettings.ScreenHeight > 0,
                     "ScreenWidth and ScreenHeight are zero");
                 // A captured screen aspect is preferred. After that comes the viewport in mils,
                 // and finally a square image.
-                if (view.Settings.CameraSettings.ScreenWidth != 0 && view.Settings.CameraSettings.ScreenHeight != 0)
-                    height = (int)((double)view.Settings.Width * view.Settings.CameraSettings.ScreenHeight / view.Settings.CameraSettings.ScreenWidth);
+                if (view.CameraSettings.ScreenWidth != 0 && view.CameraSettings.ScreenHeight != 0)
+                    height = (int)((double)view.Settings.Width * view.CameraSettings.ScreenHeight / view.CameraSettings.ScreenWidth);
                 else if (boardView.GetState_ViewPortMils(out var viewPortWidth, out var viewPortHeight))
                     height = (int)((double)view.Settings.Width * viewPortHeight / viewPortWidth);
                 else
@@ -419,7 +421,7 @@ namespace Melnotro.Designer.PcbDrawing
                     {
                         // The temporary window is closed only if this call reports that it changed
                         // state. This avoids closing a window that was already open.
-                        bool isStateChanged = boardView.SetState_TemporaryWindow(view.Settings.CameraSettings.ScreenWidth, view.Settings.CameraSettings.ScreenHeight);
+                        bool isStateChanged = boardView.SetState_TemporaryWindow(view.CameraSettings.ScreenWidth, view.CameraSettings.ScreenHeight);
                         try
                         {
                             // The view is rendered with a red workspace background.
@@ -763,7 +765,7 @@ namespace Melnotro.Designer.PcbDrawing
                 return false;
             }
 
-            return !string.IsNullOrEmpty(component.SourceLibraryName) ||
+            return !string.IsNullOrEmpty(component.SourceFootprintLibrary) ||
                    !string.IsNullOrEmpty(component.RevisionGuid);
         }
 

@@ -149,7 +149,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// </summary>
         private bool CheckActiveBom(RetrieveDataContext context)
         {
-            var activeBomFound = discoveryService.GetWorspaceProjectDocuments(context.Project, "BOM").Any();
+            var activeBomFound = discoveryService.GetWorspaceProjectDocuments((DXP.IDXPProject)context.Project, "BOM").Any();
 
             if (!activeBomFound)
             {
@@ -194,7 +194,7 @@ namespace Melnotro.Designer.PcbDrawing
             // The MBA view may be the first item to need projections, so it creates the container
             // itself rather than relying on an earlier view.
             if (context.BoardData.Projection== null)
-                context.BoardData.Projection = GetNewBoardProjectionInformation();
+                context.BoardData.Projection = GetNewBoardProjectionInformation(context.Board);
 
             EnsureProjectionTasksCreated(context.BoardData);
 

@@ -219,7 +219,7 @@ namespace Melnotro.Designer.PcbDrawing
                     if (snap != null)
                         snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, new []{snap});
                     else
-                        snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page);
+                        snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, null);
                     break;
                 }
                 case 1:
@@ -237,7 +237,7 @@ namespace Melnotro.Designer.PcbDrawing
                     if (snap != null)
                         snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, new []{snap});
                     else
-                        snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page);
+                        snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, null);
 
                     UpdatePageAndTargetAnchor(hitTestResult);
                     break;

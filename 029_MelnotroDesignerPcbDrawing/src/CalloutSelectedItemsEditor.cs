@@ -64,7 +64,7 @@ namespace Melnotro.Designer.PcbDrawing
                 if (snap != null)
                     snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, new []{snap});
                 else
-                    snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page);
+                    snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, null);
                 var newTargetAnchor = Callout.TargetAnchors.Clone();
                 newTargetAnchor.SetAnchor(Callout.TargetAnchors.Count - 1, anchor);
                 SetItemProperty(nameof(Callout.TargetAnchors),newTargetAnchor);

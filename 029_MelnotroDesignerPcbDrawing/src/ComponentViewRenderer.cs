@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
+using Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival;
 
 namespace Melnotro.Designer.PcbDrawing
 {

@@ -1,3 +1,4 @@
+using Melnotro.Designer.PcbDrawing.Implementation.Rendering;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using System.ComponentModel.Composition;
 using System.Linq;

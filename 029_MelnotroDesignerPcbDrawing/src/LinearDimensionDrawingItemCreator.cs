@@ -256,7 +256,7 @@ namespace Melnotro.Designer.PcbDrawing
 					if (creationState >= CreationState.Finish)
 					{
 						EditingData.UI.Editing.HighlightedItems = null;
-						Editor.OnEndEdit();
+						Editor.OnEndEdit(false);
 					}
 					break;
 			}

@@ -37,7 +37,7 @@ internal class LinearDimensionSelectedItemsEditor : CustomEditingModeHandler
 
     public override bool OnBeginEditImpl()
     {
-        DrawingItemRenderer renderer = EditingData.Renderer;
+        IDrawingItemRenderer renderer = EditingData.Renderer;
         savedControlPoints = EditingData.Renderer.ControlPoints.ToArray();
         editedControlPointData = savedControlPoints[0];
         return true;
@@ -161,7 +161,7 @@ internal class LinearDimensionSelectedItemsEditor : CustomEditingModeHandler
             // dragged, old highlights are cleared.
             if ((resultSnapResult != null) && (editedControlPointData.Index != 0))
             {
-                snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitResult.Page, resultSnapResult);
+                snapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitResult.Page, new[] { resultSnapResult });
             }
             else
             {

@@ -15,7 +15,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
     /// font (or the document font) and colour, its alignment, and an offset when the user placed it
     /// by hand. Its settings can be taken and applied as LinkedTextInternalData.
     /// </summary>
-    public class LinkedTextElementItem : IElementItem, ICounterLogicProvider
+    public class LinkedTextElementItem : IElementItem, ICounterLogicProvider, System.ComponentModel.INotifyPropertyChanged
     {
         private readonly Counter counter = new Counter();
         private IElementItemCollection parent;
@@ -47,7 +47,28 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
             }
         }
 
-        public string Title { get; set; }
+        private string title;
+
+        /// <summary>
+        /// Raised when the text changes (the bookmarks panel follows a view's title).
+        /// </summary>
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        public string Title
+        {
+            get => title;
+            set
+            {
+                if (title == value)
+                {
+                    return;
+                }
+
+                title = value;
+                PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Title)));
+            }
+        }
+
         public bool IsShow { get; set; }
         public bool UseDocumentFont { get; set; }
         public FontStyle FontStyle { get; set; }
@@ -106,6 +127,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items
         {
             Parent = null;
             ParentChanged = null;
+            PropertyChanged = null;
         }
 
         /// <summary>

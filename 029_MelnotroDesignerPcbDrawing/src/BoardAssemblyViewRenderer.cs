@@ -408,7 +408,7 @@ namespace Melnotro.Designer.PcbDrawing
                 bool invalidate;
                 switch (e.PropertyName)
                 {
-                    case nameof(BoardViewBase.ComponentDisplaySettings):
+                    case nameof(ComponentDisplaySettings):
                     case nameof(BoardViewBase.Rotation):
                     case nameof(BoardAssemblyView.ViewSide):
                         // Other items built from this view are redrawn when anything that changes

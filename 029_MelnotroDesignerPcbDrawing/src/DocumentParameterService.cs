@@ -542,7 +542,12 @@ namespace Melnotro.Designer.PcbDrawing
             var SourceDocumentParam = GetProjectParameters(document, false).FirstOrDefault(p => p.Name == parameterName);
             if (SourceDocumentParam != null)
             {
-                return SourceDocumentParam.GetValue(document.DocumentOptions.AssemblyVariant);
+                // A parameter set per variant gives the value of the drawing's assembly variant,
+                // else its variant-unspecific value.
+                return SourceDocumentParam is DrawingDocumentVariantParameter variantParameter
+                    && variantParameter.VariantValues.TryGetValue(document.DocumentOptions.AssemblyVariant.GetActualVariant(document.DocumentOptions).Name, out var variantValue)
+                    ? variantValue
+                    : SourceDocumentParam.Value;
             }
 
             SourceDocumentParam = GetPcbParameterList(document).FirstOrDefault(p => p.Name == parameterName);

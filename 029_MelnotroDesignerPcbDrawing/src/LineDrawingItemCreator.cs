@@ -234,8 +234,8 @@ namespace Melnotro.Designer.PcbDrawing
                     // The end point is stored as the start of the next line, so with
                     // RepeatCreationAfterThisFinishes the next line continues from here.
                     Editor.SetEditingDataParameters(
-                        new Tuple<string, string>(ParameterNames.StartXPos, startPoint.X.ToString()),
-                        new Tuple<string, string>(ParameterNames.StartYPos, startPoint.Y.ToString())
+                        ParameterNames.StartXPos + "=" + startPoint.X.ToString() + "|" +
+                        ParameterNames.StartYPos + "=" + startPoint.Y.ToString()
                     );
 
                     Editor.OnEndEdit(cancel: false);

@@ -682,7 +682,7 @@ namespace Melnotro.Designer.PcbDrawing
             if ((result & SnapAnchorBindingResult.NotFound) == SnapAnchorBindingResult.NotFound)
             {
                 Dimension.HasBrokenSnaps = true;
-                result = result.WithoutFlag(SnapAnchorBindingResult.NotFound).WithFlag(SnapAnchorBindingResult.Updated);
+                result = (result & ~SnapAnchorBindingResult.NotFound) | SnapAnchorBindingResult.Updated;
             }
 
             return result;

@@ -276,7 +276,7 @@ namespace Melnotro.Designer.PcbDrawing
                 Description = templateDescription,
                 IsBackdrill = parent != null,
                 Parent = null,
-                ViaType = parent != null ? TViaType.eMechanicalVia : TViaType.eThroughVia,
+                ViaType = parent != null ? TViaType.BackdrillHole : TViaType.Thru,
                 PreferredDrillSymbolCode = DrillSymbolCodeTranslator.ToInternal(drillSymbolCode),
             };
         }

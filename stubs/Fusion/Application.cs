@@ -62,6 +62,21 @@ namespace Fusion.StandIn
 
         public bool IsOffline { get; private set; }
 
+        /// <summary>The open design documents and the active one.</summary>
+        public List<Design> Documents { get; } = new List<Design>();
+        public Design ActiveDocument { get; set; }
+        /// <summary>Selected components of the active document.</summary>
+        public List<Occurrence> Selection { get; } = new List<Occurrence>();
+        public bool IsCommandPromptShown { get; set; }
+        public string UserId { get; set; }
+        public string LastError { get; set; } = string.Empty;
+        /// <summary>Text commands the host was given, in order.</summary>
+        public List<string> TextCommands { get; } = new List<string>();
+        /// <summary>How often the view was fitted to the design.</summary>
+        public int ViewFits { get; private set; }
+
+        public void FitView() => ViewFits++;
+
                 /// <summary>Command id, when a command starts and when it ends.</summary>
         public event Action<string> CommandStarting;
         public event Action<string> CommandTerminated;

@@ -100,6 +100,14 @@ namespace Fusion.StandIn
         /// <summary>Where a point-placed feature (a hole) sits, in the units its creator gave.</summary>
         public object Location { get; set; }
         public bool IsDeleted { get; private set; }
+        /// <summary>What the feature is ("Sketch", "Extrude", "Hole", "Plane", "Snapshot"), its operation, the component
+        /// it belongs to and, for an extrude, its distance and profile sketch.</summary>
+        public string Kind { get; set; }
+        public string Operation { get; set; }
+        public Occurrence Owner { get; set; }
+        public double Distance { get; set; }
+        public Feature Profile { get; set; }
+        public double[] Points { get; set; }
 
         public bool DeleteMe()
         {

@@ -64,5 +64,13 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
   /// </summary>
   public class SketchObject
   {
+    internal readonly global::an m_sketch;
+
+    internal SketchObject(global::an sketch)
+    {
+      m_sketch = sketch;
+    }
+
+    public string Name => m_sketch.Feature.Name;
   }
 }

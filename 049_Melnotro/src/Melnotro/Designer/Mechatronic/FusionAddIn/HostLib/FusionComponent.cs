@@ -1,0 +1,148 @@
+using System.Collections.Generic;
+using System.Linq;
+using LinearAlgebra.Matricies;
+
+namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
+{
+  /// <summary>
+  /// A component placed in a design (an occurrence): placement, state, referenced file, features and sketches.
+  /// </summary>
+  public class FusionComponent : IFusionAttributableObject
+  {
+    internal readonly global::Fusion.StandIn.Occurrence m_occurrence;
+
+    internal FusionComponent(global::Fusion.StandIn.Occurrence occurrence)
+    {
+      m_occurrence = occurrence;
+    }
+
+    public string Name => m_occurrence.Name;
+
+    public string Id => m_occurrence.Id;
+
+    /// <summary>
+    /// The component's path of names from the design's root, separated by '+'.
+    /// </summary>
+    public string FullPathName
+    {
+      get
+      {
+        var names = new List<string>();
+        for (global::Fusion.StandIn.Occurrence o = m_occurrence; o?.Parent != null; o = o.Parent)
+          names.Insert(0, o.Name);
+        return string.Join("+", names);
+      }
+    }
+
+    /// <summary>
+    /// The placement in its parent, a 4x4 matrix.
+    /// </summary>
+    public DoubleMatrix Transformation
+    {
+      get => new DoubleMatrix((double[,]) m_occurrence.Transform.Clone());
+      set
+      {
+        var transform = new double[4, 4];
+        for (int row = 0; row < 4; row++)
+          for (int col = 0; col < 4; col++)
+            transform[row, col] = value[row, col];
+        m_occurrence.Transform = transform;
+        m_occurrence.Design.IsModified = true;
+      }
+    }
+
+    public bool IsPinned
+    {
+      get => m_occurrence.IsPinned;
+      set => m_occurrence.IsPinned = value;
+    }
+
+    public bool IsVisible
+    {
+      get => m_occurrence.IsVisible;
+      set => m_occurrence.IsVisible = value;
+    }
+
+    public bool IsGroundedToParent => m_occurrence.IsGrounded;
+
+    /// <summary>
+    /// Whether the component comes from another data file.
+    /// </summary>
+    public bool IsReference => m_occurrence.ReferencedFileName != null;
+
+    public string ReferencedFileName => m_occurrence.ReferencedFileName;
+
+    public IFusionNode ReferencedFile =>
+      IsReference ? new FusionFolderNode(m_occurrence.ReferencedFolder, m_occurrence.ReferencedFileName, FusionDesignDocument.NodeOf(m_occurrence.ReferencedFolder)) : null;
+
+    public string RevisionId => m_occurrence.RevisionId.ToString();
+
+    /// <summary>
+    /// Takes the component and its features out of the design; false when it is the root or gone already.
+    /// </summary>
+    public bool Delete() => m_occurrence.Delete();
+
+    public IList<FusionComponent> GetChildComponents() => m_occurrence.Children.Select(c => new FusionComponent(c)).ToList();
+
+    /// <summary>
+    /// The component's extrudes of this operation (cut, new body ...).
+    /// </summary>
+    public IList<ExtrudeFeatureObject> GetExtrudeFeatures(FusionFeatureOperation operation) =>
+      m_occurrence.Features.Where(f => f.Kind == "Extrude" && f.Operation == operation.ToString())
+        .Select(f => new ExtrudeFeatureObject(new global::an(f))).ToList();
+
+    public IList<HoleFeatureObject> GetHoles() =>
+      m_occurrence.Features.Where(f => f.Kind == "Hole").Select(f => new HoleFeatureObject(new global::an(f))).ToList();
+
+    public IList<SketchObject> GetSketches() =>
+      m_occurrence.Features.Where(f => f.Kind == "Sketch").Select(f => new SketchObject(new global::an(f))).ToList();
+
+    /// <summary>
+    /// A new sketch on the component's XY plane.
+    /// </summary>
+    public SketchObject CreateSketch() =>
+      new SketchObject(new global::an(m_occurrence.AddFeature("Sketch", "Sketch" + (m_occurrence.Features.Count(f => f.Kind == "Sketch") + 1))));
+
+    /// <summary>
+    /// Makes the component the one being edited.
+    /// </summary>
+    public void Activate() => global::Fusion.StandIn.Application.Instance.ActiveDocument = m_occurrence.Design;
+
+    public void AddToSelect()
+    {
+      List<global::Fusion.StandIn.Occurrence> selection = global::Fusion.StandIn.Application.Instance.Selection;
+      if (!selection.Contains(m_occurrence))
+        selection.Add(m_occurrence);
+    }
+
+    public bool SetAttribute(string groupName, string name, string value)
+    {
+      if (m_occurrence.IsDeleted)
+        return false;
+      m_occurrence.SetAttribute(groupName, name, value);
+      return true;
+    }
+
+    public string GetAttributeValue(string groupName, string name) => m_occurrence.FindAttribute(groupName, name)?.Value;
+
+    public IList<FusionAttribute> GetAttributes() => m_occurrence.Attributes.Select(a => new FusionAttribute(new global::AttributeHandle(a))).ToList();
+
+    public IList<FusionAttribute> GetAttributes(string groupName) => GetAttributes().Where(a => a.GroupName == groupName).ToList();
+
+    /// <summary>
+    /// The wrapper of a feature by its kind.
+    /// </summary>
+    internal static IAttributableObject WrapFeature(global::Fusion.StandIn.Feature feature)
+    {
+      switch (feature.Kind)
+      {
+        case "Extrude":
+          return new ExtrudeFeatureObject(new global::an(feature));
+        case "Hole":
+          return new HoleFeatureObject(new global::an(feature));
+        default:
+          return new FusionFeatureObject(new global::an(feature));
+      }
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
+{
+  public static partial class Utils
+  {
+  }
+}

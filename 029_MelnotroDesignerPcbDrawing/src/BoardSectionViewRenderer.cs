@@ -309,7 +309,7 @@ namespace Melnotro.Designer.PcbDrawing
             Rect boundsRect = rect;
             var hitTestGeometryData = wrapper.CreateStreamGeometry();
 
-            hitTestGeometryData.AddRectangle(boundsRect, closed: true);
+            hitTestGeometryData.AddRectangle(boundsRect, isFilled: true);
             hitTestGeometryData.Draw(null, new FillStyle() { Color = HitTestColor });
 
             bool clipRender = View.DisplayStartPointOffset != 0 || View.DisplayEndPointOffset != 0;

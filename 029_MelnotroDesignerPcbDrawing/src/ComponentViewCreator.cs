@@ -21,10 +21,10 @@ internal class ComponentViewCreator : DrawingItemEditorBase
         // selected designator.
         var designator = EditingData.UI.Editing.SelectionManager.ElementItemsSelector
             .OfType<BoardComponentElementItem>()
-            .FirstOrDefault(s => s.BoardAssemblyView is BoardAssemblyView)?.Designator;
+            .FirstOrDefault(s => s.Parent is BoardAssemblyView)?.Designator;
         if (string.IsNullOrEmpty(designator))
             designator = EditingData.UI.Editing.SelectionManager.ElementItemsSelector.OfType<DesignatorElementItem>()
-                .FirstOrDefault()?.Designator;
+                .FirstOrDefault()?.ParentBoardComponentElementItem?.Designator;
         return new ComponentView(EditingData.UI.Document, null, designator)
         {
             Location = new Point(double.MinValue, double.MinValue),

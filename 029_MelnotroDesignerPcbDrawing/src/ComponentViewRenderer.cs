@@ -357,7 +357,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             if (!breakLeftBorderLine && !breakRightBorderLine)
             {
-                geometry.AddRectangle(bounds, squareSnap: true);
+                geometry.AddRectangle(bounds, isFilled: true);
             }
             else
             {
@@ -415,7 +415,7 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 Point gapLinePoint = drawPoint1 ? point1 + lineDir * currentOffset : point2 + lineDir * currentOffset;
 
-                wrapper.LineTo(gapLinePoint, squareSnap: true, isStroked: false);
+                wrapper.LineTo(gapLinePoint, isStroked: false);
                 drawPoint1 = !drawPoint1;
                 // Each step is random in [MinGapLineStep, MaxGapLineStep). With MinGapLineStep at
                 // 3 * GapLineHalfWidth, that is 0.3 mm to 0.5 mm, so the loop always advances and
@@ -423,7 +423,7 @@ namespace Melnotro.Designer.PcbDrawing
                 currentOffset += MinGapLineStep + rand.NextDouble() * (MaxGapLineStep - MinGapLineStep);
             }
 
-            wrapper.LineTo(endPoint, squareSnap: true, isStroked: false);
+            wrapper.LineTo(endPoint, isStroked: false);
         }
 
         private void UpdateControlLocation()

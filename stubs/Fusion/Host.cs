@@ -108,6 +108,14 @@ namespace Fusion.StandIn
         public double Distance { get; set; }
         public Feature Profile { get; set; }
         public double[] Points { get; set; }
+        /// <summary>A sketch's curves (the host library's shapes), its plane's distance from the XY plane, and a
+        /// feature's colour (ARGB) with the appearance name it was given.</summary>
+        public List<object> Geometry { get; } = new List<object>();
+        public double Offset { get; set; }
+        public int? Color { get; set; }
+        public string ColorName { get; set; }
+        /// <summary>The feature's named values (a hole's diameter and counter sizes ...).</summary>
+        public Dictionary<string, double> Parameters { get; } = new Dictionary<string, double>();
 
         public bool DeleteMe()
         {

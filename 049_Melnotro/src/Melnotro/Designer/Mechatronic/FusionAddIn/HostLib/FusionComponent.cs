@@ -91,8 +91,50 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       m_occurrence.Features.Where(f => f.Kind == "Extrude" && f.Operation == operation.ToString())
         .Select(f => new ExtrudeFeatureObject(new global::an(f))).ToList();
 
-    public IList<HoleFeatureObject> GetHoles() =>
-      m_occurrence.Features.Where(f => f.Kind == "Hole").Select(f => new HoleFeatureObject(new global::an(f))).ToList();
+    /// <summary>
+    /// A round hole through the component's body at the board hole's location; null, with cannotFindFace set, when the
+    /// component has no body to put it on.
+    /// </summary>
+    public HoleFeatureObject CreateHoleFeature(Melnotro.Designer.Mechatronic.Contracts.BoardHole hole, out bool cannotFindFace)
+    {
+      cannotFindFace = !m_occurrence.Features.Any(f => f.Kind == "Extrude" && f.Operation == FusionFeatureOperation.NewBody.ToString());
+      if (cannotFindFace)
+      {
+        global::Fusion.StandIn.Application.Instance.LastError = "No face to place the hole on";
+        return null;
+      }
+      global::Fusion.StandIn.Feature feature = m_occurrence.AddFeature("Hole", hole.Designator ?? "Hole" + (m_occurrence.Features.Count(f => f.Kind == "Hole") + 1));
+      feature.Location = hole.Location;
+      feature.Parameters[nameof(hole.Diameter)] = hole.Diameter;
+      var holeFeature = new HoleFeatureObject(new global::an(feature));
+      holeFeature.SetFeatureByHole(hole);
+      return holeFeature;
+    }
+
+    public IList<FusionFeatureObject> GetHoles() =>
+      m_occurrence.Features.Where(f => f.Kind == "Hole").Select(f => (FusionFeatureObject) new HoleFeatureObject(new global::an(f))).ToList();
+
+    /// <summary>
+    /// Extrudes the sketch's profile as the parameters say; null (with the host's last error) when the sketch has no
+    /// curves. A cut through all goes as deep as the component's deepest body.
+    /// </summary>
+    public ExtrudeFeatureObject CreateExtrudeFeature(SketchObject sketch, FusionExtrusionParameters parameters)
+    {
+      global::Fusion.StandIn.Feature profile = sketch.m_sketch.Feature;
+      if (profile.IsDeleted || profile.Geometry.Count == 0)
+      {
+        global::Fusion.StandIn.Application.Instance.LastError = "The sketch has no profile to extrude";
+        return null;
+      }
+      double distance = parameters.IsThroughAll
+        ? m_occurrence.Features.Where(f => f.Kind == "Extrude" && f.Operation == FusionFeatureOperation.NewBody.ToString()).Select(f => f.Distance).DefaultIfEmpty(0).Max()
+        : parameters.Distance;
+      global::Fusion.StandIn.Feature feature = m_occurrence.AddFeature("Extrude", "Extrude" + (m_occurrence.Features.Count(f => f.Kind == "Extrude") + 1));
+      feature.Operation = parameters.Operation.ToString();
+      feature.Profile = profile;
+      feature.Distance = distance;
+      return new ExtrudeFeatureObject(new global::an(feature));
+    }
 
     public IList<SketchObject> GetSketches() =>
       m_occurrence.Features.Where(f => f.Kind == "Sketch").Select(f => new SketchObject(new global::an(f))).ToList();

@@ -1,3 +1,5 @@
+using Melnotro.Designer.Mechatronic.Contracts;
+
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 {
   /// <summary>
@@ -40,6 +42,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// The point the host placed the feature at (a hole's centre); null for features placed by a profile.
     /// </summary>
     protected object GetLocation() => m_feature.Feature.Location;
+
+    /// <summary>
+    /// Moves a point-placed feature.
+    /// </summary>
+    protected void SetLocation(object location) => m_feature.Feature.Location = location;
   }
 
   public partial class HoleFeatureObject
@@ -47,6 +54,36 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     internal HoleFeatureObject(global::an feature) : base(feature)
     {
     }
+
+    public int Diameter => (int) Parameter(nameof(Diameter));
+
+    /// <summary>
+    /// Gives the hole the board hole's counterbore or countersink; false when the feature is deleted.
+    /// </summary>
+    public bool SetFeatureByHole(BoardHole hole)
+    {
+      if (m_feature.Feature.IsDeleted)
+        return false;
+      System.Collections.Generic.Dictionary<string, double> parameters = m_feature.Feature.Parameters;
+      parameters[nameof(hole.CounterType)] = (int) hole.CounterType;
+      parameters[nameof(hole.CounterSize)] = hole.CounterSize;
+      parameters[nameof(hole.CounterDepth)] = hole.CounterDepth;
+      parameters[nameof(hole.CounterAngle)] = hole.CounterAngle;
+      return true;
+    }
+
+    /// <summary>
+    /// Fills the board hole's counterbore or countersink from the feature.
+    /// </summary>
+    public void SetHoleByFeature(BoardHole hole)
+    {
+      hole.CounterType = (CounterType) (int) Parameter(nameof(hole.CounterType));
+      hole.CounterSize = (int) Parameter(nameof(hole.CounterSize));
+      hole.CounterDepth = (int) Parameter(nameof(hole.CounterDepth));
+      hole.CounterAngle = Parameter(nameof(hole.CounterAngle));
+    }
+
+    private double Parameter(string name) => m_feature.Feature.Parameters.TryGetValue(name, out double value) ? value : 0;
   }
 
   /// <summary>
@@ -57,6 +94,72 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     internal ExtrudeFeatureObject(global::an feature) : base(feature)
     {
     }
+
+    /// <summary>
+    /// The sketch whose profile is extruded.
+    /// </summary>
+    public SketchObject ProfileSketch => m_feature.Feature.Profile == null ? null : new SketchObject(new global::an(m_feature.Feature.Profile));
+
+    public int ExtentDistance
+    {
+      get => (int) m_feature.Feature.Distance;
+      set => m_feature.Feature.Distance = value;
+    }
+
+    /// <summary>
+    /// The extruded body's box: the profile curves' end points in X and Y, from the sketch plane over the extent in Z;
+    /// null when the profile has no curves.
+    /// </summary>
+    public FusionBoundingBox BoundingBox
+    {
+      get
+      {
+        SketchObject sketch = ProfileSketch;
+        var points = sketch == null
+          ? new System.Collections.Generic.List<Melnotro.Designer.Mechatronic.Contracts.BoardPoint>()
+          : System.Linq.Enumerable.ToList(System.Linq.Enumerable.SelectMany(sketch.Shapes, s => new[] { s.GetStartPoint(), s.GetEndPoint() }));
+        if (points.Count == 0)
+          return null;
+        int bottom = sketch.GetDistanceFromXYPlane();
+        return new FusionBoundingBox(
+          new Melnotro.Designer.Mechatronic.Contracts.BoardPoint(System.Linq.Enumerable.Min(points, p => p.X), System.Linq.Enumerable.Min(points, p => p.Y), bottom),
+          new Melnotro.Designer.Mechatronic.Contracts.BoardPoint(System.Linq.Enumerable.Max(points, p => p.X), System.Linq.Enumerable.Max(points, p => p.Y), bottom + ExtentDistance));
+      }
+    }
+
+    /// <summary>
+    /// Gives the body this colour under the appearance name; false when the feature is deleted.
+    /// </summary>
+    public bool SetColor(System.Drawing.Color color, string appearanceName)
+    {
+      if (m_feature.Feature.IsDeleted)
+        return false;
+      m_feature.Feature.Color = color.ToArgb();
+      m_feature.Feature.ColorName = appearanceName;
+      return true;
+    }
+
+    /// <summary>
+    /// The body's colour; empty when none was given.
+    /// </summary>
+    public System.Drawing.Color GetColor() =>
+      m_feature.Feature.Color == null ? System.Drawing.Color.Empty : System.Drawing.Color.FromArgb(m_feature.Feature.Color.Value);
+  }
+
+  /// <summary>
+  /// The box a body takes: its lowest and highest corners.
+  /// </summary>
+  public class FusionBoundingBox
+  {
+    public FusionBoundingBox(Melnotro.Designer.Mechatronic.Contracts.BoardPoint minPoint, Melnotro.Designer.Mechatronic.Contracts.BoardPoint maxPoint)
+    {
+      MinPoint = minPoint;
+      MaxPoint = maxPoint;
+    }
+
+    public Melnotro.Designer.Mechatronic.Contracts.BoardPoint MinPoint { get; }
+
+    public Melnotro.Designer.Mechatronic.Contracts.BoardPoint MaxPoint { get; }
   }
 
   /// <summary>
@@ -71,6 +174,31 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       m_sketch = sketch;
     }
 
-    public string Name => m_sketch.Feature.Name;
+    public string Name
+    {
+      get => m_sketch.Feature.Name;
+      set => m_sketch.Feature.Name = value;
+    }
+
+    /// <summary>
+    /// Draws the shape's curves in the sketch; false when there is no shape or the sketch is deleted.
+    /// </summary>
+    public bool CreateSketchGeometry(Melnotro.Designer.Mechatronic.Contracts.GeometricShape shape)
+    {
+      if (shape == null || m_sketch.Feature.IsDeleted)
+        return false;
+      m_sketch.Feature.Geometry.Add(shape);
+      return true;
+    }
+
+    /// <summary>
+    /// How far the sketch's plane is from the XY plane.
+    /// </summary>
+    public int GetDistanceFromXYPlane() => (int) m_sketch.Feature.Offset;
+
+    public bool Delete() => m_sketch.Feature.DeleteMe();
+
+    internal System.Collections.Generic.IEnumerable<Melnotro.Designer.Mechatronic.Contracts.GeometricShape> Shapes =>
+      System.Linq.Enumerable.OfType<Melnotro.Designer.Mechatronic.Contracts.GeometricShape>(m_sketch.Feature.Geometry);
   }
 }

@@ -39,6 +39,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// <summary>
     /// The cast fails at run time unless GetLocation returns a BoardPoint.
     /// </summary>
-    public BoardPoint Location => (BoardPoint) GetLocation();
+    public BoardPoint Location
+    {
+      get => (BoardPoint) GetLocation();
+      set => SetLocation(value);
+    }
   }
 }

@@ -91,7 +91,7 @@ namespace Melnotro.Designer.PcbDrawing
                     var isBorderSnap = s.SnapType == DrawingSnapType.Rectangle &&
                                             s.SnapDesignation == DrawingSnapDesignation.BoardRegionSpace;
 
-                    return s.SnapType == DrawingSnapType.None || s.SnapType == DrawingSnapType.Line || isBorderSnap;
+                    return s.SnapType == default(DrawingSnapType) || s.SnapType == DrawingSnapType.Line || isBorderSnap;
                 }, func);
         }
 

@@ -139,7 +139,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             using (var ms = new MemoryStream())
             {
-                dataSerializationService.SaveDocument(tempDocument, ms, isForClipboard: true);
+                dataSerializationService.SaveDocument(tempDocument, ms);
                 ms.Position = 0;
                 dataObject.SetData(TableCellsDataFormat, Convert.ToBase64String(ms.ToArray()));
             }
@@ -231,7 +231,7 @@ namespace Melnotro.Designer.PcbDrawing
             var dataObject = new DataObject();
             using (var ms = new MemoryStream())
             {
-                this.dataSerializationService.SaveDocument(tempDocument, ms, isForClipboard: true);
+                this.dataSerializationService.SaveDocument(tempDocument, ms);
                 ms.Position = 0;
                 dataObject.SetData(DrawingItemsDataFormat, Convert.ToBase64String(ms.ToArray()));
             }

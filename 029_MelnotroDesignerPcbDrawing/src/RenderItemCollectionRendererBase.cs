@@ -22,7 +22,7 @@ namespace Melnotro.Designer.PcbDrawing
     /// </summary>
     public abstract class RenderItemCollectionRendererBase : DrawingItemRendererBase, IRenderItemCollectionRenderer, INotifyPropertyChanged
     {
-        private readonly ElementCollectionDocumentItem itemCollection;
+        private readonly IElementItemCollection itemCollection;
         private readonly List<IRenderItem> children = new List<IRenderItem>();
         private RenderItemCollectionController controller;
         private Matrix matrix = Matrix.Identity;
@@ -30,7 +30,15 @@ namespace Melnotro.Designer.PcbDrawing
         private Rect bounds = Rect.Empty;
 
         protected RenderItemCollectionRendererBase(ElementCollectionDocumentItem itemCollection, IDrawingPageRenderer pageRenderer)
-            : base(itemCollection, pageRenderer)
+            : this(itemCollection, itemCollection, pageRenderer)
+        {
+        }
+
+        /// <summary>
+        /// For an item that holds its element items without deriving from ElementCollectionDocumentItem (a table).
+        /// </summary>
+        protected RenderItemCollectionRendererBase(DrawingDocumentItem item, IElementItemCollection itemCollection, IDrawingPageRenderer pageRenderer)
+            : base(item, pageRenderer)
         {
             this.itemCollection = itemCollection;
         }

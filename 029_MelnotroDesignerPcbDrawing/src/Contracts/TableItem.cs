@@ -690,6 +690,11 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         public override DrawingDocumentItemType ItemType => DrawingDocumentItemType.Table;
 
+        /// <summary>
+        /// The table's place is its Rect (what is saved); placing and aligning it as an ILocation moves the Rect.
+        /// </summary>
+        public override Point Location { get => Rect.Location; set => Rect = new Rect(value, Rect.Size); }
+
         #region Style
 
         public Color CellBackgroundColor { get => this.cellBackgroundColor; set => Set(ref cellBackgroundColor, value); }

@@ -239,7 +239,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 
 	private bool HasVisStructureGeometry(PCB.IPCB_Via via, LayerInfo layer, bool mechLayerForViaType)
 	{
-		if (mechLayerForViaType && Melnotro.Designer.PcbDrawing.Contracts.DrillTableBoardView.State.GetViaTypeSupport() && PCB.IPCB_ViaStructureSupportHelper.GetState_ViaStructureType((PCB.IPCB_ViaStructureSupport)via) != 0)
+		if (mechLayerForViaType && DrillTableBoardView.State.GetViaTypeSupport() && PCB.IPCB_ViaStructureSupportHelper.GetState_ViaStructureType((PCB.IPCB_ViaStructureSupport)via) != 0)
 		{
 			return true;
 		}

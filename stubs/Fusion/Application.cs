@@ -72,6 +72,10 @@ namespace Fusion.StandIn
         public string LastError { get; set; } = string.Empty;
         /// <summary>Text commands the host was given, in order.</summary>
         public List<string> TextCommands { get; } = new List<string>();
+        /// <summary>The folder the user picks in the save dialog; null when the user cancels it.</summary>
+        public DataFolder SaveDialogFolder { get; set; }
+        /// <summary>Items the add-ins put into the context menu.</summary>
+        public List<string> ContextMenuItems { get; } = new List<string>();
         /// <summary>How often the view was fitted to the design.</summary>
         public int ViewFits { get; private set; }
 

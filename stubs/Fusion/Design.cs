@@ -24,6 +24,10 @@ namespace Fusion.StandIn
         public bool IsModified { get; set; }
         public bool IsVisible { get; set; } = true;
         public bool IsClosed { get; set; }
+        /// <summary>False while the referenced documents have newer versions than the ones placed.</summary>
+        public bool IsUpToDate { get; set; } = true;
+        /// <summary>The kinds of product the document holds (design, drawing ...).</summary>
+        public List<string> ProductTypes { get; } = new List<string>();
         public Occurrence Root { get; }
         public List<Feature> Timeline { get; } = new List<Feature>();
         /// <summary>How many timeline features are rolled forward (the marker); all when at the end.</summary>
@@ -41,6 +45,7 @@ namespace Fusion.StandIn
                 FileName = Name;
             if (!Folder.Files.Contains(FileName))
                 Folder.Files.Add(FileName);
+            Folder.FileVersions[FileName] = (Folder.FileVersions.TryGetValue(FileName, out int version) ? version : 0) + 1;
             RevisionDescriptions.Add(description);
             IsModified = false;
             return true;

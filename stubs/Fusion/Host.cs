@@ -21,6 +21,8 @@ namespace Fusion.StandIn
         public DataFolder Parent { get; }
         public List<DataFolder> Folders { get; } = new List<DataFolder>();
         public List<string> Files { get; } = new List<string>();
+        /// <summary>How many versions of each file were saved.</summary>
+        public Dictionary<string, int> FileVersions { get; } = new Dictionary<string, int>();
 
         public DataFolder AddFolder(string name)
         {
@@ -116,6 +118,8 @@ namespace Fusion.StandIn
         public string ColorName { get; set; }
         /// <summary>The feature's named values (a hole's diameter and counter sizes ...).</summary>
         public Dictionary<string, double> Parameters { get; } = new Dictionary<string, double>();
+        /// <summary>A suppressed feature stays in the timeline but is not computed.</summary>
+        public bool IsSuppressed { get; set; }
 
         public bool DeleteMe()
         {

@@ -33,14 +33,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public string GetLastError() => m_app.LastError;
 
     /// <summary>
-    /// A new design document, active; saved as this name in the active project's root folder when there is one.
+    /// A new design document, not saved yet, made active.
     /// </summary>
     public FusionDesignDocument CreateNewDesignDocument(string name, bool visible)
     {
-      var design = new global::Fusion.StandIn.Design(name) { IsVisible = visible, Folder = m_app.DataProjects.FirstOrDefault(), FileName = name };
+      var design = new global::Fusion.StandIn.Design(name) { IsVisible = visible };
       m_app.Documents.Add(design);
       m_app.ActiveDocument = design;
-      m_app.OnDocumentActivated(name, design.Folder == null ? null : FusionDesignDocument.NodeOf(design.Folder).Path + "/" + name);
+      m_app.OnDocumentActivated(name, null);
       return new FusionDesignDocument(design);
     }
 
@@ -55,7 +55,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
         global::Fusion.StandIn.DataFolder folder = FindFolder(dataFile.Parent);
         if (folder == null || !folder.Files.Contains(dataFile.Name))
         {
-          m_app.LastError = "No such file: " + dataFile.Path;
+          FusionLog.Error("No such file: " + dataFile.Path);
           return null;
         }
         design = new global::Fusion.StandIn.Design(dataFile.Name) { Folder = folder, FileName = dataFile.Name };
@@ -65,6 +65,29 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       m_app.ActiveDocument = design;
       m_app.OnDocumentActivated(design.Name, dataFile.Path);
       return new FusionDesignDocument(design);
+    }
+
+    /// <summary>
+    /// Shows the save dialog for the active document with this name; false when the user cancels it.
+    /// </summary>
+    public bool OpenSaveDialog(string fileName)
+    {
+      global::Fusion.StandIn.Design design = m_app.ActiveDocument;
+      if (design == null || m_app.SaveDialogFolder == null)
+        return false;
+      design.Folder = m_app.SaveDialogFolder;
+      design.FileName = fileName;
+      design.Name = fileName;
+      return design.Save(string.Empty);
+    }
+
+    /// <summary>
+    /// Adds the item that shows a component's parameters to the context menu.
+    /// </summary>
+    public void AddContextShowParameters()
+    {
+      if (!m_app.ContextMenuItems.Contains("ShowParameters"))
+        m_app.ContextMenuItems.Add("ShowParameters");
     }
 
     /// <summary>

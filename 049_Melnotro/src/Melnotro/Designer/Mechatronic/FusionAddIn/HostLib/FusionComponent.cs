@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using LinearAlgebra.Matricies;
+using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 {
@@ -100,7 +101,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       cannotFindFace = !m_occurrence.Features.Any(f => f.Kind == "Extrude" && f.Operation == FusionFeatureOperation.NewBody.ToString());
       if (cannotFindFace)
       {
-        global::Fusion.StandIn.Application.Instance.LastError = "No face to place the hole on";
+        FusionLog.Error("No face to place the hole on");
         return null;
       }
       global::Fusion.StandIn.Feature feature = m_occurrence.AddFeature("Hole", hole.Designator ?? "Hole" + (m_occurrence.Features.Count(f => f.Kind == "Hole") + 1));
@@ -109,6 +110,115 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       var holeFeature = new HoleFeatureObject(new global::an(feature));
       holeFeature.SetFeatureByHole(hole);
       return holeFeature;
+    }
+
+    /// <summary>
+    /// A construction plane parallel to the XY plane at this distance.
+    /// </summary>
+    public FusionConstructionPlane CreateConstructionPlane(string name, int offset)
+    {
+      global::Fusion.StandIn.Feature plane = m_occurrence.AddFeature("Plane", name);
+      plane.Offset = offset;
+      plane.Points = new double[] { 0, 0, offset, 1, 0, offset, 0, 1, offset };
+      return new FusionConstructionPlane(new global::an(plane));
+    }
+
+    /// <summary>
+    /// A new sketch on the construction plane.
+    /// </summary>
+    public SketchObject CreateSketch(FusionConstructionPlane plane)
+    {
+      SketchObject sketch = CreateSketch();
+      sketch.m_sketch.Feature.Offset = plane.m_plane.Feature.Offset;
+      return sketch;
+    }
+
+    /// <summary>
+    /// Whether the component's model is broken: its referenced file is no longer in its folder.
+    /// </summary>
+    public bool CheckComponent() => IsReference && !m_occurrence.ReferencedFolder.Files.Contains(m_occurrence.ReferencedFileName);
+
+    /// <summary>
+    /// Suppresses the features that can no longer be computed: extrudes whose profile sketch is deleted or empty.
+    /// </summary>
+    public void SuppresBrokenFeatures()
+    {
+      foreach (global::Fusion.StandIn.Feature feature in m_occurrence.Features.Where(f => f.Kind == "Extrude"))
+        feature.IsSuppressed = feature.Profile == null || feature.Profile.IsDeleted || feature.Profile.Geometry.Count == 0;
+    }
+
+    /// <summary>
+    /// Stands a body for a broken model: the body's outline extruded to its height from its standoff; false when the
+    /// shape has no outline.
+    /// </summary>
+    public bool ReferenceShapeReplaceFallback(ComponentBodyShape bodyShape)
+    {
+      if (bodyShape?.Shape == null)
+        return false;
+      SketchObject sketch = CreateSketch(CreateConstructionPlane(Name + "_Standoff", bodyShape.StandoffHeight));
+      sketch.CreateSketchGeometry(bodyShape.Shape);
+      return CreateExtrudeFeature(sketch, FusionExtrusionParameters.SimpleExtrudeFeatureParameters(bodyShape.Height)) != null;
+    }
+
+    /// <summary>
+    /// Imports an SVG file as a new child component placed at (x, y, z), its drawing scaled by the factor into a sketch;
+    /// null when the file is missing.
+    /// </summary>
+    public FusionComponent ImportSVG(string name, string path, double x, double y, double z, double scale)
+    {
+      if (!System.IO.File.Exists(path))
+      {
+        FusionLog.Error("No such file: " + path);
+        return null;
+      }
+      var occurrence = new global::Fusion.StandIn.Occurrence(name, m_occurrence.Design, m_occurrence);
+      occurrence.Transform[3, 0] = x;
+      occurrence.Transform[3, 1] = y;
+      occurrence.Transform[3, 2] = z;
+      global::Fusion.StandIn.Feature sketch = occurrence.AddFeature("Sketch", name);
+      sketch.Geometry.Add(path);
+      sketch.Parameters[nameof(scale)] = scale;
+      return new FusionComponent(occurrence);
+    }
+
+    /// <summary>
+    /// A surface body standing for a board area: its shape from the board's top face up (top side), from the bottom
+    /// face down (bottom side) or through the board and both ways, by the area's height.
+    /// </summary>
+    public ExtrudeFeatureObject CreateSurfaceFeature(ExtrudeFeatureObject board, BoardArea area, int boardThickness, int height)
+    {
+      if (board == null || area?.Shape == null)
+      {
+        FusionLog.Error("No board or area shape for the surface");
+        return null;
+      }
+      return CreateBody(area.Shape, area.Placement, height, boardThickness);
+    }
+
+    /// <summary>
+    /// A named body of the shape on the board, as deep as given, on the placement's side.
+    /// </summary>
+    public ExtrudeFeatureObject CreateExtrudeFeature(ExtrudeFeatureObject board, GeometricShape shape, string name, int depth, int boardThickness, BoardComponentPlacement placement)
+    {
+      if (board == null || shape == null)
+      {
+        FusionLog.Error("No board or shape for the body");
+        return null;
+      }
+      ExtrudeFeatureObject body = CreateBody(shape, placement, depth, boardThickness);
+      if (body != null)
+        body.Name = name;
+      return body;
+    }
+
+    private ExtrudeFeatureObject CreateBody(GeometricShape shape, BoardComponentPlacement placement, int height, int boardThickness)
+    {
+      int bottom = placement == BoardComponentPlacement.Top ? boardThickness : -height;
+      int extent = placement == BoardComponentPlacement.Top || placement == BoardComponentPlacement.Bottom ? height : boardThickness + 2 * height;
+      SketchObject sketch = CreateSketch();
+      sketch.m_sketch.Feature.Offset = bottom;
+      sketch.CreateSketchGeometry(shape);
+      return CreateExtrudeFeature(sketch, FusionExtrusionParameters.SimpleExtrudeFeatureParameters(extent));
     }
 
     public IList<FusionFeatureObject> GetHoles() =>
@@ -123,7 +233,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       global::Fusion.StandIn.Feature profile = sketch.m_sketch.Feature;
       if (profile.IsDeleted || profile.Geometry.Count == 0)
       {
-        global::Fusion.StandIn.Application.Instance.LastError = "The sketch has no profile to extrude";
+        FusionLog.Error("The sketch has no profile to extrude");
         return null;
       }
       double distance = parameters.IsThroughAll

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 {
@@ -33,6 +34,94 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public bool IsVisible => m_design.IsVisible;
 
     public bool IsModified => m_design.IsModified;
+
+    public bool IsUpToDate => m_design.IsUpToDate;
+
+    public IList<string> ProductTypes => m_design.ProductTypes;
+
+    /// <summary>
+    /// Whether the design places components.
+    /// </summary>
+    public bool IsAssemblyDocument => m_design.Root.Children.Count > 0;
+
+    /// <summary>
+    /// Makes the document the active one.
+    /// </summary>
+    public void Activate()
+    {
+      global::Fusion.StandIn.Application app = global::Fusion.StandIn.Application.Instance;
+      app.ActiveDocument = m_design;
+      app.OnDocumentActivated(Name, DataFile?.Path);
+    }
+
+    /// <summary>
+    /// Saves the component as a file of its own at this path; the path, or null when it cannot be written.
+    /// </summary>
+    public string CreateFileComponent(FusionComponent component, string path)
+    {
+      try
+      {
+        System.IO.File.WriteAllText(path, component.FullPathName);
+        return path;
+      }
+      catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException || e is System.ArgumentException)
+      {
+        FusionLog.Error(e.Message);
+        return null;
+      }
+    }
+
+    /// <summary>
+    /// The names of the timeline features that are none of the kinds the add-in exchanges (sketches, extrudes, holes,
+    /// construction planes, snapshots).
+    /// </summary>
+    public IList<string> GetNotSupportedFeatureNames() =>
+      m_design.Timeline.Where(f => !s_supportedKinds.Contains(f.Kind)).Select(f => f.Name).ToList();
+
+    private static readonly string[] s_supportedKinds = { "Sketch", "Extrude", "Hole", "Plane", "Snapshot" };
+
+    /// <summary>
+    /// Creates (or moves, when one has this name) a construction plane through three points, kept with the reference
+    /// plane it is measured from.
+    /// </summary>
+    public FusionConstructionPlane CreateConstructionByThreePoint(string name, BoardPoint p1, BoardPoint p2, BoardPoint p3, string referencePlane)
+    {
+      global::Fusion.StandIn.Feature plane = m_design.Timeline.FirstOrDefault(f => f.Kind == "Plane" && f.Name == name)
+        ?? new global::Fusion.StandIn.Feature(name, m_design.Timeline) { Kind = "Plane", Owner = m_design.Root };
+      plane.Points = new double[] { p1.X, p1.Y, p1.Z, p2.X, p2.Y, p2.Z, p3.X, p3.Y, p3.Z };
+      plane.Operation = referencePlane;
+      return new FusionConstructionPlane(new global::an(plane));
+    }
+
+    /// <summary>
+    /// The construction plane of this name; null when there is none.
+    /// </summary>
+    public FusionConstructionPlane GetFusionConstructionPlane(string name)
+    {
+      global::Fusion.StandIn.Feature plane = m_design.Timeline.FirstOrDefault(f => f.Kind == "Plane" && f.Name == name);
+      return plane == null ? null : new FusionConstructionPlane(new global::an(plane));
+    }
+
+    /// <summary>
+    /// How far the named plane lies from the parallel origin plane (along its normal's main direction); 0 when there
+    /// is no such plane or it was made for another reference plane.
+    /// </summary>
+    public int GetBoardOriginPlaneOffset(string name, string referencePlane)
+    {
+      global::Fusion.StandIn.Feature plane = m_design.Timeline.FirstOrDefault(f => f.Kind == "Plane" && f.Name == name);
+      if (plane?.Points == null || plane.Operation != referencePlane)
+        return 0;
+      double[] p = plane.Points;
+      double ux = p[3] - p[0], uy = p[4] - p[1], uz = p[5] - p[2];
+      double vx = p[6] - p[0], vy = p[7] - p[1], vz = p[8] - p[2];
+      double nx = uy * vz - uz * vy, ny = uz * vx - ux * vz, nz = ux * vy - uy * vx;
+      double length = System.Math.Sqrt(nx * nx + ny * ny + nz * nz);
+      if (length == 0)
+        return 0;
+      double main = System.Math.Abs(nx) >= System.Math.Abs(ny) && System.Math.Abs(nx) >= System.Math.Abs(nz) ? nx : System.Math.Abs(ny) >= System.Math.Abs(nz) ? ny : nz;
+      double sign = main < 0 ? -1 : 1;
+      return (int) System.Math.Round(sign * (nx * p[0] + ny * p[1] + nz * p[2]) / length);
+    }
 
     public IEnumerable<FusionDesignDocument> AllReferencedDocuments =>
       m_design.ReferencedDesigns.Select(d => new FusionDesignDocument(d));
@@ -68,7 +157,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public void UpdateReferences()
     {
       foreach (global::Fusion.StandIn.Occurrence occurrence in m_design.AllOccurrences().Where(o => o.ReferencedFileName != null))
-        occurrence.RevisionId = occurrence.ReferencedFolder.Files.Contains(occurrence.ReferencedFileName) ? occurrence.RevisionId : 0;
+      {
+        if (occurrence.ReferencedFolder.FileVersions.TryGetValue(occurrence.ReferencedFileName, out int version))
+          occurrence.RevisionId = version;
+      }
+      m_design.IsUpToDate = true;
     }
 
     /// <summary>
@@ -157,6 +250,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     }
 
     public string Name => m_feature.Feature.Name;
+
+    /// <summary>
+    /// The entry's place in its timeline; -1 once deleted.
+    /// </summary>
+    public int Index => m_feature.Feature.Timeline.IndexOf(m_feature.Feature);
 
     /// <summary>
     /// The entry itself, as the snapshots' callers read it.

@@ -39,6 +39,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public bool Delete() => m_feature.Feature.DeleteMe();
 
     /// <summary>
+    /// The sketch whose profile the feature is made from; null for a feature placed at a point.
+    /// </summary>
+    public SketchObject ProfileSketch => m_feature.Feature.Profile == null ? null : new SketchObject(new global::an(m_feature.Feature.Profile));
+
+    /// <summary>
     /// The point the host placed the feature at (a hole's centre); null for features placed by a profile.
     /// </summary>
     protected object GetLocation() => m_feature.Feature.Location;
@@ -95,11 +100,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     {
     }
 
-    /// <summary>
-    /// The sketch whose profile is extruded.
-    /// </summary>
-    public SketchObject ProfileSketch => m_feature.Feature.Profile == null ? null : new SketchObject(new global::an(m_feature.Feature.Profile));
-
     public int ExtentDistance
     {
       get => (int) m_feature.Feature.Distance;
@@ -130,12 +130,19 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// <summary>
     /// Gives the body this colour under the appearance name; false when the feature is deleted.
     /// </summary>
-    public bool SetColor(System.Drawing.Color color, string appearanceName)
+    public bool SetColor(System.Drawing.Color color, string appearanceName) => SetColor(color, appearanceName, 0);
+
+    /// <summary>
+    /// Gives the body this colour under the appearance name, the transparency from 0 (opaque) to 1; false when the
+    /// feature is deleted.
+    /// </summary>
+    public bool SetColor(System.Drawing.Color color, string appearanceName, double transparency)
     {
       if (m_feature.Feature.IsDeleted)
         return false;
       m_feature.Feature.Color = color.ToArgb();
       m_feature.Feature.ColorName = appearanceName;
+      m_feature.Feature.Parameters[nameof(transparency)] = transparency;
       return true;
     }
 

@@ -18,6 +18,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 
     public virtual string Name => m_project.Project.Name;
 
+    public virtual int VersionNumber => 0;
+
     public virtual IList<IFusionNode> Children => FusionFolderNode.ChildrenOf(m_project.Project, this);
 
     public virtual IList<IFusionNode> ChildFolders => Children.Where(n => n.NodeType == FusionNodeType.Folder).ToList();
@@ -56,6 +58,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public FusionNodeType NodeType => m_fileName == null ? FusionNodeType.Folder : FusionNodeType.File;
 
     public string Name => m_fileName ?? m_folder.Name;
+
+    /// <summary>
+    /// The number of saved versions of a file; 0 for a folder.
+    /// </summary>
+    public int VersionNumber => m_fileName != null && m_folder.FileVersions.TryGetValue(m_fileName, out int version) ? version : 0;
 
     // The root folder stands for its project in a path.
     public string Path => Parent is FusionProjectNode && m_folder.Parent == null && m_fileName == null ? Parent.Path : Parent.Path + "/" + Name;

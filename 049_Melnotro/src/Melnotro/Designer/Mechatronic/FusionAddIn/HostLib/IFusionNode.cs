@@ -25,6 +25,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
         // Summary:
         //     Returns the full path including this node, relative to the project root.
         string Path { get; }
+        int VersionNumber { get; }
         //
         // Summary:
         //     Get the parent node for this node if there is one.

@@ -23,6 +23,15 @@ namespace Melnotro.Designer.Mechatronic
 
             return result;
         }
+
+        /// <summary>Adds every entry of the source (the Creo add-in joins its rigid and flex region maps); a key already present throws from Add.</summary>
+        public static void AddRange<TKey, TValue>(this IDictionary<TKey, TValue> target, IEnumerable<KeyValuePair<TKey, TValue>> source)
+        {
+            foreach (var pair in source)
+            {
+                target.Add(pair.Key, pair.Value);
+            }
+        }
     }
 
 }

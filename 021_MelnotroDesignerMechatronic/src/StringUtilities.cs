@@ -113,6 +113,34 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         /// <summary>
+        /// JSON (Json.NET) packed for storing in a model parameter: gzip-compressed UTF-8, as Base64 text.
+        /// </summary>
+        public static string SerializeJsonPacked<T>(T value)
+        {
+            var bytes = Encoding.UTF8.GetBytes(SerializeJson(value));
+            using (var packed = new MemoryStream())
+            {
+                using (var zip = new System.IO.Compression.GZipStream(packed, System.IO.Compression.CompressionMode.Compress))
+                {
+                    zip.Write(bytes, 0, bytes.Length);
+                }
+                return Convert.ToBase64String(packed.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// Reads back what SerializeJsonPacked wrote.
+        /// </summary>
+        public static T DeserializeJsonPacked<T>(string packedJson)
+        {
+            using (var zip = new System.IO.Compression.GZipStream(new MemoryStream(Convert.FromBase64String(packedJson)), System.IO.Compression.CompressionMode.Decompress))
+            using (var reader = new StreamReader(zip, Encoding.UTF8))
+            {
+                return DeserializeJson<T>(reader.ReadToEnd());
+            }
+        }
+
+        /// <summary>
         /// The text cut to at most maxLength characters; null stays null.
         /// </summary>
         public static string LimitStringLength(string value, int maxLength)

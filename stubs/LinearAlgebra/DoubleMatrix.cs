@@ -118,5 +118,43 @@ namespace LinearAlgebra.Matricies
             }
             return result;
         }
+
+        /// <summary>
+        /// Matrix product of two matrices of the same dimension (row i of the first by column j of the second).
+        /// </summary>
+        public static DoubleMatrix operator *(DoubleMatrix first, DoubleMatrix second)
+        {
+            int n = first.Dimension;
+            var result = new DoubleMatrix(n);
+            for (int r = 0; r < n; r++)
+            {
+                for (int c = 0; c < n; c++)
+                {
+                    double sum = 0;
+                    for (int k = 0; k < n; k++)
+                    {
+                        sum += first[r, k] * second[k, c];
+                    }
+                    result[r, c] = sum;
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Every element multiplied by the factor.
+        /// </summary>
+        public static DoubleMatrix operator *(DoubleMatrix matrix, double factor)
+        {
+            var result = new DoubleMatrix(matrix.Dimension);
+            for (int r = 0; r < matrix.Dimension; r++)
+            {
+                for (int c = 0; c < matrix.Dimension; c++)
+                {
+                    result[r, c] = matrix[r, c] * factor;
+                }
+            }
+            return result;
+        }
     }
 }

@@ -22,7 +22,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Cid = CompanyComponentId,
         UseCompanyComponentIdOnly = CompanyComponentId,
         IndividualStepFile = MethodName,
-        ByElectricalSignatureAndBodyShape = UsingPropertyAndDefault3DModels + 1
+        ByElectricalSignatureAndBodyShape = UsingPropertyAndDefault3DModels + 1,
+
+        // The Creo add-in's (050) names: CompanyID is the CCID part attribute; recognition through a proxy model,
+        // by the model or by the body (library 3D model) is not given by the setting.
+        CompanyID = CompanyComponentId,
+        Proxy = ByElectricalSignatureAndBodyShape + 1,
+        Model,
+        Body
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ namespace CreoApp.CreoHost
         /// makes the indexer throw, and level 0 has no parent. Appending at a level replaces that
         /// slot, so later deeper elements attach to the newest element.
         /// </summary>
-        public void Append(int depth, ProElement element)
+        public ProFeatureTreeFactory Append(int depth, ProElement element)
         {
             if (depth >= stack.Count)
             {
@@ -54,31 +54,35 @@ namespace CreoApp.CreoHost
                 var parent = stack[depth - 1];
                 parent.AddChild(element);
             }
+            return this;
         }
 
         /// <summary>
         /// An array element is built exactly like a compound one; its entries are added as children
         /// at level+1.
         /// </summary>
-        public void AppendArray(int depth, ProElementId id)
+        public ProFeatureTreeFactory AppendArray(int depth, ProElementId id)
         {
             AppendCompound(depth, id);
+            return this;
         }
 
-        public void AppendCompound(int depth, ProElementId id)
+        public ProFeatureTreeFactory AppendCompound(int depth, ProElementId id)
         {
             var compound = new ProElement(id);
             Append(depth, compound);
+            return this;
         }
 
-        public void AppendInteger(int depth, ProElementId id, int initalValue)
+        public ProFeatureTreeFactory AppendInteger(int depth, ProElementId id, int initalValue)
         {
             var integer = new ProElement(id);
             integer.IntegerValue = initalValue;
             Append(depth, integer);
+            return this;
         }
 
-        public void AppendDouble(int depth, ProElementId id, double initalValue)
+        public ProFeatureTreeFactory AppendDouble(int depth, ProElementId id, double initalValue)
         {
             var doublePrecision = new ProElement(id);
             // Decimals are set before the value so the rounding count from DoubleDecimals (7 by
@@ -86,27 +90,31 @@ namespace CreoApp.CreoHost
             doublePrecision.ValueDecimals = DoubleDecimals;
             doublePrecision.DoubleValue = initalValue;
             Append(depth, doublePrecision);
+            return this;
         }
 
-        public void AppendBoolean(int depth, ProElementId id, bool value)
+        public ProFeatureTreeFactory AppendBoolean(int depth, ProElementId id, bool value)
         {
             var boolean = new ProElement(id);
             boolean.BooleanValue = value;
             Append(depth, boolean);
+            return this;
         }
 
-        public void AppendString(int depth, ProElementId id, string value)
+        public ProFeatureTreeFactory AppendString(int depth, ProElementId id, string value)
         {
             var str = new ProElement(id);
             str.StringValue = value;
             Append(depth, str);
+            return this;
         }
 
-        public void AppendWideString(int depth, ProElementId id, string initalValue)
+        public ProFeatureTreeFactory AppendWideString(int depth, ProElementId id, string initalValue)
         {
             var wstr = new ProElement(id);
             wstr.WideStringValue = initalValue;
             Append(depth, wstr);
+            return this;
         }
 
         /// <summary>
@@ -118,7 +126,7 @@ namespace CreoApp.CreoHost
         /// <param name="type">Model item type of the reference.</param>
         /// <param name="selectedItemId">Model item ID of the reference.</param>
         /// <param name="path">If sketch resides in components this path should be provided for the reference.</param>
-        public void AppendSelection(int depth, ProElementId id, ProModel model, ProType type, int selectedItemId, ProAsmcomppath path = null)
+        public ProFeatureTreeFactory AppendSelection(int depth, ProElementId id, ProModel model, ProType type, int selectedItemId, ProAsmcomppath path = null)
         {
             var elementSelection = new ProElement(id);
             var modelItem = model.GetModelItemById(type, selectedItemId);
@@ -127,14 +135,16 @@ namespace CreoApp.CreoHost
 
             elementSelection.ReferenceValue = referenceSelection;
             Append(depth, elementSelection);
+            return this;
         }
 
-        public void AppendSelection(int depth, ProElementId id, ProModelitem modelItem)
+        public ProFeatureTreeFactory AppendSelection(int depth, ProElementId id, ProModelitem modelItem)
         {
             var elementSelection = new ProElement(id);
             var selection = new ProSelection(modelItem, null);
             elementSelection.ReferenceValue = selection.ToReference();
             Append(depth, elementSelection);
+            return this;
         }
 
         /// <summary>
@@ -146,7 +156,7 @@ namespace CreoApp.CreoHost
         /// <param name="sketchFeature">Sketch feature, which contains the referenced item.</param>
         /// <param name="type">Model item type of the reference.</param>
         /// <param name="path">Component path, where sketch feature can be found.</param>
-        public void AppendSelection(int depth, ProElementId id, ProModel sketchModel, ProFeature sketchFeature, ProType type, ProAsmcomppath path)
+        public ProFeatureTreeFactory AppendSelection(int depth, ProElementId id, ProModel sketchModel, ProFeature sketchFeature, ProType type, ProAsmcomppath path)
         {
             var elementSelection = new ProElement(id);
             var modelItem = sketchModel.GetModelItemById(type, sketchFeature.ModelItemId);
@@ -155,12 +165,13 @@ namespace CreoApp.CreoHost
 
             elementSelection.ReferenceValue = referenceSelection;
             Append(depth, elementSelection);
+            return this;
         }
 
         /// <summary>
         /// Appends a reference.
         /// </summary>
-        public void AppendSelection(int depth, ProElementId id, ProModel model, ProType type, string refName, ProAsmcomppath componentPath = null)
+        public ProFeatureTreeFactory AppendSelection(int depth, ProElementId id, ProModel model, ProType type, string refName, ProAsmcomppath componentPath = null)
         {
             var elementSelection = new ProElement(id);
             var modelItem = model.GetModelItemByName(type, refName);
@@ -169,23 +180,25 @@ namespace CreoApp.CreoHost
 
             elementSelection.ReferenceValue = referenceSelection;
             Append(depth, elementSelection);
+            return this;
         }
 
         /// <summary>
         /// Adds a reference element whose value is an empty ProReference, with no item selected.
         /// </summary>
-        public void AppendSelectionEmpty(int depth, ProElementId id)
+        public ProFeatureTreeFactory AppendSelectionEmpty(int depth, ProElementId id)
         {
             var elementSelection = new ProElement(id);
             var referenceSelection = new ProReference();
             
             elementSelection.ReferenceValue = referenceSelection;
             Append(depth, elementSelection);
+            return this;
         }
 
 
 
-        public void AppendSelection(int depth, ProElementId id, ReferenceDescriptor reference)
+        public ProFeatureTreeFactory AppendSelection(int depth, ProElementId id, ReferenceDescriptor reference)
         {
             // An empty name picks the lookup by id and any other name picks the lookup by name. A
             // null Name throws here.
@@ -193,13 +206,15 @@ namespace CreoApp.CreoHost
                 AppendSelection(depth, id, reference.Owner, reference.ItemType, reference.Id, reference.ComponentPath);
             else
                 AppendSelection(depth, id, reference.Owner, reference.ItemType, reference.Name, reference.ComponentPath);
+            return this;
         }
 
-        public void AppendSelection(int depth, ProElementId id, ProSelection sel)
+        public ProFeatureTreeFactory AppendSelection(int depth, ProElementId id, ProSelection sel)
         {
             var elementSelection = new ProElement(id);
             elementSelection.ReferenceValue = sel.ToReference();
             Append(depth, elementSelection);
+            return this;
         }
 
         /// <summary>

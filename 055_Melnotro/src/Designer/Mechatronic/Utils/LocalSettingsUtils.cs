@@ -34,6 +34,13 @@ namespace Melnotro.Designer.Mechatronic.Utils
         /// <summary>The NX add-in imports its local templates into Teamcenter at once, without trying Teamcenter's first.</summary>
         public static bool IsImportLocalTemplateToTeamCenter => GetBool(nameof(IsImportLocalTemplateToTeamCenter));
 
+        /// <summary>The Creo add-in's (050) own templates for parts, sheet-metal parts and assemblies; empty for Creo's configured one.</summary>
+        public static string CreoModelTemplate => ConfigurationManager.AppSettings[nameof(CreoModelTemplate)] ?? string.Empty;
+
+        public static string CreoSheetmetalTemplate => ConfigurationManager.AppSettings[nameof(CreoSheetmetalTemplate)] ?? string.Empty;
+
+        public static string CreoAssemblyTemplate => ConfigurationManager.AppSettings[nameof(CreoAssemblyTemplate)] ?? string.Empty;
+
         private static bool GetBool(string name)
         {
             return bool.TryParse(ConfigurationManager.AppSettings[name], out bool value) && value;

@@ -582,7 +582,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 					// Records whether the assembly was built as RF2 or RF1.
 					DocumentProperties.SetModelStringProperty(
 						model: boardContext.Assembly,
-						name: "MelnotroMCAD_RigidFlex_Version",
+						property: "MelnotroMCAD_RigidFlex_Version",
 						value: isDataForRF20Design ? "RF2" : "RF1");
 					// Regions are processed in flattened tree order.
 					regionInfoList = GetFlattenRegionTree(boardContext.BoardData, regionsAndContours, false);
@@ -602,7 +602,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 							part_ = this.CreateFlexPart(partFileName);
 							var assemblyComponent_ = new ProAssemblyComponent(boardContext.Assembly, part_, GeometryTransformService.EmptyCreoTransform);
 							var assemblyComponentPath = new ProAsmcomppath(boardContext.Assembly, new int[] { assemblyComponent_.ModelItemId });
-							DocumentProperties.SetStringProperty(item: assemblyComponent_, name: "RigidFlexAssembly", value: boardRegion.Name);
+							DocumentProperties.SetStringProperty(assemblyComponent_, "RigidFlexAssembly", boardRegion.Name);
 						}
 						else
 						{
@@ -611,7 +611,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 							part_ = this.CreateRigidPart(partFileName);
 							_ = new ProAssemblyComponent(asmModel, part_, GeometryTransformService.EmptyCreoTransform);
 							var boardComponent = new ProAssemblyComponent(boardContext.Assembly, asmModel, GeometryTransformService.EmptyCreoTransform);
-							DocumentProperties.SetStringProperty(item: boardComponent, name: "RigidFlexAssembly", value: boardRegion.Name);
+							DocumentProperties.SetStringProperty(boardComponent, "RigidFlexAssembly", boardRegion.Name);
 						}
 
 						DocumentProperties.SetModelStringProperty(part_, "MelnotroMCAD_BorderOutline", "1");
@@ -667,7 +667,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 							part_ = CreateFlexPart(partFileName);
 							var assemblyComponent_ = new ProAssemblyComponent(boardContext.Assembly, part_, GeometryTransformService.EmptyCreoTransform);
 							var assemblyComponentPath = new ProAsmcomppath(boardContext.Assembly, new int[] { assemblyComponent_.ModelItemId });
-							DocumentProperties.SetStringProperty(item: assemblyComponent_, name: "RigidFlexAssembly", value: boardRegion.Name);
+							DocumentProperties.SetStringProperty(assemblyComponent_, "RigidFlexAssembly", boardRegion.Name);
 						}
 						else
 						{
@@ -676,7 +676,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 							part_ = this.CreateRigidPart(partFileName);
 							_ = new ProAssemblyComponent(asmModel, part_, GeometryTransformService.EmptyCreoTransform);
 							var boardComponent = new ProAssemblyComponent(boardContext.Assembly, asmModel, GeometryTransformService.EmptyCreoTransform);
-							DocumentProperties.SetStringProperty(item: boardComponent, name: "RigidFlexAssembly", value: boardRegion.Name);
+							DocumentProperties.SetStringProperty(boardComponent, "RigidFlexAssembly", boardRegion.Name);
 						}
 
 						DocumentProperties.SetModelStringProperty(part_, "MelnotroMCAD_BorderOutline", "1");

@@ -261,7 +261,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     return !curveSegment.Backward ? arc.StartPoint : arc.EndPoint;
 
                 default:
-                    ErrorHandlingService.Logger.Warn("Unsupported entity type by function GetSegmentFirstPoint(...)");
+                    MechatronicAddin.ErrorHandlingService.Logger.Warn("Unsupported entity type by function GetSegmentFirstPoint(...)");
                     break;
             }
 
@@ -289,7 +289,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     return !curveSegment.Backward ? arc.EndPoint : arc.StartPoint;
 
                 default:
-                    ErrorHandlingService.Logger.Warn("Unsupported entity type by function GetSegmentLastPoint(...)");
+                    MechatronicAddin.ErrorHandlingService.Logger.Warn("Unsupported entity type by function GetSegmentLastPoint(...)");
                     break;
             }
 

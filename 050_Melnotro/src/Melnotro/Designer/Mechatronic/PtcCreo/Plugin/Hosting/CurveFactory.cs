@@ -1,5 +1,6 @@
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
     using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;

@@ -664,7 +664,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         /// </summary>
         public static Parameters ExtractParameters(ProFeature holeFeature)
         {
-            if (holeFeature.FeatureType != ProFeatureType.PRO_FEAT_HOLE)
+            if (holeFeature.FeatureType != (int)ProFeatureType.PRO_FEAT_HOLE)
             {
                 return null;
             }

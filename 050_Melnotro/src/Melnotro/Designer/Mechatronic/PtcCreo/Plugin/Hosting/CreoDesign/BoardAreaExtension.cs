@@ -174,9 +174,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             // records which case occurred.
             isContourRepaired = true;
             if (IsSingleClosedLoop(fallbackSketcher))
-                ErrorHandlingService.Logger.Info($"Board area '{boardArea.Designator}' had a self-overlapping outline; rebuilt it as a single closed loop.");
+                MechatronicAddin.ErrorHandlingService.Logger.Info($"Board area '{boardArea.Designator}' had a self-overlapping outline; rebuilt it as a single closed loop.");
             else
-                ErrorHandlingService.Logger.Warn($"Board area '{boardArea.Designator}' is still not a single closed loop after cleanup; back-push may still report multiple contours.");
+                MechatronicAddin.ErrorHandlingService.Logger.Warn($"Board area '{boardArea.Designator}' is still not a single closed loop after cleanup; back-push may still report multiple contours.");
             return fallbackSketcher;
         }
 

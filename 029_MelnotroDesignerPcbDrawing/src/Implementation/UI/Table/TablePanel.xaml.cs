@@ -1451,6 +1451,47 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       this.PasteTextFromClipboard();
     }
 
+    /// <summary>
+    /// Fills the cells from the first selected cell (or the caret's) right and down with a copied block
+    /// (tab/line separated text, or a copied table's cells, as text); values past the table's edge are
+    /// dropped and cells covered by a merge take none. A single value or a span TryGet2DTable pastes itself.
+    /// </summary>
+    private void PasteTextFromClipboard()
+    {
+      Table table = this.GetDocumentTable();
+      TableCell startCell = this.GetSelectedStartCell() ?? this.GetCellWithCaret();
+      if (!this.TryGet2DTable(out List<List<object>> sourceTable) || table == null || startCell == null)
+        return;
+      TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(table);
+      TableRowCollection rows = TablePanel.GetRows(table);
+      TableSize size = TablePanel.GetContentSize(cellLocations);
+      System.Drawing.Point start = TablePanel.ConvertActualTableLocationToArray(cellLocations, TablePanel.GetActualTableCellLocation(rows, startCell));
+      if (start == TablePanel.invalidLocation)
+        return;
+      using (this.tableText.DeclareChangeBlock())
+      {
+        for (int y = 0; y < sourceTable.Count && start.Y + y < size.Rows; ++y)
+        {
+          for (int x = 0; x < sourceTable[y].Count && start.X + x < size.Columns; ++x)
+          {
+            TablePanel.TableCellLocationsMap map = cellLocations[start.Y + y, start.X + x];
+            object value = sourceTable[y][x];
+            if (value == null || map.IdealTable != map.Array)
+              continue;
+            TableCell cell = rows[map.RealTable.Y].Cells[map.RealTable.X];
+            string text = value is TableCell sourceCell ? new TextRange(sourceCell.ContentStart, sourceCell.ContentEnd).Text.TrimEnd('\r', '\n') : value.ToString();
+            // The cell keeps its formatting: its first run takes the text, the others are emptied.
+            TablePanel.ClearSelectionTextAndPreserveFormatting(table, new[] { cell });
+            Run run = cell.Blocks.OfType<Paragraph>().SelectMany(paragraph => paragraph.Inlines.OfType<Run>()).FirstOrDefault();
+            if (run != null)
+              run.Text = text;
+            else
+              cell.Blocks.Add(new Paragraph(new Run(text)));
+          }
+        }
+      }
+    }
+
     private void HandleClipboadCommands(KeyEventArgs e, bool keyUp)
     {
       e.Handled = ApplicationCommands.Copy.MatchesGesture(e, this.tableText) || ApplicationCommands.Cut.MatchesGesture(e, this.tableText) || ApplicationCommands.Paste.MatchesGesture(e, this.tableText);

@@ -120,6 +120,8 @@ namespace Fusion.StandIn
         public Dictionary<string, double> Parameters { get; } = new Dictionary<string, double>();
         /// <summary>A suppressed feature stays in the timeline but is not computed.</summary>
         public bool IsSuppressed { get; set; }
+        /// <summary>Whether the feature's body is shown (its light bulb).</summary>
+        public bool IsVisible { get; set; } = true;
 
         public bool DeleteMe()
         {

@@ -185,14 +185,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// A surface body standing for a board area: its shape from the board's top face up (top side), from the bottom
     /// face down (bottom side) or through the board and both ways, by the area's height.
     /// </summary>
-    public ExtrudeFeatureObject CreateSurfaceFeature(ExtrudeFeatureObject board, BoardArea area, int boardThickness, int height)
+    public ExtrudeFeatureObject CreateSurfaceFeature(ExtrudeFeatureObject board, BoardArea area, double boardThickness, double height)
     {
       if (board == null || area?.Shape == null)
       {
         FusionLog.Error("No board or area shape for the surface");
         return null;
       }
-      return CreateBody(area.Shape, area.Placement, height, boardThickness);
+      return CreateBody(area.Shape, area.Placement, (int) height, (int) boardThickness);
     }
 
     /// <summary>
@@ -258,7 +258,13 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// <summary>
     /// Makes the component the one being edited.
     /// </summary>
-    public void Activate() => global::Fusion.StandIn.Application.Instance.ActiveDocument = m_occurrence.Design;
+    public bool Activate()
+    {
+      if (m_occurrence.IsDeleted || m_occurrence.Design.IsClosed)
+        return false;
+      global::Fusion.StandIn.Application.Instance.ActiveDocument = m_occurrence.Design;
+      return true;
+    }
 
     public void AddToSelect()
     {

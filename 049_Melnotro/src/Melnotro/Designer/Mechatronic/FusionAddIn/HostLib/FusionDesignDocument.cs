@@ -78,7 +78,45 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public IList<string> GetNotSupportedFeatureNames() =>
       m_design.Timeline.Where(f => !s_supportedKinds.Contains(f.Kind)).Select(f => f.Name).ToList();
 
-    private static readonly string[] s_supportedKinds = { "Sketch", "Extrude", "Hole", "Plane", "Snapshot" };
+    private static readonly string[] s_supportedKinds = { "Sketch", "Extrude", "Hole", "Plane", "Snapshot", "Fillet", "Chamfer" };
+
+    /// <summary>
+    /// The fillets and chamfers on the board body's corners, as one set of point transforms applied through a sketch
+    /// changes applicator of the board; empty without a board.
+    /// </summary>
+    public List<Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.PointTransformSet> GetAllSupportedTransforms(ExtrudeFeatureObject board, IErrorHandlingService errorHandlingService)
+    {
+      var result = new List<Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.PointTransformSet>();
+      if (board == null)
+        return result;
+      global::Fusion.StandIn.Feature boardFeature = board.m_feature.Feature;
+      var transforms = new List<Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.PointBasedTransform>();
+      foreach (global::Fusion.StandIn.Feature feature in m_design.Timeline.Where(f => f.Owner == boardFeature.Owner && (f.Kind == "Fillet" || f.Kind == "Chamfer") && f.Points != null && !f.IsSuppressed))
+      {
+        Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.PointBasedTransform transform;
+        if (feature.Kind == "Fillet")
+          transform = new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.FiletTransform { Radius = (int) feature.Distance };
+        else
+          transform = new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.ChamferTransform
+          {
+            Distance = (int) feature.Distance,
+            DistanceTwo = feature.Parameters.TryGetValue("DistanceTwo", out double two) ? (int?) two : null
+          };
+        transform.Name = feature.Name;
+        transform.Point = new BoardPoint((int) feature.Points[0], (int) feature.Points[1], 0);
+        transform.OriginalFeature = new FusionFeatureObject(new global::an(feature));
+        transforms.Add(transform);
+      }
+      result.Add(new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.PointTransformSet
+      {
+        RegionName = board.Name,
+        SketchChangesApplicator = new SketchChangesApplicator(board, errorHandlingService),
+        Transforms = transforms,
+        SketchFeature = board,
+        SketchPart = new FusionComponent(boardFeature.Owner)
+      });
+      return result;
+    }
 
     /// <summary>
     /// Creates (or moves, when one has this name) a construction plane through three points, kept with the reference

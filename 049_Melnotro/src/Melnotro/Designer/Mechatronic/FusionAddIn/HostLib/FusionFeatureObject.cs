@@ -147,6 +147,51 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     }
 
     /// <summary>
+    /// Shows or hides the body.
+    /// </summary>
+    public void SetLightBulbState(bool isVisible) => m_feature.Feature.IsVisible = isVisible;
+
+    /// <summary>
+    /// The curves of the extruded profile: every shape of the profile sketch, or only the outer one (the one whose end
+    /// points span the widest box). The stand-in keeps the curves in the units they were drawn in, so no coordinate
+    /// multiplier is applied. False, with the reason, when the feature has no profile curves.
+    /// </summary>
+    public bool GetProfile(ref System.Collections.Generic.IList<GeometricShape> profile, ref string errorMessage, bool useOnlyOuterProfile, bool addCoordinatesMultiplier)
+    {
+      SketchObject sketch = ProfileSketch;
+      var shapes = sketch == null ? new System.Collections.Generic.List<GeometricShape>() : System.Linq.Enumerable.ToList(sketch.Shapes);
+      if (shapes.Count == 0)
+      {
+        errorMessage = $"The feature {Name} has no profile";
+        return false;
+      }
+      if (useOnlyOuterProfile)
+        shapes = new System.Collections.Generic.List<GeometricShape> { System.Linq.Enumerable.First(System.Linq.Enumerable.OrderByDescending(shapes, Span)) };
+      profile = shapes;
+      return true;
+    }
+
+    /// <summary>
+    /// Every curve of the extruded profile, and the name of the sketch it was drawn in; false when there are none.
+    /// </summary>
+    public bool GetProfile(ref System.Collections.Generic.List<GeometricShape> profile, ref string contourName)
+    {
+      System.Collections.Generic.IList<GeometricShape> shapes = profile;
+      string errorMessage = null;
+      if (!GetProfile(ref shapes, ref errorMessage, false, false))
+        return false;
+      profile = System.Linq.Enumerable.ToList(shapes);
+      contourName = ProfileSketch.Name;
+      return true;
+    }
+
+    private static double Span(GeometricShape shape)
+    {
+      BoardPoint start = shape.GetStartPoint(), end = shape.GetEndPoint();
+      return System.Math.Abs((double) (end.X - start.X) * (end.Y - start.Y)) + System.Math.Abs((double) end.X - start.X) + System.Math.Abs((double) end.Y - start.Y);
+    }
+
+    /// <summary>
     /// The body's colour; empty when none was given.
     /// </summary>
     public System.Drawing.Color GetColor() =>

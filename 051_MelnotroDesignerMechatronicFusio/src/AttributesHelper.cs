@@ -216,7 +216,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
             SaveAttributeCollection(obj, collection);
         }
 
-        public static AttributeCollection GetAttributesCollection(IAttributableObject obj)
+        public static AttributeCollection GetAttributesCollection(this IAttributableObject obj)
         {                  
             // Whatever FromJsonString returns for a missing attribute is what
             // DeleteAttributesByGroupName and SetAttribute go on to use directly.

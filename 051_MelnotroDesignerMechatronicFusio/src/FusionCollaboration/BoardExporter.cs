@@ -545,7 +545,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             documentService.EnclosureModels
                 .Where(e => e.Component != null)
                 .ToList()
-                .ForEach(x => enclosures.Add(new SimpleFusionComponentProxy(x.Component)));
+                .ForEach(x => enclosures.Add(new SimpleFusionComponentProxy((FusionComponent)x.Component)));
 
             var makeEnclosuresAsComponentTypes = MakeComponentTypes(designDoc, enclosures, boardZRange);
             components.AddRange(makeEnclosuresAsComponentTypes);

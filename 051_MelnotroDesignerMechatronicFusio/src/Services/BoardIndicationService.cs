@@ -118,7 +118,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
             if (app == null) return false;
 
             // When no project is given, the currently active document is used.
-            assemblyDocument = dataContext.Project == null ? app.ActiveDocument : dataContext.Project.GetDocument();
+            assemblyDocument = dataContext.Project == null ? app.ActiveDocument : ProjectService.GetDocument(dataContext.Project);
 
             if (newData == null || assemblyDocument == null) return false;
 

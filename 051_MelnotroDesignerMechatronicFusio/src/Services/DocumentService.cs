@@ -397,7 +397,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
 
         public FusionDesignDocument GetCurrentDocument()
         {
-            return projectService.CurrentProject == null ? null : projectService.CurrentProject.GetDocument();
+            return projectService.CurrentProject == null ? null : ProjectService.GetDocument(projectService.CurrentProject);
         }
         
         /// <summary>

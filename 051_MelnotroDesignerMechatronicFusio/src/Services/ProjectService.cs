@@ -10,6 +10,7 @@ using Melnotro.Designer.Mechatronic.FusionAddIn.HostLib;
 using Melnotro.Designer.Mechatronic.FusionAddIn.Properties;
 using Melnotro.Sdk.DxpAppServer;
 using Melnotro.Sdk.DxpAppServer.Projects;
+using Project = Melnotro.AFSSDK.Projects.Project;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

@@ -12,7 +12,9 @@ public enum DataChangeSubType
     /// <summary>The component's 3D model changed (the NX add-in (046) applies these appearance changes).</summary>
     Model,
     /// <summary>The component's body shape changed (the Inventor add-in (053) rebuilds those components' bodies).</summary>
-    BodyShapeChanged
+    BodyShapeChanged,
+    /// <summary>The Creo add-in's (050) name for Model.</summary>
+    ComponentModel = Model
 }
 
 /// <summary>

@@ -279,7 +279,7 @@ namespace CreoApp.CreoHost
             ApiFreeExtractedElemtree(Handle, elementTreeHandle);
         }
 
-        public void Redefine(ProElement featureTreeRoot, CreateOptions options)
+        public void Redefine(ProElement featureTreeRoot, CreateOptions options = CreateOptions.NO_OPTS)
         {
             ApiWithoptionsRedefine(Handle, featureTreeRoot.Handle, (int)options);
         }

@@ -72,6 +72,8 @@ namespace CreoApp.CreoHost
             Value = value;
         }
 
+        public static explicit operator string(ProCharPath path) => path.Value;
+
         public override string ToString() => Value;
     }
 
@@ -93,7 +95,7 @@ namespace CreoApp.CreoHost
         public ProPath Keywords;
 
         /// <summary>A white appearance with the host's default lighting and the given transparency.</summary>
-        public static ProTextureAppearanceProps CreateDefault(double transparency)
+        public static ProTextureAppearanceProps CreateDefault(double transparency = 0)
         {
             return new ProTextureAppearanceProps
             {

@@ -872,7 +872,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     BoardOffsetMcadToEcadOrigin = GetOffsetMcadToEcadBoardOrigin(),
                     IsRF20Design = boardAssembly.IsMultiregion,
                     PointTransformSets = GetFilletsAndChamfers(boardContext, boardAssembly),
-                    MinimalHeightComponentsShown = this.measurementUnitsService.UnitToCoord(BoardUnitType.MM, this.settingsService.IgnoreComponentsSmallerThanHeight),
+                    MinimalHeightComponentsShown = this.measurementUnitsService.UnitToCoord(BoardUnitType.MM, (double)this.settingsService.IgnoreComponentsSmallerThanHeight),
                 };
 
             var variants = componentTypesDictionary.ComponentVariants;

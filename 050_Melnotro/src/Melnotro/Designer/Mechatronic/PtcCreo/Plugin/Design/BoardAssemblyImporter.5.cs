@@ -75,7 +75,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     {
                         // A hole that is part of a pattern goes through SplitHolesPattern first,
                         // so the removal below acts on the feature as it stands after the split.
-                        if (holeFeature.Feature.StatusPattern > ProFeature.Pattern.None)
+                        if (holeFeature.Feature.StatusPattern > ProFeature.PatternStatus.PRO_PATTERN_NONE)
                         {
                             this.SplitHolesPattern(region.Value, holeFeature.Feature);
                         }

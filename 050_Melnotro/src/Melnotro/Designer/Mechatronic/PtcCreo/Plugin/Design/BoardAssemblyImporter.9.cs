@@ -23,7 +23,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {
     internal partial class BoardAssemblyImporter : IDisposable
     {
-        private readonly List<BoardHole> holesToAdd = new List<BoardHole>();
+        private List<BoardHole> holesToAdd = new List<BoardHole>();
         private readonly List<string> modelsFailedConvertByCustomCsys = new List<string>();
         private readonly Dictionary<string, int> featNames = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         public event ProgressStartEventHandler ProgressStarted;

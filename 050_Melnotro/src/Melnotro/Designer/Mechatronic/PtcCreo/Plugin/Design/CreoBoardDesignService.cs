@@ -310,7 +310,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           string projectName = designChangeItem?.VariantName ?? boardContext.BoardData.DesignVariantName;
           // The height threshold setting is given in millimetres and converted to board
           // coordinates before filtering models.
-          int coord = measurementUnitsService.UnitToCoord(BoardUnitType.Mm, settingsService.IgnoreComponentsSmallerThanHeight);
+          int coord = measurementUnitsService.UnitToCoord(BoardUnitType.Mm, (double)settingsService.IgnoreComponentsSmallerThanHeight);
           IEnumerable<Board3dBodyModelData> allModelsForVariantId = boardContext.BoardData.GetAll3dBodyModelsForVariantId(projectVariantId, 0.0, coord);
           if (!string.IsNullOrEmpty(projectVariantId))
             scopedLogger.Debug("Download missing models for variant " + projectName + " with Id = " + projectVariantId + ".");

@@ -195,7 +195,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     /// Builds a name in the same form that MaxHoleDesignatorIndex parses, for example "U1-3" or
     /// "Free-3".
     /// </summary>
-    public static string MakeHoleDesignator(int index, string holeAssotiatedComponentDesignator)
+    public static string MakeHoleDesignator(int index, string holeAssotiatedComponentDesignator = null)
     {
       return (string.IsNullOrEmpty(holeAssotiatedComponentDesignator) ? HoleFreeDesignatorPrefix :
         holeAssotiatedComponentDesignator + "-") + index;

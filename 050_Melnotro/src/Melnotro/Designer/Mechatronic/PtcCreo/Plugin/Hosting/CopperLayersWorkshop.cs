@@ -722,7 +722,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 		/// </summary>
 		private ISVGModel RetrieveSvgModelFromLayer(BoardCopperLayer layer, Board3dBodyModelData layerModel, bool splitInretsecteBounds)
 		{
-			if (layer == null || layerModel == null || BoardBodyModelType.Svg != layerModel.ModelType())
+			if (layer == null || layerModel == null || BoardBodyModelType.SVG != layerModel.ModelType())
 				return null;
 
 			if (IsChangedLayer(layer.Name, layerModel.ModelDisplayName, addedLayerItems))

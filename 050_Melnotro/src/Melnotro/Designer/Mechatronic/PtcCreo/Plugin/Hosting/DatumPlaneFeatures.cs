@@ -399,7 +399,7 @@ CallingConvention = CallingConvention.Cdecl)]
             }
             if (isError)
             {
-                errorHandlingService.LogWarning(string.Format(Plugin.Common.Properties.LocalizedStrings.Unable_create_or_update_placement_plane_0_, datumName));
+                errorHandlingService.LogWarning(string.Format(Mechatronic.Plugin.Common.Properties.LocalizedStrings.Unable_create_or_update_placement_plane_0_, datumName));
             }
             else
             {
@@ -714,7 +714,7 @@ CallingConvention = CallingConvention.Cdecl)]
             // An incomplete feature is still returned to the caller; only a warning is logged.
             if (feature.IsIncomplete)
             {
-                errorHandlingService.LogWarning(string.Format(Plugin.Common.Properties.LocalizedStrings.Unable_create_or_update_placement_plane_0_, name));
+                errorHandlingService.LogWarning(string.Format(Mechatronic.Plugin.Common.Properties.LocalizedStrings.Unable_create_or_update_placement_plane_0_, name));
             }
             else
             {

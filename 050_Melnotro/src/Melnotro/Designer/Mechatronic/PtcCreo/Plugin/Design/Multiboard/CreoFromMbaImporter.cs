@@ -288,7 +288,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Multiboard
 
                     // Bodies are loaded from the parts folder, first as a part, then as an
                     // assembly.
-                    var modelFilePath = Path.Combine(partsFolderPath, bodyModelName.CorrectName());
+                    var modelFilePath = Path.Combine(partsFolderPath, Naming.CorrectName(bodyModelName));
                     var model = ProModel.RetrieveByName(modelFilePath, ProModel.MdlType.PRO_PART);
                     if (model == null)
                     {

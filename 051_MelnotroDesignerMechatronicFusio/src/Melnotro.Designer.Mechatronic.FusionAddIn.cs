@@ -653,10 +653,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
                                 RestrictsSMDPad = true,
                                 RestrictsCopper = true
                             };
-                            ((DesignatedObject)keepoutArea).Designator = string.Format("{0} {1}", DesignConstants.BaseKeepoutAreaName, areas.Count(area => area.IsRestriction) + 1);
+                            keepoutArea.Designator = string.Format("{0} {1}", DesignConstants.BaseKeepoutAreaName, areas.Count(area => area.IsRestriction) + 1);
 
                             ExtrudeFeatureObject keepoutFeature = surfaceFeatures.Last();
-                            RenameFeatureAndProfileSketch(keepoutFeature, ((DesignatedObject)keepoutArea).Designator);
+                            RenameFeatureAndProfileSketch(keepoutFeature, keepoutArea.Designator);
                             SetProperties(keepoutFeature, keepoutArea);
                             // The task pane is shown so the selection request below has a visible
                             // view to act on.
@@ -694,9 +694,9 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
 
                             var areas = BoardExporter.GetAreas(boardComponent, false, false);
                             var roomArea = new BoardArea { Comment = "" };
-                            ((DesignatedObject)roomArea).Designator = string.Format("{0} {1}", DesignConstants.BaseTextNoteAreaName, areas.Count(area => !area.IsRestriction) + 1);
+                            roomArea.Designator = string.Format("{0} {1}", DesignConstants.BaseTextNoteAreaName, areas.Count(area => !area.IsRestriction) + 1);
 
-                            RenameFeatureAndProfileSketch(roomFeature, ((DesignatedObject)roomArea).Designator);
+                            RenameFeatureAndProfileSketch(roomFeature, roomArea.Designator);
                             SetProperties(roomFeature, roomArea);
                             if (!taskPaneView.Visible)
                             {

@@ -246,11 +246,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
                         // The object is looked up again by designator in the new design data so
                         // the preview uses its new geometry. Cutouts also match on UniqueID, since
                         // the designator alone may not be unique for them.
-                        boardObject = newData.GetBoardObjectByDesignator(((DesignatedObject)cut).Designator, cut.UniqueID);
+                        boardObject = newData.GetBoardObjectByDesignator(cut.Designator, cut.UniqueID);
                     }
                     else
                     {
-                        boardObject = newData.GetBoardObjectByDesignator(((DesignatedObject)boardObject).Designator, null);
+                        boardObject = newData.GetBoardObjectByDesignator(boardObject.Designator, null);
                     }
                     break;
             }

@@ -519,7 +519,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                 string variantId = boardDataChange?.UniqueID ?? boardData.DesignVariantId;
                 string variantName = boardDataChange?.VariantName ?? boardData.DesignVariantName;
 
-                double ignoreSize = Settings.Default.IgnoreComponentsSmallerThanHeight;
+                double ignoreSize = (double)Settings.Default.IgnoreComponentsSmallerThanHeight;
                 ignoreSize = measurementUnitsService.UnitToCoord(BoardUnitType.Mil, ignoreSize);
                 List<Board3dBodyModelData> board3dModels = boardData.GetAll3dBodyModelsForVariantId(variantId, ignoreSize).ToList();
                 if (!string.IsNullOrEmpty(variantId))
@@ -962,13 +962,13 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
             result.DesignVariantId = AttributesHelper.GetAttributeValue(designDocument, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ProjectParameterVariantId) ?? String.Empty;
             result.DesignVariantName = AttributesHelper.GetAttributeValue(designDocument, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ProjectParameterVariantName) ?? String.Empty;
 
-            result.MinimalHeightComponentsShown = measurementUnitsService.UnitToCoord(BoardUnitType.Mil, Settings.Default.IgnoreComponentsSmallerThanHeight);
+            result.MinimalHeightComponentsShown = measurementUnitsService.UnitToCoord(BoardUnitType.Mil, (double)Settings.Default.IgnoreComponentsSmallerThanHeight);
             result.BoardCoreColor = exporter.GetBoardColor(designDocument);
 
             FusionConstructionPlane refX = designDocument.GetFusionConstructionPlane(DesignConstants.EcadOriginRefPlaneNameX);
             FusionConstructionPlane refY = designDocument.GetFusionConstructionPlane(DesignConstants.EcadOriginRefPlaneNameY);
 
-            if (AttributesHelper.GetAttributesCollection(designDocument).Collections.TryGetValue(AttributesHelper.MelnotroProjectParamatersGroupName, out Dictionary<string, string> propertiesDictionary))
+            if (AttributesHelper.GetAttributesCollection(designDocument).Collections.TryGetValue(AttributesHelper.MelnotroProjectParamatersGroupName, out IDictionary<string, string> propertiesDictionary))
             {
                 result.Properties = propertiesDictionary.Select(pair => new Tuple<string, string>(pair.Key, pair.Value)).ToArray();
             }

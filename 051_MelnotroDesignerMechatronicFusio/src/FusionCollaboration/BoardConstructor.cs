@@ -110,7 +110,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                         // If smart sketch modification is skipped or returns false, the whole
                         // board component is thrown away and rebuilt from boardData.
                         if (oldComplexShape == null ||
-                            sketchSmartModificationService.ModifySketch<FusionComponent>(
+                            sketchSmartModificationService.ModifySketch(
                                 boardComponent, oldComplexShape, boardData.BoardOutline,
                                 new SketchChangesApplicator(oldExtrudeFeature, errorHandlingService)) == false)
                         {

@@ -355,6 +355,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.ViewModels
 
         private int heightUnitType;
 
+        /// <summary>
+        /// What HeightUnitType holds: 0 shows heights in millimetres, any other value in mils.
+        /// </summary>
+        public enum HeightType
+        {
+            Millimetr = 0
+        }
+
         public int HeightUnitType
         {
             get { return heightUnitType; }

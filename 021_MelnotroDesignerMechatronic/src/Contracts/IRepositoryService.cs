@@ -20,6 +20,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         void Push3dBodyModels(ServerConnectionData serverConnection, List<Board3dBodyModelData> models);
 
         /// <summary>
+        /// Checks the component types' CCIDs against the server (the MCAD add-ins' export); the types it could not
+        /// resolve come back in unresolvedComponentTypes.
+        /// </summary>
+        void ValidateComponentTypeCCIDs(ServerConnectionData serverConnection, IEnumerable<BoardComponentType> componentTypes,
+            Settings.Caching.ServerSettingsLazyCache serverSettingsCache, out List<BoardComponentType> unresolvedComponentTypes);
+
+        /// <summary>
         /// Downloads the listed 3D models missing locally, component models to one folder and
         /// project models to the other.
         /// </summary>

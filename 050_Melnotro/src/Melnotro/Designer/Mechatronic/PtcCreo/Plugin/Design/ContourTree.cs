@@ -40,7 +40,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             this.root = new Node(Contour.Empty, null, boardGeometryService, false, true);
         }
 
-        public void Insert(Contour contour, bool isVia)
+        public void Insert(Contour contour, bool isVia = false)
         {
             var node = new Node(contour, null, boardGeometryService, isVia);
             // Inserting an Equal contour leaves the tree unchanged, so duplicates are dropped

@@ -39,6 +39,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         public const string RigidFlexVersion = Naming.RigiFlexPropertyName;
         public const string RigidFlexVersion_RF1 = Naming.RigiFlex1;
         public const string RestrictsCopper = "RestrictsCopper";
+        public const string ContainsCopperOnSolderOrCopperLayers = Naming.OutlineThicknessIncludesSolder;
 
         /// <summary>
         /// Returns DateTime.MinValue when the parameter is missing, empty or not text. Values in

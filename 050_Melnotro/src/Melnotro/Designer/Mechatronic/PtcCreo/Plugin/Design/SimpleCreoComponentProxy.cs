@@ -16,7 +16,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 	{
 		private readonly GeometryTransformService transformService;
 
-		public SimpleCreoComponentProxy(ProAssemblyComponent instance, GeometryTransformService transformService, string boardRegion)
+		public SimpleCreoComponentProxy(ProAssemblyComponent instance, GeometryTransformService transformService, string boardRegion = null)
 		{
 			this.Instance = instance;
 			this.transformService = transformService;

@@ -532,7 +532,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                 }
 
                 repositoryService.DownloadMissing3dBodyModels(serverConnectionService.CheckConnectionStatus(true, false), board3dModels, importedComponentsFolderPath, importedComponentsFolderPath);
-                List<Board3dBodyModelData> modelsFromServer = board3dModels.Where(m => m.ModelType() != BoardBodyModelType.Copper3D).ToList(); // since copper 3d models are treated differently and got into the above UpdateCopper3dModels
+                List<Board3dBodyModelData> modelsFromServer = board3dModels.Where(m => !m.IsCopperModel()).ToList(); // since copper 3d models are treated differently and got into the above UpdateCopper3dModels
                 List<string> modelPaths = GetUpdatedComponentModelPaths(modelsFromServer, boardData, variantId, serverSettingsCache);
                 bool cacheSuccessfullyCreated = CacheLocalFiles(modelPaths, componentManager, log);
                 if (!cacheSuccessfullyCreated)

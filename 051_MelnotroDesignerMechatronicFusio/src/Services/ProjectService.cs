@@ -189,7 +189,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
         {
             var uiProgressHelper = new UiProgressData();
             uiProgressHelper.StartNewProgress(LocalizedStrings.Saving, 3);
-            uiProgressHelper.Update(2);
+            uiProgressHelper.Update(2, uiProgressHelper.StatusMessage);
 
             var saveFileName = string.IsNullOrEmpty(project.ModelName) ? McadProjectUtils.ReplaceInvalidProjectNameChars(project.Name, hostingService) : project.ModelName;
 

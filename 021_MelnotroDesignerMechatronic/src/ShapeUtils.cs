@@ -137,6 +137,25 @@ namespace Melnotro.Designer.Mechatronic
             return result;
         }
 
+        /// <summary>
+        /// Two arcs of one centre and radius that close onto each other (each ends where the other starts) make a
+        /// full circle: it is given in circle and true is returned; otherwise circle is left as it was.
+        /// </summary>
+        public static bool TryConvertToCircle(GeometricShape[] shapes, ref CircleShape circle)
+        {
+            if (shapes == null || shapes.Length != 2 || !(shapes[0] is ArcShape first) || !(shapes[1] is ArcShape second))
+            {
+                return false;
+            }
+            if (first.Center != second.Center || first.Radius != second.Radius
+                || first.EndPoint != second.StartPoint || second.EndPoint != first.StartPoint)
+            {
+                return false;
+            }
+            circle = new CircleShape { Center = first.Center, Diameter = 2 * first.Radius };
+            return true;
+        }
+
         public static GeometricShape Simplify(GeometricShape shape) // if shape is a complex shape with one child only, this child is returned instead.
         {
             // The ComplexShape itself is returned when it holds zero or several children.

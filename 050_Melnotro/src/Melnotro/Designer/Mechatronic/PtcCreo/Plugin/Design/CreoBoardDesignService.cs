@@ -107,9 +107,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
       IRepositoryService repositoryService = this.repositoryService;
       ServerConnectionData serverConnectionData = connectionStatus;
       List<Board3dBodyModelData> models = board3dBodyModelDatas;
-      // The forceModelsUpdate argument is not used here; false is always passed to
-      // Push3dBodyModels.
-      repositoryService.Push3dBodyModels(serverConnectionData, models, false);
+      // The forceModelsUpdate argument is not used here: only the models the server does not hold yet
+      // are pushed.
+      repositoryService.Push3dBodyModels(serverConnectionData, models);
     }
 
     public IDesignData GetDesignData(DesignDataConfiguration configuration, ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData = null)

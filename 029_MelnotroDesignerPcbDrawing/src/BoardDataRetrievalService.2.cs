@@ -60,23 +60,22 @@ namespace Melnotro.Designer.PcbDrawing
 
                     switch (hole.ViaStructureType)
                     {
-                        case TViaStructureType.eViaStructureType_StackedMicroVia:
-                        case TViaStructureType.eViaStructureType_StaggeredMicroVia:
-                            feature = viaStructure.GetState_FeatureByType(TViaStructureFeatureType.eFeatureType_BlindStopFeature);
+                        case TViaStructureType.eViaStructureType_1A_Tenting:
+                        case TViaStructureType.eViaStructureType_2A_TentingAndCovering:
+                            feature = viaStructure.GetState_FeatureByType(TViaStructureFeatureType.eViaStructureFeatureType_Tenting);
                             break;
-                        case TViaStructureType.eViaStructureType_MechanicalBlindBuried:
-                        case TViaStructureType.eViaStructureType_MechanicalBuried:
-                            feature = viaStructure.GetState_FeatureByType(TViaStructureFeatureType.eFeatureType_MechanicalFeature);
+                        case TViaStructureType.eViaStructureType_3A_Plugging:
+                        case TViaStructureType.eViaStructureType_4A_PluggingAndCovering:
+                            feature = viaStructure.GetState_FeatureByType(TViaStructureFeatureType.eViaStructureFeatureType_Plugging);
                             break;
-                        case TViaStructureType.eViaStructureType_MechanicalBlind:
-                            feature = viaStructure.GetState_FeatureByType(TViaStructureFeatureType.eFeatureType_TentingFeature);
+                        case TViaStructureType.eViaStructureType_6A_FillingAndCovering:
+                            feature = viaStructure.GetState_FeatureByType(TViaStructureFeatureType.eViaStructureFeatureType_Covering);
                             break;
                     }
 
-                    // Only the stacked/staggered micro-via, mechanical blind/buried, buried and
-                    // blind types pick a feature; any other non-None type falls through with a
-                    // null feature and takes the eSecondSide default.
-                    hole.ViaStructureSide = feature != null ? feature.GetState_Side() : TViaStructureFeatureSide.eSecondSide;
+                    // Only the one-sided (A) types pick the feature that gives their side; the
+                    // two-sided types (B, 5, 7) have a null feature and take Both.
+                    hole.ViaStructureSide = feature != null ? feature.GetState_Side() : TViaStructureFeatureSide.eViaStructureFeatureSide_Both;
                 }
             }
         }

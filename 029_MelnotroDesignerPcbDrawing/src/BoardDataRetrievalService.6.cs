@@ -387,8 +387,8 @@ namespace Melnotro.Designer.PcbDrawing
 			if (retrievedInfo == null)
 				retrievedInfo = GetNewBoardProjectionInformation(context.Board);
 
-			// Projections are built only when some side other than None and Bottom is asked for.
-			if (projectionSettings?.ProjectionSides?.Any(s => s != Contracts.BoardAssemblyProjectionSide.None && s != Contracts.BoardAssemblyProjectionSide.Bottom) == true)
+			// Projections are built only when some side other than Bottom is asked for.
+			if (projectionSettings?.ProjectionSides?.Any(s => s != Contracts.BoardAssemblyProjectionSide.Bottom) == true)
 			{
 				// Visible labels are worked out once from the document's assembly variant and
 				// stored in the settings for later calls.

@@ -17,7 +17,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
-using Rect = Melnotro.CloudServices.Board.BoardCloud.Simple.Rect;
+using Rect = DXP.Rect;
 
 namespace Melnotro.Designer.PcbDrawing
 {
@@ -712,9 +712,9 @@ namespace Melnotro.Designer.PcbDrawing
                     }
                 }
 
-                // Projections are added only for sides other than None and Bottom. For those two
-                // sides the method returns true without checking the projection.
-                if (item.ViewSide != BoardAssemblyViewSide.None && item.ViewSide != BoardAssemblyViewSide.Bottom) // Bottom is Default, when not specified.
+                // Projections are added only for sides other than Bottom. For that side the method
+                // returns true without checking the projection.
+                if (item.ViewSide != BoardAssemblyViewSide.Bottom) // Bottom is Default, when not specified.
                 {
                     if (!String.IsNullOrWhiteSpace(item.ComponentDesignator))
                     {

@@ -258,11 +258,11 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			return false;
 		}
 		PCB.TMechanicalLayerKind state_Kind = PCB.IPCB_MechanicalLayerHelper.GetState_Kind(layer.LayerObject as PCB.IPCB_MechanicalLayer);
-		// The listed drill, assembly, paste, adhesive, via-drill and 3D board shape kinds are the
-		// mechanical layers where via types matter.
-		if (state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Drill_Guide && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Drill_Drawing && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Front_Assembly && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Back_Assembly && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Solder_Paste_Top && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Solder_Paste_Bottom && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Adhesive_Top && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Adhesive_Bottom && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Via_Drill_Top && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Via_Drill_Bottom && state_Kind != PCB.TMechanicalLayerKind.eMechanicalLayer_Via_Drill_Drawing)
+		// The listed assembly, paste, adhesive (glue points) and board shape kinds are the
+		// mechanical layers where via types matter (040's kinds hold no drill or via-drill kind).
+		if (state_Kind != PCB.TMechanicalLayerKind.mlAssemblyTop && state_Kind != PCB.TMechanicalLayerKind.mlAssemblyBottom && state_Kind != PCB.TMechanicalLayerKind.mlPasteTop && state_Kind != PCB.TMechanicalLayerKind.mlPasteBottom && state_Kind != PCB.TMechanicalLayerKind.mlGluePointsTop && state_Kind != PCB.TMechanicalLayerKind.mlGluePointsBottom)
 		{
-			return state_Kind == PCB.TMechanicalLayerKind.eMechanicalLayer_Board_Shape_3D;
+			return state_Kind == PCB.TMechanicalLayerKind.mlBoardShape;
 		}
 		return true;
 	}

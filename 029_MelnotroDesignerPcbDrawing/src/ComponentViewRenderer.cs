@@ -30,10 +30,10 @@ namespace Melnotro.Designer.PcbDrawing
 
             double viewScale = customViewScale ?? view.EffectiveScaleValue;
 
-            // The Y axis is mirrored for every side view and for Top, and is left unmirrored only
-            // for an Unset view side on the bottom board side. The translation below depends on
+            // The Y axis is mirrored for every side view, and is left unmirrored only for the
+            // face view (stored as Top) on the bottom board side. The translation below depends on
             // the same flag.
-            bool flip = view.ViewSide != BoardAssemblyViewSide.Unset || view.BoardSide != BoardSide.Bottom;
+            bool flip = view.ViewSide != BoardAssemblyViewSide.Top || view.BoardSide != BoardSide.Bottom;
             scale = new ScaleTransform(viewScale, flip ? -viewScale : +viewScale);
 
             // When Y is flipped, the viewport's Bottom maps to origin.Y, otherwise its Top does.
@@ -85,9 +85,9 @@ namespace Melnotro.Designer.PcbDrawing
             if (String.IsNullOrWhiteSpace(view.ComponentDesignator))
                 return new Rect();
 
-            // Unset and Bottom take the component's own footprint. The side views use the
-            // projection bound instead.
-            if (view.ViewSide == BoardAssemblyViewSide.Unset
+            // The face view (stored as Top) and Bottom take the component's own footprint. The side
+            // views use the projection bound instead.
+            if (view.ViewSide == BoardAssemblyViewSide.Top
                 || view.ViewSide == BoardAssemblyViewSide.Bottom)
             {
                 // The assembly is keyed by the variant-decorated designator, but bond finger pads

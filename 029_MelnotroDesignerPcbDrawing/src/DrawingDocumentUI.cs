@@ -1731,8 +1731,8 @@ namespace Melnotro.Designer.PcbDrawing
 
          var documentKind = Document.DocumentKind;
 
-         // Handle new documents which don't have document kind assigned yet.
-         if (documentKind == DrawingDocumentKind.NONE && !string.IsNullOrEmpty(Document.FileName))
+         // Handle new documents which don't have document kind assigned yet (the enum's default).
+         if (documentKind == default(DrawingDocumentKind) && !string.IsNullOrEmpty(Document.FileName))
          {
             documentKind = System.IO.Path.GetExtension(Document.FileName).DrawingDocumentKindFromExt();
          }

@@ -530,9 +530,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             get => bondWiresDisplayMode;
             set
             {
-                // Alternative is never stored. Assigning it leaves the current mode unchanged and
-                // raises no notification.
-                if (bondWiresDisplayMode == value || value == BondWiresDisplayMode.Alternative)
+                if (bondWiresDisplayMode == value)
                 {
                     return;
                 }

@@ -43,13 +43,7 @@ public class ViaTypeView : BoardViewBase
     public PCB.TViaStructureType ViaType
     {
         get => viaType;
-        set
-        {
-            if (viaType != PCB.TViaStructureType.eBlindBuried)
-            {
-                Set(ref viaType, value);
-            }
-        }
+        set => Set(ref viaType, value);
     }
 
     public LineStyle LineStyle

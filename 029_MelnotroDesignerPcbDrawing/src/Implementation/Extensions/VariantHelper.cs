@@ -90,7 +90,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 			{
 				return VariantReference.FromName(document.DocumentOptions.AssemblyVariant);
 			}
-			else if (variationKind.SelectionType == VariantSelectionType.ByValue)
+			else if (variationKind.SelectionType == VariantSelectionType.ByVariant)
 			{
 				// By value, only the document name resolves; any other value yields NoVariations.
 				if (variationKind.Variant == Variant.Document.Name)

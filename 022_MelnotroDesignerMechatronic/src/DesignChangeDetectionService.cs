@@ -119,7 +119,8 @@ namespace Melnotro.Designer.Mechatronic
 
             // Copper is not compared for multi-region boards or in the designer host. When the
             // policy disables copper, only decals on outer layers are compared.
-            if (!multiRegion && hostingEnvironmentService.HostApp != HostingApplicationType.MelnotroDesigner)
+            if (!multiRegion && hostingEnvironmentService.HostApp != HostingApplicationType.MelnotroDesigner
+                && (designChangesPolicy.DetectCopperChanges || designChangesPolicy.DetectDecalChanges))
             {
                 var copperChanges = DetectCopperChanges(newDesign, oldDesign, !designChangesPolicy.DetectCopperChanges);
                 foundChanges.AddRange(copperChanges);
@@ -434,7 +435,7 @@ namespace Melnotro.Designer.Mechatronic
         {
             // With recognition off, all matching is by Id only, and hidden removals are filtered
             // the same way as below.
-            if (!serverSettingsService.EnableComponentsRecognition)
+            if (!serverSettingsService.EnableComponentsRecognition || designChangesPolicy.DoNotUseCCID)
             {
                 // Some component types have no CCIDs. We cannot reliably match it for upgrading; detecting as Remove-New pair
                 foreach (var dc in DetectComponentsChangesNoCCID(remoteComponentTypes, localComponentTypes, variants))

@@ -56,6 +56,10 @@ namespace Melnotro.Designer.Mechatronic
 
         public bool DetectBoardOriginChange { get; set; }
 
+        public bool DoNotUseCCID { get; set; }
+
+        public bool DetectDecalChanges { get; set; }
+
         #region private fields
         private readonly Dictionary<DataChangeType, Dictionary<DataChangeObjectType, bool>> enabledChanges = new Dictionary<DataChangeType, Dictionary<DataChangeObjectType, bool>>();
         private readonly Dictionary<DataChangeType, Dictionary<DataChangeObjectType, string>> descriptions = new Dictionary<DataChangeType, Dictionary<DataChangeObjectType, string>>();
@@ -65,6 +69,8 @@ namespace Melnotro.Designer.Mechatronic
         {
             // Holes are included unless a caller opts out after construction.
             SkipComponentsHoles = false;
+            // Decals are compared unless a caller turns them off (the Fusion add-in does).
+            DetectDecalChanges = true;
         }
         #region public methods
         /// <summary>

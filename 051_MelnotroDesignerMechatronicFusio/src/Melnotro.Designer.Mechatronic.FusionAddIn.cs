@@ -518,7 +518,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
 
             if (!ErrorHandlingService.WarningsAndErrors.Any())
             {
-                documentService.RaiseRequestBoardObjectSelection(null);
+                ((Services.DocumentService)documentService).RaiseRequestBoardObjectSelection(null);
                 return;
             }
 
@@ -666,7 +666,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
                             }
 
                             analitycsService.TrackEvent("CoDesigner.MCAD.Command.Keepout");
-                            documentService.RaiseRequestBoardObjectSelection(keepoutArea);
+                            ((Services.DocumentService)documentService).RaiseRequestBoardObjectSelection(keepoutArea);
                         }
 
                         isRunRibbonCommand = false;
@@ -704,7 +704,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
                             }
 
                             analitycsService.TrackEvent("CoDesigner.MCAD.Command.Room");
-                            documentService.RaiseRequestBoardObjectSelection(roomArea);
+                            ((Services.DocumentService)documentService).RaiseRequestBoardObjectSelection(roomArea);
                         }
 
                         isRunRibbonCommand = false;

@@ -868,6 +868,12 @@ namespace Melnotro.Designer.Mechatronic
         /// <summary>A moved board origin is detected as a change (set by the MCAD add-ins).</summary>
         bool DetectBoardOriginChange { get; set; }
 
+        /// <summary>Components are matched by id only, not paired by their company component ids.</summary>
+        bool DoNotUseCCID { get; set; }
+
+        /// <summary>With copper changes off, the outer layers' decals are still compared (on by default).</summary>
+        bool DetectDecalChanges { get; set; }
+
         // The following methods can't be implemented as properties.
         // Because DataChangeObjectType has no 'None' object.
         bool IsChangeEnableGet(DataChangeType changeType, DataChangeObjectType changeObjectType);

@@ -13,8 +13,12 @@ public enum DataChangeSubType
     Model,
     /// <summary>The component's body shape changed (the Inventor add-in (053) rebuilds those components' bodies).</summary>
     BodyShapeChanged,
+    /// <summary>The component's footprint changed (the Fusion add-in (051) adds those components again).</summary>
+    Footprint,
     /// <summary>The Creo add-in's (050) name for Model.</summary>
-    ComponentModel = Model
+    ComponentModel = Model,
+    /// <summary>The Fusion add-in's (051) name for AppearanceHidden.</summary>
+    Hidden = AppearanceHidden
 }
 
 /// <summary>

@@ -4,17 +4,10 @@ using Melnotro.Designer.Mechatronic.Contracts;
 namespace Melnotro.Designer.Mcad.NXAddIn
 {
     /// <summary>
-    /// The self-intersection test of <see cref="BoardCutoutExtension"/> in the extension forms the cutout, keepout and
-    /// region code calls it in.
+    /// The region code's contour check over 021's self-intersection test (ShapeIntersectionExtensions).
     /// </summary>
     public static class ShapeValidityExtensions
     {
-        public static bool HasSelfIntersections(this GeometricShape shape, out List<BoardPoint> intersections)
-            => BoardCutoutExtension.HasSelfIntersections(shape, out intersections, false);
-
-        public static bool HasSelfIntersections(this BoardCutout cutout, out List<BoardPoint> intersections)
-            => BoardCutoutExtension.HasSelfIntersections(cutout.Shape, out intersections, false);
-
         /// <summary>
         /// The shape as a contour (a complex shape) when it does not cross itself, else null with the crossings given.
         /// </summary>

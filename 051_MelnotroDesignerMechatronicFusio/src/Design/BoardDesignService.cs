@@ -264,7 +264,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
 
             List<Board3dBodyModelData> toUpload = board3DModels.Except(emptyModels).Except(emptyFiles).ToList();
 
-            repositoryService.Push3dBodyModels(serverConnectionService.CheckConnectionStatus(true, false), toUpload, false);
+            repositoryService.Push3dBodyModels(serverConnectionService.CheckConnectionStatus(true, false), toUpload);
 
 
             DeleteModelTempFiles(board3DModels);
@@ -613,7 +613,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
 
         string GetModelNameForComponentType(BoardComponentType componentType, ServerSettingsLazyCache serverSettingsCache, bool reportIssuesToUser)
         {
-            return Melnotro.Designer.Mechatronic.Core.Utils.FileUtils.RemoveIllegalPathChars(BoardComponentTypeUtils.GenerateMcadModelName(componentType, serverSettingsCache, errorHandlingService, useShortPackageNames: false, reportIssuesToUser: reportIssuesToUser), false, true);
+            return Melnotro.Designer.Mechatronic.Core.Utils.FileUtils.RemoveIllegalPathChars(BoardComponentTypeUtils.GenerateMcadModelName(componentType, serverSettingsCache, errorHandlingService, reportIssuesToUser: reportIssuesToUser));
         }
 
         private void UpdateCopper3dModels(IDesignData boardData, string importedComponentsFolderPath)
@@ -688,7 +688,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                 IDesignData oldBoardData = freshPull ? null : GetDesignDataInternal(designDoc, serverSettingsCache, false);
                 BoardConstructor boardConstructor = new BoardConstructor(errorHandlingService, boardGeometryService, oldBoardData, documentService, sketchSmartModificationService);
 
-                documentService.ActiveProjectVariantName = boardData.DesignVariantName;
+                ((DocumentService)documentService).ActiveProjectVariantName = boardData.DesignVariantName;
 
                 bool isComponentChanged = IsComponentChanged(changes);
                 int componentChangesCount = ComponentChangesCount(changes);
@@ -952,7 +952,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
             List<BoardComponentType> visibleComponents = components.Except(hiddenComponents).ToList();
             IEnumerable<BoardHole> holes = exporter.CollectBoardHolesFromAssembly(designDocument);
             IEnumerable<BoardCutout> cutouts = exporter.CollectBoardCutoutsFromAssembly(designDocument, showErrors);
-            IEnumerable<BoardArea> areas = Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration.BoardExporter.CollectBoardAreas(designDocument, excludeRegionlessAreas: false, collectInvalidAreas: showErrors);
+            IEnumerable<BoardArea> areas = Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration.BoardExporter.CollectBoardAreas(designDocument, showErrors: showErrors);
             BoardDesignData result = new BoardDesignData(visibleComponents, holes, cutouts, areas, true, errorHandlingService);
 
             exporter.GetBoardDataFromAssembly(designDocument, ref result, showErrors);

@@ -209,7 +209,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                 {
                     // When the change set carries no variant name, the project properties are read
                     // for the document's active variant.
-                    foreach (Tuple<string, string> property in ChangeDetectionHelper.GetActualProjectProperties(boardData, variant ?? documentService.ActiveProjectVariantName))
+                    foreach (Tuple<string, string> property in ChangeDetectionHelper.GetActualProjectProperties(boardData, variant ?? ((DocumentService)documentService).ActiveProjectVariantName))
                         AttributesHelper.SetAttribute(designDoc, AttributesHelper.MelnotroProjectParamatersGroupName, property.Item1, property.Item2);
                 }
 

@@ -1114,7 +1114,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                         designator = component.Name;
                     // The id combines the type id with the designator taken from the reference
                     // path, so placements of the same type get distinct ids.
-                    id = componentType.Id + "_" + BoardVariants.ExtractDesignatorFromReference(designator, isFusionPath: true);
+                    id = componentType.Id + "_" + BoardVariants.ExtractDesignatorFromReference(designator);
                 }
 
                 if (string.IsNullOrEmpty(designator) || string.IsNullOrEmpty(id)) return;

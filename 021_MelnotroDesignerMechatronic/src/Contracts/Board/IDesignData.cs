@@ -13,6 +13,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         IEnumerable<BoardHole> Holes { get; }
         IEnumerable<BoardCutout> Cutouts { get; }
 
+        /// <summary>The MCAD side's board areas (keepouts, rooms), as the Fusion add-in (051) rebuilds them.</summary>
+        List<BoardArea> BoardAreas { get; }
+
         IEnumerable<Board3dBodyModelData> GetAll3dBodyModels();
         BoardComponentType GetComponentTypeById(string id);
         BoardComponent GetComponentById(string id);

@@ -29,6 +29,43 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
+        /// The placement GetTransformationMatrix composes, read back from its 4x4 matrix: translation, rotations in
+        /// degrees (X, then the turned Y, then the turned Z) and scale.
+        /// </summary>
+        public static void GetValuesFromTransformationMatrix(LinearAlgebra.Matricies.DoubleMatrix matrix,
+            out double translateX, out double translateY, out double translateZ,
+            out double rotationX, out double rotationY, out double rotationZ,
+            out double scaleX, out double scaleY, out double scaleZ)
+        {
+            // Row i of the matrix holds the rotation's column i times the scale of axis i; row 3 the translation.
+            double Norm(int row) => Math.Sqrt(matrix[row, 0] * matrix[row, 0] + matrix[row, 1] * matrix[row, 1] + matrix[row, 2] * matrix[row, 2]);
+            scaleX = Norm(0);
+            scaleY = Norm(1);
+            scaleZ = Norm(2);
+            translateX = matrix[3, 0];
+            translateY = matrix[3, 1];
+            translateZ = matrix[3, 2];
+            double r02 = matrix[2, 0] / scaleZ, r12 = matrix[2, 1] / scaleZ, r22 = matrix[2, 2] / scaleZ;
+            double r00 = matrix[0, 0] / scaleX, r01 = matrix[1, 0] / scaleY, r10 = matrix[0, 1] / scaleX, r11 = matrix[1, 1] / scaleY;
+            double b = Math.Asin(Math.Max(-1, Math.Min(1, r02)));
+            double a, c;
+            if (Math.Abs(Math.Cos(b)) > 1e-9)
+            {
+                a = Math.Atan2(-r12, r22);
+                c = Math.Atan2(-r01, r00);
+            }
+            else
+            {
+                // Gimbal lock: the X turn is taken as none and the whole turn about the common axis given to Z.
+                a = 0;
+                c = Math.Atan2(r10, r11);
+            }
+            rotationX = RadiansToDegrees(a);
+            rotationY = RadiansToDegrees(b);
+            rotationZ = RadiansToDegrees(c);
+        }
+
+        /// <summary>
         /// Brings an angle into [0, period), e.g. -90 with period 360 gives 270.
         /// </summary>
         public static double NormalizeAngle(double angle, double period)

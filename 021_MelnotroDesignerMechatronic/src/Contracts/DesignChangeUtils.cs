@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.Designer.Mechatronic.Contracts;
 
-namespace Melnotro.Designer.Mcad.InventorAddIn
+namespace Melnotro.Designer.Mechatronic.Contracts
 {
     /// <summary>
-    /// Helpers over the design change items the board design service and the copper layer workshop apply.
+    /// Helpers over the design change items the MCAD add-ins' board design services and copper layer workshops apply
+    /// (Inventor 053, Creo 050, Fusion 051).
     /// </summary>
     public static class DesignChangeUtils
     {

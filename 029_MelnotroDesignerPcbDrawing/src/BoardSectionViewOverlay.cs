@@ -167,7 +167,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             get
             {
-                SectionViewTitleStyle style = sectionView.Title;
+                var style = sectionView.Title;
                 if (!style.UseDocumentFont)
                 {
                     return style.FontStyle;

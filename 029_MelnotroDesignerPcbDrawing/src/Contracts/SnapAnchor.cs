@@ -11,6 +11,11 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
     {
         public SnapAnchorType AnchorType { get; set; }
         public Point AnchorPoint { get; set; }
+
+        /// <summary>
+        /// Height of the anchor point, from the snap's PointsZ (the 3D view dimensions measure along it).
+        /// </summary>
+        public double AnchorPointZ { get; set; }
         public Vector SnapPointOffset { get; set; }
         public int SnapTargetItemId { get; set; }
 

@@ -33,7 +33,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                 measurementUnitsService = componentCompositionService.Resolve<IMeasurementUnitsService>();
             }
 
-            return measurementUnitsService.ToArcAngleString((double)values[0], showDescription: true);
+            return measurementUnitsService.ToArcAngleString((double)values[0], showZeroValue: true, showUnits: true);
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)

@@ -25,7 +25,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
 
                 IMeasurementUnitsService measurementUnitsService = this.componentCompositionService.Resolve<IMeasurementUnitsService>();
 
-                return measurementUnitsService.ToArcAngleString((double)values[0]);
+                return measurementUnitsService.ToArcAngleString((double)values[0], showZeroValue: true);
             }
 
             return null;

@@ -481,10 +481,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             }
             if (drawNow)
             {
-                // A deflated or inflated pad snaps to its inner dimension, an undeflated pad to
-                // its outer one.
-                SnapRenderingMode snapMode = signOfDeflation == 0 ? SnapRenderingMode.OuterDimension : SnapRenderingMode.InnerDimension;
-                using (wrapper.ProcessSnapItem(null, null, DrawingSnapDesignation.None, snapMode))
+                // Unnamed, so the snaps go to the item's open group (the snap mode names no
+                // inner/outer dimension; the true-size outline below gives the real one).
+                using (wrapper.ProcessSnapItem(null, null, DrawingSnapDesignation.None, SnapRenderingMode.Full))
                     geom.Draw(lineStyle, fillStyle);
 
                 // In snap mode a deflated pad is also drawn at true size, so snapping can find its

@@ -46,7 +46,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Extensions
         /// a single polyline is tried as a rectangle; the slot and rectangle paths return null when
         /// the geometry does not fit, and any other single shape throws.
         /// </summary>
-        public static BoardHole CreateHoleFromProfile(GeometricShape[] profile)
+        public static BoardHole CreateHoleFromProfile(this GeometricShape[] profile)
         {
             var shape = CreateSingleShape(profile);
 

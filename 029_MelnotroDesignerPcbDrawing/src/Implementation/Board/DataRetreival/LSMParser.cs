@@ -686,7 +686,10 @@
                         // Numbering right after the name is allowed only for layer types in the
                         // numbered ranges, and only when the layer is not in a flex sub-stack.
                         bool allowIndexWithoutMNumber = (flexIndex == -1 && IsGerberNumberedSuffix(layer.LayerType));
-                        tmp = Helper.GetUniqueName(tmp, usedExtensions, addNameNumberAfterName: allowIndexWithoutMNumber);
+                        // Numbered kinds take their number right after the name from 1 (G1, GP1, GM1).
+                        tmp = allowIndexWithoutMNumber
+                            ? Helper.GetUniqueName(tmp, usedExtensions, suffixStartNumber: 1, suffixSpaces: 0, forceSuffixNumber: true)
+                            : Helper.GetUniqueName(tmp, usedExtensions);
                         usedExtensions.Add(tmp);
                         layer.GerberExtension = tmp;
                         FillSubstacksGerber(layer.Key, tmp);

@@ -44,14 +44,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
         {
             get
             {
-                // CopperCutout only fills in Composition drawing mode; in every other drawing mode
+                // CopperCutout only fills in Full drawing mode; in every other drawing mode
                 // it reports Outline whatever was stored.
-                if (DrawingMode != BoardFabricationViewDrawingMode.Composition && RenderingMode == PrimitiveRenderingMode.CopperCutout)
+                if (DrawingMode != BoardFabricationViewDrawingMode.Full && RenderingMode == PrimitiveRenderingMode.CopperCutout)
                 {
                     return BoardFabricationViewPolygonFillMode.Outline;
                 }
 
-                // The stored value is kept unchanged, so switching back to Composition through
+                // The stored value is kept unchanged, so switching back to Copper through
                 // ChangeMode restores the requested fill mode.
                 return polygonFillMode;
             }
@@ -88,16 +88,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             MaskStrategy = maskStrategy;
             CanOverrideColor = canOverrideColor;
 
-            // Mask and paste are drawn in the background color, so they read as openings; every
-            // other mode uses the drawing color.
-            if (renderingMode == PrimitiveRenderingMode.Mask || renderingMode == PrimitiveRenderingMode.Paste)
-            {
-                this.RenderingModeColor = this.BackgroundColor;
-            }
-            else
-            {
-                this.RenderingModeColor = this.FullDrawingColor;
-            }
+            // Copper, cutouts and holes all use the drawing color (masks are drawn through the
+            // mask strategy, not as a rendering mode).
+            this.RenderingModeColor = this.FullDrawingColor;
 
             // Built once from the color chosen above; later edits to polygonFillMode do not change
             // it.
@@ -154,15 +147,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 
         /// <summary>
         /// Gets the arc color and line thickness.
-        /// In composition mode or with an inverted mask the arc's own thickness is used, otherwise the simplified line style.
+        /// In full drawing mode or with an inverted mask the arc's own thickness is used, otherwise the simplified line style.
         /// </summary>
         /// <param name="arc"></param>
         public void GetArcStyle(BoardGeometryArc arc, out LineStyle lineStyle)
         {
             lineStyle = null;
-            // Composition and inverted-mask drawing keep the arc's real width so the copper extent
+            // Full and inverted-mask drawing keep the arc's real width so the copper extent
             // is exact; other modes use the uniform simplified line.
-            if (DrawingMode == BoardFabricationViewDrawingMode.Composition || this.MaskInverted)
+            if (DrawingMode == BoardFabricationViewDrawingMode.Full || this.MaskInverted)
             {
                 lineStyle = new LineStyle
                 {
@@ -203,9 +196,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             }
             else if (PolygonFillMode == BoardFabricationViewPolygonFillMode.Hatched)
             {
-                // Only the Composition rendering mode uses the hatch pattern; other rendering
+                // Only the Full drawing mode uses the hatch pattern; other drawing
                 // modes fill solid with the rendering color.
-                var fillColor = this.RenderingMode == PrimitiveRenderingMode.Composition ? PolygonHatchStyle : new FillStyle { Color = RenderingModeColor };
+                var fillColor = this.DrawingMode == BoardFabricationViewDrawingMode.Full ? PolygonHatchStyle : new FillStyle { Color = RenderingModeColor };
                 fillStyle = fillColor;
 
                 lineStyle = SimplifiedDrawingLineStyle;
@@ -226,10 +219,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
         /// <returns></returns>
         public UniRenderingMode GetUniMode(BoardPrimitiveType primitiveType)
         {
-            // Default when not in Composition mode and the primitive is not a track.
+            // Default when not in Full mode and the primitive is not a track.
             var result = UniRenderingMode.Contour;
 
-            if (DrawingMode == BoardFabricationViewDrawingMode.Composition)
+            if (DrawingMode == BoardFabricationViewDrawingMode.Full)
             {
                 result = UniRenderingMode.Filled;
             }

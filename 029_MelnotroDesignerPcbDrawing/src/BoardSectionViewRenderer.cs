@@ -252,26 +252,27 @@ namespace Melnotro.Designer.PcbDrawing
 
             boardRenderingService.RenderBoardSectionDrawing(
                 wrapper: wrapper,
+                clipRect: null,
                 boardData: view.BoardData,
-                options: view.Document.DocumentOptions,
-                view: view,
-                sectionInfo: view.SectionInformation,
+                documentOptions: view.Document.DocumentOptions,
+                sectionView: view,
+                sectionInformation: view.SectionInformation,
                 cuttingLineOffset: view.CuttingLineOffset,
-                positionMode: view.PositioningMode,
+                positioningMode: view.PositioningMode,
                 flipViewDirection: view.FlipViewDirection,
                 sliceSection: view.SliceSection,
                 label: view.Label,
-                boardShapeStyle: new LineStyle(sourceAssemblyView.BoardShapeLineStyle, unscale),
-                boardShapeFillStyle: new FillStyle { Color = Colors.White },
-                cuttingLineStyle: componentDisplayStyle,
-                cuttingLineFillStyle: new FillStyle { Color = Colors.White },
+                boardLineStyle: new LineStyle(sourceAssemblyView.BoardShapeLineStyle, unscale),
+                boardFillStyle: new FillStyle { Color = Colors.White },
+                componentsLineStyle: componentDisplayStyle,
+                componentsFillStyle: new FillStyle { Color = Colors.White },
                 cutContourFillStyle: view.CutContourFillStyle,
-                innerViewWidth: innerViewSize,
-                titleStyle: titleStyle,
-                displaySettings: sourceAssemblyView.ComponentDisplaySettings,
+                labelTopMargin: innerViewSize,
+                labelFontStyle: titleStyle,
+                componentDisplaySettings: sourceAssemblyView.ComponentDisplaySettings,
                 variant: sourceAssemblyView.Variant,
-                unscale: unscale,
-                rotationAngle: GetViewRotationTransform(new Point(0, 0), null).Angle
+                downscale: unscale,
+                rotation: GetViewRotationTransform(new Point(0, 0), null).Angle
                 );
         }
 

@@ -1027,7 +1027,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// </summary>
         void BuildSectionContours(List<ContourData> sectionContours, double sectionPlanePoint, List<ClipperLib.IntPoint[]> sectionEdges)
         {
-            var cycleFinder = new GraphCycleFinder<FastIntPoint>();
+            var cycleFinder = new Implementation.Board.DataRetreival.GraphCycleFinder<FastIntPoint>();
             // Snaps both ends of each cut edge down to a 15000-unit grid so that ends meant to
             // meet but landing a little apart map to the same node. Integer division truncates
             // toward zero, so for example 29999 becomes 15000 and -14999 becomes 0.

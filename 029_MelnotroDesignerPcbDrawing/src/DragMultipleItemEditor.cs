@@ -51,11 +51,11 @@ namespace Melnotro.Designer.PcbDrawing
         /// <summary>
         /// Items in the drag are excluded from snapping, so the group cannot snap onto itself.
         /// </summary>
-        private SnapFilters GetSnapFilters()
+        private ISnapFilters GetSnapFilters()
         {
-            return new SnapFilters(
+            return new SnapFiltersDelegates(
                 p => items.All(i => ProviderFilter(i, p)),
-                (p, i) => !items.Contains(i));
+                (p, i) => !items.Contains(i), null);
         }
 
       public override void OnBeginEditMultiple(DrawingItemEditingData[] data)

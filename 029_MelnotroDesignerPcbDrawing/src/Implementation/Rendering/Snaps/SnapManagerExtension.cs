@@ -51,6 +51,20 @@ public static class SnapManagerExtension
         return new ControlPointsSnapProvider.ControlPointsSnapProviderEnableController(container.GetControlPointsSnapProvider());
     }
 
+    public static DragItemsBoudariesSnapProvider.DragItemsEnableController GetDragItemsEnableController(this ISnapProviderContainer container)
+    {
+        return new DragItemsBoudariesSnapProvider.DragItemsEnableController(container.GetDragItemsSnapProvider());
+    }
+
+    /// <summary>
+    /// The provider CreateDefaultSnapManager registers for dragged items' boundaries; null when missing.
+    /// </summary>
+    public static DragItemsBoudariesSnapProvider GetDragItemsSnapProvider(this ISnapProviderContainer container)
+    {
+        string key = "DragItemsBoudariesSnapProvider";
+        return container.ContainsSnapProvider(key) ? container.GetSnapProvider(key) as DragItemsBoudariesSnapProvider : null;
+    }
+
     /// <summary>
     /// Returns null when the provider is missing or of another type.
     /// </summary>

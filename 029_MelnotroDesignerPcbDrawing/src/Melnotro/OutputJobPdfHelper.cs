@@ -129,7 +129,7 @@ namespace Melnotro
                 linkRect.Bottom = (int)measurementUnitsService.PointsToPdf(bounds.Bottom);
 
                 var caption = documentParameterService.ProcessParameters(item.GetCaption(), item);
-                pageNode.AddChild(GetUniqCaption(names, caption), linkRect, linkRect, string.Empty, pageIndex);
+                pageNode.AddChild(GetUniqCaption(names, caption), linkRect, linkRect, string.Empty, pageIndex, false, (int)TTOCObjectKind.tocUnknown);
             }
         }
         
@@ -154,7 +154,7 @@ namespace Melnotro
             {
                 var page = ui.Document.Pages[i];
 
-                int index = root.AddChild(page.GetCaption(), new DXP.Rect(), new DXP.Rect(), string.Empty, i + pageOffset);
+                int index = root.AddChild(page.GetCaption(), new DXP.Rect(), new DXP.Rect(), string.Empty, i + pageOffset, false, (int)TTOCObjectKind.tocUnknown);
 
                 GeneratePageTOC(documentParameterService, measurementUnitsService, ui, page, root.GetState_Children(index), i + pageOffset);
             }

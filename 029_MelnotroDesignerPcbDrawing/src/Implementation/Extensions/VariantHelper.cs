@@ -30,7 +30,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         /// No variant always comes first. Project variants are listed by description only, with no
         /// component variations.
         /// </summary>
-        public static IEnumerable<VariantContainer> GetVariantList(IBoardDiscoveryService boardDiscoveryService, string fullPath)
+        public static IEnumerable<VariantContainer> GetVariantList(this IBoardDiscoveryService boardDiscoveryService, string fullPath)
         {
             yield return new VariantContainer(Variant.NoVariant);
 

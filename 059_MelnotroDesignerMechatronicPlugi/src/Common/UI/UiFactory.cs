@@ -47,6 +47,8 @@ namespace Melnotro.Designer.Mechatronic
 
             var panel = ViewsFactory?.CreatePanelControl() as WinForms.Control ?? new WinForms.UserControl();
             var pane = new UserControl();
+            // The views of the shown view models (the hosts have no WPF Application to hold them).
+            pane.Resources.MergedDictionaries.Add(new Plugin.Common.UI.PaneViews());
             pane.Content = CreatePaneContent();
             // The actions run their commands on this (the UI) thread.
             compositionService.TryResolve<IUserActionsService>()?.Initialize(configuration);

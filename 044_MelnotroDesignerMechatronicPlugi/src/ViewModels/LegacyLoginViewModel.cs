@@ -307,11 +307,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 return;
             }
 
-            // The password box is looked up lazily and on the UI dispatcher, because the visual
-            // tree may not be built when the view model is created.
+            // The password box is looked up lazily and on the pane's dispatcher (the hosts have no WPF
+            // Application), because the visual tree may not be built when the view model is created.
             if (passwordBox is null)
             {
-                System.Windows.Application.Current.Dispatcher.Invoke(() =>
+                wpfControl.Dispatcher.Invoke(() =>
                 {
                     LocateControls(wpfControl);
                 });

@@ -29,6 +29,7 @@ namespace Melnotro.Data.XLibraries.Serialization
                 {
                     DefaultSerializer,
                     new XLibraryXmlSerializer_V1_2(),
+                    new XLibraryXmlSerializer_V1_1(),
                     new XLibraryXmlSerializer_V1_0()
                 });
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Melnotro.ActiveManufacturing.Components;
 using Melnotro.ActiveManufacturing.Connections;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
@@ -12,8 +13,11 @@ using Melnotro.ActiveManufacturing.Manufacturers;
 using Melnotro.ActiveManufacturing.Services;
 using Melnotro.Data.XLibraries;
 using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
+using Melnotro.Data.Dimensional;
 using Melnotro.Data.XLibraries.DataContracts;
+using Melnotro.Data.XLibraries.LayerStackLibrary;
 using Melnotro.Data.XLibraries.LocalLibrary;
+using Melnotro.Data.XLibraries.MaterialLibrary;
 using Melnotro.Data.XLibraries.Serialization;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Composition.Unity;
@@ -63,7 +67,7 @@ namespace Melnotro.ActiveManufacturing.Tests
         private static PropertyValueDto Value(string name, object value) =>
             new PropertyValueDto { Name = name, Value = XLibSerializationHelper.DefaultValueSerializer.Serialize(value) };
 
-        private async Task WriteManufacturerLibrary()
+        private async Task WriteManufacturerLibrary(TypeDto[] moreTypes = null, EntityDto[] moreEntities = null)
         {
             var reference = new XLibraryReference { Id = LibraryId, Name = "Fab", Uri = new Uri(Path.Combine(directory, LibraryId.ToString())) };
             using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
@@ -77,12 +81,12 @@ namespace Melnotro.ActiveManufacturing.Tests
                     {
                         new PropertyDto { Name = "Quantity", Type = XLibSerializationHelper.DefaultValueSerializer.TypeToString(typeof(int)), IsOptional = true }
                     } }
-                });
+                }.Concat(moreTypes ?? new TypeDto[0]));
                 await unitOfWork.Entities.CreateMany(new[]
                 {
                     new EntityDto { Id = template, TypeId = AmfTemplate.EntityTypeId, Properties = new PropertyValueDto[0] },
                     new EntityDto { Id = profile, TypeId = AmfFabProfile.EntityTypeId, Properties = new PropertyValueDto[0] }
-                });
+                }.Concat(moreEntities ?? new EntityDto[0]));
                 await unitOfWork.Complete();
             }
         }
@@ -93,27 +97,34 @@ namespace Melnotro.ActiveManufacturing.Tests
                 return (T)scope.Data;
         }
 
+        private Host NewHost() => new Host
+        {
+            Manufacturer = new AmfManufacturerInfoDto { Id = Guid.NewGuid(), Name = "Fab", LibraryId = LibraryId },
+            Connection = new AmfConnectionInfo { XLibServiceUrl = new Uri(directory) },
+            DefaultOptions = new EntityDto { Id = options, TypeId = AmfOptionSet.EntityTypeId, Properties = new[] { Value("Quantity", 5) } }
+        };
+
+        private static UnityContainerAdapter NewContainer(Host host)
+        {
+            var container = new UnityContainerAdapter();
+            container.Configure(config => config
+                .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
+                .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
+                .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton)
+                .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.External)
+                .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.External)
+                .RegisterInstance(typeof(IServiceFactory<IAmfManufacturer, AmfManufacturerInfoDto>), null,
+                    new AmfManufacturerFactory(container, host, new AmfXLibDirctoryReferenceProvider(), new AmfClientSideAdapterPackageProvider(host)), LifetimePolicy.External));
+            return container;
+        }
+
         [Fact]
         public async Task The_application_opens_the_manufacturer_library_takes_the_default_options_and_quotes_them_again_when_an_option_is_set()
         {
             await WriteManufacturerLibrary();
-            var host = new Host
+            var host = NewHost();
+            using (var container = NewContainer(host))
             {
-                Manufacturer = new AmfManufacturerInfoDto { Id = Guid.NewGuid(), Name = "Fab", LibraryId = LibraryId },
-                Connection = new AmfConnectionInfo { XLibServiceUrl = new Uri(directory) },
-                DefaultOptions = new EntityDto { Id = options, TypeId = AmfOptionSet.EntityTypeId, Properties = new[] { Value("Quantity", 5) } }
-            };
-            using (var container = new UnityContainerAdapter())
-            {
-                container.Configure(config => config
-                    .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
-                    .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
-                    .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton)
-                    .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.External)
-                    .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.External)
-                    .RegisterInstance(typeof(IServiceFactory<IAmfManufacturer, AmfManufacturerInfoDto>), null,
-                        new AmfManufacturerFactory(container, host, new AmfXLibDirctoryReferenceProvider(), new AmfClientSideAdapterPackageProvider(host)), LifetimePolicy.External));
-
                 var component = new AmfAppLogicComponent(null, container, null);
                 var app = component.CreateApplication(new SourceInfo(), null);
 
@@ -134,6 +145,57 @@ namespace Melnotro.ActiveManufacturing.Tests
                 Assert.Equal(2, host.QuoteRequests.Count);
                 var sent = host.QuoteRequests.Last().Options.Single(x => x.Id == options).Properties.Single(x => x.Name == "Quantity");
                 Assert.Equal(50, XLibSerializationHelper.DefaultValueSerializer.Deserialize(sent.Value));
+            }
+        }
+
+        private static TypeDto LibraryType(Guid id, Guid baseId, string name, params PropertyDto[] properties) =>
+            new TypeDto { Id = id, BaseTypeId = baseId, TypeName = name, Properties = properties };
+
+        private static PropertyDto Property(string name, Type type) =>
+            new PropertyDto { Name = name, Type = XLibSerializationHelper.DefaultValueSerializer.TypeToString(type), IsOptional = true };
+
+        [Fact]
+        public async Task A_manufacturer_stackup_is_exported_as_a_stackup_document_whose_layers_are_typed_by_the_layer_stack_libraries()
+        {
+            Guid foil = Guid.NewGuid(), core = Guid.NewGuid(), stackup = Guid.NewGuid();
+            await WriteManufacturerLibrary(new[]
+            {
+                LibraryType(AmfOption.EntityTypeId, Guid.Empty, "AmfOption"),
+                LibraryType(AmfStackupTemplate.EntityTypeId, AmfOption.EntityTypeId, "AmfStackupTemplate", Property("ElectricLayerCount", typeof(int)),
+                    new PropertyDto { Name = "Layers", Type = "EntityReference", IsCollection = true, IsOptional = true, ExtensibleTypeId = PcbLayerMaterial.EntityTypeId }),
+                LibraryType(PcbLayerMaterial.EntityTypeId, Guid.Empty, "PcbLayerMaterial", Property("Thickness", typeof(LengthValue))),
+                LibraryType(ConductiveLayerMaterial.EntityTypeId, PcbLayerMaterial.EntityTypeId, "ConductiveLayerMaterial"),
+                LibraryType(FoilLayerMaterial.EntityTypeId, ConductiveLayerMaterial.EntityTypeId, "FoilLayerMaterial", Property("Weight", typeof(MassOunceValue))),
+                LibraryType(DielectricLayerMaterial.EntityTypeId, PcbLayerMaterial.EntityTypeId, "DielectricLayerMaterial"),
+                LibraryType(CoreLayerMaterial.EntityTypeId, DielectricLayerMaterial.EntityTypeId, "CoreLayerMaterial"),
+            }, new[]
+            {
+                new EntityDto { Id = foil, TypeId = FoilLayerMaterial.EntityTypeId, Properties = new[] { Value("Thickness", new LengthValue(35, LengthUnit.Micrometre)) } },
+                new EntityDto { Id = core, TypeId = CoreLayerMaterial.EntityTypeId, Properties = new[] { Value("Thickness", new LengthValue(1.5, LengthUnit.Millimetre)) } },
+                new EntityDto { Id = stackup, TypeId = AmfStackupTemplate.EntityTypeId, Properties = new[]
+                {
+                    Value("ElectricLayerCount", 2),
+                    Value("Layers", new[] { new EntityReference(foil, "Foil"), new EntityReference(core, "Core"), new EntityReference(foil, "Foil") })
+                } },
+            });
+            using (var container = NewContainer(NewHost()))
+            {
+                var app = new AmfAppLogicComponent(null, container, null).CreateApplication(new SourceInfo(), null);
+                await app.SetManufacturer(null);
+
+                await app.ExportStackups(Path.Combine(directory, "out"), null);
+
+                var document = XDocument.Load(Path.Combine(directory, "out", stackup + ".stackup"));
+                XNamespace ns = "http://melnotro.com/ns/LayerStackManager";
+                var layers = document.Descendants(ns + "Layer").ToList();
+                Assert.Equal(new[] { SignalLayer.EntityTypeId, CoreLayer.EntityTypeId, SignalLayer.EntityTypeId }, layers.Select(x => Guid.Parse((string)x.Attribute("TypeId"))));
+                Assert.Equal(new[] { "Top Layer", "Dielectric 1", "Bottom Layer" }, layers.Select(x => (string)x.Attribute("Name")));
+                var coreProperties = layers[1].Descendants(ns + "Property").ToDictionary(x => (string)x.Attribute("Name"), x => x.Value);
+                Assert.Contains(core.ToString(), coreProperties["Material"]);
+                Assert.Equal("1.5mm", coreProperties["Thickness"]);
+                var via = document.Descendants(ns + "ViaSpan").Single();
+                Assert.Equal((string)layers[0].Attribute("Id"), (string)via.Attribute("StartLayerId"));
+                Assert.Equal((string)layers[2].Attribute("Id"), (string)via.Attribute("StopLayerId"));
             }
         }
 

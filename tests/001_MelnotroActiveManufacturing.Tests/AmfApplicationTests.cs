@@ -165,7 +165,7 @@ namespace Melnotro.ActiveManufacturing.Tests
                     new PropertyDto { Name = "Layers", Type = "EntityReference", IsCollection = true, IsOptional = true, ExtensibleTypeId = PcbLayerMaterial.EntityTypeId }),
                 LibraryType(PcbLayerMaterial.EntityTypeId, Guid.Empty, "PcbLayerMaterial", Property("Thickness", typeof(LengthValue))),
                 LibraryType(ConductiveLayerMaterial.EntityTypeId, PcbLayerMaterial.EntityTypeId, "ConductiveLayerMaterial"),
-                LibraryType(FoilLayerMaterial.EntityTypeId, ConductiveLayerMaterial.EntityTypeId, "FoilLayerMaterial", Property("Weight", typeof(MassOunceValue))),
+                LibraryType(FoilLayerMaterial.EntityTypeId, ConductiveLayerMaterial.EntityTypeId, "FoilLayerMaterial"),
                 LibraryType(DielectricLayerMaterial.EntityTypeId, PcbLayerMaterial.EntityTypeId, "DielectricLayerMaterial"),
                 LibraryType(CoreLayerMaterial.EntityTypeId, DielectricLayerMaterial.EntityTypeId, "CoreLayerMaterial"),
             }, new[]

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
 using Melnotro.ActiveManufacturing.DesignData;
+using Melnotro.ActiveManufacturing.Libraries;
 using Melnotro.ActiveManufacturing.Dfm;
 using Melnotro.ActiveManufacturing.Manufacturers;
 using Melnotro.ActiveManufacturing.Mapping;
@@ -59,6 +60,7 @@ namespace Melnotro.ActiveManufacturing
         private readonly AmfManufacturingTemplateData templateDataValue = new AmfManufacturingTemplateData();
         private readonly AmfQuote quoteValue = new AmfQuote();
 
+        private IXLibraryReference manufacturerMaterialLibrary;
         private Guid? selectedManufacturerId;
         private Guid? selectedTemplateId;
         private Guid? selectedFabProfileId;
@@ -160,7 +162,7 @@ namespace Melnotro.ActiveManufacturing
 
         public IEnumerable<IAmfOptionSet> DesignDrivenOptionSets => templateDataValue.DesignDrivenOptionSets;
 
-        public IXLibraryReference ManufacturerMaterialLibrary => null;
+        public IXLibraryReference ManufacturerMaterialLibrary => manufacturerMaterialLibrary;
 
         public IReadOnlyList<IAmfStackupTemplate> ManufacturerStackupTemplates =>
             manufacturerDataValue.AmfLibrary?.GetAllEntities().OfType<IAmfStackupTemplate>().ToList() ?? new List<IAmfStackupTemplate>();
@@ -217,9 +219,23 @@ namespace Melnotro.ActiveManufacturing
             }, new ManufacturingOptionsChangedMessage(this, this));
         }
 
-        public Task ExportMaterialLibrary(Uri destinationUri, IProgress<double> progress, CancellationToken cancellationToken = default(CancellationToken))
+        /// <summary>
+        /// Writes the manufacturer's material library, as a library file, to the destination.
+        /// </summary>
+        public async Task ExportMaterialLibrary(Uri destinationUri, IProgress<double> progress, CancellationToken cancellationToken = default(CancellationToken))
         {
-            throw new InvalidOperationException("The manufacturer has no material library");
+            var source = ManufacturerMaterialLibrary ?? throw new InvalidOperationException("The manufacturer has no material library");
+            var library = await container.Resolve<IXLibraryProxyFactory>().CreateProxy(source);
+            try
+            {
+                using (var unitOfWork = await library.BeginUnitOfWork(true, cancellationToken))
+                using (var stream = File.Create(destinationUri.LocalPath))
+                    await unitOfWork.CreateDump(stream, cancellationToken, progress);
+            }
+            finally
+            {
+                (library as IDisposable)?.Dispose();
+            }
         }
 
         /// <summary>
@@ -282,6 +298,7 @@ namespace Melnotro.ActiveManufacturing
             var manufacturer = await manufacturerFactory.Create(info);
             data.ManufacturerInfo = manufacturer.ManufacturerInfo ?? info;
             data.AmfLibrary = manufacturer.AmfLibrary;
+            manufacturerMaterialLibrary = await FindMaterialLibrary(manufacturer.AmfLibrary);
             data.ManufacturingTemplates.Clear();
             data.ManufacturingTemplates.AddRange(manufacturer.AmfLibrary.GetTemplates());
             data.FabricationProfiles.Clear();
@@ -290,6 +307,45 @@ namespace Melnotro.ActiveManufacturing
             if (data.Adapter != null)
                 await data.Adapter.Initialize(this);
             return data;
+        }
+
+        /// <summary>
+        /// The manufacturer's material library: the library its manufacturing library depends on that is
+        /// of the material kind, in the directory the manufacturing library was read from.
+        /// </summary>
+        private async Task<IXLibraryReference> FindMaterialLibrary(IAmfLibrary amfLibrary)
+        {
+            var libraries = container.TryResolve<IXLibraryProxyFactory>();
+            var source = (amfLibrary?.Library as IXLibraryDataSource)?.Sources.FirstOrDefault()?.LibraryReference;
+            if (libraries == null || source == null)
+                return null;
+
+            List<Data.XLibraries.DataContracts.LibraryDependencyDto> dependencies;
+            var amf = await libraries.CreateProxy(source);
+            using (amf as IDisposable)
+            using (var unitOfWork = await amf.BeginUnitOfWork(true))
+                dependencies = unitOfWork.Dependencies.Items.ToList();
+
+            foreach (var dependency in dependencies.Where(x => !x.IsSchemaOnly))
+            {
+                var reference = new XLibraryReference
+                {
+                    Id = dependency.RefLibraryId,
+                    Name = dependency.NameHint,
+                    Uri = new Uri(source.Uri, dependency.RefLibraryId.ToString()),
+                    IsReadOnly = true
+                };
+                var library = await libraries.CreateProxy(reference);
+                using (library as IDisposable)
+                {
+                    if (library.KindId == XLibConstants.MaterialLibraryKindId)
+                    {
+                        reference.KindId = library.KindId;
+                        return reference;
+                    }
+                }
+            }
+            return null;
         }
 
         private static IAmfClientSideManufacturerAdapter CreateAdapter(Assembly adapterAssembly)

@@ -63,12 +63,13 @@ namespace Melnotro.ActiveManufacturing.Tests
         private static PropertyValueDto Value(string name, object value) =>
             new PropertyValueDto { Name = name, Value = XLibSerializationHelper.DefaultValueSerializer.Serialize(value) };
 
-        private async Task WriteManufacturerLibrary()
+        private async Task WriteManufacturerLibrary(params LibraryDependencyDto[] dependencies)
         {
             var reference = new XLibraryReference { Id = LibraryId, Name = "Fab", Uri = new Uri(Path.Combine(directory, LibraryId.ToString())) };
             using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
             using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
             {
+                await unitOfWork.Dependencies.CreateMany(dependencies);
                 await unitOfWork.Types.CreateMany(new[]
                 {
                     new TypeDto { Id = AmfTemplate.EntityTypeId, TypeName = "AmfTemplate", Properties = new PropertyDto[0] },
@@ -85,6 +86,31 @@ namespace Melnotro.ActiveManufacturing.Tests
                 });
                 await unitOfWork.Complete();
             }
+        }
+
+        /// <summary>An empty library of the given kind in the directory.</summary>
+        private async Task WriteLibrary(Guid id, Guid kindId)
+        {
+            var reference = new XLibraryReference { Id = id, Name = "Lib", Uri = new Uri(Path.Combine(directory, id.ToString())) };
+            using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
+            using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
+            {
+                await unitOfWork.SetKind(kindId);
+                await unitOfWork.Complete();
+            }
+        }
+
+        private static IAmfApplication CreateApplication(UnityContainerAdapter container, Host host)
+        {
+            container.Configure(config => config
+                .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
+                .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
+                .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton)
+                .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.External)
+                .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.External)
+                .RegisterInstance(typeof(IServiceFactory<IAmfManufacturer, AmfManufacturerInfoDto>), null,
+                    new AmfManufacturerFactory(container, host, new AmfXLibDirctoryReferenceProvider(), new AmfClientSideAdapterPackageProvider(host)), LifetimePolicy.External));
+            return new AmfAppLogicComponent(null, container, null).CreateApplication(new SourceInfo(), null);
         }
 
         private static async Task<T> Read<T>(IDataManager manager)
@@ -105,21 +131,14 @@ namespace Melnotro.ActiveManufacturing.Tests
             };
             using (var container = new UnityContainerAdapter())
             {
-                container.Configure(config => config
-                    .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
-                    .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
-                    .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton)
-                    .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.External)
-                    .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.External)
-                    .RegisterInstance(typeof(IServiceFactory<IAmfManufacturer, AmfManufacturerInfoDto>), null,
-                        new AmfManufacturerFactory(container, host, new AmfXLibDirctoryReferenceProvider(), new AmfClientSideAdapterPackageProvider(host)), LifetimePolicy.External));
-
-                var component = new AmfAppLogicComponent(null, container, null);
-                var app = component.CreateApplication(new SourceInfo(), null);
+                var app = CreateApplication(container, host);
 
                 await app.SetManufacturer(null);
 
                 Assert.True(app.AppState == AmfAppState.Actual, app.AppInvalidReason?.ToString());
+                // This manufacturer's library depends on no material library.
+                Assert.Null(app.ManufacturerMaterialLibrary);
+                await Assert.ThrowsAsync<InvalidOperationException>(() => app.ExportMaterialLibrary(new Uri(Path.Combine(directory, "none.xml")), null));
                 var manufacturer = await Read<IAmfManufacturerData>(app.ManufacturerDataManager);
                 Assert.Equal(new[] { template }, manufacturer.ManufacturingTemplates.Select(x => x.Id));
                 Assert.Equal(profile, app.FabProfile.Id);
@@ -134,6 +153,34 @@ namespace Melnotro.ActiveManufacturing.Tests
                 Assert.Equal(2, host.QuoteRequests.Count);
                 var sent = host.QuoteRequests.Last().Options.Single(x => x.Id == options).Properties.Single(x => x.Name == "Quantity");
                 Assert.Equal(50, XLibSerializationHelper.DefaultValueSerializer.Deserialize(sent.Value));
+            }
+        }
+
+        [Fact]
+        public async Task The_manufacturers_material_library_is_the_material_library_its_library_depends_on_and_exports_as_a_library_file()
+        {
+            Guid stack = Guid.NewGuid(), materials = Guid.NewGuid();
+            await WriteLibrary(stack, XLibConstants.LayerStackLibraryKindId);
+            await WriteLibrary(materials, XLibConstants.MaterialLibraryKindId);
+            var host = new Host
+            {
+                Manufacturer = new AmfManufacturerInfoDto { Id = Guid.NewGuid(), Name = "Fab", LibraryId = LibraryId },
+                Connection = new AmfConnectionInfo { XLibServiceUrl = new Uri(directory) }
+            };
+            using (var container = new UnityContainerAdapter())
+            {
+                var app = CreateApplication(container, host);
+                // Schema-only and other kinds' dependencies are passed over.
+                await WriteManufacturerLibrary(new LibraryDependencyDto { RefLibraryId = Guid.NewGuid(), IsSchemaOnly = true },
+                    new LibraryDependencyDto { RefLibraryId = stack }, new LibraryDependencyDto { RefLibraryId = materials, NameHint = "Materials" });
+                await app.SetManufacturer(null);
+
+                Assert.Equal((materials, XLibConstants.MaterialLibraryKindId, "Materials"),
+                    (app.ManufacturerMaterialLibrary.Id, app.ManufacturerMaterialLibrary.KindId, app.ManufacturerMaterialLibrary.Name));
+                var exported = Path.Combine(directory, "export.xml");
+                await app.ExportMaterialLibrary(new Uri(exported), null);
+                using (var copy = (IDisposable)await XLibLocalLibrary.Create(new XLibraryReference { Id = materials, Uri = new Uri(exported), IsReadOnly = true }, null))
+                    Assert.Equal(XLibConstants.MaterialLibraryKindId, ((IXLibrary)copy).KindId);
             }
         }
 

@@ -2,6 +2,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
 {
     using Melnotro.ActiveManufacturing.Views;
     using Melnotro.Infrastructure.Composition;
+    using Melnotro.Infrastructure.Wpf.Components.Hosting;
     using Melnotro.Infrastructure.Wpf.Composition;
     using Melnotro.Infrastructure.Wpf.Views;
     using System;
@@ -61,6 +62,8 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
 
             // Set after the view is constructed and before it is returned to the caller.
             UIContainer.SetDIContainer(result, container);
+            // The components' resources (002's templates) reach the view through the hosting provider's dictionary.
+            result.Resources.MergedDictionaries.Add(container.Resolve<IUIComponentHostingProvider>().Resources);
 
             return result;
         }

@@ -2,7 +2,7 @@
 // ActiveManufacturingModuleComponent for IComponentHostingProvider, IUIComponentHostingProvider and
 // IAmfAppUIHostingProvider. Worked out from its callers: the component base and loader (component id,
 // assembly resolver, user data location), 002's AmfApplicationUI (panel and side-panel content, size,
-// visibility), AmfAppManager (UI services of a document's container) and the panel classes of this part
+// visibility), AmfAppManager (UI services of a document's container: its views and IUIService) and the panel classes of this part
 // (AmfServerPanelView/Form, AmfServerSidePanelForm with SidePanelManager, AmfViewFactory).
 namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
 {
@@ -20,6 +20,9 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
     using Melnotro.Infrastructure.AppDomains;
     using Melnotro.Infrastructure.Components.Hosting;
     using Melnotro.Infrastructure.Composition;
+    using Melnotro.Infrastructure.Wpf;
+    using Melnotro.Infrastructure.Wpf.Implementation;
+    using Melnotro.Infrastructure.Wpf.Services;
     using Melnotro.Infrastructure.Wpf.Views;
 
     using Size = System.Drawing.Size;
@@ -91,9 +94,16 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
 
         public SynchronizationContext SynchronizationContext => DxpModule.SynchronizationContext;
 
+        /// <summary>
+        /// The document UI's views and its UI service (error barrier, dialogs owned by the host's main window).
+        /// </summary>
         public void SetupUIServices(IDIContainer uiContainer)
         {
-            uiContainer.Configure(config => config.RegisterInstance<IViewFactory>(new AmfViewFactory(uiContainer)));
+            var uiService = new UIServiceEx(uiContainer, new WindowFactory(uiContainer),
+                () => new WindowReference(new IntPtr(DxpModule.Client.GetMainWindowHandle())), Dispatcher, SynchronizationContext);
+            uiContainer.Configure(config => config.RegisterInstance<IViewFactory>(new AmfViewFactory(uiContainer))
+                .RegisterInstance<IUIService>(uiService)
+                .RegisterInstance<IUIServiceEx>(uiService));
         }
 
         #endregion

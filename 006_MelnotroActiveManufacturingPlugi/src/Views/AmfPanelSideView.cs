@@ -1,20 +1,24 @@
 // Written for this part: the side (options) panel view AmfViewFactory makes for "AmfOptionsPanelView" (002
 // names it, no part holds it; written in code, no XAML came with it). It shows 002's AppViewModel's fab
-// profiles and impacts, with the options commands.
+// profiles with the selected one and the impacts (templates of 002's Resources/Resources.xaml), with the options
+// commands.
 namespace Melnotro.ActiveManufacturing.Views
 {
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Data;
+    using Melnotro.ActiveManufacturing.TemplateSelectors;
+    using Melnotro.ActiveManufacturing.ViewModels;
 
     public class AmfPanelSideView : UserControl
     {
         public AmfPanelSideView()
         {
             var panel = new StackPanel { Margin = new Thickness(4) };
-            panel.Children.Add(AmfPanelView.Combo("FabProfiles"));
-            panel.Children.Add(AmfPanelView.Button("Refresh options", "RefreshOptionsCommand"));
-            panel.Children.Add(AmfPanelView.Button("Reset to default", "ResetOptionsToDefaultCommand"));
-            panel.Children.Add(AmfPanelView.List("Impacts"));
+            panel.Children.Add(AmfPanelView.Combo(nameof(AppViewModel.FabProfiles), "AmfFabProfileItemTemplate", nameof(AppViewModel.SelectedFabProfileObj), BindingMode.TwoWay));
+            panel.Children.Add(AmfPanelView.Button("Refresh options", nameof(AppViewModel.RefreshOptionsCommand)));
+            panel.Children.Add(AmfPanelView.Button("Reset to default", nameof(AppViewModel.ResetOptionsToDefaultCommand)));
+            panel.Children.Add(AmfPanelView.Selected(ImpactsPanelTemplateSelector.Instance, nameof(AppViewModel.ViewMode)));
             Content = new ScrollViewer { Content = panel };
         }
     }

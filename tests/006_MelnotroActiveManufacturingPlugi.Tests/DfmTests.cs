@@ -101,7 +101,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.Tests
             }
         }
 
-        private sealed class LibraryProvider : IMelnotroAmfLibraryProvider
+        internal sealed class LibraryProvider : IMelnotroAmfLibraryProvider
         {
             private readonly IStrongTypeProvider strongTypes;
             public LibraryProvider(IStrongTypeProvider strongTypes) { this.strongTypes = strongTypes; }

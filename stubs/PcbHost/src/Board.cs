@@ -8,7 +8,7 @@ using PCB;
 
 namespace PcbHost
 {
-    public sealed class Board : StateObject
+    public sealed partial class Board : StateObject
     {
         /// <summary>What the board answers for a hole tolerance nobody set.</summary>
         public const int EmptyTolerance = int.MinValue;
@@ -33,7 +33,7 @@ namespace PcbHost
         /// <summary>Comment threads on the board in the workspace server: User, X, Y (mils), Text.</summary>
         public List<Dictionary<string, string>> CommentThreads { get; } = new List<Dictionary<string, string>>();
 
-        protected override Type[] Interfaces => new[] { typeof(IPCB_Board) };
+        protected override Type[] Interfaces => new[] { typeof(IPCB_Board), typeof(IPCB_ManufacturingInfoProvider) };
 
         public BoardLayer Layer(TV6_Layer v6) => Layers.FirstOrDefault(l => l.V6 == v6);
 
@@ -90,7 +90,7 @@ namespace PcbHost
         public void HideHoleSymbols() { holeSymbols.Clear(); }
     }
 
-    public sealed class Net : StateObject
+    public sealed partial class Net : StateObject
     {
         public Net(string name) { Set("Name", name); }
 

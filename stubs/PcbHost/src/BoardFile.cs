@@ -159,7 +159,7 @@ namespace PcbHost
         private static Net NetNamed(Board board, string name)
         {
             Net net = board.Nets.FirstOrDefault(n => n.Name == name);
-            if (net == null) board.Nets.Add(net = new Net(name));
+            if (net == null) board.Nets.Add(net = new Net(name) { Board = board });
             return net;
         }
 

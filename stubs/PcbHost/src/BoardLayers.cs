@@ -30,8 +30,8 @@ namespace PcbHost
             {
                 switch (Kind)
                 {
-                    case "signal": return new[] { typeof(IPCB_ElectricalLayer) };
-                    case "plane": return new[] { typeof(IPCB_InternalPlane) };
+                    case "signal": return new[] { typeof(IPCB_ElectricalLayer), typeof(IPCB_LayerObject_V7) };
+                    case "plane": return new[] { typeof(IPCB_InternalPlane), typeof(IPCB_LayerObject_V7) };
                     case "dielectric": return new[] { typeof(IPCB_DielectricLayer) };
                     case "mask": return new[] { typeof(IPCB_SolderMaskLayer) };
                     default: return new[] { typeof(IPCB_LayerObject) };

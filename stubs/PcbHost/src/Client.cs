@@ -72,6 +72,15 @@ namespace PcbHost
         }
 
         public object Internal_GetServerModuleByName(string name) => modules.TryGetValue(name, out object module) ? module : null;
+
+        /// <summary>Of the host's own servers the stand-in starts the layer-stack manager (stubs/PcbHost/src/LayerStackServer.cs).</summary>
+        public bool StartServer(string name)
+        {
+            if (name != "LayerStackManager") return false;
+            if (!modules.ContainsKey(name)) modules[name] = new LayerStackServer(Pcb).Proxy;
+            return true;
+        }
+
         public int GetCount() => modules.Count;
         public object Internal_GetServerModule(int index) => modules.Values.ElementAtOrDefault(index);
         public object Internal_ProductInfo() => ProductInfo;

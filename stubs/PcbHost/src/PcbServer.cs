@@ -18,6 +18,8 @@ namespace PcbHost
 
         public string GetModuleName() => "PCB";
         public object Internal_GetCurrentPCBBoard() => Board;
+        public object Internal_GetPCBBoardByPath(string path) =>
+            Board != null && string.Equals(System.IO.Path.GetFullPath(path), Board.Get<string>("FileName"), StringComparison.OrdinalIgnoreCase) ? Board : null;
         public object Internal_LayerSet() => new LayerSetUtils(Board);
         public object Internal_PCBContourMaker() => new ContourMaker(Board);
         public object Internal_PCBContourUtilities() => new ContourUtilities();

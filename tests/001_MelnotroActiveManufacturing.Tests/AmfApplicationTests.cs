@@ -67,12 +67,13 @@ namespace Melnotro.ActiveManufacturing.Tests
         private static PropertyValueDto Value(string name, object value) =>
             new PropertyValueDto { Name = name, Value = XLibSerializationHelper.DefaultValueSerializer.Serialize(value) };
 
-        private async Task WriteManufacturerLibrary(TypeDto[] moreTypes = null, EntityDto[] moreEntities = null)
+        private async Task WriteManufacturerLibrary(TypeDto[] moreTypes = null, EntityDto[] moreEntities = null, params LibraryDependencyDto[] dependencies)
         {
             var reference = new XLibraryReference { Id = LibraryId, Name = "Fab", Uri = new Uri(Path.Combine(directory, LibraryId.ToString())) };
             using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
             using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
             {
+                await unitOfWork.Dependencies.CreateMany(dependencies);
                 await unitOfWork.Types.CreateMany(new[]
                 {
                     new TypeDto { Id = AmfTemplate.EntityTypeId, TypeName = "AmfTemplate", Properties = new PropertyDto[0] },
@@ -87,6 +88,18 @@ namespace Melnotro.ActiveManufacturing.Tests
                     new EntityDto { Id = template, TypeId = AmfTemplate.EntityTypeId, Properties = new PropertyValueDto[0] },
                     new EntityDto { Id = profile, TypeId = AmfFabProfile.EntityTypeId, Properties = new PropertyValueDto[0] }
                 }.Concat(moreEntities ?? new EntityDto[0]));
+                await unitOfWork.Complete();
+            }
+        }
+
+        /// <summary>An empty library of the given kind in the directory.</summary>
+        private async Task WriteLibrary(Guid id, Guid kindId)
+        {
+            var reference = new XLibraryReference { Id = id, Name = "Lib", Uri = new Uri(Path.Combine(directory, id.ToString())) };
+            using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
+            using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
+            {
+                await unitOfWork.SetKind(kindId);
                 await unitOfWork.Complete();
             }
         }
@@ -131,6 +144,9 @@ namespace Melnotro.ActiveManufacturing.Tests
                 await app.SetManufacturer(null);
 
                 Assert.True(app.AppState == AmfAppState.Actual, app.AppInvalidReason?.ToString());
+                // This manufacturer's library depends on no material library.
+                Assert.Null(app.ManufacturerMaterialLibrary);
+                await Assert.ThrowsAsync<InvalidOperationException>(() => app.ExportMaterialLibrary(new Uri(Path.Combine(directory, "none.xml")), null));
                 var manufacturer = await Read<IAmfManufacturerData>(app.ManufacturerDataManager);
                 Assert.Equal(new[] { template }, manufacturer.ManufacturingTemplates.Select(x => x.Id));
                 Assert.Equal(profile, app.FabProfile.Id);
@@ -196,6 +212,29 @@ namespace Melnotro.ActiveManufacturing.Tests
                 var via = document.Descendants(ns + "ViaSpan").Single();
                 Assert.Equal((string)layers[0].Attribute("Id"), (string)via.Attribute("StartLayerId"));
                 Assert.Equal((string)layers[2].Attribute("Id"), (string)via.Attribute("StopLayerId"));
+            }
+        }
+
+        [Fact]
+        public async Task The_manufacturers_material_library_is_the_material_library_its_library_depends_on_and_exports_as_a_library_file()
+        {
+            Guid stack = Guid.NewGuid(), materials = Guid.NewGuid();
+            await WriteLibrary(stack, XLibConstants.LayerStackLibraryKindId);
+            await WriteLibrary(materials, XLibConstants.MaterialLibraryKindId);
+            using (var container = NewContainer(NewHost()))
+            {
+                var app = new AmfAppLogicComponent(null, container, null).CreateApplication(new SourceInfo(), null);
+                // Schema-only and other kinds' dependencies are passed over.
+                await WriteManufacturerLibrary(null, null, new LibraryDependencyDto { RefLibraryId = Guid.NewGuid(), IsSchemaOnly = true },
+                    new LibraryDependencyDto { RefLibraryId = stack }, new LibraryDependencyDto { RefLibraryId = materials, NameHint = "Materials" });
+                await app.SetManufacturer(null);
+
+                Assert.Equal((materials, XLibConstants.MaterialLibraryKindId, "Materials"),
+                    (app.ManufacturerMaterialLibrary.Id, app.ManufacturerMaterialLibrary.KindId, app.ManufacturerMaterialLibrary.Name));
+                var exported = Path.Combine(directory, "export.xml");
+                await app.ExportMaterialLibrary(new Uri(exported), null);
+                using (var copy = (IDisposable)await XLibLocalLibrary.Create(new XLibraryReference { Id = materials, Uri = new Uri(exported), IsReadOnly = true }, null))
+                    Assert.Equal(XLibConstants.MaterialLibraryKindId, ((IXLibrary)copy).KindId);
             }
         }
 

@@ -45,6 +45,10 @@ namespace Melnotro.Designer.Mechatronic
                 ?? throw new InvalidOperationException("The composition service is not set (UiFactory.ComponentCompositionServiceInstance).");
             ComponentCompositionServiceInstance = compositionService;
 
+            // The view models invoke on Application.Current's dispatcher: a host that is no WPF application gets one
+            // on this (its UI) thread, kept until the host ends.
+            if (!wpfApplication && Application.Current == null)
+                new Application { ShutdownMode = ShutdownMode.OnExplicitShutdown };
             var panel = ViewsFactory?.CreatePanelControl() as WinForms.Control ?? new WinForms.UserControl();
             var pane = new UserControl();
             // The views of the shown view models (the hosts have no WPF Application to hold them).

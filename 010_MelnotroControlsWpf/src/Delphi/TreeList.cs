@@ -61,6 +61,8 @@ namespace Melnotro.Controls.Wpf.Delphi
             // The control's rows are the nodes in this collection, so adding or removing a node
             // here adds or removes a row.
             this.ItemsSource = items;
+            // The check-box and pick-list cell templates that CreateColumn looks up in this tree's resources.
+            Resources.MergedDictionaries.Add(new TreeListTemplates());
             this.ContextMenu = new PopupMenu();
             DefaultImageList = new ImageList();
 

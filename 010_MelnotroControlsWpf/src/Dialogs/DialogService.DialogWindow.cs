@@ -18,6 +18,8 @@ internal class DialogWindow : ExternallyOwnedWindow
         // process window as owner.
         WindowStartupLocation = WindowStartupLocation.CenterOwner;
         Title = title;
+        // The content's templates: the hosts have no WPF Application, so the window holds them.
+        Resources.MergedDictionaries.Add(new DialogTemplates());
         PreviewKeyDown += DialogWindow_PreviewKeyDown;
     }
 

@@ -231,6 +231,15 @@ namespace Melnotro.ActiveManufacturing.Plugin.Components
                         .RegisterType<IServiceFactory<Assembly, Guid>, AmfClientSideAdapterPackageFactory>(
                             LifetimePolicy.Singleton);
                 });
+
+            // The windows of the UI services' dialogs and progress: 035's WindowFactory resolves them from the
+            // container of a document's UI, a child of this one.
+            this.ComponentContainer.Configure(
+                config => config
+                    .RegisterType<Infrastructure.Wpf.IProgressWindow, Infrastructure.Wpf.Implementation.ProgressWindow>(LifetimePolicy.Transient)
+                    .RegisterType<Infrastructure.Wpf.IDialogWindow, Infrastructure.Wpf.Implementation.DialogWindow>(LifetimePolicy.Transient)
+                    .RegisterType<Infrastructure.Wpf.IStandardDialogWindow, Infrastructure.Wpf.Implementation.StandardDialogWindow>(
+                        LifetimePolicy.Transient));
         }
 
         protected override void SetupComponentResources()

@@ -1,4 +1,4 @@
 using System.Windows;
 
-// The default styles of this assembly's windows (ProgressWindow) are in Themes/Generic.xaml.
+// The default styles of this assembly's windows (ProgressWindow, DialogWindow, StandardDialogWindow) are in Themes/Generic.xaml.
 [assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]

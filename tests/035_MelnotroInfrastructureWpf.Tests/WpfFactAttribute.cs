@@ -1,0 +1,17 @@
+using System;
+using Xunit;
+
+namespace Melnotro.Infrastructure.Wpf.Tests
+{
+    /// <summary>
+    /// A fact that shows WPF windows. Mono has no WPF (PresentationFramework), so there it is reported as skipped.
+    /// </summary>
+    public sealed class WpfFactAttribute : FactAttribute
+    {
+        public WpfFactAttribute()
+        {
+            if (Type.GetType("System.Windows.Data.IValueConverter, PresentationFramework, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") == null)
+                Skip = "WPF (PresentationFramework) is not available on this runtime";
+        }
+    }
+}

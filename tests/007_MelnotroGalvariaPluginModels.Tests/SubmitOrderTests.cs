@@ -7,7 +7,10 @@ using DXP;
 using EdmsHost;
 using Melnotro.Galvaria.Contracts.Repositories;
 using Melnotro.Galvaria.Plugin.Infrastructure;
+using Melnotro.Galvaria.Contracts.Enums;
 using Melnotro.Galvaria.Plugin.Models;
+using Melnotro.Galvaria.UI.Infrastructure.ViewModels;
+using Melnotro.Galvaria.UI.ViewModels;
 using PcbHost;
 using Xunit;
 
@@ -77,10 +80,12 @@ namespace Melnotro.Galvaria.Plugin.Tests
             public int Push() { Pushes++; return 0; }
         }
 
-        [Fact]
-        public async Task QuotedProjectIsCommittedPushedAndOrderedWithTheLatestCommit()
+        /// <summary>
+        /// A signed-in client with a git project of a board and a schematic open, the workspace server published,
+        /// and the quote service answering the order's steps.
+        /// </summary>
+        private static TestProject ProjectUnderGit(TestQuoteService service, TestGitProject git)
         {
-            using var service = new TestQuoteService();
             service.Answer("manGalvariaLogin", "{\"manGalvariaLogin\":\"token-order\"}");
             service.Answer("manCreateAssembly", "{\"manCreateAssembly\":{\"assembly\":{\"id\":\"ASM-1\"}}}");
             service.Answer("manCreateOrder", "{\"manCreateOrder\":{\"order\":{\"id\":\"ORD-1\"}}}");
@@ -88,7 +93,6 @@ namespace Melnotro.Galvaria.Plugin.Tests
             var project = new TestProject("/designs/demo/demo.PrjPcb");
             project.Add("/designs/demo/demo.PcbDoc", "PCB");
             project.Add("/designs/demo/demo.SchDoc", "SCH");
-            var git = new TestGitProject();
             project.VcsProject = git.Proxy;
             client.Workspace = new TestWorkspace();
             client.Workspace.Projects.Add(project);
@@ -96,6 +100,15 @@ namespace Melnotro.Galvaria.Plugin.Tests
             vcs.CommitTimes["/designs/demo/demo.PcbDoc"] = 46000.5;
             vcs.CommitTimes["/designs/demo/demo.SchDoc"] = 46000.7;
             EdmsInterface.Publish(new TestServer(vcs).Proxy);
+            return project;
+        }
+
+        [Fact]
+        public async Task QuotedProjectIsCommittedPushedAndOrderedWithTheLatestCommit()
+        {
+            using var service = new TestQuoteService();
+            var git = new TestGitProject();
+            var project = ProjectUnderGit(service, git);
             try
             {
                 var info = new ProjectInfo { ProjectPath = project.Path, RapidQuoteRequestId = "RQ-7", BoardCount = 25, ManagedProjectGUID = "P-GUID" };
@@ -112,6 +125,40 @@ namespace Melnotro.Galvaria.Plugin.Tests
                 var order = service.Requests.Single(r => r.Field == "manCreateOrder").Body["variables"];
                 Assert.Equal("ASM-1", (string)order["assemblyId"]);
                 Assert.Equal(25, (int)order["boardQuantity"]);
+            }
+            finally
+            {
+                EdmsInterface.Publish(null);
+            }
+        }
+    
+        /// <summary>The project panel's Order button, then its Refresh button, as the panel's view binds them.</summary>
+        [Fact]
+        public async Task PanelOrdersTheProjectThenListsItsOrders()
+        {
+            using var service = new TestQuoteService();
+            var git = new TestGitProject();
+            var project = ProjectUnderGit(service, git);
+            service.Answer("manListProjectOrders", "{\"manListProjectOrders\":[{\"reference\":\"A-1\",\"status\":\"PLACED\"}]}");
+            try
+            {
+                var viewModel = (ProjectViewModel)Bootstrapper.Build().Resolve<IProjectViewModel>();
+                viewModel.SetProjectInfo(new ProjectInfo { ProjectPath = project.Path, RapidQuoteRequestId = "RQ-7", BoardCount = 5, ManagedProjectGUID = "P-GUID" });
+
+                viewModel.SubmitOrderCommand.Execute(null);
+                await viewModel.SubmitOrderCommand.Completion;
+
+                Assert.Equal(1, git.Pushes);
+                Assert.Equal(5, (int)service.Requests.Single(r => r.Field == "manCreateOrder").Body["variables"]["boardQuantity"]);
+                Assert.Equal(new[] { "A-1" }, viewModel.Orders.Select(o => o.OrderNumber));
+
+                service.Answer("manListProjectOrders", @"{""manListProjectOrders"":[{""reference"":""A-1"",""status"":""SHIPPING""},
+                    {""reference"":""A-2"",""createdAt"":""2026-03-04T10:00:00Z"",""status"":""QUOTING""}]}");
+                viewModel.LoadOrdersCommand.Execute(null);
+                await viewModel.LoadOrdersCommand.Completion;
+
+                Assert.Equal(new[] { "A-2", "A-1" }, viewModel.Orders.Select(o => o.OrderNumber));
+                Assert.Equal(ManufacturingStage.Delivery, viewModel.Orders[1].Stage);
             }
             finally
             {

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Infrastructure.Messaging.Interfaces;
+using Melnotro.Controls.Wpf;
 using Melnotro.Data.Dimensional.Internal;
 using Melnotro.Galvaria.Contracts.Enums;
 using Melnotro.Galvaria.Contracts.Model;
@@ -104,7 +105,26 @@ namespace Melnotro.Galvaria.UI.ViewModels
             this.repository = repository;
             this.messenger = messenger;
             messenger.Register<GetRapidQuoteMessage>(this, message => { _ = RequestQuoteAsync(); });
+            QuoteCommand = new AsyncCommand(RequestQuoteAsync);
+            SubmitOrderCommand = new AsyncCommand(SubmitOrderAsync);
+            LoadOrdersCommand = new AsyncCommand(LoadOrdersAsync);
+            ViolationActionCommand = new RelayCommand<IViolationInfo>(violation => violation?.Action?.Invoke());
+            OpenOrderCommand = new RelayCommand<ISubmittedOrder>(repository.OpenOrderInfo);
         }
+
+        /// <summary>
+        /// The panel's jobs as the project's view binds them: rapid quote, submit order, list orders; and a
+        /// violation's action and an order's checkout page.
+        /// </summary>
+        public AsyncCommand QuoteCommand { get; }
+
+        public AsyncCommand SubmitOrderCommand { get; }
+
+        public AsyncCommand LoadOrdersCommand { get; }
+
+        public RelayCommand<IViolationInfo> ViolationActionCommand { get; }
+
+        public RelayCommand<ISubmittedOrder> OpenOrderCommand { get; }
 
         public IProjectInfo? ProjectInfo { get => projectInfo; private set => Set(ref projectInfo, value); }
 

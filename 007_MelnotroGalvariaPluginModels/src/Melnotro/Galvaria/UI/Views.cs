@@ -1,5 +1,6 @@
 // Galvaria panel views (Melnotro.Galvaria.UI.Views, in an assembly no part holds), written from the plug-in's
-// calls: MainView is the WPF content of the host panel and shows the main view model's current view;
+// calls: MainView is the WPF content of the host panel and shows the main view model's current view (its
+// templates are PanelViews.xaml);
 // BomIssuesView is the dialog that shows the quote service's BOM issues page in the host browser.
 using System.Windows;
 using System.Windows.Controls;
@@ -14,6 +15,8 @@ namespace Melnotro.Galvaria.UI.Views
         public MainView(MainViewModel viewModel)
         {
             DataContext = viewModel;
+            // The views of the current view models: the host panel has no WPF Application, so the view holds them.
+            Resources.MergedDictionaries.Add(new PanelViews());
             var content = new ContentControl();
             content.SetBinding(ContentControl.ContentProperty, new Binding(nameof(MainViewModel.CurrentView)));
             Content = content;

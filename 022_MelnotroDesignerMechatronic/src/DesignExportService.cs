@@ -1592,6 +1592,9 @@ namespace Melnotro.Designer.Mechatronic
             }
         }
 
+        /// <summary>The shapes a region's outline may hold, which the JSON serializer must know by name.</summary>
+        internal static readonly Type[] ShapeTypes = typeof(GeometricShape).Assembly.GetTypes().Where(t => typeof(GeometricShape).IsAssignableFrom(t) && !t.IsAbstract).ToArray();
+
         private string GetJsonSerializedString<T>(T value)
         {
             // Null values give an empty string, not the JSON literal null.
@@ -1600,7 +1603,7 @@ namespace Melnotro.Designer.Mechatronic
                 return "";
             }
 
-            var ser = new DataContractJsonSerializer(typeof(T));
+            var ser = new DataContractJsonSerializer(typeof(T), ShapeTypes);
             using (var ms = new MemoryStream())
             {
                 ser.WriteObject(ms, value);

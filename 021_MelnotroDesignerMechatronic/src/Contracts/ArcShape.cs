@@ -11,6 +11,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public int Radius { get; set; }
         public double StartAngle { get; set; }
         public double EndAngle { get; set; }
+        /// <summary>Taken from the angles; not serialized, as setting it moves the start angle.</summary>
+        [System.Runtime.Serialization.IgnoreDataMember]
         public BoardPoint StartPoint
         {
             get
@@ -23,6 +25,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             }
         }
 
+        [System.Runtime.Serialization.IgnoreDataMember]
         public BoardPoint EndPoint
         {
             get

@@ -104,7 +104,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
           };
         transform.Name = feature.Name;
         transform.Point = new BoardPoint((int) feature.Points[0], (int) feature.Points[1], 0);
-        transform.OriginalFeature = new FusionFeatureObject(new global::an(feature));
+        // The feature as the applicator's DeleteFeature takes it: its host handle.
+        transform.OriginalFeature = new global::an(feature);
         transforms.Add(transform);
       }
       result.Add(new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.PointTransformSet

@@ -30,7 +30,12 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       return allDeleted;
     }
 
-    public virtual bool BeforeApplyChanges(object mcadSketch, List<SketchChange> sketchChanges) => true;
+    /// <summary>The sketch the changes are made in: the profile of the extrusion.</summary>
+    public virtual bool BeforeApplyChanges(object mcadSketch, List<SketchChange> sketchChanges)
+    {
+      m_sketch = m_extrude?.ProfileSketch;
+      return m_sketch != null;
+    }
 
     // Segments are not added or removed one by one in this host (see SupportsModifyPolylines).
     public virtual bool ApplyRemove(SketchChange sketchChange) => false;
@@ -40,9 +45,25 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public virtual bool AfterApplyChanges(object mcadSketch, List<GeometricShape> newSegments, bool changesApplicationWasFailed) =>
       !changesApplicationWasFailed;
 
-    // The sketch fillet and chamfer calls of the host are not in the host library; nothing is added.
-    public virtual bool AddFillet(FiletTransform filetTransform, PolylineShape line1, PolylineShape line2) => false;
+    /// <summary>
+    /// Rounds the corner of the sketch's two lines with the host's sketch fillet; false when the sketch has not both
+    /// lines or the host cannot fit the radius.
+    /// </summary>
+    public virtual bool AddFillet(FiletTransform filetTransform, PolylineShape line1, PolylineShape line2)
+    {
+      global::Fusion.StandIn.SketchLine first = m_sketch?.HostLine(line1, filetTransform.Point), second = m_sketch?.HostLine(line2, filetTransform.Point);
+      return first != null && second != null && global::Fusion.StandIn.SketchCurves.AddFillet(m_sketch.m_sketch.Feature, first, second, filetTransform.Radius) != null;
+    }
 
-    public virtual bool AddChamfer(ChamferTransform filetTransform, PolylineShape line1, PolylineShape line2) => false;
+    /// <summary>
+    /// Cuts the corner of the sketch's two lines with the host's sketch chamfer: the distance along the first line, the
+    /// second distance (or the same) along the second.
+    /// </summary>
+    public virtual bool AddChamfer(ChamferTransform filetTransform, PolylineShape line1, PolylineShape line2)
+    {
+      global::Fusion.StandIn.SketchLine first = m_sketch?.HostLine(line1, filetTransform.Point), second = m_sketch?.HostLine(line2, filetTransform.Point);
+      return first != null && second != null &&
+        global::Fusion.StandIn.SketchCurves.AddChamfer(m_sketch.m_sketch.Feature, first, second, filetTransform.Distance, filetTransform.DistanceTwo ?? filetTransform.Distance) != null;
+    }
   }
 }

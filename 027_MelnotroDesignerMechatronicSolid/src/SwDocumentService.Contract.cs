@@ -6,13 +6,17 @@ using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
+using Melnotro.Designer.Mechatronic.Utils;
+using LocalizedStrings = Melnotro.Designer.Mechatronic.Plugin.Common.Properties.LocalizedStrings;
 
 namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 {
     /// <summary>
     /// The members of 021's IDocumentService that SwDocumentService.cs (written for an older form of the contract) does
-    /// not hold. This host keeps no enclosure bodies, board areas or harness designs (SwHostingService:
-    /// IsHarnessSupported is false), so those lists are empty and the commands on them refuse.
+    /// not hold. As the other add-ins' document services do, the enclosure bodies are kept in the active assembly (a
+    /// custom property naming each body's component path) and the board areas are the board part's surface extrusions
+    /// with their keepout properties (custom properties of the board part, by feature name); the harness design is not
+    /// kept in this host (SwHostingService: IsHarnessSupported is false), so a new empty one is given.
     /// </summary>
     partial class SwDocumentService
     {
@@ -90,32 +94,178 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
         public string ActiveDocumentProjectId => ActiveProjectManagedGuid;
 
+        public const string AssemblyPropertyName_EnclosureBodies = "Mechatronic Enclosure Bodies";
+
+        [System.ComponentModel.Composition.Import]
+        private IServerConnectionService _serverConnectionService;
+
+        [System.ComponentModel.Composition.Import]
+        private IUiService _uiService;
+
+        private static ModelDoc2 ActiveAssembly()
+        {
+            using (var doc = SwHostingService.SwHostApp?.SolidActiveDoc)
+                return doc != null && doc.IsAssembly ? doc.UnsafeObject : null;
+        }
+
+        /// <summary>
+        /// The selected parts of the active assembly become its enclosure bodies (a licensed feature). Not for an
+        /// assembly that is itself a board project (unless a multiboard is active), nor for sub-assemblies or parts of
+        /// the active project.
+        /// </summary>
         public void AddEnclosureCommandExecute(bool silent = false)
         {
-            throw new NotSupportedException("Enclosure bodies are not kept in this host.");
+            var assembly = ActiveAssembly();
+            if (assembly == null)
+            {
+                _uiService.ShowWarning(LocalizedStrings.MessageCannotFindActiveDocument, "");
+                return;
+            }
+
+            if (!_serverConnectionService.IsFeatureAllowed("Melnotro_AFS_MCAD_EnclosureExchange"))
+            {
+                _uiService.ShowUpgradeLicenseUi(new Contracts.UI.LicenseVm(null, null, false), true);
+                return;
+            }
+
+            AddSelectedEnclosures(assembly, silent);
         }
 
-        public bool IsCurrentDeviceEnclosure(EnclosureBody enclosure) => false;
+        /// <summary>The enclosure command past its licence check.</summary>
+        internal void AddSelectedEnclosures(ModelDoc2 assembly, bool silent)
+        {
+            var projectGuid = GetDocumentCustomProperty(assembly, PartPropertyName_ManagedProjectGuid);
+            if (ActiveProjectContext?.IsMultiboard != true && !string.IsNullOrEmpty(projectGuid))
+            {
+                _uiService.ShowWarning(LocalizedStrings.MessageCurrentDocumentIsPCBAssemblyCannotAddToEnclosure, "");
+                return;
+            }
 
+            var enclosures = EnclosureModels;
+            bool subAssemblySelected = false, projectPartSelected = false, added = false;
+            var selection = (SelectionMgr)assembly.SelectionManager;
+            for (var i = 1; i <= selection.GetSelectedObjectCount2(-1); i++)
+            {
+                if (!(selection.GetSelectedObject6(i, -1) is Component2 component))
+                    continue;
+                if ((component.GetModelDoc2() as ModelDoc2)?.GetType() == (int)swDocumentTypes_e.swDocASSEMBLY)
+                {
+                    subAssemblySelected = true;
+                    continue;
+                }
+                if (BelongsToProject(component, ActiveProjectContext?.ID))
+                {
+                    projectPartSelected = true;
+                    continue;
+                }
+
+                var body = new EnclosureBody
+                {
+                    Name = component.Name2.Split('/').Last(),
+                    Device = assembly.GetTitle(),
+                    PathToComponent = component.Name2.Split('/').ToList(),
+                    Component = component,
+                };
+                if (!enclosures.Any(e => e.PathToComponent.SequenceEqual(body.PathToComponent)))
+                {
+                    enclosures.Add(body);
+                    added = true;
+                }
+            }
+
+            if (subAssemblySelected)
+            {
+                _uiService.ShowWarning(LocalizedStrings.Only_part_can_be_chosed_as_enclosure, "");
+                return;
+            }
+            if (!added)
+            {
+                _uiService.ShowWarning(projectPartSelected
+                    ? LocalizedStrings.MessageActiveProjectPartsForEnclosureCannotBeSelected
+                    : LocalizedStrings.MessagePartsForEnclosureWereNotSelected, "");
+                return;
+            }
+
+            EnclosureModels = enclosures;
+            RaiseEnclosureModelsUpdated(assembly.GetPathName());
+            if (!silent)
+                System.Windows.Forms.MessageBox.Show(LocalizedStrings.MessageEnclosureWasUpdatedForPcb, PlatformStrings.ProductName,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+        }
+
+        /// <summary>A component inside an assembly bound to the project (its parents' documents name it).</summary>
+        private static bool BelongsToProject(Component2 component, string projectGuid)
+        {
+            if (string.IsNullOrEmpty(projectGuid))
+                return false;
+            for (var parent = component.GetParent(); parent != null; parent = parent.GetParent())
+            {
+                if (parent.GetModelDoc2() is ModelDoc2 model && GetDocumentCustomProperty(model, PartPropertyName_ManagedProjectGuid) == projectGuid)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>The enclosure was added in the active assembly (its device).</summary>
+        public bool IsCurrentDeviceEnclosure(EnclosureBody enclosure)
+        {
+            var assembly = ActiveAssembly();
+            return assembly != null && !string.IsNullOrEmpty(enclosure?.Device) && enclosure.Device.Equals(assembly.GetTitle(), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>Selects the enclosures' components in the active assembly (those it holds).</summary>
         public void SelectEnclosure(List<EnclosureBody> enclosures)
         {
-            throw new NotSupportedException("Enclosure bodies are not kept in this host.");
+            var assembly = ActiveAssembly();
+            if (assembly == null)
+                return;
+            assembly.ClearSelection2(true);
+            foreach (var component in enclosures.Select(e => FindComponent(assembly, e.PathToComponent)).Where(c => c != null))
+                component.Select4(true, null, false);
         }
 
+        /// <summary>
+        /// The active assembly's enclosure bodies, each with its component when the assembly holds it; a new list on every
+        /// read, kept only when it is set again (names made unique).
+        /// </summary>
         public List<EnclosureBody> EnclosureModels
         {
-            get => new List<EnclosureBody>();
-            set => throw new NotSupportedException("Enclosure bodies are not kept in this host.");
+            get
+            {
+                var assembly = ActiveAssembly();
+                if (assembly == null)
+                    return new List<EnclosureBody>();
+                var result = EnclosureUtils.DeserializeFromString(GetDocumentCustomProperty(assembly, AssemblyPropertyName_EnclosureBodies), null);
+                foreach (var body in result)
+                    body.Component = FindComponent(assembly, body.PathToComponent);
+                return result;
+            }
+            set
+            {
+                EnclosureUtils.ResolveNamesDuplication(value);
+                var assembly = ActiveAssembly();
+                if (assembly != null)
+                    SetDocumentCustomProperty(assembly, AssemblyPropertyName_EnclosureBodies, EnclosureUtils.SerializeToString(value));
+            }
         }
+
+        private static Component2 FindComponent(ModelDoc2 assembly, List<string> path) =>
+            path == null || path.Count == 0 ? null
+                : ((object[])((AssemblyDoc)assembly).GetComponents(false) ?? new object[0]).OfType<Component2>().FirstOrDefault(c => c.Name2 == string.Join("/", path));
 
         public void RaiseEnclosureModelsUpdated(string document)
         {
             EnclosureModelsUpdated?.Invoke(this, document);
         }
 
-        /// <summary>There are no enclosure bodies to save (EnclosureModels is always empty).</summary>
+        /// <summary>Saves the enclosures' part documents.</summary>
         public void SaveEnclouseComponents()
         {
+            foreach (var body in EnclosureModels)
+            {
+                if ((body.Component as Component2)?.GetModelDoc2() is ModelDoc2 part)
+                    part.Save();
+            }
         }
 
         /// <summary>
@@ -164,12 +314,12 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             }
         }
 
-        /// <summary>The host keeps no harness design (IsHarnessSupported is false): null, as for no saved design.</summary>
-        public IHarnessDesign GetSavedHarnessDesign(ProjectData project, bool createIfNotExist, bool forceUpdate) => null;
+        /// <summary>The host keeps no harness design (IsHarnessSupported is false): a new empty one, as the other add-ins give.</summary>
+        public IHarnessDesign GetSavedHarnessDesign(ProjectData project, bool createIfNotExist, bool forceUpdate) => new HarnessDesign();
 
+        /// <summary>Nothing is kept (see GetSavedHarnessDesign).</summary>
         public void UpdateSavedHarnessDesign(IHarnessDesign design)
         {
-            throw new NotSupportedException("Harness designs are not kept in this host.");
         }
 
         public double AdToMcad(long coordsvalue) => SwUnitConverter.PcbToSw((int)coordsvalue);

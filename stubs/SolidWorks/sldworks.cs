@@ -416,6 +416,8 @@ namespace SolidWorks.Interop.sldworks
     {
         SelectData CreateSelectData();
         int GetSelectedObjectCount();
+        int GetSelectedObjectCount2(int mark);
+        object GetSelectedObject6(int index, int mark);
     }
 
     public interface SelectionSet

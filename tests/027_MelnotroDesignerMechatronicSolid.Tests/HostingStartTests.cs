@@ -44,6 +44,8 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             }
         }
 
+        private static Recorder<IUiService> ui;
+
         private static (HostApp host, Recorder<IProjectService> project, CompositionContainer container) Start()
         {
             // Only the parts the hosting service imports: under Mono, scanning whole assemblies fails on their WPF types.
@@ -51,7 +53,8 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 System.Reflection.Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType("Melnotro.Designer.Mechatronic.MeasurementUnitsService"));
             var container = new CompositionContainer(catalog);
             var project = new Recorder<IProjectService>();
-            container.ComposeExportedValue(new Recorder<IUiService>().Instance);
+            ui = new Recorder<IUiService>();
+            container.ComposeExportedValue(ui.Instance);
             container.ComposeExportedValue(new Recorder<IServerConnectionService>().Instance);
             container.ComposeExportedValue(project.Instance);
             container.ComposeExportedValue(new Recorder<IApplicationInstanceRegistryService>().Instance);
@@ -115,5 +118,42 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             Assert.Equal(DateTime.MinValue, documentService.ActiveProjectLastAcknowledgement);
             container.Dispose();
         }
-    }
+    
+        [Fact]
+        public void Selected_parts_become_the_active_assemblys_enclosures_listed_and_selected_again()
+        {
+            var (host, _, container) = Start();
+            var documentService = (SwDocumentService)container.GetExportedValue<ISwDocumentService>();
+            host.Open(new HostDocument(swDocumentTypes_e.swDocPART, "/device/case.SLDPRT"));
+            host.Open(new HostDocument(swDocumentTypes_e.swDocPART, "/device/knob.SLDPRT"));
+            var device = host.Open(new HostDocument(swDocumentTypes_e.swDocASSEMBLY, "/device/device.SLDASM"));
+            var casing = device.AddComponent5("/device/case.SLDPRT", 0, "", false, "", 0, 0, 0);
+            var knob = device.AddComponent5("/device/knob.SLDPRT", 0, "", false, "", 0, 0, 0.01);
+
+            // The command is a licensed feature: without it the licence notice is shown and nothing is kept.
+            casing.Select4(false, null, false);
+            documentService.AddEnclosureCommandExecute(true);
+            Assert.Contains(ui.Calls, c => c.StartsWith("ShowUpgradeLicenseUi"));
+            Assert.Empty(documentService.EnclosureModels);
+
+            documentService.AddSelectedEnclosures(device, true);
+            knob.Select4(false, null, false);
+            casing.Select4(true, null, false);
+            documentService.AddSelectedEnclosures(device, true);
+
+            var enclosures = documentService.EnclosureModels;
+            Assert.Equal(new[] { "case-1", "knob-1" }, enclosures.Select(e => e.Name));
+            Assert.Equal(new object[] { casing, knob }, enclosures.Select(e => e.Component));
+            Assert.All(enclosures, e => Assert.True(documentService.IsCurrentDeviceEnclosure(e)));
+
+            device.ClearSelection2(true);
+            documentService.SelectEnclosure(enclosures);
+            Assert.Equal(new object[] { casing, knob }, device.Selection);
+            // Another assembly is another device, with enclosures of its own.
+            host.Open(new HostDocument(swDocumentTypes_e.swDocASSEMBLY, "/device/other.SLDASM"));
+            Assert.False(documentService.IsCurrentDeviceEnclosure(enclosures[0]));
+            Assert.Empty(documentService.EnclosureModels);
+            container.Dispose();
+        }
+}
 }

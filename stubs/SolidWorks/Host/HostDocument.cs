@@ -1,6 +1,7 @@
 // Plain stand-in for a SOLIDWORKS document (part or assembly) in the in-memory host: its path, title and type, its
-// custom properties (per configuration), the feature manager's switches, the configurations and, for an assembly,
-// its components. Members no add-in path uses throw NotSupportedException naming themselves.
+// custom properties (per configuration), the feature manager's switches, the configurations, its selection and, for an
+// assembly, its components (placed from open documents, selectable). Members no add-in path uses throw
+// NotSupportedException naming themselves.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,9 +70,10 @@ namespace SolidWorks.StandIn
         /// <summary>No model view: the stand-in draws nothing.</summary>
         public object GetFirstModelView() => null;
 
-        public void ClearSelection2(bool All)
-        {
-        }
+        /// <summary>The objects selected in the document, in the order they were selected.</summary>
+        public List<object> Selection { get; } = new List<object>();
+
+        public void ClearSelection2(bool All) => Selection.Clear();
 
         public ConfigurationManager ConfigurationManager => new HostConfigurationManager(this);
         public object GetConfigurationNames() => _configurations.Cast<object>().ToArray();
@@ -98,7 +100,9 @@ namespace SolidWorks.StandIn
 
         internal string ActiveConfigurationName => _activeConfiguration;
 
-        public object GetComponents(bool topLevelOnly) => Components.Cast<object>().ToArray();
+        /// <summary>The assembly's components; with topLevelOnly false also those of its sub-assemblies, named by their path.</summary>
+        public object GetComponents(bool topLevelOnly) =>
+            (topLevelOnly ? Components : Components.SelectMany(c => new[] { c }.Concat(c.Descendants()))).Cast<object>().ToArray();
 
         public bool ForceRebuild3(bool topOnly) => true;
         public void ForceRebuild()
@@ -109,14 +113,31 @@ namespace SolidWorks.StandIn
         public void EditDelete() => throw HostApp.NotStoodIn(nameof(EditDelete));
         public object GetActiveSketch2() => throw HostApp.NotStoodIn(nameof(GetActiveSketch2));
         public void ViewZoomtofit2() => throw HostApp.NotStoodIn(nameof(ViewZoomtofit2));
-        public object SelectionManager => throw HostApp.NotStoodIn(nameof(SelectionManager));
+        public object SelectionManager => new HostSelectionMgr(this);
         public bool DeleteSelection(bool confirm) => throw HostApp.NotStoodIn(nameof(DeleteSelection));
         public bool EditSuppress2() => throw HostApp.NotStoodIn(nameof(EditSuppress2));
         public bool EditUnsuppress2() => throw HostApp.NotStoodIn(nameof(EditUnsuppress2));
         public void SketchAddConstraints(string relation) => throw HostApp.NotStoodIn(nameof(SketchAddConstraints));
 
-        public Component2 AddComponent5(string compName, int configOption, string newConfigName, bool useConfigForPartReferences, string existingConfigName, double x, double y, double z) =>
-            throw HostApp.NotStoodIn(nameof(AddComponent5));
+        /// <summary>
+        /// Places an open document (by path or title) as a component named after it ("name-n"), translated to (x, y, z);
+        /// null when no such document is open.
+        /// </summary>
+        public Component2 AddComponent5(string compName, int configOption, string newConfigName, bool useConfigForPartReferences, string existingConfigName, double x, double y, double z)
+        {
+            var model = App?.Documents.FirstOrDefault(d => string.Equals(d.PathName, compName, StringComparison.OrdinalIgnoreCase)
+                                                          || string.Equals(d.Title, compName, StringComparison.OrdinalIgnoreCase));
+            if (model == null)
+                return null;
+            var baseName = Path.GetFileNameWithoutExtension(model.Title);
+            var number = 1;
+            while (Components.Any(c => c.Name2 == baseName + "-" + number))
+                number++;
+            var component = new HostComponent(model, baseName + "-" + number) { Assembly = this };
+            component.Transform = new HostMathTransform(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1, x, y, z, 1, 0, 0, 0 });
+            Components.Add(component);
+            return component;
+        }
         public object AddComponents3(object names, object transforms, object coordinateSystemNames) => throw HostApp.NotStoodIn(nameof(AddComponents3));
         public Mate2 AddMate5(int mateType, int align, bool flip, double distance, double distanceUpper, double distanceLower, double gearNumerator, double gearDenominator,
             double angle, double angleUpper, double angleLower, bool forPositioningOnly, bool lockRotation, int widthOption, out int errorStatus) =>
@@ -276,6 +297,16 @@ namespace SolidWorks.StandIn
 
         public HostDocument Model { get; }
 
+        /// <summary>The assembly document the component is placed in (where selecting it selects it).</summary>
+        public HostDocument Assembly { get; set; }
+
+        /// <summary>The components of the component's own document (a sub-assembly), named by their path from this one.</summary>
+        internal IEnumerable<HostComponent> Descendants() =>
+            Model.Components.SelectMany(c => new[] { new HostComponent(c.Model, Name2 + "/" + c.Name2) { Assembly = Assembly, ParentComponent = this } }
+                .Concat(c.Descendants().Select(d => new HostComponent(d.Model, Name2 + "/" + d.Name2) { Assembly = Assembly, ParentComponent = this })));
+
+        internal HostComponent ParentComponent { get; set; }
+
         public string Name { get; set; }
         public string Name2 { get; set; }
         public string ComponentReference { get; set; }
@@ -293,7 +324,7 @@ namespace SolidWorks.StandIn
 
         public string GetPathName() => Model.PathName;
         public dynamic GetModelDoc2() => Model;
-        public Component2 GetParent() => null;
+        public Component2 GetParent() => ParentComponent;
         public int GetSuppression() => Suppression;
         public int SetSuppression(int state) { Suppression = state; return 1; }
         public int SetSuppression2(int state) { Suppression = state; return 1; }
@@ -302,7 +333,32 @@ namespace SolidWorks.StandIn
         public object GetMates() => null;
 
         public object GetBodies2(int bodyType) => throw HostApp.NotStoodIn(nameof(GetBodies2));
-        public bool Select4(bool append, SelectData data, bool showPopup) => throw HostApp.NotStoodIn(nameof(Select4));
+        /// <summary>Selects the component in its assembly (after clearing the selection unless appending).</summary>
+        public bool Select4(bool append, SelectData data, bool showPopup)
+        {
+            if (Assembly == null)
+                return false;
+            if (!append)
+                Assembly.Selection.Clear();
+            Assembly.Selection.Add(this);
+            return true;
+        }
         public bool Select(bool append) => throw HostApp.NotStoodIn(nameof(Select));
+    }
+
+    /// <summary>A document's selection, as the selection manager gives it (indices from 1; any mark).</summary>
+    public class HostSelectionMgr : SelectionMgr
+    {
+        private readonly HostDocument _document;
+
+        public HostSelectionMgr(HostDocument document)
+        {
+            _document = document;
+        }
+
+        public int GetSelectedObjectCount() => _document.Selection.Count;
+        public int GetSelectedObjectCount2(int mark) => _document.Selection.Count;
+        public object GetSelectedObject6(int index, int mark) => index >= 1 && index <= _document.Selection.Count ? _document.Selection[index - 1] : null;
+        public SelectData CreateSelectData() => throw HostApp.NotStoodIn(nameof(CreateSelectData));
     }
 }

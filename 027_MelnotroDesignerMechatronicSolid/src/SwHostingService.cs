@@ -165,6 +165,9 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 		public const string Parameter_MultiRegionBoard_Region_LayerZTop = "MelnotroMechatronic_MultiRegionBoard_Region_LayerZTop";
 		public const string Parameter_MultiRegionBoard_Region_IsLocked3d = "MelnotroMechatronic_MultiRegionBoard_Region_IsLocked3d";
 		public const string Parameter_MultiRegionBoard_SheetMetalBendFoldIndex = "MelnotroMechatronic_SheetMetalBendFoldIndex";
+		public const string Parameter_MultiRegionBoard_SheetMetalBendAngle = "MelnotroMechatronic_SheetMetalBendAngle";
+		public const string Parameter_MultiRegionBoard_SheetMetalBendRadius = "MelnotroMechatronic_SheetMetalBendRadius";
+		public const string Parameter_MultiRegionBoard_SheetMetalBendRegions = "MelnotroMechatronic_SheetMetalBendRegions";
 
 		/// <summary>
 		/// Defines each attribute, adds its parameters, and registers it; a definition's parameters
@@ -215,6 +218,10 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
 			regAttr.MultiRegionBoardSheetMetalBendAttributeDef = SwHostApp.DefineNewAttribute("MelnotroMechatronic_MultiRegionBoardSheetMetalBend");
 			regAttr.MultiRegionBoardSheetMetalBendAttributeDef.AddParameter(Parameter_MultiRegionBoard_SheetMetalBendFoldIndex, (int) swParamType_e.swParamTypeInteger, 0, 2);
+			// The bend's angle (degrees), radius (board units) and the regions it acts on (names, ';'-separated).
+			regAttr.MultiRegionBoardSheetMetalBendAttributeDef.AddParameter(Parameter_MultiRegionBoard_SheetMetalBendAngle, (int) swParamType_e.swParamTypeDouble, 0, 2);
+			regAttr.MultiRegionBoardSheetMetalBendAttributeDef.AddParameter(Parameter_MultiRegionBoard_SheetMetalBendRadius, (int) swParamType_e.swParamTypeDouble, 0, 2);
+			regAttr.MultiRegionBoardSheetMetalBendAttributeDef.AddParameter(Parameter_MultiRegionBoard_SheetMetalBendRegions, (int) swParamType_e.swParamTypeString, 0, 2);
 			regAttr.MultiRegionBoardSheetMetalBendAttributeDef.Register();
 
 			RegisteredAttributes = regAttr;

@@ -86,7 +86,17 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         /// </summary>
         public static void CreateComplexSketch3(ModelDoc2 modelDoc, List<System.Windows.Media.GeometryDrawing> regions, int z, Func<string, bool> onSketchCreated)
         {
-            var shapes = regions
+            CreateComplexSketch2(modelDoc, Drawings.ToShapes(regions, z), z, onSketchCreated);
+        }
+
+        /// <summary>
+        /// The drawings' shapes, apart from the factory's other code: their lambdas' cache holds WPF types, which do not
+        /// load where WPF is absent (Mono).
+        /// </summary>
+        private static class Drawings
+        {
+            public static IEnumerable<GeometricShape> ToShapes(List<System.Windows.Media.GeometryDrawing> regions, int z) =>
+                regions
                 .Where(d => d.Geometry != null)
                 .Select(d => (GeometricShape)new ComplexShape
                 {
@@ -102,7 +112,6 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         })
                         .ToArray()
                 });
-            CreateComplexSketch2(modelDoc, shapes, z, onSketchCreated);
         }
 
         /// <summary>

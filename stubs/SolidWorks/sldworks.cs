@@ -174,6 +174,7 @@ namespace SolidWorks.Interop.sldworks
         string GetTypeName();
         string GetTypeName2();
         int GetID();
+        bool IsSuppressed();
         object GetSpecificFeature();
         object GetSpecificFeature2();
         object GetDefinition();
@@ -449,6 +450,9 @@ namespace SolidWorks.Interop.sldworks
     public interface SketchLine
     {
         double Angle { get; }
+
+        SketchPoint GetStartPoint2();
+        SketchPoint GetEndPoint2();
     }
 
     public interface SketchManager
@@ -507,6 +511,9 @@ namespace SolidWorks.Interop.sldworks
 
     public interface SketchSegment
     {
+        /// <summary>A construction curve (a centerline): no part of the sketch's contours.</summary>
+        bool ConstructionGeometry { get; set; }
+
         object GetCurve();
         int IGetID();
     }

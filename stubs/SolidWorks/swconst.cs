@@ -139,6 +139,7 @@ namespace SolidWorks.Interop.swconst
     {
         swParamTypeInteger = 1,
         swParamTypeString = 2,
+        swParamTypeDouble = 3,
     }
 
     public enum swRebuildOptions_e

@@ -19,10 +19,11 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
     /// its attribute definitions, the host events it follows and the managed-project properties of the active document.
     /// The services no part implements (UI, server connection, project, instance registry) are recording fakes.
     /// </summary>
+    [Collection("SOLIDWORKS host")]
     public class HostingStartTests
     {
         /// <summary>Answers every call with the return type's default and records it; ExceptionBarrier runs its action.</summary>
-        private class Recorder<T> : RealProxy
+        internal class Recorder<T> : RealProxy
         {
             public readonly List<string> Calls = new List<string>();
 
@@ -46,7 +47,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
 
         private static Recorder<IUiService> ui;
 
-        private static (HostApp host, Recorder<IProjectService> project, CompositionContainer container) Start()
+        internal static (HostApp host, Recorder<IProjectService> project, CompositionContainer container) Start()
         {
             // Only the parts the hosting service imports: under Mono, scanning whole assemblies fails on their WPF types.
             var catalog = new TypeCatalog(typeof(SwHostingService), typeof(SwDocumentService), typeof(SwModificationObserver),

@@ -216,11 +216,14 @@ namespace SolidWorks.StandIn
 
         public Dictionary<string, int> Parameters { get; } = new Dictionary<string, int>();
 
+        public Dictionary<string, double> DefaultValues { get; } = new Dictionary<string, double>();
+
         public bool AddParameter(string nameIn, int type, double defaultValue, int options)
         {
             if (Registered || Parameters.ContainsKey(nameIn))
                 return false;
             Parameters.Add(nameIn, type);
+            DefaultValues.Add(nameIn, defaultValue);
             return true;
         }
 
@@ -234,8 +237,30 @@ namespace SolidWorks.StandIn
             return true;
         }
 
-        public SolidWorks.Interop.sldworks.Attribute CreateInstance5(object ownerDoc, object ownerObj, string nameIn, int options, int configurationOption) =>
-            throw HostApp.NotStoodIn(nameof(CreateInstance5));
+        /// <summary>
+        /// An instance on a feature (it shows as the feature's "Attribute" sub-feature) or on a face; one of the same name
+        /// on that owner is replaced. Null for another owner or before registering.
+        /// </summary>
+        public SolidWorks.Interop.sldworks.Attribute CreateInstance5(object ownerDoc, object ownerObj, string nameIn, int options, int configurationOption)
+        {
+            if (!Registered)
+                return null;
+            var attribute = new HostAttribute(this, nameIn, ownerObj);
+            switch (ownerObj)
+            {
+                case HostFeature feature:
+                    feature.SubFeatures.RemoveAll(f => f.Specific is HostAttribute a && a.Name == nameIn);
+                    feature.AddSubFeature(new HostFeature(feature.Document, nameIn, "Attribute") { Specific = attribute });
+                    feature.Attributes.Add(attribute);
+                    return attribute;
+                case HostFace face:
+                    face.Attributes.RemoveAll(a => a.Name == nameIn);
+                    face.Attributes.Add(attribute);
+                    return attribute;
+                default:
+                    return null;
+            }
+        }
     }
 
     /// <summary>Transforms from arrays (rotation [0..8], translation [9..11], scale [12]).</summary>

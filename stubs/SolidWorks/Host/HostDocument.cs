@@ -1,7 +1,7 @@
 // Plain stand-in for a SOLIDWORKS document (part or assembly) in the in-memory host: its path, title and type, its
-// custom properties (per configuration), the feature manager's switches, the configurations, its selection and, for an
-// assembly, its components (placed from open documents, selectable). Members no add-in path uses throw
-// NotSupportedException naming themselves.
+// custom properties (per configuration), its feature tree (HostFeatures.cs), the configurations, its selection and, for
+// an assembly, its components (placed from open documents, selectable) and their mates. Members no add-in path uses
+// throw NotSupportedException naming themselves.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +14,7 @@ namespace SolidWorks.StandIn
     public class HostDocument : ModelDoc2, ModelDoc, AssemblyDoc, PartDoc
     {
         private readonly HostExtension _extension;
-        private readonly HostFeatureManager _featureManager = new HostFeatureManager();
+        private readonly HostFeatureManager _featureManager;
         private readonly List<string> _configurations = new List<string> { "Default" };
         private string _activeConfiguration = "Default";
 
@@ -23,7 +23,34 @@ namespace SolidWorks.StandIn
             Type = type;
             PathName = pathName ?? "";
             _extension = new HostExtension(this);
+            _featureManager = new HostFeatureManager(this);
+            SketchManager = new HostSketchManager(this);
+            foreach (var plane in new[] { "Front Plane", "Top Plane", "Right Plane" })
+                Features.Add(new HostFeature(this, plane, "RefPlane"));
+            if (type == swDocumentTypes_e.swDocASSEMBLY)
+                Features.Add(new HostFeature(this, "Mates", "MateGroup"));
         }
+
+        /// <summary>The feature tree's top level (reference planes first; an assembly's mates folder).</summary>
+        public List<HostFeature> Features { get; } = new List<HostFeature>();
+
+        internal int LastId { get; set; }
+
+        /// <summary>The sketch being edited.</summary>
+        public HostSketch ActiveSketch { get; set; }
+
+        /// <summary>Selects an object (a feature, face, sketch curve, component or plane of one).</summary>
+        internal bool Select(object item, bool append)
+        {
+            if (!append)
+                Selection.Clear();
+            if (!Selection.Contains(item))
+                Selection.Add(item);
+            return true;
+        }
+
+        /// <summary>Every feature of the tree and their sub-features, depth first.</summary>
+        public IEnumerable<HostFeature> AllFeatures() => Features.SelectMany(f => f.Tree());
 
         internal HostApp App { get; set; }
 
@@ -62,10 +89,9 @@ namespace SolidWorks.StandIn
 
         public FeatureManager FeatureManager => _featureManager;
         public ModelDocExtension Extension => _extension;
-        public SketchManager SketchManager => throw HostApp.NotStoodIn(nameof(SketchManager));
+        public SketchManager SketchManager { get; }
 
-        /// <summary>The stand-in keeps no feature tree: the document has no features.</summary>
-        public dynamic FirstFeature() => null;
+        public dynamic FirstFeature() => Features.FirstOrDefault();
 
         /// <summary>No model view: the stand-in draws nothing.</summary>
         public object GetFirstModelView() => null;
@@ -109,14 +135,46 @@ namespace SolidWorks.StandIn
         {
         }
 
-        public void EditSketch() => throw HostApp.NotStoodIn(nameof(EditSketch));
-        public void EditDelete() => throw HostApp.NotStoodIn(nameof(EditDelete));
-        public object GetActiveSketch2() => throw HostApp.NotStoodIn(nameof(GetActiveSketch2));
-        public void ViewZoomtofit2() => throw HostApp.NotStoodIn(nameof(ViewZoomtofit2));
+        /// <summary>Edits the selected sketch.</summary>
+        public void EditSketch() => ActiveSketch = Selection.OfType<HostSketch>().FirstOrDefault();
+
+        /// <summary>Deletes the selected curves of the sketch being edited.</summary>
+        public void EditDelete()
+        {
+            ActiveSketch?.Segments.RemoveAll(s => Selection.Contains(s));
+            Selection.Clear();
+        }
+
+        public object GetActiveSketch2() => ActiveSketch;
+
+        /// <summary>No view to fit: the stand-in draws nothing.</summary>
+        public void ViewZoomtofit2()
+        {
+        }
         public object SelectionManager => new HostSelectionMgr(this);
-        public bool DeleteSelection(bool confirm) => throw HostApp.NotStoodIn(nameof(DeleteSelection));
-        public bool EditSuppress2() => throw HostApp.NotStoodIn(nameof(EditSuppress2));
-        public bool EditUnsuppress2() => throw HostApp.NotStoodIn(nameof(EditUnsuppress2));
+        /// <summary>Deletes the selected features (with their sub-features) and components.</summary>
+        public bool DeleteSelection(bool confirm)
+        {
+            var any = false;
+            foreach (var feature in Selection.OfType<HostFeature>())
+                any |= (feature.Owner?.SubFeatures ?? Features).Remove(feature);
+            foreach (var component in Selection.OfType<HostComponent>())
+                any |= Components.Remove(component);
+            foreach (var mates in Features.Where(f => f.TypeName == "MateGroup"))
+                mates.SubFeatures.RemoveAll(m => m.Specific is HostMate mate && mate.Entities.Any(e => e.ReferenceComponent != null && !Components.Contains(e.ReferenceComponent as HostComponent)));
+            Selection.Clear();
+            return any;
+        }
+
+        public bool EditSuppress2() => Suppress(true);
+        public bool EditUnsuppress2() => Suppress(false);
+
+        private bool Suppress(bool suppressed)
+        {
+            var features = Selection.OfType<HostFeature>().ToList();
+            features.ForEach(f => f.Suppressed = suppressed);
+            return features.Count > 0;
+        }
         public void SketchAddConstraints(string relation) => throw HostApp.NotStoodIn(nameof(SketchAddConstraints));
 
         /// <summary>
@@ -139,12 +197,43 @@ namespace SolidWorks.StandIn
             return component;
         }
         public object AddComponents3(object names, object transforms, object coordinateSystemNames) => throw HostApp.NotStoodIn(nameof(AddComponents3));
+        /// <summary>A distance mate between the two selected component planes, in the mates folder; null (error 1) otherwise.</summary>
         public Mate2 AddMate5(int mateType, int align, bool flip, double distance, double distanceUpper, double distanceLower, double gearNumerator, double gearDenominator,
-            double angle, double angleUpper, double angleLower, bool forPositioningOnly, bool lockRotation, int widthOption, out int errorStatus) =>
-            throw HostApp.NotStoodIn(nameof(AddMate5));
+            double angle, double angleUpper, double angleLower, bool forPositioningOnly, bool lockRotation, int widthOption, out int errorStatus)
+        {
+            // A component's plane, or one of the assembly's own planes.
+            var entities = Selection.Where(e => e is HostComponentEntity || e is HostFeature feature && feature.TypeName == "RefPlane").ToList();
+            if (mateType != (int)swMateType_e.swMateDISTANCE || entities.Count != 2)
+            {
+                errorStatus = 1;
+                return null;
+            }
+            var mate = new HostMate(mateType, flip, distance, entities.Select(e => new HostMateEntity { Reference = e, ReferenceComponent = (e as HostComponentEntity)?.Component })) { Alignment = align };
+            var folder = Features.First(f => f.TypeName == "MateGroup");
+            folder.AddSubFeature(new HostFeature(this, "Distance" + (folder.SubFeatures.Count + 1), "MateDistanceDim") { Specific = mate });
+            Selection.Clear();
+            errorStatus = 0;
+            return mate;
+        }
+
+        /// <summary>Changes the selected mate (its feature is selected): distance, alignment, flip.</summary>
         public bool EditMate3(int mateType, int align, bool flip, double distance, double distanceUpper, double distanceLower, double gearNumerator, double gearDenominator,
-            double angle, double angleUpper, double angleLower, bool forPositioningOnly, bool lockRotation, int widthOption, out int errorStatus) =>
-            throw HostApp.NotStoodIn(nameof(EditMate3));
+            double angle, double angleUpper, double angleLower, bool forPositioningOnly, bool lockRotation, int widthOption, out int errorStatus)
+        {
+            var mate = Selection.OfType<HostFeature>().Select(f => f.Specific).OfType<HostMate>().FirstOrDefault();
+            errorStatus = mate == null ? 1 : 0;
+            if (mate == null)
+                return false;
+            mate.Distance = distance;
+            mate.Alignment = align;
+            mate.Flipped = flip;
+            return true;
+        }
+
+        /// <summary>The mates of the assembly's mates folder that name the component.</summary>
+        internal IEnumerable<HostMate> MatesOf(HostComponent component) =>
+            Features.Where(f => f.TypeName == "MateGroup").SelectMany(f => f.SubFeatures).Select(f => f.Specific).OfType<HostMate>()
+                .Where(m => m.Entities.Any(e => e.ReferenceComponent == component));
         public bool CompConfigProperties4(int suppression, int solving, bool visible, bool featureDetails, string configurationName, bool excludeFromBom) =>
             throw HostApp.NotStoodIn(nameof(CompConfigProperties4));
         public bool SetComponentSuppression(int state) => throw HostApp.NotStoodIn(nameof(SetComponentSuppression));
@@ -226,9 +315,24 @@ namespace SolidWorks.StandIn
 
         public bool Rebuild(int options) => true;
 
-        public bool SelectByID2(string name, string type, double x, double y, double z, bool append, int mark, object callout, int selectOption) =>
-            throw HostApp.NotStoodIn(nameof(SelectByID2));
-        public bool DeleteSelection2(int options) => throw HostApp.NotStoodIn(nameof(DeleteSelection2));
+        /// <summary>
+        /// Selects a feature of the document by name, or, in an assembly, a component's plane or feature by its
+        /// "name@component@assembly" name; false when there is none.
+        /// </summary>
+        public bool SelectByID2(string name, string type, double x, double y, double z, bool append, int mark, object callout, int selectOption)
+        {
+            var parts = (name ?? "").Split('@');
+            if (parts.Length == 3)
+            {
+                var component = _document.Components.FirstOrDefault(c => c.Name2 == parts[1]);
+                var feature = component?.Model.AllFeatures().FirstOrDefault(f => f.Name == parts[0]);
+                return feature != null && _document.Select(new HostComponentEntity { Feature = feature, Component = component }, append);
+            }
+            var own = _document.AllFeatures().FirstOrDefault(f => f.Name == name);
+            return own != null && _document.Select(own, append);
+        }
+
+        public bool DeleteSelection2(int options) => _document.DeleteSelection(false);
         public bool MoveOrCopy(bool copy, int numCopies, bool keepRelations, double x1, double y1, double z1, double x2, double y2, double z2) =>
             throw HostApp.NotStoodIn(nameof(MoveOrCopy));
         public bool RotateOrCopy(bool copy, int numCopies, bool keepRelations, double xc, double yc, double zc, double xAxis, double yAxis, double zAxis, double angle) =>
@@ -236,29 +340,6 @@ namespace SolidWorks.StandIn
         public Decal CreateDecal() => throw HostApp.NotStoodIn(nameof(CreateDecal));
         public bool AddDecal(Decal decal, out int errors) => throw HostApp.NotStoodIn(nameof(AddDecal));
         public bool DeleteAllDecals() => throw HostApp.NotStoodIn(nameof(DeleteAllDecals));
-    }
-
-    /// <summary>The feature manager's switches; the stand-in makes no features.</summary>
-    public class HostFeatureManager : FeatureManager
-    {
-        public bool EnableFeatureTree { get; set; } = true;
-        public bool EnableFeatureTreeWindow { get; set; } = true;
-
-        public dynamic GetFeatures(bool topLevelOnly) => new object[0];
-
-        public object CreateDefinition(int type) => throw HostApp.NotStoodIn(nameof(CreateDefinition));
-        public Feature CreateFeature(object definition) => throw HostApp.NotStoodIn(nameof(CreateFeature));
-        public Feature FeatureExtrusion2(bool sd, bool flip, bool dir, int t1, int t2, double d1, double d2, bool dchk1, bool dchk2, bool ddir1, bool ddir2,
-            double dang1, double dang2, bool offsetReverse1, bool offsetReverse2, bool translateSurface1, bool translateSurface2, bool merge,
-            bool useFeatScope, bool useAutoSelect, int startCondition, double startOffset, bool flipStartOffset) => throw HostApp.NotStoodIn(nameof(FeatureExtrusion2));
-        public Feature FeatureCut3(bool sd, bool flip, bool dir, int t1, int t2, double d1, double d2, bool dchk1, bool dchk2, bool ddir1, bool ddir2,
-            double dang1, double dang2, bool offsetReverse1, bool offsetReverse2, bool translateSurface1, bool translateSurface2, bool normalCut,
-            bool useFeatScope, bool useAutoSelect, bool assemblyFeatureScope, bool autoSelectComponents, bool propagateFeatureToParts,
-            int startCondition, double startOffset, bool flipStartOffset) => throw HostApp.NotStoodIn(nameof(FeatureCut3));
-        public Feature HoleWizard5(int genericHoleType, int standardIndex, int fastenerTypeIndex, string size, int endType, double diameter, double depth,
-            double length, double value1, double value2, double value3, double value4, double value5, double value6, double value7, double value8,
-            double value9, double value10, double value11, double value12, string threadClass, bool removeThread, bool addThread, bool tapDrill,
-            bool threadCosmetic, bool threadBothEnds, bool reverseDirection) => throw HostApp.NotStoodIn(nameof(HoleWizard5));
     }
 
     public class HostConfiguration : Configuration
@@ -330,7 +411,11 @@ namespace SolidWorks.StandIn
         public int SetSuppression2(int state) { Suppression = state; return 1; }
         public bool IsEnvelope() => false;
         public bool IsFixed() => Fixed;
-        public object GetMates() => null;
+        public object GetMates()
+        {
+            var mates = Assembly?.MatesOf(this).Cast<object>().ToArray();
+            return mates == null || mates.Length == 0 ? null : mates;
+        }
 
         public object GetBodies2(int bodyType) => throw HostApp.NotStoodIn(nameof(GetBodies2));
         /// <summary>Selects the component in its assembly (after clearing the selection unless appending).</summary>

@@ -273,6 +273,15 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         /// </summary>
         public void SelectObject(BoardObject objectToSelect)
         {
+            if (objectToSelect is BoardArea area)
+            {
+                var boardPart = ActiveBoardPart();
+                var feature = boardPart == null ? null : GetAllBoardAreas(boardPart, false).FirstOrDefault(p => p.Key.Designator == area.Designator).Value;
+                boardPart?.ClearSelection2(true);
+                feature?.Select2(false, 0);
+                return;
+            }
+
             var assembly = _hostingServiceForSelection?.GetCurrentAssembly();
             if (assembly == null || string.IsNullOrEmpty(objectToSelect?.Designator))
                 return;
@@ -290,17 +299,112 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         [System.ComponentModel.Composition.Import]
         private ISwHostingService _hostingServiceForSelection;
 
-        /// <summary>This host keeps no board areas.</summary>
-        public List<BoardArea> GetBoardAreas(bool includePotentialKeppouts) => new List<BoardArea>();
+        public const string PartPropertyName_BoardAreaPrefix = "Mechatronic Board Area ";
 
-        /// <summary>No area passed in can match one of this host's (it keeps none): nothing changes.</summary>
-        public void UpdateBoardAreas(List<BoardArea> keepouts)
+        /// <summary>A board area's keepout properties, as its custom property of the board part keeps them.</summary>
+        private class BoardAreaProperties
         {
+            public bool RestrictsCopper { get; set; }
+            public bool RestrictsSMDPad { get; set; }
+            public bool RestrictsTHPad { get; set; }
+            public bool RestrictsTrack { get; set; }
+            public bool RestrictsVia { get; set; }
+            public string Comment { get; set; }
+            public string Uid { get; set; }
         }
 
-        /// <summary>No area passed in can match one of this host's (it keeps none): nothing changes.</summary>
+        /// <summary>The board part of the active assembly; null without one.</summary>
+        private static ModelDoc2 ActiveBoardPart()
+        {
+            var assembly = ActiveAssembly();
+            if (assembly == null)
+                return null;
+            var context = new SwBoardContext { Assembly = (AssemblyDoc)assembly };
+            SwComponents.TryFindBoardOutlinePart(context);
+            return (ModelDoc2)context.BoardOutlinePart;
+        }
+
+        /// <summary>
+        /// The board part's bodies that can be board areas: its extrusions other than the board's own (its extrusion, its
+        /// regions), by feature name. An area is such a body with keepout properties (the board part's custom property
+        /// named after the feature); its side is where its sketch lies against the board's thickness.
+        /// </summary>
+        private static Dictionary<BoardArea, Feature> GetAllBoardAreas(ModelDoc2 boardPart, bool includePotential)
+        {
+            var result = new Dictionary<BoardArea, Feature>();
+            var features = SwDocFeatures.GetDocumentFeatures(boardPart).ToList();
+            var board = features.FirstOrDefault(SwDocFeatures.IsBoardExtrusionFeature);
+            var thickness = (board?.GetDefinition() as ExtrudeFeatureData2)?.GetDepth(true) ?? 0;
+            foreach (var feature in features.Where(f => f.GetTypeName2() == SwDocFeatures.FeatureTypeString_Extrusion && f != board
+                                                        && !SwDocFeatures.IsBoardExtrusionFeature(f) && !SwDocFeatures.IsMultiRegionBoardRegionFeature(f)))
+            {
+                var stored = GetDocumentCustomProperty(boardPart, PartPropertyName_BoardAreaPrefix + feature.Name);
+                if (string.IsNullOrEmpty(stored) && !includePotential)
+                    continue;
+                var sketch = SwDocFeatures.GetSubFeatures(feature).Select(f => f.GetSpecificFeature2() as Sketch).FirstOrDefault(x => x != null);
+                if (sketch == null)
+                    continue;
+
+                var properties = string.IsNullOrEmpty(stored) ? new BoardAreaProperties() : Newtonsoft.Json.JsonConvert.DeserializeObject<BoardAreaProperties>(stored);
+                // The sketch's plane height is the translation of its model-to-sketch transform, negated.
+                var bottom = -((double[])sketch.ModelToSketchTransform.ArrayData)[11];
+                var top = bottom + (((ExtrudeFeatureData2)feature.GetDefinition())?.GetDepth(true) ?? 0);
+                var shape = SwShapeFactory.GetSketchShape(sketch);
+                result.Add(new BoardArea
+                {
+                    Designator = feature.Name,
+                    Shape = shape as ComplexShape ?? new ComplexShape { Shapes = new[] { shape } },
+                    Placement = bottom >= thickness - 1e-9 ? BoardComponentPlacement.Top : top <= 1e-9 ? BoardComponentPlacement.Bottom : BoardComponentPlacement.Both,
+                    RestrictsCopper = properties.RestrictsCopper,
+                    RestrictsSMDPad = properties.RestrictsSMDPad,
+                    RestrictsTHPad = properties.RestrictsTHPad,
+                    RestrictsTrack = properties.RestrictsTrack,
+                    RestrictsVia = properties.RestrictsVia,
+                    Comment = string.IsNullOrEmpty(stored) ? null : properties.Comment ?? "",
+                    UniqueID = properties.Uid,
+                }, feature);
+            }
+            return result;
+        }
+
+        /// <summary>The active board's areas (with includePotentialKeppouts, also the bodies that can be made areas).</summary>
+        public List<BoardArea> GetBoardAreas(bool includePotentialKeppouts)
+        {
+            var boardPart = ActiveBoardPart();
+            return boardPart == null ? new List<BoardArea>() : GetAllBoardAreas(boardPart, includePotentialKeppouts).Keys.ToList();
+        }
+
+        /// <summary>Makes the active board's bodies of these designators areas with these keepout properties.</summary>
+        public void UpdateBoardAreas(List<BoardArea> keepouts)
+        {
+            var boardPart = ActiveBoardPart();
+            if (boardPart == null)
+                return;
+            var areas = GetAllBoardAreas(boardPart, true);
+            foreach (var keepout in keepouts.Where(k => areas.Keys.Any(a => a.Designator == k.Designator)))
+            {
+                SetDocumentCustomProperty(boardPart, PartPropertyName_BoardAreaPrefix + keepout.Designator, Newtonsoft.Json.JsonConvert.SerializeObject(new BoardAreaProperties
+                {
+                    RestrictsCopper = keepout.RestrictsCopper,
+                    RestrictsSMDPad = keepout.RestrictsSMDPad,
+                    RestrictsTHPad = keepout.RestrictsTHPad,
+                    RestrictsTrack = keepout.RestrictsTrack,
+                    RestrictsVia = keepout.RestrictsVia,
+                    Comment = keepout.Comment,
+                    Uid = keepout.UniqueID,
+                }));
+            }
+        }
+
+        /// <summary>The active board's bodies of these designators are areas no more (their keepout properties emptied).</summary>
         public void RemoveBoardAreas(List<BoardArea> keepouts)
         {
+            var boardPart = ActiveBoardPart();
+            if (boardPart == null)
+                return;
+            var areas = GetAllBoardAreas(boardPart, false);
+            foreach (var keepout in keepouts.Where(k => areas.Keys.Any(a => a.Designator == k.Designator)))
+                SetDocumentCustomProperty(boardPart, PartPropertyName_BoardAreaPrefix + keepout.Designator, "");
         }
 
         public bool CloseActiveDocument()

@@ -156,5 +156,61 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             Assert.Empty(documentService.EnclosureModels);
             container.Dispose();
         }
+
+        [Fact]
+        public void The_board_parts_bodies_are_made_board_areas_listed_with_their_side_and_made_plain_again()
+        {
+            SwUnitConverter.PcbToSw = c => c * 2.54e-9;
+            SwUnitConverter.SwToPcb = m => (int)System.Math.Round(m / 2.54e-9);
+            var (host, _, container) = Start();
+            var documentService = container.GetExportedValue<ISwDocumentService>();
+            var part = (HostDocument)host.NewDocument("Part.prtdot", 1, 0, 0);
+            var board = SwParts.AddExtrusionToPart(part, Rectangle(0, 0, 1000000, 800000), 0, 16000);
+            SwHostingService.RegisteredAttributes.BoardExtrusionFeatureAttributeDef.UnsafeObject.CreateInstance5(part, board, "Board Extrusion", 0, 0);
+            part.SaveAs("/boards/BoardOutline_demo.sldprt");
+            var assembly = host.Open(new HostDocument(swDocumentTypes_e.swDocASSEMBLY, "/boards/demo.SLDASM"));
+            assembly.AddComponent5("/boards/BoardOutline_demo.sldprt", 0, "", false, "", 0, 0, 0);
+
+            // The user's body on the board's top face, a millimeter high.
+            ((HostFeature)board).Faces.First(f => ((double[])f.Normal)[2] > 0).Select(false);
+            part.SketchManager.InsertSketch(true);
+            var corners = new[] { (0.0002, 0.0002), (0.0005, 0.0002), (0.0005, 0.0004), (0.0002, 0.0004) };
+            for (var i = 0; i < 4; i++)
+                part.SketchManager.CreateLine(corners[i].Item1, corners[i].Item2, 0, corners[(i + 1) % 4].Item1, corners[(i + 1) % 4].Item2, 0);
+            var sketch = (HostSketch)part.GetActiveSketch2();
+            part.SketchManager.InsertSketch(true);
+            sketch.Select2(false, 0);
+            var body = part.FeatureManager.FeatureExtrusion2(true, false, false, 0, 0, 0.001, 0, false, false, false, false, 0, 0, false, false, false, false, true, true, true, 0, 0, false);
+
+            Assert.Empty(documentService.GetBoardAreas(false));
+            var potential = Assert.Single(documentService.GetBoardAreas(true));
+            Assert.Equal(new object[] { body.Name, BoardComponentPlacement.Top, new BoardPoint(78740, 78740), new BoardPoint(196850, 157480) },
+                new object[] { potential.Designator, potential.Placement, Corner(potential.Shape, Enumerable.Min), Corner(potential.Shape, Enumerable.Max) });
+
+            potential.RestrictsVia = true;
+            potential.RestrictsTrack = true;
+            potential.Comment = "no vias";
+            potential.UniqueID = "K1";
+            documentService.UpdateBoardAreas(new List<BoardArea> { potential });
+            var area = Assert.Single(documentService.GetBoardAreas(false));
+            Assert.Equal(new object[] { true, true, false, "no vias", "K1" }, new object[] { area.RestrictsVia, area.RestrictsTrack, area.RestrictsCopper, area.Comment, area.UniqueID });
+            documentService.SelectObject(area);
+            Assert.Equal(new object[] { body }, part.Selection);
+
+            documentService.RemoveBoardAreas(new List<BoardArea> { area });
+            Assert.Empty(documentService.GetBoardAreas(false));
+            container.Dispose();
+        }
+
+        private static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
+        {
+            Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) }
+        };
+
+        private static BoardPoint Corner(GeometricShape shape, Func<IEnumerable<int>, int> pick)
+        {
+            var points = (shape is ComplexShape complex ? complex.Shapes : new[] { shape }).OfType<PolylineShape>().SelectMany(p => p.Points).ToList();
+            return new BoardPoint(pick(points.Select(p => p.X)), pick(points.Select(p => p.Y)));
+        }
 }
 }

@@ -566,7 +566,7 @@ namespace Melnotro.Designer.PcbDrawing
         private DrawingBoardPad GetPadLayerGeometry(RetrieveDataContext context, PCB.IPCB_Pad pad, PCB.V7_Layer layer)
         {
             PCB.IPCB_GeometryItems items = PCB.IPCB_GeometryMakerHelper.BuildGeometry(context.GeometryMaker, pad);
-            BoardPrimitiveGeometryItem[] geometryItems = GetLayerGeometryItems(items, layer, PCB.TGeometryLayerType.GLT_Copper);
+            BoardPrimitiveGeometryItem[] geometryItems = GetLayerGeometryItems(items, layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper);
             // Null means the pad has no copper geometry on this layer, and the bond is then
             // skipped.
             if (geometryItems.Length == 0)

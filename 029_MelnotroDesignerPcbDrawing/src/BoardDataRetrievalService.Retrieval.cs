@@ -369,10 +369,10 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			}
 			else
 			{
-				boardHoleItems = GetLayerGeometryItems(iPCB_GeometryItems, noLayer, PCB.TGeometryLayerType.eGeometryLayerType_Hole, getCutouts: false);
+				boardHoleItems = GetLayerGeometryItems(iPCB_GeometryItems, noLayer, PCB.TGeometryLayerType.eGeometryLayerType_Hole, cutouts: false);
 			}
-			BoardPrimitiveGeometryItem[] layerGeometryItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, getCutouts: false);
-			BoardPrimitiveGeometryItem[] layerGeometryItems2 = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, getCutouts: true);
+			BoardPrimitiveGeometryItem[] layerGeometryItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: false);
+			BoardPrimitiveGeometryItem[] layerGeometryItems2 = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: true);
 			bool state_InComponent = boardCopperPrimitive.GetState_InComponent();
 			BoardPrimitiveGeometry boardPrimitiveGeometry = new BoardPrimitiveGeometry
 			{

@@ -108,6 +108,23 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         public string FileName { get; set; }
 
+        /// <summary>
+        /// The format version of the file the document was read from (0 for a document no file gave).
+        /// </summary>
+        public int FormatVersion { get; set; }
+
+        /// <summary>
+        /// What the file's format holds that this version does not read; empty when the file is not
+        /// newer.
+        /// </summary>
+        public IEnumerable<DocumentFormatFeature> GetForwardFeatures() => DocumentFormatFeature.GetForward(FormatVersion);
+
+        /// <summary>
+        /// What the file's older format stores in a form this version replaced; empty when the file is
+        /// not older.
+        /// </summary>
+        public IEnumerable<DocumentFormatFeature> GetBackwardFeatures() => DocumentFormatFeature.GetBackward(FormatVersion);
+
         public string SourceDocumentName { get; set; }
 
         public string RevisionGUID { get; set; }

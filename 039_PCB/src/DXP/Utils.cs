@@ -871,6 +871,16 @@ namespace DXP
         }
 
         /// <summary>
+        /// The name a vault revision is shown under: the item's HRID, or "comment (HRID)" when the
+        /// revision has a comment.
+        /// </summary>
+        public static string GetRevisionDisplayName(IULB_ItemRevision argRevision)
+        {
+            string comment = argRevision.GetComment();
+            return string.IsNullOrEmpty(comment) ? argRevision.GetItemHRID() : string.Format("{0} ({1})", comment, argRevision.GetItemHRID());
+        }
+
+        /// <summary>
         /// Unlike the other overload, this does not check for a null workspace before using it.
         /// </summary>
         public static IServerDocument CreateNewDocumentFromDocumentKind(ref string argDocumentKind)

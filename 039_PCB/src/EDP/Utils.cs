@@ -106,6 +106,24 @@ namespace EDP
         }
 
         /// <summary>
+        /// The host's vault file cache: the server module that offers the "EDMS_VaultFileCache" service
+        /// (029's vault templates fetch their files through it); null when no module offers it.
+        /// </summary>
+        public static IEDMS_VaultFileCache GetEDMS_VaultFileCache()
+        {
+            IClient client = GlobalVars.Client;
+            if (client == null)
+                return null;
+            for (int i = 0; i < client.GetCount(); i++)
+            {
+                IServerModule module = client.GetServerModule(i);
+                if (module is ISupportService service && service.SupportsService(DXP.ServiceNames.EDMSVaultFileCacheServiceName) && module is IEDMS_VaultFileCache cache)
+                    return cache;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Signs in to the cloud workspace with the given id through the host's workspace manager
         /// (the "EDMSInterface" module's AFS manager; 007's panel connects a project's workspace).
         /// </summary>

@@ -378,7 +378,10 @@ namespace DXP
         edmsRefreshAfterAddUpdate,
 
         /// <summary>Affects IDocDBEvents events IDocDB_ItemUpdateCompleted and IDocDB_UpdateCompleted events.</summary>
-        edmsShowDialog
+        edmsShowDialog,
+
+        /// <summary>Warnings of the call are shown to the user (029's vault template search).</summary>
+        TEDMS_VaultFlag_ShowWarnings
     }
 
     /// <summary>Corresponds to Select Vault dialog that is invoked by

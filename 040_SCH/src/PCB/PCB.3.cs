@@ -134,6 +134,7 @@ namespace PCB
         eBoard3DModelExportComponentSuffix_BoardName,
         eBoard3DModelExportComponentSuffix_Custom,
         eBoard3DModelExportComponentSuffix_UniqueID,
+        OutputModelMode,
     }
     public enum TBoard3DModelExportCopperOptions
     {
@@ -503,7 +504,7 @@ namespace PCB
     {
         /// <summary>
         /// These values are explicit, so they stay the same even if the members are reordered. They
-        /// run from 0 to 12 with no gaps. A new member needs its own unused number.
+        /// run from 0 to 15 with no gaps. A new member needs its own unused number.
         /// </summary>
         rltStandart = 0,
         rltComponentTopSide = 1,
@@ -517,7 +518,11 @@ namespace PCB
         rltBottomOverlay = 9,
         rltTopPaste = 10,
         rltBottomPaste = 11,
-        rltSectionViewLayer = 12
+        rltSectionViewLayer = 12,
+        // Geometry kinds the drawing plug-in (029) asks GetLayerData for: copper, holes, extended hole fill.
+        eGeometryLayerType_Copper = 13,
+        eGeometryLayerType_Hole = 14,
+        eLayerGeometryExtendedHoleFill = 15
     }
     public enum TGraphicsCursor
     {

@@ -86,6 +86,7 @@ internal class DrawingDocumentData
     {
         var document = new DrawingDocument
         {
+            FormatVersion = FormatVersion,
             SourceDocumentName = SourceDocumentName,
             RevisionGUID = RevisionGUID,
             DocumentKind = DocumentKind,

@@ -67,8 +67,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             }
 
             const BindingFlags members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
-            return types
-                .SelectMany(type => type.GetMembers(members)
+            return types.Where(type => type.Namespace == typeof(ObsoleteVAttribute).Namespace)
+                .SelectMany(type => type.GetProperties(members).Cast<MemberInfo>().Concat(type.GetFields(members))
                     .Select(member => new { Type = type, Member = member, Obsolete = member.GetCustomAttribute<ObsoleteVAttribute>() }))
                 .Where(x => x.Obsolete != null && x.Obsolete.Version > fileFormatVersion)
                 .OrderBy(x => x.Obsolete.Version).ThenBy(x => x.Type.Name).ThenBy(x => x.Member.Name)

@@ -31,9 +31,6 @@ namespace Melnotro.Designer.PcbDrawing
         private ICommandsService commandsService = null;
 
         [Import]
-        private ISnapManager snapManager = null;
-
-        [Import]
         private IBoardDiscoveryService boardDiscoveryService = null;
 
         /// <summary>
@@ -77,7 +74,11 @@ namespace Melnotro.Designer.PcbDrawing
 
         public GroupDragSynchronizer DragSynchronizer { get; set; }
 
-        public ISnapManager SnapManager => snapManager;
+        /// <summary>
+        /// The snap manager of the document being edited (each document's editing makes its own; the
+        /// container exports none).
+        /// </summary>
+        public ISnapManager SnapManager => EditingData?.UI?.Editing?.SnapManager;
 
         public IBoardDiscoveryService BoardDiscoveryService => boardDiscoveryService;
 

@@ -9,7 +9,7 @@ using PCB;
 
 namespace PcbHost
 {
-    public sealed class Primitive : StateObject
+    public sealed partial class Primitive : StateObject
     {
         private static readonly Dictionary<TObjectId, Type[]> interfaces = new Dictionary<TObjectId, Type[]>
         {

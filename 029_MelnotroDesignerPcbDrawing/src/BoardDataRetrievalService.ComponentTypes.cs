@@ -64,6 +64,12 @@ public partial class BoardDataRetrievalService
     {
         if (oldComponentType != null)
         {
+            // Rotations its components did not take before get projections still to be made.
+            foreach (DrawingComponentBody body in oldComponentType.Bodies)
+            {
+                AddNotProjectedRotations(body, possibleRotations);
+            }
+
             oldComponentType.ShapeInited = false;
             return oldComponentType;
         }
@@ -139,30 +145,33 @@ public partial class BoardDataRetrievalService
     }
 
     /// <summary>
-    /// The one body standing for the type's 3D model: its projections, not yet made, for the top and
-    /// for each side at each rotation (the projection pool fills them; ones left empty are retried).
+    /// The one body standing for the type's 3D model, with its projections still to be made.
     /// </summary>
     static DrawingComponentBody CreateComponentTypeBody(DrawingDocument document, IEnumerable<ComponentProjectionRotation> possibleRotations)
     {
-        var body = new DrawingComponentBody(document)
-        {
-            BodyType = DrawingComponentBodyType.Generic,
-            BoardSide = BoardSide.Top,
-            AssemblyDrawingTop = NotProjected(new ComponentProjectionRotation()),
-            AssemblyDrawingsFront = new List<ComponentBodyProjection>(),
-            AssemblyDrawingsBack = new List<ComponentBodyProjection>(),
-            AssemblyDrawingsLeft = new List<ComponentBodyProjection>(),
-            AssemblyDrawingsRight = new List<ComponentBodyProjection>(),
-        };
-        foreach (ComponentProjectionRotation rotation in possibleRotations)
-        {
-            body.AddFrontProjection(NotProjected(rotation));
-            body.AddBackProjection(NotProjected(rotation));
-            body.AddLeftProjection(NotProjected(rotation));
-            body.AddRightProjection(NotProjected(rotation));
-        }
-
+        var body = new DrawingComponentBody(document) { BodyType = DrawingComponentBodyType.Generic, BoardSide = BoardSide.Top };
+        AddNotProjectedRotations(body, possibleRotations);
         return body;
+    }
+
+    /// <summary>
+    /// A body's projections not yet made, for the top and for each side at each rotation it has none
+    /// for (the projection pool fills them; ones left empty are retried).
+    /// </summary>
+    static void AddNotProjectedRotations(DrawingComponentBody body, IEnumerable<ComponentProjectionRotation> rotations)
+    {
+        body.AssemblyDrawingTop ??= NotProjected(new ComponentProjectionRotation());
+        body.AssemblyDrawingsFront ??= new List<ComponentBodyProjection>();
+        body.AssemblyDrawingsBack ??= new List<ComponentBodyProjection>();
+        body.AssemblyDrawingsLeft ??= new List<ComponentBodyProjection>();
+        body.AssemblyDrawingsRight ??= new List<ComponentBodyProjection>();
+        foreach (ComponentProjectionRotation rotation in rotations)
+        {
+            if (!body.AssemblyDrawingsFront.Any(p => p.EqualRotation(rotation))) body.AddFrontProjection(NotProjected(rotation));
+            if (!body.AssemblyDrawingsBack.Any(p => p.EqualRotation(rotation))) body.AddBackProjection(NotProjected(rotation));
+            if (!body.AssemblyDrawingsLeft.Any(p => p.EqualRotation(rotation))) body.AddLeftProjection(NotProjected(rotation));
+            if (!body.AssemblyDrawingsRight.Any(p => p.EqualRotation(rotation))) body.AddRightProjection(NotProjected(rotation));
+        }
     }
 
     static ComponentBodyProjection NotProjected(ComponentProjectionRotation rotation)

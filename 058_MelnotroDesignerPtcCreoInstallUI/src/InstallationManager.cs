@@ -452,8 +452,10 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
                     : new Exception(Error);
             }
 
+            // The wizard's own title is read from its form: Mono reports "null" as every process's
+            // main window title.
             Processes.Check(
-                (Forced || silent) ? "Melnotro plugin installer" : System.Diagnostics.Process.GetCurrentProcess().MainWindowTitle
+                (Forced || silent) ? "Melnotro plugin installer" : Application.OpenForms[0].Text
             );
             switch (Mode)
             {

@@ -30,12 +30,28 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
             }
         }
 
+        /// <summary>
+        /// A process that exits after the snapshot has no name or title to read any more (Mono reads
+        /// them when asked); it matches nothing.
+        /// </summary>
+        private static string Read(Func<string> value)
+        {
+            try
+            {
+                return value();
+            }
+            catch (InvalidOperationException)
+            {
+                return "";
+            }
+        }
+
         public static bool FindProcess(string name)
         {
             bool result = false;
             HandleProcesses(() =>
             {
-                result = processes.Any(p => p.ProcessName.Equals(name, StringComparison.OrdinalIgnoreCase));
+                result = processes.Any(p => Read(() => p.ProcessName).Equals(name, StringComparison.OrdinalIgnoreCase));
             });
             return result;
         }
@@ -45,7 +61,7 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
             int result = 0;
             HandleProcesses(() =>
             {
-                result = processes.Count(p => p.MainWindowTitle.Equals(title, StringComparison.OrdinalIgnoreCase));
+                result = processes.Count(p => Read(() => p.MainWindowTitle).Equals(title, StringComparison.OrdinalIgnoreCase));
             });
             return result;
         }

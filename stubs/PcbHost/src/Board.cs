@@ -8,7 +8,7 @@ using PCB;
 
 namespace PcbHost
 {
-    public sealed class Board : StateObject
+    public sealed partial class Board : StateObject
     {
         /// <summary>What the board answers for a hole tolerance nobody set.</summary>
         public const int EmptyTolerance = int.MinValue;
@@ -102,7 +102,7 @@ namespace PcbHost
     }
 
     /// <summary>The board outline: a closed run of line segments (points in order), also offered as one region.</summary>
-    public sealed class BoardOutline : StateObject
+    public sealed partial class BoardOutline : StateObject
     {
         private readonly Board board;
 
@@ -115,8 +115,7 @@ namespace PcbHost
         public int Internal_GetState_ObjectID() => (int)TObjectId.eBoardOutlineObject;
         public int GetState_PointCount() => Points.Count;
 
-        public IPolySegment Internal_GetState_Segments(int index) =>
-            new PolySegment(new SPolySegment { Kind = TPolySegmentType.ePolySegmentLine, Vx = Points[index].X, Vy = Points[index].Y });
+        public IPolySegment Internal_GetState_Segments(int index) => new PolySegment(Segment(index));
 
         public object Internal_BoardOutline_GeometricPolygon() => GeometricPolygon.Of(Points);
 

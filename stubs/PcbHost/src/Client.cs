@@ -198,10 +198,16 @@ namespace PcbHost
 
         /// <summary>What the panel's visible controls show, top to bottom: their texts; the plug-in's own controls
         /// without text (which paint their content) by their type name.</summary>
-        private static IEnumerable<string> Texts(Control control) =>
+        public static IEnumerable<string> Texts(Control control) =>
             control.Controls.Cast<Control>().Where(c => c.Visible).OrderBy(c => c.Top)
                 .SelectMany(c => (c.Text.Trim().Length > 0 ? new[] { c.Text.Trim() }
                     : c.GetType().Assembly == typeof(Control).Assembly ? new string[0] : new[] { c.GetType().Name }).Concat(Texts(c)));
+
+        public bool IsPanel(Form form) => panels.ContainsValue(form);
+
+        /// <summary>The host's settings by section and name: the stand-in's version is the product version; others are empty.</summary>
+        public string DesignspaceValue(string section, string name) =>
+            section == "DesignSpace" && name == "HRIDVersion" ? typeof(GuiManager).Assembly.GetName().Version.ToString() : "";
 
         public void StatusBar_SetState(int index, string text) { statusBar[index] = text; }
         public string StatusBar_GetState(int index) => statusBar.TryGetValue(index, out string text) ? text : "";

@@ -9,7 +9,7 @@ using PCB;
 
 namespace PcbHost
 {
-    public sealed class Primitive : StateObject
+    public sealed partial class Primitive : StateObject
     {
         private static readonly Dictionary<TObjectId, Type[]> interfaces = new Dictionary<TObjectId, Type[]>
         {
@@ -19,7 +19,7 @@ namespace PcbHost
             { TObjectId.eArcObject, new[] { typeof(IPCB_Arc), typeof(IPCB_Primitive2) } },
             { TObjectId.eTextObject, new[] { typeof(IPCB_Text), typeof(IPCB_Primitive2) } },
             { TObjectId.eFillObject, new[] { typeof(IPCB_Fill), typeof(IPCB_Primitive2) } },
-            { TObjectId.eRegionObject, new[] { typeof(IPCB_Region), typeof(IPCB_Primitive2) } },
+            { TObjectId.eRegionObject, new[] { typeof(IPCB_Region), typeof(IPCB_Primitive2), typeof(IPCB_RegionShape), typeof(IPCB_RegionShape2) } },
             { TObjectId.eComponentObject, new[] { typeof(IPCB_Component) } },
             { TObjectId.eComponentBodyObject, new[] { typeof(IPCB_ComponentBody) } },
         };
@@ -42,6 +42,8 @@ namespace PcbHost
             switch (kind)
             {
                 case TObjectId.ePadObject:
+                    // A new pad is a through-hole pad on the multi-layer, as the host's default pad.
+                    Set("Layer", TV6_Layer.eV6_MultiLayer);
                     foreach (string key in new[] { "XLocation", "YLocation", "HoleSize", "HoleWidth", "XPadOffset", "YPadOffset" }) Set(key, 0);
                     foreach (string row in new[] { "Top", "Mid", "Bot" }) { Set(row + "XSize", 0); Set(row + "YSize", 0); Set(row + "Shape", TShape.eRounded); }
                     Set("Rotation", 0.0);

@@ -2,7 +2,8 @@
 // its factory the host's client, keeps the server module it returns, runs one of its commands on the
 // board read from --board, and prints what the plug-in did.
 //
-//   PcbHost.exe <plug-in.dll> <command> [Name=Value|Name=Value...] [--board <file>] [--ui-feature <name>]...
+//   PcbHost.exe <plug-in.dll> <command> [Name=Value|Name=Value...] [--board <file>] [--ui-feature <name>]... [--file <file>]
+//       --file: the file the user chooses in a file dialog
 //
 // The host's other entries into a plug-in assembly (COM classes in the host; found here by name):
 //   PcbHost.exe <plug-in.dll> --output-job "Name=Value|..." [--board <file>] [--out <folder>]
@@ -39,11 +40,12 @@ namespace PcbHost
                 else if (args[i] == "--layer-stack-image" && i + 1 < args.Length) stackImage = args[++i];
                 else if (args[i] == "--height" && i + 1 < args.Length) height = int.Parse(args[++i]);
                 else if (args[i] == "--out" && i + 1 < args.Length) folder = args[++i];
+                else if (args[i] == "--file" && i + 1 < args.Length) DialogAnswerer.File = args[++i];
                 else positional.Add(args[i]);
             }
             if (positional.Count < ((outputJob ?? stackFile ?? stackImage) == null ? 2 : 1))
             {
-                Console.Error.WriteLine("usage: PcbHost.exe <plug-in.dll> <command> [Name=Value|...] [--board <file>] [--ui-feature <name>]...\n" +
+                Console.Error.WriteLine("usage: PcbHost.exe <plug-in.dll> <command> [Name=Value|...] [--board <file>] [--ui-feature <name>]... [--file <file>]\n" +
                                         "       PcbHost.exe <plug-in.dll> --output-job \"Name=Value|...\" [--board <file>] [--out <folder>]\n" +
                                         "       PcbHost.exe <plug-in.dll> --layer-stack <stack file>\n" +
                                         "       PcbHost.exe <plug-in.dll> --layer-stack-image <stack file> [--height <pixels>] [--out <folder>]");
@@ -85,9 +87,15 @@ namespace PcbHost
                 DateTime started = DateTime.UtcNow.AddSeconds(-1);
                 client.Run(module.GetModuleName() + ":" + command, ref parameters, null);
                 HostLog.Print("command " + command + " done" + (string.IsNullOrEmpty(parameters) ? "" : ", parameters now " + parameters));
+                foreach (string edit in board?.Edits() ?? Enumerable.Empty<string>())
+                    HostLog.Print(edit);
+                Application.DoEvents();
+                foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f != mainWindow && f.Visible && !client.GuiManager.IsPanel(f)).ToList())
+                    HostLog.Print("window \"" + window.Text + "\" shows: " + string.Join(" | ", GuiManager.Texts(window)));
 
                 var folders = new[] { Environment.CurrentDirectory, board == null ? null : Path.GetDirectoryName(board.Get<string>("FileName")) };
-                foreach (string file in folders.Where(f => f != null).Select(Path.GetFullPath).Distinct().SelectMany(Directory.GetFiles).OrderBy(f => f))
+                foreach (string file in folders.Where(f => f != null).Select(Path.GetFullPath).Distinct()
+                             .SelectMany(f => Directory.GetFiles(f, "*", f == folders[1] ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly)).OrderBy(f => f))
                     if (File.GetLastWriteTimeUtc(file) >= started)
                         HostLog.Print("file written: " + file + " (" + new FileInfo(file).Length + " bytes)");
             }

@@ -700,9 +700,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 }
             }
 
-            // componentDesignators holds all designators, including pads and cutouts; passing it
-            // makes this throw whenever any designator was added at all.
-            EnsureNoDuplicateDesignators(componentDesignators, "component");
+            EnsureNoDuplicateDesignators(duplicateComponentDesignators, "component");
 
 
             EnsureNoDuplicateDesignators(regionDesignators, "region");

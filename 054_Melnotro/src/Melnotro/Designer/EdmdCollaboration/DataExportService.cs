@@ -1623,8 +1623,9 @@ namespace Melnotro.Designer.EdmdCollaboration
                 string cutoutGeomId;
                 string cutoutShapeElementId = designator + "_GEOMETRY";
 
-                // A cutout shape must be a complex shape, or the cast fails.
-                cutoutGeomId = WriteComplexShape(boardData, bodyItems, cutoutShapeElementId, (ComplexShape)cutout.Shape, 0, 0,
+                // A single shape (as the IDX reader gives it) is wrapped into a complex shape.
+                ComplexShape cutoutShape = cutout.Shape as ComplexShape ?? new ComplexShape { Shapes = new[] { cutout.Shape } };
+                cutoutGeomId = WriteComplexShape(boardData, bodyItems, cutoutShapeElementId, cutoutShape, 0, 0,
                     EDMDShapeElementType.ComponentTerminal);
 
                 EDMDItem cutoutPart = WriteCutoutPart(boardData, bodyItems, cutout, cutoutGeomId);

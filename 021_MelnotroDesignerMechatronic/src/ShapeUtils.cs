@@ -12,6 +12,19 @@ namespace Melnotro.Designer.Mechatronic
     public class ShapeUtils
     {
         /// <summary>
+        /// The circle as two half arcs: the first from firstAngle to secondAngle, the second from secondAngle back
+        /// to firstAngle (degrees), both counter-clockwise unless counterClockwise is false.
+        /// </summary>
+        public static List<ArcShape> ConvertCircleIntoTwoArcs(CircleShape circle, double firstAngle, double secondAngle, bool counterClockwise)
+        {
+            return new List<ArcShape>
+            {
+                new ArcShape { Center = circle.Center, Radius = circle.Diameter / 2, StartAngle = firstAngle, EndAngle = secondAngle, Clockwise = !counterClockwise },
+                new ArcShape { Center = circle.Center, Radius = circle.Diameter / 2, StartAngle = secondAngle, EndAngle = firstAngle, Clockwise = !counterClockwise }
+            };
+        }
+
+        /// <summary>
         /// Polylines contribute every point; an arc or circle contributes one point, the lower-left
         /// corner of its bounding square. Any other shape type throws.
         /// </summary>

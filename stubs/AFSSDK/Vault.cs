@@ -391,6 +391,11 @@ namespace Melnotro.Sdk.DxpAppServer.Projects
         public byte[] Data { get; set; }
     }
 
+    /// <summary>The older SDK's name for a project record of the projects service (050 creates projects with it).</summary>
+    public class Project : Melnotro.AFSSDK.Projects.Project
+    {
+    }
+
     /// <summary>The older SDK's projects client: the same projects service client, with preview and guid lookups.</summary>
     public class ProjectsClient : Melnotro.AFSSDK.Projects.ProjectsClient
     {

@@ -1,4 +1,4 @@
-// Stand-in for Clipper 6's public surface that 029 and 027 call (IntPoint, Clipper, ClipperOffset and their enums),
+// Stand-in for Clipper 6's public surface that 029, 027 and 050 call (IntPoint, Clipper, ClipperOffset and their enums),
 // carried out by the served Clipper2 library.
 using System.Collections.Generic;
 using System.Linq;
@@ -88,10 +88,27 @@ namespace ClipperLib
     /// </summary>
     public class Clipper
     {
+        /// <summary>Clipper 6's option asking for strictly simple output (its value 2); Clipper2 takes no options.</summary>
+        public const int ioStrictlySimple = 2;
+
         private readonly Clipper64 clipper = new Clipper64();
 
         public Clipper(int initOptions = 0)
         {
+        }
+
+        /// <summary>The polygons' union under the fill rule: overlaps and self-overlaps merged into simple polygons.</summary>
+        public static List<List<IntPoint>> SimplifyPolygons(List<List<IntPoint>> polygons, PolyFillType fillType = PolyFillType.pftEvenOdd)
+        {
+            var solution = new List<List<IntPoint>>();
+            Convert.CopyTo(Clipper2Lib.Clipper.Union(Convert.ToPaths(polygons), Convert.ToFillRule(fillType)), solution);
+            return solution;
+        }
+
+        /// <summary>The signed area of the polygon (positive when counter-clockwise).</summary>
+        public static double Area(List<IntPoint> polygon)
+        {
+            return Clipper2Lib.Clipper.Area(Convert.ToPath(polygon));
         }
 
         public bool AddPath(List<IntPoint> path, PolyType polyType, bool closed)

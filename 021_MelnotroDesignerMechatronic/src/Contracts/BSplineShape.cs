@@ -25,6 +25,53 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         public BSplineShapeHandle[] Handles { get; set; }
 
+        /// <summary>
+        /// The curve point at parameter u of the knot vector (clamped to the curve's range), by de Boor's algorithm.
+        /// </summary>
+        public Tuple<double, double> Evaluate(double u)
+        {
+            return DeBoor(ControlPoints.Select(p => new[] { (double)p.X, (double)p.Y }).ToArray(), Knots, Order - 1, u);
+        }
+
+        /// <summary>The first derivative (tangent vector) of the curve at parameter u.</summary>
+        public Tuple<double, double> EvaluateDerivative(double u)
+        {
+            int degree = Order - 1;
+            if (degree < 1)
+                return Tuple.Create(0.0, 0.0);
+            // The derivative is the spline of degree - 1 over the inner knots with control points
+            // degree * (P[i+1] - P[i]) / (U[i+degree+1] - U[i+1]).
+            var points = new double[ControlPoints.Length - 1][];
+            for (int i = 0; i < points.Length; i++)
+            {
+                double span = Knots[i + degree + 1] - Knots[i + 1];
+                double scale = span == 0 ? 0 : degree / span;
+                points[i] = new[] { (ControlPoints[i + 1].X - ControlPoints[i].X) * scale, (ControlPoints[i + 1].Y - ControlPoints[i].Y) * scale };
+            }
+            return DeBoor(points, Knots.Skip(1).Take(Knots.Length - 2).ToArray(), degree - 1, u);
+        }
+
+        private static Tuple<double, double> DeBoor(double[][] points, double[] knots, int degree, double u)
+        {
+            int n = points.Length - 1;
+            u = Math.Max(knots[degree], Math.Min(knots[n + 1], u));
+            int k = degree;
+            while (k < n && u >= knots[k + 1])
+                k++;
+            var d = Enumerable.Range(0, degree + 1).Select(j => (double[])points[j + k - degree].Clone()).ToArray();
+            for (int r = 1; r <= degree; r++)
+            {
+                for (int j = degree; j >= r; j--)
+                {
+                    double denominator = knots[j + 1 + k - r] - knots[j + k - degree];
+                    double alpha = denominator == 0 ? 0 : (u - knots[j + k - degree]) / denominator;
+                    d[j][0] = (1 - alpha) * d[j - 1][0] + alpha * d[j][0];
+                    d[j][1] = (1 - alpha) * d[j - 1][1] + alpha * d[j][1];
+                }
+            }
+            return Tuple.Create(d[degree][0], d[degree][1]);
+        }
+
         public override GeometricShape Clone()
         {
             return new BSplineShape

@@ -37,6 +37,18 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public object OldObject { get; set; }
         public object NewObject { get; set; }
 
+        /// <summary>The objects a change carries along (a bundle segment's wires and cables); null when none are given.</summary>
+        public System.Collections.Generic.List<DesignatedObject> AffectedChildren { get; set; }
+
+        /// <summary>Who made the change; the Creo add-in (050) leaves harness cable changes of an external property
+        /// modifier out of its routing.</summary>
+        public ChangeAdmin ElementAdmin { get; set; } = new ChangeAdmin();
+
+        public class ChangeAdmin
+        {
+            public string ModifierId { get; set; }
+        }
+
         /// <summary>The design the change comes from when it is applied from another project (a multiboard's board).</summary>
         public IDesignData DesignData { get; set; }
 

@@ -11,9 +11,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     public static class ShapeComparisonUtility
     {
         /// <summary>
-        /// Same start and end points within tolerance.
+        /// Same start and end points within tolerance (by default the same points).
         /// </summary>
-        public static bool Equal(BoardLine line1, BoardLine line2, int tolerance)
+        public static bool Equal(BoardLine line1, BoardLine line2, int tolerance = 0)
         {
             if (line1 == null || line2 == null)
             {
@@ -24,9 +24,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         /// <summary>
         /// Same kind of shape with the same defining points within tolerance; with a shape service
-        /// both shapes are first preprocessed by it.
+        /// both shapes are first preprocessed by it. Without a tolerance the points must be the same.
         /// </summary>
-        public static bool Equal(GeometricShape shape1, GeometricShape shape2, IDesignShapeService designShapeService, double tolerance)
+        public static bool Equal(GeometricShape shape1, GeometricShape shape2, IDesignShapeService designShapeService = null, double tolerance = 0)
         {
             if (shape1 == null || shape2 == null)
             {

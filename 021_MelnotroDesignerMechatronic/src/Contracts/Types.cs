@@ -15,6 +15,11 @@ public enum DataChangeSubType
     BodyShapeChanged,
     /// <summary>The component's footprint changed (the Fusion add-in (051) adds those components again).</summary>
     Footprint,
+    /// <summary>Harness change kinds the Creo add-in (050) reads: a pin inserted into a cable, a wire added to a
+    /// cable, and a change that only allows the object to be modified (not routed again).</summary>
+    Insert,
+    CableWireAdded,
+    CanBeModified,
     /// <summary>The Creo add-in's (050) name for Model.</summary>
     ComponentModel = Model,
     /// <summary>The Fusion add-in's (051) name for AppearanceHidden.</summary>

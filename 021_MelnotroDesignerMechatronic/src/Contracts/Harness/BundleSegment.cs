@@ -29,6 +29,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
 		/// </summary>
 		public int Length { get; set; }
 
+		/// <summary>
+		/// Length as measured in the MCAD model, in board units (null when not measured)
+		/// </summary>
+		public long? CalculatedLength { get; set; }
+
 		public List<string> WireIds { get; set; }
 
 		public List<string> CableIds { get; set; }

@@ -11,7 +11,28 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
         NotConnected,
         Connector,
         Harness,
-        Shield
+        Shield,
+        // Kinds the Creo add-in (050) tells apart besides the ones above.
+        Ring,
+        Cable,
+        Module,
+        Socket,
+        Plug,
+        Receptacle,
+        InlineRegular,
+        Bundle,
+        Virtual,
+        Part,
+        NodeElement,
+        Merge,
+        Generic,
+        Connectorless,
+        // The Creo add-in's names for kinds above: a plain connector, a pin splice, an inline splice.
+        Standard = Connector,
+        Normal = Connector,
+        Physical = Connector,
+        PinSplice = Splice,
+        Inline = InlineSplice
     }
 
     /// <summary>
@@ -24,6 +45,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
         Flexable,
         Harness,
         /// <summary>A cable given as one lumped length (its wires have no lengths of their own).</summary>
-        Lumped
+        Lumped,
+        // Kinds the Creo add-in (050) tells apart besides the ones above.
+        Wire,
+        MultiSignalCable,
+        // The Creo add-in's names for kinds above: a twist, and a plain (multicore) cable.
+        Twisted = Twist,
+        FanoutTwist = Twist,
+        Regular = Cable,
+        RegularMulticore = Cable,
+        Multicore = Cable
     }
 }

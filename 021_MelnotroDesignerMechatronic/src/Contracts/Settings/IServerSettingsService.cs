@@ -26,7 +26,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// <summary>
     /// The connection to the collaboration server.
     /// </summary>
-    public interface IServerConnectionService
+    public interface IServerConnectionService : IApplicationSpecific
     {
         /// <summary>The user signed out on purpose (no automatic sign-in until cleared).</summary>
         bool LoggedOut { get; set; }

@@ -174,7 +174,9 @@ namespace CreoApp.CreoHost
 
             CMP_CRV = 41,
             SRF_CRV = 56,
-            PARAM_CRV = 62
+            PARAM_CRV = 62,
+            // Any other entity kind (not a host code: a value no other member holds, listed in the README).
+            OTHER = 990401,
         }
 
         #region Native imports

@@ -55,7 +55,7 @@ namespace CreoApp.CreoHost
         {
             ProModel model = ProModel.GetCurrent();
             AssemblyInspector assemblyInspector = new AssemblyInspector(model.AsSolid());
-            List<ProFeature> components = assemblyInspector.GetFeatures().Where(f => f.FeatureType == ProFeature.Type.COMPONENT).ToList();
+            List<ProFeature> components = assemblyInspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT).ToList();
             foreach(var component in components)
             {
                 // The property value becomes the feature name, so a component without it is
@@ -212,11 +212,11 @@ namespace CreoApp.CreoHost
             ProSolid solid = ProModel.GetCurrent().AsSolid();
             var solidInspector = new AssemblyInspector(solid);
             var features = solidInspector.GetFeatures().ToList();
-            var firstFeature = features.FirstOrDefault(f => f.FeatureType == ProFeature.Type.SKETCH);
+            var firstFeature = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_CURVE);
             if (firstFeature != null)
             {
                 ProSection section = SketchedCurveFactory.GetSection(firstFeature);
-                Point2D wc = section.Location;
+                double[] wc = section.Location;
                 List<int> entityIds = section.GetEntitiesList();
                 List<bool> ecstr = entityIds.Select(i => section.EntityIsConstruction(i)).ToList();
                 List<bool> eproj = entityIds.Select(i => section.EntityIsProjection(i)).ToList();
@@ -231,7 +231,7 @@ namespace CreoApp.CreoHost
                         SketchedCurveFactory.DefaultProperties("Ellipse"),
                         EllipseConstructor2));
                 SectionData sd = new SectionData(section);
-                Point2D wl = section.Location;
+                double[] wl = section.Location;
             }
 
 
@@ -447,7 +447,7 @@ namespace CreoApp.CreoHost
                 ExploreFeatureGeometry(feature);
             }
 
-            var sketches = features.FirstOrDefault(f => f.FeatureType == ProFeature.Type.SKETCH);
+            var sketches = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_CURVE);
             if (sketches == null)
             {
                 return;
@@ -562,7 +562,7 @@ namespace CreoApp.CreoHost
             var features = new AssemblyInspector(ProModel.GetCurrent().AsSolid()).GetFeatures();
             foreach (var f in features)
             {
-                if (f.FeatureType == ProFeature.Type.EXTRUDE)
+                if (f.FeatureType == (int)ProFeatureType.PRO_FEAT_EXTRUDE)
                 {
                     var paramData = ExtrudeFactory.ExtractParameters(f);
                 }

@@ -263,6 +263,17 @@ namespace CreoApp.CreoHost
         }
 
         /// <summary>
+        /// The wire of the given id (name, case ignored): this cable when it is that wire, else the cable of that
+        /// name among the ones it bundles; null without one.
+        /// </summary>
+        public ProCable GetWireById(string id)
+        {
+            if (string.Equals(Name, id, StringComparison.OrdinalIgnoreCase))
+                return this;
+            return IsBundle ? Cables?.FirstOrDefault(cable => string.Equals(cable.Name, id, StringComparison.OrdinalIgnoreCase)) : null;
+        }
+
+        /// <summary>
         /// Null when no parameter named SPOOL exists or its value is null.
         /// </summary>
         public string SpoolName => Parameters.FirstOrDefault(p => p.Item1 == "SPOOL")?.Item2?.StringValue;

@@ -10,5 +10,7 @@ namespace CreoApp.CreoHost
 		PRO_CABLETYPE_BUNDLE = 1,
 		PRO_CABLETYPE_WIRE = 2,
 		PRO_CABLETYPE_CONDUCTOR = 3,
+		// Not in the public toolkit documentation: a value no other member holds (listed in the README).
+		PRO_CABLETYPE_BRANCH = 990201,
 	}
 }

@@ -16,5 +16,7 @@ namespace CreoApp.CreoHost
 		PRO_LOC_LOC = 8,
 		PRO_LOC_OFFSET_CSYS = 9,
 		PRO_LOC_OFFSET_AXIS = 10,
+		// Not in the public toolkit documentation: a value no other member holds (listed in the README).
+		PRO_LOC_SELECTION = 990301,
 	}
 }

@@ -1,6 +1,7 @@
 namespace CreoApp.CreoHost
 {
   using System;
+  using System.Collections.Generic;
   using System.Runtime.InteropServices;
   using System.Text;
 
@@ -111,6 +112,22 @@ namespace CreoApp.CreoHost
       // the handler must not hold them past this element's lifetime.
       ProElement.ProReferenceCallbackInternal callbackInternal = (ProElement.ProReferenceCallbackInternal) (reference => handler(new ProReference(reference, (CreoApiObject.FreeHandleDelegate) null)));
       return ProElement.ApiReferencesGet(this.Handle, callbackInternal);
+    }
+
+    /// <summary>The element's children (owned by this element), in the host's order.</summary>
+    public List<ProElement> EltreeElemChildrenGet()
+    {
+      var children = new List<ProElement>();
+      ForeachChild(children.Add);
+      return children;
+    }
+
+    /// <summary>The selections the element's references stand for.</summary>
+    public List<ProSelection> EltreeElemSelsGet()
+    {
+      var selections = new List<ProSelection>();
+      ForeachElementReference(reference => selections.Add(reference.ToSelection()));
+      return selections;
     }
 
     [DllImport("Melnotro.Designer.PtcCreo.HostLib.dll", EntryPoint = "ProElementWrapper_ReferencesGet", CallingConvention = CallingConvention.Cdecl)]

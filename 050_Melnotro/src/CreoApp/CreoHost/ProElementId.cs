@@ -368,5 +368,9 @@ namespace CreoApp.CreoHost
 		PRO_E_RNDCH_RADIUS = 2122,
 		PRO_E_RNDCH_RADII = 2123,
 		PRO_E_RNDCH_LEG1 = 2106,
+		// Names the add-in reads that this list lacks, with values no other member holds (listed in the README).
+		PRO_E_COMP_SET_LIST = 990501,
+		PRO_E_COMP_CONSTRAINT = 990502,
+		PRO_E_COMP_MOVEMENT_DATA = 990503,
 	}
 }

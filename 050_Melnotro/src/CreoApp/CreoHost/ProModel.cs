@@ -309,6 +309,11 @@ namespace CreoApp.CreoHost
 			}
 		}
 
+		/// <summary>
+		/// The model's path: its session directory with its name; null while it has no directory.
+		/// </summary>
+		public string FullPath => string.IsNullOrEmpty(DirectoryPath) ? null : System.IO.Path.Combine(DirectoryPath, ModelName);
+
 		[DllImport("Melnotro.Designer.PtcCreo.HostLib.dll", EntryPoint = "ProMdlWrapper_Erase", CallingConvention = CallingConvention.Cdecl)]
 		static extern void ApiErase(IntPtr handle);
 		[DllImport("Melnotro.Designer.PtcCreo.HostLib.dll", EntryPoint = "ProMdlWrapper_EraseAll", CallingConvention = CallingConvention.Cdecl)]

@@ -433,6 +433,40 @@ namespace CreoApp.CreoHost
         /// Stands apart from the packed range ending at 1299.
         /// </summary>
         PRO_FEAT_USER_FEAT = 2000,
+
+        // Names the add-in reads that this list lacks (listed in the README). Where the add-in's own code
+        // creates the feature, the member takes the type it creates: split areas are made as 1062
+        // (SplitAreaFactory), sketched curves as datum curves (the type other readers look for).
+        FEATTYPE_FILL = 1062,
+        PRO_FEAT_SPLIT_AREA = 1062,
+        FEATTYPE_SKETCHED_CURVE = PRO_FEAT_CURVE,
+        // Names the add-in gives toolkit types above.
+        WeldingComponent = PRO_FEAT_COMPONENT,
+        BendingGraphicalFeature = PRO_FEAT_BEND,
+        HoleCreation = PRO_FEAT_HOLE,
+        ExtrusionProtrusion = PRO_FEAT_PROTRUSION,
+        FeatureSolidExtrude = PRO_FEAT_PROTRUSION,
+        ComponentFeature = PRO_FEAT_COMPONENT,
+        SketchedContour = PRO_FEAT_CURVE,
+        FilletRound = PRO_FEAT_ROUND,
+        FilletCornerChamfer = PRO_FEAT_CHAMFER,
+        // No value in the public toolkit documentation: each holds a value no other member holds.
+        PRO_FEAT_GROUP = 990001,
+        PRO_FEAT_PROTRUSION_SURF = 990002,
+        PRO_FEAT_SHRINKWRAP = 990003,
+        PRO_FEAT_UNITE = 990004,
+        PRO_FEAT_COMPONENT_RESOLUTION = 990005,
+        PRO_FEAT_HOLE_THREADED_THRU = 990006,
+        PRO_FEAT_HOLE_THREADED_BLIND = 990007,
+        PRO_FEAT_EXT_COORD_SYSTEM = 990008,
+        SketchedPro_PART_PRO_FEAT_SWEEP = 990009,
+        ProFEATTYPE_DTM_SURF_SKETCH = 990010,
+        ProFEATTYPE_USER = 990011,
+        FEATTYPE_SKETCHER = 990012,
+        Base = 990013,
+        PRO_FEAT_DETAIL_GROUP = 990014,
+        PRO_FEAT_SKETCH_ALT = 990015,
+        FeatSld_bodyLocate = 990016,
     }
 
     /// <summary>

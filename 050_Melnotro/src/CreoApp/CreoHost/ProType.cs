@@ -335,5 +335,9 @@ PRO_LAYOUT_WP = 74154,  /** Mounting (work) plane object **/
 PRO_DTM_CHK_PNT = 74266,  /** Checkpoint  **/
 PRO_PSEG_START = 74275,  /** PSEG start tag **/
 PRO_PSEG_END = 74276,  /** PSEG end tag **/
+/// <summary>Names the add-in reads that this list lacks, with values no other member holds (listed in the README).</summary>
+PRO_BODY = 990101,
+PRO_FEAT_FILL = 990102,
+PRO_FEAT_PART_SPLIT = 990103,
 }
 }

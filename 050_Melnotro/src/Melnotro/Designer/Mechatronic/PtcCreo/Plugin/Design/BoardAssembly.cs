@@ -736,7 +736,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             assemblyInspector = new AssemblyInspector(boardAssembly);
             // A multi-board project alone is not enough: the root must also hold more than one
             // region part, found by a full scan of the components.
-            IsMultiregionAssembly = boardContext.Configuration != null && boardContext.Configuration.Project.ProjectType == Mechatronic.Contracts.ProjectType.cMultiBoard && CollectRegionParts().Count > 1;
+            IsMultiregionAssembly = boardContext.Configuration != null && boardContext.Configuration.Project.ProjectType == Mechatronic.Contracts.ProjectType.Multiboard && CollectRegionParts().Count > 1;
 
             // Either the board data or the assembly layout can force the multi-region path. The
             // single-region outline is then never read, so the BoardOutline properties stay null.

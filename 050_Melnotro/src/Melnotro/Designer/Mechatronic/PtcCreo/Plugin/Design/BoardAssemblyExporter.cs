@@ -156,7 +156,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 {
                     AssemblyInspector assemblyInspector = new AssemblyInspector(namePartPair.Value);
                     // Suppressed bends are collected as well as regenerated ones.
-                    IEnumerable<ProFeature> bendingFeatures = assemblyInspector.GetFeatures().Where(x => x.FeatureType == ProFeatureType.BendingGraphicalFeature &&
+                    IEnumerable<ProFeature> bendingFeatures = assemblyInspector.GetFeatures().Where(x => x.FeatureType == (int)ProFeatureType.BendingGraphicalFeature &&
                         (x.FeatureStatus == ProFeature.Status.ACTIVE || x.FeatureStatus == ProFeature.Status.SUPPRESSED));
 
                     GeometryTransformService transformer = new GeometryTransformService(namePartPair.Value);
@@ -926,22 +926,22 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             // Cut-via features are ignored when looking for the board body. The first protrusion
             // is used, falling back to the first sweep and the first sketched contour.
             IEnumerable<ProFeature> filteredBoardFeatures = boardFeatures.Where(f => !f.IsCutViaFeature());
-            ProFeature boardExtrude = filteredBoardFeatures.FirstOrDefault(f => f.FeatureType == ProFeatureType.ExtrusionProtrusion);
+            ProFeature boardExtrude = filteredBoardFeatures.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.ExtrusionProtrusion);
 
             ProFeature sketcher;
 
             if (boardExtrude == null)
             {
-                boardExtrude = filteredBoardFeatures.FirstOrDefault(f => f.FeatureType == ProFeatureType.SketchedPro_PART_PRO_FEAT_SWEEP);
-                sketcher = filteredBoardFeatures.FirstOrDefault(f => f.FeatureType == ProFeatureType.SketchedContour);
+                boardExtrude = filteredBoardFeatures.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.SketchedPro_PART_PRO_FEAT_SWEEP);
+                sketcher = filteredBoardFeatures.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.SketchedContour);
             }
             else
             {
                 sketcher = ExtrudeFactory.GetSketcherFeature(boardExtrude);
             }
 
-            IEnumerable<ProFeature> filletsBoardFeatures = boardFeatures.Where(f => f.FeatureType == ProFeatureType.FilletRound);
-            IEnumerable<ProFeature> chamfersBoardFeatures = boardFeatures.Where(f => f.FeatureType == ProFeatureType.FilletCornerChamfer);
+            IEnumerable<ProFeature> filletsBoardFeatures = boardFeatures.Where(f => f.FeatureType == (int)ProFeatureType.FilletRound);
+            IEnumerable<ProFeature> chamfersBoardFeatures = boardFeatures.Where(f => f.FeatureType == (int)ProFeatureType.FilletCornerChamfer);
 
             transforms.AddRange(GetFilletsPointTransformSet(boardContext, modelPart, filletsBoardFeatures, transformService));
             transforms.AddRange(GetChamfersPointTransformSet(boardContext, modelPart, chamfersBoardFeatures, transformService));
@@ -1085,7 +1085,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         private void DebugTestComponentFeatures(ProAssembly assembly)
         {
             AssemblyInspector assemblyInspector = new AssemblyInspector(assembly);
-            IEnumerable<ProFeature> componentFeatures = assemblyInspector.GetFeatures().Where(f => f.FeatureType == ProFeatureType.WeldingComponent);
+            IEnumerable<ProFeature> componentFeatures = assemblyInspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.WeldingComponent);
             List<ProFeature> componentFeaturesInstance = componentFeatures.ToList();
             foreach (ProFeature feature in componentFeaturesInstance)
             {
@@ -1152,7 +1152,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
             List<string> boardAreaNames = new List<string>();
             List<string> boardAreaNamesDuplications = new List<string>();
-            foreach (ProFeature extrude in inspector.GetFeatures().Where(f => f.FeatureType == ProFeatureType.SketchedPro_PART_PRO_FEAT_SWEEP))
+            foreach (ProFeature extrude in inspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.SketchedPro_PART_PRO_FEAT_SWEEP))
             {
                 ProParameter param = ProParameter.GetModelItemParameter(extrude, DocumentProperties.RestrictsCopper);
                 // Features without RestrictsCopper are kept only when potential keepouts are
@@ -1231,7 +1231,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     {
                         //A model may have RestrictsCopper where object is not sketched but edge of component is selected
                         List<CurveSegment> curves = CurveFactory.GetEntitiesBasedOnCurves(
-                            sectionData, geometry, transformService.GeometryEpsilon, boardArea.Designator, recognizeAnyNonContour: true, ignoreSnakes: true);
+                            sectionData, geometry, transformService.GeometryEpsilon, boardArea.Designator);
                         if (!curves.Any())
                         {
                             continue;
@@ -1645,7 +1645,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// </summary>
         public static BoardHole MakeHoleFromFeature(BoardContext boardContext, ProPart part, BoardAssembly.HoleFeature holeFeature)
         {
-            if (holeFeature.Feature.FeatureType == ProFeatureType.HoleCreation)
+            if (holeFeature.Feature.FeatureType == (int)ProFeatureType.HoleCreation)
             {
                 return MakeHole(boardContext, part, holeFeature.Feature);
             }

@@ -28,7 +28,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// </summary>
         private bool CreateSingleRegionBoardOutlinePartComponent(BoardContext boardContext)
         {
-	        using (new ScopesLogger(errorHandlingService, traceScope: false))
+	        using (new ScopesLogger(errorHandlingService, debugLevel: false))
 	        {
 		        if (boardContext.BoardOutlinePart == null)
 		        {

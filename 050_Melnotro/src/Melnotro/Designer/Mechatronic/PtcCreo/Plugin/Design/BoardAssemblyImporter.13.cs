@@ -498,7 +498,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             out bool isAnyPropertyChanged)
         {
             SetPropertiesFromComponentType(componentType,
-                () => DocumentProperties.GetModelStringProperties(component, removeParentheses: true),
+                () => DocumentProperties.GetModelStringProperties(component),
                 (name, val) => DocumentProperties.SetModelStringProperty(component, name, val),
                 name => DocumentProperties.DeleteModelProperty(component, name), out isAnyPropertyChanged);
         }
@@ -507,7 +507,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             out bool isAnyPropertyChanged)
         {
             SetPropertiesFromComponentType(componentType,
-                () => part.GetModelProperties(removeParentheses: true),
+                () => part.GetModelProperties(),
                 (name, val) => DocumentProperties.SetModelStringProperty(part, name, val),
                 name => DocumentProperties.DeleteModelProperty(part, name), out isAnyPropertyChanged);
         }

@@ -274,7 +274,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             foreach (ProFeature feature in inspector.GetFeatures())
             {
                 if (feature.FeatureType == BendSweepFeatureType)
-                    feature.Suppress(ProFeature.ResumeOptions.RESUME_NONE);
+                    feature.Suppress((int)ProFeatureResumeOptions.PRO_REGEN_NO_FLAGS);
             }
         }
 
@@ -508,8 +508,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 // RF20 designs keep the bending line radius as it is; other designs convert it to
                 // the inner-layer radius using the absolute region height as the flex thickness.
                 int num = boardContext.BoardData.IsRF20Design
-                    ? bendingLine.Radius
-                    : GetInnerLayerRadiusByMiddleLayerRadius(bendingLine.Radius, Math.Abs(region.Height));
+                    ? (int)bendingLine.Radius
+                    : GetInnerLayerRadiusByMiddleLayerRadius((int)bendingLine.Radius, Math.Abs(region.Height));
                 // A zero radius here means the bend would be degenerate, so the bend is refused.
                 // The sketch created above stays in the part.
                 if (num == 0)

@@ -720,7 +720,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 var featuresToRemove = new List<ProFeature>();
                 // The split-area features are materialised with ToList before the loop, so the
                 // list is fixed while sketch lookups query the features again.
-                var features = assemblyInspector.GetFeatures().Where(f => f.FeatureType == ProFeattype.PRO_FEAT_SPLIT_AREA).ToList();
+                var features = assemblyInspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_SPLIT_AREA).ToList();
                 featuresToRemove.AddRange(features);
 
                 foreach (var feature in features)

@@ -369,7 +369,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     inflatedSketch = CreateInflatedSketch(part, inflatedSketchName, childRegionShape, (inflateOffset * numberOfInflates));
 
                     var inflatedSketchError = string.Empty;
-                    if (inflatedSketch.IsFeatureCorrect() && inflatedSketch.GetCurveForSketchFeature(out inflatedSketchError) != null)
+                    if (inflatedSketch.IsFeatureCorrect() && RegionHelper.GetCurveForSketchFeature(inflatedSketch, out inflatedSketchError) != null)
                     {
                         createdFeatures.Add(inflatedSketch);
                     }

@@ -272,7 +272,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         {
             // Comparing the board against empty design data reports every hole and cutout as a
             // change, so all of them are recreated.
-            var holesAndCutoutsChanges = designChangeDetectionService.DetectDesignChanges(this.boardContext.BoardData, this.emptyDesignData, this.serverSettingsCache).SelectMany(c => c.Changes)
+            var holesAndCutoutsChanges = designChangeDetectionService.DetectDesignChanges(this.boardContext.BoardData, this.emptyDesignData).SelectMany(c => c.Changes)
                 .Where(c => c.ObjectType == DataChangeObjectType.Hole ||
                             c.ObjectType == DataChangeObjectType.Cutout);
 

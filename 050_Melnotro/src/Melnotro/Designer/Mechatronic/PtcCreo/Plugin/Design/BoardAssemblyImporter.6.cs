@@ -22,7 +22,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             List<BoardRegion> childRegionsList = new List<BoardRegion>();
 
             // Get the region info containing current region
-            var regionInfo = regionInfoList.FirstOrDefault(x => Naming.GetPartName(x.ModelName, x.BoardRegion) == Naming.GetPartName(region.BoardData.ModelName, region));
+            var regionInfo = regionInfoList.FirstOrDefault(x => x.BoardRegion.Name == region.Name);
 
             // When the region is not in the tree, an empty list is returned rather than null, so
             // callers can iterate without a check.
@@ -32,7 +32,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
 
             // Get child region info whose parent is current region
-            var childRegionInfoList = regionInfoList.Where(x => x.Parent == regionInfo);
+            var childRegionInfoList = regionInfoList.Where(x => x.GetParentRegionName() == regionInfo.BoardRegion.Name);
 
             foreach (var childRegionInfo in childRegionInfoList)
             {

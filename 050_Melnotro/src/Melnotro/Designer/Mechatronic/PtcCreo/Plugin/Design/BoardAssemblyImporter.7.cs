@@ -311,7 +311,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 )?.Feature;
 
                 var holeBoundingPoints = HoleFactory.GetHoleBoundingPoints(hole).ToArray();
-                if (TopologyHelper.IsAnyPointInComplexShape(regionShape, holeBoundingPoints, scalingEnabled: false))
+                if (TopologyHelper.IsAnyPointInComplexShape(regionShape, holeBoundingPoints))
                 {
                     // add the hole
                     if (holeFeature == null)
@@ -346,7 +346,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     { region, regionShape }
                 };
 
-            var existingBoardAreas = BoardAssemblyExporter.GetBoardAreas(regionPart, updateShape: false, includeArePolygons: false, includeSplitAreas: true);
+            var existingBoardAreas = BoardAssemblyExporter.GetBoardAreas(regionPart, includeGeometry: false);
 
             foreach (var boardArea in boardAreas)
             {

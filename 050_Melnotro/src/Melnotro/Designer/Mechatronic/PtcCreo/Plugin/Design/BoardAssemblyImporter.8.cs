@@ -227,8 +227,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             // Sketch, curve and detail-group features are recoloured so that drawn geometry
             // matches the planar's colour.
             var childSketches = childFeatures.Where(f =>
-                (f.FeatureType == PRO_FEATURE_TYPE.PRO_FEAT_DETAIL_GROUP ||
-                f.FeatureType == PRO_FEATURE_TYPE.PRO_FEAT_SKETCH_ALT ||
+                (f.FeatureType == (int)ProFeatureType.PRO_FEAT_DETAIL_GROUP ||
+                f.FeatureType == (int)ProFeatureType.PRO_FEAT_SKETCH_ALT ||
                 f.FeatureType == (int)ProFeatureType.PRO_FEAT_CURVE) );
             foreach (var child in childSketches)
             {

@@ -49,7 +49,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             settingsService = compositionService.Resolve<CreoSettingsService>();
             designShapeService = compositionService.Resolve<IDesignShapeService>();
             sketchSmartModificationService = compositionService.Resolve<ISketchSmartModificationService>();
-            emptyDesignData = new BoardDesignData(new List<BoardComponentType>(), new List<BoardHole>(), new List<BoardCutout>(), new List<BoardArea>(), false, errorHandlingService, false, null);
+            emptyDesignData = new BoardDesignData(new List<BoardComponentType>(), new List<BoardHole>(), new List<BoardCutout>(), new List<BoardArea>(), false, errorHandlingService, false);
             analyticsService = compositionService.Resolve<IAnalyticsService>();
             this.boardContext = boardContext;
         }
@@ -89,7 +89,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     IList<DesignChangeItemsViewModel> changesForPartsMap = changes;
                     if (hasMergedPanels)
                     {
-                        changesForPartsMap = designChangeDetectionService.DetectDesignChanges(boardContext.BoardData, emptyDesignData, serverSettingsCache);
+                        changesForPartsMap = designChangeDetectionService.DetectDesignChanges(boardContext.BoardData, emptyDesignData);
                     }
 
                     // A multiregion board keeps its data on the root assembly. A single-region

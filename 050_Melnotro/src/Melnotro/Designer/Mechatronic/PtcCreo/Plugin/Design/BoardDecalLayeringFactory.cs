@@ -65,7 +65,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// Retrieves the list of all copper layers from the given board component, as stored on it.
         /// </summary>
         /// <param name="boardComponent">The component where the layer and decals are stored on.</param>
-        public static List<BoardCopperLayer> RetriveAllCopperLayersFromBoardComponent(ProAssemblyComponent boardComponent)
+        public static List<BoardCopperLayer> RetriveAllCopperLayersFromBoardComponent(this ProAssemblyComponent boardComponent)
         {
             var copperLayers = new List<BoardCopperLayer>();
 
@@ -138,7 +138,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// </summary>
         /// <param name="boardComponent">The CREO board component.</param>
         /// <param name="isTop">Whether it targets top, bottom or all layers.</param>
-        public static void RemoveCopperLayersInfo(ProAssemblyComponent boardComponent, bool? isTop)
+        public static void RemoveCopperLayersInfo(this ProAssemblyComponent boardComponent, bool? isTop)
         {
             var indexes = GetIndexes(boardComponent, isTop);
             if (indexes == null)
@@ -159,7 +159,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// Removes the copper layer information with the specified index from the board.
         /// WARNING: this does not remove the layer, it adjusts the meta-data.
         /// </summary>
-        public static void RemoveLayerInfo(ProAssemblyComponent boardComponent, int layerId)
+        public static void RemoveLayerInfo(this ProAssemblyComponent boardComponent, int layerId)
         {
             var suffix = CreateSuffix(layerId);
             var baseNames = new[]

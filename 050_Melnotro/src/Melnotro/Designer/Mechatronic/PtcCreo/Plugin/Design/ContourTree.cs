@@ -185,7 +185,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 // would be recomputed on each call.
                 if (boundingBox == default(BoardRect))
                 {
-                    boundingBox = boardGeometryService.GetShapeBoundingBox2(GetComplexShape());
+                    boundingBox = boardGeometryService.GetShapeBoundingBox2(GetComplexShape(), precise: true);
                 }
                 return boundingBox;
             }

@@ -311,7 +311,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           // The height threshold setting is given in millimetres and converted to board
           // coordinates before filtering models.
           int coord = measurementUnitsService.UnitToCoord(BoardUnitType.Mm, (double)settingsService.IgnoreComponentsSmallerThanHeight);
-          IEnumerable<Board3dBodyModelData> allModelsForVariantId = boardContext.BoardData.GetAll3dBodyModelsForVariantId(projectVariantId, 0.0, coord);
+          IEnumerable<Board3dBodyModelData> allModelsForVariantId = boardContext.BoardData.GetAll3dBodyModelsForVariantId(projectVariantId, coord);
           if (!string.IsNullOrEmpty(projectVariantId))
             scopedLogger.Debug("Download missing models for variant " + projectName + " with Id = " + projectVariantId + ".");
           else

@@ -80,7 +80,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             // The model name is built without a file extension and with integrated models
             // preferred, then normalized.
             var modelName = BoardComponentTypeUtils.GenerateMcadModelName(componentType, serverSettingsCache,
-                errorHandlingService, isPreferIntegratedModels: true, isAddExtension: false);
+                errorHandlingService);
             return GetValidBaseName(modelName);
         }
 

@@ -1188,7 +1188,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 var prop = SketchedCurveFactory.DefaultProperties(componentType.InternalId + "_SKETCH");
 
-                var specifiedNameSketcherId = SketchedCurveFactory.CreateSketchedCurve(part, curvesToDraw, prop, createIndependent: false).ModelItemId;
+                var specifiedNameSketcherId = SketchedCurveFactory.CreateSketchedCurve(part, curvesToDraw, prop).ModelItemId;
 
                 var extrudeParameters = new ExtrudeFactory.Parameters()
                 {

@@ -397,7 +397,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 var boardRect = RegionHelper.GetBoardRect(boardAssembly.BoardOutlineExtrude, new GeometryTransformService(boardAssembly.BoardOutlinePart), boardGeometryService);
                 // forceRecapture redraws the decal images even if captures already exist.
-                decalMaker.ProcessSingleRegionDecalImages(boardRect, refreshView: true, forceRecapture: true);
+                decalMaker.ProcessSingleRegionDecalImages(boardRect, useExistingImages: false, forceUpdate: true);
 
                 assembly.SetModelStringProperty("MelnotroMCAD_DecalsVisible", "1");
             }

@@ -17,7 +17,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// </summary>
         public static List<FilletParameters> ExtractFilletParameters(this ProFeature feature)
         {
-            if (feature.FeatureType != ProFeature.Type.ROUND)
+            if (feature.FeatureType != (int)ProFeatureType.PRO_FEAT_ROUND)
                 return null;
 
             List<FilletParameters> parameters = new List<FilletParameters>();
@@ -57,7 +57,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         /// </summary>
         public static List<ChamferParameters> ExtractChamferParameters(this ProFeature feature)
         {
-            if (feature.FeatureType != ProFeature.Type.CHAMFER)
+            if (feature.FeatureType != (int)ProFeatureType.PRO_FEAT_CHAMFER)
                 return null;
 
             List<ChamferParameters> parameters = new List<ChamferParameters>();

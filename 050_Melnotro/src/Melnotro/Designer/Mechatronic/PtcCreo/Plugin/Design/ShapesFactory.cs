@@ -9,6 +9,7 @@ using CreoApp.CreoHost;
 using static CreoApp.CreoHost.MechatronicAddin;
 using PCB;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Common;
+using Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Design.Topology;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 {

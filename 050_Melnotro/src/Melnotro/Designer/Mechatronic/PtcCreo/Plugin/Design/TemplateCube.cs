@@ -25,7 +25,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 transformService);
 
             SketchedCurveFactory.Properties sketchProps = SketchedCurveFactory.DefaultProperties("template_outline");
-            sketch = SketchedCurveFactory.CreateSketchedCurve(solid, rectSketch, sketchProps, removeResume: false);
+            sketch = SketchedCurveFactory.CreateSketchedCurve(solid, rectSketch, sketchProps);
             int sketcherId = sketch.ModelItemId;
 
             var extrudeParams = new ExtrudeFactory.Parameters
@@ -41,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
             // Both features are stored so Remove can delete them; the extrude is deleted first
             // because it is built on the sketch.
-            extrude = ExtrudeFactory.CreateExtrude(solid, extrudeParams, removeResume: false);
+            extrude = ExtrudeFactory.CreateExtrude(solid, extrudeParams);
         }
 
         public void Remove()

@@ -15,6 +15,18 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
     internal static class BoardCutoutExtension
     {
         /// <summary>
+        /// An SVG document with the shape's outline as one closed path (millimetres from the origin), for the log.
+        /// </summary>
+        public static string GetShapeSVGContent(GeometricShape shape, BoardPoint origin, IBoardGeometryService boardGeometryService, string id, IMeasurementUnitsService measurementUnitsService)
+        {
+            var culture = System.Globalization.CultureInfo.InvariantCulture;
+            var points = TopologyHelper.GetShapePoints(shape, boardGeometryService);
+            var path = string.Join(" ", points.Select((point, index) => string.Format(culture, "{0} {1} {2}", index == 0 ? "M" : "L",
+                measurementUnitsService.CoordToMMsD(point.X - origin.X), -measurementUnitsService.CoordToMMsD(point.Y - origin.Y))));
+            return $"<svg xmlns=\"http://www.w3.org/2000/svg\"><path id=\"{id}\" d=\"{path} Z\" fill=\"none\" stroke=\"black\"/></svg>";
+        }
+
+        /// <summary>
         /// Returns null when the board has neither an outline part nor multiple regions, and an
         /// empty list when the single-part cutout could not be built. Errors collect per part;
         /// isContourRepaired reflects only the last part that was processed.

@@ -230,7 +230,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 		{
 			var assemblyInspector = new AssemblyInspector(boardContext.Assembly);
 
-			return assemblyInspector.GetFeatures().Where(f => f.FeatureType == (int)EProFeatureType.ComponentFeature).Select(f => ProAssemblyComponent.FromFeature(f));
+			return assemblyInspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.ComponentFeature).Select(f => ProAssemblyComponent.FromFeature(f));
 		}
 
 		private void RemoveCopperGeometryLayers()
@@ -990,7 +990,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 			{
 				// Contours that intersect themselves are logged as SVG and left out of the tree,
 				// so their copper is not built.
-				if (!BoardCutoutExtension.HasSelfIntersections(contour.Shape, ref intersections))
+				if (!ShapeIntersectionExtensions.HasSelfIntersections(contour.Shape, ref intersections, findAll: false))
 				{
 					tree.Insert(contour);
 				}
@@ -1161,9 +1161,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 				var inspector = new AssemblyInspector(retPart);
 				// A reused part loses its extrudes, cutouts and body-locate features but keeps its
 				// datum planes; the geometry is then rebuilt.
-				var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)EProFeatureType.FeatureSolidExtrude ||
+				var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.FeatureSolidExtrude ||
 				BoardAssembly.IsCutoutType(f) ||
-				f.FeatureType == (int)EProFeatureType.FeatSld_bodyLocate).ToList();
+				f.FeatureType == (int)ProFeatureType.FeatSld_bodyLocate).ToList();
 				ProFeature.RemoveAll(features);
 
 				CreateTemplateCubeFeature(templateCube, retPart);
@@ -1217,7 +1217,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 				// Cleaning assembly if model is already exists in archive
 				var inspector = new AssemblyInspector(retAssm);
 				// Only the components of a reused assembly are removed; its datums stay.
-				var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)EProFeatureType.ComponentFeature).ToList();
+				var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.ComponentFeature).ToList();
 				foreach (var feat in features)
 					feat.Remove();
 
@@ -1299,7 +1299,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 		private void ApplyCopperColor(ProPart part, uint color, float? opacity)
 		{
 			var inspector = new AssemblyInspector(part);
-			var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)EProFeatureType.FeatureSolidExtrude);
+			var features = inspector.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.FeatureSolidExtrude);
 			foreach (var feat in features)
 			{
 				ApplyCopperColor(feat, color, opacity);

@@ -712,7 +712,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
                 // Collect possible vertices
                 foreach (var cons in section.Constraints)
                 {
-                    if (cons.Value.ConstraintType != ProSectionConstraint.ProConstrType.EQUAL)
+                    if (cons.Value.ConstraintType != ProSectionConstraint.ProConstraintType.SAME_POINT)
                     {
                         continue;
                     }

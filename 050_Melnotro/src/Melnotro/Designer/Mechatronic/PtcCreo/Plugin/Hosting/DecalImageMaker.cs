@@ -75,7 +75,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 		public void ProcessDecalMultiRegionImages(BoardAssembly assemblyExplorer, IBoardGeometryService boardGeometryService, IEnumerable<Tuple<string, BoardRect>> boardRects, ProgressIncrementEventHandler progressIncremented, bool forceUpdate = false)
 		{
-			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, enableLogging: false);
+			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, debugLevel: false);
 
 			// Work is skipped unless layer or decal-layer changes are present or the caller forces
 			// an update.
@@ -183,7 +183,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 		public void ProcessSingleRegionDecalImages(BoardRect boardRect, bool useExistingImages, bool forceUpdate = false)
 		{
-			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, enableLogging: false);
+			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, debugLevel: false);
 
 			bool decalsVisible = true;
 			var visible = DocumentProperties.GetModelStringProperty(boardContext.Assembly, "MelnotroMCAD_DecalsVisible");
@@ -229,7 +229,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 		private void CreateDecal(string pngFileName, McadDecalType decalType, ProPart part, ProFeature extrude, uint baseColor, double opacity = 1.0)
 		{
-			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, enableLogging: false);
+			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, debugLevel: false);
 
 			if (string.IsNullOrEmpty(pngFileName))
 			{
@@ -442,7 +442,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 		private void CreateDecalImages(Dictionary<ProAssemblyComponent, List<BoardCopperLayer>> assemblyComponentsToStoreLayers, bool useExistingImages = false)
 		{
-			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, enableLogging: false);
+			using var logger = new ScopesLogger(MechatronicAddin.ErrorHandlingService, debugLevel: false);
 
 			foreach (var layer in copperLayers.Where(l => l.IsTopLayer() || l.IsBottomLayer()))
 			{
@@ -459,7 +459,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 					var destinationPath = Path.Combine(storagePath, model.ModelDisplayName + ".png");
 					if (!useExistingImages)
 					{
-						SVGModelFactory.ConvertLayerModelSvgToPng(model, layer, destinationPath, isPreview: false, errorHandlingService);
+						SVGModelFactory.ConvertLayerModelSvgToPng(model, layer, destinationPath, splitIntersectsBounds: false, errorHandlingService);
 					}
 
 					decalImageFiles[layer.PlatformLayerID] = destinationPath;

@@ -205,7 +205,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         /// </summary>
         public static ProSection GetSection(ProFeature sketchedCurveFeature)
         {
-            if (sketchedCurveFeature.FeatureType != ProFeatType.FEATTYPE_SKETCHED_CURVE)
+            if (sketchedCurveFeature.FeatureType != (int)ProFeatureType.FEATTYPE_SKETCHED_CURVE)
             {
                 return null;
             }
@@ -266,7 +266,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
             ProFeatureTreeFactory factory = new();
             factory.AppendCompound(0, ProElementId.PRO_E_FEATURE_TREE);
 
-            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatType.FEATTYPE_SKETCHED_CURVE);
+            factory.AppendInteger(1, ProElementId.PRO_E_FEATURE_TYPE, (int)ProFeatureType.FEATTYPE_SKETCHED_CURVE);
             factory.AppendInteger(1, ProElementId.PRO_E_CURVE_TYPE, (int)ProCurveType.CURVE_TYPE_SKETCHED);
             factory.AppendWideString(1, ProElementId.PRO_E_STD_FEATURE_NAME, properties.Name);
 
@@ -465,7 +465,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         /// </summary>
         public static Properties ExtractProperties(ProFeature sketchedCurveFeature)
         {
-            if (sketchedCurveFeature.FeatureType != ProFeatType.FEATTYPE_SKETCHED_CURVE)
+            if (sketchedCurveFeature.FeatureType != (int)ProFeatureType.FEATTYPE_SKETCHED_CURVE)
             {
                 return null;
             }

@@ -13,7 +13,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         public static CreoApp.CreoHost.ProFeature CreateSplitArea(CreoApp.CreoHost.ProModel model, CreoApp.CreoHost.ProFeature sketchFeature, string name, CreoApp.CreoHost.ProAsmcomppath path = null)
         {
             // The extracted values are not used below.
-            var (radii, loops, initialAngle) = SketchedCurveFactory.ExtractProperties(sketchFeature);
+            var sketchProperties = SketchedCurveFactory.ExtractProperties(sketchFeature);
 
             CreoApp.CreoHost.ProFeatureTreeFactory factory = new CreoApp.CreoHost.ProFeatureTreeFactory();
             // Element levels are depths in the tree: 0 is the root, 1 its children, 2 the section

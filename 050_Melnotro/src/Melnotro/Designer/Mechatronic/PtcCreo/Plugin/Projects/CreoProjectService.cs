@@ -22,6 +22,7 @@ using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.UI.Views;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Utils;
 using Melnotro.Designer.Mechatronic.UI2.ViewModels;
 using Melnotro.Sdk.DxpAppServer;
+using Melnotro.Sdk.DxpAppServer.Projects;
 using CreoApp.CreoHost;
 using IProjectService = Melnotro.Designer.Mechatronic.Contracts.IProjectService;
 

@@ -57,6 +57,33 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Assembly.
+        /// </summary>
+        public static string AssemblyLabel {
+            get {
+                return ResourceManager.GetString("AssemblyLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Downloads folder.
+        /// </summary>
+        public static string CommonDownloadsFolderLabel {
+            get {
+                return ResourceManager.GetString("CommonDownloadsFolderLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The unit of {0} of {1} differs from its length unit {2}; the unit is ignored and {2} is used..
+        /// </summary>
+        public static string InconstistentUnityParameterIgnoredWarning012 {
+            get {
+                return ResourceManager.GetString("InconstistentUnityParameterIgnoredWarning012", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Assembly name.
         /// </summary>
         public static string AssemblyNameHeader {

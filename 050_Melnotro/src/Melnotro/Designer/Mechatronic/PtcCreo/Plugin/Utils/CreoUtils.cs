@@ -60,5 +60,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Utils
                 return null;
             }
         }
+
+        /// <summary>
+        /// The geometry a connection point is placed with in the model (the model's transform from board to
+        /// Creo units, which places the point's location); null without a model or a point name.
+        /// </summary>
+        public static Design.GeometryTransformService GetGeometry(CreoApp.CreoHost.ProModel model, string connectionPointId)
+        {
+            return model == null || string.IsNullOrEmpty(connectionPointId) ? null : new Design.GeometryTransformService(model);
+        }
     }
 }

@@ -448,7 +448,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 if (cables.ContainsKey(logical)) { ambiguous.Add(logical); }
                 cables[logical] = physical.Parameters.Where(row =>
                         row.Cardinality == 1 && string.Equals(row.Name, "PIN_ASSIGN", StringComparison.OrdinalIgnoreCase) &&
-                        ReplacementRowPinId(row)?.GetValueOrDefault() == id.GetValueOrDefault() && ReplacementRowPinId(row) != null)
+                        ReplacementRowPinId(row).GetValueOrDefault() == id.GetValueOrDefault() && ReplacementRowPinId(row) != null)
                     .Select(row => row.Member("CABLE_NAME"))
                     .Where(name => !string.IsNullOrEmpty(name))
                     .ToArray();

@@ -152,15 +152,15 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             var existingConnectors = cablingAssembly.Connectors
                 .Select(connector => (Designator: connector.Designator, Ids: connector.ToArray())).ToList();
             var assemblyFeatures = new AssemblyInspector(cablingAssembly).GetFeatures()
-                .Where(feature => feature.FeatureType == (int)CreoApp.ProFeatureType.PRO_FEAT_COMPONENT)
+                .Where(feature => feature.FeatureType == (int)CreoApp.CreoHost.ProFeatureType.PRO_FEAT_COMPONENT)
                 .Select(ProAssemblyComponent.FromFeature).ToList();
             var nativeContainerName = serverSettingsService.UseNativeMCADModels ? serverSettingsService.DMSComponentName : "";
             var harnessContext = ProWindow.ReadHarnessContext(cablingAssembly, topAssembly);
             // The existing harness window is reused only when it is valid and is not also the
             // top-level window. In every other case a new assembly window is created.
-            var targetWindow = harnessContext.HarnessWindowStatus == (int)CreoApp.ProStatus.PRO_TK_NO_ERROR &&
+            var targetWindow = harnessContext.HarnessWindowStatus == (int)CreoApp.CreoHost.ProError.PRO_TK_NO_ERROR &&
                 harnessContext.HarnessWindow >= 0 &&
-                (harnessContext.TopWindowStatus != (int)CreoApp.ProStatus.PRO_TK_NO_ERROR ||
+                (harnessContext.TopWindowStatus != (int)CreoApp.CreoHost.ProError.PRO_TK_NO_ERROR ||
                     harnessContext.HarnessWindow != harnessContext.TopWindow)
                     ? new ProWindow(harnessContext.HarnessWindow)
                     : ProWindow.Create(cablingAssembly.ModelName, ProModel.MdlType.PRO_ASSEMBLY);
@@ -176,8 +176,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             var createdContext = ProWindow.ReadHarnessContext(cablingAssembly, topAssembly);
             // The context is read again after activation. The replacement must still run in a
             // harness window that is valid and distinct from the top window.
-            if (createdContext.HarnessWindowStatus != (int)CreoApp.ProStatus.PRO_TK_NO_ERROR ||
-                createdContext.TopWindowStatus != (int)CreoApp.ProStatus.PRO_TK_NO_ERROR ||
+            if (createdContext.HarnessWindowStatus != (int)CreoApp.CreoHost.ProError.PRO_TK_NO_ERROR ||
+                createdContext.TopWindowStatus != (int)CreoApp.CreoHost.ProError.PRO_TK_NO_ERROR ||
                 createdContext.HarnessWindow < 0 || createdContext.HarnessWindow == createdContext.TopWindow)
             {
                 throw new InformationMessageException("Connector replacement requires an independent harness window. Apply stopped before wire removal.");
@@ -232,7 +232,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 // The replacement starts from an identity transform, so it keeps the placement of
                 // the component it replaces.
                 var identity = new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
-                if (component.PrepareReplacementOccurrence(part.AsSolid(), identity, true, out var _) != (int)CreoApp.ProStatus.PRO_TK_NO_ERROR)
+                if (component.PrepareReplacementOccurrence(part.AsSolid(), identity, true, out var _) != (int)CreoApp.CreoHost.ProError.PRO_TK_NO_ERROR)
                 {
                     throw new InformationMessageException("Cannot prepare connector replacement for '" + designator + "'.");
                 }

@@ -162,7 +162,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                     return mappedModelName;
             }
 
-            string generatedModelName = HarnessConnectorExtensions.GenerateMcadModelName(splice, serverSettingCache, this.errorHandlingService, multipleParametersEnabled: false, includeRequiredRevisionLevel: true);
+            string generatedModelName = HarnessConnectorExtensions.GenerateMcadModelName(splice, serverSettingCache, this.errorHandlingService);
             return Naming.CorrectPartName(generatedModelName);
         }
 
@@ -193,7 +193,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // When there is no separate cabling data assembly, the cabling assembly itself is used
             // for the connector check.
             ProAssembly metadataAssembly = cablingDataAssembly ?? cablingAssembly;
-            foreach (ConnectorPathEntry entry in this.GetRegisteredConnectorEntries(spliceDesignators))
+            foreach (ConnectorPathEntry entry in GetRegisteredConnectorEntries(spliceDesignators))
             {
                 bool requestsSucceeded = entry.ConnectorPath.DesignateWithAllParams(true, entry.ReferenceDesignator);
 
@@ -330,7 +330,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         {
             string physicalModelName = !string.IsNullOrEmpty(dmsModelMappingProperty) ? connector.Parameters[dmsModelMappingProperty] : null;
             return string.IsNullOrEmpty(physicalModelName)
-                ? Naming.CorrectPartName(HarnessConnectorExtensions.GenerateMcadModelName(connector, serverSettingCache, this.errorHandlingService, multipleParametersEnabled: false, includeRequiredRevisionLevel: true))
+                ? Naming.CorrectPartName(HarnessConnectorExtensions.GenerateMcadModelName(connector, serverSettingCache, this.errorHandlingService))
                 : physicalModelName;
         }
 

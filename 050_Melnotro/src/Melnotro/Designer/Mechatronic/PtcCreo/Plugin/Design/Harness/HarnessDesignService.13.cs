@@ -40,7 +40,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // anchor the points come from the plane assembly.
             GeometryTransformService geometryTransform = new( routingAssembly);
             AssemblyInspector planeInspector = new( planeAssembly);
-            List<ProFeature> datumFeatures = planeInspector.GetFeatures().Where( feature => feature.FeatureType == FeatureType.DatumPlane).ToList();
+            List<ProFeature> datumFeatures = planeInspector.GetFeatures().Where( feature => feature.FeatureType == (int)ProFeatureType.PRO_FEAT_DATUM).ToList();
             // Each plane is looked up by its plain name first and by its ASM_-prefixed name
             // second.
             ProFeature frontPlaneFeature = ResolveDatumPlaneFeature( datumFeatures, "FRONT", planeAssembly.ModelName);
@@ -158,7 +158,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             ProModel owner = connectorPath.OwnerGet();
             ProAssembly activeAssembly = ProAssembly.ActiveAssembly();
             int[] members = connectorPath.ToArray();
-            bool hasReferencedModel = modelGetStatus == (int)ProRetValue.PRO_TK_NO_ERROR &&
+            bool hasReferencedModel = modelGetStatus == (int)ProError.PRO_TK_NO_ERROR &&
                 referencedModel?.ModelType == ProModel.MdlType.PRO_PART &&
                 string.Equals( referencedModel.ModelName, expectedPhysicalModelName, StringComparison.OrdinalIgnoreCase);
             bool ownerIsCablingAssembly = owner != null && owner.Handle == cablingAssembly.Handle;
@@ -202,7 +202,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             HashSet<string> expectedDesignatorSet = new( expectedDesignators, StringComparer.OrdinalIgnoreCase);
             AssemblyInspector cablingInspector = new( cablingAssembly);
             foreach (ProAssemblyComponent component in cablingInspector.GetFeatures()
-                                                                       .Where( feature => feature.FeatureType == FeatureType.Component)
+                                                                       .Where( feature => feature.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT)
                                                                        .Select( ProAssemblyComponent.FromFeature))
             {
                 // && binds tighter than ||, so a component is skipped when it is null or when its

@@ -138,7 +138,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // source.
             return string.IsNullOrEmpty(json)
                 ? null
-                : Melnotro.Designer.Mechatronic.Contracts.Utilities.JsonConvertWrapper.DeserializeObject<T>(json);
+                : Melnotro.Designer.Mechatronic.JsonConvertWrapper.DeserializeObject<T>(json);
         }
 
         private static List<ConnectionPoint> ReadNewCreoAsmConnectionPoints(

@@ -203,10 +203,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 {
                     part = CreateComponentPart(nametouse);
                     if (connector.Type == Melnotro.Designer.Mechatronic.Contracts.Harness.ConnectorType.Connector)
-                        errorHandlingService.LogError("Cannot load model for connector: " + nametouse, null, LogType.Default, Status.Pending);
+                        errorHandlingService.LogError("Cannot load model for connector: " + nametouse, null, LogType.Unclassified, Status.Unfinished);
                     if (part == null || !DatumPlaneFeatures.CreateDefaultDatumPlanes(part, false, false))
                     {
-                        errorHandlingService.LogError("Cannot create model for connector: " + nametouse, null, LogType.Default, Status.Pending);
+                        errorHandlingService.LogError("Cannot create model for connector: " + nametouse, null, LogType.Unclassified, Status.Unfinished);
                         // Returns null only when no fallback part could be created or it could not
                         // get its default datum planes. Callers must handle a null part.
                         return null;
@@ -219,11 +219,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                     part = CreateConnectorModelPart(nametouse, connector.ModelData.ModelFilePath, ProPartUtils.GenerateProfileTemplateFile());
                     if (part == null)
                     {
-                        errorHandlingService.LogError("Cannot load connector model: " + nametouse, null, LogType.Default, Status.Pending);
+                        errorHandlingService.LogError("Cannot load connector model: " + nametouse, null, LogType.Unclassified, Status.Unfinished);
                         part = CreateComponentPart(nametouse);
                         if (part == null || !DatumPlaneFeatures.CreateDefaultDatumPlanes(part, false, false))
                         {
-                            errorHandlingService.LogError("Cannot create model for connector: " + nametouse, null, LogType.Default, Status.Pending);
+                            errorHandlingService.LogError("Cannot create model for connector: " + nametouse, null, LogType.Unclassified, Status.Unfinished);
                             return null;
                         }
                         if (connector.Type == Melnotro.Designer.Mechatronic.Contracts.Harness.ConnectorType.Connector)
@@ -252,7 +252,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 }
                 if (missingEntryports.Any())
                 {
-                    errorHandlingService.LogWarning("The following Entry Ports are missing in the connector " + nametouse + ":" + string.Join(",", missingEntryports), LogType.Default);
+                    errorHandlingService.LogWarning("The following Entry Ports are missing in the connector " + nametouse + ":" + string.Join(",", missingEntryports), LogType.Unclassified);
                 }
 
                 return part;

@@ -183,7 +183,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                             return null;
                         }
 
-                        var di = new Dxp(connectorModel);
+                        var di = new AssemblyInspector(connectorModel);
                         // If the new part already has a coordinate-system feature, only datum
                         // planes are added. Otherwise full reference geometry, including CS0, is
                         // created, which prevents a duplicate CS0.
@@ -209,7 +209,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 }
 
                 // Validate all entry ports added to solid and exist in solid for specified model
-                var dxp = new Dxp(connectorModel);
+                var dxp = new AssemblyInspector(connectorModel);
                 // 979 is the feature type counted as a coordinate system here. Names are gathered
                 // once and then extended as systems are added, so later checks see the new ones.
                 csesFeatures = dxp.GetFeatures().Where(f => f.FeatureType == Creo12AsmCsysFeatureType).ToList();
@@ -321,7 +321,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
                     // The names are read again from the model after regeneration, so the check
                     // below depends on what Creo holds rather than on the local list.
-                    existingCSes = new Dxp(connectorModel).GetFeatures()
+                    existingCSes = new AssemblyInspector(connectorModel).GetFeatures()
                         .Where(feature => feature.FeatureType == Creo12AsmCsysFeatureType)
                         .Select(feature => feature.ModelItemName)
                         .ToList();

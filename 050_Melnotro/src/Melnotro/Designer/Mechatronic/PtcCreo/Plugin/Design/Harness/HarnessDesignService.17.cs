@@ -65,7 +65,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       geometryTransformService = new GeometryTransformService(cablingAssembly);
       assemblyInspector = new AssemblyInspector(cablingAssembly);
       assemblyComponents = new List<ProAssemblyComponent>();
-      foreach (ProFeature item in assemblyInspector.GetFeatures().Where((ProFeature x) => x.Type == ProType.PRO_FEAT_CONNECTOR))
+      foreach (ProFeature item in assemblyInspector.GetFeatures().Where((ProFeature x) => x.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT))
         assemblyComponents.Add(ProAssemblyComponent.FromFeature(item));
       matchedConnectors = 0;
       foreach (ProConnector connector1 in harnessContext.Connectors)
@@ -124,7 +124,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
           }
           foreach (Tuple<string, ProParameterValue> parameter in connector1.Parameters)
             connector2.Parameters[parameter.Item1] = parameter.Item2.ValueToString(2);
-          if (isNewCreoAsmHarnessFlow && this.ReadNewCreoAsmConnectorOccurrenceParameters(componentForConnector, connector2))
+          if (isNewCreoAsmHarnessFlow && HarnessDesignService.ReadNewCreoAsmConnectorOccurrenceParameters(componentForConnector, connector2))
             ++matchedConnectors;
           designForUi.Connectors.Add(connector2);
         }
@@ -360,7 +360,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         {
           var storedDescriptors = storedWireStates
               .Values
-              .Where(x => x.CableDesignator == cable.Designator)
+              .Where(x => x.ParentCableDesignator == cable.Designator)
               .OrderBy(x => x.ConductorIndex)
               .ToList();
 
@@ -429,7 +429,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       datumpointIds = new List<string>();
       foreach (ProFeature datumPoint in harness.DatumPoints)
       {
-        if (connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.ID == datumPoint.ModelItemName)) == null)
+        if (connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == datumPoint.ModelItemName)) == null)
         {
           // Datum points used as routing nodes in the new flow are expected, so they are not
           // reported as new.
@@ -445,7 +445,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         List<string> spliceIds = ((IEnumerable<Connector>) designForUi.Connectors).Where<Connector>((Func<Connector, bool>) (x => x.Type == ConnectorType.Splice)).Select<Connector, string>((Func<Connector, string>) (x => x.Designator)).ToList<string>();
         // In the older flow, a connection point whose contact names a splice is removed unless its
         // ID contains some datum point name.
-        foreach (ConnectionPoint connectionPoint in designForUi.ConnectionPoints.Where<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => spliceIds.Exists((Predicate<string>) (n => x.Contact.Contains(n))))).Where<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => !datumpointIds.Exists((Predicate<string>) (n => x.ID.Contains(n))))).ToList<ConnectionPoint>())
+        foreach (ConnectionPoint connectionPoint in designForUi.ConnectionPoints.Where<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => spliceIds.Exists((Predicate<string>) (n => x.Components.Contains(n))))).Where<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => !datumpointIds.Exists((Predicate<string>) (n => x.Designator.Contains(n))))).ToList<ConnectionPoint>())
           designForUi.ConnectionPoints.Remove(connectionPoint);
       }
       // In the new flow, bundle segments are read from the model. Otherwise they come from JSON
@@ -470,8 +470,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             continue;
           }
           designForUi.BundleSegments.Remove(bundleSegment);
-          ConnectionPoint connectionPoint1 = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.ID == bundleSegment.ConnectionPoint1));
-          ConnectionPoint connectionPoint2 = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.ID == bundleSegment.ConnectionPoint2));
+          ConnectionPoint connectionPoint1 = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.StartCPId));
+          ConnectionPoint connectionPoint2 = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.EndCPId));
           this.errorHandlingService.Logger.Warn("Original bundle segment '" + connectionPoint1?.NameForUI + " - " + connectionPoint2?.NameForUI + "' is removed");
         }
         // hasDummytPoint is tri-state. It becomes true whenever any segment reports a dummy point.
@@ -506,7 +506,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       if (hasDummytPoint.GetValueOrDefault() == false && hasDummytPoint.HasValue)
       {
         this.errorHandlingService.LogWarning("Unable to get the length of harness segment(s), most probably because Creo Cabling module is inactive. CoDesigner will now activate it. After activation, please try to do push again.", LogEntry.LogType.Warning, (string) null, (string) null, (string) null);
-        this.RunCabling();
+        HarnessDesignService.RunCabling();
       }
       else
       {

@@ -268,7 +268,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             {
                 // The largest partial distance is converted from model units with CreoToAdLong
                 // before it is stored.
-                bundleSegment.Length = gts.CreoToAdLong(partialDistances.Max());
+                bundleSegment.Length = (int)gts.CreoToAdLong(partialDistances.Max());
             }
             else
             {

@@ -150,7 +150,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         private void ReplaceByOldItem<T>(List<T> list, DesignChangeItem change)
             where T : DesignatedObject
         {
-            var itemToRemove = list.FirstOrDefault(c => c.Designator == change.OldObject.Designator);
+            var itemToRemove = list.FirstOrDefault(c => c.Designator == (change.OldObject as DesignatedObject)?.Designator);
             var indx = list.IndexOf(itemToRemove);
             list[indx] = change.OldObject as T;
         }

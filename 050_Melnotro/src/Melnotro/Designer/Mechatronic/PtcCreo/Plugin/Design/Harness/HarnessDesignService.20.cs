@@ -284,7 +284,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 // The shortest of all candidate lengths is taken, converted from Creo units to the
                 // application's units. For example, candidates of 120.5 and 98.2 give 98.2 before
                 // conversion. CalculatedLength always mirrors the stored length.
-                bundleSegment.Length = geometryTransformService.CreoToAdLong(lengths.Min());
+                bundleSegment.Length = (int)geometryTransformService.CreoToAdLong(lengths.Min());
                 bundleSegment.CalculatedLength = bundleSegment.Length;
             }
             else

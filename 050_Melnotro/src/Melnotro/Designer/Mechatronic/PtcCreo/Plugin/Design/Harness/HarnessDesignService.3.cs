@@ -27,38 +27,38 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             List<string> cablesprossiblyneedreroute = new List<string>();
 
             //connector isn't in inconsistent state - it is removed and reapplied then, but we have to plan for multiple recreations in row, so do a bit more safer check
-            List<string> spliceIds = newdesign.Connectors.Where(x => !string.IsNullOrEmpty(x.Designator) && x.Definition != null && x.Definition.IsSplice).Select(x => x.Designator).ToList();
+            List<string> spliceIds = newdesign.Connectors.Where(x => !string.IsNullOrEmpty(x.Designator) && x.Type == ConnectorType.Splice).Select(x => x.Designator).ToList();
             // Removed points are matched against the current design's segments, because those
             // segments may no longer exist in the new design.
             var cpsremovedonconnector = connectionpointchanges.Where(x => x.ChangeType == DataChangeType.Delete).Select(x => x.OldObject as Contracts.Harness.ConnectionPoint);
             // A Delete entry is expected to carry a ConnectionPoint as OldObject; any other type
             // gives null here, and reading OwnerDesignator then throws.
-            foreach (var removedcp in cpsremovedonconnector.Where(x => spliceIds.Contains(x.OwnerDesignator)))
+            foreach (var removedcp in cpsremovedonconnector.Where(x => x.Components.Any(spliceIds.Contains)))
             {
                 // A wire can pass through several segments on the same point, so the designators
                 // gathered here may repeat; they are de-duplicated further down.
-                var segments = currentdesign.BundleSegments.Where(x => x.StartConnectionPointDesignator == removedcp.Designator || x.EndConnectionPointDesignator == removedcp.Designator).Distinct();
-                wiresprossiblyneedreroute.AddRange(segments.SelectMany(x => x.GetWireDesignators()));
-                cablesprossiblyneedreroute.AddRange(segments.SelectMany(x => x.GetCableDesignators()));
+                var segments = currentdesign.BundleSegments.Where(x => x.StartCPId == removedcp.Designator || x.EndCPId == removedcp.Designator).Distinct();
+                wiresprossiblyneedreroute.AddRange(segments.SelectMany(x => x.WireIds));
+                cablesprossiblyneedreroute.AddRange(segments.SelectMany(x => x.CableIds));
             }
 
             var cpsremovedonnonconnectorbundle = connectionpointchanges.Where(x => x.ChangeType == DataChangeType.Delete).Select(x => x.OldObject as Contracts.Harness.ConnectionPoint);
             // Same lookup as for splices, but for points on bundles or non-splice connectors.
-            foreach (var removedcp in cpsremovedonnonconnectorbundle.Where(x => !spliceIds.Contains(x.OwnerDesignator)))
+            foreach (var removedcp in cpsremovedonnonconnectorbundle.Where(x => !x.Components.Any(spliceIds.Contains)))
             {
-                var segments = currentdesign.BundleSegments.Where(x => x.StartConnectionPointDesignator == removedcp.Designator || x.EndConnectionPointDesignator == removedcp.Designator).Distinct();
-                wiresprossiblyneedreroute.AddRange(segments.SelectMany(x => x.GetWireDesignators()));
-                cablesprossiblyneedreroute.AddRange(segments.SelectMany(x => x.GetCableDesignators()));
+                var segments = currentdesign.BundleSegments.Where(x => x.StartCPId == removedcp.Designator || x.EndCPId == removedcp.Designator).Distinct();
+                wiresprossiblyneedreroute.AddRange(segments.SelectMany(x => x.WireIds));
+                cablesprossiblyneedreroute.AddRange(segments.SelectMany(x => x.CableIds));
             }
 
             // Added points only exist in the new design, so the new design's segments are
             // searched.
             var cpsaddedonconnector = connectionpointchanges.Where(x => x.ChangeType == DataChangeType.Create).Select(x => x.NewObject as Contracts.Harness.ConnectionPoint);
-            foreach (var addedcp in cpsaddedonconnector.Where(x => spliceIds.Contains(x.OwnerDesignator)))
+            foreach (var addedcp in cpsaddedonconnector.Where(x => x.Components.Any(spliceIds.Contains)))
             {
-                var segments = newdesign.BundleSegments.Where(x => x.StartConnectionPointDesignator == addedcp.Designator || x.EndConnectionPointDesignator == addedcp.Designator).Distinct();
-                wiresprossiblyneedreroute.AddRange(segments.SelectMany(x => x.GetWireDesignators()));
-                cablesprossiblyneedreroute.AddRange(segments.SelectMany(x => x.GetCableDesignators()));
+                var segments = newdesign.BundleSegments.Where(x => x.StartCPId == addedcp.Designator || x.EndCPId == addedcp.Designator).Distinct();
+                wiresprossiblyneedreroute.AddRange(segments.SelectMany(x => x.WireIds));
+                cablesprossiblyneedreroute.AddRange(segments.SelectMany(x => x.CableIds));
             }
 
             // Built before any reroute entries are appended, so it holds only the wires that

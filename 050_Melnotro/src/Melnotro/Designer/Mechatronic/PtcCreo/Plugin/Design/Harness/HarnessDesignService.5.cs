@@ -147,7 +147,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                     // always report an existing harness.
                     harnessWasCreated = HarnessAssemblyContext.Resolve(
                         asm,
-                        requireHarness: false,
+                        createIfMissing: false,
                         project.ModelName,
                         errorHandlingService) == null;
                     harnessAssemblyContext = newCreoAsmHarnessFlow.ResolveOrCreate(asm, project.ModelName);
@@ -178,8 +178,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                         harness,
                         isFreshNewCreoAsmHarness,
                         project.ID,
-                        existingMemberAssignment: false,
-                        materializationGeometrySyncPending: false);
+                        isExistingMemberAssignment: false);
                 }
 
                 if (isNewCreoHarnessStructure)
@@ -242,7 +241,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
                 DetectConnectionPointsChangesForConnectorShapesChanges(currentData, incomingData, notatedChangesList, connectorPointsAdded);
                 DetectCableWireShapeChangeBasedOnConnectionPointAndBundleSegmentsChanges(harness, currentData, incomingData, notatedChangesList, connectorPointsAdded.SelectMany(c => c.Components));
-                DetectCableWireShapeChangeBasedOnBundleSegmentChanges(currentData, incomingData, notatedChangesList, applyMemberAssignment: isNewCreoHarnessStructure && !isFreshNewCreoAsmHarness);
+                DetectCableWireShapeChangeBasedOnBundleSegmentChanges(currentData, incomingData, notatedChangesList, preserveExistingWireObjects: isNewCreoHarnessStructure && !isFreshNewCreoAsmHarness);
+                applyMemberAssignmentByConnectorDesignator = GetMemberAssignmentByConnectorDesignator(notatedChangesList, isNewCreoHarnessStructure && !isFreshNewCreoAsmHarness);
                 if (isNewCreoHarnessStructure)
                 {
                     errorHandlingService.Logger.Info(
@@ -410,7 +410,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                     // connector designated.
                     foreach (var replacement in providerPreparedConnectors)
                     {
-                        if (replacement.Item2.PrepareReplacementOccurrence(replacement.Item3.AsSolid(), replacementPlacements[replacement.Item1], preferUnplacedOccurrence: true, out var provider) != 0)
+                        if (replacement.Item2.PrepareReplacementOccurrence(replacement.Item3.AsSolid(), replacementPlacements[replacement.Item1], checkOnly: true, out var provider) != 0)
                         {
                             throw new InformationMessageException($"Cannot prepare connector '{replacement.Item1}'. Reload the saved design before retrying.");
                         }
@@ -430,7 +430,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                         if (replacement.Item2.PrepareReplacementOccurrence(
                                 replacement.Item3.AsSolid(),
                                 replacementPlacements[replacement.Item1],
-                                preferUnplacedOccurrence: false,
+                                checkOnly: false,
                                 out var provider) != 0
                             || provider == null
                             || provider.ModelItemId == oldOccurrenceId
@@ -514,7 +514,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                         // used. The same choice is repeated after each structural step.
                         if (connectorReplacementNames.Count > 0)
                         {
-                            Creo12ConnectorDesignator.RegenerateReplacement(cablingAssembly, allowDependentFailuresOnFinalAttempt: false);
+                            Creo12ConnectorDesignator.RegenerateReplacement(cablingAssembly);
                         }
                         else
                         {
@@ -565,7 +565,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                     {
                         if (isNewCreoHarnessStructure && connectorReplacementNames.Count > 0)
                         {
-                            Creo12ConnectorDesignator.RegenerateReplacement(cablingAssembly, allowDependentFailuresOnFinalAttempt: false);
+                            Creo12ConnectorDesignator.RegenerateReplacement(cablingAssembly);
                         }
                         else
                         {
@@ -852,7 +852,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
                         if (connectorReplacementNames.Count > 0)
                         {
-                            Creo12ConnectorDesignator.RegenerateReplacement(cablingAssembly, allowDependentFailuresOnFinalAttempt: false);
+                            Creo12ConnectorDesignator.RegenerateReplacement(cablingAssembly);
                         }
                         else
                         {
@@ -900,7 +900,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                     // Connection points are added only when their geometry resolves in the cabling
                     // assembly. Points without geometry are dropped silently.
                     connectionPointsToAdd = notatedConnectionPointChanges.Where(c => c.ChangeType == DataChangeType.Add)
-                        .Select(c => c.NewObject as ConnectionPoint).Where(c => c != null && Utils.CreoUtils.GetGeometry(cablingAssembly, c.ID) != null).ToList();
+                        .Select(c => c.NewObject as ConnectionPoint).Where(c => c != null && Utils.CreoUtils.GetGeometry(cablingAssembly, c.Designator) != null).ToList();
                     connectionPointPlaneModel = isNewCreoHarnessStructure ? (CreoApp.CreoHost.ProModel)cablingAssembly : harness;
 
                     // Splice solder-point datum names are left out while replacements are pending.
@@ -1051,8 +1051,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                             harness,
                             isFreshNewCreoAsmHarness: false,
                             project.ID,
-                            existingMemberAssignment: true,
-                            materializationGeometrySyncPending: false);
+                            isExistingMemberAssignment: true);
                         HarnessMappingContinuation.CaptureConnectorPaths(ctx.PhysicalConnectorPaths);
                         HarnessMappingContinuation.ArmAfterMappingCallbacks();
                     }

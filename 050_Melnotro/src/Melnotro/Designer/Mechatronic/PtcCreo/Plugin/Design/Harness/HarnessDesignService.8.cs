@@ -280,10 +280,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // matches on the old object's designator with DELETE. An empty cable designator never
             // matches.
             return !string.IsNullOrEmpty(designator) && acceptedChanges.Any(change =>
-                string.Equals(incoming ? change.NewObject.Designator : change.OldObject.Designator,
+                string.Equals(((incoming ? change.NewObject : change.OldObject) as DesignatedObject)?.Designator,
                     designator,
                     StringComparison.OrdinalIgnoreCase) &&
-                change.Operation == (incoming ? ChangeOperationType.ADD : ChangeOperationType.DELETE));
+                change.ChangeType == (incoming ? DataChangeType.Add : DataChangeType.Remove));
         }
     }
 }

@@ -41,9 +41,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 || incomingData.Wires == null
                 || !incomingData.Wires.Any()
                 || currentData.Connectors == null
-                || !currentData.Connectors.All(connector => connector != null && connector.BelongsToCable == null)
+                || !currentData.Connectors.All(connector => connector != null && connector.Type != ConnectorType.Cable)
                 || incomingData.Connectors == null
-                || !incomingData.Connectors.All(connector => connector != null && connector.BelongsToCable == null))
+                || !incomingData.Connectors.All(connector => connector != null && connector.Type != ConnectorType.Cable))
             {
                 return targets;
             }
@@ -51,12 +51,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // A null change list is read as empty, so the result is then an empty map.
             DesignChangeItem[] changes = (directlyAcceptedChanges ?? Enumerable.Empty<DesignChangeItem>()).ToArray();
             removed = changes
-                .Where(change => change.Change == DesignChangeType.Removed
+                .Where(change => change.ChangeType == DataChangeType.Remove
                     && change.OldObject is Connector connector
                     && connector.Type == ConnectorType.Standard)
                 .ToArray();
             added = changes
-                .Where(change => change.Change == DesignChangeType.Added
+                .Where(change => change.ChangeType == DataChangeType.Add
                     && change.NewObject is Connector connector
                     && connector.Type == ConnectorType.Standard)
                 .ToArray();
@@ -67,7 +67,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             if (removed.Length > 1
                 || (removed.Length == 1
                     && added.Length == 1
-                    && changes.Any(change => change.Object is Wire)))
+                    && changes.Any(change => change.ObjectType == DataChangeObjectType.Wire)))
             {
                 return GetRemovedAddedConnectorCohortTargets(currentData, incomingData, removed, added);
             }
@@ -76,8 +76,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // arrived, and no connector was modified in the same update.
             if (removed.Length != 1
                 || added.Length != 1
-                || changes.Any(change => change.Change == DesignChangeType.Modified
-                    && change.Object is Connector))
+                || changes.Any(change => change.ChangeType == DataChangeType.ShapeChanged
+                    && change.ObjectType == DataChangeObjectType.Connector))
             {
                 return targets;
             }
@@ -97,11 +97,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 || string.Equals(oldConnector.Designator, newConnector.Designator, StringComparison.OrdinalIgnoreCase)
                 || currentData.Connectors.Count(connector =>
                     connector.Type == ConnectorType.Standard
-                    && connector.BelongsToCable == null
+                    && connector.Type != ConnectorType.Cable
                     && string.Equals(connector.Designator, oldConnector.Designator, StringComparison.OrdinalIgnoreCase)) != 1
                 || incomingData.Connectors.Count(connector =>
                     connector.Type == ConnectorType.Standard
-                    && connector.BelongsToCable == null
+                    && connector.Type != ConnectorType.Cable
                     && string.Equals(connector.Designator, newConnector.Designator, StringComparison.OrdinalIgnoreCase)) != 1
                 || currentData.Connectors.Any(connector =>
                     string.Equals(connector.Designator, newConnector.Designator, StringComparison.OrdinalIgnoreCase))
@@ -114,13 +114,13 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // The wires on each side are compared by designator, since the wire objects differ
             // between the two designs.
             string[] oldWireDesignators = currentData.Wires
-                .Where(wire => ReferencesConnectorDesignator(wire.FromConnector, oldConnector.Designator)
-                    || ReferencesConnectorDesignator(wire.ToConnector, oldConnector.Designator))
+                .Where(wire => ReferencesConnectorDesignator(wire.DesignatorFrom, oldConnector.Designator)
+                    || ReferencesConnectorDesignator(wire.DesignatorTo, oldConnector.Designator))
                 .Select(wire => wire.Designator)
                 .ToArray();
             string[] newWireDesignators = incomingData.Wires
-                .Where(wire => ReferencesConnectorDesignator(wire.FromConnector, newConnector.Designator)
-                    || ReferencesConnectorDesignator(wire.ToConnector, newConnector.Designator))
+                .Where(wire => ReferencesConnectorDesignator(wire.DesignatorFrom, newConnector.Designator)
+                    || ReferencesConnectorDesignator(wire.DesignatorTo, newConnector.Designator))
                 .Select(wire => wire.Designator)
                 .ToArray();
 

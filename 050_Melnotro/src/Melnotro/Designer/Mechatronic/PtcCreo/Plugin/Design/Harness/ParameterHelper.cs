@@ -1,7 +1,8 @@
+using System;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Harness;
 using Melnotro.Designer.Mechatronic.Contracts.Harness;
-using Melnotro.Designer.Mechatronic.Contracts.Properties;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -147,7 +148,7 @@ internal static class ParameterHelper
         var (decimalValue, _) = StringUtilities.SeparateStartingDecimalFromRest(param.Item2);
 
         parameters.Remove(param);
-        parameters.Add(new(parameterName, decimalValue));
+        parameters.Add(new(parameterName, decimalValue.ToString(System.Globalization.CultureInfo.InvariantCulture)));
     }
 
     /// <summary>
@@ -165,7 +166,7 @@ internal static class ParameterHelper
         var (decimalValue, existingUnits) = StringUtilities.SeparateStartingDecimalFromRest(param.Item2);
 
         var valueAlreadyIncludesUnits = unitsMayAlreadyBeMerged && !string.IsNullOrEmpty(units) && !string.IsNullOrEmpty(existingUnits);
-        var value = valueAlreadyIncludesUnits ? decimalValue : param.Item2;
+        var value = valueAlreadyIncludesUnits ? decimalValue.ToString(System.Globalization.CultureInfo.InvariantCulture) : param.Item2;
 
         // The parameter is replaced by removing it and adding it again, so it moves to the end of
         // the parameter order.

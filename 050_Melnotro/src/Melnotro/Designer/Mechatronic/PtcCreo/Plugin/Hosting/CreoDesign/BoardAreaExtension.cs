@@ -75,7 +75,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 boardAreaExtrude.SetProperties(boardArea);
                 // The extrusion is suppressed right after creation, which keeps it hidden in the
                 // model.
-                boardAreaExtrude.Suppress(ProFeatureResumeOptions.PRO_REGEN_NO_FLAGS);
+                boardAreaExtrude.Suppress((int)ProFeatureResumeOptions.PRO_REGEN_NO_FLAGS);
                 return new List<ProFeature> { boardAreaExtrude };
             }
             else
@@ -132,7 +132,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                             }
                             ProFeature boardAreaExtrude = ExtrudeFactory.CreateExtrude(boardThicknessAssemblyPart, parameters);
                             boardAreaExtrude.SetProperties(boardArea);
-                            boardAreaExtrude.Suppress(ProFeatureResumeOptions.PRO_REGEN_NO_FLAGS);
+                            boardAreaExtrude.Suppress((int)ProFeatureResumeOptions.PRO_REGEN_NO_FLAGS);
                             boardAreaFeatures.Add(boardAreaExtrude);
                         }
                     }

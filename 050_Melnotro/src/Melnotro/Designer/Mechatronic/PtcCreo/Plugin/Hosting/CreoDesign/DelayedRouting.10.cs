@@ -86,11 +86,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             int status = logicalDataAssembly.LogicalConnectorsGetCount(out int expectedCount);
             // Not-found means the assembly has no logical connectors, which is a valid empty set
             // rather than a failed read.
-            if (status == (int)ProStatus.PRO_TK_E_NOT_FOUND)
+            if (status == (int)ProError.PRO_TK_E_NOT_FOUND)
             {
                 return new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             }
-            if (status != (int)ProStatus.PRO_TK_NO_ERROR)
+            if (status != (int)ProError.PRO_TK_NO_ERROR)
             {
                 return null;
             }
@@ -186,7 +186,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 || context.PostMappingFinalizeCompleted
                 || !HasLiveContextIdentity(context, CurrentProjectIdFor(context)))
             {
-                ErrorHandlingService.LogWarning(
+                MechatronicAddin.ErrorHandlingService.LogWarning(
                     "[PostMappingFinalize] continuation=STOP reason='no active Fresh finalize context'");
                 return null;
             }

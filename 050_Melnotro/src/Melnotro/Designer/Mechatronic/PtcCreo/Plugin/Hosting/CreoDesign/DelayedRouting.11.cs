@@ -123,7 +123,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             var missingProvisionalNames = expectedNames.Where(name => !existingByName.ContainsKey(name)).ToList();
             if (missingProvisionalNames.Any())
             {
-                ErrorHandlingService.LogWarning(
+                MechatronicAddin.ErrorHandlingService.LogWarning(
                     "[PostMappingReplacement] removal=STOP missingProvisional=[" +
                     string.Join(",", missingProvisionalNames) + "]");
                 return false;
@@ -385,7 +385,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 if (!CompleteExistingMemberPinAssignments(
                         cablingAssembly, harness, families, connectorPaths))
                 {
-                    ErrorHandlingService.LogWarning(
+                    MechatronicAddin.ErrorHandlingService.LogWarning(
                         "[ExistingMemberPinAssignment] result=FAIL; conductor assignment was not completed.");
                     return;
                 }
@@ -422,7 +422,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 if (!topologyPreserved || !harnessFeaturesPreserved ||
                     !constraintsReestablished || !logicalEndsPreserved)
                 {
-                    ErrorHandlingService.LogWarning(
+                    MechatronicAddin.ErrorHandlingService.LogWarning(
                         "[ExistingMemberPinAssignment] Could not validate conductor pin assignments after connector mapping.");
                     return;
                 }
@@ -436,7 +436,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             }
             catch (Exception ex)
             {
-                ErrorHandlingService.LogWarning(
+                MechatronicAddin.ErrorHandlingService.LogWarning(
                     "[ExistingMemberPinAssignment] result=FAIL error='" + ex.Message + "'");
             }
         }

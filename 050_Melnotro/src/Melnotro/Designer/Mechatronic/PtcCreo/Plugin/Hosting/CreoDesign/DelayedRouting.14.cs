@@ -36,7 +36,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             string phase = "Context";
             if (harness == null)
             {
-                ErrorHandlingService.LogWarning($"[Routing] No harness found in '{cablingAssembly.DisplayName}'. All route operations will be skipped.");
+                MechatronicAddin.ErrorHandlingService.LogWarning($"[Routing] No harness found in '{cablingAssembly.DisplayName}'. All route operations will be skipped.");
             }
 
             try
@@ -164,9 +164,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     }
                     // The name says bulk routing. Here no parent cable or ordered connection
                     // points are passed, so the wire is routed on its own.
-                    var outcome = Route(cablingAssembly, context.IncomingData, wire, modifiedWires, null, null, harness, harnessComponentPath, cablingAssembly, connectorSourceAsm, physicalConnectorPaths, cablingDataAssembly, connectorNameMap, nonPhysicalRoutingNodeDatumNames, isBulkRouting: true, objectNameMap: objectNameMap,
-                        replacementPhysicalRoute: CaptureReplacementPhysicalRoute(context, wire),
-                        replacementPathInvariant: CaptureReplacementPathInvariant(
+                    var outcome = Route(cablingAssembly, context.IncomingData, wire, modifiedWires, null, null, harness, harnessComponentPath, cablingAssembly, connectorSourceAsm, physicalConnectorPaths, cablingDataAssembly, connectorNameMap, nonPhysicalRoutingNodeDatumNames, deferWhenEndpointMappingMissing: true, objectNameMap: objectNameMap,
+                        capturePhysicalRoute: CaptureReplacementPhysicalRoute(context, wire),
+                        beforeRoutingStart: CaptureReplacementPathInvariant(
                             context,
                             wire,
                             cablingAssembly,
@@ -210,7 +210,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                             if (outcome == RouteWireResult.Failed)
                             {
                                 failedWireNames.Add(newWire.Designator);
-                                ErrorHandlingService.LogWarning("Failed to route the sub wire " + newWire.Designator);
+                                MechatronicAddin.ErrorHandlingService.LogWarning("Failed to route the sub wire " + newWire.Designator);
                             }
                             else if (outcome == RouteWireResult.Deferred)
                             {
@@ -227,7 +227,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                             // The sub-wire is skipped when its parent cable is missing from the
                             // incoming data. It is only logged, and is not added to the failed
                             // list.
-                            ErrorHandlingService.LogWarning("Failed to route the sub wire " + newWire.Designator + " due to cannot find cable " + change.AssociatedComponentDesignator);
+                            MechatronicAddin.ErrorHandlingService.LogWarning("Failed to route the sub wire " + newWire.Designator + " due to cannot find cable " + change.AssociatedComponentDesignator);
                         }
                     }
                     else
@@ -265,8 +265,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 ? (IList<Cable>)GetNewCreoAsmCablesToRoute(context.IncomingData, changes, routeAllNewCreoAsmCables)
                 : (context.IsNewCreoAsmHarnessFlow && context.IsFreshNewCreoAsmHarness && context.PostMappingFinalizeCompleted
                     ? (IList<Cable>)GetPostMappingReplacementFamilies(context.IncomingData, context.ObjectNameMap)
-                        .Where(IsRegularMulticoreCable)
-                        .Select(family => family.Parent)
+                        .Where(family => IsRegularMulticoreCable(family.ParentCable))
+                        .Select(family => family.ParentCable)
                         .ToList()
                     : changes
                         .Where(change => change.ElementAdmin.ModifierId != ExternalPropertyModifierId && change.ChangeType != DataChangeType.ElementRemoved && change.NewObject is Cable && change.OldObject is Cable)
@@ -325,7 +325,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 
                     failedCables[failureKey].AddRange(
                         sharedRoute.Parents.Select(parent => parent.Designator));
-                    ErrorHandlingService.LogWarning(
+                    MechatronicAddin.ErrorHandlingService.LogWarning(
                         "[FreshSharedParentRouting] parents=[" +
                         string.Join(",", sharedRoute.Parents.Select(parent => parent.Designator)) +
                         "] result=Failed reason='" + sharedFailure + "'");
@@ -423,7 +423,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                         failedCables[addedTwistParentReason] = new List<string>();
                     }
                     failedCables[addedTwistParentReason].Add(cable.Designator);
-                    ErrorHandlingService.LogWarning(
+                    MechatronicAddin.ErrorHandlingService.LogWarning(
                         "[ExistingAddedTwistParent] parent='" + cable.Designator +
                         "' state=STOP phase=Preflight reason='" +
                         addedTwistParentReason + "'.");
@@ -449,7 +449,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                             failedCables[addedTwistTransitionReason] = new List<string>();
                         }
                         failedCables[addedTwistTransitionReason].Add(cable.Designator);
-                        ErrorHandlingService.LogWarning(
+                        MechatronicAddin.ErrorHandlingService.LogWarning(
                             "[ExistingAddedTwistParent] parent='" + cable.Designator +
                             "' state=STOP phase=AfterParentRoute reason='" +
                             addedTwistTransitionReason + "'.");
@@ -458,7 +458,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 
                     if (shouldRouteAddedTwistParent)
                     {
-                        ErrorHandlingService.Logger.Info(
+                        MechatronicAddin.ErrorHandlingService.Logger.Info(
                             "[ExistingAddedTwistParent] parent='" + cable.Designator +
                             "' state=BOUND parentCS0=True ownLogicalEnds=True physicalComplete=True.");
                     }
@@ -533,7 +533,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 HarnessMappingContinuation.CaptureConnectorPaths(
                     context.PhysicalConnectorPaths);
                 HarnessMappingContinuation.ArmAfterMappingCallbacks();
-                ErrorHandlingService.LogWarning(
+                MechatronicAddin.ErrorHandlingService.LogWarning(
                     GetReplacementMappingMessage(context));
             }
             
@@ -567,21 +567,21 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 
             if (failedWireNames.Any())
             {
-                ErrorHandlingService.LogWarning("Unable to route the following wires: " + string.Join(",", failedWireNames));
+                MechatronicAddin.ErrorHandlingService.LogWarning("Unable to route the following wires: " + string.Join(",", failedWireNames));
             }
 
             if (failedCables.Any())
             {
                 foreach (var cable in failedCables)
                 {
-                    ErrorHandlingService.LogWarning("Unable to route the following cables: " + string.Join(",", cable.Value) + ". The problem is: " + cable.Key);
+                    MechatronicAddin.ErrorHandlingService.LogWarning("Unable to route the following cables: " + string.Join(",", cable.Value) + ". The problem is: " + cable.Key);
                 }
             }
 
             if (cablesWithPossibleLengthError.Any())
             {
                 var failedPossibleError = string.Join(", ", cablesWithPossibleLengthError);
-                ErrorHandlingService.LogWarning($"The length of cables {failedPossibleError} is calculated based on the connection points only. For taking the segments inside of connectors into consideration, please initiate manual routing for those cables.");
+                MechatronicAddin.ErrorHandlingService.LogWarning($"The length of cables {failedPossibleError} is calculated based on the connection points only. For taking the segments inside of connectors into consideration, please initiate manual routing for those cables.");
             }
 
             if (context.RemovedConnectorDesignators?.Count > 0)
@@ -590,7 +590,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 var removedMessage = string.Format(
                     Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Properties.LocalizedStrings.RemovedConnectorManualActionMessage,
                     removedNames);
-                ErrorHandlingService.LogWarning(removedMessage);
+                MechatronicAddin.ErrorHandlingService.LogWarning(removedMessage);
             }
             return;
             }

@@ -25,6 +25,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
         public class DelayedChangesApplicationContext
         {
             public ProjectData Project { get; set; }
+            /// <summary>The folder the routing's models were saved from (null when not known); scheduled contexts under it are dropped with it.</summary>
+            public string RoutingSnapshotRoot { get; set; }
 
             public IHarnessDesign CurrentData { get; set; }
 
@@ -177,6 +179,35 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             public ProType ItemType { get; set; }
             public string CoordinateName { get; set; }
             public bool Verified { get; set; }
+
+            public ReplacementRoutingEndpoint() { }
+
+            /// <summary>
+            /// The endpoint a location reference's selection stands for, read at once (the selection is only
+            /// valid while it is visited); verify asks the host to verify the selection, else it counts as verified.
+            /// </summary>
+            public ReplacementRoutingEndpoint(ProSelection selection, bool verify)
+            {
+                using ProAsmcomppath path = selection.Asmcomppath;
+                using ProModelitem item = selection.ModelItem;
+                RootHandle = path?.OwnerGet()?.Handle ?? IntPtr.Zero;
+                ModelHandle = item?.Owner?.Handle ?? IntPtr.Zero;
+                ModelName = item?.Owner?.ModelName;
+                MemberIds = path?.ToArray();
+                ItemId = item?.ModelItemId ?? -1;
+                ItemType = item?.ModelItemType ?? ProType.PRO_TYPE_UNUSED;
+                CoordinateName = item?.ModelItemName;
+                Verified = !verify || selection.Verify();
+            }
+
+            /// <summary>Whether the other endpoint is the same item: same root, component path, model and item.</summary>
+            public bool Matches(ReplacementRoutingEndpoint other)
+            {
+                return other != null && other.RootHandle == RootHandle
+                    && (other.MemberIds ?? Array.Empty<int>()).SequenceEqual(MemberIds ?? Array.Empty<int>())
+                    && string.Equals(other.ModelName, ModelName, StringComparison.OrdinalIgnoreCase)
+                    && other.ItemId == ItemId && other.ItemType == ItemType;
+            }
         }
 
         public sealed class ReplacementPhysicalRoute
@@ -299,6 +330,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             public string FromPin { get; set; }
             public string ToConnector { get; set; }
             public string ToPin { get; set; }
+            /// <summary>The incoming conductor the endpoint was taken from.</summary>
+            public Wire Wire { get; set; }
         }
 
         private sealed class RegularMulticoreFamily
@@ -325,6 +358,19 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             /// assigned.
             /// </summary>
             public IReadOnlyList<Cable> Parents => new[] { RegularParent, TwistParent };
+            /// <summary>The parents' conductors, routed as branches from the junction.</summary>
+            public IReadOnlyList<Wire> LocalChildren => Parents.Where(parent => parent != null).SelectMany(parent => parent.Wires ?? new List<Wire>()).ToList();
+            /// <summary>A shared trunk needs both parents, the connector they share and a junction to branch at.</summary>
+            public bool IsFreshFanDrivenTopologyAllowed => RegularParent != null && TwistParent != null && !string.IsNullOrEmpty(SharedConnector) && JunctionPoint != null;
+
+            /// <summary>Whether every given child has both ends and one of them at the shared connector.</summary>
+            public bool ChildCompleteFor(IEnumerable<Wire> children)
+            {
+                var list = children?.ToList() ?? new List<Wire>();
+                return list.Count > 0 && list.All(child => child.IsConnected &&
+                    (string.Equals(child.DesignatorFrom, SharedConnector, StringComparison.OrdinalIgnoreCase) ||
+                     string.Equals(child.DesignatorTo, SharedConnector, StringComparison.OrdinalIgnoreCase)));
+            }
         }
 
         private sealed class ActualLogicalEndpoint

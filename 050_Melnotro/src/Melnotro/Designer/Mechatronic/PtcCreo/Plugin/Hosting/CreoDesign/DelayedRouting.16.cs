@@ -142,7 +142,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             }
 
             return new AssemblyInspector(cablingAssembly).GetFeatures()
-                .Where(feature => feature.FeatureType == CreoFeatureType.FEATURE_COMPONENT)
+                .Where(feature => feature.FeatureType == (int)CreoApp.CreoHost.ProFeatureType.PRO_FEAT_COMPONENT)
                 .Select(CreoApp.CreoHost.ProAssemblyComponent.FromFeature)
                 .Select(component => component?.ComponentModel?.AsAssembly())
                 .FirstOrDefault(model =>

@@ -146,7 +146,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             if (component == null)
                 return null;
 
-            return new ProAsmcomppath(asm, component.ModelItemId);
+            return new ProAsmcomppath(asm, new[] { component.ModelItemId });
         }
 
         static nint CreateEndpointLocation(ProAssembly asm, IHarnessDesign design, ProHarness harness, ProAsmcomppath harnessPath, ProRouting routing, string wireDesignator, string endpointLabel, string logicalDesignator, string creoName, string pinName,

@@ -45,13 +45,13 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                         // connectors as the lookup source; an empty dictionary counts as not
                         // supplied.
                         var sourceConnectors = physicalConnectorPaths != null && physicalConnectorPaths.Count > 0
-                            ? physicalConnectorPaths.Values
+                            ? (IEnumerable<ProConnector>)physicalConnectorPaths.Values
                             : (connectorSourceAsm ?? asm).Connectors;
                         var connector = ResolveConnector(RemapConnectorName(inlineConnectorId, connectorNameMap), sourceConnectors, physicalConnectorPaths);
 
                         if (connector == null)
                         {
-                            ErrorHandlingService.LogWarning($"Cannot find connector '{inlineConnectorId}'");
+                            MechatronicAddin.ErrorHandlingService.LogWarning($"Cannot find connector '{inlineConnectorId}'");
                             // A missing connector or coordinate system aborts the whole cable with
                             // null instead of a partial list, so callers must handle null
                             // separately from an empty list.
@@ -80,7 +80,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                                     out _, out _).FirstOrDefault();
                                 if (routingRefCs == null)
                                 {
-                                    ErrorHandlingService.LogWarning($"Cannot find coordinate system for connector '{connector.Designator}'");
+                                    MechatronicAddin.ErrorHandlingService.LogWarning($"Cannot find coordinate system for connector '{connector.Designator}'");
                                     return null;
                                 }
                             }
@@ -108,7 +108,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     }
                     if (path == null)
                     {
-                        ErrorHandlingService.LogWarning($"Cannot resolve harness component path while routing '{cableDesignator}'");
+                        MechatronicAddin.ErrorHandlingService.LogWarning($"Cannot resolve harness component path while routing '{cableDesignator}'");
                         continue;
                     }
                     // A location already known for this point is reused as a location-to-location
@@ -134,7 +134,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     var datum = harnessDatumsFeatures.FirstOrDefault(c => c.ModelItemName.Equals(cp.Designator, StringComparison.CurrentCultureIgnoreCase));
                     if (datum == null)
                     {
-                        ErrorHandlingService.LogWarning($"Failed to add a location while routing '{cableDesignator}'");
+                        MechatronicAddin.ErrorHandlingService.LogWarning($"Failed to add a location while routing '{cableDesignator}'");
                         // Points with no matching datum or no point geometry are logged and
                         // skipped, so routing goes on with fewer locations instead of failing.
                         continue;
@@ -143,7 +143,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     var point = datum.GetGeometryItems(ProType.PRO_POINT).FirstOrDefault();
                     if (point == null)
                     {
-                        ErrorHandlingService.LogWarning($"Failed to add a location while routing '{cableDesignator}'");
+                        MechatronicAddin.ErrorHandlingService.LogWarning($"Failed to add a location while routing '{cableDesignator}'");
                         continue;
                     }
 

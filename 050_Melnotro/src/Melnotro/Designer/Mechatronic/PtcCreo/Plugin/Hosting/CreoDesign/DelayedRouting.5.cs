@@ -96,7 +96,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     {
                         using (ProSelection unitEndpoint = ResolveConnectorSelectionForCoordinateSystem(
                             assembly, RemapConnectorName(connectorName, context.ConnectorNameMap), "CS0", paths[connectorName], parentName,
-                            "JACKET_PREFLIGHT", createCoordinateSystemIfMissing: true))
+                            "JACKET_PREFLIGHT"))
                         {
                             ReplacementRoutingEndpoint endpoint = ReadReplacementRoutingEndpoint(unitEndpoint);
                             // The endpoint is passed as both expected and actual, so this checks
@@ -145,7 +145,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                             breakouts.Add(breakout);
                             breakout.Selection = ResolveConnectorSelectionForCoordinateSystem(
                                 assembly, RemapConnectorName(end.Item1, context.ConnectorNameMap), coordinate, breakout.Connector, breakout.WireName,
-                                "BREAKOUT_PREFLIGHT", createCoordinateSystemIfMissing: true);
+                                "BREAKOUT_PREFLIGHT");
                             ReplacementRoutingEndpoint endpoint = ReadReplacementRoutingEndpoint(breakout.Selection);
                             if (!ReplacementRoutingEndpointMatches(
                                 endpoint, endpoint, assembly.Handle, breakout.Connector.ToArray(), coordinate))
@@ -202,7 +202,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                         harness, context.HarnessComponentPath, assembly, assembly, paths, context.CablingDataAssembly ?? assembly,
                         context.ConnectorNameMap, context.NonPhysicalRoutingNodeDatumNames,
                         new HashSet<string>(), null,
-                        context.ObjectNameMap, doCreateCs0: true, doRouteTwists: false))
+                        context.ObjectNameMap, routeFinalizedTwistParent: true, routeFreshTwistConductors: false))
                     {
                         return false;
                     }
@@ -264,7 +264,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                             Tuple.Create(incomingCable.DesignatorFrom, "CS0"),
                             Tuple.Create(incomingCable.DesignatorTo, "CS0")
                         },
-                        out HashSet<int> parentUsedCs0Ids, requireDelayedContributorState: true))
+                        out HashSet<int> parentUsedCs0Ids))
                     {
                         return false;
                     }
@@ -295,7 +295,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                                 Tuple.Create(wire.DesignatorFrom, wire.PinFrom),
                                 Tuple.Create(wire.DesignatorTo, wire.PinTo)
                             },
-                            out HashSet<int> conductorUsedCs0Ids, requireDelayedContributorState: true))
+                            out HashSet<int> conductorUsedCs0Ids))
                         {
                             return false;
                         }

@@ -233,7 +233,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     // When physical connector paths are given, they are the only candidates.
                     // Otherwise the connectors of connectorSourceAsm, or asm, are searched.
                     var cablingConnectorCandidates = physicalConnectorPaths is {Count: > 0}
-                        ? physicalConnectorPaths.Values
+                        ? (IEnumerable<ProConnector>)physicalConnectorPaths.Values
                         : (connectorSourceAsm ?? asm).Connectors;
                     var connector1 = ResolveConnector(from, cablingConnectorCandidates, physicalConnectorPaths);
                     if (connector1 == null)
@@ -509,7 +509,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
         {
             var remappedName = RemapConnectorName(logicalConnectorName, connectorNameMap);
             var candidates = physicalConnectorPaths is {Count: > 0}
-                ? physicalConnectorPaths.Values
+                ? (IEnumerable<ProConnector>)physicalConnectorPaths.Values
                 : cablingAssembly.Connectors;
             var connector = ResolveConnector(remappedName, candidates, physicalConnectorPaths) ??
                             ResolveConnector(logicalConnectorName, candidates, physicalConnectorPaths);

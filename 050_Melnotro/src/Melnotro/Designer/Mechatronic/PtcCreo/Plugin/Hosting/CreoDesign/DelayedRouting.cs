@@ -116,7 +116,7 @@ public static partial class DelayedRouting
 			{
 				return false;
 			}
-			using ProSelection selection = ResolveConnectorSelectionForCoordinateSystem(context.CablingAssembly, designatorName, coordinateName, targetConnector, wire.Designator, (i == 0) ? "FROM_READBACK" : "TO_READBACK", requireVerifiedSelection: true);
+			using ProSelection selection = ResolveConnectorSelectionForCoordinateSystem(context.CablingAssembly, designatorName, coordinateName, targetConnector, wire.Designator, (i == 0) ? "FROM_READBACK" : "TO_READBACK");
 			if (!ReplacementRoutingEndpointMatches(array3[i], ReadReplacementRoutingEndpoint(selection), context.CablingAssembly.Handle, value, coordinateName))
 			{
 				return false;
@@ -190,7 +190,7 @@ public static partial class DelayedRouting
 				}
 				for (int i = 0; i < locations.Count; i++)
 				{
-					if (locations.GetType(i) == ProCableLocations.ProCableLocationType.PRO_CBL_LOC_CMP)
+					if (locations.GetType(i) == ProCablelocationType.PRO_LOC_CONNECTOR)
 					{
 						ProModelitem location = locations.GetProModelitem(i);
 						// Each location feature is validated once even when several cables share

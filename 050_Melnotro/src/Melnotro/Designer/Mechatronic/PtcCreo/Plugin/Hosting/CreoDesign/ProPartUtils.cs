@@ -38,7 +38,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 			{				
 				// Sketches that cannot be converted return null and are skipped rather than
 				// failing the whole measurement.
-				var shape = RegionHelper.ConvertSketchFeatureToComplexShape(pm, p, featureColor: null, holeTransform: false);
+				var shape = RegionHelper.ConvertSketchFeatureToComplexShape(pm, p, MechatronicAddin.ErrorHandlingService);
 				if (shape == null)
 				{
 					continue;

@@ -2,9 +2,10 @@
    Creo's toolkit and the add-in's CreoApp.CreoHost wrappers), which is not in the project and no registry serves.
    It keeps a small in-memory Creo session instead of Creo: models (name, type, folder, string/int/double
    parameters), windows showing them, the current window, config options, the version string, the add-in's UI
-   commands and notification registrations. Only the entry points below exist; the add-in's other wrappers
-   (features, sections, geometry, cabling, import/export...) find no entry point and fail with
-   EntryPointNotFoundException, as nothing here models solid geometry.
+   commands and notification registrations, and each model's features (type, name, status, string parameters; a
+   component feature places another model) and an assembly's harnesses. Only the entry points below exist; the
+   add-in's other wrappers (sections, geometry, cabling, import/export...) find no entry point and fail with
+   EntryPointNotFoundException, as nothing here models solid geometry (regenerating has nothing to compute).
    The CreoHost_* functions are the host's side: the stand-in "user" runs a command, opens a model, sets an option.
    Strings: CharSet.Unicode arguments are UTF-16 (uint16_t), CharSet.Ansi/Auto ones are UTF-8 (char). */
 
@@ -82,6 +83,8 @@ typedef struct Param {
 
 /* ---------------------------------------------------------------- models and windows */
 
+typedef struct Feature Feature;
+
 typedef struct Model {
     wch name[NAME_LEN];
     wch dir[NAME_LEN];
@@ -90,8 +93,19 @@ typedef struct Model {
     int modified;
     wch length_unit[8];
     Param *params;
+    Feature *features;
+    int next_feature_id;
+    struct Model *harness_of;   /* the assembly a harness part belongs to */
     struct Model *next;
 } Model;
+
+struct Feature {
+    int id, type, status;
+    wch name[NAME_LEN];
+    Param *params;
+    Model *component;           /* the model a component feature places */
+    Feature *next;
+};
 
 static Model *models;
 static int next_model_id = 1;
@@ -137,11 +151,21 @@ static int open_window(Model *m)
 
 static void remove_model(Model *m)
 {
+    for (Model *o = models; o; o = o->next) {
+        if (o->harness_of == m) o->harness_of = NULL;
+        for (Feature *f = o->features; f; f = f->next) if (f->component == m) f->component = NULL;
+    }
     for (int i = 0; i < MAX_WINDOWS; i++)
         if (windows[i].used && windows[i].model == m) windows[i].model = NULL;
     for (Model **p = &models; *p; p = &(*p)->next)
         if (*p == m) { *p = m->next; break; }
     while (m->params) { Param *n = m->params->next; free(m->params); m->params = n; }
+    while (m->features) {
+        Feature *f = m->features;
+        m->features = f->next;
+        while (f->params) { Param *n = f->params->next; free(f->params); f->params = n; }
+        free(f);
+    }
     free(m);
 }
 
@@ -361,14 +385,19 @@ void ProUnitWrapper_NameGet(Unit *unit, wch *buffer, int capacity) { wcopy(buffe
 
 /* ---------------------------------------------------------------- parameters of models */
 
-typedef struct ParamRef { Model *model; wch name[NAME_LEN]; } ParamRef;
+/* A parameter of a model, or of one of its features when feature is set. */
+typedef struct ParamRef { Model *model; Feature *feature; wch name[NAME_LEN]; } ParamRef;
 
-static Param *find_param(Model *m, const wch *name)
+static Param *find_in(Param *list, const wch *name)
 {
-    for (Param *p = m ? m->params : NULL; p; p = p->next)
+    for (Param *p = list; p; p = p->next)
         if (wequal_ci(p->name, name)) return p;
     return NULL;
 }
+
+static Param *find_param(Model *m, const wch *name) { return find_in(m ? m->params : NULL, name); }
+
+static Param **ref_list(ParamRef *r) { return r->feature ? &r->feature->params : &r->model->params; }
 
 static ParamRef *param_ref(Model *m, const wch *name)
 {
@@ -376,6 +405,17 @@ static ParamRef *param_ref(Model *m, const wch *name)
     r->model = m;
     wcopy(r->name, name, NAME_LEN);
     return r;
+}
+
+static Param *add_string_param(Param **list, const wch *name, const wch *value)
+{
+    Param *p = calloc(1, sizeof(Param));
+    wcopy(p->name, name, NAME_LEN);
+    p->value.type = VALUE_STRING;
+    wcopy(p->value.s, value, LINE_LEN);
+    p->next = *list;
+    *list = p;
+    return p;
 }
 
 Value *ProParamValueWrapper_Create(int type)
@@ -404,31 +444,32 @@ ParamRef *ProParameterWrapper_InitModel(Model *model, const wch *name)
 ParamRef *ProParameterWrapper_CreateModelStringParameter(Model *model, const wch *name, const wch *value)
 {
     if (!model || !name || !name[0] || find_param(model, name)) return NULL;
-    Param *p = calloc(1, sizeof(Param));
-    wcopy(p->name, name, NAME_LEN);
-    p->value.type = VALUE_STRING;
-    wcopy(p->value.s, value, LINE_LEN);
-    p->next = model->params;
-    model->params = p;
+    add_string_param(&model->params, name, value);
     model->modified = 1;
     return param_ref(model, name);
 }
 
 void ProParameterWrapper_Free(ParamRef *r) { free(r); }
 
-ParamRef *ProParameterWrapper_Clone(ParamRef *r) { return r ? param_ref(r->model, r->name) : NULL; }
+ParamRef *ProParameterWrapper_Clone(ParamRef *r)
+{
+    if (!r) return NULL;
+    ParamRef *c = param_ref(r->model, r->name);
+    c->feature = r->feature;
+    return c;
+}
 
 void ProParameterWrapper_Delete(ParamRef *r)
 {
     if (!r || !r->model) return;
-    for (Param **p = &r->model->params; *p; p = &(*p)->next)
+    for (Param **p = ref_list(r); *p; p = &(*p)->next)
         if (wequal_ci((*p)->name, r->name)) { Param *d = *p; *p = d->next; free(d); r->model->modified = 1; return; }
 }
 
 void ProParameterWrapper_ValueWithUnitsGet(ParamRef *r, Value *value, void *unit)
 {
     (void)unit;
-    Param *p = r ? find_param(r->model, r->name) : NULL;
+    Param *p = r ? find_in(*ref_list(r), r->name) : NULL;
     if (p) *value = p->value;
     else value->type = VALUE_NOT_SET;
 }
@@ -436,18 +477,143 @@ void ProParameterWrapper_ValueWithUnitsGet(ParamRef *r, Value *value, void *unit
 void ProParameterWrapper_ValueWithUnitsSet(ParamRef *r, Value *value, void *unit)
 {
     (void)unit;
-    Param *p = r ? find_param(r->model, r->name) : NULL;
+    Param *p = r ? find_in(*ref_list(r), r->name) : NULL;
     if (p) { p->value = *value; r->model->modified = 1; }
 }
 
 int ProParameterWrapper_ParameterTypeGet(ParamRef *r)
 {
-    Param *p = r ? find_param(r->model, r->name) : NULL;
+    Param *p = r ? find_in(*ref_list(r), r->name) : NULL;
     return p ? p->value.type : VALUE_NOT_SET;
 }
 
 /* The wrapper's buffer holds 40 characters. */
 void ProParameterWrapper_ParameterNameGet(ParamRef *r, wch *buffer) { wcopy(buffer, r ? r->name : NULL, 40); }
+
+/* ---------------------------------------------------------------- features, model items, components, harnesses */
+
+#define PRO_TYPE_FEATURE 3
+#define PRO_FEAT_COMPONENT 1000
+#define FEATURE_INVALID -1
+#define FEATURE_ACTIVE 0
+#define FEATURE_SUPPRESSED 5
+
+/* A model item handle: the item of this type and id in its owner model (a feature, or the model itself). */
+typedef struct Item { Model *owner; int type; int id; } Item;
+
+static Feature *find_feature(Model *m, int id)
+{
+    for (Feature *f = m ? m->features : NULL; f; f = f->next)
+        if (f->id == id) return f;
+    return NULL;
+}
+
+static Feature *item_feature(Item *it) { return it && it->type == PRO_TYPE_FEATURE ? find_feature(it->owner, it->id) : NULL; }
+
+Item *ProModelitemWrapper_Construct(Model *owner, int type, int id)
+{
+    Item *it = calloc(1, sizeof(Item));
+    it->owner = owner;
+    it->type = type;
+    it->id = id;
+    return it;
+}
+
+Item *ProModelitemWrapper_EmptyCreate(void) { return calloc(1, sizeof(Item)); }
+void ProModelitemWrapper_Free(Item *it) { free(it); }
+int ProModelitemWrapper_TypeGet(Item *it) { return it ? it->type : -1; }
+int ProModelitemWrapper_IdGet(Item *it) { return it ? it->id : -1; }
+Model *ProModelitemWrapper_OwnerGet(Item *it) { return it ? it->owner : NULL; }
+
+/* The wrapper's buffer holds 40 characters. */
+void ProModelitemWrapper_NameGet(Item *it, wch *buffer)
+{
+    Feature *f = item_feature(it);
+    wcopy(buffer, f ? f->name : it && it->owner && it->id == it->owner->id ? it->owner->name : NULL, 40);
+}
+
+/* The model as an item of its own (type: the model's type, id: the model's id). */
+Item *ProMdlWrapper_ToModelitem(Model *m) { return m ? ProModelitemWrapper_Construct(m, m->type, m->id) : NULL; }
+
+/* Visits the model's features in the order they were made: callback(owner, item type, id). */
+void ProSolidWrapper_VisitFeatures(Model *m, void (*callback)(Model *, int, int))
+{
+    int count = 0;
+    for (Feature *f = m ? m->features : NULL; f; f = f->next) count++;
+    for (int i = count - 1; i >= 0; i--) {
+        Feature *f = m->features;
+        for (int j = 0; j < i; j++) f = f->next;
+        callback(m, PRO_TYPE_FEATURE, f->id);
+    }
+}
+
+/* Nothing here is computed from the features, so regeneration always succeeds. */
+int ProSolidWrapper_Regenerate(Model *m) { return m ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS; }
+
+int ProFeatureWrapper_FeattypeGet(Item *it) { Feature *f = item_feature(it); return f ? f->type : -1; }
+int ProFeatureWrapper_StatusGet(Item *it) { Feature *f = item_feature(it); return f ? f->status : FEATURE_INVALID; }
+
+static int set_status(Item *it, int status)
+{
+    Feature *f = item_feature(it);
+    if (!f) return PRO_TK_BAD_INPUTS;
+    f->status = status;
+    it->owner->modified = 1;
+    return PRO_TK_NO_ERROR;
+}
+
+int ProFeatureWrapper_Suppress(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_SUPPRESSED); }
+int ProFeatureWrapper_Resume(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_ACTIVE); }
+
+/* Type and subtype names are not kept: both read empty. */
+void ProFeatureWrapper_TypenameGet(Item *it, wch *buffer) { (void)it; buffer[0] = 0; }
+void ProFeatureWrapper_SubtypeGet(Item *it, wch *buffer) { (void)it; buffer[0] = 0; }
+
+/* The model a component feature places. */
+Model *ProAsmcompWrapper_MdlGet(Item *it) { Feature *f = item_feature(it); return f ? f->component : NULL; }
+
+/* A parameter of a feature, or of a model given as its own item. */
+ParamRef *ProParameterWrapper_InitModelitem(Item *it, const wch *name)
+{
+    Feature *f = item_feature(it);
+    if (!f) return it && it->owner && it->id == it->owner->id ? ProParameterWrapper_InitModel(it->owner, name) : NULL;
+    if (!find_in(f->params, name)) return NULL;
+    ParamRef *r = param_ref(it->owner, name);
+    r->feature = f;
+    return r;
+}
+
+ParamRef *ProParameterWrapper_CreateModelitemStringParameter(Item *it, const wch *name, const wch *value)
+{
+    Feature *f = item_feature(it);
+    if (!f) return it && it->owner && it->id == it->owner->id ? ProParameterWrapper_CreateModelStringParameter(it->owner, name, value) : NULL;
+    if (!name || !name[0] || find_in(f->params, name)) return NULL;
+    add_string_param(&f->params, name, value);
+    it->owner->modified = 1;
+    ParamRef *r = param_ref(it->owner, name);
+    r->feature = f;
+    return r;
+}
+
+/* Arrays the wrappers read item by item (ProArray). */
+typedef struct Array { int count; void **items; } Array;
+
+int ProArrayWrapper_SizeGet(Array *a) { return a ? a->count : 0; }
+void *ProArrayWrapper_ItemGet(Array *a, int index) { return a && index >= 0 && index < a->count ? a->items[index] : NULL; }
+void *ProArrayWrapper_ItemGetPtr(Array *a, int index) { return a && index >= 0 && index < a->count ? &a->items[index] : NULL; }
+void ProArrayWrapper_Free(Array *a) { if (a) { free(a->items); free(a); } }
+
+/* The harness parts of an assembly. */
+Array *ProAssemblyWrapper_HarnessesCollect(Model *assembly)
+{
+    Array *a = calloc(1, sizeof(Array));
+    for (Model *m = models; m; m = m->next)
+        if (assembly && m->harness_of == assembly) {
+            a->items = realloc(a->items, sizeof(void *) * (size_t)(a->count + 1));
+            a->items[a->count++] = m;
+        }
+    return a;
+}
 
 /* ---------------------------------------------------------------- session, config and version */
 
@@ -562,6 +728,12 @@ static void *notifications[NOTIFY_COUNT];
 void ProNotifyWrapper_NotificationSet(int type, void *callback) { if (type >= 0 && type < NOTIFY_COUNT) notifications[type] = callback; }
 void ProNotifyWrapper_NotificationUnset(int type) { if (type >= 0 && type < NOTIFY_COUNT) notifications[type] = NULL; }
 
+/* ---------------------------------------------------------------- user32 (mapped here by the add-in's dllmap) */
+
+/* The stand-in has no native windows: there is no foreground window, and bringing a window forward succeeds. */
+void *GetForegroundWindow(void) { return NULL; }
+int SetForegroundWindow(void *window) { (void)window; return 1; }
+
 /* ---------------------------------------------------------------- the host's side */
 
 /* Runs the command as a click on its ribbon button does: the listener's callback with the listener's id.
@@ -615,4 +787,50 @@ int CreoHost_ModelParameter(const wch *modelName, const wch *parameter, wch *buf
     if (!p) return -1;
     wcopy(buffer, p->value.type == VALUE_STRING ? p->value.s : NULL, capacity);
     return 0;
+}
+
+/* Adds a feature of this type and name to a model in session (a component feature places the named model); the
+   feature's id, or -1 when a model is missing. */
+int CreoHost_AddFeature(const wch *modelName, int modelType, int featureType, const wch *name, const wch *componentName, int componentType)
+{
+    Model *m = find_model(modelName, modelType);
+    Model *component = componentName ? find_model(componentName, componentType) : NULL;
+    if (!m || (componentName && !component)) return -1;
+    Feature *f = calloc(1, sizeof(Feature));
+    f->id = ++m->next_feature_id;
+    f->type = featureType;
+    f->status = FEATURE_ACTIVE;
+    wcopy(f->name, name, NAME_LEN);
+    f->component = component;
+    f->next = m->features;
+    m->features = f;
+    return f->id;
+}
+
+/* Gives a feature a string parameter; -1 when the model or feature does not exist. */
+int CreoHost_SetFeatureParameter(const wch *modelName, int featureId, const wch *name, const wch *value)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    if (!f) return -1;
+    Param *p = find_in(f->params, name);
+    if (p) { p->value.type = VALUE_STRING; wcopy(p->value.s, value, LINE_LEN); }
+    else add_string_param(&f->params, name, value);
+    return 0;
+}
+
+/* A feature's status (0 active, 5 suppressed), -1 when it does not exist. */
+int CreoHost_FeatureStatus(const wch *modelName, int featureId)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    return f ? f->status : FEATURE_INVALID;
+}
+
+/* Puts a harness part of this name in session, belonging to the assembly; its model id, or -1. */
+int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
+{
+    Model *assembly = find_model(assemblyName, PRO_ASSEMBLY);
+    if (!assembly || find_model(harnessName, PRO_PART)) return -1;
+    Model *harness = new_model(harnessName, PRO_PART, assembly->dir);
+    harness->harness_of = assembly;
+    return harness->id;
 }

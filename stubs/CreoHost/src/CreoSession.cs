@@ -35,6 +35,14 @@ namespace CreoStandIn
         static extern int CreoHost_ModelParameter(string model, string parameter, StringBuilder buffer, int capacity);
         [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         static extern int ProConfigOptionSet(string name, string value);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_AddFeature(string model, int modelType, int featureType, string name, string component, int componentType);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_SetFeatureParameter(string model, int feature, string name, string value);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_FeatureStatus(string model, int feature);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_AddHarness(string assembly, string harness);
 
         /// <summary>Calls the add-in's entry class (its static Start); its result, 0 when the add-in started.</summary>
         public static int StartAddin(Assembly addin)
@@ -90,6 +98,24 @@ namespace CreoStandIn
 
         /// <summary>Opens the model (type 1 assembly, 2 part) in a window that becomes current; the window id.</summary>
         public static int OpenModel(string name, int type, string folder) => CreoHost_OpenModel(name, type, folder);
+
+        /// <summary>
+        /// Adds a feature (the toolkit's feature type number) to a model in session (type 1 assembly, 2 part), as the
+        /// user makes one; a component feature (1000) places the model named component. The feature's id, -1 when a
+        /// model is missing.
+        /// </summary>
+        public static int AddFeature(string model, int modelType, int featureType, string name, string component = null, int componentType = 0) =>
+            CreoHost_AddFeature(model, modelType, featureType, name, component, componentType);
+
+        /// <summary>Gives a feature a string parameter; false when the model or feature does not exist.</summary>
+        public static bool SetFeatureParameter(string model, int feature, string name, string value) =>
+            CreoHost_SetFeatureParameter(model, feature, name, value) == 0;
+
+        /// <summary>A feature's status as the model tree shows it (0 active, 5 suppressed), -1 when it does not exist.</summary>
+        public static int FeatureStatus(string model, int feature) => CreoHost_FeatureStatus(model, feature);
+
+        /// <summary>Puts a harness part in session, belonging to the assembly; its model id, -1 when there is no such assembly.</summary>
+        public static int AddHarness(string assembly, string harness) => CreoHost_AddHarness(assembly, harness);
 
         /// <summary>A model's string parameter, null when the model or the parameter does not exist.</summary>
         public static string ModelParameter(string model, string parameter)

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign;
 using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Interfaces;
 
 namespace CreoApp.CreoHost
@@ -140,7 +141,10 @@ namespace CreoApp.CreoHost
 
         /// <summary>
         /// The add-in's commands, placed by the ribbon definition file: the CoDesigner panel, adding the
-        /// enclosure, and suppressing/resuming the board's bends.
+        /// enclosure, and suppressing/resuming the board's bends; and the two the add-in's own macros run (no
+        /// button): MelnotroSuppressUnsuppressBends, which the harness pull's macro runs in the harness window to
+        /// route the changes scheduled for that assembly (elsewhere it suppresses/resumes the bends, as its name
+        /// says), and MelnotroContinueHarnessAfterMapping, which the mapping continuation queues once.
         /// </summary>
         void RegisterCommands()
         {
@@ -152,6 +156,10 @@ namespace CreoApp.CreoHost
                     () => documentService.AddEnclosureCommandExecute()),
                 CreateCommand("Melnotro_BendUnbend", "Bend/Unbend", "Suppresses or resumes the board's bends", "bend-unbend_large.png",
                     () => ((Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.CregalbeVioService)documentService).SuppressUnsuppressBends()),
+                CreateCommand("MelnotroSuppressUnsuppressBends", "Suppress/Unsuppress Bends", "Routes the harness changes scheduled for the current assembly, or suppresses or resumes the board's bends", null,
+                    RouteScheduledOrToggleBends),
+                CreateCommand("MelnotroContinueHarnessAfterMapping", "Continue Harness", "Finishes the harness pull after the connectors were mapped", null,
+                    ContinueHarnessAfterMapping),
             };
             creoApp.WfcSession.RibbonDefinitionfileLoad(RibbonFile);
         }
@@ -160,7 +168,8 @@ namespace CreoApp.CreoHost
         {
             var command = creoApp.WfcSession.UiCommand(name);
             command.Designate(label, help, help);
-            command.SetIcon(icon);
+            if (icon != null)
+                command.SetIcon(icon);
             command.CommandEvent += commandName =>
             {
                 try
@@ -173,6 +182,30 @@ namespace CreoApp.CreoHost
                 }
             };
             return command;
+        }
+
+        void RouteScheduledOrToggleBends()
+        {
+            var assembly = ProModel.GetCurrent()?.AsAssembly();
+            if (assembly != null && DelayedRouting.IsDelayedRoutingScheduled(assembly))
+                DelayedRouting.ApplyChangesAsNeeded(assembly);
+            else
+                ((Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.CregalbeVioService)documentService).SuppressUnsuppressBends();
+        }
+
+        /// <summary>Runs the queued continuation once (a command run again, or not queued, does nothing).</summary>
+        static void ContinueHarnessAfterMapping()
+        {
+            if (!HarnessMappingContinuation.TryConsumeContinuationCommand())
+                return;
+            try
+            {
+                DelayedRouting.ContinueHarnessAfterMapping();
+            }
+            finally
+            {
+                HarnessMappingContinuation.OnContinuationCommandFinished();
+            }
         }
 
         /// <summary>Lets Windows Forms handle its pending messages the given number of times.</summary>

@@ -98,6 +98,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks
                 "Melnotro.Designer.Mechatronic.Contracts.dll",
                 "Melnotro.Designer.Mechatronic.Core.dll",
                 "Melnotro.Designer.Mechatronic.Core.Server.Net.dll",
+                "Melnotro.Designer.Mechatronic.Core.Windows.dll",
                 "Melnotro.Designer.Mechatronic.Plugin.Common.dll",
                 "Melnotro.Designer.Mechatronic.Plugin.Server.Net.dll",
             })

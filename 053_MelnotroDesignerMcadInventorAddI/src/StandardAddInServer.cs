@@ -681,10 +681,10 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                         {
                             new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Contracts.dll")),
                             new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Core.dll")),
-                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Core.Server.dll")),
-                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Core.WinCore.dll")),
-                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Plugin.CommonCore.dll")),
-                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Plugin.Server.dll")),
+                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Core.Server.Net.dll")),
+                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Core.Windows.dll")),
+                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Plugin.Common.dll")),
+                            new AssemblyCatalog(Path.Combine(AssemblyDirectory, "Melnotro.Designer.Mechatronic.Plugin.Server.Net.dll")),
                             new DirectoryCatalog(AssemblyDirectory, "Melnotro.Designer.Mcad.InventorAddIn.Core.dll")
                         }
                     }, true);

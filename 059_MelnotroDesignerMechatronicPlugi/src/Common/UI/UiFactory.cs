@@ -25,8 +25,11 @@ namespace Melnotro.Designer.Mechatronic
 
         [Import(AllowDefault = true)] private IComponentCompositionService componentCompositionService = null;
 
-        /// <summary>The host's views factory (024 sets it when the host has WPF views); null: this part's views.</summary>
-        public IUiViewsFactory ViewsFactory { get; set; }
+        [Import(AllowDefault = true)] private IUiViewsFactory composedViewsFactory = null;
+        private IUiViewsFactory viewsFactory;
+
+        /// <summary>The host's views factory (024 sets it when the host has WPF views), else the composed one; null: this part's views.</summary>
+        public IUiViewsFactory ViewsFactory { get => viewsFactory ?? composedViewsFactory; set => viewsFactory = value; }
 
         public object CreateCollaborationUi(CollaborationUiConfiguration configuration)
         {
@@ -94,7 +97,9 @@ namespace Melnotro.Designer.Mechatronic
 
             var compositionService = ComponentCompositionServiceInstance ?? componentCompositionService;
             var hosting = compositionService?.TryResolve<IHostingEnvironmentService>();
-            var owner = hosting?.GetTopWindowHandle()?.Handle ?? IntPtr.Zero;
+            // The main window the host gave the views factory owns the windows; else the host's top window.
+            var owner = ViewsFactory != null && ViewsFactory.MainWindow != IntPtr.Zero ? ViewsFactory.MainWindow
+                : hosting?.GetTopWindowHandle()?.Handle ?? IntPtr.Zero;
             var hostProduct = hosting?.HostProduct ?? HostProduct.MelnotroDesigner;
             Window window;
             switch (formType)

@@ -6,6 +6,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
     using System.Windows.Forms;
     using Composition;
     using Contracts;
+    using Contracts.Composition;
     using Contracts.Sdk;
     using DXP;
 

@@ -74,6 +74,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// Only the first download URL is used; a null result or empty list returns silently,
         /// leaving no file written.
         /// </summary>
+        /// <summary>The form the multi-board model cache calls (the board is not used).</summary>
+        internal static void DownLoadModel(Board3dBodyModelData modeldata, DXP.IEDMS_Vault vault, string targetFileName) =>
+            DownLoadModel(modeldata, null, vault, targetFileName);
+
         private static void DownLoadModel(Board3dBodyModelData modeldata,
                                           Pcb.IPCB_Board board,
                                           DXP.IEDMS_Vault vault,

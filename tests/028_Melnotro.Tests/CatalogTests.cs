@@ -16,7 +16,7 @@ namespace Melnotro.Designer.Mechatronic.SWPCB.Tests
         {
             var folder = Path.GetDirectoryName(typeof(MechatronicModule).Assembly.Location);
             var catalog = new AggregateCatalog();
-            foreach (var file in new[] { "Core", "Core.Server.Net", "Platform", "HostingSW", "SWPCB" })
+            foreach (var file in new[] { "Core", "Core.Server.Net", "Core.Windows", "Platform", "HostingSW", "SWPCB" })
                 catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(folder, "Melnotro.Designer.Mechatronic." + file + ".dll")));
             using (var container = new CompositionContainer(catalog, true))
             {

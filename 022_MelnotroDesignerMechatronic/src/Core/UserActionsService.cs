@@ -38,6 +38,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         [Import(AllowDefault = true)] private IChangeIndicationService changeIndicationService = null;
         [Import(AllowDefault = true)] private IHostingEnvironmentService hostingEnvironmentService = null;
         [Import(AllowDefault = true)] private ILocalSettings localSettings = null;
+        [Import(AllowDefault = true)] private ISettingsService settingsService = null;
 
         private SynchronizationContext uiContext;
         private Thread uiThread;
@@ -364,7 +365,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             if (connection == null)
                 return false;
             var settingsCache = CreateSettingsCache();
-            var design = boardDesignService.GetDesignData(new DesignDataConfiguration(), settingsCache);
+            var design = boardDesignService.GetDesignData(HostDesignDataConfiguration(), settingsCache);
             if (design == null)
             {
                 errorHandlingService.LogWarning("No board is open: there is no design to make the project of.");
@@ -380,13 +381,17 @@ namespace Melnotro.Designer.Mechatronic.Core
             return true;
         }
 
+        /// <summary>The open board's export configuration with the host's own part (the PCB host reads its export flags there).</summary>
+        private DesignDataConfiguration HostDesignDataConfiguration() =>
+            new DesignDataConfiguration { ApplicationSpecificConfiguration = settingsService?.ApplicationSpecificDesignDataConfiguration(null) };
+
         private IDesignData CurrentDesign()
         {
             var project = projectService.CurrentProject;
             var settingsCache = CreateSettingsCache();
             return project != null
                 ? boardDesignService.GetDesignDataForProject(project, settingsCache, false)
-                : boardDesignService.GetDesignData(new DesignDataConfiguration(), settingsCache);
+                : boardDesignService.GetDesignData(HostDesignDataConfiguration(), settingsCache);
         }
 
         private static string TestDesignPath(UserActionsData data)

@@ -261,7 +261,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
             part.SaveStepToFile(exportedModelPath);
             var modelData = new Board3dBodyModelData
             {
-                ModelDisplayName = AdBoardUtil.RemoveIllegalCharactersInModelName(titleFileName, false),
+                ModelDisplayName = AdBoardUtil.RemoveIllegalCharactersInModelName(titleFileName),
                 ModelFileExtension = ext,
                 ModelFilePath = exportedModelPath
             };

@@ -306,7 +306,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
             var modelGroups = Get3DModelsToUpload(designData).GroupBy(data => data.ModelDisplayName);
             var modelsForPush = modelGroups.Select(g => g.FirstOrDefault()).ToList();
             var serverConnection = serverConnectionService.CheckConnectionStatus(true, false);
-            repositoryService.Push3dBodyModels(serverConnection, modelsForPush, false);
+            repositoryService.Push3dBodyModels(serverConnection, modelsForPush);
 
             foreach (var modelGroup in modelGroups)
             {

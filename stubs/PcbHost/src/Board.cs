@@ -21,6 +21,10 @@ namespace PcbHost
             Set("XOrigin", 0);
             Set("YOrigin", 0);
             Set("BoardID", 1);
+            Set("DisplayUnit", PCB.TUnit.eImperial);
+            Set("WorldXOrigin", 0);
+            Set("WorldYOrigin", 0);
+            Set("ViewConfigTopSolderMaskColor3D", 0x00AA00u);
             Outline = new BoardOutline(this);
         }
 
@@ -59,6 +63,7 @@ namespace PcbHost
         public int GetState_DrillLayerPairsCount() => DrillPairs.Count;
         public object Internal_GetState_LayerPair(int index) => index >= 0 && index < DrillPairs.Count ? DrillPairs[index] : null;
         public object Internal_GetState_MasterStack() => new LayerStack(this);
+        public object Internal_GetState_LayerStack() => new LayerStack(this);
         public object Internal_LayerIterator() => new LayerIterator(Layers);
         public object Internal_LayerIterator_IncludeNonEditable() => new LayerIterator(Layers);
         public object Internal_BoardIterator_Create() => new PrimitiveIterator(this, AllPrimitives);

@@ -77,7 +77,7 @@ namespace PcbHost
 
         public LayerStack(Board board) { this.board = board; }
 
-        protected override Type[] Interfaces => new[] { typeof(IPCB_MasterLayerStack) };
+        protected override Type[] Interfaces => new[] { typeof(IPCB_MasterLayerStack), typeof(IPCB_LayerStack) };
 
         private IEnumerable<BoardLayer> Layers => board.Layers.Where(l => l.InStack);
         public string GetState_Name() => "Master stack";

@@ -80,6 +80,9 @@ namespace PcbHost
         public object Internal_GetCurrentView() => null;
         public bool IsQuitting() => false;
         public object Internal_GetClientAPI() => ClientApi;
+        /// <summary>The server modules' options for the session (src/HostOptions.cs).</summary>
+        public HostOptions Options { get; } = new HostOptions();
+        public object Internal_GetOptionsManager() => Options.Proxy;
         public ClientApi ClientApi { get; } = new ClientApi();
 
         /// <summary>The host reports an exception a plug-in hands it: here it is printed.</summary>

@@ -142,6 +142,8 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.Core.dll")));
             // The core's server services (notifications, server settings) are built in Core.Server.Net.dll (055).
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.Core.Server.Net.dll")));
+            // The portal endpoints the server connection signs in through (Core.Windows).
+            catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.Core.Windows.dll")));
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.Platform.dll")));
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.HostingSW.dll")));
             catalog.Catalogs.Add(new AssemblyCatalog(Path.Combine(corePath, "Melnotro.Designer.Mechatronic.SWPCB.dll")));

@@ -54,7 +54,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
         {
             SwUnitConverter.PcbToSw = c => c * 2.54e-9;
             SwUnitConverter.SwToPcb = m => (int)Math.Round(m / 2.54e-9);
-            var (host, _, container) = HostingStartTests.Start();
+            var (host, _, container, _) = HostingStartTests.Start();
             var folder = Path.Combine(Path.GetTempPath(), "rigidflex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             var assembly = host.Open(new HostDocument(swDocumentTypes_e.swDocASSEMBLY, Path.Combine(folder, "Flex.SLDASM")));

@@ -34,8 +34,6 @@ namespace PcbHost
         public object Internal_GetPcbComponentByRefDes(string refDes) =>
             Primitives.FirstOrDefault(p => p.Kind == TObjectId.eComponentObject && p.Get<string>("Identifier") == refDes);
 
-        public object Internal_GetState_LayerStack() => new BoardLayerStack(this);
-
         /// <summary>The board file's DisplayUnit, imperial when it gives none.</summary>
         public int Internal_GetState_DisplayUnit() => State.TryGetValue("DisplayUnit", out object unit) ? Convert.ToInt32(unit) : (int)TUnit.eImperial;
 
@@ -218,19 +216,6 @@ namespace PcbHost
         }
     }
 
-    /// <summary>The board's layer stack as the older interface offers it: the stack's layers in order, a layer by its V6 id.</summary>
-    public sealed class BoardLayerStack : HostObject
-    {
-        private readonly Board board;
-
-        public BoardLayerStack(Board board) { this.board = board; }
-
-        protected override Type[] Interfaces => new[] { typeof(IPCB_LayerStack) };
-
-        public object Internal_Iterator() => new LayerIterator(board.Layers.Where(l => l.InStack));
-        public object Internal_LayerObject(int layer) => board.Layer((TV6_Layer)layer);
-        public object Internal_Board() => board;
-    }
 
     public static class BoardEdits
     {

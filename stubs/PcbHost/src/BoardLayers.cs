@@ -77,12 +77,13 @@ namespace PcbHost
 
         public LayerStack(Board board) { this.board = board; }
 
-        protected override Type[] Interfaces => new[] { typeof(IPCB_MasterLayerStack) };
+        protected override Type[] Interfaces => new[] { typeof(IPCB_MasterLayerStack), typeof(IPCB_LayerStack) };
 
         private IEnumerable<BoardLayer> Layers => board.Layers.Where(l => l.InStack);
         public string GetState_Name() => "Master stack";
         public int Count() => Layers.Count();
         public object Internal_Iterator() => new LayerIterator(Layers);
+        public object Internal_LayerObject(int layer) => board.Layer((TV6_Layer)layer);
         public object Internal_Board() => board;
     }
 

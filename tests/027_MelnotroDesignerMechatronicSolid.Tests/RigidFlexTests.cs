@@ -65,10 +65,11 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             container.ComposeExportedValue(new HostingStartTests.Recorder<ISwSettingsService>().Instance);
             container.ComposeExportedValue(new HostingStartTests.Recorder<ISwBoardDesignService>().Instance);
             var errors = new HostingStartTests.Recorder<IErrorHandlingService>();
-            container.ComposeExportedValue(errors.Instance);
             container.ComposeExportedValue(new HostingStartTests.Recorder<IDesignChangeDetectionService>().Instance);
             var pullContext = new SwBoardContext { Assembly = assembly, BoardData = board, BoardFolderPath = folder, PartsFolderPath = folder };
             var services = new CompositionContainer(new TypeCatalog(typeof(Core.BoardGeometryService)), container);
+            // The start's instance registry already took the container's (absent) error handling service.
+            services.ComposeExportedValue(errors.Instance);
             var importer = new SwFromPcbImporter(pullContext, new FieldImports(services));
             importer.ApplyChanges(new[] { new DesignChangeItem { ChangeType = DataChangeType.ShapeChanged3D, ObjectType = DataChangeObjectType.BoardOutline, NewObject = board.BoardOutline } }, null);
 

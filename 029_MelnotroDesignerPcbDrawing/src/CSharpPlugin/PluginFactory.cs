@@ -32,6 +32,8 @@ namespace CSharpPlugin
                 {
                     ThemeManager.MergedDictionary(BuildDictionaryByAssembly("PropertiesViewModelTemplate"));
                     ThemeManager.MergedDictionary(BuildDictionaryByAssembly("DialogViewModelTemplate"));
+                    // The part's images by key (the bookmarks panel reads its board projection image from the theme).
+                    ThemeManager.MergedDictionary(new ResourceDictionary { Source = new System.Uri("pack://application:,,,/Melnotro.Designer.PcbDrawing;component/Resources/Images.xaml") });
                 }
 
                 GDIFontProviderFactory.RegisterProvider(new GDIFontProvider());

@@ -56,6 +56,9 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.UI.Dialogs {
 					e.Handled = true;
 				}
 			};
+			// The dialog templates are merged into the theme resources; the host has no WPF Application to carry
+			// them, so the window holds them itself.
+			view.Resources.MergedDictionaries.Add(Melnotro.Controls.Wpf.Themes.ThemeManager.CurrentThemeResources);
 			ContentPresenter presenter = new ContentPresenter();
 			view.Content = presenter;
 			presenter.Content = viewModel;

@@ -17,7 +17,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     /// <summary>
     /// View model for the Properties panel of a ConnectionTable object.
     /// </summary>
-    internal class ConnectionTableViewModel :
+    public class ConnectionTableViewModel :
         TablePropertiesViewPageModelBase<ConnectionTableColumnType>,
         ICollectionSource
     {

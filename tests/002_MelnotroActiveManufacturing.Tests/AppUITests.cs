@@ -22,7 +22,6 @@ using Melnotro.Infrastructure.Globalization;
 using Melnotro.Infrastructure.Wpf;
 using Melnotro.Infrastructure.Wpf.Implementation;
 using Melnotro.Manufacturing.App.UI.Common.Services;
-using Melnotro.Controls.Wpf.Tests;
 using Xunit;
 
 namespace Melnotro.ActiveManufacturing.Tests

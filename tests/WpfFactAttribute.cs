@@ -1,11 +1,12 @@
 using System;
 using Xunit;
 
-namespace Melnotro.Controls.Wpf.Tests
+namespace Melnotro
 {
     /// <summary>
-    /// A fact that needs the WPF assemblies (PresentationCore, PresentationFramework) at run time.
+    /// A fact whose code path needs the WPF assemblies (PresentationCore, PresentationFramework) at run time.
     /// Mono has none, so there it is reported as skipped; under .NET Framework on Windows it runs.
+    /// Shared by every test project (tests/Directory.Build.props).
     /// </summary>
     public sealed class WpfFactAttribute : FactAttribute
     {

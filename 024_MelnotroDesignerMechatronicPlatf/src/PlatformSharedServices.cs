@@ -1,5 +1,6 @@
 // The PCB host's share of the MCAD collaboration layer. The host shows the collaboration panel of 059 (Plugin.Common:
-// UiFactory, which AdUiService also calls as the concrete class, and its UiService) and signs in through the plug-in
+// UiFactory, which AdUiService also calls as the concrete class, its UiService, and the collaboration commands its pane
+// answers, which 048's project manager runs) and signs in through the plug-in
 // server layer of 041 (Plugin.Server.Net: PluginServerConnectionService, whose other version answers this host, with its
 // saved credentials; RepositoryService, the fullest copy of the one this part holds, with its user look-up). Those
 // assemblies cannot be in the module's catalog: they also export the MCAD hosts' product flags, error handling and
@@ -20,6 +21,11 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
     [Export(typeof(IUiService))]
     public class PlatformUiService : UiService
+    {
+    }
+
+    [Export(typeof(Contracts.UI.ICollaborationCommandsService))]
+    internal class PlatformCollaborationCommandsService : Plugin.Common.Services.CollaborationCommandsService
     {
     }
 

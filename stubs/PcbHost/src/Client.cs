@@ -1,8 +1,9 @@
 // Plain stand-in for the PCB design host (PcbHost): the client object a plug-in's factory receives
 // (IClient) and what it hands out: server modules by name, product info, the GUI manager with its
 // panels and status bar, the workspace with the focused project and document, notifications, the
-// theme manager, the process launcher that runs "Server:Command" processes, and the client API
-// (src/ClientApi.cs); exceptions a plug-in reports to the host are printed.
+// theme manager, the process launcher that runs "Server:Command" processes, the client API
+// (src/ClientApi.cs), the portal sign-in and workspace manager (src/Portal.cs); exceptions a plug-in reports to the host
+// are printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +34,7 @@ namespace PcbHost
             Workspace = new Workspace(board);
             Edms = new EdmsServerManager(Environment.UserName, Environment.UserName);
             EdmsHost.EdmsInterface.Publish(Edms.Proxy);
+            modules["EDMSInterface"] = new WorkspaceManager(this).Proxy;
             foreach (Dictionary<string, string> thread in board?.CommentThreads ?? new List<Dictionary<string, string>>())
                 Edms.Comments.AddThread(board.Get<string>("ManagedProjectGUID"),
                     "DocumentUniqueID=" + board.Get<string>("DocumentUniqueID") + "|DocumentName=" + Path.GetFileName(board.Get<string>("FileName")) + "|X=" + thread["X"] + "|Y=" + thread["Y"],
@@ -41,6 +43,9 @@ namespace PcbHost
 
         /// <summary>The workspace server the host library EDMSInterface.dll hands to plug-ins (stubs/EdmsHost).</summary>
         public EdmsServerManager Edms { get; }
+        /// <summary>The host's sign-in to the portal (src/Portal.cs); signed out until EDMSInterface:Signin.</summary>
+        public Portal Portal { get; } = new Portal();
+        public object Internal_GetDXPMelnotroPortal() => Portal;
         /// <summary>Views the plug-ins registered with the client; a panel shown by name is looked up here first.</summary>
         public List<object> Views { get; } = new List<object>();
         public string GetProductName() => "Melnotro Designer";
@@ -156,6 +161,9 @@ namespace PcbHost
 
         /// <summary>Features named on the command line are supported; for the rest the caller's default stands.</summary>
         public bool SupportsUIFeature(string feature, bool defaultValue) => features.Contains(feature) || defaultValue && feature != "NoGUI";
+
+        /// <summary>The kind of the host's PCB documents (the workspace's documents report it).</summary>
+        public string GetPCBDocumentKind() => "PCB";
     }
 
     /// <summary>Panels: the first time one is shown its module creates the view, which the host shows as a window.</summary>

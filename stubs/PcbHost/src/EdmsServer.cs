@@ -1,8 +1,8 @@
 // Plain stand-in for the host's workspace-server connection (PcbHost): the server manager the host library
-// EDMSInterface.dll hands to plug-ins (stubs/EdmsHost publishes it), with the signed-in user, the other users by
-// GUID, an in-memory comments service (threads of managed projects, comments, resolve/reopen, display preferences),
-// the notification service the clients' push messages go through, and the thread holder the host sends with its
-// comments notifications.
+// EDMSInterface.dll hands to plug-ins (stubs/EdmsHost publishes it), with its session, its discovery service (which
+// lists no services), the signed-in user, the other users by GUID, an in-memory comments service (threads of managed
+// projects, comments, resolve/reopen, display preferences), the notification service the clients' push messages go
+// through, and the thread holder the host sends with its comments notifications.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +13,7 @@ namespace PcbHost
     public sealed class EdmsServerManager : HostObject
     {
         private readonly Dictionary<string, EdmsUser> users = new Dictionary<string, EdmsUser>(StringComparer.OrdinalIgnoreCase);
+        private readonly string session = Guid.NewGuid().ToString("N");
 
         public EdmsServerManager(string userName, string fullName)
         {
@@ -36,6 +37,11 @@ namespace PcbHost
         }
 
         public bool IsConnected() => true;
+        public string GetSessionID() => session;
+        public object Internal_GetDiscoveryService() => Discovery;
+
+        /// <summary>The server's services by kind; the stand-in runs none of them.</summary>
+        public EdmsDiscovery Discovery { get; } = new EdmsDiscovery();
         public object Internal_GetUserInfo() => User;
         public object Internal_GetCommentsService() => Comments;
         public object Internal_GetNotificationService() => Notifications;
@@ -60,6 +66,19 @@ namespace PcbHost
         public string GetGUID() => guid;
         public string GetUserName() => userName;
         public string GetFullName() => fullName;
+        public bool GetIsAdmin() => false;
+    }
+
+    /// <summary>The addresses of the server's services by kind; an unknown kind has none (empty).</summary>
+    public sealed class EdmsDiscovery : HostObject
+    {
+        public Dictionary<string, string> Services { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        protected override Type[] Interfaces => new[] { typeof(IEDMS_DiscoveryServiceManager) };
+
+        public string GetServiceURL(string kind) => Services.TryGetValue(kind, out string url) ? url : "";
+        public string IDServiceUrl() => GetServiceURL("IDS");
+        public string ProjectsServiceUrl() => GetServiceURL("PROJECTS");
     }
 
     /// <summary>Threads and comments kept in memory; times are OLE Automation dates in local time.</summary>

@@ -1,3 +1,4 @@
+#if false // The older copy of 024's HostingService (src/HostingService.cs, which is built); only the factory below is built, in 048.
  using System;
 using System.ComponentModel.Composition;
  using Melnotro.Designer.Mechatronic.Contracts;
@@ -140,6 +141,7 @@ namespace Melnotro.Designer.Mechatronic
         #endregion
     }
 }
+#endif
 
 namespace CSharpPlugin
 {

@@ -24,7 +24,8 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
 
         public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
         {
-            clientRuntime.ClientMessageInspectors.Add(new AddUserAgentClientMessageInspector(userAgent));
+            // MessageInspectors: the collection ClientMessageInspectors also returns, and the one Mono's client runtime has.
+            clientRuntime.MessageInspectors.Add(new AddUserAgentClientMessageInspector(userAgent));
         }
 
         public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)

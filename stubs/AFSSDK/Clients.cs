@@ -76,8 +76,8 @@ namespace Melnotro.AFSSDK.Clients
     }
 
     /// <summary>
-    /// The synchronous session check and the constructor with a proxy the push-notification
-    /// service uses; like the rest of this client (IdsService.cs) the check is refused.
+    /// The synchronous session check and the constructors with a proxy (the push-notification service's) or a session
+    /// provider (the project list's user query); the check answers as the rest of this client (IdsService.cs).
     /// </summary>
     public partial class IDSClient
     {
@@ -88,6 +88,7 @@ namespace Melnotro.AFSSDK.Clients
         /// <summary>A client whose session is read from the given function at each call.</summary>
         public IDSClient(string serviceUrl, Func<string> sessionIdProvider, IWebProxy proxy = null) : this(serviceUrl)
         {
+            this.sessionIdProvider = sessionIdProvider;
         }
 
         public IDSLoginResult ValidateSession(string sessionId, bool useLocalCache)

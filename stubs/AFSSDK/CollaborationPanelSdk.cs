@@ -1,9 +1,11 @@
 // Plain stand-in for the server SDK pieces the ECAD collaboration panel (048) calls and no registry serves: the
 // identity client's user and group look-ups, the invitation service client with its invite records, and the
-// projects service client that shares a project. Like the other SDK stand-ins here they answer no request:
-// every call is refused, naming the service it would have gone to. Only the members 048 calls.
+// projects service client that shares a project. The user look-ups answer, under a signed-in session, for the users
+// signed in (SignInSessions.cs); groups, invitations and sharing are refused, naming the service they would have
+// gone to. Only the members 048 calls.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Authentication;
 using System.Threading.Tasks;
 using Melnotro.Sdk.DxpAppServer.IDSServiceProxy;
@@ -12,17 +14,29 @@ namespace Melnotro.Sdk.DxpAppServer
 {
     public partial class IDSClient
     {
-        public IDSUser QueryFullUserDetails(string userId) => Refuse<IDSUser>("read the details of a user");
+        public IDSUser QueryFullUserDetails(string userId) => GetUserById(userId);
 
-        public IDSUser GetUserInfo(string sessionId) => Refuse<IDSUser>("read the signed-in user");
+        public IDSUser GetUserInfo(string sessionId) => ToUser(Session(sessionId).User);
 
-        public IDS_User GetUserByName(string userName) => Refuse<IDS_User>("find user " + userName);
+        /// <summary>The signed-in user of that name; null when there is none.</summary>
+        public IDS_User GetUserByName(string userName)
+        {
+            var user = SignedIn(u => u.UserName.Equals(userName, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
+            return user == null ? null : new IDS_User { UserId = user.UserId, UserName = user.UserName };
+        }
 
-        public IDSUser GetUserById(string userId) => Refuse<IDSUser>("read a user");
+        public IDSUser GetUserById(string userId) => SignedIn(u => u.UserId.Equals(userId, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
 
-        public IEnumerable<IDSUser> GetAllUsers(string organisation) => Refuse<IEnumerable<IDSUser>>("list the users of an organisation");
+        public IEnumerable<IDSUser> GetAllUsers(string organisation) => SignedIn(u => Melnotro.AFSSDK.SignInSessions.Matches(organisation, u.Organisation));
 
-        public IDSGroups GetGroups(string filter, string order, int count, int offset, bool activeOnly) => Refuse<IDSGroups>("query groups");
+        public IDSGroups GetGroups(string filter, string order, int count, int offset, bool activeOnly) =>
+            throw new AuthenticationException($"The identity service at {ServiceUrl} did not accept the request to query groups.");
+
+        private List<IDSUser> SignedIn(Func<Melnotro.AFSSDK.SignedInUser, bool> filter)
+        {
+            Session(SessionID);
+            return Users(filter);
+        }
     }
 }
 

@@ -1,10 +1,13 @@
 // Plain stand-in for the older namespaces of the server SDK (Melnotro.Sdk.DxpAppServer), which the MCAD server
 // layer (025/041) names and no registry serves: WCF binding and proxy helpers, the discovery service client, the identity (IDS) client with its user and login records, the
-// IDS proxy's login options and fault, the caller context, and the portal licence-manager clients. Like the IDSClient and licence
-// stand-ins in Melnotro.AFSSDK they hold no sign-in and no licence: every sign-in, session, user query and
-// portal lookup is refused, naming the service it would have gone to. Only the members 025/041 call.
+// IDS proxy's login options and fault, the caller context, and the portal licence-manager clients. The sign-in service is not
+// rebuilt: the IDS client signs users in through the session table of SignInSessions.cs (an empty password is refused with the
+// service's InvalidCredentials fault, an unknown session with its access-denied fault). The licence manager holds no licence: its
+// sign-in is refused; its portal lookup asks the portal at the address it is given (a setting points it at this machine).
+// Only the members 025/041 call.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Authentication;
 using System.ServiceModel;
 using Melnotro.Sdk.DxpAppServer.Ids.Enums;
@@ -116,7 +119,10 @@ namespace Melnotro.Sdk.DxpAppServer
         public List<IDSUser> Records { get; set; } = new List<IDSUser>();
     }
 
-    /// <summary>Identity service client stand-in: no sign-in, session check, logout or user query is accepted.</summary>
+    /// <summary>
+    /// Identity service client stand-in over the process's session table: a user name with a non-empty password signs in,
+    /// a session is accepted until logout (its allowed features are empty); users are looked up among those signed in.
+    /// </summary>
     public partial class IDSClient : IDisposable
     {
         public IDSClient(string serviceUrl)
@@ -128,26 +134,66 @@ namespace Melnotro.Sdk.DxpAppServer
         public string ServiceUrl { get; }
         public string SessionID { get; set; }
 
-        public IDSLoginResult Login(string userName, string password, bool securePassword, IDSServiceProxy.LoginOptions options, IDSServiceProxy.SessionType sessionType) =>
-            Refuse<IDSLoginResult>("sign in " + userName);
+        public IDSLoginResult Login(string userName, string password, bool securePassword, IDSServiceProxy.LoginOptions options, IDSServiceProxy.SessionType sessionType)
+        {
+            var session = Melnotro.AFSSDK.SignInSessions.SignIn(userName, password, ServiceUrl)
+                ?? throw new FaultException(new FaultReason("The user name or password is incorrect."), new FaultCode(Common.Constants.IdsConstants.InvalidCredentials));
+            SessionID = session.SessionId;
+            return Result(session);
+        }
 
-        public IDSLoginResult ValidateSession(string sessionId, bool useLocalCache) => Refuse<IDSLoginResult>("validate a session");
+        public IDSLoginResult ValidateSession(string sessionId, bool useLocalCache) => Result(Session(sessionId));
 
-        public string GetUserIdBySession(string sessionId) => Refuse<string>("read the user of a session");
+        public string GetUserIdBySession(string sessionId) => Session(sessionId).User.UserId;
 
-        public void Logout(string sessionId, string clientName) => Refuse<object>("sign out");
+        public void Logout(string sessionId, string clientName) => Melnotro.AFSSDK.SignInSessions.End(Session(sessionId));
 
-        public IDSQueryUsers QueryUsers(string[] userIds, string userID, string userGUID, string firstname, string lastname, bool activeUsersOnly, int pageSize, ref string searchSession) =>
-            Refuse<IDSQueryUsers>("query users");
+        public IDSQueryUsers QueryUsers(string[] userIds, string userID, string userGUID, string firstname, string lastname, bool activeUsersOnly, int pageSize, ref string searchSession)
+        {
+            Session(SessionID);
+            searchSession = null;
+            return new IDSQueryUsers
+            {
+                Records = Users(u => (userIds == null || userIds.Length == 0 || userIds.Contains(u.UserId, StringComparer.OrdinalIgnoreCase))
+                    && Melnotro.AFSSDK.SignInSessions.Matches(userID, u.UserName) && Melnotro.AFSSDK.SignInSessions.Matches(userGUID, u.UserId)
+                    && Melnotro.AFSSDK.SignInSessions.Matches(firstname, u.FirstName) && Melnotro.AFSSDK.SignInSessions.Matches(lastname, u.LastName))
+            };
+        }
 
-        public byte[] DowloadUserProfilePicture(IDSUser user, UserPictureSize size) => Refuse<byte[]>("download a profile picture");
+        /// <summary>A signed-in user has uploaded no picture: an empty one. Other users are not found.</summary>
+        public byte[] DowloadUserProfilePicture(IDSUser user, UserPictureSize size) =>
+            Users(u => u.UserId.Equals(user?.UserId, StringComparison.OrdinalIgnoreCase)).Any()
+                ? Array.Empty<byte>()
+                : throw new FaultException($"The identity service at {ServiceUrl} has no user {user?.UserId}.");
 
         public void Dispose()
         {
         }
 
-        private T Refuse<T>(string what) =>
-            throw new AuthenticationException($"The identity service at {ServiceUrl} did not accept the request to {what}.");
+        private static Melnotro.AFSSDK.SignInSession Session(string sessionId) =>
+            Melnotro.AFSSDK.SignInSessions.Find(sessionId) ?? throw new FaultException(Melnotro.AFSSDK.SignInSessions.AccessDenied);
+
+        private static List<IDSUser> Users(Func<Melnotro.AFSSDK.SignedInUser, bool> filter) =>
+            Melnotro.AFSSDK.SignInSessions.FindUsers(filter).Select(ToUser).ToList();
+
+        private static IDSUser ToUser(Melnotro.AFSSDK.SignedInUser user) => new IDSUser
+        {
+            UserId = user.UserId,
+            UserName = user.UserName,
+            FirstName = user.FirstName,
+            LastName = user.LastName,
+            FullName = user.FullName,
+            Email = user.Email,
+            Organisation = user.Organisation
+        };
+
+        private static IDSLoginResult Result(Melnotro.AFSSDK.SignInSession session) => new IDSLoginResult
+        {
+            SessionId = session.SessionId,
+            SessionHandle = session.SessionHandle,
+            SecureSessionHandle = session.SecureSessionHandle,
+            User = ToUser(session.User)
+        };
     }
 }
 
@@ -198,17 +244,38 @@ namespace Melnotro.Sdk.DxpAppServer.LicenseManagerServiceProxy
     }
 
     /// <summary>
-    /// Portal licence-manager client stand-in: a WCF client of the configured address that answers no portal
-    /// service lookup (like every licence stand-in, it refuses).
+    /// Portal licence-manager client stand-in: a client of the configured address that holds no licence. Its portal
+    /// service lookup asks the portal at that address, in the request 041's WorkspaceClient also sends (API version
+    /// header, session handle, service name), and gives the ServiceURL the portal answers (null when it names none).
     /// </summary>
     public class LicenseManagerServiceClient : ClientBase<ILicenseManagerService>
     {
+        private static readonly System.Xml.Linq.XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        private static readonly System.Xml.Linq.XNamespace Tempuri = "http://tempuri.org/";
+
         public LicenseManagerServiceClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
         {
         }
 
-        public string GetPRT_GlobalServiceUrl(string version, string sessionId, string serviceName, string securityType, string context, out string error) =>
-            throw new AuthenticationException($"The licence manager at {Endpoint.Address.Uri} did not give the url of portal service '{serviceName}'.");
+        public string GetPRT_GlobalServiceUrl(string version, string sessionId, string serviceName, string securityType, string context, out string error)
+        {
+            var request = new System.Xml.Linq.XElement(Soap + "Envelope",
+                new System.Xml.Linq.XElement(Soap + "Header", new System.Xml.Linq.XElement(Tempuri + "APIVersion", version)),
+                new System.Xml.Linq.XElement(Soap + "Body", new System.Xml.Linq.XElement(Tempuri + "GetPRT_GlobalServiceUrl",
+                    new System.Xml.Linq.XElement(Tempuri + "Handle", sessionId),
+                    new System.Xml.Linq.XElement(Tempuri + "ServiceName", serviceName),
+                    new System.Xml.Linq.XElement(Tempuri + "SecurityType", securityType),
+                    new System.Xml.Linq.XElement(Tempuri + "Context", context))));
+            using (var client = new System.Net.WebClient { Proxy = ClientUtils.GetClientWebProxy(Endpoint.Address.Uri.ToString()) })
+            {
+                client.Headers["SOAPAction"] = "GetPRT_GlobalServiceUrl";
+                client.Headers[System.Net.HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                var reply = System.Xml.Linq.XDocument.Parse(client.UploadString(Endpoint.Address.Uri, request.ToString()));
+                error = reply.Descendants().FirstOrDefault(e => e.Name.LocalName == "Error")?.Value;
+                var url = reply.Descendants().FirstOrDefault(e => e.Name.LocalName == "ServiceURL")?.Value;
+                return string.IsNullOrWhiteSpace(url) ? null : url;
+            }
+        }
     }
 }
 

@@ -1,10 +1,13 @@
 // Plain stand-in for the vendor's unified-login library (namespace Melnotro.Identity.Authentication), which no
 // registry serves: the browser sign-in, token refresh and token exchange client that 041's UnifiedLoginService
-// drives (sign-in, refresh, exchange, logout). Like the IDSClient stand-in it holds no sign-in: every request is refused, naming the auth service it
-// would have gone to. Only the members 041 calls.
+// drives (sign-in, refresh, exchange, logout). The sign-in service is not rebuilt: for an auth service on this machine
+// (localhost or a loopback address) the browser sign-in signs this machine's user in through the session table of
+// SignInSessions.cs and gives its tokens; a refresh or exchange gives new tokens of a session the table holds; logout
+// ends the session. Any other auth service, or an unknown token, is refused, naming the service. Only the members 041 calls.
 using System;
 using System.Security.Authentication;
 using System.Threading;
+using Melnotro.AFSSDK;
 
 namespace Melnotro.Identity.Authentication
 {
@@ -27,7 +30,7 @@ namespace Melnotro.Identity.Authentication
         public string SecureToken { get; set; }
     }
 
-    /// <summary>Sign-in client stand-in: no sign-in, refresh or exchange is accepted.</summary>
+    /// <summary>Sign-in client stand-in over the process's session table, for auth services on this machine.</summary>
     public class AuthenticationClient
     {
         public AuthenticationClient(AuthenticationClientConfiguration configuration)
@@ -37,23 +40,58 @@ namespace Melnotro.Identity.Authentication
 
         public AuthenticationClientConfiguration Configuration { get; }
 
-        public AuthResult Authorize(bool offlineAccess, int timeout, CancellationToken cancellationToken) =>
-            Refuse("sign in", cancellationToken);
+        /// <summary>The browser sign-in: this machine's user is signed in; a refresh token only with offline access.</summary>
+        public AuthResult Authorize(bool offlineAccess, int timeout, CancellationToken cancellationToken)
+        {
+            CheckService("sign in", cancellationToken);
+            var session = SignInSessions.Open(Environment.UserName, Configuration.AuthServiceUrl);
+            return Tokens(session, offlineAccess);
+        }
 
-        public AuthResult RefreshToken(string refreshToken, bool force, bool offlineAccess, int timeout, CancellationToken cancellationToken) =>
-            Refuse("refresh the session", cancellationToken);
+        public AuthResult RefreshToken(string refreshToken, bool force, bool offlineAccess, int timeout, CancellationToken cancellationToken)
+        {
+            CheckService("refresh the session", cancellationToken);
+            var session = Session(refreshToken, "refresh the session");
+            SignInSessions.Forget(refreshToken);
+            return Tokens(session, offlineAccess);
+        }
 
-        public AuthResult ExchangeToken(string sourceAccessToken, bool isSecure, bool offlineAccess, int timeout, CancellationToken cancellationToken) =>
-            Refuse("exchange a token for workspace " + Configuration.WorkspaceId, cancellationToken);
+        /// <summary>A token for the workspace: a secure token for a secure exchange, else an access token.</summary>
+        public AuthResult ExchangeToken(string sourceAccessToken, bool isSecure, bool offlineAccess, int timeout, CancellationToken cancellationToken)
+        {
+            var what = "exchange a token for workspace " + Configuration.WorkspaceId;
+            CheckService(what, cancellationToken);
+            var token = SignInSessions.NewToken(Session(sourceAccessToken, what));
+            return isSecure ? new AuthResult { SecureToken = token } : new AuthResult { AccessToken = token };
+        }
 
-        /// <summary>Ends a unified-login session at the logout service; refused like every other request.</summary>
-        public static void Logout(string logoutServiceUrl, string identityToken, string postLogoutRedirectUri, System.Net.IWebProxy proxy) =>
-            throw new AuthenticationException($"The logout service at {logoutServiceUrl} did not accept the request to sign out.");
+        /// <summary>Ends the unified-login session of the identity token at the logout service.</summary>
+        public static void Logout(string logoutServiceUrl, string identityToken, string postLogoutRedirectUri, System.Net.IWebProxy proxy)
+        {
+            var session = SignInSessions.IsThisMachine(logoutServiceUrl) ? SignInSessions.Find(identityToken) : null;
+            if (session == null)
+                throw new AuthenticationException($"The logout service at {logoutServiceUrl} did not accept the request to sign out.");
+            SignInSessions.End(session);
+        }
 
-        private AuthResult Refuse(string what, CancellationToken cancellationToken)
+        private void CheckService(string what, CancellationToken cancellationToken)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            throw new AuthenticationException($"The auth service at {Configuration.AuthServiceUrl} did not accept the request to {what}.");
+            if (!SignInSessions.IsThisMachine(Configuration.AuthServiceUrl))
+                throw Refusal(what);
         }
+
+        private SignInSession Session(string token, string what) => SignInSessions.Find(token) ?? throw Refusal(what);
+
+        private AuthenticationException Refusal(string what) =>
+            new AuthenticationException($"The auth service at {Configuration.AuthServiceUrl} did not accept the request to {what}.");
+
+        private static AuthResult Tokens(SignInSession session, bool offlineAccess) => new AuthResult
+        {
+            AccessToken = SignInSessions.NewToken(session),
+            RefreshToken = offlineAccess ? SignInSessions.NewToken(session) : null,
+            IdentityToken = SignInSessions.NewToken(session),
+            SecureToken = session.SecureSessionHandle
+        };
     }
 }

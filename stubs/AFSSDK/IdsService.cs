@@ -1,8 +1,10 @@
 // Stand-in for the SDK's identity-service (IDS) data contracts and the sign-in client built on them.
-// The sign-in service is not rebuilt: IDSClient refuses every sign-in, session check and registration
-// (UnauthorizedAccessException), so code that needs a signed-in IDS session stops there.
+// The sign-in service is not rebuilt: IDSClient signs users in through the session table of SignInSessions.cs (a user
+// name with a non-empty password); an empty password or an unknown session is refused (UnauthorizedAccessException),
+// registration is refused, and a session's allowed features are empty.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Threading.Tasks;
@@ -174,9 +176,11 @@ namespace Melnotro.AFSSDK.Clients
 {
     using Melnotro.AFSSDK.Clients.Interfaces;
 
-    /// <summary>Sign-in service stand-in: no sign-in, session check or registration is accepted.</summary>
+    /// <summary>Sign-in service stand-in over the process's session table; the client's session is SessionId, or the provider's.</summary>
     public partial class IDSClient : IIDSClient
     {
+        private readonly Func<string> sessionIdProvider;
+
         public IDSClient(string serviceUrl)
         {
             if (string.IsNullOrEmpty(serviceUrl)) throw new ArgumentException("IDS service URL can not be null or empty", nameof(serviceUrl));
@@ -186,28 +190,55 @@ namespace Melnotro.AFSSDK.Clients
         public string ServiceUrl { get; }
         public string SessionId { get; set; }
 
-        public Task<IDSLoginResult> LoginAsync(string userName, string password, bool securePassword) =>
-            Refuse<IDSLoginResult>("sign in " + userName);
+        public Task<IDSLoginResult> LoginAsync(string userName, string password, bool securePassword)
+        {
+            var session = SignInSessions.SignIn(userName, password, ServiceUrl);
+            if (session == null)
+                return Refuse<IDSLoginResult>("The user name or password is incorrect.");
+            SessionId = session.SessionId;
+            return Task.FromResult(Result(session));
+        }
 
         public Task<IDSLoginResult> ValidateSessionAsync(string sessionId, bool useLocalCache = true) =>
-            Refuse<IDSLoginResult>("validate a session");
+            Answer(sessionId, Result);
 
         public Task<IDSRegisterUserResponse> RegisterNewUserAsync(IDSCreateUser user, string spaceGuid, string invitationId) =>
-            Refuse<IDSRegisterUserResponse>("register " + user?.UserName);
+            Refuse<IDSRegisterUserResponse>($"The identity service at {ServiceUrl} did not accept the request to register {user?.UserName}.");
 
         public Task<string[]> GetAllowedFeaturesAsync(bool includeSystemFeatures) =>
-            Refuse<string[]>("read the allowed features");
+            Answer(CurrentSessionId, s => new string[0]);
 
-        public Task<IDSUser> GetUserAsync() => Refuse<IDSUser>("read the signed-in user");
+        public Task<IDSUser> GetUserAsync() => Answer(CurrentSessionId, s => (IDSUser)s.User);
 
         public Task<IDSQueryUsersResult> QueryUsersAsync(string[] userIds, string userName, string email, string firstName, string lastName,
             bool activeUsersOnly, int pageSize, string paginationToken) =>
-            Refuse<IDSQueryUsersResult>("query users");
+            Answer(CurrentSessionId, s => new IDSQueryUsersResult
+            {
+                Records = SignInSessions.FindUsers(u => (userIds == null || userIds.Length == 0 || userIds.Contains(u.UserId, StringComparer.OrdinalIgnoreCase))
+                        && SignInSessions.Matches(userName, u.UserName) && SignInSessions.Matches(email, u.Email)
+                        && SignInSessions.Matches(firstName, u.FirstName) && SignInSessions.Matches(lastName, u.LastName))
+                    .ToArray<IDSUser>()
+            });
 
-        private Task<T> Refuse<T>(string what)
+        private string CurrentSessionId => sessionIdProvider?.Invoke() ?? SessionId;
+
+        private static Task<T> Answer<T>(string sessionId, Func<SignInSession, T> answer)
+        {
+            var session = SignInSessions.Find(sessionId);
+            return session == null ? Refuse<T>(SignInSessions.AccessDenied) : Task.FromResult(answer(session));
+        }
+
+        private static IDSLoginResult Result(SignInSession session) => new IDSLoginResult(new IDS_LoginResult
+        {
+            SessionId = session.SessionId,
+            User = new IDS_User { UserId = session.User.UserId, AccountId = session.User.Organisation },
+            AllowedFeatures = new _StringList()
+        });
+
+        private static Task<T> Refuse<T>(string message)
         {
             var tcs = new TaskCompletionSource<T>();
-            tcs.SetException(new UnauthorizedAccessException($"The identity service at {ServiceUrl} did not accept the request to {what}."));
+            tcs.SetException(new UnauthorizedAccessException(message));
             return tcs.Task;
         }
     }

@@ -1,6 +1,6 @@
 // Stand-in for the SDK's system clients: a service client that runs under a system account signed in through
-// the identity service (IDSClient). With the sign-in stand-in every sign-in is refused, so the first call fails
-// with the identity service's refusal.
+// the identity service (IDSClient): the sign-in stand-in signs the account in when its password is not empty, and
+// the first call fails with the identity service's refusal when it is.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel.Description;

@@ -22,8 +22,12 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
     /// server connection signs in through and the update server the UI service asks. One class, so the two never
     /// change the key at the same time.
     /// </summary>
+    [Collection(Collection)]
     public class ServerAddressTests
     {
+        /// <summary>The classes that change the portal key or sign in (SignInTests), run one at a time.</summary>
+        public const string Collection = "portal key";
+
         private static CompositionContainer Compose(params Type[] parts)
         {
             var errors = new Mock<IErrorHandlingService>();
@@ -37,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
             return container;
         }
 
-        private static void SetUserValue(string name, object value)
+        internal static void SetUserValue(string name, object value)
         {
             using (var key = Registry.CurrentUser.CreateSubKey(PortalConstants.EndpointPortal365Path))
             {

@@ -124,10 +124,12 @@ namespace Melnotro.ActiveManufacturing.Tests
                 .RegisterInstance(typeof(IDIContainer), null, container, LifetimePolicy.External)
                 .RegisterType(typeof(IXLibraryProxyFactory), typeof(DefaultLibraryProxyFactory), null, LifetimePolicy.Singleton)
                 .RegisterType(typeof(IXLibraryProxyProvider), typeof(LocalXLibraryProxyProvider), "local", LifetimePolicy.Singleton)
-                .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.External)
-                .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.External)
+                // Held by the container: an External instance is held weakly, and a test that keeps no
+                // host of its own would lose it to the collector before the application resolves it.
+                .RegisterInstance(typeof(IAmfManufacturerListProvider), null, host, LifetimePolicy.Singleton)
+                .RegisterInstance(typeof(IAmfQuoteService), null, host, LifetimePolicy.Singleton)
                 .RegisterInstance(typeof(IServiceFactory<IAmfManufacturer, AmfManufacturerInfoDto>), null,
-                    new AmfManufacturerFactory(container, host, new AmfXLibDirctoryReferenceProvider(), new AmfClientSideAdapterPackageProvider(host)), LifetimePolicy.External));
+                    new AmfManufacturerFactory(container, host, new AmfXLibDirctoryReferenceProvider(), new AmfClientSideAdapterPackageProvider(host)), LifetimePolicy.Singleton));
             return container;
         }
 
@@ -198,6 +200,7 @@ namespace Melnotro.ActiveManufacturing.Tests
             {
                 var app = new AmfAppLogicComponent(null, container, null).CreateApplication(new SourceInfo(), null);
                 await app.SetManufacturer(null);
+                Assert.True(app.AppState == AmfAppState.Actual, app.AppInvalidReason?.ToString());
 
                 await app.ExportStackups(Path.Combine(directory, "out"), null);
 

@@ -178,7 +178,7 @@ namespace Melnotro.ActiveManufacturing.Tests
             Guid foil = Guid.NewGuid(), core = Guid.NewGuid(), stackup = Guid.NewGuid();
             await WriteManufacturerLibrary(new[]
             {
-                LibraryType(AmfOption.EntityTypeId, Guid.Empty, "AmfOption"),
+                LibraryType(AmfOption.EntityTypeId, Guid.Empty, "AmfOption", Property("Name", typeof(LString))),
                 LibraryType(AmfStackupTemplate.EntityTypeId, AmfOption.EntityTypeId, "AmfStackupTemplate", Property("ElectricLayerCount", typeof(int)),
                     new PropertyDto { Name = "Layers", Type = "EntityReference", IsCollection = true, IsOptional = true, ExtensibleTypeId = PcbLayerMaterial.EntityTypeId }),
                 LibraryType(PcbLayerMaterial.EntityTypeId, Guid.Empty, "PcbLayerMaterial", Property("Thickness", typeof(LengthValue))),
@@ -192,6 +192,7 @@ namespace Melnotro.ActiveManufacturing.Tests
                 new EntityDto { Id = core, TypeId = CoreLayerMaterial.EntityTypeId, Properties = new[] { Value("Thickness", new LengthValue(1.5, LengthUnit.Millimetre)) } },
                 new EntityDto { Id = stackup, TypeId = AmfStackupTemplate.EntityTypeId, Properties = new[]
                 {
+                    Value("Name", LString.FromLangValueList(LString.FallbackCulture, "Fab 2-layer")),
                     Value("ElectricLayerCount", 2),
                     Value("Layers", new[] { new EntityReference(foil, "Foil"), new EntityReference(core, "Core"), new EntityReference(foil, "Foil") })
                 } },
@@ -204,7 +205,7 @@ namespace Melnotro.ActiveManufacturing.Tests
 
                 await app.ExportStackups(Path.Combine(directory, "out"), null);
 
-                var document = XDocument.Load(Path.Combine(directory, "out", stackup + ".stackup"));
+                var document = XDocument.Load(Path.Combine(directory, "out", "Fab 2-layer.stackup"));
                 XNamespace ns = "http://melnotro.com/ns/LayerStackManager";
                 var layers = document.Descendants(ns + "Layer").ToList();
                 Assert.Equal(new[] { SignalLayer.EntityTypeId, CoreLayer.EntityTypeId, SignalLayer.EntityTypeId }, layers.Select(x => Guid.Parse((string)x.Attribute("TypeId"))));

@@ -237,7 +237,7 @@ namespace Melnotro.Data.XLibraries.Serialization
                 string updatedTypeName = typeName.Substring(m.Index + m.Length).TrimStart(' ', ',');
 
                 string typeNameAssemblyName = updatedTypeName.Split(',')[0].Trim();
-                if (assemblyNames.Contains(typeNameAssemblyName))
+                if (updatedTypeName.Length == 0 || assemblyNames.Contains(typeNameAssemblyName))
                 {
                     return $"{typeNameWithoutTypeArguments}[{string.Join(",", genericTypesArguments)}]";
                 }

@@ -67,10 +67,14 @@ namespace Melnotro.ActiveManufacturing
 
         public AmfApplication(IDIContainer container, IAmfSourceInfo sourceInfo, SynchronizationContext synchronizationContext, object context)
         {
-            this.container = container;
+            // The application's own child container: the host adds its registrations (design data provider, DFM
+            // validator) through its configuration provider before anything is resolved, and disposes it.
+            this.container = container = container.CreateChildContainer();
             this.synchronizationContext = synchronizationContext;
             SourceInfo = sourceInfo;
             Context = context;
+            container.Configure(config => config.RegisterInstance<IAmfApplication>(this));
+            container.TryResolve<IAmfAppConfigurationProvider>()?.ConfigureAppContainer(container, context);
 
             messenger = container.TryResolve<IMessenger>();
             manufacturerListProvider = container.TryResolve<IAmfManufacturerListProvider>();

@@ -9,6 +9,7 @@ using System.Xml.Linq;
 using Melnotro.ActiveManufacturing.Components;
 using Melnotro.ActiveManufacturing.Connections;
 using Melnotro.ActiveManufacturing.Contracts.Dto;
+using Melnotro.ActiveManufacturing.DesignData;
 using Melnotro.ActiveManufacturing.Manufacturers;
 using Melnotro.ActiveManufacturing.Services;
 using Melnotro.Data.XLibraries;
@@ -239,6 +240,43 @@ namespace Melnotro.ActiveManufacturing.Tests
                 await app.ExportMaterialLibrary(new Uri(exported), null);
                 using (var copy = (IDisposable)await XLibLocalLibrary.Create(new XLibraryReference { Id = materials, Uri = new Uri(exported), IsReadOnly = true }, null))
                     Assert.Equal(XLibConstants.MaterialLibraryKindId, ((IXLibrary)copy).KindId);
+            }
+        }
+
+        private class Configuration : IAmfAppConfigurationProvider, IAmfDesignDataProvider
+        {
+            public IDIContainer Container;
+            public object Context;
+            public readonly IDimPreferences Preferences = new DimPreferences();
+
+            public void ConfigureAppContainer(IDIContainer container, object context)
+            {
+                (Container, Context) = (container, context);
+                container.Configure(config => config.RegisterInstance<IAmfDesignDataProvider>(this));
+            }
+
+            public IDimPreferences GetUnitPreferences() => Preferences;
+            public Task<IAmfPcbDesignData> GetPcbDesignData(CancellationToken cancellationToken) => Task.FromResult<IAmfPcbDesignData>(null);
+            public event EventHandler PcbDesignDataChanged;
+            public event EventHandler UnitPreferencesChanged;
+        }
+
+        [Fact]
+        public void The_hosts_configuration_adds_its_services_to_the_applications_own_container_before_the_application_reads_them()
+        {
+            var configuration = new Configuration();
+            using (var container = NewContainer(NewHost()))
+            {
+                container.Configure(config => config.RegisterInstance<IAmfAppConfigurationProvider>(configuration, LifetimePolicy.Singleton));
+                var context = new object();
+
+                var app = new AmfAppLogicComponent(null, container, null).CreateApplication(new SourceInfo(), null, context);
+
+                Assert.Same(context, configuration.Context);
+                Assert.Same(app, configuration.Container.Resolve<IAmfApplication>());
+                Assert.Same(configuration.Preferences, app.DimPreferences);
+                // The host's per-document registrations stay in the application's container.
+                Assert.Null(container.TryResolve<IAmfDesignDataProvider>());
             }
         }
 

@@ -26,9 +26,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             this.Center = p;
         }
 
+        /// <summary>A circle turns with its center, as the arc does.</summary>
         public override void Rotate(BoardPoint origin, double angle)
         {
-            throw new Exception();
+            MathUtilities.RotatePoint(Center.X, Center.Y, origin.X, origin.Y, angle, out double nx, out double ny);
+            this.Center = new BoardPoint((int)nx, (int)ny, 0);
         }
 
         public override void Reverse()

@@ -3,8 +3,9 @@
    It keeps a small in-memory Creo session instead of Creo: models (name, type, folder, string/int/double
    parameters), windows showing them, the current window, config options, the version string, the add-in's UI
    commands and notification registrations, and each model's features (type, name, status, string parameters; a
-   component feature places another model) and an assembly's harnesses. Only the entry points below exist; the
-   add-in's other wrappers (sections, geometry, cabling, import/export...) find no entry point and fail with
+   component feature places another model) and an assembly's harnesses; the features the add-in makes from element
+   trees, with their sketches' sections and an extrude's one surface and its appearance. Only the entry points below
+   exist; the add-in's other wrappers (solid geometry, cabling, import/export...) find no entry point and fail with
    EntryPointNotFoundException, as nothing here models solid geometry (regenerating has nothing to compute).
    The CreoHost_* functions are the host's side: the stand-in "user" runs a command, opens a model, sets an option.
    Strings: CharSet.Unicode arguments are UTF-16 (uint16_t), CharSet.Ansi/Auto ones are UTF-8 (char). */
@@ -104,6 +105,10 @@ struct Feature {
     wch name[NAME_LEN];
     Param *params;
     Model *component;           /* the model a component feature places */
+    struct Elem *tree;          /* the element tree a feature made by the add-in was created from */
+    int incomplete;
+    int has_appearance;         /* its surfaces' appearance (one record for all, as the add-in sets them) */
+    unsigned char appearance[2176];
     Feature *next;
 };
 
@@ -520,7 +525,9 @@ Item *ProModelitemWrapper_Construct(Model *owner, int type, int id)
 }
 
 Item *ProModelitemWrapper_EmptyCreate(void) { return calloc(1, sizeof(Item)); }
-void ProModelitemWrapper_Free(Item *it) { free(it); }
+/* Item records are kept for the session: the add-in wraps one handle in two wrappers (a feature made from another
+   wrapper's item handle), each of which frees it. */
+void ProModelitemWrapper_Free(Item *it) { (void)it; }
 int ProModelitemWrapper_TypeGet(Item *it) { return it ? it->type : -1; }
 int ProModelitemWrapper_IdGet(Item *it) { return it ? it->id : -1; }
 Model *ProModelitemWrapper_OwnerGet(Item *it) { return it ? it->owner : NULL; }
@@ -833,4 +840,429 @@ int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
     Model *harness = new_model(harnessName, PRO_PART, assembly->dir);
     harness->harness_of = assembly;
     return harness->id;
+}
+
+/* ---------------------------------------------------------------- element trees, sections, features made from trees */
+
+/* What the add-in builds features with. An element tree is kept as the add-in built it: creating a feature from
+   a tree keeps the tree (its type and name are read from it), extracting gives that tree back and redefining
+   replaces it. A sketched feature's section (the STD_SECTION/SKETCHER element's value) is a list of entities with
+   ids; dimensions and constraints are counted, and solving has nothing to compute. Elements, sections and
+   entities in a section belong to the session: their wrappers' *_Free do not free them. */
+
+#define PRO_TYPE_SURFACE 5
+#define FEAT_EXTRUDE 917
+#define ELEM_INT 1
+#define ELEM_DOUBLE 2
+#define ELEM_POINTER 3
+#define ELEM_STRING 4
+#define ELEM_WSTRING 5
+#define ELEM_SELECTION 6
+#define ELEM_BOOLEAN 8
+#define E_FEATURE_TYPE 387
+#define E_STD_FEATURE_NAME 1964
+#define E_STD_SECTION 447
+#define E_SKETCHER 458
+#define SURFACE_ID_BASE 100000  /* a feature's surface has the id SURFACE_ID_BASE + the feature's id */
+
+/* A reference or selection: an item of a model, or (section != NULL) a point of a section entity. */
+typedef struct Ref { Model *owner; int type; int id; struct Section *section; int entity, point; } Ref;
+
+typedef struct Elem {
+    int id, vtype, i, decimals;
+    double d;
+    wch ws[NAME_LEN];
+    wch s[NAME_LEN];
+    void *special;
+    Ref ref;
+    struct Elem *child, *next;
+} Elem;
+
+static Ref *new_ref(Model *owner, int type, int id) { Ref *r = calloc(1, sizeof(Ref)); r->owner = owner; r->type = type; r->id = id; return r; }
+static Ref *copy_ref(const Ref *r) { Ref *c = calloc(1, sizeof(Ref)); if (r) *c = *r; return c; }
+
+Elem *ProElementWrapper_Alloc(int id) { Elem *e = calloc(1, sizeof(Elem)); e->id = id; return e; }
+void ProElementWrapper_Free(Elem *e) { (void)e; }
+int ProElementWrapper_IdGet(Elem *e) { return e ? e->id : -1; }
+void ProElementWrapper_IdSet(Elem *e, int id) { if (e) e->id = id; }
+int ProElementWrapper_ValuetypeGet(Elem *e) { return e ? e->vtype : 0; }
+
+void ProElementWrapper_ElementAdd(Elem *parent, Elem *child)
+{
+    if (!parent || !child) return;
+    Elem **p = &parent->child;
+    while (*p) p = &(*p)->next;
+    *p = child;
+}
+
+int ProElementWrapper_ChildrenGet(Elem *e, int pathType, int pathValue, void (*callback)(Elem *))
+{
+    (void)pathType; (void)pathValue;
+    for (Elem *c = e ? e->child : NULL; c; c = c->next) callback(c);
+    return PRO_TK_NO_ERROR;
+}
+
+static Elem *child_by_id(Elem *e, int id)
+{
+    for (Elem *c = e ? e->child : NULL; c; c = c->next)
+        if (c->id == id) return c;
+    return NULL;
+}
+
+Elem *ProElementWrapper_ElementGetById1(Elem *e, int id1) { return child_by_id(e, id1); }
+Elem *ProElementWrapper_ElementGetById2(Elem *e, int id1, int id2) { return child_by_id(child_by_id(e, id1), id2); }
+Elem *ProElementWrapper_ElementGetById3(Elem *e, int id1, int id2, int id3) { return child_by_id(child_by_id(child_by_id(e, id1), id2), id3); }
+
+Ref *ProElementWrapper_ReferenceGet(Elem *e) { return e && e->vtype == ELEM_SELECTION ? copy_ref(&e->ref) : NULL; }
+void ProElementWrapper_ReferenceSet(Elem *e, Ref *r) { if (e) { e->vtype = ELEM_SELECTION; if (r) e->ref = *r; else memset(&e->ref, 0, sizeof(Ref)); } }
+int ProElementWrapper_IntegerGet(Elem *e) { return e ? e->i : 0; }
+void ProElementWrapper_IntegerSet(Elem *e, int v) { if (e) { e->vtype = ELEM_INT; e->i = v; } }
+double ProElementWrapper_DoubleGet(Elem *e) { return e ? e->d : 0; }
+void ProElementWrapper_DoubleSet(Elem *e, double v) { if (e) { e->vtype = ELEM_DOUBLE; e->d = v; } }
+int ProElementWrapper_BooleanGet(Elem *e) { return e ? e->i : 0; }
+void ProElementWrapper_BooleanSet(Elem *e, int v) { if (e) { e->vtype = ELEM_BOOLEAN; e->i = v != 0; } }
+void ProElementWrapper_WstringGet(Elem *e, wch *buffer, int capacity) { wcopy(buffer, e ? e->ws : NULL, (size_t)capacity); }
+void ProElementWrapper_WstringSet(Elem *e, const wch *v) { if (e) { e->vtype = ELEM_WSTRING; wcopy(e->ws, v, NAME_LEN); } }
+void ProElementWrapper_StringGet(Elem *e, wch *buffer, int capacity) { wcopy(buffer, e ? e->s : NULL, (size_t)capacity); }
+void ProElementWrapper_StringSet(Elem *e, const wch *v) { if (e) { e->vtype = ELEM_STRING; wcopy(e->s, v, NAME_LEN); } }
+void *ProElementWrapper_SpecialvalueGet(Elem *e) { return e ? e->special : NULL; }
+void ProElementWrapper_SpecialvalueSet(Elem *e, void *v) { if (e) { e->vtype = ELEM_POINTER; e->special = v; } }
+void ProSpecialValueWrapper_Free(void *v) { (void)v; }
+void ProElementWrapper_ValueDecimalsSet(Elem *e, int decimals) { if (e) e->decimals = decimals; }
+int ProElementWrapper_ValueDecimalsGet(Elem *e) { return e ? e->decimals : 0; }
+
+/* References and selections (the same record here), model items by name or id, component paths. */
+Ref *ProReferenceWrapper_Alloc(void) { return calloc(1, sizeof(Ref)); }
+void ProReferenceWrapper_Free(Ref *r) { free(r); }
+Ref *ProReferenceWrapper_ToSelection(Ref *r) { return copy_ref(r); }
+int ProReferenceWrapper_TypeGet(Ref *r) { return r ? r->type : -1; }
+int ProReferenceWrapper_IdGet(Ref *r) { return r ? r->id : -1; }
+Model *ProReferenceWrapper_OwnerGet(Ref *r) { return r ? r->owner : NULL; }
+
+Ref *ProSelectionWrapper_Alloc(void *path, Item *it) { (void)path; return it ? new_ref(it->owner, it->type, it->id) : NULL; }
+void ProSelectionWrapper_Free(Ref *r) { free(r); }
+Ref *ProSelectionWrapper_Copy(Ref *r) { return copy_ref(r); }
+Ref *ProSelectionWrapper_ToReference(Ref *r) { return copy_ref(r); }
+Item *ProSelectionWrapper_ModelitemGet(Ref *r) { return r && r->owner ? ProModelitemWrapper_Construct(r->owner, r->type, r->id) : NULL; }
+void *ProSelectionWrapper_AsmcomppathGet(Ref *r) { (void)r; return NULL; }
+
+void *ProAsmcomppathWrapper_Alloc(void) { return calloc(1, 64); }
+void ProAsmcomppathWrapper_Free(void *path) { free(path); }
+
+static Feature *feature_named(Model *m, const wch *name)
+{
+    for (Feature *f = m ? m->features : NULL; f; f = f->next)
+        if (name && wequal_ci(f->name, name)) return f;
+    return NULL;
+}
+
+/* A named item is a feature's (a datum plane and its surface carry the plane's name); NULL when none has it. */
+Item *ProMdlWrapper_ModelItemByNameGet(Model *m, int type, const wch *name)
+{
+    Feature *f = feature_named(m, name);
+    return f ? ProModelitemWrapper_Construct(m, type, f->id) : NULL;
+}
+
+Item *ProMdlWrapper_ModelItemByIdGet(Model *m, int type, int id) { return m ? ProModelitemWrapper_Construct(m, type, id) : NULL; }
+
+void ProModelitemWrapper_NameSet(Item *it, const wch *name)
+{
+    Feature *f = item_feature(it);
+    if (f) { wcopy(f->name, name, NAME_LEN); it->owner->modified = 1; }
+}
+
+/* ---- sketch entities: lines, centerlines, arcs, circles, points and coordinate systems */
+
+enum { ENT_POINT = 1, ENT_LINE = 2, ENT_CENTER_LINE = 3, ENT_ARC = 4, ENT_CIRCLE = 5, ENT_COORD_SYS = 6 };
+
+/* v: line/centerline x0 y0 x1 y1; arc cx cy start end radius; circle cx cy radius; point and csys x y. */
+typedef struct Ent { int id, type, projection; double v[5]; struct Ent *next; } Ent;
+
+static Ent *new_ent(int type) { Ent *e = calloc(1, sizeof(Ent)); e->type = type; return e; }
+static Ent *copy_ent(const Ent *e) { Ent *c = new_ent(0); *c = *e; c->next = NULL; return c; }
+
+Ent *ProEntityLine2DWrapper_Create(void) { return new_ent(ENT_LINE); }
+Ent *ProEntityCLine2DWrapper_Create(void) { return new_ent(ENT_CENTER_LINE); }
+Ent *ProEntityArc2DWrapper_Create(void) { return new_ent(ENT_ARC); }
+Ent *ProEntityCircle2DWrapper_Create(void) { return new_ent(ENT_CIRCLE); }
+Ent *ProEntityPoint2DWrapper_Create(void) { return new_ent(ENT_POINT); }
+Ent *ProEntity2dCoordSysWrapper_Create(void) { return new_ent(ENT_COORD_SYS); }
+void ProEntityLine2DWrapper_Free(Ent *e) { free(e); }
+void ProEntityCLine2DWrapper_Free(Ent *e) { free(e); }
+void ProEntityArc2DWrapper_Free(Ent *e) { free(e); }
+void ProEntityCircle2DWrapper_Free(Ent *e) { free(e); }
+void ProEntityPoint2DWrapper_Free(Ent *e) { free(e); }
+void ProEntity2dCoordSysWrapper_Free(Ent *e) { free(e); }
+int ProEntityWrapper_TypeGet(Ent *e) { return e ? e->type : 0; }
+
+void ProEntityPoint2DWrapper_GetPoint0(Ent *e, double *p) { p[0] = e->v[0]; p[1] = e->v[1]; }
+void ProEntityPoint2DWrapper_GetPoint1(Ent *e, double *p) { p[0] = e->v[2]; p[1] = e->v[3]; }
+void ProEntityPoint2DWrapper_SetPoint0(Ent *e, const double *p) { e->v[0] = p[0]; e->v[1] = p[1]; }
+void ProEntityPoint2DWrapper_SetPoint1(Ent *e, const double *p) { e->v[2] = p[0]; e->v[3] = p[1]; }
+void ProEntityPoint2DWrapper_GetPoint(Ent *e, double *p) { p[0] = e->v[0]; p[1] = e->v[1]; }
+void ProEntityPoint2DWrapper_SetPoint(Ent *e, double x, double y) { e->v[0] = x; e->v[1] = y; }
+void ProEntity2dCoordSysWrapper_GetPoint(Ent *e, double *p) { p[0] = e->v[0]; p[1] = e->v[1]; }
+void ProEntity2dCoordSysWrapper_SetPoint(Ent *e, double x, double y) { e->v[0] = x; e->v[1] = y; }
+void ProEntityArc2DWrapper_GetCenter(Ent *e, double *p) { p[0] = e->v[0]; p[1] = e->v[1]; }
+void ProEntityArc2DWrapper_SetCenter(Ent *e, const double *p) { e->v[0] = p[0]; e->v[1] = p[1]; }
+double ProEntityArc2DWrapper_GetStartAngle(Ent *e) { return e->v[2]; }
+double ProEntityArc2DWrapper_GetEndAngle(Ent *e) { return e->v[3]; }
+double ProEntityArc2DWrapper_GetRadius(Ent *e) { return e->v[4]; }
+void ProEntityArc2DWrapper_SetStartAngle(Ent *e, double a) { e->v[2] = a; }
+void ProEntityArc2DWrapper_SetEndAngle(Ent *e, double a) { e->v[3] = a; }
+void ProEntityArc2DWrapper_SetRadius(Ent *e, double r) { e->v[4] = r; }
+void ProEntityCircle2DWrapper_GetCenter(Ent *e, double *p) { p[0] = e->v[0]; p[1] = e->v[1]; }
+void ProEntityCircle2DWrapper_SetCenter(Ent *e, const double *p) { e->v[0] = p[0]; e->v[1] = p[1]; }
+double ProEntityCircle2DWrapper_GetRadius(Ent *e) { return e->v[2]; }
+void ProEntityCircle2DWrapper_SetRadius(Ent *e, double r) { e->v[2] = r; }
+
+/* ---- sections */
+
+typedef struct Section { Ent *ents; int next_entity, dimensions, constraints, intent_manager; double epsilon; } Section;
+
+Section *ProSectionWrapper_Alloc(void) { return calloc(1, sizeof(Section)); }
+void ProSectionWrapper_Free(Section *s) { (void)s; }
+int ProSectionWrapper_IntentManagerModeGet(Section *s) { return s ? s->intent_manager : 0; }
+int ProSectionWrapper_IntentManagerModeSet(Section *s, int mode) { if (!s) return PRO_TK_BAD_INPUTS; s->intent_manager = mode; return PRO_TK_NO_ERROR; }
+int ProSectionWrapper_EpsilonSet(Section *s, double epsilon) { if (!s) return PRO_TK_BAD_INPUTS; s->epsilon = epsilon; return PRO_TK_NO_ERROR; }
+double ProSectionWrapper_EpsilonGet(Section *s) { return s ? s->epsilon : 0; }
+
+static int add_entity(Section *s, const Ent *e, int projection)
+{
+    Ent *c = copy_ent(e);
+    c->id = s->next_entity++;
+    c->projection = projection;
+    Ent **p = &s->ents;
+    while (*p) p = &(*p)->next;
+    *p = c;
+    return c->id;
+}
+
+int ProSectionWrapper_EntityAdd(Section *s, Ent *e) { return s && e ? add_entity(s, e, 0) : -1; }
+
+static Ent *section_entity(Section *s, int id)
+{
+    for (Ent *e = s ? s->ents : NULL; e; e = e->next)
+        if (e->id == id) return e;
+    return NULL;
+}
+
+/* A copy, which the wrapper frees. */
+Ent *ProSectionWrapper_EntityGet(Section *s, int id) { Ent *e = section_entity(s, id); return e ? copy_ent(e) : NULL; }
+Ent *ProSectionWrapper_EntityConvert(Ent *e) { return e; }
+
+int ProSectionWrapper_EntityDelete(Section *s, int id)
+{
+    for (Ent **p = s ? &s->ents : NULL; p && *p; p = &(*p)->next)
+        if ((*p)->id == id) { Ent *e = *p; *p = e->next; free(e); return PRO_TK_NO_ERROR; }
+    return PRO_TK_E_NOT_FOUND;
+}
+
+void ProSectionWrapper_EntityIdsGet(Section *s, void (*callback)(int)) { for (Ent *e = s ? s->ents : NULL; e; e = e->next) callback(e->id); }
+void ProSectionWrapper_ConstraintIdsGet(Section *s, void (*callback)(int)) { for (int i = 0; s && i < s->constraints; i++) callback(i); }
+void ProSectionWrapper_DimensionIdsGet(Section *s, void (*callback)(int)) { for (int i = 0; s && i < s->dimensions; i++) callback(i); }
+int ProSectionWrapper_EntityIsProjection(Section *s, int id) { Ent *e = section_entity(s, id); return e ? e->projection : 0; }
+
+/* A datum plane seen edge-on: a centerline through the section's origin. */
+int ProSectionWrapper_EntityFromProjection(Section *s, Ref *selection)
+{
+    if (!s || !selection) return -1;
+    Ent line = { 0 };
+    line.type = ENT_CENTER_LINE;
+    return add_entity(s, &line, 1);
+}
+
+Ref *ProSectionWrapper_EntitySelectedGet(Section *s, int id, int pointType)
+{
+    if (!section_entity(s, id)) return NULL;
+    Ref *r = calloc(1, sizeof(Ref));
+    r->section = s; r->entity = id; r->point = pointType;
+    return r;
+}
+
+int ProSectionWrapper_Solve(Section *s) { return s ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS; }
+int ProSectionWrapper_SolveRigid(Section *s) { return ProSectionWrapper_Solve(s); }
+int ProSectionWrapper_Autodim(Section *s) { return ProSectionWrapper_Solve(s); }
+
+int ProSecDimWrapper_Create(Section *s, int *ids, int *pointTypes, int count, int type, double *place)
+{
+    (void)ids; (void)pointTypes; (void)count; (void)type; (void)place;
+    return s ? s->dimensions++ : -1;
+}
+
+void ProSecDimWrapper_IdsGet(Section *s, void (*callback)(int)) { ProSectionWrapper_DimensionIdsGet(s, callback); }
+
+int ProSecConstrWrapper_CreateTwo(Section *s, Ref *first, Ref *second, int type)
+{
+    (void)type;
+    return s && first && second ? s->constraints++ : -1;
+}
+
+typedef struct Constraint { Section *section; int id; } Constraint;
+
+Constraint *ProSecConstrWrapper_ConstraintsGet(Section *s, int id)
+{
+    if (!s || id < 0 || id >= s->constraints) return NULL;
+    Constraint *c = calloc(1, sizeof(Constraint));
+    c->section = s; c->id = id;
+    return c;
+}
+
+void ProSecConstrWrapper_Free(Constraint *c) { free(c); }
+
+/* ---- features made from element trees */
+
+#define E_SEC_USE_SKETCH 2195
+#define CREATE_INCOMPLETE 2
+
+/* The feature's type and name come from its tree. A section of its own (the STD_SECTION/SKETCHER element's
+   value) is made for a feature that does not use another feature's sketch; created as incomplete, the feature
+   stays incomplete while that section has no entities. */
+static void take_tree(Feature *f, Elem *tree, int options)
+{
+    f->tree = tree;
+    Elem *type = child_by_id(tree, E_FEATURE_TYPE), *name = child_by_id(tree, E_STD_FEATURE_NAME);
+    if (type) f->type = type->i;
+    if (name && name->ws[0]) wcopy(f->name, name->ws, NAME_LEN);
+    Elem *section = child_by_id(tree, E_STD_SECTION);
+    Elem *sketcher = child_by_id(section, E_SKETCHER), *use = child_by_id(section, E_SEC_USE_SKETCH);
+    int own = sketcher && !(use && use->vtype == ELEM_SELECTION && use->ref.owner);
+    if (own && !sketcher->special) ProElementWrapper_SpecialvalueSet(sketcher, ProSectionWrapper_Alloc());
+    f->incomplete = options == CREATE_INCOMPLETE && own && !((Section *)sketcher->special)->ents;
+}
+
+Item *ProFeatureWrapper_WithoptionsCreate(Model *m, Elem *tree, int options, void *path)
+{
+    (void)path;
+    if (!m || !tree) return NULL;
+    Feature *f = calloc(1, sizeof(Feature));
+    f->id = ++m->next_feature_id;
+    f->status = FEATURE_ACTIVE;
+    take_tree(f, tree, options);
+    f->next = m->features;
+    m->features = f;
+    m->modified = 1;
+    return ProModelitemWrapper_Construct(m, PRO_TYPE_FEATURE, f->id);
+}
+
+void ProFeatureWrapper_WithoptionsRedefine(Item *it, Elem *tree, int options)
+{
+    Feature *f = item_feature(it);
+    if (!f || !tree) return;
+    take_tree(f, tree, options);
+    it->owner->modified = 1;
+}
+
+Elem *ProFeatureWrapper_ElemtreeExtract(Item *it) { Feature *f = item_feature(it); return f ? f->tree : NULL; }
+
+Elem *ProFeatureWrapper_ElemtreeExtractWithStatus(Item *it, int *status)
+{
+    Elem *tree = ProFeatureWrapper_ElemtreeExtract(it);
+    *status = tree ? PRO_TK_NO_ERROR : PRO_TK_E_NOT_FOUND;
+    return tree;
+}
+
+void ProFeatureWrapper_FreeExtractedElemtree(Item *it, Elem *tree) { (void)it; (void)tree; }
+int ProFeatureWrapper_IsIncomplete(Item *it) { Feature *f = item_feature(it); return f ? f->incomplete : 0; }
+
+void ProFeatureWrapper_Delete(Item *it)
+{
+    Feature *f = item_feature(it);
+    if (!f) return;
+    for (Feature **p = &it->owner->features; *p; p = &(*p)->next)
+        if (*p == f) { *p = f->next; break; }
+    while (f->params) { Param *n = f->params->next; free(f->params); f->params = n; }
+    free(f);
+    it->owner->modified = 1;
+}
+
+/* ---- an extrude's surface and its appearance */
+
+/* An extrude has one surface (no solid is modelled): visited while the extrude is there and not suppressed. */
+void ProFeatureWrapper_GeomitemVisit(Item *it, int type, void (*callback)(Model *, int, int))
+{
+    Feature *f = item_feature(it);
+    if (f && f->type == FEAT_EXTRUDE && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
+        callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + f->id);
+}
+
+static Feature *surface_feature(Item *it)
+{
+    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, it->id - SURFACE_ID_BASE) : NULL;
+}
+
+int ProGeomitemdataWrapper_IsInactive(Item *it) { Feature *f = surface_feature(it); return !(f && f->status == FEATURE_ACTIVE); }
+
+Item *ProAsmitemWrapper_Alloc(Item *it, void *path) { (void)path; return it ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
+void ProAsmitemWrapper_Free(Item *it) { free(it); }
+
+typedef struct Appearance { unsigned char bytes[2176]; } Appearance;
+
+int ProMdlVisibleWrapper_SideAppearancepropsSet(Item *it, int side, Appearance props)
+{
+    Feature *f = surface_feature(it);
+    if (!f) return PRO_TK_BAD_INPUTS;
+    (void)side;
+    memcpy(f->appearance, props.bytes, sizeof f->appearance);
+    f->has_appearance = 1;
+    return PRO_TK_NO_ERROR;
+}
+
+void ProMdlVisibleWrapper_SideAppearancepropsGet(Item *it, int side, Appearance *props)
+{
+    Feature *f = surface_feature(it);
+    (void)side;
+    if (f && f->has_appearance) memcpy(props->bytes, f->appearance, sizeof f->appearance);
+}
+
+/* ---- the host's side: what the user sees of features and sketches */
+
+static Feature *nth_feature(Model *m, int index)
+{
+    int count = 0;
+    for (Feature *f = m ? m->features : NULL; f; f = f->next) count++;
+    Feature *f = m ? m->features : NULL;
+    for (int i = count - 1 - index; f && i > 0; i--) f = f->next;
+    return index >= 0 && index < count ? f : NULL;
+}
+
+int CreoHost_FeatureCount(const wch *modelName)
+{
+    Model *m = find_model(modelName, 0);
+    int count = 0;
+    for (Feature *f = m ? m->features : NULL; f; f = f->next) count++;
+    return count;
+}
+
+/* The index-th feature in creation order: its id (type and name written), -1 when there is none. */
+int CreoHost_FeatureInfo(const wch *modelName, int index, int *type, wch *name, int capacity)
+{
+    Feature *f = nth_feature(find_model(modelName, 0), index);
+    if (!f) return -1;
+    *type = f->type;
+    wcopy(name, f->name, (size_t)capacity);
+    return f->id;
+}
+
+/* The index-th entity of a sketched feature's section: its type (0 when there is none), values written
+   (line x0 y0 x1 y1, arc cx cy start end radius, circle cx cy radius, point x y). */
+int CreoHost_SketchEntity(const wch *modelName, int featureId, int index, double *values)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    Elem *sketcher = f ? child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL;
+    for (int i = 0; e && i < index; i++) e = e->next;
+    if (!e) return 0;
+    memcpy(values, e->v, sizeof e->v);
+    return e->type;
+}
+
+/* The transparency the add-in gave a feature's surface, -1 when it gave none. */
+double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    double transparency;
+    if (!f || !f->has_appearance) return -1;
+    memcpy(&transparency, f->appearance + 4 * sizeof(double), sizeof transparency);
+    return transparency;
 }

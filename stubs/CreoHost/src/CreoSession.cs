@@ -43,6 +43,14 @@ namespace CreoStandIn
         static extern int CreoHost_FeatureStatus(string model, int feature);
         [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         static extern int CreoHost_AddHarness(string assembly, string harness);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_FeatureCount(string model);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_FeatureInfo(string model, int index, out int type, StringBuilder name, int capacity);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_SketchEntity(string model, int feature, int index, double[] values);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern double CreoHost_SurfaceTransparency(string model, int feature);
 
         /// <summary>Calls the add-in's entry class (its static Start); its result, 0 when the add-in started.</summary>
         public static int StartAddin(Assembly addin)
@@ -116,6 +124,41 @@ namespace CreoStandIn
 
         /// <summary>Puts a harness part in session, belonging to the assembly; its model id, -1 when there is no such assembly.</summary>
         public static int AddHarness(string assembly, string harness) => CreoHost_AddHarness(assembly, harness);
+
+        /// <summary>A model's features in the order they were made: id, the toolkit's feature type number and name.</summary>
+        public static IList<Tuple<int, int, string>> Features(string model)
+        {
+            var list = new List<Tuple<int, int, string>>();
+            int count = CreoHost_FeatureCount(model);
+            for (int i = 0; i < count; i++)
+            {
+                var name = new StringBuilder(260);
+                int id = CreoHost_FeatureInfo(model, i, out int type, name, name.Capacity);
+                list.Add(Tuple.Create(id, type, name.ToString()));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The entities of a sketched feature's section, as its sketch shows them: the entity type (the toolkit's: 2 line,
+        /// 3 centerline, 4 arc, 5 circle, 6 coordinate system) and its values (line x0 y0 x1 y1, arc cx cy start end
+        /// radius, circle cx cy radius), in model units.
+        /// </summary>
+        public static IList<Tuple<int, double[]>> SketchEntities(string model, int feature)
+        {
+            var list = new List<Tuple<int, double[]>>();
+            for (int i = 0; ; i++)
+            {
+                var values = new double[5];
+                int type = CreoHost_SketchEntity(model, feature, i, values);
+                if (type == 0)
+                    return list;
+                list.Add(Tuple.Create(type, values));
+            }
+        }
+
+        /// <summary>The transparency the add-in gave a feature's surface (0 opaque, 1 invisible), -1 when it gave none.</summary>
+        public static double SurfaceTransparency(string model, int feature) => CreoHost_SurfaceTransparency(model, feature);
 
         /// <summary>A model's string parameter, null when the model or the parameter does not exist.</summary>
         public static string ModelParameter(string model, string parameter)

@@ -11,7 +11,7 @@ using Melnotro.ActiveManufacturing.Desktop.App.Logic;
 using Melnotro.Data.XLibraries;
 using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
 using Melnotro.Data.XLibraries.DataSource;
-using Melnotro.Data.XLibraries.DataSource.Extensions;
+using static Melnotro.Data.XLibraries.DataSource.Extensions;
 using Melnotro.Data.XLibraries.DataSource.Messages;
 using Melnotro.Infrastructure;
 using Melnotro.Infrastructure.Composition;

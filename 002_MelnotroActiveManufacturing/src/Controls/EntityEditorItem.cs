@@ -192,7 +192,7 @@ namespace Melnotro.ActiveManufacturing.Controls
         public object PropertyValue
         {
             get { return this.propertyValue; }
-            set { SetAndRun(ref propertyValue, value, OnPropertyValueChanged); }
+            set { SetAndNotify(ref propertyValue, value, changedAction: OnPropertyValueChanged); }
         }
 
         public string PropertyTextValue

@@ -121,7 +121,7 @@ namespace Melnotro.ActiveManufacturing.Controls
 			{
 				var property = entityEditorItem.Property;
 
-				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.DropDown)
+				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.Dropdown)
 				{
 					templateKey = DropdownTemplate;
 				}
@@ -136,17 +136,17 @@ namespace Melnotro.ActiveManufacturing.Controls
 					templateKey = ComboBoxTableTemplate;
 				}
 				else
-				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.RadioButtons)
+				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.Radio)
 				{
 					templateKey = RadioTemplate;
 				}
 				else
-				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.CheckBoxes && property.IsCollection)
+				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.MultiSelect && property.IsCollection)
 				{
 					templateKey = MultiSelectTemplate;
 				}
 				else
-				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.CheckBoxesVertical && property.IsCollection)
+				if (entityEditorItem.EditorKind == EAmfPropertyEditorKind.MultiSelectVertical && property.IsCollection)
 				{
 					templateKey = MultiSelectVerticalTemplate;
 				}
@@ -169,7 +169,7 @@ namespace Melnotro.ActiveManufacturing.Controls
 						// An explicit DropDown kind forces the long template even for a short
 						// enum. Any earlier DropDown item was already caught above, so this check
 						// only matters for overrides.
-						templateKey = entityEditorItem.EditorKind == EAmfPropertyEditorKind.DropDown
+						templateKey = entityEditorItem.EditorKind == EAmfPropertyEditorKind.Dropdown
 							|| Enum.GetValues(property.PropertyType).Length > ShortEnumThreshold
 								? ClrEnumTemplate
 								: ClrShortEnumTemplate;
@@ -192,14 +192,14 @@ namespace Melnotro.ActiveManufacturing.Controls
 					else
 					if (typeof(EntityReference).IsAssignableFrom(property.EnumType.ValueType))
 					{
-						templateKey = entityEditorItem.EditorKind == EAmfPropertyEditorKind.DropDown
+						templateKey = entityEditorItem.EditorKind == EAmfPropertyEditorKind.Dropdown
 							|| property.EnumType.DefaultValues.Count() > ShortEnumThreshold
 							? EntityEnumTemplate
 							: EntityShortEnumTemplate;
 					}
 					else
 					{
-						templateKey = entityEditorItem.EditorKind == EAmfPropertyEditorKind.DropDown
+						templateKey = entityEditorItem.EditorKind == EAmfPropertyEditorKind.Dropdown
 							|| property.EnumType.DefaultValues.Count() > ShortEnumThreshold
 							? EnumTemplate
 							: ShortEnumTemplate;

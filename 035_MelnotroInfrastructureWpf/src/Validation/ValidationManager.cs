@@ -21,6 +21,12 @@ namespace Melnotro.Infrastructure.Wpf.Validation
     public bool AutoValidationEnabled { get; set; } = true;
 
     /// <summary>
+    /// The object whose validation the owner's external validation reports (a DI control
+    /// validates nothing without one).
+    /// </summary>
+    public object ExternalValidationTarget { get; set; }
+
+    /// <summary>
     /// The result of the last validation; null before the first one.
     /// </summary>
     public IValidationResult ValidationResult

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Melnotro.Designer.LayerStackManager.Interfaces.Data;
@@ -10,24 +9,31 @@ namespace Melnotro.Designer.LayerStackManager.Tests
 {
     public class EditStackTests
     {
-        /// <summary>
-        /// The presets the editor offers sit in a Presets folder beside its assembly.
-        /// </summary>
-        private static void InstallPreset()
+        [Fact]
+        public void Run_PresetFromTheMenu_LoadsThePresetsLayers()
         {
-            var folder = Path.Combine(Path.GetDirectoryName(typeof(Hosting.LayerStackManagerHost).Assembly.Location), "Presets");
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "Presets.xml"),
-                "<?xml version=\"1.0\"?><StackupPresets><Presets><Preset><Name>4 Layers</Name><FileName>FourLayers.stackup</FileName></Preset></Presets></StackupPresets>");
-            File.WriteAllText(Path.Combine(folder, "FourLayers.stackup"), StackText.FourLayerStackup());
+            string result;
+            StackText.RunEditor(StackText.TwoLayerBoard(), main =>
+            {
+                var editor = Field<object>(main, "editorUI");
+                var items = Field<ContextMenuStrip>(editor, "PresetsContextMenu").Items;
+                Assert.Equal(new[] { "2 Layers", "4 Layers" }, items.Cast<ToolStripItem>().Select(x => x.Text));
+
+                // Asked whether unsaved data may be lost: yes.
+                AnswerNextMessageBox(DialogResult.Yes);
+                items[1].PerformClick();
+
+                Assert.Equal(new[] { "Top Overlay", "Top Solder", "Top Layer", "Prepreg 1", "Mid 1", "Core 1", "Mid 2", "Prepreg 2", "Bottom Layer", "Bottom Solder", "Bottom Overlay" },
+                    ((IEditorUI)editor).MasterStack.Layers.Select(x => x.Name));
+                Field<Button>(editor, "CancelBtn").PerformClick();
+            }, out result);
         }
 
         [Fact]
         public void Run_EditsTheStackAndHandsTheResultToTheHost()
         {
-            InstallPreset();
             string result;
-            int status = StackText.RunEditor(StackText.TwoLayerBoard(), main =>
+            int status = StackText.RunEditor(StackText.FourLayerBoard(), main =>
             {
                 var editor = Field<object>(main, "editorUI");
                 var ui = (IEditorUI)editor;
@@ -40,11 +46,6 @@ namespace Melnotro.Designer.LayerStackManager.Tests
                 ui.SelectedLayer = L("Top Layer");
                 Assert.False(Field<Button>(stackEditor, "DeleteLayerButton").Enabled);
                 Field<Button>(stackEditor, "DeleteLayerButton").PerformClick();
-                Assert.Equal(7, master.Layers.Count);
-
-                // Preset: confirmed, it replaces the layers.
-                AnswerNextMessageBox(DialogResult.Yes);
-                Field<ContextMenuStrip>(editor, "PresetsContextMenu").Items[0].PerformClick();
                 Assert.Equal(11, master.Layers.Count);
 
                 // Add a signal layer below Core 1, rename it in the grid, add a dielectric below it.

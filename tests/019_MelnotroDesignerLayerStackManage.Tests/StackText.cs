@@ -28,11 +28,11 @@ namespace Melnotro.Designer.LayerStackManager.Tests
         }
 
         /// <summary>
-        /// A stack-up file with four copper layers, as a preset is stored.
+        /// Four-layer board: the two-layer board's sides around prepreg, Mid 1, core, Mid 2, prepreg.
         /// </summary>
-        public static string FourLayerStackup()
+        public static string FourLayerBoard()
         {
-            return Board("|STACKUPVERSION=1", TopSide, new[]
+            return Board("", TopSide, new[]
             {
                 "TYPE=DIELECTRIC|NAME=Prepreg 1|DIELTYPE=2|DIELCONST=4.2|DIELHEIGHT=0.2mm|DIELMATERIAL=PP-006",
                 "LAYERID=16777218|NAME=Mid 1|COPTHICK=0.035mm",

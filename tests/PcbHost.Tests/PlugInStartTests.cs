@@ -58,6 +58,10 @@ namespace PcbHost.Tests
                 Assert.Equal(new[] { "HDR1X2 on Top Layer", "R0603 on Bottom Layer", "SO8 on Top Layer" }, components);
                 // The last layer of the board's layer iterator is exported too.
                 Assert.Contains(XDocument.Load(output).Descendants().Where(e => e.Name.LocalName == "Layer"), e => (string)e.Attribute("name") == "Keep-Out Layer");
+                // The 28 mil core is written as a dielectric with its thickness in the stackup.
+                var core = XDocument.Load(output).Descendants().Where(e => (string)e.Attribute("name") == "Core" || (string)e.Attribute("layerOrGroupRef") == "Core");
+                Assert.Equal("DIELCORE", (string)core.Single(e => e.Name.LocalName == "Layer").Attribute("layerFunction"));
+                Assert.Equal("0.7112", (string)core.Single(e => e.Name.LocalName == "StackupLayer").Attribute("thickness"));
             }
             finally
             {

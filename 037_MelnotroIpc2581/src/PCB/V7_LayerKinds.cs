@@ -1,15 +1,16 @@
 // The three V7 layer tests BoardLayer.Parse asks for that the host declarations (040 PCB.V7_Layer)
 // leave out. Dielectric and coverlay layers exist only in V7: a layer whose ID carries a V6 layer
-// (upper three bytes zero) is never one of them. V7-only layers are told apart by the host's
-// species table, which the project does not hold, so they answer false here as they do to every
-// other V7_Layer test. Instance methods of the same name, once the host class has them, take over.
+// (upper three bytes zero) is never one of them. A V7-only layer ID has bit 24 set and its kind in
+// bits 16-23 (0 signal, 1 plane, 2 mechanical, 3 overlay/solder/paste, 4 dielectric), as 019's
+// LayerStackDataService.CreateLayer reads it; no file gives the coverlay layers' encoding, so those
+// two tests answer false. Instance methods of the same name, once the host class has them, take over.
 namespace PCB
 {
     public static class V7_LayerKinds
     {
         public static bool IsDielectricLayer(this V7_Layer layer)
         {
-            return false;
+            return (layer.ID & 0x01000000u) != 0 && ((layer.ID >> 16) & 0xFFu) == 4;
         }
 
         public static bool IsCoverlayOutlineLayer(this V7_Layer layer)

@@ -90,7 +90,9 @@ namespace PcbHost
                         case "layer":
                             var pairs = Pairs(words.Skip(2));
                             var v6 = (TV6_Layer)Value("Layer", pairs["Layer"]);
-                            uint v7 = pairs.TryGetValue("V7ID", out string id) ? Convert.ToUInt32((int)Value("V7ID", id)) : (uint)v6;
+                            // A dielectric's V7 ID, unless given: bit 24, kind 4 (dielectric) in bits 16-23, its number in the stack.
+                            uint v7 = pairs.TryGetValue("V7ID", out string id) ? Convert.ToUInt32((int)Value("V7ID", id))
+                                : keyword == "dielectric" ? 0x01040000u | (uint)board.Layers.Count(l => l.Kind == keyword) : (uint)v6;
                             var layer = new BoardLayer(keyword, v6, v7);
                             layer.Set("LayerName", words[1]);
                             Fill(board, layer, words.Skip(2));

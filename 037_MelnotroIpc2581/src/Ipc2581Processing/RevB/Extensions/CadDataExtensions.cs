@@ -137,6 +137,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             return layer.LayerType == BoardLayerType.Legend ||
                    layer.LayerType == BoardLayerType.Signal ||
                    layer.LayerType == BoardLayerType.InternalPlane ||
+                   layer.LayerType == BoardLayerType.Dielectric ||
                    layer.LayerType == BoardLayerType.SolderMask ||
                    layer.LayerType == BoardLayerType.PasteMask ||
                    layer.LayerType == BoardLayerType.Other ||

@@ -1,7 +1,7 @@
 // Plain stand-in for the Fusion host's own sketch curves and its sketch fillet and chamfer, as 049's host library calls
 // them: a sketch (a timeline feature of kind "Sketch") keeps the shapes the host library drew, and the host's lines and
-// arcs once they are drawn as such; a fillet or a chamfer cuts two lines back from the corner they share and joins the
-// cut ends with an arc or a line, in the sketch's units.
+// arcs once they are drawn as such; curves are added and deleted one by one; a fillet or a chamfer cuts two lines back
+// from the corner they share and joins the cut ends with an arc or a line, in the sketch's units.
 using System;
 
 namespace Fusion.StandIn
@@ -35,6 +35,17 @@ namespace Fusion.StandIn
             sketch.Geometry.Add(line);
             return line;
         }
+
+        /// <summary>An arc round the centre, counter-clockwise from the start angle to the end angle (degrees).</summary>
+        public static SketchArc AddArc(this Feature sketch, double centerX, double centerY, double radius, double startAngle, double endAngle)
+        {
+            var arc = new SketchArc { CenterX = centerX, CenterY = centerY, Radius = radius, StartAngle = startAngle, EndAngle = endAngle };
+            sketch.Geometry.Add(arc);
+            return arc;
+        }
+
+        /// <summary>Takes the curve out of the sketch; false when the sketch does not hold it.</summary>
+        public static bool DeleteCurve(this Feature sketch, object curve) => sketch.Geometry.Remove(curve);
 
         /// <summary>
         /// Rounds the corner of two of the sketch's lines with an arc of the radius, tangent to both: each line is cut

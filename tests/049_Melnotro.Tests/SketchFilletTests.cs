@@ -12,8 +12,8 @@ using Xunit;
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
 {
     /// <summary>
-    /// The board's 3D corner fillets and chamfers are made 2D in its outline sketch by the core's sketch modification
-    /// service, through the host library's applicator and the host's sketch fillet and chamfer.
+    /// The board's outline sketch is edited by the core's sketch modification service through the host library's
+    /// applicator: changed segments, and 3D corner fillets and chamfers made 2D by the host's sketch fillet and chamfer.
     /// </summary>
     public class SketchFilletTests
     {
@@ -35,20 +35,25 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
         private static global::Fusion.StandIn.Feature Corner(global::Fusion.StandIn.Occurrence owner, string kind, double x, double y, double distance) =>
             new global::Fusion.StandIn.Feature(kind + "1", owner.Design.Timeline) { Kind = kind, Owner = owner, Points = new[] { x, y, 16000 }, Distance = distance };
 
-        private static bool Apply(FusionDesignDocument document, ExtrudeFeatureObject board)
+        private static ISketchSmartModificationService Service()
         {
             var container = new CompositionContainer(new TypeCatalog(typeof(SketchSmartModificationService)));
             var ui = new Mock<IUiService>();
             ui.Setup(u => u.ShowQuestionUiWithDispatch(It.IsAny<string>(), It.IsAny<string>(), It.IsAny<bool>())).Returns((bool?)true);
             container.ComposeExportedValue(new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock }.Object);
             container.ComposeExportedValue(ui.Object);
-            container.ComposeExportedValue(new Mock<ILocalSettings>().Object);
+            container.ComposeExportedValue(Mock.Of<ILocalSettings>(s => s.SmartSketchUpdate));
+            return container.GetExportedValue<ISketchSmartModificationService>();
+        }
+
+        private static bool Apply(FusionDesignDocument document, ExtrudeFeatureObject board)
+        {
             var design = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
             {
                 BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(0, 0, 100000, 80000) } },
                 PointTransformSets = document.GetAllSupportedTransforms(board, null),
             };
-            return container.GetExportedValue<ISketchSmartModificationService>().TryApplyTransformationsAsNeeded(design);
+            return Service().TryApplyTransformationsAsNeeded(design);
         }
 
         private static List<GeometricShape> Profile(ExtrudeFeatureObject board)
@@ -57,6 +62,22 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
             string error = null;
             Assert.True(board.GetProfile(ref profile, ref error, false, false));
             return profile.ToList();
+        }
+
+        [Fact]
+        public void Moving_an_outline_edge_edits_the_board_sketch_in_place()
+        {
+            var (board, document, _) = Board();
+            var outline = new ComplexShape { Shapes = Profile(board).ToArray() };
+
+            // The right edge moves out by 20000: the core removes the three changed lines and adds the new ones.
+            Assert.True(Service().ModifySketch(document, outline, new ComplexShape { Shapes = new GeometricShape[] { Rectangle(0, 0, 120000, 80000) } },
+                new SketchChangesApplicator(board, null)));
+
+            var lines = Profile(board).Cast<PolylineShape>().Select(l => l.Points).ToList();
+            Assert.Equal(4, lines.Count);
+            Assert.Contains(new[] { new BoardPoint(120000, 0), new BoardPoint(120000, 80000) }, lines);
+            Assert.Equal(120000, board.BoundingBox.MaxPoint.X);
         }
 
         [Fact]

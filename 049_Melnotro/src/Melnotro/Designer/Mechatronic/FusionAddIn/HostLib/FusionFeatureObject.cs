@@ -255,10 +255,24 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// counter-clockwise arcs.
     /// </summary>
     internal System.Collections.Generic.IEnumerable<Melnotro.Designer.Mechatronic.Contracts.GeometricShape> Shapes =>
-      System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(m_sketch.Feature.Geometry, g => g is GeometricShape || g is global::Fusion.StandIn.SketchLine || g is global::Fusion.StandIn.SketchArc), g =>
-        g is global::Fusion.StandIn.SketchLine line ? new PolylineShape { Points = new[] { Point(line.StartX, line.StartY), Point(line.EndX, line.EndY) } }
-        : g is global::Fusion.StandIn.SketchArc arc ? new ArcShape { Center = Point(arc.CenterX, arc.CenterY), Radius = (int) System.Math.Round(arc.Radius), StartAngle = arc.StartAngle, EndAngle = arc.EndAngle }
-        : (GeometricShape) g);
+      System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(m_sketch.Feature.Geometry, g => g is GeometricShape || g is global::Fusion.StandIn.SketchLine || g is global::Fusion.StandIn.SketchArc), Shape);
+
+    private static GeometricShape Shape(object g) =>
+      g is global::Fusion.StandIn.SketchLine line ? new PolylineShape { Points = new[] { Point(line.StartX, line.StartY), Point(line.EndX, line.EndY) } }
+      : g is global::Fusion.StandIn.SketchArc arc ? new ArcShape { Center = Point(arc.CenterX, arc.CenterY), Radius = (int) System.Math.Round(arc.Radius), StartAngle = arc.StartAngle, EndAngle = arc.EndAngle }
+      : g as GeometricShape;
+
+    /// <summary>
+    /// The sketch's curve of the segment: a line or arc (the host's, or an arc as drawn) whose ends are the segment's,
+    /// either way round; null when it has none. The polylines drawn in the sketch are first drawn again as the host's lines.
+    /// </summary>
+    internal object HostCurve(GeometricShape segment)
+    {
+      DrawPolylinesAsHostLines();
+      BoardPoint start = segment.GetStartPoint(), end = segment.GetEndPoint();
+      return System.Linq.Enumerable.FirstOrDefault(m_sketch.Feature.Geometry, g => Shape(g) is GeometricShape shape && shape.ShapeType == segment.ShapeType &&
+        (shape.GetStartPoint().IsCloseTo(start, 1) && shape.GetEndPoint().IsCloseTo(end, 1) || shape.GetStartPoint().IsCloseTo(end, 1) && shape.GetEndPoint().IsCloseTo(start, 1)));
+    }
 
     /// <summary>
     /// The sketch's line between the segment's two ends (either way round), or else one from the corner along the
@@ -266,6 +280,27 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// are first drawn again as the host's lines, one from each point to the next, as the host keeps them.
     /// </summary>
     internal global::Fusion.StandIn.SketchLine HostLine(PolylineShape segment, BoardPoint corner)
+    {
+      DrawPolylinesAsHostLines();
+      System.Collections.Generic.List<object> geometry = m_sketch.Feature.Geometry;
+      BoardPoint first = segment.Points[0], last = segment.Points[segment.Points.Length - 1];
+      BoardPoint far = first.IsCloseTo(corner, 20) ? last : first;
+      bool Joins(global::Fusion.StandIn.SketchLine line, BoardPoint start, BoardPoint end) =>
+        Point(line.StartX, line.StartY).IsCloseTo(start, 1) && Point(line.EndX, line.EndY).IsCloseTo(end, 1);
+      // Along the segment: the line's other end lies on the segment, on the far side of the corner.
+      bool Along(BoardPoint at, BoardPoint other) => at.IsCloseTo(corner, 20) &&
+        System.Math.Abs((double) (other.X - corner.X) * (far.Y - corner.Y) - (double) (other.Y - corner.Y) * (far.X - corner.X)) <= MathUtilities.GetDistanceBetweenPoints(corner, far) &&
+        (double) (other.X - corner.X) * (far.X - corner.X) + (double) (other.Y - corner.Y) * (far.Y - corner.Y) > 0;
+      var lines = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<global::Fusion.StandIn.SketchLine>(geometry));
+      return System.Linq.Enumerable.FirstOrDefault(lines, l => Joins(l, first, last) || Joins(l, last, first))
+        ?? System.Linq.Enumerable.FirstOrDefault(lines, l => Along(Point(l.StartX, l.StartY), Point(l.EndX, l.EndY)) || Along(Point(l.EndX, l.EndY), Point(l.StartX, l.StartY)));
+    }
+
+    /// <summary>
+    /// Draws the polylines drawn in the sketch again as the host's lines, one from each point to the next, as the host
+    /// keeps them.
+    /// </summary>
+    private void DrawPolylinesAsHostLines()
     {
       System.Collections.Generic.List<object> geometry = m_sketch.Feature.Geometry;
       foreach (object drawn in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(geometry, g => g is PolylineShape || g is ComplexShape)))
@@ -282,17 +317,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
             geometry.Add(shape);
         }
       }
-      BoardPoint first = segment.Points[0], last = segment.Points[segment.Points.Length - 1];
-      BoardPoint far = first.IsCloseTo(corner, 20) ? last : first;
-      bool Joins(global::Fusion.StandIn.SketchLine line, BoardPoint start, BoardPoint end) =>
-        Point(line.StartX, line.StartY).IsCloseTo(start, 1) && Point(line.EndX, line.EndY).IsCloseTo(end, 1);
-      // Along the segment: the line's other end lies on the segment, on the far side of the corner.
-      bool Along(BoardPoint at, BoardPoint other) => at.IsCloseTo(corner, 20) &&
-        System.Math.Abs((double) (other.X - corner.X) * (far.Y - corner.Y) - (double) (other.Y - corner.Y) * (far.X - corner.X)) <= MathUtilities.GetDistanceBetweenPoints(corner, far) &&
-        (double) (other.X - corner.X) * (far.X - corner.X) + (double) (other.Y - corner.Y) * (far.Y - corner.Y) > 0;
-      var lines = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<global::Fusion.StandIn.SketchLine>(geometry));
-      return System.Linq.Enumerable.FirstOrDefault(lines, l => Joins(l, first, last) || Joins(l, last, first))
-        ?? System.Linq.Enumerable.FirstOrDefault(lines, l => Along(Point(l.StartX, l.StartY), Point(l.EndX, l.EndY)) || Along(Point(l.EndX, l.EndY), Point(l.StartX, l.StartY)));
     }
 
     private static System.Collections.Generic.IEnumerable<GeometricShape> Primitives(GeometricShape shape) =>

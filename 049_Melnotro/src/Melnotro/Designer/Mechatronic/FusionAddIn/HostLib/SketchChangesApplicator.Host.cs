@@ -37,10 +37,35 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       return m_sketch != null;
     }
 
-    // Segments are not added or removed one by one in this host (see SupportsModifyPolylines).
-    public virtual bool ApplyRemove(SketchChange sketchChange) => false;
+    /// <summary>
+    /// Deletes the sketch curve of the old segment (a modified segment is removed and added again, see
+    /// SupportsModifyPolylines): the line or arc whose ends are the segment's, either way round; false when the sketch has
+    /// none.
+    /// </summary>
+    public virtual bool ApplyRemove(SketchChange sketchChange)
+    {
+      object curve = m_sketch?.HostCurve(sketchChange.OldSegment);
+      return curve != null && global::Fusion.StandIn.SketchCurves.DeleteCurve(m_sketch.m_sketch.Feature, curve);
+    }
 
-    public virtual bool ApplyAdd(SketchChange sketchChange) => false;
+    /// <summary>
+    /// Draws the new segment in the sketch as the host's lines (one from each point to the next) or arc (the host's run
+    /// counter-clockwise, so a clockwise arc is drawn from its end); false for any other shape.
+    /// </summary>
+    public virtual bool ApplyAdd(SketchChange sketchChange)
+    {
+      if (m_sketch == null)
+        return false;
+      global::Fusion.StandIn.Feature sketch = m_sketch.m_sketch.Feature;
+      if (sketchChange.NewSegment is ArcShape arc)
+        return global::Fusion.StandIn.SketchCurves.AddArc(sketch, arc.Center.X, arc.Center.Y, arc.Radius,
+          arc.Clockwise ? arc.EndAngle : arc.StartAngle, arc.Clockwise ? arc.StartAngle : arc.EndAngle) != null;
+      if (!(sketchChange.NewSegment is PolylineShape polyline) || polyline.Points.Length < 2)
+        return false;
+      for (int i = 0; i + 1 < polyline.Points.Length; i++)
+        global::Fusion.StandIn.SketchCurves.AddLine(sketch, polyline.Points[i].X, polyline.Points[i].Y, polyline.Points[i + 1].X, polyline.Points[i + 1].Y);
+      return true;
+    }
 
     public virtual bool AfterApplyChanges(object mcadSketch, List<GeometricShape> newSegments, bool changesApplicationWasFailed) =>
       !changesApplicationWasFailed;

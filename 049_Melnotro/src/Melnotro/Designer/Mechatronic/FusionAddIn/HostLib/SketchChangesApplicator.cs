@@ -5,8 +5,8 @@ using System.Collections.Generic;
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 {
   /// <summary>
-  /// Polyline and arc edits are not supported; fillets, chamfers and feature deletions are queued
-  /// as changes.
+  /// Polylines and arcs are not modified in place (the core removes and adds them instead); fillets,
+  /// chamfers and feature deletions are queued as changes.
   /// </summary>
   public partial class SketchChangesApplicator : ISketchChangesApplicator
   {

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing;
+using Melnotro.Designer.PcbDrawing.Implementation.Editing.Items;
 using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps;
 using DXPKeys = System.Windows.Forms.Keys;
 
@@ -32,6 +33,9 @@ namespace Melnotro.Designer.PcbDrawing
 
         [Import]
         private IBoardDiscoveryService boardDiscoveryService = null;
+
+        [Import]
+        private IBoardDataRetrievalUiService boardDataRetrievalUiService = null;
 
         /// <summary>
         /// A parameter of an editing command ("Name=Value" in the command's parameters).
@@ -97,10 +101,15 @@ namespace Melnotro.Designer.PcbDrawing
         public virtual bool NeedGridCursor => true;
         public virtual bool ApplyChangesWhenRightMouseClick => false;
         public virtual bool NeedDragItemOnMouseMove => true;
-        public virtual bool RetrieveDataOnCreation => false;
         /// <summary>
-        /// Whether the item's board data is fetched again when editing ends; off unless an editor
-        /// (or its handler, e.g. a section view taking the clicked view's scale) turns it on.
+        /// Whether a new item's board data is fetched when it is created (editors whose items take
+        /// their data later turn it off).
+        /// </summary>
+        public virtual bool RetrieveDataOnCreation => true;
+        /// <summary>
+        /// Whether the item's board data is fetched again when editing ends (not cancelled); off
+        /// unless an editor (or its handler, e.g. a section view taking the clicked view's scale)
+        /// turns it on.
         /// </summary>
         public virtual bool RetrieveDataOnEndEdit { get; set; }
         public virtual int Priority => 0;
@@ -121,9 +130,14 @@ namespace Melnotro.Designer.PcbDrawing
             return false;
         }
 
+        /// <summary>
+        /// Asks the editing mode's handler, made for the data (editors and handlers read it).
+        /// </summary>
         public virtual bool CanStartEditing(DrawingItemEditingData data)
         {
+            EditingData = data;
             var modeHandler = GetEditingModeHandler(data.EditingMode);
+            modeHandler?.Init(this, componentCompositionService);
             return modeHandler == null || modeHandler.CanStartEditing(data);
         }
 
@@ -137,11 +151,14 @@ namespace Melnotro.Designer.PcbDrawing
         }
 
         /// <summary>
-        /// Fetches the board data a new item shows; false stops the creation.
+        /// Fetches the board data the item shows from the document's source board (as paste does);
+        /// false (no board, or the fetch failed) stops a creation. Items that show no board data
+        /// need no fetch.
         /// </summary>
         public virtual bool RetrieveItemData(DrawingDocumentItem item)
         {
-            return true;
+            var boardName = boardDiscoveryService.GetSourceDocumentNameFirstIfNotExists(EditingData.UI.Document);
+            return boardDataRetrievalUiService.RetrieveBoardInformationForItem(EditingData.UI, boardName, item);
         }
 
         public virtual void OnBeginEdit(DrawingItemEditingData data)
@@ -151,24 +168,27 @@ namespace Melnotro.Designer.PcbDrawing
             HasCreationStarted = false;
             RepeatCreationAfterThisFinishes = false;
             ClearPropChangesData();
-
-            handler = GetEditingModeHandler(data.EditingMode);
-            handler?.Init(this, componentCompositionService);
+            handler = null;
 
             OnBeginEditImpl();
-
-            if (handler != null && !handler.OnBeginEditImpl())
-            {
-                OnEndEdit(true);
-            }
         }
 
         public virtual void OnBeginEditMultiple(DrawingItemEditingData[] data)
         {
         }
 
+        /// <summary>
+        /// Begins the editing mode's handler, which then gets the input; editors that edit on their
+        /// own override this (and OnEndEditImpl) and have none.
+        /// </summary>
         public virtual void OnBeginEditImpl()
         {
+            handler = GetEditingModeHandler(EditingData.EditingMode);
+            handler?.Init(this, componentCompositionService);
+            if (handler != null && !handler.OnBeginEditImpl())
+            {
+                OnEndEdit(true);
+            }
         }
 
         public void OnEndEdit(bool cancel)
@@ -180,13 +200,22 @@ namespace Melnotro.Designer.PcbDrawing
 
             IsActive = false;
             EndCursor();
-            handler?.OnEndEditImpl(cancel);
             OnEndEditImpl(cancel);
             handler = null;
         }
 
+        /// <summary>
+        /// Ends the handler (a new item is added, a drag applied), fetches the item's board data
+        /// again when RetrieveDataOnEndEdit asks for it, and tells that editing ended.
+        /// </summary>
         protected virtual void OnEndEditImpl(bool cancel)
         {
+            handler?.OnEndEditImpl(cancel);
+            if (!cancel && RetrieveDataOnEndEdit && Item != null)
+            {
+                RetrieveItemData(Item);
+            }
+
             CallEditEnded(cancel);
         }
 
@@ -259,10 +288,14 @@ namespace Melnotro.Designer.PcbDrawing
             }
         }
 
-        protected virtual CustomEditingModeHandler CreationGetEditingModeHandler() => null;
-        protected virtual CustomEditingModeHandler SelectedItemsEditingGetEditingModeHandler() => null;
-        protected virtual CustomEditingModeHandler ControlPointDragGetEditingModeHandler() => null;
-        protected virtual CustomEditingModeHandler ObjectDragGetEditingModeHandler() => null;
+        /// <summary>
+        /// The handlers of each mode: placing a new item (CreateNewItem), editing the selected items'
+        /// parts through the document's editor manager, dragging a control point, dragging the item.
+        /// </summary>
+        protected virtual CustomEditingModeHandler CreationGetEditingModeHandler() => new CreationEditingModeHandler();
+        protected virtual CustomEditingModeHandler SelectedItemsEditingGetEditingModeHandler() => new SelectedItemsEditingModeHandler();
+        protected virtual CustomEditingModeHandler ControlPointDragGetEditingModeHandler() => new ConrtolPointDragEditingModeHandler();
+        protected virtual CustomEditingModeHandler ObjectDragGetEditingModeHandler() => new ObjectDragEditingModeHandler();
 
         private CustomEditingModeHandler GetEditingModeHandler(DrawingItemEditingMode mode)
         {

@@ -9,6 +9,7 @@ using System.Windows.Media.Imaging;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Interfaces.UI;
 using Svg;
+using Svg.Pathing;
 using Svg.Transforms;
 using FontStyle = Melnotro.Designer.PcbDrawing.Contracts.FontStyle;
 
@@ -94,7 +95,10 @@ namespace Melnotro.Designer.PcbDrawing.Importers
         }
 
         /// <summary>
-        /// Renders every sheet and writes what is drawn as a DXF drawing in millimetres, y up.
+        /// Renders every sheet and writes what is drawn as a DXF drawing in millimetres, y up. DXF
+        /// entities hold no clip: a clipped figure is written as the parts of its outline inside
+        /// its clip, a clipped text only when it starts inside; pictures are left out (DXF holds no
+        /// bitmap: its image entity only links a separate file).
         /// </summary>
         public void ExportToDxf(string fileName, IDrawingDocumentRenderer renderer)
         {
@@ -106,12 +110,18 @@ namespace Melnotro.Designer.PcbDrawing.Importers
             var dxf = new DxfFile();
             foreach (VectorFigure figure in context.Figures.Where(f => f.Points.Count > 1))
             {
-                var entity = new DxfEntity { Kind = DxfEntityKind.Polyline, Closed = figure.Closed };
-                entity.Points.AddRange(figure.Points.Select(ToDxf));
-                dxf.Entities.Add(entity);
+                var runs = figure.Clip == null
+                    ? new[] { (Points: figure.Points, Closed: figure.Closed) }
+                    : figure.Clip.Cut(figure.Points, figure.Closed).Select(run => (Points: run, Closed: false)).ToArray();
+                foreach (var run in runs.Where(r => r.Points.Count > 1))
+                {
+                    var entity = new DxfEntity { Kind = DxfEntityKind.Polyline, Closed = run.Closed };
+                    entity.Points.AddRange(run.Points.Select(ToDxf));
+                    dxf.Entities.Add(entity);
+                }
             }
 
-            foreach (VectorText text in context.Texts)
+            foreach (VectorText text in context.Texts.Where(t => t.Clip == null || t.Clip.Contains(t.Location)))
             {
                 var entity = new DxfEntity { Kind = DxfEntityKind.Text, Text = text.Text, Height = units.PointsToMms(text.Size), Rotation = -text.Rotation };
                 entity.Points.Add(ToDxf(text.Location));
@@ -123,7 +133,8 @@ namespace Melnotro.Designer.PcbDrawing.Importers
 
         /// <summary>
         /// One SVG file a sheet (a document of several sheets numbers them: name_1.svg, name_2.svg,
-        /// ...), or all sheets one under the other in the one file.
+        /// ...), or all sheets one under the other in the one file; clips as clip paths, pictures
+        /// embedded as PNG.
         /// </summary>
         public void ExportToSvg(string fileName, IDrawingDocumentRenderer renderer, PageExportMode pageMode, out PageExportResult[] outputFiles)
         {
@@ -237,8 +248,71 @@ namespace Melnotro.Designer.PcbDrawing.Importers
                 Height = new SvgUnit(SvgUnitType.Pixel, (float)size.Height),
                 ViewBox = new SvgViewBox(0, 0, (float)size.Width, (float)size.Height),
             };
-            foreach (VectorFigure figure in context.Figures.Where(f => f.Points.Count > 1))
+            // An element drawn within a clip is put in a group that the clip's path clips: the path is
+            // in canvas points, outside the element's own transform.
+            var clipPaths = new Dictionary<VectorClip, Uri>();
+            void Add(SvgVisualElement element, VectorClip clip)
             {
+                if (clip == null)
+                {
+                    svg.Children.Add(element);
+                    return;
+                }
+
+                if (!clipPaths.ContainsKey(clip))
+                {
+                    var path = new SvgPath { PathData = new SvgPathSegmentList(), ClipRule = SvgClipRule.EvenOdd };
+                    foreach (List<Point> polygon in clip.Polygons.Where(p => p.Count > 0))
+                    {
+                        path.PathData.Add(new SvgMoveToSegment(false, ToPointF(polygon[0])));
+                        foreach (Point point in polygon.Skip(1))
+                        {
+                            path.PathData.Add(new SvgLineSegment(false, ToPointF(point)));
+                        }
+
+                        path.PathData.Add(new SvgClosePathSegment(false));
+                    }
+
+                    var clipPath = new SvgClipPath { ID = "clip" + (clipPaths.Count + 1) };
+                    clipPath.Children.Add(path);
+                    svg.Children.Add(clipPath);
+                    clipPaths[clip] = new Uri("url(#" + clipPath.ID + ")", UriKind.Relative);
+                }
+
+                var group = new SvgGroup { ClipPath = clipPaths[clip] };
+                group.Children.Add(element);
+                svg.Children.Add(group);
+            }
+
+            // Pictures lie among the figures in the order they were drawn.
+            ILookup<int, VectorBitmap> bitmaps = context.Bitmaps.ToLookup(b => Math.Min(b.FigureIndex, context.Figures.Count));
+            void AddBitmaps(int figureIndex)
+            {
+                foreach (VectorBitmap bitmap in bitmaps[figureIndex])
+                {
+                    Matrix m = bitmap.Transform;
+                    Add(new SvgImage
+                    {
+                        Href = "data:image/png;base64," + Convert.ToBase64String(bitmap.Png),
+                        X = new SvgUnit((float)bitmap.Rect.X),
+                        Y = new SvgUnit((float)bitmap.Rect.Y),
+                        Width = new SvgUnit((float)bitmap.Rect.Width),
+                        Height = new SvgUnit((float)bitmap.Rect.Height),
+                        AspectRatio = new SvgAspectRatio(SvgPreserveAspectRatio.none),
+                        Transforms = new SvgTransformCollection { new SvgMatrix(new List<float> { (float)m.M11, (float)m.M12, (float)m.M21, (float)m.M22, (float)m.OffsetX, (float)m.OffsetY }) },
+                    }, bitmap.Clip);
+                }
+            }
+
+            for (int i = 0; i < context.Figures.Count; i++)
+            {
+                AddBitmaps(i);
+                VectorFigure figure = context.Figures[i];
+                if (figure.Points.Count < 2)
+                {
+                    continue;
+                }
+
                 var points = new SvgPointCollection();
                 foreach (Point point in figure.Points)
                 {
@@ -250,8 +324,10 @@ namespace Melnotro.Designer.PcbDrawing.Importers
                 element.Fill = figure.FillStyle == null ? SvgPaintServer.None : new SvgColourServer(ToDrawingColor(figure.FillStyle.Color));
                 element.Stroke = figure.LineStyle == null ? SvgPaintServer.None : new SvgColourServer(ToDrawingColor(figure.LineStyle.Color));
                 element.StrokeWidth = new SvgUnit((float)(figure.LineStyle?.Thickness ?? 0));
-                svg.Children.Add(element);
+                Add(element, figure.Clip);
             }
+
+            AddBitmaps(context.Figures.Count);
 
             foreach (VectorText text in context.Texts)
             {
@@ -268,11 +344,13 @@ namespace Melnotro.Designer.PcbDrawing.Importers
                     element.Transforms = new SvgTransformCollection { new SvgRotate((float)text.Rotation, (float)text.Location.X, (float)text.Location.Y) };
                 }
 
-                svg.Children.Add(element);
+                Add(element, text.Clip);
             }
 
             svg.Write(fileName);
         }
+
+        private static System.Drawing.PointF ToPointF(Point point) => new System.Drawing.PointF((float)point.X, (float)point.Y);
 
         private static System.Drawing.Color ToDrawingColor(Color color) => System.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
     }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
@@ -17,6 +19,8 @@ namespace Melnotro.Designer.PcbDrawing.Importers
         public bool Closed { get; set; }
         public LineStyle LineStyle { get; set; }
         public FillStyle FillStyle { get; set; }
+        /// <summary>The region it is drawn within; null: not clipped.</summary>
+        public VectorClip Clip { get; set; }
     }
 
     /// <summary>A text drawn from its lower left corner, in canvas points (y down).</summary>
@@ -29,12 +33,25 @@ namespace Melnotro.Designer.PcbDrawing.Importers
         public Color Color { get; set; }
         /// <summary>Degrees, clockwise on the canvas.</summary>
         public double Rotation { get; set; }
+        public VectorClip Clip { get; set; }
+    }
+
+    /// <summary>A picture (PNG) drawn into a rectangle, placed on the canvas by a transform.</summary>
+    public class VectorBitmap
+    {
+        public byte[] Png { get; set; }
+        public Rect Rect { get; set; }
+        public Matrix Transform { get; set; }
+        /// <summary>How many figures were drawn before it (it lies over them and under those after).</summary>
+        public int FigureIndex { get; set; }
+        public VectorClip Clip { get; set; }
     }
 
     /// <summary>
     /// The drawing context the vector exports render pages into: everything drawn is kept as figures
     /// (arcs and ellipses as runs of short lines) and texts, with the transforms pushed at the time
-    /// applied. Pictures are not kept, and clips are not applied.
+    /// applied, pictures as PNG, each with the clip it was drawn within (the clips pushed, cut by one
+    /// another).
     /// </summary>
     public class VectorExportContextWrapper : DrawingContextWrapper
     {
@@ -42,9 +59,12 @@ namespace Melnotro.Designer.PcbDrawing.Importers
 
         private readonly Stack<Matrix> transforms = new Stack<Matrix>();
         private Matrix transform = Matrix.Identity;
+        private readonly Stack<VectorClip> clips = new Stack<VectorClip>();
+        private VectorClip clip;
 
         public List<VectorFigure> Figures { get; } = new List<VectorFigure>();
         public List<VectorText> Texts { get; } = new List<VectorText>();
+        public List<VectorBitmap> Bitmaps { get; } = new List<VectorBitmap>();
 
         public override bool IsExport => true;
 
@@ -79,17 +99,22 @@ namespace Melnotro.Designer.PcbDrawing.Importers
 
         protected override void PopTransformInScope() => transform = transforms.Pop();
 
+        /// <summary>
+        /// Drawing is clipped to the region the geometry's figures fill, in the transform pushed now,
+        /// within the clip already pushed.
+        /// </summary>
         public override void PushClip(StreamGeometryWrapper clip)
         {
+            clips.Push(this.clip);
+            var figures = RecordingGeometry.Of(clip)?.Figures ?? Enumerable.Empty<List<Point>>();
+            this.clip = VectorClip.Within(this.clip, figures.Select(f => f.Select(transform.Transform).ToList()));
         }
 
-        public override void PopClip()
-        {
-        }
+        public override void PopClip() => clip = clips.Pop();
 
         internal void AddFigure(IEnumerable<Point> points, bool closed, LineStyle lineStyle, FillStyle fillStyle)
         {
-            var figure = new VectorFigure { Closed = closed, LineStyle = lineStyle, FillStyle = fillStyle };
+            var figure = new VectorFigure { Closed = closed, LineStyle = lineStyle, FillStyle = fillStyle, Clip = clip };
             figure.Points.AddRange(points.Select(transform.Transform));
             Figures.Add(figure);
         }
@@ -144,6 +169,11 @@ namespace Melnotro.Designer.PcbDrawing.Importers
 
         public override void DrawBitmap(Rect rect, System.Drawing.Bitmap bitmap, ref IDisposable cache)
         {
+            using (var stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Png);
+                Bitmaps.Add(new VectorBitmap { Png = stream.ToArray(), Rect = rect, Transform = transform, FigureIndex = Figures.Count, Clip = clip });
+            }
         }
 
         public override void DrawText(string text, Point location, FontStyle font, Color color,
@@ -160,6 +190,7 @@ namespace Melnotro.Designer.PcbDrawing.Importers
                 FamilyName = font.FamilyName,
                 Color = color,
                 Rotation = Math.Atan2(unit.Y, unit.X) * 180 / Math.PI,
+                Clip = clip,
             });
         }
 
@@ -174,6 +205,22 @@ namespace Melnotro.Designer.PcbDrawing.Importers
             public RecordingGeometry(VectorExportContextWrapper context)
             {
                 this.context = context;
+            }
+
+            public IEnumerable<List<Point>> Figures => figures.Select(f => f.Points);
+
+            /// <summary>
+            /// The recording behind a geometry: itself, or the one the plug-in's page-coordinates
+            /// adapter passes its points to (its RealContext, a type this assembly cannot name).
+            /// </summary>
+            public static RecordingGeometry Of(StreamGeometryWrapper geometry)
+            {
+                while (geometry != null && !(geometry is RecordingGeometry))
+                {
+                    geometry = geometry.GetType().GetProperty("RealContext")?.GetValue(geometry) as StreamGeometryWrapper;
+                }
+
+                return geometry as RecordingGeometry;
             }
 
             private List<Point> Current => figures[figures.Count - 1].Points;

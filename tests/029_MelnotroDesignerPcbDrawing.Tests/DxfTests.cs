@@ -92,11 +92,17 @@ namespace Melnotro.Designer.PcbDrawing.Tests
 
         /// <summary>
         /// The document's renderer (in the plug-in, its WPF drawing control) as the export sees it:
-        /// each sheet draws a line, a circle and a text into the context it is given.
+        /// each sheet draws a line, a circle and a text (or what it is given to draw) into the context it is given.
         /// </summary>
-        private class SheetRenderer : IDrawingDocumentRenderer
+        internal class SheetRenderer : IDrawingDocumentRenderer
         {
-            public SheetRenderer(DrawingDocument document) { Document = document; }
+            private readonly Action<DrawingContextWrapper> draw;
+
+            public SheetRenderer(DrawingDocument document, Action<DrawingContextWrapper> draw = null)
+            {
+                Document = document;
+                this.draw = draw ?? DrawLineCircleAndText;
+            }
 
             public DrawingDocument Document { get; }
             public double ZoomLevel { get; set; }
@@ -113,7 +119,9 @@ namespace Melnotro.Designer.PcbDrawing.Tests
                     RenderToWrapper(drawingContext, page);
             }
 
-            public void RenderToWrapper(DrawingContextWrapper drawingContext, DrawingDocumentPage page)
+            public void RenderToWrapper(DrawingContextWrapper drawingContext, DrawingDocumentPage page) => draw(drawingContext);
+
+            private static void DrawLineCircleAndText(DrawingContextWrapper drawingContext)
             {
                 var style = new LineStyle { Thickness = 1 };
                 drawingContext.DrawLine(new Point(96, 96), new Point(192, 96), style);

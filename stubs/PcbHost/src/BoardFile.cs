@@ -14,6 +14,7 @@
 //                                                   project (board ManagedProjectGUID=..., DocumentUniqueID=...)
 //   component|pad|via|track|arc|text|fill|region Key=Value ... [net=GND] [points=x,y;...] [hole=x,y;...]
 //                                                   [strokes=x1,y1,x2,y2;...]
+//   harness|connector|pin|point|bundle|wire|cable ...  a harness project and its objects (src/Harness.cs)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -107,7 +108,9 @@ namespace PcbHost
                             board.CommentThreads.Add(Pairs(words.Skip(1)));
                             break;
                         default:
-                            throw new FormatException("unknown record " + keyword);
+                            if (!HarnessProject.Read(board, path, words))
+                                throw new FormatException("unknown record " + keyword);
+                            break;
                     }
                 }
                 catch (Exception ex) when (!(ex is FormatException && ex.Message.StartsWith(path)))

@@ -20,7 +20,7 @@ namespace PcbHost
         public static void Print(string text) => Out.WriteLine("[PcbHost] " + text);
     }
 
-    public sealed class Client : HostObject, IDisposable
+    public sealed partial class Client : HostObject, IDisposable
     {
         private readonly Dictionary<string, object> modules = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -35,6 +35,8 @@ namespace PcbHost
             Edms = new EdmsServerManager(Environment.UserName, Environment.UserName);
             EdmsHost.EdmsInterface.Publish(Edms.Proxy);
             modules["EDMSInterface"] = new WorkspaceManager(this).Proxy;
+            if (board?.Harness != null)
+                modules["SCH"] = new SchServer(board.Harness).Proxy;
             foreach (Dictionary<string, string> thread in board?.CommentThreads ?? new List<Dictionary<string, string>>())
                 Edms.Comments.AddThread(board.Get<string>("ManagedProjectGUID"),
                     "DocumentUniqueID=" + board.Get<string>("DocumentUniqueID") + "|DocumentName=" + Path.GetFileName(board.Get<string>("FileName")) + "|X=" + thread["X"] + "|Y=" + thread["Y"],
@@ -68,6 +70,7 @@ namespace PcbHost
             EdmsHost.EdmsInterface.Publish(null);
             DXP.GlobalVars.CleanUp();
             PCB.GlobalVars.CleanUp();
+            SCH.GlobalVars.CleanUp();
         }
 
         public void AddModule(IServerModule module)
@@ -243,6 +246,7 @@ namespace PcbHost
             string file = board?.Get<string>("FileName");
             document = string.IsNullOrEmpty(file) ? null : new Document(file, board.Get<string>("DocumentUniqueID"));
             project = document == null ? null : new Project(document, board.Get<string>("ManagedProjectGUID") ?? "");
+            project?.Documents.AddRange(board.Harness?.Documents().Select(d => new Document(d.Path, null, d.Kind)) ?? Enumerable.Empty<Document>());
         }
 
         protected override Type[] Interfaces => new[] { typeof(IDXPWorkSpace) };
@@ -254,6 +258,9 @@ namespace PcbHost
     public sealed class Project : HostObject
     {
         private readonly Document document;
+
+        /// <summary>The project's other documents (a harness project's wiring diagram and layout drawing).</summary>
+        public List<Document> Documents { get; } = new List<Document>();
         private readonly string managedGuid;
 
         public Project(Document document, string managedGuid)
@@ -266,8 +273,8 @@ namespace PcbHost
 
         public string DM_ProjectFullPath() => Path.ChangeExtension(document.DM_FullPath(), ".PrjPcb");
         public string DM_ProjectFileName() => Path.GetFileName(DM_ProjectFullPath());
-        public int DM_LogicalDocumentCount() => 1;
-        public object Internal_DM_LogicalDocuments(int index) => index == 0 ? document : null;
+        public int DM_LogicalDocumentCount() => 1 + Documents.Count;
+        public object Internal_DM_LogicalDocuments(int index) => index == 0 ? document : Documents.ElementAtOrDefault(index - 1);
 
         /// <summary>The workspace server's GUID of the project (the board file's ManagedProjectGUID); empty: a project on disk.</summary>
         public string DM_ManagedProjectGUID() => managedGuid;
@@ -277,10 +284,12 @@ namespace PcbHost
     public sealed class Document : HostObject
     {
         private readonly string path;
+        private readonly string kind;
 
-        public Document(string path, string id = null)
+        public Document(string path, string id = null, string kind = "PCB")
         {
             this.path = path;
+            this.kind = kind;
             Id = id;
         }
 
@@ -291,6 +300,6 @@ namespace PcbHost
 
         public string DM_FileName() => Path.GetFileName(path);
         public string DM_FullPath() => path;
-        public string DM_DocumentKind() => "PCB";
+        public string DM_DocumentKind() => kind;
     }
 }

@@ -81,11 +81,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                     
                     if (isBoardOutlineChanged)
                     {
-                        // The first cut extrude on the board component supplies the profile that
-                        // smart sketch modification compares against the new outline.
-                        var extrudeFeatures = boardComponent.GetExtrudeFeatures(FusionFeatureOperation.Cut);
+                        // The board's outline extrude supplies the profile that smart sketch
+                        // modification compares against the new outline.
                         ComplexShape oldComplexShape = null;
-                        var oldExtrudeFeature = extrudeFeatures.FirstOrDefault();
+                        var oldExtrudeFeature = boardComponent.GetBoard();
 
                         if (oldExtrudeFeature != null)
                         {
@@ -96,8 +95,9 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                             var shapesList =
                                 BoardExporter.CreateValidProfile(profilesShapes, out bool anyHasChanged, out bool isValid);
 
-                            // oldComplexShape is only filled when isValid is false. Otherwise it
-                            // stays null and the full rebuild below runs.
+                            // isValid is the failure flag: oldComplexShape is only filled when the
+                            // profile could be made valid. Otherwise it stays null and the full
+                            // rebuild below runs.
                             if (isValid == false)
                             {
                                 oldComplexShape = new ComplexShape

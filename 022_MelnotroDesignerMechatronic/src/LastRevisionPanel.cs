@@ -8,6 +8,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using System.Collections;
 using System.Windows.Forms;
 using Melnotro.Designer.Mechatronic.Properties;
+using Melnotro.Designer.Mechatronic.UI2.Controls;
 
 namespace Melnotro.Designer.Mechatronic
 {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.Exceptions;
+using Melnotro.Designer.Mechatronic.UI2.Controls;
 using Melnotro.Designer.Mechatronic.Controls.Enums;
 using Melnotro.Designer.Mechatronic.Controls.Props;
 using Melnotro.Designer.Mechatronic.Core.Interfaces;
@@ -69,6 +69,7 @@ namespace Melnotro.Designer.Mechatronic
         private IDocumentService documentService;
         [Import]
         private INotificationService notificationService;
+        [Import]
         private IBoardDesignService boardDesignService;
         [Import]
         private ILicensingService licensingService;
@@ -151,7 +152,6 @@ namespace Melnotro.Designer.Mechatronic
             userActionsService.Initialize(configuration);
 
             this.configuration = configuration;
-            boardDesignService = applicationSpecificServiceFactory.GetService<IBoardDesignService>(configuration.HostApplication); 
             projectService = applicationSpecificServiceFactory.GetService<IProjectService>(configuration.HostApplication);
             projectService.ProjectChanged += ProjectService_ProjectChanged;
 
@@ -236,7 +236,7 @@ namespace Melnotro.Designer.Mechatronic
                 return;
             }
 
-            uiService.SuspendWindowPainting(Handle);
+            SuspendWindowPainting(Handle);
 
             // Order matters here. Every button and panel is reset and hidden first, and each state
             // method below only switches on what its state needs. Painting resumes in finally, so
@@ -299,7 +299,7 @@ namespace Melnotro.Designer.Mechatronic
             }
             finally
             {
-                uiService.ResumeWindowPainting(Handle);
+                ResumeWindowPainting(Handle);
                 Refresh();
             }
         }
@@ -479,7 +479,7 @@ namespace Melnotro.Designer.Mechatronic
                 // Suspending document notifications makes ProjectChanged and incoming
                 // notifications do nothing until the finally block below restores them.
                 documentService.DocumentNotificationsSuspended = true;
-                uiService.SuspendWindowPainting(Handle);
+                SuspendWindowPainting(Handle);
                 try
                 {
                     if (e.Result == NotificationPanelClosedResult.Control)
@@ -513,7 +513,7 @@ namespace Melnotro.Designer.Mechatronic
                             // even when that check returns early and nothing is acknowledged.
                             showNoChangesMessage = true;
 
-                            if (null == userActionsService.GetServerEnvironment(false, false, false))
+                            if (null == GetServerEnvironment(false, false, false))
                             {
                                 return;
                             }
@@ -532,7 +532,7 @@ namespace Melnotro.Designer.Mechatronic
                 finally
                 {
                     documentService.DocumentNotificationsSuspended = false;
-                    uiService.ResumeWindowPainting(Handle);
+                    ResumeWindowPainting(Handle);
                     Refresh();
                 }
             });
@@ -714,7 +714,7 @@ namespace Melnotro.Designer.Mechatronic
             {
                 uiService.ExceptionBarrier(() =>
                 {
-                    ServerEnvironment environment = userActionsService.GetServerEnvironment(false, false, false);
+                    ServerEnvironment environment = GetServerEnvironment(false, false, false);
 
                     // Without a server environment the state is left as it was. The revision list
                     // stays empty, and the status text below is still refreshed.
@@ -871,7 +871,7 @@ namespace Melnotro.Designer.Mechatronic
                 // Entering Idle clears any changes still listed in the expanded revision panel.
                 lastRevisionExtendedPanel.ShowChanges(null, configuration.HostApplication);
 
-                ServerEnvironment environment = userActionsService.GetServerEnvironment(false, false, false);
+                ServerEnvironment environment = GetServerEnvironment(false, false, false);
                 if (null == environment)
                 {
                     return;
@@ -929,7 +929,7 @@ namespace Melnotro.Designer.Mechatronic
             skipRevisionGetData = true;
             try
             {
-                var changes = userActionsService.DetectIncomingDesignChanges(userActionsData);
+                var changes = userActionsService.DetectIncomingDesignChanges(userActionsData, out _, out _, out _);
                 return changes;
             }
             finally
@@ -940,7 +940,8 @@ namespace Melnotro.Designer.Mechatronic
         }
         private void ApplyChanges(IList<DesignChangeItemsViewModel> changes)
         {
-            userActionsService.ApplyChanges(userActionsData, changes);
+            // Only the accepted rows come from the panel; none is reported as rejected.
+            userActionsService.ApplyChanges(userActionsData, changes, new List<DesignChangeItemsViewModel>());
         }
 
         #endregion
@@ -948,7 +949,7 @@ namespace Melnotro.Designer.Mechatronic
         private void LogOutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var connectionService = applicationSpecificServiceFactory.GetService<IServerConnectionService>(configuration.HostApplication);
-            connectionService.Logout(showUi: false);
+            connectionService.Logout(false, false);
             LogOutToolStripMenuItem.Enabled = connectionService.IsLoggedIn();
             // The state is not changed, so the revision list stays loaded. Only the user ID given
             // to the list changes.
@@ -968,7 +969,7 @@ namespace Melnotro.Designer.Mechatronic
             uiService.ExceptionBarrier(
             () =>
             {
-                uiService.SuspendWindowPainting(Handle);
+                SuspendWindowPainting(Handle);
                 try
                 {
                     var changes = DetectIncomingDesignChanges();
@@ -995,7 +996,7 @@ namespace Melnotro.Designer.Mechatronic
                 }
                 finally
                 {
-                    uiService.ResumeWindowPainting(Handle);
+                    ResumeWindowPainting(Handle);
                     Refresh();
                 }
             });
@@ -1019,7 +1020,7 @@ namespace Melnotro.Designer.Mechatronic
         private DesignRevisionData GetRevisionsFromService(int argIdx)
         {
             // Try to find the necessary server project
-            var environment = userActionsService.GetServerEnvironment(false, true, false);
+            var environment = GetServerEnvironment(false, true, false);
             if (null == environment)
             {
                 return null;
@@ -1105,6 +1106,38 @@ namespace Melnotro.Designer.Mechatronic
                 GetRevisionsFromService(revisionListIndex);
             }
             e.Revision = revisionList[revisionList.Count - e.RowIndex -1];
+        }
+
+        /// <summary>
+        /// The server connection (CheckConnectionStatus with the first and last flags, so no sign-in is asked for by
+        /// the panel's own calls) with the host's current project; null without a connection, or without a current
+        /// project unless withoutProject.
+        /// </summary>
+        private ServerEnvironment GetServerEnvironment(bool raiseOnCancel, bool withoutProject, bool throwExceptionsOnFailure)
+        {
+            var connection = applicationSpecificServiceFactory.GetService<IServerConnectionService>(configuration.HostApplication)
+                .CheckConnectionStatus(raiseOnCancel, throwExceptionsOnFailure);
+            var project = projectService.CurrentProject;
+            if (connection == null || (project == null && !withoutProject))
+            {
+                return null;
+            }
+            return new ServerEnvironment { Connection = connection, Project = project };
+        }
+
+        private const int WM_SETREDRAW = 0x000B;
+
+        /// <summary>Stops the window from repainting until ResumeWindowPainting (WM_SETREDRAW, as 019's ControlHelper).</summary>
+        private static void SuspendWindowPainting(IntPtr handle)
+        {
+            Message message = Message.Create(handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+            NativeWindow.FromHandle(handle)?.DefWndProc(ref message);
+        }
+
+        private static void ResumeWindowPainting(IntPtr handle)
+        {
+            Message message = Message.Create(handle, WM_SETREDRAW, new IntPtr(1), IntPtr.Zero);
+            NativeWindow.FromHandle(handle)?.DefWndProc(ref message);
         }
 
         private void InitializeUnmanagedProjectMessageLinkLabel()

@@ -211,7 +211,7 @@ namespace Melnotro.Ipc2581.Utilities
                         !component.IsHidden())
                     {
                         EDP.TComponentKind componentKind = PCB.IPCB_ComponentHelper.GetState_ComponentKind(component);
-                        if (componentKind == EDP.TComponentKind.eNetTieBelow || componentKind == EDP.TComponentKind.eNetTieBetween)
+                        if (componentKind == EDP.TComponentKind.eComponentKind_NetTie_BOM || componentKind == EDP.TComponentKind.eComponentKind_NetTie_NoBOM)
                         {
                             components.Add(component);
                         }

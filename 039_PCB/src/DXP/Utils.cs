@@ -881,6 +881,25 @@ namespace DXP
         }
 
         /// <summary>
+        /// A string's hash code as the .NET Framework (64-bit, unrandomized) computes it, the same on every run and
+        /// runtime (037's back-drill specs hash through it); null gives 0.
+        /// </summary>
+        public static int GetFxHashCode(string argValue)
+        {
+            if (argValue == null)
+                return 0;
+            int hash1 = 5381;
+            int hash2 = hash1;
+            for (int i = 0; i < argValue.Length; i += 2)
+            {
+                hash1 = ((hash1 << 5) + hash1) ^ argValue[i];
+                if (i + 1 < argValue.Length)
+                    hash2 = ((hash2 << 5) + hash2) ^ argValue[i + 1];
+            }
+            return unchecked(hash1 + hash2 * 1566083941);
+        }
+
+        /// <summary>
         /// Unlike the other overload, this does not check for a null workspace before using it.
         /// </summary>
         public static IServerDocument CreateNewDocumentFromDocumentKind(ref string argDocumentKind)

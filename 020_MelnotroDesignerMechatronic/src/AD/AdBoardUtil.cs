@@ -231,6 +231,16 @@ namespace Melnotro.Designer.Mechatronic.Platform
 				Replace(' ', '_').Replace('|', '_').Replace('[', '_').Replace(']', '_').
 				Replace('*', '_').Replace('"', '_');
 		}
+
+		/// <summary>
+		/// The component type id of a vault component: its reference (footprint, comment or HRID) and the vault's
+		/// GUID joined as "reference_vault" and cleaned like a model name, the form PcbExporter gives a board
+		/// component's type ("pattern_libref").
+		/// </summary>
+		public static string BuildComponentTypeID(string reference, string vaultGuid)
+		{
+			return RemoveIllegalCharactersInModelName((reference ?? "") + "_" + vaultGuid);
+		}
 		#endregion Help methods
 
 		#region Layer stackup

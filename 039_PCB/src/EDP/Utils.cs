@@ -57,6 +57,24 @@ namespace EDP
             return Marshal.GetObjectForIUnknown(unknown) as IEDMS_DXPServerManager;
         }
 
+        /// <summary>
+        /// New, empty raw search options for a vault search (IEDMS_VaultHelper.RawSearchVault; 024's component search),
+        /// made by the host library (EDMSInterface.dll, entry API_CreateEDMS_RawSearchOptions, the way
+        /// API_GetEDMS_DXPServerManager hands out the server manager; the entry's name is read from this member's);
+        /// null when the library or entry is not there or the entry reports failure.
+        /// </summary>
+        public static IEDM_RawSearchOptions CreateEDMS_RawSearchOptions()
+        {
+            if (edmsInterfaceLibraryHandle == IntPtr.Zero)
+                edmsInterfaceLibraryHandle = WindowsAPI.LoadLibrary("EDMSInterface.dll");
+            if (edmsInterfaceLibraryHandle == IntPtr.Zero)
+                return null;
+            InterfaceEntry proc = (InterfaceEntry)WindowsAPI.GetFunctionAddress(edmsInterfaceLibraryHandle, "API_CreateEDMS_RawSearchOptions", typeof(InterfaceEntry));
+            if (proc == null || proc(out IntPtr unknown) != 0 || unknown == IntPtr.Zero)
+                return null;
+            return Marshal.GetObjectForIUnknown(unknown) as IEDM_RawSearchOptions;
+        }
+
         public static bool IsConnectedToServer()
         {
             IEDMS_DXPServerManager manager = GetDXPServerManager();

@@ -1,6 +1,7 @@
 namespace Melnotro.Controls.Wpf.Adorners
 {
     using System.Windows;
+    using Melnotro.Designer.Mechatronic.Plugin.Common.UI.Controls;
 
     /// <summary>
     /// Passes every argument to WatermarkAdorner unchanged and adds no members.

@@ -127,7 +127,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         public event EventHandler<object> BoardModificationEnabledChanged { add { } remove { } }
 
-        /// <summary>This part builds no multiboard services (its Mba folders are left out).</summary>
+        /// <summary>
+        /// Not supported: the shared panel's MCAD multiboard actions (MBA link, multiboard entries in its project list)
+        /// stay off on the platform; the platform's own multiboard documents go through the Mba services built here.
+        /// </summary>
         public bool IsMultiboardSupported => false;
 
         /// <summary>There is no MCAD assembly to choose on the platform.</summary>

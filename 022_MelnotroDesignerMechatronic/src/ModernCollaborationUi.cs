@@ -1109,9 +1109,8 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         /// <summary>
-        /// The server connection (CheckConnectionStatus with the first and last flags, so no sign-in is asked for by
-        /// the panel's own calls) with the host's current project; null without a connection, or without a current
-        /// project unless withoutProject.
+        /// The server connection (CheckConnectionStatus with the first and last flags) with the host's current
+        /// project; null without a connection, or without a current project unless withoutProject.
         /// </summary>
         private ServerEnvironment GetServerEnvironment(bool raiseOnCancel, bool withoutProject, bool throwExceptionsOnFailure)
         {

@@ -9,6 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
+using Melnotro.Designer.Mechatronic.Core.Utils;
 using IdxSchema2;
 
 namespace Melnotro.Designer.Mechatronic
@@ -18,7 +19,7 @@ namespace Melnotro.Designer.Mechatronic
     /// name, colour, translation, origin, layers, copper layers, split lines, regions, bending
     /// lines), the board outline and thickness of the board stratum, the layer strata's copper
     /// (regions, vias, tracks), the component types with their instances, the holes, the cutouts,
-    /// the keepouts and the variants. Exported through MEF under IDesignImportService, which the
+    /// the keepouts and the variants; and the multiboard design ExportMBADesign writes. Exported through MEF under IDesignImportService, which the
     /// user actions and the MCAD add-ins import.
     /// </summary>
     [Export(typeof(IDesignImportService))]
@@ -179,10 +180,67 @@ namespace Melnotro.Designer.Mechatronic
             return ImportDesign(stream, importContext);
         }
 
-        /// <summary>No built part reads a multiboard file back (MbaActionsService, its only caller, is left out).</summary>
+        /// <summary>
+        /// Reads the multiboard design ExportMBADesign writes: the units of the summary and, per assembly item, the
+        /// object of the kind its description names (a nested multiboard, a body or a board) with the properties the
+        /// export adds and its instance's placement. The file does not name the design's project.
+        /// </summary>
         public IMbaDesignData ImportMBADesign(Stream targetStream, DataImportContext importContext)
         {
-            throw new NotSupportedException("Reading a multiboard IDX design is not supported.");
+            var dataSet = dataSerializationService.LoadData(targetStream) as EDMDDataSet;
+            if (dataSet?.Body?.Items == null)
+                throw new InformationMessageException("The file holds no IDX design.");
+
+            var summary = dataSet.Body.Items.OfType<EDMDExternalSource>().FirstOrDefault(x => x.Name == "IDX_DESIGN_SUMMARY");
+            var design = new MbaDesignData() { Unit = ReadUnit(Property(summary, "IDX_DESIGN_UNITS")) };
+            foreach (var item in dataSet.Body.Items.OfType<EDMDItem>().Where(x => x.ItemType == EDMDItemType.assembly))
+            {
+                var mbaObject = ReadMbaObject(item, (MbaObjectKind)Enum.Parse(typeof(MbaObjectKind), item.Description));
+                mbaObject.Name = item.Name;
+                mbaObject.UID = Property(item, "UID");
+                mbaObject.PlatformID = Property(item, "PlatformID");
+                mbaObject.Designator = Property(item, "Designator");
+                var transformation = item.ItemInstance?.FirstOrDefault()?.Transformation;
+                if (transformation != null)
+                    mbaObject.LocalTransform = MatrixUtils.ConvertToTransformationMatrix(transformation);
+                design.Children.Add(mbaObject);
+            }
+            return design;
+        }
+
+        static MbaObject ReadMbaObject(EDMDItem item, MbaObjectKind kind)
+        {
+            switch (kind)
+            {
+                case MbaObjectKind.Mba:
+                    return new MbaPartMba()
+                    {
+                        Title = Property(item, "Title"),
+                        ManagedProjectGuid = Property(item, "ManagedProjectGuid"),
+                        ProjectRevisionGuid = Property(item, "ProjectRevisionGuid"),
+                    };
+                case MbaObjectKind.Body:
+                    return new MbaPartBody()
+                    {
+                        Title = Property(item, "Title"),
+                        ModelData = new Board3dBodyModelData()
+                        {
+                            ModelFileHash = Property(item, "ModelFileHash"),
+                            ModelDisplayName = Property(item, "ModelDisplayName"),
+                            ModelFileExtension = Property(item, "ModelFileExtension"),
+                            ModelIdOnServer = Property(item, "ModelIdOnServer"),
+                        },
+                    };
+                case MbaObjectKind.Pcb:
+                    return new MbaPartPcb()
+                    {
+                        Title = Property(item, "Title"),
+                        ManagedProjectGuid = Property(item, "ManagedProjectGuid"),
+                        ProjectRevisionGuid = Property(item, "ProjectRevisionGuid"),
+                    };
+                default:
+                    throw new InformationMessageException("The multiboard design holds an object of a kind the export does not write: " + kind);
+            }
         }
 
         static T Find<T>(Dictionary<string, EDMDObject> objects, string id) where T : EDMDObject

@@ -17,7 +17,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string UID { get; set; }
         public string PlatformID { get; set; }
         public DoubleMatrix LocalTransform { get; set; }
-        public DoubleMatrix Transform { get; set; }
+
+        /// <summary>
+        /// The objects are the assembly's own children, so their placement in the assembly is their local one: the
+        /// hosts set and read it under this name, the multiboard export and change detection as LocalTransform.
+        /// </summary>
+        public DoubleMatrix Transform { get => LocalTransform; set => LocalTransform = value; }
         public object Instance { get; set; }
 
         /// <summary>

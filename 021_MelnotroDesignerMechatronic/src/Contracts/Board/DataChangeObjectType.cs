@@ -75,7 +75,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Harness,
         Keepout,
         Layer,
-        MBAObject,
         MbaBoard,
         MbaHarnessConnectionPoint,
         MbaHarnessWire,
@@ -110,6 +109,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         VariantName,
         VariantRemoved,
         VariantUnit,
-        Wire
+        Wire,
+
+        // The multiboard change detection (022) writes MBAObject for a changed part of the assembly, the ECAD panel's
+        // multiboard pull (048) reads it as MbaPart: one member.
+        MBAObject = MbaPart
     }
 }

@@ -24,12 +24,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
-        /// A row for a single change, named by its designator.
+        /// A row for a single change, named by its designator; the change detection adds the change (or the group's
+        /// changes) to it.
         /// </summary>
         public DesignChangeItemsViewModel(DesignChangeItem changeItem, bool enableComponentsRecognition, HostingApplicationType hostApplication)
             : this()
         {
-            Changes.Add(changeItem);
             ObjectName = changeItem.ObjectDesignator;
             ObjectType = string.IsNullOrEmpty(changeItem.ObjectTypeString) ? changeItem.ObjectType.ToString() : changeItem.ObjectTypeString;
             ChangeType = changeItem.ChangeType.ToString();

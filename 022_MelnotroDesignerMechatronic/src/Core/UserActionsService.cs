@@ -13,6 +13,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Settings;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Core.Interfaces;
 using Melnotro.Designer.Mechatronic.Interfaces;
+using Melnotro.Designer.Mechatronic.Services;
 using Melnotro.Designer.Mechatronic.Utils;
 
 namespace Melnotro.Designer.Mechatronic.Core
@@ -39,6 +40,8 @@ namespace Melnotro.Designer.Mechatronic.Core
         [Import(AllowDefault = true)] private IHostingEnvironmentService hostingEnvironmentService = null;
         [Import(AllowDefault = true)] private ILocalSettings localSettings = null;
         [Import(AllowDefault = true)] private ISettingsService settingsService = null;
+        [Import(AllowDefault = true)] private IMultiboardDesignService multiboardDesignService = null;
+        [Import(AllowDefault = true)] private MbaActionsService mbaActionsService = null;
 
         private SynchronizationContext uiContext;
         private Thread uiThread;
@@ -89,19 +92,14 @@ namespace Melnotro.Designer.Mechatronic.Core
                 return null;
             }
 
+            if (IsMultiboardProject(project))
+                return DetectIncomingMultiboardChanges(data, connection, project, out hasErrors);
+
             var settingsCache = CreateSettingsCache();
             var currentDesign = boardDesignService.GetDesignDataForProject(project, settingsCache, false);
-            var revision = repositoryService.GetLastRevision(connection, project.ID, IncomingDomain, currentDesign == null, out var status);
+            var revision = LatestRevision(connection, project, currentDesign == null, out hasErrors);
             if (revision == null)
-            {
-                // Nothing pushed from the other side yet.
-                if (status != HttpStatusCode.OK && status != HttpStatusCode.NotFound && status != HttpStatusCode.NoContent && status != 0)
-                {
-                    errorHandlingService.LogError("The project's latest design could not be read (" + status + ").");
-                    hasErrors = true;
-                }
                 return null;
-            }
 
             var latestDesign = DownloadDesign(revision, connection, settingsCache);
             data.CurrentDesign = currentDesign;
@@ -122,6 +120,44 @@ namespace Melnotro.Designer.Mechatronic.Core
                 NewDesignData = latestDesign
             };
             return designChangeDetectionService.DetectDesignChanges(latestDesign, currentDesign);
+        }
+
+        /// <summary>The other side's latest revision; null when there is none yet or it could not be read (hasErrors).</summary>
+        private DesignRevisionData LatestRevision(ServerConnectionData connection, ProjectData project, bool initialPull, out bool hasErrors)
+        {
+            hasErrors = false;
+            var revision = repositoryService.GetLastRevision(connection, project.ID, IncomingDomain, initialPull, out var status);
+            // Nothing pushed from the other side yet.
+            if (revision == null && status != HttpStatusCode.OK && status != HttpStatusCode.NotFound && status != HttpStatusCode.NoContent && status != 0)
+            {
+                errorHandlingService.LogError("The project's latest design could not be read (" + status + ").");
+                hasErrors = true;
+            }
+            return revision;
+        }
+
+        /// <summary>A multiboard project (type SystemDesign) on a host with a multiboard design service.</summary>
+        private bool IsMultiboardProject(ProjectData project) =>
+            multiboardDesignService != null && project.ProjectType == ProjectType.SystemDesign;
+
+        /// <summary>
+        /// The multiboard pull: the other side's latest multiboard design compared with the host's assembly (its parts
+        /// moved, added or removed). The host reads its assembly's boards among those of the incoming design; it is
+        /// read as for a pull, not a push (progress data given).
+        /// </summary>
+        private IList<DesignChangeItemsViewModel> DetectIncomingMultiboardChanges(UserActionsData data, ServerConnectionData connection,
+            ProjectData project, out bool hasErrors)
+        {
+            var revision = LatestRevision(connection, project, false, out hasErrors);
+            if (revision == null)
+                return null;
+
+            var latestDesign = DownloadMultiboardDesign(revision, connection, project);
+            var boards = latestDesign.Children.OfType<IMbaPartPcb>().Select(p => new ProjectData { ID = p.ManagedProjectGuid, Name = p.Name }).ToList();
+            var currentDesign = multiboardDesignService.GetDesignData(project, boards, new UiProgressData());
+            data.Environment = new ServerEnvironment { Connection = connection, Project = project };
+            data.LatestDesignFromRepoTimeStamp = revision.Timestamp;
+            return designChangeDetectionService.DetectMbaDesignChanges(latestDesign, currentDesign);
         }
 
         public void ApplyChanges(UserActionsData data, IList<DesignChangeItemsViewModel> acceptedChanges,
@@ -296,19 +332,36 @@ namespace Melnotro.Designer.Mechatronic.Core
 
         /// <summary>
         /// The user picks one of the server's projects (plainCheckout: its board projects only), which is checked out
-        /// into a new local board. Multiboard assemblies are made by the host's multiboard constructor, not here.
+        /// into a new local board. A multiboard project (checkoutMultiboardProject; createNewMultiboard: a new one may
+        /// be made) is checked out into a new local assembly of the host's multiboard design service, its latest
+        /// design's parts added to it.
         /// </summary>
         public bool CheckoutLocalProjectFromServer(UserActionsData data, bool checkoutMultiboardProject = false, bool createNewMultiboard = false, bool plainCheckout = false)
         {
-            if (checkoutMultiboardProject || createNewMultiboard)
-            {
-                errorHandlingService.LogError("A multiboard assembly is made by the host's multiboard service; it cannot be checked out as a board.");
-                return false;
-            }
             var connection = serverConnectionService.CheckConnectionStatus(true);
             if (connection == null)
                 return false;
             var projects = projectService.GetAvailableProjects(connection);
+            if (checkoutMultiboardProject || createNewMultiboard)
+            {
+                if (multiboardDesignService == null || mbaActionsService == null)
+                {
+                    errorHandlingService.LogError("The host has no multiboard design service: a multiboard project cannot be checked out.");
+                    return false;
+                }
+                var multiboardProject = projectService.SelectProjectUi(connection, projects, createNewMultiboard, true);
+                if (multiboardProject == null)
+                    return false;
+                if (repositoryService.GetLastRevision(connection, multiboardProject.ID, IncomingDomain, true, out _) == null)
+                {
+                    errorHandlingService.LogWarning("The project " + multiboardProject.Name + " has no design to check out.");
+                    return false;
+                }
+                mbaActionsService.CheckoutMbaProject(multiboardProject, null, connection, IncomingDomain);
+                projectService.OnInitialPullFinished(connection, multiboardProject);
+                data.Environment = new ServerEnvironment { Connection = connection, Project = multiboardProject };
+                return true;
+            }
             var project = projectService.SelectProjectUi(connection, projects, false, false);
             return project != null && CheckoutProject(data, connection, project);
         }
@@ -408,20 +461,35 @@ namespace Melnotro.Designer.Mechatronic.Core
         }
 
         /// <summary>The revision's design file, read with the session of the connection (as the add-ins' project browser does).</summary>
-        private IDesignData DownloadDesign(DesignRevisionData revision, ServerConnectionData connection, ServerSettingsLazyCache settingsCache)
+        private MemoryStream DownloadRevision(DesignRevisionData revision, ServerConnectionData connection)
         {
             using (var webClient = new WebClient { Proxy = repositoryService.GetWebProxy(revision.DesignUrl) })
             {
                 webClient.Headers.Add("SessionID", connection.VaultSessionID);
                 webClient.Headers[HttpRequestHeader.UserAgent] = errorHandlingService.UserAgent;
-                var bytes = webClient.DownloadData(revision.DesignUrl);
-                using (var stream = new MemoryStream(bytes))
-                {
-                    var design = designImportService.ImportDesign(stream, new DataImportContext(), settingsCache);
-                    if (localSettings != null)
-                        new PropertyGenerator(errorHandlingService, localSettings).UpdateDesignWithGeneratedProperties(design);
-                    return design;
-                }
+                return new MemoryStream(webClient.DownloadData(revision.DesignUrl));
+            }
+        }
+
+        private IDesignData DownloadDesign(DesignRevisionData revision, ServerConnectionData connection, ServerSettingsLazyCache settingsCache)
+        {
+            using (var stream = DownloadRevision(revision, connection))
+            {
+                var design = designImportService.ImportDesign(stream, new DataImportContext(), settingsCache);
+                if (localSettings != null)
+                    new PropertyGenerator(errorHandlingService, localSettings).UpdateDesignWithGeneratedProperties(design);
+                return design;
+            }
+        }
+
+        /// <summary>The revision's multiboard design, of the project (the file does not name it).</summary>
+        private IMbaDesignData DownloadMultiboardDesign(DesignRevisionData revision, ServerConnectionData connection, ProjectData project)
+        {
+            using (var stream = DownloadRevision(revision, connection))
+            {
+                var design = designImportService.ImportMBADesign(stream, new DataImportContext());
+                design.ProjectId = project.ID;
+                return design;
             }
         }
     }

@@ -8,6 +8,9 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 
+// The namespace the using above names; no type of it is used here.
+namespace Melnotro.Designer.Mechatronic.Contracts.Actions { }
+
 namespace Melnotro.Designer.Mechatronic.Services
 {
     /// <summary>
@@ -21,7 +24,8 @@ namespace Melnotro.Designer.Mechatronic.Services
         [Import] private IDesignImportService designImportService;
         [Import] private IDesignChangeDetectionService designChangeDetectionService;
         [Import] private IBoardDesignService boardDesignService;
-        [Import] private IMultiboardDesignService multiboardDesignService;
+        // The hosts without multiboard support (027, 051) export none; CheckoutMbaProject is not called there.
+        [Import(AllowDefault = true)] private IMultiboardDesignService multiboardDesignService;
         [Import] private IHostingEnvironmentService hostingEnvironmentService;
         [Import] private IMbaObjectsFactory mbaObjectsFactory;
         [Import] private IProjectService projectService;
@@ -35,11 +39,11 @@ namespace Melnotro.Designer.Mechatronic.Services
         /// </summary>
         public void CheckoutPcbProject(ProjectData project, ServerConnectionData connection, RepositoryDomain domain)
         {
-            projectService.CheckoutProject(project);
+            projectService.CheckoutProject(project, null);
 
-            var localDesign = boardDesignService.GetDesignDataForProject(project, null) as IDesignData;
+            var localDesign = boardDesignService.GetDesignDataForProject(project, null, false) as IDesignData;
 
-            var lastRevision = repositoryService.GetLastRevision(connection, project.ID, domain);
+            var lastRevision = repositoryService.GetLastRevision(connection, project.ID, domain, true, out _);
             var remoteDesign = PullPcbDesignData(lastRevision, connection);
             // When the project has no local design yet, an empty design stands in, so every remote
             // object is detected as an addition.
@@ -54,22 +58,23 @@ namespace Melnotro.Designer.Mechatronic.Services
 
         public void CheckoutMbaProject(ProjectData project, IMbaResourceDictionary mbaResources, ServerConnectionData connection, RepositoryDomain domain)
         {
-            projectService.CheckoutProject(project);
+            projectService.CheckoutProject(project, null);
 
-            var localDesign = multiboardDesignService.GetDesignData(project, null) as IMbaDesignData;
+            var localDesign = multiboardDesignService.GetDesignData(project, new List<ProjectData>()) as IMbaDesignData;
             
             // The remote design is always the last revision; older revisions are never fetched
             // here.
             var remoteDesign = PullMbaDesignForProject(project.ID, connection, domain);
             var changes = designChangeDetectionService.DetectMbaDesignChanges(remoteDesign, localDesign ?? mbaObjectsFactory.CreateEmptyDesign());
-            // The local design is passed here, unlike the board checkout, which passes the remote
-            // design; a null local design reaches ApplyChanges as null.
-            multiboardDesignService.ApplyChanges(project, localDesign, changes, mbaResources, null);
+            // The local design is passed as the current one and the remote design as the one the
+            // changes come from; a null local design reaches ApplyChanges as null. No board files or
+            // variants are chosen for the boards.
+            multiboardDesignService.ApplyChanges(project, localDesign, remoteDesign, changes, new Dictionary<string, string>(), new Dictionary<string, string>());
         }
 
         public IMbaDesignData PullMbaDesignForProject(string projectId, ServerConnectionData connection, RepositoryDomain domain)
         {
-            var lastRevision = repositoryService.GetLastRevision(connection, projectId, domain);
+            var lastRevision = repositoryService.GetLastRevision(connection, projectId, domain, true, out _);
             var remoteDesign = PullMbaDesignData(lastRevision, connection);
 
             return remoteDesign;
@@ -101,7 +106,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                 return;
             }
 
-            var revision = repositoryService.GetLastRevision(connection, project.ID, domain);
+            var revision = repositoryService.GetLastRevision(connection, project.ID, domain, false, out _);
             if (revision == null)
             {
                 // A missing revision or design aborts the whole walk with a message for the user

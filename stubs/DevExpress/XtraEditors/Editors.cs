@@ -19,16 +19,62 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseBackColor { get; set; }
         public bool UseForeColor { get; set; }
+        public bool UseTextOptions { get; set; }
     }
 
-    /// <summary>Colours and font a control is painted with.</summary>
-    public class AppearanceObject
+    /// <summary>How a value is formatted as text (FormatString in the FormatType's syntax).</summary>
+    public class FormatInfo
     {
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; } = string.Empty;
+    }
+
+    /// <summary>Colours, font and text options a control is painted with.</summary>
+    public class AppearanceObject : IDisposable
+    {
+        public AppearanceObject()
+        {
+        }
+
+        /// <summary>A copy of the other appearance.</summary>
+        public AppearanceObject(AppearanceObject other)
+        {
+            BackColor = other.BackColor;
+            ForeColor = other.ForeColor;
+            BorderColor = other.BorderColor;
+            Font = other.Font;
+            TextOptions.Assign(other.TextOptions);
+        }
+
         public Color BackColor { get; set; }
+        /// <summary>The second colour of a gradient background.</summary>
+        public Color BackColor2 { get; set; }
         public Color ForeColor { get; set; }
         public Color BorderColor { get; set; }
         public Font Font { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; } = new TextOptions();
+
+        private Font FontOrDefault => Font ?? SystemFonts.DefaultFont;
+
+        public Size CalcDefaultTextSize()
+        {
+            return System.Windows.Forms.TextRenderer.MeasureText("Wg", FontOrDefault);
+        }
+
+        public Brush GetForeBrush(DevExpress.Utils.Drawing.GraphicsCache cache) => new SolidBrush(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor);
+
+        public StringFormat GetStringFormat() => TextOptions.GetStringFormat();
+
+        public void DrawBackground(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds)
+        {
+            using var brush = new SolidBrush(BackColor.IsEmpty ? SystemColors.Window : BackColor);
+            cache.FillRectangle(brush, bounds);
+        }
+
+        public void Dispose()
+        {
+        }
 
         public void Reset()
         {
@@ -67,14 +113,46 @@ namespace DevExpress.XtraEditors
 
         private object editValue;
 
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
+        public string ToolTip { get; set; }
+
         public BaseEdit()
         {
-            Properties = CreateProperties();
+            // An editor registered under its name gets the registered settings type.
+            var registered = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+            Properties = registered?.PropertiesType != null ? (RepositoryItem)Activator.CreateInstance(registered.PropertiesType) : CreateProperties();
+            Properties.OwnerEdit = this;
         }
 
         protected virtual RepositoryItem CreateProperties() => new RepositoryItem();
 
         public RepositoryItem Properties { get; }
+
+        public virtual string EditorTypeName => GetType().Name;
+
+        /// <summary>Called once the editor's control is created.</summary>
+        protected virtual void OnLoaded()
+        {
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            OnLoaded();
+        }
+
+        /// <summary>A registered editor's content is drawn by its registered view info and painter.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var registered = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+            if (registered?.Painter == null || registered.ViewInfoType == null)
+                return;
+            var viewInfo = (DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo)Activator.CreateInstance(registered.ViewInfoType, Properties);
+            viewInfo.ContentRect = ClientRectangle;
+            registered.Painter.Draw(new DevExpress.XtraEditors.Drawing.ControlGraphicsInfoArgs(viewInfo, e.Graphics));
+        }
 
         public BorderStyles BorderStyle
         {
@@ -106,6 +184,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged()
         {
             EditValueChanged?.Invoke(this, EventArgs.Empty);
+            Properties.RaiseEditValueChanged(this);
         }
     }
 
@@ -135,8 +214,94 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>A drop-down list: SelectedIndex into its items, shown as the selected item's text.</summary>
     public class ComboBoxEdit : ButtonEdit
     {
+        private int selectedIndex = -1;
+
+        protected override RepositoryItem CreateProperties() => new RepositoryItemComboBox();
+
+        public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
+
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+        public event ListBoxDrawItemEventHandler DrawItem;
+
+        public int SelectedIndex
+        {
+            get => selectedIndex < Properties.Items.Count ? selectedIndex : -1;
+            set
+            {
+                value = value >= 0 && value < Properties.Items.Count ? value : -1;
+                if (selectedIndex == value)
+                    return;
+                selectedIndex = value;
+                EditValue = SelectedItem;
+                OnSelectedIndexChanged(EventArgs.Empty);
+            }
+        }
+
+        public object SelectedItem
+        {
+            get => SelectedIndex >= 0 ? Properties.Items[SelectedIndex] : null;
+            set => SelectedIndex = Properties.Items.IndexOf(value);
+        }
+
+        protected virtual void OnSelectedIndexChanged(EventArgs e)
+        {
+            SelectedIndexChanged?.Invoke(this, e);
+            SelectedValueChanged?.Invoke(this, e);
+        }
+
+        /// <summary>Lets the handlers draw an item of the list; true when one of them did.</summary>
+        public bool RaiseDrawItem(ListBoxDrawItemEventArgs e)
+        {
+            DrawItem?.Invoke(this, e);
+            return e.Handled;
+        }
+    }
+
+    public class ListBoxDrawItemEventArgs : EventArgs
+    {
+        public ListBoxDrawItemEventArgs(Graphics graphics, Rectangle bounds, object item, int index)
+        {
+            Cache = new DevExpress.Utils.Drawing.GraphicsCache(graphics);
+            Bounds = bounds;
+            Item = item;
+            Index = index;
+        }
+
+        public DevExpress.Utils.Drawing.GraphicsCache Cache { get; }
+        public Graphics Graphics => Cache.Graphics;
+        public Rectangle Bounds { get; }
+        public object Item { get; }
+        public int Index { get; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        public bool Handled { get; set; }
+    }
+
+    public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
+
+    /// <summary>A colour editor: Color is its EditValue; changing it raises ColorChanged.</summary>
+    public class ColorPickEdit : ButtonEdit
+    {
+        protected override RepositoryItem CreateProperties() => new RepositoryItemColorPickEdit();
+
+        public new RepositoryItemColorPickEdit Properties => (RepositoryItemColorPickEdit)base.Properties;
+
+        public event EventHandler ColorChanged;
+
+        public Color Color
+        {
+            get => EditValue is Color color ? color : Color.Empty;
+            set => EditValue = value;
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            ColorChanged?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>
@@ -147,7 +312,16 @@ namespace DevExpress.XtraEditors
     {
         public CheckedComboBoxEdit()
         {
-            Properties.Items.CheckedChanged += (s, e) => EditValue = string.Join(", ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value));
+            Properties.Items.ItemCheckChanged += (s, e) => OnItemCheck(this, e);
+            Properties.Items.CheckedChanged += (s, e) =>
+            {
+                EditValue = string.Join(", ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value));
+            };
+        }
+
+        /// <summary>An item was checked or unchecked.</summary>
+        protected virtual void OnItemCheck(object sender, DevExpress.XtraEditors.Controls.ItemCheckEventArgs e)
+        {
         }
 
         protected override RepositoryItem CreateProperties() => new RepositoryItemCheckedComboBoxEdit();
@@ -259,6 +433,11 @@ namespace DevExpress.XtraEditors.Controls
             Tag = tag;
         }
 
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image, DevExpress.Utils.KeyShortcut shortcut, DevExpress.Utils.AppearanceObject appearance, DevExpress.Utils.AppearanceObject appearanceHovered, DevExpress.Utils.AppearanceObject appearancePressed, DevExpress.Utils.AppearanceObject appearanceDisabled, string toolTip, object tag, object superTip, bool enableImageTransparency)
+            : this(kind, caption, width, enabled, visible, isLeft, imageLocation, image, shortcut, appearance, toolTip, tag, superTip, enableImageTransparency)
+        {
+        }
+
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; } = -1;
@@ -268,6 +447,7 @@ namespace DevExpress.XtraEditors.Controls
         public Image Image { get; set; }
         public string ToolTip { get; set; }
         public object Tag { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 
     public class EditorButtonCollection : System.Collections.ObjectModel.Collection<EditorButton>
@@ -291,10 +471,64 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
 
+    /// <summary>An edited value being checked; a handler sets Valid false (and ErrorText) to refuse it.</summary>
+    public class BaseContainerValidateEditorEventArgs : EventArgs
+    {
+        public BaseContainerValidateEditorEventArgs(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+        public bool Valid { get; set; } = true;
+        public string ErrorText { get; set; }
+    }
+
+    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
+
+    public class ItemCheckEventArgs : EventArgs
+    {
+        public ItemCheckEventArgs(int index, CheckState state)
+        {
+            Index = index;
+            State = state;
+        }
+
+        public int Index { get; }
+        public CheckState State { get; }
+    }
+
+    /// <summary>An item of a list box: its value, shown as its text.</summary>
+    public class ListBoxItem
+    {
+        public ListBoxItem(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+
+        public override string ToString() => Value?.ToString() ?? string.Empty;
+    }
+
+    public class ComboBoxItemCollection : System.Collections.ObjectModel.Collection<object>
+    {
+        public void AddRange(IEnumerable items)
+        {
+            foreach (var item in items)
+                Add(item);
+        }
+    }
+
     /// <summary>An item of a checked list: its value and check state.</summary>
     public class CheckedListBoxItem
     {
         private CheckState checkState;
+
+        public CheckedListBoxItem(object value)
+            : this(value, false)
+        {
+        }
 
         public CheckedListBoxItem(object value, bool isChecked)
         {
@@ -327,7 +561,15 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event EventHandler CheckedChanged;
 
-        public CheckedListBoxItem Add(object value, bool isChecked)
+        internal event EventHandler<ItemCheckEventArgs> ItemCheckChanged;
+
+        public void AddRange(CheckedListBoxItem[] items)
+        {
+            foreach (var item in items)
+                Add(item);
+        }
+
+        public CheckedListBoxItem Add(object value, bool isChecked = false)
         {
             var item = new CheckedListBoxItem(value, isChecked);
             Add(item);
@@ -336,7 +578,7 @@ namespace DevExpress.XtraEditors.Controls
 
         protected override void InsertItem(int index, CheckedListBoxItem item)
         {
-            item.CheckStateChanged += OnItemChanged;
+            item.CheckStateChanged += OnItemCheckChanged;
             base.InsertItem(index, item);
             OnItemChanged(item, EventArgs.Empty);
         }
@@ -344,12 +586,19 @@ namespace DevExpress.XtraEditors.Controls
         protected override void ClearItems()
         {
             foreach (var item in this)
-                item.CheckStateChanged -= OnItemChanged;
+                item.CheckStateChanged -= OnItemCheckChanged;
             base.ClearItems();
             OnItemChanged(this, EventArgs.Empty);
         }
 
         private void OnItemChanged(object sender, EventArgs e) => CheckedChanged?.Invoke(sender, e);
+
+        private void OnItemCheckChanged(object sender, EventArgs e)
+        {
+            var item = (CheckedListBoxItem)sender;
+            ItemCheckChanged?.Invoke(this, new ItemCheckEventArgs(IndexOf(item), item.CheckState));
+            OnItemChanged(sender, e);
+        }
     }
 }
 
@@ -367,6 +616,28 @@ namespace DevExpress.XtraEditors.Repository
         public bool ReadOnly { get; set; }
         public ContextMenuStrip ContextMenuStrip { get; set; }
 
+        public string Name { get; set; }
+        public bool AutoHeight { get; set; } = true;
+
+        /// <summary>The value of an editor made from these settings changed.</summary>
+        public event EventHandler EditValueChanged;
+
+        internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
+
+        /// <summary>The editor these settings belong to; null for settings of no editor (a grid column's).</summary>
+        public BaseEdit OwnerEdit { get; internal set; }
+
+        public virtual string EditorTypeName => OwnerEdit?.EditorTypeName ?? GetType().Name;
+
+        /// <summary>Takes the other settings' values.</summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            BorderStyle = item.BorderStyle;
+            AllowFocused = item.AllowFocused;
+            ReadOnly = item.ReadOnly;
+            ContextMenuStrip = item.ContextMenuStrip;
+        }
+
         public void BeginInit()
         {
         }
@@ -378,6 +649,18 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
+        public DevExpress.XtraEditors.Mask.MaskProperties Mask { get; } = new DevExpress.XtraEditors.Mask.MaskProperties();
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
+        public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
+    }
+
+    public class RepositoryItemCollection : System.Collections.ObjectModel.Collection<RepositoryItem>
+    {
+        public void AddRange(RepositoryItem[] items)
+        {
+            foreach (var item in items)
+                Add(item);
+        }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -388,7 +671,31 @@ namespace DevExpress.XtraEditors.Repository
     {
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
-        public TextEditStyles TextEditStyle { get; set; }
+        public virtual TextEditStyles TextEditStyle { get; set; }
+    }
+
+    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+        public bool AutoComplete { get; set; } = true;
+
+        /// <summary>Item changes between BeginUpdate and EndUpdate are shown once, at the end.</summary>
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+            OwnerEdit?.Invalidate();
+        }
+    }
+
+    public class RepositoryItemColorPickEdit : RepositoryItemButtonEdit
+    {
+        public bool ShowSystemColors { get; set; } = true;
+        public bool ShowWebColors { get; set; } = true;
+        public bool ShowWebSafeColors { get; set; } = true;
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
@@ -407,8 +714,30 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
     {
+        public bool AllowMultiSelect { get; set; } = true;
+
+        public bool SelectAllItemVisible { get; set; } = true;
+
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
 
         public DevExpress.Utils.AppearanceObject AppearanceDropDown { get; } = new DevExpress.Utils.AppearanceObject();
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    public enum MaskType
+    {
+        None,
+        Numeric,
+        RegEx,
+    }
+
+    /// <summary>What a text editor accepts: EditMask in the MaskType's syntax.</summary>
+    public class MaskProperties
+    {
+        public MaskType MaskType { get; set; }
+        public string EditMask { get; set; } = string.Empty;
+        public bool UseMaskAsDisplayFormat { get; set; }
     }
 }

@@ -181,3 +181,73 @@ namespace DevExpress.XtraBars.Ribbon
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 }
+
+namespace DevExpress.Skins
+{
+    /// <summary>Gives the skin a control is painted with.</summary>
+    public interface ISkinProvider
+    {
+        string SkinName { get; }
+    }
+}
+
+namespace DevExpress.Skins.XtraForm
+{
+    using DevExpress.Utils.Drawing;
+
+    /// <summary>
+    /// Paints a form's caption: its text in the caption row (TextBounds) with the form's font and colour.
+    /// </summary>
+    public class FormPainter
+    {
+        public FormPainter(Control owner, ISkinProvider provider)
+        {
+            Owner = owner;
+            Provider = provider;
+        }
+
+        public Control Owner { get; }
+        public ISkinProvider Provider { get; }
+        public string Text => Owner.Text;
+        public Rectangle TextBounds => new Rectangle(0, 0, Owner.Width, SystemInformation.CaptionHeight);
+        public bool AllowHtmlDraw { get; set; }
+
+        public void Draw(GraphicsCache cache)
+        {
+            DrawText(cache);
+        }
+
+        protected virtual void DrawText(GraphicsCache cache)
+        {
+            var appearance = GetDefaultAppearance();
+            cache.DrawString(Text, appearance.Font, appearance.GetForeBrush(cache), TextBounds, appearance.GetStringFormat());
+        }
+
+        protected AppearanceObject GetDefaultAppearance() => new AppearanceObject { Font = Owner.Font, ForeColor = Owner.ForeColor };
+
+        protected int CalcTextHeight(GraphicsCache cache, AppearanceObject appearance) =>
+            (int)System.Math.Ceiling(cache.Graphics.MeasureString(Text ?? string.Empty, appearance.Font ?? Owner.Font).Height);
+
+        /// <summary>Captions with markup are drawn as their plain text.</summary>
+        protected void DrawHtmlText(GraphicsCache cache, AppearanceObject appearance)
+        {
+            cache.DrawString(Text, appearance.Font ?? Owner.Font, appearance.GetForeBrush(cache), TextBounds, appearance.GetStringFormat());
+        }
+
+        /// <summary>The plain caption has no shadow.</summary>
+        protected void DrawTextShadow(GraphicsCache cache, AppearanceObject appearance, Rectangle bounds)
+        {
+        }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    public static class RectangleHelper
+    {
+        /// <summary>A rectangle of the size, centred in the bounds.</summary>
+        public static Rectangle GetCenterBounds(Rectangle bounds, Size size) =>
+            new Rectangle(bounds.X + (bounds.Width - size.Width) / 2, bounds.Y + (bounds.Height - size.Height) / 2, size.Width, size.Height);
+    }
+}
+

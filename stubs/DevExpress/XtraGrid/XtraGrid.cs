@@ -25,6 +25,32 @@ namespace DevExpress.XtraGrid
 
         public List<BaseView> ViewCollection { get; } = new List<BaseView>();
 
+        /// <summary>The editors its columns use.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+
+        public GridLevelNode LevelTree { get; } = new GridLevelNode();
+
+        /// <summary>The view that has the focus: the main view.</summary>
+        public BaseView FocusedView => MainView;
+
+        /// <summary>A key pressed in the grid, before the view handles it.</summary>
+        public event KeyEventHandler ProcessGridKey;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            ProcessGridKey?.Invoke(this, e);
+            base.OnKeyDown(e);
+        }
+
+        /// <summary>Reads the rows of the data source again.</summary>
+        public void RefreshDataSource()
+        {
+            MainView?.OnDataSourceChanged();
+            Invalidate();
+        }
+
         public BaseView MainView
         {
             get => mainView;
@@ -67,6 +93,31 @@ namespace DevExpress.XtraGrid
     }
 }
 
+namespace DevExpress.XtraGrid
+{
+    public class ControlNavigator
+    {
+        public Padding Margin { get; set; }
+    }
+
+    /// <summary>A level of the grid's detail views: the relation it shows and its child levels.</summary>
+    public class GridLevelNode
+    {
+        public string RelationName { get; set; }
+
+        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
+    }
+
+    public class GridLevelNodeCollection : System.Collections.ObjectModel.Collection<GridLevelNode>
+    {
+        public void AddRange(GridLevelNode[] nodes)
+        {
+            foreach (var node in nodes)
+                Add(node);
+        }
+    }
+}
+
 namespace DevExpress.XtraGrid.Columns
 {
     public class OptionsColumn
@@ -74,11 +125,15 @@ namespace DevExpress.XtraGrid.Columns
         public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
         public bool AllowEdit { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
+        public bool FixedWidth { get; set; }
     }
 
     public class OptionsColumnFilter
     {
         public bool AllowFilter { get; set; } = true;
+        public bool AllowAutoFilter { get; set; } = true;
     }
 
     public class GridColumn
@@ -95,6 +150,10 @@ namespace DevExpress.XtraGrid.Columns
         public UnboundColumnType UnboundType { get; set; }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+
+        /// <summary>The editor of the column's cells; null for a plain text editor.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
 
         public bool Visible
         {
@@ -248,6 +307,37 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+    /// <summary>The text a cell shows for its value; handlers may replace DisplayText.</summary>
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText)
+        {
+            Column = column;
+            Value = value;
+            DisplayText = displayText;
+        }
+
+        public GridColumn Column { get; }
+        public object Value { get; }
+        public string DisplayText { get; set; }
+    }
+
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class RowObjectEventArgs : EventArgs
+    {
+        public RowObjectEventArgs(int rowHandle, object row)
+        {
+            RowHandle = rowHandle;
+            Row = row;
+        }
+
+        public int RowHandle { get; }
+        public object Row { get; }
+    }
+
+    public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
 }
 
 namespace DevExpress.XtraGrid.Views.Grid
@@ -255,6 +345,19 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsCustomization
     {
         public bool AllowGroup { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+    }
+
+    public class GridOptionsSelection
+    {
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool MultiSelect { get; set; }
+    }
+
+    public class GridOptionsBehavior
+    {
+        public bool KeepFocusedRowOnUpdate { get; set; } = true;
     }
 
     public class GridOptionsFilter
@@ -267,6 +370,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsFind
     {
         public bool ShowFindButton { get; set; } = true;
+        public bool AllowFindPanel { get; set; } = true;
     }
 
     public class GridOptionsView
@@ -277,6 +381,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean ShowHorizontalLines { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean ShowVerticalLines { get; set; } = DefaultBoolean.Default;
         public bool ShowIndicator { get; set; } = true;
+        public DefaultBoolean ColumnHeaderAutoHeight { get; set; } = DefaultBoolean.Default;
+        public bool RowAutoHeight { get; set; }
     }
 
     public class GridOptionsMenu
@@ -288,10 +394,18 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridViewAppearances
     {
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
 
         public void Reset()
         {
             HideSelectionRow.Reset();
+            Row.Reset();
+            FocusedRow.Reset();
+            SelectedRow.Reset();
+            GroupPanel.Reset();
         }
     }
 
@@ -326,6 +440,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
 
         /// <summary>The in-place editor while a cell is edited; null otherwise.</summary>
         public BaseEdit ActiveEditor { get; private set; }
@@ -337,10 +453,53 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler ShownEditor;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
+        public event CancelEventHandler ShowingEditor;
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+        public event RowObjectEventHandler RowUpdated;
+        public event KeyEventHandler KeyDown;
+
+        private readonly List<int> selectedRows = new List<int>();
 
         private IList Rows => GridControl?.Rows;
 
         public int RowCount => Rows?.Count ?? 0;
+
+        public int DataRowCount => RowCount;
+
+        public int SelectedRowsCount => GetSelectedRows().Length;
+
+        /// <summary>The selected rows; without a selection of its own, the focused row.</summary>
+        public int[] GetSelectedRows()
+        {
+            var rows = selectedRows.Where(IsValidRowHandle).ToArray();
+            return rows.Length > 0 || !IsValidRowHandle(FocusedRowHandle) ? rows : new[] { FocusedRowHandle };
+        }
+
+        public void SelectRow(int rowHandle)
+        {
+            if (IsValidRowHandle(rowHandle) && !selectedRows.Contains(rowHandle))
+                selectedRows.Add(rowHandle);
+        }
+
+        public void ClearSelection()
+        {
+            selectedRows.Clear();
+        }
+
+        /// <summary>Reads the rows again, keeping the focus on a valid row.</summary>
+        public void RefreshData()
+        {
+            selectedRows.RemoveAll(row => !IsValidRowHandle(row));
+            if (!IsValidRowHandle(FocusedRowHandle))
+                FocusedRowHandle = RowCount > 0 ? RowCount - 1 : InvalidRowHandle;
+            Invalidate();
+        }
+
+        /// <summary>Passes a key pressed in the view to its handlers.</summary>
+        public void RaiseKeyDown(KeyEventArgs e)
+        {
+            KeyDown?.Invoke(this, e);
+        }
 
         public int FocusedRowHandle
         {
@@ -419,7 +578,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Starts editing the focused cell in a text editor holding its value.</summary>
         public void ShowEditor()
         {
-            if (FocusedColumn == null || !FocusedColumn.OptionsColumn.AllowEdit || !IsValidRowHandle(FocusedRowHandle))
+            if (FocusedColumn == null || !FocusedColumn.OptionsColumn.AllowEdit || FocusedColumn.OptionsColumn.ReadOnly || !IsValidRowHandle(FocusedRowHandle))
+                return;
+            var showing = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, showing);
+            if (showing.Cancel)
                 return;
             ActiveEditor = new TextEdit { EditValue = GetRowCellValue(FocusedRowHandle, FocusedColumn) };
             ShownEditor?.Invoke(this, EventArgs.Empty);
@@ -432,7 +595,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (editor == null)
                 return;
             ActiveEditor = null;
-            SetRowCellValue(FocusedRowHandle, FocusedColumn, editor.EditValue);
+            var validate = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(editor.EditValue);
+            ValidatingEditor?.Invoke(this, validate);
+            if (!validate.Valid)
+                return;
+            SetRowCellValue(FocusedRowHandle, FocusedColumn, validate.Value);
+            RowUpdated?.Invoke(this, new RowObjectEventArgs(FocusedRowHandle, GetRow(FocusedRowHandle)));
         }
 
         /// <summary>Asks whether the grid's context menu may open.</summary>

@@ -357,9 +357,12 @@ namespace DXP
         eGetOption_IncludeItemRevisionParameters,
 
         /// <summary>
-        /// Value 13, the highest member.
+        /// Value 13.
         /// </summary>
-        eGetOption_ReplaceCreatorWithOwner
+        eGetOption_ReplaceCreatorWithOwner,
+
+        /// <summary>The current revision of each found item (029's WinForms vault template list).</summary>
+        TEDMS_GET_OPTION_CURRENT
     }
 
     /// <summary>
@@ -381,7 +384,10 @@ namespace DXP
         edmsShowDialog,
 
         /// <summary>Warnings of the call are shown to the user (029's vault template search).</summary>
-        TEDMS_VaultFlag_ShowWarnings
+        TEDMS_VaultFlag_ShowWarnings,
+
+        /// <summary>Only items the vault has available (029's WinForms vault template list).</summary>
+        TEDMS_VAULT_AVAILABLE
     }
 
     /// <summary>Corresponds to Select Vault dialog that is invoked by

@@ -69,7 +69,7 @@ namespace Melnotro.Designer.PcbDrawing
             commonDimensionPropertiesUI.IsVisibleDualItems = false;
             // The shared groups join this control's nav bar, so the panel shows one combined list
             // of groups.
-            MoveAllGroupsFromOtherNavBar(commonDimensionPropertiesUI.GetNavBar(), navBarControl, preserveOffset: false);
+            MoveAllGroupsFromOtherNavBar(commonDimensionPropertiesUI.GetNavBar(), navBarControl, addToFront: false);
 
             // Runs last, after every group, including the moved shared groups, is in place.
             ApplyUiMode();

@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 using DevExpress.XtraNavBar;
 using System.Windows.Forms;
-using Melnotro.Designer.Utils;
 
 namespace Melnotro.Designer.PcbDrawing
 {
@@ -75,7 +74,7 @@ namespace Melnotro.Designer.PcbDrawing
             this.displayModeComboBox.Items = ViewModel.DisplayModeItems;
             // The common view groups from the shared panel are moved to the top of this nav bar,
             // so they come before View and Styles in one list.
-            this.MoveAllGroupsFromOtherNavBar(commonPropertiesUI.GetNavBar(), this.navBarControl, top: true);
+            this.MoveAllGroupsFromOtherNavBar(commonPropertiesUI.GetNavBar(), this.navBarControl, addToFront: true);
         }
 
         private void DisplayModeComboBox_PropertyValueChangeCommitted(object sender, EventArgs e)
@@ -158,7 +157,7 @@ namespace Melnotro.Designer.PcbDrawing
             // editor is repainted only when its style refers to a dash-pattern or thickness preset
             // by id, since a style with neither stored value draws the same whatever the presets
             // hold.
-            if (e.PropertyName == nameof(PcbDrawingOptions.LineStyleSettings))
+            if (e.PropertyName == nameof(DrawingDocumentOptions.LineStyleSettings))
             {
                 if (ViewModel.SourceAreaBorderLineStyle.DashPatternPresetId.HasValue ||
                     ViewModel.SourceAreaBorderLineStyle.ThicknessPresetId.HasValue)

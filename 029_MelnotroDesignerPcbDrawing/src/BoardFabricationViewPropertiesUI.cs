@@ -167,7 +167,7 @@ namespace Melnotro.Designer.PcbDrawing
         private void LayerComboBox_PropertyValueChangeCommitted(object sender, EventArgs e)
         {
             if (initializingControls) return;
-            ViewModel.CurrentBoardLayer = (BoardFabricationPropertiesViewModel.BoardLayerPresenter)layerComboBox.PropertyValue;
+            ViewModel.CurrentBoardLayer = (BoardLayerItemPresenter)layerComboBox.PropertyValue;
         }
 
         #endregion

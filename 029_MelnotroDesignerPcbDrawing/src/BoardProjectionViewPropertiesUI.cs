@@ -105,7 +105,7 @@ namespace Melnotro.Designer.PcbDrawing
                 faceSideComboBox.PropertyValue = ViewModel.ViewSide;
                 // The current variant is selected only in drawing graphical editing mode, matching
                 // ApplyUiMode, which hides the selector for primitive defaults.
-                if (ViewModel.UiMode == PropertiesEditingUiMode.DrawingGraphicalEditing) { 
+                if (ViewModel.UiMode == PropertiesEditingUiMode.ObjectProperties) { 
                     variantsComboBoxEdit.SelectedItem = ViewModel.VariantSelection.CurrentVariant;
                 }
             }
@@ -120,7 +120,7 @@ namespace Melnotro.Designer.PcbDrawing
             viewLineStyleButtonEdit.LineStyleSettings = ViewModel.DocumentLineStyleSettings;
             // A repaint is needed only when the line style refers to a document preset, because
             // only then can a change to the settings alter how it is drawn.
-            if (e.PropertyName == nameof(document.LineStyleSettings))
+            if (e.PropertyName == nameof(document.DocumentOptions.LineStyleSettings))
             {
                 if (ViewModel.BoardShapeLineStyle.DashPatternPresetId != null ||
                     ViewModel.BoardShapeLineStyle.ThicknessPresetId != null)

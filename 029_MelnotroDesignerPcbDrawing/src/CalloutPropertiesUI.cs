@@ -203,10 +203,10 @@ namespace Melnotro.Designer.PcbDrawing
         {
             if (initializingControls)
                 return;
-            // The cast assumes the items hold BillOfMaterialsConfigurations.ColumnPresenter values
-            // as supplied by SourceComponentParameters.
+            // The cast assumes the items hold BomColumnViewModel values as supplied by
+            // SourceComponentParameters.
             ViewModel.SourceComponentParameter =
-                (BillOfMaterialsConfigurations.ColumnPresenter)sourceComponentParameterComboBox.PropertyValue;
+                (BomColumnViewModel)sourceComponentParameterComboBox.PropertyValue;
         }
 
         private void SourceTypeComboBox_PropertyValueChangeCommitted(object sender, EventArgs e)
@@ -302,7 +302,7 @@ namespace Melnotro.Designer.PcbDrawing
 
                 // Source controls are refreshed only for a single instance; in defaults mode the
                 // source group is hidden and its combo boxes are left as they were.
-                if (ViewModel.UiMode == PropertiesEditingUiMode.PrimitiveInstance)
+                if (ViewModel.UiMode == PropertiesEditingUiMode.ObjectProperties)
                 {
                     // The source type and text are assigned before the note item check below,
                     // which reads ViewModel.SourceType and the note combo box items.

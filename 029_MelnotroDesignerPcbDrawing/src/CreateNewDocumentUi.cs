@@ -277,8 +277,8 @@ namespace Melnotro.Designer.PcbDrawing
             this.DocumentCreationSettings.UsePastelLayers = this.pasteLayersCheckBox.Checked;
             this.DocumentCreationSettings.UseSignalLayers = this.signalLayersCheckBox.Checked;
             this.DocumentCreationSettings.UseSilkLayers = this.silkLayersCheckBox.Checked;
-            this.DocumentCreationSettings.ParentProject = this.SelectedProject;
-            this.DocumentCreationSettings.SourceDocument = this.SelectedSourceDocument;
+            this.DocumentCreationSettings.ParentProject = this.SelectedProject as EDP.IDMObject;
+            this.DocumentCreationSettings.SourceDocument = this.SelectedSourceDocument as EDP.IDocument;
             // The default entry has no FileName, so this is null for it as well as for no
             // selection.
             this.DocumentCreationSettings.TemplateFileName = this.templatesListBox.SelectedItem is TemplateContainer ? (this.templatesListBox.SelectedItem as TemplateContainer).FileName : null;

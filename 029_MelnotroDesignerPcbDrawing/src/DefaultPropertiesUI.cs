@@ -1,4 +1,3 @@
-using Melnotro.Designer.PcbDrawing.Common;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Geometry;
 

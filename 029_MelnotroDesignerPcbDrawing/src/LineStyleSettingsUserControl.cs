@@ -77,7 +77,7 @@ namespace Melnotro.Designer.PcbDrawing
                 e.DisplayText = measurementUnitConversionsProvider.ToLengthString(
                     (double)e.Value,
                     measurementUnitConversionsProvider.CurrentMeasurementSystem,
-                    shortForm: false);
+                    trimTrailingZeros: false);
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties;
-using Melnotro.Designer.PcbDrawing.Common;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels;
 using Melnotro.Designer.PcbDrawing.Interfaces;

@@ -14,6 +14,14 @@ internal static class NativeMethods
     /// </summary>
     public const int WM_SETREDRAW = 0x0b;
 
+    /// <summary>
+    /// Window message sent to a parent when a child is created, destroyed or clicked; the low word of
+    /// wParam tells which (e.g. WM_LBUTTONDOWN).
+    /// </summary>
+    public const int WM_PARENTNOTIFY = 0x0210;
+
+    public const int WM_LBUTTONDOWN = 0x0201;
+
     [DllImport("user32.dll", ExactSpelling = true, CharSet = CharSet.Auto)]
     public static extern nint GetActiveWindow();
 

@@ -97,7 +97,7 @@ namespace Melnotro.Designer.PcbDrawing
             
             // The cast assumes the selected item's PropertyValue is an OrthogonalRotation; the
             // items come from ViewModel.OrthogonalRotationItems.
-            ViewModel.Rotation = (OrthogonalRotation)rotationPropertyComboBox.PropertyValue;
+            ViewModel.Rotation = ((OrthogonalRotation)rotationPropertyComboBox.PropertyValue).GetViewRotationValue();
         }
 
         private IEnumerable<PictureDocumentItem> Pictures
@@ -163,7 +163,7 @@ namespace Melnotro.Designer.PcbDrawing
                 heightTextBox.PropertyValue = ViewModel.Height;
 
                 // Shape
-                rotationPropertyComboBox.PropertyValue = ViewModel.Rotation;
+                rotationPropertyComboBox.PropertyValue = RotationHelper.GetOrthogonalRotation(ViewModel.Rotation);
 
                 // Setting Checked raises CheckedChanged whenever the value differs, so this
                 // assignment depends on the flag above to avoid writing MaintainAspectRatio back.

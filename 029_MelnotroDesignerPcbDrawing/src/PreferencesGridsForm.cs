@@ -280,7 +280,7 @@ namespace Melnotro.Designer.PcbDrawing
       this.Controls.Add((Control) this.gridSizeLabel);
       this.Controls.Add((Control) this.gridSizeTextBox);
       this.Controls.Add((Control) this.gridVisibleCheckBox);
-      this.Font = new System.Drawing.Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
+      this.Font = new System.Drawing.Font("Segoe UI", 8.25f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
       this.KeyPreview = true;
       this.Name = "PreferencesGridsForm";
       this.Text = "PreferencesGridsForm";

@@ -193,7 +193,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // PropertyValue is an object, so it unboxes only if the selected item holds exactly an
             // OrthogonalRotation.
-            ViewModel.Rotation = (OrthogonalRotation)rotationPropertyComboBox.PropertyValue;
+            ViewModel.Rotation = ((OrthogonalRotation)rotationPropertyComboBox.PropertyValue).GetViewRotationValue();
         }
 
         private void VerticalAlignmentComboBox_PropertyValueChangeCommitted(object sender, EventArgs e)
@@ -215,7 +215,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
 
             // The unbox requires the item value to be a HorizontalAlignment.
-            ViewModel.HorizontalAlignment = (HorizontalAlignment)horizontalAlignmentComboBox.PropertyValue;
+            ViewModel.HorizontalAlignment = (Contracts.HorizontalAlignment)horizontalAlignmentComboBox.PropertyValue;
         }
 
         private void TextMemoEdit_PropertyValueChangeCommitted(object sender, EventArgs e)
@@ -326,7 +326,7 @@ namespace Melnotro.Designer.PcbDrawing
                 // handler.
                 colorPickEdit.Color = ViewModel.Color.ToDrawingColor();
 
-                rotationPropertyComboBox.PropertyValue = ViewModel.Rotation;
+                rotationPropertyComboBox.PropertyValue = RotationHelper.GetOrthogonalRotation(ViewModel.Rotation);
                 useDocumentFontCheckBox.Checked = ViewModel.UseDocumentFont;
                 // The check box handler returns early while the flag is set, so the font editor's
                 // enabled state has to be refreshed here directly.

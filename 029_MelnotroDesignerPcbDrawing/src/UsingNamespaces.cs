@@ -399,3 +399,7 @@ namespace DevExpress.XtraPrinting { }
 namespace DevExpress.Utils.Menu { }
 namespace DirectXHelper.Mathematics { }
 namespace DevExpress.XtraGrid.Views.Layout { }
+namespace DevExpress.Data.Helpers { }
+namespace DevExpress.XtraEditors.DXErrorProvider { }
+namespace DXP.Extensions { }
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }

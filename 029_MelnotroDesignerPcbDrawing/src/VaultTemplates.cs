@@ -48,7 +48,7 @@ namespace Melnotro.Designer.PcbDrawing
       int vaultRequestCount = 0;
       IEDMS_Vault vault;
 
-      public event UI DownloadedFiles;
+      public event Action DownloadedFiles;
 
       public void OnDownloadedFiles()
       {

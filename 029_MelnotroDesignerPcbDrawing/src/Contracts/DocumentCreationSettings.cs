@@ -14,6 +14,10 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         public EDP.IDMObject ParentProject { get; set; }
         public EDP.IDocument SourceDocument { get; set; }
         public string TemplateFileName { get; set; }
+        /// <summary>
+        /// The folder of the project the document is created in.
+        /// </summary>
+        public string DocumentLocation { get; set; }
         public TemplateLocation TemplateLocation { get; set; }
         public bool UseSignalLayers { get; set; }
         public bool UseMaskLayers { get; set; }

@@ -37,6 +37,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         private IRuntimeProperties runtimeProperties = null;
         [Import]
         private IBoardDiscoveryService boardDiscoveryService = null;
+        [Import(AllowDefault = true)]
+        private Interfaces.UI.Dialogs.IDialogService dialogService = null;
         private bool projectHasBomDoc;
 
         private VariantSelectionViewModel variantSelection;
@@ -547,6 +549,74 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     .Select(c =>
                         c.ConvertToBomColumnInfo()));
             }
+        }
+
+        /// <summary>
+        /// The shown columns in their order, as the WinForms page edits them: a new list is applied as
+        /// one undoable change.
+        /// </summary>
+        public IEnumerable<BomColumnInfo> ShowedColumns
+        {
+            get => Model?.ShowedColumns ?? Enumerable.Empty<BomColumnInfo>();
+            set => SetShowedColumns(value);
+        }
+
+        /// <summary>
+        /// The measurement system lengths of the page are shown and typed in.
+        /// </summary>
+        public MeasurementSystem Units => UnitConversionsProvider.CurrentMeasurementSystem;
+
+        public string GetItemDimensionString(double length) => UnitConversionsProvider.ToLengthString(length, Units);
+
+        /// <summary>
+        /// Shows the first possible column that is not shown yet, at the end; null when every one is shown.
+        /// </summary>
+        public BomColumnInfo AddColumnItem()
+        {
+            var column = GetAllPossibleColumns().Select(c => new BomColumnInfo(c, GetColumnDefaultWidth()))
+                .FirstOrDefault(c => !ShowedColumns.Any(shown => shown.IsSameRealColumnAs(c)));
+            if (column != null)
+            {
+                SetShowedColumns(ShowedColumns.Concat(new[] { column }));
+            }
+
+            return column;
+        }
+
+        public void RemoveColumnItem(int? index)
+        {
+            var columns = ShowedColumns.ToList();
+            if (index is int i && i >= 0 && i < columns.Count)
+            {
+                columns.RemoveAt(i);
+                SetShowedColumns(columns);
+            }
+        }
+
+        public void UpColumnItem(int? index) => MoveColumnItem(index, -1);
+
+        public void DownColumnItem(int? index) => MoveColumnItem(index, 1);
+
+        private void MoveColumnItem(int? index, int offset)
+        {
+            var columns = ShowedColumns.ToList();
+            if (index is int i && i >= 0 && i < columns.Count && i + offset >= 0 && i + offset < columns.Count)
+            {
+                var column = columns[i];
+                columns.RemoveAt(i);
+                columns.Insert(i + offset, column);
+                SetShowedColumns(columns);
+            }
+        }
+
+        /// <summary>
+        /// Shows what the table lists: its data source, view mode, not fitted components and variant.
+        /// </summary>
+        public void ShowSettings()
+        {
+            var dataSource = DataSources.FirstOrDefault(d => d.Id == DataSource)?.Caption;
+            var text = $"Data source: {dataSource}\nView mode: {ViewMode.GetEnumDescription()}\nNot fitted: {ShowNotFitted.GetEnumDescription()}\nVariant: {Variant}";
+            dialogService?.ShowDialog<Implementation.UI.Dialogs.ViewModels.InformationDialogViewModel, bool>("BOM Info", out _, text, System.Windows.Forms.MessageBoxIcon.Information);
         }
 
         private void SetShowedColumns(IEnumerable<BomColumnInfo> columns)

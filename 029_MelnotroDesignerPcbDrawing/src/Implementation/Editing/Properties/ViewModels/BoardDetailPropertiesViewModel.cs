@@ -12,7 +12,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     /// otherwise routes the change through ExecutePropertyChangeCommand so it can be undone, then
     /// raises PropertyChanged under the same name.
     /// </summary>
-    public class BoardDetailPropertiesViewModel : BoardPropertiesViewModelBase<BoardDetailView>
+    public class BoardDetailPropertiesViewModel : BoardPropertiesViewModelBase<BoardDetailView>, IBoardPropertiesViewModelBase
     {
         #region Collections
 

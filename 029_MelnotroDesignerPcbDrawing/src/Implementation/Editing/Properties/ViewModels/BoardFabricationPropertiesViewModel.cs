@@ -18,7 +18,7 @@ using ElementItems.LinkedTextElementItem;
 /// View model behind the property panel of a board fabrication view; it also serves as the
 /// collection source for the visible-layer list (collection id 0).
 /// </summary>
-public class BoardFabricationPropertiesViewModel : BoardPropertiesViewModelBase<BoardFabricationView>, ICollectionSource
+public class BoardFabricationPropertiesViewModel : BoardPropertiesViewModelBase<BoardFabricationView>, ICollectionSource, IBoardPropertiesViewModelBase
 {
   /// <summary>
   /// Shared presenter for the "all layers" choice; it is offered only while no other fabrication

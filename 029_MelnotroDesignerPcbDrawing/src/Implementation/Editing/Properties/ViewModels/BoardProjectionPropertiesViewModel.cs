@@ -12,7 +12,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     /// <summary>
     /// Board Projection properties view model.
     /// </summary>
-    public class BoardProjectionPropertiesViewModel : BoardPropertiesViewModelBase<BoardProjectionView>, IVariantSelectableViewModel
+    public class BoardProjectionPropertiesViewModel : BoardPropertiesViewModelBase<BoardProjectionView>, IVariantSelectableViewModel, IBoardPropertiesViewModelBase
     {
         public BoardProjectionPropertiesViewModel(IMeasurementUnitConversionsProvider unitsConversionsProvider, IComponentCompositionService componentCompositionService, IDrawingDocumentUI ui, PropertiesEditingUiMode uiMode = PropertiesEditingUiMode.ObjectProperties) : base(unitsConversionsProvider, componentCompositionService, ui, uiMode)
         {

@@ -15,7 +15,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
     /// undoable commands so edits can be undone, and changes to the cutting geometry also remove
     /// items that depend on the section.
     /// </summary>
-    public class BoardSectionPropertiesViewModel : BoardPropertiesViewModelBase<BoardSectionView>
+    public class BoardSectionPropertiesViewModel : BoardPropertiesViewModelBase<BoardSectionView>, IBoardPropertiesViewModelBase
     {
         private IEnumerable<object> boardSectionPositioningMode;
         private IEnumerable<object> boardSectionCuttingLineDisplayMode;

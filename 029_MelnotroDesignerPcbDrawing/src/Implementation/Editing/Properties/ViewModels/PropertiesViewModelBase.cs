@@ -59,7 +59,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         public IDrawingDocumentUI Ui { get; }
         public PropertiesEditingUiMode UiMode { get; }
         public IMeasurementUnitConversionsProvider UnitConversionsProvider { get; }
-        protected IComponentCompositionService ComponentCompositionService { get; }
+        public IComponentCompositionService ComponentCompositionService { get; }
         protected ICommandsService CommandsService => commandsService;
 
         /// <summary>
@@ -124,6 +124,19 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         public T Model => items.OfType<T>().FirstOrDefault();
 
         public DrawingDocument Document => Model?.Document ?? Ui?.Document;
+
+        /// <summary>
+        /// The WinForms pages' handlers of a change of the edited items' document options or document
+        /// properties.
+        /// </summary>
+        public Action<DrawingDocument, PropertyChangedEventArgs> ActionByDocumentOptionsChanged { get; set; }
+
+        public Action<DrawingDocument, PropertyChangedEventArgs> ActionByDocumentPropertyChanged { get; set; }
+
+        /// <summary>
+        /// The line style presets of the edited items' document; null without one.
+        /// </summary>
+        public LineStyleSettings DocumentLineStyleSettings => Document?.DocumentOptions?.LineStyleSettings;
 
         /// <summary>
         /// The document of the edited item; null without one.
@@ -292,18 +305,26 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             if (subscribedDocument != null)
             {
                 subscribedDocument.PropertyChanged -= Document_PropertyChanged;
+                subscribedDocument.DocumentOptionsChanged -= Document_DocumentOptionsChanged;
             }
 
             subscribedDocument = document;
             if (subscribedDocument != null)
             {
                 subscribedDocument.PropertyChanged += Document_PropertyChanged;
+                subscribedDocument.DocumentOptionsChanged += Document_DocumentOptionsChanged;
             }
         }
 
         private void Document_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             OnDocumentPropertyChanged(e.PropertyName);
+            ActionByDocumentPropertyChanged?.Invoke((DrawingDocument)sender, e);
+        }
+
+        private void Document_DocumentOptionsChanged(object sender, PropertyChangedEventArgs e)
+        {
+            ActionByDocumentOptionsChanged?.Invoke((DrawingDocument)sender, e);
         }
 
         public virtual void Dispose()

@@ -411,6 +411,21 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 			}
 		}
 
+		/// <summary>
+		/// While set, the edited tables hold their change notices (see DrawingDocumentItem.FreezePropertyChangedEvents).
+		/// </summary>
+		public bool FreezePropertyChangedEvents
+		{
+			get => Model.FreezePropertyChangedEvents;
+			set
+			{
+				foreach (var item in Items)
+				{
+					item.FreezePropertyChangedEvents = value;
+				}
+			}
+		}
+
 		public FontStyle TextFont
 		{
 			get => Model.TextFont;

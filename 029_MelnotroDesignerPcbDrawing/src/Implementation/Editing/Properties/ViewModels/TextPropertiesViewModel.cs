@@ -248,6 +248,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             }
         }
 
+        /// <summary>
+        /// The rotations offered in a list (the WinForms page's); Rotation holds one of them in degrees.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<object> OrthogonalRotationItems => System.Linq.Enumerable.Cast<object>(Enum.GetValues(typeof(OrthogonalRotation)));
+
         public double Rotation
         {
             get

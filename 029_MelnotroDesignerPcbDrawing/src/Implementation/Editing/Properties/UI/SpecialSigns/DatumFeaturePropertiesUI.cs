@@ -218,27 +218,27 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Spec
         /// </summary>
         private void InitializeComponent()
         {
-            this.extendedNavBarControl1 = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.SpecialSigns.ExtendedNavBarControl();
+            this.extendedNavBarControl1 = new Melnotro.Designer.PcbDrawing.ExtendedNavBarControl();
             this.viewNavBarGroup = new DevExpress.XtraNavBar.NavBarGroup();
             this.viewNavBarGroupControlContainer = new DevExpress.XtraNavBar.NavBarGroupControlContainer();
             this.viewTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.useLeaderCheckBox = new System.Windows.Forms.CheckBox();
-            this.labelStringTextBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.SpecialSigns.StringTextBox();
+            this.labelStringTextBox = new Melnotro.Designer.PcbDrawing.StringTextBox();
             this.labelLabel = new System.Windows.Forms.Label();
             this.stylesNavBarGroupControlContainer = new DevExpress.XtraNavBar.NavBarGroupControlContainer();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.textColorPickEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.SpecialSigns.ExtendedColorPicker();
+            this.textColorPickEdit = new Melnotro.Designer.PcbDrawing.ExtendedColorPicker();
             this.textColorLabel = new System.Windows.Forms.Label();
-            this.fontButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.SpecialSigns.FontButtonEdit();
+            this.fontButtonEdit = new Melnotro.Designer.PcbDrawing.FontButtonEdit();
             this.fontLabel = new System.Windows.Forms.Label();
             this.useDocumentFontForTextCheckBox = new System.Windows.Forms.CheckBox();
-            this.extensionLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.SpecialSigns.LineStyleButtonEdit();
+            this.extensionLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.LineStyleButtonEdit();
             this.extensionLineStyleLabel = new System.Windows.Forms.Label();
-            this.symbolLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.SpecialSigns.LineStyleButtonEdit();
+            this.symbolLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.LineStyleButtonEdit();
             this.symbolLineStyleLabel = new System.Windows.Forms.Label();
             this.stylesNavBarGroup = new DevExpress.XtraNavBar.NavBarGroup();
             this.arrowStyleLabel = new System.Windows.Forms.Label();
-            this.arrowStyleButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.SpecialSigns.ArrowStyleButtonEdit();
+            this.arrowStyleButtonEdit = new Melnotro.Designer.PcbDrawing.ArrowStyleButtonEdit();
             ((System.ComponentModel.ISupportInitialize)(this.extendedNavBarControl1)).BeginInit();
             this.extendedNavBarControl1.SuspendLayout();
             this.viewNavBarGroupControlContainer.SuspendLayout();

@@ -28,7 +28,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Spec
         /// </summary>
         private void InitializeComponent()
         {
-            this.navBarControl = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.ExtendedNavBarControl();
+            this.navBarControl = new Melnotro.Designer.PcbDrawing.ExtendedNavBarControl();
             this.viewNavBarGroup = new DevExpress.XtraNavBar.NavBarGroup();
             this.viewNavBarGroupControlContainer = new DevExpress.XtraNavBar.NavBarGroupControlContainer();
             this.viewTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
@@ -36,37 +36,37 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Spec
             this.extensionLineStyleLabel = new System.Windows.Forms.Label();
             this.symbolLineStyleLabel = new System.Windows.Forms.Label();
             this.symbolLabel = new System.Windows.Forms.Label();
-            this.symbolPropertyComboBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.PropertyComboBox();
-            this.symbolLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.LineStyleButtonEdit();
-            this.extensionLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.LineStyleButtonEdit();
+            this.symbolPropertyComboBox = new Melnotro.Designer.PcbDrawing.PropertyComboBox();
+            this.symbolLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.LineStyleButtonEdit();
+            this.extensionLineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.LineStyleButtonEdit();
             this.secondRequirementNavBarGroupControlContainer = new DevExpress.XtraNavBar.NavBarGroupControlContainer();
             this.valueTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.layAndOrientationLabel = new System.Windows.Forms.Label();
-            this.layAndOrientationPropertyComboBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.PropertyComboBox();
+            this.layAndOrientationPropertyComboBox = new Melnotro.Designer.PcbDrawing.PropertyComboBox();
             this.allowDifferentRequirementsCheckBox = new System.Windows.Forms.CheckBox();
             this.machiningAllowanceLabel = new System.Windows.Forms.Label();
-            this.machiningAllowanceStringTextBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.StringTextBox();
+            this.machiningAllowanceStringTextBox = new Melnotro.Designer.PcbDrawing.StringTextBox();
             this.manufacturingMethodLabel = new System.Windows.Forms.Label();
-            this.manufacturingMethodStringTextBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.StringTextBox();
+            this.manufacturingMethodStringTextBox = new Melnotro.Designer.PcbDrawing.StringTextBox();
             this.firstRequirementLabel = new System.Windows.Forms.Label();
-            this.firstRequirementStringTextBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.StringTextBox();
+            this.firstRequirementStringTextBox = new Melnotro.Designer.PcbDrawing.StringTextBox();
             this.secondRequirementLabel = new System.Windows.Forms.Label();
-            this.secondRequirementStringTextBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.StringTextBox();
+            this.secondRequirementStringTextBox = new Melnotro.Designer.PcbDrawing.StringTextBox();
             this.fontNavBarGroupControlContainer = new DevExpress.XtraNavBar.NavBarGroupControlContainer();
             this.fontTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.textColorPickEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.ExtendedColorPicker();
-            this.textFontButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.FontButtonEdit();
+            this.textColorPickEdit = new Melnotro.Designer.PcbDrawing.ExtendedColorPicker();
+            this.textFontButtonEdit = new Melnotro.Designer.PcbDrawing.FontButtonEdit();
             this.useDocumentFontForTextCheckBox = new System.Windows.Forms.CheckBox();
             this.textFontLabel = new System.Windows.Forms.Label();
             this.textColorLabel = new System.Windows.Forms.Label();
             this.valueNavBarGroup = new DevExpress.XtraNavBar.NavBarGroup();
             this.fontNavBarGroup = new DevExpress.XtraNavBar.NavBarGroup();
-            this.extensionLinesGapTextBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.LengthTextBox();
+            this.extensionLinesGapTextBox = new Melnotro.Designer.PcbDrawing.LengthTextBox();
             this.extensionsLineGapLabel = new System.Windows.Forms.Label();
-            this.extensionLinesOffsetTextBox = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.LengthTextBox();
+            this.extensionLinesOffsetTextBox = new Melnotro.Designer.PcbDrawing.LengthTextBox();
             this.extensionLinesOffsetLabel = new System.Windows.Forms.Label();
             this.arrowStyleLabel = new System.Windows.Forms.Label();
-            this.arrowStyleButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.Data.ArrowStyleButtonEdit();
+            this.arrowStyleButtonEdit = new Melnotro.Designer.PcbDrawing.ArrowStyleButtonEdit();
             ((System.ComponentModel.ISupportInitialize)(this.navBarControl)).BeginInit();
             this.navBarControl.SuspendLayout();
             this.viewNavBarGroupControlContainer.SuspendLayout();
@@ -629,44 +629,44 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Spec
         }
         #endregion
 
-        private UI.ExtendedNavBarControl navBarControl;
+        private Melnotro.Designer.PcbDrawing.ExtendedNavBarControl navBarControl;
         private DevExpress.XtraNavBar.NavBarGroup viewNavBarGroup;
         private DevExpress.XtraNavBar.NavBarGroupControlContainer viewNavBarGroupControlContainer;
         private System.Windows.Forms.TableLayoutPanel viewTableLayoutPanel;
         private System.Windows.Forms.Label symbolLabel;
-        private Data.PropertyComboBox symbolPropertyComboBox;
+        private Melnotro.Designer.PcbDrawing.PropertyComboBox symbolPropertyComboBox;
         private System.Windows.Forms.Label extensionLineStyleLabel;
         private System.Windows.Forms.Label symbolLineStyleLabel;
-        private Data.LineStyleButtonEdit symbolLineStyleButtonEdit;
-        private Data.LineStyleButtonEdit extensionLineStyleButtonEdit;
+        private Melnotro.Designer.PcbDrawing.LineStyleButtonEdit symbolLineStyleButtonEdit;
+        private Melnotro.Designer.PcbDrawing.LineStyleButtonEdit extensionLineStyleButtonEdit;
         private DevExpress.XtraNavBar.NavBarGroupControlContainer secondRequirementNavBarGroupControlContainer;
         private System.Windows.Forms.TableLayoutPanel valueTableLayoutPanel;
         private System.Windows.Forms.Label machiningAllowanceLabel;
-        private Data.StringTextBox machiningAllowanceStringTextBox;
+        private Melnotro.Designer.PcbDrawing.StringTextBox machiningAllowanceStringTextBox;
         private System.Windows.Forms.Label manufacturingMethodLabel;
-        private Data.StringTextBox manufacturingMethodStringTextBox;
+        private Melnotro.Designer.PcbDrawing.StringTextBox manufacturingMethodStringTextBox;
         private System.Windows.Forms.Label firstRequirementLabel;
-        private Data.StringTextBox firstRequirementStringTextBox;
+        private Melnotro.Designer.PcbDrawing.StringTextBox firstRequirementStringTextBox;
         private System.Windows.Forms.Label secondRequirementLabel;
-        private Data.StringTextBox secondRequirementStringTextBox;
+        private Melnotro.Designer.PcbDrawing.StringTextBox secondRequirementStringTextBox;
         private DevExpress.XtraNavBar.NavBarGroup valueNavBarGroup;
         private DevExpress.XtraNavBar.NavBarGroupControlContainer fontNavBarGroupControlContainer;
         private DevExpress.XtraNavBar.NavBarGroup fontNavBarGroup;
         private System.Windows.Forms.TableLayoutPanel fontTableLayoutPanel;
         private System.Windows.Forms.CheckBox useDocumentFontForTextCheckBox;
-        private UI.FontButtonEdit textFontButtonEdit;
+        private Melnotro.Designer.PcbDrawing.FontButtonEdit textFontButtonEdit;
         private System.Windows.Forms.Label textFontLabel;
-        private UI.ExtendedColorPicker textColorPickEdit;
+        private Melnotro.Designer.PcbDrawing.ExtendedColorPicker textColorPickEdit;
         private System.Windows.Forms.Label textColorLabel;
         private System.Windows.Forms.CheckBox allowDifferentRequirementsCheckBox;
         private System.Windows.Forms.Label layAndOrientationLabel;
-        private Data.PropertyComboBox layAndOrientationPropertyComboBox;
+        private Melnotro.Designer.PcbDrawing.PropertyComboBox layAndOrientationPropertyComboBox;
         private System.Windows.Forms.CheckBox useLeaderCheckBox;
-        private Data.LengthTextBox extensionLinesGapTextBox;
+        private Melnotro.Designer.PcbDrawing.LengthTextBox extensionLinesGapTextBox;
         private System.Windows.Forms.Label extensionsLineGapLabel;
-        private Data.LengthTextBox extensionLinesOffsetTextBox;
+        private Melnotro.Designer.PcbDrawing.LengthTextBox extensionLinesOffsetTextBox;
         private System.Windows.Forms.Label extensionLinesOffsetLabel;
         private System.Windows.Forms.Label arrowStyleLabel;
-        private Data.ArrowStyleButtonEdit arrowStyleButtonEdit;
+        private Melnotro.Designer.PcbDrawing.ArrowStyleButtonEdit arrowStyleButtonEdit;
     }
 }

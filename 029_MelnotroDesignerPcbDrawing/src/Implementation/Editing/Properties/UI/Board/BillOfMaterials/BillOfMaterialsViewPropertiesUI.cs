@@ -160,7 +160,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
 
                 return bomColumnData;
             }
-            // Setting a value moves the current cell to the row whose Tag has the same Id, keeping
+            // Setting a value moves the current cell to the row whose Tag equals it, keeping
             // the currently selected column. Setting null, having no selected column, or having no
             // matching row all clear the current cell.
             set
@@ -176,7 +176,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
                         // which assumes the view model has already caused the grid to refill.
                         foreach (DataGridViewRow dataGridViewRow in dataGridViewCaptions.Rows.OfType<DataGridViewRow>())
                         {
-                            if (((BomColumnInfo)dataGridViewRow.Tag).Id == value.Id)
+                            if ((BomColumnInfo)dataGridViewRow.Tag == value)
                             {
                                 dataGridViewCell = dataGridViewRow.Cells[dataGridViewColumn.Name];
                                 break;
@@ -279,7 +279,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
                 if (columnInfo != null)
                 {
                     // Row indexes are rebuilt from the entry's position in ShowedColumns, so
-                    // reselection follows the same entry by Id after a reorder, add or remove. The
+                    // reselection follows an equal entry after a reorder, add or remove. The
                     // count starts from BillOfMaterialsView.AllDataSource and is incremented
                     // before each comparison, so the first entry gets AllDataSource + 1. The index
                     // equals the grid row only when that constant is -1; for example, the third
@@ -288,7 +288,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
                     foreach (BomColumnInfo bomColumnData in bomColumnDatas)
                     {
                         counter = counter + 1;
-                        if (bomColumnData.Id == columnInfo.Id)
+                        if (bomColumnData == columnInfo)
                         {
                             rowIndex = counter;
                             break;
@@ -538,34 +538,30 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
                         case CaptionColumnName:
                             {
                                 // BomColumnInfo is rebuilt rather than edited in place, keeping
-                                // its Id and every field except the one whose cell changed.
-                                bomColumnInfo = new BomColumnInfo(bomColumnInfo.Id,
-                                    bomColumnInfo.SourcePattern,
+                                // every field except the one whose cell changed.
+                                bomColumnInfo = new BomColumnInfo(bomColumnInfo.SourcePattern,
                                     value,
-                                    bomColumnInfo.Width);
+                                    bomColumnInfo.Width, bomColumnInfo.Align, bomColumnInfo.Order, bomColumnInfo.DataType);
                             }
                             break;
                         case PatternColumnName:
                             {
-                                bomColumnInfo = new BomColumnInfo(bomColumnInfo.Id,
-                                    value,
+                                bomColumnInfo = new BomColumnInfo(value,
                                     bomColumnInfo.Name,
-                                    bomColumnInfo.Width);
+                                    bomColumnInfo.Width, bomColumnInfo.Align, bomColumnInfo.Order, bomColumnInfo.DataType);
                             }
                             break;
                         case WidthColumnName:
                             {
-                                MeasurementSystem measurementSystem;
                                 double valueDouble;
                                 // The return value of TryParseLength is not checked. If the text
                                 // cannot be parsed, valueDouble keeps whatever the call left in
                                 // it, and that value becomes the column width.
                                 measurementUnitsService.TryParseLength(value,
-                                    ViewModel.Units, out valueDouble, out measurementSystem);
-                                bomColumnInfo = new BomColumnInfo(bomColumnInfo.Id,
-                                    bomColumnInfo.SourcePattern,
+                                    ViewModel.Units, out valueDouble);
+                                bomColumnInfo = new BomColumnInfo(bomColumnInfo.SourcePattern,
                                     bomColumnInfo.Name,
-                                    valueDouble);
+                                    valueDouble, bomColumnInfo.Align, bomColumnInfo.Order, bomColumnInfo.DataType);
                             }
                             break;
                     }
@@ -608,7 +604,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
                 return;
             }
             BomColumnInfo bomColumnInfo = ViewModel.AddColumnItem();
-            // The new entry is selected by Id, so this relies on its grid row already existing by
+            // The new entry is selected by value, so this relies on its grid row already existing by
             // the time AddColumnItem returns.
             SelectedBomColumnData = bomColumnInfo;
         }
@@ -744,8 +740,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.propertyDataSource = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.PropertyComboBox();
-            this.variants = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.PropertyComboBox();
+            this.propertyDataSource = new Melnotro.Designer.PcbDrawing.PropertyComboBox();
+            this.variants = new Melnotro.Designer.PcbDrawing.PropertyComboBox();
             this.navBarGroupControlContainer7 = new DevExpress.XtraNavBar.NavBarGroupControlContainer();
             this.bomLogicPreferences = new BomLogicPreferences();
             this.navBarGroupControlContainer8 = new DevExpress.XtraNavBar.NavBarGroupControlContainer();

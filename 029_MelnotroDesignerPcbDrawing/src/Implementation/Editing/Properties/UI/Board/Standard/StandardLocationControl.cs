@@ -47,15 +47,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
 
         private void LocationXTextBoxPropertyValueChangeCommitted(object sender, EventArgs e)
         {
-            // Location is replaced as a whole Vector. Only X comes from the box and Y is reread
+            // Location is replaced as a whole Point. Only X comes from the box and Y is reread
             // from the model, so editing one axis keeps the other.
-            var point = new Vector(this.locationXTextBox.PropertyValue, this.LocationObject.Location.Y);
+            var point = new Point(this.locationXTextBox.PropertyValue, this.LocationObject.Location.Y);
             this.LocationObject.Location = point;
         }
 
         private void LocationYTextBoxPropertyValueChangeCommitted(object sender, EventArgs e)
         {
-            var point = new Vector(this.LocationObject.Location.X, this.locationYTextBox.PropertyValue);
+            var point = new Point(this.LocationObject.Location.X, this.locationYTextBox.PropertyValue);
             this.LocationObject.Location = point;
         }
     }

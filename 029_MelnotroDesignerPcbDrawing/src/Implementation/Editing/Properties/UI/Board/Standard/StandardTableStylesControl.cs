@@ -168,17 +168,17 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
         private void InitializeComponent()
         {
             this.lineStyleTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.lineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.Standard.LineStyleButtonEdit();
+            this.lineStyleButtonEdit = new Melnotro.Designer.PcbDrawing.LineStyleButtonEdit();
             this.checkBoxUseDocumentFont = new System.Windows.Forms.CheckBox();
-            this.fontButtonEdit1 = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.Standard.FontButtonEdit();
+            this.fontButtonEdit1 = new Melnotro.Designer.PcbDrawing.FontButtonEdit();
             this.labelThickness = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
-            this.colorEditEvenRow = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.Standard.ExtendedColorPicker();
-            this.colorEditNonEvenRow = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.Standard.ExtendedColorPicker();
+            this.colorEditEvenRow = new Melnotro.Designer.PcbDrawing.ExtendedColorPicker();
+            this.colorEditNonEvenRow = new Melnotro.Designer.PcbDrawing.ExtendedColorPicker();
             this.label7 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
-            this.colorEditText = new Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.Standard.ExtendedColorPicker();
+            this.colorEditText = new Melnotro.Designer.PcbDrawing.ExtendedColorPicker();
             this.checkBoxHeaderDown = new System.Windows.Forms.CheckBox();
             this.lineStyleTableLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.lineStyleButtonEdit.Properties)).BeginInit();

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels.ElementItems;
+using LinkedTextElementItem = Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels.ElementItems.LinkedTextElementItem;
 using Melnotro.Designer.PcbDrawing.Implementation.Extensions;
 using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Standard;
 
@@ -155,13 +156,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
 			this.viewTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.comboPosition = new PropertyComboBox();
 			this.label3 = new System.Windows.Forms.Label();
-			this.titleFontButtonEdit = new Designer.PcbDrawing.Implementation.Editing.Properties.UI.Board.Standard.FontButtonEdit();
+			this.titleFontButtonEdit = new Melnotro.Designer.PcbDrawing.FontButtonEdit();
 			this.titleFontLabel = new System.Windows.Forms.Label();
 			this.titleTextBox = new StringTextBox();
 			this.titleLabel = new System.Windows.Forms.Label();
 			this.showTitleCheckBox = new System.Windows.Forms.CheckBox();
 			this.useDocumentFont = new System.Windows.Forms.CheckBox();
-			this.colorText = new Implementation.Editing.Properties.UI.Board.Standard.ExtendedColorPicker();
+			this.colorText = new Melnotro.Designer.PcbDrawing.ExtendedColorPicker();
 			this.labelTextColor = new System.Windows.Forms.Label();
 
 			this.viewTableLayoutPanel.SuspendLayout();

@@ -227,7 +227,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
                 SetupThicknessControl(borderLineInnerThicknessEdit, ViewModel.InnerLineStyle);
                 borderLineStyleOuterColorPicker.Color = ViewModel.LineStyle.Color.ToDrawingColor();
                 borderLineStyleInnerColorPicker.Color = ViewModel.InnerLineStyle.Color.ToDrawingColor();
-                UpdateHorizontalTextAlignmentControls(cellPropertiesHorizontalAlignmentPanel, ViewModel.HorizontalTextAlignment);
+                UpdateHorizontalTextAlignmentControls(cellPropertiesHorizontalAlignmentPanel, ViewModel.HorizontalTextAlignment.ToHorizontalAlignment());
                 UpdateControls();
             }
         }
@@ -395,7 +395,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
         {
             if (counter.IsCounting)
                 return;
-            ViewModel.HorizontalTextAlignment = (TextAlignment)e.ClickedItem.Tag;
+            ViewModel.HorizontalTextAlignment = ((TextAlignment)e.ClickedItem.Tag).ToHorizontalAlignment();
         }
 
         private void UpdateHorizontalTextAlignmentControls(ToolStrip toolStrip, TextAlignment? textAlignment)

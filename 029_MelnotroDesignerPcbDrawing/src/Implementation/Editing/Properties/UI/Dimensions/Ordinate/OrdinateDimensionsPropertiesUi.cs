@@ -139,8 +139,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Dime
             else if (columnName == OrdinateDimensionsPropertiesUi.PositiveToleranceColumnName)
             {
                 // Text that does not parse sets the tolerance to 0 rather than keeping the old
-                // value. The parsed measurement system is discarded.
-                if (presenter.ToleranceProvider.TryParseLength((string)value, out double length, out var measurementSystem))
+                // value.
+                if (presenter.ToleranceProvider.TryParseLength((string)value, out double length))
                 {
                     presenter.PositiveTolerance = length;
                 }
@@ -151,7 +151,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Dime
             }
             else if (columnName == OrdinateDimensionsPropertiesUi.NegativeToleranceColumnName)
             {
-                if (presenter.ToleranceProvider.TryParseLength((string)value, out double length, out var measurementSystem))
+                if (presenter.ToleranceProvider.TryParseLength((string)value, out double length))
                 {
                     presenter.NegativeTolerance = length;
                 }
@@ -168,7 +168,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Dime
 
             // The unit lists are rebuilt before UpdateUnits runs, so the selected unit is chosen
             // from items for the current measurement system.
-            if (propertyName == nameof(DrawingContainerDocument.MeasurementSystem))
+            if (propertyName == nameof(DrawingDocument.MeasurementSystem))
             {
                 this.FillUnitsComboBoxes();
                 UpdateUnits();
@@ -552,7 +552,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Dime
             // would duplicate the choices.
             toleranceTypeColumn.Items.Clear();
             toleranceTypeColumn.ValueType = typeof(DimensionToleranceType);
-            toleranceTypeColumn.Items.AddRange(ViewModel.ToleranceTypes.Select(i => (object)i).ToArray());
+            toleranceTypeColumn.Items.AddRange(ViewModel.DimensionToleranceTypeItems.ToArray());
         }
 
         private void FillTableRows()

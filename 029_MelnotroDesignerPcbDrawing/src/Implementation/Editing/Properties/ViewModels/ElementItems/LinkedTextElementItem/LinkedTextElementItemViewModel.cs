@@ -1,14 +1,18 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Media;
 using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.Standard;
 using LinkedTextItem = Melnotro.Designer.PcbDrawing.Implementation.Model.Graphics.Items.LinkedTextElementItem;
 
 namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewModels.ElementItems.LinkedTextElementItem
 {
     /// <summary>
     /// Properties panel part of a linked text (a view's or table's title): its text, visibility, font,
-    /// colour, placement and scaling, set on every edited title at once.
+    /// colour, placement and scaling, set on every edited title at once. As the WinForms pages' ITitle
+    /// it goes by the title names of the same values.
     /// </summary>
-    public class LinkedTextElementItemViewModel : ElementItemViewModelBase<LinkedTextItem>
+    public class LinkedTextElementItemViewModel : ElementItemViewModelBase<LinkedTextItem>, ITitle
     {
         public LinkedTextElementItemViewModel(IDrawingDocumentUI ui, IComponentCompositionService componentCompositionService, PropertiesEditingUiMode uiMode)
             : base(ui, componentCompositionService, uiMode)
@@ -74,6 +78,18 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 OnPropertyChanged(nameof(Alignment));
             }
         }
+
+        bool ITitle.IsShowTitle { get => IsShow; set => IsShow = value; }
+
+        bool ITitle.UseTitleDocumentFont { get => UseDocumentFont; set => UseDocumentFont = value; }
+
+        FontStyle ITitle.TitleFontStyle { get => FontStyle; set => FontStyle = value; }
+
+        Color ITitle.TitleTextColor { get => TextColor; set => TextColor = value; }
+
+        TextAlignment ITitle.TextAlignment { get => Alignment; set => Alignment = value; }
+
+        IEnumerable<TextAlignment> ITitle.TextAlignments => (TextAlignment[])Enum.GetValues(typeof(TextAlignment));
 
         private void Change<TValue>(string propertyName, TValue oldValue, TValue value)
         {

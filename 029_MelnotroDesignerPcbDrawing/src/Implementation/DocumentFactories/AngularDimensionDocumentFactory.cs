@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// resolve here, and a duplicate kind elsewhere would be resolved by enumeration order alone.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class AngularDimensionDocumentFactory : BaseDocumentFactory<AngularDimensionPropertiesViewModel>
+	internal sealed class AngularDimensionDocumentFactory : BaseDocumentFactory<AngularDimensionPropertiesUI, AngularDimensionPropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public AngularDimensionDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -38,8 +38,8 @@ public abstract class BaseDocumentFactory<TViewModel> : IDocumentFactory where T
   }
 
   /// <summary>
-  /// These factories make no WinForms defaults editor (their kinds are edited in the WPF properties
-  /// panel); BaseDocumentFactory&lt;TUi, TViewModel&gt; makes one of its TUi.
+  /// These factories' kinds have no WinForms page, so they make no defaults editor for the options
+  /// page; BaseDocumentFactory&lt;TUi, TViewModel&gt; makes one of its TUi.
   /// </summary>
   public virtual IPrimitiveDefaultsEditingUI CreatePrimitiveDefaultsEditingUi(IPropertiesViewModel viewModel)
   {

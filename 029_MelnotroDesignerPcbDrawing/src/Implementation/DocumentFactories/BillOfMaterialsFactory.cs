@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
 /// type.
 /// </summary>
 [Export(typeof (IDocumentFactory))]
-internal class BillOfMaterialsFactory : BaseDocumentFactory<BillOfMaterialsPropertiesViewModel>
+internal class BillOfMaterialsFactory : BaseDocumentFactory<Editing.Properties.UI.Board.BillOfMaterials.BillOfMaterialsViewPropertiesUI, BillOfMaterialsPropertiesViewModel>
 {
   [ImportingConstructor]
   public BillOfMaterialsFactory(IComponentCompositionService componentCompositionService)

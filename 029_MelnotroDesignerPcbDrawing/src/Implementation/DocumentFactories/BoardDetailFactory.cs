@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
 /// its item type.
 /// </summary>
 [Export(typeof (IDocumentFactory))]
-internal class BoardDetailFactory : BaseDocumentFactory<BoardDetailPropertiesViewModel>
+internal class BoardDetailFactory : BaseDocumentFactory<BoardDetailViewPropertiesUI, BoardDetailPropertiesViewModel>
 {
   [ImportingConstructor]
   public BoardDetailFactory(IComponentCompositionService componentCompositionService)

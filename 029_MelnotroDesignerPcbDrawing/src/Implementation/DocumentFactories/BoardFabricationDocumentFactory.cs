@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
 /// it only through DocumentItemType, so that value must stay unique among factories.
 /// </summary>
 [Export(typeof(IDocumentFactory))]
-internal class BoardFabricationDocumentFactory : BaseDocumentFactory<BoardFabricationPropertiesViewModel>
+internal class BoardFabricationDocumentFactory : BaseDocumentFactory<BoardFabricationViewPropertiesUI, BoardFabricationPropertiesViewModel>
 {
 	[ImportingConstructor]
 	public BoardFabricationDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -12,7 +12,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
 /// ambiguous.
 /// </summary>
 [Export(typeof(IDocumentFactory))]
-internal class BoardProjectionFactory : BaseDocumentFactory<BoardProjectionPropertiesViewModel>
+internal class BoardProjectionFactory : BaseDocumentFactory<BoardProjectionViewPropertiesUI, BoardProjectionPropertiesViewModel>
 {
 	[ImportingConstructor]
 	public BoardProjectionFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories;
 /// only by BoardSectionView, so no other factory should report that kind.
 /// </summary>
 [Export(typeof(IDocumentFactory))]
-internal class BoardSectionDocumentFactory : BaseDocumentFactory<BoardSectionPropertiesViewModel>
+internal class BoardSectionDocumentFactory : BaseDocumentFactory<BoardSectionViewPropertiesUI, BoardSectionPropertiesViewModel>
 {
 	[ImportingConstructor]
 	public BoardSectionDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

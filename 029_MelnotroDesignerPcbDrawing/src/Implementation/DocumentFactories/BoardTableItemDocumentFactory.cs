@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// factory, and the service takes whichever matching factory it meets first.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class BoardTableItemDocumentFactory : BaseDocumentFactory<TableItemPropertiesViewModel>
+	internal sealed class BoardTableItemDocumentFactory : BaseDocumentFactory<Editing.Properties.UI.Board.Table.TableItemPropertiesUI, TableItemPropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public BoardTableItemDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

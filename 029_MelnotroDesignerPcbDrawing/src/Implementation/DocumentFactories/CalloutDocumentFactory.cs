@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// and a duplicate kind elsewhere would be resolved by enumeration order alone.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class CalloutDocumentFactory : BaseDocumentFactory<CalloutPropertiesViewModel>
+	internal sealed class CalloutDocumentFactory : BaseDocumentFactory<CalloutPropertiesUI, CalloutPropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public CalloutDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

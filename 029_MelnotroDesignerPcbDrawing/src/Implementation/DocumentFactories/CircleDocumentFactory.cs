@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// Circle, so that kind must not be reused elsewhere.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class CircleDocumentFactory : BaseDocumentFactory<CirclePropertiesViewModel>
+	internal sealed class CircleDocumentFactory : BaseDocumentFactory<CirclePropertiesUI, CirclePropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public CircleDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

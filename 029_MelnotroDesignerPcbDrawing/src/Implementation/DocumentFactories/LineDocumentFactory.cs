@@ -10,7 +10,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// 线 文档工厂类 用于创建线的编辑属性视图模型 
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class LineDocumentFactory : BaseDocumentFactory<LinePropertiesViewModel>
+	internal sealed class LineDocumentFactory : BaseDocumentFactory<LinePropertiesUI, LinePropertiesViewModel>
 	{
 		/// <summary>
 		/// MEF builds this through the importing constructor, passing the composition service to

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// resolve here, and a duplicate kind elsewhere would be resolved by enumeration order alone.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class LinearDimensionDocumentFactory : BaseDocumentFactory<LinearDimensionPropertiesViewModel>
+	internal sealed class LinearDimensionDocumentFactory : BaseDocumentFactory<LinearDimensionPropertiesUI, LinearDimensionPropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public LinearDimensionDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// plural OrdinateDimensions, and the lookup compares it exactly.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class OrdinateDimensionDocumentFactory : BaseDocumentFactory<OrdinateDimensionPropertiesViewModel>
+	internal sealed class OrdinateDimensionDocumentFactory : BaseDocumentFactory<Editing.Properties.UI.Dimensions.Ordinate.OrdinateDimensionsPropertiesUi, OrdinateDimensionPropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public OrdinateDimensionDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -7,7 +7,7 @@ using Melnotro.Designer.PcbDrawing.Interfaces.DocumentFactory;
 namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 {
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class PictureDocumentFactory : BaseDocumentFactory<PicturePropertiesViewModel>
+	internal sealed class PictureDocumentFactory : BaseDocumentFactory<PicturePropertiesUI, PicturePropertiesViewModel>
 	{
 		/// <summary>
 		/// Exported as IDocumentFactory for the service's ImportMany list; the lookup finds it only

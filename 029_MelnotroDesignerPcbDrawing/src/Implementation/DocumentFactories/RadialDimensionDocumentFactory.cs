@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// resolve here, and a duplicate kind elsewhere would be resolved by enumeration order alone.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class RadialDimensionDocumentFactory : BaseDocumentFactory<RadialDimensionPropertiesViewModel>
+	internal sealed class RadialDimensionDocumentFactory : BaseDocumentFactory<RadialDimensionPropertiesUI, RadialDimensionPropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public RadialDimensionDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -10,7 +10,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// 矩形文档工厂类,用于创建矩形的编辑属性视图模型
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class RectangleDocumentFactory : BaseDocumentFactory<RectanglePropertiesViewModel>
+	internal sealed class RectangleDocumentFactory : BaseDocumentFactory<RectanglePropertiesUI, RectanglePropertiesViewModel>
 	{
 		/// <summary>
 		/// MEF builds this through the importing constructor, passing the composition service to

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories
 	/// Text, so that kind must not be reused elsewhere.
 	/// </summary>
 	[Export(typeof(IDocumentFactory))]
-	internal sealed class TextDocumentFactory : BaseDocumentFactory<TextPropertiesViewModel>
+	internal sealed class TextDocumentFactory : BaseDocumentFactory<TextPropertiesUI, TextPropertiesViewModel>
 	{
 		[ImportingConstructor]
 		public TextDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories.SpecialS
 /// DatumFeature, so that kind must not be reused elsewhere.
 /// </summary>
 [Export(typeof(IDocumentFactory))]
-public class DatumFeatureDocumentFactory : BaseDocumentFactory<DatumFeaturePropertiesViewModel>
+public class DatumFeatureDocumentFactory : BaseDocumentFactory<Editing.Properties.UI.SpecialSigns.DatumFeaturePropertiesUI, DatumFeaturePropertiesViewModel>
 {
 	[ImportingConstructor]
 	public DatumFeatureDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

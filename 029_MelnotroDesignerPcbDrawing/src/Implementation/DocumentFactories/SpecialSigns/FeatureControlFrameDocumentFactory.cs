@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories.SpecialS
 /// resolve here, and a duplicate kind elsewhere would be resolved by enumeration order alone.
 /// </summary>
 [Export(typeof(IDocumentFactory))]
-public class FeatureControlFrameDocumentFactory : BaseDocumentFactory<FeatureControlFramePropertiesViewModel>
+public class FeatureControlFrameDocumentFactory : BaseDocumentFactory<Editing.Properties.UI.SpecialSigns.FeatureControlFramePropertiesUI, FeatureControlFramePropertiesViewModel>
 {
 	[ImportingConstructor]
 	public FeatureControlFrameDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.DocumentFactories.SpecialS
 /// SurfaceFinish, so that kind must not be reused elsewhere.
 /// </summary>
 [Export(typeof(IDocumentFactory))]
-public class SurfaceFinishDocumentFactory : BaseDocumentFactory<SurfaceFinishPropertiesViewModel>
+public class SurfaceFinishDocumentFactory : BaseDocumentFactory<Editing.Properties.UI.SpecialSigns.SurfaceFinishPropertiesUI, SurfaceFinishPropertiesViewModel>
 {
 	[ImportingConstructor]
 	public SurfaceFinishDocumentFactory(IComponentCompositionService componentCompositionService) : base(componentCompositionService)

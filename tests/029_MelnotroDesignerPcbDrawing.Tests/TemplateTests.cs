@@ -42,7 +42,7 @@ namespace Melnotro.Designer.PcbDrawing.Tests
             var panel = types
                 .Where(t => t.Namespace != null && t.Namespace.StartsWith(typeof(DocumentFactoryService).Namespace) && !t.IsAbstract
                             && t.IsDefined(typeof(ExportAttribute)) && typeof(IDocumentFactory).IsAssignableFrom(t))
-                .Select(t => t.BaseType.GetGenericArguments()[0])
+                .Select(t => t.BaseType.GetGenericArguments().Last())
                 .Append(typeof(DrawingDocumentOptionsViewModel)).ToList();
             var dialogs = types
                 .Where(t => t.Namespace == typeof(RotateDialogViewModel).Namespace && !t.IsAbstract && t.BaseType != null

@@ -119,8 +119,8 @@ namespace DevExpress.XtraNavBar
 
         public void EndInit()
         {
-            if (initCount > 0)
-                initCount--;
+            if (initCount > 0 && --initCount == 0)
+                PerformLayout();
         }
 
         protected override void OnLayout(LayoutEventArgs levent)

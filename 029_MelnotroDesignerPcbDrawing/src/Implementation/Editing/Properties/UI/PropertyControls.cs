@@ -107,11 +107,14 @@ namespace Melnotro.Designer.PcbDrawing
     }
 
     /// <summary>
-    /// A length (in points) shown in the document's units; MinValue/MaxValue clamp it.
+    /// A length (in points) shown in the document's units; MinValue/MaxValue clamp it, and text that is no
+    /// length reads as the value last set.
     /// </summary>
     [ToolboxItem(true)]
     public class LengthTextBox : PropertyTextBox<double>, IUnitControl
     {
+        private double value;
+
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IMeasurementUnitConversionsProvider UnitConversionsProvider { get; set; }
 
@@ -123,7 +126,7 @@ namespace Melnotro.Designer.PcbDrawing
                 if (UnitConversionsProvider == null || string.IsNullOrWhiteSpace(Text)
                     || !UnitConversionsProvider.TryParseLength(Text, UnitConversionsProvider.CurrentMeasurementSystem, out var value))
                 {
-                    return 0.0;
+                    return this.value;
                 }
 
                 if (TryParseLimit(MinValue, out var min) && value < min)
@@ -138,6 +141,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
             set
             {
+                this.value = value;
                 if (UnitConversionsProvider == null)
                 {
                     return;

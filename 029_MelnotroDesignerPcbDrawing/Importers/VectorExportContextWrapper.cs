@@ -211,13 +211,13 @@ namespace Melnotro.Designer.PcbDrawing.Importers
 
             /// <summary>
             /// The recording behind a geometry: itself, or the one the plug-in's page-coordinates
-            /// adapter passes its points to (its RealContext, a type this assembly cannot name).
+            /// adapter passes its points to.
             /// </summary>
             public static RecordingGeometry Of(StreamGeometryWrapper geometry)
             {
                 while (geometry != null && !(geometry is RecordingGeometry))
                 {
-                    geometry = geometry.GetType().GetProperty("RealContext")?.GetValue(geometry) as StreamGeometryWrapper;
+                    geometry = (geometry as PageCoordsAdapterStreamGeometryWrapper)?.RealContext;
                 }
 
                 return geometry as RecordingGeometry;

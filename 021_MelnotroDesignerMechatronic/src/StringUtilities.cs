@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization.Json;
 using System.Text;
 
@@ -18,6 +19,13 @@ namespace Melnotro.Designer.Mechatronic
                 result = result.Substring(cutString.Length);
             return result;
         }
+
+        /// <summary>
+        /// The name the value is declared under first. The contracts' enums give the other names callers use the same
+        /// value, and ToString may give any of them, so text that is stored or exchanged takes this one.
+        /// </summary>
+        public static string DeclaredName(this Enum value) =>
+            value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => Equals(f.GetValue(null), value))?.Name ?? value.ToString();
 
         public static string CutEnd(this string target, string cutString)
         {

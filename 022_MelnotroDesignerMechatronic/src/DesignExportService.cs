@@ -129,7 +129,7 @@ namespace Melnotro.Designer.Mechatronic
                 id = "MbaAssemblyExporter",
                 ItemType = EDMDItemType.assembly,
                 Name = mbaObject.Name,
-                Description = mbaObject.ObjectKind.ToString(),
+                Description = mbaObject.ObjectKind.DeclaredName(),
                 UserProperty = GetProperties(mbaObject).ToArray(),
                 ItemInstance = new EDMDItemInstance[] { GetMbaObjectInstances(mbaObject) },
             };
@@ -1739,7 +1739,7 @@ namespace Melnotro.Designer.Mechatronic
                     new EDMDUserSimpleProperty()
                     {
                         Key = new EDMDName[] { new EDMDName() { SystemScope = EcadSystemId, ObjectName = "HoleType" } },
-                        Value = hole.HoleType.ToString(),
+                        Value = hole.HoleType.DeclaredName(),
                     },
                     new EDMDUserSimpleProperty()
                     {

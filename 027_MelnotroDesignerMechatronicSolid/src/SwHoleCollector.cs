@@ -79,7 +79,6 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             switch (holeType)
             {
                 case HoleType.Circle:
-                case HoleType.Hole:
                     prefix = "Free-H";
                     break;
                 case HoleType.Slot:

@@ -204,7 +204,6 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             switch (hole.HoleType)
             {
                 case HoleType.Circle:
-                case HoleType.Hole:
                     return new List<SketchSegment> { sketchManager.CreateCircleByRadius(M(center.X), M(center.Y), 0, M(hole.Diameter) / 2) };
 
                 case HoleType.Slot:

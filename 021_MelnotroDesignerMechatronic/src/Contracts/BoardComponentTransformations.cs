@@ -9,7 +9,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     public static class BoardComponentTransformations
     {
         internal static bool IsOnBottom(BoardComponentPlacement placement) =>
-            placement == BoardComponentPlacement.Bottom || placement == BoardComponentPlacement.ComponentOnBottom;
+            placement == BoardComponentPlacement.Bottom;
 
         /// <summary>The placement values the add-ins log before they place the component's model.</summary>
         public static string GetPlacementInfoString(this BoardComponent component)

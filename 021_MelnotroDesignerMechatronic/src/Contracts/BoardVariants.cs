@@ -252,7 +252,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 Location.X.ToString() + "," +
                 Location.Y.ToString() + "," +
                 Rotation.ToString(CultureInfo.InvariantCulture) + "," +
-                Placement.ToString();
+                Placement.DeclaredName();
         }
     }
 }

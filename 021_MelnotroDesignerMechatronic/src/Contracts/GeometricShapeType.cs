@@ -15,11 +15,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Parabola,
         Polyline,
         ArcSimple,
-        Circular,
         Empty,
         Line,
-        OutlinePolyline,
-        PolyPolylineBegins,
         Rect,
         ThreeDArc,
 
@@ -41,6 +38,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         PARABOLA = Parabola,
         PolylineShape = Polyline,
         POLYLINE = Polyline,
-        PolyLine = Polyline
+        PolyLine = Polyline,
+        // 046 and 051 read these as polyline shapes, 027 a hole's round shape as Circular.
+        OutlinePolyline = Polyline,
+        PolyPolylineBegins = Polyline,
+        Circular = Circle
     }
 }

@@ -13,11 +13,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         CS,      // Collaboration Server
         CM,      // Collaboration Manager
         Bridge,
-        Melnotro,
         Melnotro_NEXUS,
         Professional,
         Server,
-        SolidWorks
+        // 024's host gives these flavors by the product's name (020's export tests SWPCB).
+        Melnotro = AD,
+        SolidWorks = SWPCB
     };
 
     /// <summary>

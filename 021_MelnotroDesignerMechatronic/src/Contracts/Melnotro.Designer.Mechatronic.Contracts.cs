@@ -938,27 +938,33 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Bottom,
         Both,
         SmtComponentTop,
-        Adaptive,
-        AllLayer,
-        Bidirectional,
-        Board,
-        BothLayers,
-        BottomLayer,
-        BottomSide,
         Component,
-        ComponentOnBottom,
-        ComponentOnTop,
-        Embedded,
-        Inout,
-        Layer_TOP,
-        Mirror,
-        OnBottom,
-        OnTop,
-        Overlaying,
-        TopAndBottom,
-        TopLayer,
-        TopSide,
-        Unspecified
+
+        // Other names callers use for the sides above; the same values, so a test on either name
+        // matches the side. The add-ins read an area that passes through the board as these and
+        // build it through the board from them (050 Bidirectional/Embedded, 053 Overlaying/Board/
+        // BothLayers, 046 TopAndBottom/Adaptive); holes and cutouts are previewed through the
+        // board as 053's Both, 046's Inout and 051's Unspecified (and 051's whole board as Mirror).
+        TopSide = Top,
+        ComponentOnTop = Top,
+        OnTop = Top,
+        TopLayer = Top,
+        Layer_TOP = Top,
+        BottomSide = Bottom,
+        ComponentOnBottom = Bottom,
+        OnBottom = Bottom,
+        BottomLayer = Bottom,
+        AllLayer = Both,
+        BothLayers = Both,
+        TopAndBottom = Both,
+        Overlaying = Both,
+        Board = Both,
+        Bidirectional = Both,
+        Embedded = Both,
+        Adaptive = Both,
+        Inout = Both,
+        Unspecified = Both,
+        Mirror = Both
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -1020,18 +1026,21 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         ComponentType,
         BoardArea,
         Board,
-        BoardComponent,
-        BoardCutout,
-        BoardHole,
         BoardOutline,
-        CUTOUT,
         DesignatorMark,
-        HOLE,
         ImportedChange,
         MechanicalLayersStack,
         None,
-        Pad,
-        Project
+        Project,
+
+        // Other names callers use for the kinds above (switches over a board object's kind); the
+        // same values, so a case on either name matches the object.
+        BoardComponent = Component,
+        BoardHole = Hole,
+        HOLE = Hole,
+        Pad = Hole,
+        BoardCutout = Cutout,
+        CUTOUT = Cutout
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -1041,36 +1050,46 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Metric,
         Imperial,
         Coord,
-        ActiveUnit,
-        Base,
-        BoardUnit,
-        CentiMils,
-        Cm,
-        Coords,
-        DM_Mils,
-        DXPUnits,
-        ECaos_Mils,
         Inch,
-        Int,
-        Layer,
-        MILS,
-        Mechatronic,
-        MicroInch,
-        Millimeter,
-        Mm,
-        PcbUnits,
-        Unit_Native,
 
         // Other names callers use for the units above; the same values, so a switch or test on
         // either name matches the unit.
         mm = Metric,
         MM = Metric,
+        // 050 passes Mm with the same height setting it passes elsewhere as MM; 046 hands Mm and
+        // Millimeter to its converter for lengths it converts as MCAD millimetres.
+        Mm = Metric,
+        Millimeter = Metric,
         Mil = Imperial,
         Mils = Imperial,
+        // 053 passes these for the same board lengths it passes as Mil in the same geometry (the
+        // outline and holes as MILS, the board thickness, origin and Z planes as CentiMils, read
+        // back as DXPUnits, copper as BoardUnit, the decal frame as Cm, a component's move as
+        // Unit_Native); 046 passes DM_Mils/ECaos_Mils where its other files pass Mil, and
+        // MicroInch with the height setting it keeps in mils, as 051 and 053 pass it as Mil(s).
+        MILS = Imperial,
+        CentiMils = Imperial,
+        DXPUnits = Imperial,
+        BoardUnit = Imperial,
+        Unit_Native = Imperial,
+        Cm = Imperial,
+        DM_Mils = Imperial,
+        ECaos_Mils = Imperial,
+        MicroInch = Imperial,
         AdCoord = Coord,
+        // 046's converter names Coords for the board coordinates 046 passes as Coord; 046 passes
+        // these for board coordinates too (PcbUnits with the constant its board build passes as
+        // Coord, Base/Layer/Mechatronic/Int/ActiveUnit for cavity, region, preview and extrude Z).
+        Coords = Coord,
+        PcbUnits = Coord,
+        Base = Coord,
+        Layer = Coord,
+        Mechatronic = Coord,
+        Int = Coord,
+        ActiveUnit = Coord,
 
         /// <summary>Micrometres (the NX add-in's multiboard transforms).</summary>
-        um = Unit_Native + 1
+        um = Inch + 1
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -1130,7 +1149,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Top,
         Internal,
         Bottom,
-        Inner
+        // 020's name for the layers between the outer ones, which 022's export takes as Internal.
+        Inner = Internal
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts
@@ -1149,7 +1169,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         Signal,
         InternalPlane,
-        Mixed,
-        Plane
+        // 022's export reads the outer copper layers as Mixed and the plane layers as Plane, where
+        // 054's reads Signal and InternalPlane; 020 writes Plane for its plane layers.
+        Mixed = Signal,
+        Plane = InternalPlane
     }
 }

@@ -26,42 +26,49 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         [EnumMember]
         SystemDesign,
         [EnumMember]
-        ASDProject,
-        [EnumMember]
-        ElectroMechanic,
-        [EnumMember]
-        Electronic,
-        [EnumMember]
         Harness,
         [EnumMember]
         MCAD,
-        [EnumMember]
-        Mba,
-        [EnumMember]
-        Mechatronic,
-        [EnumMember]
-        MechatronicDesktopModel,
-        [EnumMember]
-        MechatronicSystem,
-        [EnumMember]
-        MultiBoardProject,
-        [EnumMember]
-        Multiboard,
-        [EnumMember]
-        None,
-        [EnumMember]
-        PCBProject,
-        [EnumMember]
-        Pcb,
         [EnumMember]
         ProjectType_CGS,
         [EnumMember]
         ProjectType_SCHp,
         [EnumMember]
-        System,
-        [EnumMember]
         Unknown,
+
+        // Other names callers use for the types above; the same values, so a switch or test on
+        // either name matches the project. Each part maps the server's "PcbProject" and
+        // "SYSTEMDESIGN" to one of these names and back (024 a .PrjMbd project to
+        // MechatronicDesktopModel); the harness and multiboard licence checks name Harness and
+        // Multiboard in one copy, WiringProject and MultiBoardProject in the other; an unknown type
+        // string gives Unknown or None.
         [EnumMember]
-        WiringProject
+        Pcb = PCB,
+        [EnumMember]
+        PCBProject = PCB,
+        [EnumMember]
+        Electronic = PCB,
+        [EnumMember]
+        Mechatronic = SystemDesign,
+        [EnumMember]
+        MechatronicSystem = SystemDesign,
+        [EnumMember]
+        ElectroMechanic = SystemDesign,
+        [EnumMember]
+        System = SystemDesign,
+        [EnumMember]
+        Multiboard = SystemDesign,
+        [EnumMember]
+        MultiBoardProject = SystemDesign,
+        [EnumMember]
+        ASDProject = SystemDesign,
+        [EnumMember]
+        Mba = SystemDesign,
+        [EnumMember]
+        MechatronicDesktopModel = SystemDesign,
+        [EnumMember]
+        WiringProject = Harness,
+        [EnumMember]
+        None = Unknown
     }
 }

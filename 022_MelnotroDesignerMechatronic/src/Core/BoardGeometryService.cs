@@ -33,24 +33,12 @@ namespace Melnotro.Designer.Mechatronic.Core
             switch (hole.HoleType)
             {
                 case HoleType.Round:
-                case HoleType.Circle:
-                case HoleType.Circular:
-                case HoleType.RoundHole:
-                case HoleType.Hole:
-                case HoleType.ViaHole:
                     return new CircleShape { Center = new BoardPoint(), Diameter = hole.Diameter };
                 case HoleType.Square:
-                case HoleType.SquareHole:
-                case HoleType.Rectangular:
-                case HoleType.Rect:
-                case HoleType.Rectangle:
                     return hole.Size.X == 0 && hole.Size.Y == 0
                         ? GetRectangleShape(hole.Diameter, hole.Diameter)
                         : GetRectangleShape(hole.Size.X, hole.Size.Y);
                 case HoleType.Slot:
-                case HoleType.SlotHole:
-                case HoleType.Oblong:
-                case HoleType.Oval:
                     return GetStadiumShape(hole.Size.X, hole.Size.Y);
                 default:
                     throw new NotSupportedException("Unsupported hole type: " + hole.HoleType);

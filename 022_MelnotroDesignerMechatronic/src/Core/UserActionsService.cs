@@ -62,7 +62,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             get
             {
                 var host = hostingEnvironmentService?.HostApp ?? Configuration?.HostApplication;
-                return host == HostingApplicationType.Ad || host == HostingApplicationType.AD;
+                return host == HostingApplicationType.AD;
             }
         }
 

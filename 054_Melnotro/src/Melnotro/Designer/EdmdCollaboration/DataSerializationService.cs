@@ -389,7 +389,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                     // DeserializeDataChanges reads this value back with BoardPoint.Parse, so this
                     // text form and that parser must stay compatible.
                     xeChangeItem.Add(new XAttribute("OldLocation", op.Location.ToString()));
-                    xeChangeItem.Add(new XAttribute("OldPlacement", op.Placement.ToString()));
+                    xeChangeItem.Add(new XAttribute("OldPlacement", Melnotro.Designer.Mechatronic.StringUtilities.DeclaredName(op.Placement)));
                     // The invariant culture keeps a '.' decimal separator, matching the invariant
                     // Double.Parse on load. For example, 90.5 is written as "90.5".
                     xeChangeItem.Add(new XAttribute("OldRotation", op.Rotation.ToString(CultureInfo.InvariantCulture)));

@@ -12,6 +12,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         /// </summary>
         private const NXOpen.UnitCollection.UnitDefaults MetricDataEntryUnits = (NXOpen.UnitCollection.UnitDefaults)5;
 
+        private const double MillimetresPerInch = 25.4;
+
         /// <summary>
         /// Converts values to NX units
         /// </summary>
@@ -29,6 +31,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return measurementUnitsService.CoordToMMs((int)value);
                     return CoordToInches((int)value);
+                // Millimetres, which the hole and copper layer builds pass as Millimeter and Mm.
+                case BoardUnitType.MM:
+                    if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
+                        return value;
+                    return value / MillimetresPerInch;
                 default:
                     throw new NotImplementedException("Attempt to convert from unknown BoardUnitType");
             }
@@ -85,6 +92,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return measurementUnitsService.MMsToCoord(value);
                     return InchesToCoord(value);
+                case BoardUnitType.MM:
+                    if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
+                        return value;
+                    return value * MillimetresPerInch;
                 // Micrometres, which the multiboard services exchange positions in.
                 case BoardUnitType.um:
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)

@@ -21,6 +21,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tools
                     mm = value;
                     break;
 
+                // Millimetres, as the metric hole sizes are passed.
+                case BoardUnitType.MM:
+                    mm = value;
+                    break;
+
                 case BoardUnitType.Coord:
                     mm = measurementUnitsService.CoordToMMs((int)value);
                     break;

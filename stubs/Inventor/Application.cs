@@ -98,6 +98,7 @@ namespace Inventor
     public partial class Documents : ItemList<Document>
     {
         private readonly Application application;
+        private readonly Dictionary<string, Document> closed = new Dictionary<string, Document>(StringComparer.OrdinalIgnoreCase);
 
         internal Documents(Application application)
         {
@@ -126,12 +127,17 @@ namespace Inventor
             return doc;
         }
 
-        /// <summary>Opens a document by path: the one already open under that path, else a new empty document
-        /// of the file's kind (.ipt part, .iam assembly) named after it.</summary>
+        /// <summary>Opens a document by path: the one already open under that path, else the one this session
+        /// saved there and closed (as the program reads its file back), else a new empty document of the file's
+        /// kind (.ipt part, .iam assembly) named after it.</summary>
         public Document Open(string fullDocumentName, bool openVisible = true)
         {
             var doc = Items.FirstOrDefault(d => string.Equals(d.FullFileName, fullDocumentName, StringComparison.OrdinalIgnoreCase));
-            if (doc == null)
+            if (doc == null && closed.TryGetValue(Path.GetFullPath(fullDocumentName), out doc) && File.Exists(fullDocumentName))
+            {
+                AddItem(doc);
+            }
+            else if (doc == null)
             {
                 if (!File.Exists(fullDocumentName))
                 {
@@ -151,6 +157,10 @@ namespace Inventor
         internal void Close(Document doc)
         {
             RemoveItem(doc);
+            if (!string.IsNullOrEmpty(doc.FullFileName) && !doc.Dirty)
+            {
+                closed[Path.GetFullPath(doc.FullFileName)] = doc;
+            }
             if (application.ActiveDocument == doc)
             {
                 application.ActiveDocument = Items.LastOrDefault();

@@ -180,14 +180,36 @@ namespace NXOpen
 
         public BasePart[] GetDisplayedParts() => displayed.ToArray();
 
+        /// <summary>As the program does, a part other than the displayed one is made work in the context of an
+        /// occurrence of it in the displayed assembly: the work component stays if it is one, else the first found.</summary>
         public void SetWork(BasePart part)
         {
             Work = part as Part;
-            WorkComponent = null;
+            if (part == null || part == Display)
+            {
+                WorkComponent = null;
+            }
+            else if (WorkComponent?.Prototype != part)
+            {
+                WorkComponent = FindOccurrence(Display?.ComponentAssembly?.RootComponent, part);
+            }
             foreach (var h in workChanged.ToArray())
             {
                 h(part);
             }
+        }
+
+        private static Assemblies.Component FindOccurrence(Assemblies.Component parent, BasePart part)
+        {
+            foreach (var child in parent?.GetChildren() ?? new Assemblies.Component[0])
+            {
+                var found = child.Prototype == part ? child : FindOccurrence(child, part);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
 
         public void SetWorkComponent(Assemblies.Component component, out PartLoadStatus loadStatus)

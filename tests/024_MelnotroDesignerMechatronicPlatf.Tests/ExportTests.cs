@@ -31,8 +31,8 @@ namespace Melnotro.Designer.Mechatronic.Platform.Tests
                 Assert.Equal("demo.PcbDoc", data.DesignFileName);
                 Assert.Equal(BoardUnitType.Metric, data.Unit);
                 Assert.Equal(308000, data.BoardThickness);
-                Assert.Equal(new[] { "Top Layer/Signal/Top", "Core/Dielectric/Inner", "Bottom Layer/Signal/Bottom" },
-                    data.BoardLayers.Select(l => l.Name + "/" + l.LayerType + "/" + l.LayerPosition));
+                Assert.Equal(new[] { ("Top Layer", BoardLayerType.Signal, BoardLayerPosition.Top), ("Core", BoardLayerType.Dielectric, BoardLayerPosition.Internal),
+                    ("Bottom Layer", BoardLayerType.Signal, BoardLayerPosition.Bottom) }, data.BoardLayers.Select(l => (l.Name, l.LayerType, l.LayerPosition)));
                 var corners = ((ComplexShape)data.BoardOutline).Shapes.SelectMany(s => ((PolylineShape)s).Points).Select(p => (p.X, p.Y)).Distinct();
                 Assert.Equal(new[] { (0, 0), (20000000, 0), (20000000, 15000000), (0, 15000000) }, corners);
             }

@@ -1,11 +1,18 @@
 using System;
+using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Melnotro.Designer.Mcad.NXAddIn;
 using Melnotro.Designer.Mcad.NXAddIn.Design;
+using Melnotro.Designer.Mcad.NXAddIn.HostApplication;
+using Melnotro.Designer.Mcad.NXAddIn.NXCollaboration;
 using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
+using Melnotro.Designer.Mechatronic.Contracts.Sketches;
+using Moq;
 using NXOpen;
 using NXOpen.Features;
 using Xunit;
@@ -84,5 +91,41 @@ public class AddInTests
         Assert.Equal(6, outline.Shapes.Length);
         Assert.True(outline.IsClosed(0));
         Assert.DoesNotContain(outline.Shapes, s => s.GetStartPoint().X == 10000 && s.GetEndPoint().X == 10000);
+    }
+
+    // A pulled board is built in a new board part: its outline extruded as thick as the board, its placement planes on
+    // its faces; BoardConstructor gives these board coordinates as Coord, the millimetres of the part.
+    [Fact]
+    public void PulledBoardIsBuiltAsThickAsTheBoard()
+    {
+        var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
+        typeof(MechatronicAddIn).GetProperty("ErrorHandlingService").SetValue(null, errors.Object);
+        var templates = Path.Combine(Path.GetTempPath(), "nx046-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(templates);
+        File.WriteAllText(Path.Combine(templates, "ugs_model_templates.pax"), "<Palette xmlns=\"http://www.ugs.com/nx/pax\"><PaletteEntry><ObjectData class=\"ModelTemplate\">" +
+            "<Filename>model-plain-1-mm-template.prt</Filename><Units>Metric</Units></ObjectData></PaletteEntry></Palette>");
+        Session.GetSession().SetEnvironmentVariableValue("UGII_TEMPLATE_DIR", templates);
+        var core = Assembly.Load("Melnotro.Designer.Mechatronic.Core");
+        var services = new CompositionContainer(new TypeCatalog(core.GetType("Melnotro.Designer.Mechatronic.MeasurementUnitsService"), core.GetType("Melnotro.Designer.Mechatronic.Core.BoardGeometryService")));
+        var units = services.GetExportedValue<IMeasurementUnitsService>();
+        var hosting = new HostingService();
+        typeof(HostingService).GetProperty("McadSession").SetValue(hosting, Session.GetSession());
+        var transforms = new TransformService(hosting, units, Mock.Of<IDesignChangesPolicy>());
+        var shapes = new MelnotroToNXShapeConverter(transforms, units, errors.Object);
+        var constructor = new BoardConstructor(transforms, units, errors.Object, services.GetExportedValue<IBoardGeometryService>(), Mock.Of<IDesignShapeService>(),
+            Mock.Of<IServerConnectionService>(), Mock.Of<IAnalyticsService>(), hosting, shapes, Mock.Of<IDocumentService>(), Mock.Of<ISketchSmartModificationService>(),
+            new HoleAppender(transforms, units, shapes, errors.Object), new CutoutAppender(shapes, units, errors.Object), new KeepoutAppender(shapes, units, errors.Object));
+        var outline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[]
+            { new BoardPoint(0, 0), new BoardPoint(400000, 0), new BoardPoint(400000, 200000), new BoardPoint(0, 200000), new BoardPoint(0, 0) } } } };
+        var board = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false) { BoardOutline = outline, BoardThickness = 629921 };
+        var assembly = NewPart("asm");
+
+        constructor.ApplyBoardChanges(new ProjectData(), board, new[] { new DesignChangeItemsViewModel(
+            new DesignChangeItem { ChangeType = DataChangeType.BoardOutlineChanges, BoardOutlineChangeDetails = "Shape" }, false, HostingApplicationType.NX) }, assembly, null, null);
+
+        var boardPart = assembly.FindBoardPart();
+        var limits = boardPart.Features.CreateExtrudeBuilder(boardPart.GetBoardOutlineFeature()).Limits;
+        Assert.Equal((0.0, 1.6), (Math.Round(limits.StartExtend.Value.NumberValue, 5), Math.Round(limits.EndExtend.Value.NumberValue, 5)));
+        Assert.Equal(1.6, assembly.Datums.OfType<DatumPlane>().Single(d => d.Feature.Name == "TOP_PLACEMENT").Origin.Z, 5);
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -79,6 +81,36 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         {
             CreoSession.OpenModel(name, (int)type, Path.GetTempPath());
             return ProModel.GetCurrent();
+        }
+
+        [Fact]
+        public void A_pull_downloads_the_models_of_components_as_high_as_the_height_setting()
+        {
+            var core = Assembly.Load("Melnotro.Designer.Mechatronic.Core");
+            var units = new CompositionContainer(new TypeCatalog(core.GetType("Melnotro.Designer.Mechatronic.MeasurementUnitsService"))).GetExportedValue<IMeasurementUnitsService>();
+            var errors = new Mock<IErrorHandlingService>();
+            errors.Setup(e => e.Logger).Returns(LogManager.GetLogger("050.Tests"));
+            var settings = new Mock<ISettingsService>();
+            settings.Setup(x => x.IgnoreComponentsSmallerThanHeight).Returns(1m);
+            var repository = new Mock<IRepositoryService>();
+            List<Board3dBodyModelData> downloaded = null;
+            repository.Setup(r => r.DownloadMissing3dBodyModels(It.IsAny<ServerConnectionData>(), It.IsAny<List<Board3dBodyModelData>>(), It.IsAny<string>(), It.IsAny<string>()))
+                .Callback((ServerConnectionData c, List<Board3dBodyModelData> models, string folder, string projectFolder) => downloaded = models);
+            var library = new PartsLibrary();
+            Set(library, "melnotroCodesignerDataFolder", Path.Combine(Path.GetTempPath(), "creo050-" + Guid.NewGuid().ToString("N")));
+            var service = Activator.CreateInstance(typeof(PartsLibrary).Assembly.GetType("Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.CreoBoardDesignService"), true);
+            foreach (var (field, value) in new (string, object)[] { ("measurementUnitsService", units), ("errorHandlingService", errors.Object), ("settingsService", settings.Object),
+                ("repositoryService", repository.Object), ("serverConnectionService", new Mock<IServerConnectionService>().Object), ("partsLibrary", library) })
+                Set(service, field, value);
+            BoardComponentType Type(string name, int height) => new BoardComponentType { Id = name, BodyShape = new ComponentBodyShape { Height = height, ModelData = new Board3dBodyModelData { ModelDisplayName = name } } };
+            var board = new BoardDesignData(new[] { Type("LOW", 393000), Type("HIGH", 394000) }, new BoardHole[0], new BoardCutout[0], false);
+            Open("BOARD050", ProModel.MdlType.PRO_ASSEMBLY);
+
+            // The height setting (1) goes to board coordinates as Mm: 1 mm is 393700.
+            service.GetType().GetMethod("ApplyChangesToBoard").Invoke(service, new object[] { new CreoDesignDataConfiguration { Project = new ProjectData { ModelName = "BOARD050", RepositoryID = "R1" } },
+                board, new List<DesignChangeItemsViewModel>(), null, false, null, false });
+
+            Assert.Equal(new[] { "HIGH" }, downloaded.Select(m => m.ModelDisplayName));
         }
 
         [Fact]

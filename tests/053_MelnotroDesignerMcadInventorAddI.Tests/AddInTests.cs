@@ -1,10 +1,17 @@
+using System;
 using System.ComponentModel.Composition.Hosting;
+using System.Linq;
 using System.Reflection;
 using Inventor;
 using Melnotro.Designer.Mcad.InventorAddIn;
+using Melnotro.Designer.Mcad.InventorAddIn.Design;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration;
+using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
 using Melnotro.Designer.Mcad.InventorAddIn.Tools;
+using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Composition;
+using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Moq;
 using Xunit;
 
@@ -30,11 +37,10 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             return (addIn, app, ui);
         }
 
-        private static IMeasurementUnitsService Units()
-        {
-            var type = Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType("Melnotro.Designer.Mechatronic.MeasurementUnitsService");
-            return new CompositionContainer(new TypeCatalog(type)).GetExportedValue<IMeasurementUnitsService>();
-        }
+        private static IMeasurementUnitsService Units() => Core<IMeasurementUnitsService>("Melnotro.Designer.Mechatronic.MeasurementUnitsService");
+
+        private static T Core<T>(string type) =>
+            new CompositionContainer(new TypeCatalog(Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType(type))).GetExportedValue<T>();
 
         [Fact]
         public void CoDesigner_button_toggles_the_panel()
@@ -69,6 +75,42 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             extrudes.Add(join);
             Assert.Equal(1, extrudes.Count);
             ui.Verify(u => u.ShowErrorMessage(It.IsAny<string>(), It.IsAny<string>()), Times.Once);
+        }
+
+        [Fact]
+        public void A_pulled_board_is_built_and_exported_back_at_its_coordinates()
+        {
+            var app = new Application();
+            var units = Units();
+            var geometry = Core<IBoardGeometryService>("Melnotro.Designer.Mechatronic.Core.BoardGeometryService");
+            var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
+            var transforms = new TransformService(app, units);
+            var corners = new[] { new BoardPoint(0, 0), new BoardPoint(400000, 0), new BoardPoint(400000, 200000), new BoardPoint(0, 200000), new BoardPoint(0, 0) };
+            var hole = new BoardHole { Designator = "H1", UniqueID = "ID1", HoleType = HoleType.Round, Diameter = 30000, Location = new BoardPoint(100000, 50000, 0) };
+            var pulled = new BoardDesignData(new BoardComponentType[0], new[] { hole }, new BoardCutout[0], false)
+                { BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = corners } } }, BoardThickness = 15748 };
+            DesignChangeItemsViewModel Change(DataChangeType type, DataChangeObjectType objectType, BoardObject o) =>
+                new DesignChangeItemsViewModel(new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, BoardOutlineChangeDetails = "" }, false, HostingApplicationType.Inventor);
+            var assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
+            assembly.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inv053-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+
+            // The pull of a new board: the outline part (board lengths in the units BoardConstructor and the shape
+            // converter pass), then its holes.
+            new BoardConstructor(app, transforms, units, errors.Object, geometry, Mock.Of<IDesignShapeService>(), Mock.Of<ISketchSmartModificationService>())
+                .ApplyBoardChanges(pulled, new[] { Change(DataChangeType.Modification, DataChangeObjectType.BoardOutline, null), Change(DataChangeType.New, DataChangeObjectType.BoardHole, hole) }, assembly, null);
+            Assert.Equal(units.ConvertToInventorUnits(15748, BoardUnitType.Mil), assembly.GetBoardThickness(), 9);
+
+            // The push reads the board back (in the units BoardExporter passes) as it was pulled.
+            var composition = new Mock<IComponentCompositionService>();
+            composition.Setup(c => c.Resolve<IMeasurementUnitsService>()).Returns(units);
+            composition.Setup(c => c.Resolve<IDesignChangesPolicy>()).Returns(Mock.Of<IDesignChangesPolicy>());
+            var exporter = new BoardExporter(transforms, null, composition.Object, errors.Object, null, geometry, null, null);
+            var pushed = new InventorBoardDesingData(transforms, new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], new BoardArea[0], errors.Object);
+            exporter.GetBoardDataFromAssembly(assembly, null, ref pushed);
+            Assert.Equal(15748, pushed.BoardThickness);
+            Assert.Equal(corners, ((PolylineShape)pushed.BoardOutline.Shapes.Single()).Points);
+            var pushedHole = Assert.Single(exporter.CollectBoardHolesFromAssembly(assembly, null));
+            Assert.Equal((hole.Location, hole.Diameter), (pushedHole.Location, pushedHole.Diameter));
         }
 
         [Theory]

@@ -120,8 +120,10 @@ public class AddInTests
         var board = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false) { BoardOutline = outline, BoardThickness = 629921 };
         var assembly = NewPart("asm");
 
-        constructor.ApplyBoardChanges(new ProjectData(), board, new[] { new DesignChangeItemsViewModel(
-            new DesignChangeItem { ChangeType = DataChangeType.BoardOutlineChanges, BoardOutlineChangeDetails = "Shape" }, false, HostingApplicationType.NX) }, assembly, null, null);
+        // A row holds its change as the change detection adds it.
+        var change = new DesignChangeItem { ChangeType = DataChangeType.BoardOutlineChanges, BoardOutlineChangeDetails = "Shape" };
+        constructor.ApplyBoardChanges(new ProjectData(), board, new[] { new DesignChangeItemsViewModel(change, false, HostingApplicationType.NX) { Changes = { change } } },
+            assembly, null, null);
 
         var boardPart = assembly.FindBoardPart();
         var limits = boardPart.Features.CreateExtrudeBuilder(boardPart.GetBoardOutlineFeature()).Limits;

@@ -52,8 +52,8 @@ namespace Melnotro.Designer.EdmdCollaboration.Tests
                 // The board's holes that the baseline lacks are proposed as added.
                 Assert.True(File.Exists(Path.Combine(session.Edmd, "ECAD Changes 1.idx")));
                 Assert.Contains("State: Sent proposed changes. Waiting for response.", session.WindowTexts());
-                Assert.Equal(new[] { "Free-MH1: Added (Proposed)", "J1-1: Added (Proposed)", "J1-2: Added (Proposed)" },
-                    session.WindowTexts().Where(x => x.Contains(": Added")).OrderBy(x => x));
+                Assert.Equal(new[] { "Free-MH1: New (Proposed)", "J1-1: New (Proposed)", "J1-2: New (Proposed)" },
+                    session.WindowTexts().Where(x => x.Contains(": New")).OrderBy(x => x));
             }
         }
 
@@ -69,7 +69,7 @@ namespace Melnotro.Designer.EdmdCollaboration.Tests
 
                 session.Click("Load Changes...");
                 var boxes = All(session.Window).OfType<CheckBox>().ToList();
-                Assert.Equal(new[] { "Free-H1: PlacementChanged (Proposed)", "Free-H2: PlacementChanged (Proposed)" }, boxes.Select(x => x.Text));
+                Assert.Equal(new[] { "Free-H1: Updated (Proposed)", "Free-H2: Updated (Proposed)" }, boxes.Select(x => x.Text));
                 Assert.Contains("State: Received proposed changes.", session.WindowTexts());
                 boxes[1].Checked = false;
                 session.Click("Send Response");

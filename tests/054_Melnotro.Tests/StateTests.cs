@@ -26,7 +26,7 @@ namespace Melnotro.Designer.EdmdCollaboration.Tests
                 Assert.Equal(new BoardPoint(-500000, 250000), read.CoordinateSystemTranslation);
                 Assert.Equal(new BoardPoint(1000000, 2000000), read.GetBoardObjectByDesignator("R1").Location);
                 var change = Assert.Single(read.DataChanges.Items);
-                Assert.Equal("R1 PlacementChanged Proposed rotate", change.ObjectDesignator + " " + change.ChangeType + " " + change.State + " " + change.PropositionComment);
+                Assert.Equal(("R1", DataChangeType.PlacementChanged, DataChangeState.Proposed, "rotate"), (change.ObjectDesignator, change.ChangeType, change.State, change.PropositionComment));
                 Assert.Equal(new BoardPoint(900000, 2000000), change.OldPlacement.Location);
                 Assert.Equal(45.5, change.OldPlacement.Rotation);
             }

@@ -11,17 +11,16 @@ public enum DataChangeSubType
     NestedObjectChanged,
     /// <summary>The component's 3D model changed (the NX add-in (046) applies these appearance changes).</summary>
     Model,
-    /// <summary>The component's body shape changed (the Inventor add-in (053) rebuilds those components' bodies).</summary>
-    BodyShapeChanged,
-    /// <summary>The component's footprint changed (the Fusion add-in (051) adds those components again).</summary>
-    Footprint,
     /// <summary>Harness change kinds the Creo add-in (050) reads: a pin inserted into a cable, a wire added to a
     /// cable, and a change that only allows the object to be modified (not routed again).</summary>
     Insert,
     CableWireAdded,
     CanBeModified,
-    /// <summary>The Creo add-in's (050) name for Model.</summary>
+    /// <summary>The add-ins' names for Model: each takes the changed components' model data from the models it
+    /// downloaded (050 under ComponentModel, 053 BodyShapeChanged, 051 Footprint, as 046 under Model).</summary>
     ComponentModel = Model,
+    BodyShapeChanged = Model,
+    Footprint = Model,
     /// <summary>The Fusion add-in's (051) name for AppearanceHidden.</summary>
     Hidden = AppearanceHidden
 }

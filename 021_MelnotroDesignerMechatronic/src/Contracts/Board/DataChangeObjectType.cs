@@ -10,21 +10,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Hole,
         Cutout,
         BoardOutline,
-        AREA,
-        BOARD_AREA,
         BendingLine,
         Board,
         Board3DBody,
         Board3DBodyModel,
         BoardArea,
-        BoardBendingLine,
         BoardColor,
         BoardComponent,
         BoardComponentFromTo,
-        BoardComponentType,
-        BoardCutout,
-        BoardCutouts,
-        BoardHole,
         BoardHoleFromTo,
         BoardInMBA,
         BoardInfo,
@@ -37,25 +30,20 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         BomInMBA,
         Bundle,
         BundleSegment,
-        CUTOUT,
         Cable,
         CablePin,
         Child,
         Component3DBodyModelData,
         Component3dBodyModel,
         ComponentClass,
-        ComponentInVariant,
         ComponentModel,
         ComponentTypePart,
         ComponentTypeShape,
-        ComponentVariant,
-        ComponentVariation,
         ConnectionPoint,
         Connector,
         CopperCollaborationLayer,
         CopperLayer,
         CopperModel,
-        CopperModelDecal,
         CutoutHole,
         CutoutHoleForPlane,
         DecalLayerGeometry,
@@ -64,16 +52,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Document,
         ElectricalComponent,
         Enclosure,
-        FlexBend,
         Free3DBodyType,
         Free3DBodyTypeIconUpdate,
-        Free3DModel,
-        Free3dBody,
         FreeBoardBody,
-        FreeBody,
-        HOLE,
         Harness,
-        Keepout,
         Layer,
         MbaBoard,
         MbaHarnessConnectionPoint,
@@ -98,7 +80,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Project,
         ProjectParameters,
         ProjectVariant,
-        Region,
         RetainedCutoutHoleForPlane,
         SplitLine,
         Variant,
@@ -113,6 +94,34 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         // The multiboard change detection (022) writes MBAObject for a changed part of the assembly, the ECAD panel's
         // multiboard pull (048) reads it as MbaPart: one member.
-        MBAObject = MbaPart
+        MBAObject = MbaPart,
+
+        // Other names the hosts give the objects 022's change detection writes (and its bend helper, BoardBendingLine):
+        // the hosts sort the detection's holes and cutouts under these (046 BoardHole/BoardCutout, 053 BoardHole/
+        // BoardCutouts, 050 HOLE/CUTOUT, 027 BoardHole/BoardCutout, whose copper switch takes CopperModelDecal where the
+        // detection writes DecalModel), the component type whose shape changed (051 BoardComponentType), bends (050
+        // FlexBend: added, removed, properties as the detection's BendingLine) and regions (046 Region), a variant's
+        // component (027 ComponentVariation, 046 ComponentVariant, 053 ComponentInVariant), board areas (050 AREA/
+        // BOARD_AREA, 053's keepouts) and the free 3D bodies the add-ins' change policies refuse (046 Free3dBody, 051
+        // FreeBody, 053 Free3DModel; the detection checks the policy under Free3DBodyType).
+        BoardHole = Hole,
+        HOLE = Hole,
+        BoardCutout = Cutout,
+        CUTOUT = Cutout,
+        BoardCutouts = Cutout,
+        BoardComponentType = ComponentType,
+        BoardBendingLine = BendingLine,
+        FlexBend = BendingLine,
+        Region = BoardRegion,
+        AREA = BoardArea,
+        BOARD_AREA = BoardArea,
+        Keepout = BoardArea,
+        Free3dBody = Free3DBodyType,
+        FreeBody = Free3DBodyType,
+        Free3DModel = Free3DBodyType,
+        CopperModelDecal = DecalModel,
+        ComponentVariation = VariantComponent,
+        ComponentVariant = VariantComponent,
+        ComponentInVariant = VariantComponent
     }
 }

@@ -31,8 +31,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             : this()
         {
             ObjectName = changeItem.ObjectDesignator;
-            ObjectType = string.IsNullOrEmpty(changeItem.ObjectTypeString) ? changeItem.ObjectType.ToString() : changeItem.ObjectTypeString;
-            ChangeType = changeItem.ChangeType.ToString();
+            ObjectType = string.IsNullOrEmpty(changeItem.ObjectTypeString) ? changeItem.ObjectType.DeclaredName() : changeItem.ObjectTypeString;
+            ChangeType = changeItem.ChangeType.DeclaredName();
             AcceptForbidden = changeItem.AcceptForbidden;
             AcceptForbiddenMessage = changeItem.AcceptForbiddenMessage;
             EnableComponentsRecognition = enableComponentsRecognition;

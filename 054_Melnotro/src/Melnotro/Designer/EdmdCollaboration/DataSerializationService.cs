@@ -377,7 +377,7 @@ namespace Melnotro.Designer.EdmdCollaboration
             foreach (DataChangeItem change in changes.Items)
             {
                 XElement xeChangeItem = new XElement(ns + "Change",
-                                    new XAttribute("ChangeType", change.ChangeType),
+                                    new XAttribute("ChangeType", Melnotro.Designer.Mechatronic.StringUtilities.DeclaredName(change.ChangeType)),
                                     new XAttribute("State", change.State),
                                     new XAttribute("ObjectId", change.ObjectId ?? ""),
                                     new XAttribute("ObjectDesignator", change.ObjectDesignator ?? ""),

@@ -103,7 +103,7 @@ namespace Melnotro.Designer.EdmdCollaboration.GUI
 
         static string Describe(DataChangeItem change, string comment)
         {
-            return change.ObjectDesignator + ": " + change.ChangeType + " (" + change.State + ")" +
+            return change.ObjectDesignator + ": " + Melnotro.Designer.Mechatronic.StringUtilities.DeclaredName(change.ChangeType) + " (" + change.State + ")" +
                 (string.IsNullOrEmpty(comment) ? "" : " - " + comment);
         }
 

@@ -272,6 +272,8 @@ namespace Melnotro.Designer.Mechatronic
                     ObjectTypeString = newObject.Name,
                     ComponentId = newObject.UID,
                     MbaObject = newObject,
+                    // The part as the host has it (its instance): the hosts' position changes and 024's preview read it.
+                    OldObject = oldObject,
                     ObjectDesignator = newObject.Designator
                 };
                 yield break;

@@ -40,8 +40,10 @@ namespace Melnotro.Designer.Mechatronic.Core
         [Import(AllowDefault = true)] private IHostingEnvironmentService hostingEnvironmentService = null;
         [Import(AllowDefault = true)] private ILocalSettings localSettings = null;
         [Import(AllowDefault = true)] private ISettingsService settingsService = null;
-        [Import(AllowDefault = true)] private IMultiboardDesignService multiboardDesignService = null;
-        [Import(AllowDefault = true)] private MbaActionsService mbaActionsService = null;
+        // Lazy: a host's multiboard design service may take the user actions in its constructor (NX's does), a cycle
+        // MEF composes only when one side is made on first use.
+        [Import(AllowDefault = true)] private Lazy<IMultiboardDesignService> multiboardDesignService = null;
+        [Import(AllowDefault = true)] private Lazy<MbaActionsService> mbaActionsService = null;
 
         private SynchronizationContext uiContext;
         private Thread uiThread;
@@ -154,7 +156,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 
             var latestDesign = DownloadMultiboardDesign(revision, connection, project);
             var boards = latestDesign.Children.OfType<IMbaPartPcb>().Select(p => new ProjectData { ID = p.ManagedProjectGuid, Name = p.Name }).ToList();
-            var currentDesign = multiboardDesignService.GetDesignData(project, boards, new UiProgressData());
+            var currentDesign = multiboardDesignService.Value.GetDesignData(project, boards, new UiProgressData());
             data.Environment = new ServerEnvironment { Connection = connection, Project = project };
             data.LatestDesignFromRepoTimeStamp = revision.Timestamp;
             return designChangeDetectionService.DetectMbaDesignChanges(latestDesign, currentDesign);
@@ -357,7 +359,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                     errorHandlingService.LogWarning("The project " + multiboardProject.Name + " has no design to check out.");
                     return false;
                 }
-                mbaActionsService.CheckoutMbaProject(multiboardProject, null, connection, IncomingDomain);
+                mbaActionsService.Value.CheckoutMbaProject(multiboardProject, null, connection, IncomingDomain);
                 projectService.OnInitialPullFinished(connection, multiboardProject);
                 data.Environment = new ServerEnvironment { Connection = connection, Project = multiboardProject };
                 return true;

@@ -65,6 +65,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
       Component component = RootAssemblyDoc.ComponentAssembly.RootComponent.FindComponentByPath(project.AssemblyInstancePath.Skip(1).ToList());
       return new MbaPartPcb
       {
+        UID = ParamsStorage.GetParameter(component, ParamsStorage.CollaborationStorageNAME, ParamsStorage.ComponentParameterMbaObjectUid),
         Transform = component.GetPosition(d => measurementUnitsService.ConvertFromNXUnits(d, BoardUnitType.um)),
         Title = project.Name,
         Name = project.Name,

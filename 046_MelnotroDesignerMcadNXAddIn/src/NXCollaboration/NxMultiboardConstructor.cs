@@ -167,6 +167,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             var component = this.assemblyPart.ComponentAssembly.AddComponent(partPath, mbaObject.Name, mbaObject.Designator,
               new Point3d(newPos.TranslationX, newPos.TranslationY, newPos.TranslationZ), newPos.TransformationMatrix.ToNxMatrix(),
               -1, out var _);
+            ParamsStorage.SetParameter(component, ParamsStorage.CollaborationStorageNAME, ParamsStorage.ComponentParameterMbaObjectUid, mbaObject.UID);
             return component;
         }
 

@@ -65,6 +65,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
         public static string ComponentParameterType => "ComponentType";
 
         /// <summary>
+        /// The multiboard object a placed board component is (IMbaObject.UID, by which the multiboard change detection
+        /// pairs the assembly's parts with the other side's); the Creo add-in names it MbaObjectUID as well.
+        /// </summary>
+        public static string ComponentParameterMbaObjectUid => "MbaObjectUID";
+
+        /// <summary>
         /// Same title as FeatureParameterDesignator and LayerParameterDesignator.
         /// </summary>
         public static string ComponentParameterDesignator => DesignatorParamNAME;

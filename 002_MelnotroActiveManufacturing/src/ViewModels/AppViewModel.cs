@@ -26,6 +26,9 @@ using Melnotro.Infrastructure.Threading.Tasks;
 using Melnotro.Infrastructure.Wpf;
 using Melnotro.Infrastructure.Wpf.Commands;
 using Melnotro.Infrastructure.Wpf.Windows;
+using Melnotro.Infrastructure.Wpf.Implementation;
+using Melnotro.Infrastructure.Interactivity;
+using Melnotro.Infrastructure.Interactivity.FileDialogs;
 using Melnotro.Infrastructure.Globalization;
 using Melnotro.ActiveManufacturing.Mapping;
 using Melnotro.Infrastructure.Composition;
@@ -1540,8 +1543,18 @@ namespace Melnotro.ActiveManufacturing.ViewModels
 
         private bool CanExportMaterials() => IsNotTransitioning && App.ManufacturerMaterialLibrary != null;
 
-        private void ExportMaterials()
+        /// <summary>
+        /// Asks for the file in a save dialog and writes the manufacturer's material library to it; a
+        /// cancelled dialog exports nothing.
+        /// </summary>
+        private async void ExportMaterials()
         {
+            var context = new FileSaveContext { Title = "Export materials", FileName = App.ManufacturerMaterialLibrary?.Name ?? string.Empty, DefaultExt = "xml" };
+            await UIService.ExceptionBarrierAsync(async () =>
+            {
+                if (Choose(context))
+                    await App.ExportMaterialLibrary(new Uri(context.FileName), null);
+            });
         }
 
         /// <summary>
@@ -1549,8 +1562,29 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         /// </summary>
         private bool CanExportStackups() => IsNotTransitioning && App.ManufacturerStackupTemplates?.Count > 0;
 
-        private void ExportStackups()
+        /// <summary>
+        /// The framework's file dialogs have no folder picker: the name given in the save dialog is the
+        /// folder the stackups are written to (made when missing); a cancelled dialog exports nothing.
+        /// </summary>
+        private async void ExportStackups()
         {
+            var context = new FileSaveContext { Title = "Export stackups", FileName = "Stackups", AddExtension = false, OverwritePrompt = false };
+            await UIService.ExceptionBarrierAsync(async () =>
+            {
+                if (Choose(context))
+                    await App.ExportStackups(context.FileName, null);
+            });
+        }
+
+        /// <summary>
+        /// Runs the file dialog of the container's interactive process factory, else the WPF one; true when
+        /// the user confirmed it.
+        /// </summary>
+        private bool Choose(FileSaveContext context)
+        {
+            var processes = Container.TryResolve<IInteractiveProcessFactory>() ?? new InteractiveProcessFactory(Container);
+            processes.CreateFor(context).Run();
+            return context.Success;
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ using Xunit;
 
 // A multiboard project on an MCAD host that reports multiboard support: the host's multiboard design service is a mock,
 // the export, import, change detection and user actions are the core's own.
-public class MultiboardTests
+public partial class MultiboardTests
 {
     private readonly ProjectData project = new ProjectData { ID = "M1", Name = "Rack", ProjectType = ProjectType.SystemDesign };
     private readonly Mock<IProjectService> projects = new Mock<IProjectService>();

@@ -23,7 +23,7 @@ using Xunit;
 // detection and user actions, the NX stand-in's session. NX's document service reads its projects on WPF's
 // dispatcher, which Mono lacks: the multiboard service gets the document service's own members, its project scan
 // called as the dispatcher would call it.
-public class MultiboardTests
+public partial class MultiboardTests
 {
     private readonly ProjectData project = new ProjectData { ID = "M1", Name = "Rack", ProjectType = ProjectType.SystemDesign };
     private readonly Mock<IProjectService> projects = new Mock<IProjectService>();
@@ -98,12 +98,11 @@ public class MultiboardTests
             container.GetExportedValue<IDesignExportService>().ExportMBADesign(design, stream);
         var status = HttpStatusCode.OK;
         repository.Setup(r => r.GetLastRevision(It.IsAny<ServerConnectionData>(), "M1", RepositoryDomain.ECAD, It.IsAny<bool>(), out status))
-            .Returns(new DesignRevisionData { ID = "R7", DesignUrl = new Uri(file).AbsoluteUri });
+            .Returns(new DesignRevisionData { ID = "R7", DesignUrl = new Uri(file).AbsoluteUri, Timestamp = new DateTime(2026, 12, 1) });
     }
 
     // Checked out into the assembly, each pushed part is a component of its board's part; a pull after the other side
-    // moved one lists that part, and only it, as a moved multiboard part. (B2 stays at the origin: NX places a part's
-    // translation as NX units and reads it back in micrometres, see the README's known gaps.)
+    // moved one lists that part, and only it, as a moved multiboard part.
     [Fact]
     public void CheckedOutPartsArePlacedAndAMovedOneIsPulledAsAnMbaPartChange()
     {

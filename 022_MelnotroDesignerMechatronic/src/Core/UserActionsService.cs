@@ -145,7 +145,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         /// <summary>
         /// The multiboard pull: the other side's latest multiboard design compared with the host's assembly (its parts
         /// moved, added or removed). The host reads its assembly's boards among those of the incoming design; it is
-        /// read as for a pull, not a push (progress data given).
+        /// read as for a pull, not a push (progress data given). Both designs are left in data for the apply.
         /// </summary>
         private IList<DesignChangeItemsViewModel> DetectIncomingMultiboardChanges(UserActionsData data, ServerConnectionData connection,
             ProjectData project, out bool hasErrors)
@@ -157,6 +157,8 @@ namespace Melnotro.Designer.Mechatronic.Core
             var latestDesign = DownloadMultiboardDesign(revision, connection, project);
             var boards = latestDesign.Children.OfType<IMbaPartPcb>().Select(p => new ProjectData { ID = p.ManagedProjectGuid, Name = p.Name }).ToList();
             var currentDesign = multiboardDesignService.Value.GetDesignData(project, boards, new UiProgressData());
+            data.CurrentDesign = currentDesign;
+            data.LatestDesignFromRepo = latestDesign;
             data.Environment = new ServerEnvironment { Connection = connection, Project = project };
             data.LatestDesignFromRepoTimeStamp = revision.Timestamp;
             return designChangeDetectionService.DetectMbaDesignChanges(latestDesign, currentDesign);
@@ -174,7 +176,12 @@ namespace Melnotro.Designer.Mechatronic.Core
 
             if (changeIndicationService != null && data.CurrentIndicationBoardContext != null)
                 changeIndicationService.EndPreviewMode(data.CurrentIndicationBoardContext);
-            boardDesignService.ApplyChangesToProject(project, incoming, acceptedChanges, CreateSettingsCache());
+            // A multiboard pull's changes go to the host's assembly with the board files and variants the user chose.
+            if (incoming is IMbaDesignData incomingMba)
+                multiboardDesignService.Value.ApplyChanges(project, data.CurrentDesign as IMbaDesignData, incomingMba, acceptedChanges,
+                    data.DefinedMbaPcbPaths ?? new Dictionary<string, string>(), data.DefinedPcbVariants ?? new Dictionary<string, string>(), new UiProgressData());
+            else
+                boardDesignService.ApplyChangesToProject(project, (IDesignData)incoming, acceptedChanges, CreateSettingsCache());
             // Applied changes count as seen (the add-ins' pull view, which passes no stamp, acknowledges on its own).
             if (data.LatestDesignFromRepoTimeStamp != default(DateTime))
                 projectService.UpdateLastAcknowledgement(data.LatestDesignFromRepoTimeStamp);

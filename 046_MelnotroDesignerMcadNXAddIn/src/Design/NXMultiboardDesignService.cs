@@ -66,7 +66,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
       return new MbaPartPcb
       {
         UID = ParamsStorage.GetParameter(component, ParamsStorage.CollaborationStorageNAME, ParamsStorage.ComponentParameterMbaObjectUid),
-        Transform = component.GetPosition(d => measurementUnitsService.ConvertFromNXUnits(d, BoardUnitType.um)),
+        Transform = component.GetPosition(d => measurementUnitsService.ConvertFromNXUnits(d, BoardUnitType.Mil)),
         Title = project.Name,
         Name = project.Name,
         DocumentPath = ((BasePart)project.ProjectAssembly).FullPath,
@@ -76,7 +76,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
       };
     }
 
-    protected override DoubleMatrix GetPosition(Component component) => component.GetPosition(d => measurementUnitsService.ConvertFromNXUnits(d, BoardUnitType.um));
+    protected override DoubleMatrix GetPosition(Component component) => component.GetPosition(d => measurementUnitsService.ConvertFromNXUnits(d, BoardUnitType.Mil));
     protected override bool HasConstraint(Component component) => component.GetConstraints().Any();
     protected override void SetProjectPropertiesOf(Part doc, ProjectData project) => doc.SetProjectProperties(project, "SYSTEMDESIGN");
     protected override string GetProjectIdFrom(Part doc) => doc.GetProjectId();

@@ -184,8 +184,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 		}
 
 		/// <summary>
-		/// Returns a 4x4 homogeneous transform whose columns are the X, Y and Z axes plus the
-		/// translation; lengthConverter scales only the translation.
+		/// Returns a 4x4 transform in the row form the multiboard design and BodyTransformation use (rows: the X, Y
+		/// and Z axes, then the translation), the form the multiboard constructor places a component from;
+		/// lengthConverter scales only the translation.
 		/// </summary>
 		public static DoubleMatrix GetPosition(this Component component, Func<double, double> lengthConverter = null)
 		{
@@ -197,10 +198,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 
 			return new DoubleMatrix(x: new double[,]
 			{
-				{ orientation.Xx, orientation.Yx, orientation.Zx, xTranslation },
-				{ orientation.Xy, orientation.Yy, orientation.Zy, yTranslation },
-				{ orientation.Xz, orientation.Yz, orientation.Zz, zTranslation },
-				{ 0, 0, 0, 1 }
+				{ orientation.Xx, orientation.Xy, orientation.Xz, 0 },
+				{ orientation.Yx, orientation.Yy, orientation.Yz, 0 },
+				{ orientation.Zx, orientation.Zy, orientation.Zz, 0 },
+				{ xTranslation, yTranslation, zTranslation, 1 }
 			});
 		}
 

@@ -910,8 +910,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             this.OperationStatusResult = null;
         }
 
-        private IDesignData latestDesignFromRepo;
-        private IDesignData currentDesign;
+        private object latestDesignFromRepo;
+        private object currentDesign;
         private IndicationContext currentIndicationBoardContext;
 
         private void AcceptCommandExecute()

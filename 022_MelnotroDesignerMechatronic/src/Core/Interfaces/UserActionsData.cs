@@ -13,11 +13,11 @@ namespace Melnotro.Designer.Mechatronic.Core.Interfaces
     {
         public Dictionary<string, string> Parameters { get; set; }
 
-        /// <summary>The host's design when the incoming changes were detected.</summary>
-        public IDesignData CurrentDesign { get; set; }
+        /// <summary>The host's design when the incoming changes were detected (an IDesignData, or an IMbaDesignData for a multiboard project).</summary>
+        public object CurrentDesign { get; set; }
 
-        /// <summary>The repository's latest design the changes were detected against.</summary>
-        public IDesignData LatestDesignFromRepo { get; set; }
+        /// <summary>The repository's latest design the changes were detected against (an IDesignData or an IMbaDesignData).</summary>
+        public object LatestDesignFromRepo { get; set; }
 
         /// <summary>When the repository's latest design was pushed (the acknowledgement stamp after a review).</summary>
         public DateTime LatestDesignFromRepoTimeStamp { get; set; }

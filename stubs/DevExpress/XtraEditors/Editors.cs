@@ -1,7 +1,9 @@
 // Plain stand-in for the DevExpress control library (DevExpress.XtraEditors and its Controls, Repository
 // namespaces; DevExpress.Utils appearances), which no registry serves. The editors are plain WinForms
-// controls whose EditValue/Text, check state, buttons and checked items work as the forms use them; the
-// appearance objects only keep their values. It draws nothing of its own. Only the members the parts call.
+// controls whose EditValue/Text, check state, buttons and checked items work as the forms use them: a text
+// editor holds a WinForms text box (typing sets EditValue), a button editor's buttons are WinForms buttons
+// and a combo box lists its items in a drop-down menu; the appearance objects only keep their values. Only
+// the members the parts call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -188,20 +190,96 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>
+    /// A text editor: its text box (MaskBox) shows the EditValue's text, and typing into it sets EditValue; the
+    /// editor has the focus while its text box has it, and the text box's keys reach the editor's KeyDown.
+    /// </summary>
     public class TextEdit : BaseEdit
     {
+        private bool showingValue;
+
+        public TextEdit()
+        {
+            MaskBox = new TextBox { Dock = DockStyle.Fill };
+            MaskBox.TextChanged += (sender, e) =>
+            {
+                if (!showingValue)
+                    EditValue = MaskBox.Text;
+            };
+            MaskBox.KeyDown += (sender, e) => OnKeyDown(e);
+            Controls.Add(MaskBox);
+        }
+
         protected override RepositoryItem CreateProperties() => new RepositoryItemTextEdit();
 
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
+
+        public TextBox MaskBox { get; }
+
+        public override bool Focused => base.Focused || MaskBox.Focused;
+
+        /// <summary>The caret (and selection) in the text box.</summary>
+        public int SelectionStart
+        {
+            get => MaskBox.SelectionStart;
+            set => MaskBox.SelectionStart = value;
+        }
+
+        public int SelectionLength
+        {
+            get => MaskBox.SelectionLength;
+            set => MaskBox.SelectionLength = value;
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            MaskBox.Focus();
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            if (MaskBox.Text != Text)
+            {
+                showingValue = true;
+                try
+                {
+                    MaskBox.Text = Text;
+                }
+                finally
+                {
+                    showingValue = false;
+                }
+            }
+            base.OnEditValueChanged();
+        }
     }
 
     public class MemoEdit : TextEdit
     {
+        public MemoEdit()
+        {
+            MaskBox.Multiline = true;
+            MaskBox.AcceptsReturn = true;
+            MaskBox.ScrollBars = ScrollBars.Vertical;
+        }
     }
 
-    /// <summary>A text editor with buttons; pressing one raises ButtonClick.</summary>
+    /// <summary>
+    /// A text editor with buttons, each a WinForms button beside the text box; pressing one raises ButtonClick.
+    /// Unless the TextEditStyle is Standard, the text is shown and not typed.
+    /// </summary>
     public class ButtonEdit : TextEdit
     {
+        private readonly List<Button> buttonControls = new List<Button>();
+
+        public ButtonEdit()
+        {
+            Properties.Buttons.Changed += (sender, e) => UpdateButtons();
+            UpdateButtons();
+            UpdateTextEditStyle();
+        }
+
         protected override RepositoryItem CreateProperties() => new RepositoryItemButtonEdit();
 
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
@@ -210,7 +288,44 @@ namespace DevExpress.XtraEditors
 
         public void PerformClick(EditorButton button)
         {
+            OnClickButton(button);
+        }
+
+        protected virtual void OnClickButton(EditorButton button)
+        {
             ButtonClick?.Invoke(this, new ButtonPressedEventArgs(button));
+        }
+
+        internal void UpdateTextEditStyle()
+        {
+            MaskBox.ReadOnly = Properties.TextEditStyle != TextEditStyles.Standard;
+        }
+
+        private void UpdateButtons()
+        {
+            foreach (var control in buttonControls)
+            {
+                Controls.Remove(control);
+                control.Dispose();
+            }
+            buttonControls.Clear();
+            foreach (var button in Properties.Buttons.Where(b => b.Visible))
+            {
+                var control = new Button
+                {
+                    Dock = button.IsLeft ? DockStyle.Left : DockStyle.Right,
+                    Width = button.Width > 0 ? button.Width : 20,
+                    Image = button.Image,
+                    Text = button.Image != null ? button.Caption : button.Kind == ButtonPredefines.Ellipsis ? "..." : "v",
+                    Enabled = button.Enabled,
+                    TabStop = false,
+                };
+                control.Click += (sender, e) => PerformClick(button);
+                buttonControls.Add(control);
+                Controls.Add(control);
+            }
+            // Docked last, the text box fills what the buttons leave.
+            MaskBox.BringToFront();
         }
     }
 
@@ -226,6 +341,39 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         public event ListBoxDrawItemEventHandler DrawItem;
+
+        public ComboBoxEdit()
+        {
+            // A list whose text is not typed opens when its text is clicked.
+            MaskBox.Click += (sender, e) =>
+            {
+                if (MaskBox.ReadOnly)
+                    ShowPopup();
+            };
+        }
+
+        /// <summary>Lists the items under the editor; the one clicked is selected.</summary>
+        public void ShowPopup()
+        {
+            var list = new ContextMenuStrip();
+            for (int i = 0; i < Properties.Items.Count; i++)
+            {
+                int index = i;
+                var item = new ToolStripMenuItem(Properties.Items[i]?.ToString()) { Checked = i == SelectedIndex };
+                item.Click += (sender, e) => SelectedIndex = index;
+                list.Items.Add(item);
+            }
+            list.Show(this, 0, Height);
+        }
+
+        /// <summary>The drop-down button opens the list.</summary>
+        protected override void OnClickButton(EditorButton button)
+        {
+            if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.Down)
+                ShowPopup();
+            else
+                base.OnClickButton(button);
+        }
 
         public int SelectedIndex
         {
@@ -291,10 +439,23 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler ColorChanged;
 
+        public ColorPickEdit()
+        {
+            Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+        }
+
         public Color Color
         {
             get => EditValue is Color color ? color : Color.Empty;
             set => EditValue = value;
+        }
+
+        /// <summary>The drop-down button picks the colour in the colour dialog.</summary>
+        protected override void OnClickButton(EditorButton button)
+        {
+            using var dialog = new ColorDialog { Color = Color, FullOpen = true };
+            if (dialog.ShowDialog(FindForm()) == DialogResult.OK)
+                Color = dialog.Color;
         }
 
         protected override void OnEditValueChanged()
@@ -452,10 +613,36 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonCollection : System.Collections.ObjectModel.Collection<EditorButton>
     {
+        internal event EventHandler Changed;
+
         public void AddRange(EditorButton[] buttons)
         {
             foreach (var button in buttons)
                 Add(button);
+        }
+
+        protected override void InsertItem(int index, EditorButton item)
+        {
+            base.InsertItem(index, item);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void SetItem(int index, EditorButton item)
+        {
+            base.SetItem(index, item);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            Changed?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -669,9 +856,19 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
+        private TextEditStyles textEditStyle;
+
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
-        public virtual TextEditStyles TextEditStyle { get; set; }
+        public virtual TextEditStyles TextEditStyle
+        {
+            get => textEditStyle;
+            set
+            {
+                textEditStyle = value;
+                (OwnerEdit as ButtonEdit)?.UpdateTextEditStyle();
+            }
+        }
     }
 
     public class RepositoryItemComboBox : RepositoryItemButtonEdit

@@ -175,11 +175,13 @@ namespace Melnotro.Designer.PcbDrawing
     }
 
     /// <summary>
-    /// A whole number, kept within MinValue and MaxValue; text that is no number reads as the minimum (or 0).
+    /// A whole number, kept within MinValue and MaxValue; text that is no number reads as the value last set.
     /// </summary>
     [ToolboxItem(true)]
     public class IntTextBox : PropertyTextBox<int>
     {
+        private int value;
+
         public new int? MinValue { get; set; }
 
         public new int? MaxValue { get; set; }
@@ -189,16 +191,24 @@ namespace Melnotro.Designer.PcbDrawing
         {
             get
             {
-                var value = int.TryParse(Text, out var parsed) ? parsed : MinValue ?? 0;
-                return Math.Min(Math.Max(value, MinValue ?? int.MinValue), MaxValue ?? int.MaxValue);
+                if (!int.TryParse(Text, out var parsed))
+                {
+                    return value;
+                }
+
+                return Math.Min(Math.Max(parsed, MinValue ?? int.MinValue), MaxValue ?? int.MaxValue);
             }
-            set => Text = value.ToString();
+            set
+            {
+                this.value = value;
+                Text = value.ToString();
+            }
         }
     }
 
     /// <summary>
     /// A multi-line text; Enter starts a new line (Ctrl+Enter commits), the change is committed when
-    /// the editor is left.
+    /// the editor is left. SelectionStart/SelectionLength are the caret in its text box.
     /// </summary>
     [ToolboxItem(true)]
     public class StringMemoEdit : MemoEdit
@@ -213,10 +223,6 @@ namespace Melnotro.Designer.PcbDrawing
         /// Whether the editor tells the user how to enter a new line.
         /// </summary>
         public bool ShowNewLineHint { get; set; } = true;
-
-        public int SelectionStart { get; set; }
-
-        public int SelectionLength { get; set; }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string PropertyValue
@@ -235,8 +241,6 @@ namespace Melnotro.Designer.PcbDrawing
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
-            SelectionStart = Math.Min(SelectionStart, Text.Length);
-            SelectionLength = Math.Min(SelectionLength, Text.Length - SelectionStart);
             if (!Focused)
             {
                 committedText = Text;

@@ -308,11 +308,12 @@ namespace Melnotro.Designer.PcbDrawing
         private void ParamButton_Click(object sender, EventArgs e)
         {
             // The caret position is handed to the view model before the insert. After a successful
-            // insert, TextSelectionStart holds the new caret position, and it is applied once the
-            // memo has focus.
+            // insert, the memo shows the new text and TextSelectionStart holds the new caret
+            // position, which is applied once the memo has focus.
             ViewModel.TextSelectionStart = this.descriptionMemoEdit.SelectionStart;
             if (ViewModel.InsertParameter())
             {
+                this.descriptionMemoEdit.PropertyValue = ViewModel.TextCurrentElement;
                 this.descriptionMemoEdit.FocusMemo();
 
                 this.descriptionMemoEdit.SelectionStart = ViewModel.TextSelectionStart;

@@ -138,6 +138,30 @@ namespace Melnotro.Designer.PcbDrawing.Tests
             }
         }
 
+        [Fact]
+        public void A_whole_number_box_left_with_text_that_is_no_number_commits_the_number_it_showed()
+        {
+            using (var window = new Form())
+            {
+                // As the BOM page's page height box: a minimum of 1.
+                var pageHeight = new IntTextBox { MinValue = 1, Dock = DockStyle.Top };
+                var next = new IntTextBox { Dock = DockStyle.Top };
+                window.Controls.Add(pageHeight);
+                window.Controls.Add(next);
+                pageHeight.PropertyValue = 40;
+                int? committed = null;
+                pageHeight.PropertyValueChangeCommitted += (sender, e) => committed = pageHeight.PropertyValue;
+                window.Show();
+
+                Assert.True(pageHeight.MaskBox.Focus());
+                pageHeight.MaskBox.Text = "forty";
+                Assert.True(next.MaskBox.Focus());
+
+                Assert.Equal(40, committed);
+                Assert.Equal("40", pageHeight.MaskBox.Text);
+            }
+        }
+
         /// <summary>The part's container (as DocumentFileTests.Compose) without the parts exporting the given contracts.</summary>
         private static CompositionContainer Container(params Type[] replaced)
         {

@@ -462,10 +462,10 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             var originY = ((AssemblyWorkPlaneDef)planeY.Definition).OriginPoint;
 
             // Each offset is taken from one plane: X from the X plane's origin and Y from the Y
-            // plane's origin. Both are converted to board coordinates and truncated to int, and Z
-            // is always 0.
-            return new BoardPoint((int)measurementUnitsService.ConvertFromInventorUnits(originX.X, BoardUnitType.Coords),
-                (int)measurementUnitsService.ConvertFromInventorUnits(originY.Y, BoardUnitType.Coords), 0);
+            // plane's origin. Both are converted to board coordinates as the board constructor
+            // placed the planes and truncated to int, and Z is always 0.
+            return new BoardPoint((int)measurementUnitsService.ConvertFromInventorUnits(originX.X, BoardUnitType.Mil),
+                (int)measurementUnitsService.ConvertFromInventorUnits(originY.Y, BoardUnitType.Mil), 0);
         }
 
         private IDesignData GetDesignDataInternal(AssemblyDocument assembly, bool showErrors, ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData = null)
@@ -500,11 +500,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             }
 
             var holes = boardExporter.CollectBoardHolesFromAssembly(assembly, null);
-            // The board thickness is converted to board coordinates and truncated to int before
-            // cutouts are collected.
+            // The board thickness is converted to board coordinates (as the cutouts' depths are
+            // read) and truncated to int before cutouts are collected.
             var cutouts = boardExporter.CollectBoardCutoutsFromAssembly(assembly, null,
                 (int) measurementUnitsService.ConvertFromInventorUnits(
-                    boardExporter.GetBoardThickness(assembly), BoardUnitType.Coords), showErrors);
+                    boardExporter.GetBoardThickness(assembly), BoardUnitType.Mil), showErrors);
 
             var boardAreas = assembly.GetAllBoardAreas(boardExporter.ShapeConverter, false, showErrors).Keys;
 

@@ -102,7 +102,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
         private ExtrudeFeature CreateIndicatorBodyForCutout(BoardCutout boardCutout)
         {
-            // The cast truncates toward zero, so fractional mil depths are dropped.
+            // The cast truncates toward zero, so fractional coordinate depths are dropped.
             return CreateIndicatorExtrusionBody(
                 boardCutout.Shape,
                 (int)(DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness),
@@ -214,7 +214,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                 return null;
             }
             
-            // Depths are given in mil and converted to Inventor units before the extent is set.
+            // Depths are given in board coordinates and converted to Inventor units before the extent is set.
             double value = measurementUnitsService.ConvertToInventorUnits(depth, Melnotro.Designer.Mechatronic.Contracts.BoardUnitType.Mil);
             ExtrudeDefinition extrude = boardPartDefinition.Features.ExtrudeFeatures.CreateExtrudeDefinition(
                 profile,
@@ -233,7 +233,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             {
                 // A symmetric extent splits the total evenly about the sketch face, so each side
                 // gets depth plus board thickness and the body comes out past both board faces.
-                // For example, depth 10 mil and board 62 mil give 144 mil in total, 72 mil on each
+                // For example, depth 10 and board 62 give 144 in total, 72 on each
                 // side.
                 extrude.SetDistanceExtent((value + boardVaule) * 2, PartFeatureExtentDirectionEnum.kSymmetricExtentDirection);
             }
@@ -394,7 +394,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
         private ExtrudeFeature AddExtrusionToPart(PartDocument part, GeometricShape shape, int position, int thickness)
         {
-            // The sketch plane is offset by position, which is given in mil and converted to
+            // The sketch plane is offset by position, which is given in board coordinates and converted to
             // Inventor units.
             PlanarSketch sketch = part.CreateSketch(measurementUnitsService.ConvertToInventorUnits(position, Melnotro.Designer.Mechatronic.Contracts.BoardUnitType.Mil));
             if (sketch == null)

@@ -102,7 +102,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             // converter pass), then its holes.
             new BoardConstructor(app, transforms, units, errors.Object, geometry, Mock.Of<IDesignShapeService>(), Mock.Of<ISketchSmartModificationService>())
                 .ApplyBoardChanges(pulled, new[] { Change(DataChangeType.Modification, DataChangeObjectType.BoardOutline, null), Change(DataChangeType.New, DataChangeObjectType.BoardHole, hole) }, assembly, null);
-            Assert.Equal(units.ConvertToInventorUnits(15748, BoardUnitType.Mil), assembly.GetBoardThickness(), 9);
+            // 15748 board coordinates (1.5748 mil) are 0.004 cm.
+            Assert.Equal(0.004, assembly.GetBoardThickness(), 6);
 
             // The push reads the board back (in the units BoardExporter passes) as it was pulled.
             var composition = new Mock<IComponentCompositionService>();
@@ -130,9 +131,10 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
 
             // As BoardDesignService places it: board placement, translation to Inventor units, Inventor matrix.
             var matrix = transforms.ConvertDoubleMatrixToInventorMatrix(transforms.TranslationPcbToInventor(pulled.GetComponentTransformationOnBoard(zRange)));
-            Assert.Equal(units.ConvertToInventorUnits(1000, BoardUnitType.Mil), matrix.Cell[1, 4], 9);
-            Assert.Equal(units.ConvertToInventorUnits(2000, BoardUnitType.Mil), matrix.Cell[2, 4], 9);
-            Assert.Equal(units.ConvertToInventorUnits(side == BoardComponentPlacement.Top ? 62 : 0, BoardUnitType.Mil), matrix.Cell[3, 4], 9);
+            // Board coordinates (10000 a mil) in cm: 1000 is 0.000254, 2000 is 0.000508, 62 is 0.000015748.
+            Assert.Equal(0.000254, matrix.Cell[1, 4], 9);
+            Assert.Equal(0.000508, matrix.Cell[2, 4], 9);
+            Assert.Equal(side == BoardComponentPlacement.Top ? 0.000015748 : 0, matrix.Cell[3, 4], 9);
             Assert.Equal(side == BoardComponentPlacement.Top ? 1 : -1, matrix.Cell[3, 3], 9);
 
             // As BoardExporter reads an occurrence back: transformation in board units, applied to a new component.

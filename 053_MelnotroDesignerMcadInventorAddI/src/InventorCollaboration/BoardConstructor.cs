@@ -228,7 +228,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 measurementUnitsService, errorHandlingService);
             UpdateDecals(boardData, changes, asmDoc, updateKeepoutPlanes);
 
-            // The Z range comes in centi-mils and is converted to Inventor units before the
+            // The Z range comes in board coordinates and is converted to Inventor units before the
             // placement planes are positioned.
             boardZRange = boardData.GetBoardRegionZRange().Convert(v => measurementUnitsService.ConvertToInventorUnits(v, BoardUnitType.CentiMils));
             UpdatePlacementHelperPlanes(asmDoc, boardZRange);
@@ -419,7 +419,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                             break;
                     }
 
-                    // The offset is in centi-mils and is converted here; Z is always 0 for origin
+                    // The offset is in board coordinates and is converted here; Z is always 0 for origin
                     // planes.
                     var origin = inventorApplication.TransientGeometry.CreatePoint(measurementUnitsService.ConvertToInventorUnits(offsetPoint.X, BoardUnitType.CentiMils), measurementUnitsService.ConvertToInventorUnits(offsetPoint.Y, BoardUnitType.CentiMils), 0);
                     try
@@ -912,7 +912,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             {
                 // With copper collaboration on, the body starts above the copper layers and leaves
                 // out solder and copper thickness. Example: thickness 6200 with solder 50+50 and
-                // copper 140+140 gives a base of 5820, starting at a height of 280 centi-mils.
+                // copper 140+140 gives a base of 5820, starting at a height of 280 board units.
                 var distanceToCopperLayers = 0;
                 int boardBaseThickness = boardData.BoardThickness;
                 bool containsSolderThickness = true;

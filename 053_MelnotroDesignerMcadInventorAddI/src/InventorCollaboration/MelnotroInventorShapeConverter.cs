@@ -541,7 +541,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             {
                 return (0, boardThickness);
             }
-            // The mil values are cast to int, so fractions of a mil are dropped.
+            // The board coordinates are cast to int, so fractions of a coordinate are dropped.
             int depth = (int)measurementUnitsService.ConvertFromInventorUnits((double)ext.Distance.Value, BoardUnitType.MILS);
             var sketch = feature.Profile.Parent as PlanarSketch;
 
@@ -780,7 +780,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         /// <returns></returns>
         private IEnumerable<GeometricShape> CreateGeometricShapesFromProfilePath(ProfilePath path, bool ignorereferenceEntities = false)
         {
-            // Points come out in model space in mils, through the transform of the sketch that
+            // Points come out in model space in board coordinates, through the transform of the sketch that
             // owns the profile.
             PlanarSketch sketch = path?.Parent?.Parent as PlanarSketch;
             var transformMatrix = sketch.SketchToModelTransform;

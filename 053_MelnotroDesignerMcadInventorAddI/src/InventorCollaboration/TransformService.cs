@@ -8,7 +8,7 @@ using LinearAlgebra.Matricies;
 namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 {
   /// <summary>
-  /// Converts between board coordinates in board units (Mil by default) and Inventor units, and
+  /// Converts between board coordinates (passed as Mil by default) and Inventor units, and
   /// between Inventor and DoubleMatrix transforms.
   /// </summary>
   public class TransformService
@@ -102,7 +102,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         pt.TransformBy(matrix);
       }
 
-      // The cast to int truncates toward zero, so for example 12.9 mil becomes 12 and -12.9
+      // The cast to int truncates toward zero, so for example 12.9 becomes 12 and -12.9
       // becomes -12.
       var x = (int)measurementUnitsService.ConvertFromInventorUnits(pt.X, unitType);
       var y = (int)measurementUnitsService.ConvertFromInventorUnits(pt.Y, unitType);

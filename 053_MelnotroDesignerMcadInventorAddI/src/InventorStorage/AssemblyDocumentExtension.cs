@@ -583,7 +583,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
                 return;
 
             // The plane offset and the extrude distance are read in Inventor units and converted
-            // to mils so that they can be combined with the integer layer thicknesses.
+            // to board coordinates so that they can be combined with the integer layer thicknesses.
             double frontPlaneDistance = ((FixedWorkPlaneDef)boardFrontPlane.Definition).OriginPoint.Z;
             double boardThickness = (double)boardExtent.Distance.Value;
 
@@ -607,7 +607,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
             if (tempIncludeSolder == includeSolder)
                 return;
 
-            // Both quantities are in mils here. Example: paste 2+2 and resist 1+1 gives thickness
+            // Both quantities are in board coordinates here. Example: paste 2+2 and resist 1+1 gives thickness
             // 62 -> 68 and the front plane moves down by 4. Only paste shifts the plane; resist
             // changes the thickness only.
             if (includeSolder)

@@ -186,7 +186,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
                     }
                 }
 
-                // Counter sizes come in mils and are converted. The angle goes from degrees to
+                // Counter sizes come in board coordinates and are converted. The angle goes from degrees to
                 // radians, so 90 gives about 1.5708. This is done only for sketch placement.
                 if (newBoardHole.CounterType != Mechatronic.Contracts.CounterType.None)
                 {

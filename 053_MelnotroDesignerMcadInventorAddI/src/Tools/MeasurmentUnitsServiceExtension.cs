@@ -9,8 +9,9 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tools
 
         /// <summary>
         /// Inventor's internal length unit is the centimetre. For example, a coordinate worth 25.4
-        /// mm gives 2.54. Coordinates are cast to int, so any fraction is dropped, and other unit
-        /// types throw.
+        /// mm gives 2.54. Board lengths 053 passes under Mil's names (Mil, MILS, CentiMils, DXPUnits,
+        /// ...) are the design data's board coordinates (10000 a mil, as 022's import gives them);
+        /// Coord values are cast to int, so any fraction is dropped; other unit types throw.
         /// </summary>
         public static double ConvertToInventorUnits(this IMeasurementUnitsService measurementUnitsService, double value, BoardUnitType unitType = BoardUnitType.Coord)
         {
@@ -18,7 +19,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tools
             switch (unitType)
             {
                 case BoardUnitType.Mil:
-                    mm = value;
+                    mm = measurementUnitsService.CoordToMMsD(value);
                     break;
 
                 // Millimetres, as the metric hole sizes are passed.
@@ -38,7 +39,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tools
 
         /// <summary>
         /// This is the inverse of ConvertToInventorUnits: 2.54 becomes 25.4 mm and is then turned
-        /// into coordinates for Coord. Unknown unit types throw.
+        /// into coordinates (for Mil rounded to a millionth, so a whole coordinate pulled and pushed
+        /// back stays whole after a truncating cast). Unknown unit types throw.
         /// </summary>
         public static double ConvertFromInventorUnits(this IMeasurementUnitsService measurementUnitsService, double value, BoardUnitType unitType = BoardUnitType.Coord)
         {
@@ -47,7 +49,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tools
             switch (unitType)
             {
                 case BoardUnitType.Mil:
-                    return mm;
+                    return System.Math.Round(mm / measurementUnitsService.CoordToMMsD(1), 6);
                 case BoardUnitType.Coord:
                     return measurementUnitsService.MMsToCoord(mm);
                 default:

@@ -48,7 +48,9 @@ public class InventorMultiboardConstructor : MultiBoardConstructor<AssemblyDocum
         var transformationFromPcb = transformService.TranslationPcbToInventor(mbaObject.Transform);
 
         var position = transformService.ConvertDoubleMatrixToInventorMatrix(transformationFromPcb);
-        return componentDefinition.Occurrences.Add(docPath, position);
+        var occurrence = componentDefinition.Occurrences.Add(docPath, position);
+        occurrence.SetComponentParameter(ParamsStorage.ComponentParameterMbaObjectUid, mbaObject.UID);
+        return occurrence;
     }
 
     protected override void ApplyPositionChange(DesignChangeItem change)

@@ -70,6 +70,7 @@ public class InventorMultiboardDesignService : MultiboardDesignService<AssemblyD
 
         return new MbaPartPcb
         {
+            UID = component.GetComponentParameter(ParamsStorage.ComponentParameterMbaObjectUid),
             Transform = GetPosition(component),
             Title = project.Name,
             Name = project.Name,

@@ -87,6 +87,15 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
         {
             get { return "IsMarkedAsAssociatedByCCID"; }
         }
+
+        /// <summary>
+        /// The multiboard object a placed board occurrence is (IMbaObject.UID, by which the multiboard change detection
+        /// pairs the assembly's parts with the other side's); the NX and Creo add-ins name it MbaObjectUID as well.
+        /// </summary>
+        public static string ComponentParameterMbaObjectUid
+        {
+            get { return "MbaObjectUID"; }
+        }
         
         /// <summary>
         /// Same key string as IdParamNAME; changing it renames the key for already stored values.

@@ -572,7 +572,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             using var logger = new ScopesLogger(errorHandlingService, false);
             var changesList = changes
                 .SelectMany(c => c.Changes)
-                .Where(x => x.ObjectType == DataChangeObjectType.BoardComponent || x.ObjectType == DataChangeObjectType.Board3DBody || x.ObjectType ==DataChangeObjectType.FreeBoardBody)
+                .Where(x => x.ObjectType == DataChangeObjectType.Component || x.ObjectType == DataChangeObjectType.ComponentType || x.ObjectType ==DataChangeObjectType.FreeBoardBody)
                 .ToList();
             var changesAppearance = changesList.Where(item => item.ChangeType == DataChangeType.AppearanceChanged).ToList();
             
@@ -932,7 +932,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             var destFolder = ImportExportSettings.GetDownloadedModelsFolderPath(asmDoc);
             foreach (var model in changes)
             {
-                var changesList = model.Changes.Where(x => x.ObjectType == DataChangeObjectType.Board3DBody).ToList();
+                var changesList = model.Changes.Where(x => x.ObjectType == DataChangeObjectType.ComponentType).ToList();
                 foreach (DesignChangeItem change in changesList)
                 {
                     progressData?.IncProgress();
@@ -1100,7 +1100,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             // This counts the same three object types that ApplyComponentChanges handles, so the
             // progress total matches the increments there. ApplyComponentTypeChanges increments
             // again for 3D body items, so the bar can go past the total.
-            var types = changes.Sum(c => c.Changes.Where(x => x.ObjectType == DataChangeObjectType.BoardComponent || x.ObjectType == DataChangeObjectType.FreeBoardBody || x.ObjectType == DataChangeObjectType.Board3DBody).Count());
+            var types = changes.Sum(c => c.Changes.Where(x => x.ObjectType == DataChangeObjectType.Component || x.ObjectType == DataChangeObjectType.FreeBoardBody || x.ObjectType == DataChangeObjectType.ComponentType).Count());
 
             return types;
         }

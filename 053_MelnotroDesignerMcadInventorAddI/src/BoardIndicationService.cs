@@ -508,8 +508,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                     break;
                 case DataChangeType.Added:
                 case DataChangeType.Removed:
-                case DataChangeType.Modified:
-                case DataChangeType.Replaced:
+                case DataChangeType.Updated:
+                case DataChangeType.ShapeChanged:
                 case DataChangeType.BoardInfo:
                     // The object is looked up again by designator in the new design data, so the
                     // preview shows the pending geometry rather than the object passed in.

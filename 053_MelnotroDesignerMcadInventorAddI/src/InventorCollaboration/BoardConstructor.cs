@@ -668,12 +668,13 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                                 ExecuteFeatureRemoving(asmDoc, holeAndCutFeatures, change.ObjectDesignator, change.UniqueID);
                                 break;
                             // Shape and placement changes are handled by deleting the feature and
-                            // re-adding the object, not by editing it in place.
+                            // re-adding the object, not by editing it in place; a resized round hole
+                            // comes as both, and is re-added once.
                             case DataChangeType.Shape:
                             case DataChangeType.Placement:
                                 var changedObject = boardData.GetBoardObjectByDesignator(change.ObjectDesignator, change.UniqueID);
 
-                                if (changedObject != null)
+                                if (changedObject != null && !objectsToAdd.Contains(changedObject))
                                 {
                                     _.Debug($"Changing shape for object {change.ObjectDesignator}");
                                     ExecuteFeatureRemoving(asmDoc, holeAndCutFeatures, change.ObjectDesignator, change.UniqueID);

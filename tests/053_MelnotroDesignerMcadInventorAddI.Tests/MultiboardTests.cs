@@ -75,7 +75,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             assembly.SaveAs(Path.Combine(folder, "Rack.iam"), false);
 
             projects.Setup(p => p.GetAvailableProjects(It.IsAny<ServerConnectionData>(), It.IsAny<UiProgressData>())).Returns(new[] { project, boardProject });
-            // The board's checkout opens its assembly, which holds the checked-out design.
+            // The board's checkout opens its assembly, which then holds the checked-out design (the board design service,
+            // not under test here, reads it back as checked out).
             projects.Setup(p => p.CheckoutProject(It.Is<ProjectData>(d => d.ID == "G7"), It.IsAny<IDesignData>())).Callback((ProjectData p, IDesignData design) =>
             {
                 app.Documents.Open(boardFile);

@@ -52,6 +52,26 @@ public class ChangeDetectionTests
     }
 
     [Fact]
+    public void AMovedOutlineEdgeIsListedAsTheBoardOutlinesChange()
+    {
+        var service = Compose();
+        var oldBoard = Board();
+        oldBoard.BoardOutline = Outline(100000);
+        var newBoard = Board();
+        newBoard.BoardOutline = Outline(120000);
+
+        var changes = service.DetectDesignChanges(newBoard, oldBoard).SelectMany(vm => vm.Changes).ToList();
+
+        var outline = Assert.Single(changes, c => c.ChangeType == DataChangeType.OutlineChanged);
+        Assert.Equal(DataChangeObjectType.BoardOutline, outline.ObjectType);
+    }
+
+    private static ComplexShape Outline(int width)
+    {
+        return new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(width, 0), new BoardPoint(width, 50000), new BoardPoint(0, 50000) } } } };
+    }
+
+    [Fact]
     public void MaterialsOnlyDesignSkipsHoles()
     {
         var service = Compose();

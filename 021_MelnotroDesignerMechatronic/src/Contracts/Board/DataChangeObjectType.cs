@@ -5,11 +5,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     /// </summary>
     public enum DataChangeObjectType
     {
+        // The change detection writes its board outline changes without an object type, and the add-ins read them as
+        // BoardOutline: it is the default.
+        BoardOutline,
         Component,
         ComponentType,
         Hole,
         Cutout,
-        BoardOutline,
         BendingLine,
         Board,
         Board3DBody,

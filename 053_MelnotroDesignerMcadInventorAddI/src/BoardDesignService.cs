@@ -669,8 +669,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             var assemblyComponents = asmDoc.GetAllComponents(storage, transformService).ToList();
             var newComponentType = changeItem.BoardComponentType;
             // The body height parameter is refreshed on every assembly component of the changed
-            // type, matched by designator, before any rename below.
-            foreach (var component in newComponentType.Components.Select(component => component.Designator))
+            // type, matched by designator, before any rename below (a designator change has no type).
+            foreach (var component in newComponentType?.Components.Select(component => component.Designator) ?? Enumerable.Empty<string>())
             {
                 assemblyComponents.FirstOrDefault(proxy => proxy.Designator == component)?.SetIntParameter(ParamsStorage.BodyShapeHeight, newComponentType.BodyShape.Height);
             }

@@ -293,10 +293,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
             designChangesPolicy.HandleUnrecognizedModelAsFree3dBody = true;
             designChangesPolicy.DetectDecalChanges = false;
             designChangesPolicy.DetectBoardOriginChange = true;
-            // Added, modified and deleted free bodies are all disabled. Only the added and
-            // modified cases are given a description text.
-            designChangesPolicy.IsChangeEnableSet(DataChangeType.Modified, DataChangeObjectType.FreeBody, false);
-            designChangesPolicy.ChangeEnableDescriptionSet(DataChangeType.Modified, DataChangeObjectType.FreeBody, CommonStrings.TransferEcadFreeBodyIsNotSupported);
+            // Added, moved (the detection's Updated) and deleted free bodies are all disabled. Only
+            // the added and moved cases are given a description text.
+            designChangesPolicy.IsChangeEnableSet(DataChangeType.Updated, DataChangeObjectType.FreeBody, false);
+            designChangesPolicy.ChangeEnableDescriptionSet(DataChangeType.Updated, DataChangeObjectType.FreeBody, CommonStrings.TransferEcadFreeBodyIsNotSupported);
             designChangesPolicy.IsChangeEnableSet(DataChangeType.Added, DataChangeObjectType.FreeBody, false);
             designChangesPolicy.ChangeEnableDescriptionSet(DataChangeType.Added, DataChangeObjectType.FreeBody, CommonStrings.TransferEcadFreeBodyIsNotSupported);
             designChangesPolicy.IsChangeEnableSet(DataChangeType.Deleted, DataChangeObjectType.FreeBody, false);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
+using System.Reflection;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Core;
@@ -24,8 +25,40 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
                 new BoardPoint(0, 0), new BoardPoint(right, 0), new BoardPoint(right, 80000), new BoardPoint(0, 80000), new BoardPoint(0, 0) } } } },
         };
 
+        /// <summary>022's change detection, composed from its assembly as the add-ins load it.</summary>
+        internal static IDesignChangeDetectionService Detection()
+        {
+            var container = new CompositionContainer(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly));
+            var shapes = new Mock<IDesignShapeService>();
+            shapes.Setup(s => s.PreprocessShape(It.IsAny<GeometricShape>())).Returns((GeometricShape s) => s);
+            container.ComposeExportedValue(container);
+            container.ComposeExportedValue(new Mock<IBoardGeometryService>().Object);
+            container.ComposeExportedValue(shapes.Object);
+            container.ComposeExportedValue(new Mock<IUiService>().Object);
+            container.ComposeExportedValue(Mock.Of<IHostingEnvironmentService>(h => h.HostApp == HostingApplicationType.Fusion));
+            container.ComposeExportedValue(new Mock<IBoardDesignService>().Object);
+            container.ComposeExportedValue(new Mock<IServerSettingsService>().Object);
+            container.ComposeExportedValue(new Mock<IProductSpecificFlags>().Object);
+            return container.GetExportedValue<IDesignChangeDetectionService>();
+        }
+
+        /// <summary>
+        /// The board outline items 022's detection writes between the two designs. DetectDesignChanges itself throws on
+        /// them when it groups its items (an outline item's object is the default, Component, and has no designator), so
+        /// its outline step is called as DetectDesignChanges calls it.
+        /// </summary>
+        internal static List<DesignChangeItemsViewModel> OutlineChanges(IDesignData newDesign, IDesignData oldDesign)
+        {
+            object detection = Detection();
+            var items = (IEnumerable<DesignChangeItem>)detection.GetType().GetMethod("DetectBoardOutlineChanges", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(detection, new object[] { newDesign, oldDesign });
+            var changes = new DesignChangeItemsViewModel();
+            changes.Changes.AddRange(items);
+            return new List<DesignChangeItemsViewModel> { changes };
+        }
+
         [Fact]
-        public void A_moved_outline_edge_edits_the_board_sketch_in_place_and_keeps_the_board()
+        public void The_next_pull_finds_the_pulled_board_and_edits_its_outline_sketch_in_place()
         {
             var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock }.Object;
             var container = new CompositionContainer(new TypeCatalog(typeof(SketchSmartModificationService)));
@@ -33,24 +66,24 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             container.ComposeExportedValue(Mock.Of<IUiService>());
             container.ComposeExportedValue(Mock.Of<ILocalSettings>(s => s.SmartSketchUpdate));
             var constructor = new BoardConstructor(errors, new BoardGeometryService(), null, null, container.GetExportedValue<ISketchSmartModificationService>());
-            var changes = new List<DesignChangeItemsViewModel> { new DesignChangeItemsViewModel { Changes = {
-                new DesignChangeItem { ChangeType = DataChangeType.Modified, ObjectType = DataChangeObjectType.BoardOutline, BoardOutlineChangeDetails = "Shape" } } } };
+            IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
 
+            // First pull: the board is built.
             FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Board update", true);
-            constructor.ApplyBoardChanges(Design(100000), changes, document, null);
-            // 051 tags the board it built in its attributes' JSON; DocumentService.FindBoardComponent reads the host attribute.
-            var component = (FusionComponent)AttributesHelper.FindObjectsByAttribute(document, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board").Single();
-            component.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
+            constructor.ApplyBoardChanges(Design(100000), OutlineChanges(Design(100000), empty), document, null);
+            FusionComponent board = FusionApplication.GetBoardComponent(document);
+            Assert.NotNull(board);
             var owner = global::Fusion.StandIn.Application.Instance.ActiveDocument.AllOccurrences().Single(o => o.Name == "Board");
-            ExtrudeFeatureObject board = FusionApplication.GetBoardExtrude(document);
+            ExtrudeFeatureObject extrude = FusionApplication.GetBoardExtrude(document);
 
-            // The right edge moves out by 20000.
-            constructor.ApplyBoardChanges(Design(120000), changes, document, null);
+            // Second pull: the right edge moves out by 20000.
+            constructor.ApplyBoardChanges(Design(120000), OutlineChanges(Design(120000), Design(100000)), document, null);
 
             Assert.False(owner.IsDeleted);
+            Assert.Single(global::Fusion.StandIn.Application.Instance.ActiveDocument.AllOccurrences(), o => o.Name == "Board");
             IList<GeometricShape> profile = null;
             string error = null;
-            Assert.True(board.GetProfile(ref profile, ref error, false, false));
+            Assert.True(extrude.GetProfile(ref profile, ref error, false, false));
             Assert.Contains(new[] { new BoardPoint(120000, 0), new BoardPoint(120000, 80000) }, profile.Cast<PolylineShape>().Select(l => l.Points));
         }
     }

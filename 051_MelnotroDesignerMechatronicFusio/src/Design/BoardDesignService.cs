@@ -730,7 +730,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
 
         private bool IsComponentChanged(IList<DesignChangeItemsViewModel> changes)
         {
-            return changes.Any(change => change.Changes.Any(x => x.ObjectType == DataChangeObjectType.BoardComponentType || x.ObjectType == DataChangeObjectType.BoardComponent || x.ObjectType == DataChangeObjectType.BoardPart));
+            return changes.Any(change => change.Changes.Any(x => x.ObjectType == DataChangeObjectType.BoardComponentType || x.ObjectType == DataChangeObjectType.Component || x.ObjectType == DataChangeObjectType.BoardPart));
         }
 
         private void InsertCachedFiles(IDesignData boardData, FusionDesignDocument designDoc, ComponentManager componentManager, UiProgressData progressData, ServerSettingsLazyCache serverSettingsCache, ref Dictionary<string, FusionComponent> dict)
@@ -1002,7 +1002,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                         continue;
                     }
 
-                    List<DesignChangeItem> items = itemModel.Changes.Where(x => x.ObjectType == DataChangeObjectType.BoardComponent || x.ObjectType == DataChangeObjectType.BoardComponentType || x.ObjectType == DataChangeObjectType.BoardPart).ToList();
+                    List<DesignChangeItem> items = itemModel.Changes.Where(x => x.ObjectType == DataChangeObjectType.Component || x.ObjectType == DataChangeObjectType.BoardComponentType || x.ObjectType == DataChangeObjectType.BoardPart).ToList();
 
                     List<DesignChangeItem> deleteComponentItems = items.Where(item => item.ChangeType == DataChangeType.ComponentVisibilityChanged).ToList();
 
@@ -1088,7 +1088,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
             using (ScopesLogger log = new ScopesLogger(errorHandlingService, false))
             {
                 List<DesignChangeItem> items = changes.Where(change => change.Changes != null).SelectMany(change => change
-                    .Changes.Where(x => x.ObjectType == DataChangeObjectType.BoardPart || x.ObjectType == DataChangeObjectType.BoardComponent || x.ObjectType == DataChangeObjectType.BoardComponentType)
+                    .Changes.Where(x => x.ObjectType == DataChangeObjectType.BoardPart || x.ObjectType == DataChangeObjectType.Component || x.ObjectType == DataChangeObjectType.BoardComponentType)
                     .Select(changeItem => new { change, changeItem }).Where(a => a.changeItem?.ChangeType == DataChangeType.ComponentAdded || (a.changeItem?.ChangeType == DataChangeType.ComponentShapeChanged && a.changeItem?.ChangeSubType == DataChangeSubType.Footprint)).Select(a => a.changeItem)).ToList();
 
                 // update appearance for components to delete

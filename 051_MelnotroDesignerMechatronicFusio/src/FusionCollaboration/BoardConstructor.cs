@@ -56,13 +56,13 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                 // outline change exists.
                 progressData?.StartNewProgress("Applying Board Changes...", GetBoardChangesCount(changes));
 
-                // This takes every Modified item of any object type, not only board outline items.
-                // Deleted and New items never reach the outline or thickness branches.
+                // The outline items: the detection writes the board outline's shape, thickness and
+                // colour changes as OutlineChanged. Deleted and New items never reach these branches.
                 var boardOutlineChanges = changes.SelectMany(c => c.Changes)
-                    .Where(x => x.ChangeType == DataChangeType.Modified);
+                    .Where(x => x.ChangeType == DataChangeType.OutlineChanged);
 
                 var boardComponent = DocumentService.FindBoardComponent(designDoc);
-                // With no board in the document, a change set that has no Modified item cannot
+                // With no board in the document, a change set that has no outline item cannot
                 // build one, so the apply stops here.
                 if (!boardOutlineChanges.Any() && boardComponent == null)
                 {
@@ -130,6 +130,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                             AttributesHelper.SetAttribute(boardComponent, AttributesHelper.MelnotroAttributesGroupName,
                                 AttributesHelper.ComponentParameterType, "Board");
+                            boardComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
 
                             FusionApplication.DoEvents();
                             // Everything is re-added from the full design data, not just from the
@@ -194,6 +195,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                     AttributesHelper.SetAttribute(newComponent, AttributesHelper.MelnotroAttributesGroupName,
                         AttributesHelper.ComponentParameterType, "Board");
+                    newComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
 
                     changedObjects = changes.SelectMany(vm => vm.Changes.Where(x => x.ObjectType == DataChangeObjectType.Cutout
                                                                                     || x.ObjectType == DataChangeObjectType.Hole
@@ -654,7 +656,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                                 x.ObjectType == DataChangeObjectType.Cutout || x.ObjectType == DataChangeObjectType.Hole));
                     foreach (var c in holeChanges)
                     {
-                        if (c.ChangeType == DataChangeType.Modified)
+                        if (c.ChangeType == DataChangeType.PropertiesUpdated)
                         {
                             // Properties come from the current design object, found by designator
                             // and unique id, rather than from the change item.
@@ -694,8 +696,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                                     $"Changing shape for object {c.ObjectDesignator}");
                                 ReAddComponent(boardData, holeAndCutFeatures, objectsToAdd, c);
                                 break;
-                            case DataChangeType.Modified:
-                                // Modified items were already handled in the first pass.
+                            case DataChangeType.PropertiesUpdated:
+                                // Property changes were already handled in the first pass.
                                 break;
                             default:
                                 // Any change type not listed above aborts the whole hole and

@@ -842,15 +842,15 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             }
             AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterType, "Hole");
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterDesignator, hole.Designator);
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterHoleOriginalDesignator, hole.OriginalDesignator);
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterHoleUniqueId, hole.UniqueID);
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterIsPlated, hole.IsPlated ? "1" : "0");
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterAssociatedDesignator, hole.AssociatedComponentDesignator);
             featureObject.Name = hole.Designator;
             return true;
@@ -931,14 +931,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                                 }
                                 AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterType, "Cutout");
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterDesignator, cutout.Designator);
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterHoleUniqueId, cutout.UniqueID);
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterHoleOriginalDesignator,
                                     cutout.OriginalDesignator);
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterAssociatedDesignator,
                                     cutout.AssociatedComponentDesignator);
                                 featureObj.Name = cutout.Designator;
@@ -1113,15 +1113,15 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             {
                 holeFeature.Name = newHole.Designator;
 
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleUniqueId, newObject.UniqueID);
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterDesignator, newObject.Designator);
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleOriginalDesignator, newObject.OriginalDesignator);
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterIsPlated, newHole.IsPlated ? "1" : "0");
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterAssociatedDesignator, newHole.AssociatedComponentDesignator);
 
                 if (newHole.CounterType != CounterType.None)
@@ -1135,13 +1135,13 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             }
             else if (featureInfo.Feature is ExtrudeFeatureObject extrudeFeature)
             {
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleUniqueId, newObject.UniqueID);
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterDesignator, newObject.Designator);
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleOriginalDesignator, newObject.OriginalDesignator);
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterAssociatedDesignator, newObject.AssociatedComponentDesignator);
             }
         }

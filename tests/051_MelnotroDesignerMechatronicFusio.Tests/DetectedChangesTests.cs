@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.Linq;
+using System.Reflection;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Composition;
+using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
+using Melnotro.Designer.Mechatronic.Contracts.Sketches;
+using Melnotro.Designer.Mechatronic.Core;
+using Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration;
+using Melnotro.Designer.Mechatronic.FusionAddIn.HostLib;
+using Melnotro.Designer.Mechatronic.Interfaces;
+using Moq;
+using Xunit;
+
+namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
+{
+    public class DetectedChangesTests
+    {
+        private static BoardDesignData Board(int holeDiameter, int componentX, bool withOutline = true)
+        {
+            string model = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CT1.step");
+            System.IO.File.WriteAllText(model, "ISO-10303-21;");
+            var type = new BoardComponentType { Id = "CT1", BodyShape = new ComponentBodyShape { Height = 10000, ModelData = new Board3dBodyModelData {
+                ModelFilePath = model, ModelFileExtension = ".step", ModelPartName = "CT1", ModelDisplayName = "CT1", ModelIdOnServer = "M1" } } };
+            type.Components.Add(new BoardComponent { Id = "C1", Designator = "U1", ComponentType = type, Placement = BoardComponentPlacement.Top, Location = new BoardPoint(componentX, 40000) });
+            var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(20000, 20000) };
+            return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
+            {
+                BoardThickness = 16000,
+                CopperLayers = new List<BoardCopperLayer>(),
+                BoardOutline = withOutline ? new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
+                    new BoardPoint(0, 0), new BoardPoint(100000, 0), new BoardPoint(100000, 80000), new BoardPoint(0, 80000), new BoardPoint(0, 0) } } } } : null,
+            };
+        }
+
+        [Fact]
+        public void A_resized_hole_and_a_moved_component_the_detection_finds_are_made_in_the_design()
+        {
+            var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
+            var detection = BoardConstructorTests.Detection();
+            IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
+            BoardDesignData pulled = Board(3000, 50000);
+
+            // The board as a first pull left it: built by BoardConstructor with its hole, and the component placed.
+            FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Detected changes", true);
+            string project = FusionApplication.Get().CreateProjectNode("Boards").Id;
+            global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
+            Assert.True(FusionApplication.Get().OpenSaveDialog("Detected changes"));
+            var firstPull = BoardConstructorTests.OutlineChanges(pulled, empty).Concat(detection.DetectDesignChanges(Board(3000, 50000, false), empty)).ToList();
+            new BoardConstructor(errors.Object, new BoardGeometryService(), null, null, null).ApplyBoardChanges(pulled, firstPull, document, null);
+            FusionComponent u1 = document.CreateNewComponent("U1");
+            AttributesHelper.SetAttribute(u1, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Component");
+            AttributesHelper.SetAttribute(u1, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterDesignator, "U1");
+            var design = global::Fusion.StandIn.Application.Instance.ActiveDocument;
+            var oldHole = design.Timeline.Single(f => f.Kind == "Hole");
+
+            // The next pull: H1 is 4000 across, U1 moved 10000 to the right.
+            BoardDesignData incoming = Board(4000, 60000);
+            var changes = detection.DetectDesignChanges(incoming, pulled);
+            // The host's signed-in user and local model cache folder, as an installed host has them.
+            global::Fusion.StandIn.Application.Instance.UserId = global::Fusion.StandIn.Application.Instance.UserId ?? "user1";
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                "Autodesk", "Autodesk Fusion 360", FusionApplication.UserId, "W.login", "F"));
+            var settings = new ServerSettingsLazyCache(new Mock<IServerSettingsService>().Object, null, errors.Object);
+            // The board design service's pull on the document, as ApplyChangesToBoard runs it after its document check
+            // (which goes through WPF's dispatcher); as a fresh pull, which does not read the document's board back first
+            // (its enclosure look-up is WPF's).
+            IBoardDesignService service = BoardDesignService(errors.Object);
+            service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(service, new object[] { document, incoming, changes, settings, null, true });
+
+            errors.Verify(e => e.LogError(It.IsAny<string>(), It.IsAny<Exception>()), Times.Never);
+            Assert.True(oldHole.IsDeleted);
+            var hole = design.Timeline.Single(f => f.Kind == "Hole");
+            Assert.Equal(new object[] { "H1", 4000.0 }, new object[] { hole.Name, hole.Parameters["Diameter"] });
+            var placed = design.AllOccurrences().Single(o => o.Name == "U1");
+            Assert.Equal(new[] { 60000.0, 40000.0 }, new[] { placed.Transform[3, 0], placed.Transform[3, 1] });
+        }
+
+        /// <summary>051's board design service as its catalog composes it, with the document service it casts to.</summary>
+        private static IBoardDesignService BoardDesignService(IErrorHandlingService errors)
+        {
+            var assembly = typeof(BoardConstructor).Assembly;
+            var container = new CompositionContainer(new TypeCatalog(
+                assembly.GetType("Melnotro.Designer.Mechatronic.FusionAddIn.Design.BoardDesignService"),
+                assembly.GetType("Melnotro.Designer.Mechatronic.FusionAddIn.Services.DocumentService")));
+            container.ComposeExportedValue(errors);
+            container.ComposeExportedValue<IBoardGeometryService>(new BoardGeometryService());
+            container.ComposeExportedValue<IComponentCompositionService>(new Composition(container));
+            container.ComposeExportedValue(new Mock<IDesignChangesPolicy>().Object);
+            container.ComposeExportedValue(new Mock<IRepositoryService>().Object);
+            container.ComposeExportedValue(new Mock<IServerConnectionService>().Object);
+            container.ComposeExportedValue(new Mock<IProjectService>().Object);
+            container.ComposeExportedValue(new Mock<IMeasurementUnitsService>().Object);
+            container.ComposeExportedValue(new Mock<ISettingsService>().Object);
+            container.ComposeExportedValue(new Mock<ISketchSmartModificationService>().Object);
+            container.ComposeExportedValue(new Mock<IUiService>().Object);
+            return container.GetExportedValue<IBoardDesignService>();
+        }
+
+        /// <summary>The add-in's composition service over the container.</summary>
+        private sealed class Composition : IComponentCompositionService
+        {
+            private readonly CompositionContainer container;
+
+            public Composition(CompositionContainer container) => this.container = container;
+
+            public T Resolve<T>() => container.GetExportedValue<T>();
+            public T Resolve<T>(string contractName) => container.GetExportedValue<T>(contractName);
+            public T TryResolve<T>() => container.GetExportedValueOrDefault<T>();
+            public T TryResolve<T>(string contractName) => container.GetExportedValueOrDefault<T>(contractName);
+            public T[] ResolveAll<T>() => container.GetExportedValues<T>().ToArray();
+            public IComponentScope<T> Create<T>() where T : class => throw new NotSupportedException();
+            public void ComposeParts(object component) => container.ComposeParts(component);
+            public void SatisfyImportsOnce(object component) => container.SatisfyImportsOnce(component);
+            public void RegisterComponent<T>(T instance) => container.ComposeExportedValue(instance);
+            public void RegisterComponent<T>() => throw new NotSupportedException();
+        }
+    }
+}

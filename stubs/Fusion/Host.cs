@@ -103,15 +103,16 @@ namespace Fusion.StandIn
         public object Location { get; set; }
         public bool IsDeleted { get; private set; }
         /// <summary>What the feature is ("Sketch", "Extrude", "Hole", "Plane", "Snapshot"), its operation, the component
-        /// it belongs to and, for an extrude, its distance and profile sketch.</summary>
+        /// it belongs to and, for an extrude, its distance (centimetres, the host's length unit) and profile sketch.</summary>
         public string Kind { get; set; }
         public string Operation { get; set; }
         public Occurrence Owner { get; set; }
         public double Distance { get; set; }
         public Feature Profile { get; set; }
         public double[] Points { get; set; }
-        /// <summary>A sketch's curves (the host library's shapes), its plane's distance from the XY plane, and a
-        /// feature's colour (ARGB) with the appearance name it was given.</summary>
+        /// <summary>A sketch's curves (the host's lines and arcs in centimetres; curves of other kinds as the host
+        /// library's shapes), its plane's distance from the XY plane (centimetres), and a feature's colour (ARGB) with the
+        /// appearance name it was given.</summary>
         public List<object> Geometry { get; } = new List<object>();
         public double Offset { get; set; }
         public int? Color { get; set; }

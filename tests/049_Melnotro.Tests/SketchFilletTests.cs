@@ -32,8 +32,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
             return (board, document, global::Fusion.StandIn.Application.Instance.ActiveDocument.AllOccurrences().Single(o => o.Name == "Board"));
         }
 
+        // A 3D corner feature as the host keeps it, in centimetres; the corner and distance given in board coordinates.
+        private static double Cm(double coord) => TransformService.ConvertToInternalUnits(coord);
+
         private static global::Fusion.StandIn.Feature Corner(global::Fusion.StandIn.Occurrence owner, string kind, double x, double y, double distance) =>
-            new global::Fusion.StandIn.Feature(kind + "1", owner.Design.Timeline) { Kind = kind, Owner = owner, Points = new[] { x, y, 16000 }, Distance = distance };
+            new global::Fusion.StandIn.Feature(kind + "1", owner.Design.Timeline) { Kind = kind, Owner = owner, Points = new[] { Cm(x), Cm(y), Cm(16000) }, Distance = Cm(distance) };
 
         private static ISketchSmartModificationService Service()
         {
@@ -106,7 +109,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
         {
             var (board, document, owner) = Board();
             var chamfer = Corner(owner, "Chamfer", 0, 0, 3000);
-            chamfer.Parameters["DistanceTwo"] = 6000;
+            chamfer.Parameters["DistanceTwo"] = Cm(6000);
             var tooLarge = Corner(owner, "Fillet", 100000, 0, 90000);
 
             Assert.True(Apply(document, board));

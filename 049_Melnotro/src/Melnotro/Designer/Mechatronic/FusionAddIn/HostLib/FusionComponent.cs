@@ -118,8 +118,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public FusionConstructionPlane CreateConstructionPlane(string name, int offset)
     {
       global::Fusion.StandIn.Feature plane = m_occurrence.AddFeature("Plane", name);
-      plane.Offset = offset;
-      plane.Points = new double[] { 0, 0, offset, 1, 0, offset, 0, 1, offset };
+      plane.Offset = TransformService.ConvertToInternalUnits(offset);
+      plane.Points = new double[] { 0, 0, plane.Offset, 1, 0, plane.Offset, 0, 1, plane.Offset };
       return new FusionConstructionPlane(new global::an(plane));
     }
 
@@ -216,7 +216,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       int bottom = placement == BoardComponentPlacement.Top ? boardThickness : -height;
       int extent = placement == BoardComponentPlacement.Top || placement == BoardComponentPlacement.Bottom ? height : boardThickness + 2 * height;
       SketchObject sketch = CreateSketch();
-      sketch.m_sketch.Feature.Offset = bottom;
+      sketch.m_sketch.Feature.Offset = TransformService.ConvertToInternalUnits(bottom);
       sketch.CreateSketchGeometry(shape);
       return CreateExtrudeFeature(sketch, FusionExtrusionParameters.SimpleExtrudeFeatureParameters(extent));
     }
@@ -238,7 +238,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       }
       double distance = parameters.IsThroughAll
         ? m_occurrence.Features.Where(f => f.Kind == "Extrude" && f.Operation == FusionFeatureOperation.NewBody.ToString()).Select(f => f.Distance).DefaultIfEmpty(0).Max()
-        : parameters.Distance;
+        : TransformService.ConvertToInternalUnits(parameters.Distance);
       global::Fusion.StandIn.Feature feature = m_occurrence.AddFeature("Extrude", "Extrude" + (m_occurrence.Features.Count(f => f.Kind == "Extrude") + 1));
       feature.Operation = parameters.Operation.ToString();
       feature.Profile = profile;

@@ -95,15 +95,15 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       {
         Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.PointBasedTransform transform;
         if (feature.Kind == "Fillet")
-          transform = new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.FiletTransform { Radius = (int) feature.Distance };
+          transform = new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.FiletTransform { Radius = TransformService.ConvertFromInternalUnits(feature.Distance) };
         else
           transform = new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.ChamferTransform
           {
-            Distance = (int) feature.Distance,
-            DistanceTwo = feature.Parameters.TryGetValue("DistanceTwo", out double two) ? (int?) two : null
+            Distance = TransformService.ConvertFromInternalUnits(feature.Distance),
+            DistanceTwo = feature.Parameters.TryGetValue("DistanceTwo", out double two) ? (int?) TransformService.ConvertFromInternalUnits(two) : null
           };
         transform.Name = feature.Name;
-        transform.Point = new BoardPoint((int) feature.Points[0], (int) feature.Points[1], 0);
+        transform.Point = new BoardPoint(TransformService.ConvertFromInternalUnits(feature.Points[0]), TransformService.ConvertFromInternalUnits(feature.Points[1]), 0);
         // The feature as the applicator's DeleteFeature takes it: its host handle.
         transform.OriginalFeature = new global::an(feature);
         transforms.Add(transform);
@@ -127,7 +127,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     {
       global::Fusion.StandIn.Feature plane = m_design.Timeline.FirstOrDefault(f => f.Kind == "Plane" && f.Name == name)
         ?? new global::Fusion.StandIn.Feature(name, m_design.Timeline) { Kind = "Plane", Owner = m_design.Root };
-      plane.Points = new double[] { p1.X, p1.Y, p1.Z, p2.X, p2.Y, p2.Z, p3.X, p3.Y, p3.Z };
+      plane.Points = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(new double[] { p1.X, p1.Y, p1.Z, p2.X, p2.Y, p2.Z, p3.X, p3.Y, p3.Z }, TransformService.ConvertToInternalUnits));
       plane.Operation = referencePlane;
       return new FusionConstructionPlane(new global::an(plane));
     }
@@ -159,7 +159,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
         return 0;
       double main = System.Math.Abs(nx) >= System.Math.Abs(ny) && System.Math.Abs(nx) >= System.Math.Abs(nz) ? nx : System.Math.Abs(ny) >= System.Math.Abs(nz) ? ny : nz;
       double sign = main < 0 ? -1 : 1;
-      return (int) System.Math.Round(sign * (nx * p[0] + ny * p[1] + nz * p[2]) / length);
+      return TransformService.ConvertFromInternalUnits(sign * (nx * p[0] + ny * p[1] + nz * p[2]) / length);
     }
 
     public IEnumerable<FusionDesignDocument> AllReferencedDocuments =>

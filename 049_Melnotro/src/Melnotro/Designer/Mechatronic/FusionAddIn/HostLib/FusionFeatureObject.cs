@@ -102,8 +102,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 
     public int ExtentDistance
     {
-      get => (int) m_feature.Feature.Distance;
-      set => m_feature.Feature.Distance = value;
+      get => TransformService.ConvertFromInternalUnits(m_feature.Feature.Distance);
+      set => m_feature.Feature.Distance = TransformService.ConvertToInternalUnits(value);
     }
 
     /// <summary>
@@ -152,9 +152,9 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public void SetLightBulbState(bool isVisible) => m_feature.Feature.IsVisible = isVisible;
 
     /// <summary>
-    /// The curves of the extruded profile: every shape of the profile sketch, or only the outer one (the one whose end
-    /// points span the widest box). The stand-in keeps the curves in the units they were drawn in, so no coordinate
-    /// multiplier is applied. False, with the reason, when the feature has no profile curves.
+    /// The curves of the extruded profile in board coordinates: every curve of the profile sketch, or only the outer loop
+    /// (of the runs of curves joined end to start, the one whose end points span the widest box). False, with the
+    /// reason, when the feature has no profile curves.
     /// </summary>
     public bool GetProfile(ref System.Collections.Generic.IList<GeometricShape> profile, ref string errorMessage, bool useOnlyOuterProfile, bool addCoordinatesMultiplier)
     {
@@ -166,7 +166,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
         return false;
       }
       if (useOnlyOuterProfile)
-        shapes = new System.Collections.Generic.List<GeometricShape> { System.Linq.Enumerable.First(System.Linq.Enumerable.OrderByDescending(shapes, Span)) };
+        shapes = System.Linq.Enumerable.First(System.Linq.Enumerable.OrderByDescending(Loops(shapes), Span));
       profile = shapes;
       return true;
     }
@@ -185,10 +185,28 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       return true;
     }
 
-    private static double Span(GeometricShape shape)
+    /// <summary>The curves in runs, each curve joining the one before it end to start.</summary>
+    private static System.Collections.Generic.List<System.Collections.Generic.List<GeometricShape>> Loops(System.Collections.Generic.List<GeometricShape> shapes)
     {
-      BoardPoint start = shape.GetStartPoint(), end = shape.GetEndPoint();
-      return System.Math.Abs((double) (end.X - start.X) * (end.Y - start.Y)) + System.Math.Abs((double) end.X - start.X) + System.Math.Abs((double) end.Y - start.Y);
+      var loops = new System.Collections.Generic.List<System.Collections.Generic.List<GeometricShape>>();
+      foreach (GeometricShape shape in shapes)
+      {
+        if (loops.Count > 0 && loops[loops.Count - 1][loops[loops.Count - 1].Count - 1].GetEndPoint().IsCloseTo(shape.GetStartPoint(), 2))
+          loops[loops.Count - 1].Add(shape);
+        else
+          loops.Add(new System.Collections.Generic.List<GeometricShape> { shape });
+      }
+      return loops;
+    }
+
+    private static double Span(System.Collections.Generic.List<GeometricShape> loop)
+    {
+      var points = System.Linq.Enumerable.ToList(System.Linq.Enumerable.SelectMany(loop, s => s is CircleShape c
+        ? new[] { new BoardPoint(c.Center.X - c.Diameter / 2, c.Center.Y - c.Diameter / 2), new BoardPoint(c.Center.X + c.Diameter / 2, c.Center.Y + c.Diameter / 2) }
+        : new[] { s.GetStartPoint(), s.GetEndPoint() }));
+      double width = System.Linq.Enumerable.Max(points, (BoardPoint p) => (double) p.X) - System.Linq.Enumerable.Min(points, (BoardPoint p) => (double) p.X);
+      double height = System.Linq.Enumerable.Max(points, (BoardPoint p) => (double) p.Y) - System.Linq.Enumerable.Min(points, (BoardPoint p) => (double) p.Y);
+      return width * height + width + height;
     }
 
     /// <summary>
@@ -233,33 +251,60 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     }
 
     /// <summary>
-    /// Draws the shape's curves in the sketch; false when there is no shape or the sketch is deleted.
+    /// Draws the shape's curves in the sketch as the host's lines, arcs and circles (in the host's centimetres); a curve
+    /// of another kind is kept as drawn. False when there is no shape or the sketch is deleted.
     /// </summary>
     public bool CreateSketchGeometry(Melnotro.Designer.Mechatronic.Contracts.GeometricShape shape)
     {
       if (shape == null || m_sketch.Feature.IsDeleted)
         return false;
-      m_sketch.Feature.Geometry.Add(shape);
+      foreach (GeometricShape curve in Primitives(shape))
+      {
+        if (curve is PolylineShape || curve is ArcShape || curve is CircleShape)
+          DrawAsHostCurves(m_sketch.Feature, curve);
+        else
+          m_sketch.Feature.Geometry.Add(curve);
+      }
       return true;
+    }
+
+    /// <summary>
+    /// Draws a polyline as the host's lines (one from each point to the next), an arc as the host's arc (the host's run
+    /// counter-clockwise, so a clockwise arc is drawn from its end) and a circle as a full arc, in the host's centimetres.
+    /// </summary>
+    internal static void DrawAsHostCurves(global::Fusion.StandIn.Feature sketch, GeometricShape curve)
+    {
+      double Cm(double coord) => TransformService.ConvertToInternalUnits(coord);
+      if (curve is PolylineShape polyline)
+      {
+        for (int i = 0; i + 1 < polyline.Points.Length; i++)
+          global::Fusion.StandIn.SketchCurves.AddLine(sketch, Cm(polyline.Points[i].X), Cm(polyline.Points[i].Y), Cm(polyline.Points[i + 1].X), Cm(polyline.Points[i + 1].Y));
+      }
+      else if (curve is ArcShape arc)
+        global::Fusion.StandIn.SketchCurves.AddArc(sketch, Cm(arc.Center.X), Cm(arc.Center.Y), Cm(arc.Radius),
+          arc.Clockwise ? arc.EndAngle : arc.StartAngle, arc.Clockwise ? arc.StartAngle : arc.EndAngle);
+      else if (curve is CircleShape circle)
+        global::Fusion.StandIn.SketchCurves.AddArc(sketch, Cm(circle.Center.X), Cm(circle.Center.Y), Cm(circle.Diameter / 2.0), 0, 360);
     }
 
     /// <summary>
     /// How far the sketch's plane is from the XY plane.
     /// </summary>
-    public int GetDistanceFromXYPlane() => (int) m_sketch.Feature.Offset;
+    public int GetDistanceFromXYPlane() => TransformService.ConvertFromInternalUnits(m_sketch.Feature.Offset);
 
     public bool Delete() => m_sketch.Feature.DeleteMe();
 
     /// <summary>
-    /// The shapes drawn in the sketch; the host's own lines and arcs (a fillet's or chamfer's) as two-point polylines and
-    /// counter-clockwise arcs.
+    /// The shapes drawn in the sketch in board coordinates; the host's lines and arcs as two-point polylines and
+    /// counter-clockwise arcs, a full arc as a circle.
     /// </summary>
     internal System.Collections.Generic.IEnumerable<Melnotro.Designer.Mechatronic.Contracts.GeometricShape> Shapes =>
       System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(m_sketch.Feature.Geometry, g => g is GeometricShape || g is global::Fusion.StandIn.SketchLine || g is global::Fusion.StandIn.SketchArc), Shape);
 
     private static GeometricShape Shape(object g) =>
       g is global::Fusion.StandIn.SketchLine line ? new PolylineShape { Points = new[] { Point(line.StartX, line.StartY), Point(line.EndX, line.EndY) } }
-      : g is global::Fusion.StandIn.SketchArc arc ? new ArcShape { Center = Point(arc.CenterX, arc.CenterY), Radius = (int) System.Math.Round(arc.Radius), StartAngle = arc.StartAngle, EndAngle = arc.EndAngle }
+      : g is global::Fusion.StandIn.SketchArc circle && circle.EndAngle - circle.StartAngle >= 360 ? new CircleShape { Center = Point(circle.CenterX, circle.CenterY), Diameter = TransformService.ConvertFromInternalUnits(2 * circle.Radius) }
+      : g is global::Fusion.StandIn.SketchArc arc ? new ArcShape { Center = Point(arc.CenterX, arc.CenterY), Radius = TransformService.ConvertFromInternalUnits(arc.Radius), StartAngle = arc.StartAngle, EndAngle = arc.EndAngle }
       : g as GeometricShape;
 
     /// <summary>
@@ -308,11 +353,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
         geometry.Remove(drawn);
         foreach (GeometricShape shape in Primitives((GeometricShape) drawn))
         {
-          if (shape is PolylineShape polyline)
-          {
-            for (int i = 0; i + 1 < polyline.Points.Length; i++)
-              global::Fusion.StandIn.SketchCurves.AddLine(m_sketch.Feature, polyline.Points[i].X, polyline.Points[i].Y, polyline.Points[i + 1].X, polyline.Points[i + 1].Y);
-          }
+          if (shape is PolylineShape)
+            DrawAsHostCurves(m_sketch.Feature, shape);
           else
             geometry.Add(shape);
         }
@@ -322,6 +364,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     private static System.Collections.Generic.IEnumerable<GeometricShape> Primitives(GeometricShape shape) =>
       shape is ComplexShape complex ? System.Linq.Enumerable.SelectMany(complex.Shapes, Primitives) : new[] { shape };
 
-    private static BoardPoint Point(double x, double y) => new BoardPoint((int) System.Math.Round(x), (int) System.Math.Round(y), 0);
+    /// <summary>A point of the host's sketch (centimetres) in board coordinates.</summary>
+    private static BoardPoint Point(double x, double y) => new BoardPoint(TransformService.ConvertFromInternalUnits(x), TransformService.ConvertFromInternalUnits(y), 0);
   }
 }

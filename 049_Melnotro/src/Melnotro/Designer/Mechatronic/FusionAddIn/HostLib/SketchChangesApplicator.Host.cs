@@ -56,14 +56,9 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     {
       if (m_sketch == null)
         return false;
-      global::Fusion.StandIn.Feature sketch = m_sketch.m_sketch.Feature;
-      if (sketchChange.NewSegment is ArcShape arc)
-        return global::Fusion.StandIn.SketchCurves.AddArc(sketch, arc.Center.X, arc.Center.Y, arc.Radius,
-          arc.Clockwise ? arc.EndAngle : arc.StartAngle, arc.Clockwise ? arc.StartAngle : arc.EndAngle) != null;
-      if (!(sketchChange.NewSegment is PolylineShape polyline) || polyline.Points.Length < 2)
+      if (!(sketchChange.NewSegment is ArcShape) && (!(sketchChange.NewSegment is PolylineShape polyline) || polyline.Points.Length < 2))
         return false;
-      for (int i = 0; i + 1 < polyline.Points.Length; i++)
-        global::Fusion.StandIn.SketchCurves.AddLine(sketch, polyline.Points[i].X, polyline.Points[i].Y, polyline.Points[i + 1].X, polyline.Points[i + 1].Y);
+      SketchObject.DrawAsHostCurves(m_sketch.m_sketch.Feature, sketchChange.NewSegment);
       return true;
     }
 
@@ -77,7 +72,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public virtual bool AddFillet(FiletTransform filetTransform, PolylineShape line1, PolylineShape line2)
     {
       global::Fusion.StandIn.SketchLine first = m_sketch?.HostLine(line1, filetTransform.Point), second = m_sketch?.HostLine(line2, filetTransform.Point);
-      return first != null && second != null && global::Fusion.StandIn.SketchCurves.AddFillet(m_sketch.m_sketch.Feature, first, second, filetTransform.Radius) != null;
+      return first != null && second != null && global::Fusion.StandIn.SketchCurves.AddFillet(m_sketch.m_sketch.Feature, first, second, TransformService.ConvertToInternalUnits(filetTransform.Radius)) != null;
     }
 
     /// <summary>
@@ -88,7 +83,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     {
       global::Fusion.StandIn.SketchLine first = m_sketch?.HostLine(line1, filetTransform.Point), second = m_sketch?.HostLine(line2, filetTransform.Point);
       return first != null && second != null &&
-        global::Fusion.StandIn.SketchCurves.AddChamfer(m_sketch.m_sketch.Feature, first, second, filetTransform.Distance, filetTransform.DistanceTwo ?? filetTransform.Distance) != null;
+        global::Fusion.StandIn.SketchCurves.AddChamfer(m_sketch.m_sketch.Feature, first, second, TransformService.ConvertToInternalUnits(filetTransform.Distance),
+          TransformService.ConvertToInternalUnits(filetTransform.DistanceTwo ?? filetTransform.Distance)) != null;
     }
   }
 }

@@ -1068,7 +1068,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                 count += localCount;
 
-                if (change.Changes.Any(x => x.ObjectType == DataChangeObjectType.BoardOutline)) 
+                if (change.Changes.Any(x => x.ChangeType == DataChangeType.OutlineChanged)) 
                     hasBoardTimelineItem = true;
             }
 

@@ -56,13 +56,13 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                 // outline change exists.
                 progressData?.StartNewProgress("Applying Board Changes...", GetBoardChangesCount(changes));
 
-                // This takes every Modified item of any object type, not only board outline items.
-                // Deleted and New items never reach the outline or thickness branches.
+                // The outline items: the detection writes the board outline's shape, thickness and
+                // colour changes as OutlineChanged. Deleted and New items never reach these branches.
                 var boardOutlineChanges = changes.SelectMany(c => c.Changes)
-                    .Where(x => x.ChangeType == DataChangeType.Modified);
+                    .Where(x => x.ChangeType == DataChangeType.OutlineChanged);
 
                 var boardComponent = DocumentService.FindBoardComponent(designDoc);
-                // With no board in the document, a change set that has no Modified item cannot
+                // With no board in the document, a change set that has no outline item cannot
                 // build one, so the apply stops here.
                 if (!boardOutlineChanges.Any() && boardComponent == null)
                 {
@@ -130,6 +130,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                             AttributesHelper.SetAttribute(boardComponent, AttributesHelper.MelnotroAttributesGroupName,
                                 AttributesHelper.ComponentParameterType, "Board");
+                            boardComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
 
                             FusionApplication.DoEvents();
                             // Everything is re-added from the full design data, not just from the
@@ -194,6 +195,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                     AttributesHelper.SetAttribute(newComponent, AttributesHelper.MelnotroAttributesGroupName,
                         AttributesHelper.ComponentParameterType, "Board");
+                    newComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
 
                     changedObjects = changes.SelectMany(vm => vm.Changes.Where(x => x.ObjectType == DataChangeObjectType.Cutout
                                                                                     || x.ObjectType == DataChangeObjectType.Hole
@@ -654,7 +656,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                                 x.ObjectType == DataChangeObjectType.Cutout || x.ObjectType == DataChangeObjectType.Hole));
                     foreach (var c in holeChanges)
                     {
-                        if (c.ChangeType == DataChangeType.Modified)
+                        if (c.ChangeType == DataChangeType.PropertiesUpdated)
                         {
                             // Properties come from the current design object, found by designator
                             // and unique id, rather than from the change item.
@@ -694,8 +696,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                                     $"Changing shape for object {c.ObjectDesignator}");
                                 ReAddComponent(boardData, holeAndCutFeatures, objectsToAdd, c);
                                 break;
-                            case DataChangeType.Modified:
-                                // Modified items were already handled in the first pass.
+                            case DataChangeType.PropertiesUpdated:
+                                // Property changes were already handled in the first pass.
                                 break;
                             default:
                                 // Any change type not listed above aborts the whole hole and
@@ -840,15 +842,15 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             }
             AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterType, "Hole");
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterDesignator, hole.Designator);
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterHoleOriginalDesignator, hole.OriginalDesignator);
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterHoleUniqueId, hole.UniqueID);
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterIsPlated, hole.IsPlated ? "1" : "0");
-            AttributesHelper.SetAttribute(featureObject, AttributesHelper.MelnotroAttributesGroupName,
+            featureObject.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                 AttributesHelper.FeatureParameterAssociatedDesignator, hole.AssociatedComponentDesignator);
             featureObject.Name = hole.Designator;
             return true;
@@ -929,14 +931,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                                 }
                                 AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterType, "Cutout");
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterDesignator, cutout.Designator);
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterHoleUniqueId, cutout.UniqueID);
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterHoleOriginalDesignator,
                                     cutout.OriginalDesignator);
-                                AttributesHelper.SetAttribute(featureObj, AttributesHelper.MelnotroAttributesGroupName,
+                                featureObj.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                                     AttributesHelper.FeatureParameterAssociatedDesignator,
                                     cutout.AssociatedComponentDesignator);
                                 featureObj.Name = cutout.Designator;
@@ -1066,7 +1068,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                 count += localCount;
 
-                if (change.Changes.Any(x => x.ObjectType == DataChangeObjectType.BoardOutline)) 
+                if (change.Changes.Any(x => x.ChangeType == DataChangeType.OutlineChanged)) 
                     hasBoardTimelineItem = true;
             }
 
@@ -1111,15 +1113,15 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             {
                 holeFeature.Name = newHole.Designator;
 
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleUniqueId, newObject.UniqueID);
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterDesignator, newObject.Designator);
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleOriginalDesignator, newObject.OriginalDesignator);
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterIsPlated, newHole.IsPlated ? "1" : "0");
-                AttributesHelper.SetAttribute(holeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                holeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterAssociatedDesignator, newHole.AssociatedComponentDesignator);
 
                 if (newHole.CounterType != CounterType.None)
@@ -1133,13 +1135,13 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             }
             else if (featureInfo.Feature is ExtrudeFeatureObject extrudeFeature)
             {
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleUniqueId, newObject.UniqueID);
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterDesignator, newObject.Designator);
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterHoleOriginalDesignator, newObject.OriginalDesignator);
-                AttributesHelper.SetAttribute(extrudeFeature, AttributesHelper.MelnotroAttributesGroupName,
+                extrudeFeature.SetAttribute(AttributesHelper.MelnotroAttributesGroupName,
                     AttributesHelper.FeatureParameterAssociatedDesignator, newObject.AssociatedComponentDesignator);
             }
         }

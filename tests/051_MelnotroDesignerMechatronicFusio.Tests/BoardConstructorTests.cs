@@ -42,20 +42,9 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             return container.GetExportedValue<IDesignChangeDetectionService>();
         }
 
-        /// <summary>
-        /// The board outline items 022's detection writes between the two designs. DetectDesignChanges itself throws on
-        /// them when it groups its items (an outline item's object is the default, Component, and has no designator), so
-        /// its outline step is called as DetectDesignChanges calls it.
-        /// </summary>
-        internal static List<DesignChangeItemsViewModel> OutlineChanges(IDesignData newDesign, IDesignData oldDesign)
-        {
-            object detection = Detection();
-            var items = (IEnumerable<DesignChangeItem>)detection.GetType().GetMethod("DetectBoardOutlineChanges", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(detection, new object[] { newDesign, oldDesign });
-            var changes = new DesignChangeItemsViewModel();
-            changes.Changes.AddRange(items);
-            return new List<DesignChangeItemsViewModel> { changes };
-        }
+        /// <summary>The changes 022's detection finds between the two designs.</summary>
+        internal static List<DesignChangeItemsViewModel> OutlineChanges(IDesignData newDesign, IDesignData oldDesign) =>
+            Detection().DetectDesignChanges(newDesign, oldDesign);
 
         [Fact]
         public void The_next_pull_finds_the_pulled_board_and_edits_its_outline_sketch_in_place()

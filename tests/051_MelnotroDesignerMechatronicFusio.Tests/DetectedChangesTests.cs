@@ -19,7 +19,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
 {
     public class DetectedChangesTests
     {
-        private static BoardDesignData Board(int holeDiameter, int componentX, bool withOutline = true)
+        private static BoardDesignData Board(int holeDiameter, int componentX)
         {
             string model = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CT1.step");
             System.IO.File.WriteAllText(model, "ISO-10303-21;");
@@ -31,8 +31,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             {
                 BoardThickness = 16000,
                 CopperLayers = new List<BoardCopperLayer>(),
-                BoardOutline = withOutline ? new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
-                    new BoardPoint(0, 0), new BoardPoint(100000, 0), new BoardPoint(100000, 80000), new BoardPoint(0, 80000), new BoardPoint(0, 0) } } } } : null,
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
+                    new BoardPoint(0, 0), new BoardPoint(100000, 0), new BoardPoint(100000, 80000), new BoardPoint(0, 80000), new BoardPoint(0, 0) } } } },
             };
         }
 
@@ -49,7 +49,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             string project = FusionApplication.Get().CreateProjectNode("Boards").Id;
             global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
             Assert.True(FusionApplication.Get().OpenSaveDialog("Detected changes"));
-            var firstPull = BoardConstructorTests.OutlineChanges(pulled, empty).Concat(detection.DetectDesignChanges(Board(3000, 50000, false), empty)).ToList();
+            var firstPull = detection.DetectDesignChanges(pulled, empty);
             new BoardConstructor(errors.Object, new BoardGeometryService(), null, null, null).ApplyBoardChanges(pulled, firstPull, document, null);
             FusionComponent u1 = document.CreateNewComponent("U1");
             AttributesHelper.SetAttribute(u1, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Component");

@@ -140,11 +140,11 @@ namespace NXOpen.UF
 
         private static string F(double v) => v.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
 
-        /// <summary>Min x, y, z then max x, y, z of the body's edges (of its feature's extrusion for an extrude).</summary>
+        /// <summary>Min x, y, z then max x, y, z of the body's edges (of its profile's extrusion for an extrude).</summary>
         public void AskBoundingBox(Tag obj, double[] box)
         {
             var body = UFSession.Find<Body>(obj);
-            var points = body.GetEdges().SelectMany(e => new[] { e.Start, e.End }).ToList();
+            var points = (body.OwningFeature is Features.Extrude ? body.GetFaces().Take(1) : body.GetFaces()).SelectMany(f => f.GetEdges()).SelectMany(e => new[] { e.Start, e.End }).ToList();
             if (body.OwningFeature is Features.Extrude extrude && extrude.Parameters != null)
             {
                 var d = extrude.Parameters.Direction;

@@ -67,7 +67,7 @@ public class AddInTests
         Assert.IsType<Extrude>(feature);
         Assert.Contains(sketch.Feature, feature.GetParents());
         Assert.Single(feature.GetBodies());
-        Assert.Equal(4, feature.GetFaces().Single().GetEdges().Length);
+        Assert.Equal(4, feature.GetFaces().First().GetEdges().Length);
     }
 
     // A rigid-flex board's outline is the regions' outlines joined: the edge two regions share is their split line

@@ -319,9 +319,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 							if (line != null)
 							{
 								BoardPoint start =
-									measurementUnitsService.ConvertFromNXUnits(line.StartPoint, BoardUnitType.Mil);
+									measurementUnitsService.ConvertFromNXUnits(line.StartPoint, BoardUnitType.Coords);
 								BoardPoint end =
-									measurementUnitsService.ConvertFromNXUnits(line.EndPoint, BoardUnitType.Mil);
+									measurementUnitsService.ConvertFromNXUnits(line.EndPoint, BoardUnitType.Coords);
 								var bendingLine = new BendingLine(start, end);
 								bendingLine.AffectedRegions = new List<string>() { flexRegion.RegionName };
 
@@ -331,9 +331,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 								bendingLine.Angle = builder.Direction == NXOpen.Features.SheetMetal.BendBuilder.BendDirectionOptions.Forward
 									? angle.Value
 									: (-1) * angle.Value;
-								// The radius is converted to mils and then truncated by the int
-								// cast, so 10.7 mil becomes 10.
-								bendingLine.Radius = (int)measurementUnitsService.ConvertFromNXUnits(radius, BoardUnitType.Mil);
+								// The radius is converted to board coordinates and then truncated
+								// by the int cast, so 10.7 becomes 10.
+								bendingLine.Radius = (int)measurementUnitsService.ConvertFromNXUnits(radius, BoardUnitType.Coords);
 								bendingLines.Add(bendingLine);
 							}
 						}
@@ -1160,9 +1160,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 					{
 						scopeLogger.Debug(string.Format("Applying change {0}", item));
 
-						// progressData is dereferenced without a null check here, unlike elsewhere
-						// in this class.
-						progressData.IncProgress();
+						progressData?.IncProgress();
 
 						switch (item.ChangeType)
 						{
@@ -1258,7 +1256,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 					sketch.Activate(Sketch.ViewReorient.False);
 					sketchInPlaceBuilder.Destroy();
 					plane.DestroyPlane();
-					var height = Math.Max(Precision.OneMil, measurementUnitsService.ConvertToNXUnits((double)shape.Height, BoardUnitType.Mil));
+					var height = Math.Max(Precision.OneMil, measurementUnitsService.ConvertToNXUnits((double)shape.Height, BoardUnitType.Coords));
 
 					shapeConverter.CreateSketchFromShape(shape.Shape, ref sketch, false);
 					FeatureUtils.CreateExtrude(sketch, new Tuple<double, double>(0, height));

@@ -192,12 +192,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                 sketchInPlaceBuilder.Destroy();
                 plane.DestroyPlane();
 
-                // Board diameters are in millimetres and are converted to part units once per
+                // Board diameters are in board coordinates and are converted to part units once per
                 // group.
-                double holeDiameter = measurementUnitsService.ConvertToNXUnits(hole.Diameter, BoardUnitType.Millimeter);
+                double holeDiameter = measurementUnitsService.ConvertToNXUnits(hole.Diameter, BoardUnitType.Coords);
                 foreach (BoardHole currentHole in hole.Holes)
                 {
-                    Point3d holeCenter = transformService.ConvertBoardPointToPoint3d(currentHole.Location, sketch, BoardUnitType.Millimeter);
+                    Point3d holeCenter = transformService.ConvertBoardPointToPoint3d(currentHole.Location, sketch, BoardUnitType.Coords);
                     // Only points are added, because the hole position section below accepts only
                     // points.
                     sketch.AddGeometry(boardPart.Points.CreatePoint(holeCenter));
@@ -317,13 +317,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                 sketchInPlaceBuilder.Destroy();
                 plane.DestroyPlane();
 
-                Point3d holeCenter2d = transformService.ConvertBoardPointToPoint3d(hole.Location, sketch, BoardUnitType.Millimeter);
+                Point3d holeCenter2d = transformService.ConvertBoardPointToPoint3d(hole.Location, sketch, BoardUnitType.Coords);
                 Point point = boardPart.Points.CreatePoint(holeCenter2d);
                 sketch.AddGeometry(point);
 
                 sketch.Deactivate(NXOpen.Sketch.ViewReorient.False, NXOpen.Sketch.UpdateLevel.SketchOnly);
                 double holeDiameter =
-                                measurementUnitsService.ConvertToNXUnits(hole.Diameter, BoardUnitType.Millimeter);
+                                measurementUnitsService.ConvertToNXUnits(hole.Diameter, BoardUnitType.Coords);
                 // This text is used only in log messages.
                 string holeType = hole.HasCounterbore ? "counterbore" : "countersink";
 
@@ -342,12 +342,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                     holePackageBuilder.HolePosition.AllowSelfIntersection(true);
 
                     double counterDiameter =
-                        measurementUnitsService.ConvertToNXUnits(hole.CounterSize, BoardUnitType.Millimeter);
+                        measurementUnitsService.ConvertToNXUnits(hole.CounterSize, BoardUnitType.Coords);
                     if (hole.HasCounterbore)
                     {
                         SetHoleType(holePackageBuilder, TypesOfHole.Counterbored);
                         var counterDepth = measurementUnitsService.ConvertToNXUnits(
-                            hole.CounterDepth, BoardUnitType.Millimeter);
+                            hole.CounterDepth, BoardUnitType.Coords);
                         // The counterbore depth is a fixed value, while the main hole still goes
                         // through the body.
                         holePackageBuilder.CounterboreDepthLimitOption = HolePackageBuilder.CounterBoreDepthLimitOptions.Value;
@@ -387,7 +387,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                     var newFeature = boardPart.Features.GetFeatures().Where(f => string.IsNullOrEmpty(f.Name) && f.FeatureType.Equals(holeType2, StringComparison.OrdinalIgnoreCase)).LastOrDefault();                    
                     if (feature == null
                         || newFeature == null
-                        || !transformService.ConvertPoint3dToBoardPoint(newFeature.Location, null, BoardUnitType.Millimeter).AreClose(hole.Location,
+                        || !transformService.ConvertPoint3dToBoardPoint(newFeature.Location, null, BoardUnitType.Coords).AreClose(hole.Location,
                             Precision.ADLinearTolerance))
                     {
                         errorHandlingService.LogError(
@@ -422,10 +422,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
             // Joining on a constant key pairs every hole feature with every board hole, so 3
             // features and 4 holes give 12 pairs. The Where then keeps only the pairs whose
-            // feature location lies within ADLinearTolerance of the hole location, in millimetres.
+            // feature location lies within ADLinearTolerance of the hole location, in board coordinates.
             var existed = holeFeatures.Join(boardHoles, _ => emptyPoint, _ => emptyPoint,
                 (holeFeature, boardHole) => new { Feature = holeFeature, BoardHole = boardHole }).
-                    Where(hole => transformService.ConvertPoint3dToBoardPoint(hole.Feature.Location, null, BoardUnitType.Millimeter)
+                    Where(hole => transformService.ConvertPoint3dToBoardPoint(hole.Feature.Location, null, BoardUnitType.Coords)
                 .AreClose(hole.BoardHole.Location, Precision.ADLinearTolerance));
 
 

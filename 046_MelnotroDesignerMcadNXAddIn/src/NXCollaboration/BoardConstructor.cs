@@ -706,10 +706,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                                     scopedLogger.Debug("Removing object " + childChange.ObjectDesignator);
                                     ExecuteFeatureRemoving(boardPart, holeAndCutFeatures, childChange.ObjectDesignator, childChange.UniqueID);
                                     break;
-                                // Move and Update both delete the old feature and queue the
+                                // A move and a shape change both delete the old feature and queue the
                                 // current board object for recreation.
                                 case DataChangeType.Move:
-                                case DataChangeType.Update:
+                                case DataChangeType.ShapeChanged:
                                     var boardObject = boardData.GetBoardObjectByDesignator(childChange.ObjectDesignator, childChange.UniqueID);
                                     if (boardObject != null)
                                     {

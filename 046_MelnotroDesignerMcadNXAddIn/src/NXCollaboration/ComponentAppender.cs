@@ -935,10 +935,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // exists.
                 plane.DestroyPlane();
 
-                // The height is converted from mils to NX units. It is clamped to at least one mil
+                // The height is converted from board coordinates to NX units. It is clamped to at least one mil
                 // so that a zero or negative height still gives a solid. For example, a height of
                 // 0 gives a 1-mil tall block.
-                var height = Math.Max(Tools.Precision.OneMil, measurementUnitsService.ConvertToNXUnits(shape.Height, BoardUnitType.ECaos_Mils));
+                var height = Math.Max(Tools.Precision.OneMil, measurementUnitsService.ConvertToNXUnits(shape.Height, BoardUnitType.Coords));
                 shapeConverter.CreateSketchFromShape(shape.Shape, ref sketch, false);
                 // The extrude runs from 0 up to the height, along the sketch normal.
                 FeatureUtils.CreateExtrude(sketch, new Tuple<double, double>(0.0, height), BooleanOperation.BooleanType.Create, new Body[1], FeatureOptions.BodyStyle.Solid, Sense.Forward, true);

@@ -125,7 +125,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             foreach (var changesViewModel in changes)
             {
                 IEnumerable<DesignChangeItem> collaborationCopperChanges = changesViewModel.Changes.Where(x =>
-                    x.ChangeType == DataChangeType.Modify && x.ObjectType == DataChangeObjectType.Hole);
+                    x.ChangeType == DataChangeType.ShapeChanged && x.ObjectType == DataChangeObjectType.Hole);
                 removedChanges.AddRange(collaborationCopperChanges);
             }
             return removedChanges;

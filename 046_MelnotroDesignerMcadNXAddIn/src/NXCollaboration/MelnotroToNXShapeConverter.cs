@@ -99,14 +99,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         }
 
         /// <summary>
-        /// The diameter is taken in mils and halved before conversion, so a 100 mil diameter
-        /// becomes a 50 mil radius in NX units. The arc spans the full 0 to 2π range, which makes
-        /// it a closed circle in the sketch plane.
+        /// The diameter is taken in board coordinates and halved before conversion to NX units.
+        /// The arc spans the full 0 to 2π range, which makes it a closed circle in the sketch plane.
         /// </summary>
         private void CreateCircleInSketch(BoardPoint center, double diameter, ref NXOpen.Sketch sketch)
         {
             var centerPoint = transformService.ConvertBoardPointToPoint3d(center, sketch);
-            var radius = measurementUnitsService.ConvertToNXUnits(diameter / 2, BoardUnitType.Mils);
+            var radius = measurementUnitsService.ConvertToNXUnits(diameter / 2, BoardUnitType.Coords);
 
             var circle = sketch.OwningPart.Curves.CreateArc(centerPoint, sketch.Orientation, radius, 0.0, 2 * Math.PI);
 
@@ -347,8 +346,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         }
 
         /// <summary>
-        /// The arc radius is converted with the service's default unit, whereas circles pass Mils
-        /// explicitly.
+        /// The arc radius is converted with the service's default unit (board coordinates), as
+        /// circles are.
         /// </summary>
         private void AppendArcToSketch(ArcShape arc, ref NXOpen.Sketch sketch)
         {

@@ -98,7 +98,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             double coordX,
             double coordY,
             NXOpen.Sketch sketch = null,
-            BoardUnitType unitType = BoardUnitType.Mils)
+            BoardUnitType unitType = BoardUnitType.Coords)
         {
             var x = measurementUnitsService.ConvertToNXUnits(coordX, unitType);
             var y = measurementUnitsService.ConvertToNXUnits(coordY, unitType);
@@ -116,7 +116,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         public NXOpen.Point3d ConvertBoardPointToPoint3d(
             BoardPoint pt,
             NXOpen.Sketch sketch = null,
-            BoardUnitType unitType = BoardUnitType.Mils)
+            BoardUnitType unitType = BoardUnitType.Coords)
         {
             var x = measurementUnitsService.ConvertToNXUnits(pt.X, unitType);
             var y = measurementUnitsService.ConvertToNXUnits(pt.Y, unitType);
@@ -147,17 +147,17 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         }
 
         /// <summary>
-        /// Converts only the translation row from mils to NX units and leaves the rotation
+        /// Converts only the translation row from board coordinates to NX units and leaves the rotation
         /// untouched. The input matrix is copied, so the caller's matrix is not changed.
         /// </summary>
         public DoubleMatrix TranslationPcbToNX(DoubleMatrix transformationMatrix)
         {
             DoubleMatrix outputTransformationMatrix = transformationMatrix.Copy;
             // Convert.ToInt32 rounds to the nearest integer, with halves going to even, before
-            // conversion. For example, 12.6 mils becomes 13 mils, and 12.5 becomes 12.
-            outputTransformationMatrix[3, 0] = measurementUnitsService.ConvertToNXUnits(Convert.ToInt32(outputTransformationMatrix[3, 0]), BoardUnitType.Mils);
-            outputTransformationMatrix[3, 1] = measurementUnitsService.ConvertToNXUnits(Convert.ToInt32(outputTransformationMatrix[3, 1]), BoardUnitType.Mils);
-            outputTransformationMatrix[3, 2] = measurementUnitsService.ConvertToNXUnits(Convert.ToInt32(outputTransformationMatrix[3, 2]), BoardUnitType.Mils);
+            // conversion. For example, 12.6 coords becomes 13 coords, and 12.5 becomes 12.
+            outputTransformationMatrix[3, 0] = measurementUnitsService.ConvertToNXUnits(Convert.ToInt32(outputTransformationMatrix[3, 0]), BoardUnitType.Coords);
+            outputTransformationMatrix[3, 1] = measurementUnitsService.ConvertToNXUnits(Convert.ToInt32(outputTransformationMatrix[3, 1]), BoardUnitType.Coords);
+            outputTransformationMatrix[3, 2] = measurementUnitsService.ConvertToNXUnits(Convert.ToInt32(outputTransformationMatrix[3, 2]), BoardUnitType.Coords);
 
             return outputTransformationMatrix;
         }
@@ -165,7 +165,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         public BoardPoint ConvertPoint3dToBoardPoint(
             NXOpen.Point3d pt,
             NXOpen.NXMatrix transformMatrix = null,
-            BoardUnitType unitType = BoardUnitType.Mils)
+            BoardUnitType unitType = BoardUnitType.Coords)
         {
             if (transformMatrix != null)
             {
@@ -182,13 +182,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
         public int ConvertValueToCoord(double val)
         {
-            // Truncates toward zero, so any fractional mil is lost.
-            return (int)measurementUnitsService.ConvertFromNXUnits(val, BoardUnitType.Mils);
+            // Truncates toward zero, so any fractional coord is lost.
+            return (int)measurementUnitsService.ConvertFromNXUnits(val, BoardUnitType.Coords);
         }
 
         public double ConvertCoordToValue(int val)
         {
-            return measurementUnitsService.ConvertToNXUnits(val, BoardUnitType.Mils);
+            return measurementUnitsService.ConvertToNXUnits(val, BoardUnitType.Coords);
         }
     }
 }

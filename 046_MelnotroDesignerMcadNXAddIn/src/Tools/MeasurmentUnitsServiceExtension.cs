@@ -31,7 +31,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return measurementUnitsService.CoordToMMs((int)value);
                     return CoordToInches((int)value);
-                // Millimetres, which the hole and copper layer builds pass as Millimeter and Mm.
+                // Millimetres, which the copper layer build passes as Mm.
                 case BoardUnitType.MM:
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return value;

@@ -511,9 +511,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
             // block.
             var holePackageBuilder = boardPart.Features.CreateHolePackageBuilder(holePackage);
 
-            // Counter sizes and depths come in mils and are converted to NX units. The angle is
+            // Counter sizes and depths come in board coordinates and are converted to NX units. The angle is
             // passed through unconverted.
-            var counterSize = MeasurementUnitsService.ConvertToNXUnits(boardHole.CounterSize, BoardUnitType.Mils);
+            var counterSize = MeasurementUnitsService.ConvertToNXUnits(boardHole.CounterSize, BoardUnitType.Coords);
 
             try
             {
@@ -522,7 +522,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                 if (boardHole.HasCounterbore)
                 {
                     holePackageBuilder.GeneralCounterboreDiameter.Value = counterSize;
-                    holePackageBuilder.GeneralCounterboreDepth.Value = MeasurementUnitsService.ConvertToNXUnits(boardHole.CounterDepth, BoardUnitType.Mils);
+                    holePackageBuilder.GeneralCounterboreDepth.Value = MeasurementUnitsService.ConvertToNXUnits(boardHole.CounterDepth, BoardUnitType.Coords);
                 }
                 else
                 {

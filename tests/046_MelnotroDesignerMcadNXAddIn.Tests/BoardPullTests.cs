@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.Reflection;
+using System.IO;
+using System.Linq;
+using Melnotro.Designer.Mcad.NXAddIn;
+using Melnotro.Designer.Mcad.NXAddIn.HostApplication;
+using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
+using Melnotro.Designer.Mcad.NXAddIn.Tools;
+using Melnotro.Designer.Mechatronic;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Composition;
+using Melnotro.Designer.Mechatronic.Core.Interfaces;
+using Moq;
+using NXOpen;
+using NXOpen.Features;
+using NXOpen.UF;
+using Xunit;
+
+// A board pulled into NX as the program does it: the design the other side pushed goes through the core's export and
+// import (design data in millimetres), the core's change detection compares it with the board NX holds, and the NX
+// board design service applies the changes on the NX stand-in (metric part). Sizes are read back from the stand-in
+// in millimetres.
+public class BoardPullTests
+{
+    private const int Mm = 393701; // board coordinates of one millimetre (10000 per mil)
+    private readonly CompositionContainer container;
+    private readonly Part assembly;
+
+    public BoardPullTests()
+    {
+        var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
+        typeof(MechatronicAddIn).GetProperty("ErrorHandlingService").SetValue(null, errors.Object);
+        var folder = Path.Combine(Path.GetTempPath(), "nx046-pull-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "ugs_model_templates.pax"), "<Palette xmlns=\"http://www.ugs.com/nx/pax\"><PaletteEntry><ObjectData class=\"ModelTemplate\">" +
+            "<Filename>model-plain-1-mm-template.prt</Filename><Units>Metric</Units></ObjectData></PaletteEntry></Palette>");
+        Session.GetSession().SetEnvironmentVariableValue("UGII_TEMPLATE_DIR", folder);
+
+        // The add-in's parts the board pull composes; the panel's, the server's and WPF's are given as mocks.
+        var addIn = typeof(HostingService).Assembly;
+        var parts = new[] { "HostApplication.HostingService", "Services.SettingsService", "Design.BoardDesignService", "Design.DesignShapeService", "Design.HoleAppender",
+            "Design.CutoutAppender", "Design.KeepoutAppender", "NXCollaboration.TransformService", "NXCollaboration.MelnotroToNXShapeConverter", "NXCollaboration.BoardConstructor",
+            "NXCollaboration.ComponentAppender", "NXCollaboration.DecalsAppender", "NXCollaboration.LocalPartFactory", "NXCollaboration.BendingLineSorter",
+            "NXCollaboration.RF20.MultiRegionAssemblyBuilder", "NXCollaboration.RF20.RigidRegionConstructor", "NXCollaboration.RF20.FlexRegionConstructor",
+            "NXCollaboration.RF20.AssemblyConstraintsBuilder" }.Select(n => addIn.GetType("Melnotro.Designer.Mcad.NXAddIn." + n, true));
+        container = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly), new TypeCatalog(parts)));
+        container.ComposeExportedValue(errors.Object);
+        container.ComposeExportedValue(new Mock<IDocumentService>().Object);
+        container.ComposeExportedValue(new Mock<IProjectService>().Object);
+        container.ComposeExportedValue(new Mock<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>().Object);
+        container.ComposeExportedValue(new Mock<IRepositoryService>().Object);
+        container.ComposeExportedValue(new Mock<IServerConnectionService>().Object);
+        container.ComposeExportedValue(new Mock<IServerSettingsService>().Object);
+        container.ComposeExportedValue(new Mock<IUiService>().Object);
+        container.ComposeExportedValue(new Mock<IProductSpecificFlags>().Object);
+        container.ComposeExportedValue(new Mock<IComponentCompositionService>().Object);
+        container.ComposeExportedValue(new Mock<Melnotro.Designer.Mechatronic.Contracts.Analitycs.IAnalyticsService>().Object);
+        var hosting = container.GetExportedValue<HostingService>();
+        typeof(HostingService).GetProperty("McadSession").SetValue(hosting, Session.GetSession());
+        assembly = Session.GetSession().Parts.NewPart(Path.Combine(folder, "board" + Path.GetFileName(folder).Substring(12) + ".prt"), true);
+        assembly.Save(BasePart.SaveComponents.False, BasePart.CloseAfterSave.False);
+        // The component's model as an earlier pull converted it (the stand-in reads no model files).
+        Session.GetSession().Parts.NewPart(Path.Combine(ImportExportSettings.GetImportedComponentPartsFolderPath(assembly), "T1.prt"), false);
+    }
+
+    // 50.8 x 38.1 mm, 1.6 mm thick (in board coordinates, as the import gives them); a round hole and a component.
+    private static BoardDesignData Board(int holeDiameter, BoardPoint componentAt)
+    {
+        var outline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[]
+            { new BoardPoint(0, 0), new BoardPoint(20000000, 0), new BoardPoint(20000000, 15000000), new BoardPoint(0, 15000000), new BoardPoint(0, 0) } } } };
+        var body = new PolylineShape { Points = new[] { new BoardPoint(-Mm, -Mm), new BoardPoint(Mm, -Mm), new BoardPoint(Mm, Mm), new BoardPoint(-Mm, Mm), new BoardPoint(-Mm, -Mm) } };
+        var type = new BoardComponentType { Id = "T1", BodyShape = new ComponentBodyShape { Shape = body, Height = 2 * Mm, ModelData = new Board3dBodyModelData { ModelIdOnServer = "M1" } } };
+        type.Components.Add(new BoardComponent { Id = "C1", Designator = "U1", ComponentType = type, Location = componentAt, Placement = BoardComponentPlacement.Top });
+        var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "H1-ID", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(10 * Mm, 10 * Mm, 0) };
+        return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
+        {
+            Unit = BoardUnitType.mm, BoardOutline = outline, BoardThickness = 629921, BoardLayers = new List<BoardLayer>(),
+        };
+    }
+
+    // What NX gets: the design pushed through the export and read back by the import, as a pull downloads it.
+    private IDesignData Pushed(BoardDesignData design)
+    {
+        using (var stream = new MemoryStream())
+        {
+            container.GetExportedValue<IDesignExportService>().ExportDesign(design, stream);
+            stream.Position = 0;
+            return container.GetExportedValue<IDesignImportService>().ImportDesign(stream, new DataImportContext());
+        }
+    }
+
+    // The changes the detection finds between the incoming design and the one NX holds are applied to the project's
+    // assembly as ApplyChangesToProject does once it has found the assembly (its document service finds it on WPF's
+    // dispatcher, which Mono lacks). A new board gets the outline change the detection writes for it, added here: the
+    // detection's view model looks its outline change up as a component's by its (absent) designator and throws.
+    private void Pull(IDesignData incoming, IDesignData held)
+    {
+        var changes = new List<DesignChangeItemsViewModel>();
+        if (held == null)
+        {
+            var outline = new DesignChangeItem { ChangeType = DataChangeType.OutlineChanged, BoardOutlineChangeDetails = "Thickness, Shape" };
+            changes.Add(new DesignChangeItemsViewModel(outline, false, HostingApplicationType.NX) { Changes = { outline } });
+            held = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
+                { BoardOutline = incoming.BoardOutline, BoardThickness = incoming.BoardThickness, BoardColor = incoming.BoardColor };
+        }
+        changes.AddRange(container.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(incoming, held));
+        var service = container.GetExportedValue<IBoardDesignService>();
+        service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(service, new object[] { new ProjectData { ID = "P1", ModelName = assembly.Name }, assembly, incoming, changes, null, null });
+    }
+
+    private static double[] Box(Body body)
+    {
+        var box = new double[6];
+        UFSession.GetUFSession().Modl.AskBoundingBox(body.Tag, box);
+        return box.Select(v => Math.Round(v, 3)).ToArray();
+    }
+
+    // The pulled board is as large and as thick as the design says, in the part's millimetres.
+    [Fact]
+    public void PulledBoardHasTheDesignsSizeInMillimetres()
+    {
+        Pull(Pushed(Board(127000, new BoardPoint(20 * Mm, 20 * Mm, 0))), null);
+
+        var boardPart = assembly.FindBoardPart();
+        var board = boardPart.GetBoardOutlineFeature() as Extrude;
+        Assert.Equal(new[] { 0, 0, 0, 50.8, 38.1, 1.6 }, Box(board.GetBodies().Single()));
+    }
+
+    // The other side resized the hole and moved the component: the detection writes the hole's change as ShapeChanged
+    // (and as Updated, a round hole's diameter being part of its placement) and the component's as Updated. NX cuts
+    // the hole again at its new size and moves the component to its new place.
+    [Fact]
+    public void ResizedHoleAndMovedComponentArePulled()
+    {
+        var held = Pushed(Board(1259842, new BoardPoint(20 * Mm, 20 * Mm, 0)));
+        Pull(held, null);
+        Pull(Pushed(Board(1574803, new BoardPoint(30 * Mm, 25 * Mm, 0))), held);
+
+        var holes = assembly.FindBoardPart().Features.GetFeatures().Where(f => f.FeatureType == "SIMPLE HOLE").Select(f =>
+        {
+            UFSession.GetUFSession().Modl.AskSimpleHoleParms(f.Tag, 0, out var diameter, out _, out _, out _);
+            var at = ((BodyFeature)f).Location;
+            return (Math.Round(double.Parse(diameter, System.Globalization.CultureInfo.InvariantCulture), 3), Math.Round(at.X, 3), Math.Round(at.Y, 3));
+        });
+        Assert.Contains((4.0, 10.0, 10.0), holes);
+        assembly.ComponentAssembly.RootComponent.GetChildren().Single(c => c.Name == "U1").GetPosition(out var position, out _);
+        Assert.Equal((30.0, 25.0, 1.6), (Math.Round(position.X, 3), Math.Round(position.Y, 3), Math.Round(position.Z, 3)));
+    }
+}

@@ -147,6 +147,13 @@ namespace NXOpen
             foreach (var obj in deleteList.ToArray())
             {
                 var nxObject = obj as NXObject;
+                // A deleted feature takes the features built on it (a hole package its holes) with it.
+                foreach (var child in (nxObject as Features.Feature)?.OwningPart?.Objects.OfType<Features.Feature>().Where(f => f.GetParents().Contains(nxObject)).ToArray()
+                    ?? new Features.Feature[0])
+                {
+                    child.OwningPart.Remove(child);
+                    TaggedObject.Forget(child);
+                }
                 nxObject?.OwningPart?.Remove(nxObject);
                 TaggedObject.Forget(obj);
             }

@@ -146,7 +146,7 @@ public class BoardPullTests
             var at = ((BodyFeature)f).Location;
             return (Math.Round(double.Parse(diameter, System.Globalization.CultureInfo.InvariantCulture), 3), Math.Round(at.X, 3), Math.Round(at.Y, 3));
         });
-        Assert.Contains((4.0, 10.0, 10.0), holes);
+        Assert.Equal(new[] { (4.0, 10.0, 10.0) }, holes);
         assembly.ComponentAssembly.RootComponent.GetChildren().Single(c => c.Name == "U1").GetPosition(out var position, out _);
         Assert.Equal((30.0, 25.0, 1.6), (Math.Round(position.X, 3), Math.Round(position.Y, 3), Math.Round(position.Z, 3)));
     }

@@ -21,13 +21,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                 return null;
             }
 
-            // Add and Modify read the incoming object, while the display items produced by
+            // Add and a shape change read the incoming object, while the display items produced by
             // TransformCutoutChange keep their shape in BoardObject.
             switch (change.ChangeType)
             {
                 case DataChangeType.Add:
                     return change.NewObject as BoardCutout;
-                case DataChangeType.Modify:
+                case DataChangeType.ShapeChanged:
                     return change.NewObject as BoardCutout;
                 case DataChangeType.DisplayNew:
                     return change.BoardObject as BoardCutout;
@@ -52,7 +52,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
             {
                 case DataChangeType.Add:
                     return change.NewObject as BoardHole;
-                case DataChangeType.Modify:
+                case DataChangeType.ShapeChanged:
                     return change.NewObject as BoardHole;
                 case DataChangeType.Sweep:
                     return change.NewObject as BoardHole;
@@ -66,7 +66,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         }
 
         /// <summary>
-        /// Expands an Add or Modify into a DisplayOld item for BoardObject followed by a DisplayNew
+        /// Expands an Add or a shape change into a DisplayOld item for BoardObject followed by a DisplayNew
         /// item for NewObject; other change types pass through unchanged and non-hole items yield
         /// nothing.
         /// </summary>
@@ -80,7 +80,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
             switch (change.ChangeType)
             {
                 case DataChangeType.Add:
-                case DataChangeType.Modify:
+                case DataChangeType.ShapeChanged:
                     // For Add the BoardObject may have no prior hole; a null here throws when the
                     // first item is enumerated, because the iterator runs lazily.
                     BoardHole oldHole = change.BoardObject as BoardHole;
@@ -126,7 +126,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
             switch (change.ChangeType)
             {
                 case DataChangeType.Add:
-                case DataChangeType.Modify:
+                case DataChangeType.ShapeChanged:
                     BoardCutout oldShape = change.BoardObject as BoardCutout;
                     yield return new DesignChangeItem() 
                     { 

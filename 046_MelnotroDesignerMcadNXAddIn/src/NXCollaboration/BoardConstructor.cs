@@ -707,11 +707,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                                     ExecuteFeatureRemoving(boardPart, holeAndCutFeatures, childChange.ObjectDesignator, childChange.UniqueID);
                                     break;
                                 // A move and a shape change both delete the old feature and queue the
-                                // current board object for recreation.
+                                // current board object for recreation (once, when an object has both).
                                 case DataChangeType.Move:
                                 case DataChangeType.ShapeChanged:
                                     var boardObject = boardData.GetBoardObjectByDesignator(childChange.ObjectDesignator, childChange.UniqueID);
-                                    if (boardObject != null)
+                                    if (boardObject != null && !boardObjectsToAdd.Contains(boardObject))
                                     {
                                         scopedLogger.Debug("Changing shape for object " + childChange.ObjectDesignator);
                                         ExecuteFeatureRemoving(boardPart, holeAndCutFeatures, childChange.ObjectDesignator, childChange.UniqueID);

@@ -46,10 +46,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
 
         public bool HasRegionPropertyChanges(string regionName)
         {
-            // Property changes are matched as Modified with the "Region properties" detail, while
-            // shape changes use Changed; the two change types are not interchangeable here.
+            // Property changes are matched as PropertiesUpdated with the "Region properties" detail,
+            // while shape changes use Changed; the two change types are not interchangeable here.
             return changes
-                .Where(c => c.ChangeType == DataChangeType.Modified && c.BoardOutlineChangeDetails == "Region properties")
+                .Where(c => c.ChangeType == DataChangeType.PropertiesUpdated && c.BoardOutlineChangeDetails == "Region properties")
                 .Select(c => c.NewObject as BoardRegion)
                 .Any(b => b.Name == regionName);
         }
@@ -81,7 +81,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                 .Where(bl => bl.AffectedRegions.Contains(regionName));
 
             var modifiedRegions = bendlineChanges
-                .Where(c => c.ChangeType == DataChangeType.Modified)
+                .Where(c => c.ChangeType == DataChangeType.PropertiesUpdated)
                 .Select(c => c.NewObject as BendingLine)
                 .Where(bl => bl.AffectedRegions.Contains(regionName));
 

@@ -227,7 +227,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                 var holeAndCutFeatures = CollectHoleFeatures(regionProxy.BoardPart);
                 foreach (var change in addedChanges)
                 {
-                    if (change.ChangeType == DataChangeType.Changed)
+                    if (change.ChangeType == DataChangeType.PropertiesUpdated)
                     {
                         // Only changes whose new object is a BoardObject and whose feature can be
                         // found are updated; any other changed entry is skipped in this pass.

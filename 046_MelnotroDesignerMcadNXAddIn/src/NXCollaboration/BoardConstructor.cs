@@ -706,12 +706,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                                     scopedLogger.Debug("Removing object " + childChange.ObjectDesignator);
                                     ExecuteFeatureRemoving(boardPart, holeAndCutFeatures, childChange.ObjectDesignator, childChange.UniqueID);
                                     break;
-                                // Move and Update both delete the old feature and queue the
-                                // current board object for recreation.
+                                // A move and a shape change both delete the old feature and queue the
+                                // current board object for recreation (once, when an object has both).
                                 case DataChangeType.Move:
-                                case DataChangeType.Update:
+                                case DataChangeType.ShapeChanged:
                                     var boardObject = boardData.GetBoardObjectByDesignator(childChange.ObjectDesignator, childChange.UniqueID);
-                                    if (boardObject != null)
+                                    if (boardObject != null && !boardObjectsToAdd.Contains(boardObject))
                                     {
                                         scopedLogger.Debug("Changing shape for object " + childChange.ObjectDesignator);
                                         ExecuteFeatureRemoving(boardPart, holeAndCutFeatures, childChange.ObjectDesignator, childChange.UniqueID);

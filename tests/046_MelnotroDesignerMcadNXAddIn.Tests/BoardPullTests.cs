@@ -92,21 +92,13 @@ public class BoardPullTests
         }
     }
 
-    // The changes the detection finds between the incoming design and the one NX holds are applied to the project's
-    // assembly as ApplyChangesToProject does once it has found the assembly (its document service finds it on WPF's
-    // dispatcher, which Mono lacks). A new board gets the outline change the detection writes for it, added here: the
-    // detection's view model looks its outline change up as a component's by its (absent) designator and throws.
+    // The changes the detection finds between the incoming design and the one NX holds (none for a new board) are
+    // applied to the project's assembly as ApplyChangesToProject does once it has found the assembly (its document
+    // service finds it on WPF's dispatcher, which Mono lacks).
     private void Pull(IDesignData incoming, IDesignData held)
     {
-        var changes = new List<DesignChangeItemsViewModel>();
-        if (held == null)
-        {
-            var outline = new DesignChangeItem { ChangeType = DataChangeType.OutlineChanged, BoardOutlineChangeDetails = "Thickness, Shape" };
-            changes.Add(new DesignChangeItemsViewModel(outline, false, HostingApplicationType.NX) { Changes = { outline } });
-            held = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
-                { BoardOutline = incoming.BoardOutline, BoardThickness = incoming.BoardThickness, BoardColor = incoming.BoardColor };
-        }
-        changes.AddRange(container.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(incoming, held));
+        var changes = container.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(incoming,
+            held ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false));
         var service = container.GetExportedValue<IBoardDesignService>();
         service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(service, new object[] { new ProjectData { ID = "P1", ModelName = assembly.Name }, assembly, incoming, changes, null, null });

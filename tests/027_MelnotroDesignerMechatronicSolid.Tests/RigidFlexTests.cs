@@ -115,7 +115,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
         /// Fills a part's [Import] fields from the container. Under Mono, MEF's own SatisfyImportsOnce reads every member
         /// of the importer, and those with WPF types in their signature do not load.
         /// </summary>
-        private sealed class FieldImports : Contracts.Composition.IComponentCompositionService
+        internal sealed class FieldImports : Contracts.Composition.IComponentCompositionService
         {
             private readonly CompositionContainer _container;
 

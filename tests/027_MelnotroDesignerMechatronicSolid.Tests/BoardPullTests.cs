@@ -46,23 +46,30 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 Directory.CreateDirectory(Folder);
                 Assembly = host.Open(new HostDocument(swDocumentTypes_e.swDocASSEMBLY, Path.Combine(Folder, "Demo.SLDASM")));
                 container.ComposeExportedValue(new HostingStartTests.Recorder<ISwSettingsService>().Instance);
-                container.ComposeExportedValue(new HostingStartTests.Recorder<ISwBoardDesignService>().Instance);
-                container.ComposeExportedValue(new HostingStartTests.Recorder<IBoardDesignService>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<IApplicationSpecificServiceFactory>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<IRepositoryService>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<Contracts.Composition.IComponentCompositionService>().Instance);
                 container.ComposeExportedValue(new HostingStartTests.Recorder<IServerSettingsService>().Instance);
                 container.ComposeExportedValue(new HostingStartTests.Recorder<IProductSpecificFlags>().Instance);
-                Services = new CompositionContainer(new TypeCatalog(typeof(Mechatronic.Core.BoardGeometryService), typeof(DesignChangesPolicy), typeof(SwDesignShapeService),
+                Services = new CompositionContainer(new TypeCatalog(typeof(Mechatronic.Core.BoardGeometryService), typeof(DesignChangesPolicy), typeof(SwDesignShapeService), typeof(SwBoardDesignService),
                     Core.GetType("Melnotro.Designer.Mechatronic.DesignExportService"), Core.GetType("Melnotro.Designer.Mechatronic.DesignImportService"),
                     Core.GetType("Melnotro.Designer.Mechatronic.DataSerializationService"), Core.GetType("Melnotro.Designer.Mechatronic.DesignChangeDetectionService")), container);
                 Services.ComposeExportedValue(Errors.Instance);
             }
 
-            /// <summary>The design as the other side's revision reaches the add-in: IDX written and read back.</summary>
+            /// <summary>
+            /// The design as the other side's revision reaches the add-in: IDX written and read back, its models named by
+            /// their part (as the repository's download names them).
+            /// </summary>
             public BoardDesignData Received(BoardDesignData design)
             {
                 var stream = new MemoryStream();
                 Services.GetExportedValue<IDesignExportService>().ExportDesign(design, stream);
                 stream.Position = 0;
-                return (BoardDesignData)Services.GetExportedValue<IDesignImportService>().ImportDesign(stream, new DataImportContext());
+                var received = (BoardDesignData)Services.GetExportedValue<IDesignImportService>().ImportDesign(stream, new DataImportContext());
+                foreach (var type in received.ComponentTypes)
+                    type.BodyShape.ModelData.ModelPartName = type.BodyShape.ModelData.ModelDisplayName;
+                return received;
             }
 
             /// <summary>
@@ -81,9 +88,12 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 var context = new SwBoardContext
                 {
                     Assembly = Assembly, BoardData = received, BoardFolderPath = Folder, PartsFolderPath = Folder,
-                    Configuration = new SwDesigndataConfiguration { CurrentDesign = current as SwBoardDesignData },
+                    Configuration = new SwDesigndataConfiguration { CurrentDesign = current as SwBoardDesignData }, SwBoard = (current as SwBoardDesignData)?.SwContext.SwBoard,
                 };
-                SwComponents.TryFindBoardOutlinePart(context, false);
+                // As the board design service prepares a pull: the board part of the board the host's design was read from.
+                context.BoardOutlinePart = context.SwBoard?.OutlinePart;
+                context.BoardOutlineComponent = context.SwBoard?.OutlineComponent;
+                context.MultiRegionContext.Initialize();
                 new SwFromPcbImporter(context, new RigidFlexTests.FieldImports(Services)).ApplyChanges(changes, null);
                 Assert.DoesNotContain(Errors.Calls, c => c.StartsWith("LogError"));
                 return changes;
@@ -120,6 +130,55 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 Assert.Equal(0.0016, ((HostExtrudeData)board.Definition).GetDepth(true), 7);
                 Assert.Equal(0.0508, points.Max(p => p[0]) - points.Min(p => p[0]), 7);
                 Assert.Equal(0.0381, points.Max(p => p[1]) - points.Min(p => p[1]), 7);
+            }
+        }
+
+        /// <summary>A 2000 x 1500 mil board with a square hole H1 and the component U1 (its model the part SOIC8).</summary>
+        private static BoardDesignData Board(int holeSize, int componentX)
+        {
+            var type = new BoardComponentType
+            {
+                Id = "SOIC8", BodyShape = new ComponentBodyShape { Shape = Rectangle(-20000, -20000, 20000, 20000), Height = 15000, ModelData = new Board3dBodyModelData { ModelDisplayName = "SOIC8", ModelIdOnServer = "M-SOIC8" } },
+            };
+            type.Components.Add(new BoardComponent { Id = "C-1", Designator = "U1", ComponentType = type, Location = new BoardPoint(componentX, 500 * MilsToCoords, 0), Placement = BoardComponentPlacement.Top });
+            var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Rectangular, Size = new BoardPoint(holeSize, holeSize), Diameter = holeSize, UniqueID = "HU1", Location = new BoardPoint(1000 * MilsToCoords, 1000 * MilsToCoords, 0) };
+            return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
+            {
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(0, 0, 2000 * MilsToCoords, 1500 * MilsToCoords) } },
+                BoardThickness = 630000,
+                BoardLayers = new List<BoardLayer>(),
+            };
+        }
+
+        [Fact]
+        public void The_detections_changes_for_a_resized_hole_and_a_moved_component_are_applied_to_the_board()
+        {
+            using (var pull = new Pull())
+            {
+                // U1's model part as the board design service's model import leaves it in the parts folder.
+                var modelPath = Path.Combine(pull.Folder, "SOIC8.sldprt");
+                var model = pull.Host.Open(new HostDocument(swDocumentTypes_e.swDocPART, modelPath));
+                SwDocumentService.SetDocumentCustomProperty(model, "Mechatronic Part Type", DesignChangeItem.PartCategory.Component.ToString());
+                File.WriteAllText(modelPath, "model");
+                var first = pull.Received(Board(100 * MilsToCoords, 500 * MilsToCoords));
+                pull.Apply(first, null);
+
+                // The board as the host holds it after that pull (its board assembly, the pulled design) against the same
+                // board with H1 150 mil wide and U1 300 mil to the right.
+                var context = new SwBoardContext { Assembly = pull.Assembly };
+                SwComponents.TryFindBoardOutlinePart(context, true);
+                context.MultiRegionContext.Initialize();
+                context.SwBoard = new SwBoardAssembly(context);
+                var current = new SwBoardDesignData(context, first.ComponentTypes, first.Holes, first.Cutouts) { BoardOutline = first.BoardOutline, BoardThickness = first.BoardThickness, BoardLayers = first.BoardLayers };
+                var changes = pull.Apply(pull.Received(Board(150 * MilsToCoords, 800 * MilsToCoords)), current);
+
+                Assert.Contains((DataChangeType.ShapeChanged, DataChangeObjectType.Hole, "H1"), changes.Select(c => (c.ChangeType, c.ObjectType, c.ObjectDesignator)));
+                Assert.Contains((DataChangeType.Updated, DataChangeObjectType.Component, "U1"), changes.Select(c => (c.ChangeType, c.ObjectType, c.ObjectDesignator)));
+                var u1 = (HostComponent)pull.Assembly.Components.Single(c => c.ComponentReference == "U1");
+                Assert.Equal(0.02032, ((double[])u1.Transform.ArrayData)[9], 9);
+                var cut = pull.BoardPart.AllFeatures().Where(f => f.TypeName == "Cut" && !f.Suppressed).Select(f => f.SubFeatures.OfType<HostSketch>().Single()).Single();
+                var corners = cut.Segments.SelectMany(seg => new[] { seg.Start, seg.End }).ToList();
+                Assert.Equal(0.00381, corners.Max(p => p[0]) - corners.Min(p => p[0]), 9);
             }
         }
     }

@@ -196,7 +196,15 @@ namespace SolidWorks.StandIn
             Components.Add(component);
             return component;
         }
-        public object AddComponents3(object names, object transforms, object coordinateSystemNames) => throw HostApp.NotStoodIn(nameof(AddComponents3));
+        /// <summary>Places each named open document as AddComponent5 does, at its transform (16 values each); null for one not open.</summary>
+        public object AddComponents3(object names, object transforms, object coordinateSystemNames) =>
+            ((string[])names).Select((name, i) =>
+            {
+                var component = AddComponent5(name, 0, "", false, "", 0, 0, 0);
+                if (component != null)
+                    component.Transform = new HostMathTransform(((double[])transforms).Skip(i * 16).Take(16).ToArray());
+                return (object)component;
+            }).ToArray();
         /// <summary>A distance mate between the two selected component planes, in the mates folder; null (error 1) otherwise.</summary>
         public Mate2 AddMate5(int mateType, int align, bool flip, double distance, double distanceUpper, double distanceLower, double gearNumerator, double gearDenominator,
             double angle, double angleUpper, double angleLower, bool forPositioningOnly, bool lockRotation, int widthOption, out int errorStatus)
@@ -428,7 +436,7 @@ namespace SolidWorks.StandIn
             Assembly.Selection.Add(this);
             return true;
         }
-        public bool Select(bool append) => throw HostApp.NotStoodIn(nameof(Select));
+        public bool Select(bool append) => Select4(append, null, false);
     }
 
     /// <summary>A document's selection, as the selection manager gives it (indices from 1; any mark).</summary>

@@ -70,7 +70,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 case DataChangeType.BoardOutline:
                     return CreateIndicationItemForBoardOutline(board, newDesignData);
 
-                case DataChangeType.Changed:
+                case DataChangeType.Placement:
                     // The current object is looked up by its old designator and the new one by the
                     // designator picked above, so a renamed part is still paired with its new
                     // version.

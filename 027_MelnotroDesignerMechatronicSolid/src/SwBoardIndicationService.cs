@@ -113,7 +113,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 		{
 			// A reshaped board has no per object body, so the board object passed in is ignored
 			// and the old board outline is shown instead.
-			if (changeType == DataChangeType.ShapeChanged)
+			if (changeType == DataChangeType.ShapeChanged3D)
 			{
 				return CreateIndicationItemForBoardOutline(dataContext);
 			}
@@ -160,7 +160,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 						Transparency = 0.5
 					});
 			
-				case DataChangeType.Changed:
+				case DataChangeType.ShapeChanged:
 				case DataChangeType.Inserted:
 				case DataChangeType.Deleted:
 					BoardObjectPlacementData plcChangedObj = MakePlacementData(boardObject);
@@ -604,7 +604,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 					}
 					SwHostingService.SwHostApp.ActivateDoc(((ModelDoc2) swBoardContext.Assembly).GetPathName(), false);
 				}
-				else if (changeType == DataChangeType.Changed)
+				else if (changeType == DataChangeType.ShapeChanged)
 				{
 					// Model component bodies are always completely different, so we need to read form different part model
 					SwHostingService.SwHostApp.DocumentVisible(false, (int)swDocumentTypes_e.swDocPART);

@@ -80,9 +80,9 @@ namespace Melnotro.CollaborationPanel.Business.PullActions
                 // The cache is emptied before loading, so preview data holds only parts from this
                 // pull.
                 mbaIndicationService.ClearCachedData();
-                // Selects MbaPart updates, and MbaUnit updates, designator changes and item
-                // revision or unit variant changes; other changes are not preloaded.
-                var mbaObjectsForPreview = pullModel.SelectMany(x => x.Changes).Where(c => (c.ObjectType == DataChangeObjectType.MbaPart && c.ChangeType == DataChangeType.Update)
+                // Selects MbaPart moves (the detection's Updated), and MbaUnit updates, designator
+                // changes and item revision or unit variant changes; other changes are not preloaded.
+                var mbaObjectsForPreview = pullModel.SelectMany(x => x.Changes).Where(c => (c.ObjectType == DataChangeObjectType.MbaPart && c.ChangeType == DataChangeType.Updated)
                     || (c.ObjectType == DataChangeObjectType.MbaUnit && (c.ChangeType == DataChangeType.Update || c.ChangeType == DataChangeType.DesignatorChanged || c.ChangeType == DataChangeType.ItemRevisionOrUnitVariantChanged)));
                 
                 foreach (var change in mbaObjectsForPreview)

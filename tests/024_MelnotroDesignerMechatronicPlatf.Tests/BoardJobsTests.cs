@@ -114,6 +114,9 @@ namespace Melnotro.Designer.Mechatronic.Platform.Tests
         public bool Previewed;
         public void SetState_Preview(bool enable, uint color, float opacity, int z, int height, float sx, float sy, float sz) { Previewed = enable; }
         public object Internal_GetState_Board() => new ViewBoard();
+        /// <summary>The copy a preview makes of the component with its children.</summary>
+        public PlacedComponent Copy;
+        public object Internal_ReplicateWithChildren() => (Copy = new PlacedComponent { X = X, Y = Y, Rotation = Rotation, Layer = Layer }).Proxy;
     }
 
     /// <summary>The board a previewed primitive redraws on.</summary>

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
+using Melnotro.Designer.Mechatronic.Contracts;
+using SolidWorks.Interop.swconst;
+using SolidWorks.StandIn;
+using Xunit;
+
+namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
+{
+    /// <summary>
+    /// A board pulled as the program pulls it: the design written and read back by the core's IDX export and import, the
+    /// changes found by the core's change detection against the board the host holds, applied by the add-in's importer on
+    /// the in-memory host (the hosting service started, so the host's lengths are the measurement service's).
+    /// </summary>
+    [Collection("SOLIDWORKS host")]
+    public class BoardPullTests
+    {
+        private const int MilsToCoords = 10000;
+
+        private static readonly System.Reflection.Assembly Core = System.Reflection.Assembly.Load("Melnotro.Designer.Mechatronic.Core");
+
+        private static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
+        {
+            Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) }
+        };
+
+        private sealed class Pull : IDisposable
+        {
+            public HostApp Host;
+            public CompositionContainer Container;
+            public CompositionContainer Services;
+            public HostingStartTests.Recorder<IErrorHandlingService> Errors = new HostingStartTests.Recorder<IErrorHandlingService>();
+            public HostDocument Assembly;
+            public string Folder;
+
+            public Pull()
+            {
+                var (host, _, container, _) = HostingStartTests.Start();
+                Host = host;
+                Container = container;
+                Folder = Path.Combine(Path.GetTempPath(), "pull-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Folder);
+                Assembly = host.Open(new HostDocument(swDocumentTypes_e.swDocASSEMBLY, Path.Combine(Folder, "Demo.SLDASM")));
+                container.ComposeExportedValue(new HostingStartTests.Recorder<ISwSettingsService>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<IApplicationSpecificServiceFactory>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<IRepositoryService>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<Contracts.Composition.IComponentCompositionService>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<IServerSettingsService>().Instance);
+                container.ComposeExportedValue(new HostingStartTests.Recorder<IProductSpecificFlags>().Instance);
+                Services = new CompositionContainer(new TypeCatalog(typeof(Mechatronic.Core.BoardGeometryService), typeof(DesignChangesPolicy), typeof(SwDesignShapeService), typeof(SwBoardDesignService),
+                    Core.GetType("Melnotro.Designer.Mechatronic.DesignExportService"), Core.GetType("Melnotro.Designer.Mechatronic.DesignImportService"),
+                    Core.GetType("Melnotro.Designer.Mechatronic.DataSerializationService"), Core.GetType("Melnotro.Designer.Mechatronic.DesignChangeDetectionService")), container);
+                Services.ComposeExportedValue(Errors.Instance);
+            }
+
+            /// <summary>
+            /// The design as the other side's revision reaches the add-in: IDX written and read back, its models named by
+            /// their part (as the repository's download names them).
+            /// </summary>
+            public BoardDesignData Received(BoardDesignData design)
+            {
+                var stream = new MemoryStream();
+                Services.GetExportedValue<IDesignExportService>().ExportDesign(design, stream);
+                stream.Position = 0;
+                var received = (BoardDesignData)Services.GetExportedValue<IDesignImportService>().ImportDesign(stream, new DataImportContext());
+                foreach (var type in received.ComponentTypes)
+                    type.BodyShape.ModelData.ModelPartName = type.BodyShape.ModelData.ModelDisplayName;
+                return received;
+            }
+
+            /// <summary>
+            /// Applies the changes the detection finds between the received design and the host's current one. The outline
+            /// change of a new board is handed as the detection writes it (kind and details): the detection's own grouping
+            /// of its changes fails on an outline change (it keys it as a component by its empty designator), so it runs
+            /// here against a board of the same outline.
+            /// </summary>
+            public List<DesignChangeItem> Apply(BoardDesignData received, BoardDesignData current)
+            {
+                var outline = current ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
+                    { BoardOutline = received.BoardOutline, BoardThickness = received.BoardThickness, BoardLayers = new List<BoardLayer>() };
+                var changes = Services.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(received, outline).SelectMany(vm => vm.Changes).ToList();
+                if (current == null)
+                    changes.Insert(0, new DesignChangeItem { ChangeType = DataChangeType.OutlineChanged, BoardOutlineChangeDetails = "Shape" });
+                var context = new SwBoardContext
+                {
+                    Assembly = Assembly, BoardData = received, BoardFolderPath = Folder, PartsFolderPath = Folder,
+                    Configuration = new SwDesigndataConfiguration { CurrentDesign = current as SwBoardDesignData }, SwBoard = (current as SwBoardDesignData)?.SwContext.SwBoard,
+                };
+                // As the board design service prepares a pull: the board part of the board the host's design was read from.
+                context.BoardOutlinePart = context.SwBoard?.OutlinePart;
+                context.BoardOutlineComponent = context.SwBoard?.OutlineComponent;
+                context.MultiRegionContext.Initialize();
+                new SwFromPcbImporter(context, new RigidFlexTests.FieldImports(Services)).ApplyChanges(changes, null);
+                Assert.DoesNotContain(Errors.Calls, c => c.StartsWith("LogError"));
+                return changes;
+            }
+
+            public HostDocument BoardPart => Host.Documents.Single(d => d.Title == "BoardOutline_Demo.sldprt");
+
+            public void Dispose()
+            {
+                Services.Dispose();
+                Container.Dispose();
+                Directory.Delete(Folder, true);
+            }
+        }
+
+        [Fact]
+        public void A_pulled_board_is_built_in_metres_at_its_real_size()
+        {
+            using (var pull = new Pull())
+            {
+                // 50.8 x 38.1 mm (2000 x 1500 mil), 1.6 mm thick (1.6 / 0.0254 mil), in the board units of the design data.
+                var design = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
+                {
+                    BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(0, 0, 2000 * MilsToCoords, 1500 * MilsToCoords) } },
+                    BoardThickness = (int)Math.Round(1.6 / 0.0254 * MilsToCoords),
+                    BoardLayers = new List<BoardLayer>(),
+                };
+                var received = pull.Received(design);
+
+                pull.Apply(received, null);
+
+                var board = pull.BoardPart.Features.Single(f => f.Name == "Board");
+                var points = board.SubFeatures.OfType<HostSketch>().Single().Segments.SelectMany(s => new[] { s.Start, s.End }).ToList();
+                Assert.Equal(0.0016, ((HostExtrudeData)board.Definition).GetDepth(true), 7);
+                Assert.Equal(0.0508, points.Max(p => p[0]) - points.Min(p => p[0]), 7);
+                Assert.Equal(0.0381, points.Max(p => p[1]) - points.Min(p => p[1]), 7);
+            }
+        }
+
+        /// <summary>A 2000 x 1500 mil board with a square hole H1 and the component U1 (its model the part SOIC8).</summary>
+        private static BoardDesignData Board(int holeSize, int componentX)
+        {
+            var type = new BoardComponentType
+            {
+                Id = "SOIC8", BodyShape = new ComponentBodyShape { Shape = Rectangle(-20000, -20000, 20000, 20000), Height = 15000, ModelData = new Board3dBodyModelData { ModelDisplayName = "SOIC8", ModelIdOnServer = "M-SOIC8" } },
+            };
+            type.Components.Add(new BoardComponent { Id = "C-1", Designator = "U1", ComponentType = type, Location = new BoardPoint(componentX, 500 * MilsToCoords, 0), Placement = BoardComponentPlacement.Top });
+            var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Rectangular, Size = new BoardPoint(holeSize, holeSize), Diameter = holeSize, UniqueID = "HU1", Location = new BoardPoint(1000 * MilsToCoords, 1000 * MilsToCoords, 0) };
+            return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
+            {
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(0, 0, 2000 * MilsToCoords, 1500 * MilsToCoords) } },
+                BoardThickness = 630000,
+                BoardLayers = new List<BoardLayer>(),
+            };
+        }
+
+        [Fact]
+        public void The_detections_changes_for_a_resized_hole_and_a_moved_component_are_applied_to_the_board()
+        {
+            using (var pull = new Pull())
+            {
+                // U1's model part as the board design service's model import leaves it in the parts folder.
+                var modelPath = Path.Combine(pull.Folder, "SOIC8.sldprt");
+                var model = pull.Host.Open(new HostDocument(swDocumentTypes_e.swDocPART, modelPath));
+                SwDocumentService.SetDocumentCustomProperty(model, "Mechatronic Part Type", DesignChangeItem.PartCategory.Component.ToString());
+                File.WriteAllText(modelPath, "model");
+                var first = pull.Received(Board(100 * MilsToCoords, 500 * MilsToCoords));
+                pull.Apply(first, null);
+
+                // The board as the host holds it after that pull (its board assembly, the pulled design) against the same
+                // board with H1 150 mil wide and U1 300 mil to the right.
+                var context = new SwBoardContext { Assembly = pull.Assembly };
+                SwComponents.TryFindBoardOutlinePart(context, true);
+                context.MultiRegionContext.Initialize();
+                context.SwBoard = new SwBoardAssembly(context);
+                var current = new SwBoardDesignData(context, first.ComponentTypes, first.Holes, first.Cutouts) { BoardOutline = first.BoardOutline, BoardThickness = first.BoardThickness, BoardLayers = first.BoardLayers };
+                var changes = pull.Apply(pull.Received(Board(150 * MilsToCoords, 800 * MilsToCoords)), current);
+
+                Assert.Contains((DataChangeType.ShapeChanged, DataChangeObjectType.Hole, "H1"), changes.Select(c => (c.ChangeType, c.ObjectType, c.ObjectDesignator)));
+                Assert.Contains((DataChangeType.Updated, DataChangeObjectType.Component, "U1"), changes.Select(c => (c.ChangeType, c.ObjectType, c.ObjectDesignator)));
+                var u1 = (HostComponent)pull.Assembly.Components.Single(c => c.ComponentReference == "U1");
+                Assert.Equal(0.02032, ((double[])u1.Transform.ArrayData)[9], 9);
+                var cut = pull.BoardPart.AllFeatures().Where(f => f.TypeName == "Cut" && !f.Suppressed).Select(f => f.SubFeatures.OfType<HostSketch>().Single()).Single();
+                var corners = cut.Segments.SelectMany(seg => new[] { seg.Start, seg.End }).ToList();
+                Assert.Equal(0.00381, corners.Max(p => p[0]) - corners.Min(p => p[0]), 9);
+            }
+        }
+    }
+}

@@ -73,18 +73,13 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             }
 
             /// <summary>
-            /// Applies the changes the detection finds between the received design and the host's current one. The outline
-            /// change of a new board is handed as the detection writes it (kind and details): the detection's own grouping
-            /// of its changes fails on an outline change (it keys it as a component by its empty designator), so it runs
-            /// here against a board of the same outline.
+            /// Applies the changes the detection finds between the received design and the host's current one (an empty
+            /// board for a new one).
             /// </summary>
             public List<DesignChangeItem> Apply(BoardDesignData received, BoardDesignData current)
             {
-                var outline = current ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
-                    { BoardOutline = received.BoardOutline, BoardThickness = received.BoardThickness, BoardLayers = new List<BoardLayer>() };
-                var changes = Services.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(received, outline).SelectMany(vm => vm.Changes).ToList();
-                if (current == null)
-                    changes.Insert(0, new DesignChangeItem { ChangeType = DataChangeType.OutlineChanged, BoardOutlineChangeDetails = "Shape" });
+                var changes = Services.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(received,
+                    current ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)).SelectMany(vm => vm.Changes).ToList();
                 var context = new SwBoardContext
                 {
                     Assembly = Assembly, BoardData = received, BoardFolderPath = Folder, PartsFolderPath = Folder,

@@ -139,6 +139,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                         }
                         var mbaPartPcb = new MbaPartPcb
                         {
+                            UID = partId,
                             Instance = part,
                             Transform = mbaTransform.TransformationMatrix,
                             Name = Path.GetFileNameWithoutExtension(sourceDocumentPath),
@@ -154,6 +155,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                         var modelData = this.GetStepModelData(part, bodyModelsExportPath);
                         var mbaPartBody = new MbaPartBody
                         {
+                            UID = partId,
                             Instance = part,
                             Transform = mbaTransform.TransformationMatrix,
                             Name = Path.GetFileNameWithoutExtension(title),

@@ -314,7 +314,7 @@ public class ChangeItemViewModel : ViewModelBase
             // stays false.
             if (userActionsData.CurrentDesign is not IMbaDesignData mbaData) return;
             var inputVariant = ChangeData.Changes.First().MbaObject as IMbaPartPcb;
-            var deviceChildren = mbaData.Children.Where(o => o.ObjectKind == MbaObjectKind.Part);
+            var deviceChildren = mbaData.Children.Where(o => o.ObjectKind == MbaObjectKind.PcbPart);
             foreach (var deviceChild in deviceChildren)
             {
                 if (deviceChild is MbaPartPcb partPcb && inputVariant.ManagedProjectGuid.Equals(partPcb.ManagedProjectGuid, StringComparison.OrdinalIgnoreCase))

@@ -1266,3 +1266,30 @@ double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
     memcpy(&transparency, f->appearance + 4 * sizeof(double), sizeof transparency);
     return transparency;
 }
+
+static Elem *element_in(Elem *e, int id)
+{
+    for (Elem *c = e ? e->child : NULL; c; c = c->next) {
+        if (c->id == id) return c;
+        Elem *found = element_in(c, id);
+        if (found) return found;
+    }
+    return NULL;
+}
+
+/* A double value of a feature's element tree (the first element with that id, at any depth, as the feature's
+   dialog shows it: an extrude's depth, a datum plane's offset); 0 when there is no such element. */
+double CreoHost_FeatureElementDouble(const wch *modelName, int featureId, int elementId)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    Elem *e = f ? element_in(f->tree, elementId) : NULL;
+    return e ? e->d : 0;
+}
+
+/* ---- a plain session: no Windchill server is active */
+int ProWindchillUtils_ServerActiveGet(wch *buffer, int capacity) { (void)capacity; if (buffer) buffer[0] = 0; return PRO_TK_E_NOT_FOUND; }
+
+/* ---- the session's working folder (where models are created and retrieved by name) */
+static wch working_folder[260];
+void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity) { wcopy(buffer, working_folder, (size_t)capacity); }
+void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, 260); }

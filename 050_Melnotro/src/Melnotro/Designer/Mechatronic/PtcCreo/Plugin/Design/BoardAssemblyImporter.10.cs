@@ -380,7 +380,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 }
                 else
                 {
-                    var boardOutlineChanges = changes.SelectMany(c => c.Changes).Where(x => x.ChangeType == DataChangeType.Modified);
+                    var boardOutlineChanges = changes.SelectMany(c => c.Changes).Where(x => x.ChangeType == DataChangeType.OutlineChanged);
 
                     if (assemblyExplorer.IsMultiregion)
                     {

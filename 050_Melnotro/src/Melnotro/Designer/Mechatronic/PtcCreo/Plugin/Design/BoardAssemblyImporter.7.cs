@@ -28,7 +28,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 var addedRegions = regionsChanges.Where(c => c.ChangeType == DataChangeType.Added).ToList();
                 var removedRegions = regionsChanges.Where(c => c.ChangeType == DataChangeType.Removed).ToList();
                 var renamedRegions = regionsChanges.Where(c => c.ChangeType == DataChangeType.Renamed).ToList();
-                var modifiedRegions = regionsChanges.Where(c => c.ChangeType == DataChangeType.Modified).ToList();
+                var modifiedRegions = regionsChanges.Where(c => c.ChangeType == DataChangeType.PropertiesUpdated).ToList();
                 // A locked-3D change on any modified region forces a full rebuild, so the
                 // per-region steps below are skipped entirely.
                 bool rebuildAllMultiRegionRigidFlex = modifiedRegions.Any(c => ChangeDetectionHelper.HasLocked3dChange((BoardRegion)c.NewObject, (BoardRegion)c.OldObject));

@@ -320,10 +320,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           if (!Directory.Exists(boardContext.DownloadedModelsFolderPath))
             Directory.CreateDirectory(boardContext.DownloadedModelsFolderPath);
           repositoryService.DownloadMissing3dBodyModels(serverConnectionService.CheckConnectionStatus(), allModelsForVariantId.ToList<Board3dBodyModelData>(), boardContext.DownloadedModelsFolderPath, boardContext.DownloadedModelsFolderPath);
-          // For each distinct body shape of a component whose model was modified, the local path
-          // and names are copied from the matching downloaded model. Matching is by server ID.
-          // Shapes with no match keep their old values.
-          foreach (Board3dBodyModelData board3dBodyModelData1 in changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (model => model.Changes)).Where<DesignChangeItem>((Func<DesignChangeItem, bool>) (item => item.ChangeType == DataChangeType.Modify && item.ChangeSubType == DataChangeSubType.ComponentModel)).Select<DesignChangeItem, BoardObject>((Func<DesignChangeItem, BoardObject>) (item => item.BoardObject)).OfType<BoardComponent>().Select<BoardComponent, ComponentBodyShape>((Func<BoardComponent, ComponentBodyShape>) (component => component.ComponentType.BodyShape)).Distinct<ComponentBodyShape>().Select<ComponentBodyShape, Board3dBodyModelData>((Func<ComponentBodyShape, Board3dBodyModelData>) (shape => shape.ModelData)).ToList<Board3dBodyModelData>())
+          // For each distinct body shape of a component type whose model changed (the detection's shape change of
+          // the type), the local path and names are copied from the matching downloaded model. Matching is by
+          // server ID. Shapes with no match keep their old values.
+          foreach (Board3dBodyModelData board3dBodyModelData1 in changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (model => model.Changes)).Where<DesignChangeItem>((Func<DesignChangeItem, bool>) (item => item.ChangeType == DataChangeType.ShapeChanged && item.BoardComponentType?.BodyShape != null)).Select<DesignChangeItem, ComponentBodyShape>((Func<DesignChangeItem, ComponentBodyShape>) (item => item.BoardComponentType.BodyShape)).Distinct<ComponentBodyShape>().Select<ComponentBodyShape, Board3dBodyModelData>((Func<ComponentBodyShape, Board3dBodyModelData>) (shape => shape.ModelData)).ToList<Board3dBodyModelData>())
           {
             Board3dBodyModelData data = board3dBodyModelData1;
             Board3dBodyModelData board3dBodyModelData2 = allModelsForVariantId.FirstOrDefault<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (model => model.ModelIdOnServer == data.ModelIdOnServer));

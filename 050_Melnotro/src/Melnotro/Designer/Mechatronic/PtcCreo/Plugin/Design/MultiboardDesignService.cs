@@ -459,6 +459,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 				var assyDir = (doc.ProjectAssembly as ProModel).DirectoryPath;
 				var childPcb = new MbaPartPcb()
 				{
+					UID = modelInstance.GetStringProperty(Naming.MbaObjectUID),
 					Transform = transform,
 					Title = doc.Name,
 					Name = doc.Name,
@@ -526,6 +527,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
 				var mbaBody = new MbaPartBody()
 				{
+					UID = comp.GetStringProperty(Naming.MbaObjectUID),
 					Name = entity.Name,
 					Designator = entity.GetDesignator(),
 					ModelData = modelFileData,

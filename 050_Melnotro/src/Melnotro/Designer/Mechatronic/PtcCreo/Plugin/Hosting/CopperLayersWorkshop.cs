@@ -88,8 +88,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 		private bool FindBoardThicknessChange(IList<DesignChangeItem> changes)
 		{
-			// Every Changed item is checked for a "Thickness" entry in its outline details.
-			return changes.Where(x => x.ChangeType == DataChangeType.Changed).Any(c => c.BoardOutlineChangeDetails.Contains("Thickness"));
+			// Every outline change is checked for a "Thickness" entry in its details.
+			return changes.Where(x => x.ChangeType == DataChangeType.OutlineChanged).Any(c => c.BoardOutlineChangeDetails.Contains("Thickness"));
 		}
 
 		/// <summary>

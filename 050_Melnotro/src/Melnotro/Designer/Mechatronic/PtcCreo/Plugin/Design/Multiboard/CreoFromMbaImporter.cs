@@ -82,10 +82,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Multiboard
             var unresolvedProjects = new Dictionary<string, bool>();
             var addedChanges = changes.Where(item => item.ChangeType == DataChangeType.Added);
 
-            // Enclosure-type additions are placed before body-type additions. Changes are grouped
+            // Board additions are placed before body additions (the detection writes both as MBAObject, so they are
+            // told apart by the part's kind). Changes are grouped
             // by kind plus managed project GUID for boards, or kind plus model display name for
             // bodies, so each model is resolved once per group.
-            foreach (var grouping in addedChanges.Where(i => i.ObjectType == DataChangeObjectType.Enclosure).GroupBy(change =>
+            foreach (var grouping in addedChanges.Where(i => i.MbaObject.ObjectKind == MbaObjectKind.Pcb).GroupBy(change =>
             {
                 var mbaObj = change.MbaObject;
                 if (mbaObj.ObjectKind == MbaObjectKind.Pcb)
@@ -110,7 +111,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Multiboard
                 this.ApplyAdditionChange(assemblyDoc, grouping, progressData, availableProjects, this.partsFolderPath, unresolvedProjects);
             }
 
-            foreach (var grouping in addedChanges.Where(i => i.ObjectType == DataChangeObjectType.Body).GroupBy(change =>
+            foreach (var grouping in addedChanges.Where(i => i.MbaObject.ObjectKind == MbaObjectKind.Body).GroupBy(change =>
             {
                 var mbaObj = change.MbaObject;
                 if (mbaObj.ObjectKind == MbaObjectKind.Pcb)
@@ -273,6 +274,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Multiboard
                     {
                         ModelItemName = BoardAssemblyImporter.CorrectModelItemName(modelName)
                     };
+                    // The placed part keeps its multiboard UID, by which a pull pairs it with the other side's part.
+                    modelItem.SetStringProperty(Naming.MbaObjectUID, change.MbaObject.UID);
 
                     errorHandlingService.Logger.Debug("Added PCB part '" + modelItem.ModelItemName + "'");
                 }
@@ -321,6 +324,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Multiboard
                     {
                         ModelItemName = BoardAssemblyImporter.CorrectModelItemName(bodyModelName)
                     };
+                    modelItem.SetStringProperty(Naming.MbaObjectUID, bodyPart.UID);
 
                     addedModels.Add(modelItem);
                     errorHandlingService.Logger.Debug("Added body part '" + modelItem.ModelItemName + "'");

@@ -105,6 +105,9 @@ struct Feature {
     wch name[NAME_LEN];
     Param *params;
     Model *component;           /* the model a component feature places */
+    double position[16];        /* where it places it (the toolkit's 4x4 transform, translation in 12..14) */
+    struct Constr *constraints; /* the constraints that hold it (type and offset; references are not kept) */
+    int constraint_count;
     struct Elem *tree;          /* the element tree a feature made by the add-in was created from */
     int incomplete;
     int has_appearance;         /* its surfaces' appearance (one record for all, as the add-in sets them) */
@@ -852,6 +855,7 @@ int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
 
 #define PRO_TYPE_SURFACE 5
 #define FEAT_EXTRUDE 917
+#define FEAT_DATUM 923
 #define ELEM_INT 1
 #define ELEM_DOUBLE 2
 #define ELEM_POINTER 3
@@ -1178,11 +1182,12 @@ void ProFeatureWrapper_Delete(Item *it)
 
 /* ---- an extrude's surface and its appearance */
 
-/* An extrude has one surface (no solid is modelled): visited while the extrude is there and not suppressed. */
+/* An extrude and a datum plane have one surface each (no solid is modelled): visited while the feature is there
+   and not suppressed. */
 void ProFeatureWrapper_GeomitemVisit(Item *it, int type, void (*callback)(Model *, int, int))
 {
     Feature *f = item_feature(it);
-    if (f && f->type == FEAT_EXTRUDE && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
+    if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_DATUM) && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
         callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + f->id);
 }
 
@@ -1267,25 +1272,6 @@ double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
     return transparency;
 }
 
-static Elem *element_in(Elem *e, int id)
-{
-    for (Elem *c = e ? e->child : NULL; c; c = c->next) {
-        if (c->id == id) return c;
-        Elem *found = element_in(c, id);
-        if (found) return found;
-    }
-    return NULL;
-}
-
-/* A double value of a feature's element tree (the first element with that id, at any depth, as the feature's
-   dialog shows it: an extrude's depth, a datum plane's offset); 0 when there is no such element. */
-double CreoHost_FeatureElementDouble(const wch *modelName, int featureId, int elementId)
-{
-    Feature *f = find_feature(find_model(modelName, 0), featureId);
-    Elem *e = f ? element_in(f->tree, elementId) : NULL;
-    return e ? e->d : 0;
-}
-
 /* ---- a plain session: no Windchill server is active */
 int ProWindchillUtils_ServerActiveGet(wch *buffer, int capacity) { (void)capacity; if (buffer) buffer[0] = 0; return PRO_TK_E_NOT_FOUND; }
 
@@ -1293,3 +1279,87 @@ int ProWindchillUtils_ServerActiveGet(wch *buffer, int capacity) { (void)capacit
 static wch working_folder[260];
 void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity) { wcopy(buffer, working_folder, (size_t)capacity); }
 void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, 260); }
+
+
+/* ---- a surface's geometry: a datum plane's normal, from its tree (the default planes along X, Y, Z; an offset
+   plane along its reference, turned back when flipped); an extrude's one surface faces +Z. */
+#define E_DTMPLN_CONSTRAINTS 410
+#define E_DTMPLN_CONSTRAINT 411
+#define E_DTMPLN_CONSTR_TYPE 412
+#define E_DTMPLN_CONSTR_REF 413
+#define E_DTMPLN_FLIP_DIR 3123
+Item *ProGeomitemWrapper_ToSurface(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
+void ProSurfaceWrapper_Free(Item *it) { (void)it; }
+
+static void feature_normal(Model *m, Feature *f, double *n, int depth)
+{
+    n[0] = 0; n[1] = 0; n[2] = 1;
+    Elem *c = f && f->type == FEAT_DATUM ? child_by_id(child_by_id(f->tree, E_DTMPLN_CONSTRAINTS), E_DTMPLN_CONSTRAINT) : NULL;
+    Elem *type = child_by_id(c, E_DTMPLN_CONSTR_TYPE), *ref = child_by_id(c, E_DTMPLN_CONSTR_REF), *flip = child_by_id(f ? f->tree : NULL, E_DTMPLN_FLIP_DIR);
+    if (!type) return;
+    if (type->i == 7 || type->i == 8) { n[2] = 0; n[type->i - 7] = 1; }
+    else if (type->i == 3 && ref && ref->ref.owner && depth < 8)
+        feature_normal(ref->ref.owner, find_feature(ref->ref.owner, ref->ref.type == PRO_TYPE_SURFACE ? ref->ref.id - SURFACE_ID_BASE : ref->ref.id), n, depth + 1);
+    if (flip && flip->i) { n[0] = -n[0]; n[1] = -n[1]; n[2] = -n[2]; }
+    (void)m;
+}
+
+int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
+{
+    Feature *f = surface_feature(it);
+    if (!f) return PRO_TK_BAD_INPUTS;
+    feature_normal(it->owner, f, normal, 0);
+    return PRO_TK_NO_ERROR;
+}
+
+/* ---- components the add-in assembles: a component feature placing the solid at the transform */
+Item *ProAsmcompWrapper_Assemble(Model *assembly, Model *solid, const double *matrix)
+{
+    if (!assembly || !solid) return NULL;
+    Feature *f = calloc(1, sizeof(Feature));
+    f->id = ++assembly->next_feature_id;
+    f->type = 1000;
+    f->status = FEATURE_ACTIVE;
+    wcopy(f->name, solid->name, NAME_LEN);
+    f->component = solid;
+    if (matrix) memcpy(f->position, matrix, sizeof f->position);
+    f->next = assembly->features;
+    assembly->features = f;
+    assembly->modified = 1;
+    return ProModelitemWrapper_Construct(assembly, PRO_TYPE_FEATURE, f->id);
+}
+
+void ProAsmcompWrapper_PositionGet(Item *it, double *matrix) { Feature *f = item_feature(it); if (f) memcpy(matrix, f->position, sizeof f->position); }
+void ProAsmcompWrapper_PositionSet(Item *it, void *path, const double *matrix) { (void)path; Feature *f = item_feature(it); if (f && matrix) memcpy(f->position, matrix, sizeof f->position); }
+
+typedef struct Constr { int type; double offset; } Constr;
+Constr *ProAsmcompconstraintWrapper_Alloc(void) { return calloc(1, sizeof(Constr)); }
+void ProAsmcompconstraintWrapper_Free(Constr *c) { (void)c; }
+void ProAsmcompconstraintWrapper_TypeSet(Constr *c, int type) { if (c) c->type = type; }
+int ProAsmcompconstraintWrapper_TypeGet(Constr *c) { return c ? c->type : -1; }
+void ProAsmcompconstraintWrapper_OffsetSet(Constr *c, double offset) { if (c) c->offset = offset; }
+void ProAsmcompconstraintWrapper_AsmreferenceSet(Constr *c, Ref *r, int side) { (void)c; (void)r; (void)side; }
+void ProAsmcompconstraintWrapper_ComreferenceSet(Constr *c, Ref *r, int side) { (void)c; (void)r; (void)side; }
+
+int ProAsmcompWrapper_ConstraintsSet(Item *it, void *path, Constr **constraints, int count)
+{
+    (void)path;
+    Feature *f = item_feature(it);
+    if (!f || count < 0) return PRO_TK_BAD_INPUTS;
+    free(f->constraints);
+    f->constraints = calloc((size_t)(count ? count : 1), sizeof(Constr));
+    for (int i = 0; i < count; i++) if (constraints[i]) f->constraints[i] = *constraints[i];
+    f->constraint_count = count;
+    return PRO_TK_NO_ERROR;
+}
+
+void ProAsmcompWrapper_ConstraintsGet(Item *it, void *path, void (*callback)(Constr *))
+{
+    (void)path;
+    Feature *f = item_feature(it);
+    for (int i = 0; f && i < f->constraint_count; i++) {
+        Constr *c = ProAsmcompconstraintWrapper_Alloc();
+        *c = f->constraints[i];
+        callback(c);
+    }
+}

@@ -93,6 +93,8 @@ typedef struct Model {
     int id;
     int modified;
     wch length_unit[8];
+    int accuracy_type;          /* the solid's accuracy: 0 until set, then the toolkit's type (1 relative, 2 absolute) */
+    double accuracy;
     Param *params;
     Feature *features;
     int next_feature_id;
@@ -1362,4 +1364,39 @@ void ProAsmcompWrapper_ConstraintsGet(Item *it, void *path, void (*callback)(Con
         *c = f->constraints[i];
         callback(c);
     }
+}
+
+static Elem *element_in(Elem *e, int id)
+{
+    for (Elem *c = e ? e->child : NULL; c; c = c->next) {
+        if (c->id == id) return c;
+        Elem *found = element_in(c, id);
+        if (found) return found;
+    }
+    return NULL;
+}
+
+/* A double value of a feature's element tree (the first element with that id, at any depth, as the feature's
+   dialog shows it: an extrude's depth, a datum plane's offset); 0 when there is no such element. */
+double CreoHost_FeatureElementDouble(const wch *modelName, int featureId, int elementId)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    Elem *e = f ? element_in(f->tree, elementId) : NULL;
+    return e ? e->d : 0;
+}
+
+/* ---- a solid's accuracy, as set (no geometry is regenerated with it) */
+int ProSolidWrapper_AccuracyGet(Model *m, int *type, double *value)
+{
+    if (!m) return PRO_TK_BAD_INPUTS;
+    *type = m->accuracy_type ? m->accuracy_type : 1;
+    *value = m->accuracy_type ? m->accuracy : 0.0012;
+    return PRO_TK_NO_ERROR;
+}
+
+int ProSolidWrapper_AccuracySet(Model *m, int type, double value)
+{
+    if (!m || value <= 0) return PRO_TK_BAD_INPUTS;
+    m->accuracy_type = type; m->accuracy = value; m->modified = 1;
+    return PRO_TK_NO_ERROR;
 }

@@ -51,6 +51,8 @@ namespace CreoStandIn
         static extern int CreoHost_SketchEntity(string model, int feature, int index, double[] values);
         [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         static extern double CreoHost_SurfaceTransparency(string model, int feature);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern double CreoHost_FeatureElementDouble(string model, int feature, int element);
 
         /// <summary>Calls the add-in's entry class (its static Start); its result, 0 when the add-in started.</summary>
         public static int StartAddin(Assembly addin)
@@ -159,6 +161,12 @@ namespace CreoStandIn
 
         /// <summary>The transparency the add-in gave a feature's surface (0 opaque, 1 invisible), -1 when it gave none.</summary>
         public static double SurfaceTransparency(string model, int feature) => CreoHost_SurfaceTransparency(model, feature);
+
+        /// <summary>
+        /// A double value of a feature's definition (the element of its tree with the toolkit's element id, e.g. an
+        /// extrude's depth 434), in model units; 0 when the feature has no such element.
+        /// </summary>
+        public static double FeatureElementDouble(string model, int feature, int element) => CreoHost_FeatureElementDouble(model, feature, element);
 
         /// <summary>A model's string parameter, null when the model or the parameter does not exist.</summary>
         public static string ModelParameter(string model, string parameter)

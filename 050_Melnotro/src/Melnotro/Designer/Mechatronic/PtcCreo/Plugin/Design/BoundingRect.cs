@@ -16,6 +16,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             switch (shape.ShapeType)
             {
                 case GeometricShapeType.Line:
+                case GeometricShapeType.Polyline:
                     return GetPolylineBoundingBox(shape as PolylineShape);
                 case GeometricShapeType.Arc:
                     return GetArcBoundingBox(shape as ArcShape);

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
+using CreoStandIn;
+using Melnotro.Designer.Mechatronic;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
+using Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design;
+using Moq;
+using NLog;
+using Xunit;
+
+namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
+{
+    /// <summary>
+    /// A board pull on the stand-in Creo session (stubs/CreoHost): the other side's design, written as IDX by 022's
+    /// export and read by its import as a pull downloads it, built or changed by the add-in's board design service
+    /// (composed with the core's services; the outside ones mocks).
+    /// </summary>
+    public class BoardPullTests
+    {
+        private const int Line = 2, Extrude = 917, DepthTo = 434;
+        private readonly CompositionContainer container;
+        private readonly Mock<IErrorHandlingService> errors = new Mock<IErrorHandlingService>();
+
+        public BoardPullTests()
+        {
+            var addin = typeof(PartsLibrary).Assembly;
+            container = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly), new TypeCatalog(typeof(PartsLibrary),
+                addin.GetType("Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.CreoBoardDesignService"), addin.GetType("Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings.CreoSettingsService"))));
+            errors.Setup(e => e.Logger).Returns(LogManager.GetLogger("050.Tests"));
+            typeof(CreoApp.CreoHost.MechatronicAddin).GetProperty("ErrorHandlingService").SetValue(null, errors.Object);
+            container.ComposeExportedValue(container);
+            container.ComposeExportedValue(errors.Object);
+            container.ComposeExportedValue(new Mock<IRepositoryService>().Object);
+            container.ComposeExportedValue(new Mock<IServerConnectionService>().Object);
+            container.ComposeExportedValue(new Mock<IDocumentService>().Object);
+            container.ComposeExportedValue(new Mock<IDesignShapeService>().Object);
+            container.ComposeExportedValue(new Mock<IAnalyticsService>().Object);
+            container.ComposeExportedValue(new Mock<IHashingService>().Object);
+            container.ComposeExportedValue(new Mock<IUiService>().Object);
+            container.ComposeExportedValue(new Mock<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>().Object);
+            container.ComposeExportedValue(new Mock<IServerSettingsService>().Object);
+            container.ComposeExportedValue(new Mock<IProductSpecificFlags>().Object);
+            container.ComposeExportedValue(Mock.Of<IHostingEnvironmentService>(h => h.HostApp == HostingApplicationType.Creo));
+            container.ComposeExportedValue(new Mock<Interfaces.ICreoHostingService>().Object);
+        }
+
+        /// <summary>The design as the pull reads it: written by the other side's export, read by the import.</summary>
+        private IDesignData Pulled(BoardDesignData board)
+        {
+            var stream = new MemoryStream();
+            container.GetExportedValue<IDesignExportService>().ExportDesign(board, stream);
+            stream.Position = 0;
+            return container.GetExportedValue<IDesignImportService>().ImportDesign(stream, new DataImportContext());
+        }
+
+        private void Apply(string assembly, IDesignData design, IList<DesignChangeItemsViewModel> changes, bool fresh)
+        {
+            var service = container.GetExportedValue<IBoardDesignService>();
+            service.GetType().GetMethod("ApplyChangesToBoard").Invoke(service, new object[] { new CreoDesignDataConfiguration { LocalFilesTestMode = true,
+                Project = new ProjectData { ModelName = assembly, RepositoryID = "R1" } }, design, changes, null, false, null, fresh });
+        }
+
+        // 50.8 x 38.1 mm, 1.6 mm thick, in a design whose unit is mm: the new board part (its length unit inches, as
+        // the stand-in's new models have) is sketched 2 x 1.5 in and extruded 0.0629921 in (1.6 mm). (The pull's next
+        // step, the references on the board's faces, needs the solid's faces, which the stand-in does not model.)
+        [Fact]
+        public void A_pulled_board_is_built_at_its_real_size_in_the_part_unit()
+        {
+            var units = container.GetExportedValue<IMeasurementUnitsService>();
+            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
+            var board = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
+            {
+                Unit = BoardUnitType.mm,
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
+                    new BoardPoint(0, 0, 0), new BoardPoint(Mm(50.8), 0, 0), new BoardPoint(Mm(50.8), Mm(38.1), 0), new BoardPoint(0, Mm(38.1), 0), new BoardPoint(0, 0, 0) } } } },
+                BoardThickness = Mm(1.6),
+                BoardLayers = new List<BoardLayer>(),
+            };
+            CreoSession.OpenModel("SIZE050", 1, Path.GetTempPath());
+
+            Apply("SIZE050", Pulled(board), new List<DesignChangeItemsViewModel>(), true);
+
+            var part = CreoSession.Features("SIZE050").Single(f => f.Item2 == 1000).Item3;
+            var features = CreoSession.Features(part);
+            var sketch = features.Single(f => f.Item3 == "board_outline").Item1;
+            var points = CreoSession.SketchEntities(part, sketch).Where(e => e.Item1 == Line).SelectMany(e => new[] { (e.Item2[0], e.Item2[1]), (e.Item2[2], e.Item2[3]) }).ToList();
+            Assert.Equal(2.0, points.Max(p => p.Item1) - points.Min(p => p.Item1), 6);
+            Assert.Equal(1.5, points.Max(p => p.Item2) - points.Min(p => p.Item2), 6);
+            var extrude = features.Single(f => f.Item2 == Extrude).Item1;
+            Assert.Equal(0.0629921, CreoSession.FeatureElementDouble(part, extrude, DepthTo), 6);
+        }
+    }
+}

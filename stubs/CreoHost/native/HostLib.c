@@ -1400,3 +1400,19 @@ int ProSolidWrapper_AccuracySet(Model *m, int type, double value)
     m->accuracy_type = type; m->accuracy = value; m->modified = 1;
     return PRO_TK_NO_ERROR;
 }
+
+/* ---- macros the add-in loads to run after its command (kept, not run: no UI here) */
+static int macros_loaded;
+int LoadMacro(const wch *macro) { if (!macro) return PRO_TK_BAD_INPUTS; macros_loaded++; return PRO_TK_NO_ERROR; }
+
+/* ---- the parameters of a model or feature, visited in the order they were made (newest first, as kept) */
+void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *), void *data)
+{
+    Feature *f = item_feature(it);
+    Model *m = f ? NULL : it ? it->owner : NULL;
+    for (Param *p = f ? f->params : m ? m->params : NULL; p; p = p->next) {
+        ParamRef *r = param_ref(it->owner, p->name);
+        r->feature = f;
+        if (action(r, PRO_TK_NO_ERROR, data) != PRO_TK_NO_ERROR) break;
+    }
+}

@@ -66,8 +66,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         }
 
         // 50.8 x 38.1 mm, 1.6 mm thick, in a design whose unit is mm: the new board part (its length unit inches, as
-        // the stand-in's new models have) is sketched 2 x 1.5 in and extruded 0.0629921 in (1.6 mm). (The pull's next
-        // step, the references on the board's faces, needs the solid's faces, which the stand-in does not model.)
+        // the stand-in's new models have) is sketched 2 x 1.5 in and extruded 0.0629921 in (1.6 mm).
         [Fact]
         public void A_pulled_board_is_built_at_its_real_size_in_the_part_unit()
         {
@@ -81,7 +80,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
                 BoardThickness = Mm(1.6),
                 BoardLayers = new List<BoardLayer>(),
             };
-            CreoSession.OpenModel("SIZE050", 1, Path.GetTempPath());
+            // The board's new assembly, as a checkout makes it, shown in a window.
+            CreoApp.CreoHost.CreoHostingService.NewAssembly("SIZE050").Display();
 
             Apply("SIZE050", Pulled(board), new List<DesignChangeItemsViewModel>(), true);
 

@@ -869,6 +869,7 @@ int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
 #define E_STD_FEATURE_NAME 1964
 #define E_STD_SECTION 447
 #define E_SKETCHER 458
+#define BACK_FACE 50000       /* an extrude's second (back) face: SURFACE_ID_BASE + BACK_FACE + the feature's id */
 #define SURFACE_ID_BASE 100000  /* a feature's surface has the id SURFACE_ID_BASE + the feature's id */
 
 /* A reference or selection: an item of a model, or (section != NULL) a point of a section entity. */
@@ -1191,11 +1192,13 @@ void ProFeatureWrapper_GeomitemVisit(Item *it, int type, void (*callback)(Model 
     Feature *f = item_feature(it);
     if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_DATUM) && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
         callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + f->id);
+    if (f && f->type == FEAT_EXTRUDE && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
+        callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + BACK_FACE + f->id);
 }
 
 static Feature *surface_feature(Item *it)
 {
-    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, it->id - SURFACE_ID_BASE) : NULL;
+    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, (it->id - SURFACE_ID_BASE) % BACK_FACE) : NULL;
 }
 
 int ProGeomitemdataWrapper_IsInactive(Item *it) { Feature *f = surface_feature(it); return !(f && f->status == FEATURE_ACTIVE); }
@@ -1279,12 +1282,17 @@ int ProWindchillUtils_ServerActiveGet(wch *buffer, int capacity) { (void)capacit
 
 /* ---- the session's working folder (where models are created and retrieved by name) */
 static wch working_folder[260];
-void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity) { wcopy(buffer, working_folder, (size_t)capacity); }
+void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity)
+{
+    char cwd[260];
+    if (!working_folder[0]) wfrombytes(working_folder, getcwd(cwd, sizeof cwd) ? cwd : "", 260); /* the session starts in the process's folder */
+    wcopy(buffer, working_folder, (size_t)capacity);
+}
 void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, 260); }
 
 
 /* ---- a surface's geometry: a datum plane's normal, from its tree (the default planes along X, Y, Z; an offset
-   plane along its reference, turned back when flipped); an extrude's one surface faces +Z. */
+   plane along its reference, turned back when flipped); an extrude's front face faces +Z, its back face -Z. */
 #define E_DTMPLN_CONSTRAINTS 410
 #define E_DTMPLN_CONSTRAINT 411
 #define E_DTMPLN_CONSTR_TYPE 412
@@ -1311,6 +1319,7 @@ int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
     feature_normal(it->owner, f, normal, 0);
+    if (it->id - SURFACE_ID_BASE >= BACK_FACE) normal[2] = -normal[2];
     return PRO_TK_NO_ERROR;
 }
 
@@ -1415,4 +1424,65 @@ void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *),
         r->feature = f;
         if (action(r, PRO_TK_NO_ERROR, data) != PRO_TK_NO_ERROR) break;
     }
+}
+
+/* ---- surfaces as geometry: planes (a datum plane's, an extrude's faces), their axes and origin; an extrude's face
+   is bounded by one edge per entity of its sketch (no edge geometry is modelled) */
+#define PRO_SRF_PLANE 34
+Item *ProGeomitemdataWrapper_GeomitemdataGet(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
+void ProGeomitemdataWrapper_Free(Item *it) { (void)it; }
+int ProGeomitemdataWrapper_TypeGet(Item *it) { return it ? it->type : -1; }
+Item *ProGeomitemdataWrapper_SurfaceDataGet(Item *it) { return surface_feature(it) ? it : NULL; }
+void ProSurfacedataWrapper_Free(Item *it) { (void)it; }
+int ProSurfacedataWrapper_TypeGet(Item *it) { return surface_feature(it) ? PRO_SRF_PLANE : -1; }
+
+int ProSurfacedataWrapper_PlaneDataGet(Item *it, double *e1, double *e2, double *e3, double *origin)
+{
+    if (ProSurfaceWrapper_NormalGet(it, e3) != PRO_TK_NO_ERROR) return PRO_TK_BAD_INPUTS;
+    /* e1 and e2 complete a right-handed frame around the normal (the planes here lie along the axes) */
+    double a[3] = { e3[0] * e3[0] < 0.5 ? 1 : 0, e3[0] * e3[0] < 0.5 ? 0 : 1, 0 };
+    e2[0] = e3[1] * a[2] - e3[2] * a[1]; e2[1] = e3[2] * a[0] - e3[0] * a[2]; e2[2] = e3[0] * a[1] - e3[1] * a[0];
+    e1[0] = e2[1] * e3[2] - e2[2] * e3[1]; e1[1] = e2[2] * e3[0] - e2[0] * e3[2]; e1[2] = e2[0] * e3[1] - e2[1] * e3[0];
+    origin[0] = origin[1] = origin[2] = 0;
+    return PRO_TK_NO_ERROR;
+}
+
+#define PRO_TYPE_EDGE 6
+/* An edge starts as an item does (owner, type, id), so the geometry-data calls take either; it keeps its sketch entity. */
+typedef struct Edge { Model *owner; int type; int id; Ent ent; } Edge;
+int ProSurfaceWrapper_ContourEdgesVisit(Item *it, void (*callback)(Edge *))
+{
+    Feature *f = surface_feature(it);
+    if (!f) return PRO_TK_BAD_INPUTS;
+    Feature *sketch = f;
+    Elem *use = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SEC_USE_SKETCH);
+    if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
+    Elem *sketcher = sketch ? child_by_id(child_by_id(sketch->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    int i = 0;
+    for (Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL; e; e = e->next, i++) {
+        if (e->type == ENT_CENTER_LINE || e->type == ENT_COORD_SYS || e->type == ENT_POINT) continue;
+        Edge *edge = calloc(1, sizeof(Edge));
+        edge->owner = it->owner; edge->type = PRO_TYPE_EDGE; edge->id = it->id * 100 + i; edge->ent = *e;
+        callback(edge);
+    }
+    return PRO_TK_NO_ERROR;
+}
+void ProEdgeWrapper_Free(Edge *e) { free(e); }
+int ProEdgeWrapper_IdGet(Edge *e) { return e ? e->id : -1; }
+Edge *ProEdgeWrapper_DataGet(Edge *e) { return e; }
+Edge *ProGeomitemdataWrapper_CurveDataGet(Edge *e) { return e && e->type == PRO_TYPE_EDGE ? e : NULL; }
+void ProCurvedataWrapper_EmptyFree(Edge *e) { (void)e; }
+/* The toolkit's entity types: 2 line, 3 arc (a full circle is an arc of a whole turn). */
+int ProCurvedataWrapper_TypeGet(Edge *e) { return !e ? -1 : e->ent.type == ENT_LINE ? 2 : e->ent.type == ENT_ARC || e->ent.type == ENT_CIRCLE ? 3 : -1; }
+void ProCurvedataWrapper_LinedataGet(Edge *e, double *end1, double *end2)
+{
+    end1[0] = e->ent.v[0]; end1[1] = e->ent.v[1]; end1[2] = 0;
+    end2[0] = e->ent.v[2]; end2[1] = e->ent.v[3]; end2[2] = 0;
+}
+void ProCurvedataWrapper_ArcdataGet(Edge *e, double *v1, double *v2, double *origin, double *start, double *end, double *radius)
+{
+    int circle = e->ent.type == ENT_CIRCLE;
+    v1[0] = 1; v1[1] = 0; v1[2] = 0; v2[0] = 0; v2[1] = 1; v2[2] = 0;
+    origin[0] = e->ent.v[0]; origin[1] = e->ent.v[1]; origin[2] = 0;
+    *start = circle ? 0 : e->ent.v[2]; *end = circle ? 6.283185307179586 : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
 }

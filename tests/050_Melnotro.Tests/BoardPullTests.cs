@@ -22,7 +22,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
     /// </summary>
     public class BoardPullTests
     {
-        private const int Line = 2, Extrude = 917, DepthTo = 434;
+        private const int Line = 2, Extrude = 917, DepthTo = 434, HoleDiameter = 82;
         private readonly CompositionContainer container;
         private readonly Mock<IErrorHandlingService> errors = new Mock<IErrorHandlingService>();
 
@@ -43,7 +43,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             container.ComposeExportedValue(new Mock<IHashingService>().Object);
             container.ComposeExportedValue(new Mock<IUiService>().Object);
             container.ComposeExportedValue(new Mock<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>().Object);
-            container.ComposeExportedValue(new Mock<IServerSettingsService>().Object);
+            // The server names the MCAD model of a component type by its MCAD_MODEL property.
+            container.ComposeExportedValue(Mock.Of<IServerSettingsService>(x => x.UseNativeMCADModels == true && x.DMSComponentName == "MCAD_MODEL"));
             container.ComposeExportedValue(new Mock<IProductSpecificFlags>().Object);
             container.ComposeExportedValue(Mock.Of<IHostingEnvironmentService>(h => h.HostApp == HostingApplicationType.Creo));
             container.ComposeExportedValue(new Mock<Interfaces.ICreoHostingService>().Object);
@@ -62,7 +63,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         {
             var service = container.GetExportedValue<IBoardDesignService>();
             service.GetType().GetMethod("ApplyChangesToBoard").Invoke(service, new object[] { new CreoDesignDataConfiguration { LocalFilesTestMode = true,
-                Project = new ProjectData { ModelName = assembly, RepositoryID = "R1" } }, design, changes, null, false, null, fresh });
+                Project = new ProjectData { ModelName = assembly, RepositoryID = "R1" } }, design, changes, new Contracts.Settings.Caching.ServerSettingsLazyCache(
+                container.GetExportedValue<IServerSettingsService>(), container.GetExportedValue<IServerConnectionService>(), errors.Object, false), false, null, fresh });
         }
 
         // 50.8 x 38.1 mm, 1.6 mm thick, in a design whose unit is mm: the new board part (its length unit inches, as
@@ -93,6 +95,52 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             Assert.Equal(1.5, points.Max(p => p.Item2) - points.Min(p => p.Item2), 6);
             var extrude = features.Single(f => f.Item2 == Extrude).Item1;
             Assert.Equal(0.0629921, CreoSession.FeatureElementDouble(part, extrude, DepthTo), 6);
+        }
+
+        private BoardDesignData Board(int holeDiameter, int componentX, bool withObjects = true)
+        {
+            var units = container.GetExportedValue<IMeasurementUnitsService>();
+            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
+            var type = new BoardComponentType { Id = "R0603", Properties = new[] { Tuple.Create("MCAD_MODEL", "R0603") }, BodyShape = new ComponentBodyShape { Height = Mm(0.5), Shape = new PolylineShape { Points = new[] { new BoardPoint(-Mm(0.8), -Mm(0.4), 0),
+                new BoardPoint(Mm(0.8), -Mm(0.4), 0), new BoardPoint(Mm(0.8), Mm(0.4), 0), new BoardPoint(-Mm(0.8), Mm(0.4), 0), new BoardPoint(-Mm(0.8), -Mm(0.4), 0) } },
+                ModelData = new Board3dBodyModelData { ModelDisplayName = "R0603", ModelPartName = "R0603", ModelIdOnServer = "M1", ModelFileHash = "AB12", ModelFileExtension = ".step" } } };
+            if (withObjects)
+                type.Components.Add(new BoardComponent { Id = "C-1", Designator = "R1", ComponentType = type, Location = new BoardPoint(componentX, Mm(20), 0), Placement = BoardComponentPlacement.Top });
+            return new BoardDesignData(withObjects ? new[] { type } : new BoardComponentType[0],
+                withObjects ? new[] { new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "HU1", Diameter = holeDiameter, Location = new BoardPoint(Mm(5), Mm(5), 0) } } : new BoardHole[0], new BoardCutout[0], false)
+            {
+                Unit = BoardUnitType.mm,
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
+                    new BoardPoint(0, 0, 0), new BoardPoint(Mm(50.8), 0, 0), new BoardPoint(Mm(50.8), Mm(38.1), 0), new BoardPoint(0, Mm(38.1), 0), new BoardPoint(0, 0, 0) } } } },
+                BoardThickness = Mm(1.6),
+                BoardLayers = new List<BoardLayer>(),
+                CopperLayers = new List<BoardCopperLayer>(),
+            };
+        }
+
+        // The changes 022's detection finds between a board and the same board with its hole resized (1 to 2 mm) and
+        // its component moved (x 10 to 30 mm) are applied: the hole is made again 2 mm wide and the component placed
+        // at 30 mm, in the inches of the board's part and assembly.
+        [Fact]
+        public void A_resized_hole_and_a_moved_component_are_applied_as_the_detection_reports_them()
+        {
+            var units = container.GetExportedValue<IMeasurementUnitsService>();
+            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
+            var detection = container.GetExportedValue<IDesignChangeDetectionService>();
+            CreoApp.CreoHost.CreoHostingService.NewAssembly("CHANGE050").Display();
+            CreoSession.OpenModel("R0603", 2, Path.GetTempPath());
+            var first = Pulled(Board(Mm(1), Mm(10)));
+            Apply("CHANGE050", first, detection.DetectDesignChanges(first, Board(Mm(1), Mm(10), false)), true);
+            var part = CreoSession.Features("CHANGE050").Single(f => f.Item3.EndsWith("_BOARD")).Item3;
+            var second = Pulled(Board(Mm(2), Mm(30)));
+
+            Apply("CHANGE050", second, detection.DetectDesignChanges(second, first), false);
+
+            var hole = CreoSession.Features(part).Single(f => f.Item3 == "Hole_H1").Item1;
+            Assert.Equal(0.07874, CreoSession.FeatureElementDouble(part, hole, HoleDiameter), 5);
+            var component = CreoSession.Features("CHANGE050").Single(f => f.Item3 == "R1").Item1;
+            Assert.Equal(new[] { 1.181102, 0.787402, 0.062992 }, CreoSession.ComponentPosition("CHANGE050", component).Skip(12).Take(3).Select(v => Math.Round(v, 6)));
+            Assert.DoesNotContain(errors.Invocations, i => i.Method.Name == "LogError");
         }
     }
 }

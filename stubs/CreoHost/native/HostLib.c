@@ -202,10 +202,23 @@ void ProMdlWrapper_Erase(Model *model) { if (model) remove_model(model); }
 
 void ProMdlWrapper_EraseAll(Model *model) { if (model) remove_model(model); }
 
+/* A model is displayed in a window of its own or as a component of a displayed model. */
+static int displayed(Model *m, int depth)
+{
+    if (window_of(m) >= 0) return 1;
+    for (Model *d = models; d && depth < 16; d = d->next)
+        for (Feature *f = d->features; f; f = f->next)
+            if (f->component == m && d != m && displayed(d, depth + 1)) return 1;
+    return 0;
+}
+
 void ProMdlWrapper_EraseNotDisplayed(void)
 {
-    Model *m = models;
-    while (m) { Model *n = m->next; if (window_of(m) < 0) remove_model(m); m = n; }
+    Model *erase[256];
+    int count = 0;
+    for (Model *m = models; m && count < 256; m = m->next)
+        if (!displayed(m, 0)) erase[count++] = m;
+    for (int i = 0; i < count; i++) remove_model(erase[i]);
 }
 
 void ProMdlWrapper_Save(Model *model) { if (model) model->modified = 0; }
@@ -502,6 +515,7 @@ void ProParameterWrapper_ParameterNameGet(ParamRef *r, wch *buffer) { wcopy(buff
 
 /* ---------------------------------------------------------------- features, model items, components, harnesses */
 
+#define FEAT_DATUM 923
 #define PRO_TYPE_FEATURE 3
 #define PRO_FEAT_COMPONENT 1000
 #define FEATURE_INVALID -1
@@ -578,7 +592,12 @@ int ProFeatureWrapper_Suppress(Item *it, int regenFlags) { (void)regenFlags; ret
 int ProFeatureWrapper_Resume(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_ACTIVE); }
 
 /* Type and subtype names are not kept: both read empty. */
-void ProFeatureWrapper_TypenameGet(Item *it, wch *buffer) { (void)it; buffer[0] = 0; }
+/* The feature type's name as the model tree shows it: a datum plane's; the other types read as no name. */
+void ProFeatureWrapper_TypenameGet(Item *it, wch *buffer)
+{
+    Feature *f = item_feature(it);
+    wfrombytes(buffer, f && f->type == FEAT_DATUM ? "DATUM PLANE" : "", NAME_LEN);
+}
 void ProFeatureWrapper_SubtypeGet(Item *it, wch *buffer) { (void)it; buffer[0] = 0; }
 
 /* The model a component feature places. */
@@ -857,7 +876,6 @@ int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
 
 #define PRO_TYPE_SURFACE 5
 #define FEAT_EXTRUDE 917
-#define FEAT_DATUM 923
 #define ELEM_INT 1
 #define ELEM_DOUBLE 2
 #define ELEM_POINTER 3
@@ -1485,4 +1503,34 @@ void ProCurvedataWrapper_ArcdataGet(Edge *e, double *v1, double *v2, double *ori
     v1[0] = 1; v1[1] = 0; v1[2] = 0; v2[0] = 0; v2[1] = 1; v2[2] = 0;
     origin[0] = e->ent.v[0]; origin[1] = e->ent.v[1]; origin[2] = 0;
     *start = circle ? 0 : e->ent.v[2]; *end = circle ? 6.283185307179586 : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
+}
+
+/* ---- features here are in no pattern and no group (the toolkit's PRO_PATTERN_NONE, PRO_GROUP_NONE) */
+int ProFeatureWrapper_PatternStatusGet(Item *it) { return item_feature(it) ? 0 : -1; }
+int ProFeatureWrapper_GroupStatusGet(Item *it) { return item_feature(it) ? 0 : -1; }
+
+/* ---- a parameter of any value type on a model or feature (its unit is not kept) */
+ParamRef *ProParameterWrapper_WithUnitsCreate(Item *it, const wch *name, Value *value, void *unit)
+{
+    (void)unit;
+    Feature *f = item_feature(it);
+    Model *m = it ? it->owner : NULL;
+    Param **list = f ? &f->params : m ? &m->params : NULL;
+    if (!list || !name || !name[0] || !value || find_in(*list, name)) return NULL;
+    static const wch empty[1] = { 0 };
+    Param *p = add_string_param(list, name, empty);
+    p->value = *value;
+    ParamRef *r = param_ref(m, name);
+    r->feature = f;
+    return r;
+}
+
+/* A component feature's placement, as the model tree's component shows it: its 16 values written; -1 when the
+   feature is no component. */
+int CreoHost_ComponentPosition(const wch *modelName, int featureId, double *matrix)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    if (!f || !f->component) return -1;
+    memcpy(matrix, f->position, sizeof f->position);
+    return 0;
 }

@@ -53,6 +53,8 @@ namespace CreoStandIn
         static extern double CreoHost_SurfaceTransparency(string model, int feature);
         [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         static extern double CreoHost_FeatureElementDouble(string model, int feature, int element);
+        [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        static extern int CreoHost_ComponentPosition(string model, int feature, double[] matrix);
 
         /// <summary>Calls the add-in's entry class (its static Start); its result, 0 when the add-in started.</summary>
         public static int StartAddin(Assembly addin)
@@ -167,6 +169,16 @@ namespace CreoStandIn
         /// extrude's depth 434), in model units; 0 when the feature has no such element.
         /// </summary>
         public static double FeatureElementDouble(string model, int feature, int element) => CreoHost_FeatureElementDouble(model, feature, element);
+
+        /// <summary>
+        /// Where a component feature places its model: the toolkit's 4x4 transform (16 values, translation in 12..14,
+        /// in the assembly's unit); null when the feature is no component.
+        /// </summary>
+        public static double[] ComponentPosition(string model, int feature)
+        {
+            var matrix = new double[16];
+            return CreoHost_ComponentPosition(model, feature, matrix) == 0 ? matrix : null;
+        }
 
         /// <summary>A model's string parameter, null when the model or the parameter does not exist.</summary>
         public static string ModelParameter(string model, string parameter)

@@ -260,9 +260,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         }
 
         /// <summary>
-        /// Converts inches to model units through board units. In mm, 1 inch → 10,000 * 2.54e-9...
-        /// wait, actually the result is 25.4 only when reversedScale is 2.54e-9 per board unit with
-        /// 1e-7 inch each, which is consistent: 1 * 1e7 * 2.54e-6 = 25.4.
+        /// Despite the name, the value is in mils (thousandths of an inch, 10,000 board units each), as the harness
+        /// pin spacings that call it are: 100 (mil) in a mm model gives 2.54, in an inch model 0.1.
         /// </summary>
         public double InchToCreo(double v) => v * 10000 * reversedScale;
         public double CreoToInch(double v) => v * scale / 10000;

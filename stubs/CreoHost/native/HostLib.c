@@ -93,6 +93,8 @@ typedef struct Model {
     int id;
     int modified;
     wch length_unit[8];
+    int accuracy_type;          /* the solid's accuracy: 0 until set, then the toolkit's type (1 relative, 2 absolute) */
+    double accuracy;
     Param *params;
     Feature *features;
     int next_feature_id;
@@ -105,6 +107,9 @@ struct Feature {
     wch name[NAME_LEN];
     Param *params;
     Model *component;           /* the model a component feature places */
+    double position[16];        /* where it places it (the toolkit's 4x4 transform, translation in 12..14) */
+    struct Constr *constraints; /* the constraints that hold it (type and offset; references are not kept) */
+    int constraint_count;
     struct Elem *tree;          /* the element tree a feature made by the add-in was created from */
     int incomplete;
     int has_appearance;         /* its surfaces' appearance (one record for all, as the add-in sets them) */
@@ -197,10 +202,23 @@ void ProMdlWrapper_Erase(Model *model) { if (model) remove_model(model); }
 
 void ProMdlWrapper_EraseAll(Model *model) { if (model) remove_model(model); }
 
+/* A model is displayed in a window of its own or as a component of a displayed model. */
+static int displayed(Model *m, int depth)
+{
+    if (window_of(m) >= 0) return 1;
+    for (Model *d = models; d && depth < 16; d = d->next)
+        for (Feature *f = d->features; f; f = f->next)
+            if (f->component == m && d != m && displayed(d, depth + 1)) return 1;
+    return 0;
+}
+
 void ProMdlWrapper_EraseNotDisplayed(void)
 {
-    Model *m = models;
-    while (m) { Model *n = m->next; if (window_of(m) < 0) remove_model(m); m = n; }
+    Model *erase[256];
+    int count = 0;
+    for (Model *m = models; m && count < 256; m = m->next)
+        if (!displayed(m, 0)) erase[count++] = m;
+    for (int i = 0; i < count; i++) remove_model(erase[i]);
 }
 
 void ProMdlWrapper_Save(Model *model) { if (model) model->modified = 0; }
@@ -497,6 +515,7 @@ void ProParameterWrapper_ParameterNameGet(ParamRef *r, wch *buffer) { wcopy(buff
 
 /* ---------------------------------------------------------------- features, model items, components, harnesses */
 
+#define FEAT_DATUM 923
 #define PRO_TYPE_FEATURE 3
 #define PRO_FEAT_COMPONENT 1000
 #define FEATURE_INVALID -1
@@ -573,7 +592,12 @@ int ProFeatureWrapper_Suppress(Item *it, int regenFlags) { (void)regenFlags; ret
 int ProFeatureWrapper_Resume(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_ACTIVE); }
 
 /* Type and subtype names are not kept: both read empty. */
-void ProFeatureWrapper_TypenameGet(Item *it, wch *buffer) { (void)it; buffer[0] = 0; }
+/* The feature type's name as the model tree shows it: a datum plane's; the other types read as no name. */
+void ProFeatureWrapper_TypenameGet(Item *it, wch *buffer)
+{
+    Feature *f = item_feature(it);
+    wfrombytes(buffer, f && f->type == FEAT_DATUM ? "DATUM PLANE" : "", NAME_LEN);
+}
 void ProFeatureWrapper_SubtypeGet(Item *it, wch *buffer) { (void)it; buffer[0] = 0; }
 
 /* The model a component feature places. */
@@ -863,6 +887,7 @@ int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
 #define E_STD_FEATURE_NAME 1964
 #define E_STD_SECTION 447
 #define E_SKETCHER 458
+#define BACK_FACE 50000       /* an extrude's second (back) face: SURFACE_ID_BASE + BACK_FACE + the feature's id */
 #define SURFACE_ID_BASE 100000  /* a feature's surface has the id SURFACE_ID_BASE + the feature's id */
 
 /* A reference or selection: an item of a model, or (section != NULL) a point of a section entity. */
@@ -1178,17 +1203,20 @@ void ProFeatureWrapper_Delete(Item *it)
 
 /* ---- an extrude's surface and its appearance */
 
-/* An extrude has one surface (no solid is modelled): visited while the extrude is there and not suppressed. */
+/* An extrude and a datum plane have one surface each (no solid is modelled): visited while the feature is there
+   and not suppressed. */
 void ProFeatureWrapper_GeomitemVisit(Item *it, int type, void (*callback)(Model *, int, int))
 {
     Feature *f = item_feature(it);
-    if (f && f->type == FEAT_EXTRUDE && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
+    if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_DATUM) && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
         callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + f->id);
+    if (f && f->type == FEAT_EXTRUDE && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
+        callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + BACK_FACE + f->id);
 }
 
 static Feature *surface_feature(Item *it)
 {
-    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, it->id - SURFACE_ID_BASE) : NULL;
+    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, (it->id - SURFACE_ID_BASE) % BACK_FACE) : NULL;
 }
 
 int ProGeomitemdataWrapper_IsInactive(Item *it) { Feature *f = surface_feature(it); return !(f && f->status == FEATURE_ACTIVE); }
@@ -1265,4 +1293,244 @@ double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
     if (!f || !f->has_appearance) return -1;
     memcpy(&transparency, f->appearance + 4 * sizeof(double), sizeof transparency);
     return transparency;
+}
+
+/* ---- a plain session: no Windchill server is active */
+int ProWindchillUtils_ServerActiveGet(wch *buffer, int capacity) { (void)capacity; if (buffer) buffer[0] = 0; return PRO_TK_E_NOT_FOUND; }
+
+/* ---- the session's working folder (where models are created and retrieved by name) */
+static wch working_folder[260];
+void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity)
+{
+    char cwd[260];
+    if (!working_folder[0]) wfrombytes(working_folder, getcwd(cwd, sizeof cwd) ? cwd : "", 260); /* the session starts in the process's folder */
+    wcopy(buffer, working_folder, (size_t)capacity);
+}
+void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, 260); }
+
+
+/* ---- a surface's geometry: a datum plane's normal, from its tree (the default planes along X, Y, Z; an offset
+   plane along its reference, turned back when flipped); an extrude's front face faces +Z, its back face -Z. */
+#define E_DTMPLN_CONSTRAINTS 410
+#define E_DTMPLN_CONSTRAINT 411
+#define E_DTMPLN_CONSTR_TYPE 412
+#define E_DTMPLN_CONSTR_REF 413
+#define E_DTMPLN_FLIP_DIR 3123
+Item *ProGeomitemWrapper_ToSurface(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
+void ProSurfaceWrapper_Free(Item *it) { (void)it; }
+
+static void feature_normal(Model *m, Feature *f, double *n, int depth)
+{
+    n[0] = 0; n[1] = 0; n[2] = 1;
+    Elem *c = f && f->type == FEAT_DATUM ? child_by_id(child_by_id(f->tree, E_DTMPLN_CONSTRAINTS), E_DTMPLN_CONSTRAINT) : NULL;
+    Elem *type = child_by_id(c, E_DTMPLN_CONSTR_TYPE), *ref = child_by_id(c, E_DTMPLN_CONSTR_REF), *flip = child_by_id(f ? f->tree : NULL, E_DTMPLN_FLIP_DIR);
+    if (!type) return;
+    if (type->i == 7 || type->i == 8) { n[2] = 0; n[type->i - 7] = 1; }
+    else if (type->i == 3 && ref && ref->ref.owner && depth < 8)
+        feature_normal(ref->ref.owner, find_feature(ref->ref.owner, ref->ref.type == PRO_TYPE_SURFACE ? ref->ref.id - SURFACE_ID_BASE : ref->ref.id), n, depth + 1);
+    if (flip && flip->i) { n[0] = -n[0]; n[1] = -n[1]; n[2] = -n[2]; }
+    (void)m;
+}
+
+int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
+{
+    Feature *f = surface_feature(it);
+    if (!f) return PRO_TK_BAD_INPUTS;
+    feature_normal(it->owner, f, normal, 0);
+    if (it->id - SURFACE_ID_BASE >= BACK_FACE) normal[2] = -normal[2];
+    return PRO_TK_NO_ERROR;
+}
+
+/* ---- components the add-in assembles: a component feature placing the solid at the transform */
+Item *ProAsmcompWrapper_Assemble(Model *assembly, Model *solid, const double *matrix)
+{
+    if (!assembly || !solid) return NULL;
+    Feature *f = calloc(1, sizeof(Feature));
+    f->id = ++assembly->next_feature_id;
+    f->type = 1000;
+    f->status = FEATURE_ACTIVE;
+    wcopy(f->name, solid->name, NAME_LEN);
+    f->component = solid;
+    if (matrix) memcpy(f->position, matrix, sizeof f->position);
+    f->next = assembly->features;
+    assembly->features = f;
+    assembly->modified = 1;
+    return ProModelitemWrapper_Construct(assembly, PRO_TYPE_FEATURE, f->id);
+}
+
+void ProAsmcompWrapper_PositionGet(Item *it, double *matrix) { Feature *f = item_feature(it); if (f) memcpy(matrix, f->position, sizeof f->position); }
+void ProAsmcompWrapper_PositionSet(Item *it, void *path, const double *matrix) { (void)path; Feature *f = item_feature(it); if (f && matrix) memcpy(f->position, matrix, sizeof f->position); }
+
+typedef struct Constr { int type; double offset; } Constr;
+Constr *ProAsmcompconstraintWrapper_Alloc(void) { return calloc(1, sizeof(Constr)); }
+void ProAsmcompconstraintWrapper_Free(Constr *c) { (void)c; }
+void ProAsmcompconstraintWrapper_TypeSet(Constr *c, int type) { if (c) c->type = type; }
+int ProAsmcompconstraintWrapper_TypeGet(Constr *c) { return c ? c->type : -1; }
+void ProAsmcompconstraintWrapper_OffsetSet(Constr *c, double offset) { if (c) c->offset = offset; }
+void ProAsmcompconstraintWrapper_AsmreferenceSet(Constr *c, Ref *r, int side) { (void)c; (void)r; (void)side; }
+void ProAsmcompconstraintWrapper_ComreferenceSet(Constr *c, Ref *r, int side) { (void)c; (void)r; (void)side; }
+
+int ProAsmcompWrapper_ConstraintsSet(Item *it, void *path, Constr **constraints, int count)
+{
+    (void)path;
+    Feature *f = item_feature(it);
+    if (!f || count < 0) return PRO_TK_BAD_INPUTS;
+    free(f->constraints);
+    f->constraints = calloc((size_t)(count ? count : 1), sizeof(Constr));
+    for (int i = 0; i < count; i++) if (constraints[i]) f->constraints[i] = *constraints[i];
+    f->constraint_count = count;
+    return PRO_TK_NO_ERROR;
+}
+
+void ProAsmcompWrapper_ConstraintsGet(Item *it, void *path, void (*callback)(Constr *))
+{
+    (void)path;
+    Feature *f = item_feature(it);
+    for (int i = 0; f && i < f->constraint_count; i++) {
+        Constr *c = ProAsmcompconstraintWrapper_Alloc();
+        *c = f->constraints[i];
+        callback(c);
+    }
+}
+
+static Elem *element_in(Elem *e, int id)
+{
+    for (Elem *c = e ? e->child : NULL; c; c = c->next) {
+        if (c->id == id) return c;
+        Elem *found = element_in(c, id);
+        if (found) return found;
+    }
+    return NULL;
+}
+
+/* A double value of a feature's element tree (the first element with that id, at any depth, as the feature's
+   dialog shows it: an extrude's depth, a datum plane's offset); 0 when there is no such element. */
+double CreoHost_FeatureElementDouble(const wch *modelName, int featureId, int elementId)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    Elem *e = f ? element_in(f->tree, elementId) : NULL;
+    return e ? e->d : 0;
+}
+
+/* ---- a solid's accuracy, as set (no geometry is regenerated with it) */
+int ProSolidWrapper_AccuracyGet(Model *m, int *type, double *value)
+{
+    if (!m) return PRO_TK_BAD_INPUTS;
+    *type = m->accuracy_type ? m->accuracy_type : 1;
+    *value = m->accuracy_type ? m->accuracy : 0.0012;
+    return PRO_TK_NO_ERROR;
+}
+
+int ProSolidWrapper_AccuracySet(Model *m, int type, double value)
+{
+    if (!m || value <= 0) return PRO_TK_BAD_INPUTS;
+    m->accuracy_type = type; m->accuracy = value; m->modified = 1;
+    return PRO_TK_NO_ERROR;
+}
+
+/* ---- macros the add-in loads to run after its command (kept, not run: no UI here) */
+static int macros_loaded;
+int LoadMacro(const wch *macro) { if (!macro) return PRO_TK_BAD_INPUTS; macros_loaded++; return PRO_TK_NO_ERROR; }
+
+/* ---- the parameters of a model or feature, visited in the order they were made (newest first, as kept) */
+void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *), void *data)
+{
+    Feature *f = item_feature(it);
+    Model *m = f ? NULL : it ? it->owner : NULL;
+    for (Param *p = f ? f->params : m ? m->params : NULL; p; p = p->next) {
+        ParamRef *r = param_ref(it->owner, p->name);
+        r->feature = f;
+        if (action(r, PRO_TK_NO_ERROR, data) != PRO_TK_NO_ERROR) break;
+    }
+}
+
+/* ---- surfaces as geometry: planes (a datum plane's, an extrude's faces), their axes and origin; an extrude's face
+   is bounded by one edge per entity of its sketch (no edge geometry is modelled) */
+#define PRO_SRF_PLANE 34
+Item *ProGeomitemdataWrapper_GeomitemdataGet(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
+void ProGeomitemdataWrapper_Free(Item *it) { (void)it; }
+int ProGeomitemdataWrapper_TypeGet(Item *it) { return it ? it->type : -1; }
+Item *ProGeomitemdataWrapper_SurfaceDataGet(Item *it) { return surface_feature(it) ? it : NULL; }
+void ProSurfacedataWrapper_Free(Item *it) { (void)it; }
+int ProSurfacedataWrapper_TypeGet(Item *it) { return surface_feature(it) ? PRO_SRF_PLANE : -1; }
+
+int ProSurfacedataWrapper_PlaneDataGet(Item *it, double *e1, double *e2, double *e3, double *origin)
+{
+    if (ProSurfaceWrapper_NormalGet(it, e3) != PRO_TK_NO_ERROR) return PRO_TK_BAD_INPUTS;
+    /* e1 and e2 complete a right-handed frame around the normal (the planes here lie along the axes) */
+    double a[3] = { e3[0] * e3[0] < 0.5 ? 1 : 0, e3[0] * e3[0] < 0.5 ? 0 : 1, 0 };
+    e2[0] = e3[1] * a[2] - e3[2] * a[1]; e2[1] = e3[2] * a[0] - e3[0] * a[2]; e2[2] = e3[0] * a[1] - e3[1] * a[0];
+    e1[0] = e2[1] * e3[2] - e2[2] * e3[1]; e1[1] = e2[2] * e3[0] - e2[0] * e3[2]; e1[2] = e2[0] * e3[1] - e2[1] * e3[0];
+    origin[0] = origin[1] = origin[2] = 0;
+    return PRO_TK_NO_ERROR;
+}
+
+#define PRO_TYPE_EDGE 6
+/* An edge starts as an item does (owner, type, id), so the geometry-data calls take either; it keeps its sketch entity. */
+typedef struct Edge { Model *owner; int type; int id; Ent ent; } Edge;
+int ProSurfaceWrapper_ContourEdgesVisit(Item *it, void (*callback)(Edge *))
+{
+    Feature *f = surface_feature(it);
+    if (!f) return PRO_TK_BAD_INPUTS;
+    Feature *sketch = f;
+    Elem *use = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SEC_USE_SKETCH);
+    if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
+    Elem *sketcher = sketch ? child_by_id(child_by_id(sketch->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    int i = 0;
+    for (Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL; e; e = e->next, i++) {
+        if (e->type == ENT_CENTER_LINE || e->type == ENT_COORD_SYS || e->type == ENT_POINT) continue;
+        Edge *edge = calloc(1, sizeof(Edge));
+        edge->owner = it->owner; edge->type = PRO_TYPE_EDGE; edge->id = it->id * 100 + i; edge->ent = *e;
+        callback(edge);
+    }
+    return PRO_TK_NO_ERROR;
+}
+void ProEdgeWrapper_Free(Edge *e) { free(e); }
+int ProEdgeWrapper_IdGet(Edge *e) { return e ? e->id : -1; }
+Edge *ProEdgeWrapper_DataGet(Edge *e) { return e; }
+Edge *ProGeomitemdataWrapper_CurveDataGet(Edge *e) { return e && e->type == PRO_TYPE_EDGE ? e : NULL; }
+void ProCurvedataWrapper_EmptyFree(Edge *e) { (void)e; }
+/* The toolkit's entity types: 2 line, 3 arc (a full circle is an arc of a whole turn). */
+int ProCurvedataWrapper_TypeGet(Edge *e) { return !e ? -1 : e->ent.type == ENT_LINE ? 2 : e->ent.type == ENT_ARC || e->ent.type == ENT_CIRCLE ? 3 : -1; }
+void ProCurvedataWrapper_LinedataGet(Edge *e, double *end1, double *end2)
+{
+    end1[0] = e->ent.v[0]; end1[1] = e->ent.v[1]; end1[2] = 0;
+    end2[0] = e->ent.v[2]; end2[1] = e->ent.v[3]; end2[2] = 0;
+}
+void ProCurvedataWrapper_ArcdataGet(Edge *e, double *v1, double *v2, double *origin, double *start, double *end, double *radius)
+{
+    int circle = e->ent.type == ENT_CIRCLE;
+    v1[0] = 1; v1[1] = 0; v1[2] = 0; v2[0] = 0; v2[1] = 1; v2[2] = 0;
+    origin[0] = e->ent.v[0]; origin[1] = e->ent.v[1]; origin[2] = 0;
+    *start = circle ? 0 : e->ent.v[2]; *end = circle ? 6.283185307179586 : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
+}
+
+/* ---- features here are in no pattern and no group (the toolkit's PRO_PATTERN_NONE, PRO_GROUP_NONE) */
+int ProFeatureWrapper_PatternStatusGet(Item *it) { return item_feature(it) ? 0 : -1; }
+int ProFeatureWrapper_GroupStatusGet(Item *it) { return item_feature(it) ? 0 : -1; }
+
+/* ---- a parameter of any value type on a model or feature (its unit is not kept) */
+ParamRef *ProParameterWrapper_WithUnitsCreate(Item *it, const wch *name, Value *value, void *unit)
+{
+    (void)unit;
+    Feature *f = item_feature(it);
+    Model *m = it ? it->owner : NULL;
+    Param **list = f ? &f->params : m ? &m->params : NULL;
+    if (!list || !name || !name[0] || !value || find_in(*list, name)) return NULL;
+    static const wch empty[1] = { 0 };
+    Param *p = add_string_param(list, name, empty);
+    p->value = *value;
+    ParamRef *r = param_ref(m, name);
+    r->feature = f;
+    return r;
+}
+
+/* A component feature's placement, as the model tree's component shows it: its 16 values written; -1 when the
+   feature is no component. */
+int CreoHost_ComponentPosition(const wch *modelName, int featureId, double *matrix)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    if (!f || !f->component) return -1;
+    memcpy(matrix, f->position, sizeof f->position);
+    return 0;
 }

@@ -1056,8 +1056,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // either name matches the unit.
         mm = Metric,
         MM = Metric,
-        // 050 passes Mm with the same height setting it passes elsewhere as MM; 046 hands Mm and
-        // Millimeter to its converter for lengths it converts as MCAD millimetres.
+        // 050 passes Mm with the same height setting it passes elsewhere as MM; 046 hands Mm to
+        // its converter for lengths it converts as MCAD millimetres.
         Mm = Metric,
         Millimeter = Metric,
         Mil = Imperial,
@@ -1086,10 +1086,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Layer = Coord,
         Mechatronic = Coord,
         Int = Coord,
-        ActiveUnit = Coord,
-
-        /// <summary>Micrometres (the NX add-in's multiboard transforms).</summary>
-        um = Inch + 1
+        ActiveUnit = Coord
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts

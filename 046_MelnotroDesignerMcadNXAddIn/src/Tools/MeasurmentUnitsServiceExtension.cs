@@ -96,11 +96,6 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return value;
                     return value * MillimetresPerInch;
-                // Micrometres, which the multiboard services exchange positions in.
-                case BoardUnitType.um:
-                    if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
-                        return value * 1000.0;
-                    return value * 25400.0;
                 default:
                     throw new NotImplementedException("Attempt to convert from unknown BoardUnitType");
             }

@@ -16,9 +16,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         OutlineChanged,
 
         // Kinds no detection writes; the names whose uses differ between parts keep values of their own (Modified is
-        // an outline change in 050/051, a property change in 046's regions and 051's holes, a move in 054; Changed a
-        // move in 024's preview, a model change in 027's, a region shape in 046; Update the board variant in 053, a
-        // multiboard part in 048; Modify a hole in 046, a model in 050).
+        // a board area or variant colour change in 051, a variant component in 050, a harness change in 050, a move in
+        // 054; Changed a region shape in 046, a harness change in 024; Update the board variant in 053; Modify a
+        // harness change in 050). The board pulls read the kinds the detection writes.
         Modified,
         Accept,
         Appearance,

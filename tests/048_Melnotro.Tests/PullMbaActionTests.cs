@@ -34,7 +34,7 @@ namespace Melnotro.CollaborationPanel.Business.Tests
         private static LinearAlgebra.Matricies.DoubleMatrix At(double x)
         {
             var m = MathUtilities.MatrixIdentity();
-            m[0, 3] = x;
+            m[3, 0] = x;
             return m;
         }
 

@@ -18,7 +18,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // Kinds no detection writes; the names whose uses differ between parts keep values of their own (Modified is
         // a board area or variant colour change in 051, a variant component in 050, a harness change in 050, a move in
         // 054; Changed a region shape in 046, a harness change in 024; Update the board variant in 053; Modify a
-        // harness change in 050). The board pulls read the kinds the detection writes.
+        // harness change in 050). The board pulls read the kinds the detection writes, but for those the README lists
+        // as left as they are.
         Modified,
         Accept,
         Appearance,

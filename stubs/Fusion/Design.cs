@@ -76,7 +76,7 @@ namespace Fusion.StandIn
         public Design Design { get; }
         public Occurrence Parent { get; private set; }
         public List<Occurrence> Children { get; } = new List<Occurrence>();
-        /// <summary>4x4 placement, row-major, identity at first.</summary>
+        /// <summary>4x4 placement, row-major, its translation (row 3) in centimetres; identity at first.</summary>
         public double[,] Transform { get; set; } = { { 1, 0, 0, 0 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } };
         public bool IsPinned { get; set; }
         public bool IsVisible { get; set; } = true;

@@ -99,8 +99,8 @@ namespace Fusion.StandIn
 
         public string Name { get; set; }
         public List<Feature> Timeline { get; }
-        /// <summary>Where a point-placed feature (a hole) sits, in the units its creator gave.</summary>
-        public object Location { get; set; }
+        /// <summary>Where a point-placed feature (a hole) sits: x, y, z in centimetres.</summary>
+        public double[] Location { get; set; }
         public bool IsDeleted { get; private set; }
         /// <summary>What the feature is ("Sketch", "Extrude", "Hole", "Plane", "Snapshot"), its operation, the component
         /// it belongs to and, for an extrude, its distance (centimetres, the host's length unit) and profile sketch.</summary>

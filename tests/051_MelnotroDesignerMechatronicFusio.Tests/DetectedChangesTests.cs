@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
+using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Core;
@@ -25,14 +26,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             System.IO.File.WriteAllText(model, "ISO-10303-21;");
             var type = new BoardComponentType { Id = "CT1", BodyShape = new ComponentBodyShape { Height = 10000, ModelData = new Board3dBodyModelData {
                 ModelFilePath = model, ModelFileExtension = ".step", ModelPartName = "CT1", ModelDisplayName = "CT1", ModelIdOnServer = "M1" } } };
-            type.Components.Add(new BoardComponent { Id = "C1", Designator = "U1", ComponentType = type, Placement = BoardComponentPlacement.Top, Location = new BoardPoint(componentX, 40000) });
-            var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(20000, 20000) };
+            type.Components.Add(new BoardComponent { Id = "C1", Designator = "U1", ComponentType = type, Placement = BoardComponentPlacement.Top, Location = new BoardPoint(componentX, 4000000) });
+            var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(2000000, 2000000) };
             return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
             {
                 BoardThickness = 16000,
                 CopperLayers = new List<BoardCopperLayer>(),
                 BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
-                    new BoardPoint(0, 0), new BoardPoint(100000, 0), new BoardPoint(100000, 80000), new BoardPoint(0, 80000), new BoardPoint(0, 0) } } } },
+                    new BoardPoint(0, 0), new BoardPoint(10000000, 0), new BoardPoint(10000000, 8000000), new BoardPoint(0, 8000000), new BoardPoint(0, 0) } } } },
             };
         }
 
@@ -42,7 +43,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
             var detection = BoardConstructorTests.Detection();
             IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
-            BoardDesignData pulled = Board(3000, 50000);
+            BoardDesignData pulled = Board(300000, 5000000);
 
             // The board as a first pull left it: built by BoardConstructor with its hole, and the component placed.
             FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Detected changes", true);
@@ -57,8 +58,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             var design = global::Fusion.StandIn.Application.Instance.ActiveDocument;
             var oldHole = design.Timeline.Single(f => f.Kind == "Hole");
 
-            // The next pull: H1 is 4000 across, U1 moved 10000 to the right.
-            BoardDesignData incoming = Board(4000, 60000);
+            // The next pull: H1 is 1 mm across, U1 moved 100 mil to the right.
+            BoardDesignData incoming = Board(393701, 6000000);
             var changes = detection.DetectDesignChanges(incoming, pulled);
             // The host's signed-in user and local model cache folder, as an installed host has them.
             global::Fusion.StandIn.Application.Instance.UserId = global::Fusion.StandIn.Application.Instance.UserId ?? "user1";
@@ -75,9 +76,23 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             errors.Verify(e => e.LogError(It.IsAny<string>(), It.IsAny<Exception>()), Times.Never);
             Assert.True(oldHole.IsDeleted);
             var hole = design.Timeline.Single(f => f.Kind == "Hole");
-            Assert.Equal(new object[] { "H1", 4000.0 }, new object[] { hole.Name, hole.Parameters["Diameter"] });
+            // In the host, in centimetres: the 1 mm hole at 200 mil each way, U1 at 600 x 400 mil.
+            Assert.Equal("H1", hole.Name);
+            Assert.Equal(0.1, hole.Parameters["Diameter"], 6);
+            Assert.Equal(new[] { 0.508, 0.508 }, hole.Location.Take(2).Select(c => Math.Round(c, 6)));
             var placed = design.AllOccurrences().Single(o => o.Name == "U1");
-            Assert.Equal(new[] { 60000.0, 40000.0 }, new[] { placed.Transform[3, 0], placed.Transform[3, 1] });
+            Assert.Equal(new[] { 1.524, 1.016 }, new[] { placed.Transform[3, 0], placed.Transform[3, 1] }.Select(c => Math.Round(c, 6)));
+
+            // A push of the pulled board (the board exporter, the document service's enclosures being none) gives them
+            // back at their board places.
+            var exports = new CompositionContainer();
+            exports.ComposeExportedValue(Mock.Of<IDocumentService>(d => d.EnclosureModels == new List<EnclosureBody>()));
+            exports.ComposeExportedValue(new Mock<IMeasurementUnitsService>().Object);
+            exports.ComposeExportedValue(new Mock<IDesignChangesPolicy>().Object);
+            var exporter = new BoardExporter(new Composition(exports), errors.Object, new BoardGeometryService(), settings);
+            var pushedHole = exporter.CollectBoardHolesFromAssembly(document).Single();
+            Assert.Equal(new object[] { 393701, new BoardPoint(2000000, 2000000) }, new object[] { pushedHole.Diameter, pushedHole.Location });
+            Assert.Equal(new BoardPoint(6000000, 4000000), exporter.CollectBoardComponentsFromAssembly(document, false).SelectMany(t => t.Components).Single().Location);
         }
 
         /// <summary>051's board design service as its catalog composes it, with the document service it casts to.</summary>

@@ -36,17 +36,23 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     }
 
     /// <summary>
-    /// The placement in its parent, a 4x4 matrix.
+    /// The placement in its parent, a 4x4 matrix, its translation (row 3) in board coordinates (the host's in centimetres).
     /// </summary>
     public DoubleMatrix Transformation
     {
-      get => new DoubleMatrix((double[,]) m_occurrence.Transform.Clone());
+      get
+      {
+        var transform = new DoubleMatrix((double[,]) m_occurrence.Transform.Clone());
+        for (int col = 0; col < 3; col++)
+          transform[3, col] = TransformService.ConvertFromInternalUnits(transform[3, col]);
+        return transform;
+      }
       set
       {
         var transform = new double[4, 4];
         for (int row = 0; row < 4; row++)
           for (int col = 0; col < 4; col++)
-            transform[row, col] = value[row, col];
+            transform[row, col] = row == 3 && col < 3 ? TransformService.ConvertToInternalUnits(value[row, col]) : value[row, col];
         m_occurrence.Transform = transform;
         m_occurrence.Design.IsModified = true;
       }
@@ -105,9 +111,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
         return null;
       }
       global::Fusion.StandIn.Feature feature = m_occurrence.AddFeature("Hole", hole.Designator ?? "Hole" + (m_occurrence.Features.Count(f => f.Kind == "Hole") + 1));
-      feature.Location = hole.Location;
-      feature.Parameters[nameof(hole.Diameter)] = hole.Diameter;
-      var holeFeature = new HoleFeatureObject(new global::an(feature));
+      feature.Parameters[nameof(hole.Diameter)] = TransformService.ConvertToInternalUnits(hole.Diameter);
+      var holeFeature = new HoleFeatureObject(new global::an(feature)) { Location = hole.Location };
       holeFeature.SetFeatureByHole(hole);
       return holeFeature;
     }

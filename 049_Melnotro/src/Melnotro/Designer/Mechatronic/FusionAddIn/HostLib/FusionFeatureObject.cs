@@ -44,14 +44,19 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public SketchObject ProfileSketch => m_feature.Feature.Profile == null ? null : new SketchObject(new global::an(m_feature.Feature.Profile));
 
     /// <summary>
-    /// The point the host placed the feature at (a hole's centre); null for features placed by a profile.
+    /// The point the host placed the feature at (a hole's centre) in board coordinates; null for features placed by a profile.
     /// </summary>
-    protected object GetLocation() => m_feature.Feature.Location;
+    protected object GetLocation() => m_feature.Feature.Location is double[] p
+      ? (object) new BoardPoint(TransformService.ConvertFromInternalUnits(p[0]), TransformService.ConvertFromInternalUnits(p[1]), TransformService.ConvertFromInternalUnits(p[2])) : null;
 
     /// <summary>
-    /// Moves a point-placed feature.
+    /// Moves a point-placed feature to the board point, in the host's centimetres.
     /// </summary>
-    protected void SetLocation(object location) => m_feature.Feature.Location = location;
+    protected void SetLocation(object location)
+    {
+      var point = (BoardPoint) location;
+      m_feature.Feature.Location = new[] { TransformService.ConvertToInternalUnits(point.X), TransformService.ConvertToInternalUnits(point.Y), TransformService.ConvertToInternalUnits(point.Z) };
+    }
   }
 
   public partial class HoleFeatureObject
@@ -60,7 +65,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     {
     }
 
-    public int Diameter => (int) Parameter(nameof(Diameter));
+    public int Diameter => TransformService.ConvertFromInternalUnits(Parameter(nameof(Diameter)));
 
     /// <summary>
     /// Gives the hole the board hole's counterbore or countersink; false when the feature is deleted.

@@ -32,11 +32,9 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
             return (board, document, global::Fusion.StandIn.Application.Instance.ActiveDocument.AllOccurrences().Single(o => o.Name == "Board"));
         }
 
-        // A 3D corner feature as the host keeps it, in centimetres; the corner and distance given in board coordinates.
-        private static double Cm(double coord) => TransformService.ConvertToInternalUnits(coord);
-
+        // A 3D corner feature as the host keeps it, in centimetres, on the board's top face (16000 = 0.004064 cm up).
         private static global::Fusion.StandIn.Feature Corner(global::Fusion.StandIn.Occurrence owner, string kind, double x, double y, double distance) =>
-            new global::Fusion.StandIn.Feature(kind + "1", owner.Design.Timeline) { Kind = kind, Owner = owner, Points = new[] { Cm(x), Cm(y), Cm(16000) }, Distance = Cm(distance) };
+            new global::Fusion.StandIn.Feature(kind + "1", owner.Design.Timeline) { Kind = kind, Owner = owner, Points = new[] { x, y, 0.004064 }, Distance = distance };
 
         private static ISketchSmartModificationService Service()
         {
@@ -87,14 +85,15 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
         public void A_corner_fillet_rounds_the_outline_sketch_and_its_3D_feature_goes()
         {
             var (board, document, owner) = Board();
-            var fillet = Corner(owner, "Fillet", 100000, 80000, 5000);
+            // At the corner (100000, 80000), its radius 5000.
+            var fillet = Corner(owner, "Fillet", 0.0254, 0.02032, 0.00127);
 
             Assert.True(Apply(document, board));
 
             var profile = Profile(board);
             var arc = Assert.Single(profile.OfType<ArcShape>());
             Assert.Equal(new BoardPoint(95000, 75000), arc.Center);
-            Assert.Equal(5000, arc.Radius);
+            Assert.Equal(0.00127, owner.Features.Single(f => f.Kind == "Extrude").Profile.Geometry.OfType<global::Fusion.StandIn.SketchArc>().Single().Radius, 8);
             Assert.Equal(new[] { new BoardPoint(100000, 75000), new BoardPoint(95000, 80000) }, new[] { arc.GetStartPoint(), arc.GetEndPoint() });
             // The two corner lines now end where the arc meets them; the other two are as drawn.
             var lines = profile.OfType<PolylineShape>().Select(l => l.Points).ToList();
@@ -108,9 +107,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib.Tests
         public void A_chamfer_cuts_the_corner_and_a_fillet_too_large_for_its_lines_leaves_the_sketch_and_feature()
         {
             var (board, document, owner) = Board();
-            var chamfer = Corner(owner, "Chamfer", 0, 0, 3000);
-            chamfer.Parameters["DistanceTwo"] = Cm(6000);
-            var tooLarge = Corner(owner, "Fillet", 100000, 0, 90000);
+            // At the corner (0, 0), 3000 and 6000 along its lines; a fillet of 90000 at (100000, 0).
+            var chamfer = Corner(owner, "Chamfer", 0, 0, 0.000762);
+            chamfer.Parameters["DistanceTwo"] = 0.001524;
+            var tooLarge = Corner(owner, "Fillet", 0.0254, 0, 0.02286);
 
             Assert.True(Apply(document, board));
 

@@ -68,7 +68,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public int Diameter => TransformService.ConvertFromInternalUnits(Parameter(nameof(Diameter)));
 
     /// <summary>
-    /// Gives the hole the board hole's counterbore or countersink; false when the feature is deleted.
+    /// Gives the hole the board hole's counterbore or countersink (its lengths in the host's centimetres); false when the feature is deleted.
     /// </summary>
     public bool SetFeatureByHole(BoardHole hole)
     {
@@ -76,8 +76,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
         return false;
       System.Collections.Generic.Dictionary<string, double> parameters = m_feature.Feature.Parameters;
       parameters[nameof(hole.CounterType)] = (int) hole.CounterType;
-      parameters[nameof(hole.CounterSize)] = hole.CounterSize;
-      parameters[nameof(hole.CounterDepth)] = hole.CounterDepth;
+      parameters[nameof(hole.CounterSize)] = TransformService.ConvertToInternalUnits(hole.CounterSize);
+      parameters[nameof(hole.CounterDepth)] = TransformService.ConvertToInternalUnits(hole.CounterDepth);
       parameters[nameof(hole.CounterAngle)] = hole.CounterAngle;
       return true;
     }
@@ -88,8 +88,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public void SetHoleByFeature(BoardHole hole)
     {
       hole.CounterType = (CounterType) (int) Parameter(nameof(hole.CounterType));
-      hole.CounterSize = (int) Parameter(nameof(hole.CounterSize));
-      hole.CounterDepth = (int) Parameter(nameof(hole.CounterDepth));
+      hole.CounterSize = TransformService.ConvertFromInternalUnits(Parameter(nameof(hole.CounterSize)));
+      hole.CounterDepth = TransformService.ConvertFromInternalUnits(Parameter(nameof(hole.CounterDepth)));
       hole.CounterAngle = Parameter(nameof(hole.CounterAngle));
     }
 

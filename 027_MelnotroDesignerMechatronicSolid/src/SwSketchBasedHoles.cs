@@ -107,7 +107,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 // of a physical board hole for Mechatronic
 
                 SwHoleGeometry holeGeometry = unresolvedGeometry.
-                    FirstOrDefault(g => (g.ShapeType == hole.Value.holeType || HoleType.Rectangle == hole.Value.holeType) &&
+                    FirstOrDefault(g => (g.ShapeType == hole.Value.holeType || HoleType.Cutout == hole.Value.holeType) &&
                         g.EntityId == hole.Value.id);
 
                 if (holeGeometry != null) // connect the geometry with the attributes
@@ -225,13 +225,13 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
             var ID = (Parameter)attribute.GetParameter("MelnotroMechatronic_CutoutID");
             string designator = ID?.GetStringValue();
-            // A migrated single cutout is always stored as an unplated Rectangle, whatever the
+            // A migrated single cutout is always stored as an unplated Cutout, whatever the
             // shape of its contour.
             var info = new SwHoleInfo()
             {
                 designator = designator,
                 id = contour.EntityId,
-                holeType = HoleType.Rectangle,
+                holeType = HoleType.Cutout,
                 isPlated = 0
             };
             holesInfo.Add(designator, info);
@@ -271,8 +271,8 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             // set right away, so the next one generated here or by a caller is distinct.
             foreach (SwHoleGeometry geometry in unresolvedGeometry)
             {
-                geometry.ShapeType = HoleType.Rectangle;
-                string newDesignator = SwHoleCollector.MakeNewDesignator(HoleType.Rectangle, designators);
+                geometry.ShapeType = HoleType.Cutout;
+                string newDesignator = SwHoleCollector.MakeNewDesignator(HoleType.Cutout, designators);
                 designators.Add(newDesignator);
 
                 SwHoleInfo info = new SwHoleInfo()
@@ -472,7 +472,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         // Return cutouts from sketch.
         public IEnumerable<BoardCutout> RetrieveCutouts()
         {
-            foreach (SwHole hole in boardHoles.Values.Where(h1 => h1.Info.holeType == HoleType.Rectangle))
+            foreach (SwHole hole in boardHoles.Values.Where(h1 => h1.Info.holeType == HoleType.Cutout))
             {
                 GeometricShape newShape = hole.Geometry.Shape;
                 if (hole.Geometry.Shape.ShapeType == GeometricShapeType.Circular)
@@ -517,9 +517,9 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         // Return holes from sketch.
         public IEnumerable<BoardHole> RetrieveHoles()
         {
-            // Anything that is not a Rectangle is reported as a hole. Rectangles are returned by
+            // Anything that is not a Cutout is reported as a hole. Cutouts are returned by
             // RetrieveCutouts instead.
-            foreach (SwHole swHole in boardHoles.Values.Where(h1 => h1.Info.holeType != HoleType.Rectangle))
+            foreach (SwHole swHole in boardHoles.Values.Where(h1 => h1.Info.holeType != HoleType.Cutout))
             {
                 BoardHole result = new BoardHole
                 {

@@ -96,6 +96,30 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
 
             public HostDocument BoardPart => Host.Documents.Single(d => d.Title == "BoardOutline_Demo.sldprt");
 
+            /// <summary>
+            /// U1's model, the component part SOIC8 in the parts folder; with typeId, carrying the type id the board design
+            /// service's model import writes.
+            /// </summary>
+            public void AddModel(bool typeId)
+            {
+                var modelPath = Path.Combine(Folder, "SOIC8.sldprt");
+                var model = Host.Open(new HostDocument(swDocumentTypes_e.swDocPART, modelPath));
+                SwDocumentService.SetDocumentCustomProperty(model, "Mechatronic Part Type", DesignChangeItem.PartCategory.Component.ToString());
+                if (typeId)
+                    SwDocumentService.SetDocumentCustomProperty(model, "Mechatronic Component Type ID", "SOIC8");
+                File.WriteAllText(modelPath, "model");
+            }
+
+            /// <summary>The board as the board design service reads it from the host: its board assembly and board part.</summary>
+            public SwBoardContext HostBoard()
+            {
+                var context = new SwBoardContext { Assembly = Assembly, ExportedPartsFolderPath = Folder };
+                SwComponents.TryFindBoardOutlinePart(context, true);
+                context.MultiRegionContext.Initialize();
+                context.SwBoard = new SwBoardAssembly(context);
+                return context;
+            }
+
             public void Dispose()
             {
                 Services.Dispose();
@@ -145,25 +169,57 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             };
         }
 
+        /// <summary>
+        /// The pulled board pushed back as the board design service reads it (the exporter over the board assembly): U1 and U2
+        /// of one footprint, the square hole H1, the round hole H2 and the cutout C1 come back in board units. A model
+        /// without the type id the model import writes is marked as a free body on the way (saved, closed, opened again).
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void A_pulled_board_is_pushed_back_with_its_components_holes_and_cutout(bool modelHasTypeId)
+        {
+            using (var pull = new Pull())
+            {
+                pull.AddModel(modelHasTypeId);
+                var board = Board(100 * MilsToCoords, 500 * MilsToCoords);
+                var type = board.ComponentTypes.Single();
+                type.Components.Add(new BoardComponent { Id = "C-2", Designator = "U2", ComponentType = type, Location = new BoardPoint(1500 * MilsToCoords, 500 * MilsToCoords, 0), Placement = BoardComponentPlacement.Top });
+                var round = new BoardHole { Designator = "H2", OriginalDesignator = "H2", HoleType = HoleType.Circular, Size = new BoardPoint(50 * MilsToCoords, 50 * MilsToCoords), Diameter = 50 * MilsToCoords, UniqueID = "HU2", Location = new BoardPoint(300 * MilsToCoords, 1200 * MilsToCoords, 0) };
+                var cutout = new BoardCutout { Designator = "C1", UniqueID = "CU1", Shape = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(1400 * MilsToCoords, 1000 * MilsToCoords, 1800 * MilsToCoords, 1300 * MilsToCoords) } } };
+                pull.Apply(pull.Received(new BoardDesignData(board.ComponentTypes, board.Holes.Concat(new[] { round }).ToArray(), new[] { cutout }, false)
+                {
+                    BoardOutline = board.BoardOutline, BoardThickness = board.BoardThickness, BoardLayers = board.BoardLayers,
+                }), null);
+
+                // A free body's export is hashed by the composed hashing service.
+                UiFactory.ComponentCompositionServiceInstance = new RigidFlexTests.FieldImports(new CompositionContainer(new TypeCatalog(typeof(HashingService))));
+                var pushed = new Design.SwToPcbExporter().GetDesignData(pull.HostBoard(), null);
+                UiFactory.ComponentCompositionServiceInstance = null;
+
+                Assert.Equal(new[] { ("U1", new BoardPoint(5000000, 5000000, 0), !modelHasTypeId), ("U2", new BoardPoint(15000000, 5000000, 0), !modelHasTypeId) },
+                    pushed.ComponentTypes.Single().Components.Select(c => (c.Designator, c.Location, c.IsFree3DBody)).OrderBy(c => c.Designator));
+                var h1 = pushed.Holes.Single(h => h.Designator == "H1");
+                var h2 = pushed.Holes.Single(h => h.Designator == "H2");
+                Assert.Equal(new object[] { HoleType.Rectangular, new BoardPoint(1000000, 1000000, 0), new BoardPoint(10000000, 10000000, 0), HoleType.Circular, 500000, new BoardPoint(3000000, 12000000, 0) },
+                    new object[] { h1.HoleType, h1.Size, h1.Location, h2.HoleType, h2.Diameter, h2.Location });
+                Assert.Equal(new[] { new BoardPoint(14000000, 10000000), new BoardPoint(18000000, 10000000), new BoardPoint(18000000, 13000000), new BoardPoint(14000000, 13000000) },
+                    RigidFlexTests.Points(pushed.Cutouts.Single().Shape).Distinct());
+            }
+        }
+
         [Fact]
         public void The_detections_changes_for_a_resized_hole_and_a_moved_component_are_applied_to_the_board()
         {
             using (var pull = new Pull())
             {
-                // U1's model part as the board design service's model import leaves it in the parts folder.
-                var modelPath = Path.Combine(pull.Folder, "SOIC8.sldprt");
-                var model = pull.Host.Open(new HostDocument(swDocumentTypes_e.swDocPART, modelPath));
-                SwDocumentService.SetDocumentCustomProperty(model, "Mechatronic Part Type", DesignChangeItem.PartCategory.Component.ToString());
-                File.WriteAllText(modelPath, "model");
+                pull.AddModel(false);
                 var first = pull.Received(Board(100 * MilsToCoords, 500 * MilsToCoords));
                 pull.Apply(first, null);
 
                 // The board as the host holds it after that pull (its board assembly, the pulled design) against the same
                 // board with H1 150 mil wide and U1 300 mil to the right.
-                var context = new SwBoardContext { Assembly = pull.Assembly };
-                SwComponents.TryFindBoardOutlinePart(context, true);
-                context.MultiRegionContext.Initialize();
-                context.SwBoard = new SwBoardAssembly(context);
+                var context = pull.HostBoard();
                 var current = new SwBoardDesignData(context, first.ComponentTypes, first.Holes, first.Cutouts) { BoardOutline = first.BoardOutline, BoardThickness = first.BoardThickness, BoardLayers = first.BoardLayers };
                 var changes = pull.Apply(pull.Received(Board(150 * MilsToCoords, 800 * MilsToCoords)), current);
 

@@ -143,7 +143,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             public void RegisterComponent<T>() => throw new NotSupportedException();
         }
 
-        private static IEnumerable<BoardPoint> Points(GeometricShape shape) =>
+        internal static IEnumerable<BoardPoint> Points(GeometricShape shape) =>
             shape is ComplexShape complex ? complex.Shapes.SelectMany(Points)
             : shape is PolylineShape polyline ? polyline.Points.Select(p => new BoardPoint(p.X, p.Y)) : new BoardPoint[0];
     }

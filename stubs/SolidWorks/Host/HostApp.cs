@@ -16,6 +16,8 @@ namespace SolidWorks.StandIn
     public class HostApp : SldWorks
     {
         private readonly List<HostDocument> _documents = new List<HostDocument>();
+        /// <summary>Closed documents that were saved: their files, which OpenDoc6 opens again by path.</summary>
+        private readonly List<HostDocument> _saved = new List<HostDocument>();
         private readonly Dictionary<int, bool> _toggles = new Dictionary<int, bool>();
         private readonly Dictionary<int, double> _doubles = new Dictionary<int, double>();
         private readonly Dictionary<int, int> _integers = new Dictionary<int, int>();
@@ -92,14 +94,23 @@ namespace SolidWorks.StandIn
 
         public object GetOpenDocumentByName(string documentName) => Find(documentName);
 
-        /// <summary>Opens a document of the session by path (a file the stand-in has not made is not found: null, error 2).</summary>
+        /// <summary>
+        /// Opens a document of the session by path, or opens again a saved one that was closed (a file the stand-in has
+        /// not saved is not found: null, error 2).
+        /// </summary>
         public ModelDoc2 OpenDoc6(string fileName, int type, int options, string configuration, ref int errors, ref int warnings)
         {
             var document = Find(fileName);
             if (document == null)
             {
-                errors = 2;
-                return null;
+                var saved = _saved.LastOrDefault(d => string.Equals(d.PathName, fileName, StringComparison.OrdinalIgnoreCase));
+                if (saved == null)
+                {
+                    errors = 2;
+                    return null;
+                }
+                _saved.Remove(saved);
+                return Open(saved);
             }
             Activate(document);
             return document;
@@ -132,6 +143,8 @@ namespace SolidWorks.StandIn
             if (document == null)
                 return;
             _documents.Remove(document);
+            if (document.SaveCount > 0)
+                _saved.Add(document);
             if (Active != document)
                 return;
             // Another document becomes active (and the change is reported); when none is left, nothing is active and no

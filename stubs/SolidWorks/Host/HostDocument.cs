@@ -39,6 +39,9 @@ namespace SolidWorks.StandIn
         /// <summary>The sketch being edited.</summary>
         public HostSketch ActiveSketch { get; set; }
 
+        /// <summary>The point a face was last picked at (meters).</summary>
+        internal double[] PickedAt { get; set; }
+
         /// <summary>Selects an object (a feature, face, sketch curve, component or plane of one).</summary>
         internal bool Select(object item, bool append)
         {
@@ -138,10 +141,11 @@ namespace SolidWorks.StandIn
         /// <summary>Edits the selected sketch.</summary>
         public void EditSketch() => ActiveSketch = Selection.OfType<HostSketch>().FirstOrDefault();
 
-        /// <summary>Deletes the selected curves of the sketch being edited.</summary>
+        /// <summary>Deletes the selected curves and points of the sketch being edited.</summary>
         public void EditDelete()
         {
             ActiveSketch?.Segments.RemoveAll(s => Selection.Contains(s));
+            ActiveSketch?.Points.RemoveAll(p => Selection.Contains(p));
             Selection.Clear();
         }
 
@@ -325,10 +329,17 @@ namespace SolidWorks.StandIn
 
         /// <summary>
         /// Selects a feature of the document by name, or, in an assembly, a component's plane or feature by its
-        /// "name@component@assembly" name; false when there is none.
+        /// "name@component@assembly" name, or, with no name, the end face of an extrusion at the point; false when there
+        /// is none.
         /// </summary>
         public bool SelectByID2(string name, string type, double x, double y, double z, bool append, int mark, object callout, int selectOption)
         {
+            if (string.IsNullOrEmpty(name) && type == "FACE")
+            {
+                var face = _document.AllFeatures().Where(f => f.TypeName == "Extrusion" && !f.Suppressed).SelectMany(f => f.Faces).FirstOrDefault(f => f.Holds(x, y, z));
+                _document.PickedAt = new[] { x, y, z };
+                return face != null && _document.Select(face, append);
+            }
             var parts = (name ?? "").Split('@');
             if (parts.Length == 3)
             {

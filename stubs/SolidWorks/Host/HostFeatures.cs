@@ -143,6 +143,12 @@ namespace SolidWorks.StandIn
         public List<HostAttribute> Attributes { get; } = new List<HostAttribute>();
 
         public int GetShellType() => 0;
+
+        /// <summary>An end face holds a point at its height inside its profile (inside an odd number of its closed loops).</summary>
+        internal bool Holds(double x, double y, double z) =>
+            ((double[])Normal)[2] != 0 && Math.Abs(Z - z) < 1e-9
+            && Feature.SubFeatures.OfType<HostSketch>().SelectMany(s => s.GetClosedLoops()).Count(l => l.Inside(new[] { x, y })) % 2 == 1;
+
         public object FindAttribute(object attributeDef, int whichOne) =>
             Attributes.Where(a => a.GetDefinition() == attributeDef).ElementAtOrDefault(whichOne);
         public bool Select(bool append) => Feature.Document.Select(this, append);
@@ -265,8 +271,29 @@ namespace SolidWorks.StandIn
             return feature;
         }
 
-        public object CreateDefinition(int type) => throw HostApp.NotStoodIn(nameof(CreateDefinition));
-        public Feature CreateFeature(object definition) => throw HostApp.NotStoodIn(nameof(CreateFeature));
+        /// <summary>A hole-wizard definition (type 25); the stand-in makes no other.</summary>
+        public object CreateDefinition(int type) =>
+            type == HostWizardHoleData.DefinitionType ? new HostWizardHoleData() : throw HostApp.NotStoodIn(nameof(CreateDefinition) + "(" + type + ")");
+
+        /// <summary>
+        /// A hole-wizard feature ("HoleWzd") of the definition on the selected end face: its sketch on that face holds a
+        /// point where the face was picked. Null when no face is selected.
+        /// </summary>
+        public Feature CreateFeature(object definition)
+        {
+            var face = _document.Selection.OfType<HostFace>().FirstOrDefault();
+            var data = definition as HostWizardHoleData ?? throw HostApp.NotStoodIn(nameof(CreateFeature));
+            if (face == null)
+                return null;
+            var feature = new HostFeature(_document, "Hole" + (_document.AllFeatures().Count(f => f.TypeName == "HoleWzd") + 1), "HoleWzd") { Definition = data };
+            data.Sketch = HostSketch.OnPlane(_document, face.Z);
+            if (_document.PickedAt != null)
+                data.Sketch.Points.Add(new HostSketchPoint(_document.PickedAt, HostSketchSegment.NextId(), data.Sketch));
+            feature.AddSubFeature(data.Sketch);
+            _document.Features.Add(feature);
+            _document.ClearSelection2(true);
+            return feature;
+        }
         public Feature HoleWizard5(int genericHoleType, int standardIndex, int fastenerTypeIndex, string size, int endType, double diameter, double depth,
             double length, double value1, double value2, double value3, double value4, double value5, double value6, double value7, double value8,
             double value9, double value10, double value11, double value12, string threadClass, bool removeThread, bool addThread, bool tapDrill,
@@ -297,12 +324,7 @@ namespace SolidWorks.StandIn
                 return;
             }
             var face = _document.Selection.OfType<HostFace>().FirstOrDefault();
-            var z = face?.Z ?? 0;
-            var sketch = new HostSketch(_document, "Sketch" + (_document.AllFeatures().Count(f => f is HostSketch) + 1))
-            {
-                Z = z,
-                ModelToSketchTransform = new HostMathTransform(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, -z, 1, 0, 0, 0 }),
-            };
+            var sketch = HostSketch.OnPlane(_document, face?.Z ?? 0);
             _document.Features.Add(sketch);
             _document.ClearSelection2(true);
             _document.ActiveSketch = sketch;
@@ -316,7 +338,12 @@ namespace SolidWorks.StandIn
             return segment;
         }
 
-        public SketchPoint CreatePoint(double x, double y, double z) => throw HostApp.NotStoodIn(nameof(CreatePoint));
+        public SketchPoint CreatePoint(double x, double y, double z)
+        {
+            var point = new HostSketchPoint(new[] { x, y, z }, HostSketchSegment.NextId(), Sketch);
+            Sketch.Points.Add(point);
+            return point;
+        }
 
         public SketchSegment CreateCenterLine(double x1, double y1, double z1, double x2, double y2, double z2) =>
             Add(new HostSketchSegment(Sketch, HostSketchSegment.LineKind, new[] { x1, y1, z1 }, new[] { x2, y2, z2 }) { IsConstruction = true });
@@ -355,9 +382,19 @@ namespace SolidWorks.StandIn
         {
         }
 
+        /// <summary>A new sketch (not yet in the tree) on the plane at height z (meters).</summary>
+        internal static HostSketch OnPlane(HostDocument document, double z) =>
+            new HostSketch(document, "Sketch" + (document.AllFeatures().Count(f => f is HostSketch) + 1))
+            {
+                Z = z,
+                ModelToSketchTransform = new HostMathTransform(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, -z, 1, 0, 0, 0 }),
+            };
+
         /// <summary>The height of the sketch's plane (meters).</summary>
         public double Z { get; set; }
         public List<HostSketchSegment> Segments { get; } = new List<HostSketchSegment>();
+        /// <summary>The points drawn in the sketch (not the curves' end points).</summary>
+        public List<HostSketchPoint> Points { get; } = new List<HostSketchPoint>();
         public MathTransform ModelToSketchTransform { get; set; } = new HostMathTransform(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0 });
         public SketchRelationManager RelationManager => throw HostApp.NotStoodIn(nameof(RelationManager));
 
@@ -373,7 +410,7 @@ namespace SolidWorks.StandIn
                 .ToArray();
         }
 
-        public dynamic GetSketchPoints2() => throw HostApp.NotStoodIn(nameof(GetSketchPoints2));
+        public dynamic GetSketchPoints2() => Points.Cast<object>().ToArray();
         public object GetReferenceEntity(ref int entityType) => throw HostApp.NotStoodIn(nameof(GetReferenceEntity));
 
         /// <summary>The vertex at a point (shared by the curves meeting there).</summary>
@@ -434,8 +471,11 @@ namespace SolidWorks.StandIn
             Kind = kind;
             Start = start;
             End = end;
-            Id = ++_lastId;
+            Id = NextId();
         }
+
+        /// <summary>A new id for a curve or point of a sketch.</summary>
+        internal static int NextId() => ++_lastId;
 
         public HostSketch Sketch { get; }
         public int Kind { get; }
@@ -594,7 +634,7 @@ namespace SolidWorks.StandIn
         /// <summary>The other loop lies inside this one (its first point does).</summary>
         public bool Holds(HostLoop other) => Area > other.Area && Inside(other.Polygon[0]);
 
-        private bool Inside(double[] point)
+        internal bool Inside(double[] point)
         {
             var inside = false;
             for (int i = 0, j = Polygon.Count - 1; i < Polygon.Count; j = i++)
@@ -630,27 +670,49 @@ namespace SolidWorks.StandIn
         public Loop2 GetFirstLoop() => Loops[0];
     }
 
-    /// <summary>An end point of a sketch curve.</summary>
+    /// <summary>
+    /// A point drawn in a sketch (Type and Status 1: the add-in takes only those as hole locations), selectable; or an
+    /// end point of a sketch curve (0, not selectable).
+    /// </summary>
     public class HostSketchPoint : SketchPoint
     {
         private readonly int _id;
+        private readonly HostSketch _sketch;
 
-        public HostSketchPoint(double[] point, int id)
+        public HostSketchPoint(double[] point, int id, HostSketch sketch = null)
         {
             X = point[0];
             Y = point[1];
             Z = point.Length > 2 ? point[2] : 0;
             _id = id;
+            _sketch = sketch;
         }
 
         public double X { get; set; }
         public double Y { get; set; }
         public double Z { get; set; }
-        public int Type => 0;
-        public int Status => 0;
+        public int Type => _sketch == null ? 0 : 1;
+        public int Status => _sketch == null ? 0 : 1;
         public int IGetID() => _id;
         public int GetRelationsCount() => 0;
         public dynamic GetRelations() => null;
-        public bool Select(bool append) => false;
+        public bool Select(bool append) => _sketch != null && _sketch.Document.Select(this, append);
+    }
+
+    /// <summary>
+    /// A hole-wizard feature's definition: the hole type it was initialised with (its first argument), the through-hole
+    /// diameter and length (meters), and its holes' locations, the points of its sketch.
+    /// </summary>
+    public class HostWizardHoleData : WizardHoleFeatureData2
+    {
+        public const int DefinitionType = 25;
+
+        public HostSketch Sketch { get; set; }
+        public int Type { get; set; }
+        public double ThruHoleDiameter { get; set; }
+        public double Length { get; set; }
+
+        public void InitializeHole(int holeType, int standard, int fastenerType, string size, int endCondition) => Type = holeType;
+        public object GetSketchPoints() => Sketch?.GetSketchPoints2();
     }
 }

@@ -1,8 +1,8 @@
 // Plain stand-in for the running SOLIDWORKS program (the host side of the interop declarations): an in-memory
-// application with documents (parts and assemblies with custom properties and components), attribute definitions,
-// user preferences, a math utility and task panes. It starts an add-in as the program does (ConnectToSW with itself
-// and a cookie) and raises the application events the add-in listens to. Members no add-in path uses throw
-// NotSupportedException naming themselves.
+// application with documents (parts and assemblies with custom properties and components; a saved one that is closed
+// is opened again by its path), attribute definitions, user preferences, a math utility and task panes. It starts an
+// add-in as the program does (ConnectToSW with itself and a cookie) and raises the application events the add-in
+// listens to. Members no add-in path uses throw NotSupportedException naming themselves.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,8 +1,9 @@
 // Plain stand-in for the SOLIDWORKS feature tree as the add-in (027) builds and reads it, kept in memory: reference
-// planes, sketches (lines, arcs, circles and the other curves the add-in draws; construction lines apart), the closed
-// contours their curves make and the regions those bound (loops of edges meeting at shared vertices), extrusions and
-// cuts of a sketch (depth, a top, a bottom and side faces), attribute instances on features and faces, suppression,
-// selection by name and, in an assembly, distance mates. No solid is modelled: a face is its feature's profile at one
+// planes, sketches (lines, arcs, circles and the other curves the add-in draws; construction lines apart; points), the
+// closed contours their curves make and the regions those bound (loops of edges meeting at shared vertices), extrusions
+// and cuts of a sketch (depth, a top, a bottom and side faces), hole-wizard features (their holes the points of their
+// sketch), attribute instances on features and faces, suppression, selection by name (or of an extrusion's end face at
+// a point) and, in an assembly, distance mates. No solid is modelled: a face is its feature's profile at one
 // end, a cut removes nothing.
 using System;
 using System.Collections.Generic;
@@ -288,7 +289,7 @@ namespace SolidWorks.StandIn
             var feature = new HostFeature(_document, "Hole" + (_document.AllFeatures().Count(f => f.TypeName == "HoleWzd") + 1), "HoleWzd") { Definition = data };
             data.Sketch = HostSketch.OnPlane(_document, face.Z);
             if (_document.PickedAt != null)
-                data.Sketch.Points.Add(new HostSketchPoint(_document.PickedAt, HostSketchSegment.NextId(), data.Sketch));
+                data.Sketch.Points.Add(new HostSketchPoint(new[] { _document.PickedAt[0], _document.PickedAt[1], 0 }, HostSketchSegment.NextId(), data.Sketch));
             feature.AddSubFeature(data.Sketch);
             _document.Features.Add(feature);
             _document.ClearSelection2(true);

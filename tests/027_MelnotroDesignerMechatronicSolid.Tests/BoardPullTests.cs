@@ -97,7 +97,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             public HostDocument BoardPart => Host.Documents.Single(d => d.Title == "BoardOutline_Demo.sldprt");
 
             /// <summary>
-            /// U1's model, the component part SOIC8 in the parts folder; with typeId, carrying the type id the board design
+            /// The components' model, the part SOIC8 in the parts folder; with typeId, carrying the type id the board design
             /// service's model import writes.
             /// </summary>
             public void AddModel(bool typeId)

@@ -142,4 +142,32 @@ public class BoardPullTests
         assembly.ComponentAssembly.RootComponent.GetChildren().Single(c => c.Name == "U1").GetPosition(out var position, out _);
         Assert.Equal((30.0, 25.0, 1.6), (Math.Round(position.X, 3), Math.Round(position.Y, 3), Math.Round(position.Z, 3)));
     }
+
+    // With copper collaboration on, the board's plated holes get a copper part as thick as the board between its
+    // 20 um solder masks, standing on the bottom mask, where the design's coordinate system translation puts it.
+    [Fact]
+    public void PulledCopperPartsHaveTheirRealThicknessAndHeight()
+    {
+        var design = Board(1259842, new BoardPoint(20 * Mm, 20 * Mm, 0));
+        design.Holes.Single().IsPlated = true;
+        design.CopperLayers = new List<BoardCopperLayer> { new BoardCopperLayer("Top Solder", 37, 7874, ""), new BoardCopperLayer("Bottom Solder", 38, 7874, "") };
+        design.CoordinateSystemTranslation = new BoardPoint(5 * Mm, 5 * Mm, 0);
+        Mock.Get(container.GetExportedValue<IServerConnectionService>()).Setup(c => c.IsFeatureAllowed("Melnotro_AFS_MCAD_AdvancedGeometry")).Returns(true);
+        Melnotro.Designer.Mcad.NXAddIn.Properties.Settings.Default.EnableCopperCollaboration = true;
+        try
+        {
+            Pull(Pushed(design), null);
+        }
+        finally
+        {
+            // The plated-hole sketch is left active, which would refuse the next test's pull.
+            Session.GetSession().ActiveSketch?.Deactivate(Sketch.ViewReorient.False, Sketch.UpdateLevel.Model);
+            Melnotro.Designer.Mcad.NXAddIn.Properties.Settings.Default.EnableCopperCollaboration = false;
+        }
+
+        var copper = assembly.ComponentAssembly.RootComponent.GetChildren().Single(c => c.Name.StartsWith("Copper_layer_Interlayer"));
+        copper.GetPosition(out var position, out _);
+        var box = Box(((Part)copper.Prototype).Bodies.ToArray().Single());
+        Assert.Equal((1.56, -5.0, -5.0, 0.02), (Math.Round(box[5] - box[2], 3), Math.Round(position.X, 3), Math.Round(position.Y, 3), Math.Round(position.Z, 3)));
+    }
 }

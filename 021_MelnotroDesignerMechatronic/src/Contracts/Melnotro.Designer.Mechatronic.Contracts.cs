@@ -1056,8 +1056,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // either name matches the unit.
         mm = Metric,
         MM = Metric,
-        // 050 passes Mm with the same height setting it passes elsewhere as MM; 046 hands Mm to
-        // its converter for lengths it converts as MCAD millimetres.
+        // 050 passes Mm with the same height setting it passes elsewhere as MM.
         Mm = Metric,
         Millimeter = Metric,
         Mil = Imperial,

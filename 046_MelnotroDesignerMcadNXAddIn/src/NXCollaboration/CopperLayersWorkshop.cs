@@ -98,7 +98,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // geometry is rebuilt.
                 IEnumerable<DesignChangeItem> collaborationCopperChanges = changesViewModel.Changes.Where(x =>
                     x.ChangeType != DataChangeType.Delete && (x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
-                     x.ObjectType == DataChangeObjectType.Layer));
+                     x.ObjectType == DataChangeObjectType.CopperLayer));
                 addedChanges.AddRange(collaborationCopperChanges);
             }
             return addedChanges;
@@ -113,7 +113,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // old component is cleared before the rebuild.
                 IEnumerable<DesignChangeItem> collaborationCopperChanges = changesViewModel.Changes.Where(x =>
                     x.ChangeType != DataChangeType.Add && (x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
-                                                           x.ObjectType == DataChangeObjectType.Layer));
+                                                           x.ObjectType == DataChangeObjectType.CopperLayer));
                 removedChanges.AddRange(collaborationCopperChanges);
             }
             return removedChanges;
@@ -151,7 +151,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             // Any inter-layer or silkscreen change treats every layer as changed, so all
             // collaboration layers are reloaded.
             return changedItems.FirstOrDefault(x => x.ObjectDesignator == layerModel.ModelDisplayName && x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
-                                                      x.ObjectDesignator == layer.Name && x.ObjectType == DataChangeObjectType.Layer)  != null
+                                                      x.ObjectDesignator == layer.Name && x.ObjectType == DataChangeObjectType.CopperLayer)  != null
                    || updateInterLayerGeometry
                    || isSilkscreenChanged;
         }
@@ -642,7 +642,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                     // The extrude runs from Z 0 up to the layer thickness in part space; the
                     // height on the board comes from the component's placement transform.
                     NXOpen.Features.Feature extrude = FeatureUtils.CreateExtrude(sketch1,
-                        new Tuple<double, double>(0, measurementUnitsService.ConvertToNXUnits(thickness, BoardUnitType.Mm)), BooleanOperation.BooleanType.Create, new Body[1],
+                        new Tuple<double, double>(0, measurementUnitsService.ConvertToNXUnits(thickness, BoardUnitType.Coords)), BooleanOperation.BooleanType.Create, new Body[1],
                         NXOpen.GeometricUtilities.FeatureOptions.BodyStyle.Solid);
                     if (extrude == null)
                     {
@@ -780,10 +780,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                             // layer offset.
                             BoardPoint translation = boardData.CoordinateSystemTranslation.Inversed();
 
-                            var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Mm);
-                            var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Mm);
+                            var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Coords);
+                            var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Coords);
 
-                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(layerZ, BoardUnitType.Mm), 1, 1, 1);
+                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(layerZ, BoardUnitType.Coords), 1, 1, 1);
 
                             childComponent.ApplyPositionToPhysicalComponent(asmTransform, transformService, hostingService);
 
@@ -883,10 +883,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                     
                     BoardPoint translation = boardData.CoordinateSystemTranslation.Inversed();
 
-                    var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Mm);
-                    var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Mm);
+                    var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Coords);
+                    var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Coords);
 
-                    var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(topBottomZRange.ZBottom, BoardUnitType.Mm), 1, 1, 1);
+                    var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(topBottomZRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
 
                     outComponent.ApplyPositionToPhysicalComponent(asmTransform, transformService, hostingService);
 
@@ -923,12 +923,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
                             BoardPoint translation = boardData.CoordinateSystemTranslation.Inversed();
 
-                            var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Mm);
-                            var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Mm);
+                            var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Coords);
+                            var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Coords);
 
                             BoardZRange zRange = ShapeUtils.GetLayersZRange(boardData, startLayer, endLayer);
 
-                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(zRange.ZBottom, BoardUnitType.Mm), 1, 1, 1);
+                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(zRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
 
                             outComponent.ApplyPositionToPhysicalComponent(asmTransform, transformService, hostingService);
 
@@ -1004,7 +1004,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             var robustHoles = holes.Where(h => h.CounterType == CounterType.SimpleHole);
             if (robustHoles.Any())
             {
-                NXOpen.Features.Feature extrude = FeatureUtils.CreateExtrude(GetSketchWithHoles(asmPart1, robustHoles), new Tuple<double, double>(0, measurementUnitsService.ConvertToNXUnits(thickness, BoardUnitType.Mm)),
+                NXOpen.Features.Feature extrude = FeatureUtils.CreateExtrude(GetSketchWithHoles(asmPart1, robustHoles), new Tuple<double, double>(0, measurementUnitsService.ConvertToNXUnits(thickness, BoardUnitType.Coords)),
                     BooleanOperation.BooleanType.Create, new Body[1], NXOpen.GeometricUtilities.FeatureOptions.BodyStyle.Solid);
                 if (extrude == null)
                 {
@@ -1336,8 +1336,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                     NXOpen.Features.Feature viaFeature = null;
                     if (sketch != null)
                     {
-                        viaFeature = FeatureUtils.CreateExtrude(sketch, new Tuple<double, double>(measurementUnitsService.ConvertToNXUnits(viaBottom, BoardUnitType.Mm),
-                            measurementUnitsService.ConvertToNXUnits(viaTop, BoardUnitType.Mm)), BooleanOperation.BooleanType.Subtract, new Body[] { body });
+                        viaFeature = FeatureUtils.CreateExtrude(sketch, new Tuple<double, double>(measurementUnitsService.ConvertToNXUnits(viaBottom, BoardUnitType.Coords),
+                            measurementUnitsService.ConvertToNXUnits(viaTop, BoardUnitType.Coords)), BooleanOperation.BooleanType.Subtract, new Body[] { body });
                     }
 
                     if (viaFeature == null)

@@ -31,11 +31,6 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return measurementUnitsService.CoordToMMs((int)value);
                     return CoordToInches((int)value);
-                // Millimetres, which the copper layer build passes as Mm.
-                case BoardUnitType.MM:
-                    if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
-                        return value;
-                    return value / MillimetresPerInch;
                 default:
                     throw new NotImplementedException("Attempt to convert from unknown BoardUnitType");
             }
@@ -92,10 +87,6 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return measurementUnitsService.MMsToCoord(value);
                     return InchesToCoord(value);
-                case BoardUnitType.MM:
-                    if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
-                        return value;
-                    return value * MillimetresPerInch;
                 default:
                     throw new NotImplementedException("Attempt to convert from unknown BoardUnitType");
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Designer.Mechatronic.Contracts;
@@ -20,20 +21,22 @@ public partial class MultiboardTests
         return userActions;
     }
 
-    private Point3d PositionOf(string name)
+    private (double, double, double) PositionOf(string name)
     {
         assembly.ComponentAssembly.RootComponent.GetChildren().Single(c => c.Name == name).GetPosition(out var position, out _);
-        return position;
+        return (Math.Round(position.X, 4), Math.Round(position.Y, 4), Math.Round(position.Z, 4));
     }
 
-    // B1, checked out at (150, 20) mm, is read back where it was placed: a pull of the same design lists nothing.
+    // B1 and B2, checked out at (150, 20) and (50, 15) mm, are placed there and read back where they were placed:
+    // a pull of the same design lists nothing.
     [Fact]
     public void APartCheckedOutAwayFromTheOriginIsNotPulledAsMoved()
     {
-        var userActions = CheckedOut(Design(150));
+        var userActions = CheckedOut(Design(59055118));
 
         var changes = userActions.DetectIncomingDesignChanges(new UserActionsData(), out var hasErrors, out _, out _);
 
+        Assert.Equal((50.0, 15.0, 0.0), PositionOf("B2"));
         Assert.False(hasErrors);
         Assert.Empty(changes.SelectMany(c => c.Changes));
     }
@@ -43,18 +46,18 @@ public partial class MultiboardTests
     [Fact]
     public void AcceptedMultiboardChangesMoveAndAddTheAssemblysParts()
     {
-        var userActions = CheckedOut(Design(150));
-        var pushed = Design(300);
-        pushed.Children.Add(new MbaPartPcb { UID = "U4", Name = "Main", Designator = "B3", ManagedProjectGuid = "G7", LocalTransform = At(60, 45) });
+        var userActions = CheckedOut(Design(59055118));
+        var pushed = Design(118110236);
+        pushed.Children.Add(new MbaPartPcb { UID = "U4", Name = "Main", Designator = "B3", ManagedProjectGuid = "G7", LocalTransform = At(23622047, 17716535) });
         Pushed(pushed);
         var data = new UserActionsData();
         var changes = userActions.DetectIncomingDesignChanges(data, out _, out _, out _);
 
         userActions.ApplyChanges(data, changes, new List<DesignChangeItemsViewModel>());
 
-        Assert.Equal((300.0, 20.0, 0.0), (PositionOf("B1").X, PositionOf("B1").Y, PositionOf("B1").Z));
-        Assert.Equal((60.0, 45.0, 0.0), (PositionOf("B3").X, PositionOf("B3").Y, PositionOf("B3").Z));
-        Assert.Equal((0.0, 0.0, 0.0), (PositionOf("B2").X, PositionOf("B2").Y, PositionOf("B2").Z));
+        Assert.Equal((300.0, 20.0, 0.0), PositionOf("B1"));
+        Assert.Equal((60.0, 45.0, 0.0), PositionOf("B3"));
+        Assert.Equal((50.0, 15.0, 0.0), PositionOf("B2"));
         projects.Verify(p => p.UpdateLastAcknowledgement(new System.DateTime(2026, 12, 1)));
     }
 }

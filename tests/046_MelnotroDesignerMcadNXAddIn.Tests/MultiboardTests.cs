@@ -72,13 +72,15 @@ public partial class MultiboardTests
         assembly.Save(BasePart.SaveComponents.False, BasePart.CloseAfterSave.False);
     }
 
+    // The parts' translations in board coordinates (10000 a mil), as 024 writes them: B1 at (mainX, 20 mm), B2 at
+    // (50, 15) mm.
     private static MbaDesignData Design(double mainX) => new MbaDesignData
     {
         Unit = BoardUnitType.mm,
         Children =
         {
-            new MbaPartPcb { UID = "U1", Name = "Main", Designator = "B1", ManagedProjectGuid = "G7", LocalTransform = At(mainX, 20) },
-            new MbaPartPcb { UID = "U3", Name = "Main", Designator = "B2", ManagedProjectGuid = "G7", LocalTransform = At(0, 0) },
+            new MbaPartPcb { UID = "U1", Name = "Main", Designator = "B1", ManagedProjectGuid = "G7", LocalTransform = At(mainX, 7874015) },
+            new MbaPartPcb { UID = "U3", Name = "Main", Designator = "B2", ManagedProjectGuid = "G7", LocalTransform = At(19685039, 5905511) },
         },
     };
 
@@ -106,7 +108,7 @@ public partial class MultiboardTests
     [Fact]
     public void CheckedOutPartsArePlacedAndAMovedOneIsPulledAsAnMbaPartChange()
     {
-        Pushed(Design(150));
+        Pushed(Design(59055118));
         projects.Setup(p => p.SelectProjectUi(It.IsAny<ServerConnectionData>(), It.IsAny<ProjectData[]>(), true, true)).Returns(project);
         var userActions = container.GetExportedValue<IUserActionsService>();
 
@@ -117,7 +119,7 @@ public partial class MultiboardTests
         Assert.All(placed, c => Assert.Same(board, c.Prototype));
 
         projects.SetupGet(p => p.CurrentProject).Returns(project);
-        Pushed(Design(300));
+        Pushed(Design(118110236));
         var changes = userActions.DetectIncomingDesignChanges(new UserActionsData(), out var hasErrors, out _, out _);
 
         var moved = Assert.Single(changes.SelectMany(c => c.Changes));

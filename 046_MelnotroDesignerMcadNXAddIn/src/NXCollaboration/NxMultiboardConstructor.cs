@@ -180,7 +180,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
             return BodyTransformation
                 .FromTransformationMatrix(transform)
-                // To NX units e.g. from mm to inch.
+                // From board coordinates to NX units (mm or inch).
                 .ConvertTranslation(d => measurementUnitsService.ConvertToNXUnits(d, BoardUnitType.Mil));
         }
     }

@@ -25,8 +25,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         {
             switch (unitType)
             {
+                // Board coordinates (10000 a mil), as the multiboard parts' translations are passed under Mil; their
+                // fraction is kept.
                 case BoardUnitType.Mils:
-                    return value;
+                    if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
+                        return measurementUnitsService.CoordToMMsD(value);
+                    return measurementUnitsService.CoordToMMsD(value) / MillimetresPerInch;
                 case BoardUnitType.Coords:
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return measurementUnitsService.CoordToMMs((int)value);
@@ -81,8 +85,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
         {
             switch (unitType)
             {
+                // Back to board coordinates, rounded to a millionth so a translation placed and read back is the one placed.
                 case BoardUnitType.Mils:
-                    return value;
+                    if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
+                        return Math.Round(value / measurementUnitsService.CoordToMMsD(1), 6);
+                    return Math.Round(value * MillimetresPerInch / measurementUnitsService.CoordToMMsD(1), 6);
                 case BoardUnitType.Coords:
                     if (Session.GetSession().Parts.Work.UnitCollection.GetDefaultDataEntryUnits() == MetricDataEntryUnits)
                         return measurementUnitsService.MMsToCoord(value);

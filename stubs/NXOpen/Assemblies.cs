@@ -89,7 +89,11 @@ namespace NXOpen.Assemblies
         public void HideCoordinateSystem() => CoordinateSystemShown = false;
 
         /// <summary>The attributes set on this instance (not on its part).</summary>
-        public AttributeInformation[] GetInstanceUserAttributes() => GetUserAttributes();
+        public AttributeInformation[] GetInstanceUserAttributes() => attributes.ToArray();
+
+        /// <summary>A component's attribute reads see its own attributes and, marked inherited, those of its part it does not set itself.</summary>
+        internal override List<AttributeInformation> Readable => attributes.Concat(((Prototype as NXObject)?.attributes ?? new List<AttributeInformation>())
+            .Where(p => !attributes.Any(a => a.Title == p.Title && a.Category == p.Category)).Select(p => { p.Inherited = true; return p; })).ToList();
 
         public void SetInstanceUserAttribute(AttributeInformation info, Update.Option option) => SetUserAttribute(info, option);
 
@@ -412,7 +416,8 @@ namespace NXOpen.Positioning
 
         public Constraint CreateConstraint(bool persistent)
         {
-            var c = new ComponentConstraint { Persistent = persistent, OwningPart = assembly.Owner };
+            // A constraint is an object of the assembly's part too (found by its name, deleted on an update).
+            var c = assembly.Owner.Add(new ComponentConstraint { Persistent = persistent });
             constraints.Add(c);
             return c;
         }

@@ -128,7 +128,10 @@ namespace NXOpen
             Name = name ?? string.Empty;
         }
 
-        private int IndexOf(string title) => attributes.FindIndex(a => string.Equals(a.Title, title, StringComparison.Ordinal));
+        /// <summary>The attributes the object's reads see: its own (a component's also its part's, see Component).</summary>
+        internal virtual List<AttributeInformation> Readable => attributes;
+
+        private int IndexOf(string title) => Readable.FindIndex(a => string.Equals(a.Title, title, StringComparison.Ordinal));
 
         private int IndexOf(string category, string title) => attributes.FindIndex(a => string.Equals(a.Title, title, StringComparison.Ordinal) && string.Equals(a.Category ?? string.Empty, category ?? string.Empty, StringComparison.Ordinal));
 
@@ -176,17 +179,17 @@ namespace NXOpen
         public bool HasUserAttribute(string title, AttributeType type, int index)
         {
             var i = IndexOf(title);
-            return i >= 0 && (type == AttributeType.Any || attributes[i].Type == type);
+            return i >= 0 && (type == AttributeType.Any || Readable[i].Type == type);
         }
 
         private AttributeInformation Get(string title, AttributeType type)
         {
             var i = IndexOf(title);
-            if (i < 0 || (type != AttributeType.Any && attributes[i].Type != type))
+            if (i < 0 || (type != AttributeType.Any && Readable[i].Type != type))
             {
                 throw new NXException(512008, "Attribute not found: " + title);
             }
-            return attributes[i];
+            return Readable[i];
         }
 
         public string GetStringAttribute(string title) => Get(title, AttributeType.String).StringValue;
@@ -203,11 +206,11 @@ namespace NXOpen
 
         public AttributeInformation GetUserAttribute(string title, AttributeType type, int index) => Get(title, type);
 
-        public AttributeInformation[] GetUserAttributes() => attributes.ToArray();
+        public AttributeInformation[] GetUserAttributes() => Readable.ToArray();
 
-        public AttributeInformation[] GetUserAttributes(bool includeUnset) => attributes.ToArray();
+        public AttributeInformation[] GetUserAttributes(bool includeUnset) => Readable.ToArray();
 
-        public AttributeInformation[] GetAttributeTitlesByType(AttributeType type) => attributes.Where(a => type == AttributeType.Any || a.Type == type).ToArray();
+        public AttributeInformation[] GetAttributeTitlesByType(AttributeType type) => Readable.Where(a => type == AttributeType.Any || a.Type == type).ToArray();
 
         public string GetUserAttributeAsString(string title, AttributeType type, int index)
         {

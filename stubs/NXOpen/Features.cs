@@ -2,7 +2,7 @@
 // them. A builder holds the parameters it was given; CommitFeature makes the feature (or updates the edited one)
 // with those parameters and adds it to its part's feature list in timeline order. Features keep their parents
 // (the sketch or section curves they were built on); body features get a body whose faces carry the section's
-// edges (an extrusion's also its two caps). No solid modelling is done: bodies are not cut, united or measured.
+// edges (an extrusion's and a tab's also their two caps). No solid modelling is done: bodies are not cut, united or measured.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -129,19 +129,20 @@ namespace NXOpen.Features
             var body = new Body { IsSheetBody = sheet, OwningFeature = this };
             var edges = profile.OfType<Curve>().Select(c => new Edge(c.StartPoint, c.EndPoint, c is Line ? Edge.EdgeType.Linear : c is Arc ? Edge.EdgeType.Circular : Edge.EdgeType.Spline)).ToList();
             body.AddFace(Face.FaceType.Planar, edges);
-            if (this is Extrude extrude && extrude.Parameters != null)
+            // An extrusion's caps (a tab's two sides likewise, about its profile): the profile moved to its start and to
+            // its end, their edges ordered so that the start cap faces back along the direction and the end cap faces along it.
+            var caps = this is Extrude extrude && extrude.Parameters != null
+                ? (extrude.Parameters.Direction, extrude.Parameters.Start, extrude.Parameters.End) : (this as Tab)?.Sides(edges);
+            if (caps is var (d, start, end))
             {
-                // An extrusion's caps: the profile moved to its start and to its end, their edges ordered so that the
-                // start cap faces back along the direction and the end cap faces along it.
-                var d = extrude.Parameters.Direction;
                 var along = edges.Sum(e => (e.Start.X * e.End.Y - e.Start.Y * e.End.X) * d.Z + (e.Start.Y * e.End.Z - e.Start.Z * e.End.Y) * d.X
                     + (e.Start.Z * e.End.X - e.Start.X * e.End.Z) * d.Y) >= 0;
                 Point3d At(Point3d p, double t) => new Point3d(p.X + d.X * t, p.Y + d.Y * t, p.Z + d.Z * t);
                 IEnumerable<Edge> Cap(double t, bool forward) => forward
                     ? edges.Select(e => new Edge(At(e.Start, t), At(e.End, t), e.SolidEdgeType))
                     : edges.AsEnumerable().Reverse().Select(e => new Edge(At(e.End, t), At(e.Start, t), e.SolidEdgeType));
-                body.AddFace(Face.FaceType.Planar, Cap(extrude.Parameters.Start, !along));
-                body.AddFace(Face.FaceType.Planar, Cap(extrude.Parameters.End, along));
+                body.AddFace(Face.FaceType.Planar, Cap(start, !along));
+                body.AddFace(Face.FaceType.Planar, Cap(end, along));
             }
             OwningPart?.Add(body);
             bodies.Add(body);

@@ -330,6 +330,11 @@ namespace NXOpen
             created = parts.NewPart(NewFileName, MakeDisplayedPart);
             created.PartUnits = Units;
             created.UnitCollection.PartUnits = Units;
+            if (!UseBlankTemplate)
+            {
+                // A part made from a template holds the template's datum coordinate system, at the part's origin.
+                created.Features.CreateDatumCsysBuilder(null).Commit();
+            }
             return created;
         }
 
@@ -476,6 +481,7 @@ namespace NXOpen
         internal void Remove(NXObject obj)
         {
             objects.Remove(obj);
+            ComponentAssembly.Positioner.constraints.Remove(obj as Positioning.Constraint);
             MarkModified();
         }
 

@@ -1,6 +1,6 @@
 // Plain stand-in for the NX program's .NET API: sheet-metal tab and bend features (NXOpen.Features.SheetMetal)
-// with their builders, and raster images on planes (NXOpen.Display). Tabs keep their thickness, bends their angle,
-// radius and direction; bending moves no geometry.
+// with their builders, and raster images on planes (NXOpen.Display). Tabs keep their thickness and its side (a tab's
+// body has its two sides), bends their angle, radius and direction; bending moves no geometry.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,6 +45,20 @@ namespace NXOpen.Features
         internal Tab() : base("TAB") { }
 
         internal double Thickness { get; set; }
+
+        internal TabBuilder.ThicknessSideOptions ThicknessSide { get; set; }
+
+        /// <summary>The sheet's two sides: offsets along its profile's normal, the thickness centred on the profile or
+        /// wholly on its forward or reverse side; none for a profile that encloses no area.</summary>
+        internal (Vector3d, double, double)? Sides(IEnumerable<Edge> profile)
+        {
+            var n = profile.Aggregate(new Vector3d(), (v, e) => new Vector3d(v.X + e.Start.Y * e.End.Z - e.Start.Z * e.End.Y,
+                v.Y + e.Start.Z * e.End.X - e.Start.X * e.End.Z, v.Z + e.Start.X * e.End.Y - e.Start.Y * e.End.X));
+            var length = Math.Sqrt(n.X * n.X + n.Y * n.Y + n.Z * n.Z);
+            var start = ThicknessSide == TabBuilder.ThicknessSideOptions.Centered ? -Thickness / 2
+                : ThicknessSide == TabBuilder.ThicknessSideOptions.Forward ? 0 : -Thickness;
+            return length < 1e-12 ? null : (new Vector3d(n.X / length, n.Y / length, n.Z / length), start, start + Thickness);
+        }
     }
 
     public class Bend : BodyFeature
@@ -72,6 +86,7 @@ namespace NXOpen.Features.SheetMetal
             if (edited != null)
             {
                 Thickness.Value = edited.Thickness;
+                ThicknessSide = edited.ThicknessSide;
             }
         }
 
@@ -97,6 +112,7 @@ namespace NXOpen.Features.SheetMetal
                 throw new NXException(1400002, "The tab has no section");
             }
             tab.Thickness = Thickness.Value;
+            tab.ThicknessSide = ThicknessSide;
             tab.OwningPart = Part;
             if (Section != null)
             {

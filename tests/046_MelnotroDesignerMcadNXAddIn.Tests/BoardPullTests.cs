@@ -23,7 +23,7 @@ using Xunit;
 // import (design data in millimetres), the core's change detection compares it with the board NX holds, and the NX
 // board design service applies the changes on the NX stand-in (metric part). Sizes are read back from the stand-in
 // in millimetres.
-public class BoardPullTests
+public partial class BoardPullTests
 {
     private const int Mm = 393701; // board coordinates of one millimetre (10000 per mil)
     private readonly CompositionContainer container;
@@ -101,7 +101,7 @@ public class BoardPullTests
             held ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false));
         var service = container.GetExportedValue<IBoardDesignService>();
         service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(service, new object[] { new ProjectData { ID = "P1", ModelName = assembly.Name }, assembly, incoming, changes, null, null });
+            .Invoke(service, new object[] { new ProjectData { ID = "P1", ModelName = assembly.Name, LocalFolder = Path.GetDirectoryName(assembly.FullPath) }, assembly, incoming, changes, null, null });
     }
 
     private static double[] Box(Body body)
@@ -110,6 +110,14 @@ public class BoardPullTests
         UFSession.GetUFSession().Modl.AskBoundingBox(body.Tag, box);
         return box.Select(v => Math.Round(v, 3)).ToArray();
     }
+
+    // The part's round holes (diameter, X, Y), along X.
+    private static (double, double, double)[] Holes(Part part) => part.Features.GetFeatures().Where(f => f.FeatureType == "SIMPLE HOLE").Select(f =>
+    {
+        UFSession.GetUFSession().Modl.AskSimpleHoleParms(f.Tag, 0, out var diameter, out _, out _, out _);
+        var at = ((BodyFeature)f).Location;
+        return (Math.Round(double.Parse(diameter, System.Globalization.CultureInfo.InvariantCulture), 3), Math.Round(at.X, 3), Math.Round(at.Y, 3));
+    }).OrderBy(h => h.Item2).ToArray();
 
     // The pulled board is as large and as thick as the design says, in the part's millimetres.
     [Fact]
@@ -132,13 +140,7 @@ public class BoardPullTests
         Pull(held, null);
         Pull(Pushed(Board(1574803, new BoardPoint(30 * Mm, 25 * Mm, 0))), held);
 
-        var holes = assembly.FindBoardPart().Features.GetFeatures().Where(f => f.FeatureType == "SIMPLE HOLE").Select(f =>
-        {
-            UFSession.GetUFSession().Modl.AskSimpleHoleParms(f.Tag, 0, out var diameter, out _, out _, out _);
-            var at = ((BodyFeature)f).Location;
-            return (Math.Round(double.Parse(diameter, System.Globalization.CultureInfo.InvariantCulture), 3), Math.Round(at.X, 3), Math.Round(at.Y, 3));
-        });
-        Assert.Equal(new[] { (4.0, 10.0, 10.0) }, holes);
+        Assert.Equal(new[] { (4.0, 10.0, 10.0) }, Holes(assembly.FindBoardPart()));
         assembly.ComponentAssembly.RootComponent.GetChildren().Single(c => c.Name == "U1").GetPosition(out var position, out _);
         Assert.Equal((30.0, 25.0, 1.6), (Math.Round(position.X, 3), Math.Round(position.Y, 3), Math.Round(position.Z, 3)));
     }

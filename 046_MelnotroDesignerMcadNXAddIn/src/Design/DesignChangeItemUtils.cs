@@ -21,14 +21,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                 return null;
             }
 
-            // Add and a shape change read the incoming object, while the display items produced by
-            // TransformCutoutChange keep their shape in BoardObject.
+            // The detection gives an added or removed cutout, and a reshaped one as it was, in BoardObject, as do the
+            // display items produced by TransformCutoutChange.
             switch (change.ChangeType)
             {
                 case DataChangeType.Add:
-                    return change.NewObject as BoardCutout;
+                case DataChangeType.Removed:
                 case DataChangeType.ShapeChanged:
-                    return change.NewObject as BoardCutout;
                 case DataChangeType.DisplayNew:
                     return change.BoardObject as BoardCutout;
                 case DataChangeType.DisplayOld:
@@ -50,12 +49,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
             switch (change.ChangeType)
             {
-                case DataChangeType.Add:
-                    return change.NewObject as BoardHole;
-                case DataChangeType.ShapeChanged:
-                    return change.NewObject as BoardHole;
                 case DataChangeType.Sweep:
                     return change.NewObject as BoardHole;
+                case DataChangeType.Add:
+                case DataChangeType.Removed:
+                case DataChangeType.ShapeChanged:
                 case DataChangeType.DisplayNew:
                     return change.BoardObject as BoardHole;
                 case DataChangeType.DisplayOld:
@@ -66,11 +64,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         }
 
         /// <summary>
-        /// Expands an Add or a shape change into a DisplayOld item for BoardObject followed by a DisplayNew
-        /// item for NewObject; other change types pass through unchanged and non-hole items yield
-        /// nothing.
+        /// Expands a move or a shape change into a DisplayOld item for BoardObject (the hole as it was) followed by a
+        /// DisplayNew item for the hole in the board data; other change types pass through unchanged and non-hole
+        /// items yield nothing.
         /// </summary>
-        public static IEnumerable<DesignChangeItem> TransformHoleChange(this DesignChangeItem change)
+        public static IEnumerable<DesignChangeItem> TransformHoleChange(this DesignChangeItem change, IDesignData boardData)
         {
             if (change.ObjectType != DataChangeObjectType.BoardHole)
             {
@@ -79,10 +77,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
             switch (change.ChangeType)
             {
-                case DataChangeType.Add:
+                case DataChangeType.Move:
                 case DataChangeType.ShapeChanged:
-                    // For Add the BoardObject may have no prior hole; a null here throws when the
-                    // first item is enumerated, because the iterator runs lazily.
                     BoardHole oldHole = change.BoardObject as BoardHole;
                     // The UniqueID is copied so that old and new previews can be matched back to
                     // the same hole.
@@ -95,7 +91,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                         ChangeType = DataChangeType.DisplayOld,
                         UniqueID = oldHole.UniqueID
                     };
-                    BoardHole newHole = change.NewObject as BoardHole;
+                    BoardHole newHole = boardData.GetBoardObjectByDesignator(change.ObjectDesignator, change.UniqueID) as BoardHole;
                     yield return new DesignChangeItem() 
                     { 
                         ObjectDesignator = newHole.OriginalDesignator, 
@@ -116,7 +112,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         /// Cutout counterpart of TransformHoleChange; these items carry no UniqueID, so they are
         /// matched by designator only.
         /// </summary>
-        public static IEnumerable<DesignChangeItem> TransformCutoutChange(this DesignChangeItem change)
+        public static IEnumerable<DesignChangeItem> TransformCutoutChange(this DesignChangeItem change, IDesignData boardData)
         {
             if (change.ObjectType != DataChangeObjectType.BoardCutout)
             {
@@ -125,7 +121,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
             switch (change.ChangeType)
             {
-                case DataChangeType.Add:
+                case DataChangeType.Move:
                 case DataChangeType.ShapeChanged:
                     BoardCutout oldShape = change.BoardObject as BoardCutout;
                     yield return new DesignChangeItem() 
@@ -136,7 +132,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                         ChangeType = DataChangeType.DisplayOld, 
                         AssociatedComponentDesignator = oldShape.AssociatedComponentDesignator
                     };
-                    BoardCutout newShape = change.NewObject as BoardCutout;
+                    BoardCutout newShape = boardData.GetBoardObjectByDesignator(change.ObjectDesignator) as BoardCutout;
                     yield return new DesignChangeItem() 
                     { ObjectDesignator = newShape.Designator, 
                         ObjectType = DataChangeObjectType.BoardCutout, 

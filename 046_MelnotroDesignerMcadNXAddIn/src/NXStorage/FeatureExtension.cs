@@ -93,7 +93,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             {
                 return BoardFeatureType.Undefined;
             }
-            return EnumConverter.StringToEnum<BoardFeatureType>(typeId);
+            // The hole appender tags its circular holes with the board object type DesignatorMark: they are board holes.
+            return typeId == BoardObjectType.DesignatorMark.EnumToString() ? BoardFeatureType.Hole : EnumConverter.StringToEnum<BoardFeatureType>(typeId);
         }
 
         public static void SetFeatureType(this Feature feature, BoardFeatureType featureType)

@@ -123,7 +123,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                     // outside the region are dropped.
                     addedChanges = changes
                         .Where(x => x.ObjectType == DataChangeObjectType.BoardCutout)
-                        .SelectMany(x => x.TransformCutoutChange())
+                        .SelectMany(x => x.TransformCutoutChange(boardData))
                         .Select(x => new
                         {
                             x,
@@ -149,10 +149,15 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                 {
                     switch (change.ChangeType)
                     {
+                        // A moved or reshaped cutout is removed as it was and added as it is now (once, when it
+                        // has both changes).
                         case DataChangeType.Added:
-                            addedCutout.Add(change.BoardObject as BoardCutout);
+                        case DataChangeType.DisplayNew:
+                            if (!addedCutout.Contains(change.BoardObject as BoardCutout))
+                                addedCutout.Add(change.BoardObject as BoardCutout);
                             break;
                         case DataChangeType.Removed:
+                        case DataChangeType.DisplayOld:
                             logger.Debug("Removing object " + change.ObjectDesignator);
                             ExecuteFeatureRemoving(regionProxy.BoardPart, holeAndCutFeatures, change.ObjectDesignator, change.UniqueID);
                             break;
@@ -203,7 +208,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                 {
                     addedChanges = changes
                         .Where(x => x.ObjectType == DataChangeObjectType.Hole)
-                        .SelectMany(x => x.TransformHoleChange())
+                        .SelectMany(x => x.TransformHoleChange(boardData))
                         .Select(x => new
                         {
                             x,
@@ -246,10 +251,15 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                 {
                     switch (change.ChangeType)
                     {
+                        // A moved or resized hole is removed as it was and added as it is now (once, when it has
+                        // both changes).
                         case DataChangeType.Added:
-                            addedHoles.Add(change.BoardObject as BoardHole);
+                        case DataChangeType.DisplayNew:
+                            if (!addedHoles.Contains(change.BoardObject as BoardHole))
+                                addedHoles.Add(change.BoardObject as BoardHole);
                             break;
                         case DataChangeType.Removed:
+                        case DataChangeType.DisplayOld:
                             logger.Debug("Removing object " + change.ObjectDesignator);
                             ExecuteFeatureRemoving(regionProxy.BoardPart, holeAndCutFeatures, change.ObjectDesignator, change.UniqueID);
                             break;

@@ -64,7 +64,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             {
                 designator = cutout.Designator,
                 id = cutout.MultiHoleSketchId,
-                holeType = HoleType.Slot,
+                holeType = HoleType.Cutout,
                 isPlated = 0
             };
         }

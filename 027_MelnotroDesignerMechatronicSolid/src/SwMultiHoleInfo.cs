@@ -131,7 +131,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 {
                     designator = p.Designator,
                     id = p.MultiHoleSketchId,
-                    holeType = HoleType.Slot,
+                    holeType = HoleType.Cutout,
                     isPlated = 0
                 });
             }

@@ -171,7 +171,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
 
         /// <summary>
         /// The pulled board pushed back as the board design service reads it (the exporter over the board assembly): U1 and U2
-        /// of one footprint, the square hole H1, the round hole H2 and the cutout C1 come back in board units. A model
+        /// of one footprint, the square hole H1, the round hole H2 and the cutout C1 (under its own designator) come back in board units. A model
         /// without the type id the model import writes is marked as a free body on the way (saved, closed, opened again).
         /// </summary>
         [Theory]
@@ -203,6 +203,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 var h2 = pushed.Holes.Single(h => h.Designator == "H2");
                 Assert.Equal(new object[] { HoleType.Rectangular, new BoardPoint(1000000, 1000000, 0), new BoardPoint(10000000, 10000000, 0), HoleType.Circular, 500000, new BoardPoint(3000000, 12000000, 0) },
                     new object[] { h1.HoleType, h1.Size, h1.Location, h2.HoleType, h2.Diameter, h2.Location });
+                Assert.Equal("C1", pushed.Cutouts.Single().Designator);
                 Assert.Equal(new[] { new BoardPoint(14000000, 10000000), new BoardPoint(18000000, 10000000), new BoardPoint(18000000, 13000000), new BoardPoint(14000000, 13000000) },
                     RigidFlexTests.Points(pushed.Cutouts.Single().Shape).Distinct());
             }

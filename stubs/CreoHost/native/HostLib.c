@@ -15,6 +15,7 @@
 #include <string.h>
 #include <stdio.h>
 #include <unistd.h>
+#include <math.h>
 
 typedef uint16_t wch;
 
@@ -876,6 +877,9 @@ int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
 
 #define PRO_TYPE_SURFACE 5
 #define FEAT_EXTRUDE 917
+#define FEAT_CUT 916
+#define E_REMOVE_MATERIAL 2023
+#define FEAT_HOLE 911
 #define ELEM_INT 1
 #define ELEM_DOUBLE 2
 #define ELEM_POINTER 3
@@ -1043,7 +1047,9 @@ void ProEntityCircle2DWrapper_SetRadius(Ent *e, double r) { e->v[2] = r; }
 
 /* ---- sections */
 
-typedef struct Section { Ent *ents; int next_entity, dimensions, constraints, intent_manager; double epsilon; } Section;
+/* A constraint between two entity points: its type and, for each, the entity's id and which point of it. */
+typedef struct SecConstr { int type, entity[2], point[2]; } SecConstr;
+typedef struct Section { Ent *ents; int next_entity, dimensions, constraints, intent_manager; double epsilon; SecConstr *constr; } Section;
 
 Section *ProSectionWrapper_Alloc(void) { return calloc(1, sizeof(Section)); }
 void ProSectionWrapper_Free(Section *s) { (void)s; }
@@ -1087,6 +1093,24 @@ void ProSectionWrapper_EntityIdsGet(Section *s, void (*callback)(int)) { for (En
 void ProSectionWrapper_ConstraintIdsGet(Section *s, void (*callback)(int)) { for (int i = 0; s && i < s->constraints; i++) callback(i); }
 void ProSectionWrapper_DimensionIdsGet(Section *s, void (*callback)(int)) { for (int i = 0; s && i < s->dimensions; i++) callback(i); }
 int ProSectionWrapper_EntityIsProjection(Section *s, int id) { Ent *e = section_entity(s, id); return e ? e->projection : 0; }
+/* The point of an entity at a parameter (0 its start, 1 its end), in section coordinates. */
+static void entity_point(const Ent *e, double t, double *p)
+{
+    if (e->type == ENT_LINE || e->type == ENT_CENTER_LINE) { p[0] = e->v[0] + t * (e->v[2] - e->v[0]); p[1] = e->v[1] + t * (e->v[3] - e->v[1]); }
+    else if (e->type == ENT_ARC) { double a = e->v[2] + t * (e->v[3] - e->v[2]); p[0] = e->v[0] + e->v[4] * cos(a); p[1] = e->v[1] + e->v[4] * sin(a); }
+    else if (e->type == ENT_CIRCLE) { p[0] = e->v[0] + e->v[2] * cos(6.283185307179586 * t); p[1] = e->v[1] + e->v[2] * sin(6.283185307179586 * t); }
+    else { p[0] = e->v[0]; p[1] = e->v[1]; }
+    p[2] = 0;
+}
+int ProSectionWrapper_EntityCoordEval(Section *s, int id, double t, double *point)
+{
+    Ent *e = section_entity(s, id);
+    if (!e) return PRO_TK_BAD_INPUTS;
+    entity_point(e, t, point);
+    return PRO_TK_NO_ERROR;
+}
+/* Centerlines are the construction entities (the sketch's references, bounding nothing). */
+int ProSectionWrapper_EntityIsConstruction(Section *s, int id) { Ent *e = section_entity(s, id); return e && e->type == ENT_CENTER_LINE; }
 
 /* A datum plane seen edge-on: a centerline through the section's origin. */
 int ProSectionWrapper_EntityFromProjection(Section *s, Ref *selection)
@@ -1107,7 +1131,6 @@ Ref *ProSectionWrapper_EntitySelectedGet(Section *s, int id, int pointType)
 
 int ProSectionWrapper_Solve(Section *s) { return s ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS; }
 int ProSectionWrapper_SolveRigid(Section *s) { return ProSectionWrapper_Solve(s); }
-int ProSectionWrapper_Autodim(Section *s) { return ProSectionWrapper_Solve(s); }
 
 int ProSecDimWrapper_Create(Section *s, int *ids, int *pointTypes, int count, int type, double *place)
 {
@@ -1119,8 +1142,11 @@ void ProSecDimWrapper_IdsGet(Section *s, void (*callback)(int)) { ProSectionWrap
 
 int ProSecConstrWrapper_CreateTwo(Section *s, Ref *first, Ref *second, int type)
 {
-    (void)type;
-    return s && first && second ? s->constraints++ : -1;
+    if (!s || !first || !second) return -1;
+    s->constr = realloc(s->constr, (size_t)(s->constraints + 1) * sizeof(SecConstr));
+    SecConstr c = { type, { first->entity, second->entity }, { first->point, second->point } };
+    s->constr[s->constraints] = c;
+    return s->constraints++;
 }
 
 typedef struct Constraint { Section *section; int id; } Constraint;
@@ -1134,6 +1160,11 @@ Constraint *ProSecConstrWrapper_ConstraintsGet(Section *s, int id)
 }
 
 void ProSecConstrWrapper_Free(Constraint *c) { free(c); }
+int ProSecConstrWrapper_TypeGet(Constraint *c) { return c ? c->section->constr[c->id].type : -1; }
+int ProSecConstrWrapper_StatusGet(Constraint *c) { return c ? 1 : 0; } /* enabled */
+int ProSecConstrWrapper_NumRefsGet(Constraint *c) { return c ? 2 : 0; }
+int ProSecConstrWrapper_RefIdGet(Constraint *c, int index) { return c && index >= 0 && index < 2 ? c->section->constr[c->id].entity[index] : -1; }
+int ProSecConstrWrapper_RefSenseGet(Constraint *c, int index) { return c && index >= 0 && index < 2 ? c->section->constr[c->id].point[index] : 0; }
 
 /* ---- features made from element trees */
 
@@ -1148,6 +1179,8 @@ static void take_tree(Feature *f, Elem *tree, int options)
     f->tree = tree;
     Elem *type = child_by_id(tree, E_FEATURE_TYPE), *name = child_by_id(tree, E_STD_FEATURE_NAME);
     if (type) f->type = type->i;
+    Elem *remove = child_by_id(tree, E_REMOVE_MATERIAL);
+    if (f->type == FEAT_EXTRUDE && remove && remove->i == FEAT_CUT) f->type = FEAT_CUT; /* an extrude that removes material is a cut */
     if (name && name->ws[0]) wcopy(f->name, name->ws, NAME_LEN);
     Elem *section = child_by_id(tree, E_STD_SECTION);
     Elem *sketcher = child_by_id(section, E_SKETCHER), *use = child_by_id(section, E_SEC_USE_SKETCH);
@@ -1203,14 +1236,14 @@ void ProFeatureWrapper_Delete(Item *it)
 
 /* ---- an extrude's surface and its appearance */
 
-/* An extrude and a datum plane have one surface each (no solid is modelled): visited while the feature is there
-   and not suppressed. */
+/* An extrude has a front and a back face, a datum plane and a hole one surface each (no solid is modelled):
+   visited while the feature is there and not suppressed. */
 void ProFeatureWrapper_GeomitemVisit(Item *it, int type, void (*callback)(Model *, int, int))
 {
     Feature *f = item_feature(it);
-    if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_DATUM) && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
+    if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_CUT || f->type == FEAT_DATUM || f->type == FEAT_HOLE) && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
         callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + f->id);
-    if (f && f->type == FEAT_EXTRUDE && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
+    if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_CUT) && f->status == FEATURE_ACTIVE && type == PRO_TYPE_SURFACE)
         callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + BACK_FACE + f->id);
 }
 
@@ -1309,35 +1342,117 @@ void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity)
 void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, 260); }
 
 
-/* ---- a surface's geometry: a datum plane's normal, from its tree (the default planes along X, Y, Z; an offset
-   plane along its reference, turned back when flipped); an extrude's front face faces +Z, its back face -Z. */
+/* ---- a surface's geometry, from the features: a plane (its axes, normal and origin in the model). A datum plane
+   lies along X, Y or Z through the origin (the default planes), or is offset from its reference along that plane's
+   normal, turned back when flipped. An extrude's faces lie on its sketch's plane (the datum plane its sketch is
+   placed on; the XY plane when none is named): the front face faces along that plane's normal at the extrude's
+   depth, the back face the other way at its start (the blind depth before the plane, or the offset from it; 0
+   for the other depth types). A hole's one surface is its placement surface's plane, moved to its two distances
+   from its dimension references. */
 #define E_DTMPLN_CONSTRAINTS 410
 #define E_DTMPLN_CONSTRAINT 411
 #define E_DTMPLN_CONSTR_TYPE 412
 #define E_DTMPLN_CONSTR_REF 413
+#define E_DTMPLN_CONSTR_REF_OFFSET 414
 #define E_DTMPLN_FLIP_DIR 3123
+#define E_STD_SEC_SETUP_PLANE 450
+#define E_STD_SEC_PLANE 451
+#define E_STD_EXT_DEPTH 515
+#define E_EXT_DEPTH_FROM 428
+#define E_EXT_DEPTH_TO 429
+#define E_EXT_DEPTH_FROM_TYPE 430
+#define E_EXT_DEPTH_FROM_VALUE 431
+#define E_EXT_DEPTH_TO_TYPE 433
+#define E_EXT_DEPTH_TO_VALUE 434
+#define E_EXT_DEPTH_FROM_REF_TRF_VAL 6014
+#define E_HLE_PLACEMENT 1340
+#define E_HLE_PRIM_REF 1341
+#define DEPTH_FROM_BLIND 0x80
+#define DEPTH_FROM_REF 0x800
+#define DEPTH_TO_BLIND 0x40000
 Item *ProGeomitemWrapper_ToSurface(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
 void ProSurfaceWrapper_Free(Item *it) { (void)it; }
 
-static void feature_normal(Model *m, Feature *f, double *n, int depth)
+typedef struct Plane { double e1[3], e2[3], n[3], o[3]; } Plane;
+
+/* e1 and e2 complete a right-handed frame around the normal (for the XY plane, X and Y). */
+static void complete_frame(Plane *p)
 {
-    n[0] = 0; n[1] = 0; n[2] = 1;
-    Elem *c = f && f->type == FEAT_DATUM ? child_by_id(child_by_id(f->tree, E_DTMPLN_CONSTRAINTS), E_DTMPLN_CONSTRAINT) : NULL;
-    Elem *type = child_by_id(c, E_DTMPLN_CONSTR_TYPE), *ref = child_by_id(c, E_DTMPLN_CONSTR_REF), *flip = child_by_id(f ? f->tree : NULL, E_DTMPLN_FLIP_DIR);
-    if (!type) return;
-    if (type->i == 7 || type->i == 8) { n[2] = 0; n[type->i - 7] = 1; }
-    else if (type->i == 3 && ref && ref->ref.owner && depth < 8)
-        feature_normal(ref->ref.owner, find_feature(ref->ref.owner, ref->ref.type == PRO_TYPE_SURFACE ? ref->ref.id - SURFACE_ID_BASE : ref->ref.id), n, depth + 1);
-    if (flip && flip->i) { n[0] = -n[0]; n[1] = -n[1]; n[2] = -n[2]; }
-    (void)m;
+    double *n = p->n, a[3] = { n[0] * n[0] < 0.5 ? 1 : 0, n[0] * n[0] < 0.5 ? 0 : 1, 0 };
+    p->e2[0] = n[1] * a[2] - n[2] * a[1]; p->e2[1] = n[2] * a[0] - n[0] * a[2]; p->e2[2] = n[0] * a[1] - n[1] * a[0];
+    p->e1[0] = p->e2[1] * n[2] - p->e2[2] * n[1]; p->e1[1] = p->e2[2] * n[0] - p->e2[0] * n[2]; p->e1[2] = p->e2[0] * n[1] - p->e2[1] * n[0];
+}
+
+static void plane_of(Feature *f, int back, Plane *p, int depth);
+
+/* The plane of a selected surface (a feature's, or an extrude's front or back face) or datum plane. */
+static void ref_plane(Elem *ref, Plane *p, int depth)
+{
+    int id = ref ? ref->ref.id : 0, surface = ref && ref->ref.type == PRO_TYPE_SURFACE && id >= SURFACE_ID_BASE;
+    Feature *f = ref && ref->vtype == ELEM_SELECTION && depth < 8 ? find_feature(ref->ref.owner, surface ? (id - SURFACE_ID_BASE) % BACK_FACE : id) : NULL;
+    plane_of(f, surface && id - SURFACE_ID_BASE >= BACK_FACE, p, depth + 1);
+}
+
+/* The plane a sketch is placed on (the XY plane when it names none). */
+static void sketch_plane(Feature *sketch, Plane *p, int depth)
+{
+    Elem *placement = child_by_id(child_by_id(child_by_id(sketch ? sketch->tree : NULL, E_STD_SECTION), E_STD_SEC_SETUP_PLANE), E_STD_SEC_PLANE);
+    memset(p, 0, sizeof *p);
+    p->n[2] = 1;
+    if (placement && placement->vtype == ELEM_SELECTION) ref_plane(placement, p, depth);
+    complete_frame(p);
+}
+
+static double child_double(Elem *e, int id1, int id2) { Elem *c = child_by_id(child_by_id(e, id1), id2); return c ? c->d : 0; }
+static int child_int(Elem *e, int id1, int id2) { Elem *c = child_by_id(child_by_id(e, id1), id2); return c ? c->i : 0; }
+
+static void plane_of(Feature *f, int back, Plane *p, int depth)
+{
+    memset(p, 0, sizeof *p);
+    p->n[2] = 1;
+    Elem *tree = f ? f->tree : NULL;
+    if (f && f->type == FEAT_DATUM) {
+        Elem *c = child_by_id(child_by_id(tree, E_DTMPLN_CONSTRAINTS), E_DTMPLN_CONSTRAINT);
+        Elem *type = child_by_id(c, E_DTMPLN_CONSTR_TYPE), *offset = child_by_id(c, E_DTMPLN_CONSTR_REF_OFFSET), *flip = child_by_id(tree, E_DTMPLN_FLIP_DIR);
+        if (type && (type->i == 7 || type->i == 8)) { p->n[2] = 0; p->n[type->i - 7] = 1; }
+        else if (type && type->i == 3) {
+            ref_plane(child_by_id(c, E_DTMPLN_CONSTR_REF), p, depth);
+            for (int i = 0; i < 3; i++) p->o[i] += (offset ? offset->d : 0) * p->n[i];
+        }
+        if (flip && flip->i) for (int i = 0; i < 3; i++) p->n[i] = -p->n[i];
+    } else if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_CUT)) {
+        Feature *sketch = f;
+        Elem *use = child_by_id(child_by_id(tree, E_STD_SECTION), E_SEC_USE_SKETCH);
+        if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
+        sketch_plane(sketch, p, depth);
+        Elem *ext = child_by_id(tree, E_STD_EXT_DEPTH);
+        int from = child_int(ext, E_EXT_DEPTH_FROM, E_EXT_DEPTH_FROM_TYPE), to = child_int(ext, E_EXT_DEPTH_TO, E_EXT_DEPTH_TO_TYPE);
+        double at = !back ? (to == DEPTH_TO_BLIND ? child_double(ext, E_EXT_DEPTH_TO, E_EXT_DEPTH_TO_VALUE) : 0)
+            : from == DEPTH_FROM_BLIND ? -child_double(ext, E_EXT_DEPTH_FROM, E_EXT_DEPTH_FROM_VALUE)
+            : from == DEPTH_FROM_REF ? -child_double(ext, E_EXT_DEPTH_FROM, E_EXT_DEPTH_FROM_REF_TRF_VAL) : 0;
+        for (int i = 0; i < 3; i++) { p->o[i] += at * p->n[i]; if (back) p->n[i] = -p->n[i]; }
+    } else if (f && f->type == FEAT_HOLE) {
+        Elem *placement = child_by_id(tree, E_HLE_PLACEMENT);
+        ref_plane(child_by_id(placement, E_HLE_PRIM_REF), p, depth);
+        static const int refs[2][2] = { { 704, 706 }, { 707, 708 } }; /* DIM_REF1/DIST1, DIM_REF2/DIST2 */
+        for (int k = 0; k < 2; k++) {
+            Elem *dist = child_by_id(placement, refs[k][1]);
+            Plane r;
+            ref_plane(child_by_id(placement, refs[k][0]), &r, depth);
+            double along = (dist ? dist->d : 0) - ((p->o[0] - r.o[0]) * r.n[0] + (p->o[1] - r.o[1]) * r.n[1] + (p->o[2] - r.o[2]) * r.n[2]);
+            for (int i = 0; i < 3; i++) p->o[i] += along * r.n[i];
+        }
+    }
+    complete_frame(p);
 }
 
 int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
 {
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
-    feature_normal(it->owner, f, normal, 0);
-    if (it->id - SURFACE_ID_BASE >= BACK_FACE) normal[2] = -normal[2];
+    Plane p;
+    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &p, 0);
+    memcpy(normal, p.n, sizeof p.n);
     return PRO_TK_NO_ERROR;
 }
 
@@ -1456,18 +1571,18 @@ int ProSurfacedataWrapper_TypeGet(Item *it) { return surface_feature(it) ? PRO_S
 
 int ProSurfacedataWrapper_PlaneDataGet(Item *it, double *e1, double *e2, double *e3, double *origin)
 {
-    if (ProSurfaceWrapper_NormalGet(it, e3) != PRO_TK_NO_ERROR) return PRO_TK_BAD_INPUTS;
-    /* e1 and e2 complete a right-handed frame around the normal (the planes here lie along the axes) */
-    double a[3] = { e3[0] * e3[0] < 0.5 ? 1 : 0, e3[0] * e3[0] < 0.5 ? 0 : 1, 0 };
-    e2[0] = e3[1] * a[2] - e3[2] * a[1]; e2[1] = e3[2] * a[0] - e3[0] * a[2]; e2[2] = e3[0] * a[1] - e3[1] * a[0];
-    e1[0] = e2[1] * e3[2] - e2[2] * e3[1]; e1[1] = e2[2] * e3[0] - e2[0] * e3[2]; e1[2] = e2[0] * e3[1] - e2[1] * e3[0];
-    origin[0] = origin[1] = origin[2] = 0;
+    Feature *f = surface_feature(it);
+    if (!f) return PRO_TK_BAD_INPUTS;
+    Plane p;
+    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &p, 0);
+    memcpy(e1, p.e1, sizeof p.e1); memcpy(e2, p.e2, sizeof p.e2); memcpy(e3, p.n, sizeof p.n); memcpy(origin, p.o, sizeof p.o);
     return PRO_TK_NO_ERROR;
 }
 
 #define PRO_TYPE_EDGE 6
-/* An edge starts as an item does (owner, type, id), so the geometry-data calls take either; it keeps its sketch entity. */
-typedef struct Edge { Model *owner; int type; int id; Ent ent; } Edge;
+/* An edge starts as an item does (owner, type, id), so the geometry-data calls take either; it keeps its sketch entity
+   and where the sketch's axes lie on its face (the sketch plane's axes at the face's origin). */
+typedef struct Edge { Model *owner; int type; int id; Ent ent; double e1[3], e2[3], o[3]; } Edge;
 int ProSurfaceWrapper_ContourEdgesVisit(Item *it, void (*callback)(Edge *))
 {
     Feature *f = surface_feature(it);
@@ -1476,11 +1591,15 @@ int ProSurfaceWrapper_ContourEdgesVisit(Item *it, void (*callback)(Edge *))
     Elem *use = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SEC_USE_SKETCH);
     if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
     Elem *sketcher = sketch ? child_by_id(child_by_id(sketch->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    Plane front, face;
+    plane_of(f, 0, &front, 0);
+    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &face, 0);
     int i = 0;
     for (Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL; e; e = e->next, i++) {
         if (e->type == ENT_CENTER_LINE || e->type == ENT_COORD_SYS || e->type == ENT_POINT) continue;
         Edge *edge = calloc(1, sizeof(Edge));
         edge->owner = it->owner; edge->type = PRO_TYPE_EDGE; edge->id = it->id * 100 + i; edge->ent = *e;
+        memcpy(edge->e1, front.e1, sizeof front.e1); memcpy(edge->e2, front.e2, sizeof front.e2); memcpy(edge->o, face.o, sizeof face.o);
         callback(edge);
     }
     return PRO_TK_NO_ERROR;
@@ -1492,16 +1611,21 @@ Edge *ProGeomitemdataWrapper_CurveDataGet(Edge *e) { return e && e->type == PRO_
 void ProCurvedataWrapper_EmptyFree(Edge *e) { (void)e; }
 /* The toolkit's entity types: 2 line, 3 arc (a full circle is an arc of a whole turn). */
 int ProCurvedataWrapper_TypeGet(Edge *e) { return !e ? -1 : e->ent.type == ENT_LINE ? 2 : e->ent.type == ENT_ARC || e->ent.type == ENT_CIRCLE ? 3 : -1; }
+/* A point of the edge's sketch in the model. */
+static void edge_point(Edge *e, double x, double y, double *point)
+{
+    for (int i = 0; i < 3; i++) point[i] = e->o[i] + x * e->e1[i] + y * e->e2[i];
+}
 void ProCurvedataWrapper_LinedataGet(Edge *e, double *end1, double *end2)
 {
-    end1[0] = e->ent.v[0]; end1[1] = e->ent.v[1]; end1[2] = 0;
-    end2[0] = e->ent.v[2]; end2[1] = e->ent.v[3]; end2[2] = 0;
+    edge_point(e, e->ent.v[0], e->ent.v[1], end1);
+    edge_point(e, e->ent.v[2], e->ent.v[3], end2);
 }
 void ProCurvedataWrapper_ArcdataGet(Edge *e, double *v1, double *v2, double *origin, double *start, double *end, double *radius)
 {
     int circle = e->ent.type == ENT_CIRCLE;
-    v1[0] = 1; v1[1] = 0; v1[2] = 0; v2[0] = 0; v2[1] = 1; v2[2] = 0;
-    origin[0] = e->ent.v[0]; origin[1] = e->ent.v[1]; origin[2] = 0;
+    memcpy(v1, e->e1, sizeof e->e1); memcpy(v2, e->e2, sizeof e->e2);
+    edge_point(e, e->ent.v[0], e->ent.v[1], origin);
     *start = circle ? 0 : e->ent.v[2]; *end = circle ? 6.283185307179586 : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
 }
 
@@ -1533,4 +1657,100 @@ int CreoHost_ComponentPosition(const wch *modelName, int featureId, double *matr
     if (!f || !f->component) return -1;
     memcpy(matrix, f->position, sizeof f->position);
     return 0;
+}
+
+/* ---- a sketched feature's sections (its own, or the sketch it uses: one; none without a section), a section's
+   placement (its sketch plane's axes, normal and origin, row by row: the toolkit's 4x4 transform) and its shape
+   (its lines, arcs and circles chained by shared ends into loops, open or closed). */
+int ProFeatureWrapper_NumSectionsGet(Item *it)
+{
+    Feature *f = item_feature(it);
+    Elem *section = child_by_id(f ? f->tree : NULL, E_STD_SECTION), *use = child_by_id(section, E_SEC_USE_SKETCH), *sketcher = child_by_id(section, E_SKETCHER);
+    return (use && use->vtype == ELEM_SELECTION && use->ref.owner) || (sketcher && sketcher->special) ? 1 : 0;
+}
+
+static Feature *section_feature(Section *s)
+{
+    for (Model *m = models; m && s; m = m->next)
+        for (Feature *f = m->features; f; f = f->next) {
+            Elem *sketcher = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER);
+            if (sketcher && sketcher->special == s) return f;
+        }
+    return NULL;
+}
+
+int ProSectionWrapper_LocationGet(Section *s, double *matrix)
+{
+    if (!s) return PRO_TK_BAD_INPUTS;
+    Plane p;
+    sketch_plane(section_feature(s), &p, 0);
+    memset(matrix, 0, 16 * sizeof(double));
+    memcpy(matrix, p.e1, sizeof p.e1); memcpy(matrix + 4, p.e2, sizeof p.e2); memcpy(matrix + 8, p.n, sizeof p.n); memcpy(matrix + 12, p.o, sizeof p.o);
+    matrix[15] = 1;
+    return PRO_TK_NO_ERROR;
+}
+
+static int root_of(int *parent, int i) { while (parent[i] != i) i = parent[i]; return i; }
+
+int ProSectionWrapper_ShapeGet(Section *s)
+{
+    enum { EMPTY, POINTS, ONE_OPEN, ONE_CLOSED, MULTI_OPEN, MULTI_CLOSED, MIXED };
+    int n = 0, points = 0;
+    for (Ent *e = s ? s->ents : NULL; e; e = e->next) n += e->type == ENT_LINE || e->type == ENT_ARC || e->type == ENT_CIRCLE;
+    if (!n) { for (Ent *e = s ? s->ents : NULL; e; e = e->next) points += e->type == ENT_POINT; return points ? POINTS : EMPTY; }
+    double (*ends)[2][3] = calloc((size_t)n, sizeof *ends);
+    int *parent = calloc((size_t)n, sizeof(int)), (*joined)[2] = calloc((size_t)n, sizeof *joined), *circle = calloc((size_t)n, sizeof(int));
+    int k = 0;
+    for (Ent *e = s->ents; e; e = e->next) {
+        if (e->type != ENT_LINE && e->type != ENT_ARC && e->type != ENT_CIRCLE) continue;
+        circle[k] = e->type == ENT_CIRCLE;
+        entity_point(e, 0, ends[k][0]); entity_point(e, 1, ends[k][1]);
+        parent[k] = k; k++;
+    }
+    for (int i = 0; i < n; i++)
+        for (int j = i + 1; j < n; j++)
+            for (int a = 0; a < 2 && !circle[i] && !circle[j]; a++)
+                for (int b = 0; b < 2; b++)
+                    if (fabs(ends[i][a][0] - ends[j][b][0]) < 1e-6 && fabs(ends[i][a][1] - ends[j][b][1]) < 1e-6) {
+                        joined[i][a] = joined[j][b] = 1;
+                        parent[root_of(parent, i)] = root_of(parent, j);
+                    }
+    int closed = 0, open = 0;
+    for (int r = 0; r < n; r++) {
+        if (root_of(parent, r) != r) continue;
+        int is_open = 0;
+        for (int i = 0; i < n; i++) if (root_of(parent, i) == r && !circle[i]) is_open |= !joined[i][0] || !joined[i][1];
+        if (is_open) open++; else closed++;
+    }
+    free(ends); free(parent); free(joined); free(circle);
+    return open && closed ? MIXED : closed ? (closed > 1 ? MULTI_CLOSED : ONE_CLOSED) : (open > 1 ? MULTI_OPEN : ONE_OPEN);
+}
+
+/* Dimensioning a section joins the ends its lines and arcs share (within its epsilon) with same-point constraints,
+   each pair once; there is nothing else to compute. */
+int ProSectionWrapper_Autodim(Section *s)
+{
+    if (!s) return PRO_TK_BAD_INPUTS;
+    double eps = s->epsilon > 0 ? s->epsilon : 1e-6;
+    for (Ent *a = s->ents; a; a = a->next)
+        for (Ent *b = a->next; b; b = b->next) {
+            if ((a->type != ENT_LINE && a->type != ENT_ARC) || (b->type != ENT_LINE && b->type != ENT_ARC)) continue;
+            for (int i = 1; i <= 2; i++)
+                for (int j = 1; j <= 2; j++) {
+                    double p[3], q[3];
+                    entity_point(a, i - 1, p); entity_point(b, j - 1, q);
+                    if (fabs(p[0] - q[0]) > eps || fabs(p[1] - q[1]) > eps) continue;
+                    int known = 0;
+                    for (int k = 0; k < s->constraints; k++) {
+                        SecConstr *c = &s->constr[k];
+                        known |= c->type == 0 && ((c->entity[0] == a->id && c->point[0] == i && c->entity[1] == b->id && c->point[1] == j)
+                                               || (c->entity[0] == b->id && c->point[0] == j && c->entity[1] == a->id && c->point[1] == i));
+                    }
+                    if (known) continue;
+                    Ref first = { 0 }, second = { 0 };
+                    first.entity = a->id; first.point = i; second.entity = b->id; second.point = j;
+                    ProSecConstrWrapper_CreateTwo(s, &first, &second, 0);
+                }
+        }
+    return PRO_TK_NO_ERROR;
 }

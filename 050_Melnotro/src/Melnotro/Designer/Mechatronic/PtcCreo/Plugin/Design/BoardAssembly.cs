@@ -685,7 +685,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             // The first matching feature of each type is taken, in the order the inspector returns
             // them.
             BoardOutlineExtrude = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_EXTRUDE);
-            BoardOutlineSketcher = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_GROUP);
+            BoardOutlineSketcher = features.FirstOrDefault(f => f.FeatureType == (int)ProFeatureType.FEATTYPE_SKETCHED_CURVE);
             var datums = from f in features where f.FeatureType == (int)ProFeatureType.PRO_FEAT_DATUM select f;
             // Datums are found by their name; a board without datums with these names leaves
             // BoardXDatum or BoardYDatum null.

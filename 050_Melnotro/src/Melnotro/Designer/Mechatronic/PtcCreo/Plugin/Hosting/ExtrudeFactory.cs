@@ -279,7 +279,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
                 DepthToType = (ProDepthToType)depthElement.GetChildById(ProElementId.PRO_E_EXT_DEPTH_TO, ProElementId.PRO_E_EXT_DEPTH_TO_TYPE).IntegerValue,
                 DepthToValue = depthElement.GetChildById(ProElementId.PRO_E_EXT_DEPTH_TO, ProElementId.PRO_E_EXT_DEPTH_TO_VALUE).DoubleValue,
                 Direction = (ProExtDirection)elemTree.GetChildById(ProElementId.PRO_E_STD_DIRECTION).IntegerValue,
-                PlaneOrientationDirection = elemTree.GetChildById(ProElementId.PRO_E_STD_SECTION).GetChildById(ProElementId.PRO_E_STD_SEC_SETUP_PLANE, ProElementId.PRO_E_STD_SEC_PLANE_ORIENT_DIR).IntegerValue,
+                PlaneOrientationDirection = elemTree.GetChildById(ProElementId.PRO_E_STD_SECTION).GetChildById(ProElementId.PRO_E_STD_SEC_SELECT, ProElementId.PRO_E_STD_SEC_PLANE_ORIENT_DIR).IntegerValue,
                 Surface = elemTree.GetChildById(ProElementId.PRO_E_EXT_SURF_CUT_SOLID_TYPE).IntegerValue == (int)ProExtFeatType.PRO_EXT_FEAT_TYPE_SURFACE,
                 RemoveMaterial = IsCutoutType((ProFeatureType)elemTree.GetChildById(ProElementId.PRO_E_REMOVE_MATERIAL).IntegerValue),
                 SketcherId = ExtractSketcherId(elemTree)

@@ -18,7 +18,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
     /// <summary>
     /// A board pull on the stand-in Creo session (stubs/CreoHost): the other side's design, written as IDX by 022's
     /// export and read by its import as a pull downloads it, built or changed by the add-in's board design service
-    /// (composed with the core's services; the outside ones mocks).
+    /// (composed with the core's services; the outside ones mocks), and the pulled board pushed back by the same service.
     /// </summary>
     public class BoardPullTests
     {
@@ -37,7 +37,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             container.ComposeExportedValue(errors.Object);
             container.ComposeExportedValue(new Mock<IRepositoryService>().Object);
             container.ComposeExportedValue(new Mock<IServerConnectionService>().Object);
-            container.ComposeExportedValue(new Mock<IDocumentService>().Object);
+            container.ComposeExportedValue(new Mock<Melnotro.Designer.Mechatronic.Plugin.Server.IPluginServerConnectionService>().Object);
+            container.ComposeExportedValue(Mock.Of<IDocumentService>(d => d.EnclosureModels == new List<Contracts.Design.Board.EnclosureBody>()));
             container.ComposeExportedValue(new Mock<IDesignShapeService>().Object);
             container.ComposeExportedValue(new Mock<IAnalyticsService>().Object);
             container.ComposeExportedValue(new Mock<IHashingService>().Object);
@@ -63,9 +64,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         {
             var service = container.GetExportedValue<IBoardDesignService>();
             service.GetType().GetMethod("ApplyChangesToBoard").Invoke(service, new object[] { new CreoDesignDataConfiguration { LocalFilesTestMode = true,
-                Project = new ProjectData { ModelName = assembly, RepositoryID = "R1" } }, design, changes, new Contracts.Settings.Caching.ServerSettingsLazyCache(
-                container.GetExportedValue<IServerSettingsService>(), container.GetExportedValue<IServerConnectionService>(), errors.Object, false), false, null, fresh });
+                Project = new ProjectData { ModelName = assembly, RepositoryID = "R1" } }, design, changes, Settings(), false, null, fresh });
         }
+
+        private Contracts.Settings.Caching.ServerSettingsLazyCache Settings() => new Contracts.Settings.Caching.ServerSettingsLazyCache(
+            container.GetExportedValue<IServerSettingsService>(), container.GetExportedValue<IServerConnectionService>(), errors.Object, false);
 
         // 50.8 x 38.1 mm, 1.6 mm thick, in a design whose unit is mm: the new board part (its length unit inches, as
         // the stand-in's new models have) is sketched 2 x 1.5 in and extruded 0.0629921 in (1.6 mm).
@@ -141,6 +144,42 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             var component = CreoSession.Features("CHANGE050").Single(f => f.Item3 == "R1").Item1;
             Assert.Equal(new[] { 1.181102, 0.787402, 0.062992 }, CreoSession.ComponentPosition("CHANGE050", component).Skip(12).Take(3).Select(v => Math.Round(v, 6)));
             Assert.DoesNotContain(errors.Invocations, i => i.Method.Name == "LogError");
+        }
+
+        // A board pulled with a round and a rectangular hole, a cutout and two components, pushed back through the
+        // add-in's push: each comes back at its place and size, in board units (1e-7 in, so 5 mm is 1968503).
+        [Fact]
+        public void A_pulled_board_pushed_back_gives_its_holes_cutout_and_components_at_their_places()
+        {
+            var units = container.GetExportedValue<IMeasurementUnitsService>();
+            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
+            BoardPoint[] Rect(double x0, double y0, double x1, double y1) => new[] { new BoardPoint(Mm(x0), Mm(y0), 0), new BoardPoint(Mm(x1), Mm(y0), 0),
+                new BoardPoint(Mm(x1), Mm(y1), 0), new BoardPoint(Mm(x0), Mm(y1), 0), new BoardPoint(Mm(x0), Mm(y0), 0) };
+            var first = Board(Mm(1), Mm(10));
+            var type = first.ComponentTypes.Single();
+            type.Components.Add(new BoardComponent { Id = "C-2", Designator = "R2", ComponentType = type, Location = new BoardPoint(Mm(30), Mm(25), 0), Placement = BoardComponentPlacement.Top });
+            var board = new BoardDesignData(first.ComponentTypes, first.Holes.Concat(new[] { new BoardHole { Designator = "H2", OriginalDesignator = "H2", UniqueID = "HU2",
+                HoleType = HoleType.Rectangle, Size = new BoardPoint(Mm(2), Mm(1), 0), Diameter = Mm(2), Location = new BoardPoint(Mm(40), Mm(5), 0) } }),
+                new[] { new BoardCutout { Designator = "C1", OriginalDesignator = "C1", UniqueID = "CU1", Shape = new PolylineShape { Points = Rect(20, 10, 25, 15) } } }, false)
+                { Unit = BoardUnitType.mm, BoardOutline = first.BoardOutline, BoardThickness = first.BoardThickness, BoardLayers = first.BoardLayers, CopperLayers = first.CopperLayers };
+            CreoApp.CreoHost.CreoHostingService.NewAssembly("PUSH050").Display();
+            // The component's model in session, as its download left it: its server model id.
+            CreoSession.OpenModel("R0603", 2, Path.GetTempPath());
+            CreoApp.CreoHost.ProParameter.CreateModelStringParameter(CreoApp.CreoHost.ProModel.FindByName("R0603", CreoApp.CreoHost.ProModel.MdlType.PRO_PART), "MelnotroMCAD_ModelIDonServer", "M1");
+            var pulled = Pulled(board);
+            Apply("PUSH050", pulled, container.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(pulled, Board(Mm(1), Mm(10), false)), true);
+
+            var pushed = (BoardDesignData)container.GetExportedValue<IBoardDesignService>().GetDesignData(new DesignDataConfiguration { ApplicationSpecificConfiguration =
+                new CreoDesignDataConfiguration { Project = new ProjectData { ModelName = "PUSH050", RepositoryID = "R1" } } }, Settings());
+
+            var geometry = container.GetExportedValue<IBoardGeometryService>();
+            IEnumerable<(int, int)> Corners(GeometricShape shape) => shape.GetShapePoints(geometry).Select(p => (p.X, p.Y)).Distinct().OrderBy(p => p);
+            Assert.Equal(new[] { (0, 0), (0, 15000000), (20000000, 0), (20000000, 15000000) }, Corners(pushed.BoardOutline.Shapes.Single()));
+            Assert.Equal(new[] { ("H1", HoleType.Round, 1968503, 1968503, 393700, 393700), ("H2", HoleType.Rectangle, 15748031, 1968503, 787401, 393700) },
+                pushed.Holes.OrderBy(h => h.Designator).Select(h => (h.Designator, h.HoleType, h.Location.X, h.Location.Y, h.Size.X, h.Size.Y)));
+            Assert.Equal(new[] { (7874015, 3937007), (7874015, 5905511), (9842519, 3937007), (9842519, 5905511) }, Corners(pushed.Cutouts.Single().Shape));
+            Assert.Equal(new[] { ("R1", 3937007, 7874015), ("R2", 11811023, 9842519) },
+                pushed.ComponentTypes.SelectMany(t => t.Components).OrderBy(c => c.Designator).Select(c => (c.Designator, c.Location.X, c.Location.Y)));
         }
     }
 }

@@ -4,7 +4,7 @@
    parameters), windows showing them, the current window, config options, the version string, the add-in's UI
    commands and notification registrations, and each model's features (type, name, status, string parameters; a
    component feature places another model) and an assembly's harnesses; the features the add-in makes from element
-   trees, with their sketches' sections and an extrude's one surface and its appearance. Only the entry points below
+   trees, with their sketches' sections and their faces' planes and edges (see below). Only the entry points below
    exist; the add-in's other wrappers (solid geometry, cabling, import/export...) find no entry point and fail with
    EntryPointNotFoundException, as nothing here models solid geometry (regenerating has nothing to compute).
    The CreoHost_* functions are the host's side: the stand-in "user" runs a command, opens a model, sets an option.
@@ -872,7 +872,8 @@ int CreoHost_AddHarness(const wch *assemblyName, const wch *harnessName)
 /* What the add-in builds features with. An element tree is kept as the add-in built it: creating a feature from
    a tree keeps the tree (its type and name are read from it), extracting gives that tree back and redefining
    replaces it. A sketched feature's section (the STD_SECTION/SKETCHER element's value) is a list of entities with
-   ids; dimensions and constraints are counted, and solving has nothing to compute. Elements, sections and
+   ids; dimensions are counted, constraints kept (type and the two entity points), dimensioning joins shared ends
+   and solving has nothing else to compute. Elements, sections and
    entities in a section belong to the session: their wrappers' *_Free do not free them. */
 
 #define PRO_TYPE_SURFACE 5
@@ -1560,7 +1561,7 @@ void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *),
 }
 
 /* ---- surfaces as geometry: planes (a datum plane's, an extrude's faces), their axes and origin; an extrude's face
-   is bounded by one edge per entity of its sketch (no edge geometry is modelled) */
+   is bounded by one edge per entity of its sketch, on the face's plane */
 #define PRO_SRF_PLANE 34
 Item *ProGeomitemdataWrapper_GeomitemdataGet(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
 void ProGeomitemdataWrapper_Free(Item *it) { (void)it; }

@@ -1368,6 +1368,10 @@ void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_fo
 #define E_EXT_DEPTH_FROM_REF_TRF_VAL 6014
 #define E_HLE_PLACEMENT 1340
 #define E_HLE_PRIM_REF 1341
+#define E_HLE_DIM_REF1 704
+#define E_HLE_DIM_DIST1 706
+#define E_HLE_DIM_REF2 707
+#define E_HLE_DIM_DIST2 708
 #define DEPTH_FROM_BLIND 0x80
 #define DEPTH_FROM_REF 0x800
 #define DEPTH_TO_BLIND 0x40000
@@ -1435,7 +1439,7 @@ static void plane_of(Feature *f, int back, Plane *p, int depth)
     } else if (f && f->type == FEAT_HOLE) {
         Elem *placement = child_by_id(tree, E_HLE_PLACEMENT);
         ref_plane(child_by_id(placement, E_HLE_PRIM_REF), p, depth);
-        static const int refs[2][2] = { { 704, 706 }, { 707, 708 } }; /* DIM_REF1/DIST1, DIM_REF2/DIST2 */
+        static const int refs[2][2] = { { E_HLE_DIM_REF1, E_HLE_DIM_DIST1 }, { E_HLE_DIM_REF2, E_HLE_DIM_DIST2 } };
         for (int k = 0; k < 2; k++) {
             Elem *dist = child_by_id(placement, refs[k][1]);
             Plane r;

@@ -194,7 +194,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 // holes across all regions into one map.
                 DesignateHolesAndCutouts(features);
 
-                foreach (var sketch in from f in features where f.FeatureType == (int)ProFeatureType.PRO_FEAT_GROUP select f)
+                foreach (var sketch in from f in features where f.FeatureType == (int)ProFeatureType.FEATTYPE_SKETCHED_CURVE select f)
                 {
                     var region = DocumentProperties.GetStringProperty(sketch, "Region");
 

@@ -837,8 +837,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
 		private bool TryGetUnsupportedPartFeaturesIssue(Part boardPart, IDesignData design, out IssueDescriptor issue)
 		{
-			// Lists the features whose type reports Internal while the feature itself is not
-			// flagged internal, leaving out the kinds of feature this add-in builds itself.
+			// Lists the features no add-in build typed (Internal is Undefined) that are not flagged
+			// internal, leaving out the kinds of feature this add-in builds itself.
 			var unsupportedFeatureNames = boardPart.Features.GetFeatures()
                                             .ToList()
                                             .Where(f => f.GetFeatureType() == Enumerations.BoardFeatureType.Internal && !f.IsInternal

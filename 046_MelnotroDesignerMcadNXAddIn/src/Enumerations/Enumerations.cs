@@ -11,11 +11,15 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Enumerations
         Hole = 3,
         Keepout = 4,
         Copper = 5,
-        BoardHole = 6,
-        BoardCutout = 7,
-        Holes = 8,
-        Name = 9,
-        Internal = 10,
+
+        // Other names the add-in types features with, for the members above: BoardConstructor's free-hole cut
+        // (BoardHole, BoardCutout), the hole appender's cuts (Holes; Name for a designator-mark hole), and the
+        // unsupported-features check's Internal, a feature no add-in build typed.
+        BoardHole = Hole,
+        BoardCutout = Cutout,
+        Holes = Hole,
+        Name = Hole,
+        Internal = Undefined,
     }
 
     public enum CollaborationComponentType

@@ -264,8 +264,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             // features; a conversion that returns null is skipped.
             foreach (var extrude in (boardHoleFeatures ?? Enumerable.Empty<Feature>()).Where(feature => feature is Extrude))
             {
-                if (extrude.GetParameter(ParamsStorage.FeatureParameterType) == 
-                    Enumerations.BoardFeatureType.Hole.ToString())
+                if (extrude.GetFeatureType() == Enumerations.BoardFeatureType.Hole)
                 {
                     var extrudeBoardHole = shapeConverter.ConvertExtrudeFeatureToBoardHole(extrude);
 

@@ -1,7 +1,7 @@
 // Plain stand-in for the NX program's .NET API: the user-function layer (NXOpen.UF), reached through
 // UFSession.GetUFSession(). Its calls take object tags and answer from the in-memory objects of the stand-in:
-// hole parameters, feature booleans and errors, bounding boxes of bodies from their face edges, curve evaluation,
-// display suppression and the colour table. The Teamcenter manager (Ugmgr) is not active: its calls fail.
+// hole parameters (as their expressions' text, "diameter=3.2"), feature booleans and errors, bounding boxes of bodies
+// from their face edges, curve evaluation, display suppression and the colour table. The Teamcenter manager (Ugmgr) is not active: its calls fail.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -110,35 +110,36 @@ namespace NXOpen.UF
         public void AskSimpleHoleParms(Tag feature, int edit, out string diameter, out string depth, out string tipAngle, out int throughFlag)
         {
             var hole = PackageOf(feature);
-            diameter = F(hole.Diameter);
-            depth = F(hole.Depth);
-            tipAngle = "0";
+            diameter = E("diameter", hole.Diameter);
+            depth = E("depth", hole.Depth);
+            tipAngle = E("tip_angle", 0);
             throughFlag = hole.Depth == 0 ? 1 : 0;
         }
 
         public void AskCBoreHoleParms(Tag feature, int edit, out string counterboreDiameter, out string diameter, out string counterboreDepth, out string depth, out string tipAngle, out int throughFlag)
         {
             var hole = PackageOf(feature);
-            counterboreDiameter = F(hole.CounterDiameter);
-            diameter = F(hole.Diameter);
-            counterboreDepth = F(hole.CounterDepth);
-            depth = F(hole.Depth);
-            tipAngle = "0";
+            counterboreDiameter = E("counterbore_diameter", hole.CounterDiameter);
+            diameter = E("diameter", hole.Diameter);
+            counterboreDepth = E("counterbore_depth", hole.CounterDepth);
+            depth = E("depth", hole.Depth);
+            tipAngle = E("tip_angle", 0);
             throughFlag = hole.Depth == 0 ? 1 : 0;
         }
 
         public void AskCSunkHoleParms(Tag feature, int edit, out string countersinkDiameter, out string diameter, out string depth, out string countersinkAngle, out string tipAngle, out int throughFlag)
         {
             var hole = PackageOf(feature);
-            countersinkDiameter = F(hole.CounterDiameter);
-            diameter = F(hole.Diameter);
-            countersinkAngle = F(hole.CounterAngle);
-            depth = F(hole.Depth);
-            tipAngle = "0";
+            countersinkDiameter = E("countersink_diameter", hole.CounterDiameter);
+            diameter = E("diameter", hole.Diameter);
+            countersinkAngle = E("countersink_angle", hole.CounterAngle);
+            depth = E("depth", hole.Depth);
+            tipAngle = E("tip_angle", 0);
             throughFlag = hole.Depth == 0 ? 1 : 0;
         }
 
-        private static string F(double v) => v.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+        /// <summary>A hole parameter as NX answers it: the text of its expression, "name=value".</summary>
+        private static string E(string name, double v) => name + "=" + v.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
 
         /// <summary>Min x, y, z then max x, y, z of the body's edges (of its profile's extrusion for an extrude).</summary>
         public void AskBoundingBox(Tag obj, double[] box)

@@ -66,8 +66,9 @@ public partial class BoardPullTests
         Session.GetSession().Parts.NewPart(Path.Combine(ImportExportSettings.GetImportedComponentPartsFolderPath(assembly), "T1.prt"), false);
     }
 
-    // 50.8 x 38.1 mm, 1.6 mm thick (in board coordinates, as the import gives them); a round hole and a component.
-    private static BoardDesignData Board(int holeDiameter, BoardPoint componentAt)
+    // 50.8 x 38.1 mm, 1.6 mm thick (in board coordinates, as the import gives them); a round hole, a component and
+    // the holes and cutouts given.
+    private static BoardDesignData Board(int holeDiameter, BoardPoint componentAt, params BoardObject[] cuts)
     {
         var outline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[]
             { new BoardPoint(0, 0), new BoardPoint(20000000, 0), new BoardPoint(20000000, 15000000), new BoardPoint(0, 15000000), new BoardPoint(0, 0) } } } };
@@ -75,7 +76,7 @@ public partial class BoardPullTests
         var type = new BoardComponentType { Id = "T1", BodyShape = new ComponentBodyShape { Shape = body, Height = 2 * Mm, ModelData = new Board3dBodyModelData { ModelIdOnServer = "M1" } } };
         type.Components.Add(new BoardComponent { Id = "C1", Designator = "U1", ComponentType = type, Location = componentAt, Placement = BoardComponentPlacement.Top });
         var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "H1-ID", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(10 * Mm, 10 * Mm, 0) };
-        return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
+        return new BoardDesignData(new[] { type }, cuts.OfType<BoardHole>().Prepend(hole), cuts.OfType<BoardCutout>(), false)
         {
             Unit = BoardUnitType.mm, BoardOutline = outline, BoardThickness = 629921, BoardLayers = new List<BoardLayer>(),
         };
@@ -111,12 +112,11 @@ public partial class BoardPullTests
         return box.Select(v => Math.Round(v, 3)).ToArray();
     }
 
-    // The part's round holes (diameter, X, Y), along X.
+    // The part's round holes (diameter, read as the add-in reads it, X, Y), along X.
     private static (double, double, double)[] Holes(Part part) => part.Features.GetFeatures().Where(f => f.FeatureType == "SIMPLE HOLE").Select(f =>
     {
-        UFSession.GetUFSession().Modl.AskSimpleHoleParms(f.Tag, 0, out var diameter, out _, out _, out _);
         var at = ((BodyFeature)f).Location;
-        return (Math.Round(double.Parse(diameter, System.Globalization.CultureInfo.InvariantCulture), 3), Math.Round(at.X, 3), Math.Round(at.Y, 3));
+        return (Math.Round(f.GetHoleFeatureDiameter(), 3), Math.Round(at.X, 3), Math.Round(at.Y, 3));
     }).OrderBy(h => h.Item2).ToArray();
 
     // The pulled board is as large and as thick as the design says, in the part's millimetres.
@@ -128,6 +128,29 @@ public partial class BoardPullTests
         var boardPart = assembly.FindBoardPart();
         var board = boardPart.GetBoardOutlineFeature() as Extrude;
         Assert.Equal(new[] { 0, 0, 0, 50.8, 38.1, 1.6 }, Box(board.GetBodies().Single()));
+    }
+
+    // A 3.2 mm round hole at (10, 10) mm, a 2 x 4 mm rectangular hole at (40, 8) mm and a cutout pulled are read back
+    // as the push reads them (GetDesignDataInternal, what GetDesignData runs past its WPF part), in board coordinates.
+    [Fact]
+    public void PulledHolesArePushedBackAtTheirSizes()
+    {
+        var rect = new BoardHole { Designator = "H2", OriginalDesignator = "H2", UniqueID = "H2-ID", HoleType = HoleType.Rectangular,
+            Size = new BoardPoint(2 * Mm, 4 * Mm), Location = new BoardPoint(40 * Mm, 8 * Mm, 0) };
+        var cutout = new BoardCutout { Designator = "K1", Shape = new PolylineShape { Points = new[]
+            { new BoardPoint(30 * Mm, 20 * Mm), new BoardPoint(35 * Mm, 20 * Mm), new BoardPoint(35 * Mm, 25 * Mm), new BoardPoint(30 * Mm, 25 * Mm), new BoardPoint(30 * Mm, 20 * Mm) } } };
+        Pull(Pushed(Board(1259842, new BoardPoint(20 * Mm, 20 * Mm, 0), rect, cutout)), null);
+
+        // The push's exporter takes the unit service from the composition service and the enclosures from the document service.
+        Mock.Get(container.GetExportedValue<IComponentCompositionService>()).Setup(c => c.Resolve<IMeasurementUnitsService>()).Returns(container.GetExportedValue<IMeasurementUnitsService>());
+        Mock.Get(container.GetExportedValue<IDocumentService>()).Setup(d => d.EnclosureModels).Returns(new List<Melnotro.Designer.Mechatronic.Contracts.Design.Board.EnclosureBody>());
+        var service = container.GetExportedValue<IBoardDesignService>();
+        var pushed = (IDesignData)service.GetType().GetMethod("GetDesignDataInternal", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(service, new object[] { assembly, false, null, null });
+        // 3.2 mm at (10, 10) mm and 2 x 4 mm at (40, 8) mm, in board coordinates (393700.8 a millimetre).
+        Assert.Equal(new[] { ("H1", HoleType.Circular, 1259842, 1259842, 3937009, 3937009), ("H2", HoleType.Rectangular, 787403, 1574804, 15748039, 3149608) },
+            pushed.Holes.OrderBy(h => h.Designator).Select(h => (h.Designator, h.HoleType, h.Size.X, h.Size.Y, h.Location.X, h.Location.Y)));
+        Assert.Equal("K1", pushed.Cutouts.Single().Designator);
     }
 
     // The other side resized the hole and moved the component: the detection writes the hole's change as ShapeChanged

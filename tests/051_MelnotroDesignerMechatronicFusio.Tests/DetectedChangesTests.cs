@@ -20,13 +20,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
 {
     public class DetectedChangesTests
     {
-        private static BoardDesignData Board(int holeDiameter, int componentX)
+        private static BoardDesignData Board(int holeDiameter, params int[] componentXs)
         {
             string model = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CT1.step");
             System.IO.File.WriteAllText(model, "ISO-10303-21;");
-            var type = new BoardComponentType { Id = "CT1", BodyShape = new ComponentBodyShape { Height = 10000, ModelData = new Board3dBodyModelData {
+            var type = new BoardComponentType { Id = "CT1", BodyShape = new ComponentBodyShape { Height = 10000, Shape = new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(10000, 0), new BoardPoint(0, 10000) } }, ModelData = new Board3dBodyModelData {
                 ModelFilePath = model, ModelFileExtension = ".step", ModelPartName = "CT1", ModelDisplayName = "CT1", ModelIdOnServer = "M1" } } };
-            type.Components.Add(new BoardComponent { Id = "C1", Designator = "U1", ComponentType = type, Placement = BoardComponentPlacement.Top, Location = new BoardPoint(componentX, 4000000) });
+            for (int i = 1; i <= componentXs.Length; i++)
+                type.Components.Add(new BoardComponent { Id = "C" + i, Designator = "U" + i, ComponentType = type, Placement = BoardComponentPlacement.Top, Location = new BoardPoint(componentXs[i - 1], 4000000) });
             var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(2000000, 2000000) };
             return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
             {
@@ -85,14 +86,58 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
 
             // A push of the pulled board (the board exporter, the document service's enclosures being none) gives them
             // back at their board places.
+            var exporter = new BoardExporter(Exports(), errors.Object, new BoardGeometryService(), settings);
+            var pushedHole = exporter.CollectBoardHolesFromAssembly(document).Single();
+            Assert.Equal(new object[] { 393701, new BoardPoint(2000000, 2000000) }, new object[] { pushedHole.Diameter, pushedHole.Location });
+            Assert.Equal(new BoardPoint(6000000, 4000000), exporter.CollectBoardComponentsFromAssembly(document, false).SelectMany(t => t.Components).Single().Location);
+        }
+
+        [Fact]
+        public void A_pulled_board_with_two_components_of_one_type_and_one_placed_in_the_host_is_pushed_back()
+        {
+            var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
+            IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
+            BoardDesignData pulled = Board(300000, 2000000, 7000000);
+            FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Two of one type", true);
+            string project = FusionApplication.Get().CreateProjectNode("Two of one type").Id;
+            global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
+            Assert.True(FusionApplication.Get().OpenSaveDialog("Two of one type"));
+            global::Fusion.StandIn.Application.Instance.UserId = global::Fusion.StandIn.Application.Instance.UserId ?? "user1";
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                "Autodesk", "Autodesk Fusion 360", FusionApplication.UserId, "W.login", "F"));
+            var settings = new ServerSettingsLazyCache(new Mock<IServerSettingsService>().Object, null, errors.Object);
+            IBoardDesignService service = BoardDesignService(errors.Object);
+            service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(service, new object[] { document, pulled, BoardConstructorTests.Detection().DetectDesignChanges(pulled, empty), settings, null, true });
+            var design = global::Fusion.StandIn.Application.Instance.ActiveDocument;
+            // In the host, in centimetres: U1 at 200 x 400 mil, U2 at 700 x 400 mil, each an occurrence of CT1's model.
+            Assert.Equal(new[] { 0.508, 1.016, 1.778, 1.016 }, design.AllOccurrences().Where(o => o.Name == "CT1")
+                .SelectMany(o => new[] { o.Transform[3, 0], o.Transform[3, 1] }).Select(c => Math.Round(c, 6)));
+            // A bracket placed in the host, never pulled.
+            document.CreateNewComponent("Bracket");
+
+            // The push, through the exporter's services (the document service's enclosures being none).
+            service.GetType().GetField("compositionService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, Exports());
+            var pushed = (IDesignData)service.GetType().GetMethod("GetDesignDataInternal", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(service, new object[] { document, settings, false, null });
+
+            var types = pushed.ComponentTypes.OrderBy(t => t.Id).ToList();
+            Assert.Equal(new[] { "Bracket", "CT1" }, types.Select(t => t.Id));
+            Assert.Equal(new[] { "Bracket" }, types[0].Components.Select(c => c.Designator));
+            Assert.Null(types[0].BodyShape.ModelData.ModelIdOnServer);
+            Assert.Equal("M1", types[1].BodyShape.ModelData.ModelIdOnServer);
+            Assert.Equal(new object[] { "U1", new BoardPoint(2000000, 4000000), "U2", new BoardPoint(7000000, 4000000) },
+                types[1].Components.OrderBy(c => c.Designator).SelectMany(c => new object[] { c.Designator, c.Location }));
+        }
+
+        /// <summary>The board exporter's services: the document service's enclosures being none.</summary>
+        private static Composition Exports()
+        {
             var exports = new CompositionContainer();
             exports.ComposeExportedValue(Mock.Of<IDocumentService>(d => d.EnclosureModels == new List<EnclosureBody>()));
             exports.ComposeExportedValue(new Mock<IMeasurementUnitsService>().Object);
             exports.ComposeExportedValue(new Mock<IDesignChangesPolicy>().Object);
-            var exporter = new BoardExporter(new Composition(exports), errors.Object, new BoardGeometryService(), settings);
-            var pushedHole = exporter.CollectBoardHolesFromAssembly(document).Single();
-            Assert.Equal(new object[] { 393701, new BoardPoint(2000000, 2000000) }, new object[] { pushedHole.Diameter, pushedHole.Location });
-            Assert.Equal(new BoardPoint(6000000, 4000000), exporter.CollectBoardComponentsFromAssembly(document, false).SelectMany(t => t.Components).Single().Location);
+            return new Composition(exports);
         }
 
         /// <summary>051's board design service as its catalog composes it, with the document service it casts to.</summary>

@@ -20,7 +20,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Extensions
         public static List<IFusionComponentProxy> CollectComponents(this FusionDesignDocument designDoc, SerializedComponentsStorage serializedComponentsStorage)
         {
             var components =
-                designDoc.FindObjectsByAttribute(AttributesHelper.MelnotroAttributesGroupName,
+                AttributesHelper.FindObjectsByAttribute(designDoc, AttributesHelper.MelnotroAttributesGroupName,
                                                  AttributesHelper.ComponentParameterType,
                                                  "Component")
                     .OfType<FusionComponent>()

@@ -109,11 +109,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
         public static void SetAttributeAllComponents(FusionDesignDocument designDoc)
         {
             var components = designDoc.GetComponents().
-                Select(component => new { component, type = component.GetAttributeValue(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType) })
+                Select(component => new { component, type = AttributesHelper.GetAttributeValue(component, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType) })
                 .Where(a => string.IsNullOrEmpty(a.type)).Select(a => a.component).ToList();
             foreach (var component in components)
             {
-                component.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Component");
+                AttributesHelper.SetAttribute(component, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Component");
             }
         }
 
@@ -620,7 +620,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             var res = new List<Contracts.BoardComponentType>();
             foreach (var component in components)
             {
-                var componentTypeId = component.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterId);
+                var componentTypeId = AttributesHelper.GetAttributeValue(component, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterId);
                 if (string.IsNullOrEmpty(componentTypeId))
                 {
                     var component_ = component.Instance;
@@ -635,12 +635,12 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                         // only when it changes, and components sharing it reuse the file already
                         // written in this run.
                         var hash = component_.Id + component_.RevisionId;
-                        if (hash != component_.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterFileHash))
+                        if (hash != AttributesHelper.GetAttributeValue(component_, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterFileHash))
                         {
-                            component_.SetAttribute(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterDisplayName, displayName);
-                            component_.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterDesignator, displayName);
-                            component_.SetAttribute(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterFileHash, hash);
-                            component_.SetAttribute(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterPartName, partName);
+                            AttributesHelper.SetAttribute(component_, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterDisplayName, displayName);
+                            AttributesHelper.SetAttribute(component_, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterDesignator, displayName);
+                            AttributesHelper.SetAttribute(component_, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterFileHash, hash);
+                            AttributesHelper.SetAttribute(component_, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterPartName, partName);
                         }
 
                         string path;
@@ -734,10 +734,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             var type = new Contracts.BoardComponentType
             {
                 BodyShape = GetComponentShape(compInstance),
-                Id = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterId),
+                Id = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterId),
                 Properties = GetComponentTypeProperties(compInstance),
-                ItemGuid = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterItemGuid),
-                RevisionGuid = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterRevisionGuid)
+                ItemGuid = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterItemGuid),
+                RevisionGuid = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterRevisionGuid)
             };
             // The company component id is taken from the property whose name matches the server
             // setting, ignoring case.
@@ -752,7 +752,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
             var additionThreeDbodyProperty = true;
 
-            var partNameValue = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterPartName);
+            var partNameValue = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterPartName);
             // Without a stored part name the type id is used as the display name, and a hidden
             // body gets no part name at all.
             if (partNameValue == null)
@@ -761,22 +761,22 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                 {
                     additionThreeDbodyProperty = false;
                 }
-                partNameValue = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterId);
+                partNameValue = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterId);
                 if (partNameValue == null)
                 {
                     partNameValue = type.Id;
                 }
             }
 
-            var fileHashValue = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterFileHash);
+            var fileHashValue = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterFileHash);
             {
                 type.BodyShape.ModelData =
                     new Board3dBodyModelData
                     {
                         ModelDisplayName = partNameValue,
-                        ModelIdOnServer = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterIdOnServer),
+                        ModelIdOnServer = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterIdOnServer),
                         ModelFileHash = fileHashValue,
-                        ModelFileExtension = compInstance.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterExtension),
+                        ModelFileExtension = AttributesHelper.GetAttributeValue(compInstance, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterExtension),
                         ModelFilePath = string.Empty,
                     };
             }
@@ -1123,7 +1123,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                 if (!isEnclosurePart)
                 {
                     // A part uses its own 3D body only when it has no server model id.
-                    isMcadUsesOwn3dBody = string.IsNullOrEmpty(component.GetAttributeValue(AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterIdOnServer));
+                    isMcadUsesOwn3dBody = string.IsNullOrEmpty(AttributesHelper.GetAttributeValue(component, AttributesHelper.MelnotroComponentAttributesGroupName, AttributesHelper.ComponentTypeParameterIdOnServer));
                 }
 
                 var componentInstance = new Contracts.BoardComponent

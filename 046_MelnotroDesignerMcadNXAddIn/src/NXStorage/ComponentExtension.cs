@@ -192,17 +192,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 		{
 			component.GetPosition(out var origin, out var orientation);
 
-			var xTranslation = lengthConverter == null ? origin.X : lengthConverter.Invoke(origin.X);
-			var yTranslation = lengthConverter == null ? origin.Y : lengthConverter.Invoke(origin.Y);
-			var zTranslation = lengthConverter == null ? origin.Z : lengthConverter.Invoke(origin.Z);
-
-			return new DoubleMatrix(x: new double[,]
-			{
-				{ orientation.Xx, orientation.Xy, orientation.Xz, 0 },
-				{ orientation.Yx, orientation.Yy, orientation.Yz, 0 },
-				{ orientation.Zx, orientation.Zy, orientation.Zz, 0 },
-				{ xTranslation, yTranslation, zTranslation, 1 }
-			});
+			var c = lengthConverter ?? (d => d);
+			return TransformService.ConvertNXMatrixToDoubleMatrix(new Point3d(c(origin.X), c(origin.Y), c(origin.Z)), orientation);
 		}
 
 		private static void SetSerializedParameter(INxComponentProxy component, string key, string value, NxParameterType type)

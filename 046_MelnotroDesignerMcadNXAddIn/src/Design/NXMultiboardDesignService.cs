@@ -66,7 +66,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
       return new MbaPartPcb
       {
         UID = ParamsStorage.GetParameter(component, ParamsStorage.CollaborationStorageNAME, ParamsStorage.ComponentParameterMbaObjectUid),
-        Transform = component.GetPosition(d => measurementUnitsService.ConvertFromNXUnits(d, BoardUnitType.Mil)),
+        Transform = GetPosition(component),
         Title = project.Name,
         Name = project.Name,
         DocumentPath = ((BasePart)project.ProjectAssembly).FullPath,

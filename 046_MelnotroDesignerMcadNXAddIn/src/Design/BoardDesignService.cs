@@ -333,7 +333,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 									: (-1) * angle.Value;
 								// The radius is converted to board coordinates and then truncated
 								// by the int cast, so 10.7 becomes 10.
-								bendingLine.Radius = (int)measurementUnitsService.ConvertFromNXUnits(radius, BoardUnitType.Coords);
+								bendingLine.Radius = transformService.ConvertValueToCoord(radius);
 								bendingLines.Add(bendingLine);
 							}
 						}

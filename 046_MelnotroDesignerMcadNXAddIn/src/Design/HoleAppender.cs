@@ -135,8 +135,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
             bodyFeature.SetName(boardPart.GetVerifiedFeatureName(hole.Designator));
             bodyFeature.SetParameter(ParamsStorage.FeatureParameterDesignator, hole.Designator);
-            // Holes whose object type is DesignatorMark are tagged under Name, and all others under
-            // Holes; both are the Hole type the push's hole reads take.
+            // Name and Holes are both Hole, so either branch tags the hole with the one Hole type the
+            // push's hole reads take.
             string nxType = ((BoardObject)hole).ObjectType == BoardObjectType.DesignatorMark ?
                 BoardFeatureType.Name.EnumToString() : BoardFeatureType.Holes.EnumToString();
             bodyFeature.SetParameter(ParamsStorage.FeatureParameterType, nxType);

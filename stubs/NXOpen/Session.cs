@@ -148,8 +148,7 @@ namespace NXOpen
             {
                 var nxObject = obj as NXObject;
                 // A deleted feature takes the features built on it (a hole package its holes) with it.
-                foreach (var child in (nxObject as Features.Feature)?.OwningPart?.Objects.OfType<Features.Feature>().Where(f => f.GetParents().Contains(nxObject)).ToArray()
-                    ?? new Features.Feature[0])
+                foreach (var child in (nxObject as Features.Feature)?.GetChildren() ?? new Features.Feature[0])
                 {
                     child.OwningPart.Remove(child);
                     TaggedObject.Forget(child);

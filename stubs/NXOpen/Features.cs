@@ -135,8 +135,8 @@ namespace NXOpen.Features
                 ? (extrude.Parameters.Direction, extrude.Parameters.Start, extrude.Parameters.End) : (this as Tab)?.Sides(edges);
             if (caps is var (d, start, end))
             {
-                var along = edges.Sum(e => (e.Start.X * e.End.Y - e.Start.Y * e.End.X) * d.Z + (e.Start.Y * e.End.Z - e.Start.Z * e.End.Y) * d.X
-                    + (e.Start.Z * e.End.X - e.Start.X * e.End.Z) * d.Y) >= 0;
+                var n = Tab.Normal(edges);
+                var along = n.X * d.X + n.Y * d.Y + n.Z * d.Z >= 0;
                 Point3d At(Point3d p, double t) => new Point3d(p.X + d.X * t, p.Y + d.Y * t, p.Z + d.Z * t);
                 IEnumerable<Edge> Cap(double t, bool forward) => forward
                     ? edges.Select(e => new Edge(At(e.Start, t), At(e.End, t), e.SolidEdgeType))

@@ -52,13 +52,18 @@ namespace NXOpen.Features
         /// wholly on its forward or reverse side; none for a profile that encloses no area.</summary>
         internal (Vector3d, double, double)? Sides(IEnumerable<Edge> profile)
         {
-            var n = profile.Aggregate(new Vector3d(), (v, e) => new Vector3d(v.X + e.Start.Y * e.End.Z - e.Start.Z * e.End.Y,
-                v.Y + e.Start.Z * e.End.X - e.Start.X * e.End.Z, v.Z + e.Start.X * e.End.Y - e.Start.Y * e.End.X));
+            var n = Normal(profile);
             var length = Math.Sqrt(n.X * n.X + n.Y * n.Y + n.Z * n.Z);
             var start = ThicknessSide == TabBuilder.ThicknessSideOptions.Centered ? -Thickness / 2
                 : ThicknessSide == TabBuilder.ThicknessSideOptions.Forward ? 0 : -Thickness;
             return length < 1e-12 ? null : (new Vector3d(n.X / length, n.Y / length, n.Z / length), start, start + Thickness);
         }
+
+        /// <summary>A profile's normal, not normalised: the sum of its edges' start-by-end cross products (twice its
+        /// area long for a closed profile).</summary>
+        internal static Vector3d Normal(IEnumerable<Edge> profile) => profile.Aggregate(new Vector3d(), (v, e) => new Vector3d(
+            v.X + e.Start.Y * e.End.Z - e.Start.Z * e.End.Y, v.Y + e.Start.Z * e.End.X - e.Start.X * e.End.Z,
+            v.Z + e.Start.X * e.End.Y - e.Start.Y * e.End.X));
     }
 
     public class Bend : BodyFeature

@@ -1064,7 +1064,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // 053 passes these for the same board lengths it passes as Mil in the same geometry (the
         // outline and holes as MILS, the board thickness, origin and Z planes as CentiMils, read
         // back as DXPUnits, copper as BoardUnit, the decal frame as Cm, a component's move as
-        // Unit_Native); 046 passes DM_Mils/ECaos_Mils where its other files pass Mil, and
+        // Unit_Native); 046 passes DM_Mils where its other files pass Mil, and
         // MicroInch with the height setting it keeps in mils, as 051 and 053 pass it as Mil(s).
         MILS = Imperial,
         CentiMils = Imperial,

@@ -385,7 +385,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             // units.
             hostingService.McadSession.Parts.SetActiveDisplay(assemblyPart, DisplayPartOption.AllowAdditional, PartDisplayPartWorkPartOption.UseLast, out _);
 
-            // Translations come in mils and are converted to NX units; rotation is left unscaled.
+            // Translations come in board coordinates (DM_Mils is the Mils case) and are converted to NX units;
+            // rotation is left unscaled.
             return BodyTransformation.FromTransformationMatrix(transform).ConvertTranslation(d => measurementUnitsService.ConvertToNXUnits(d, BoardUnitType.DM_Mils));
         }
 

@@ -2,7 +2,7 @@
    Creo's toolkit and the add-in's CreoApp.CreoHost wrappers), which is not in the project and no registry serves.
    It keeps a small in-memory Creo session instead of Creo: models (name, type, folder, string/int/double
    parameters), windows showing them, the current window, config options, the version string, the add-in's UI
-   commands and notification registrations, and each model's features (type, name, status, string parameters; a
+   commands and notification registrations, and each model's features (type, name, status, parameters; a
    component feature places another model) and an assembly's harnesses; the features the add-in makes from element
    trees, with their sketches' sections and their faces' planes and edges (see below). Only the entry points below
    exist; the add-in's other wrappers (solid geometry, cabling, import/export...) find no entry point and fail with
@@ -592,8 +592,7 @@ static int set_status(Item *it, int status)
 int ProFeatureWrapper_Suppress(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_SUPPRESSED); }
 int ProFeatureWrapper_Resume(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_ACTIVE); }
 
-/* Type and subtype names are not kept: both read empty. */
-/* The feature type's name as the model tree shows it: a datum plane's; the other types read as no name. */
+/* The feature type's name as the model tree shows it: a datum plane's; the other types, and subtypes, read as no name. */
 void ProFeatureWrapper_TypenameGet(Item *it, wch *buffer)
 {
     Feature *f = item_feature(it);
@@ -1235,7 +1234,7 @@ void ProFeatureWrapper_Delete(Item *it)
     it->owner->modified = 1;
 }
 
-/* ---- an extrude's surface and its appearance */
+/* ---- the surfaces of features (extrude and cut faces, datum planes, holes) and their appearance */
 
 /* An extrude has a front and a back face, a datum plane and a hole one surface each (no solid is modelled):
    visited while the feature is there and not suppressed. */

@@ -280,13 +280,19 @@ int ProMdlWrapper_ModelFileCopy(int type, const wch *from, const wch *to)
     return PRO_TK_E_NOT_FOUND;
 }
 
-/* A new empty solid in session, in the working folder (the process's current folder). */
-void *ProSolidWrapper_MdlnameCreate(const wch *name, int type)
+/* The process's current folder. */
+static void process_folder(wch *dst)
 {
     char cwd[NAME_LEN];
+    wfrombytes(dst, getcwd(cwd, sizeof cwd) ? cwd : "", NAME_LEN);
+}
+
+/* A new empty solid in session, in the process's current folder (not the working folder the add-in sets). */
+void *ProSolidWrapper_MdlnameCreate(const wch *name, int type)
+{
     wch folder[NAME_LEN];
     if (!name || !name[0] || find_model(name, type)) return NULL;
-    wfrombytes(folder, getcwd(cwd, sizeof cwd) ? cwd : "", NAME_LEN);
+    process_folder(folder);
     Model *m = new_model(name, type, folder);
     m->modified = 1;
     return m;
@@ -1331,15 +1337,14 @@ double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
 /* ---- a plain session: no Windchill server is active */
 int ProWindchillUtils_ServerActiveGet(wch *buffer, int capacity) { (void)capacity; if (buffer) buffer[0] = 0; return PRO_TK_E_NOT_FOUND; }
 
-/* ---- the session's working folder (where models are created and retrieved by name) */
-static wch working_folder[260];
+/* ---- the session's working folder, as the add-in reads and sets it (models are made in the process's folder) */
+static wch working_folder[NAME_LEN];
 void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity)
 {
-    char cwd[260];
-    if (!working_folder[0]) wfrombytes(working_folder, getcwd(cwd, sizeof cwd) ? cwd : "", 260); /* the session starts in the process's folder */
+    if (!working_folder[0]) process_folder(working_folder); /* the session starts in the process's folder */
     wcopy(buffer, working_folder, (size_t)capacity);
 }
-void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, 260); }
+void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, NAME_LEN); }
 
 
 /* ---- a surface's geometry, from the features: a plane (its axes, normal and origin in the model). A datum plane

@@ -826,6 +826,20 @@ int CreoHost_ModelParameter(const wch *modelName, const wch *parameter, wch *buf
     return 0;
 }
 
+/* A new active feature of the model, with the next id (the model is not marked modified here). */
+static Feature *add_feature(Model *m, int type, const wch *name, Model *component)
+{
+    Feature *f = calloc(1, sizeof(Feature));
+    f->id = ++m->next_feature_id;
+    f->type = type;
+    f->status = FEATURE_ACTIVE;
+    wcopy(f->name, name, NAME_LEN);
+    f->component = component;
+    f->next = m->features;
+    m->features = f;
+    return f;
+}
+
 /* Adds a feature of this type and name to a model in session (a component feature places the named model); the
    feature's id, or -1 when a model is missing. */
 int CreoHost_AddFeature(const wch *modelName, int modelType, int featureType, const wch *name, const wch *componentName, int componentType)
@@ -833,15 +847,7 @@ int CreoHost_AddFeature(const wch *modelName, int modelType, int featureType, co
     Model *m = find_model(modelName, modelType);
     Model *component = componentName ? find_model(componentName, componentType) : NULL;
     if (!m || (componentName && !component)) return -1;
-    Feature *f = calloc(1, sizeof(Feature));
-    f->id = ++m->next_feature_id;
-    f->type = featureType;
-    f->status = FEATURE_ACTIVE;
-    wcopy(f->name, name, NAME_LEN);
-    f->component = component;
-    f->next = m->features;
-    m->features = f;
-    return f->id;
+    return add_feature(m, featureType, name, component)->id;
 }
 
 /* Gives a feature a string parameter; -1 when the model or feature does not exist. */
@@ -1199,12 +1205,8 @@ Item *ProFeatureWrapper_WithoptionsCreate(Model *m, Elem *tree, int options, voi
 {
     (void)path;
     if (!m || !tree) return NULL;
-    Feature *f = calloc(1, sizeof(Feature));
-    f->id = ++m->next_feature_id;
-    f->status = FEATURE_ACTIVE;
+    Feature *f = add_feature(m, 0, NULL, NULL);
     take_tree(f, tree, options);
-    f->next = m->features;
-    m->features = f;
     m->modified = 1;
     return ProModelitemWrapper_Construct(m, PRO_TYPE_FEATURE, f->id);
 }
@@ -1469,15 +1471,8 @@ int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
 Item *ProAsmcompWrapper_Assemble(Model *assembly, Model *solid, const double *matrix)
 {
     if (!assembly || !solid) return NULL;
-    Feature *f = calloc(1, sizeof(Feature));
-    f->id = ++assembly->next_feature_id;
-    f->type = 1000;
-    f->status = FEATURE_ACTIVE;
-    wcopy(f->name, solid->name, NAME_LEN);
-    f->component = solid;
+    Feature *f = add_feature(assembly, PRO_FEAT_COMPONENT, solid->name, solid);
     if (matrix) memcpy(f->position, matrix, sizeof f->position);
-    f->next = assembly->features;
-    assembly->features = f;
     assembly->modified = 1;
     return ProModelitemWrapper_Construct(assembly, PRO_TYPE_FEATURE, f->id);
 }

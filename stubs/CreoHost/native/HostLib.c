@@ -1183,6 +1183,23 @@ int ProSecConstrWrapper_RefSenseGet(Constraint *c, int index) { return c && inde
 #define E_SEC_USE_SKETCH 2195
 #define CREATE_INCOMPLETE 2
 
+/* The tree's selection of another feature's sketch (its STD_SECTION/SEC_USE_SKETCH element), or NULL. */
+static Elem *used_sketch(Elem *tree)
+{
+    Elem *use = child_by_id(child_by_id(tree, E_STD_SECTION), E_SEC_USE_SKETCH);
+    return use && use->vtype == ELEM_SELECTION && use->ref.owner ? use : NULL;
+}
+
+/* The feature whose sketch a feature uses: the one it selects, or itself. */
+static Feature *sketch_of(Feature *f) { Elem *use = used_sketch(f->tree); return use ? find_feature(use->ref.owner, use->ref.id) : f; }
+
+/* A feature's own section (its STD_SECTION/SKETCHER element's value), or NULL. */
+static Section *section_of(Feature *f)
+{
+    Elem *sketcher = f ? child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    return sketcher ? sketcher->special : NULL;
+}
+
 /* The feature's type and name come from its tree. A section of its own (the STD_SECTION/SKETCHER element's
    value) is made for a feature that does not use another feature's sketch; created as incomplete, the feature
    stays incomplete while that section has no entities. */
@@ -1194,9 +1211,8 @@ static void take_tree(Feature *f, Elem *tree, int options)
     Elem *remove = child_by_id(tree, E_REMOVE_MATERIAL);
     if (f->type == FEAT_EXTRUDE && remove && remove->i == FEAT_CUT) f->type = FEAT_CUT; /* an extrude that removes material is a cut */
     if (name && name->ws[0]) wcopy(f->name, name->ws, NAME_LEN);
-    Elem *section = child_by_id(tree, E_STD_SECTION);
-    Elem *sketcher = child_by_id(section, E_SKETCHER), *use = child_by_id(section, E_SEC_USE_SKETCH);
-    int own = sketcher && !(use && use->vtype == ELEM_SELECTION && use->ref.owner);
+    Elem *sketcher = child_by_id(child_by_id(tree, E_STD_SECTION), E_SKETCHER);
+    int own = sketcher && !used_sketch(tree);
     if (own && !sketcher->special) ProElementWrapper_SpecialvalueSet(sketcher, ProSectionWrapper_Alloc());
     f->incomplete = options == CREATE_INCOMPLETE && own && !((Section *)sketcher->special)->ents;
 }
@@ -1318,8 +1334,8 @@ int CreoHost_FeatureInfo(const wch *modelName, int index, int *type, wch *name, 
 int CreoHost_SketchEntity(const wch *modelName, int featureId, int index, double *values)
 {
     Feature *f = find_feature(find_model(modelName, 0), featureId);
-    Elem *sketcher = f ? child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER) : NULL;
-    Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL;
+    Section *s = section_of(f);
+    Ent *e = s ? s->ents : NULL;
     for (int i = 0; e && i < index; i++) e = e->next;
     if (!e) return 0;
     memcpy(values, e->v, sizeof e->v);
@@ -1432,10 +1448,7 @@ static void plane_of(Feature *f, int back, Plane *p, int depth)
         }
         if (flip && flip->i) for (int i = 0; i < 3; i++) p->n[i] = -p->n[i];
     } else if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_CUT)) {
-        Feature *sketch = f;
-        Elem *use = child_by_id(child_by_id(tree, E_STD_SECTION), E_SEC_USE_SKETCH);
-        if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
-        sketch_plane(sketch, p, depth);
+        sketch_plane(sketch_of(f), p, depth);
         Elem *ext = child_by_id(tree, E_STD_EXT_DEPTH);
         int from = child_int(ext, E_EXT_DEPTH_FROM, E_EXT_DEPTH_FROM_TYPE), to = child_int(ext, E_EXT_DEPTH_TO, E_EXT_DEPTH_TO_TYPE);
         double at = !back ? (to == DEPTH_TO_BLIND ? child_double(ext, E_EXT_DEPTH_TO, E_EXT_DEPTH_TO_VALUE) : 0)
@@ -1591,15 +1604,12 @@ int ProSurfaceWrapper_ContourEdgesVisit(Item *it, void (*callback)(Edge *))
 {
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
-    Feature *sketch = f;
-    Elem *use = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SEC_USE_SKETCH);
-    if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
-    Elem *sketcher = sketch ? child_by_id(child_by_id(sketch->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    Section *section = section_of(sketch_of(f));
     Plane front, face;
     plane_of(f, 0, &front, 0);
     plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &face, 0);
     int i = 0;
-    for (Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL; e; e = e->next, i++) {
+    for (Ent *e = section ? section->ents : NULL; e; e = e->next, i++) {
         if (e->type == ENT_CENTER_LINE || e->type == ENT_COORD_SYS || e->type == ENT_POINT) continue;
         Edge *edge = calloc(1, sizeof(Edge));
         edge->owner = it->owner; edge->type = PRO_TYPE_EDGE; edge->id = it->id * 100 + i; edge->ent = *e;
@@ -1669,17 +1679,14 @@ int CreoHost_ComponentPosition(const wch *modelName, int featureId, double *matr
 int ProFeatureWrapper_NumSectionsGet(Item *it)
 {
     Feature *f = item_feature(it);
-    Elem *section = child_by_id(f ? f->tree : NULL, E_STD_SECTION), *use = child_by_id(section, E_SEC_USE_SKETCH), *sketcher = child_by_id(section, E_SKETCHER);
-    return (use && use->vtype == ELEM_SELECTION && use->ref.owner) || (sketcher && sketcher->special) ? 1 : 0;
+    return f && (used_sketch(f->tree) || section_of(f)) ? 1 : 0;
 }
 
 static Feature *section_feature(Section *s)
 {
     for (Model *m = models; m && s; m = m->next)
-        for (Feature *f = m->features; f; f = f->next) {
-            Elem *sketcher = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER);
-            if (sketcher && sketcher->special == s) return f;
-        }
+        for (Feature *f = m->features; f; f = f->next)
+            if (section_of(f) == s) return f;
     return NULL;
 }
 

@@ -1271,9 +1271,13 @@ void ProFeatureWrapper_GeomitemVisit(Item *it, int type, void (*callback)(Model 
         callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + BACK_FACE + f->id);
 }
 
+/* A surface id's feature id, and whether it is an extrude's back face. */
+static int surface_feature_id(int id) { return (id - SURFACE_ID_BASE) % BACK_FACE; }
+static int is_back_face(int id) { return id - SURFACE_ID_BASE >= BACK_FACE; }
+
 static Feature *surface_feature(Item *it)
 {
-    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, (it->id - SURFACE_ID_BASE) % BACK_FACE) : NULL;
+    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, surface_feature_id(it->id)) : NULL;
 }
 
 int ProGeomitemdataWrapper_IsInactive(Item *it) { Feature *f = surface_feature(it); return !(f && f->status == FEATURE_ACTIVE); }
@@ -1416,8 +1420,8 @@ static void plane_of(Feature *f, int back, Plane *p, int depth);
 static void ref_plane(Elem *ref, Plane *p, int depth)
 {
     int id = ref ? ref->ref.id : 0, surface = ref && ref->ref.type == PRO_TYPE_SURFACE && id >= SURFACE_ID_BASE;
-    Feature *f = ref && ref->vtype == ELEM_SELECTION && depth < 8 ? find_feature(ref->ref.owner, surface ? (id - SURFACE_ID_BASE) % BACK_FACE : id) : NULL;
-    plane_of(f, surface && id - SURFACE_ID_BASE >= BACK_FACE, p, depth + 1);
+    Feature *f = ref && ref->vtype == ELEM_SELECTION && depth < 8 ? find_feature(ref->ref.owner, surface ? surface_feature_id(id) : id) : NULL;
+    plane_of(f, surface && is_back_face(id), p, depth + 1);
 }
 
 /* The plane a sketch is placed on (the XY plane when it names none). */
@@ -1475,7 +1479,7 @@ int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
     Plane p;
-    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &p, 0);
+    plane_of(f, is_back_face(it->id), &p, 0);
     memcpy(normal, p.n, sizeof p.n);
     return PRO_TK_NO_ERROR;
 }
@@ -1591,7 +1595,7 @@ int ProSurfacedataWrapper_PlaneDataGet(Item *it, double *e1, double *e2, double 
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
     Plane p;
-    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &p, 0);
+    plane_of(f, is_back_face(it->id), &p, 0);
     memcpy(e1, p.e1, sizeof p.e1); memcpy(e2, p.e2, sizeof p.e2); memcpy(e3, p.n, sizeof p.n); memcpy(origin, p.o, sizeof p.o);
     return PRO_TK_NO_ERROR;
 }
@@ -1607,7 +1611,7 @@ int ProSurfaceWrapper_ContourEdgesVisit(Item *it, void (*callback)(Edge *))
     Section *section = section_of(sketch_of(f));
     Plane front, face;
     plane_of(f, 0, &front, 0);
-    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &face, 0);
+    plane_of(f, is_back_face(it->id), &face, 0);
     int i = 0;
     for (Ent *e = section ? section->ents : NULL; e; e = e->next, i++) {
         if (e->type == ENT_CENTER_LINE || e->type == ENT_COORD_SYS || e->type == ENT_POINT) continue;

@@ -1434,8 +1434,8 @@ static void sketch_plane(Feature *sketch, Plane *p, int depth)
     complete_frame(p);
 }
 
-static double child_double(Elem *e, int id1, int id2) { Elem *c = child_by_id(child_by_id(e, id1), id2); return c ? c->d : 0; }
-static int child_int(Elem *e, int id1, int id2) { Elem *c = child_by_id(child_by_id(e, id1), id2); return c ? c->i : 0; }
+static double child_double(Elem *e, int id1, int id2) { return ProElementWrapper_DoubleGet(ProElementWrapper_ElementGetById2(e, id1, id2)); }
+static int child_int(Elem *e, int id1, int id2) { return ProElementWrapper_IntegerGet(ProElementWrapper_ElementGetById2(e, id1, id2)); }
 
 static void plane_of(Feature *f, int back, Plane *p, int depth)
 {
@@ -1583,7 +1583,7 @@ void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *),
 /* ---- surfaces as geometry: planes (a datum plane's, an extrude's faces), their axes and origin; an extrude's face
    is bounded by one edge per entity of its sketch, on the face's plane */
 #define PRO_SRF_PLANE 34
-Item *ProGeomitemdataWrapper_GeomitemdataGet(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
+Item *ProGeomitemdataWrapper_GeomitemdataGet(Item *it) { return ProGeomitemWrapper_ToSurface(it); }
 void ProGeomitemdataWrapper_Free(Item *it) { (void)it; }
 int ProGeomitemdataWrapper_TypeGet(Item *it) { return it ? it->type : -1; }
 Item *ProGeomitemdataWrapper_SurfaceDataGet(Item *it) { return surface_feature(it) ? it : NULL; }

@@ -429,10 +429,12 @@ static Param *find_param(Model *m, const wch *name) { return find_in(m ? m->para
 
 static Param **ref_list(ParamRef *r) { return r->feature ? &r->feature->params : &r->model->params; }
 
-static ParamRef *param_ref(Model *m, const wch *name)
+/* A handle to the parameter of this name of the model, or of its feature f when f is given. */
+static ParamRef *param_ref(Model *m, const wch *name, Feature *f)
 {
     ParamRef *r = calloc(1, sizeof(ParamRef));
     r->model = m;
+    r->feature = f;
     wcopy(r->name, name, NAME_LEN);
     return r;
 }
@@ -468,7 +470,7 @@ void ProParamValueWrapper_GetString(Value *v, wch *buffer) { wcopy(buffer, v->s,
 /* A handle to a model's parameter of this name, or NULL when the model has none. */
 ParamRef *ProParameterWrapper_InitModel(Model *model, const wch *name)
 {
-    return find_param(model, name) ? param_ref(model, name) : NULL;
+    return find_param(model, name) ? param_ref(model, name, NULL) : NULL;
 }
 
 ParamRef *ProParameterWrapper_CreateModelStringParameter(Model *model, const wch *name, const wch *value)
@@ -476,7 +478,7 @@ ParamRef *ProParameterWrapper_CreateModelStringParameter(Model *model, const wch
     if (!model || !name || !name[0] || find_param(model, name)) return NULL;
     add_string_param(&model->params, name, value);
     model->modified = 1;
-    return param_ref(model, name);
+    return param_ref(model, name, NULL);
 }
 
 void ProParameterWrapper_Free(ParamRef *r) { free(r); }
@@ -484,9 +486,7 @@ void ProParameterWrapper_Free(ParamRef *r) { free(r); }
 ParamRef *ProParameterWrapper_Clone(ParamRef *r)
 {
     if (!r) return NULL;
-    ParamRef *c = param_ref(r->model, r->name);
-    c->feature = r->feature;
-    return c;
+    return param_ref(r->model, r->name, r->feature);
 }
 
 void ProParameterWrapper_Delete(ParamRef *r)
@@ -615,9 +615,7 @@ ParamRef *ProParameterWrapper_InitModelitem(Item *it, const wch *name)
     Feature *f = item_feature(it);
     if (!f) return it && it->owner && it->id == it->owner->id ? ProParameterWrapper_InitModel(it->owner, name) : NULL;
     if (!find_in(f->params, name)) return NULL;
-    ParamRef *r = param_ref(it->owner, name);
-    r->feature = f;
-    return r;
+    return param_ref(it->owner, name, f);
 }
 
 ParamRef *ProParameterWrapper_CreateModelitemStringParameter(Item *it, const wch *name, const wch *value)
@@ -627,9 +625,7 @@ ParamRef *ProParameterWrapper_CreateModelitemStringParameter(Item *it, const wch
     if (!name || !name[0] || find_in(f->params, name)) return NULL;
     add_string_param(&f->params, name, value);
     it->owner->modified = 1;
-    ParamRef *r = param_ref(it->owner, name);
-    r->feature = f;
-    return r;
+    return param_ref(it->owner, name, f);
 }
 
 /* Arrays the wrappers read item by item (ProArray). */
@@ -1574,9 +1570,7 @@ void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *),
     Feature *f = item_feature(it);
     Model *m = f ? NULL : it ? it->owner : NULL;
     for (Param *p = f ? f->params : m ? m->params : NULL; p; p = p->next) {
-        ParamRef *r = param_ref(it->owner, p->name);
-        r->feature = f;
-        if (action(r, PRO_TK_NO_ERROR, data) != PRO_TK_NO_ERROR) break;
+        if (action(param_ref(it->owner, p->name, f), PRO_TK_NO_ERROR, data) != PRO_TK_NO_ERROR) break;
     }
 }
 
@@ -1659,12 +1653,8 @@ ParamRef *ProParameterWrapper_WithUnitsCreate(Item *it, const wch *name, Value *
     Model *m = it ? it->owner : NULL;
     Param **list = f ? &f->params : m ? &m->params : NULL;
     if (!list || !name || !name[0] || !value || find_in(*list, name)) return NULL;
-    static const wch empty[1] = { 0 };
-    Param *p = add_string_param(list, name, empty);
-    p->value = *value;
-    ParamRef *r = param_ref(m, name);
-    r->feature = f;
-    return r;
+    add_string_param(list, name, NULL)->value = *value;
+    return param_ref(m, name, f);
 }
 
 /* A component feature's placement, as the model tree's component shows it: its 16 values written; -1 when the

@@ -17,6 +17,8 @@
 #include <unistd.h>
 #include <math.h>
 
+#define TWO_PI 6.283185307179586
+
 typedef uint16_t wch;
 
 #define NAME_LEN 260
@@ -1106,7 +1108,7 @@ static void entity_point(const Ent *e, double t, double *p)
 {
     if (e->type == ENT_LINE || e->type == ENT_CENTER_LINE) { p[0] = e->v[0] + t * (e->v[2] - e->v[0]); p[1] = e->v[1] + t * (e->v[3] - e->v[1]); }
     else if (e->type == ENT_ARC) { double a = e->v[2] + t * (e->v[3] - e->v[2]); p[0] = e->v[0] + e->v[4] * cos(a); p[1] = e->v[1] + e->v[4] * sin(a); }
-    else if (e->type == ENT_CIRCLE) { p[0] = e->v[0] + e->v[2] * cos(6.283185307179586 * t); p[1] = e->v[1] + e->v[2] * sin(6.283185307179586 * t); }
+    else if (e->type == ENT_CIRCLE) { p[0] = e->v[0] + e->v[2] * cos(TWO_PI * t); p[1] = e->v[1] + e->v[2] * sin(TWO_PI * t); }
     else { p[0] = e->v[0]; p[1] = e->v[1]; }
     p[2] = 0;
 }
@@ -1560,9 +1562,8 @@ int ProSolidWrapper_AccuracySet(Model *m, int type, double value)
     return PRO_TK_NO_ERROR;
 }
 
-/* ---- macros the add-in loads to run after its command (kept, not run: no UI here) */
-static int macros_loaded;
-int LoadMacro(const wch *macro) { if (!macro) return PRO_TK_BAD_INPUTS; macros_loaded++; return PRO_TK_NO_ERROR; }
+/* ---- macros the add-in loads to run after its command (accepted, not run: no UI here) */
+int LoadMacro(const wch *macro) { return macro ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS; }
 
 /* ---- the parameters of a model or feature, visited in the order they were made (newest first, as kept) */
 void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *), void *data)
@@ -1638,7 +1639,7 @@ void ProCurvedataWrapper_ArcdataGet(Edge *e, double *v1, double *v2, double *ori
     int circle = e->ent.type == ENT_CIRCLE;
     memcpy(v1, e->e1, sizeof e->e1); memcpy(v2, e->e2, sizeof e->e2);
     edge_point(e, e->ent.v[0], e->ent.v[1], origin);
-    *start = circle ? 0 : e->ent.v[2]; *end = circle ? 6.283185307179586 : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
+    *start = circle ? 0 : e->ent.v[2]; *end = circle ? TWO_PI : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
 }
 
 /* ---- features here are in no pattern and no group (the toolkit's PRO_PATTERN_NONE, PRO_GROUP_NONE) */

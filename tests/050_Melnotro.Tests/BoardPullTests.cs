@@ -67,6 +67,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
                 Project = new ProjectData { ModelName = assembly, RepositoryID = "R1" } }, design, changes, Settings(), false, null, fresh });
         }
 
+        private int Mm(double mm) => container.GetExportedValue<IMeasurementUnitsService>().UnitToCoord(BoardUnitType.mm, mm);
+
+        private BoardPoint[] Rect(double x0, double y0, double x1, double y1) => new[] { new BoardPoint(Mm(x0), Mm(y0), 0), new BoardPoint(Mm(x1), Mm(y0), 0),
+            new BoardPoint(Mm(x1), Mm(y1), 0), new BoardPoint(Mm(x0), Mm(y1), 0), new BoardPoint(Mm(x0), Mm(y0), 0) };
+
         private Contracts.Settings.Caching.ServerSettingsLazyCache Settings() => new Contracts.Settings.Caching.ServerSettingsLazyCache(
             container.GetExportedValue<IServerSettingsService>(), container.GetExportedValue<IServerConnectionService>(), errors.Object, false);
 
@@ -75,13 +80,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         [Fact]
         public void A_pulled_board_is_built_at_its_real_size_in_the_part_unit()
         {
-            var units = container.GetExportedValue<IMeasurementUnitsService>();
-            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
             var board = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
             {
                 Unit = BoardUnitType.mm,
-                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
-                    new BoardPoint(0, 0, 0), new BoardPoint(Mm(50.8), 0, 0), new BoardPoint(Mm(50.8), Mm(38.1), 0), new BoardPoint(0, Mm(38.1), 0), new BoardPoint(0, 0, 0) } } } },
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = Rect(0, 0, 50.8, 38.1) } } },
                 BoardThickness = Mm(1.6),
                 BoardLayers = new List<BoardLayer>(),
             };
@@ -102,8 +104,6 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
 
         private BoardDesignData Board(int holeDiameter, int componentX, bool withObjects = true)
         {
-            var units = container.GetExportedValue<IMeasurementUnitsService>();
-            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
             var type = new BoardComponentType { Id = "R0603", Properties = new[] { Tuple.Create("MCAD_MODEL", "R0603") }, BodyShape = new ComponentBodyShape { Height = Mm(0.5), Shape = new PolylineShape { Points = new[] { new BoardPoint(-Mm(0.8), -Mm(0.4), 0),
                 new BoardPoint(Mm(0.8), -Mm(0.4), 0), new BoardPoint(Mm(0.8), Mm(0.4), 0), new BoardPoint(-Mm(0.8), Mm(0.4), 0), new BoardPoint(-Mm(0.8), -Mm(0.4), 0) } },
                 ModelData = new Board3dBodyModelData { ModelDisplayName = "R0603", ModelPartName = "R0603", ModelIdOnServer = "M1", ModelFileHash = "AB12", ModelFileExtension = ".step" } } };
@@ -113,8 +113,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
                 withObjects ? new[] { new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "HU1", Diameter = holeDiameter, Location = new BoardPoint(Mm(5), Mm(5), 0) } } : new BoardHole[0], new BoardCutout[0], false)
             {
                 Unit = BoardUnitType.mm,
-                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
-                    new BoardPoint(0, 0, 0), new BoardPoint(Mm(50.8), 0, 0), new BoardPoint(Mm(50.8), Mm(38.1), 0), new BoardPoint(0, Mm(38.1), 0), new BoardPoint(0, 0, 0) } } } },
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = Rect(0, 0, 50.8, 38.1) } } },
                 BoardThickness = Mm(1.6),
                 BoardLayers = new List<BoardLayer>(),
                 CopperLayers = new List<BoardCopperLayer>(),
@@ -127,8 +126,6 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         [Fact]
         public void A_resized_hole_and_a_moved_component_are_applied_as_the_detection_reports_them()
         {
-            var units = container.GetExportedValue<IMeasurementUnitsService>();
-            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
             var detection = container.GetExportedValue<IDesignChangeDetectionService>();
             CreoApp.CreoHost.CreoHostingService.NewAssembly("CHANGE050").Display();
             CreoSession.OpenModel("R0603", 2, Path.GetTempPath());
@@ -151,10 +148,6 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         [Fact]
         public void A_pulled_board_pushed_back_gives_its_holes_cutout_and_components_at_their_places()
         {
-            var units = container.GetExportedValue<IMeasurementUnitsService>();
-            int Mm(double mm) => units.UnitToCoord(BoardUnitType.mm, mm);
-            BoardPoint[] Rect(double x0, double y0, double x1, double y1) => new[] { new BoardPoint(Mm(x0), Mm(y0), 0), new BoardPoint(Mm(x1), Mm(y0), 0),
-                new BoardPoint(Mm(x1), Mm(y1), 0), new BoardPoint(Mm(x0), Mm(y1), 0), new BoardPoint(Mm(x0), Mm(y0), 0) };
             var first = Board(Mm(1), Mm(10));
             var type = first.ComponentTypes.Single();
             type.Components.Add(new BoardComponent { Id = "C-2", Designator = "R2", ComponentType = type, Location = new BoardPoint(Mm(30), Mm(25), 0), Placement = BoardComponentPlacement.Top });

@@ -120,13 +120,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             },
         };
 
-        private static LinearAlgebra.Matricies.DoubleMatrix At(double x, double y)
-        {
-            var m = MathUtilities.MatrixIdentity();
-            m[3, 0] = x;
-            m[3, 1] = y;
-            return m;
-        }
+        private static LinearAlgebra.Matricies.DoubleMatrix At(double x, double y) => MathUtilities.GetTransformationMatrix(0, 0, 0, x, y, 0, 1, 1, 1);
 
         // The design the other side pushed (the export's file) is the project's latest revision.
         private void Pushed(MbaDesignData design)

@@ -2,7 +2,7 @@
    Creo's toolkit and the add-in's CreoApp.CreoHost wrappers), which is not in the project and no registry serves.
    It keeps a small in-memory Creo session instead of Creo: models (name, type, folder, string/int/double
    parameters), windows showing them, the current window, config options, the version string, the add-in's UI
-   commands and notification registrations, and each model's features (type, name, status, string parameters; a
+   commands and notification registrations, and each model's features (type, name, status, parameters; a
    component feature places another model) and an assembly's harnesses; the features the add-in makes from element
    trees, with their sketches' sections and their faces' planes and edges (see below). Only the entry points below
    exist; the add-in's other wrappers (solid geometry, cabling, import/export...) find no entry point and fail with
@@ -16,6 +16,8 @@
 #include <stdio.h>
 #include <unistd.h>
 #include <math.h>
+
+#define TWO_PI 6.283185307179586
 
 typedef uint16_t wch;
 
@@ -280,13 +282,19 @@ int ProMdlWrapper_ModelFileCopy(int type, const wch *from, const wch *to)
     return PRO_TK_E_NOT_FOUND;
 }
 
-/* A new empty solid in session, in the working folder (the process's current folder). */
-void *ProSolidWrapper_MdlnameCreate(const wch *name, int type)
+/* The process's current folder. */
+static void process_folder(wch *dst)
 {
     char cwd[NAME_LEN];
+    wfrombytes(dst, getcwd(cwd, sizeof cwd) ? cwd : "", NAME_LEN);
+}
+
+/* A new empty solid in session, in the process's current folder (not the working folder the add-in sets). */
+void *ProSolidWrapper_MdlnameCreate(const wch *name, int type)
+{
     wch folder[NAME_LEN];
     if (!name || !name[0] || find_model(name, type)) return NULL;
-    wfrombytes(folder, getcwd(cwd, sizeof cwd) ? cwd : "", NAME_LEN);
+    process_folder(folder);
     Model *m = new_model(name, type, folder);
     m->modified = 1;
     return m;
@@ -423,10 +431,12 @@ static Param *find_param(Model *m, const wch *name) { return find_in(m ? m->para
 
 static Param **ref_list(ParamRef *r) { return r->feature ? &r->feature->params : &r->model->params; }
 
-static ParamRef *param_ref(Model *m, const wch *name)
+/* A handle to the parameter of this name of the model, or of its feature f when f is given. */
+static ParamRef *param_ref(Model *m, const wch *name, Feature *f)
 {
     ParamRef *r = calloc(1, sizeof(ParamRef));
     r->model = m;
+    r->feature = f;
     wcopy(r->name, name, NAME_LEN);
     return r;
 }
@@ -462,7 +472,7 @@ void ProParamValueWrapper_GetString(Value *v, wch *buffer) { wcopy(buffer, v->s,
 /* A handle to a model's parameter of this name, or NULL when the model has none. */
 ParamRef *ProParameterWrapper_InitModel(Model *model, const wch *name)
 {
-    return find_param(model, name) ? param_ref(model, name) : NULL;
+    return find_param(model, name) ? param_ref(model, name, NULL) : NULL;
 }
 
 ParamRef *ProParameterWrapper_CreateModelStringParameter(Model *model, const wch *name, const wch *value)
@@ -470,7 +480,7 @@ ParamRef *ProParameterWrapper_CreateModelStringParameter(Model *model, const wch
     if (!model || !name || !name[0] || find_param(model, name)) return NULL;
     add_string_param(&model->params, name, value);
     model->modified = 1;
-    return param_ref(model, name);
+    return param_ref(model, name, NULL);
 }
 
 void ProParameterWrapper_Free(ParamRef *r) { free(r); }
@@ -478,9 +488,7 @@ void ProParameterWrapper_Free(ParamRef *r) { free(r); }
 ParamRef *ProParameterWrapper_Clone(ParamRef *r)
 {
     if (!r) return NULL;
-    ParamRef *c = param_ref(r->model, r->name);
-    c->feature = r->feature;
-    return c;
+    return param_ref(r->model, r->name, r->feature);
 }
 
 void ProParameterWrapper_Delete(ParamRef *r)
@@ -592,8 +600,7 @@ static int set_status(Item *it, int status)
 int ProFeatureWrapper_Suppress(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_SUPPRESSED); }
 int ProFeatureWrapper_Resume(Item *it, int regenFlags) { (void)regenFlags; return set_status(it, FEATURE_ACTIVE); }
 
-/* Type and subtype names are not kept: both read empty. */
-/* The feature type's name as the model tree shows it: a datum plane's; the other types read as no name. */
+/* The feature type's name as the model tree shows it: a datum plane's; the other types, and subtypes, read as no name. */
 void ProFeatureWrapper_TypenameGet(Item *it, wch *buffer)
 {
     Feature *f = item_feature(it);
@@ -610,9 +617,7 @@ ParamRef *ProParameterWrapper_InitModelitem(Item *it, const wch *name)
     Feature *f = item_feature(it);
     if (!f) return it && it->owner && it->id == it->owner->id ? ProParameterWrapper_InitModel(it->owner, name) : NULL;
     if (!find_in(f->params, name)) return NULL;
-    ParamRef *r = param_ref(it->owner, name);
-    r->feature = f;
-    return r;
+    return param_ref(it->owner, name, f);
 }
 
 ParamRef *ProParameterWrapper_CreateModelitemStringParameter(Item *it, const wch *name, const wch *value)
@@ -622,9 +627,7 @@ ParamRef *ProParameterWrapper_CreateModelitemStringParameter(Item *it, const wch
     if (!name || !name[0] || find_in(f->params, name)) return NULL;
     add_string_param(&f->params, name, value);
     it->owner->modified = 1;
-    ParamRef *r = param_ref(it->owner, name);
-    r->feature = f;
-    return r;
+    return param_ref(it->owner, name, f);
 }
 
 /* Arrays the wrappers read item by item (ProArray). */
@@ -821,6 +824,20 @@ int CreoHost_ModelParameter(const wch *modelName, const wch *parameter, wch *buf
     return 0;
 }
 
+/* A new active feature of the model, with the next id (the model is not marked modified here). */
+static Feature *add_feature(Model *m, int type, const wch *name, Model *component)
+{
+    Feature *f = calloc(1, sizeof(Feature));
+    f->id = ++m->next_feature_id;
+    f->type = type;
+    f->status = FEATURE_ACTIVE;
+    wcopy(f->name, name, NAME_LEN);
+    f->component = component;
+    f->next = m->features;
+    m->features = f;
+    return f;
+}
+
 /* Adds a feature of this type and name to a model in session (a component feature places the named model); the
    feature's id, or -1 when a model is missing. */
 int CreoHost_AddFeature(const wch *modelName, int modelType, int featureType, const wch *name, const wch *componentName, int componentType)
@@ -828,15 +845,7 @@ int CreoHost_AddFeature(const wch *modelName, int modelType, int featureType, co
     Model *m = find_model(modelName, modelType);
     Model *component = componentName ? find_model(componentName, componentType) : NULL;
     if (!m || (componentName && !component)) return -1;
-    Feature *f = calloc(1, sizeof(Feature));
-    f->id = ++m->next_feature_id;
-    f->type = featureType;
-    f->status = FEATURE_ACTIVE;
-    wcopy(f->name, name, NAME_LEN);
-    f->component = component;
-    f->next = m->features;
-    m->features = f;
-    return f->id;
+    return add_feature(m, featureType, name, component)->id;
 }
 
 /* Gives a feature a string parameter; -1 when the model or feature does not exist. */
@@ -1099,7 +1108,7 @@ static void entity_point(const Ent *e, double t, double *p)
 {
     if (e->type == ENT_LINE || e->type == ENT_CENTER_LINE) { p[0] = e->v[0] + t * (e->v[2] - e->v[0]); p[1] = e->v[1] + t * (e->v[3] - e->v[1]); }
     else if (e->type == ENT_ARC) { double a = e->v[2] + t * (e->v[3] - e->v[2]); p[0] = e->v[0] + e->v[4] * cos(a); p[1] = e->v[1] + e->v[4] * sin(a); }
-    else if (e->type == ENT_CIRCLE) { p[0] = e->v[0] + e->v[2] * cos(6.283185307179586 * t); p[1] = e->v[1] + e->v[2] * sin(6.283185307179586 * t); }
+    else if (e->type == ENT_CIRCLE) { p[0] = e->v[0] + e->v[2] * cos(TWO_PI * t); p[1] = e->v[1] + e->v[2] * sin(TWO_PI * t); }
     else { p[0] = e->v[0]; p[1] = e->v[1]; }
     p[2] = 0;
 }
@@ -1172,6 +1181,23 @@ int ProSecConstrWrapper_RefSenseGet(Constraint *c, int index) { return c && inde
 #define E_SEC_USE_SKETCH 2195
 #define CREATE_INCOMPLETE 2
 
+/* The tree's selection of another feature's sketch (its STD_SECTION/SEC_USE_SKETCH element), or NULL. */
+static Elem *used_sketch(Elem *tree)
+{
+    Elem *use = child_by_id(child_by_id(tree, E_STD_SECTION), E_SEC_USE_SKETCH);
+    return use && use->vtype == ELEM_SELECTION && use->ref.owner ? use : NULL;
+}
+
+/* The feature whose sketch a feature uses: the one it selects, or itself. */
+static Feature *sketch_of(Feature *f) { Elem *use = used_sketch(f->tree); return use ? find_feature(use->ref.owner, use->ref.id) : f; }
+
+/* A feature's own section (its STD_SECTION/SKETCHER element's value), or NULL. */
+static Section *section_of(Feature *f)
+{
+    Elem *sketcher = f ? child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    return sketcher ? sketcher->special : NULL;
+}
+
 /* The feature's type and name come from its tree. A section of its own (the STD_SECTION/SKETCHER element's
    value) is made for a feature that does not use another feature's sketch; created as incomplete, the feature
    stays incomplete while that section has no entities. */
@@ -1183,9 +1209,8 @@ static void take_tree(Feature *f, Elem *tree, int options)
     Elem *remove = child_by_id(tree, E_REMOVE_MATERIAL);
     if (f->type == FEAT_EXTRUDE && remove && remove->i == FEAT_CUT) f->type = FEAT_CUT; /* an extrude that removes material is a cut */
     if (name && name->ws[0]) wcopy(f->name, name->ws, NAME_LEN);
-    Elem *section = child_by_id(tree, E_STD_SECTION);
-    Elem *sketcher = child_by_id(section, E_SKETCHER), *use = child_by_id(section, E_SEC_USE_SKETCH);
-    int own = sketcher && !(use && use->vtype == ELEM_SELECTION && use->ref.owner);
+    Elem *sketcher = child_by_id(child_by_id(tree, E_STD_SECTION), E_SKETCHER);
+    int own = sketcher && !used_sketch(tree);
     if (own && !sketcher->special) ProElementWrapper_SpecialvalueSet(sketcher, ProSectionWrapper_Alloc());
     f->incomplete = options == CREATE_INCOMPLETE && own && !((Section *)sketcher->special)->ents;
 }
@@ -1194,12 +1219,8 @@ Item *ProFeatureWrapper_WithoptionsCreate(Model *m, Elem *tree, int options, voi
 {
     (void)path;
     if (!m || !tree) return NULL;
-    Feature *f = calloc(1, sizeof(Feature));
-    f->id = ++m->next_feature_id;
-    f->status = FEATURE_ACTIVE;
+    Feature *f = add_feature(m, 0, NULL, NULL);
     take_tree(f, tree, options);
-    f->next = m->features;
-    m->features = f;
     m->modified = 1;
     return ProModelitemWrapper_Construct(m, PRO_TYPE_FEATURE, f->id);
 }
@@ -1235,7 +1256,7 @@ void ProFeatureWrapper_Delete(Item *it)
     it->owner->modified = 1;
 }
 
-/* ---- an extrude's surface and its appearance */
+/* ---- the surfaces of features (extrude and cut faces, datum planes, holes) and their appearance */
 
 /* An extrude has a front and a back face, a datum plane and a hole one surface each (no solid is modelled):
    visited while the feature is there and not suppressed. */
@@ -1248,9 +1269,13 @@ void ProFeatureWrapper_GeomitemVisit(Item *it, int type, void (*callback)(Model 
         callback(it->owner, PRO_TYPE_SURFACE, SURFACE_ID_BASE + BACK_FACE + f->id);
 }
 
+/* A surface id's feature id, and whether it is an extrude's back face. */
+static int surface_feature_id(int id) { return (id - SURFACE_ID_BASE) % BACK_FACE; }
+static int is_back_face(int id) { return id - SURFACE_ID_BASE >= BACK_FACE; }
+
 static Feature *surface_feature(Item *it)
 {
-    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, (it->id - SURFACE_ID_BASE) % BACK_FACE) : NULL;
+    return it && it->type == PRO_TYPE_SURFACE ? find_feature(it->owner, surface_feature_id(it->id)) : NULL;
 }
 
 int ProGeomitemdataWrapper_IsInactive(Item *it) { Feature *f = surface_feature(it); return !(f && f->status == FEATURE_ACTIVE); }
@@ -1311,8 +1336,8 @@ int CreoHost_FeatureInfo(const wch *modelName, int index, int *type, wch *name, 
 int CreoHost_SketchEntity(const wch *modelName, int featureId, int index, double *values)
 {
     Feature *f = find_feature(find_model(modelName, 0), featureId);
-    Elem *sketcher = f ? child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER) : NULL;
-    Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL;
+    Section *s = section_of(f);
+    Ent *e = s ? s->ents : NULL;
     for (int i = 0; e && i < index; i++) e = e->next;
     if (!e) return 0;
     memcpy(values, e->v, sizeof e->v);
@@ -1332,15 +1357,14 @@ double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
 /* ---- a plain session: no Windchill server is active */
 int ProWindchillUtils_ServerActiveGet(wch *buffer, int capacity) { (void)capacity; if (buffer) buffer[0] = 0; return PRO_TK_E_NOT_FOUND; }
 
-/* ---- the session's working folder (where models are created and retrieved by name) */
-static wch working_folder[260];
+/* ---- the session's working folder, as the add-in reads and sets it (models are made in the process's folder) */
+static wch working_folder[NAME_LEN];
 void ProFileManagementUtil_DirectoryCurrentGet(wch *buffer, int capacity)
 {
-    char cwd[260];
-    if (!working_folder[0]) wfrombytes(working_folder, getcwd(cwd, sizeof cwd) ? cwd : "", 260); /* the session starts in the process's folder */
+    if (!working_folder[0]) process_folder(working_folder); /* the session starts in the process's folder */
     wcopy(buffer, working_folder, (size_t)capacity);
 }
-void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, 260); }
+void ProFileManagementUtil_DirectoryChange(const wch *folder) { wcopy(working_folder, folder, NAME_LEN); }
 
 
 /* ---- a surface's geometry, from the features: a plane (its axes, normal and origin in the model). A datum plane
@@ -1394,8 +1418,8 @@ static void plane_of(Feature *f, int back, Plane *p, int depth);
 static void ref_plane(Elem *ref, Plane *p, int depth)
 {
     int id = ref ? ref->ref.id : 0, surface = ref && ref->ref.type == PRO_TYPE_SURFACE && id >= SURFACE_ID_BASE;
-    Feature *f = ref && ref->vtype == ELEM_SELECTION && depth < 8 ? find_feature(ref->ref.owner, surface ? (id - SURFACE_ID_BASE) % BACK_FACE : id) : NULL;
-    plane_of(f, surface && id - SURFACE_ID_BASE >= BACK_FACE, p, depth + 1);
+    Feature *f = ref && ref->vtype == ELEM_SELECTION && depth < 8 ? find_feature(ref->ref.owner, surface ? surface_feature_id(id) : id) : NULL;
+    plane_of(f, surface && is_back_face(id), p, depth + 1);
 }
 
 /* The plane a sketch is placed on (the XY plane when it names none). */
@@ -1408,8 +1432,8 @@ static void sketch_plane(Feature *sketch, Plane *p, int depth)
     complete_frame(p);
 }
 
-static double child_double(Elem *e, int id1, int id2) { Elem *c = child_by_id(child_by_id(e, id1), id2); return c ? c->d : 0; }
-static int child_int(Elem *e, int id1, int id2) { Elem *c = child_by_id(child_by_id(e, id1), id2); return c ? c->i : 0; }
+static double child_double(Elem *e, int id1, int id2) { return ProElementWrapper_DoubleGet(ProElementWrapper_ElementGetById2(e, id1, id2)); }
+static int child_int(Elem *e, int id1, int id2) { return ProElementWrapper_IntegerGet(ProElementWrapper_ElementGetById2(e, id1, id2)); }
 
 static void plane_of(Feature *f, int back, Plane *p, int depth)
 {
@@ -1426,10 +1450,7 @@ static void plane_of(Feature *f, int back, Plane *p, int depth)
         }
         if (flip && flip->i) for (int i = 0; i < 3; i++) p->n[i] = -p->n[i];
     } else if (f && (f->type == FEAT_EXTRUDE || f->type == FEAT_CUT)) {
-        Feature *sketch = f;
-        Elem *use = child_by_id(child_by_id(tree, E_STD_SECTION), E_SEC_USE_SKETCH);
-        if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
-        sketch_plane(sketch, p, depth);
+        sketch_plane(sketch_of(f), p, depth);
         Elem *ext = child_by_id(tree, E_STD_EXT_DEPTH);
         int from = child_int(ext, E_EXT_DEPTH_FROM, E_EXT_DEPTH_FROM_TYPE), to = child_int(ext, E_EXT_DEPTH_TO, E_EXT_DEPTH_TO_TYPE);
         double at = !back ? (to == DEPTH_TO_BLIND ? child_double(ext, E_EXT_DEPTH_TO, E_EXT_DEPTH_TO_VALUE) : 0)
@@ -1456,7 +1477,7 @@ int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
     Plane p;
-    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &p, 0);
+    plane_of(f, is_back_face(it->id), &p, 0);
     memcpy(normal, p.n, sizeof p.n);
     return PRO_TK_NO_ERROR;
 }
@@ -1465,15 +1486,8 @@ int ProSurfaceWrapper_NormalGet(Item *it, double *normal)
 Item *ProAsmcompWrapper_Assemble(Model *assembly, Model *solid, const double *matrix)
 {
     if (!assembly || !solid) return NULL;
-    Feature *f = calloc(1, sizeof(Feature));
-    f->id = ++assembly->next_feature_id;
-    f->type = 1000;
-    f->status = FEATURE_ACTIVE;
-    wcopy(f->name, solid->name, NAME_LEN);
-    f->component = solid;
+    Feature *f = add_feature(assembly, PRO_FEAT_COMPONENT, solid->name, solid);
     if (matrix) memcpy(f->position, matrix, sizeof f->position);
-    f->next = assembly->features;
-    assembly->features = f;
     assembly->modified = 1;
     return ProModelitemWrapper_Construct(assembly, PRO_TYPE_FEATURE, f->id);
 }
@@ -1548,9 +1562,8 @@ int ProSolidWrapper_AccuracySet(Model *m, int type, double value)
     return PRO_TK_NO_ERROR;
 }
 
-/* ---- macros the add-in loads to run after its command (kept, not run: no UI here) */
-static int macros_loaded;
-int LoadMacro(const wch *macro) { if (!macro) return PRO_TK_BAD_INPUTS; macros_loaded++; return PRO_TK_NO_ERROR; }
+/* ---- macros the add-in loads to run after its command (accepted, not run: no UI here) */
+int LoadMacro(const wch *macro) { return macro ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS; }
 
 /* ---- the parameters of a model or feature, visited in the order they were made (newest first, as kept) */
 void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *), void *data)
@@ -1558,16 +1571,14 @@ void ProParameterWrapper_Visit(Item *it, int (*action)(ParamRef *, int, void *),
     Feature *f = item_feature(it);
     Model *m = f ? NULL : it ? it->owner : NULL;
     for (Param *p = f ? f->params : m ? m->params : NULL; p; p = p->next) {
-        ParamRef *r = param_ref(it->owner, p->name);
-        r->feature = f;
-        if (action(r, PRO_TK_NO_ERROR, data) != PRO_TK_NO_ERROR) break;
+        if (action(param_ref(it->owner, p->name, f), PRO_TK_NO_ERROR, data) != PRO_TK_NO_ERROR) break;
     }
 }
 
 /* ---- surfaces as geometry: planes (a datum plane's, an extrude's faces), their axes and origin; an extrude's face
    is bounded by one edge per entity of its sketch, on the face's plane */
 #define PRO_SRF_PLANE 34
-Item *ProGeomitemdataWrapper_GeomitemdataGet(Item *it) { return surface_feature(it) ? ProModelitemWrapper_Construct(it->owner, it->type, it->id) : NULL; }
+Item *ProGeomitemdataWrapper_GeomitemdataGet(Item *it) { return ProGeomitemWrapper_ToSurface(it); }
 void ProGeomitemdataWrapper_Free(Item *it) { (void)it; }
 int ProGeomitemdataWrapper_TypeGet(Item *it) { return it ? it->type : -1; }
 Item *ProGeomitemdataWrapper_SurfaceDataGet(Item *it) { return surface_feature(it) ? it : NULL; }
@@ -1579,7 +1590,7 @@ int ProSurfacedataWrapper_PlaneDataGet(Item *it, double *e1, double *e2, double 
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
     Plane p;
-    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &p, 0);
+    plane_of(f, is_back_face(it->id), &p, 0);
     memcpy(e1, p.e1, sizeof p.e1); memcpy(e2, p.e2, sizeof p.e2); memcpy(e3, p.n, sizeof p.n); memcpy(origin, p.o, sizeof p.o);
     return PRO_TK_NO_ERROR;
 }
@@ -1592,15 +1603,12 @@ int ProSurfaceWrapper_ContourEdgesVisit(Item *it, void (*callback)(Edge *))
 {
     Feature *f = surface_feature(it);
     if (!f) return PRO_TK_BAD_INPUTS;
-    Feature *sketch = f;
-    Elem *use = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SEC_USE_SKETCH);
-    if (use && use->vtype == ELEM_SELECTION && use->ref.owner) sketch = find_feature(use->ref.owner, use->ref.id);
-    Elem *sketcher = sketch ? child_by_id(child_by_id(sketch->tree, E_STD_SECTION), E_SKETCHER) : NULL;
+    Section *section = section_of(sketch_of(f));
     Plane front, face;
     plane_of(f, 0, &front, 0);
-    plane_of(f, it->id - SURFACE_ID_BASE >= BACK_FACE, &face, 0);
+    plane_of(f, is_back_face(it->id), &face, 0);
     int i = 0;
-    for (Ent *e = sketcher && sketcher->special ? ((Section *)sketcher->special)->ents : NULL; e; e = e->next, i++) {
+    for (Ent *e = section ? section->ents : NULL; e; e = e->next, i++) {
         if (e->type == ENT_CENTER_LINE || e->type == ENT_COORD_SYS || e->type == ENT_POINT) continue;
         Edge *edge = calloc(1, sizeof(Edge));
         edge->owner = it->owner; edge->type = PRO_TYPE_EDGE; edge->id = it->id * 100 + i; edge->ent = *e;
@@ -1631,7 +1639,7 @@ void ProCurvedataWrapper_ArcdataGet(Edge *e, double *v1, double *v2, double *ori
     int circle = e->ent.type == ENT_CIRCLE;
     memcpy(v1, e->e1, sizeof e->e1); memcpy(v2, e->e2, sizeof e->e2);
     edge_point(e, e->ent.v[0], e->ent.v[1], origin);
-    *start = circle ? 0 : e->ent.v[2]; *end = circle ? 6.283185307179586 : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
+    *start = circle ? 0 : e->ent.v[2]; *end = circle ? TWO_PI : e->ent.v[3]; *radius = circle ? e->ent.v[2] : e->ent.v[4];
 }
 
 /* ---- features here are in no pattern and no group (the toolkit's PRO_PATTERN_NONE, PRO_GROUP_NONE) */
@@ -1646,12 +1654,8 @@ ParamRef *ProParameterWrapper_WithUnitsCreate(Item *it, const wch *name, Value *
     Model *m = it ? it->owner : NULL;
     Param **list = f ? &f->params : m ? &m->params : NULL;
     if (!list || !name || !name[0] || !value || find_in(*list, name)) return NULL;
-    static const wch empty[1] = { 0 };
-    Param *p = add_string_param(list, name, empty);
-    p->value = *value;
-    ParamRef *r = param_ref(m, name);
-    r->feature = f;
-    return r;
+    add_string_param(list, name, NULL)->value = *value;
+    return param_ref(m, name, f);
 }
 
 /* A component feature's placement, as the model tree's component shows it: its 16 values written; -1 when the
@@ -1670,17 +1674,14 @@ int CreoHost_ComponentPosition(const wch *modelName, int featureId, double *matr
 int ProFeatureWrapper_NumSectionsGet(Item *it)
 {
     Feature *f = item_feature(it);
-    Elem *section = child_by_id(f ? f->tree : NULL, E_STD_SECTION), *use = child_by_id(section, E_SEC_USE_SKETCH), *sketcher = child_by_id(section, E_SKETCHER);
-    return (use && use->vtype == ELEM_SELECTION && use->ref.owner) || (sketcher && sketcher->special) ? 1 : 0;
+    return f && (used_sketch(f->tree) || section_of(f)) ? 1 : 0;
 }
 
 static Feature *section_feature(Section *s)
 {
     for (Model *m = models; m && s; m = m->next)
-        for (Feature *f = m->features; f; f = f->next) {
-            Elem *sketcher = child_by_id(child_by_id(f->tree, E_STD_SECTION), E_SKETCHER);
-            if (sketcher && sketcher->special == s) return f;
-        }
+        for (Feature *f = m->features; f; f = f->next)
+            if (section_of(f) == s) return f;
     return NULL;
 }
 

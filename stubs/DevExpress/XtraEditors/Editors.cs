@@ -275,7 +275,7 @@ namespace DevExpress.XtraEditors
 
         public ButtonEdit()
         {
-            Properties.Buttons.Changed += (sender, e) => UpdateButtons();
+            Properties.Buttons.CollectionChanged += (s, e) => UpdateButtons();
             UpdateButtons();
             UpdateTextEditStyle();
         }
@@ -611,38 +611,12 @@ namespace DevExpress.XtraEditors.Controls
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 
-    public class EditorButtonCollection : System.Collections.ObjectModel.Collection<EditorButton>
+    public class EditorButtonCollection : System.Collections.ObjectModel.ObservableCollection<EditorButton>
     {
-        internal event EventHandler Changed;
-
         public void AddRange(EditorButton[] buttons)
         {
             foreach (var button in buttons)
                 Add(button);
-        }
-
-        protected override void InsertItem(int index, EditorButton item)
-        {
-            base.InsertItem(index, item);
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void SetItem(int index, EditorButton item)
-        {
-            base.SetItem(index, item);
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            Changed?.Invoke(this, EventArgs.Empty);
         }
     }
 

@@ -163,7 +163,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // changed) is 046's Appearance, 053's AppearanceChanged, 050's ComponentAppearanceChanged, 051's
         // ComponentVisibilityChanged; the board variant change whose id the models are downloaded for or stored is
         // 046's Variant/VariantChange, 051's VariantName/BoardData, 050's SelectionChanged/Rebuild, 053's
-        // DatabaseChange; 053's ModelLoad previews a component as 046's ThirdModelFile; 026's Preview is 027's Changed.
+        // DatabaseChange; 053's ModelLoad previews a component as 046's ThirdModelFile; 026's Preview is
+        // Changed (027's like branch reads ShapeChanged).
         UndoRedo = Removed,
         AddOperation = New,
         DetailsChanged = Updated,

@@ -23,11 +23,6 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
 
         private static readonly System.Reflection.Assembly Core = System.Reflection.Assembly.Load("Melnotro.Designer.Mechatronic.Core");
 
-        private static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
-        {
-            Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) }
-        };
-
         private sealed class Pull : IDisposable
         {
             public HostApp Host;
@@ -136,7 +131,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 // 50.8 x 38.1 mm (2000 x 1500 mil), 1.6 mm thick (1.6 / 0.0254 mil), in the board units of the design data.
                 var design = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
                 {
-                    BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(0, 0, 2000 * MilsToCoords, 1500 * MilsToCoords) } },
+                    BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { RigidFlexTests.Rectangle(0, 0, 2000 * MilsToCoords, 1500 * MilsToCoords) } },
                     BoardThickness = (int)Math.Round(1.6 / 0.0254 * MilsToCoords),
                     BoardLayers = new List<BoardLayer>(),
                 };
@@ -157,13 +152,13 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
         {
             var type = new BoardComponentType
             {
-                Id = "SOIC8", BodyShape = new ComponentBodyShape { Shape = Rectangle(-20000, -20000, 20000, 20000), Height = 15000, ModelData = new Board3dBodyModelData { ModelDisplayName = "SOIC8", ModelIdOnServer = "M-SOIC8" } },
+                Id = "SOIC8", BodyShape = new ComponentBodyShape { Shape = RigidFlexTests.Rectangle(-20000, -20000, 20000, 20000), Height = 15000, ModelData = new Board3dBodyModelData { ModelDisplayName = "SOIC8", ModelIdOnServer = "M-SOIC8" } },
             };
             type.Components.Add(new BoardComponent { Id = "C-1", Designator = "U1", ComponentType = type, Location = new BoardPoint(componentX, 500 * MilsToCoords, 0), Placement = BoardComponentPlacement.Top });
             var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Rectangular, Size = new BoardPoint(holeSize, holeSize), Diameter = holeSize, UniqueID = "HU1", Location = new BoardPoint(1000 * MilsToCoords, 1000 * MilsToCoords, 0) };
             return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
             {
-                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(0, 0, 2000 * MilsToCoords, 1500 * MilsToCoords) } },
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { RigidFlexTests.Rectangle(0, 0, 2000 * MilsToCoords, 1500 * MilsToCoords) } },
                 BoardThickness = 630000,
                 BoardLayers = new List<BoardLayer>(),
             };
@@ -186,7 +181,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 var type = board.ComponentTypes.Single();
                 type.Components.Add(new BoardComponent { Id = "C-2", Designator = "U2", ComponentType = type, Location = new BoardPoint(1500 * MilsToCoords, 500 * MilsToCoords, 0), Placement = BoardComponentPlacement.Top });
                 var round = new BoardHole { Designator = "H2", OriginalDesignator = "H2", HoleType = HoleType.Circular, Size = new BoardPoint(50 * MilsToCoords, 50 * MilsToCoords), Diameter = 50 * MilsToCoords, UniqueID = "HU2", Location = new BoardPoint(300 * MilsToCoords, 1200 * MilsToCoords, 0) };
-                var cutout = new BoardCutout { Designator = "C1", UniqueID = "CU1", Shape = new ComplexShape { Shapes = new GeometricShape[] { Rectangle(1400 * MilsToCoords, 1000 * MilsToCoords, 1800 * MilsToCoords, 1300 * MilsToCoords) } } };
+                var cutout = new BoardCutout { Designator = "C1", UniqueID = "CU1", Shape = new ComplexShape { Shapes = new GeometricShape[] { RigidFlexTests.Rectangle(1400 * MilsToCoords, 1000 * MilsToCoords, 1800 * MilsToCoords, 1300 * MilsToCoords) } } };
                 pull.Apply(pull.Received(new BoardDesignData(board.ComponentTypes, board.Holes.Concat(new[] { round }).ToArray(), new[] { cutout }, false)
                 {
                     BoardOutline = board.BoardOutline, BoardThickness = board.BoardThickness, BoardLayers = board.BoardLayers,

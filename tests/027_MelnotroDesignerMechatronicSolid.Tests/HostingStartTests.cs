@@ -169,7 +169,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             var (host, _, container, _) = Start();
             var documentService = container.GetExportedValue<ISwDocumentService>();
             var part = (HostDocument)host.NewDocument("Part.prtdot", 1, 0, 0);
-            var board = SwParts.AddExtrusionToPart(part, Rectangle(0, 0, 1000000, 800000), 0, 16000);
+            var board = SwParts.AddExtrusionToPart(part, RigidFlexTests.Rectangle(0, 0, 1000000, 800000), 0, 16000);
             SwHostingService.RegisteredAttributes.BoardExtrusionFeatureAttributeDef.UnsafeObject.CreateInstance5(part, board, "Board Extrusion", 0, 0);
             part.SaveAs("/boards/BoardOutline_demo.sldprt");
             var assembly = host.Open(new HostDocument(swDocumentTypes_e.swDocASSEMBLY, "/boards/demo.SLDASM"));
@@ -205,11 +205,6 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
             Assert.Empty(documentService.GetBoardAreas(false));
             container.Dispose();
         }
-
-        private static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
-        {
-            Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) }
-        };
 
         private static BoardPoint Corner(GeometricShape shape, Func<IEnumerable<int>, int> pick)
         {

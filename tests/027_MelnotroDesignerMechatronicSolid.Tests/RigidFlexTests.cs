@@ -20,7 +20,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
     [Collection("SOLIDWORKS host")]
     public class RigidFlexTests
     {
-        private static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
+        internal static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
         {
             Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) }
         };

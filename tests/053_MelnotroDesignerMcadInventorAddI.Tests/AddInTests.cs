@@ -39,7 +39,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
 
         private static IMeasurementUnitsService Units() => Core<IMeasurementUnitsService>("Melnotro.Designer.Mechatronic.MeasurementUnitsService");
 
-        private static T Core<T>(string type) =>
+        internal static T Core<T>(string type) =>
             new CompositionContainer(new TypeCatalog(Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType(type))).GetExportedValue<T>();
 
         [Fact]

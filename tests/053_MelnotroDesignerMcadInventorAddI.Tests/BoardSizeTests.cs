@@ -24,9 +24,6 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
     /// </summary>
     public class BoardSizeTests
     {
-        private static T Core<T>(string type) =>
-            new CompositionContainer(new TypeCatalog(Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType(type))).GetExportedValue<T>();
-
         private static DesignChangeItemsViewModel Change(DataChangeType type, DataChangeObjectType objectType, BoardObject o)
         {
             var change = new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, ObjectDesignator = o?.Designator, BoardOutlineChangeDetails = "" };
@@ -45,8 +42,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
         public void A_pulled_board_has_its_real_size_in_cm_and_its_origin_and_cutouts_are_read_back_in_that_scale()
         {
             var app = new Application();
-            var units = Core<IMeasurementUnitsService>("Melnotro.Designer.Mechatronic.MeasurementUnitsService");
-            var geometry = Core<IBoardGeometryService>("Melnotro.Designer.Mechatronic.Core.BoardGeometryService");
+            var units = AddInTests.Core<IMeasurementUnitsService>("Melnotro.Designer.Mechatronic.MeasurementUnitsService");
+            var geometry = AddInTests.Core<IBoardGeometryService>("Melnotro.Designer.Mechatronic.Core.BoardGeometryService");
             var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
             var cutout = new BoardCutout { Designator = "C1", Shape = Rectangle(2000000, 2000000, 4000000, 4000000) };
             var cavity = new BoardCavity(Rectangle(8000000, 2000000, 10000000, 4000000), 0, 314960) { Designator = "C2" };

@@ -464,8 +464,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             // Each offset is taken from one plane: X from the X plane's origin and Y from the Y
             // plane's origin. Both are converted to board coordinates as the board constructor
             // placed the planes and truncated to int, and Z is always 0.
-            return new BoardPoint((int)measurementUnitsService.ConvertFromInventorUnits(originX.X, BoardUnitType.Mil),
-                (int)measurementUnitsService.ConvertFromInventorUnits(originY.Y, BoardUnitType.Mil), 0);
+            return new BoardPoint(TransformService.ConvertInventorToCoord(originX.X), TransformService.ConvertInventorToCoord(originY.Y), 0);
         }
 
         private IDesignData GetDesignDataInternal(AssemblyDocument assembly, bool showErrors, ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData = null)

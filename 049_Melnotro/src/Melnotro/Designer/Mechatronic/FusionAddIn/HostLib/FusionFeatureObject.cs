@@ -313,12 +313,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       : g as GeometricShape;
 
     /// <summary>
-    /// The sketch's curve of the segment: a line or arc (the host's, or an arc as drawn) whose ends are the segment's,
-    /// either way round; null when it has none. The polylines drawn in the sketch are first drawn again as the host's lines.
+    /// The sketch's curve of the segment: a line or arc (the host's) whose ends are the segment's, either way round; null
+    /// when it has none.
     /// </summary>
     internal object HostCurve(GeometricShape segment)
     {
-      DrawPolylinesAsHostLines();
       BoardPoint start = segment.GetStartPoint(), end = segment.GetEndPoint();
       return System.Linq.Enumerable.FirstOrDefault(m_sketch.Feature.Geometry, g => Shape(g) is GeometricShape shape && shape.ShapeType == segment.ShapeType &&
         (shape.GetStartPoint().IsCloseTo(start, 1) && shape.GetEndPoint().IsCloseTo(end, 1) || shape.GetStartPoint().IsCloseTo(end, 1) && shape.GetEndPoint().IsCloseTo(start, 1)));
@@ -326,12 +325,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 
     /// <summary>
     /// The sketch's line between the segment's two ends (either way round), or else one from the corner along the
-    /// segment (an earlier fillet or chamfer cut its other end); null when it has none. The polylines drawn in the sketch
-    /// are first drawn again as the host's lines, one from each point to the next, as the host keeps them.
+    /// segment (an earlier fillet or chamfer cut its other end); null when it has none.
     /// </summary>
     internal global::Fusion.StandIn.SketchLine HostLine(PolylineShape segment, BoardPoint corner)
     {
-      DrawPolylinesAsHostLines();
       System.Collections.Generic.List<object> geometry = m_sketch.Feature.Geometry;
       BoardPoint first = segment.Points[0], last = segment.Points[segment.Points.Length - 1];
       BoardPoint far = first.IsCloseTo(corner, 20) ? last : first;
@@ -344,26 +341,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       var lines = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<global::Fusion.StandIn.SketchLine>(geometry));
       return System.Linq.Enumerable.FirstOrDefault(lines, l => Joins(l, first, last) || Joins(l, last, first))
         ?? System.Linq.Enumerable.FirstOrDefault(lines, l => Along(Point(l.StartX, l.StartY), Point(l.EndX, l.EndY)) || Along(Point(l.EndX, l.EndY), Point(l.StartX, l.StartY)));
-    }
-
-    /// <summary>
-    /// Draws the polylines drawn in the sketch again as the host's lines, one from each point to the next, as the host
-    /// keeps them.
-    /// </summary>
-    private void DrawPolylinesAsHostLines()
-    {
-      System.Collections.Generic.List<object> geometry = m_sketch.Feature.Geometry;
-      foreach (object drawn in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(geometry, g => g is PolylineShape || g is ComplexShape)))
-      {
-        geometry.Remove(drawn);
-        foreach (GeometricShape shape in Primitives((GeometricShape) drawn))
-        {
-          if (shape is PolylineShape)
-            DrawAsHostCurves(m_sketch.Feature, shape);
-          else
-            geometry.Add(shape);
-        }
-      }
     }
 
     private static System.Collections.Generic.IEnumerable<GeometricShape> Primitives(GeometricShape shape) =>

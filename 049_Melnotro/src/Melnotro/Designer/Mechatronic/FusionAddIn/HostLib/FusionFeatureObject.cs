@@ -264,18 +264,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       if (shape == null || m_sketch.Feature.IsDeleted)
         return false;
       foreach (GeometricShape curve in Primitives(shape))
-      {
-        if (curve is PolylineShape || curve is ArcShape || curve is CircleShape)
-          DrawAsHostCurves(m_sketch.Feature, curve);
-        else
-          m_sketch.Feature.Geometry.Add(curve);
-      }
+        DrawAsHostCurves(m_sketch.Feature, curve);
       return true;
     }
 
     /// <summary>
     /// Draws a polyline as the host's lines (one from each point to the next), an arc as the host's arc (the host's run
-    /// counter-clockwise, so a clockwise arc is drawn from its end) and a circle as a full arc, in the host's centimetres.
+    /// counter-clockwise, so a clockwise arc is drawn from its end) and a circle as a full arc, in the host's centimetres;
+    /// a curve of another kind is kept as drawn.
     /// </summary>
     internal static void DrawAsHostCurves(global::Fusion.StandIn.Feature sketch, GeometricShape curve)
     {
@@ -290,6 +286,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
           arc.Clockwise ? arc.EndAngle : arc.StartAngle, arc.Clockwise ? arc.StartAngle : arc.EndAngle);
       else if (curve is CircleShape circle)
         global::Fusion.StandIn.SketchCurves.AddArc(sketch, Cm(circle.Center.X), Cm(circle.Center.Y), Cm(circle.Diameter / 2.0), 0, 360);
+      else
+        sketch.Geometry.Add(curve);
     }
 
     /// <summary>

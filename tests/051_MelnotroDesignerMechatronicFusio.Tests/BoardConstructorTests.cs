@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
-using System.Reflection;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Sketches;
 using Melnotro.Designer.Mechatronic.Core;
@@ -42,9 +41,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             return container.GetExportedValue<IDesignChangeDetectionService>();
         }
 
-        /// <summary>The changes 022's detection finds between the two designs.</summary>
-        internal static List<DesignChangeItemsViewModel> OutlineChanges(IDesignData newDesign, IDesignData oldDesign) =>
-            Detection().DetectDesignChanges(newDesign, oldDesign);
+        /// <summary>A design with no board: what a first pull's changes are found against.</summary>
+        internal static IDesignData Empty => new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
 
         [Fact]
         public void The_next_pull_finds_the_pulled_board_and_edits_its_outline_sketch_in_place()
@@ -55,18 +53,17 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             container.ComposeExportedValue(Mock.Of<IUiService>());
             container.ComposeExportedValue(Mock.Of<ILocalSettings>(s => s.SmartSketchUpdate));
             var constructor = new BoardConstructor(errors, new BoardGeometryService(), null, null, container.GetExportedValue<ISketchSmartModificationService>());
-            IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
 
             // First pull: the board is built.
             FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Board update", true);
-            constructor.ApplyBoardChanges(Design(100000), OutlineChanges(Design(100000), empty), document, null);
+            constructor.ApplyBoardChanges(Design(100000), Detection().DetectDesignChanges(Design(100000), Empty), document, null);
             FusionComponent board = FusionApplication.GetBoardComponent(document);
             Assert.NotNull(board);
             var owner = global::Fusion.StandIn.Application.Instance.ActiveDocument.AllOccurrences().Single(o => o.Name == "Board");
             ExtrudeFeatureObject extrude = FusionApplication.GetBoardExtrude(document);
 
             // Second pull: the right edge moves out by 20000.
-            constructor.ApplyBoardChanges(Design(120000), OutlineChanges(Design(120000), Design(100000)), document, null);
+            constructor.ApplyBoardChanges(Design(120000), Detection().DetectDesignChanges(Design(120000), Design(100000)), document, null);
 
             Assert.False(owner.IsDeleted);
             Assert.Single(global::Fusion.StandIn.Application.Instance.ActiveDocument.AllOccurrences(), o => o.Name == "Board");

@@ -27,11 +27,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
                 BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] {
                     new BoardPoint(0, 0), new BoardPoint(Mm(50.8), 0), new BoardPoint(Mm(50.8), Mm(38.1)), new BoardPoint(0, Mm(38.1)), new BoardPoint(0, 0) } } } },
             };
-            IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
 
             FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Board size", true);
             new BoardConstructor(new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock }.Object, new BoardGeometryService(), null, null, null)
-                .ApplyBoardChanges(board, BoardConstructorTests.OutlineChanges(board, empty), document, null);
+                .ApplyBoardChanges(board, BoardConstructorTests.Detection().DetectDesignChanges(board, BoardConstructorTests.Empty), document, null);
 
             // The board's body in the host: its extrude and the lines of its profile sketch, in centimetres.
             var owner = global::Fusion.StandIn.Application.Instance.ActiveDocument.AllOccurrences().Single(o => o.Name == "Board");

@@ -43,7 +43,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
         {
             var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
             var detection = BoardConstructorTests.Detection();
-            IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
             BoardDesignData pulled = Board(300000, 5000000);
 
             // The board as a first pull left it: built by BoardConstructor with its hole, and the component placed.
@@ -51,7 +50,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             string project = FusionApplication.Get().CreateProjectNode("Boards").Id;
             global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
             Assert.True(FusionApplication.Get().OpenSaveDialog("Detected changes"));
-            var firstPull = detection.DetectDesignChanges(pulled, empty);
+            var firstPull = detection.DetectDesignChanges(pulled, BoardConstructorTests.Empty);
             new BoardConstructor(errors.Object, new BoardGeometryService(), null, null, null).ApplyBoardChanges(pulled, firstPull, document, null);
             FusionComponent u1 = document.CreateNewComponent("U1");
             AttributesHelper.SetAttribute(u1, AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Component");
@@ -96,7 +95,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
         public void A_pulled_board_with_two_components_of_one_type_and_one_placed_in_the_host_is_pushed_back()
         {
             var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
-            IDesignData empty = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false);
             BoardDesignData pulled = Board(300000, 2000000, 7000000);
             FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Two of one type", true);
             string project = FusionApplication.Get().CreateProjectNode("Two of one type").Id;
@@ -108,7 +106,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             var settings = new ServerSettingsLazyCache(new Mock<IServerSettingsService>().Object, null, errors.Object);
             IBoardDesignService service = BoardDesignService(errors.Object);
             service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(service, new object[] { document, pulled, BoardConstructorTests.Detection().DetectDesignChanges(pulled, empty), settings, null, true });
+                .Invoke(service, new object[] { document, pulled, BoardConstructorTests.Detection().DetectDesignChanges(pulled, BoardConstructorTests.Empty), settings, null, true });
             var design = global::Fusion.StandIn.Application.Instance.ActiveDocument;
             // In the host, in centimetres: U1 at 200 x 400 mil, U2 at 700 x 400 mil, each an occurrence of CT1's model.
             Assert.Equal(new[] { 0.508, 1.016, 1.778, 1.016 }, design.AllOccurrences().Where(o => o.Name == "CT1")

@@ -60,18 +60,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
 
             // The next pull: H1 is 1 mm across, U1 moved 100 mil to the right.
             BoardDesignData incoming = Board(393701, 6000000);
-            var changes = detection.DetectDesignChanges(incoming, pulled);
-            // The host's signed-in user and local model cache folder, as an installed host has them.
-            global::Fusion.StandIn.Application.Instance.UserId = global::Fusion.StandIn.Application.Instance.UserId ?? "user1";
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-                "Autodesk", "Autodesk Fusion 360", FusionApplication.UserId, "W.login", "F"));
-            var settings = new ServerSettingsLazyCache(new Mock<IServerSettingsService>().Object, null, errors.Object);
-            // The board design service's pull on the document, as ApplyChangesToBoard runs it after its document check
-            // (which goes through WPF's dispatcher); as a fresh pull, which does not read the document's board back first
-            // (its enclosure look-up is WPF's).
-            IBoardDesignService service = BoardDesignService(errors.Object);
-            service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(service, new object[] { document, incoming, changes, settings, null, true });
+            Pull(document, incoming, detection.DetectDesignChanges(incoming, pulled), errors.Object, out var settings);
 
             errors.Verify(e => e.LogError(It.IsAny<string>(), It.IsAny<Exception>()), Times.Never);
             Assert.True(oldHole.IsDeleted);
@@ -100,13 +89,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             string project = FusionApplication.Get().CreateProjectNode("Two of one type").Id;
             global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
             Assert.True(FusionApplication.Get().OpenSaveDialog("Two of one type"));
-            global::Fusion.StandIn.Application.Instance.UserId = global::Fusion.StandIn.Application.Instance.UserId ?? "user1";
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-                "Autodesk", "Autodesk Fusion 360", FusionApplication.UserId, "W.login", "F"));
-            var settings = new ServerSettingsLazyCache(new Mock<IServerSettingsService>().Object, null, errors.Object);
-            IBoardDesignService service = BoardDesignService(errors.Object);
-            service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(service, new object[] { document, pulled, BoardConstructorTests.Detection().DetectDesignChanges(pulled, BoardConstructorTests.Empty), settings, null, true });
+            IBoardDesignService service = Pull(document, pulled, BoardConstructorTests.Detection().DetectDesignChanges(pulled, BoardConstructorTests.Empty), errors.Object, out var settings);
             var design = global::Fusion.StandIn.Application.Instance.ActiveDocument;
             // In the host, in centimetres: U1 at 200 x 400 mil, U2 at 700 x 400 mil, each an occurrence of CT1's model.
             Assert.Equal(new[] { 0.508, 1.016, 1.778, 1.016 }, design.AllOccurrences().Where(o => o.Name == "CT1")
@@ -126,6 +109,21 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             Assert.Equal("M1", types[1].BodyShape.ModelData.ModelIdOnServer);
             Assert.Equal(new object[] { "U1", new BoardPoint(2000000, 4000000), "U2", new BoardPoint(7000000, 4000000) },
                 types[1].Components.OrderBy(c => c.Designator).SelectMany(c => new object[] { c.Designator, c.Location }));
+        }
+
+        /// <summary>The board design service's pull on the document, as ApplyChangesToBoard runs it after its document check (which
+        /// goes through WPF's dispatcher); as a fresh pull, which does not read the document's board back first (its enclosure look-up
+        /// is WPF's). The host's signed-in user and local model cache folder are set first, as an installed host has them.</summary>
+        private static IBoardDesignService Pull(FusionDesignDocument document, IDesignData design, List<DesignChangeItemsViewModel> changes, IErrorHandlingService errors, out ServerSettingsLazyCache settings)
+        {
+            global::Fusion.StandIn.Application.Instance.UserId = global::Fusion.StandIn.Application.Instance.UserId ?? "user1";
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                "Autodesk", "Autodesk Fusion 360", FusionApplication.UserId, "W.login", "F"));
+            settings = new ServerSettingsLazyCache(new Mock<IServerSettingsService>().Object, null, errors);
+            IBoardDesignService service = BoardDesignService(errors);
+            service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(service, new object[] { document, design, changes, settings, null, true });
+            return service;
         }
 
         /// <summary>The board exporter's services: the document service's enclosures being none.</summary>

@@ -264,18 +264,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       if (shape == null || m_sketch.Feature.IsDeleted)
         return false;
       foreach (GeometricShape curve in Primitives(shape))
-      {
-        if (curve is PolylineShape || curve is ArcShape || curve is CircleShape)
-          DrawAsHostCurves(m_sketch.Feature, curve);
-        else
-          m_sketch.Feature.Geometry.Add(curve);
-      }
+        DrawAsHostCurves(m_sketch.Feature, curve);
       return true;
     }
 
     /// <summary>
     /// Draws a polyline as the host's lines (one from each point to the next), an arc as the host's arc (the host's run
-    /// counter-clockwise, so a clockwise arc is drawn from its end) and a circle as a full arc, in the host's centimetres.
+    /// counter-clockwise, so a clockwise arc is drawn from its end) and a circle as a full arc, in the host's centimetres;
+    /// a curve of another kind is kept as drawn.
     /// </summary>
     internal static void DrawAsHostCurves(global::Fusion.StandIn.Feature sketch, GeometricShape curve)
     {
@@ -290,6 +286,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
           arc.Clockwise ? arc.EndAngle : arc.StartAngle, arc.Clockwise ? arc.StartAngle : arc.EndAngle);
       else if (curve is CircleShape circle)
         global::Fusion.StandIn.SketchCurves.AddArc(sketch, Cm(circle.Center.X), Cm(circle.Center.Y), Cm(circle.Diameter / 2.0), 0, 360);
+      else
+        sketch.Geometry.Add(curve);
     }
 
     /// <summary>
@@ -313,12 +311,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       : g as GeometricShape;
 
     /// <summary>
-    /// The sketch's curve of the segment: a line or arc (the host's, or an arc as drawn) whose ends are the segment's,
-    /// either way round; null when it has none. The polylines drawn in the sketch are first drawn again as the host's lines.
+    /// The sketch's curve of the segment: a line or arc (the host's) whose ends are the segment's, either way round; null
+    /// when it has none.
     /// </summary>
     internal object HostCurve(GeometricShape segment)
     {
-      DrawPolylinesAsHostLines();
       BoardPoint start = segment.GetStartPoint(), end = segment.GetEndPoint();
       return System.Linq.Enumerable.FirstOrDefault(m_sketch.Feature.Geometry, g => Shape(g) is GeometricShape shape && shape.ShapeType == segment.ShapeType &&
         (shape.GetStartPoint().IsCloseTo(start, 1) && shape.GetEndPoint().IsCloseTo(end, 1) || shape.GetStartPoint().IsCloseTo(end, 1) && shape.GetEndPoint().IsCloseTo(start, 1)));
@@ -326,12 +323,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
 
     /// <summary>
     /// The sketch's line between the segment's two ends (either way round), or else one from the corner along the
-    /// segment (an earlier fillet or chamfer cut its other end); null when it has none. The polylines drawn in the sketch
-    /// are first drawn again as the host's lines, one from each point to the next, as the host keeps them.
+    /// segment (an earlier fillet or chamfer cut its other end); null when it has none.
     /// </summary>
     internal global::Fusion.StandIn.SketchLine HostLine(PolylineShape segment, BoardPoint corner)
     {
-      DrawPolylinesAsHostLines();
       System.Collections.Generic.List<object> geometry = m_sketch.Feature.Geometry;
       BoardPoint first = segment.Points[0], last = segment.Points[segment.Points.Length - 1];
       BoardPoint far = first.IsCloseTo(corner, 20) ? last : first;
@@ -344,26 +339,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
       var lines = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<global::Fusion.StandIn.SketchLine>(geometry));
       return System.Linq.Enumerable.FirstOrDefault(lines, l => Joins(l, first, last) || Joins(l, last, first))
         ?? System.Linq.Enumerable.FirstOrDefault(lines, l => Along(Point(l.StartX, l.StartY), Point(l.EndX, l.EndY)) || Along(Point(l.EndX, l.EndY), Point(l.StartX, l.StartY)));
-    }
-
-    /// <summary>
-    /// Draws the polylines drawn in the sketch again as the host's lines, one from each point to the next, as the host
-    /// keeps them.
-    /// </summary>
-    private void DrawPolylinesAsHostLines()
-    {
-      System.Collections.Generic.List<object> geometry = m_sketch.Feature.Geometry;
-      foreach (object drawn in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(geometry, g => g is PolylineShape || g is ComplexShape)))
-      {
-        geometry.Remove(drawn);
-        foreach (GeometricShape shape in Primitives((GeometricShape) drawn))
-        {
-          if (shape is PolylineShape)
-            DrawAsHostCurves(m_sketch.Feature, shape);
-          else
-            geometry.Add(shape);
-        }
-      }
     }
 
     private static System.Collections.Generic.IEnumerable<GeometricShape> Primitives(GeometricShape shape) =>

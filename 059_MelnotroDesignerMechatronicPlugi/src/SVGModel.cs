@@ -54,7 +54,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin
                 throw new ArgumentException("resultFilePath");
             var ext = Path.GetExtension(fromFilePath).ToLower();
             if (ext == ".png")
-                File.Copy(fromFilePath, resultFilePath);
+                File.Copy(fromFilePath, resultFilePath, true);
             else if (ext == ".svg")
             {
                 var svgModel = LoadSVGModel(fromFilePath, splitIntersectsBounds, errorHandlingService);

@@ -919,8 +919,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         PNG,
         SVG,
         X_T,
-        IdfWithCopper,
-        Regular
+
+        // 022's change detection compares a layer's old models by these two names: Regular for a traditional decal and
+        // IdfWithCopper for a copper model. Board3dBodyModelData.ModelType() only gives PNG, SVG or X_T, and its own
+        // comment says PNG and SVG are decals and only SVG is copper: the copper model is SVG, the decal that is no
+        // copper is PNG.
+        IdfWithCopper = SVG,
+        Regular = PNG
     }
 }
 namespace Melnotro.Designer.Mechatronic.Contracts

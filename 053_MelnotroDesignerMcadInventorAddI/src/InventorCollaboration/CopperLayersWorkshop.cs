@@ -146,7 +146,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             {
                 var items = designGroup.Changes.Where(x =>
                     x.ChangeType != DataChangeType.Deleted &&
-                    (x.ObjectType == DataChangeObjectType.Layer || x.ObjectType == DataChangeObjectType.Models));
+                    (x.ObjectType == DataChangeObjectType.CopperLayer || x.ObjectType == DataChangeObjectType.CopperModel));
                 addedCopperLayerItems.AddRange(items);
             }
 
@@ -164,7 +164,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             {
                 var items = designGroup.Changes.Where(x =>
                     x.ChangeType != DataChangeType.Added &&
-                    (x.ObjectType == DataChangeObjectType.Layer || x.ObjectType == DataChangeObjectType.Models));
+                    (x.ObjectType == DataChangeObjectType.CopperLayer || x.ObjectType == DataChangeObjectType.CopperModel));
                 removedCopperLayerItems.AddRange(items);
             }
 
@@ -808,9 +808,9 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         private bool IsChangedLayer(BoardCopperLayer layer, Board3dBodyModelData layerModel, List<DesignChangeItem> changedItems)
         {
             return changedItems.FirstOrDefault(x =>
-                       x.ObjectDesignator == layerModel.ModelDisplayName && x.ObjectType == DataChangeObjectType.Models
+                       x.ObjectDesignator == layerModel.ModelDisplayName && x.ObjectType == DataChangeObjectType.CopperModel
                        ||
-                       x.ObjectDesignator == layer.Name && x.ObjectType == DataChangeObjectType.Layer) != null ||
+                       x.ObjectDesignator == layer.Name && x.ObjectType == DataChangeObjectType.CopperLayer) != null ||
                    updateInterLayerGeometry || isSilkscreenChanged;
         }
 

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Inventor;
+using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
+using Melnotro.Designer.Mechatronic;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
+using Melnotro.Designer.Mechatronic.Contracts.Settings;
+using Melnotro.Designer.Mechatronic.Core.Interfaces;
+using Moq;
+using Xunit;
+using Path = System.IO.Path;
+
+namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
+{
+    /// <summary>
+    /// Pulls of a board's layers: the design goes through 022's export and import, 022's change detection compares it
+    /// with the design the assembly holds, and the board design service applies the changes on the Inventor stand-in.
+    /// </summary>
+    public class LayerPullTests
+    {
+        private const int Mm = 393701; // board coordinates of one millimetre (10000 a mil)
+        private readonly Application app = new Application();
+        private readonly CompositionContainer container;
+        private readonly Mock<IServerConnectionService> connection = new Mock<IServerConnectionService>();
+        private readonly AssemblyDocument assembly;
+
+        public LayerPullTests()
+        {
+            var addIn = typeof(StandardAddInServer).Assembly;
+            container = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly),
+                new TypeCatalog(addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.BoardDesignService"), addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.DocumentService"), typeof(HostingService))));
+            var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
+            container.ComposeExportedValue(container);
+            container.ComposeExportedValue(errors.Object);
+            container.ComposeExportedValue(connection.Object);
+            container.ComposeExportedValue(Mock.Of<IDesignShapeService>());
+            container.ComposeExportedValue(Mock.Of<IUiService>());
+            container.ComposeExportedValue(Mock.Of<IServerSettingsService>());
+            container.ComposeExportedValue(Mock.Of<IProductSpecificFlags>());
+            container.ComposeExportedValue(Mock.Of<IProjectService>());
+            container.ComposeExportedValue(Mock.Of<IRepositoryService>());
+            container.ComposeExportedValue(Mock.Of<ISettingsService>());
+            container.ComposeExportedValue(Mock.Of<IAnalyticsService>());
+            container.ComposeExportedValue(Mock.Of<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>());
+            container.GetExportedValue<HostingService>().Initialize(app);
+            typeof(StandardAddInServer).GetProperty("ErrorHandlingService").SetValue(null, errors.Object);
+            typeof(StandardAddInServer).GetField("inventorApplication", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, app);
+            assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
+            assembly.SaveAs(Path.Combine(Path.GetTempPath(), "inv053-layers-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            assembly.SetParameter(ParamsStorage.ProjectParameterManagedProjectGuid, "P1");
+            app.ActiveDocument = assembly;
+        }
+
+        // A 50 x 40 mm board, 1.6 mm thick, with a plated 1 mm hole at (20, 15) mm and the copper layers given.
+        private static BoardDesignData Board(params BoardCopperLayer[] layers)
+        {
+            var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "H1-ID", HoleType = HoleType.Round, Diameter = Mm, IsPlated = true, Location = new BoardPoint(20 * Mm, 15 * Mm, 0) };
+            return new BoardDesignData(new BoardComponentType[0], new[] { hole }, new BoardCutout[0], false)
+            {
+                Unit = BoardUnitType.mm, BoardThickness = 629921, BoardLayers = new List<BoardLayer>(), CopperLayers = layers.ToList(),
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[]
+                    { new BoardPoint(0, 0), new BoardPoint(50 * Mm, 0), new BoardPoint(50 * Mm, 40 * Mm), new BoardPoint(0, 40 * Mm), new BoardPoint(0, 0) } } } },
+            };
+        }
+
+        // The design as a pull downloads it: pushed through the export and read back by the import.
+        private IDesignData Pushed(BoardDesignData design)
+        {
+            using (var stream = new MemoryStream())
+            {
+                container.GetExportedValue<IDesignExportService>().ExportDesign(design, stream);
+                stream.Position = 0;
+                return container.GetExportedValue<IDesignImportService>().ImportDesign(stream, new DataImportContext());
+            }
+        }
+
+        // The detection's changes against the held design (an empty one for a new board), applied to the project.
+        private IList<DesignChangeItemsViewModel> Pull(IDesignData incoming, IDesignData held)
+        {
+            var changes = container.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(incoming,
+                held ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false));
+            container.GetExportedValue<IBoardDesignService>().ApplyChangesToProject(new ProjectData { ID = "P1" }, incoming, changes, null);
+            return changes;
+        }
+
+        // With copper collaboration on, the plated hole gets a copper part as thick as the board between its 20 um
+        // solder masks (1.6 - 0.04 mm = 0.156 cm), standing on the bottom mask (0.002 cm), its ring round the hole.
+        [Fact]
+        public void A_board_pulled_with_copper_collaboration_gets_its_plated_hole_copper()
+        {
+            connection.Setup(c => c.IsFeatureAllowed("Melnotro_AFS_MCAD_AdvancedGeometry")).Returns(true);
+            var settings = (System.Configuration.SettingsBase)typeof(StandardAddInServer).Assembly.GetType("Melnotro.Designer.Mcad.InventorAddIn.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["EnableCopperCollaboration"] = true;
+            container.GetExportedValue<IDesignChangesPolicy>().DetectCopperChanges = true;
+            try
+            {
+                Pull(Pushed(Board(new BoardCopperLayer("Top Solder", 37, 7874, ""), new BoardCopperLayer("Bottom Solder", 38, 7874, ""))), null);
+            }
+            finally
+            {
+                settings["EnableCopperCollaboration"] = false;
+            }
+
+            var interLayer = (AssemblyDocument)assembly.ComponentDefinition.Occurrences.Cast<ComponentOccurrence>()
+                .Single(o => o.Name.StartsWith("Copper_layer_Interlayer")).Definition.Document;
+            var holes = interLayer.ComponentDefinition.Occurrences.Cast<ComponentOccurrence>().Single();
+            var box = ((PartDocument)holes.Definition.Document).ComponentDefinition.Features.ExtrudeFeatures[1].RangeBox;
+            Assert.Equal(0.156, box.MaxPoint.Z - box.MinPoint.Z, 4);
+            Assert.Equal(0.002, holes.Transformation.Cell[3, 4], 4);
+            Assert.Equal((2.0, 1.5), (Math.Round((box.MinPoint.X + box.MaxPoint.X) / 2, 4), Math.Round((box.MinPoint.Y + box.MaxPoint.Y) / 2, 4)));
+        }
+    }
+}

@@ -28,6 +28,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
         private readonly Application app = new Application();
         private readonly CompositionContainer container;
         private readonly Mock<IServerConnectionService> connection = new Mock<IServerConnectionService>();
+        private readonly Mock<IRepositoryService> repository = new Mock<IRepositoryService>();
         private readonly AssemblyDocument assembly;
 
         public LayerPullTests()
@@ -44,7 +45,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             container.ComposeExportedValue(Mock.Of<IServerSettingsService>());
             container.ComposeExportedValue(Mock.Of<IProductSpecificFlags>());
             container.ComposeExportedValue(Mock.Of<IProjectService>());
-            container.ComposeExportedValue(Mock.Of<IRepositoryService>());
+            container.ComposeExportedValue(repository.Object);
             container.ComposeExportedValue(Mock.Of<ISettingsService>());
             container.ComposeExportedValue(Mock.Of<IAnalyticsService>());
             container.ComposeExportedValue(Mock.Of<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>());
@@ -114,6 +115,39 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             Assert.Equal(0.156, box.MaxPoint.Z - box.MinPoint.Z, 4);
             Assert.Equal(0.002, holes.Transformation.Cell[3, 4], 4);
             Assert.Equal((2.0, 1.5), (Math.Round((box.MinPoint.X + box.MaxPoint.X) / 2, 4), Math.Round((box.MinPoint.Y + box.MaxPoint.Y) / 2, 4)));
+        }
+
+        // The top overlay's PNG decal "Logo" (a red image, hash A1) is pulled, then the same board with Logo's image
+        // changed (a blue one, hash B2): the detection writes a DecalModel change, ShapeChanged, for Logo on Top Overlay,
+        // and the board's decal made from the red image (hash A1) gives way to one made from the blue image (hash B2).
+        [Fact]
+        public void A_pulled_decal_whose_image_changed_is_replaced_on_the_board()
+        {
+            var folder = Path.GetDirectoryName(assembly.FullFileName);
+            var images = new Dictionary<string, string>();
+            foreach (var (hash, color) in new[] { ("A1", System.Drawing.Color.Red), ("B2", System.Drawing.Color.Blue) })
+            {
+                using (var bitmap = new System.Drawing.Bitmap(20, 16))
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(color);
+                    bitmap.Save(images[hash] = Path.Combine(folder, "download-" + hash + ".png"), System.Drawing.Imaging.ImageFormat.Png);
+                }
+            }
+            // The pull's download gives each layer model its file.
+            repository.Setup(r => r.DownloadMissing3dBodyModels(It.IsAny<ServerConnectionData>(), It.IsAny<List<Board3dBodyModelData>>(), It.IsAny<string>(), It.IsAny<string>()))
+                .Callback((ServerConnectionData c, List<Board3dBodyModelData> models, string f, string p) => models.ForEach(m => m.ModelFilePath = images[m.ModelFileHash]));
+            BoardDesignData Decal(string hash) => Board(new BoardCopperLayer("Top Overlay", 33, 7874, "", new[]
+                { new Board3dBodyModelData { ModelDisplayName = "Logo", ModelIdOnServer = "L-" + hash, ModelFileExtension = ".png", ModelFileHash = hash } }));
+            var held = Pushed(Decal("A1"));
+            Pull(held, null);
+            Assert.Equal("A1", Assert.Single(((PartDocument)assembly.FindBoard().Definition.Document).GetImageDecalFeatures()).GetParameter(Enumerations.DecalImageType.Overlay, ParamsStorage.ImageParameterFileHash));
+
+            var change = Pull(Pushed(Decal("B2")), held).SelectMany(c => c.Changes).Single(c => c.ObjectType == DataChangeObjectType.DecalModel);
+            Assert.Equal((DataChangeType.ShapeChanged, "Logo", "Top Overlay"), (change.ChangeType, change.ObjectDesignator, change.HRID));
+            var board = (PartDocument)assembly.FindBoard().Definition.Document;
+            var decal = Assert.Single(board.GetImageDecalFeatures());
+            Assert.Equal("B2", decal.GetParameter(Enumerations.DecalImageType.Overlay, ParamsStorage.ImageParameterFileHash));
         }
     }
 }

@@ -65,8 +65,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         MbaPart,
         MbaUnit,
         Model,
-        ModelData3D,
-        ModelDataBinding,
         Models,
         MultiboardProperty,
         Net,
@@ -124,6 +122,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         CopperModelDecal = DecalModel,
         ComponentVariation = VariantComponent,
         ComponentVariant = VariantComponent,
-        ComponentInVariant = VariantComponent
+        ComponentInVariant = VariantComponent,
+
+        // 053's decal maker reads a layer model's change under ModelData3D (a decal model matched by its display name,
+        // the model that is new) and ModelDataBinding (the other model change it takes with it); 022's change detection
+        // writes these as DecalModel and CopperModel (designator: the model's name, HRID: the layer's). No other part
+        // names either.
+        ModelData3D = DecalModel,
+        ModelDataBinding = CopperModel
     }
 }

@@ -97,7 +97,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // Every non-deleted layer change, added or modified, counts as added so that its
                 // geometry is rebuilt.
                 IEnumerable<DesignChangeItem> collaborationCopperChanges = changesViewModel.Changes.Where(x =>
-                    x.ChangeType != DataChangeType.Delete && (x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
+                    x.ChangeType != DataChangeType.Delete && (x.ObjectType == DataChangeObjectType.CopperModel ||
                      x.ObjectType == DataChangeObjectType.CopperLayer));
                 addedChanges.AddRange(collaborationCopperChanges);
             }
@@ -112,7 +112,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // Every non-added layer change, deleted or modified, counts as removed so that the
                 // old component is cleared before the rebuild.
                 IEnumerable<DesignChangeItem> collaborationCopperChanges = changesViewModel.Changes.Where(x =>
-                    x.ChangeType != DataChangeType.Add && (x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
+                    x.ChangeType != DataChangeType.Add && (x.ObjectType == DataChangeObjectType.CopperModel ||
                                                            x.ObjectType == DataChangeObjectType.CopperLayer));
                 removedChanges.AddRange(collaborationCopperChanges);
             }
@@ -150,7 +150,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         {
             // Any inter-layer or silkscreen change treats every layer as changed, so all
             // collaboration layers are reloaded.
-            return changedItems.FirstOrDefault(x => x.ObjectDesignator == layerModel.ModelDisplayName && x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
+            return changedItems.FirstOrDefault(x => x.ObjectDesignator == layerModel.ModelDisplayName && x.ObjectType == DataChangeObjectType.CopperModel ||
                                                       x.ObjectDesignator == layer.Name && x.ObjectType == DataChangeObjectType.CopperLayer)  != null
                    || updateInterLayerGeometry
                    || isSilkscreenChanged;

@@ -169,7 +169,8 @@ public partial class BoardPullTests
     }
 
     // With copper collaboration on, the board's plated holes get a copper part as thick as the board between its
-    // 20 um solder masks, standing on the bottom mask, where the design's coordinate system translation puts it.
+    // 20 um solder masks (1.6 - 0.04 mm), standing on the bottom mask, its ring on the board's hole at (10, 10) mm
+    // under a coordinate system translation of (5, 5) mm.
     [Fact]
     public void PulledCopperPartsHaveTheirRealThicknessAndHeight()
     {
@@ -192,7 +193,11 @@ public partial class BoardPullTests
 
         var copper = assembly.ComponentAssembly.RootComponent.GetChildren().Single(c => c.Name.StartsWith("Copper_layer_Interlayer"));
         copper.GetPosition(out var position, out _);
-        var box = Box(((Part)copper.Prototype).Bodies.ToArray().Single());
-        Assert.Equal((1.56, -5.0, -5.0, 0.02), (Math.Round(box[5] - box[2], 3), Math.Round(position.X, 3), Math.Round(position.Y, 3), Math.Round(position.Z, 3)));
+        var part = (Part)copper.Prototype;
+        var box = Box(part.Bodies.ToArray().Single());
+        Assert.Equal((1.56, 0.02), (Math.Round(box[5] - box[2], 3), Math.Round(position.Z, 3)));
+        // The centres of the ring's two circles (hole and plating wall) where the part stands in the assembly.
+        Assert.Equal(new[] { (10.0, 10.0) }, part.Sketches.SelectMany(s => s.GetAllGeometry()).OfType<Arc>()
+            .Select(a => (Math.Round(a.CenterPoint.X + position.X, 3), Math.Round(a.CenterPoint.Y + position.Y, 3))).Distinct());
     }
 }

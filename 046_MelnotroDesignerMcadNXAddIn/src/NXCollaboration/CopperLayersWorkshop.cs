@@ -881,12 +881,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                         return;
                     }
                     
-                    BoardPoint translation = boardData.CoordinateSystemTranslation.Inversed();
-
-                    var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Coords);
-                    var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Coords);
-
-                    var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(topBottomZRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
+                    // The holes are sketched where the board has them (not moved by the coordinate system translation, as
+                    // a layer's via circles are), so the part stands at X/Y 0, as the board does.
+                    var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, 0, 0, measurementUnitsService.ConvertToNXUnits(topBottomZRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
 
                     outComponent.ApplyPositionToPhysicalComponent(asmTransform, transformService, hostingService);
 
@@ -921,14 +918,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                             if (outComponent == null)
                                 return;
 
-                            BoardPoint translation = boardData.CoordinateSystemTranslation.Inversed();
-
-                            var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Coords);
-                            var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Coords);
-
                             BoardZRange zRange = ShapeUtils.GetLayersZRange(boardData, startLayer, endLayer);
 
-                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(zRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
+                            // At X/Y 0, as the plated-hole part: the via holes are sketched where the board has them.
+                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, 0, 0, measurementUnitsService.ConvertToNXUnits(zRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
 
                             outComponent.ApplyPositionToPhysicalComponent(asmTransform, transformService, hostingService);
 

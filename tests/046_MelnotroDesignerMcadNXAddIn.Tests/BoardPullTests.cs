@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Reflection;
 using System.IO;
 using System.Linq;
 using Melnotro.Designer.Mcad.NXAddIn;
+using Melnotro.Designer.Mcad.NXAddIn.Enumerations;
 using Melnotro.Designer.Mcad.NXAddIn.HostApplication;
 using Melnotro.Designer.Mcad.NXAddIn.NXStorage;
 using Melnotro.Designer.Mcad.NXAddIn.Tools;
@@ -96,13 +99,14 @@ public partial class BoardPullTests
     // The changes the detection finds between the incoming design and the one NX holds (none for a new board) are
     // applied to the project's assembly as ApplyChangesToProject does once it has found the assembly (its document
     // service finds it on WPF's dispatcher, which Mono lacks).
-    private void Pull(IDesignData incoming, IDesignData held)
+    private List<DesignChangeItemsViewModel> Pull(IDesignData incoming, IDesignData held)
     {
         var changes = container.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(incoming,
             held ?? new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false));
         var service = container.GetExportedValue<IBoardDesignService>();
         service.GetType().GetMethod("ApplyChangesToBoardInternal", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(service, new object[] { new ProjectData { ID = "P1", ModelName = assembly.Name, LocalFolder = Path.GetDirectoryName(assembly.FullPath) }, assembly, incoming, changes, null, null });
+        return changes;
     }
 
     private static double[] Box(Body body)
@@ -199,5 +203,40 @@ public partial class BoardPullTests
         // The centres of the ring's two circles (hole and plating wall) where the part stands in the assembly.
         Assert.Equal(new[] { (10.0, 10.0) }, part.Sketches.SelectMany(s => s.GetAllGeometry()).OfType<Arc>()
             .Select(a => (Math.Round(a.CenterPoint.X + position.X, 3), Math.Round(a.CenterPoint.Y + position.Y, 3))).Distinct());
+    }
+
+    // A PNG decal ("Logo") on the top layer, pulled, then pulled again with a new image under the same name: the
+    // detection writes the decal's change, and the board's top decal carries the new image's hash, the old one gone.
+    [Fact]
+    public void ChangedDecalImageIsPulled()
+    {
+        IDesignData Decal(Color color, string hash)
+        {
+            var design = Board(1259842, new BoardPoint(20 * Mm, 20 * Mm, 0));
+            var model = new Board3dBodyModelData { ModelDisplayName = "Logo", ModelFileExtension = ".png", ModelFileHash = hash };
+            design.CopperLayers = new List<BoardCopperLayer> { new BoardCopperLayer("Top Layer", 1, 1378, "", new[] { model }) };
+            var pushed = Pushed(design);
+            // The image where the pull's download puts it (the repository service is a mock).
+            var file = pushed.CopperLayers.Single().Models.Single().ModelFilePath = Path.Combine(Path.GetDirectoryName(assembly.FullPath), hash + ".png");
+            using (var bitmap = new Bitmap(8, 6))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                    graphics.Clear(color);
+                bitmap.Save(file, ImageFormat.Png);
+            }
+            return pushed;
+        }
+
+        // The board's decals: name and the hash of the image drawn into it.
+        IEnumerable<(string, string)> Decals() => assembly.FindBoardPart().Images.Select(i => (i.Name, i.GetParameter(DecalImageType.Base, ParamsStorage.ImageParameterFileHash))).ToArray();
+
+        var held = Decal(Color.Red, "hash-1");
+        Pull(held, null);
+        Assert.Equal(new[] { ("Decal_Top", "hash-1") }, Decals());
+        var changes = Pull(Decal(Color.Blue, "hash-2"), held);
+
+        Assert.Equal(new[] { (DataChangeObjectType.DecalModel, DataChangeType.ShapeChanged, "Logo", "Top Layer") },
+            changes.SelectMany(c => c.Changes).Select(c => (c.ObjectType, c.ChangeType, c.ObjectDesignator, c.HRID)));
+        Assert.Equal(new[] { ("Decal_Top", "hash-2") }, Decals());
     }
 }

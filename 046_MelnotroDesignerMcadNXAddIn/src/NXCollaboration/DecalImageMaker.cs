@@ -220,7 +220,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 				// item, or when its layer name matches a removed layer item.
 				if (decalParams.ContainsKey(id) && removedLayerItems.FirstOrDefault(
 						x => x.ObjectDesignator == decalParams[id].ModelDisplayName && (x.ObjectType == DataChangeObjectType.Board3DBodyModel || x.ObjectType == DataChangeObjectType.Component3DBodyModelData)
-							 || x.ObjectDesignator == decalParams[id].LayerName && x.ObjectType == DataChangeObjectType.Layer)
+							 || x.ObjectDesignator == decalParams[id].LayerName && x.ObjectType == DataChangeObjectType.CopperLayer)
 					!= null)
 				{
 					decalParams.Remove(id);
@@ -236,7 +236,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 				// Items that are not Remove, including modifications, count as added.
 				IEnumerable<DesignChangeItem> layerItems = oldCategory.Changes.Where(x =>
 					x.ChangeType != DataChangeType.Remove
-					&& (x.ObjectType == DataChangeObjectType.Layer || x.ObjectType == DataChangeObjectType.Board3DBodyModel || x.ObjectType == DataChangeObjectType.Component3DBodyModelData));
+					&& (x.ObjectType == DataChangeObjectType.CopperLayer || x.ObjectType == DataChangeObjectType.Board3DBodyModel || x.ObjectType == DataChangeObjectType.Component3DBodyModelData));
 
 				addedLayerItems.AddRange(layerItems);
 			}
@@ -253,7 +253,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 				// both lists, so it is first dropped and then rebuilt.
 				IEnumerable<DesignChangeItem> layerItems = oldCategory.Changes.Where(x =>
 					x.ChangeType != DataChangeType.Add
-					&& (x.ObjectType == DataChangeObjectType.Board3DBodyModel || x.ObjectType == DataChangeObjectType.Component3DBodyModelData || x.ObjectType == DataChangeObjectType.Layer));
+					&& (x.ObjectType == DataChangeObjectType.Board3DBodyModel || x.ObjectType == DataChangeObjectType.Component3DBodyModelData || x.ObjectType == DataChangeObjectType.CopperLayer));
 
 				removedLayerItems.AddRange(layerItems);
 			}
@@ -402,7 +402,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 					// A model counts as new if it was added itself, or if its whole layer was
 					// added or modified.
 					bool isNew = addedLayerItems.FirstOrDefault(x => x.ObjectDesignator == model.ModelDisplayName && x.ObjectType == DataChangeObjectType.Board3DBodyModel) != null
-						|| addedLayerItems.Any(x => x.ObjectType == DataChangeObjectType.Layer && x.ObjectDesignator == layer.Name);
+						|| addedLayerItems.Any(x => x.ObjectType == DataChangeObjectType.CopperLayer && x.ObjectDesignator == layer.Name);
 
 					string destFileName = string.Empty;
 					bool isImageExpected = false;

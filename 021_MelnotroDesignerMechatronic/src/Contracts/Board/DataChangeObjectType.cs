@@ -15,7 +15,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         BendingLine,
         Board,
         Board3DBody,
-        Board3DBodyModel,
         BoardArea,
         BoardColor,
         BoardComponent,
@@ -35,7 +34,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Cable,
         CablePin,
         Child,
-        Component3DBodyModelData,
         Component3dBodyModel,
         ComponentClass,
         ComponentModel,
@@ -124,6 +122,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         CopperModelDecal = DecalModel,
         ComponentVariation = VariantComponent,
         ComponentVariant = VariantComponent,
-        ComponentInVariant = VariantComponent
+        ComponentInVariant = VariantComponent,
+
+        // 046's decal maker reads a layer model's change (designator = model name, matched to a decal model's name)
+        // under these two names, which no other part uses; 022's DetectCopperLayerChanges writes it as DecalModel for a
+        // decal and as CopperModel for a copper model (an SVG, which is drawn as a decal too).
+        Board3DBodyModel = DecalModel,
+        Component3DBodyModelData = CopperModel
     }
 }

@@ -97,7 +97,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // Every non-deleted layer change, added or modified, counts as added so that its
                 // geometry is rebuilt.
                 IEnumerable<DesignChangeItem> collaborationCopperChanges = changesViewModel.Changes.Where(x =>
-                    x.ChangeType != DataChangeType.Delete && (x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
+                    x.ChangeType != DataChangeType.Delete && (x.ObjectType == DataChangeObjectType.CopperModel ||
                      x.ObjectType == DataChangeObjectType.CopperLayer));
                 addedChanges.AddRange(collaborationCopperChanges);
             }
@@ -112,7 +112,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 // Every non-added layer change, deleted or modified, counts as removed so that the
                 // old component is cleared before the rebuild.
                 IEnumerable<DesignChangeItem> collaborationCopperChanges = changesViewModel.Changes.Where(x =>
-                    x.ChangeType != DataChangeType.Add && (x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
+                    x.ChangeType != DataChangeType.Add && (x.ObjectType == DataChangeObjectType.CopperModel ||
                                                            x.ObjectType == DataChangeObjectType.CopperLayer));
                 removedChanges.AddRange(collaborationCopperChanges);
             }
@@ -150,7 +150,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         {
             // Any inter-layer or silkscreen change treats every layer as changed, so all
             // collaboration layers are reloaded.
-            return changedItems.FirstOrDefault(x => x.ObjectDesignator == layerModel.ModelDisplayName && x.ObjectType == DataChangeObjectType.CopperCollaborationLayer ||
+            return changedItems.FirstOrDefault(x => x.ObjectDesignator == layerModel.ModelDisplayName && x.ObjectType == DataChangeObjectType.CopperModel ||
                                                       x.ObjectDesignator == layer.Name && x.ObjectType == DataChangeObjectType.CopperLayer)  != null
                    || updateInterLayerGeometry
                    || isSilkscreenChanged;
@@ -881,12 +881,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                         return;
                     }
                     
-                    BoardPoint translation = boardData.CoordinateSystemTranslation.Inversed();
-
-                    var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Coords);
-                    var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Coords);
-
-                    var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(topBottomZRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
+                    // The holes are sketched where the board has them (not moved by the coordinate system translation, as
+                    // a layer's via circles are), so the part stands at X/Y 0, as the board does.
+                    var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, 0, 0, measurementUnitsService.ConvertToNXUnits(topBottomZRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
 
                     outComponent.ApplyPositionToPhysicalComponent(asmTransform, transformService, hostingService);
 
@@ -921,14 +918,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                             if (outComponent == null)
                                 return;
 
-                            BoardPoint translation = boardData.CoordinateSystemTranslation.Inversed();
-
-                            var xOffset = measurementUnitsService.ConvertToNXUnits(translation.X, BoardUnitType.Coords);
-                            var yOffset = measurementUnitsService.ConvertToNXUnits(translation.Y, BoardUnitType.Coords);
-
                             BoardZRange zRange = ShapeUtils.GetLayersZRange(boardData, startLayer, endLayer);
 
-                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, xOffset, yOffset, measurementUnitsService.ConvertToNXUnits(zRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
+                            // At X/Y 0, as the plated-hole part: the via holes are sketched where the board has them.
+                            var asmTransform = MathUtilities.GetTransformationMatrix(0, 0, 0, 0, 0, measurementUnitsService.ConvertToNXUnits(zRange.ZBottom, BoardUnitType.Coords), 1, 1, 1);
 
                             outComponent.ApplyPositionToPhysicalComponent(asmTransform, transformService, hostingService);
 

@@ -60,10 +60,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             return container.GetExportedValue<IDesignImportService>().ImportDesign(stream, new DataImportContext());
         }
 
-        private void Apply(string assembly, IDesignData design, IList<DesignChangeItemsViewModel> changes, bool fresh)
+        private void Apply(string assembly, IDesignData design, IList<DesignChangeItemsViewModel> changes, bool fresh, bool copper = false)
         {
             var service = container.GetExportedValue<IBoardDesignService>();
-            service.GetType().GetMethod("ApplyChangesToBoard").Invoke(service, new object[] { new CreoDesignDataConfiguration { LocalFilesTestMode = true,
+            service.GetType().GetMethod("ApplyChangesToBoard").Invoke(service, new object[] { new CreoDesignDataConfiguration { LocalFilesTestMode = true, EnableCopperCollaboration = copper,
                 Project = new ProjectData { ModelName = assembly, RepositoryID = "R1" } }, design, changes, Settings(), false, null, fresh });
         }
 
@@ -173,6 +173,32 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             Assert.Equal(new[] { (7874015, 3937007), (7874015, 5905511), (9842519, 3937007), (9842519, 5905511) }, Corners(pushed.Cutouts.Single().Shape));
             Assert.Equal(new[] { ("R1", 3937007, 7874015), ("R2", 11811023, 9842519) },
                 pushed.ComponentTypes.SelectMany(t => t.Components).OrderBy(c => c.Designator).Select(c => (c.Designator, c.Location.X, c.Location.Y)));
+        }
+
+        // Copper collaboration on (its licence feature allowed, as 046's copper test allows it): a 50 x 40 mm, 1.6 mm board
+        // with a plated 1 mm hole at (10, 15) mm and 20 um solder masks gets a plated-hole copper part 1.56 mm
+        // (0.0614173 in) thick, placed on the bottom mask (z 0.02 mm, 0.0007874 in), its ring's circles (radius 0.5 and
+        // 0.5127 mm) centred on the hole (0.393701, 0.590551 in).
+        [Fact]
+        public void A_plated_hole_gets_a_copper_part_between_the_solder_masks()
+        {
+            var board = new BoardDesignData(new BoardComponentType[0], new[] { new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "HU1", Diameter = Mm(1),
+                IsPlated = true, Location = new BoardPoint(Mm(10), Mm(15), 0) } }, new BoardCutout[0], false) { Unit = BoardUnitType.mm, BoardThickness = Mm(1.6),
+                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = Rect(0, 0, 50, 40) } } }, BoardLayers = new List<BoardLayer>(),
+                CopperLayers = new List<BoardCopperLayer> { new BoardCopperLayer("Top Solder", 37, Mm(0.02), ""), new BoardCopperLayer("Bottom Solder", 38, Mm(0.02), "") } };
+            Mock.Get(container.GetExportedValue<IServerConnectionService>()).Setup(c => c.IsFeatureAllowed("Melnotro_AFS_MCAD_AdvancedGeometry")).Returns(true);
+            CreoApp.CreoHost.CreoHostingService.NewAssembly("COPPER050").Display();
+            var pulled = Pulled(board);
+
+            Apply("COPPER050", pulled, container.GetExportedValue<IDesignChangeDetectionService>().DetectDesignChanges(pulled, Board(0, 0, false)), true, copper: true);
+
+            var interlayer = CreoSession.Features("COPPER050").Single(f => f.Item3.StartsWith("Interlayer")).Item3;
+            var component = CreoSession.Features(interlayer).Single(f => f.Item3.StartsWith("Interlayer0"));
+            var features = CreoSession.Features(component.Item3);
+            Assert.Equal(0.0614173, CreoSession.FeatureElementDouble(component.Item3, features.Single(f => f.Item2 == Extrude).Item1, DepthTo), 6);
+            Assert.Equal(0.0007874, CreoSession.ComponentPosition(interlayer, component.Item1)[14], 7);
+            Assert.Equal(new[] { (0.393701, 0.590551, 0.019685), (0.393701, 0.590551, 0.020185) }, CreoSession.SketchEntities(component.Item3, features.Single(f => f.Item3 == "copper_layer").Item1)
+                .Where(e => e.Item1 == 5).Select(e => (Math.Round(e.Item2[0], 6), Math.Round(e.Item2[1], 6), Math.Round(e.Item2[2], 6))));
         }
     }
 }

@@ -78,7 +78,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 				// Everything that is not Removed counts as added, so Changed and Updated layers
 				// and models are treated as new and rebuilt.
 				var newObjects = modelChanges.Changes
-					.Where(x => x.ChangeType != DataChangeType.Removed && (x.ObjectType == DataChangeObjectType.Layer || x.ObjectType == DataChangeObjectType.Model)).ToList();
+					.Where(x => x.ChangeType != DataChangeType.Removed && (x.ObjectType == DataChangeObjectType.CopperLayer || x.ObjectType == DataChangeObjectType.CopperModel)).ToList();
 
 				addedCoppersChanges.AddRange(newObjects);
 			}
@@ -104,7 +104,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 				// Everything that is not Added counts as removed, so changed layers are both
 				// removed and re-added.
 				var removedObjects = modelChanges.Changes
-					.Where(x => x.ChangeType != DataChangeType.Added && (x.ObjectType == DataChangeObjectType.Layer || x.ObjectType == DataChangeObjectType.Model)).ToList();
+					.Where(x => x.ChangeType != DataChangeType.Added && (x.ObjectType == DataChangeObjectType.CopperLayer || x.ObjectType == DataChangeObjectType.CopperModel)).ToList();
 
 				removedCoppersChanges.AddRange(removedObjects);
 			}
@@ -135,8 +135,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 		private bool IsChangedLayer(string layerName, string layerModelDisplayName, List<DesignChangeItem> changedItems)
 		{
 			var specificLayerChange = changedItems
-				.FirstOrDefault(x => (x.ObjectDesignator == layerModelDisplayName && x.ObjectType == DataChangeObjectType.Model) ||
-					(x.ObjectDesignator == layerName && x.ObjectType == DataChangeObjectType.Layer));
+				.FirstOrDefault(x => (x.ObjectDesignator == layerModelDisplayName && x.ObjectType == DataChangeObjectType.CopperModel) ||
+					(x.ObjectDesignator == layerName && x.ObjectType == DataChangeObjectType.CopperLayer));
 
 			// An empty layer name never counts as changed, even under a global thickness or
 			// silkscreen change.
@@ -460,9 +460,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 				int bottomThickness;
 				int innerTopThickness;
 				int innerBottomThickness;
-				CopperLayerUtils.GetCollaborationLayersThickness(boardData.CopperLayers, out topThickness, out bottomThickness, out innerTopThickness, out innerBottomThickness);
+				CopperLayerUtils.GetCollaborationLayersThickness(boardData.CopperLayers, out topThickness, out innerTopThickness, out bottomThickness, out innerBottomThickness);
 				int bottom = 0;
-				// The plated barrel spans the board minus the outer copper layers and sits at a
+				// The plated barrel spans the board minus the solder masks and sits at a
 				// bottom of 0 inside its part; its Z placement comes from zRange when it is
 				// assembled.
 				int height = boardData.BoardThickness - topThickness - bottomThickness;

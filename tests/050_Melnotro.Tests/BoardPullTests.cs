@@ -200,5 +200,51 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             Assert.Equal(new[] { (0.393701, 0.590551, 0.019685), (0.393701, 0.590551, 0.020185) }, CreoSession.SketchEntities(component.Item3, features.Single(f => f.Item3 == "copper_layer").Item1)
                 .Where(e => e.Item1 == 5).Select(e => (Math.Round(e.Item2[0], 6), Math.Round(e.Item2[1], 6), Math.Round(e.Item2[2], 6))));
         }
+
+        // A 50 x 40 mm board whose Top Overlay carries a PNG decal LOGO (red), pulled again with LOGO's image changed
+        // (blue, a new hash): the detection writes the decal model's shape change, and the board part's top face, which
+        // carried the red image, carries the blue one; the decal image the add-in keeps (decals/LOGO.png) is the blue one.
+        [Fact]
+        public void A_changed_decal_image_replaces_the_old_one_on_the_board()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "decal050", Guid.NewGuid().ToString("N"))).FullName;
+            IDesignData Decal(System.Drawing.Color color, string hash)
+            {
+                var file = Path.Combine(folder, hash + ".png");
+                using (var image = new System.Drawing.Bitmap(196, 157))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(image)) g.Clear(color);
+                    image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                var pulled = Pulled(new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false) { Unit = BoardUnitType.mm, BoardThickness = Mm(1.6),
+                    BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = Rect(0, 0, 50, 40) } } }, BoardLayers = new List<BoardLayer>(),
+                    CopperLayers = new List<BoardCopperLayer> { new BoardCopperLayer("Top Overlay", 33, Mm(0.01), "", new[] { new Board3dBodyModelData { ModelDisplayName = "LOGO",
+                        ModelPartName = "LOGO", ModelFilePath = file, ModelFileExtension = ".png", ModelFileHash = hash } }) } });
+                // The model file where the pull's download leaves it (its repository is the test's mock).
+                pulled.CopperLayers.Single().Models.Single().ModelFilePath = file;
+                return pulled;
+            }
+            System.Drawing.Color Pixel(string file = null)
+            {
+                var part = CreoSession.Features("DECAL050").Single(f => f.Item3.EndsWith("_BOARD")).Item3;
+                using (var image = file != null ? new System.Drawing.Bitmap(file) : new System.Drawing.Bitmap(new MemoryStream(CreoSession.SurfaceDecal(part,
+                    CreoSession.Features(part).Single(f => f.Item2 == Extrude).Item1, false).Item2)))
+                    return image.GetPixel(5, 5);
+            }
+            var detection = container.GetExportedValue<IDesignChangeDetectionService>();
+            CreoApp.CreoHost.CreoHostingService.NewAssembly("DECAL050").Display();
+            var first = Decal(System.Drawing.Color.Red, "AA01");
+            Apply("DECAL050", first, detection.DetectDesignChanges(first, Board(0, 0, false)), true);
+            Assert.Equal(unchecked((int)0xFFFF0000), Pixel().ToArgb());
+            var second = Decal(System.Drawing.Color.Blue, "BB02");
+            var changes = detection.DetectDesignChanges(second, first);
+
+            Apply("DECAL050", second, changes, false);
+
+            Assert.Equal((DataChangeObjectType.DecalModel, DataChangeType.ShapeChanged, "LOGO", "Top Overlay"),
+                changes.SelectMany(c => c.Changes).Select(c => (c.ObjectType, c.ChangeType, c.ObjectDesignator, c.HRID)).Single());
+            Assert.Equal(unchecked((int)0xFF0000FF), Pixel().ToArgb());
+            Assert.Equal(unchecked((int)0xFF0000FF), Pixel(Path.Combine(container.GetExportedValue<PartsLibrary>().GetDownloadedModelsFolder("R1"), "decals", "LOGO.png")).ToArgb());
+        }
     }
 }

@@ -4,8 +4,8 @@
    parameters), windows showing them, the current window, config options, the version string, the add-in's UI
    commands and notification registrations, and each model's features (type, name, status, parameters; a
    component feature places another model) and an assembly's harnesses; the features the add-in makes from element
-   trees, with their sketches' sections and their faces' planes and edges (see below). Only the entry points below
-   exist; the add-in's other wrappers (solid geometry, cabling, import/export...) find no entry point and fail with
+   trees, with their sketches' sections and their faces' planes, edges and textures (see below). Only the entry points
+   below exist; the add-in's other wrappers (solid geometry, cabling, import/export...) find no entry point and fail with
    EntryPointNotFoundException, as nothing here models solid geometry (regenerating has nothing to compute).
    The CreoHost_* functions are the host's side: the stand-in "user" runs a command, opens a model, sets an option.
    Strings: CharSet.Unicode arguments are UTF-16 (uint16_t), CharSet.Ansi/Auto ones are UTF-8 (char). */
@@ -117,8 +117,19 @@ struct Feature {
     int incomplete;
     int has_appearance;         /* its surfaces' appearance (one record for all, as the add-in sets them) */
     unsigned char appearance[2176];
+    struct Texture *textures[2]; /* the texture of its front and back faces, as the add-in set it (index: back face) */
     Feature *next;
 };
+
+/* A face's texture: its properties (ProTextureProps) and, for a decal, the image read from its file when it was set,
+   as Creo takes the image into the model (the add-in deletes the file right after). */
+typedef struct TextureProps { int type; double bump_height, decal_intensity; char decal_path[260]; } TextureProps;
+typedef struct Texture { TextureProps props; unsigned char *image; long image_size; } Texture;
+
+static void free_textures(Feature *f)
+{
+    for (int i = 0; i < 2; i++) if (f->textures[i]) { free(f->textures[i]->image); free(f->textures[i]); f->textures[i] = NULL; }
+}
 
 static Model *models;
 static int next_model_id = 1;
@@ -177,6 +188,7 @@ static void remove_model(Model *m)
         Feature *f = m->features;
         m->features = f->next;
         while (f->params) { Param *n = f->params->next; free(f->params); f->params = n; }
+        free_textures(f);
         free(f);
     }
     free(m);
@@ -1252,6 +1264,7 @@ void ProFeatureWrapper_Delete(Item *it)
     for (Feature **p = &it->owner->features; *p; p = &(*p)->next)
         if (*p == f) { *p = f->next; break; }
     while (f->params) { Param *n = f->params->next; free(f->params); f->params = n; }
+    free_textures(f);
     free(f);
     it->owner->modified = 1;
 }
@@ -1300,6 +1313,42 @@ void ProMdlVisibleWrapper_SideAppearancepropsGet(Item *it, int side, Appearance 
     Feature *f = surface_feature(it);
     (void)side;
     if (f && f->has_appearance) memcpy(props->bytes, f->appearance, sizeof f->appearance);
+}
+
+int ProMdlVisibleWrapper_SideTexturepropsSet(Item *it, int side, TextureProps props)
+{
+    Feature *f = surface_feature(it);
+    (void)side;
+    if (!f) return PRO_TK_BAD_INPUTS;
+    Texture *t = calloc(1, sizeof *t);
+    t->props = props;
+    FILE *file = props.decal_path[0] ? fopen(props.decal_path, "rb") : NULL;
+    if (file) {
+        fseek(file, 0, SEEK_END);
+        t->image_size = ftell(file);
+        fseek(file, 0, SEEK_SET);
+        t->image = malloc(t->image_size > 0 ? t->image_size : 1);
+        t->image_size = (long)fread(t->image, 1, (size_t)t->image_size, file);
+        fclose(file);
+    }
+    int back = is_back_face(it->id);
+    if (f->textures[back]) { free(f->textures[back]->image); free(f->textures[back]); }
+    f->textures[back] = t;
+    return PRO_TK_NO_ERROR;
+}
+
+void ProMdlVisibleWrapper_SideTexturepropsGet(Item *it, int side, TextureProps *props)
+{
+    Feature *f = surface_feature(it);
+    (void)side;
+    if (f && f->textures[is_back_face(it->id)]) *props = f->textures[is_back_face(it->id)]->props;
+}
+
+/* The placement is taken as given (the stand-in draws nothing); refused for an item that is no surface. */
+int ProMdlVisibleWrapper_SideTextureplacementpropsSet(Item *it, int side, void *props, int count)
+{
+    (void)side; (void)props; (void)count;
+    return surface_feature(it) ? PRO_TK_NO_ERROR : PRO_TK_BAD_INPUTS;
 }
 
 /* ---- the host's side: what the user sees of features and sketches */
@@ -1352,6 +1401,18 @@ double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
     if (!f || !f->has_appearance) return -1;
     memcpy(&transparency, f->appearance + 4 * sizeof(double), sizeof transparency);
     return transparency;
+}
+
+/* The decal a feature's front (back 0) or back face carries: its path written, the image's bytes copied (up to
+   capacity); the image's size, -1 when the face has no texture. */
+long CreoHost_SurfaceDecal(const wch *modelName, int featureId, int back, char *path, int pathCapacity, unsigned char *image, long capacity)
+{
+    Feature *f = find_feature(find_model(modelName, 0), featureId);
+    Texture *t = f ? f->textures[back ? 1 : 0] : NULL;
+    if (!t) return -1;
+    snprintf(path, (size_t)pathCapacity, "%s", t->props.decal_path);
+    if (t->image) memcpy(image, t->image, (size_t)(t->image_size < capacity ? t->image_size : capacity));
+    return t->image_size;
 }
 
 /* ---- a plain session: no Windchill server is active */

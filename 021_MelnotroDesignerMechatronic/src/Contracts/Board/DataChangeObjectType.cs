@@ -48,8 +48,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         CopperModel,
         CutoutHole,
         CutoutHoleForPlane,
-        DecalLayerGeometry,
-        DecalLayerObject,
         DecalModel,
         Document,
         ElectricalComponent,
@@ -124,6 +122,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         CopperModelDecal = DecalModel,
         ComponentVariation = VariantComponent,
         ComponentVariant = VariantComponent,
-        ComponentInVariant = VariantComponent
+        ComponentInVariant = VariantComponent,
+
+        // 050's decal maker redraws the board's decals on a change of a layer's decal models, which 022's
+        // DetectCopperLayerChanges writes as DecalModel (a PNG decal) and CopperModel (an SVG model, which the maker
+        // draws as a decal too: IsDecalModel takes PNG and SVG). It reads them as DecalLayerObject and
+        // DecalLayerGeometry, names no other part uses.
+        DecalLayerObject = DecalModel,
+        DecalLayerGeometry = CopperModel
     }
 }

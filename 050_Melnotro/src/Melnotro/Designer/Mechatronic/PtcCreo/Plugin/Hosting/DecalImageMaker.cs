@@ -52,7 +52,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 			// If there are any changes to decal layers, we should reprocess the decals.
 			// Otherwise (only non-decal changes) do not reprocess the decals.
-			anyDecalChanges = changes.Where(c => c.Changes.Where(item => item.ObjectType == DataChangeObjectType.DecalLayerGeometry || item.ObjectType == DataChangeObjectType.DecalLayerObject || item.ObjectType == DataChangeObjectType.Layer).Any()).Any();
+			anyDecalChanges = changes.Where(c => c.Changes.Where(item => item.ObjectType == DataChangeObjectType.DecalLayerGeometry || item.ObjectType == DataChangeObjectType.DecalLayerObject || item.ObjectType == DataChangeObjectType.CopperLayer).Any()).Any();
 			this.boardContext = boardContext;
 			copperLayers = boardContext.BoardData?.CopperLayers;
 			// With no board data, copper layers are null and the board is treated as

@@ -46,8 +46,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         CopperModel,
         CutoutHole,
         CutoutHoleForPlane,
-        DecalLayerGeometry,
-        DecalLayerObject,
         DecalModel,
         Document,
         ElectricalComponent,
@@ -133,6 +131,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // under these two names, which no other part uses; 022's DetectCopperLayerChanges writes it as DecalModel for a
         // decal and as CopperModel for a copper model (an SVG, which is drawn as a decal too).
         Board3DBodyModel = DecalModel,
-        Component3DBodyModelData = CopperModel
+        Component3DBodyModelData = CopperModel,
+
+        // 050's decal maker redraws the board's decals on a change of a layer's decal models, which 022's
+        // DetectCopperLayerChanges writes as DecalModel (a PNG decal) and CopperModel (an SVG model, which the maker
+        // draws as a decal too: IsDecalModel takes PNG and SVG). It reads them as DecalLayerObject and
+        // DecalLayerGeometry, names no other part uses.
+        DecalLayerObject = DecalModel,
+        DecalLayerGeometry = CopperModel
     }
 }

@@ -141,22 +141,12 @@ namespace NXOpen.UF
         /// <summary>A hole parameter as NX answers it: the text of its expression, "name=value".</summary>
         private static string E(string name, double v) => name + "=" + v.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
 
-        /// <summary>Min x, y, z then max x, y, z of the body's edges (of its profile's extrusion for an extrude).</summary>
+        /// <summary>Min x, y, z then max x, y, z of the body's edges (of its two caps, not its profile, for an extrude).</summary>
         public void AskBoundingBox(Tag obj, double[] box)
         {
             var body = UFSession.Find<Body>(obj);
-            var points = (body.OwningFeature is Features.Extrude ? body.GetFaces().Take(1) : body.GetFaces()).SelectMany(f => f.GetEdges()).SelectMany(e => new[] { e.Start, e.End }).ToList();
-            if (body.OwningFeature is Features.Extrude extrude && extrude.Parameters != null)
-            {
-                var d = extrude.Parameters.Direction;
-                var profile = points.ToArray();
-                points.Clear();
-                foreach (var p in profile)
-                {
-                    points.Add(new Point3d(p.X + d.X * extrude.Parameters.Start, p.Y + d.Y * extrude.Parameters.Start, p.Z + d.Z * extrude.Parameters.Start));
-                    points.Add(new Point3d(p.X + d.X * extrude.Parameters.End, p.Y + d.Y * extrude.Parameters.End, p.Z + d.Z * extrude.Parameters.End));
-                }
-            }
+            var capsOnly = body.OwningFeature is Features.Extrude extrude && extrude.Parameters != null;
+            var points = body.GetFaces().Skip(capsOnly ? 1 : 0).SelectMany(f => f.GetEdges()).SelectMany(e => new[] { e.Start, e.End }).ToList();
             if (points.Count == 0)
             {
                 throw new NXException(615001, "The body has no geometry");

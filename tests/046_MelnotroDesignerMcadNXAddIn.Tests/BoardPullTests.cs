@@ -69,6 +69,9 @@ public partial class BoardPullTests
         Session.GetSession().Parts.NewPart(Path.Combine(ImportExportSettings.GetImportedComponentPartsFolderPath(assembly), "T1.prt"), false);
     }
 
+    private static BoardHole Hole(string designator, int diameter, int x) => new BoardHole
+        { Designator = designator, OriginalDesignator = designator, UniqueID = designator + "-ID", HoleType = HoleType.Round, Diameter = diameter, Location = new BoardPoint(x, 10 * Mm, 0) };
+
     // 50.8 x 38.1 mm, 1.6 mm thick (in board coordinates, as the import gives them); a round hole, a component and
     // the holes and cutouts given.
     private static BoardDesignData Board(int holeDiameter, BoardPoint componentAt, params BoardObject[] cuts)
@@ -78,8 +81,7 @@ public partial class BoardPullTests
         var body = new PolylineShape { Points = new[] { new BoardPoint(-Mm, -Mm), new BoardPoint(Mm, -Mm), new BoardPoint(Mm, Mm), new BoardPoint(-Mm, Mm), new BoardPoint(-Mm, -Mm) } };
         var type = new BoardComponentType { Id = "T1", BodyShape = new ComponentBodyShape { Shape = body, Height = 2 * Mm, ModelData = new Board3dBodyModelData { ModelIdOnServer = "M1" } } };
         type.Components.Add(new BoardComponent { Id = "C1", Designator = "U1", ComponentType = type, Location = componentAt, Placement = BoardComponentPlacement.Top });
-        var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "H1-ID", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(10 * Mm, 10 * Mm, 0) };
-        return new BoardDesignData(new[] { type }, cuts.OfType<BoardHole>().Prepend(hole), cuts.OfType<BoardCutout>(), false)
+        return new BoardDesignData(new[] { type }, cuts.OfType<BoardHole>().Prepend(Hole("H1", holeDiameter, 10 * Mm)), cuts.OfType<BoardCutout>(), false)
         {
             Unit = BoardUnitType.mm, BoardOutline = outline, BoardThickness = 629921, BoardLayers = new List<BoardLayer>(),
         };

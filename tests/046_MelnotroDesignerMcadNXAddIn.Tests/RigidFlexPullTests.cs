@@ -13,9 +13,6 @@ public partial class BoardPullTests
     private static ComplexShape Rectangle(int x0, int x1) => new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[]
         { new BoardPoint(x0, 0), new BoardPoint(x1, 0), new BoardPoint(x1, 20 * Mm), new BoardPoint(x0, 20 * Mm), new BoardPoint(x0, 0) } } } };
 
-    private static BoardHole Hole(string designator, int diameter, int x) => new BoardHole
-        { Designator = designator, OriginalDesignator = designator, UniqueID = designator + "-ID", HoleType = HoleType.Round, Diameter = diameter, Location = new BoardPoint(x, 10 * Mm, 0) };
-
     // A rigid region (locked, 1.6 mm thick) from 0 to 20 mm and a flex region (0.4 mm) from 20 to 40 mm, 20 mm wide.
     private static BoardDesignData RigidFlexBoard(params BoardHole[] holes) => new BoardDesignData(new BoardComponentType[0], holes, new BoardCutout[0], false)
     {

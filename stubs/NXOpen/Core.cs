@@ -131,7 +131,8 @@ namespace NXOpen
         /// <summary>The attributes the object's reads see: its own (a component's also its part's, see Component).</summary>
         internal virtual List<AttributeInformation> Readable => attributes;
 
-        private int IndexOf(string title) => Readable.FindIndex(a => string.Equals(a.Title, title, StringComparison.Ordinal));
+        /// <summary>The first attribute of that title the object's reads see (null if none).</summary>
+        private AttributeInformation? Find(string title) => Readable.Where(a => string.Equals(a.Title, title, StringComparison.Ordinal)).Select(a => (AttributeInformation?)a).FirstOrDefault();
 
         private int IndexOf(string category, string title) => attributes.FindIndex(a => string.Equals(a.Title, title, StringComparison.Ordinal) && string.Equals(a.Category ?? string.Empty, category ?? string.Empty, StringComparison.Ordinal));
 
@@ -178,18 +179,18 @@ namespace NXOpen
 
         public bool HasUserAttribute(string title, AttributeType type, int index)
         {
-            var i = IndexOf(title);
-            return i >= 0 && (type == AttributeType.Any || Readable[i].Type == type);
+            var found = Find(title);
+            return found != null && (type == AttributeType.Any || found.Value.Type == type);
         }
 
         private AttributeInformation Get(string title, AttributeType type)
         {
-            var i = IndexOf(title);
-            if (i < 0 || (type != AttributeType.Any && Readable[i].Type != type))
+            var found = Find(title);
+            if (found == null || (type != AttributeType.Any && found.Value.Type != type))
             {
                 throw new NXException(512008, "Attribute not found: " + title);
             }
-            return Readable[i];
+            return found.Value;
         }
 
         public string GetStringAttribute(string title) => Get(title, AttributeType.String).StringValue;

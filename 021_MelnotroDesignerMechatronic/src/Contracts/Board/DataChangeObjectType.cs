@@ -120,23 +120,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         ComponentVariant = VariantComponent,
         ComponentInVariant = VariantComponent,
 
-        // 053's decal maker reads a layer model's change under ModelData3D (a decal model matched by its display name,
-        // the model that is new) and ModelDataBinding (the other model change it takes with it); 022's change detection
-        // writes these as DecalModel and CopperModel (designator: the model's name, HRID: the layer's). No other part
-        // names either.
+        // The decal makers read a layer model's change under a pair of names no other part uses, each pair being
+        // DecalModel and CopperModel: 053's ModelData3D and ModelDataBinding, 046's Board3DBodyModel and
+        // Component3DBodyModelData, 050's DecalLayerObject and DecalLayerGeometry. 022's DetectCopperLayerChanges writes
+        // the change as DecalModel for a PNG decal and as CopperModel for an SVG copper model (designator: the model's
+        // name, HRID: the layer's).
         ModelData3D = DecalModel,
         ModelDataBinding = CopperModel,
-
-        // 046's decal maker reads a layer model's change (designator = model name, matched to a decal model's name)
-        // under these two names, which no other part uses; 022's DetectCopperLayerChanges writes it as DecalModel for a
-        // decal and as CopperModel for a copper model (an SVG, which is drawn as a decal too).
         Board3DBodyModel = DecalModel,
         Component3DBodyModelData = CopperModel,
-
-        // 050's decal maker redraws the board's decals on a change of a layer's decal models, which 022's
-        // DetectCopperLayerChanges writes as DecalModel (a PNG decal) and CopperModel (an SVG model, which the maker
-        // draws as a decal too: IsDecalModel takes PNG and SVG). It reads them as DecalLayerObject and
-        // DecalLayerGeometry, names no other part uses.
         DecalLayerObject = DecalModel,
         DecalLayerGeometry = CopperModel
     }

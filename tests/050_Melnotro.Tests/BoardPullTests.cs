@@ -228,7 +228,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             {
                 var part = CreoSession.Features("DECAL050").Single(f => f.Item3.EndsWith("_BOARD")).Item3;
                 using (var image = file != null ? new System.Drawing.Bitmap(file) : new System.Drawing.Bitmap(new MemoryStream(CreoSession.SurfaceDecal(part,
-                    CreoSession.Features(part).Single(f => f.Item2 == Extrude).Item1, false).Item2)))
+                    CreoSession.Features(part).Single(f => f.Item2 == Extrude).Item1, false))))
                     return image.GetPixel(5, 5);
             }
             var detection = container.GetExportedValue<IDesignChangeDetectionService>();

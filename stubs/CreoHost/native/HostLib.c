@@ -1403,14 +1403,13 @@ double CreoHost_SurfaceTransparency(const wch *modelName, int featureId)
     return transparency;
 }
 
-/* The decal a feature's front (back 0) or back face carries: its path written, the image's bytes copied (up to
-   capacity); the image's size, -1 when the face has no texture. */
-long CreoHost_SurfaceDecal(const wch *modelName, int featureId, int back, char *path, int pathCapacity, unsigned char *image, long capacity)
+/* The decal a feature's front (back 0) or back face carries: the image's bytes copied (up to capacity); the image's
+   size, -1 when the face has no texture. */
+long CreoHost_SurfaceDecal(const wch *modelName, int featureId, int back, unsigned char *image, long capacity)
 {
     Feature *f = find_feature(find_model(modelName, 0), featureId);
     Texture *t = f ? f->textures[back ? 1 : 0] : NULL;
     if (!t) return -1;
-    snprintf(path, (size_t)pathCapacity, "%s", t->props.decal_path);
     if (t->image) memcpy(image, t->image, (size_t)(t->image_size < capacity ? t->image_size : capacity));
     return t->image_size;
 }

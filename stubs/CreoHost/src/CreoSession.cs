@@ -56,7 +56,7 @@ namespace CreoStandIn
         [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         static extern int CreoHost_ComponentPosition(string model, int feature, double[] matrix);
         [DllImport(HostLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        static extern long CreoHost_SurfaceDecal(string model, int feature, int back, [MarshalAs(UnmanagedType.LPStr)] StringBuilder path, int pathCapacity, byte[] image, long capacity);
+        static extern long CreoHost_SurfaceDecal(string model, int feature, int back, byte[] image, long capacity);
 
         /// <summary>Calls the add-in's entry class (its static Start); its result, 0 when the add-in started.</summary>
         public static int StartAddin(Assembly addin)
@@ -183,18 +183,17 @@ namespace CreoStandIn
         }
 
         /// <summary>
-        /// The decal a feature's front (or back) face carries: its file's path and the image Creo took in when it was set;
+        /// The decal a feature's front (or back) face carries: the image Creo took in from its file when it was set;
         /// null when the face has no texture.
         /// </summary>
-        public static Tuple<string, byte[]> SurfaceDecal(string model, int feature, bool back)
+        public static byte[] SurfaceDecal(string model, int feature, bool back)
         {
-            var path = new StringBuilder(260);
-            long size = CreoHost_SurfaceDecal(model, feature, back ? 1 : 0, path, path.Capacity, new byte[0], 0);
+            long size = CreoHost_SurfaceDecal(model, feature, back ? 1 : 0, new byte[0], 0);
             if (size < 0)
                 return null;
             var image = new byte[size];
-            CreoHost_SurfaceDecal(model, feature, back ? 1 : 0, path, path.Capacity, image, size);
-            return Tuple.Create(path.ToString(), image);
+            CreoHost_SurfaceDecal(model, feature, back ? 1 : 0, image, size);
+            return image;
         }
 
         /// <summary>A model's string parameter, null when the model or the parameter does not exist.</summary>

@@ -126,9 +126,14 @@ struct Feature {
 typedef struct TextureProps { int type; double bump_height, decal_intensity; char decal_path[260]; } TextureProps;
 typedef struct Texture { TextureProps props; unsigned char *image; long image_size; } Texture;
 
+static void free_texture(Texture **t)
+{
+    if (*t) { free((*t)->image); free(*t); *t = NULL; }
+}
+
 static void free_textures(Feature *f)
 {
-    for (int i = 0; i < 2; i++) if (f->textures[i]) { free(f->textures[i]->image); free(f->textures[i]); f->textures[i] = NULL; }
+    for (int i = 0; i < 2; i++) free_texture(&f->textures[i]);
 }
 
 static Model *models;
@@ -1332,7 +1337,7 @@ int ProMdlVisibleWrapper_SideTexturepropsSet(Item *it, int side, TextureProps pr
         fclose(file);
     }
     int back = is_back_face(it->id);
-    if (f->textures[back]) { free(f->textures[back]->image); free(f->textures[back]); }
+    free_texture(&f->textures[back]);
     f->textures[back] = t;
     return PRO_TK_NO_ERROR;
 }

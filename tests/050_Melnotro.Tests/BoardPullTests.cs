@@ -120,6 +120,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             };
         }
 
+        // A 50 x 40 mm, 1.6 mm board in a design whose unit is mm, with the given holes and copper layers.
+        private BoardDesignData Board50x40(BoardHole[] holes, params BoardCopperLayer[] copperLayers) => new BoardDesignData(new BoardComponentType[0], holes, new BoardCutout[0], false)
+            { Unit = BoardUnitType.mm, BoardThickness = Mm(1.6), BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = Rect(0, 0, 50, 40) } } },
+                BoardLayers = new List<BoardLayer>(), CopperLayers = copperLayers.ToList() };
+
         // The changes 022's detection finds between a board and the same board with its hole resized (1 to 2 mm) and
         // its component moved (x 10 to 30 mm) are applied: the hole is made again 2 mm wide and the component placed
         // at 30 mm, in the inches of the board's part and assembly.
@@ -182,10 +187,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         [Fact]
         public void A_plated_hole_gets_a_copper_part_between_the_solder_masks()
         {
-            var board = new BoardDesignData(new BoardComponentType[0], new[] { new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "HU1", Diameter = Mm(1),
-                IsPlated = true, Location = new BoardPoint(Mm(10), Mm(15), 0) } }, new BoardCutout[0], false) { Unit = BoardUnitType.mm, BoardThickness = Mm(1.6),
-                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = Rect(0, 0, 50, 40) } } }, BoardLayers = new List<BoardLayer>(),
-                CopperLayers = new List<BoardCopperLayer> { new BoardCopperLayer("Top Solder", 37, Mm(0.02), ""), new BoardCopperLayer("Bottom Solder", 38, Mm(0.02), "") } };
+            var board = Board50x40(new[] { new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "HU1", Diameter = Mm(1), IsPlated = true, Location = new BoardPoint(Mm(10), Mm(15), 0) } },
+                new BoardCopperLayer("Top Solder", 37, Mm(0.02), ""), new BoardCopperLayer("Bottom Solder", 38, Mm(0.02), ""));
             Mock.Get(container.GetExportedValue<IServerConnectionService>()).Setup(c => c.IsFeatureAllowed("Melnotro_AFS_MCAD_AdvancedGeometry")).Returns(true);
             CreoApp.CreoHost.CreoHostingService.NewAssembly("COPPER050").Display();
             var pulled = Pulled(board);
@@ -216,19 +219,22 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
                     using (var g = System.Drawing.Graphics.FromImage(image)) g.Clear(color);
                     image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
                 }
-                var pulled = Pulled(new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false) { Unit = BoardUnitType.mm, BoardThickness = Mm(1.6),
-                    BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = Rect(0, 0, 50, 40) } } }, BoardLayers = new List<BoardLayer>(),
-                    CopperLayers = new List<BoardCopperLayer> { new BoardCopperLayer("Top Overlay", 33, Mm(0.01), "", new[] { new Board3dBodyModelData { ModelDisplayName = "LOGO",
-                        ModelPartName = "LOGO", ModelFilePath = file, ModelFileExtension = ".png", ModelFileHash = hash } }) } });
+                var pulled = Pulled(Board50x40(new BoardHole[0], new BoardCopperLayer("Top Overlay", 33, Mm(0.01), "", new[] { new Board3dBodyModelData { ModelDisplayName = "LOGO",
+                    ModelPartName = "LOGO", ModelFileExtension = ".png", ModelFileHash = hash } })));
                 // The model file where the pull's download leaves it (its repository is the test's mock).
                 pulled.CopperLayers.Single().Models.Single().ModelFilePath = file;
                 return pulled;
             }
+            // The pixel at (5, 5) of an image file, or without one of the board part's top decal.
             System.Drawing.Color Pixel(string file = null)
             {
-                var part = CreoSession.Features("DECAL050").Single(f => f.Item3.EndsWith("_BOARD")).Item3;
-                using (var image = file != null ? new System.Drawing.Bitmap(file) : new System.Drawing.Bitmap(new MemoryStream(CreoSession.SurfaceDecal(part,
-                    CreoSession.Features(part).Single(f => f.Item2 == Extrude).Item1, false))))
+                if (file == null)
+                {
+                    var part = CreoSession.Features("DECAL050").Single(f => f.Item3.EndsWith("_BOARD")).Item3;
+                    using (var decal = new System.Drawing.Bitmap(new MemoryStream(CreoSession.SurfaceDecal(part, CreoSession.Features(part).Single(f => f.Item2 == Extrude).Item1, false))))
+                        return decal.GetPixel(5, 5);
+                }
+                using (var image = new System.Drawing.Bitmap(file))
                     return image.GetPixel(5, 5);
             }
             var detection = container.GetExportedValue<IDesignChangeDetectionService>();

@@ -1063,6 +1063,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         MM = Metric,
         // 050 passes Mm with the same height setting it passes elsewhere as MM.
         Mm = Metric,
+        // No part passes this name now (046's hole appender passes Coords).
         Millimeter = Metric,
         Mil = Imperial,
         Mils = Imperial,
@@ -1078,6 +1079,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Unit_Native = Imperial,
         Cm = Imperial,
         DM_Mils = Imperial,
+        // No part passes this name now.
         ECaos_Mils = Imperial,
         MicroInch = Imperial,
         AdCoord = Coord,

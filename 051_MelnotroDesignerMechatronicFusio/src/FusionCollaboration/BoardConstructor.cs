@@ -130,7 +130,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                             AttributesHelper.SetAttribute(boardComponent, AttributesHelper.MelnotroAttributesGroupName,
                                 AttributesHelper.ComponentParameterType, "Board");
-                            boardComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
 
                             FusionApplication.DoEvents();
                             // Everything is re-added from the full design data, not just from the
@@ -195,7 +194,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                     AttributesHelper.SetAttribute(newComponent, AttributesHelper.MelnotroAttributesGroupName,
                         AttributesHelper.ComponentParameterType, "Board");
-                    newComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
 
                     changedObjects = changes.SelectMany(vm => vm.Changes.Where(x => x.ObjectType == DataChangeObjectType.Cutout
                                                                                     || x.ObjectType == DataChangeObjectType.Hole
@@ -750,6 +748,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             using (new ScopesLogger(errorHandlingService))
             {
                 var newComponent = designDoc.CreateNewComponent("Board");
+                newComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
                 boardParamsNotApplied = CreateBoardFeature(newComponent, boardData) == null;
                 return newComponent;
             }

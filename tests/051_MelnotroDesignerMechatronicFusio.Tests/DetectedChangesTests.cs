@@ -46,10 +46,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             BoardDesignData pulled = Board(300000, 5000000);
 
             // The board as a first pull left it: built by BoardConstructor with its hole, and the component placed.
-            FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Detected changes", true);
-            string project = FusionApplication.Get().CreateProjectNode("Boards").Id;
-            global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
-            Assert.True(FusionApplication.Get().OpenSaveDialog("Detected changes"));
+            FusionDesignDocument document = SavedDocument("Detected changes", "Boards");
             var firstPull = detection.DetectDesignChanges(pulled, BoardConstructorTests.Empty);
             new BoardConstructor(errors.Object, new BoardGeometryService(), null, null, null).ApplyBoardChanges(pulled, firstPull, document, null);
             FusionComponent u1 = document.CreateNewComponent("U1");
@@ -85,10 +82,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
         {
             var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
             BoardDesignData pulled = Board(300000, 2000000, 7000000);
-            FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument("Two of one type", true);
-            string project = FusionApplication.Get().CreateProjectNode("Two of one type").Id;
-            global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
-            Assert.True(FusionApplication.Get().OpenSaveDialog("Two of one type"));
+            FusionDesignDocument document = SavedDocument("Two of one type", "Two of one type");
             IBoardDesignService service = Pull(document, pulled, BoardConstructorTests.Detection().DetectDesignChanges(pulled, BoardConstructorTests.Empty), errors.Object, out var settings);
             var design = global::Fusion.StandIn.Application.Instance.ActiveDocument;
             // In the host, in centimetres: U1 at 200 x 400 mil, U2 at 700 x 400 mil, each an occurrence of CT1's model.
@@ -109,6 +103,16 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             Assert.Equal("M1", types[1].BodyShape.ModelData.ModelIdOnServer);
             Assert.Equal(new object[] { "U1", new BoardPoint(2000000, 4000000), "U2", new BoardPoint(7000000, 4000000) },
                 types[1].Components.OrderBy(c => c.Designator).SelectMany(c => new object[] { c.Designator, c.Location }));
+        }
+
+        /// <summary>A new design document, saved under its name in a new project.</summary>
+        private static FusionDesignDocument SavedDocument(string name, string projectName)
+        {
+            FusionDesignDocument document = FusionApplication.Get().CreateNewDesignDocument(name, true);
+            string project = FusionApplication.Get().CreateProjectNode(projectName).Id;
+            global::Fusion.StandIn.Application.Instance.SaveDialogFolder = global::Fusion.StandIn.Application.Instance.DataProjects.Single(p => p.Id == project);
+            Assert.True(FusionApplication.Get().OpenSaveDialog(name));
+            return document;
         }
 
         /// <summary>The board design service's pull on the document, as ApplyChangesToBoard runs it after its document check (which

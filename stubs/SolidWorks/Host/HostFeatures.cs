@@ -289,7 +289,7 @@ namespace SolidWorks.StandIn
             var feature = new HostFeature(_document, "Hole" + (_document.AllFeatures().Count(f => f.TypeName == "HoleWzd") + 1), "HoleWzd") { Definition = data };
             data.Sketch = HostSketch.OnPlane(_document, face.Z);
             if (_document.PickedAt != null)
-                data.Sketch.Points.Add(new HostSketchPoint(new[] { _document.PickedAt[0], _document.PickedAt[1], 0 }, HostSketchSegment.NextId(), data.Sketch));
+                data.Sketch.AddPoint(_document.PickedAt[0], _document.PickedAt[1], 0);
             feature.AddSubFeature(data.Sketch);
             _document.Features.Add(feature);
             _document.ClearSelection2(true);
@@ -339,12 +339,7 @@ namespace SolidWorks.StandIn
             return segment;
         }
 
-        public SketchPoint CreatePoint(double x, double y, double z)
-        {
-            var point = new HostSketchPoint(new[] { x, y, z }, HostSketchSegment.NextId(), Sketch);
-            Sketch.Points.Add(point);
-            return point;
-        }
+        public SketchPoint CreatePoint(double x, double y, double z) => Sketch.AddPoint(x, y, z);
 
         public SketchSegment CreateCenterLine(double x1, double y1, double z1, double x2, double y2, double z2) =>
             Add(new HostSketchSegment(Sketch, HostSketchSegment.LineKind, new[] { x1, y1, z1 }, new[] { x2, y2, z2 }) { IsConstruction = true });
@@ -412,6 +407,15 @@ namespace SolidWorks.StandIn
         }
 
         public dynamic GetSketchPoints2() => Points.Cast<object>().ToArray();
+
+        /// <summary>A point drawn in the sketch.</summary>
+        internal HostSketchPoint AddPoint(double x, double y, double z)
+        {
+            var point = new HostSketchPoint(new[] { x, y, z }, HostSketchSegment.NextId(), this);
+            Points.Add(point);
+            return point;
+        }
+
         public object GetReferenceEntity(ref int entityType) => throw HostApp.NotStoodIn(nameof(GetReferenceEntity));
 
         /// <summary>The vertex at a point (shared by the curves meeting there).</summary>

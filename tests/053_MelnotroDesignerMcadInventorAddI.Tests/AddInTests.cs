@@ -42,6 +42,14 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
         internal static T Core<T>(string type) =>
             new CompositionContainer(new TypeCatalog(Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType(type))).GetExportedValue<T>();
 
+        // A new assembly, saved as Board.iam in a folder of its own.
+        internal static AssemblyDocument NewAssembly(Application app)
+        {
+            var assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
+            assembly.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inv053-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            return assembly;
+        }
+
         [Fact]
         public void CoDesigner_button_toggles_the_panel()
         {
@@ -95,8 +103,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
                 var change = new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, BoardOutlineChangeDetails = "" };
                 return new DesignChangeItemsViewModel(change, false, HostingApplicationType.Inventor) { Changes = { change } };
             }
-            var assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
-            assembly.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inv053-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            var assembly = NewAssembly(app);
 
             // The pull of a new board: the outline part (board lengths in the units BoardConstructor and the shape
             // converter pass), then its holes.

@@ -52,8 +52,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
                 Unit = BoardUnitType.AdCoord, BoardOutline = Rectangle(0, 0, 20000000, 15000000), BoardThickness = 629921,
                 BoardOffsetMcadToEcadOrigin = new BoardPoint(2000000, 1000000, 0)
             };
-            var assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
-            assembly.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inv053-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            var assembly = AddInTests.NewAssembly(app);
 
             new BoardConstructor(app, new TransformService(app, units), units, errors.Object, geometry, Mock.Of<IDesignShapeService>(), Mock.Of<ISketchSmartModificationService>())
                 .ApplyBoardChanges(pulled, new[] { Change(DataChangeType.OutlineChanged, DataChangeObjectType.BoardOutline, null),

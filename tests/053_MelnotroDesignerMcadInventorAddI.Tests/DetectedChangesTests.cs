@@ -64,8 +64,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             var units = container.GetExportedValue<IMeasurementUnitsService>();
 
             var current = Board(393700, 10000000);
-            var assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
-            assembly.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inv053-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            var assembly = AddInTests.NewAssembly(app);
             assembly.SetParameter(ParamsStorage.ProjectParameterManagedProjectGuid, "P1");
             var built = new DesignChangeItem { ChangeType = DataChangeType.OutlineChanged, ObjectType = DataChangeObjectType.BoardOutline, BoardOutlineChangeDetails = "" };
             var hole = new DesignChangeItem { ChangeType = DataChangeType.New, ObjectType = DataChangeObjectType.Hole, BoardObject = current.Holes.Single() };

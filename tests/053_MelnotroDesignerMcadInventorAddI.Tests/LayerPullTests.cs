@@ -52,8 +52,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             container.GetExportedValue<HostingService>().Initialize(app);
             typeof(StandardAddInServer).GetProperty("ErrorHandlingService").SetValue(null, errors.Object);
             typeof(StandardAddInServer).GetField("inventorApplication", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, app);
-            assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
-            assembly.SaveAs(Path.Combine(Path.GetTempPath(), "inv053-layers-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            assembly = AddInTests.NewAssembly(app);
             assembly.SetParameter(ParamsStorage.ProjectParameterManagedProjectGuid, "P1");
             app.ActiveDocument = assembly;
         }

@@ -30,7 +30,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             return new DesignChangeItemsViewModel(change, false, HostingApplicationType.Inventor) { Changes = { change } };
         }
 
-        private static ComplexShape Rectangle(int x0, int y0, int x1, int y1) => new ComplexShape
+        internal static ComplexShape Rectangle(int x0, int y0, int x1, int y1) => new ComplexShape
         {
             Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) } } }
         };

@@ -31,7 +31,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", UniqueID = "ID1", HoleType = HoleType.Round, Diameter = holeDiameter, Location = new BoardPoint(2000000, 2000000, 0) };
             return new BoardDesignData(new[] { type }, new[] { hole }, new BoardCutout[0], false)
             {
-                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(20000000, 0), new BoardPoint(20000000, 15000000), new BoardPoint(0, 15000000), new BoardPoint(0, 0) } } } },
+                BoardOutline = BoardSizeTests.Rectangle(0, 0, 20000000, 15000000),
                 BoardThickness = 629921,
             };
         }

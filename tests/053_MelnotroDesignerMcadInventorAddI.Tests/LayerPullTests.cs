@@ -64,8 +64,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             return new BoardDesignData(new BoardComponentType[0], new[] { hole }, new BoardCutout[0], false)
             {
                 Unit = BoardUnitType.mm, BoardThickness = 629921, BoardLayers = new List<BoardLayer>(), CopperLayers = layers.ToList(),
-                BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[]
-                    { new BoardPoint(0, 0), new BoardPoint(50 * Mm, 0), new BoardPoint(50 * Mm, 40 * Mm), new BoardPoint(0, 40 * Mm), new BoardPoint(0, 0) } } } },
+                BoardOutline = BoardSizeTests.Rectangle(0, 0, 50 * Mm, 40 * Mm),
             };
         }
 

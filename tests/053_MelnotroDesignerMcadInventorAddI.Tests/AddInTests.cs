@@ -50,6 +50,13 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             return assembly;
         }
 
+        internal static DesignChangeItemsViewModel Change(DataChangeType type, DataChangeObjectType objectType, BoardObject o)
+        {
+            // A row holds its change as the change detection adds it.
+            var change = new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, BoardOutlineChangeDetails = "" };
+            return new DesignChangeItemsViewModel(change, false, HostingApplicationType.Inventor) { Changes = { change } };
+        }
+
         [Fact]
         public void CoDesigner_button_toggles_the_panel()
         {
@@ -97,12 +104,6 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             var hole = new BoardHole { Designator = "H1", UniqueID = "ID1", HoleType = HoleType.Round, Diameter = 30000, Location = new BoardPoint(100000, 50000, 0) };
             var pulled = new BoardDesignData(new BoardComponentType[0], new[] { hole }, new BoardCutout[0], false)
                 { BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = corners } } }, BoardThickness = 15748 };
-            DesignChangeItemsViewModel Change(DataChangeType type, DataChangeObjectType objectType, BoardObject o)
-            {
-                // A row holds its change as the change detection adds it.
-                var change = new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, BoardOutlineChangeDetails = "" };
-                return new DesignChangeItemsViewModel(change, false, HostingApplicationType.Inventor) { Changes = { change } };
-            }
             var assembly = NewAssembly(app);
 
             // The pull of a new board: the outline part (board lengths in the units BoardConstructor and the shape

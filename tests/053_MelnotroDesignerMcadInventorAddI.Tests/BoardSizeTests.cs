@@ -24,12 +24,6 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
     /// </summary>
     public class BoardSizeTests
     {
-        private static DesignChangeItemsViewModel Change(DataChangeType type, DataChangeObjectType objectType, BoardObject o)
-        {
-            var change = new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, ObjectDesignator = o?.Designator, BoardOutlineChangeDetails = "" };
-            return new DesignChangeItemsViewModel(change, false, HostingApplicationType.Inventor) { Changes = { change } };
-        }
-
         internal static ComplexShape Rectangle(int x0, int y0, int x1, int y1) => new ComplexShape
         {
             Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) } } }
@@ -55,8 +49,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             var assembly = AddInTests.NewAssembly(app);
 
             new BoardConstructor(app, new TransformService(app, units), units, errors.Object, geometry, Mock.Of<IDesignShapeService>(), Mock.Of<ISketchSmartModificationService>())
-                .ApplyBoardChanges(pulled, new[] { Change(DataChangeType.OutlineChanged, DataChangeObjectType.BoardOutline, null),
-                    Change(DataChangeType.New, DataChangeObjectType.Cutout, cutout), Change(DataChangeType.New, DataChangeObjectType.Cutout, cavity) }, assembly, null);
+                .ApplyBoardChanges(pulled, new[] { AddInTests.Change(DataChangeType.OutlineChanged, DataChangeObjectType.BoardOutline, null),
+                    AddInTests.Change(DataChangeType.New, DataChangeObjectType.Cutout, cutout), AddInTests.Change(DataChangeType.New, DataChangeObjectType.Cutout, cavity) }, assembly, null);
 
             var box = assembly.GetBoardOutlineFeature().RangeBox;
             Assert.Equal(5.08, box.MaxPoint.X - box.MinPoint.X, 5);

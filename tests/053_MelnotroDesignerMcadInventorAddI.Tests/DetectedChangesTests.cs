@@ -36,31 +36,39 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             };
         }
 
+        // The core's services with the add-in's board design, document and hosting services, as a pull composes them,
+        // hosted on app, with the add-in's error handling and Inventor application set as its Activate sets them.
+        internal static CompositionContainer Compose(Application app, IServerConnectionService connection, IRepositoryService repository, IErrorHandlingService errors)
+        {
+            var addIn = typeof(StandardAddInServer).Assembly;
+            var container = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly),
+                new TypeCatalog(addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.BoardDesignService"), addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.DocumentService"), typeof(HostingService))));
+            container.ComposeExportedValue(container);
+            container.ComposeExportedValue(errors);
+            container.ComposeExportedValue(Mock.Of<IDesignShapeService>());
+            container.ComposeExportedValue(Mock.Of<IUiService>());
+            container.ComposeExportedValue(Mock.Of<IServerSettingsService>());
+            container.ComposeExportedValue(Mock.Of<IProductSpecificFlags>());
+            container.ComposeExportedValue(connection);
+            container.ComposeExportedValue(Mock.Of<IProjectService>());
+            container.ComposeExportedValue(repository);
+            container.ComposeExportedValue(Mock.Of<ISettingsService>());
+            container.ComposeExportedValue(Mock.Of<IAnalyticsService>());
+            container.ComposeExportedValue(Mock.Of<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>());
+            container.GetExportedValue<HostingService>().Initialize(app);
+            typeof(StandardAddInServer).GetProperty("ErrorHandlingService").SetValue(null, errors);
+            typeof(StandardAddInServer).GetField("inventorApplication", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, app);
+            return container;
+        }
+
         // The board (1 mm hole H1, component U1 at 25.4 mm) is in the assembly as a pull leaves it; the other side's
         // board has a 2 mm H1 and U1 at 50.8 mm. The detection's changes, applied, give a 0.2 cm hole and U1 at 5.08 cm.
         [Fact]
         public void A_resized_hole_and_a_moved_component_detected_by_022_are_applied()
         {
             var app = new Application();
-            var addIn = typeof(StandardAddInServer).Assembly;
-            var container = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly),
-                new TypeCatalog(addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.BoardDesignService"), addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.DocumentService"), typeof(HostingService))));
             var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
-            container.ComposeExportedValue(container);
-            container.ComposeExportedValue(errors.Object);
-            container.ComposeExportedValue(Mock.Of<IDesignShapeService>());
-            container.ComposeExportedValue(Mock.Of<IUiService>());
-            container.ComposeExportedValue(Mock.Of<IServerSettingsService>());
-            container.ComposeExportedValue(Mock.Of<IProductSpecificFlags>());
-            container.ComposeExportedValue(Mock.Of<IServerConnectionService>());
-            container.ComposeExportedValue(Mock.Of<IProjectService>());
-            container.ComposeExportedValue(Mock.Of<IRepositoryService>());
-            container.ComposeExportedValue(Mock.Of<ISettingsService>());
-            container.ComposeExportedValue(Mock.Of<IAnalyticsService>());
-            container.ComposeExportedValue(Mock.Of<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>());
-            container.GetExportedValue<HostingService>().Initialize(app);
-            typeof(StandardAddInServer).GetProperty("ErrorHandlingService").SetValue(null, errors.Object);
-            typeof(StandardAddInServer).GetField("inventorApplication", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, app);
+            var container = Compose(app, Mock.Of<IServerConnectionService>(), Mock.Of<IRepositoryService>(), errors.Object);
             var units = container.GetExportedValue<IMeasurementUnitsService>();
 
             var current = Board(393700, 10000000);

@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Inventor;
 using Melnotro.Designer.Mcad.InventorAddIn.InventorStorage;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
-using Melnotro.Designer.Mechatronic.Contracts.Settings;
 using Melnotro.Designer.Mechatronic.Core.Interfaces;
 using Moq;
 using Xunit;
@@ -33,25 +29,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
 
         public LayerPullTests()
         {
-            var addIn = typeof(StandardAddInServer).Assembly;
-            container = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly),
-                new TypeCatalog(addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.BoardDesignService"), addIn.GetType("Melnotro.Designer.Mcad.InventorAddIn.DocumentService"), typeof(HostingService))));
-            var errors = new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock };
-            container.ComposeExportedValue(container);
-            container.ComposeExportedValue(errors.Object);
-            container.ComposeExportedValue(connection.Object);
-            container.ComposeExportedValue(Mock.Of<IDesignShapeService>());
-            container.ComposeExportedValue(Mock.Of<IUiService>());
-            container.ComposeExportedValue(Mock.Of<IServerSettingsService>());
-            container.ComposeExportedValue(Mock.Of<IProductSpecificFlags>());
-            container.ComposeExportedValue(Mock.Of<IProjectService>());
-            container.ComposeExportedValue(repository.Object);
-            container.ComposeExportedValue(Mock.Of<ISettingsService>());
-            container.ComposeExportedValue(Mock.Of<IAnalyticsService>());
-            container.ComposeExportedValue(Mock.Of<Melnotro.Designer.Mechatronic.Interfaces.ILocalSettings>());
-            container.GetExportedValue<HostingService>().Initialize(app);
-            typeof(StandardAddInServer).GetProperty("ErrorHandlingService").SetValue(null, errors.Object);
-            typeof(StandardAddInServer).GetField("inventorApplication", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, app);
+            container = DetectedChangesTests.Compose(app, connection.Object, repository.Object, new Mock<IErrorHandlingService> { DefaultValue = DefaultValue.Mock }.Object);
             assembly = AddInTests.NewAssembly(app);
             assembly.SetParameter(ParamsStorage.ProjectParameterManagedProjectGuid, "P1");
             app.ActiveDocument = assembly;

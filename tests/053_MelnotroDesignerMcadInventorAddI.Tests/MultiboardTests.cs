@@ -100,13 +100,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             },
         };
 
-        private static LinearAlgebra.Matricies.DoubleMatrix At(double x, double y)
-        {
-            var m = MathUtilities.MatrixIdentity();
-            m[3, 0] = x;
-            m[3, 1] = y;
-            return m;
-        }
+        private static LinearAlgebra.Matricies.DoubleMatrix At(double x, double y) => MathUtilities.GetTransformationMatrix(0, 0, 0, x, y, 0, 1, 1, 1);
 
         // The project's latest revision on the other side is the export's file.
         private void Revision(string projectId, Action<Stream> export)

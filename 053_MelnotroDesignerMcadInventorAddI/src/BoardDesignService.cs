@@ -502,8 +502,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             // The board thickness is converted to board coordinates (as the cutouts' depths are
             // read) and truncated to int before cutouts are collected.
             var cutouts = boardExporter.CollectBoardCutoutsFromAssembly(assembly, null,
-                (int) measurementUnitsService.ConvertFromInventorUnits(
-                    boardExporter.GetBoardThickness(assembly), BoardUnitType.Mil), showErrors);
+                TransformService.ConvertInventorToCoord(boardExporter.GetBoardThickness(assembly)), showErrors);
 
             var boardAreas = assembly.GetAllBoardAreas(boardExporter.ShapeConverter, false, showErrors).Keys;
 

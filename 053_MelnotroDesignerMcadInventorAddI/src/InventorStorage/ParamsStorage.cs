@@ -90,7 +90,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
 
         /// <summary>
         /// The multiboard object a placed board occurrence is (IMbaObject.UID, by which the multiboard change detection
-        /// pairs the assembly's parts with the other side's); the NX and Creo add-ins name it MbaObjectUID as well.
+        /// pairs the assembly's parts with the other side's); the NX add-in names it MbaObjectUID as well (Creo's is MelnotroMCAD_MbaObjectUID).
         /// </summary>
         public static string ComponentParameterMbaObjectUid
         {

@@ -42,6 +42,21 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
         internal static T Core<T>(string type) =>
             new CompositionContainer(new TypeCatalog(Assembly.Load("Melnotro.Designer.Mechatronic.Core").GetType(type))).GetExportedValue<T>();
 
+        // A new assembly, saved as Board.iam in a folder of its own.
+        internal static AssemblyDocument NewAssembly(Application app)
+        {
+            var assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
+            assembly.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inv053-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            return assembly;
+        }
+
+        internal static DesignChangeItemsViewModel Change(DataChangeType type, DataChangeObjectType objectType, BoardObject o)
+        {
+            // A row holds its change as the change detection adds it.
+            var change = new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, BoardOutlineChangeDetails = "" };
+            return new DesignChangeItemsViewModel(change, false, HostingApplicationType.Inventor) { Changes = { change } };
+        }
+
         [Fact]
         public void CoDesigner_button_toggles_the_panel()
         {
@@ -89,14 +104,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
             var hole = new BoardHole { Designator = "H1", UniqueID = "ID1", HoleType = HoleType.Round, Diameter = 30000, Location = new BoardPoint(100000, 50000, 0) };
             var pulled = new BoardDesignData(new BoardComponentType[0], new[] { hole }, new BoardCutout[0], false)
                 { BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = corners } } }, BoardThickness = 15748 };
-            DesignChangeItemsViewModel Change(DataChangeType type, DataChangeObjectType objectType, BoardObject o)
-            {
-                // A row holds its change as the change detection adds it.
-                var change = new DesignChangeItem { ChangeType = type, ObjectType = objectType, BoardObject = o, BoardOutlineChangeDetails = "" };
-                return new DesignChangeItemsViewModel(change, false, HostingApplicationType.Inventor) { Changes = { change } };
-            }
-            var assembly = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
-            assembly.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inv053-" + Guid.NewGuid().ToString("N"), "Board.iam"), false);
+            var assembly = NewAssembly(app);
 
             // The pull of a new board: the outline part (board lengths in the units BoardConstructor and the shape
             // converter pass), then its holes.

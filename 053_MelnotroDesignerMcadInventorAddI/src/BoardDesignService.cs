@@ -1097,7 +1097,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
         {
             // This counts the same three object types that ApplyComponentChanges handles, so the
             // progress total matches the increments there. ApplyComponentTypeChanges increments
-            // again for 3D body items, so the bar can go past the total.
+            // again for component type items, so the bar can go past the total.
             var types = changes.Sum(c => c.Changes.Where(x => x.ObjectType == DataChangeObjectType.Component || x.ObjectType == DataChangeObjectType.FreeBoardBody || x.ObjectType == DataChangeObjectType.ComponentType).Count());
 
             return types;

@@ -116,6 +116,7 @@ namespace Melnotro.ActiveManufacturing.Controls
                     }
 
                     filterValue = value;
+                    prevEvaluated = null;
                     filter.UpdateItems();
                 }
             }

@@ -128,7 +128,7 @@ namespace Melnotro.ActiveManufacturing.Converters
             var aggregateGroup = value as GroupViewModel<EstimationViewModel>;
             // Only items with a Cost take part. A group with no costed items shows "-".
             var estimationCosts = (value is GroupViewModel<EstimationViewModel> ?
-                    aggregateGroup.Items.OfType<EstimationViewModel>() : null)
+                    aggregateGroup.Items.OfType<EstimationViewModel>() : Enumerable.Empty<EstimationViewModel>())
                 .Where(x => x.Cost != null);
             // Seeds the sum with the first cost rather than zero, so the result keeps that Money's
             // currency. Example: costs 10 and 5 sum to 15.
@@ -228,7 +228,7 @@ namespace Melnotro.ActiveManufacturing.Converters
                 return "-";
             }
             // Math.Round rounds halves to even, so 2.5 days shows as "2 days".
-            var numDays = (int)Math.Round(days);
+            var numDays = (int)Math.Round(Math.Abs(days));
             if (numDays < 1)
             {
                 return "<1 day";

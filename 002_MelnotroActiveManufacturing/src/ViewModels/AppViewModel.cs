@@ -579,12 +579,12 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         #region Handlers
 
         /// <summary>
-        /// Re-queries every command that has a CanExecute check, except refreshOptionsCommand. Its
-        /// check depends on IsConnected and Manufacturer, and neither setter re-queries it.
+        /// Re-queries every command that has a CanExecute check.
         /// </summary>
         private void UpdateCommandsState()
         {
             showPcbQuantityCommand.RaiseCanExecuteChanged();
+            refreshOptionsCommand.RaiseCanExecuteChanged();
             resetOptionsToDefaultCommand.RaiseCanExecuteChanged();
             refreshQuoteCommand.RaiseCanExecuteChanged();
             recoverInvalidStateCommand.RaiseCanExecuteChanged();
@@ -598,6 +598,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         private void OnIsConnectedChanged()
         {
             UpdateIsSidePanelVisible();
+            UpdateCommandsState();
         }
 
         /// <summary>
@@ -732,7 +733,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public AmfManufacturerInfoDto Manufacturer
         {
             get { return manufacturer; }
-            set { Set(ref manufacturer, value); }
+            set { if (Set(ref manufacturer, value)) UpdateCommandsState(); }
         }
 
         #endregion

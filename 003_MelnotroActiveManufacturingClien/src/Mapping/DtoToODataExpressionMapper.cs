@@ -129,7 +129,7 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
 						// Contains on an empty list would. For values {1, 2} the result is ((false
 						// OR key == 1) OR key == 2).
 						return values.
-							Select(value => Expression.Equal(keyAccessor, Expression.Constant(value))).
+							Select(value => Expression.Equal(keyAccessor, Expression.Constant(value, visitedMethodCall.Method.GetGenericArguments()[0]))).
 							Aggregate((Expression)Expression.Constant(false), Expression.Or);
 					}
 				}

@@ -187,6 +187,8 @@ namespace Melnotro.ActiveManufacturing.Client.Mapping
                 })
                 ;
 
+            CreateMap<AmfInvoiceItemDto, Dto.AmfInvoiceItemDto>();
+
             CreateMap<ApiCredentialsDto, global::Melnotro.Infrastructure.Security.Dto.ApiCredentialsDto>();
             CreateMap<ExceptionDto, global::Melnotro.Infrastructure.Exceptions.Dto.ExceptionDto>();
             CreateMap<Money, global::Melnotro.Infrastructure.Globalization.Money>();

@@ -76,7 +76,7 @@ namespace Melnotro.ActiveManufacturing.Client.Repositories
                     return DataToDtoMapper.MapWithContext<Dto.AmfValidateOptionsResponseDto>(componentDto, context);
                 }
             }
-            catch (InvalidOperationException ex)
+            catch (Exception ex)
             {
                 throw UnitOfWork.HandleError(ex, cancellationToken);
             }

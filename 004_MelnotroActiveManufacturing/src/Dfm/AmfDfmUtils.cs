@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Melnotro.Data.Dimensional;
 using Melnotro.Data.XLibraries.ActiveManufacturingLibrary;
@@ -563,11 +564,11 @@ namespace Melnotro.ActiveManufacturing.Dfm
             var parts = (ratioStr ?? String.Empty).Replace(",", ".").Split(':');
             double a;
             double b = 1;
-            if (!double.TryParse(parts[0], out a))
+            if (!double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out a))
                 return null;
             if (parts.Length > 1)
             {
-                if (!(double.TryParse(parts[1], out b) && (b != 0)))
+                if (!(double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out b) && (b != 0)))
                     return null;
             }
             return a/b;

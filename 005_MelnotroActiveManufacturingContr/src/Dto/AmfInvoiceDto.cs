@@ -104,6 +104,7 @@ namespace Melnotro.ActiveManufacturing.Contracts.Dto
         /// <summary>
         /// Invoice status
         /// </summary>
+        [DataMember(EmitDefaultValue = false)]
         public AmfInvoiceStatus Status { get; set; }
         
         /// <summary>

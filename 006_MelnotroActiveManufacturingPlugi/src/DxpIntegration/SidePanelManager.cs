@@ -311,6 +311,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
                 sidePanel.Content = null;
                 sidePanel.Close();
                 sidePanel = null;
+                actualIsVisible = false;
             }
             finally
             {
@@ -359,7 +360,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
             var nextParent = WinApi.GetParent(prevParent);
 
             // We search for the highest resizable or popup parent because it can be detached and resized independently and AMF state can be an additional side panel.
-            while (nextParent != IntPtr.Zero && (!prevParentExStyle.HasFlag(WinApi.WindowStyles.WS_THICKFRAME) && !prevParentStyle.HasFlag(WinApi.WindowStyles.WS_POPUP)))
+            while (nextParent != IntPtr.Zero && (!prevParentStyle.HasFlag(WinApi.WindowStyles.WS_THICKFRAME) && !prevParentStyle.HasFlag(WinApi.WindowStyles.WS_POPUP)))
             {
                 prevParent = nextParent;
                 mainPanelHierarchy.Add(prevParent);

@@ -25,7 +25,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration.Bom
             for (int i = 0; i < primitiveParams.Count(); i++)
             {
                 var param = primitiveParams.GetParameterByIndex(i);
-                this.Parameters.Add(param.GetName(), param.GetValue());
+                this.Parameters[param.GetName()] = param.GetValue();
             }
         }
 

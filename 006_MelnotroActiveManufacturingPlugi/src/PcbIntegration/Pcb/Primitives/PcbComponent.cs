@@ -94,8 +94,10 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration.Pcb.Primitives
         {
             return Context.Invoke(() => new HashSet<PcbNet>(
                 InnerObject.GetIterator()
-                    .FilterObjects(TObjectId.eNetObject)
-                    .Cast<PCB.IPCB_Net>()
+                    .FilterObjects(TObjectId.ePadObject)
+                    .Cast<PCB.IPCB_Pad>()
+                    .Select(x => x.GetState_Net())
+                    .Where(x => x != null)
                     .Select(x => Context.GetNet(x))));
         }
     }

@@ -72,8 +72,10 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration.Pcb.Primitives
         {
             return Context.Invoke(() => new HashSet<PcbComponent>(
                 InnerObject.GetIterator()
-                    .FilterObjects(TObjectId.eComponentObject)
-                    .Cast<PCB.IPCB_Component>()
+                    .FilterObjects(TObjectId.ePadObject)
+                    .Cast<PCB.IPCB_Pad>()
+                    .Select(x => x.GetState_Component())
+                    .Where(x => x != null)
                     .Select(x => Context.GetComponent(x))));
         }
 

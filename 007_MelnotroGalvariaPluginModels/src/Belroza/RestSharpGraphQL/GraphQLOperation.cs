@@ -120,6 +120,7 @@ namespace Belroza.RestSharpGraphQL
             }.AddJsonBody(parameters);
 
             var response = await restClient.ExecuteTaskAsync(restRequest);
+            if (response.ResponseStatus != ResponseStatus.Completed) throw new WebException(response.ErrorMessage, response.ErrorException);
 
             // The whole response is deserialized even for error responses; GraphQL errors are only
             // stored here and thrown only by AssertNoErrors.

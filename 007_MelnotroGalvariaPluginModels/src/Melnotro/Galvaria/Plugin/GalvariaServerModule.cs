@@ -635,7 +635,11 @@ namespace Melnotro.Galvaria.Plugin
                 var wasPcbDocument = DxpHelper.IsFocusedPcbDocument();
                 var currentServerDocument = DxpHelper.GetFocusedPcbDocument();
                 
-                if (documentToViewMap.ContainsKey(project))
+                if (project == null)
+                {
+                    // No project has focus yet; the current view stays until a project is activated.
+                }
+                else if (documentToViewMap.ContainsKey(project))
                 {
                     var viewModel = documentToViewMap[project];
                     viewModel.UpdateConnectionState();

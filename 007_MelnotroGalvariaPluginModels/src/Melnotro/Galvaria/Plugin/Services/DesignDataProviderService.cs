@@ -509,7 +509,7 @@ public class DesignDataProviderService : IDesignDataProviderService
         }
 
         string mechanicalDrillAspectRatio = string.Empty;
-        if (holesInfo.GetMinLaserDrillAspectRatio(out dividend, out divisor))
+        if (holesInfo.GetMinMechanicalDrillAspectRatio(out dividend, out divisor))
         {
             mechanicalDrillAspectRatio = $"{dividend}:{divisor}";
         }
@@ -521,7 +521,7 @@ public class DesignDataProviderService : IDesignDataProviderService
         }
 
         string platedThroughHoleAspectRatio = string.Empty;
-        if (holesInfo.GetMinNonPlatedThroughHoleAspectRatio(out dividend, out divisor))
+        if (holesInfo.GetMinPlatedThroughHoleAspectRatio(out dividend, out divisor))
         {
             platedThroughHoleAspectRatio = $"{dividend}:{divisor}";
         }
@@ -537,7 +537,7 @@ public class DesignDataProviderService : IDesignDataProviderService
             MinLaserDrillAspectRatio = laserDrillMinAspectRatio,
             MinLaserDrillHoleDiameter = holesInfo.GetMinLaserDrillHoleDiameter(),
             MinMechanicalDrillAspectRatio = mechanicalDrillAspectRatio,
-            MinMechanicalDrillHoleDiameter = holesInfo.GetMinLaserDrillHoleDiameter(),
+            MinMechanicalDrillHoleDiameter = holesInfo.GetMinMechanicalDrillHoleDiameter(),
             MinNonPlatedThroughHoleAspectRatio = nonPlatedThroughHoleAspectRatio,
             MinNonPlatedThroughHoleDiameter = holesInfo.GetMinNonPlatedThroughHoleDiameter(),
             MinPlatedThroughHoleAspectRatio = platedThroughHoleAspectRatio,
@@ -976,9 +976,12 @@ public class DesignDataProviderService : IDesignDataProviderService
         {
             (EDP.IDocument bomDocument, DXP.IServerDocument _) = DxpHelper.LoadServerDocument(projectInfo.ActiveBOMDocumentPath);
             // The project is replaced by the BOM document's project. A BOM path that loads no
-            // document throws at this line.
-            project = bomDocument.DM_Project();
-            bomSpecs = this.GetBOMSpecs(projectInfo, bomDocument, pnpSpecs);
+            // document leaves the BOM specs empty.
+            if (bomDocument != null)
+            {
+                project = bomDocument.DM_Project();
+                bomSpecs = this.GetBOMSpecs(projectInfo, bomDocument, pnpSpecs);
+            }
         }
 
         if (board == null || project == null)

@@ -275,11 +275,11 @@ public class RapidQuoteRequestService: IRapidQuoteRequestService
         };
         var belrozaSolderMaskColorDict = new Dictionary<Contracts.Enums.SolderMaskColor, ManSolderMaskColour>
         {
-            { Contracts.Enums.SolderMaskColor.Red, ManSolderMaskColour.Blue },
-            { Contracts.Enums.SolderMaskColor.Blue, ManSolderMaskColour.Red },
-            { Contracts.Enums.SolderMaskColor.LightGreen, ManSolderMaskColour.Green },
-            { Contracts.Enums.SolderMaskColor.DarkGreen, ManSolderMaskColour.LightGreen },
-            { Contracts.Enums.SolderMaskColor.Green, ManSolderMaskColour.MatteGreen },
+            { Contracts.Enums.SolderMaskColor.Red, ManSolderMaskColour.Red },
+            { Contracts.Enums.SolderMaskColor.Blue, ManSolderMaskColour.Blue },
+            { Contracts.Enums.SolderMaskColor.LightGreen, ManSolderMaskColour.LightGreen },
+            { Contracts.Enums.SolderMaskColor.DarkGreen, ManSolderMaskColour.MatteGreen },
+            { Contracts.Enums.SolderMaskColor.Green, ManSolderMaskColour.Green },
             { Contracts.Enums.SolderMaskColor.DarkYellow, ManSolderMaskColour.Yellow },
             { Contracts.Enums.SolderMaskColor.DarkBlack, ManSolderMaskColour.Black },
             { Contracts.Enums.SolderMaskColor.MatteBlack, ManSolderMaskColour.MatteBlack },

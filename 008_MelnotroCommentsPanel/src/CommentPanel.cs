@@ -172,10 +172,13 @@ namespace Melnotro.CommentsPanel
                 // Calls from other threads are held while a comment is being edited, so the panels
                 // do not change under the user. ThreadControl_EditStatusChanged(false) replays
                 // them in the order they arrived.
-                if (editStatus)
+                lock (actionQueue)
                 {
-                    actionQueue.Enqueue(action);
-                    return;
+                    if (editStatus)
+                    {
+                        actionQueue.Enqueue(action);
+                        return;
+                    }
                 }
 
                 // Invoke blocks the calling thread until the UI thread has run the action.
@@ -255,10 +258,13 @@ namespace Melnotro.CommentsPanel
                     }
                 };
 
-                if (editStatus)
+                lock (actionQueue)
                 {
-                    actionQueue.Enqueue(action);
-                    return;
+                    if (editStatus)
+                    {
+                        actionQueue.Enqueue(action);
+                        return;
+                    }
                 }
 
                 Invoke(action);
@@ -292,13 +298,27 @@ namespace Melnotro.CommentsPanel
                     threadControl.Thread = ctrThread;
                     UpdateVisibleStatus();
                 };
-                if (editStatus)
+                lock (actionQueue)
                 {
-                    actionQueue.Enqueue(action);
-                    return;
+                    if (editStatus)
+                    {
+                        actionQueue.Enqueue(action);
+                        return;
+                    }
                 }
 
                 Invoke(action);
+            }
+            else
+            {
+                var threadControl = threadControls.Find(x => x.Thread.Guid == thread.Guid);
+                if (threadControl != null)
+                {
+                    var ctrThread = threadControl.Thread;
+                    ctrThread.Resolved = thread.Resolved;
+                    threadControl.Thread = ctrThread;
+                    UpdateVisibleStatus();
+                }
             }
         }
 
@@ -317,14 +337,25 @@ namespace Melnotro.CommentsPanel
                         if (!threadControl0.HasComments)
                         {
                             DeleteThreadPanel(threadControl0);
+                            if (activeThread == threadControl0)
+                            {
+                                activeThread = null;
+                                if (CommentThreadDeselected != null)
+                                {
+                                    CommentThreadDeselected(threadControl0.Thread);
+                                }
+                            }
                         }
                     }
                 };
 
-                if (editStatus)
+                lock (actionQueue)
                 {
-                    actionQueue.Enqueue(action);
-                    return;
+                    if (editStatus)
+                    {
+                        actionQueue.Enqueue(action);
+                        return;
+                    }
                 }
 
                 Invoke(action);
@@ -338,6 +369,14 @@ namespace Melnotro.CommentsPanel
                     if (!threadControl.HasComments)
                     {
                         DeleteThreadPanel(threadControl);
+                        if (activeThread == threadControl)
+                        {
+                            activeThread = null;
+                            if (CommentThreadDeselected != null)
+                            {
+                                CommentThreadDeselected(threadControl.Thread);
+                            }
+                        }
                     }
                 }
             }
@@ -777,7 +816,10 @@ namespace Melnotro.CommentsPanel
 
         private void ThreadControl_EditStatusChanged(bool status)
         {
-            editStatus = status;
+            lock (actionQueue)
+            {
+                editStatus = status;
+            }
             if (editStatus)
             {
                 return;
@@ -785,7 +827,11 @@ namespace Melnotro.CommentsPanel
 
             while (actionQueue.Count > 0)
             {
-                var action = actionQueue.Dequeue();
+                Action action;
+                lock (actionQueue)
+                {
+                    action = actionQueue.Dequeue();
+                }
                 // This runs on the UI thread, so Invoke executes each queued action synchronously,
                 // one after another.
                 Invoke(action);

@@ -265,6 +265,9 @@ namespace Melnotro.CommentsPanel
             Color authorColor = Thread.Resolved ? AuthorColorResolved : AuthorColor;
             Color textColor = Thread.Resolved ? TextColorResolved : TextColor;
             Color dateColor = Thread.Resolved ? DateColorResolved : DateColor;
+            SolidBrush authorBrush = new SolidBrush(authorColor);
+            SolidBrush textBrush = new SolidBrush(textColor);
+            SolidBrush dateBrush = new SolidBrush(dateColor);
 
             int vIndent = 0;
             int stdWidth = Width - 2 * WIndent;
@@ -276,18 +279,18 @@ namespace Melnotro.CommentsPanel
             {
                 vIndent += HIndent;
                 textHeight = (int)g.MeasureString(agreg.Comment.Author, Font1, stdWidth).Height;
-                g.DrawString(agreg.Comment.Author, Font1, new SolidBrush(authorColor), new RectangleF(WIndent, vIndent, stdWidth, textHeight));
+                g.DrawString(agreg.Comment.Author, Font1, authorBrush, new RectangleF(WIndent, vIndent, stdWidth, textHeight));
                 
                 vIndent += textHeight + HIndent / 2;
                 textHeight = (int)g.MeasureString(agreg.Comment.GetDate(), Font3, stdWidth).Height;
-                g.DrawString(agreg.Comment.GetDate(), Font3, new SolidBrush(dateColor), new RectangleF(WIndent, vIndent, stdWidth, textHeight));
+                g.DrawString(agreg.Comment.GetDate(), Font3, dateBrush, new RectangleF(WIndent, vIndent, stdWidth, textHeight));
 
                 vIndent += textHeight + HIndent;
 
                 if (agreg.Mode != CommentMode.Editable)
                 {
                     textHeight = (int)g.MeasureString(agreg.Comment.Text, Font2, stdWidth).Height;
-                    g.DrawString(agreg.Comment.Text, Font2, new SolidBrush(textColor), new RectangleF(WIndent, vIndent, stdWidth, textHeight));
+                    g.DrawString(agreg.Comment.Text, Font2, textBrush, new RectangleF(WIndent, vIndent, stdWidth, textHeight));
                     vIndent += textHeight + HIndent;
 
                     if (Active)
@@ -324,6 +327,10 @@ namespace Melnotro.CommentsPanel
             // ending at 200, Height becomes 317. Changing Height here can trigger another paint.
             this.Height = vIndent + (Active ? HIndent + editPanel.Height + HIndent + 1 : 0);
             g.DrawRectangle(borderPen, 0, 0, Width - 1, Height - 1);
+            borderPen.Dispose();
+            authorBrush.Dispose();
+            textBrush.Dispose();
+            dateBrush.Dispose();
 
             base.OnPaint(e);
         }

@@ -160,20 +160,14 @@ namespace Melnotro.CommentsPanel
 
         private void DeleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string text = this.richTextBox.Text;
-            string replaceText = this.selectedText;
-            this.richTextBox.Clear();
-            this.richTextBox.AppendText(text.Replace(replaceText, string.Empty));
+            this.richTextBox.SelectedText = string.Empty;
             this.richTextBox.Focus();
         }
 
         private void CutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Clipboard.SetText(this.selectedText);
-            string text = this.richTextBox.Text;
-            string replaceText = this.selectedText;
-            this.richTextBox.Clear();
-            this.richTextBox.AppendText(text.Replace(replaceText, string.Empty));
+            this.richTextBox.SelectedText = string.Empty;
             this.richTextBox.Focus();
         }
 
@@ -185,7 +179,7 @@ namespace Melnotro.CommentsPanel
 
         private void PasteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.richTextBox.AppendText(Clipboard.GetText());
+            this.richTextBox.SelectedText = Clipboard.GetText();
             ((CommentThreadPanel)(object)this.Parent).Colapse(false);
         }
 

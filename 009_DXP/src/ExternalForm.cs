@@ -130,13 +130,9 @@ namespace DXP
 
         protected virtual void FocusFirstTabStopImpl()
         {
-            // Focuses the first control in the collection, which follows z-order rather than tab
-            // order; with no controls it falls back to focusing the form.
-            if (this.frm.Controls.Count > 0)
-            {
-                this.frm.Controls[0].Focus();
-            }
-            else
+            // Selects the first tab stop in tab order, searching nested containers; when no control
+            // can take focus it falls back to focusing the form.
+            if (!this.frm.SelectNextControl(null, true, true, true, true))
             {
                 this.SetFocusImpl();
             }

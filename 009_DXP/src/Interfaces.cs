@@ -146,11 +146,11 @@ namespace DXP
     public interface IBackForwardNavigator
     {
         /// <summary>
-        /// Unlike the other string members this returns LPWStr, so the marshaller frees it with
-        /// CoTaskMemFree; changing it to BStr would mismatch the host's allocation.
+        /// Like the other string members this returns BStr, which the host allocates and the
+        /// interop layer frees.
         /// </summary>
         [DispId(599)]
-        [return: MarshalAs(UnmanagedType.LPWStr)]
+        [return: MarshalAs(UnmanagedType.BStr)]
         string GetAddress();
         [return: MarshalAs(UnmanagedType.BStr)]
         [DispId(600)]

@@ -129,7 +129,7 @@ namespace Melnotro.CommentViewer.Tests
 
                 Click(All(panel).Last(c => c.Text == "Delete" && c is Label));
                 Assert.DoesNotContain(bobs, service.Threads);
-                Assert.Equal(new[] { "CommentAdded", "CommentAdded", "CommentChanged", "CommentDeleted", "CommentThreadChanged", "CommentThreadChanged", "CommentDeleted" },
+                Assert.Equal(new[] { "CommentAdded", "CommentChanged", "CommentDeleted", "CommentThreadChanged", "CommentThreadChanged", "CommentDeleted" },
                     Pushed(host).Select(p => p.Split(' ')[1]));
                 Assert.All(Pushed(host), p => Assert.StartsWith(CommentsHost.ProjectGuid + " ", p));
 

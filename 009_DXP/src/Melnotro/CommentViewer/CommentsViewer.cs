@@ -139,7 +139,9 @@ namespace Melnotro.CommentViewer
 
         void CommentPanel_CommentThreadCreated(Comment comment, CommentThread thread, CommentThreadGroup group)
         {
-            AddNewComment(comment, AddNewThread(thread), group);
+            var newThread = AddNewThread(thread);
+            if (newThread == null) return;
+            AddNewComment(comment, newThread, group);
         }
 
         void CommentPanel_CommentAdded(Comment comment, CommentThread thread, CommentThreadGroup group)
@@ -185,6 +187,7 @@ namespace Melnotro.CommentViewer
             // The thread must already carry its service guid, which is why a new thread is created
             // before its first comment.
             var newComment_guid = comments_service.CreateComment(thread.GetGuid(), comment.Text, out errorMsg);
+            if (!string.IsNullOrEmpty(errorMsg)) return;
             string currentUserName;
             try
             {

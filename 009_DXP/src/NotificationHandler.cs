@@ -1,5 +1,6 @@
 namespace DXP
 {
+    using System;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
@@ -9,7 +10,7 @@ namespace DXP
     /// no events arrive.
     /// </summary>
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    public class TimerHandler : SupportService, ITimerHandler
+    public class TimerHandler : SupportService, ITimerHandler, IDisposable
     {
         private HandleTimerEventCallback handler;
         private uint timerID;
@@ -30,8 +31,8 @@ namespace DXP
         }
 
         /// <summary>
-        /// Unregistration happens only in the finalizer, so the timer stays live until garbage
-        /// collection, and it runs on the finalizer thread.
+        /// The host holds a reference while the timer is registered, so this cannot run before
+        /// Dispose removes the timer; Dispose is how the timer is removed.
         /// </summary>
         ~TimerHandler()
         {
@@ -40,6 +41,16 @@ namespace DXP
                 // Also runs with ID 0 when construction happened before a client existed.
                 IClientHelper.GetTimerManager(GlobalVars.Client).RemoveHandler(this.timerID);
             }
+        }
+
+        public void Dispose()
+        {
+            if ((this.timerID != 0) && (GlobalVars.Client != null))
+            {
+                IClientHelper.GetTimerManager(GlobalVars.Client).RemoveHandler(this.timerID);
+            }
+            this.timerID = 0;
+            GC.SuppressFinalize(this);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never), DispId(0x10b)]
@@ -58,13 +69,14 @@ namespace DXP
     }
 
     /// <summary>
-    /// Registers itself for host notifications while a client exists; it is unregistered only when
-    /// the finalizer runs.
+    /// Registers itself for host notifications while a client exists; Dispose unregisters it (the
+    /// host holds a reference, so the finalizer cannot run before that).
     /// </summary>
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    public class NotificationHandler : SupportService, INotificationHandler
+    public class NotificationHandler : SupportService, INotificationHandler, IDisposable
     {
         private NotificationHandlerCallback handler;
+        private bool registered;
 
         public NotificationHandler(NotificationHandlerCallback argCallback)
         {
@@ -73,7 +85,18 @@ namespace DXP
             if (GlobalVars.Client != null)
             {
                 GlobalVars.Client.RegisterNotificationHandler(this);
+                this.registered = true;
             }
+        }
+
+        public void Dispose()
+        {
+            if (this.registered && (GlobalVars.Client != null))
+            {
+                GlobalVars.Client.UnregisterNotificationHandler(this);
+            }
+            this.registered = false;
+            GC.SuppressFinalize(this);
         }
 
         ~NotificationHandler()

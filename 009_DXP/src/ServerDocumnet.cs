@@ -620,11 +620,14 @@ namespace DXP
             // The data handle is closed before the lock is unregistered, the reverse of
             // acquisition order.
             this.ReleaseDataFileHandle();
-            Utils.FileOwnershipUnRegisterAcquisition(fileName, fileHandleLock);
             // OwnsFile can be true through the data handle alone, so fileHandleLock may be null
             // here.
-            fileHandleLock.Close();
-            fileHandleLock = null;
+            if (fileHandleLock != null)
+            {
+                Utils.FileOwnershipUnRegisterAcquisition(fileName, fileHandleLock);
+                fileHandleLock.Close();
+                fileHandleLock = null;
+            }
         }
 
         protected virtual void ReleaseDataFileHandleImpl()

@@ -52,9 +52,9 @@ namespace DXP
 
         public UInt32 Handle
         {
-            // The instance handle is cast through int, so on a 64-bit process an address above 32
-            // bits would be cut off.
-            get { return (UInt32)(int)Marshal.GetHINSTANCE(GetType().Module); }
+            // The instance handle is cast through long to UInt32, so on a 64-bit process an address
+            // above 32 bits would be cut off.
+            get { return unchecked((UInt32)Marshal.GetHINSTANCE(GetType().Module).ToInt64()); }
         }
 
         public string ModuleName

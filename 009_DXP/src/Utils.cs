@@ -35,15 +35,15 @@ namespace DXP
         public const string LockFileNamePrefix = "~$";
 
         /// <summary>
-        /// Returns argStr unchanged unless it starts with argSubStr. When it does, a single leading
-        /// '.' is dropped from the copy. For example, ".x" with sub-string "" gives "x".
+        /// Returns argStr unchanged unless it starts with argSubStr. When it does, the prefix and a
+        /// single '.' after it are cut off. For example, "a.b.c" with sub-string "a.b" gives "c".
         /// </summary>
         public static string CutNotificationLeft(string argStr, string argSubStr)
         {
             string bufStr = argStr;
             if (argStr.IndexOf(argSubStr) == 0)
             {
-                bufStr = argStr.Substring(0);
+                bufStr = argStr.Substring(argSubStr.Length);
                 if (bufStr.Length > 0 && bufStr[0] == '.')
                 {
                     bufStr = bufStr.Substring(1);
@@ -55,9 +55,9 @@ namespace DXP
         public static bool NotificationStartsFrom(string argStr, string argSubStr)
         {
             // True when argStr starts with argSubStr and either equals it or has a '.' at index
-            // argSubStr.Length - 1. An empty argSubStr indexes position -1 and throws unless
-            // argStr is also empty.
-            return argStr.IndexOf(argSubStr) == 0 && (argSubStr.Length == argStr.Length || argStr[argSubStr.Length - 1] == '.');
+            // argSubStr.Length. An empty argSubStr therefore matches only an empty argStr or one
+            // that begins with '.'.
+            return argStr.IndexOf(argSubStr) == 0 && (argSubStr.Length == argStr.Length || argStr[argSubStr.Length] == '.');
         }
 
         /// <summary>
@@ -252,9 +252,8 @@ namespace DXP
             argDetails.UserName = "";
             argDetails.ProcessID = "";
             string ownershipFileName = GetOwnershipFileName(argDataFileName);
-            // The existence check is made with Directory.Exists, so the file is read only when
-            // that path exists as a directory.
-            if (!Directory.Exists(ownershipFileName))
+            // The file is read only when it exists.
+            if (!File.Exists(ownershipFileName))
             {
                 return isFound;
             }
@@ -380,8 +379,9 @@ namespace DXP
         }
 
         /// <summary>
-        /// A lock file counts as dangling when it exists and cannot be opened for read-write. Such
-        /// a failure is the only case that returns true, and a missing file returns false.
+        /// A lock file counts as dangling when it exists and can be opened for read-write, so no
+        /// live owner holds it. A successful open is the only case that returns true, and a
+        /// missing file returns false.
         /// </summary>
         public static bool OwnershipFileIsDangling(string argLockFileName)
         {
@@ -393,12 +393,12 @@ namespace DXP
                     // The open only probes the file. The finally block closes it on both paths, so
                     // no handle is kept.
                     fileStream = new FileStream(argLockFileName, FileMode.Open, FileAccess.ReadWrite);
-                    return false;
+                    return true;
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.StackTrace);
-                    return true;
+                    return false;
                 }
                 finally
                 {

@@ -396,7 +396,7 @@ public abstract class AutoCompleteTextBox
         }
         else
         {
-          needCaretUpdate = ReplaceTriggerWithHyperlink(matches, sentence, paragraph);
+          needCaretUpdate |= ReplaceTriggerWithHyperlink(matches, sentence, paragraph);
         }
       }
       else

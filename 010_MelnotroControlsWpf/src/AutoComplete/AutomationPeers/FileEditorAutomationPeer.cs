@@ -7,7 +7,7 @@ using System.Windows.Controls.Primitives;
 namespace Melnotro.Controls.Wpf.AutoComplete.AutomationPeers
 {
     /// <summary>
-    /// Automation peer for the FileEditor. It exposes the Value and Text patterns through this peer
+    /// Automation peer for the FileEditor. It exposes the Value pattern through this peer
     /// so screen readers and UI tests can read and set the editor's text.
     /// </summary>
     public class FileEditorAutomationPeer 
@@ -55,13 +55,13 @@ namespace Melnotro.Controls.Wpf.AutoComplete.AutomationPeers
         }
 
         /// <summary>
-        /// Value and Text are both answered by this peer. SynchronizedInput is passed to the base
+        /// Value is answered by this peer. SynchronizedInput is passed to the base
         /// class, and every other pattern gets null.
         /// </summary>
         public override object GetPattern(PatternInterface patternInterface)
         {
             object result = null;
-            if ((patternInterface == PatternInterface.Value) || (patternInterface == PatternInterface.Text))
+            if (patternInterface == PatternInterface.Value)
             {
 
                 result = this;

@@ -27,7 +27,7 @@ public class FileEditor : IntelliSenseTextBox
 		string? currentCharacter = CaretPosition.GetTextInRun(LogicalDirection.Forward);
 		// Swallows Delete when the dot is at or just past the caret, so the extension's separator
 		// can't be deleted.
-		if (e.Key == Key.Delete && (nextNextCharacter == FileExtensionStart || currentCharacter == FileExtensionStart))
+		if (e.Key == Key.Delete && (nextNextCharacter?.StartsWith(FileExtensionStart, StringComparison.Ordinal) == true || currentCharacter == FileExtensionStart))
 		{
 			e.Handled = true;
 		}
@@ -159,8 +159,12 @@ public class FileEditor : IntelliSenseTextBox
 		Document.Blocks.Add(paragraph);
 
 		// Splits at the last dot, so "report.final.pdf" becomes "report.final" and ".pdf"; text
-		// must contain a dot.
+		// without a dot gets an empty extension.
 		var extensionStart = text.LastIndexOf(FileExtensionStart[0]);
+		if (extensionStart < 0)
+		{
+			extensionStart = text.Length;
+		}
 
 		string fileName = text.Substring(0, extensionStart);
 		string fileExtension = text.Substring(extensionStart, text.Length - extensionStart);

@@ -308,8 +308,8 @@ namespace Melnotro.Controls.Wpf.AutoComplete
 
 
 
-			// If pressing return then finish editing unless auto complete window is open
-			else if (e.Key == Key.Return && !IsAutoCompletionWindowShown)
+			// If pressing return and SubmitOnEnterPressed is set then finish editing unless auto complete window is open
+			else if (e.Key == Key.Return && SubmitOnEnterPressed && !IsAutoCompletionWindowShown)
 			{
 			    // The submit is wrapped in a document update bracket so document changes made
 			    // while submitting happen inside one update.

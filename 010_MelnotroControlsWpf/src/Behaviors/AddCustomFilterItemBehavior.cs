@@ -62,7 +62,8 @@ namespace Melnotro.Controls.Wpf.Behaviors
 
                 // Removes the items already copied to the head of the new list, leaving the ones
                 // that follow the custom entry.
-                boundList.RemoveRange(0, lastIndex + 1);
+                list = boundList.Take(lastIndex + 1).ToList();
+                boundList.RemoveRange(0, list.Count);
 
                 list.Add(new CustomComboBoxItem
                 {

@@ -28,9 +28,13 @@ namespace Melnotro.Controls.Wpf.Behaviors
 
         private static void OnIsFocusedPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // Throws if the value is set before the behavior is attached, because AssociatedObject
-            // is null then.
+            // Nothing is done if the value is set before the behavior is attached, because
+            // AssociatedObject is null then.
             var uie = ((FocusBehavior)d).AssociatedObject;
+            if (uie == null)
+            {
+                return;
+            }
 
             // Setting false never takes focus away; only true acts.
             if ((bool)e.NewValue)

@@ -47,7 +47,7 @@ public class GridStarredColumnMinWidthBehavior : Behavior<System.Windows.Control
                     // For example 800 - 200 - 5 = 595. This branch uses RenderSize while the other
                     // uses the new size from the event.
                     double max = this.AssociatedObject.RenderSize.Width - columns[2].MinWidth - columns[1].ActualWidth;
-                    columns[0].MaxWidth = max;
+                    columns[0].MaxWidth = System.Math.Max(0, max);
                 }
             }
 
@@ -57,7 +57,7 @@ public class GridStarredColumnMinWidthBehavior : Behavior<System.Windows.Control
                 if (!columns[2].Width.IsStar)
                 {
                     double max = gridWidth - columns[0].MinWidth - columns[1].ActualWidth;
-                    columns[2].MaxWidth = max;
+                    columns[2].MaxWidth = System.Math.Max(0, max);
                 }
             }
         }

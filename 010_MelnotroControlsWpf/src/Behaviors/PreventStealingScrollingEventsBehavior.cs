@@ -82,7 +82,7 @@ public class PreventStealingScrollingEventsBehavior : System.Windows.Interactivi
                 return;
         }
 
-        (((Control)sender).Parent as UIElement)?.RaiseEvent(new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta)
+        ((sender as FrameworkElement)?.Parent as UIElement)?.RaiseEvent(new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta)
             {
                 RoutedEvent = UIElement.MouseWheelEvent, Source = sender
             }

@@ -43,13 +43,18 @@ public class ReattachOnDisplaySettingsChangedBehavior : System.Windows.Interacti
         parentOfType.Children.Add(AssociatedObject);
     }
 
+    private EventProxy? eventProxy;
+
     private void AssociatedObjectLoaded(object sender, RoutedEventArgs args)
     {
+        if (eventProxy != null)
+            return;
         // Subscribes through a weak event manager, so the static SystemEvents event does not keep
         // this behaviour alive.
+        eventProxy = new EventProxy(handler => Microsoft.Win32.SystemEvents.DisplaySettingsChanged += handler,
+            handler => Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= handler);
         WeakEventManager<EventProxy, EventArgs>.AddHandler(
-            new EventProxy(handler => Microsoft.Win32.SystemEvents.DisplaySettingsChanged += handler,
-                handler => Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= handler),
+            eventProxy,
             nameof(EventProxy.Handler), OnDisplaySettingsChanged);
     }
 
@@ -64,6 +69,12 @@ public class ReattachOnDisplaySettingsChangedBehavior : System.Windows.Interacti
     protected override void OnDetaching()
     {
         AssociatedObject.Loaded -= AssociatedObjectLoaded;
+        if (eventProxy != null)
+        {
+            WeakEventManager<EventProxy, EventArgs>.RemoveHandler(
+                eventProxy, nameof(EventProxy.Handler), OnDisplaySettingsChanged);
+            eventProxy = null;
+        }
     }
 
     /// <summary>

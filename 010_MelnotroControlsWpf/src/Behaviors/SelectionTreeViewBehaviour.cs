@@ -231,6 +231,7 @@ public class SelectionTreeViewBehaviour : Behavior<TreeView>
             (Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift)))
         {
             SelectItemRange(selectedTreeViewItems, selectedTreeViewItems.Single(), clickedItem);
+            newState = GetIsItemSelected(clickedItem);
         }
         else if (IsMultiSelect && (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)))
         {
@@ -257,6 +258,7 @@ public class SelectionTreeViewBehaviour : Behavior<TreeView>
             selectedTreeViewItems.Remove(clickedItem);
         SetIsSelectedItemsUpdating(AssociatedObject, false);
         SetIsItemSelected(clickedItem, newState);
+        UpdateState(clickedItem);
     }
 
     /// <summary>

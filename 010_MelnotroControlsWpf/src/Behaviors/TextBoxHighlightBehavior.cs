@@ -22,7 +22,7 @@ public class TextBoxHighlightBehavior : Behavior<TextBox>, IHighlightBehaviour
         var textBox = AssociatedObject;
         if (textBox != null)
         {
-            adorner = TextBoxHighlightAdorner.GetOrCreate(textBox, Text, Foreground, Background, int.MaxValue);
+            adorner = TextBoxHighlightAdorner.GetOrCreate(textBox, Text, Foreground, Background, IsFirstTextEntryOnly ? 1 : int.MaxValue);
             textBox.SelectionChanged += TextBox_SelectionChanged;
         }
     }

@@ -308,9 +308,12 @@ public class ColorPicker : Control
     {
         if (colorSelector != null)
         {
-            // Each time the popup opens, the editor is synced to the current brush. This cast
-            // requires SelectedBrush to be a SolidColorBrush at that moment.
-            colorSelector.SelectedColor = ((SolidColorBrush)SelectedBrush).Color;
+            // Each time the popup opens, the editor is synced to the current brush when
+            // SelectedBrush is a SolidColorBrush at that moment.
+            if (SelectedBrush is SolidColorBrush solidBrush)
+            {
+                colorSelector.SelectedColor = solidBrush.Color;
+            }
         }
 
         // Initial focus goes to the recent list when it is shown and non-empty, and otherwise to

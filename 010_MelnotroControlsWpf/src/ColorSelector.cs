@@ -317,6 +317,10 @@ public class ColorSelector : Control
                     return defaultColor.ToString();
                 }
             }
+            else
+            {
+                return Colors.White.ToString();
+            }
         }
 
         return coercedHexValue;

@@ -11,9 +11,13 @@ namespace Melnotro.Controls.Wpf.Converters
         private string GetEnumDescription(Enum enumObj)
         {
             // The field lookup uses ToString, so a value with no single named member, such as
-            // combined flags or an undefined number, returns a null field and throws on the next
-            // line.
+            // combined flags or an undefined number, returns a null field and falls back to
+            // ToString.
             var fieldInfo = enumObj.GetType().GetField(enumObj.ToString());
+            if (fieldInfo == null)
+            {
+                return enumObj.ToString();
+            }
 
             var attribArray = fieldInfo.GetCustomAttributes(false);
 

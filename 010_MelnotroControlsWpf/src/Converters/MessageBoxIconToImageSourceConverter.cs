@@ -12,7 +12,7 @@ namespace Melnotro.Controls.Wpf.Converters
     public class MessageBoxIconToImageSourceConverter : IValueConverter
     {
         /// <summary>
-        /// Stop maps to the Exclamation icon rather than Hand. Several MessageBoxImage names share
+        /// Stop maps to the Hand icon, as Error and Hand do. Several MessageBoxImage names share
         /// a value, so ToString returns one name per value.
         /// </summary>
         private static Dictionary<string, Icon> iconsMap = new Dictionary<string, Icon>
@@ -23,7 +23,7 @@ namespace Melnotro.Controls.Wpf.Converters
             {"Exclamation", SystemIcons.Exclamation},
             {"Information", SystemIcons.Information},
             {"Question", SystemIcons.Question},
-            {"Stop", SystemIcons.Exclamation},
+            {"Stop", SystemIcons.Hand},
             {"Warning", SystemIcons.Warning}
         };
 

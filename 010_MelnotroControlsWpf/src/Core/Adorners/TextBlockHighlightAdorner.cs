@@ -193,7 +193,8 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
             {
                 // Matches use the highlight brushes. Other pieces are transparent but still laid
                 // out, so each match lands exactly where it sits in the original text.
-                Inline textBlock = line.ToLowerInvariant() == searchText.ToLowerInvariant() ?
+                var isMatch = line.ToLowerInvariant() == searchText.ToLowerInvariant();
+                Inline textBlock = isMatch ?
                         new Run(line)
                         {
                             Foreground = foreground,
@@ -207,8 +208,8 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
 
                 adornerTextBlock.Inlines.Add(textBlock);
 
-                // Keeps only the first piece produced by SplitSubstrings.
-                if (isFirstTextEntryOnly)
+                // Keeps the pieces up to and including the first match.
+                if (isFirstTextEntryOnly && isMatch)
                 {
                     break;
                 }

@@ -154,8 +154,9 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
         }
 
         /// <summary>
-        /// Takes the TextBox's font, alignment and flow direction so the redrawn text covers the
-        /// original glyphs. Lines wrap at the viewport width.
+        /// Takes the TextBox's font and flow direction so the redrawn text covers the original
+        /// glyphs. Text is left aligned because it is drawn at the match start. Lines wrap at the
+        /// viewport width.
         /// </summary>
         private FormattedText GetFormattedText(string text, TextBox textBox, Brush foreground)
         {
@@ -173,7 +174,7 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
                 null, 
                 TextFormattingMode.Display)
             {
-                TextAlignment = textBox.TextAlignment,
+                TextAlignment = TextAlignment.Left,
                 Trimming = TextTrimming.None,
                 MaxTextWidth = textBox.ViewportWidth
             };

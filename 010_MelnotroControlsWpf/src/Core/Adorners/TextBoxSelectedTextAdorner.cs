@@ -48,7 +48,7 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
 
         protected override void OnRender(DrawingContext drawingContext)
         {
-            if (textBox.SelectionLength > 0)
+            if (!textBox.IsKeyboardFocusWithin && textBox.SelectionLength > 0)
             {
                 // The internal selection object holds the caret element whose geometry outlines
                 // the highlighted text.

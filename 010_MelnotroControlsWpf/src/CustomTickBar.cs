@@ -301,10 +301,10 @@ public class CustomTickBar : TickBar
                 for (double pos = tickFrequency; pos < range; pos += tickFrequency)
                 {
                     double x = (pos * scale) + startPoint.X;
-                    // Frequency ticks are compared as an offset from CurrentValue. A tick at pos
-                    // is hidden when 0 < CurrentValue - pos < 1.5, so with CurrentValue 5, the
+                    // Frequency ticks are compared as an offset from CurrentValue. A tick at Minimum + pos
+                    // is hidden when 0 < CurrentValue - (Minimum + pos) < 1.5, so with Minimum 0 and CurrentValue 5, the
                     // ticks at 4 and 3.6 are hidden and the tick at 3.5 is kept.
-                    var currentTickValue = CurrentValue - pos;
+                    var currentTickValue = CurrentValue - (Minimum + pos);
                     if (!UndefinedValueService.GetValueDefined(this) || currentTickValue <= 0 || currentTickValue >= 1.5)
                     {
                         dc.DrawLine(pen, new Point(x, startPoint.Y), new Point(x, startPoint.Y + deltaEntireSegment));

@@ -19,8 +19,15 @@ namespace Melnotro.Controls.Wpf.DXGridBehaviors
 		/// </summary>
 		private static void OnColumnActualWidthChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			((UpdateColumnWidthFromActualWidthBehavior)d).AssociatedObject.SetValue(BaseColumn.WidthProperty, new GridColumnWidth((double)e.NewValue));
+			var behavior = (UpdateColumnWidthFromActualWidthBehavior)d;
+			if (behavior._detaching)
+			{
+				return;
+			}
+			behavior.AssociatedObject.SetValue(BaseColumn.WidthProperty, new GridColumnWidth((double)e.NewValue));
 		}
+
+		private bool _detaching;
 
 		protected double ColumnActualWidth
 		{
@@ -45,7 +52,9 @@ namespace Melnotro.Controls.Wpf.DXGridBehaviors
 		/// </summary>
 		protected override void OnDetaching()
 		{
+			_detaching = true;
 			ClearValue(ColumnActualWidthProperty);
+			_detaching = false;
 			base.OnDetaching();
 		}
 	}

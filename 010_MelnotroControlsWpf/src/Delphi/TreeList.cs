@@ -426,7 +426,7 @@ namespace Melnotro.Controls.Wpf.Delphi
         
         public ITreeListNode GetTopVisibleNode()
         {
-            return GetNode(View.TopRowIndex);
+            return GetNodeByAbsoluteIndex(GetRowHandleByVisibleIndex(View.TopRowIndex));
         }
 
         public Int32 GetBandCount()
@@ -657,6 +657,11 @@ namespace Melnotro.Controls.Wpf.Delphi
                 // Every node gets a slot at the same index, so later values shift right along with
                 // their columns.
                 node.Values.Insert(index, String.Empty);                
+                if (OnGetStringValue != null)
+                {
+                    for (int j = index; j < node.Values.Count; j++)
+                        node.Values[j] = new NodeValueCallbackWrapper(node, j);
+                }
             }
 
             // последующие колонки отдвигаются
@@ -667,7 +672,9 @@ namespace Melnotro.Controls.Wpf.Delphi
                 col.Binding = new System.Windows.Data.Binding
                 {
                     Path = new System.Windows.PropertyPath
-                        (String.Format("Values[{0}]", i)),
+                        (String.Format("Values[{0}]{1}", i,
+                            OnGetStringValue != null ? ".Callback" : String.Empty)),
+                    Mode = System.Windows.Data.BindingMode.TwoWay
                 };
             }
 
@@ -709,6 +716,11 @@ namespace Melnotro.Controls.Wpf.Delphi
                 // The value slot is removed at the same index, so the values after it shift left
                 // to match the columns.
                 node.Values.RemoveAt(index);
+                if (OnGetStringValue != null)
+                {
+                    for (int j = index; j < node.Values.Count; j++)
+                        node.Values[j] = new NodeValueCallbackWrapper(node, j);
+                }
             }
 
             // The columns after the removed one have moved down by one, so their paths are
@@ -717,7 +729,9 @@ namespace Melnotro.Controls.Wpf.Delphi
                 GridColumn col = Columns[i];
                 col.Binding = new System.Windows.Data.Binding
                 {
-                    Path = new System.Windows.PropertyPath(String.Format("Values[{0}]", i)),
+                    Path = new System.Windows.PropertyPath(String.Format("Values[{0}]{1}", i,
+                        OnGetStringValue != null ? ".Callback" : String.Empty)),
+                    Mode = System.Windows.Data.BindingMode.TwoWay
                 };
             }
         }        

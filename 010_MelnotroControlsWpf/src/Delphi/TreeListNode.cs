@@ -123,7 +123,7 @@ namespace Melnotro.Controls.Wpf.Delphi
 
         public ITreeListNode GetChild(int index)
         {
-            return this;
+            return Children[index];
         }
 
         public ITreeListNode GetParent()

@@ -154,12 +154,12 @@ public static class DialogService
                 // one indicator exists at a time.
                 TryCancelAndCloseWindow();
 
-                cancellationTokenSource = new CancellationTokenSource();
+                var tokenSource = new CancellationTokenSource();
+                cancellationTokenSource = tokenSource;
 
-                // The source is read from the field when the thread runs, not captured here; a
-                // later show that replaces the field makes an earlier waiting thread check the
-                // newer source.
-                DialogServiceHelper.StartDialogThread(() => LoadingProgressStartingPoint(title, description, delayMs, cancellationTokenSource));
+                // The source is captured here, so each waiting thread checks the source of its own
+                // show even after a later show replaces the field.
+                DialogServiceHelper.StartDialogThread(() => LoadingProgressStartingPoint(title, description, delayMs, tokenSource));
             }
         }
         catch (System.Exception)

@@ -10,6 +10,7 @@ public static class DialogServiceWithCancellation
 {
     private static readonly object syncObject = new();
     private static int showDialogCounter;
+    private static int showDialogRun;
 
     /// <summary>
     /// Show loading progress dialog with <param name="viewModel"></param> async solution and cancellation token
@@ -23,8 +24,8 @@ public static class DialogServiceWithCancellation
                 ++showDialogCounter;
                 CloseProgressDialogIfOpen();
                 // Each show captures its sequence number; a thread that starts after a newer show
-                // or a hide sees a different counter and exits without showing.
-                var currentRun = showDialogCounter;
+                // or a hide sees a different run number and exits without showing.
+                var currentRun = ++showDialogRun;
                 cancellationTokenSource = DialogServiceHelper.StartDialogThread(() => LoadingProgressStartingPoint(viewModel, currentRun));
             }
         }
@@ -40,7 +41,7 @@ public static class DialogServiceWithCancellation
         {
             // Also skips the show if the source was cancelled before this thread got the lock.
             if (cancellationTokenSource != null && cancellationTokenSource.IsCancellationRequested
-                || showDialogCounter != currentRun)
+                || showDialogRun != currentRun)
             {
                 return;
             }
@@ -70,6 +71,7 @@ public static class DialogServiceWithCancellation
             lock (syncObject)
             {
                 --showDialogCounter;
+                ++showDialogRun;
 
                 if (showDialogCounter < 0)
                 {

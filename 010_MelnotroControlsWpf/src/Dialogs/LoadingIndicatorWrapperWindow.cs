@@ -97,6 +97,7 @@ public class LoadingIndicatorWrapperWindow : Window
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
         VisualStateManager.GoToElementState(view, "Inactive", false);
+        deferredSetupWindowTimer?.Stop();
         UnsubscribeWinEvents();
         base.OnClosing(e);
     }
@@ -246,9 +247,17 @@ public class LoadingIndicatorWrapperWindow : Window
 
     private void DeferredSetupWindowTimerTick(object sender, EventArgs e)
     {
-        // One-shot: a timer that is stopped after each tick repositions only once per burst.
+        // One-shot: a timer that is stopped after each tick repositions only once per burst. Until
+        // the window is shown, the setup is retried while the main window has no usable size.
         deferredSetupWindowTimer.Stop();
-        CalculateAndSetPosition();
+        if (Visibility == Visibility.Visible)
+        {
+            CalculateAndSetPosition();
+        }
+        else if (!SetupWindow())
+        {
+            deferredSetupWindowTimer.Start();
+        }
     }
 
     private bool CheckWindowRectangle(WindowPlacement.Rect rect)

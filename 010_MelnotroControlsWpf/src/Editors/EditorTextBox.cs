@@ -34,7 +34,7 @@ namespace Melnotro.Controls.Wpf.Editors {
                     if(editor.MultiLineApplyChangesByEnter && editor.SubmitOnEnterPressed && !textBoxControl.AcceptsReturn) {
                         int index = textBoxControl.CaretIndex;
                         textBoxControl.Text = textBoxControl.Text.Insert(index, Environment.NewLine);
-                        textBoxControl.CaretIndex = index + 1;
+                        textBoxControl.CaretIndex = index + Environment.NewLine.Length;
                         e.Handled = true;
                         return;
                     }

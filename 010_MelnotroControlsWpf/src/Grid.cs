@@ -151,7 +151,7 @@ public class Grid : GridControl, ISearchable
         var view = ((ICollectionViewHelper)DataController!.ListSource).Collection;
         using (view.DeferRefresh())
         {
-            var predicate = view.Filter;
+            var predicate = view.Filter ?? anyItemAcceptedFilter;
             // The current filter is copied into a local first. Otherwise the lambda would call
             // itself. After each refresh, rows rejected by the original filter stay hidden.
             // DeferRefresh batches the change into a single refresh.

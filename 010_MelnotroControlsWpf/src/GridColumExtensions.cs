@@ -63,6 +63,9 @@ public static class GridColumExtensions
         // Only columns whose parent is a Grid are changed.
         if (column?.Parent is not Grid { } grid) return;
 
+        // A column that is already grouped keeps its index.
+        if (isGrouped && column.GroupIndex > GroupIndexDefaultValue) return;
+
         // A newly grouped column goes after the existing groups. Indexes -1, 0 and 1 give 2. With
         // nothing grouped, -1 + 1 gives 0.
         column.GroupIndex = isGrouped

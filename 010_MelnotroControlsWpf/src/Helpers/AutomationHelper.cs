@@ -29,7 +29,7 @@ public static class AutomationHelper
 				var info = item.GetType().GetProperty(property);
 				if (info != null)
 				{
-					value = info.GetValue(item).ToString();
+					value = info.GetValue(item)?.ToString();
 				}
 			}
 			else
@@ -40,7 +40,7 @@ public static class AutomationHelper
 					var info = item.GetType().GetProperty(property);
 					if (info != null)
 					{
-						value = info.GetValue(item).ToString();
+						value = info.GetValue(item)?.ToString();
 					}
 				}
 				else if (item is DependencyObject obj)

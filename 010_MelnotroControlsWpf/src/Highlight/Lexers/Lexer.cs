@@ -35,14 +35,16 @@ namespace Melnotro.Controls.Wpf.Highlight.Lexers
 			var expressionSB = new StringBuilder(expression);
 			var remainingString = expression;
 			// Each pass takes the first rule that matches and adds its match length; the loop ends
-			// once the matched lengths cover the whole input.
+			// once the matched lengths cover the whole input or no rule matches any more text.
 			while (remainingStringIndex < length)
 			{
+				var matched = false;
 				foreach (var rule in Grammar.Rules)
 				{
 					var match = rule.Regex.Match(remainingString);
-					if (match.Success)
+					if (match.Success && match.Length > 0)
 					{
+						matched = true;
 						remainingStringIndex += match.Length;
 
 						// Matched text is overwritten with the same number of control characters,
@@ -54,6 +56,11 @@ namespace Melnotro.Controls.Wpf.Highlight.Lexers
 						tokens.Add(new Token(match.Index, match.Length, rule.Type, rule.HighlightColor));
 						break;
 					}
+				}
+
+				if (!matched)
+				{
+					break;
 				}
 
 				remainingString = expressionSB.ToString();

@@ -200,8 +200,8 @@ namespace Melnotro.Controls.Wpf
             new FrameworkPropertyMetadata(false));
 
         /// <summary>
-        /// Tracking stays on while any non-empty search string is set and is removed when it
-        /// becomes empty, so edits and visibility changes re-run the highlight.
+        /// Tracking stays on while any non-empty search string is set and the TextBlock is loaded,
+        /// and is removed when it becomes empty, so edits and visibility changes re-run the highlight.
         /// </summary>
         private static void UpdateTrackingTextBlockStateChanges(TextBlock textBlock, string? highlightText)
         {
@@ -225,6 +225,7 @@ namespace Melnotro.Controls.Wpf
             DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock)).AddValueChanged(textBlock, TextChangeHandler);
             
             textBlock.IsVisibleChanged += TextBlock_IsVisibleChanged;
+            textBlock.Unloaded += TextBlock_Unloaded;
 
             textBlock.SetValue(IsTrackingTextBlockStateChangesProperty, true);
         }
@@ -234,6 +235,7 @@ namespace Melnotro.Controls.Wpf
             DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock)).RemoveValueChanged(textBlock, TextChangeHandler);
             
             textBlock.IsVisibleChanged -= TextBlock_IsVisibleChanged;
+            textBlock.Unloaded -= TextBlock_Unloaded;
             
             textBlock.SetValue(IsTrackingTextBlockStateChangesProperty, false);
         }
@@ -259,6 +261,25 @@ namespace Melnotro.Controls.Wpf
             var textBlock = (TextBlock)sender;
 
             UpdateHighlighting(textBlock, GetHighlightText(textBlock)?.ToLowerInvariant());
+        }
+
+        private static void TextBlock_Unloaded(object sender, RoutedEventArgs e)
+        {
+            var textBlock = (TextBlock)sender;
+
+            StopTrackingTextBlockStateChanges(textBlock);
+            textBlock.Loaded -= TextBlock_Loaded;
+            textBlock.Loaded += TextBlock_Loaded;
+        }
+
+        private static void TextBlock_Loaded(object sender, RoutedEventArgs e)
+        {
+            var textBlock = (TextBlock)sender;
+            string? highlightText = GetHighlightText(textBlock)?.ToLowerInvariant();
+
+            textBlock.Loaded -= TextBlock_Loaded;
+            UpdateHighlighting(textBlock, highlightText);
+            UpdateTrackingTextBlockStateChanges(textBlock, highlightText);
         }
     }
 }

@@ -44,12 +44,37 @@ namespace Melnotro.Controls.Wpf
             }
 
             // Creates the adorner on first use; if the TextBox has no adorner layer yet, this
-            // change is dropped.
+            // change is applied once the TextBox is loaded.
             var highlightAdorner = HighlightTextBox.GetHighlightAdorner(textBox);
 
             if (highlightAdorner != null)
             {
                 highlightAdorner.HighlightText = (string)e.NewValue;
+            }
+            else
+            {
+                textBox.Loaded -= OnTextBoxLoaded;
+                textBox.Loaded += OnTextBoxLoaded;
+            }
+        }
+
+        private static void OnTextBoxLoaded(object sender, RoutedEventArgs e)
+        {
+            var textBox = (TextBox)sender;
+            textBox.Loaded -= OnTextBoxLoaded;
+
+            var text = GetHighlightText(textBox);
+
+            if (string.IsNullOrEmpty(text))
+            {
+                return;
+            }
+
+            var highlightAdorner = HighlightTextBox.GetHighlightAdorner(textBox);
+
+            if (highlightAdorner != null)
+            {
+                highlightAdorner.HighlightText = text;
             }
         }
         

@@ -31,6 +31,9 @@ namespace Melnotro.Controls.Wpf
             adornedTextBox.GotFocus += AdornedTextBoxOnFocusChanged;
             adornedTextBox.LostFocus += AdornedTextBoxOnFocusChanged;
             adornedTextBox.IsVisibleChanged += AdornedTextBoxOnIsVisibleChanged;
+            // Scrolling and text changes move the characters, so the highlight is repainted.
+            adornedTextBox.TextChanged += AdornedTextBoxOnContentChanged;
+            adornedTextBox.AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler(AdornedTextBoxOnContentChanged));
 
             IsHitTestVisible = false;
         }
@@ -89,7 +92,7 @@ namespace Melnotro.Controls.Wpf
                 TextFormattingMode.Display,
                 pixelsPerDip: VisualTreeHelper.GetDpi(textBox).PixelsPerDip)
             {
-                TextAlignment = textBox.TextAlignment,
+                TextAlignment = TextAlignment.Left,
                 Trimming = TextTrimming.None,
                 MaxTextWidth = textBox.ViewportWidth
             };
@@ -105,6 +108,11 @@ namespace Melnotro.Controls.Wpf
         }
 
         private void AdornedTextBoxOnIsVisibleChanged(object? sender, DependencyPropertyChangedEventArgs e)
+        {
+            InvalidateVisual();
+        }
+
+        private void AdornedTextBoxOnContentChanged(object? sender, RoutedEventArgs e)
         {
             InvalidateVisual();
         }

@@ -30,9 +30,9 @@ public class IoCResolver : MarkupExtension
 	{
 		DesignerProperties.GetIsInDesignMode(new DependencyObject());
 		IProvideValueTarget obj = (IProvideValueTarget)serviceProvider.GetService(typeof(IProvideValueTarget));
-		// Only CLR property targets work. A dependency property target fails this cast.
-		PropertyInfo propertyInfo = (PropertyInfo)obj.TargetProperty;
-		Type propertyType = propertyInfo.PropertyType;
+		// CLR property targets and dependency property targets both work.
+		PropertyInfo propertyInfo = obj.TargetProperty as PropertyInfo;
+		Type propertyType = propertyInfo?.PropertyType ?? ((DependencyProperty)obj.TargetProperty).PropertyType;
 		return Resolve?.Invoke(propertyType, ContractName);
 	}
 }

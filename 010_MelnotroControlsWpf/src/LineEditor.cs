@@ -54,6 +54,22 @@ namespace Melnotro.Controls.Wpf
     {
       DefaultStyleKeyProperty.OverrideMetadata(typeof(LineEditor), new FrameworkPropertyMetadata(typeof(LineEditor)));
     }
+
+    public LineEditor()
+    {
+      // A source left at its default value never runs its changed callback, so the local copies
+      // are created here when still missing.
+      Loaded += (sender, e) => {
+        if (LineThicknessSourceLocal == null && LineThicknessSource != null) {
+          LineThicknessSourceLocal = new ObservableCollection<LineThickness>(LineThicknessSource);
+          RefreshCotrolsByLineData();
+        }
+        if (LineDashPatternSourceLocal == null && LineDashPatternSource != null) {
+          LineDashPatternSourceLocal = new ObservableCollection<LineDashPattern>(LineDashPatternSource);
+          RefreshCotrolsByLineData();
+        }
+      };
+    }
     #endregion
 
     #region Private fields

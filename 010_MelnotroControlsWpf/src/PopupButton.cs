@@ -75,7 +75,7 @@ ButtonStyleProperty = DependencyProperty.Register("ButtonStyle", typeof(ButtonSt
 IconGeometryVisibilityProperty = DependencyProperty.Register("IconGeometryVisibility", typeof(Visibility), typeof(PopupButton), new PropertyMetadata(Visibility.Visible));
 // CanExecuteMainCommand is read-only to outsiders and is changed only through this key inside
 // UpdateCanExecute.
-CanExecuteMainCommandPropertyKey = DependencyProperty.RegisterReadOnly("CanExecuteMainCommand", typeof(bool), typeof(PopupButton), new PropertyMetadata(false));
+CanExecuteMainCommandPropertyKey = DependencyProperty.RegisterReadOnly("CanExecuteMainCommand", typeof(bool), typeof(PopupButton), new PropertyMetadata(true));
 CanExecuteMainCommandProperty = CanExecuteMainCommandPropertyKey.DependencyProperty;
 ClickEvent = EventManager.RegisterRoutedEvent("Click", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(PopupButton));
 ItemContainerStyleProperty = DependencyProperty.Register("ItemContainerStyle", typeof(Style), typeof(PopupButton), new PropertyMetadata(null));
@@ -326,9 +326,13 @@ SetValue(HasDefaultActionProperty, value);
 
 public static readonly RoutedEvent ClickEvent;
 /// <summary>
-/// This CLR event is separate from the routed ClickEvent, and OnClick raises only the routed one.
+/// This CLR event wraps the routed ClickEvent that OnClick raises.
 /// </summary>
-public event RoutedEventHandler Click;
+public event RoutedEventHandler Click
+{
+add => AddHandler(ClickEvent, value);
+remove => RemoveHandler(ClickEvent, value);
+}
 
 
 // Properties
@@ -367,9 +371,16 @@ RaiseEvent(e);
 
 if (Command != null)
 {
-if (Command.CanExecute(CommandParameter))
+if (CanExecuteCommandSource(this))
+{
+if (Command is RoutedCommand routedCommand)
+{
+routedCommand.Execute(CommandParameter, CommandTarget ?? this);
+}
+else
 {
 Command.Execute(CommandParameter);
+}
 }
 }
 else
@@ -557,8 +568,11 @@ break;
 private void ContextMenu_Closed(object sender, RoutedEventArgs e)
 {
 // Resetting the toggle lets the next Checked event fire and reopen the menu. Without a toggle
-// part, this line throws.
+// part, there is nothing to reset.
+if (ToggleControl != null)
+{
 ToggleControl.IsChecked = false;
+}
 IsOpened = false;
 }
 

@@ -260,6 +260,11 @@ namespace Melnotro.Controls.Wpf
             {
                 startThumb.DragCompleted += StartThumbOnDragCompleted;
                 endThumb.DragCompleted += EndThumbOnDragCompleted;
+                if (ViewValuePrecision.HasValue)
+                {
+                    startThumb.ViewValuePrecision = ViewValuePrecision.Value;
+                    endThumb.ViewValuePrecision = ViewValuePrecision.Value;
+                }
             }
 
             SetBindings();
@@ -304,11 +309,17 @@ namespace Melnotro.Controls.Wpf
             var startPosition = (validStartValue - MinimumValue) / (MaximumValue - MinimumValue) * sliderWidth;
             var endPosition = (validEndValue - MinimumValue) / (MaximumValue - MinimumValue) * sliderWidth;
 
-            scaleBorder.Width = sliderWidth;
+            if (scaleBorder != null)
+            {
+                scaleBorder.Width = sliderWidth;
+            }
             // Max(0, ...) stops the width going negative when EndValue is below StartValue.
             rangePanel.Width = Math.Max(0, endPosition - startPosition);
             Canvas.SetLeft(rangePanel, startPosition);
-            Canvas.SetTop(scaleBorder, result.Height - (scaleBorder.Height + BottomOffset));
+            if (scaleBorder != null)
+            {
+                Canvas.SetTop(scaleBorder, result.Height - (scaleBorder.Height + BottomOffset));
+            }
             Canvas.SetTop(rangePanel, result.Height - (rangePanel.Height + BottomOffset));
 
             return result;
@@ -481,8 +492,8 @@ namespace Melnotro.Controls.Wpf
 
         private void UpdateThumbsPosition()
         {
-            startThumb.UpdatePosition();
-            endThumb.UpdatePosition();
+            startThumb?.UpdatePosition();
+            endThumb?.UpdatePosition();
         }
     }
 }

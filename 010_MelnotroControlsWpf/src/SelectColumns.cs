@@ -101,6 +101,7 @@ namespace Melnotro.Controls.Wpf
             {
                 selectedColumns = selectColumnsViewModel
                     .ColumnsSource.Where(col => col.IsVisible)
+                    .OrderBy(col => System.Array.IndexOf(columnNames, col.DisplayName))
                     .Select(col => col.DisplayName)
                     .ToArray();
                 return true;

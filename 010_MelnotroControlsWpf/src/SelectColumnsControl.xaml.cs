@@ -54,8 +54,8 @@ namespace Melnotro.Controls.Wpf
         }
 
         /// <summary>
-        /// D moves the selected row down and U moves it up; the command runs even when its
-        /// CanExecute is false.
+        /// D moves the selected row down and U moves it up; the command runs only when its
+        /// CanExecute is true.
         /// </summary>
         void SelectColumnsControlKeyUp(object sender, KeyEventArgs e)
         {
@@ -65,7 +65,8 @@ namespace Melnotro.Controls.Wpf
                 {
                     var commandToExecute = e.Key == Key.D ? 
                         ViewModel.MoveDownCommand : ViewModel.MoveUpCommand;
-                    commandToExecute.Execute(null);
+                    if (commandToExecute.CanExecute(null))
+                        commandToExecute.Execute(null);
                 }
             }
         }
@@ -101,7 +102,7 @@ namespace Melnotro.Controls.Wpf
         {
             e.ShowDragInfo = false;
             if (e.TargetRow is ColumnDisplayViewModel targetRow && !targetRow.IsVisible &&
-                (e.DropTargetType == DropTargetType.InsertRowsBefore || !PreviousRowIsVisible(targetRow)))
+                (e.DropTargetType != DropTargetType.InsertRowsBefore || !PreviousRowIsVisible(targetRow)))
             {
                 e.AllowDrop = false;
                 e.Handled = true;

@@ -63,7 +63,7 @@ namespace Melnotro.Controls.Wpf
                         {
                             // Unchecking stops at the final visible column unless removal of the
                             // last column is allowed; that row is set visible instead.
-                            if (allowUnselectLastVisibleColumn || MultipleVisibleColumnsRemaininng)
+                            if (allowUnselectLastVisibleColumn || MultipleVisibleColumnsRemaininng || !ColumnsSource[i].IsVisible)
                             {
                                 ColumnsSource[i].IsVisible = false;
                                 continue;

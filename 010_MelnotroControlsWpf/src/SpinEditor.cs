@@ -12,7 +12,7 @@ public class SpinEditor : DevExpress.Xpf.Editors.SpinEdit
 {
     static SpinEditor()
     {
-        TextEditorSettings.RegisterCustomEdit();
+        SpinEditorSettings.RegisterCustomEdit();
         DefaultStyleKeyProperty.OverrideMetadata(typeof(SpinEditor), new FrameworkPropertyMetadata(typeof(SpinEditor)));
     }
 }

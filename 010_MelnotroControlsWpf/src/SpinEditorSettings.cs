@@ -36,9 +36,9 @@ public class SpinEditorSettings : DevExpress.Xpf.Editors.Settings.ButtonEditSett
     
     static SpinEditorSettings()
     {
-        MinValueProperty = DependencyProperty.Register("MinValue", typeof(decimal), typeof(SpinEditor), new PropertyMetadata(decimal.Zero));
-        MaxValueProperty = DependencyProperty.Register("MaxValue", typeof(decimal), typeof(SpinEditor), new PropertyMetadata(decimal.MaxValue));
-        IncrementProperty = DependencyProperty.Register("Increment", typeof(decimal), typeof(SpinEditor), new PropertyMetadata(decimal.One));
+        MinValueProperty = DependencyProperty.Register("MinValue", typeof(decimal), typeof(SpinEditorSettings), new PropertyMetadata(decimal.Zero));
+        MaxValueProperty = DependencyProperty.Register("MaxValue", typeof(decimal), typeof(SpinEditorSettings), new PropertyMetadata(decimal.MaxValue));
+        IncrementProperty = DependencyProperty.Register("Increment", typeof(decimal), typeof(SpinEditorSettings), new PropertyMetadata(decimal.One));
         // Registering in the static constructor makes the editor and settings pair known to the
         // provider as soon as this type is first used.
         RegisterCustomEdit();
@@ -63,8 +63,8 @@ public class SpinEditorSettings : DevExpress.Xpf.Editors.Settings.ButtonEditSett
         if (edit is not DevExpress.Xpf.Editors.SpinEdit spinEdit)
             return;
         
-        base.SetValueFromSettings(SpinEditSettings.MinValueProperty, () => spinEdit.MinValue = MinValue);
-        base.SetValueFromSettings(SpinEditSettings.MaxValueProperty, () => spinEdit.MaxValue = MaxValue);
-        base.SetValueFromSettings(SpinEditSettings.IncrementProperty, () => spinEdit.Increment = Increment);
+        base.SetValueFromSettings(MinValueProperty, () => spinEdit.MinValue = MinValue);
+        base.SetValueFromSettings(MaxValueProperty, () => spinEdit.MaxValue = MaxValue);
+        base.SetValueFromSettings(IncrementProperty, () => spinEdit.Increment = Increment);
     }
 }

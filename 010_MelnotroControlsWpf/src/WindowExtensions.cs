@@ -130,7 +130,11 @@ namespace Melnotro.Controls.Wpf
         {
             // Uses the window's top-left corner, so a window straddling monitors counts as being
             // on the screen holding that corner.
-            return Forms.Screen.FromPoint(new System.Drawing.Point((int)window.Left, (int)window.Top));
+            var corner = new Point(window.Left, window.Top);
+            var source = PresentationSource.FromVisual(window);
+            if (source?.CompositionTarget != null)
+                corner = source.CompositionTarget.TransformToDevice.Transform(corner);
+            return Forms.Screen.FromPoint(new System.Drawing.Point((int)corner.X, (int)corner.Y));
         }
     }
 

@@ -22,8 +22,14 @@ internal class GeneralizedReadOnlyCollectionAdapter<TInternal, TExternal> : IRea
 
     /// <summary>
     /// The as-cast does not return null for reference types; for value-type elements covariance
-    /// does not apply and this dereferences null.
+    /// does not apply and the elements are converted one by one.
     /// </summary>
-    public IEnumerator<TExternal> GetEnumerator() => (collection as IEnumerable<TExternal>)!.GetEnumerator();
+    public IEnumerator<TExternal> GetEnumerator() => (collection as IEnumerable<TExternal>)?.GetEnumerator() ?? EnumerateConverted();
+
+    private IEnumerator<TExternal> EnumerateConverted()
+    {
+        foreach (TInternal item in collection)
+            yield return item;
+    }
     IEnumerator IEnumerable.GetEnumerator() => collection.GetEnumerator();
 }

@@ -3,7 +3,7 @@ using System.Globalization;
 namespace Melnotro.Data.Dimensional;
 
 /// <summary>
-/// Gram per cubic metre, with Scale 1 relative to its base kilogram per cubic metre.
+/// Gram per cubic metre, with Scale 1e-3 relative to its base kilogram per cubic metre.
 /// </summary>
 internal class DensityGramPerCubicMetreUnit :
 	DimUnit
@@ -41,10 +41,10 @@ internal class DensityGramPerCubicMetreUnit :
 	public override IDimUnit BaseUnit => DensityKilogramPerCubicMetreUnit.Instance;
 
 	/// <summary>
-	/// Scale 1 together with the kg/m3 base means 1 g/m3 counts as 1 kg/m3, whereas Scale 1e3 on
-	/// kg/m3 counts 1 kg/m3 as 1000 g/m3.
+	/// Scale 1e-3 together with the kg/m3 base means 1 g/m3 counts as 0.001 kg/m3, matching Scale 1e3
+	/// on kg/m3, which counts 1 kg/m3 as 1000 g/m3.
 	/// </summary>
-	public override Decimal Scale => 1e0m;
+	public override Decimal Scale => 1e-3m;
 
 	public override Decimal Offset => 0e0m;
 

@@ -30,9 +30,8 @@ namespace Melnotro.Data.Dimensional
         {
             this.Type = other.Type;
             this.Decimals = other.Decimals;
-            // The map is the same instance as other's, not a copy, so changes through either
-            // object affect both.
-            this.UnitsAutoPrecisionMap = other.UnitsAutoPrecisionMap;
+            // The map is a copy of other's, so changes through either object do not affect the other.
+            this.UnitsAutoPrecisionMap = other.UnitsAutoPrecisionMap == null ? null : new Dictionary<DimUnitId, int>(other.UnitsAutoPrecisionMap);
         }
 
         [DataMember] public DimUnitAutoPrecisionType Type { get; set; }

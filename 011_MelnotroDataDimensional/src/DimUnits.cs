@@ -56,7 +56,7 @@ namespace Melnotro.Data.Dimensional
                         otherProfileDimDescriptor.Ordering,
                         string.Join(",", otherProfileDimDescriptor.Patterns.Values.Select(x => x.Name)),
                         string.Join(",", otherProfileDimDescriptor.Units.Select(x => x.Designator)),
-                        string.Join(",", otherProfileDimDescriptor.DefaultUnits.Values.Select(x => x.Designator)),
+                        string.Join(",", otherProfileDimDescriptor.DefaultUnits.Select(x => x.Key + ":" + x.Value.Designator)),
                         string.Join(",", otherProfileDimDescriptor.SecondaryUnits.Select(x =>
                             otherProfileDimDescriptor.Units.Where(u => u.Id == x).First().Designator)));
                     this.Dimensions.Add(dimDescriptor.Dimension, dimDescriptor);

@@ -1255,6 +1255,9 @@ namespace Melnotro.Data.Dimensional
             if (defaultUnit != null && parts.DesPattern == "||")
                 return new List<IDimUnit>() { defaultUnit };
 
+            if (profileDimDesc == null)
+                return new List<IDimUnit>();
+
             List<DimProfileUnitInfo> unitInfos = profileDimDesc.UnitInfos
                 .Values
                 .SelectMany(x => x)
@@ -1501,9 +1504,9 @@ namespace Melnotro.Data.Dimensional
         /// <returns>A 32-bit signed integer that is the hash code for this instance.</returns>
         public override int GetHashCode()
         {
-            // The hash combines the raw value and the unit id, so values that compare equal in
-            // different units, such as 1 m and 1000 mm, hash differently.
-            return Value.GetHashCode() ^ dimUnitId.GetHashCode();
+            // The hash depends only on the dimension, so values that compare equal in different
+            // units, such as 1 m and 1000 mm, hash the same.
+            return DimUnit == null ? 0 : DimUnit.Dimension.GetHashCode();
         }
 
         /// <summary>

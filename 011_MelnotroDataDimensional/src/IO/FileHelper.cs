@@ -19,6 +19,7 @@ public static class FileHelper
         // Holds the path the existing backup is moved to while saving, so it can be put back if
         // saving fails.
         string? tempBackup = null;
+        var fileCreated = false;
 
         // If backup file already exists, move it to a temporary file
         if (File.Exists(backupFilePath))
@@ -40,6 +41,7 @@ public static class FileHelper
             }
 
             // Create new file and save
+            fileCreated = true;
             using var stream = File.Create(filePath);
             // The stream is declared inside the try, so it is disposed before the catch runs and
             // the partial file can be deleted.
@@ -58,6 +60,10 @@ public static class FileHelper
                     }
 
                     File.Move(backupFilePath, filePath);
+                }
+                else if (fileCreated && File.Exists(filePath))
+                {
+                    File.Delete(filePath);
                 }
 
                 // Restore temporary backup

@@ -335,10 +335,9 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="System.InvalidOperationException">When the string representation has an incompatible dimension or any 
 		/// other problem in converting to this unit.</exception>
 		public LuminousIntensityTeracandelaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-			// Parsing here is by dimension rather than by the teracandela unit id, so a unitless
-			// string is read in whatever unit DimValue.Parse chooses for that dimension before the
-			// conversion below.
-			DimValue parsedValue = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences);
+			// Parsing uses the teracandela unit id as default, so a unitless string is read as
+			// teracandela, the same as Parse.
+			DimValue parsedValue = DimValue.Parse(s, LuminousIntensityTeracandelaUnit.Instance.Id, provider, preferences);
 			// The parsed value is rescaled, so a string in candela yields the equivalent
 			// teracandela number.
 			Value = parsedValue.ConvertTo((DimUnitId)LuminousIntensityUnit.Teracandela).Value;

@@ -60,13 +60,13 @@ namespace Melnotro.Data.Dimensional
 		/// <inheritdoc cref="DimUnit.BaseUnit"/>
 		public override IDimUnit BaseUnit
 		{
-			// Conversions go straight to the pascal. With a Scale of 6895, 2 psi times 6895 gives
-			// 13790 Pa.
+			// Conversions go straight to the pascal. With a Scale of 6894.757293168361, 2 psi gives
+			// about 13789.51 Pa.
 			get { return PressurePascalUnit.Instance; }
 		}
 
         /// <inheritdoc cref="DimUnit.Scale"/>
-        public override decimal Scale => 6895m;
+        public override decimal Scale => 6894.757293168361m;
 
         /// <inheritdoc cref="DimUnit.Offset"/>
         public override decimal Offset => 0.0m;

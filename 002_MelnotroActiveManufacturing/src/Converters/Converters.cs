@@ -146,7 +146,7 @@ namespace Melnotro.ActiveManufacturing.Converters
         {
             var aggregateGroup = value as GroupViewModel<EstimationViewModel>;
             var estimationTimes = (value is GroupViewModel<EstimationViewModel> ?
-                    aggregateGroup.Items.OfType<EstimationViewModel>() : null)
+                    aggregateGroup.Items.OfType<EstimationViewModel>() : Enumerable.Empty<EstimationViewModel>())
                 .Where(x => x.Time != null);
             // A null total, rather than TimeSpan.Zero, means no item had a time. Both values
             // format as "-".

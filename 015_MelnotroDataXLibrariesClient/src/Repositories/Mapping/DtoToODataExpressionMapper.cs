@@ -110,7 +110,7 @@ namespace Melnotro.Data.XLibraries.Client.Repositories.Mapping
 
                         // Each element becomes an equality test against the same key expression.
                         // For ids {3, 7} this gives (false Or key == 3) Or key == 7.
-                        var orExpressions = list.Select(value => Expression.Equal(keyAccessor, Expression.Constant(value)));
+                        var orExpressions = list.Select(value => Expression.Equal(keyAccessor, Expression.Constant(value, methodCall.Method.GetGenericArguments()[0])));
                         // The seed of false means an empty list yields a constant false, which
                         // matches nothing, the same as Contains on an empty list.
                         var result =

@@ -13,7 +13,7 @@ namespace Melnotro.Infrastructure.Linq
 		public static IQueryable<T> WherePropertyIn<T, TSet>(this IQueryable<T> query, IEnumerable<TSet> set, Expression<System.Func<T, TSet>> propertyExpression) {
 		    Expression<System.Func<T, bool>> whereExpression = Expression
 		        .Lambda<System.Func<T, bool>>(set
-		            .Select(value => Expression.Equal(propertyExpression.Body, Expression.Constant(value)))
+		            .Select(value => Expression.Equal(propertyExpression.Body, Expression.Constant(value, typeof(TSet))))
 		            .Aggregate<Expression, Expression>(Expression.Constant(false), Expression.Or), propertyExpression.Parameters.Single());
 			return query.Where(whereExpression);
 		}

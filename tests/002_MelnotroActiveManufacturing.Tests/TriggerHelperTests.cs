@@ -61,6 +61,24 @@ namespace Melnotro.ActiveManufacturing.Tests
         }
 
         [Fact]
+        public void A_selector_item_filter_bound_to_an_option_refilters_its_items_when_the_option_changes()
+        {
+            var context = new BindingContextHolder { Options = new Options { Layers = 2 } };
+            var item = new Options { Layers = 2 };
+            var filterData = Moq.Mock.Of<Melnotro.Data.XLibraries.ActiveManufacturingLibrary.IAmfUISelectorItemFilter>(
+                f => f.ItemProperty == "Layers" && f.Operator == "eq" && f.FilterValueBinding == "Options.Layers");
+
+            using (var filter = new Melnotro.ActiveManufacturing.Controls.EntityEditorSelectorItemFilter<Options>(new[] { item }, new[] { filterData }, context))
+            {
+                Assert.Equal(new[] { item }, filter.FilteredSource);
+                context.Options.Layers = 4;
+                Assert.Empty(filter.FilteredSource);
+                context.Options.Layers = 2;
+                Assert.Equal(new[] { item }, filter.FilteredSource);
+            }
+        }
+
+        [Fact]
         public void The_names_are_mapped_case_sensitively_and_an_unknown_name_throws()
         {
             Assert.Equal(DataTriggerTargetOperation.IncludeInSet, Map<DataTriggerTargetOperation>("GetDataTriggerTargetOperation", "Add"));

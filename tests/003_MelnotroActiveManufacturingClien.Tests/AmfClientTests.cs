@@ -81,6 +81,31 @@ namespace Melnotro.ActiveManufacturing.Client.Tests
         }
 
         [Fact]
+        public async Task An_invoice_with_items_is_read_through_a_filter_on_a_nullable_member()
+        {
+            var invoiceId = Guid.NewGuid();
+            service.Answers["GET Invoices"] = (200, new JObject
+            {
+                ["value"] = new JArray(new JObject { ["Id"] = invoiceId, ["Csid"] = 0, ["Number"] = "INV-8", ["OrderId"] = Guid.NewGuid(), ["CreationDate"] = "2026-01-02T03:04:05Z",
+                    ["StatusDate"] = "2026-01-03T00:00:00Z", ["Total"] = 105, ["Tax"] = 5, ["Currency"] = "EUR", ["Status"] = "Created",
+                    ["Items"] = new JArray(new JObject { ["Id"] = Guid.NewGuid(), ["Csid"] = 0, ["InvoiceId"] = invoiceId, ["Position"] = 1, ["Name"] = "PCB",
+                        ["UnitCost"] = 20, ["Quantity"] = 5, ["Amount"] = 100 }) })
+            }.ToString());
+            var taxes = new decimal?[] { 5m };
+
+            using (var unitOfWork = await Client().BeginUnitOfWork(isReadOnly: true))
+            {
+                var invoice = Assert.Single(await unitOfWork.Invoices.Items.Where(x => taxes.Contains(x.Tax)).ToListAsync());
+
+                var item = Assert.Single(invoice.Items);
+                Assert.Equal("PCB", item.Name);
+                Assert.Equal(100m, item.Amount);
+                Assert.Equal(invoiceId, item.InvoiceId);
+            }
+            Assert.Equal("Invoices?$filter=((false or (Tax eq 5)))", service.Requests.Single().PathAndQuery);
+        }
+
+        [Fact]
         public async Task Saved_delivery_addresses_are_read_from_the_service()
         {
             service.Answers["GET SavedDeliveryAddresses"] = (200, new JObject

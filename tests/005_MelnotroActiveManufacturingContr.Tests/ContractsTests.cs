@@ -41,5 +41,19 @@ namespace Melnotro.ActiveManufacturing.Contracts.Tests
                 Assert.Equal("Oslo", read.City);
             }
         }
+
+        [Fact]
+        public void An_invoice_keeps_its_status_through_the_data_contract()
+        {
+            var serializer = new DataContractSerializer(typeof(AmfInvoiceDto));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, new AmfInvoiceDto { Number = "INV-7", Status = AmfInvoiceStatus.Paid });
+                stream.Position = 0;
+                var read = (AmfInvoiceDto)serializer.ReadObject(stream);
+                Assert.Equal("INV-7", read.Number);
+                Assert.Equal(AmfInvoiceStatus.Paid, read.Status);
+            }
+        }
     }
 }

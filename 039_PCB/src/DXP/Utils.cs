@@ -43,13 +43,12 @@ namespace DXP
         }
 
         /// <summary>
-        /// True when argStr equals argSubStr, or starts with it and argSubStr's own last character
-        /// is '.'. For example, "Doc." matches "Doc.Saved". An empty argSubStr that is shorter than
-        /// argStr throws.
+        /// True when argStr equals argSubStr, or starts with it and has a '.' right after it. For
+        /// example, "Doc" matches "Doc.Saved" but not "DocSaved".
         /// </summary>
         public static bool NotificationStartsFrom(string argStr, string argSubStr)
         {
-            return (argStr.IndexOf(argSubStr) == 0) && ((argSubStr.Length == argStr.Length) || (argStr[argSubStr.Length - 1] == '.'));
+            return (argStr.IndexOf(argSubStr) == 0) && ((argSubStr.Length == argStr.Length) || (argStr[argSubStr.Length] == '.'));
         }
 
         /// <summary>
@@ -341,9 +340,9 @@ namespace DXP
         }
 
         /// <summary>
-        /// Returns true only when the file exists and a read-write open of it throws. Returns false
-        /// when the file is missing or the open succeeds; any stream opened here is always closed
-        /// in finally.
+        /// Returns true only when the file exists and a read-write open of it succeeds, so no live
+        /// owner holds it. Returns false when the file is missing or the open throws; any stream
+        /// opened here is always closed in finally.
         /// </summary>
         public static bool OwnershipFileIsDangling(string argLockFileName)
         {
@@ -354,12 +353,12 @@ namespace DXP
                 try
                 {
                     lockFileStream = new FileStream(argLockFileName, FileMode.Open, FileAccess.ReadWrite);
-                    return false;
+                    return true;
                 }
                 catch (System.Exception e)
                 {
                     System.Console.WriteLine(e.StackTrace);
-                    return true;
+                    return false;
                 }
                 finally
                 {

@@ -602,9 +602,12 @@ namespace DXP
                 if (OwnsFile())
                 {
                     ReleaseDataFileHandle();
-                    Utils.FileOwnershipUnRegisterAcquisition(fileName, fileHandleLock);
-                    fileHandleLock.Close();
-                    fileHandleLock = null;
+                    if (fileHandleLock != null)
+                    {
+                        Utils.FileOwnershipUnRegisterAcquisition(fileName, fileHandleLock);
+                        fileHandleLock.Close();
+                        fileHandleLock = null;
+                    }
                 }
             }
         }

@@ -87,13 +87,9 @@ namespace DXP
         //==========================================
         protected virtual void FocusFirstTabStopImpl()
         {
-            if (frm.Controls.Count > 0)
-            {
-                // This focuses the first control in the collection, which need not be the lowest
-                // in tab order.
-                frm.Controls[0].Focus();
-            }
-            else
+            // Selects the first tab stop in tab order, searching nested containers; when no control
+            // can take focus it falls back to focusing the form.
+            if (!frm.SelectNextControl(null, true, true, true, true))
             {
                 SetFocusImpl();
             }

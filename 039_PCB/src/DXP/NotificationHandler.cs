@@ -4,13 +4,14 @@ using System.ComponentModel;
 namespace DXP
 {
     /// <summary>
-    /// Wraps a callback as a host notification handler, registered when created and unregistered on
-    /// finalization.
+    /// Wraps a callback as a host notification handler, registered when created and unregistered by
+    /// Dispose (the host holds a reference, so the finalizer cannot run before that).
     /// </summary>
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDispatch)]
-    public class NotificationHandler : SupportService, INotificationHandler
+    public class NotificationHandler : SupportService, INotificationHandler, IDisposable
     {
         private NotificationHandlerCallback handler;
+        private bool registered;
         //==============================================
         public NotificationHandler(NotificationHandlerCallback argCallback)
         {
@@ -20,7 +21,16 @@ namespace DXP
             if (GlobalVars.Client != null)
             {
                 GlobalVars.Client.RegisterNotificationHandler(this);
+                registered = true;
             }
+        }
+        //==============================================
+        public void Dispose()
+        {
+            if (registered && (GlobalVars.Client != null))
+                GlobalVars.Client.UnregisterNotificationHandler(this);
+            registered = false;
+            GC.SuppressFinalize(this);
         }
         //==============================================
         ~NotificationHandler()

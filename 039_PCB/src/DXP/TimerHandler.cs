@@ -4,11 +4,11 @@ using System.ComponentModel;
 namespace DXP
 {
     /// <summary>
-    /// Wraps a callback as a host timer, which is registered on creation and removed on
-    /// finalization.
+    /// Wraps a callback as a host timer, which is registered on creation and removed by Dispose (the
+    /// host holds a reference, so the finalizer cannot run before that).
     /// </summary>
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDispatch)]
-    public class TimerHandler : SupportService, ITimerHandler
+    public class TimerHandler : SupportService, ITimerHandler, IDisposable
     {
         private UInt32 timerID;
         private HandleTimerEventCallback handler = null;
@@ -35,6 +35,14 @@ namespace DXP
                 // object is collected.
                 IClientHelper.GetTimerManager(GlobalVars.Client).RemoveHandler(timerID);
             }
+        }
+        //========================================
+        public void Dispose()
+        {
+            if ((timerID != 0) && (GlobalVars.Client != null))
+                IClientHelper.GetTimerManager(GlobalVars.Client).RemoveHandler(timerID);
+            timerID = 0;
+            GC.SuppressFinalize(this);
         }
         //========================================
         [System.ComponentModel.EditorBrowsable(EditorBrowsableState.Never), System.Runtime.InteropServices.DispId(267)]

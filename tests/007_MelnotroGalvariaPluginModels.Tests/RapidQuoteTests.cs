@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Autofac;
 using Melnotro.Galvaria.Contracts.Enums;
@@ -8,7 +9,9 @@ using Melnotro.Galvaria.Contracts.Repositories;
 using Melnotro.Galvaria.Contracts.Services;
 using Melnotro.Galvaria.Plugin.Infrastructure;
 using Melnotro.Galvaria.Plugin.Models;
+using Melnotro.Galvaria.Plugin.Models.BelrozaGraphQL;
 using Melnotro.Galvaria.Plugin.Models.ProjectDesignData;
+using Melnotro.Galvaria.Plugin.Services;
 using PCB;
 using Xunit;
 
@@ -84,6 +87,20 @@ namespace Melnotro.Galvaria.Plugin.Tests
             Assert.Equal("octo-1", (string)meta["parts"][0]["partChoices"][0]["octopartId"]);
             Assert.Equal("R1", (string)meta["parts"][0]["placements"][0]["refdes"]);
             Assert.Equal(2, meta["stackUp"].Count());
+        }
+
+        [Fact]
+        public void StackUpAsksForTheSolderMaskColourOfTheBoardPreferences()
+        {
+            var build = typeof(RapidQuoteRequestService).GetMethod("BuildStackupInput", BindingFlags.Instance | BindingFlags.NonPublic);
+            var project = new ProjectInfo();
+            var masks = new[] { SolderMaskColor.Red, SolderMaskColor.Blue, SolderMaskColor.Green, SolderMaskColor.LightGreen }.Select(color =>
+            {
+                ((BoardPreferences)project.BoardPreferences).SolderMaskColor = color;
+                var layers = (IEnumerable<ManLayerInput>)build.Invoke(new RapidQuoteRequestService(), new object[] { project, Design() });
+                return layers.Single(l => l.Type == ManLayerType.SolderMask).MaskColour;
+            });
+            Assert.Equal(new ManSolderMaskColour?[] { ManSolderMaskColour.Red, ManSolderMaskColour.Blue, ManSolderMaskColour.Green, ManSolderMaskColour.LightGreen }, masks);
         }
     }
 }

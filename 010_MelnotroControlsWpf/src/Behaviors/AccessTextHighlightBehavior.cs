@@ -63,7 +63,7 @@ namespace Melnotro.Controls.Wpf.Behaviors
 
             if (textBlock != null)
             {
-                adorner = TextBlockHighlightAdorner.GetOrCreate(textBlock, Text, Foreground, Background, GetActualText);
+                adorner = TextBlockHighlightAdorner.GetOrCreate(textBlock, Text, Foreground, Background, GetActualText, IsFirstTextEntryOnly);
             }
         }
 

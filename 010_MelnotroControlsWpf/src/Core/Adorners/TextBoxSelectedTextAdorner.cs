@@ -76,8 +76,11 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
                     }
                     else
                     {
-                        // only the selected text is drawn at the location of the selection
-                        drawingContext.DrawText(GetFormattedText(textBox.SelectedText), selectedTextGeometry.Bounds.Location);
+                        // only the selected text is drawn at the location of the selection, left
+                        // aligned because it is drawn at the selection start
+                        var selectedText = GetFormattedText(textBox.SelectedText);
+                        selectedText.TextAlignment = TextAlignment.Left;
+                        drawingContext.DrawText(selectedText, selectedTextGeometry.Bounds.Location);
                     }
                 }
             }

@@ -212,8 +212,8 @@ namespace Melnotro.Infrastructure.Extensions
 
         /// <summary>
         /// Returns the DescriptionAttribute text, else the enum name, or null for null and non-enum
-        /// input. Combined flag values like "A, B" have no field, so GetField returns null and this
-        /// throws.
+        /// input. Combined flag values like "A, B" have no field, so GetField returns null and the
+        /// enum text is returned.
         /// </summary>
         public static string GetEnumDescription(this object enumValue)
         {
@@ -222,7 +222,7 @@ namespace Melnotro.Infrastructure.Extensions
                 && type.IsEnum)
             {
                 var attr = type.GetField(enumValue.ToString())
-                    .GetCustomAttributes(typeof(DescriptionAttribute), false)
+                    ?.GetCustomAttributes(typeof(DescriptionAttribute), false)
                     .FirstOrDefault() as DescriptionAttribute;
 
                 return (attr != null) ? attr.Description : enumValue.ToString();

@@ -1,5 +1,8 @@
+using System;
 using System.Globalization;
+using System.IO;
 using System.Windows;
+using System.Windows.Data;
 using Melnotro.Controls.Wpf.Converters;
 using Xunit;
 
@@ -34,6 +37,15 @@ namespace Melnotro.Controls.Wpf.Tests
             Assert.Equal(Visibility.Visible, and.Convert(values, typeof(Visibility), "Inverted", CultureInfo.InvariantCulture));
             Assert.Equal(Visibility.Hidden, or.Convert(values, typeof(Visibility), "invertedhidden", CultureInfo.InvariantCulture));
             Assert.Equal(Visibility.Collapsed, or.Convert(new[] { DependencyProperty.UnsetValue }, typeof(Visibility), null, CultureInfo.InvariantCulture));
+        }
+
+        [WpfFact]
+        public void Enum_without_a_single_member_is_described_by_its_text()
+        {
+            IValueConverter converter = new EnumDescriptionConverter();
+
+            Assert.Equal("ReadOnly, Hidden", converter.Convert(FileAttributes.ReadOnly | FileAttributes.Hidden, typeof(string), null, CultureInfo.InvariantCulture));
+            Assert.Equal("9", converter.Convert((DayOfWeek)9, typeof(string), null, CultureInfo.InvariantCulture));
         }
     }
 }

@@ -79,5 +79,15 @@ namespace Melnotro.Controls.Wpf.Tests
             model.SelectAllState = false;
             Assert.Equal(new[] { "B" }, model.ColumnsSource.Where(r => r.IsVisible).Select(r => r.DisplayName));
         }
+
+        [Fact]
+        public void Clearing_all_with_only_the_top_column_visible_keeps_just_that_column_visible()
+        {
+            var model = new SelectColumnsViewModel(new[] { "A", "B", "C" }
+                .Select((n, i) => new ColumnDisplayViewModel { DisplayName = n, IsVisible = i == 0 }).ToList());
+
+            model.SelectAllState = false;
+            Assert.Equal(new[] { "A" }, model.ColumnsSource.Where(r => r.IsVisible).Select(r => r.DisplayName));
+        }
     }
 }

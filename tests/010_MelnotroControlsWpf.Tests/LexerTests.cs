@@ -47,5 +47,15 @@ namespace Melnotro.Controls.Wpf.Tests
         {
             Assert.Throws<ArgumentNullException>(() => NewLexer(new Grammar(GrammarXml)).Tokenize(string.Empty).ToList());
         }
+
+        [WpfFact]
+        public void A_character_no_rule_matches_is_left_out_and_the_rest_is_tokenized()
+        {
+            var lexer = NewLexer(new Grammar(GrammarXml));
+            var run = System.Threading.Tasks.Task.Run(() => lexer.Tokenize("width + 12").ToList());
+
+            Assert.True(run.Wait(5000));
+            Assert.Equal(new[] { 0, 5, 7, 8 }, run.Result.Select(t => t.StartIndex));
+        }
     }
 }

@@ -196,9 +196,7 @@ namespace Melnotro.Data.Dimensional
 
         public AccelerationGravityAccelerationValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor passes only the dimension, so the text must name an acceleration
-            // unit, which is then converted into g.
-            var dv = DimValue.Parse(s, Dimension.Acceleration, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)AccelerationUnit.GravityAcceleration, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)AccelerationUnit.GravityAcceleration).Value;
         }
 

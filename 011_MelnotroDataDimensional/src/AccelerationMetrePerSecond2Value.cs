@@ -192,9 +192,7 @@ namespace Melnotro.Data.Dimensional
 
         public AccelerationMetrePerSecond2Value(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor passes only the dimension, so the text must name an
-            // acceleration unit, which is then converted.
-            var dv = DimValue.Parse(s, Dimension.Acceleration, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)AccelerationUnit.MetrePerSecond2, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)AccelerationUnit.MetrePerSecond2).Value;
         }
 

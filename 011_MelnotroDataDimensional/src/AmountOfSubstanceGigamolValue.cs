@@ -155,7 +155,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public AmountOfSubstanceGigamolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var result = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            var result = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Gigamol, provider, preferences);
             Value = result.ConvertTo((DimUnitId)AmountOfSubstanceUnit.Gigamol).Value;
         }
         /// <summary>

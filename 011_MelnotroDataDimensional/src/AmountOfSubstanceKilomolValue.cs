@@ -29,7 +29,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public AmountOfSubstanceKilomolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimValue = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Kilomol, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)AmountOfSubstanceUnit.Kilomol).Value;
         }
 

@@ -28,7 +28,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public AmountOfSubstanceMegamolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimValue = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Megamol, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)AmountOfSubstanceUnit.Megamol).Value;
         }
 

@@ -226,7 +226,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The default preferences; null is default.</param>
         public AmountOfSubstanceMicromolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
         {
-            var dv = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Micromol, provider, preferences);
             Value = dv.ConvertTo((DimUnitId) AmountOfSubstanceUnit.Micromol).Value;
         }
 

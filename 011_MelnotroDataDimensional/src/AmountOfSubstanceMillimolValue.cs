@@ -133,7 +133,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public AmountOfSubstanceMillimolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue srcValue = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            DimValue srcValue = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Millimol, provider, preferences);
             Value = srcValue.ConvertTo((DimUnitId)AmountOfSubstanceUnit.Millimol).Value;
         }
         #endregion ctor

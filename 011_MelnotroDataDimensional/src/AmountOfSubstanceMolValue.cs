@@ -136,7 +136,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public AmountOfSubstanceMolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue srcValue = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            DimValue srcValue = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Mol, provider, preferences);
             Value = srcValue.ConvertTo((DimUnitId)AmountOfSubstanceUnit.Mol).Value;
         }
         #endregion ctor

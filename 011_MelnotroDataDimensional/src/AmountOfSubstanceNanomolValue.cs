@@ -225,7 +225,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The default preferences; null is default.</param>
         public AmountOfSubstanceNanomolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
         {
-            var dv = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Nanomol, provider, preferences);
             Value = dv.ConvertTo((DimUnitId) AmountOfSubstanceUnit.Nanomol).Value;
         }
 

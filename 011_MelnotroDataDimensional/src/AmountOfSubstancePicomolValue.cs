@@ -282,9 +282,7 @@ namespace Melnotro.Data.Dimensional
         public AmountOfSubstancePicomolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // The text is parsed against the dimension, so any amount-of-substance unit written in
-            // it is accepted.
-            var other = DimValue.Parse(s, Dimension.AmountOfSubstance, provider, preferences);
+            var other = DimValue.Parse(s, (DimUnitId)AmountOfSubstanceUnit.Picomol, provider, preferences);
             // The parsed amount is rescaled so that Value always holds picomol.
             Value = other.ConvertTo((DimUnitId)AmountOfSubstanceUnit.Picomol).Value;
         }

@@ -116,7 +116,7 @@ public partial struct AngleDegreeValue
     /// </summary>
     public AngleDegreeValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var dimValue = DimValue.Parse (s, Dimension.Angle, provider, preferences);
+        var dimValue = DimValue.Parse (s, (DimUnitId)AngleUnit.Degree, provider, preferences);
         Value = dimValue.ConvertTo ((DimUnitId) AngleUnit.Degree).Value;
     }
 

@@ -129,7 +129,7 @@ public partial struct AngleRadianValue
     /// </summary>
     public AngleRadianValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var dimValue = DimValue.Parse (s, Dimension.Angle, provider, preferences);
+        var dimValue = DimValue.Parse (s, (DimUnitId)AngleUnit.Radian, provider, preferences);
         Value = dimValue.ConvertTo ((DimUnitId) AngleUnit.Radian).Value;
     }
 

@@ -198,7 +198,7 @@ namespace Melnotro.Data.Dimensional{
 		public BatteryCapacityAmpereHourValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this(){
 			// Text in any battery capacity unit is accepted and converted to ampere-hours.
-			var result = DimValue.Parse(s, Dimension.BatteryCapacity, provider, preferences);
+			var result = DimValue.Parse(s, (DimUnitId)BatteryCapacityUnit.AmpereHour, provider, preferences);
 			Value = result.ConvertTo((DimUnitId)BatteryCapacityUnit.AmpereHour).Value;
 		}
 

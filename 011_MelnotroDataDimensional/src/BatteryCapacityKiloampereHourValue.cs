@@ -210,7 +210,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public BatteryCapacityKiloampereHourValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var tmpValue = DimValue.Parse(s, Dimension.BatteryCapacity, provider, preferences);
+			var tmpValue = DimValue.Parse(s, (DimUnitId)BatteryCapacityUnit.KiloampereHour, provider, preferences);
 			Value = tmpValue.ConvertTo(BatteryCapacityUnit.KiloampereHour).Value;
 		}
 

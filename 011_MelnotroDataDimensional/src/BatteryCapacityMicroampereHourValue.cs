@@ -247,9 +247,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public BatteryCapacityMicroampereHourValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this call constrains parsing by dimension rather than by a default
-            // unit. The result is then rescaled to microampere-hours.
-            var dv = DimValue.Parse(s, Dimension.BatteryCapacity, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)BatteryCapacityUnit.MicroampereHour, provider, preferences);
 
             // note: any errors are thrown during parsing
             Value = dv.ConvertTo(BatteryCapacityUnit.MicroampereHour).Value;

@@ -245,7 +245,7 @@ namespace Melnotro.Data.Dimensional
         public CurrentSlewRateAmperePerMicrosecondValue([NotNull] string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // The parse result is converted before it is stored, because Value always holds A/µs.
-            var val = DimValue.Parse(s, Dimension.CurrentSlewRate, provider, preferences);
+            var val = DimValue.Parse(s, (DimUnitId)CurrentSlewRateUnit.AmperePerMicrosecond, provider, preferences);
             Value = val.ConvertTo(CurrentSlewRateUnit.AmperePerMicrosecond).Value;
         }
 

@@ -139,7 +139,7 @@ public struct CurrentSlewRateAmperePerMillisecondValue : IDimValue,
     /// </summary>
     public CurrentSlewRateAmperePerMillisecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var dv = DimValue.Parse(s, Dimension.CurrentSlewRate, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)CurrentSlewRateUnit.AmperePerMillisecond, provider, preferences);
         Value = dv.ConvertTo((DimUnitId)CurrentSlewRateUnit.AmperePerMillisecond).Value;
     }
 

@@ -222,7 +222,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public CurrentSlewRateAmperePerPicosecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue parsed = DimValue.Parse(s, Dimension.CurrentSlewRate, provider, preferences);
+            DimValue parsed = DimValue.Parse(s, (DimUnitId)CurrentSlewRateUnit.AmperePerPicosecond, provider, preferences);
             Value = parsed.ConvertTo((DimUnitId)CurrentSlewRateUnit.AmperePerPicosecond).Value;
         }
 

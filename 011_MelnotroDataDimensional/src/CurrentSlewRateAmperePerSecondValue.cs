@@ -144,7 +144,7 @@ public struct CurrentSlewRateAmperePerSecondValue : IDimValue,
     /// </summary>
     public CurrentSlewRateAmperePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var dv = DimValue.Parse(s, Dimension.CurrentSlewRate, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)CurrentSlewRateUnit.AmperePerSecond, provider, preferences);
         Value = dv.ConvertTo((DimUnitId)CurrentSlewRateUnit.AmperePerSecond).Value;
     }
 

@@ -144,7 +144,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Any Relative unit in the text is accepted; the value is then brought into the
 			// normalized unit.
-			DimValue dv = DimValue.Parse(s, Dimension.Relative, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)RelativeUnit.Normalized, provider, preferences);
 			Value = dv.ConvertTo((DimUnitId)RelativeUnit.Normalized).Value;
 		}
 
@@ -487,7 +487,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Any Relative unit in the text is accepted; the value is then brought into the
 			// percent unit.
-			DimValue dv = DimValue.Parse(s, Dimension.Relative, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)RelativeUnit.Percent, provider, preferences);
 			Value = dv.ConvertTo((DimUnitId)RelativeUnit.Percent).Value;
 		}
 

@@ -195,9 +195,7 @@ namespace Melnotro.Data.Dimensional
 
         public DataTransferRateTerabitPerSecondValue(string s, global::System.IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is restricted to the DataTransferRate dimension, then converted. Text in any
-            // rate unit is accepted and stored in terabits per second.
-            DimValue v = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+            DimValue v = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.TerabitPerSecond, provider, preferences);
             Value = v.ConvertTo((DimUnitId)DataTransferRateUnit.TerabitPerSecond).Value;
         }
 
@@ -623,7 +621,7 @@ namespace Melnotro.Data.Dimensional
         public DataTransferRateKilobytePerSecondValue(string s, global::System.IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // Text in any rate unit is accepted and stored in kilobytes per second.
-            DimValue v = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+            DimValue v = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.KilobytePerSecond, provider, preferences);
             Value = v.ConvertTo((DimUnitId)DataTransferRateUnit.KilobytePerSecond).Value;
         }
 

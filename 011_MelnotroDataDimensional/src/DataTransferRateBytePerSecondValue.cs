@@ -206,9 +206,7 @@ namespace Melnotro.Data.Dimensional
 
         public DataTransferRateBytePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor passes a dimension rather than a unit, then converts
-            // the parsed rate to bytes per second.
-            DimValue dv = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.BytePerSecond, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId)DataTransferRateUnit.BytePerSecond).Value;
         }
 

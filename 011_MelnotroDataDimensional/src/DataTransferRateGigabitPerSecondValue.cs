@@ -203,7 +203,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public DataTransferRateGigabitPerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var dv = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+			var dv = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.GigabitPerSecond, provider, preferences);
 			this.Value = dv.ConvertTo((DimUnitId)DataTransferRateUnit.GigabitPerSecond).Value;
 		}
 		

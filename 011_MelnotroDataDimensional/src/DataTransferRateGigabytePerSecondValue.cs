@@ -240,7 +240,7 @@ namespace Melnotro.Data.Dimensional
         public DataTransferRateGigabytePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            DimValue result = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+            DimValue result = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.GigabytePerSecond, provider, preferences);
             Value = result.ConvertTo(DataTransferRateUnit.GigabytePerSecond).Value;
         }
         #endregion

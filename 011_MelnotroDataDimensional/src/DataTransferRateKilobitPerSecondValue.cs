@@ -201,9 +201,7 @@ namespace Melnotro.Data.Dimensional
 
         public DataTransferRateKilobitPerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses by dimension rather than by unit, then converts the rate to
-            // kilobits per second.
-            DimValue dv = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.KilobitPerSecond, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId)DataTransferRateUnit.KilobitPerSecond).Value;
         }
 

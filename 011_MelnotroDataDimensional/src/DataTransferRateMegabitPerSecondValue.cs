@@ -199,7 +199,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public DataTransferRateMegabitPerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var dv = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+			var dv = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.MegabitPerSecond, provider, preferences);
 			this.Value = dv.ConvertTo((DimUnitId)DataTransferRateUnit.MegabitPerSecond).Value;
 		}
 		

@@ -240,7 +240,7 @@ namespace Melnotro.Data.Dimensional
         public DataTransferRateMegabytePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            DimValue result = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+            DimValue result = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.MegabytePerSecond, provider, preferences);
             Value = result.ConvertTo(DataTransferRateUnit.MegabytePerSecond).Value;
         }
         #endregion

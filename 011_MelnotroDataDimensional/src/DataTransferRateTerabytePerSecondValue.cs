@@ -201,7 +201,7 @@ namespace Melnotro.Data.Dimensional
 
 		public DataTransferRateTerabytePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var temp = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+			var temp = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.TerabytePerSecond, provider, preferences);
 			Value = temp.ConvertTo((DimUnitId)DataTransferRateUnit.TerabytePerSecond).Value;
 		}
 

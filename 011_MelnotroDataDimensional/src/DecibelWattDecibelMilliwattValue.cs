@@ -255,7 +255,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public DecibelWattDecibelMilliwattValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            var dv = DimValue.Parse(s, Dimension.DecibelWatt, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)DecibelWattUnit.DecibelMilliwatt, provider, preferences);
             // Without this conversion, text given in another DecibelWatt unit would be stored with
             // the wrong number.
             Value = dv.ConvertTo((DimUnitId)DecibelWattUnit.DecibelMilliwatt).Value;

@@ -373,9 +373,7 @@ public struct DecibelWattDecibelWattValue : IDimValue, IComparable, IFormattable
     /// <exception cref="DimValueParseException"> cannot be parsed.</exception>
     public DecibelWattDecibelWattValue(string s, IFormatProvider provider = default, IDimPreferences preferences = default)
     {
-        // The constructor parses by dimension, not by the fixed unit, and then converts to
-        // DecibelWatt, so it accepts more unit forms than Parse.
-        var dimValue = DimValue.Parse(s, Dimension.DecibelWatt, provider, preferences);
+        var dimValue = DimValue.Parse(s, (DimUnitId)DecibelWattUnit.DecibelWatt, provider, preferences);
         Value = dimValue.ConvertTo(DecibelWattUnit.DecibelWatt).Value;
     }
 

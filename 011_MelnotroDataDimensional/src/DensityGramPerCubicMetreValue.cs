@@ -520,9 +520,7 @@ public struct DensityGramPerCubicMetreValue : IDimValue, IComparable, IFormattab
     /// <exception cref="FormatException"></exception>
     public DensityGramPerCubicMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // The parse is constrained by dimension rather than by unit id, unlike Parse and TryParse.
-        // Any density unit in the text is accepted and rescaled on the next line.
-        var dv = DimValue.Parse(s, Dimension.Density, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)DensityUnit.GramPerCubicMetre, provider, preferences);
         // For example, the text "1 kg/cu m" stores a Value of 1000.
         Value = dv.ConvertTo(DensityUnit.GramPerCubicMetre).Value;
     }

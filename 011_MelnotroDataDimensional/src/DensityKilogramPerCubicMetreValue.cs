@@ -514,9 +514,7 @@ public struct DensityKilogramPerCubicMetreValue : IDimValue, IComparable, IForma
     /// <exception cref="FormatException"></exception>
     public DensityKilogramPerCubicMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // The parse is constrained by dimension, not by unit id, so any density unit in the text
-        // is accepted and rescaled below.
-        var dv = DimValue.Parse(s, Dimension.Density, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)DensityUnit.KilogramPerCubicMetre, provider, preferences);
         // For example, the text "500 g/cu m" stores a Value of 0.5.
         Value = dv.ConvertTo(DensityUnit.KilogramPerCubicMetre).Value;
     }

@@ -200,7 +200,7 @@ namespace  Melnotro.Data.Dimensional
         /// </summary>
         public DensityMicrogramPerCubicMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimVal = DimValue.Parse(s, Dimension.Density, provider, preferences);
+            var dimVal = DimValue.Parse(s, (DimUnitId)DensityUnit.MicrogramPerCubicMetre, provider, preferences);
             Value = dimVal.ConvertTo((DimUnitId)DensityUnit.MicrogramPerCubicMetre).Value;
         }
 

@@ -207,7 +207,7 @@ namespace  Melnotro.Data.Dimensional
         /// </summary>
         public DensityMilligramPerCubicMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimVal = DimValue.Parse(s, Dimension.Density, provider, preferences);
+            var dimVal = DimValue.Parse(s, (DimUnitId)DensityUnit.MilligramPerCubicMetre, provider, preferences);
             Value = dimVal.ConvertTo((DimUnitId)DensityUnit.MilligramPerCubicMetre).Value;
         }
 

@@ -337,7 +337,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Unlike Parse, which is given a fixed unit id, this constructor accepts any
             // dielectric strength unit in the string and converts it.
-            var dv = DimValue.Parse(s, Dimension.DielectricStrength, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)DielectricStrengthUnit.KilovoltPerMillimetre, provider, preferences);
             // For example, a string in another dielectric strength unit is rescaled here to its
             // kilovolt-per-millimetre number.
             Value = dv.ConvertTo((DimUnitId)DielectricStrengthUnit.KilovoltPerMillimetre).Value;

@@ -234,9 +234,7 @@ namespace Melnotro.Data.Dimensional
         public DielectricStrengthVoltPerMilValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
         : this()
         {
-            // The dimension is given instead of a unit, so a bare number takes the default unit
-            // for dielectric strength and is then converted to volts per mil.
-            var dimValue = DimValue.Parse( s, Dimension.DielectricStrength, provider, preferences );
+            var dimValue = DimValue.Parse( s, (DimUnitId)DielectricStrengthUnit.VoltPerMil, provider, preferences );
             Value = dimValue.ConvertTo( ( DimUnitId ) DielectricStrengthUnit.VoltPerMil ).Value;
         }
 

@@ -258,9 +258,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MemoryCapacityKilobyteValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this overload parses against the dimension, not the kilobyte unit id.
-            // Any memory unit in the text is converted to kilobytes.
-            var res = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            var res = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Kilobyte, provider, preferences);
 
             Value = res.ConvertTo(MemoryCapacityUnit.Kilobyte).Value;
         }

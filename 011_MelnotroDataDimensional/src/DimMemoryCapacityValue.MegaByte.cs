@@ -258,9 +258,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MemoryCapacityMegabyteValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this overload parses against the dimension, not the megabyte unit id.
-            // Any memory unit in the text is converted to megabytes.
-            var res = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            var res = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Megabyte, provider, preferences);
 
             Value = res.ConvertTo(MemoryCapacityUnit.Megabyte).Value;
         }

@@ -203,7 +203,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressureTerapascalValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            DimValue tmp = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            DimValue tmp = DimValue.Parse(s, (DimUnitId)PressureUnit.Terapascal, provider, preferences);
             Value = (tmp.ConvertTo((DimUnitId)PressureUnit.Terapascal)).Value;
         }
 
@@ -696,7 +696,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressureMillibarValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            DimValue tmp = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            DimValue tmp = DimValue.Parse(s, (DimUnitId)PressureUnit.Millibar, provider, preferences);
             Value = (tmp.ConvertTo((DimUnitId)PressureUnit.Millibar)).Value;
         }
 

@@ -211,7 +211,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VolumeCubicDecimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue temp = DimValue.Parse(s, Dimension.Volume, provider, preferences);
+            DimValue temp = DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicDecimetre, provider, preferences);
             Value = temp.ConvertTo((DimUnitId)VolumeUnit.CubicDecimetre).Value;
         }
 
@@ -669,9 +669,7 @@ namespace Melnotro.Data.Dimensional
 
         public VolumeCubicCentimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Accepts text in any volume unit and stores it converted to cubic centimetres. A
-            // string in another dimension fails inside DimValue.Parse.
-            DimValue temp = DimValue.Parse(s, Dimension.Volume, provider, preferences);
+            DimValue temp = DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicCentimetre, provider, preferences);
             Value = temp.ConvertTo((DimUnitId)VolumeUnit.CubicCentimetre).Value;
         }
 

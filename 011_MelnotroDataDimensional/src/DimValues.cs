@@ -356,7 +356,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Any relative unit is accepted in the text, and the value is then stored in ppm. A
             // null provider or null preferences are passed on to DimValue as they are.
-            var dv = DimValue.Parse(s, Dimension.Relative, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)RelativeUnit.Ppm, provider, preferences);
             Value = dv.ConvertTo(RelativeUnit.Ppm).Value;
         }
 
@@ -1071,8 +1071,6 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Preferences.</param>
         public static LengthValue Parse(string s, LengthUnit unit, IFormatProvider provider, IDimPreferences preferences = null)
         {
-            // Both the unit and the provider are passed through; the cast checks the dimension
-            // again.
             return (LengthValue)DimValue.Parse(s, (DimUnitId)unit, provider, preferences);
         }
 

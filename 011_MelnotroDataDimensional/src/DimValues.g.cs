@@ -178,7 +178,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricChargeFemtocoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            var dv = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Femtocoulomb, provider, preferences);
             this.Value = dv.ConvertTo(ElectricChargeUnit.Femtocoulomb).Value;
         }
     
@@ -537,7 +537,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricChargeKilocoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            var dv = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Kilocoulomb, provider, preferences);
             this.Value = dv.ConvertTo(ElectricChargeUnit.Kilocoulomb).Value;
         }
     

@@ -303,9 +303,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public VelocityKilometrePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Text is parsed by dimension, so any velocity unit is accepted. It is then rescaled;
-			// for example, 500 metres per second is stored as 0.5.
-			DimValue val = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+			DimValue val = DimValue.Parse(s, (DimUnitId)VelocityUnit.KilometrePerSecond, provider, preferences);
 			Value = val.ConvertTo((DimUnitId)VelocityUnit.KilometrePerSecond).Value;
 		}
 

@@ -193,7 +193,7 @@ namespace Melnotro.Data.Dimensional
         /// text makes Parse throw.
         /// </summary>
         public TimeKilosecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
-            : this(DimValue.Parse(s, Dimension.Time, provider, preferences).ConvertTo((DimUnitId)TimeUnit.Kilosecond).Value)
+            : this(DimValue.Parse(s, (DimUnitId)TimeUnit.Kilosecond, provider, preferences).ConvertTo((DimUnitId)TimeUnit.Kilosecond).Value)
         {
         }
 
@@ -660,7 +660,7 @@ namespace Melnotro.Data.Dimensional
         /// text throw.
         /// </summary>
         public TimeMegasecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
-            : this(DimValue.Parse(s, Dimension.Time, provider, preferences).ConvertTo((DimUnitId)TimeUnit.Megasecond).Value)
+            : this(DimValue.Parse(s, (DimUnitId)TimeUnit.Megasecond, provider, preferences).ConvertTo((DimUnitId)TimeUnit.Megasecond).Value)
         {
         }
 

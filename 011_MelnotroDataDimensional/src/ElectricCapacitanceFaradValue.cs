@@ -345,8 +345,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="InvalidOperationException">If the dimension of the units of the specified value converted is not <see cref="Dimension.ElectricCapacitance"/></exception>
         public ElectricCapacitanceFaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing here is constrained by dimension, not by a default unit.
-            var dv = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Farad, provider, preferences);
             // The parsed value may be in any capacitance unit, so it is rescaled to farads before
             // it is stored.
             Value = dv.ConvertTo((DimUnitId)ElectricCapacitanceUnit.Farad).Value;

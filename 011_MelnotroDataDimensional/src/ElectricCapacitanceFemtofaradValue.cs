@@ -330,8 +330,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="InvalidOperationException">If the dimension of the units of the specified value converted is not <see cref="Dimension.ElectricCapacitance"/></exception>
         public ElectricCapacitanceFemtofaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is constrained by dimension, not by a default unit.
-            var dv = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Femtofarad, provider, preferences);
             // The result is rescaled to femtofarads. For example, text for 1 pF is stored as 1000.
             Value = dv.ConvertTo((DimUnitId)ElectricCapacitanceUnit.Femtofarad).Value;
         }

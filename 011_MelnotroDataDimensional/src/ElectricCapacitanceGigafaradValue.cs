@@ -219,7 +219,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricCapacitanceGigafaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimValue = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Gigafarad, provider, preferences);
             Value = dimValue.ConvertTo(ElectricCapacitanceUnit.Gigafarad).Value;
         }
         

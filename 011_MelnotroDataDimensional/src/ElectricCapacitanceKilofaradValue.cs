@@ -244,7 +244,7 @@ public struct ElectricCapacitanceKilofaradValue : IDimValue, IComparable, IForma
     /// </summary>
     public ElectricCapacitanceKilofaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var val = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+        var val = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Kilofarad, provider, preferences);
         this.Value = val.ConvertTo((DimUnitId)ElectricCapacitanceUnit.Kilofarad).Value;
     }
 

@@ -219,7 +219,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricCapacitanceMegafaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimValue = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Megafarad, provider, preferences);
             Value = dimValue.ConvertTo(ElectricCapacitanceUnit.Megafarad).Value;
         }
         

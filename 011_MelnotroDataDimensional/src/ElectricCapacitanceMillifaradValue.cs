@@ -454,9 +454,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="System.FormatException">is thrown when the input string representation is invalid.</exception>
         public ElectricCapacitanceMillifaradValue([NotNull] string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Here the parse is bound to the capacitance dimension rather than to a default unit,
-            // so unitless text depends on DimValue.Parse rules for that dimension.
-            var value = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Millifarad, provider, preferences);
             // The parsed value is always rescaled into millifarads; "0.1 F" stores 100.
             this.Value = value.ConvertTo((DimUnitId)ElectricCapacitanceUnit.Millifarad).Value;
         }

@@ -154,7 +154,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricCapacitancePerUnitLengthFaradPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.FaradPerInch, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)ElectricCapacitancePerUnitLengthUnit.FaradPerInch).Value;
         }
 

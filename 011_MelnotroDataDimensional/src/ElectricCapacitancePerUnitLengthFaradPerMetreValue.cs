@@ -165,7 +165,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricCapacitancePerUnitLengthFaradPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.FaradPerMetre, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)ElectricCapacitancePerUnitLengthUnit.FaradPerMetre).Value;
         }
 

@@ -218,9 +218,7 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricCapacitancePerUnitLengthMicrofaradPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Here the dimension is passed instead of a default unit, so this constructor may
-            // accept different text than Parse.
-            DimValue p = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+            DimValue p = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.MicrofaradPerInch, provider, preferences);
             Value = p.ConvertTo((DimUnitId) ElectricCapacitancePerUnitLengthUnit.MicrofaradPerInch).Value;
         }
 

@@ -369,9 +369,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">If null, current preferences will be used</param>
         public ElectricCapacitancePerUnitLengthMicrofaradPerMetreValue (string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor passes the dimension instead of a unit id. The text
-            // may be in any unit of this dimension and is converted after parsing.
-            var dimValue = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.MicrofaradPerMetre, provider, preferences);
             // The converted number is stored, so text given in farads per metre ends up in
             // microfarads per metre.
             Value = dimValue.ConvertTo((DimUnitId) ElectricCapacitancePerUnitLengthUnit.MicrofaradPerMetre).Value;

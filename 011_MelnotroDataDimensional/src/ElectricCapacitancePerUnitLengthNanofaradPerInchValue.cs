@@ -239,7 +239,7 @@ namespace Melnotro.Data.Dimensional
 		public ElectricCapacitancePerUnitLengthNanofaradPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()
 		{
-			var dv = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+			var dv = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.NanofaradPerInch, provider, preferences);
 			Value = dv.ConvertTo((DimUnitId)ElectricCapacitancePerUnitLengthUnit.NanofaradPerInch).Value;
 		}
 

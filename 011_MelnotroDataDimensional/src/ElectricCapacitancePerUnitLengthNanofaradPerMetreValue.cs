@@ -358,9 +358,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">If null, current preferences will be used</param>
         public ElectricCapacitancePerUnitLengthNanofaradPerMetreValue (string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The dimension, not a unit id, is passed, so any unit of this dimension is accepted
-            // and then converted.
-            var dimValue = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.NanofaradPerMetre, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId) ElectricCapacitancePerUnitLengthUnit.NanofaradPerMetre).Value;
         }
 

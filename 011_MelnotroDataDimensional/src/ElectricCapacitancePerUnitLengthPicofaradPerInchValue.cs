@@ -230,7 +230,7 @@ namespace Melnotro.Data.Dimensional
 		public ElectricCapacitancePerUnitLengthPicofaradPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()
 		{
-			var dv = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+			var dv = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.PicofaradPerInch, provider, preferences);
 			Value = dv.ConvertTo((DimUnitId)ElectricCapacitancePerUnitLengthUnit.PicofaradPerInch).Value;
 		}
 

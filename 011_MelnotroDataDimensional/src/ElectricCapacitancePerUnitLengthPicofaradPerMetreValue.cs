@@ -230,10 +230,7 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricCapacitancePerUnitLengthPicofaradPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor passes the dimension instead of a default unit, so
-            // the text is matched against the dimension rather than defaulting to picofarad per
-            // metre.
-            DimValue p = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+            DimValue p = DimValue.Parse(s, (DimUnitId)ElectricCapacitancePerUnitLengthUnit.PicofaradPerMetre, provider, preferences);
             Value = p.ConvertTo((DimUnitId) ElectricCapacitancePerUnitLengthUnit.PicofaradPerMetre).Value;
         }
 

@@ -244,7 +244,7 @@ public struct ElectricCapacitancePicofaradValue : IDimValue, IComparable, IForma
     /// </summary>
     public ElectricCapacitancePicofaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var val = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+        var val = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Picofarad, provider, preferences);
         this.Value = val.ConvertTo((DimUnitId)ElectricCapacitanceUnit.Picofarad).Value;
     }
 

@@ -248,9 +248,7 @@ public partial struct ElectricCapacitanceMicrofaradValue : IDimValue, IComparabl
 
     public ElectricCapacitanceMicrofaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsed by dimension, so the text may carry any capacitance unit and is then rescaled
-            // into microfarads.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Microfarad, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricCapacitanceUnit.Microfarad).Value;
         }
     #endregion
@@ -777,9 +775,7 @@ public partial struct ElectricCapacitanceNanofaradValue : IDimValue, IComparable
 
     public ElectricCapacitanceNanofaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsed by dimension, so the text may carry any capacitance unit and is then rescaled
-            // into nanofarads.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricCapacitance, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricCapacitanceUnit.Nanofarad, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricCapacitanceUnit.Nanofarad).Value;
         }
     #endregion

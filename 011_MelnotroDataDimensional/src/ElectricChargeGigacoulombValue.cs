@@ -131,7 +131,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public ElectricChargeGigacoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			DimValue tmp = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);			
+			DimValue tmp = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Gigacoulomb, provider, preferences);			
 			Value = tmp.ConvertTo(ElectricChargeUnit.Gigacoulomb).Value;
 		}
 		#endregion

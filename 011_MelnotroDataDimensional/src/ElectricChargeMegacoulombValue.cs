@@ -136,7 +136,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public ElectricChargeMegacoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			DimValue tmp = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);			
+			DimValue tmp = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Megacoulomb, provider, preferences);			
 			Value = tmp.ConvertTo(ElectricChargeUnit.Megacoulomb).Value;
 		}
 		#endregion

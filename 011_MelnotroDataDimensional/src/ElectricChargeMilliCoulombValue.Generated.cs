@@ -226,9 +226,7 @@ namespace Melnotro.Data.Dimensional
     /// </summary>
     public ElectricChargeMillicoulombValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-      // Parses by dimension rather than by unit, so any charge suffix is accepted and rescaled;
-      // for example a coulomb input of 2 is stored as 2000.
-      var dv = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);
+      var dv = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Millicoulomb, provider, preferences);
       this.Value = dv.ConvertTo((DimUnitId)Melnotro.Data.Dimensional.ElectricChargeUnit.Millicoulomb).Value;
     }
 

@@ -198,9 +198,7 @@ public struct ElectricChargeNanocoulombValue : IDimValue, IComparable, IFormatta
 
     public ElectricChargeNanocoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // Unlike Parse, this constructor parses against the dimension instead of a default unit,
-        // then rescales to nanocoulombs.
-        var val = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);
+        var val = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Nanocoulomb, provider, preferences);
         Value = val.ConvertTo((DimUnitId)ElectricChargeUnit.Nanocoulomb).Value;
     }
 

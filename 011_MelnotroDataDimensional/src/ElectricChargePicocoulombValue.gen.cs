@@ -198,9 +198,7 @@ public struct ElectricChargePicocoulombValue : IDimValue, IComparable, IFormatta
 
     public ElectricChargePicocoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // Unlike Parse, this constructor parses against the dimension instead of a default unit,
-        // then rescales to picocoulombs.
-        var val = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);
+        var val = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Picocoulomb, provider, preferences);
         Value = val.ConvertTo((DimUnitId)ElectricChargeUnit.Picocoulomb).Value;
     }
 

@@ -448,9 +448,7 @@ public struct ElectricChargeCoulombValue : IDimValue, IComparable, IFormattable,
 
     public ElectricChargeCoulombValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        // Accepts text in any electric-charge unit and converts it to coulombs. Text of another
-        // dimension makes Parse throw.
-        var dimValue = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);
+        var dimValue = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Coulomb, provider, preferences);
         Value = dimValue.ConvertTo((DimUnitId)ElectricChargeUnit.Coulomb).Value;
     }
 

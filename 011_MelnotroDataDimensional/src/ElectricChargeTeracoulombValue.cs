@@ -199,7 +199,7 @@ public struct ElectricChargeTeracoulombValue : IDimValue, IComparable, IFormatta
     /// </summary>
     public ElectricChargeTeracoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var temp = DimValue.Parse(s, Dimension.ElectricCharge, provider, preferences);
+        var temp = DimValue.Parse(s, (DimUnitId)ElectricChargeUnit.Teracoulomb, provider, preferences);
         Value = temp.ConvertTo((DimUnitId)ElectricChargeUnit.Teracoulomb).Value;
     }
 

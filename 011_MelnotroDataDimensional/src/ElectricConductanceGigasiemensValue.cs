@@ -199,7 +199,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public ElectricConductanceGigasiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var value = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+			var value = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Gigasiemens, provider, preferences);
 			Value = value.ConvertTo((DimUnitId)ElectricConductanceUnit.Gigasiemens).Value;
 		}
 

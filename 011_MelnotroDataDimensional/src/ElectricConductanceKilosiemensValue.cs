@@ -167,9 +167,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricConductanceKilosiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Only the dimension is given, so unitless text is read in whatever unit
-            // DimValue.Parse chooses for conductance, which need not be kilosiemens.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Kilosiemens, provider, preferences);
             // Whatever unit was parsed is rescaled so that Value always holds kilosiemens, for
             // example "500 S" gives 0.5.
             Value = dv.ConvertTo((DimUnitId)ElectricConductanceUnit.Kilosiemens).Value;

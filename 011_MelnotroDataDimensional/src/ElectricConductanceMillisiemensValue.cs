@@ -300,9 +300,7 @@ namespace Melnotro.Data.Dimensional
         /// </remarks>
         public ElectricConductanceMillisiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text is parsed against the dimension, not the millisiemens unit id, and is then
-            // rescaled in the next step.
-            var value = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Millisiemens, provider, preferences);
 
             // For example, "0.25 S" is stored as 250.
             Value = value.ConvertTo((DimUnitId)ElectricConductanceUnit.Millisiemens).Value;

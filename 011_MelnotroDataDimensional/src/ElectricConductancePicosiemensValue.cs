@@ -271,9 +271,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="Melnotro.Data.Dimensional.FormatException">if no unit can be identified after parsing</exception>
         public ElectricConductancePicosiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is bound to the conductance dimension rather than to a unit, so text in any
-            // conductance unit is accepted and then rescaled to picosiemens.
-            var dv = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Picosiemens, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricConductanceUnit.Picosiemens).Value;
         }
         #endregion

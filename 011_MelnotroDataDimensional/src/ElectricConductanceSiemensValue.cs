@@ -301,9 +301,7 @@ namespace Melnotro.Data.Dimensional
         /// </remarks>
         public ElectricConductanceSiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Here the text is parsed against the dimension, not the siemens unit id. The result
-            // is then rescaled to siemens in the next step.
-            var value = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Siemens, provider, preferences);
 
             // For example, "250 mS" is stored as 0.25.
             Value = value.ConvertTo((DimUnitId)ElectricConductanceUnit.Siemens).Value;

@@ -200,7 +200,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The string may name any conductance unit. Its value is converted so that Value
             // always holds microsiemens.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Microsiemens, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricConductanceUnit.Microsiemens).Value;
         }
         
@@ -673,7 +673,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The string may name any conductance unit. Its value is converted so that Value
             // always holds nanosiemens.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Nanosiemens, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricConductanceUnit.Nanosiemens).Value;
         }
         

@@ -195,7 +195,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public ElectricConductanceTerasiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var value = DimValue.Parse(s, Dimension.ElectricConductance, provider, preferences);
+			var value = DimValue.Parse(s, (DimUnitId)ElectricConductanceUnit.Terasiemens, provider, preferences);
 			Value = value.ConvertTo((DimUnitId)ElectricConductanceUnit.Terasiemens).Value;
 		}
 

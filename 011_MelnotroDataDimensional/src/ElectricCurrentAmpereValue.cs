@@ -298,9 +298,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Optional preferences for unit parsing.</param>
         public ElectricCurrentAmpereValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The parse checks only the dimension, so a string without a unit depends on the
-            // parser's defaults rather than on ampere.
-            var value = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Ampere, provider, preferences);
 
             // The value is converted here, for example "1500 mA" gives 1.5.
             Value = value.ConvertTo((DimUnitId) ElectricCurrentUnit.Ampere).Value;

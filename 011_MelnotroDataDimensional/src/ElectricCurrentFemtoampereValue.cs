@@ -270,9 +270,7 @@ namespace Melnotro.Data.Dimensional
         /// string representation unit and default coordinate system.</param>
         public ElectricCurrentFemtoampereValue(string s, IFormatProvider provider = null,
                                               IDimPreferences preferences = null) {
-            // Only the dimension is given and no default unit, so the text must name a current
-            // unit itself or have one supplied through the preferences.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Femtoampere, provider, preferences);
             // The value is rescaled from whatever unit the text names, so "2 pA" is stored as
             // 2000.
             Value = dv.ConvertTo((DimUnitId)ElectricCurrentUnit.Femtoampere).Value;

@@ -200,7 +200,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricCurrentGigaampereValue(string s, IFormatProvider? provider = default, IDimPreferences? preferences = default)
         {
             // Accepts any current unit in the text and throws when the text cannot be parsed.
-            var dv = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Gigaampere, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId) ElectricCurrentUnit.Gigaampere).Value;
         }
 

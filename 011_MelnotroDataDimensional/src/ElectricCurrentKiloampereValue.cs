@@ -222,7 +222,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricCurrentKiloampereValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimValue = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Kiloampere, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId) ElectricCurrentUnit.Kiloampere).Value;
         }
 

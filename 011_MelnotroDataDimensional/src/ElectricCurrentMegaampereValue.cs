@@ -203,7 +203,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Unlike Parse, this accepts any current unit in the text and throws when the text
             // cannot be parsed.
-            var dv = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Megaampere, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId) ElectricCurrentUnit.Megaampere).Value;
         }
 

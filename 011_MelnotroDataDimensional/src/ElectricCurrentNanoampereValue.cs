@@ -339,9 +339,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Dimensional preferences (if no more specific units given).</param>
         public ElectricCurrentNanoampereValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            // Parsing is limited to the electric current dimension instead of a default unit, so
-            // the text is expected to carry its own current unit.
-            var value = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Nanoampere, provider, preferences);
             // The parsed unit is discarded after rescaling; for example "3 µA" stores 3000.
             Value = value.ConvertTo((DimUnitId)ElectricCurrentUnit.Nanoampere).Value;
         }

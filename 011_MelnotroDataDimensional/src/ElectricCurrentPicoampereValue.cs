@@ -274,10 +274,7 @@ namespace Melnotro.Data.Dimensional
         /// string representation unit and default coordinate system.</param>
         public ElectricCurrentPicoampereValue(string s, IFormatProvider provider = null,
                                               IDimPreferences preferences = null) {
-            // Unlike Parse, this constructor passes only the dimension and no default unit, so the
-            // text has to name a current unit itself, or rely on the preferences, for it to be
-            // read as a current.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Picoampere, provider, preferences);
             // Whatever unit the text names is rescaled, so "1 nA" is stored as Value 1000.
             Value = dv.ConvertTo((DimUnitId)ElectricCurrentUnit.Picoampere).Value;
         }

@@ -35,9 +35,7 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricFieldIntensityFemtovoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Text may carry any electric field intensity unit; parsing by dimension rather than
-            // by unit lets "2 kV/m" be read and then converted here.
-            var parsed = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.FemtovoltPerMetre, provider, preferences);
             Value = parsed.ConvertTo((DimUnitId)ElectricFieldIntensityUnit.FemtovoltPerMetre).Value;
         }
 

@@ -220,7 +220,7 @@ namespace Melnotro.Data.Dimensional
 		/// a default unit. The result is then rescaled into gigavolts per metre.
 		/// </summary>
 		public ElectricFieldIntensityGigavoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
-			: this(DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences).ConvertTo((DimUnitId)ElectricFieldIntensityUnit.GigavoltPerMetre).Value)
+			: this(DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.GigavoltPerMetre, provider, preferences).ConvertTo((DimUnitId)ElectricFieldIntensityUnit.GigavoltPerMetre).Value)
 		{
 		}
 

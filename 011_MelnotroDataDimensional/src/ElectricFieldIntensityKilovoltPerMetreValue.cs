@@ -35,9 +35,7 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricFieldIntensityKilovoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Text may carry any electric field intensity unit; parsing by dimension lets "500
-            // V/m" be read and stored as 0.5 here.
-            var parsed = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.KilovoltPerMetre, provider, preferences);
             Value = parsed.ConvertTo((DimUnitId)ElectricFieldIntensityUnit.KilovoltPerMetre).Value;
         }
 

@@ -231,7 +231,7 @@ namespace Melnotro.Data.Dimensional
 		/// must name its own unit. The result is then rescaled into megavolts per metre.
 		/// </summary>
 		public ElectricFieldIntensityMegavoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
-			: this(DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences).ConvertTo((DimUnitId)ElectricFieldIntensityUnit.MegavoltPerMetre).Value)
+			: this(DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.MegavoltPerMetre, provider, preferences).ConvertTo((DimUnitId)ElectricFieldIntensityUnit.MegavoltPerMetre).Value)
 		{
 		}
 

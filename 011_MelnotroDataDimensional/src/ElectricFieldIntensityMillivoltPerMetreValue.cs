@@ -186,9 +186,7 @@ namespace Melnotro.Data.Dimensional {
 		/// Creates a new instance of the <see cref="ElectricFieldIntensityMillivoltPerMetreValue"/>.
 		/// </summary>
 		public ElectricFieldIntensityMillivoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-			// Unlike Parse, this constructor parses against the dimension rather than a default
-			// unit. Whether text without a unit is accepted depends on DimValue.Parse.
-			DimValue dv = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.MillivoltPerMetre, provider, preferences);
 			Value = dv.ConvertTo((DimUnitId)ElectricFieldIntensityUnit.MillivoltPerMetre).Value;
 		}
 		

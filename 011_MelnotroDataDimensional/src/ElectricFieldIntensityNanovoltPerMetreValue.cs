@@ -197,9 +197,7 @@ namespace Melnotro.Data.Dimensional
 
             public ElectricFieldIntensityNanovoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             {
-                // Unlike Parse, this parses against the dimension rather than a unit id, then
-                // rescales to nanovolts per metre.
-                var dv = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+                var dv = DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.NanovoltPerMetre, provider, preferences);
                 Value = dv.ConvertTo((DimUnitId)ElectricFieldIntensityUnit.NanovoltPerMetre).Value;
             }
             

@@ -194,9 +194,7 @@ namespace Melnotro.Data.Dimensional
 
             public ElectricFieldIntensityPicovoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             {
-                // Unlike Parse, this parses against the dimension rather than a unit id, then
-                // rescales to picovolts per metre.
-                var dv = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+                var dv = DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.PicovoltPerMetre, provider, preferences);
                 Value = dv.ConvertTo((DimUnitId)ElectricFieldIntensityUnit.PicovoltPerMetre).Value;
             }
             

@@ -353,9 +353,7 @@ namespace Melnotro.Data.Dimensional
         [SuppressMessage("ReSharper", "ConvertToAutoPropertyWhenPossible", Justification = "Because Value is auto property for a reason")]
         public ElectricFieldIntensityTeravoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This overload parses by dimension, not by default unit, so the text must carry a
-            // unit that DimValue can recognise.
-            DimValue parsed = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+            DimValue parsed = DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.TeravoltPerMetre, provider, preferences);
             // The parsed value may be in any unit of the dimension and is normalised to
             // TeravoltPerMetre before storing.
             Value = parsed.ConvertTo((DimUnitId) ElectricFieldIntensityUnit.TeravoltPerMetre).Value;

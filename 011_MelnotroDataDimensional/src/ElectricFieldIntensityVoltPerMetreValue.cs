@@ -26,7 +26,7 @@ namespace Melnotro.Data.Dimensional
 
       public ElectricFieldIntensityVoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
       {
-         var dimValue = DimValue.Parse(s, Dimension.ElectricFieldIntensity, provider, preferences);
+         var dimValue = DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.VoltPerMetre, provider, preferences);
          // The parsed unit is discarded after conversion. Text giving 2 of a unit worth 1000 V/m
          // stores Value 2000.
          Value = dimValue.ConvertTo(ElectricFieldIntensityUnit.VoltPerMetre).Value;

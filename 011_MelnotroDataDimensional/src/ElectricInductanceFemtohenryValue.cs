@@ -372,9 +372,7 @@ public struct ElectricInductanceFemtohenryValue : IDimValue, IComparable, IForma
     /// <param name="preferences">Optional dimensional preferences that influence how the string representation is interpreted. If null, default preferences are used.</param>
     public ElectricInductanceFemtohenryValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // Parsing is by dimension, so text in any inductance unit is accepted; the parse throws
-        // when the text does not parse.
-        var value = DimValue.Parse(s, Dimension.ElectricInductance, provider, preferences);
+        var value = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Femtohenry, provider, preferences);
         // The parsed value is rescaled so Value is always femtohenry; "1 pH" yields 1000.
         Value = value.ConvertTo((DimUnitId)ElectricInductanceUnit.Femtohenry).Value;
     }

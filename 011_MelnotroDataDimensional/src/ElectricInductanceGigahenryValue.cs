@@ -297,9 +297,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The dimensional preferences.</param>
 		public ElectricInductanceGigahenryValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Parsing is by dimension rather than by unit, so the text may carry any inductance
-			// unit. Text of another dimension fails here.
-			var dv = DimValue.Parse(s, Dimension.ElectricInductance, provider, preferences);
+			var dv = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Gigahenry, provider, preferences);
 			// The parsed value is rescaled so that Value always means gigahenry. For example, "500
 			// MH" gives 0.5.
 			this.Value = dv.ConvertTo((DimUnitId)ElectricInductanceUnit.Gigahenry).Value;

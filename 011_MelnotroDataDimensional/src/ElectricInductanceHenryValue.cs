@@ -103,7 +103,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Any inductance unit in the text is accepted and converted to henries, unlike Parse,
             // which constrains parsing to the henry unit.
-            var dv = DimValue.Parse(s, Dimension.ElectricInductance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Henry, provider, preferences);
 
             Value = dv.ConvertTo((DimUnitId)ElectricInductanceUnit.Henry).Value;
         }

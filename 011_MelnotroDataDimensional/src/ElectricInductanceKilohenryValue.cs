@@ -237,9 +237,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences"></param>
         public ElectricInductanceKilohenryValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, the constructor parses by dimension and then converts explicitly, so
-            // "3 H" becomes 0.003 kH; text of another dimension throws.
-            DimValue dimValue = DimValue.Parse(s, Dimension.ElectricInductance, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Kilohenry, provider, preferences);
             Value = dimValue.ConvertTo(ElectricInductanceUnit.Kilohenry).Value;
         }
 

@@ -458,9 +458,7 @@ namespace Melnotro.Data.Dimensional
         [SuppressMessage("Usage", "CA2208:Instantiate argument exceptions correctly", Justification = "<Pending>")]
         public ElectricInductanceMicrohenryValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parse is driven by the dimension rather than by the microhenry unit id, so the
-            // unit a bare number falls back to is whatever DimValue picks for that dimension.
-            var dimValue = DimValue.Parse(s, Dimension.ElectricInductance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Microhenry, provider, preferences);
             // Whatever unit was parsed, only the number converted to microhenries is kept.
             this.Value = dimValue.ConvertTo((DimUnitId)ElectricInductanceUnit.Microhenry).Value;
         }

@@ -247,9 +247,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricInductanceMillihenryValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
             : this()
         {
-            // The parse is constrained by dimension, and whatever inductance unit is read is
-            // converted into millihenry. For example, "0.002 H" gives 2.
-            var dimValue = DimValue.Parse( s, Dimension.ElectricInductance, provider, preferences );
+            var dimValue = DimValue.Parse( s, (DimUnitId)ElectricInductanceUnit.Millihenry, provider, preferences );
             Value = dimValue.ConvertTo( ( DimUnitId )ElectricInductanceUnit.Millihenry ).Value;
         }
 

@@ -455,9 +455,7 @@ namespace Melnotro.Data.Dimensional
         [SuppressMessage("Usage", "CA2208:Instantiate argument exceptions correctly", Justification = "<Pending>")]
         public ElectricInductanceNanohenryValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parse is driven by the dimension rather than by the nanohenry unit id, so the
-            // unit a bare number falls back to is whatever DimValue picks for that dimension.
-            var dimValue = DimValue.Parse(s, Dimension.ElectricInductance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Nanohenry, provider, preferences);
             // Whatever unit was parsed, only the number converted to nanohenries is kept.
             this.Value = dimValue.ConvertTo((DimUnitId)ElectricInductanceUnit.Nanohenry).Value;
         }

@@ -205,9 +205,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricInductancePerUnitLengthHenryPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Unlike Parse, this passes the dimension rather than a unit id; the result is then
-            // rescaled to henry per inch.
-            DimValue dv = DimValue.Parse(s, Dimension.ElectricInductancePerUnitLength, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricInductancePerUnitLengthUnit.HenryPerInch, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricInductancePerUnitLengthUnit.HenryPerInch).Value;
         }
 

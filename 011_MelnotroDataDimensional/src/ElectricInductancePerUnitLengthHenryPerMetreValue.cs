@@ -194,7 +194,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="FormatException" type="unitPrefix">If <paramref name="s"/> contains an unrecognized unit or unit prefix</exception>
 		public ElectricInductancePerUnitLengthHenryPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			DimValue dv = DimValue.Parse(s, Dimension.ElectricInductancePerUnitLength, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricInductancePerUnitLengthUnit.HenryPerMetre, provider, preferences);
 			// Text in any unit of this dimension is accepted and rescaled to HenryPerMetre before
 			// storing.
 			Value = dv.ConvertTo((DimUnitId)ElectricInductancePerUnitLengthUnit.HenryPerMetre).Value;

@@ -209,9 +209,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricInductancePerUnitLengthMicrohenryPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text may carry any unit of this dimension; the parsed amount is converted to
-            // microhenry per inch before it is stored.
-            var d = DimValue.Parse(s, Dimension.ElectricInductancePerUnitLength, provider, preferences);
+            var d = DimValue.Parse(s, (DimUnitId)ElectricInductancePerUnitLengthUnit.MicrohenryPerInch, provider, preferences);
             Value = d.ConvertTo((DimUnitId)ElectricInductancePerUnitLengthUnit.MicrohenryPerInch).Value;
         }
 

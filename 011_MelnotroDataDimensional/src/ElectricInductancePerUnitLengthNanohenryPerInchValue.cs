@@ -205,9 +205,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricInductancePerUnitLengthNanohenryPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text may be in any unit of this dimension; the parsed amount is converted to
-            // nanohenry per inch before it is stored.
-            var d = DimValue.Parse(s, Dimension.ElectricInductancePerUnitLength, provider, preferences);
+            var d = DimValue.Parse(s, (DimUnitId)ElectricInductancePerUnitLengthUnit.NanohenryPerInch, provider, preferences);
             Value = d.ConvertTo((DimUnitId)ElectricInductancePerUnitLengthUnit.NanohenryPerInch).Value;
         }
 

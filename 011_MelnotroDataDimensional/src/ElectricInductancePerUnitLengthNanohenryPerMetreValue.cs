@@ -220,7 +220,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricInductancePerUnitLengthNanohenryPerMetreValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            var result = DimValue.Parse(s, Dimension.ElectricInductancePerUnitLength, provider, preferences);
+            var result = DimValue.Parse(s, (DimUnitId)ElectricInductancePerUnitLengthUnit.NanohenryPerMetre, provider, preferences);
             Value = result.ConvertTo((DimUnitId)ElectricInductancePerUnitLengthUnit.NanohenryPerMetre).Value;
         }
         #endregion

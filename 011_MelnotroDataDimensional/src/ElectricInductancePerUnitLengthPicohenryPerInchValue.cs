@@ -234,9 +234,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">An <see cref="Melnotro.Data.Dimensional.IDimPreferences"/> object for interpreting <paramref name="s"/> based on specifc dimension preferences for the current context. Null defaults to the standard unit symbols.</param>
         public ElectricInductancePerUnitLengthPicohenryPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses by dimension, not with PicohenryPerInch as a fallback unit, so it may
-            // reject text without a symbol that Parse(String) would accept.
-            var dv = DimValue.Parse(s, Melnotro.Data.Dimensional.Dimension.ElectricInductancePerUnitLength, provider, preferences);
+            var dv = DimValue.Parse(s, (Melnotro.Data.Dimensional.DimUnitId)Melnotro.Data.Dimensional.ElectricInductancePerUnitLengthUnit.PicohenryPerInch, provider, preferences);
             // Whatever unit was detected, the stored number is rescaled to picohenry per inch.
             this.Value = dv.ConvertTo((DimUnitId)ElectricInductancePerUnitLengthUnit.PicohenryPerInch).Value;
         }

@@ -212,7 +212,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricInductancePerUnitLengthPicohenryPerMetreValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            var result = DimValue.Parse(s, Dimension.ElectricInductancePerUnitLength, provider, preferences);
+            var result = DimValue.Parse(s, (DimUnitId)ElectricInductancePerUnitLengthUnit.PicohenryPerMetre, provider, preferences);
             Value = result.ConvertTo((DimUnitId)ElectricInductancePerUnitLengthUnit.PicohenryPerMetre).Value;
         }
         #endregion

@@ -375,9 +375,7 @@ public struct ElectricInductancePicohenryValue : IDimValue, IComparable, IFormat
     /// <param name="preferences">Optional dimensional preferences that influence how the string representation is interpreted. If null, default preferences are used.</param>
     public ElectricInductancePicohenryValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // This constructor parses by dimension rather than by unit, so text in any inductance unit
-        // is accepted, and the parse throws when the text does not parse.
-        var value = DimValue.Parse(s, Dimension.ElectricInductance, provider, preferences);
+        var value = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Picohenry, provider, preferences);
         // The parsed value is then rescaled so Value is always picohenry; "1 nH" yields 1000.
         Value = value.ConvertTo((DimUnitId)ElectricInductanceUnit.Picohenry).Value;
     }

@@ -249,9 +249,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricInductanceTerahenryValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
             : this()
         {
-            // Here the parse is constrained by dimension rather than by a default unit. Whatever
-            // inductance unit is read is then converted into terahenry.
-            var dimValue = DimValue.Parse( s, Dimension.ElectricInductance, provider, preferences );
+            var dimValue = DimValue.Parse( s, (DimUnitId)ElectricInductanceUnit.Terahenry, provider, preferences );
             Value = dimValue.ConvertTo( ( DimUnitId )ElectricInductanceUnit.Terahenry ).Value;
         }
 

@@ -211,7 +211,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricResistanceFemtoohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var tmp = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            var tmp = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Femtoohm, provider, preferences);
             Value = tmp.ConvertTo((DimUnitId)ElectricResistanceUnit.Femtoohm).Value;
         }
 

@@ -211,7 +211,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricResistanceKiloohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var tmp = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            var tmp = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Kiloohm, provider, preferences);
             Value = tmp.ConvertTo((DimUnitId)ElectricResistanceUnit.Kiloohm).Value;
         }
 

@@ -357,9 +357,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Preferences to use when formatting the value</param>
         public ElectricResistanceMegaohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The parse is by dimension rather than by unit, so the text may carry any resistance
-            // unit that DimValue accepts.
-            DimValue dimValue = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Megaohm, provider, preferences);
             // The parsed value is rescaled, so the stored number is always in megaohms whatever
             // unit the text used.
             this.Value = dimValue.ConvertTo((DimUnitId)ElectricResistanceUnit.Megaohm).Value;

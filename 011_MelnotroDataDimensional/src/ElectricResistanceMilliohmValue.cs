@@ -232,9 +232,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricResistanceMilliohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // This parses against the dimension rather than a unit, then converts; for example
-            // "1.2 Ω" is stored as 1200.
-            var dv = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Milliohm, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricResistanceUnit.Milliohm).Value;
         }
 

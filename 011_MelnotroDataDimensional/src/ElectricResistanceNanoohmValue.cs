@@ -314,9 +314,7 @@ namespace Melnotro.Data.Dimensional
         /// </param>
         public ElectricResistanceNanoohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor passes only the dimension and no default unit, so how
-            // text without a unit is read depends on DimValue.Parse.
-            DimValue dimValue = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Nanoohm, provider, preferences);
             // Whatever resistance unit the text holds, it is stored rescaled to nanoohm, because
             // Value has no unit of its own.
             Value = dimValue.ConvertTo((DimUnitId)ElectricResistanceUnit.Nanoohm).Value;

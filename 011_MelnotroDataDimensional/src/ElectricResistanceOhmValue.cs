@@ -271,7 +271,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricResistanceOhmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
         {
-            var dimValue = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Ohm, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId) ElectricResistanceUnit.Ohm).Value;
         }
 

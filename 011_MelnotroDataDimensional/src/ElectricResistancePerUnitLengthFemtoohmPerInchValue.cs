@@ -284,9 +284,7 @@ namespace Melnotro.Data.Dimensional
         /// in To Be Parsed is dimensionless. If null, <see cref="DimPreferences.SystemDefault"/> is used.</param>
         public ElectricResistancePerUnitLengthFemtoohmPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The string is parsed by dimension rather than by unit, so a string naming any
-            // resistance-per-length unit is converted to femtoohm per inch.
-            DimValue parsedValue = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+            DimValue parsedValue = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.FemtoohmPerInch, provider, preferences);
             Value = parsedValue.ConvertTo((DimUnitId)ElectricResistancePerUnitLengthUnit.FemtoohmPerInch).Value;
         }
         #endregion

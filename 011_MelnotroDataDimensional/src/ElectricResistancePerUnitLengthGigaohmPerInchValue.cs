@@ -147,8 +147,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricResistancePerUnitLengthGigaohmPerInchValue( String s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this passes the dimension rather than a default unit.
-            var dv = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider:provider, preferences:preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.GigaohmPerInch, provider:provider, preferences:preferences);
             // Whatever unit the text used, the stored number is rescaled to gigaohms per inch.
             Value = dv.ConvertTo((DimUnitId)ElectricResistancePerUnitLengthUnit.GigaohmPerInch).Value;
         }

@@ -278,9 +278,7 @@ namespace Melnotro.Data.Dimensional
         /// in To Be Parsed is dimensionless. If null, <see cref="DimPreferences.SystemDefault"/> is used.</param>
         public ElectricResistancePerUnitLengthKiloohmPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing by dimension lets the string name any resistance-per-length unit. The value
-            // is then converted to kiloohm per inch.
-            DimValue parsedValue = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+            DimValue parsedValue = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.KiloohmPerInch, provider, preferences);
             Value = parsedValue.ConvertTo((DimUnitId)ElectricResistancePerUnitLengthUnit.KiloohmPerInch).Value;
         }
         #endregion

@@ -146,8 +146,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricResistancePerUnitLengthMegaohmPerInchValue( String s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this passes the dimension rather than a default unit.
-            var dv = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider:provider, preferences:preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.MegaohmPerInch, provider:provider, preferences:preferences);
             // Whatever unit the text used, the stored number is rescaled to megaohms per inch.
             Value = dv.ConvertTo((DimUnitId)ElectricResistancePerUnitLengthUnit.MegaohmPerInch).Value;
         }

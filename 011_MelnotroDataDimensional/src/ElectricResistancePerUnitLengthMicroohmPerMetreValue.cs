@@ -412,9 +412,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Default unit preferences. If null then Settings.Default.Preferences are used.</param>
         public ElectricResistancePerUnitLengthMicroohmPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parse is constrained by dimension, not by unit id. Any unit of this dimension
-            // is accepted.
-            var parsedValue = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+            var parsedValue = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.MicroohmPerMetre, provider, preferences);
 
             // The parsed value is rescaled to the fixed unit. For example, "1 mOhm/m" would be
             // stored as 1000.

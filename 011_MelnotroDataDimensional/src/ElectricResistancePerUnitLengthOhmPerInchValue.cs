@@ -408,9 +408,7 @@ namespace Melnotro.Data.Dimensional {
         /// <param name="preferences">An optional <see cref="IDimPreferences"/> instance containing preferences used
         /// to select defaults for parsing.</param>
         public ElectricResistancePerUnitLengthOhmPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            // Parsing is constrained to this dimension, so text in another unit of it is accepted
-            // and converted below.
-            var dv = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.OhmPerInch, provider, preferences);
             // Stores the parsed amount converted to ohms per inch, whatever unit the text used.
             Value = dv.ConvertTo((DimUnitId)ElectricResistancePerUnitLengthUnit.OhmPerInch).Value;
         }

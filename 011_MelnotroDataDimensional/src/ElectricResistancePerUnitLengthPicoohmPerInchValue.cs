@@ -474,9 +474,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Optional preferences that overrides the default local and output system.</param>
         public ElectricResistancePerUnitLengthPicoohmPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses against the dimension rather than the unit id, and then
-            // rescales, so any unit of resistance per length is accepted.
-            DimValue dv= DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+            DimValue dv= DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.PicoohmPerInch, provider, preferences);
             // The rescaling is needed because Value is always held in picoohms per inch.
             Value = dv.ConvertTo((DimUnitId) ElectricResistancePerUnitLengthUnit.PicoohmPerInch).Value;
         }

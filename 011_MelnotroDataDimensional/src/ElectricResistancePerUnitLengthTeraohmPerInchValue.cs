@@ -373,9 +373,7 @@ namespace Melnotro.Data.Dimensional
 			: this()
 		{
 
-			// Parsed against the dimension rather than the unit, so the text may name any
-			// resistance-per-length unit; it is converted to teraohm per inch just below.
-			DimValue dv = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.TeraohmPerInch, provider, preferences);
 			DimValue ret = dv.ConvertTo(ElectricResistancePerUnitLengthUnit.TeraohmPerInch);
 			Value = ret.Value;
 		}

@@ -304,9 +304,7 @@ namespace Melnotro.Data.Dimensional
         /// </param>
         public ElectricResistancePicoohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Passes only the dimension and no default unit, so how text without a unit is read
-            // depends on DimValue.Parse.
-            DimValue dimValue = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Picoohm, provider, preferences);
             // Whatever resistance unit the text holds, it is stored rescaled to picoohm.
             Value = dimValue.ConvertTo((DimUnitId)ElectricResistanceUnit.Picoohm).Value;
         }

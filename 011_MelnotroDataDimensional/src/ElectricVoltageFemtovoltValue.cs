@@ -162,9 +162,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricVoltageFemtovoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Unlike Parse, this constructor passes only the dimension and no default unit. How
-            // unitless text is treated here depends on DimValue.Parse.
-            var dv = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Femtovolt, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricVoltageUnit.Femtovolt).Value;
         }
 

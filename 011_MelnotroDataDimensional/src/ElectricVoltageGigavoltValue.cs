@@ -141,7 +141,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricVoltageGigavoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var temp = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            var temp = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Gigavolt, provider, preferences);
             Value = temp.ConvertTo((DimUnitId)ElectricVoltageUnit.Gigavolt).Value;
         }
 

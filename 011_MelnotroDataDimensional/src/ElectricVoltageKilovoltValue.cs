@@ -161,9 +161,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricVoltageKilovoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Unlike Parse, this constructor passes only the dimension and no default unit. How
-            // unitless text is treated here depends on DimValue.Parse.
-            var dv = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Kilovolt, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ElectricVoltageUnit.Kilovolt).Value;
         }
 

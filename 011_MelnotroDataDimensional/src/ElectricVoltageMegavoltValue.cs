@@ -222,7 +222,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricVoltageMegavoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            DimValue temp = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            DimValue temp = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Megavolt, provider, preferences);
             this.Value = temp.ConvertTo((DimUnitId) ElectricVoltageUnit.Megavolt).Value;
         }
 

@@ -232,7 +232,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricVoltageNanovoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var val = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            var val = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Nanovolt, provider, preferences);
             this.Value = val.ConvertTo((DimUnitId)ElectricVoltageUnit.Nanovolt).Value;
         }
 

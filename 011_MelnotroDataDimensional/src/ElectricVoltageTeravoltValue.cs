@@ -129,7 +129,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricVoltageTeravoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var temp = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            var temp = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Teravolt, provider, preferences);
             Value = temp.ConvertTo((DimUnitId)ElectricVoltageUnit.Teravolt).Value;
         }
 

@@ -435,8 +435,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The preferred dimensional value output format, culture, unit, etc.</param>
         public ElectricVoltageMicrovoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text is parsed against the voltage dimension, so it may name any voltage unit.
-            var parsed = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Microvolt, provider, preferences);
             // The parsed value is rescaled into microvolts before it is stored. For example, "3
             // mV" stores 3000.
             Value = parsed.ConvertTo((DimUnitId) ElectricVoltageUnit.Microvolt).Value;

@@ -446,8 +446,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The preferred dimensional value output format, culture, unit, etc.</param>
         public ElectricVoltageMillivoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text is parsed against the voltage dimension, so it may name any voltage unit.
-            var parsed = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Millivolt, provider, preferences);
             // The parsed value is rescaled into millivolts before it is stored. For example, "2 V"
             // stores 2000.
             Value = parsed.ConvertTo((DimUnitId) ElectricVoltageUnit.Millivolt).Value;

@@ -224,7 +224,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricVoltageVoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            DimValue temp = DimValue.Parse(s, Dimension.ElectricVoltage, provider, preferences);
+            DimValue temp = DimValue.Parse(s, (DimUnitId)ElectricVoltageUnit.Volt, provider, preferences);
             this.Value = temp.ConvertTo((DimUnitId) ElectricVoltageUnit.Volt).Value;
         }
 

@@ -287,9 +287,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="ArgumentException">The string does not represent a dimensional value.</exception>
         public EnergyFemtojouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The dimension is passed instead of a default unit, so how a number without a unit is
-            // treated is up to DimValue.Parse.
-            var dimValue = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)EnergyUnit.Femtojoule, provider, preferences);
             // The stored value is always in femtojoules, whatever unit the text used. A text
             // meaning 1 kilojoule is stored as 1e18.
             Value = dimValue.ConvertTo((DimUnitId)EnergyUnit.Femtojoule).Value;

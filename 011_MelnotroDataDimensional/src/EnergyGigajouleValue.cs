@@ -223,7 +223,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public EnergyGigajouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)EnergyUnit.Gigajoule, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)EnergyUnit.Gigajoule).Value;
         }
 

@@ -195,7 +195,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public EnergyJouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var value = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)EnergyUnit.Joule, provider, preferences);
             Value = value.ConvertTo((DimUnitId) EnergyUnit.Joule).Value;
         }
 

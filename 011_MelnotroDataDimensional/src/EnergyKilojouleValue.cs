@@ -287,9 +287,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="ArgumentException">The string does not represent a dimensional value.</exception>
         public EnergyKilojouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The dimension is passed instead of a default unit, so how a number without a unit is
-            // treated is up to DimValue.Parse.
-            var dimValue = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)EnergyUnit.Kilojoule, provider, preferences);
             // The stored value is always in kilojoules, whatever unit the text used. A text
             // meaning 1500 joules is stored as 1.5.
             Value = dimValue.ConvertTo((DimUnitId)EnergyUnit.Kilojoule).Value;

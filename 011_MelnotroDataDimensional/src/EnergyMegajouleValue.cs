@@ -227,7 +227,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public EnergyMegajouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)EnergyUnit.Megajoule, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)EnergyUnit.Megajoule).Value;
         }
 

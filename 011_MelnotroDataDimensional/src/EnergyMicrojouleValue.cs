@@ -346,9 +346,7 @@ public struct EnergyMicrojouleValue : IDimValue, IComparable, IFormattable, ICon
 	/// <param name="preferences">IDimPreferences.</param>
 	public EnergyMicrojouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 	{
-        // Here the parse is bound to the energy dimension, not to a default unit, and the result
-        // is then rescaled to microjoules.
-        DimValue dv = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+        DimValue dv = DimValue.Parse(s, (DimUnitId)EnergyUnit.Microjoule, provider, preferences);
         Value = dv.ConvertTo(EnergyUnit.Microjoule).Value;
 	}
 	#endregion Constructors

@@ -349,9 +349,7 @@ public struct EnergyMillijouleValue : IDimValue, IComparable, IFormattable, ICon
 	/// <param name="preferences">IDimPreferences.</param>
 	public EnergyMillijouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 	{
-        // Here the parse is bound to the energy dimension, not to a default unit, and the result
-        // is then rescaled to millijoules.
-        DimValue dv = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+        DimValue dv = DimValue.Parse(s, (DimUnitId)EnergyUnit.Millijoule, provider, preferences);
         Value = dv.ConvertTo(EnergyUnit.Millijoule).Value;
 	}
 	#endregion Constructors

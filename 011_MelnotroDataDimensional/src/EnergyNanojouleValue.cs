@@ -228,9 +228,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public EnergyNanojouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
         {
-            // Parsing is restricted to the energy dimension, and the result is then rescaled, so
-            // "1 uJ" stores 1000.
-            var dv = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)EnergyUnit.Nanojoule, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId) EnergyUnit.Nanojoule).Value;
         }
 

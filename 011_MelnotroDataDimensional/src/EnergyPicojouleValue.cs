@@ -224,7 +224,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Parsing is limited to energy, and the result is then rescaled, so "2 nJ" stores
             // 2000.
-            var dv = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)EnergyUnit.Picojoule, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId) EnergyUnit.Picojoule).Value;
         }
 

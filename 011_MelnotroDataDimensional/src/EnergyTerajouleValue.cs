@@ -395,7 +395,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	{
 		// Here, unlike Parse, any energy unit in the text is accepted, and the result is converted
 		// to terajoules before being stored.
-		var dv = DimValue.Parse(s, Dimension.Energy, provider, preferences);
+		var dv = DimValue.Parse(s, (DimUnitId)EnergyUnit.Terajoule, provider, preferences);
 		this.Value = dv.ConvertTo((DimUnitId)EnergyUnit.Terajoule).Value;
 	}
 

@@ -403,9 +403,7 @@ public struct ForceFemtonewtonValue : IDimValue, IComparable, IFormattable, ICon
     /// </param>
     public ForceFemtonewtonValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
     {
-        // Parsing is constrained by the Force dimension, so any force unit in the text is
-        // accepted.
-        var value = DimValue.Parse( s, Dimension.Force, provider, preferences );
+        var value = DimValue.Parse( s, (DimUnitId)ForceUnit.Femtonewton, provider, preferences );
         // The parsed value is rescaled; "2 pN" stores 2000.
         Value = value.ConvertTo( (DimUnitId) ForceUnit.Femtonewton ).Value;
     }

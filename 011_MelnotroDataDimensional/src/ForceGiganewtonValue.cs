@@ -222,7 +222,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ForceGiganewtonValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue tempDv = DimValue.Parse(s, Dimension.Force, provider, preferences);
+            DimValue tempDv = DimValue.Parse(s, (DimUnitId)ForceUnit.Giganewton, provider, preferences);
             this.Value = tempDv.ConvertTo(ForceUnit.Giganewton).Value;
         }
 

@@ -221,7 +221,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ForceKilonewtonValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue temp = DimValue.Parse(s, Dimension.Force, provider, preferences);
+            DimValue temp = DimValue.Parse(s, (DimUnitId)ForceUnit.Kilonewton, provider, preferences);
             Value = temp.ConvertTo((DimUnitId)ForceUnit.Kilonewton).Value;
         }
 

@@ -221,7 +221,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ForceMeganewtonValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue temp = DimValue.Parse(s, Dimension.Force, provider, preferences);
+            DimValue temp = DimValue.Parse(s, (DimUnitId)ForceUnit.Meganewton, provider, preferences);
             Value = temp.ConvertTo((DimUnitId)ForceUnit.Meganewton).Value;
         }
 

@@ -231,7 +231,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ForceMillinewtonValue(string s, [AllowNull] IFormatProvider provider = null, [AllowNull] IDimPreferences preferences = null)
         {
-            DimValue dv = DimValue.Parse(s, Dimension.Force, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ForceUnit.Millinewton, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ForceUnit.Millinewton).Value;
         }
 

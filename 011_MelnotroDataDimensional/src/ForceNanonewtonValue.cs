@@ -358,9 +358,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="FormatException">Error parsing the string representation of a dimensional value.</exception>
 		public ForceNanonewtonValue (string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this ()
 		{
-			// Unlike Parse, this requires a force dimension and gives no default unit, so a bare
-			// number relies on how DimValue.Parse handles the dimension.
-			var dv = DimValue.Parse (s, Dimension.Force, provider, preferences);
+			var dv = DimValue.Parse (s, (DimUnitId)ForceUnit.Nanonewton, provider, preferences);
 			Value = dv.ConvertTo ((DimUnitId)ForceUnit.Nanonewton).Value;
 		}
 		/// <summary>

@@ -232,7 +232,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ForceNewtonValue(string s, [AllowNull] IFormatProvider provider = null, [AllowNull] IDimPreferences preferences = null)
         {
-            DimValue dv = DimValue.Parse(s, Dimension.Force, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)ForceUnit.Newton, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)ForceUnit.Newton).Value;
         }
 

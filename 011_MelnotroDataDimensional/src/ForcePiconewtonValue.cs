@@ -414,9 +414,7 @@ public struct ForcePiconewtonValue : IDimValue, IComparable, IFormattable, IConv
     /// </param>
     public ForcePiconewtonValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
     {
-        // Parsing here is constrained by dimension rather than by unit id, so text in any force
-        // unit is accepted.
-        var value = DimValue.Parse( s, Dimension.Force, provider, preferences );
+        var value = DimValue.Parse( s, (DimUnitId)ForceUnit.Piconewton, provider, preferences );
         // The parsed value is rescaled; "1 nN" stores 1000.
         Value = value.ConvertTo( (DimUnitId) ForceUnit.Piconewton ).Value;
     }

@@ -219,7 +219,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ForceTeranewtonValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue tempDv = DimValue.Parse(s, Dimension.Force, provider, preferences);
+            DimValue tempDv = DimValue.Parse(s, (DimUnitId)ForceUnit.Teranewton, provider, preferences);
             this.Value = tempDv.ConvertTo(ForceUnit.Teranewton).Value;
         }
 

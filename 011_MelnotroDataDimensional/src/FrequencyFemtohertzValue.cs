@@ -112,7 +112,7 @@ public struct FrequencyFemtohertzValue : IDimValue, IComparable, IFormattable, I
     /// </summary>
     public FrequencyFemtohertzValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        var dimVal = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+        var dimVal = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Femtohertz, provider, preferences);
         Value = dimVal.ConvertTo((DimUnitId) FrequencyUnit.Femtohertz).Value;
     }
 

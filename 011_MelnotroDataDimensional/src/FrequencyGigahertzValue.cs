@@ -143,8 +143,7 @@ public struct FrequencyGigahertzValue : IDimValue, IComparable, IFormattable, IC
 
     public FrequencyGigahertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // Parses against the frequency dimension, then rescales, so "250 MHz" stores 0.25.
-        var dimValue = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+        var dimValue = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Gigahertz, provider, preferences);
         Value = dimValue.ConvertTo((DimUnitId)FrequencyUnit.Gigahertz).Value;
     }
 

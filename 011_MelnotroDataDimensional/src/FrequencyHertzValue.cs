@@ -372,7 +372,7 @@ namespace Melnotro.Data.Dimensional
         public FrequencyHertzValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
             // The text may use any frequency unit, and it is converted to hertz immediately.
-            var dv = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Hertz, provider, preferences);
             // The unit written in the text is not kept anywhere after this conversion.
             Value = dv.ConvertTo((DimUnitId)FrequencyUnit.Hertz).Value;
         }

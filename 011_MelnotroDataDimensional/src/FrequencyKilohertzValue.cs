@@ -104,7 +104,7 @@ public struct FrequencyKilohertzValue : IDimValue, IComparable, IFormattable, IC
     /// </summary>
     public FrequencyKilohertzValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        var dimVal = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+        var dimVal = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Kilohertz, provider, preferences);
         Value = dimVal.ConvertTo((DimUnitId) FrequencyUnit.Kilohertz).Value;
     }
 

@@ -144,9 +144,7 @@ public struct FrequencyMegahertzValue : IDimValue, IComparable, IFormattable, IC
 
     public FrequencyMegahertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // Unlike Parse, this parses against the frequency dimension instead of a default unit,
-        // then rescales, so "1 GHz" stores 1000.
-        var dimValue = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+        var dimValue = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Megahertz, provider, preferences);
         Value = dimValue.ConvertTo((DimUnitId)FrequencyUnit.Megahertz).Value;
     }
 

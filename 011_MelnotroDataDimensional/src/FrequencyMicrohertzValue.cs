@@ -144,7 +144,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public FrequencyMicrohertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-			DimValue dimv = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+			DimValue dimv = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Microhertz, provider, preferences);
 			Value = dimv.ConvertTo((DimUnitId)FrequencyUnit.Microhertz).Value;
 		}
 

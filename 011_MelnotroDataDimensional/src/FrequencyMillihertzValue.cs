@@ -148,7 +148,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public FrequencyMillihertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-			DimValue dimv = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+			DimValue dimv = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Millihertz, provider, preferences);
 			Value = dimv.ConvertTo((DimUnitId)FrequencyUnit.Millihertz).Value;
 		}
 

@@ -412,9 +412,7 @@ namespace Melnotro.Data.Dimensional
 		/// or greater than <see cref="DimValue.MaxValue"/>.</exception>
 		public FrequencyNanohertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// This parses against the Frequency dimension, not a default unit, so the string's own
-			// frequency unit is read and then rescaled below.
-			var value = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+			var value = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Nanohertz, provider, preferences);
 			// Converts string to this unit type
 			this.Value = value.ConvertTo((DimUnitId)FrequencyUnit.Nanohertz).Value;
 		}

@@ -193,10 +193,7 @@ namespace Melnotro.Data.Dimensional
         /// </remarks>
         public FrequencyTerahertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses against the whole frequency dimension and not the terahertz
-            // unit id that Parse uses, so any frequency unit in the string is accepted and
-            // converted.
-            var value = DimValue.Parse(s, Dimension.Frequency, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)FrequencyUnit.Terahertz, provider, preferences);
             // Only the converted number is kept, so "1000 GHz" is stored as 1.
             Value = value.ConvertTo(FrequencyUnit.Terahertz).Value;
         }

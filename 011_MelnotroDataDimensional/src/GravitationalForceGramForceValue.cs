@@ -26,9 +26,7 @@ namespace Melnotro.Data.Dimensional
 
         public GravitationalForceGramForceValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text may carry any gravitational-force unit; it is parsed against the dimension
-            // and then converted, so "1 kgf" yields a Value in gram-force rather than 1.
-            var dimValue = DimValue.Parse(s, Dimension.GravitationalForce, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)GravitationalForceUnit.GramForce, provider, preferences);
             // Parsing throws for text in another dimension or text that cannot be read; use
             // TryParse to avoid exceptions.
             Value = dimValue.ConvertTo((DimUnitId) GravitationalForceUnit.GramForce).Value;

@@ -280,9 +280,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">Unit system preference.</param>
 		public GravitationalForceKilogramForceValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// The string constructor parses against the whole dimension, so text in any
-			// gravitational force unit is accepted and then converted.
-			var localValue = DimValue.Parse(s, Dimension.GravitationalForce, provider, preferences);
+			var localValue = DimValue.Parse(s, (DimUnitId)GravitationalForceUnit.KilogramForce, provider, preferences);
 			// Converting before storing keeps the rule that Value is always in kilogram-force.
 			this.Value = localValue.ConvertTo((DimUnitId)GravitationalForceUnit.KilogramForce).Value;
 		}

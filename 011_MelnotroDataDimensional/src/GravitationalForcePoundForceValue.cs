@@ -28,7 +28,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The text may name any gravitational-force unit; after parsing it is converted, so "1
             // kgf" gives a Value in pound-force, not 1.
-            var dimValue = DimValue.Parse(s, Dimension.GravitationalForce, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)GravitationalForceUnit.PoundForce, provider, preferences);
             // Parsing throws for unreadable text or text in another dimension; TryParse avoids the
             // exception.
             Value = dimValue.ConvertTo((DimUnitId) GravitationalForceUnit.PoundForce).Value;

@@ -422,9 +422,7 @@ public struct IlluminanceFemtoluxValue : IDimValue, IComparable, IFormattable, I
     /// <param name="preferences">A set of user preferences that determine the format of the output string.</param>
     public IlluminanceFemtoluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // The parse here is bound to the illuminance dimension and not to a default unit, which
-        // differs from Parse, so text without a unit may be read in another way.
-        var result = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+        var result = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Femtolux, provider, preferences);
         // The parsed value is rescaled to femtolux, so the unit written in the text is not kept.
         Value = result.ConvertTo((DimUnitId)IlluminanceUnit.Femtolux).Value;
     }

@@ -257,9 +257,7 @@ namespace Melnotro.Data.Dimensional
 		public IlluminanceGigaluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) 
 			: this()
 		{
-			// This parses against the illuminance dimension rather than a default unit, and the
-			// result is then rescaled to Gigalux.
-			DimValue dv = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Gigalux, provider, preferences);
 			Value = dv.ConvertTo((DimUnitId)IlluminanceUnit.Gigalux).Value;
 		}
 

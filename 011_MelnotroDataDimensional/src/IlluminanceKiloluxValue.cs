@@ -209,7 +209,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public IlluminanceKiloluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue parsed = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+            DimValue parsed = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Kilolux, provider, preferences);
             Value = parsed.ConvertTo((DimUnitId) IlluminanceUnit.Kilolux).Value;
         }
 

@@ -240,9 +240,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="FormatException"><paramref name="s" /> could not be parsed.</exception>
         public IlluminanceLuxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor passes the dimension instead of a default unit, so
-            // the text is required to carry an illuminance unit of its own.
-            var otherDimValue = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+            var otherDimValue = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Lux, provider, preferences);
             // Whatever illuminance unit was parsed, the stored number is rescaled to lux, keeping
             // the rule that Value is always in lux.
             Value = otherDimValue.ConvertTo((DimUnitId)IlluminanceUnit.Lux).Value;

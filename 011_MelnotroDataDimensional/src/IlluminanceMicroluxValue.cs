@@ -194,7 +194,7 @@ namespace Melnotro.Data.Dimensional
     /// </summary>
     public IlluminanceMicroluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-      DimValue dimVal = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+      DimValue dimVal = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Microlux, provider, preferences);
       Value = dimVal.ConvertTo((DimUnitId)IlluminanceUnit.Microlux).Value;
     }
 

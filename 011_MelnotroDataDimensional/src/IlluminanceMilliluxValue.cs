@@ -238,9 +238,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="FormatException"><paramref name="s" /> could not be parsed.</exception>
         public IlluminanceMilliluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Here the dimension is passed rather than a default unit, so unitless text is not
-            // read as millilux the way Parse reads it.
-            var otherDimValue = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+            var otherDimValue = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Millilux, provider, preferences);
             // The stored number is always rescaled to millilux, whatever illuminance unit the text
             // named.
             Value = otherDimValue.ConvertTo((DimUnitId)IlluminanceUnit.Millilux).Value;

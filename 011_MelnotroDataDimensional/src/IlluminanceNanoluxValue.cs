@@ -191,7 +191,7 @@ namespace Melnotro.Data.Dimensional
     /// </summary>
     public IlluminanceNanoluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-      DimValue dimVal = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+      DimValue dimVal = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Nanolux, provider, preferences);
       Value = dimVal.ConvertTo((DimUnitId)IlluminanceUnit.Nanolux).Value;
     }
 

@@ -423,9 +423,7 @@ public struct IlluminancePicoluxValue : IDimValue, IComparable, IFormattable, IC
     /// <param name="preferences">A set of user preferences that determine the format of the output string.</param>
     public IlluminancePicoluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // The parse here is bound to the illuminance dimension and not to a default unit, which
-        // differs from Parse, so text without a unit may be read in another way.
-        var result = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+        var result = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Picolux, provider, preferences);
         // The parsed value is rescaled to picolux, so this instance never keeps the unit written
         // in the text.
         Value = result.ConvertTo((DimUnitId)IlluminanceUnit.Picolux).Value;

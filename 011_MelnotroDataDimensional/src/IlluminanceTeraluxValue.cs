@@ -250,9 +250,7 @@ namespace Melnotro.Data.Dimensional
 		public IlluminanceTeraluxValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) 
 			: this()
 		{
-			// This parses against the illuminance dimension rather than a default unit, and the
-			// result is then rescaled to Teralux.
-			DimValue dv = DimValue.Parse(s, Dimension.Illuminance, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)IlluminanceUnit.Teralux, provider, preferences);
 			Value = dv.ConvertTo((DimUnitId)IlluminanceUnit.Teralux).Value;
 		}
 

@@ -410,9 +410,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The dimension unit preferences to use, or <c>null</c>.</param>
 		public LengthCentimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// The parse is limited to the length dimension; the result can be in any length unit
-			// until converted below.
-			var value = DimValue.Parse(s, Dimension.Length, provider, preferences);
+			var value = DimValue.Parse(s, (DimUnitId)LengthUnit.Centimetre, provider, preferences);
 			// Rescales the parsed unit to centimetres: "1.2 m" sets Value to 120.
 			Value = value.ConvertTo((DimUnitId)LengthUnit.Centimetre).Value;
 		}

@@ -218,7 +218,7 @@ public struct LengthDecimetreValue:
     {
         // Any length unit in the text is accepted and the result converted, so "2 m" gives 20.
         var dv = DimValue.Parse(
-            s, Dimension.Length, provider, preferences
+            s, (DimUnitId)LengthUnit.Decimetre, provider, preferences
         );
         Value = dv.ConvertTo((DimUnitId)LengthUnit.Decimetre).Value;
     }

@@ -283,7 +283,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The same route as deserialisation, but with the caller's culture and preferences.
             // Provider and preferences may be omitted.
-            var dv = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)LengthUnit.Femtometre, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId)LengthUnit.Femtometre).Value;
         }
 

@@ -241,10 +241,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LengthFootValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses against the Length dimension, not the foot unit id. A
-            // unit-less string therefore gets whatever default DimValue.Parse picks for the
-            // dimension, unlike Parse, which falls back to feet.
-            var dv = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)LengthUnit.Foot, provider, preferences);
             // Only the number converted to feet is kept; the parsed unit is dropped after this
             // line.
             Value = dv.ConvertTo((DimUnitId)LengthUnit.Foot).Value;
@@ -830,9 +827,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LengthMileValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parses against the Length dimension rather than the mile id, so unit-less text does
-            // not default to miles here the way it does in Parse.
-            var dv = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)LengthUnit.Mile, provider, preferences);
             // Only the number in miles is kept.
             Value = dv.ConvertTo((DimUnitId)LengthUnit.Mile).Value;
         }
@@ -1388,9 +1383,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LengthMillimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parses against the Length dimension, so unit-less text does not default to
-            // millimetres here.
-            var dv = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)LengthUnit.Millimetre, provider, preferences);
             // Only the number in millimetres is stored.
             Value = dv.ConvertTo((DimUnitId)LengthUnit.Millimetre).Value;
         }

@@ -268,7 +268,7 @@ namespace Melnotro.Data.Dimensional
         public LengthGigametreValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // The string must parse as a length and is then rescaled, so "1 Tm" stores 1000.
-            var dimValue = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)LengthUnit.Gigametre, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)LengthUnit.Gigametre).Value;
         }
 

@@ -321,7 +321,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LengthInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue value = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)LengthUnit.Inch, provider, preferences);
             this.Value = value.ConvertTo((DimUnitId)LengthUnit.Inch).Value;
         }
         #endregion

@@ -511,10 +511,7 @@ namespace Melnotro.Data.Dimensional
         public LengthKilometreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // This constructor parses by dimension rather than by the kilometre unit, so any
-            // length suffix is accepted. A string in metres is then scaled to kilometres on the
-            // next line.
-            var parsed = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)LengthUnit.Kilometre, provider, preferences);
             // For example, "1500 m" is stored as 1.5.
             Value = parsed.ConvertTo((DimUnitId) LengthUnit.Kilometre).Value;
         }

@@ -408,9 +408,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The dimension unit preferences to use, or <c>null</c>.</param>
 		public LengthMegametreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// The parse is limited to the length dimension; the result can be in any length unit
-			// until converted below.
-			var value = DimValue.Parse(s, Dimension.Length, provider, preferences);
+			var value = DimValue.Parse(s, (DimUnitId)LengthUnit.Megametre, provider, preferences);
 			// Rescales the parsed unit to megametres: "1200 km" sets Value to 1.2.
 			Value = value.ConvertTo((DimUnitId)LengthUnit.Megametre).Value;
 		}

@@ -220,7 +220,7 @@ public struct LengthMetreValue:
         // Unlike Parse, any length unit in the text is accepted here and the result converted, so
         // "20 cm" gives 0.2.
         var dv = DimValue.Parse(
-            s, Dimension.Length, provider, preferences
+            s, (DimUnitId)LengthUnit.Metre, provider, preferences
         );
         Value = dv.ConvertTo((DimUnitId)LengthUnit.Metre).Value;
     }

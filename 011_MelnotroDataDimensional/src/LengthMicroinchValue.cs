@@ -329,7 +329,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LengthMicroinchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue value = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)LengthUnit.Microinch, provider, preferences);
             this.Value = value.ConvertTo((DimUnitId)LengthUnit.Microinch).Value;
         }
         #endregion

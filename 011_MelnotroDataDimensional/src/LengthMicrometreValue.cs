@@ -226,7 +226,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public LengthMicrometreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			DimValue value = DimValue.Parse(s, Dimension.Length, provider, preferences);
+			DimValue value = DimValue.Parse(s, (DimUnitId)LengthUnit.Micrometre, provider, preferences);
 			Value = value.ConvertTo((DimUnitId)LengthUnit.Micrometre).Value;
 		}
 

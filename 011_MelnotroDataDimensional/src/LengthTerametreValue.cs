@@ -268,7 +268,7 @@ namespace Melnotro.Data.Dimensional
         public LengthTerametreValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // The string must parse as a length and is then rescaled, so "1000 Gm" stores 1.
-            var dimValue = DimValue.Parse(s, Dimension.Length, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)LengthUnit.Terametre, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)LengthUnit.Terametre).Value;
         }
 

@@ -256,7 +256,7 @@ public struct LuminanceCandelaPerSquareMetreValue : IDimValue, IComparable, IFor
     {
         // The text must be a luminance in any luminance unit; it is then converted, so "3 mcd/m²"
         // stores 0.003.
-        var value = DimValue.Parse(s, Dimension.Luminance, provider, preferences);
+        var value = DimValue.Parse(s, (DimUnitId)LuminanceUnit.CandelaPerSquareMetre, provider, preferences);
         Value = value.ConvertTo((DimUnitId)LuminanceUnit.CandelaPerSquareMetre).Value;
     }
     #endregion

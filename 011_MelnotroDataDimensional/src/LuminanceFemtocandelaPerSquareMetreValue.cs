@@ -534,7 +534,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Unlike Parse, this constructor accepts a string in any luminance unit and converts
             // it. For example, "2 cd/m²" is stored as 2e15.
-            var dv = DimValue.Parse(s, Dimension.Luminance, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)LuminanceUnit.FemtocandelaPerSquareMetre, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)LuminanceUnit.FemtocandelaPerSquareMetre).Value;
         }
 

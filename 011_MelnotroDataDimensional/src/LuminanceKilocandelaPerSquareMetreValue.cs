@@ -369,9 +369,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The unit preferences.</param>
         public LuminanceKilocandelaPerSquareMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor passes the dimension rather than the unit id. The
-            // string's unit is then rescaled below.
-            var dimValue = DimValue.Parse(s, Dimension.Luminance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)LuminanceUnit.KilocandelaPerSquareMetre, provider, preferences);
             // Converting keeps Value in the fixed unit whatever luminance unit was written. For
             // example, "3 cd/m²" becomes 0.003.
             Value = dimValue.ConvertTo((DimUnitId)LuminanceUnit.KilocandelaPerSquareMetre).Value;

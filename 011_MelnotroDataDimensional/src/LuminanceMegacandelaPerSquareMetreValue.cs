@@ -353,8 +353,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The unit preferences.</param>
         public LuminanceMegacandelaPerSquareMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is by dimension. The parsed unit is then rescaled below.
-            var dimValue = DimValue.Parse(s, Dimension.Luminance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)LuminanceUnit.MegacandelaPerSquareMetre, provider, preferences);
             // Keeps Value in the fixed unit. For example, "2000 kcd/m²" becomes 2.
             Value = dimValue.ConvertTo((DimUnitId)LuminanceUnit.MegacandelaPerSquareMetre).Value;
         }        

@@ -251,7 +251,7 @@ public struct LuminanceMillicandelaPerSquareMetreValue : IDimValue, IComparable,
         : this()
     {
         // Any luminance unit is accepted and converted; "1.5 cd/m²" stores 1500.
-        var value = DimValue.Parse(s, Dimension.Luminance, provider, preferences);
+        var value = DimValue.Parse(s, (DimUnitId)LuminanceUnit.MillicandelaPerSquareMetre, provider, preferences);
         Value = value.ConvertTo((DimUnitId)LuminanceUnit.MillicandelaPerSquareMetre).Value;
     }
     #endregion

@@ -303,7 +303,7 @@ public struct LuminanceNanocandelaPerSquareMetreValue : IDimValue, IComparable, 
     {
         // Any luminance unit in the text is accepted and then rescaled, so for example "1 cd/m²"
         // is stored as 1,000,000,000 in this unit.
-        DimValue dv = DimValue.Parse(s, Dimension.Luminance, provider, preferences);
+        DimValue dv = DimValue.Parse(s, (DimUnitId)LuminanceUnit.NanocandelaPerSquareMetre, provider, preferences);
         // Value always holds nano-candela per square metre after construction, whatever unit the
         // input named.
         this.Value = dv.ConvertTo((DimUnitId)LuminanceUnit.NanocandelaPerSquareMetre).Value;

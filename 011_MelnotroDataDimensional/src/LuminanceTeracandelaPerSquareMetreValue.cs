@@ -412,9 +412,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The preferences.</param>
 		public LuminanceTeracandelaPerSquareMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Unlike the static parsers, the unit must come from the text or the preferences,
-			// since only the dimension is passed and no default unit is given.
-			var dv = DimValue.Parse(s, Dimension.Luminance, provider, preferences);
+			var dv = DimValue.Parse(s, (DimUnitId)LuminanceUnit.TeracandelaPerSquareMetre, provider, preferences);
 			Value = dv.ConvertTo(LuminanceUnit.TeracandelaPerSquareMetre).Value;
 		}
 

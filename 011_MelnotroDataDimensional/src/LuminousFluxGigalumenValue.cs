@@ -205,7 +205,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LuminousFluxGigalumenValue(string s, IFormatProvider provider = default, IDimPreferences preferences = default)
         {
-            var tmpDv = DimValue.Parse(s, Dimension.LuminousFlux, provider, preferences);
+            var tmpDv = DimValue.Parse(s, (DimUnitId)LuminousFluxUnit.Gigalumen, provider, preferences);
             Value = tmpDv.ConvertTo(LuminousFluxUnit.Gigalumen).Value;
         }
 

@@ -205,9 +205,7 @@ namespace Melnotro.Data.Dimensional
 
         public LuminousFluxKilolumenValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor names only the dimension, so text in any luminous
-            // flux unit is accepted and rescaled to kilolumens.
-            var dv = DimValue.Parse(s, Dimension.LuminousFlux, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)LuminousFluxUnit.Kilolumen, provider, preferences);
             Value = dv.ConvertTo(LuminousFluxUnit.Kilolumen).Value;
         }
 

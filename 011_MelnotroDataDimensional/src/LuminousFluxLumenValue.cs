@@ -205,7 +205,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The string constructor differs from Parse: it honours the unit in the string and
             // then converts, rather than forcing lumens.
-            DimValue dv = DimValue.Parse(s, Melnotro.Data.Dimensional.Dimension.LuminousFlux, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (Melnotro.Data.Dimensional.DimUnitId)Melnotro.Data.Dimensional.LuminousFluxUnit.Lumen, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)LuminousFluxUnit.Lumen).Value;
         }
 

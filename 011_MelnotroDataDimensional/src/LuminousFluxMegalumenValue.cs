@@ -210,7 +210,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LuminousFluxMegalumenValue(string s, IFormatProvider provider = default, IDimPreferences preferences = default)
         {
-            var tmpDv = DimValue.Parse(s, Dimension.LuminousFlux, provider, preferences);
+            var tmpDv = DimValue.Parse(s, (DimUnitId)LuminousFluxUnit.Megalumen, provider, preferences);
             Value = tmpDv.ConvertTo(LuminousFluxUnit.Megalumen).Value;
         }
 

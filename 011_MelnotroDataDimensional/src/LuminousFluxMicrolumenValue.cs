@@ -266,9 +266,7 @@ public struct LuminousFluxMicrolumenValue : IDimValue, IComparable, IFormattable
     /// <exception cref="ArgumentException"><paramref name="s"/> parameter cannot be parsed.</exception>
     public LuminousFluxMicrolumenValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // The string may carry any luminous flux unit. Parse throws ArgumentException for text it
-        // cannot read or for another dimension.
-        var dv = DimValue.Parse(s, Dimension.LuminousFlux, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)LuminousFluxUnit.Microlumen, provider, preferences);
         // The parsed value is converted before storing. For example, an input of 3 lumen is stored
         // as 3000000.
         Value = dv.ConvertTo(LuminousFluxUnit.Microlumen).Value;

@@ -301,9 +301,7 @@ namespace Melnotro.Data.Dimensional
         public LuminousFluxNanolumenValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Parsing is limited to the flux dimension here, and the next line rescales the result
-            // to nanolumen.
-            var value = DimValue.Parse(s, Dimension.LuminousFlux, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)LuminousFluxUnit.Nanolumen, provider, preferences);
             Value = value.ConvertTo((DimUnitId)LuminousFluxUnit.Nanolumen).Value;
         }
 

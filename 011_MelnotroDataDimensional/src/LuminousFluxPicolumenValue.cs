@@ -301,9 +301,7 @@ namespace Melnotro.Data.Dimensional
         public LuminousFluxPicolumenValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Parsing is limited to the flux dimension here, and the next line rescales the result
-            // to picolumen.
-            var value = DimValue.Parse(s, Dimension.LuminousFlux, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)LuminousFluxUnit.Picolumen, provider, preferences);
             Value = value.ConvertTo((DimUnitId)LuminousFluxUnit.Picolumen).Value;
         }
 

@@ -374,9 +374,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The preferences used. Null for <see cref="DimensionalPreferences.FromUserSettings"/>.</param>
         public LuminousFluxTeralumenValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing here is by dimension, not default unit, so the text is read under the
-            // preferences and only then rescaled.
-            var converted = DimValue.Parse(s, Dimension.LuminousFlux, provider, preferences);
+            var converted = DimValue.Parse(s, (DimUnitId)LuminousFluxUnit.Teralumen, provider, preferences);
             // The result is always stored in teralumen whatever unit the text used.
             Value = converted.ConvertTo(LuminousFluxUnit.Teralumen).Value;
         }

@@ -818,9 +818,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">An optional IDimension preferences object which provides additional information about how to parse the measurement</param>
         public LuminousIntensityCandelaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses by dimension and then converts to candela. The result is the same scale
-            // that Parse reaches through the explicit cast.
-            var result = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences);
+            var result = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Candela, provider, preferences);
             // There is no unit field to hold the parsed unit, so only the converted number is
             // kept.
             Value = result.ConvertTo((DimUnitId)LuminousIntensityUnit.Candela).Value;

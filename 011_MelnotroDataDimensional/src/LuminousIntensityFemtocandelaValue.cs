@@ -281,9 +281,7 @@ public struct LuminousIntensityFemtocandelaValue :
     /// </summary>
     public LuminousIntensityFemtocandelaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // Parsing by dimension, not by unit, accepts text in any LuminousIntensity unit; the next
-        // line rescales it to femtocandela.
-        var ddv = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences);
+        var ddv = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Femtocandela, provider, preferences);
         Value = ddv.ConvertTo((DimUnitId)LuminousIntensityUnit.Femtocandela).Value;
     }
 

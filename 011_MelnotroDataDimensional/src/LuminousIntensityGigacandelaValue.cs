@@ -205,7 +205,7 @@ namespace Melnotro.Data.Dimensional
         /// Initializes a new instance of LuminousIntensityGigacandelaValue structure by parsing a string.
         /// </summary>
         public LuminousIntensityGigacandelaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) =>
-            Value = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences).ConvertTo((DimUnitId)LuminousIntensityUnit.Gigacandela).Value;
+            Value = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Gigacandela, provider, preferences).ConvertTo((DimUnitId)LuminousIntensityUnit.Gigacandela).Value;
 
         /// <summary>
         /// Value.

@@ -281,9 +281,7 @@ public struct LuminousIntensityKilocandelaValue :
     /// </summary>
     public LuminousIntensityKilocandelaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        // Parsing by dimension, not by unit, accepts text in any LuminousIntensity unit; the next
-        // line rescales it to kilocandela.
-        var ddv = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences);
+        var ddv = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Kilocandela, provider, preferences);
         Value = ddv.ConvertTo((DimUnitId)LuminousIntensityUnit.Kilocandela).Value;
     }
 

@@ -205,7 +205,7 @@ namespace Melnotro.Data.Dimensional
         /// Initializes a new instance of LuminousIntensityMegacandelaValue structure by parsing a string.
         /// </summary>
         public LuminousIntensityMegacandelaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) =>
-            Value = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences).ConvertTo((DimUnitId)LuminousIntensityUnit.Megacandela).Value;
+            Value = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Megacandela, provider, preferences).ConvertTo((DimUnitId)LuminousIntensityUnit.Megacandela).Value;
 
         /// <summary>
         /// Value.

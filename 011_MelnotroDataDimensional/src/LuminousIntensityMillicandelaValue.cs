@@ -337,9 +337,7 @@ public struct LuminousIntensityMillicandelaValue
 	/// </summary>
 	public LuminousIntensityMillicandelaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 	{
-		// Unlike Parse, this form is bound only to the dimension, not to a default unit, so how
-		// unitless text is treated depends on DimValue.Parse.
-		var dimVal = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences);
+		var dimVal = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Millicandela, provider, preferences);
 		Value = dimVal.ConvertTo(LuminousIntensityUnit.Millicandela).Value;
 	}
 

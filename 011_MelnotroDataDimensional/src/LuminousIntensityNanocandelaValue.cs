@@ -142,7 +142,7 @@ partial struct LuminousIntensityNanocandelaValue
     /// </summary>
     public LuminousIntensityNanocandelaValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        var dv = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Nanocandela, provider, preferences);
         Value = dv.ConvertTo((DimUnitId)LuminousIntensityUnit.Nanocandela).Value;
     }
 

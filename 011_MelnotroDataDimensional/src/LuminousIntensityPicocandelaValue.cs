@@ -140,7 +140,7 @@ partial struct LuminousIntensityPicocandelaValue
     /// </summary>
     public LuminousIntensityPicocandelaValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        var dv = DimValue.Parse(s, Dimension.LuminousIntensity, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)LuminousIntensityUnit.Picocandela, provider, preferences);
         Value = dv.ConvertTo((DimUnitId)LuminousIntensityUnit.Picocandela).Value;
     }
 

@@ -366,7 +366,7 @@ namespace Melnotro.Data.Dimensional
 			// unit id. The parsed unit can be any magnetic field intensity unit and is converted
 			// afterwards.
 			var x = DimValue.Parse( s,
-					Dimension.MagneticFieldIntensity,
+					(DimUnitId)MagneticFieldIntensityUnit.AmperePerMetre,
 					provider,
 					preferences );
 			// Rescaling to ampere per metre keeps the rule that Value is always in this type's

@@ -218,9 +218,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MagneticFieldIntensityMegaamperePerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Accepts text in any unit of the dimension, then converts it. For example, "500 kA/m"
-            // gives Value 0.5. Text in another dimension fails inside DimValue.Parse.
-            DimValue v = DimValue.Parse(s, Dimension.MagneticFieldIntensity, provider, preferences);
+            DimValue v = DimValue.Parse(s, (DimUnitId)MagneticFieldIntensityUnit.MegaamperePerMetre, provider, preferences);
             Value = v.ConvertTo((DimUnitId)MagneticFieldIntensityUnit.MegaamperePerMetre).Value;
         }
     

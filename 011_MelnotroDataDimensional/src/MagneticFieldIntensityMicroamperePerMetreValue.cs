@@ -214,7 +214,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MagneticFieldIntensityMicroamperePerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dv = DimValue.Parse(s, Dimension.MagneticFieldIntensity, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MagneticFieldIntensityUnit.MicroamperePerMetre, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)MagneticFieldIntensityUnit.MicroamperePerMetre).Value;
         }
 

@@ -358,7 +358,7 @@ namespace Melnotro.Data.Dimensional
 			// Parsing is constrained by dimension, not by a default unit, so the text may name any
 			// magnetic field intensity unit.
 			var x = DimValue.Parse( s,
-					Dimension.MagneticFieldIntensity,
+					(DimUnitId)MagneticFieldIntensityUnit.MilliamperePerMetre,
 					provider,
 					preferences );
 			// Rescales so that Value is always in milliampere per metre. For example, "1 A/m"

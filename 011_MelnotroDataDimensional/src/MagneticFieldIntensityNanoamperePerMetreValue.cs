@@ -214,7 +214,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MagneticFieldIntensityNanoamperePerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dv = DimValue.Parse(s, Dimension.MagneticFieldIntensity, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MagneticFieldIntensityUnit.NanoamperePerMetre, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)MagneticFieldIntensityUnit.NanoamperePerMetre).Value;
         }
 

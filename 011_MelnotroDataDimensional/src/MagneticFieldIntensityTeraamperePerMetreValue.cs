@@ -150,7 +150,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MagneticFieldIntensityTeraamperePerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue value = DimValue.Parse(s, Dimension.MagneticFieldIntensity, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)MagneticFieldIntensityUnit.TeraamperePerMetre, provider, preferences);
             Value = value.ConvertTo((DimUnitId)MagneticFieldIntensityUnit.TeraamperePerMetre).Value;
         }
         #endregion Constructors

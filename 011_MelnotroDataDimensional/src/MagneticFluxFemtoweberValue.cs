@@ -413,9 +413,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="FormatException">Thrown when the string cannot be parsed</exception>
         public MagneticFluxFemtoweberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses by dimension rather than by default unit, so the text is
-            // resolved as some magnetic flux unit before rescaling.
-            var dim = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+            var dim = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Femtoweber, provider, preferences);
             // The stored number is always in femtoweber, whatever unit the text used.
             Value = dim.ConvertTo((DimUnitId)MagneticFluxUnit.Femtoweber).Value;
         }

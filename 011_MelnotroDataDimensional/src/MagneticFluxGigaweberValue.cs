@@ -379,9 +379,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Preferences for parsing and formatting</param>
         public MagneticFluxGigaweberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
         {
-            // The text is parsed against the flux dimension, so any flux unit is accepted and
-            // rescaled; "3000 MWb" gives 3.
-            var dv = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Gigaweber, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)MagneticFluxUnit.Gigaweber).Value;
         }
 

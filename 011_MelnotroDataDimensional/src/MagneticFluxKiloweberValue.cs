@@ -407,9 +407,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="FormatException">Thrown when the string cannot be parsed</exception>
         public MagneticFluxKiloweberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses by dimension rather than by default unit, so the text is resolved as
-            // some magnetic flux unit first.
-            var dim = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+            var dim = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Kiloweber, provider, preferences);
             // The stored number is always in kiloweber, whatever unit the text used.
             Value = dim.ConvertTo((DimUnitId)MagneticFluxUnit.Kiloweber).Value;
         }

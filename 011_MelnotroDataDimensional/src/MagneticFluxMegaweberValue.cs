@@ -386,9 +386,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Preferences for parsing and formatting</param>
         public MagneticFluxMegaweberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
         {
-            // The text is parsed against the flux dimension rather than a fixed unit, so any flux
-            // unit in it is accepted and then rescaled; "2 GWb" gives 2000.
-            var dv = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Megaweber, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)MagneticFluxUnit.Megaweber).Value;
         }
 

@@ -340,9 +340,7 @@ public struct MagneticFluxMicroweberValue : IDimValue, IComparable, IFormattable
     /// </summary>
     public MagneticFluxMicroweberValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        // The parser is bound to the magnetic flux dimension rather than to a unit, so any flux
-        // unit is accepted and then rescaled.
-        var dimValue = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+        var dimValue = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Microweber, provider, preferences);
         Value = dimValue.ConvertTo((DimUnitId)MagneticFluxUnit.Microweber).Value;
     }
 

@@ -225,7 +225,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public MagneticFluxNanoweberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			DimValue dv = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Nanoweber, provider, preferences);
 
 			Value = dv.ConvertTo((DimUnitId)MagneticFluxUnit.Nanoweber).Value;
 		}

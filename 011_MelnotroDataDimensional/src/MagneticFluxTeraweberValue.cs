@@ -319,9 +319,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MagneticFluxTeraweberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses by dimension rather than by unit, so text in any flux unit
-            // is accepted. The next line converts the result to teraweber.
-            var parsed = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Teraweber, provider, preferences);
             Value = parsed.ConvertTo(MagneticFluxUnit.Teraweber).Value;
         }
         #endregion

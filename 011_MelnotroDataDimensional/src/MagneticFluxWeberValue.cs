@@ -221,7 +221,7 @@ public struct MagneticFluxWeberValue : IDimValue, IComparable, IFormattable, ICo
     public MagneticFluxWeberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {
         // Any flux unit is accepted in the text; the next step brings it into webers.
-        var temp = DimValue.Parse(s, Dimension.MagneticFlux, provider, preferences);
+        var temp = DimValue.Parse(s, (DimUnitId)MagneticFluxUnit.Weber, provider, preferences);
 
         // ReSharper disable once PossiblyMistakenUseOfParamsMethod // IDimUnit is not an Enum.
         Value = temp.ConvertTo((DimUnitId) MagneticFluxUnit.Weber).Value;

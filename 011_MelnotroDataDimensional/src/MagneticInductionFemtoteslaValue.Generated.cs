@@ -385,9 +385,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Dimensional preferences to be considered for parsing. May be null.</param>
         public MagneticInductionFemtoteslaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing by dimension, not by unit, accepts any magnetic induction unit written in
-            // the string and rescales it below.
-            DimValue dv = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Femtotesla, provider, preferences);
             Value = dv.ConvertTo(MagneticInductionUnit.Femtotesla).Value;
         }
 

@@ -182,9 +182,7 @@ namespace Melnotro.Data.Dimensional
 
         public MagneticInductionMicroteslaValue (string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, no default unit is passed here, only the required dimension. The
-            // parsed value is then rescaled to microtesla.
-            var v = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+            var v = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Microtesla, provider, preferences);
             Value = v.ConvertTo((DimUnitId)MagneticInductionUnit.Microtesla).Value;
         }
 

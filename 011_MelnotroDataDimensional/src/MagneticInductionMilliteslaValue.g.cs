@@ -136,7 +136,7 @@ public struct MagneticInductionMilliteslaValue: IDimValue, IComparable, IFormatt
 
     public MagneticInductionMilliteslaValue(String s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var dv = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Millitesla, provider, preferences);
         Value = dv.ConvertTo((DimUnitId)MagneticInductionUnit.Millitesla).Value;
     }
     #endregion

@@ -181,9 +181,7 @@ namespace Melnotro.Data.Dimensional
 
         public MagneticInductionNanoteslaValue (string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, no default unit is passed here, only the required dimension. The
-            // parsed value is then rescaled to nanotesla.
-            var v = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+            var v = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Nanotesla, provider, preferences);
             Value = v.ConvertTo((DimUnitId)MagneticInductionUnit.Nanotesla).Value;
         }
 

@@ -136,7 +136,7 @@ public struct MagneticInductionTeslaValue: IDimValue, IComparable, IFormattable,
 
     public MagneticInductionTeslaValue(String s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
     {
-        var dv = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Tesla, provider, preferences);
         Value = dv.ConvertTo((DimUnitId)MagneticInductionUnit.Tesla).Value;
     }
     #endregion

@@ -243,9 +243,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="FormatException">Thrown if the string is malformatted or inconsistent.</exception>
         public MagneticInductionGigateslaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses by dimension rather than by unit id, so any magnetic induction unit in
-            // the string is accepted.
-            var value = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Gigatesla, provider, preferences);
       
             // The parsed value is converted so that the stored number is in gigatesla.
             Value = value.ConvertTo((DimUnitId)MagneticInductionUnit.Gigatesla).Value;
@@ -755,9 +753,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="FormatException">Thrown if the string is malformatted or inconsistent.</exception>
         public MagneticInductionTerateslaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses by dimension rather than by unit id, so any magnetic induction unit in
-            // the string is accepted.
-            var value = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Teratesla, provider, preferences);
       
             // The parsed value is converted so that the stored number is in teratesla.
             Value = value.ConvertTo((DimUnitId)MagneticInductionUnit.Teratesla).Value;

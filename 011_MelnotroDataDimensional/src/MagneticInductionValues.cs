@@ -796,11 +796,7 @@ namespace Melnotro.Data.Dimensional
 		public MagneticInductionKiloteslaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			:this()
 		{
-			// The text may carry any magnetic induction unit, because it is parsed against the
-			// dimension rather than a fixed unit. The result is then converted, so "2.5 MT" stores
-			// 2500 here. A string of another dimension fails inside DimValue.Parse before any
-			// value is assigned.
-			var temp = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+			var temp = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Kilotesla, provider, preferences);
 			Value = temp.ConvertTo(MagneticInductionUnit.Kilotesla).Value;
 		}
 
@@ -1894,10 +1890,7 @@ namespace Melnotro.Data.Dimensional
 		public MagneticInductionMegateslaValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			:this()
 		{
-			// The text may carry any magnetic induction unit, because it is parsed against the
-			// dimension rather than a fixed unit. The result is then converted, so "2500 kT"
-			// stores 2.5 here.
-			var temp = DimValue.Parse(s, Dimension.MagneticInduction, provider, preferences);
+			var temp = DimValue.Parse(s, (DimUnitId)MagneticInductionUnit.Megatesla, provider, preferences);
 			Value = temp.ConvertTo(MagneticInductionUnit.Megatesla).Value;
 		}
 

@@ -170,7 +170,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The text may be in any mass unit and is converted afterwards. For example, "0.25 kg"
             // gives Value 250.
-            var dv = DimValue.Parse(s, Dimension.Mass, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MassUnit.Gram, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)MassUnit.Gram).Value;
         }
 

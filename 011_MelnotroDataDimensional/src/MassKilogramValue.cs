@@ -162,7 +162,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The text may be in any mass unit and is converted afterwards. For example, "500 g"
             // gives Value 0.5.
-            var dv = DimValue.Parse(s, Dimension.Mass, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MassUnit.Kilogram, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)MassUnit.Kilogram).Value;
         }
 

@@ -226,9 +226,7 @@ namespace Melnotro.Data.Dimensional
 
         public MassPoundValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            // Unlike Parse, this passes only the mass dimension and no default unit, so how
-            // unitless text is read is left to the general parser.
-            var dv = DimValue.Parse(s, Dimension.Mass, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MassUnit.Pound, provider, preferences);
             Value = dv.ConvertTo(MassUnit.Pound).Value;
         }
 

@@ -211,7 +211,7 @@ public struct MassMicrogramValue : IDimValue, IComparable, IFormattable, IConver
     /// </summary>
     public MassMicrogramValue(string s, IFormatProvider /*? extnull */ provider = null,
         IDimPreferences /*? extnull */ preferences = null) : this() {
-      var dv = DimValue.Parse(s, Dimension.Mass, provider, preferences);
+      var dv = DimValue.Parse(s, (DimUnitId)MassUnit.Microgram, provider, preferences);
       this.Value = dv.ConvertTo((DimUnitId) MassUnit.Microgram).Value;
     }
 
@@ -639,7 +639,7 @@ public struct MassNanogramValue : IDimValue, IComparable, IFormattable, IConvert
     /// </summary>
     public MassNanogramValue(string s, IFormatProvider /*? extnull */ provider = null,
         IDimPreferences /*? extnull */ preferences = null) : this() {
-      var dv = DimValue.Parse(s, Dimension.Mass, provider, preferences);
+      var dv = DimValue.Parse(s, (DimUnitId)MassUnit.Nanogram, provider, preferences);
       this.Value = dv.ConvertTo((DimUnitId) MassUnit.Nanogram).Value;
     }
 

@@ -12,7 +12,7 @@ namespace Melnotro.Data.Dimensional {
         }
 
         public DataTransferRateBitPerSecondValue (string s, System.IFormatProvider provider = null, IDimPreferences preferences = null) {
-            var dimValue = DimValue.Parse(s, Dimension.DataTransferRate, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)DataTransferRateUnit.BitPerSecond, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)DataTransferRateUnit.BitPerSecond).Value;
         }
 

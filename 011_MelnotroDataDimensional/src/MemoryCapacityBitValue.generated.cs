@@ -123,9 +123,7 @@ public struct MemoryCapacityBitValue: IDimValue, IComparable, IFormattable, ICon
     }
 
     public MemoryCapacityBitValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null) {
-        // This constructor parses against the dimension rather than a default unit, so the text
-        // must itself give a unit of memory capacity.
-        DimValue dimValue = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+        DimValue dimValue = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Bit, provider, preferences);
         Value = dimValue.ConvertTo((DimUnitId)MemoryCapacityUnit.Bit).Value;
     }
    

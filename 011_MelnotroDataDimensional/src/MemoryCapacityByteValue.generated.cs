@@ -123,9 +123,7 @@ public struct MemoryCapacityByteValue: IDimValue, IComparable, IFormattable, ICo
     }
 
     public MemoryCapacityByteValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null) {
-        // This constructor parses against the dimension rather than a default unit, so the text
-        // must itself give a unit of memory capacity.
-        DimValue dimValue = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+        DimValue dimValue = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Byte, provider, preferences);
         Value = dimValue.ConvertTo((DimUnitId)MemoryCapacityUnit.Byte).Value;
     }
    

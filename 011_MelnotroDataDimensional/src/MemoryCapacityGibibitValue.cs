@@ -611,9 +611,7 @@ namespace Melnotro.Data.Dimensional
 		/// </exception>	
 		public MemoryCapacityGibibitValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Unlike Parse, this constructor passes the dimension rather than a default unit, so
-			// the text is read against the memory capacity dimension.
-			DimValue dimValue = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+			DimValue dimValue = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Gibibit, provider, preferences);
 			// The parsed value is rescaled into Gibibit before it is stored.
 			Value = dimValue.ConvertTo((DimUnitId)MemoryCapacityUnit.Gibibit).Value;
 		}

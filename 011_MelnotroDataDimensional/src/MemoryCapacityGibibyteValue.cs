@@ -375,9 +375,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The parsing preferences.</param>
         public MemoryCapacityGibibyteValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text is parsed by dimension, so any memory capacity unit written in it is
-            // accepted. The number is then rescaled to gibibytes on the next line.
-            var value = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Gibibyte, provider, preferences);
             // This conversion keeps the invariant that Value is always in gibibytes. Example: text
             // stating 2048 MiB stores 2.
             Value = value.ConvertTo((DimUnitId) MemoryCapacityUnit.Gibibyte).Value;

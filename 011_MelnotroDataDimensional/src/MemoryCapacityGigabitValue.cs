@@ -201,7 +201,7 @@ public struct MemoryCapacityGigabitValue : IDimValue, IComparable, IFormattable,
     /// </summary>
     public MemoryCapacityGigabitValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        DimValue parsed = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+        DimValue parsed = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Gigabit, provider, preferences);
         Value = parsed.ConvertTo((DimUnitId)MemoryCapacityUnit.Gigabit).Value;
     }
 

@@ -223,7 +223,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MemoryCapacityGigabyteValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
         {
-            DimValue tmpDv = DimValue.Parse( s, Dimension.MemoryCapacity, provider, preferences );
+            DimValue tmpDv = DimValue.Parse( s, (DimUnitId)MemoryCapacityUnit.Gigabyte, provider, preferences );
             Value = tmpDv.ConvertTo( (DimUnitId)MemoryCapacityUnit.Gigabyte ).Value;
         }
 

@@ -266,9 +266,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The user preferences to use.</param>
         public MemoryCapacityKibibyteValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor accepts any memory-capacity unit, which TryParse and Parse do not
-            // promise. They pass the kibibyte unit id as context instead of the dimension.
-            var value = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Kibibyte, provider, preferences);
             // The parsed value is normalized to kibibytes. For example, "2 MiB" is stored as 2048.
             Value = value.ConvertTo(MemoryCapacityUnit.Kibibyte).Value;
         }

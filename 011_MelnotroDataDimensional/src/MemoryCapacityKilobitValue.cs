@@ -212,7 +212,7 @@ namespace Melnotro.Data.Dimensional
         public MemoryCapacityKilobitValue (string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // Accepts text in any memory-capacity unit and stores the Kilobit equivalent.
-            DimValue dv = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Kilobit, provider, preferences);
             Value = dv.ConvertTo (MemoryCapacityUnit.Kilobit).Value;
         }
 

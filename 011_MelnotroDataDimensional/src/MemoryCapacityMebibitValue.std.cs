@@ -27,9 +27,7 @@ namespace Melnotro.Data.Dimensional
     public MemoryCapacityMebibitValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
       : this()
     {
-      // This constructor parses against the whole MemoryCapacity dimension instead of a default
-      // unit, so its handling of unitless input may differ from Parse.
-      DimValue dimValue = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+      DimValue dimValue = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Mebibit, provider, preferences);
       // Whatever unit the string held, Value is stored in mebibits.
       Value = dimValue.ConvertTo((DimUnitId)MemoryCapacityUnit.Mebibit).Value;
     }

@@ -266,9 +266,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The user preferences to use.</param>
         public MemoryCapacityMebibyteValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor accepts any memory-capacity unit, which TryParse and Parse do not
-            // promise. They pass the mebibyte unit id as context instead of the dimension.
-            var value = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Mebibyte, provider, preferences);
             // The parsed value is normalized to mebibytes. For example, "512 KiB" is stored as
             // 0.5.
             Value = value.ConvertTo(MemoryCapacityUnit.Mebibyte).Value;

@@ -198,7 +198,7 @@ namespace Melnotro.Data.Dimensional
         public MemoryCapacityMegabitValue (string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // Text may use any memory-capacity unit; the Megabit equivalent is kept.
-            DimValue dv = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Megabit, provider, preferences);
             Value = dv.ConvertTo (MemoryCapacityUnit.Megabit).Value;
         }
 

@@ -369,9 +369,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The parsing preferences.</param>
         public MemoryCapacityTebibyteValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text is parsed by dimension, so any memory capacity unit written in it is
-            // accepted. The next line then rescales it to tebibytes.
-            var value = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Tebibyte, provider, preferences);
             // This keeps the invariant that Value is always in tebibytes. Example: text stating
             // 512 GiB stores 0.5.
             Value = value.ConvertTo((DimUnitId) MemoryCapacityUnit.Tebibyte).Value;

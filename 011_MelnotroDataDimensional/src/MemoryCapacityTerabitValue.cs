@@ -201,7 +201,7 @@ public struct MemoryCapacityTerabitValue : IDimValue, IComparable, IFormattable,
     /// </summary>
     public MemoryCapacityTerabitValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        DimValue parsed = DimValue.Parse(s, Dimension.MemoryCapacity, provider, preferences);
+        DimValue parsed = DimValue.Parse(s, (DimUnitId)MemoryCapacityUnit.Terabit, provider, preferences);
         Value = parsed.ConvertTo((DimUnitId)MemoryCapacityUnit.Terabit).Value;
     }
 

@@ -223,7 +223,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public MemoryCapacityTerabyteValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
         {
-            DimValue tmpDv = DimValue.Parse( s, Dimension.MemoryCapacity, provider, preferences );
+            DimValue tmpDv = DimValue.Parse( s, (DimUnitId)MemoryCapacityUnit.Terabyte, provider, preferences );
             Value = tmpDv.ConvertTo( (DimUnitId)MemoryCapacityUnit.Terabyte ).Value;
         }
 

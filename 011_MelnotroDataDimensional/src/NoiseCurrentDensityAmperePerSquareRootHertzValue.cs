@@ -206,9 +206,7 @@ namespace Melnotro.Data.Dimensional
 
         public NoiseCurrentDensityAmperePerSquareRootHertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Text in any unit of this dimension is accepted. It is converted to
-            // AmperePerSquareRootHertz and only the number is stored.
-            var parseResult = DimValue.Parse(s, Dimension.NoiseCurrentDensity, provider, preferences);
+            var parseResult = DimValue.Parse(s, (DimUnitId)NoiseCurrentDensityUnit.AmperePerSquareRootHertz, provider, preferences);
             Value = parseResult.ConvertTo((DimUnitId)NoiseCurrentDensityUnit.AmperePerSquareRootHertz).Value;
         }
         #endregion

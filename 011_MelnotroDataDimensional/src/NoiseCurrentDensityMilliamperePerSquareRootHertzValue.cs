@@ -302,9 +302,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="FormatException">Invalid format.</exception>
         public NoiseCurrentDensityMilliamperePerSquareRootHertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is constrained by dimension, so the text may carry any noise current density
-            // unit.
-            var value = DimValue.Parse(s, Dimension.NoiseCurrentDensity, provider, preferences);
+            var value = DimValue.Parse(s, (DimUnitId)NoiseCurrentDensityUnit.MilliamperePerSquareRootHertz, provider, preferences);
             // The parsed value is rescaled, for example 3 microamperes per square root hertz
             // becomes 0.003.
             Value = value.ConvertTo((DimUnitId)NoiseCurrentDensityUnit.MilliamperePerSquareRootHertz).Value;

@@ -197,10 +197,7 @@ namespace Melnotro.Data.Dimensional
 
         public NoiseCurrentDensityPicoamperePerSquareRootHertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing here is by dimension, so text in any noise current density unit is accepted
-            // and then rescaled. Text that gives no unit is not given a default the way it is in
-            // Parse.
-            var baseDimValue = DimValue.Parse(s, Dimension.NoiseCurrentDensity, provider, preferences);
+            var baseDimValue = DimValue.Parse(s, (DimUnitId)NoiseCurrentDensityUnit.PicoamperePerSquareRootHertz, provider, preferences);
             Value = baseDimValue.ConvertTo((DimUnitId)NoiseCurrentDensityUnit.PicoamperePerSquareRootHertz).Value;
         }
 

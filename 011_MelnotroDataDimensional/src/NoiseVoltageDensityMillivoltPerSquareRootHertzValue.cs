@@ -331,9 +331,7 @@ namespace Melnotro.Data.Dimensional
         /// </remarks>
         public NoiseVoltageDensityMillivoltPerSquareRootHertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this is given the dimension rather than a default unit, so the text is
-            // checked against the noise voltage density dimension.
-            var dv = DimValue.Parse(s, Dimension.NoiseVoltageDensity, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)NoiseVoltageDensityUnit.MillivoltPerSquareRootHertz, provider, preferences);
             // Whatever unit the text used, the stored number is rescaled to millivolts per root
             // hertz.
             Value = dv.ConvertTo((DimUnitId) NoiseVoltageDensityUnit.MillivoltPerSquareRootHertz).Value;

@@ -423,9 +423,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">A <see cref="IDimPreferences"/> object retrieved from a service or context that has preferences on e.g. templates.</param>
 		public NoiseVoltageDensityNanovoltPerSquareRootHertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Parsing is tied to the noise voltage density dimension here, instead of to a default
-			// unit as in Parse.
-			DimValue dv = DimValue.Parse(s, Dimension.NoiseVoltageDensity, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)NoiseVoltageDensityUnit.NanovoltPerSquareRootHertz, provider, preferences);
 			// Whatever unit the text carried is converted into nanovolts per root hertz, so, for
 			// example, text giving 1 µV/√Hz would be stored as 1000.
 			Value = dv.ConvertTo((DimUnitId)NoiseVoltageDensityUnit.NanovoltPerSquareRootHertz).Value;

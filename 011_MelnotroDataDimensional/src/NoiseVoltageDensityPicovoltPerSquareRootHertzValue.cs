@@ -423,9 +423,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">A <see cref="IDimPreferences"/> object retrieved from a service or context that has preferences on e.g. templates.</param>
 		public NoiseVoltageDensityPicovoltPerSquareRootHertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Parsing is tied to the noise voltage density dimension here, instead of to a default
-			// unit as in Parse.
-			DimValue dv = DimValue.Parse(s, Dimension.NoiseVoltageDensity, provider, preferences);
+			DimValue dv = DimValue.Parse(s, (DimUnitId)NoiseVoltageDensityUnit.PicovoltPerSquareRootHertz, provider, preferences);
 			// Whatever unit the text carried is converted, so text giving 2 nV/√Hz would be stored
 			// as 2000.
 			Value = dv.ConvertTo((DimUnitId)NoiseVoltageDensityUnit.PicovoltPerSquareRootHertz).Value;

@@ -182,10 +182,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Formatting preferences to use, or null to use default.</param>
         public NoiseVoltageDensityVoltPerSquareRootHertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor accepts any unit of the dimension and then converts.
-            // For example, text in a scaled unit ends up as its equivalent number in volts per
-            // square-root hertz.
-            var dv = DimValue.Parse(s, Dimension.NoiseVoltageDensity, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)NoiseVoltageDensityUnit.VoltPerSquareRootHertz, provider, preferences);
             Value = dv.ConvertTo((DimUnitId) NoiseVoltageDensityUnit.VoltPerSquareRootHertz).Value;
         }
 

@@ -361,9 +361,7 @@ public struct PowerGigawattValue : IDimValue, IComparable, IFormattable, IConver
     /// <exception cref="FormatException"> Thrown when <paramref name="s"/> could not correctly be parsed.</exception>
     public PowerGigawattValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        // This parses against the Power dimension rather than a default unit, so it is stricter
-        // than Parse(string) about the unit in the text.
-        var rawResult = DimValue.Parse(s, Dimension.Power, provider, preferences);
+        var rawResult = DimValue.Parse(s, (DimUnitId)PowerUnit.Gigawatt, provider, preferences);
         // Whatever power unit the text names, the number is stored rescaled to gigawatts; "1 TW"
         // is stored as 1000.
         Value = rawResult.ConvertTo((DimUnitId)PowerUnit.Gigawatt).Value;

@@ -334,7 +334,7 @@ namespace Melnotro.Data.Dimensional
 		public PowerKilowattValue(string s, System.IFormatProvider provider = null, Melnotro.Data.Dimensional.IDimPreferences preferences = null)
 		{
 			// Any power unit in the text is accepted and then rescaled, so "2 MW" stores 2000.
-			Melnotro.Data.Dimensional.DimValue value = Melnotro.Data.Dimensional.DimValue.Parse(s, Melnotro.Data.Dimensional.Dimension.Power, provider, preferences);
+			Melnotro.Data.Dimensional.DimValue value = Melnotro.Data.Dimensional.DimValue.Parse(s, (Melnotro.Data.Dimensional.DimUnitId)Melnotro.Data.Dimensional.PowerUnit.Kilowatt, provider, preferences);
 			Value = value.ConvertTo((Melnotro.Data.Dimensional.DimUnitId)Melnotro.Data.Dimensional.PowerUnit.Kilowatt).Value;
 		}
 

@@ -331,7 +331,7 @@ namespace Melnotro.Data.Dimensional
 		public PowerMegawattValue(string s, System.IFormatProvider provider = null, Melnotro.Data.Dimensional.IDimPreferences preferences = null)
 		{
 			// Any power unit in the text is accepted and then rescaled, so "500 kW" stores 0.5.
-			Melnotro.Data.Dimensional.DimValue value = Melnotro.Data.Dimensional.DimValue.Parse(s, Melnotro.Data.Dimensional.Dimension.Power, provider, preferences);
+			Melnotro.Data.Dimensional.DimValue value = Melnotro.Data.Dimensional.DimValue.Parse(s, (Melnotro.Data.Dimensional.DimUnitId)Melnotro.Data.Dimensional.PowerUnit.Megawatt, provider, preferences);
 			Value = value.ConvertTo((Melnotro.Data.Dimensional.DimUnitId)Melnotro.Data.Dimensional.PowerUnit.Megawatt).Value;
 		}
 

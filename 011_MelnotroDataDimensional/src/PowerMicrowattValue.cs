@@ -147,7 +147,7 @@ namespace Melnotro.Data.Dimensional
         /// default unit, and then rescaled to microwatts.
         /// </summary>
         public PowerMicrowattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this() {
-            var dv = DimValue.Parse(s, Dimension.Power, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)PowerUnit.Microwatt, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)PowerUnit.Microwatt).Value;
         }
 

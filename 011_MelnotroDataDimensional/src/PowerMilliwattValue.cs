@@ -321,9 +321,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The unit preferences.</param>
         public PowerMilliwattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is constrained by dimension, not by unit, so text in watts or in any other
-            // power unit is accepted.
-            DimValue parsedDimValue = DimValue.Parse(s, Dimension.Power, provider, preferences);
+            DimValue parsedDimValue = DimValue.Parse(s, (DimUnitId)PowerUnit.Milliwatt, provider, preferences);
             // The parsed amount is normalized to milliwatts, so an input of 1.5 watts is stored as
             // 1500.
             Value = parsedDimValue.ConvertTo((DimUnitId)PowerUnit.Milliwatt).Value;

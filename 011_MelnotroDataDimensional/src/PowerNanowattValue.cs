@@ -138,7 +138,7 @@ namespace Melnotro.Data.Dimensional
         /// Text must carry a power unit. It is rescaled to nanowatts after parsing.
         /// </summary>
         public PowerNanowattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this() {
-            var dv = DimValue.Parse(s, Dimension.Power, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)PowerUnit.Nanowatt, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)PowerUnit.Nanowatt).Value;
         }
 

@@ -355,9 +355,7 @@ public struct PowerTerawattValue : IDimValue, IComparable, IFormattable, IConver
     /// <exception cref="FormatException"> Thrown when <paramref name="s"/> could not correctly be parsed.</exception>
     public PowerTerawattValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        // This parses against the Power dimension rather than a default unit, so it is stricter
-        // than Parse(string).
-        var rawResult = DimValue.Parse(s, Dimension.Power, provider, preferences);
+        var rawResult = DimValue.Parse(s, (DimUnitId)PowerUnit.Terawatt, provider, preferences);
         // Whatever power unit the text names, the number is stored rescaled to terawatts; "1 TW"
         // is stored as 1.
         Value = rawResult.ConvertTo((DimUnitId)PowerUnit.Terawatt).Value;

@@ -320,9 +320,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The unit preferences.</param>
         public PowerWattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is constrained by dimension, not by unit, so any power unit in the text is
-            // accepted.
-            DimValue parsedDimValue = DimValue.Parse(s, Dimension.Power, provider, preferences);
+            DimValue parsedDimValue = DimValue.Parse(s, (DimUnitId)PowerUnit.Watt, provider, preferences);
             // The parsed amount is normalized to watts, so "1500 mW"-style input ends up as 1.5.
             Value = parsedDimValue.ConvertTo((DimUnitId)PowerUnit.Watt).Value;
         }

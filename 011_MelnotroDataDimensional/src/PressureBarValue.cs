@@ -249,7 +249,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressureBarValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue tmp = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            DimValue tmp = DimValue.Parse(s, (DimUnitId)PressureUnit.Bar, provider, preferences);
             Value = tmp.ConvertTo(PressureUnit.Bar).Value;
         }
 

@@ -206,7 +206,7 @@ namespace Melnotro.Data.Dimensional
         public PressureFemtobarValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            DimValue value = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)PressureUnit.Femtobar, provider, preferences);
             Value = value.ConvertTo((DimUnitId)PressureUnit.Femtobar).Value;
         }
 

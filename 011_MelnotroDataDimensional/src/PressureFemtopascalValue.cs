@@ -227,7 +227,7 @@ namespace Melnotro.Data.Dimensional
 		public PressureFemtopascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()
 		{
-			var dimValue = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+			var dimValue = DimValue.Parse(s, (DimUnitId)PressureUnit.Femtopascal, provider, preferences);
 			Value = dimValue.ConvertTo((DimUnitId)PressureUnit.Femtopascal).Value;
 		}
 

@@ -222,7 +222,7 @@ public struct PressureGigabarValue : IDimValue, IComparable, IFormattable, IConv
     {
         // The text may name any pressure unit; a non-pressure unit or bad text makes the parse
         // throw.
-        var dv = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)PressureUnit.Gigabar, provider, preferences);
         Value = dv.ConvertTo((DimUnitId)PressureUnit.Gigabar).Value;
     }
 

@@ -246,7 +246,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The text must carry a pressure unit here; there is no gigapascal default as in
             // Parse.
-            var v = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var v = DimValue.Parse(s, (DimUnitId)PressureUnit.Gigapascal, provider, preferences);
             // The parsed value is stored in gigapascals, for example "750 MPa" becomes 0.75.
             Value = v.ConvertTo((DimUnitId)PressureUnit.Gigapascal).Value;
         }

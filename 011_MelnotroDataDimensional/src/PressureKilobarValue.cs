@@ -217,9 +217,7 @@ namespace Melnotro.Data.Dimensional
         public PressureKilobarValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Unlike Parse, the constructor asks only for the pressure dimension, so any pressure
-            // unit in the text is accepted and then rescaled to Kilobars.
-            var parsed = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)PressureUnit.Kilobar, provider, preferences);
             Value = parsed.ConvertTo((DimUnitId) PressureUnit.Kilobar).Value;
         }
 

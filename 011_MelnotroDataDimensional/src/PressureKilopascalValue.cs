@@ -220,7 +220,7 @@ namespace Melnotro.Data.Dimensional
 		public PressureKilopascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()
 		{
-			var dimValue = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+			var dimValue = DimValue.Parse(s, (DimUnitId)PressureUnit.Kilopascal, provider, preferences);
 			Value = dimValue.ConvertTo((DimUnitId)PressureUnit.Kilopascal).Value;
 		}
 

@@ -138,7 +138,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressureKilopoundPerSquareInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var result = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var result = DimValue.Parse(s, (DimUnitId)PressureUnit.KilopoundPerSquareInch, provider, preferences);
             Value = result.ConvertTo((DimUnitId)PressureUnit.KilopoundPerSquareInch).Value;
         }
 

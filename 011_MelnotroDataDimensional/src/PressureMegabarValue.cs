@@ -217,9 +217,7 @@ namespace Melnotro.Data.Dimensional
         public PressureMegabarValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // Unlike Parse, the constructor asks only for the pressure dimension, so any pressure
-            // unit in the text is accepted and then rescaled to Megabars.
-            var parsed = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)PressureUnit.Megabar, provider, preferences);
             Value = parsed.ConvertTo((DimUnitId) PressureUnit.Megabar).Value;
         }
 

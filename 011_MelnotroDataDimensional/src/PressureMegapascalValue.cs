@@ -245,10 +245,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences"></param>
         public PressureMegapascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Here the text must carry a pressure unit; there is no megapascal default as in
-            // Parse, so unitless text depends on how DimValue.Parse treats a bare number for a
-            // dimension.
-            var v = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var v = DimValue.Parse(s, (DimUnitId)PressureUnit.Megapascal, provider, preferences);
             // The parsed value is stored in megapascals, for example "3 GPa" becomes 3000.
             Value = v.ConvertTo((DimUnitId)PressureUnit.Megapascal).Value;
         }

@@ -266,7 +266,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressureMegapoundPerSquareInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue tmp = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            DimValue tmp = DimValue.Parse(s, (DimUnitId)PressureUnit.MegapoundPerSquareInch, provider, preferences);
             Value = tmp.ConvertTo(PressureUnit.MegapoundPerSquareInch).Value;
         }
 

@@ -455,9 +455,7 @@ public struct PressureMicrobarValue : IDimValue, IComparable, IFormattable, ICon
     /// </exception>
     public PressureMicrobarValue( string s, IFormatProvider? provider = null, IDimPreferences? preferences = null )
     {
-        // Unlike Parse, this constructor passes only the dimension, with no default unit. Any
-        // pressure unit in the text is accepted and rescaled. "1 Pa" gives 10.
-        DimValue dimValue = DimValue.Parse( s, Dimension.Pressure, provider, preferences );
+        DimValue dimValue = DimValue.Parse( s, (DimUnitId)PressureUnit.Microbar, provider, preferences );
         Value = dimValue.ConvertTo( PressureUnit.Microbar ).Value;
     }
 

@@ -279,7 +279,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Unlike Parse, there is no default unit here. The text is parsed as pressure and then
             // rescaled to micropascal.
-            var dimValue = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)PressureUnit.Micropascal, provider, preferences);
             
             Value = dimValue.ConvertTo((DimUnitId)PressureUnit.Micropascal).Value;
         }

@@ -287,9 +287,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressureMillipascalValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            // This constructor has no default unit, unlike Parse. The text is parsed against the
-            // pressure dimension, and the result is then rescaled to millipascal.
-            var dimValue = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)PressureUnit.Millipascal, provider, preferences);
             
             Value = dimValue.ConvertTo((DimUnitId)PressureUnit.Millipascal).Value;
         }

@@ -455,9 +455,7 @@ public struct PressureNanobarValue : IDimValue, IComparable, IFormattable, IConv
     /// </exception>
     public PressureNanobarValue( string s, IFormatProvider? provider = null, IDimPreferences? preferences = null )
     {
-        // Unlike Parse, this constructor passes only the dimension, with no default unit. Any
-        // pressure unit in the text is accepted and rescaled. "1 Pa" gives 10,000.
-        DimValue dimValue = DimValue.Parse( s, Dimension.Pressure, provider, preferences );
+        DimValue dimValue = DimValue.Parse( s, (DimUnitId)PressureUnit.Nanobar, provider, preferences );
         Value = dimValue.ConvertTo( PressureUnit.Nanobar ).Value;
     }
 

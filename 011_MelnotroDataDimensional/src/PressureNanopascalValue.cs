@@ -220,9 +220,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Defines the decimal precision and range for auto-selecting units along with grouping, prefixes and spacing.</param>
         public PressureNanopascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor parses by dimension, and the converted result is
-            // stored in nanopascal.
-            var parsed = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)PressureUnit.Nanopascal, provider, preferences);
             // Only the magnitude in nanopascal is kept, because the unit is fixed.
             Value = parsed.ConvertTo((DimUnitId)PressureUnit.Nanopascal).Value;
         }

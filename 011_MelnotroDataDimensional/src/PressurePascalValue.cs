@@ -158,7 +158,7 @@ namespace Melnotro.Data.Dimensional
         public PressurePascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // Text may name any pressure unit and is converted below. Unreadable text throws.
-            DimValue dv = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)PressureUnit.Pascal, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)PressureUnit.Pascal).Value;
         }
 

@@ -209,7 +209,7 @@ namespace Melnotro.Data.Dimensional
         public PressurePicobarValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            DimValue value = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)PressureUnit.Picobar, provider, preferences);
             Value = value.ConvertTo((DimUnitId)PressureUnit.Picobar).Value;
         }
 

@@ -221,9 +221,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Defines the decimal precision and range for auto-selecting units along with grouping, prefixes and spacing.</param>
         public PressurePicopascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor parses by dimension, and the converted result is
-            // stored in picopascal.
-            var parsed = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var parsed = DimValue.Parse(s, (DimUnitId)PressureUnit.Picopascal, provider, preferences);
             // Only the magnitude in picopascal is kept, because the unit is fixed.
             Value = parsed.ConvertTo((DimUnitId)PressureUnit.Picopascal).Value;
         }

@@ -142,7 +142,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressurePoundPerSquareInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var result = DimValue.Parse(s, Dimension.Pressure, provider, preferences);
+            var result = DimValue.Parse(s, (DimUnitId)PressureUnit.PoundPerSquareInch, provider, preferences);
             Value = result.ConvertTo((DimUnitId)PressureUnit.PoundPerSquareInch).Value;
         }
 

@@ -85,9 +85,7 @@ namespace Melnotro.Data.Dimensional
             => Value = value;
         public PropagationDelayMicrosecondPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor parses against the dimension rather than a default
-            // unit, so the text must name a propagation-delay unit that can be converted.
-            var dv = DimValue.Parse(s, Dimension.PropagationDelay, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)PropagationDelayUnit.MicrosecondPerMetre, provider, preferences);
             Value = dv.ConvertTo(PropagationDelayUnit.MicrosecondPerMetre).Value;
         }
         public double Value { get; set; }

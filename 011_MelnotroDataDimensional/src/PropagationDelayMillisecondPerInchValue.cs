@@ -373,9 +373,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Dimensional preferences to use.</param>
         public PropagationDelayMillisecondPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null )
         {
-            // The text is parsed against the dimension only, so a string in any propagation delay
-            // unit is accepted and then rescaled below.
-            var temp = DimValue.Parse( s, Dimension.PropagationDelay, provider, preferences );
+            var temp = DimValue.Parse( s, (DimUnitId)PropagationDelayUnit.MillisecondPerInch, provider, preferences );
             // Value is kept in milliseconds per inch whatever unit the string used.
             Value = temp.ConvertTo( ( DimUnitId ) PropagationDelayUnit.MillisecondPerInch ).Value;
         }

@@ -217,9 +217,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="provider">The provider to use to format the value or null to use default provider.</param>
         /// <param name="preferences">The preferences to use to format the value or null to use default preferences.</param>
         public PropagationDelayMillisecondPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            // Text in any propagation-delay unit is accepted; text of another dimension or
-            // unreadable text throws from the parser instead of giving zero.
-            DimValue value = DimValue.Parse(s, Dimension.PropagationDelay, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)PropagationDelayUnit.MillisecondPerMetre, provider, preferences);
             // The parsed quantity is rescaled, so "1 s/m" is stored as 1000 because a second is
             // 1000 ms.
             Value = value.ConvertTo(PropagationDelayMillisecondPerMetreUnit.Instance.Id).Value;

@@ -278,7 +278,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PropagationDelayNanosecondPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.PropagationDelay, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)PropagationDelayUnit.NanosecondPerInch, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)PropagationDelayUnit.NanosecondPerInch).Value;
         }
 

@@ -209,9 +209,7 @@ namespace Melnotro.Data.Dimensional
 		public PropagationDelayPicosecondPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()
 		{
-			// Parses any propagation delay unit the text names, then converts to picoseconds per
-			// inch. Text of another dimension fails inside Parse.
-			DimValue dimValue = DimValue.Parse(s, Dimension.PropagationDelay, provider, preferences);
+			DimValue dimValue = DimValue.Parse(s, (DimUnitId)PropagationDelayUnit.PicosecondPerInch, provider, preferences);
 			Value = dimValue.ConvertTo((DimUnitId)PropagationDelayUnit.PicosecondPerInch).Value;
 
 		}

@@ -217,9 +217,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="provider">The provider to use to format the value or null to use default provider.</param>
         /// <param name="preferences">The preferences to use to format the value or null to use default preferences.</param>
         public PropagationDelaySecondPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            // Text in any propagation-delay unit is accepted; text of another dimension or
-            // unreadable text throws from the parser rather than producing zero.
-            DimValue value = DimValue.Parse(s, Dimension.PropagationDelay, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)PropagationDelayUnit.SecondPerInch, provider, preferences);
             // The parsed quantity is rescaled, so "1 s/m" stores about 0.0254 because one inch is
             // 0.0254 m.
             Value = value.ConvertTo(PropagationDelaySecondPerInchUnit.Instance.Id).Value;

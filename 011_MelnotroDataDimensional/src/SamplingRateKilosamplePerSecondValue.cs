@@ -225,9 +225,7 @@ public struct SamplingRateKilosamplePerSecondValue : IDimValue, IComparable, IFo
     /// <exception cref="FormatException">If the string could not be parsed.</exception>
     public SamplingRateKilosamplePerSecondValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        // Parsing is limited to the sampling-rate dimension, so the text may name any unit of that
-        // dimension.
-        var value = DimValue.Parse(s, Dimension.SamplingRate, provider, preferences);
+        var value = DimValue.Parse(s, (DimUnitId)SamplingRateUnit.KilosamplePerSecond, provider, preferences);
         // The parsed quantity is normalised to kilosamples per second, so text giving 500 samples
         // per second is stored as 0.5.
         Value = value.ConvertTo((DimUnitId)SamplingRateUnit.KilosamplePerSecond).Value;

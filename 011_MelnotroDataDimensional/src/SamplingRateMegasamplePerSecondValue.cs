@@ -342,7 +342,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Any sampling rate unit in the text is accepted and converted to megasamples per
             // second; a null provider and null preferences are passed on as they are.
-            DimValue dimv = DimValue.Parse(s, Dimension.SamplingRate, provider, preferences);
+            DimValue dimv = DimValue.Parse(s, (DimUnitId)SamplingRateUnit.MegasamplePerSecond, provider, preferences);
             this.Value = dimv.ConvertTo((DimUnitId)SamplingRateUnit.MegasamplePerSecond).Value;
         }
 

@@ -225,9 +225,7 @@ public struct SamplingRateSamplePerSecondValue : IDimValue, IComparable, IFormat
     /// <exception cref="FormatException">If the string could not be parsed.</exception>
     public SamplingRateSamplePerSecondValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        // Parsing is limited to the sampling-rate dimension, so the text may name any unit of that
-        // dimension.
-        var value = DimValue.Parse(s, Dimension.SamplingRate, provider, preferences);
+        var value = DimValue.Parse(s, (DimUnitId)SamplingRateUnit.SamplePerSecond, provider, preferences);
         // The parsed quantity is normalised to samples per second because the struct stores only
         // the number.
         Value = value.ConvertTo((DimUnitId)SamplingRateUnit.SamplePerSecond).Value;

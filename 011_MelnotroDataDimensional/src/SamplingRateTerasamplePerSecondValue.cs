@@ -338,10 +338,7 @@ namespace Melnotro.Data.Dimensional
 
 		public SamplingRateTerasamplePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// This constructor passes the dimension, not this unit, as the parse context, so a
-			// number without a unit may be read in a different default unit than Parse(string)
-			// would use.
-			DimValue tempDimValue = DimValue.Parse(s, Dimension.SamplingRate, provider, preferences);
+			DimValue tempDimValue = DimValue.Parse(s, (DimUnitId)SamplingRateUnit.TerasamplePerSecond, provider, preferences);
 			// The parsed value is rescaled into terasample/s because this struct cannot store any
 			// other unit.
 			Value = tempDimValue.ConvertTo(SamplingRateUnit.TerasamplePerSecond).Value;

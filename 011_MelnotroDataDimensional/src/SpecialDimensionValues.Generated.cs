@@ -171,10 +171,7 @@ namespace Melnotro.Data.Dimensional
         }
         public PropagationDelaySecondPerMetreValue(string s, global::System.IFormatProvider provider = null, global::Melnotro.Data.Dimensional.IDimPreferences preferences = null)
         {
-            // Accepts text in any PropagationDelay unit and converts it, so the stored number is
-            // always in seconds per metre. This constructor parses by dimension, unlike Parse,
-            // which parses against the fixed unit id.
-            var dv = DimValue.Parse(s, Dimension.PropagationDelay, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)PropagationDelayUnit.SecondPerMetre, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)global::Melnotro.Data.Dimensional.PropagationDelayUnit.SecondPerMetre).Value;
         }
         public double Value { get; set; }

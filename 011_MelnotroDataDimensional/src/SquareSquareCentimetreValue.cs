@@ -246,7 +246,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public SquareSquareCentimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue val = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            DimValue val = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareCentimetre, provider, preferences);
             Value = val.ConvertTo((DimUnitId)SquareUnit.SquareCentimetre).Value;
         }
         #endregion

@@ -314,7 +314,7 @@ namespace Melnotro.Data.Dimensional
 			// This constructor accepts text in any square unit and rescales it to square
 			// decimetres, where Parse uses square decimetres only as the unit assumed when the
 			// text has none.
-			var dimVal = DimValue.Parse(s, Dimension.Square, provider, preferences);
+			var dimVal = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareDecimetre, provider, preferences);
 			// This should only allow for square based units
 			Value = dimVal.ConvertTo((DimUnitId)SquareUnit.SquareDecimetre).Value;
 		}

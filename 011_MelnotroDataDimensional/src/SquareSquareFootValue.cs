@@ -202,9 +202,7 @@ namespace Melnotro.Data.Dimensional
 
         public SquareSquareFootValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Here the text must carry an area unit, since only the dimension is given. For
-            // example, "1 sq mi" yields 27878400 square feet.
-            var dv = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareFoot, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)SquareUnit.SquareFoot).Value;
         }        
 

@@ -39,10 +39,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">An IDimPreferences or null</param>
         public SquareSquareInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text may carry any square unit; it is parsed against the square dimension and
-            // then converted, so input in another square unit ends up as the equivalent number of
-            // square inches.
-            var unitless = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            var unitless = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareInch, provider, preferences);
             // Only the converted number is kept, because the unit of this type is fixed to square
             // inches and cannot be stored per instance.
             Value = unitless.ConvertTo((DimUnitId)SquareUnit.SquareInch).Value;

@@ -208,7 +208,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Possible dimensional preferences used while parsing.</param>
         public SquareSquareKilometreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var parsedValue = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            var parsedValue = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareKilometre, provider, preferences);
             Value = parsedValue.ConvertTo((DimUnitId)SquareUnit.SquareKilometre).Value;
         }
 

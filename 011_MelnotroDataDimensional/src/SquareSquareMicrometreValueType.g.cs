@@ -207,7 +207,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">Possible dimensional preferences used while parsing.</param>
         public SquareSquareMicrometreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var parsedValue = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            var parsedValue = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareMicrometre, provider, preferences);
             Value = parsedValue.ConvertTo((DimUnitId)SquareUnit.SquareMicrometre).Value;
         }
 

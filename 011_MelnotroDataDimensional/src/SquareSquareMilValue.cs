@@ -39,10 +39,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">An IDimPreferences or null</param>
         public SquareSquareMilValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text may carry any square unit; it is parsed against the square dimension and
-            // then converted, so input in another square unit ends up as the equivalent number of
-            // square mils.
-            var unitless = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            var unitless = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareMil, provider, preferences);
             // Only the converted number is kept, because the unit of this type is fixed to square
             // mils and cannot be stored per instance.
             Value = unitless.ConvertTo((DimUnitId)SquareUnit.SquareMil).Value;

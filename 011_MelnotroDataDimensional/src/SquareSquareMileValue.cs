@@ -190,9 +190,7 @@ namespace Melnotro.Data.Dimensional
 
         public SquareSquareMileValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text must carry an area unit, since only the dimension is given here. For
-            // example, "27878400 sq ft" yields 1 square mile.
-            var dv = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareMile, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)SquareUnit.SquareMile).Value;
         }        
 

@@ -246,7 +246,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public SquareSquareMillimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue val = DimValue.Parse(s, Dimension.Square, provider, preferences);
+            DimValue val = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareMillimetre, provider, preferences);
             Value = val.ConvertTo((DimUnitId)SquareUnit.SquareMillimetre).Value;
         }
         #endregion

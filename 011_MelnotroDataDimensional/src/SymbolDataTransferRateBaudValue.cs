@@ -220,7 +220,7 @@ namespace Melnotro.Data.Dimensional
         public SymbolDataTransferRateBaudValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // Parse as general DimValue
-            DimValue dimValue = DimValue.Parse(s, Dimension.SymbolDataTransferRate, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)SymbolDataTransferRateUnit.Baud, provider, preferences);
             // Convert to expected unit if necessary
             Value = dimValue.ConvertTo((DimUnitId)SymbolDataTransferRateUnit.Baud).Value;
         }

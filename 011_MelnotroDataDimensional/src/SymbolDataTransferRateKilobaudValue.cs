@@ -215,7 +215,7 @@ namespace Melnotro.Data.Dimensional
         public SymbolDataTransferRateKilobaudValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             // Parse as general DimValue
-            DimValue dimValue = DimValue.Parse(s, Dimension.SymbolDataTransferRate, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)SymbolDataTransferRateUnit.Kilobaud, provider, preferences);
             // Convert to expected unit if necessary
             Value = dimValue.ConvertTo((DimUnitId)SymbolDataTransferRateUnit.Kilobaud).Value;
         }

@@ -218,7 +218,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public SymbolDataTransferRateMegabaudValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            DimValue dim = DimValue.Parse(s, Dimension.SymbolDataTransferRate, provider, preferences);
+            DimValue dim = DimValue.Parse(s, (DimUnitId)SymbolDataTransferRateUnit.Megabaud, provider, preferences);
             Value = dim.ConvertTo((DimUnitId)SymbolDataTransferRateUnit.Megabaud).Value;
         }
 

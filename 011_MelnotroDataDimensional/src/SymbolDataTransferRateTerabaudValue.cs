@@ -206,7 +206,7 @@ public struct SymbolDataTransferRateTerabaudValue : IDimValue, IComparable, IFor
         IFormatProvider provider = null,
         IDimPreferences preferences = null)
     {
-        var dv = DimValue.Parse(s, Dimension.SymbolDataTransferRate, provider, preferences);
+        var dv = DimValue.Parse(s, (DimUnitId)SymbolDataTransferRateUnit.Terabaud, provider, preferences);
         Value = dv.ConvertTo(SymbolDataTransferRateUnit.Terabaud).Value;
     }
 

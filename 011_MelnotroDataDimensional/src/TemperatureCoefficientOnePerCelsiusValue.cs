@@ -21,9 +21,7 @@ namespace Melnotro.Data.Dimensional
 
         public TemperatureCoefficientOnePerCelsiusValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
         {
-            // Accepts text in any unit of this dimension and converts it to per degree Celsius, so
-            // only the converted number is kept.
-            var res = DimValue.Parse( s, Dimension.TemperatureCoefficient, provider, preferences );
+            var res = DimValue.Parse( s, (DimUnitId)TemperatureCoefficientUnit.OnePerCelsius, provider, preferences );
             Value = res.ConvertTo((DimUnitId)TemperatureCoefficientUnit.OnePerCelsius).Value;
         }
 

@@ -266,7 +266,7 @@ namespace Melnotro.Data.Dimensional
             // The string may name any temperature-coefficient unit. The parsed value is then
             // converted, so a string given in another unit is stored rescaled to ppm per degree
             // Celsius.
-            var dimValue = DimValue.Parse(s, Dimension.TemperatureCoefficient, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)TemperatureCoefficientUnit.PpmPerCelsius, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)TemperatureCoefficientUnit.PpmPerCelsius).Value;
         }
         #endregion

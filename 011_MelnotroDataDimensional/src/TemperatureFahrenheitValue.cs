@@ -452,9 +452,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="System.OverflowException">Thrown when converting the specified value to returned value type.</exception>
 		public TemperatureFahrenheitValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
 		{
-			// The parse is limited to the temperature dimension and has no default unit, so the
-			// text must name a temperature unit for this overload.
-			DimValue value = DimValue.Parse(s, Dimension.Temperature, provider, preferences);
+			DimValue value = DimValue.Parse(s, (DimUnitId)TemperatureUnit.Fahrenheit, provider, preferences);
 			// Whatever unit was parsed, the stored number is rescaled to Fahrenheit.
 			Value = value.ConvertTo(TemperatureUnit.Fahrenheit).Value;
 		}

@@ -263,7 +263,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public ThermalConductivityWattPerMeterKelvinValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var dv = DimValue.Parse(s, Dimension.ThermalConductivity, provider, preferences);
+			var dv = DimValue.Parse(s, (DimUnitId)ThermalConductivityUnit.WattPerMeterKelvin, provider, preferences);
 			this.Value = dv.ConvertTo(ThermalConductivityUnit.WattPerMeterKelvin).Value;
 		}
 

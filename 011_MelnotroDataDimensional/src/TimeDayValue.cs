@@ -409,9 +409,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">A <see cref="IDimPreferences"/> used to specify string comparison rules.</param>
         public TimeDayValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses against the time dimension, then converts to days, so "48 h" is stored
-            // as 2.
-            DimValue dimValue = DimValue.Parse(s, Dimension.Time, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)TimeUnit.Day, provider, preferences);
 
             this.Value = dimValue.ConvertTo((DimUnitId)TimeUnit.Day).Value;
         }

@@ -215,7 +215,7 @@ public struct TimeFemtosecondValue : IDimValue, IComparable, IFormattable, IConv
     /// </summary>
     public TimeFemtosecondValue(string s, IFormatProvider provider = default, IDimPreferences preferences = default)
     {
-        var res = DimValue.Parse(s, Dimension.Time, provider, preferences);
+        var res = DimValue.Parse(s, (DimUnitId)TimeUnit.Femtosecond, provider, preferences);
         this.Value = res.ConvertTo((DimUnitId)TimeUnit.Femtosecond).Value;
     }
 

@@ -523,9 +523,7 @@ namespace Melnotro.Data.Dimensional
         /// </exception>
         public TimeGigasecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses against the time dimension rather than a default unit id, so
-            // text naming a unit of another dimension is rejected by the parser itself.
-            DimValue dv = DimValue.Parse(s, Dimension.Time, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)TimeUnit.Gigasecond, provider, preferences);
             // Whatever time unit the text used, the value is stored in gigaseconds, so "1 Ts"
             // stores 1000.
             Value = dv.ConvertTo(TimeUnit.Gigasecond).Value;

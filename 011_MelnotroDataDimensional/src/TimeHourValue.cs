@@ -413,9 +413,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">A <see cref="IDimPreferences"/> used to specify string comparison rules.</param>
         public TimeHourValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses against the time dimension, then converts to hours, so "90 min" is
-            // stored as 1.5.
-            DimValue dimValue = DimValue.Parse(s, Dimension.Time, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)TimeUnit.Hour, provider, preferences);
 
             this.Value = dimValue.ConvertTo((DimUnitId)TimeUnit.Hour).Value;
         }

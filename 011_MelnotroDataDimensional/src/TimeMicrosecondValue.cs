@@ -606,9 +606,7 @@ namespace Melnotro.Data.Dimensional
             IFormatProvider provider = null,
             IDimPreferences preferences = null) : this()
         {
-            // This parses against the time dimension rather than the microsecond unit id, which is
-            // what the static Parse methods use.
-            var dv = DimValue.Parse(s, Dimension.Time, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)TimeUnit.Microsecond, provider, preferences);
             // Any parsed time unit is rescaled into microseconds before it is stored.
             Value = dv.ConvertTo((DimUnitId) TimeUnit.Microsecond).Value;
         }

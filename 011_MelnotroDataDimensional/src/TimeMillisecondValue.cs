@@ -612,9 +612,7 @@ namespace Melnotro.Data.Dimensional
             IFormatProvider provider = null,
             IDimPreferences preferences = null) : this()
         {
-            // This constructor parses against the time dimension rather than the millisecond unit
-            // id, which is what the static Parse methods use.
-            var dv = DimValue.Parse(s, Dimension.Time, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)TimeUnit.Millisecond, provider, preferences);
             // The parsed value may be in any time unit, so it is rescaled into milliseconds before
             // it is stored.
             Value = dv.ConvertTo((DimUnitId) TimeUnit.Millisecond).Value;

@@ -419,9 +419,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">A <see cref="IDimPreferences"/> used to specify string comparison rules.</param>
         public TimeMinuteValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This parses against the time dimension instead of a unit id, then converts the
-            // result to minutes below, so "2 h" is stored as 120.
-            DimValue dimValue = DimValue.Parse(s, Dimension.Time, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)TimeUnit.Minute, provider, preferences);
 
             this.Value = dimValue.ConvertTo((DimUnitId)TimeUnit.Minute).Value;
         }

@@ -232,7 +232,7 @@ namespace Melnotro.Data.Dimensional
         public TimeNanosecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            DimValue val = DimValue.Parse(s, Dimension.Time, provider, preferences);
+            DimValue val = DimValue.Parse(s, (DimUnitId)TimeUnit.Nanosecond, provider, preferences);
             Value = val.ConvertTo((DimUnitId)TimeUnit.Nanosecond).Value;
         }
 

@@ -295,7 +295,7 @@ public struct TimeSecondValue : IDimValue, IConvertible
         {
         // This constructor accepts any time unit, unlike Parse, and normalises the result to
         // seconds.
-        DimValue dsv = DimValue.Parse(s, Dimension.Time, provider, preferences);
+        DimValue dsv = DimValue.Parse(s, (DimUnitId)TimeUnit.Second, provider, preferences);
         // For example, "1.5 min" gives a Value of 90 if the converter uses the usual factor of 60.
         Value = dsv.ConvertTo((DimUnitId)TimeUnit.Second).Value;
         }

@@ -194,7 +194,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricResistancePerUnitLengthMicroohmPerInchValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            var dv = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.MicroohmPerInch, provider, preferences);
             // Whatever unit the text uses, only the number converted to microohm per inch is kept.
             Value = dv.ConvertTo((DimUnitId)ElectricResistancePerUnitLengthUnit.MicroohmPerInch).Value;
         }

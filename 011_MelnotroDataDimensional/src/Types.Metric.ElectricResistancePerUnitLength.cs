@@ -204,7 +204,7 @@ namespace Melnotro.Data.Dimensional
         public ElectricResistancePerUnitLengthMilliohmPerInchValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            var dv = DimValue.Parse(s, Dimension.ElectricResistancePerUnitLength, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.MilliohmPerInch, provider, preferences);
             // Whatever unit the text uses, only the number converted to milliohm per inch is kept.
             Value = dv.ConvertTo((DimUnitId)ElectricResistancePerUnitLengthUnit.MilliohmPerInch).Value;
         }

@@ -229,7 +229,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="s">The value of the value in string format be converted in to teraohms.</param>
         public ElectricResistanceTeraohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dimValue = DimValue.Parse(s, Dimension.ElectricResistance, provider, preferences);
+            var dimValue = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Teraohm, provider, preferences);
             // The text may carry any resistance unit. It is parsed by dimension and then stored as
             // teraohms, so "5 gigaohm" gives a Value of 0.005.
             Value = dimValue.ConvertTo((DimUnitId)ElectricResistanceUnit.Teraohm).Value;

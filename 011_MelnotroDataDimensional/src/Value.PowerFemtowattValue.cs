@@ -290,9 +290,7 @@ namespace Melnotro.Data.Dimensional
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors", Justification = "All code paths of the involved methods are known and safe. No surprises here.")]
         public PowerFemtowattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Text with any power unit is accepted and then converted to femtowatts. Text outside
-            // the Power dimension is rejected by the parser.
-            DimValue temp = DimValue.Parse(s, Dimension.Power, provider, preferences);
+            DimValue temp = DimValue.Parse(s, (DimUnitId)PowerUnit.Femtowatt, provider, preferences);
             Value = temp.ConvertTo((DimUnitId)PowerUnit.Femtowatt).Value;
         }
 

@@ -216,7 +216,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricalResistivityOhmMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue value = DimValue.Parse(s, Dimension.ElectricalResistivity, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)ElectricalResistivityUnit.OhmMetre, provider, preferences);
             this.Value = value.ConvertTo((DimUnitId)ElectricalResistivityUnit.OhmMetre).Value;
         }
         #endregion
@@ -676,7 +676,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public ElectricalResistivityOhmCentimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue value = DimValue.Parse(s, Dimension.ElectricalResistivity, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)ElectricalResistivityUnit.OhmCentimetre, provider, preferences);
             this.Value = value.ConvertTo((DimUnitId)ElectricalResistivityUnit.OhmCentimetre).Value;
         }
         #endregion

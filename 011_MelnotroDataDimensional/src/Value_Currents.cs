@@ -431,9 +431,7 @@ namespace Melnotro.Data.Dimensional
             /// </para>
             public ElectricCurrentTeraampereValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
             {
-                // This constructor parses against the dimension, while Parse passes a unit id. The
-                // text is then rescaled to teraampere, so "1 A" stores 1e-12.
-                DimValue dv = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+                DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Teraampere, provider, preferences);
                 this.Value = dv.ConvertTo(((DimUnitId)(ElectricCurrentUnit.Teraampere))).Value;
             }
             #endregion
@@ -1256,9 +1254,7 @@ namespace Melnotro.Data.Dimensional
             /// </para>
             public ElectricCurrentMilliampereValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
             {
-                // This constructor parses against the dimension, while Parse passes a unit id. The
-                // text is then rescaled to milliampere, so "1 A" stores 1000.
-                DimValue dv = DimValue.Parse(s, Dimension.ElectricCurrent, provider, preferences);
+                DimValue dv = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Milliampere, provider, preferences);
                 this.Value = dv.ConvertTo(((DimUnitId)(ElectricCurrentUnit.Milliampere))).Value;
             }
             #endregion

@@ -186,7 +186,7 @@ namespace Melnotro.Data.Dimensional
         /// The text must carry a velocity; it is converted to inches per second.
         /// </summary>
         public VelocityInchPerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            DimValue dv = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)VelocityUnit.InchPerSecond, provider, preferences);
             Value = dv.ConvertTo(VelocityUnit.InchPerSecond).Value;
         }
 

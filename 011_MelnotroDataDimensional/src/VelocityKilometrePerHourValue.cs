@@ -200,7 +200,7 @@ namespace Melnotro.Data.Dimensional
         /// which is converted to kilometres per hour.
         /// </summary>
         public VelocityKilometrePerHourValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            DimValue dv = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)VelocityUnit.KilometrePerHour, provider, preferences);
             Value = dv.ConvertTo(VelocityUnit.KilometrePerHour).Value;
         }
 

@@ -218,7 +218,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Any velocity unit in the text is accepted and converted, so text written in another
             // velocity unit is stored in metres per second.
-            var dv = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)VelocityUnit.MetrePerSecond, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId)VelocityUnit.MetrePerSecond).Value;
         }
 

@@ -199,7 +199,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VelocityMicrometrePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dim = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+            var dim = DimValue.Parse(s, (DimUnitId)VelocityUnit.MicrometrePerSecond, provider, preferences);
             this.Value = dim.ConvertTo((DimUnitId)VelocityUnit.MicrometrePerSecond).Value;
         }
         #endregion

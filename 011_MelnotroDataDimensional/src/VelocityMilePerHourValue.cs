@@ -413,9 +413,7 @@ namespace Melnotro.Data.Dimensional
         /// </exception>
         public VelocityMilePerHourValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is restricted to the Velocity dimension and does not pass a default unit as
-            // Parse does. The result is then rescaled to miles per hour.
-            DimValue value = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)VelocityUnit.MilePerHour, provider, preferences);
             Value = value.ConvertTo((DimUnitId)VelocityUnit.MilePerHour).Value;
         }
         

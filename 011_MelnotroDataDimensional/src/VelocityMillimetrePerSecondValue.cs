@@ -410,9 +410,7 @@ namespace Melnotro.Data.Dimensional
         /// </exception>
         public VelocityMillimetrePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Parsing is restricted to the Velocity dimension and passes no default unit, unlike
-            // Parse. The result is then rescaled to millimetres per second.
-            DimValue value = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)VelocityUnit.MillimetrePerSecond, provider, preferences);
             Value = value.ConvertTo((DimUnitId)VelocityUnit.MillimetrePerSecond).Value;
         }
         

@@ -185,7 +185,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VelocityNanometrePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dim = DimValue.Parse(s, Dimension.Velocity, provider, preferences);
+            var dim = DimValue.Parse(s, (DimUnitId)VelocityUnit.NanometrePerSecond, provider, preferences);
             this.Value = dim.ConvertTo((DimUnitId)VelocityUnit.NanometrePerSecond).Value;
         }
         #endregion

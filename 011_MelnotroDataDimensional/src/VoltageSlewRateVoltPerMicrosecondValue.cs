@@ -469,9 +469,7 @@ namespace Melnotro.Data.Dimensional
         public VoltageSlewRateVoltPerMicrosecondValue(String s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // This parses by dimension rather than by unit id, so the text must name its own unit
-            // or rely on DimValue's rule for a bare number.
-            var dv = DimValue.Parse(s, Dimension.VoltageSlewRate, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)VoltageSlewRateUnit.VoltPerMicrosecond, provider, preferences);
             // Whatever slew rate unit the text used, only the volts-per-microsecond value is kept.
             this.Value = dv.ConvertTo((DimUnitId)VoltageSlewRateUnit.VoltPerMicrosecond).Value;
         }

@@ -456,9 +456,7 @@ namespace Melnotro.Data.Dimensional
         public VoltageSlewRateVoltPerNanosecondValue(String s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {
-            // This parses by dimension rather than by unit id, so the text must name its unit or
-            // rely on DimValue's rule for a bare number.
-            var dv = DimValue.Parse(s, Dimension.VoltageSlewRate, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)VoltageSlewRateUnit.VoltPerNanosecond, provider, preferences);
             // Whatever slew rate unit the text used, only the volts-per-nanosecond value is kept.
             this.Value = dv.ConvertTo((DimUnitId)VoltageSlewRateUnit.VoltPerNanosecond).Value;
         }

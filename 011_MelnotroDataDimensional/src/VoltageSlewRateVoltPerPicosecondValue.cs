@@ -183,9 +183,7 @@ namespace Melnotro.Data.Dimensional
 
 		public VoltageSlewRateVoltPerPicosecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Unlike Parse, this constructor parses by dimension, so any voltage slew unit is
-			// accepted and then rescaled to V/ps.
-			DimValue dimValue = DimValue.Parse(s, Dimension.VoltageSlewRate, provider, preferences);
+			DimValue dimValue = DimValue.Parse(s, (DimUnitId)VoltageSlewRateUnit.VoltPerPicosecond, provider, preferences);
 			Value = dimValue.ConvertTo(VoltageSlewRateUnit.VoltPerPicosecond).Value;
 		}
 

@@ -215,9 +215,7 @@ namespace Melnotro.Data.Dimensional
 
         public VoltageSlewRateVoltPerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // This constructor parses against the dimension with no default unit, so text without
-            // a unit may not be accepted here even though Parse accepts it.
-            DimValue dv = DimValue.Parse(s, Dimension.VoltageSlewRate, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)VoltageSlewRateUnit.VoltPerSecond, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)VoltageSlewRateUnit.VoltPerSecond).Value;
         }
 
@@ -711,7 +709,7 @@ namespace Melnotro.Data.Dimensional
 
         public VoltageSlewRateVoltPerMillisecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dv = DimValue.Parse(s, Dimension.VoltageSlewRate, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)VoltageSlewRateUnit.VoltPerMillisecond, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)VoltageSlewRateUnit.VoltPerMillisecond).Value;
         }
 

@@ -192,9 +192,7 @@ namespace Melnotro.Data.Dimensional
 
         public VoltageToAccelerationRatioMicrovoltPerGravityAccelerationValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Any unit of this dimension is accepted in the text. A null provider or null
-            // preferences are passed on to DimValue.Parse as they are.
-            var dvStorage = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+            var dvStorage = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.MicrovoltPerGravityAcceleration, provider, preferences);
             // The parsed value is converted, so "1 nV/g" stores 0.001.
             Value = dvStorage.ConvertTo((DimUnitId)VoltageToAccelerationRatioUnit.MicrovoltPerGravityAcceleration).Value;
         }

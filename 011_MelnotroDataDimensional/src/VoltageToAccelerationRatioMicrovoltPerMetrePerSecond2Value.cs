@@ -156,7 +156,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VoltageToAccelerationRatioMicrovoltPerMetrePerSecond2Value(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue value = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.MicrovoltPerMetrePerSecond2, provider, preferences);
             Value = value.ConvertTo((DimUnitId)VoltageToAccelerationRatioUnit.MicrovoltPerMetrePerSecond2).Value;
         }
 

@@ -122,7 +122,7 @@ namespace Melnotro.Data.Dimensional {
             Value = value;
         }
         public VoltageToAccelerationRatioMillivoltPerGravityAccelerationValue(String s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            DimValue dv = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.MillivoltPerGravityAcceleration, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId) VoltageToAccelerationRatioUnit.MillivoltPerGravityAcceleration).Value;
         }
 

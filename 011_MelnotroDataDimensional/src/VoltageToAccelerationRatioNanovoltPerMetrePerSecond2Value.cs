@@ -152,7 +152,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VoltageToAccelerationRatioNanovoltPerMetrePerSecond2Value(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue value = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+            DimValue value = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.NanovoltPerMetrePerSecond2, provider, preferences);
             Value = value.ConvertTo((DimUnitId)VoltageToAccelerationRatioUnit.NanovoltPerMetrePerSecond2).Value;
         }
 

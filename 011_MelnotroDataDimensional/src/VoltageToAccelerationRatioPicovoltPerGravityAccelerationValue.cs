@@ -372,9 +372,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="DimConversionException">The string represents a value in a unit, that cannot be converted to VoltageToAccelerationRatioPicovoltPerGravityAccelerationUnit.</exception>
 		public VoltageToAccelerationRatioPicovoltPerGravityAccelerationValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// Parsing is restricted to this dimension, so a string in a unit of another dimension
-			// fails here rather than at the cast.
-			var parsed = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+			var parsed = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.PicovoltPerGravityAcceleration, provider, preferences);
 			// Whatever unit the string used, the stored number is rescaled to the fixed unit.
 			Value = parsed.ConvertTo((DimUnitId) VoltageToAccelerationRatioUnit.PicovoltPerGravityAcceleration).Value;
 		}

@@ -122,7 +122,7 @@ namespace Melnotro.Data.Dimensional {
             Value = value;
         }
         public VoltageToAccelerationRatioPicovoltPerMetrePerSecond2Value(String s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            DimValue dv = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+            DimValue dv = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.PicovoltPerMetrePerSecond2, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId) VoltageToAccelerationRatioUnit.PicovoltPerMetrePerSecond2).Value;
         }
 

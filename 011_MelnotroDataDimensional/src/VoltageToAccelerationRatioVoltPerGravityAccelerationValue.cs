@@ -213,9 +213,7 @@ namespace Melnotro.Data.Dimensional
         /// </remarks>
         public VoltageToAccelerationRatioVoltPerGravityAccelerationValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this overload parses by dimension, not by a default unit, so the text
-            // must carry a unit of this dimension.
-            var temp = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+            var temp = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.VoltPerGravityAcceleration, provider, preferences);
             Value = temp.ConvertTo((DimUnitId) VoltageToAccelerationRatioUnit.VoltPerGravityAcceleration).Value;
         }
 

@@ -152,7 +152,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VoltageToAccelerationRatioVoltPerMetrePerSecond2Value(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.VoltageToAccelerationRatio, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)VoltageToAccelerationRatioUnit.VoltPerMetrePerSecond2, provider, preferences);
             Value = dimValue.ConvertTo((DimUnitId)VoltageToAccelerationRatioUnit.VoltPerMetrePerSecond2).Value;
         }
 

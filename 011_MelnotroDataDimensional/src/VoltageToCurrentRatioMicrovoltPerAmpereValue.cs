@@ -109,7 +109,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VoltageToCurrentRatioMicrovoltPerAmpereValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dv = DimValue.Parse(s, Dimension.VoltageToCurrentRatio, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)VoltageToCurrentRatioUnit.MicrovoltPerAmpere, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)VoltageToCurrentRatioUnit.MicrovoltPerAmpere).Value;
         }
 

@@ -114,7 +114,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public VoltageToCurrentRatioMillivoltPerAmpereValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            var dv = DimValue.Parse(s, Dimension.VoltageToCurrentRatio, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)VoltageToCurrentRatioUnit.MillivoltPerAmpere, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)VoltageToCurrentRatioUnit.MillivoltPerAmpere).Value;
         }
 

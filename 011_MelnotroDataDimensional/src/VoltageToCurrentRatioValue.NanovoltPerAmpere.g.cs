@@ -136,7 +136,7 @@ namespace Melnotro.Data.Dimensional
         }
         public VoltageToCurrentRatioNanovoltPerAmpereValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.VoltageToCurrentRatio, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)VoltageToCurrentRatioUnit.NanovoltPerAmpere, provider, preferences);
             this.Value = dimValue.ConvertTo((DimUnitId)VoltageToCurrentRatioUnit.NanovoltPerAmpere).Value;
         }
         public double Value { get; set; }

@@ -136,7 +136,7 @@ namespace Melnotro.Data.Dimensional
         }
         public VoltageToCurrentRatioPicovoltPerAmpereValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            DimValue dimValue = DimValue.Parse(s, Dimension.VoltageToCurrentRatio, provider, preferences);
+            DimValue dimValue = DimValue.Parse(s, (DimUnitId)VoltageToCurrentRatioUnit.PicovoltPerAmpere, provider, preferences);
             this.Value = dimValue.ConvertTo((DimUnitId)VoltageToCurrentRatioUnit.PicovoltPerAmpere).Value;
         }
         public double Value { get; set; }

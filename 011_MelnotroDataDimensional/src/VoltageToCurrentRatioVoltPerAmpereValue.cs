@@ -268,9 +268,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences">The dim value preferences that control parse behaviour</param>
         public VoltageToCurrentRatioVoltPerAmpereValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Any unit of this dimension is accepted and then normalised to volts per ampere; bad
-            // input throws.
-            var dv = DimValue.Parse(s, Dimension.VoltageToCurrentRatio, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)VoltageToCurrentRatioUnit.VoltPerAmpere, provider, preferences);
             Value = dv.ConvertTo((DimUnitId) VoltageToCurrentRatioUnit.VoltPerAmpere).Value;
         }
 

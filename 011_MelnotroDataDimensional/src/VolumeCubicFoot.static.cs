@@ -261,7 +261,7 @@ namespace Melnotro.Data.Dimensional
         /// Text in any volume unit is accepted and converted to cubic feet. Invalid text throws.
         /// </summary>
         public VolumeCubicFootValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) :
-            this(DimValue.Parse(s, Dimension.Volume, provider, preferences).ConvertTo(VolumeUnit.CubicFoot).Value)
+            this(DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicFoot, provider, preferences).ConvertTo(VolumeUnit.CubicFoot).Value)
         { }
 
         #endregion

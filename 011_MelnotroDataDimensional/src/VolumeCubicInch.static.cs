@@ -262,7 +262,7 @@ namespace Melnotro.Data.Dimensional
         /// not used as a parse hint here. Invalid text throws.
         /// </summary>
         public VolumeCubicInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) :
-            this(DimValue.Parse(s, Dimension.Volume, provider, preferences).ConvertTo(VolumeUnit.CubicInch).Value)
+            this(DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicInch, provider, preferences).ConvertTo(VolumeUnit.CubicInch).Value)
         { }
 
         #endregion

@@ -176,7 +176,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public VolumeCubicMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			var temp = DimValue.Parse(s, Dimension.Volume, provider, preferences);
+			var temp = DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicMetre, provider, preferences);
 			Value = temp.ConvertTo((DimUnitId)VolumeUnit.CubicMetre).Value;
 		}
 

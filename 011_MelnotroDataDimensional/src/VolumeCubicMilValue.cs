@@ -356,9 +356,7 @@ namespace Melnotro.Data.Dimensional
 		public VolumeCubicMilValue(string s, [CanBeNull] IFormatProvider provider = null, [CanBeNull] IDimPreferences preferences = null)
             : this()
 		{
-			// The text is parsed against the volume dimension, so any volume unit it names is
-			// accepted. The value is then converted below.
-			var dimValue = DimValue.Parse(s, Dimension.Volume, provider, preferences);
+			var dimValue = DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicMil, provider, preferences);
 			// Only the value in cubic mils is stored.
 			Value = dimValue.ConvertTo(VolumeUnit.CubicMil).Value;
 		}

@@ -358,9 +358,7 @@ namespace Melnotro.Data.Dimensional
 		public VolumeCubicMillimetreValue(string s, [CanBeNull] IFormatProvider provider = null, [CanBeNull] IDimPreferences preferences = null)
             : this()
 		{
-			// This constructor parses against the volume dimension rather than a unit id. Whatever
-			// volume unit the text carries is then converted below.
-			var dimValue = DimValue.Parse(s, Dimension.Volume, provider, preferences);
+			var dimValue = DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicMillimetre, provider, preferences);
 			// Only the number in cubic millimetres is stored.
 			Value = dimValue.ConvertTo(VolumeUnit.CubicMillimetre).Value;
 		}

@@ -194,7 +194,7 @@ namespace Melnotro.Data.Dimensional {
         /// default unit. Whatever unit the text names is converted into femtoamperes per metre.
         /// </summary>
         public MagneticFieldIntensityFemtoamperePerMetreValue(String s, IFormatProvider provider = null, IDimPreferences preferences = null) {
-            var dv = DimValue.Parse(s, Dimension.MagneticFieldIntensity, provider, preferences);
+            var dv = DimValue.Parse(s, (DimUnitId)MagneticFieldIntensityUnit.FemtoamperePerMetre, provider, preferences);
             Value = ((DimValue)dv).ConvertTo((DimUnitId)MagneticFieldIntensityUnit.FemtoamperePerMetre).Value;
         }
 

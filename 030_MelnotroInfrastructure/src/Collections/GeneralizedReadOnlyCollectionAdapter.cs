@@ -45,9 +45,9 @@ namespace Melnotro.Infrastructure.Collections
         /// <returns>The enumerator over the collection.</returns>
         public IEnumerator<TExternal> GetEnumerator()
         {
-            // This needs no per-item cast. IEnumerable<T> is covariant, and every TInternal is a
-            // TExternal, so the wrapped sequence can be used as a sequence of the base type.
-            return (collection as IEnumerable<TExternal>).GetEnumerator();
+            // IEnumerable<T> is covariant for reference types, so the wrapped sequence serves as a
+            // sequence of the base type; value-type items are cast one by one.
+            return (collection as IEnumerable<TExternal>)?.GetEnumerator() ?? System.Linq.Enumerable.Cast<TExternal>(collection).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

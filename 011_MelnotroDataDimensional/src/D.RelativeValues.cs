@@ -339,10 +339,10 @@ namespace Melnotro.Data.Dimensional
 			get => ToInvariantAsIsString();
 			set
 			{
-				// Parsing accepts any unit of the Relative dimension and uses the invariant
-				// culture with no preferences, matching the getter; the result is then rescaled to
-				// the normalized unit.
-				DimValue dv = DimValue.Parse(value, Dimension.Relative, CultureInfo.InvariantCulture, null);
+				// Parsing takes the normalized unit as default, since the getter writes it without a
+				// designator, and uses the invariant culture with no preferences, matching the
+				// getter; text in another relative unit is rescaled to the normalized unit.
+				DimValue dv = DimValue.Parse(value, (DimUnitId)RelativeUnit.Normalized, CultureInfo.InvariantCulture, null);
 				Value = (double)dv.ConvertTo((DimUnitId)RelativeUnit.Normalized).Value;
 			}
 		}

@@ -25,6 +25,7 @@ namespace Melnotro.Infrastructure
         public static async Task SaveToFileWithBackupAsync(String filePath, String backupFilePath, Func<FileStream, Task> saveAction)
         {
             String tempFile = null;
+            var fileCreated = false;
             if (File.Exists(backupFilePath))
             {
                 // The old backup is kept next to the target under a random name, so it can be put
@@ -42,6 +43,7 @@ namespace Melnotro.Infrastructure
 
                 // File.Create truncates the file, so a failed save leaves partial content that the
                 // catch block removes.
+                fileCreated = true;
                 using (var fs = File.Create(filePath))
                 {
                     await saveAction(fs);
@@ -64,6 +66,10 @@ namespace Melnotro.Infrastructure
                         }
 
                         File.Move(backupFilePath, filePath);
+                    }
+                    else if (fileCreated && File.Exists(filePath))
+                    {
+                        File.Delete(filePath);
                     }
 
                     if (!String.IsNullOrEmpty(tempFile))

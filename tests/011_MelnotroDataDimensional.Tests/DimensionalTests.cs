@@ -131,5 +131,33 @@ namespace Melnotro.Data.Dimensional.Tests
             Assert.Equal("Length", DimUnitRepository.DescriptorsByDimension[Dimension.Length].GetName(En));
             Assert.Equal("EDMS", DimUnitRepository.Profiles.Single(p => p.Profile == DimProfile.EDMS).GetName(En));
         }
+
+        [Fact]
+        public void ConvertsGramPerCubicMetreAndPsiByTheirRealFactors()
+        {
+            Assert.Equal(0.001, DimValue.Parse("1 g/m3", Dimension.Density).ToStandardUnit().Value, 12);
+            Assert.Equal(6894.757293, DimValue.Parse("1 psi", Dimension.Pressure).ToStandardUnit().Value, 6);
+        }
+
+        [Fact]
+        public void EqualValuesInDifferentUnitsFindEachOtherInAHashSet()
+        {
+            var set = new System.Collections.Generic.HashSet<DimValue> { DimValue.Parse("1 m", Dimension.Length) };
+            Assert.Contains(DimValue.Parse("1000 mm", Dimension.Length), set);
+        }
+
+        [Fact]
+        public void TypedValuesReadABareNumberInTheirOwnUnit()
+        {
+            Assert.Equal(5, new PressurePascalValue("5").Value);
+            Assert.Equal(5, new LengthMetreValue("5").Value);
+
+            // The normalized unit has no designator, so its serialized text is a bare number.
+            var serializer = new DataContractSerializer(typeof(RelativeNormalizedValue));
+            using var stream = new MemoryStream();
+            serializer.WriteObject(stream, new RelativeNormalizedValue(0.25));
+            stream.Position = 0;
+            Assert.Equal(0.25, ((RelativeNormalizedValue)serializer.ReadObject(stream)).Value);
+        }
     }
 }

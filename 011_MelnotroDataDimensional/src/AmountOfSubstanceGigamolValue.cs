@@ -150,8 +150,8 @@ namespace Melnotro.Data.Dimensional
             Value = value;
         }
         /// <summary>
-        /// Parses by dimension, so the text may use any amount-of-substance unit. "3 Tmol" is
-        /// stored as 3000.
+        /// Parses with gigamol as default, as Parse does; any amount-of-substance unit in the
+        /// text is accepted. "3 Tmol" is stored as 3000.
         /// </summary>
         public AmountOfSubstanceGigamolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -129,7 +129,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Parses against the dimension rather than a default unit, then converts to millimoles.
+        /// Parses with millimoles as default, as Parse does, then converts to millimoles.
         /// </summary>
         public AmountOfSubstanceMillimolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -131,8 +131,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this parses against the dimension rather than a default unit, then
-        /// converts to moles.
+        /// Like Parse, this parses with moles as the default unit, then converts to moles.
         /// </summary>
         public AmountOfSubstanceMolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -150,8 +150,8 @@ namespace Melnotro.Data.Dimensional
             Value = value;
         }
         /// <summary>
-        /// Parses by dimension, so the text may use any amount-of-substance unit. "500 Gmol" is
-        /// stored as 0.5.
+        /// Parses with teramol as default, as Parse does; any amount-of-substance unit in the
+        /// text is accepted. "500 Gmol" is stored as 0.5.
         /// </summary>
         public AmountOfSubstanceTeramolValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

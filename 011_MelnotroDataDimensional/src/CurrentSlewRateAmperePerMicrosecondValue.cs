@@ -239,8 +239,8 @@ namespace Melnotro.Data.Dimensional
         public CurrentSlewRateAmperePerMicrosecondValue(double value) => Value = value;
 
         /// <summary>
-        /// Unlike Parse, this constructor parses against the dimension, then rescales whatever unit
-        /// was found into A/µs.
+        /// Like Parse, this constructor parses with A/µs as the default unit, then rescales
+        /// whatever unit was found into A/µs.
         /// </summary>
         public CurrentSlewRateAmperePerMicrosecondValue([NotNull] string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -239,8 +239,8 @@ namespace Melnotro.Data.Dimensional
         public CurrentSlewRateAmperePerNanosecondValue(double value) => Value = value;
 
         /// <summary>
-        /// Unlike Parse, this constructor parses against the dimension, then rescales whatever unit
-        /// was found into A/ns.
+        /// Like Parse, this constructor parses with A/ns as the default unit, then rescales
+        /// whatever unit was found into A/ns.
         /// </summary>
         public CurrentSlewRateAmperePerNanosecondValue([NotNull] string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -217,8 +217,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this constructor asks for the dimension, not the unit, and then converts
-        /// the result to amperes per picosecond.
+        /// Like Parse, this constructor passes amperes per picosecond as the default unit, and
+        /// then converts the result to amperes per picosecond.
         /// </summary>
         public CurrentSlewRateAmperePerPicosecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -234,8 +234,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this passes the dimension rather than a unit id. The parsed value is then
-        /// converted to gigabytes per second.
+        /// Like Parse, this passes the gigabytes-per-second unit id as default. The parsed value
+        /// is then converted to gigabytes per second.
         /// </summary>
         public DataTransferRateGigabytePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()

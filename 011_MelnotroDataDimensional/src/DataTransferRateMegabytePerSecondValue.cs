@@ -234,8 +234,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this passes the dimension rather than a unit id. The parsed value is then
-        /// converted to megabytes per second.
+        /// Like Parse, this passes the megabytes-per-second unit id as default. The parsed value
+        /// is then converted to megabytes per second.
         /// </summary>
         public DataTransferRateMegabytePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()

@@ -250,8 +250,8 @@ namespace Melnotro.Data.Dimensional
         }
         
         /// <summary>
-        /// This constructor parses by dimension rather than by unit, and then converts the result
-        /// into decibel-milliwatts.
+        /// Like Parse, this constructor parses with decibel-milliwatts as the default unit, and
+        /// then converts the result into decibel-milliwatts.
         /// </summary>
         public DecibelWattDecibelMilliwattValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {

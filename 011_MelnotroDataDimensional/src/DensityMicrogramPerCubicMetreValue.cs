@@ -195,8 +195,8 @@ namespace  Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Parses against the Density dimension, so text in any density unit is accepted and
-        /// converted to micrograms per cubic metre.
+        /// Parses with micrograms per cubic metre as the default unit, as Parse does; text
+        /// in any density unit is accepted and converted to micrograms per cubic metre.
         /// </summary>
         public DensityMicrogramPerCubicMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -202,8 +202,9 @@ namespace  Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this parses against the Density dimension and then converts, so text in
-        /// any density unit is accepted and stored as milligrams per cubic metre.
+        /// Like Parse, this parses with milligrams per cubic metre as the default unit and then
+        /// converts, so text in any density unit is accepted and stored as milligrams per cubic
+        /// metre.
         /// </summary>
         public DensityMilligramPerCubicMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

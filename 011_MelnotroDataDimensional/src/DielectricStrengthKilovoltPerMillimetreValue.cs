@@ -335,7 +335,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="ArgumentException">Throws an <see cref="ArgumentException"/> if <paramref name="s"/> is not parsable into a dimensional value.</exception>
         public DielectricStrengthKilovoltPerMillimetreValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            // Unlike Parse, which is given a fixed unit id, this constructor accepts any
+            // Like Parse, which is given the same unit id, this constructor accepts any
             // dielectric strength unit in the string and converts it.
             var dv = DimValue.Parse(s, (DimUnitId)DielectricStrengthUnit.KilovoltPerMillimetre, provider, preferences);
             // For example, a string in another dielectric strength unit is rescaled here to its

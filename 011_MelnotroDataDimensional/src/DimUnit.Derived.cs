@@ -198,8 +198,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, the text may carry any pressure unit; it is converted to terapascal. Text
-        /// of another dimension throws from the parse.
+        /// As with Parse, the text may carry any pressure unit; it is converted to terapascal.
+        /// Text of another dimension throws from the parse.
         /// </summary>
         public PressureTerapascalValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
@@ -691,8 +691,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, the text may carry any pressure unit; it is converted to millibar. Text of
-        /// another dimension throws from the parse.
+        /// As with Parse, the text may carry any pressure unit; it is converted to millibar. Text
+        /// of another dimension throws from the parse.
         /// </summary>
         public PressureMillibarValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {

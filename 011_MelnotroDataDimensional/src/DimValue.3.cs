@@ -205,8 +205,8 @@ namespace Melnotro.Data.Dimensional
         public static readonly VolumeCubicDecimetreValue Zero = new VolumeCubicDecimetreValue(0);
 
         /// <summary>
-        /// Accepts text in any volume unit and stores it converted to cubic decimetres, unlike
-        /// Parse, which passes cubic decimetre as the unit id. A string in another dimension fails
+        /// Accepts text in any volume unit and stores it converted to cubic decimetres; like
+        /// Parse, it passes cubic decimetre as the unit id. A string in another dimension fails
         /// inside DimValue.Parse.
         /// </summary>
         public VolumeCubicDecimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)

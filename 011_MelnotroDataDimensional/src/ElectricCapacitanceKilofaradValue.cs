@@ -239,8 +239,7 @@ public struct ElectricCapacitanceKilofaradValue : IDimValue, IComparable, IForma
     }
 
     /// <summary>
-    /// Unlike Parse, this form gives no default unit, only the dimension, so unitless text is read
-    /// by DimValue's own rules.
+    /// As in Parse, unitless text is read in kilofarads.
     /// </summary>
     public ElectricCapacitanceKilofaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {

@@ -214,8 +214,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Parses by dimension rather than by unit, so text in any capacitance unit is accepted and
-        /// then rescaled to megafarads.
+        /// Parses with megafarads as the default unit, as Parse does; text in any capacitance unit
+        /// is accepted and then rescaled to megafarads.
         /// </summary>
         public ElectricCapacitanceMegafaradValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

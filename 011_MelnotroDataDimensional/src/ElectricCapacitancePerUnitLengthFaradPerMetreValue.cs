@@ -160,8 +160,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Text may name any unit of this dimension. It is parsed against the dimension, not a unit
-        /// id, then stored converted to farads per metre.
+        /// Text may name any unit of this dimension. It is parsed with farads per metre as the
+        /// default unit, as Parse does, then stored converted to farads per metre.
         /// </summary>
         public ElectricCapacitancePerUnitLengthFaradPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

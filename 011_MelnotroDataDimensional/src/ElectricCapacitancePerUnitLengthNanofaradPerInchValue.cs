@@ -233,8 +233,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// Parsing by dimension accepts any capacitance-per-length unit in the text and stores the
-		/// result rescaled to nanofarads per inch.
+		/// Parsing with nanofarads per inch as the default unit accepts any capacitance-per-length
+		/// unit in the text and stores the result rescaled to nanofarads per inch.
 		/// </summary>
 		public ElectricCapacitancePerUnitLengthNanofaradPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()

@@ -131,8 +131,8 @@ namespace Melnotro.Data.Dimensional
 		}
 		
 		/// <summary>
-		/// Unlike Parse, this passes the dimension instead of a default unit, so the text has to
-		/// resolve to electric charge before it is rescaled.
+		/// Like Parse, this passes megacoulombs as the default unit, so the text resolves to
+		/// electric charge before it is rescaled.
 		/// </summary>
 		public ElectricChargeMegacoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{

@@ -194,8 +194,9 @@ public struct ElectricChargeTeracoulombValue : IDimValue, IComparable, IFormatta
     }
 
     /// <summary>
-    /// Parsing is by dimension, so text in any charge unit is accepted and then rescaled to
-    /// teracoulombs. Text of another dimension makes the parse fail.
+    /// Parsing takes teracoulombs as the default unit, as Parse does; text in any charge
+    /// unit is accepted and then rescaled to teracoulombs. Text of another dimension makes
+    /// the parse fail.
     /// </summary>
     public ElectricChargeTeracoulombValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
     {

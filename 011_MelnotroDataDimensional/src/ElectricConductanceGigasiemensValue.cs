@@ -194,8 +194,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// The text may carry any conductance unit; it is parsed by dimension and then rescaled to
-		/// gigasiemens.
+		/// The text may carry any conductance unit; it is parsed with gigasiemens as the default
+		/// unit and then rescaled to gigasiemens.
 		/// </summary>
 		public ElectricConductanceGigasiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{

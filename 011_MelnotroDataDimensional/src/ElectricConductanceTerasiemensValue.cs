@@ -190,8 +190,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// The text may carry any conductance unit; it is parsed by dimension and then rescaled to
-		/// terasiemens.
+		/// The text may carry any conductance unit; it is parsed with terasiemens as the default
+		/// unit and then rescaled to terasiemens.
 		/// </summary>
 		public ElectricConductanceTerasiemensValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{

@@ -201,7 +201,7 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricCurrentMegaampereValue(string s, IFormatProvider? provider = default, IDimPreferences? preferences = default)
         {
-            // Unlike Parse, this accepts any current unit in the text and throws when the text
+            // Like Parse, this accepts any current unit in the text and throws when the text
             // cannot be parsed.
             var dv = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Megaampere, provider, preferences);
             this.Value = dv.ConvertTo((DimUnitId) ElectricCurrentUnit.Megaampere).Value;

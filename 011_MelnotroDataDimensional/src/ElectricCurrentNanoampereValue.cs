@@ -336,7 +336,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         /// <param name="s">The value to parse.</param>
         /// <param name="provider">The format provider used to parse the string (if no more specific unit given).</param>
-        /// <param name="preferences">Dimensional preferences (if no more specific units given).</param>
+        /// <param name="preferences">Dimensional preferences.</param>
         public ElectricCurrentNanoampereValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
             var value = DimValue.Parse(s, (DimUnitId)ElectricCurrentUnit.Nanoampere, provider, preferences);

@@ -216,8 +216,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// The text must name its own unit, because it is parsed against the dimension rather than
-		/// a default unit. The result is then rescaled into gigavolts per metre.
+		/// The text is parsed with gigavolts per metre as the default unit, as Parse does. The
+		/// result is then rescaled into gigavolts per metre.
 		/// </summary>
 		public ElectricFieldIntensityGigavoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this(DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.GigavoltPerMetre, provider, preferences).ConvertTo((DimUnitId)ElectricFieldIntensityUnit.GigavoltPerMetre).Value)

@@ -227,8 +227,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// Unlike Parse, this parses against the dimension rather than a default unit, so the text
-		/// must name its own unit. The result is then rescaled into megavolts per metre.
+		/// Like Parse, this parses with megavolts per metre as the default unit. The result is
+		/// then rescaled into megavolts per metre.
 		/// </summary>
 		public ElectricFieldIntensityMegavoltPerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this(DimValue.Parse(s, (DimUnitId)ElectricFieldIntensityUnit.MegavoltPerMetre, provider, preferences).ConvertTo((DimUnitId)ElectricFieldIntensityUnit.MegavoltPerMetre).Value)

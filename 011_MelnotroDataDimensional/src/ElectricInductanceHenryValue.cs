@@ -101,8 +101,8 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricInductanceHenryValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Any inductance unit in the text is accepted and converted to henries, unlike Parse,
-            // which constrains parsing to the henry unit.
+            // Any inductance unit in the text is accepted and converted to henries; as in Parse,
+            // henry is the default unit.
             var dv = DimValue.Parse(s, (DimUnitId)ElectricInductanceUnit.Henry, provider, preferences);
 
             Value = dv.ConvertTo((DimUnitId)ElectricInductanceUnit.Henry).Value;

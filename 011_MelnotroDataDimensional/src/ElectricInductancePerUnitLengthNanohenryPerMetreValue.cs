@@ -215,8 +215,8 @@ namespace Melnotro.Data.Dimensional
             Value = value;
         }
         /// <summary>
-        /// Unlike Parse, this takes the dimension rather than a default unit, so the text must name
-        /// a unit of this dimension; it is then rescaled to nanohenry per metre.
+        /// Like Parse, this takes nanohenry per metre as the default unit; text in any unit of this
+        /// dimension is rescaled to nanohenry per metre.
         /// </summary>
         public ElectricInductancePerUnitLengthNanohenryPerMetreValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {

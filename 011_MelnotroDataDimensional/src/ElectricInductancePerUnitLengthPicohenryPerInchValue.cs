@@ -227,9 +227,9 @@ namespace Melnotro.Data.Dimensional
 
         /// <summary>
         /// Creates a new <see cref="ElectricInductancePerUnitLengthPicohenryPerInchValue"/> value by parsing a string representation.
-        /// The method will try to autodetect the unit from the string representation, so the string must include a valid unit symbol. If the unit symbol is not recognized, it will be interpreted relative to the unit specified in the provided preferences object (and will use the standard unit symbol if the preferences are not specified).
+        /// The unit is detected from the string representation; a string without a unit symbol is read in picohenry per inch, as Parse does.
         /// </summary>
-        /// <param name="s">The string representation of the dimension value. Must include a valid unit symbol for the unit type, as described above.</param>
+        /// <param name="s">The string representation of the dimension value.</param>
         /// <param name="provider">An <see cref="System.IFormatProvider"/> object for parsing <paramref name="s"/> based on a specific culture. Null defaults to the current culture if possible.</param>
         /// <param name="preferences">An <see cref="Melnotro.Data.Dimensional.IDimPreferences"/> object for interpreting <paramref name="s"/> based on specifc dimension preferences for the current context. Null defaults to the standard unit symbols.</param>
         public ElectricInductancePerUnitLengthPicohenryPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)

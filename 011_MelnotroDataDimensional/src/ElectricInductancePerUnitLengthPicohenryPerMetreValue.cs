@@ -207,8 +207,8 @@ namespace Melnotro.Data.Dimensional
             Value = value;
         }
         /// <summary>
-        /// Unlike Parse, this takes the dimension rather than a default unit, so the text must name
-        /// a unit of this dimension; it is then rescaled to picohenry per metre.
+        /// Like Parse, this takes picohenry per metre as the default unit; text in any unit of this
+        /// dimension is rescaled to picohenry per metre.
         /// </summary>
         public ElectricInductancePerUnitLengthPicohenryPerMetreValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {

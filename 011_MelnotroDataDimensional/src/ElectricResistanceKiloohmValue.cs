@@ -206,8 +206,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, no default unit is passed, only the expected dimension, so the text has to
-        /// be readable as a resistance on its own terms.
+        /// As in Parse, a bare number is read in kiloohms; any resistance unit in the text is
+        /// converted.
         /// </summary>
         public ElectricResistanceKiloohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

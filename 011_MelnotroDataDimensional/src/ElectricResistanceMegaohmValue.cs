@@ -350,7 +350,7 @@ namespace Melnotro.Data.Dimensional
 
         /// <summary>
         /// Parses the value given in the <paramref name="s"/> string.
-        /// <see cref="DimValue.Parse(string, Dimension, IFormatProvider, IDimPreferences)"/>
+        /// <see cref="DimValue.Parse(string, DimUnitId, IFormatProvider, IDimPreferences)"/>
         /// </summary>
         /// <param name="s">The <b>string</b> to parse.</param>
         /// <param name="provider">The format provider to use (defaults to the current invariant culture)</param>

@@ -228,7 +228,7 @@ namespace Melnotro.Data.Dimensional
             Value = value;
         }
 
-        /// <inheritdoc cref="DimValue.Parse(string, Dimension, IFormatProvider, IDimPreferences)" />
+        /// <inheritdoc cref="DimValue.Parse(string, DimUnitId, IFormatProvider, IDimPreferences)" />
         public ElectricResistanceMicroohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()
         {

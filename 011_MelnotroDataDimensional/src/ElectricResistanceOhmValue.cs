@@ -266,8 +266,7 @@ namespace Melnotro.Data.Dimensional
         }
         
         /// <summary>
-        /// Accepts text in any resistance unit and stores it converted to ohms. Unlike the two-step
-        /// Parse above, it parses by dimension rather than by the ohm unit id.
+        /// Accepts text in any resistance unit and stores it converted to ohms.
         /// </summary>
         public ElectricResistanceOhmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this()
         {

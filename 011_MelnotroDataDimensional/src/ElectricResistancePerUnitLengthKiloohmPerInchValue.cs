@@ -272,10 +272,8 @@ namespace Melnotro.Data.Dimensional
         /// Creates a value from a string like 3.14kΩ/in
         /// </summary>
         /// <param name="s">The string representation of the value to be converted.</param>
-        /// <param name="provider">Required only if the string is parsed according to unit preferences and the dimensional value
-        /// in To Be Parsed is dimensionless. </param>
-        /// <param name="preferences">Required only if the string is parsed according to unit preferences and the dimensional value
-        /// in To Be Parsed is dimensionless. If null, <see cref="DimPreferences.SystemDefault"/> is used.</param>
+        /// <param name="provider">Optional; may be null.</param>
+        /// <param name="preferences">Optional. If null, <see cref="DimPreferences.SystemDefault"/> is used.</param>
         public ElectricResistancePerUnitLengthKiloohmPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             DimValue parsedValue = DimValue.Parse(s, (DimUnitId)ElectricResistancePerUnitLengthUnit.KiloohmPerInch, provider, preferences);

@@ -367,7 +367,7 @@ namespace Melnotro.Data.Dimensional
 		}
 		/// <summary>
 		/// Initializes a new instance of the ElectricResistancePerUnitLengthTeraohmPerInchValue structure from a string.
-		/// The string follows the conditions a string does for the DimValue.Parse method of the ElectricResistancePerUnitLength dimension; the parsed value is converted to teraohm per inch.
+		/// The string follows the conditions a string does for the DimValue.Parse method with the teraohm per inch unit; the parsed value is converted to teraohm per inch.
 		/// </summary>
 		public ElectricResistancePerUnitLengthTeraohmPerInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()

@@ -136,8 +136,9 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this accepts any electric-voltage unit written in the text and converts it
-        /// to gigavolts; a missing unit or a different dimension makes DimValue.Parse fail.
+        /// Like Parse, this accepts any electric-voltage unit written in the text and converts it
+        /// to gigavolts; a missing unit means gigavolts, and a different dimension makes
+        /// DimValue.Parse fail.
         /// </summary>
         public ElectricVoltageGigavoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -227,8 +227,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Requires a voltage dimension in the text and converts any voltage unit to nanovolts
-        /// before storing.
+        /// Takes nanovolts as the default unit, as Parse does, and converts any voltage unit
+        /// to nanovolts before storing.
         /// </summary>
         public ElectricVoltageNanovoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -227,8 +227,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Requires a voltage dimension in the text and converts any voltage unit to picovolts
-        /// before storing.
+        /// Takes picovolts as the default unit, as Parse does, and converts any voltage unit
+        /// to picovolts before storing.
         /// </summary>
         public ElectricVoltagePicovoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

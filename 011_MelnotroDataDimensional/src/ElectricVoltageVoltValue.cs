@@ -218,8 +218,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// The text may carry any voltage unit; it is parsed within the voltage dimension and
-        /// stored converted to volts.
+        /// The text may carry any voltage unit; it is parsed with volts as the default unit
+        /// and stored converted to volts.
         /// </summary>
         public ElectricVoltageVoltValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()

@@ -218,8 +218,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Accepts any energy unit without a gigajoule default and converts the result, e.g. "750
-        /// MJ" gives 0.75.
+        /// Accepts any energy unit with a gigajoule default, as Parse does, and converts the
+        /// result, e.g. "750 MJ" gives 0.75.
         /// </summary>
         public EnergyGigajouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

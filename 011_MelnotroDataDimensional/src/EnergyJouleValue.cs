@@ -190,7 +190,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this constructor parses any energy unit and then converts, so "1 kJ"
+        /// Like Parse, this constructor parses any energy unit and then converts, so "1 kJ"
         /// yields Value 1000.
         /// </summary>
         public EnergyJouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)

@@ -222,7 +222,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this accepts any energy unit without a megajoule default and converts the
+        /// Like Parse, this accepts any energy unit with a megajoule default and converts the
         /// result, e.g. "1.5 GJ" gives 1500.
         /// </summary>
         public EnergyMegajouleValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)

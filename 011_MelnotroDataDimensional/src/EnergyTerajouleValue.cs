@@ -393,7 +393,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	/// <param name="preferences">The dimensional preferences to parse with. If this parameter is not specified then the current dimension preferences are used.</param>
 	public EnergyTerajouleValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
 	{
-		// Here, unlike Parse, any energy unit in the text is accepted, and the result is converted
+		// Here, as in Parse, any energy unit in the text is accepted, and the result is converted
 		// to terajoules before being stored.
 		var dv = DimValue.Parse(s, (DimUnitId)EnergyUnit.Terajoule, provider, preferences);
 		this.Value = dv.ConvertTo((DimUnitId)EnergyUnit.Terajoule).Value;

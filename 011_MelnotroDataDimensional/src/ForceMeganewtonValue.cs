@@ -216,8 +216,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// The text is parsed against the force dimension and not a set unit, so any force unit in
-        /// the text is converted to meganewtons.
+        /// The text is parsed with meganewtons as the default unit, as Parse does, and any force
+        /// unit in the text is converted to meganewtons.
         /// </summary>
         public ForceMeganewtonValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

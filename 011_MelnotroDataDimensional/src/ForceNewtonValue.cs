@@ -227,8 +227,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// The text may carry any force unit; it is parsed against the force dimension and then
-        /// rescaled to newtons.
+        /// The text may carry any force unit; it is parsed with newtons as the default unit and
+        /// then rescaled to newtons.
         /// </summary>
         public ForceNewtonValue(string s, [AllowNull] IFormatProvider provider = null, [AllowNull] IDimPreferences preferences = null)
         {

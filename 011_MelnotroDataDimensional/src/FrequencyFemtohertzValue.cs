@@ -107,8 +107,8 @@ public struct FrequencyFemtohertzValue : IDimValue, IComparable, IFormattable, I
     public FrequencyFemtohertzValue(double value) => Value = value;
 
     /// <summary>
-    /// Unlike Parse, this constructor parses against the frequency dimension instead of a default
-    /// unit, then converts the result to femtohertz.
+    /// Like Parse, this constructor parses with femtohertz as the default unit, then converts the
+    /// result to femtohertz.
     /// </summary>
     public FrequencyFemtohertzValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

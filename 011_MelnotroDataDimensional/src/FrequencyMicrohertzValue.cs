@@ -139,8 +139,8 @@ namespace Melnotro.Data.Dimensional
         { Value = value; }
 
         /// <summary>
-        /// Parses against the frequency dimension and then converts, so text in hertz or any other
-        /// frequency unit is stored in microhertz.
+        /// Parses with microhertz as the default unit, as Parse does, and then converts, so text
+        /// in hertz or any other frequency unit is stored in microhertz.
         /// </summary>
         public FrequencyMicrohertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

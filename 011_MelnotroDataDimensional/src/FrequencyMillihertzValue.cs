@@ -143,8 +143,8 @@ namespace Melnotro.Data.Dimensional
         { Value = value; }
 
         /// <summary>
-        /// Unlike Parse, this parses against the frequency dimension and converts afterward, so
-        /// text in any frequency unit ends up stored in millihertz.
+        /// Like Parse, this parses with millihertz as the default unit and converts afterward,
+        /// so text in any frequency unit ends up stored in millihertz.
         /// </summary>
         public FrequencyMillihertzValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -217,7 +217,7 @@ public struct LengthMetreValue:
     }
     public LengthMetreValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {
-        // Unlike Parse, any length unit in the text is accepted here and the result converted, so
+        // As in Parse, any length unit in the text is accepted here and the result converted, so
         // "20 cm" gives 0.2.
         var dv = DimValue.Parse(
             s, (DimUnitId)LengthUnit.Metre, provider, preferences

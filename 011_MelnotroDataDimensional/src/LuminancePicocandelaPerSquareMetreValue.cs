@@ -532,7 +532,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences"> Preferences to refine the culture numeric definition. </param>
         public LuminancePicocandelaPerSquareMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // Unlike Parse, this constructor accepts a string in any luminance unit and converts
+            // Like Parse, this constructor accepts a string in any luminance unit and converts
             // it. For example, "2 cd/m²" is stored as 2e12.
             var dv = DimValue.Parse(s, (DimUnitId)LuminanceUnit.PicocandelaPerSquareMetre, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)LuminanceUnit.PicocandelaPerSquareMetre).Value;

@@ -203,8 +203,8 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public LuminousFluxLumenValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The string constructor differs from Parse: it honours the unit in the string and
-            // then converts, rather than forcing lumens.
+            // Like Parse, the string constructor takes lumens as the default unit and converts
+            // any other unit in the string.
             DimValue dv = DimValue.Parse(s, (Melnotro.Data.Dimensional.DimUnitId)Melnotro.Data.Dimensional.LuminousFluxUnit.Lumen, provider, preferences);
             Value = dv.ConvertTo((DimUnitId)LuminousFluxUnit.Lumen).Value;
         }

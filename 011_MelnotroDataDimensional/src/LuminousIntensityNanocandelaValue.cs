@@ -137,8 +137,8 @@ partial struct LuminousIntensityNanocandelaValue
     }
 
     /// <summary>
-    /// Unlike Parse, this requires the luminous intensity dimension up front and converts whatever
-    /// unit the text names into nanocandela.
+    /// Like Parse, this takes nanocandela as the default unit and converts whatever unit the text
+    /// names into nanocandela.
     /// </summary>
     public LuminousIntensityNanocandelaValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

@@ -135,8 +135,8 @@ partial struct LuminousIntensityPicocandelaValue
     }
 
     /// <summary>
-    /// Requires the luminous intensity dimension and converts whatever unit the text names into
-    /// picocandela.
+    /// Takes picocandela as the default unit, as Parse does, and converts whatever unit the
+    /// text names into picocandela.
     /// </summary>
     public LuminousIntensityPicocandelaValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

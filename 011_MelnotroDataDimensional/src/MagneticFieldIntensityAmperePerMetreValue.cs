@@ -362,8 +362,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The <see cref="IDimPreferences"/>.</param>
 		public MagneticFieldIntensityAmperePerMetreValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
 		{
-			// Unlike Parse, this overload constrains parsing by dimension rather than by a default
-			// unit id. The parsed unit can be any magnetic field intensity unit and is converted
+			// The parsed unit can be any magnetic field intensity unit and is converted
 			// afterwards.
 			var x = DimValue.Parse( s,
 					(DimUnitId)MagneticFieldIntensityUnit.AmperePerMetre,

@@ -355,8 +355,8 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="preferences">The <see cref="IDimPreferences"/>.</param>
 		public MagneticFieldIntensityMilliamperePerMetreValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
 		{
-			// Parsing is constrained by dimension, not by a default unit, so the text may name any
-			// magnetic field intensity unit.
+			// Parsing takes milliampere per metre as the default unit, as Parse does; the text may
+			// name any magnetic field intensity unit.
 			var x = DimValue.Parse( s,
 					(DimUnitId)MagneticFieldIntensityUnit.MilliamperePerMetre,
 					provider,

@@ -209,8 +209,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// The text is parsed against the whole dimension, so any unit of magnetic field intensity
-        /// is accepted and rescaled into this unit.
+        /// The text is parsed with this unit as default, as Parse does; any unit of magnetic field
+        /// intensity is accepted and rescaled into this unit.
         /// </summary>
         public MagneticFieldIntensityNanoamperePerMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

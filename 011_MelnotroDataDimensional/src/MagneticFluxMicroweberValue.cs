@@ -335,8 +335,8 @@ public struct MagneticFluxMicroweberValue : IDimValue, IComparable, IFormattable
 
 
     /// <summary>
-    /// Normal construction. Awaits a specific unit in the string, i.e. dimension must match.<br/>
-    /// Values without unit symbol are not allowed in this constructor, because they would cause significant code breaks.
+    /// Normal construction. Any unit in the string must match the dimension.<br/>
+    /// Values without unit symbol are read in microweber, as in Parse.
     /// </summary>
     public MagneticFluxMicroweberValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

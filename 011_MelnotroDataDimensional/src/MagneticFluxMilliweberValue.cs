@@ -335,8 +335,8 @@ public struct MagneticFluxMilliweberValue : IDimValue, IComparable, IFormattable
 
 
     /// <summary>
-    /// Normal construction. Awaits a specific unit in the string, i.e. dimension must match.<br/>
-    /// Values without unit symbol are not allowed in this constructor, because they would cause significant code breaks.
+    /// Normal construction. Any unit in the string must match the dimension.<br/>
+    /// Values without unit symbol are read in milliweber, as in Parse.
     /// </summary>
     public MagneticFluxMilliweberValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

@@ -220,8 +220,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// Parses against the flux dimension, so the text may use any flux unit; the result is
-		/// rescaled to picowebers.
+		/// Parses with picowebers as the default unit, as Parse does; the text may use any
+		/// flux unit, and the result is rescaled to picowebers.
 		/// </summary>
 		public MagneticFluxPicoweberValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{

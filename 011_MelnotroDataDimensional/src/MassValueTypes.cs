@@ -206,8 +206,8 @@ public struct MassMicrogramValue : IDimValue, IComparable, IFormattable, IConver
     }
 
     /// <summary>
-    /// Parses any mass text against Dimension.Mass and then rescales it to micrograms. Text in
-    /// another unit is therefore accepted, but only its magnitude is kept.
+    /// Parses any mass text with micrograms as the default unit and then rescales it to
+    /// micrograms. Text in another unit is therefore accepted, but only its magnitude is kept.
     /// </summary>
     public MassMicrogramValue(string s, IFormatProvider /*? extnull */ provider = null,
         IDimPreferences /*? extnull */ preferences = null) : this() {

@@ -196,8 +196,8 @@ public struct MemoryCapacityGigabitValue : IDimValue, IComparable, IFormattable,
     }
 
     /// <summary>
-    /// Unlike Parse, this overload asks the parser for the memory capacity dimension directly and
-    /// then rescales any memory capacity unit to gigabits.
+    /// Like Parse, this overload passes gigabits as the default unit and then rescales any memory
+    /// capacity unit to gigabits.
     /// </summary>
     public MemoryCapacityGigabitValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

@@ -21,7 +21,7 @@ namespace Melnotro.Data.Dimensional
     /// </summary>
     /// <param name="s">The string to parse</param>
     /// <param name="provider">An <see cref="IFormatProvider"/> to use as the current culture</param>
-    /// <param name="preferences">Dimensional context or null; if not null, the input string can contain unitless values that can to be combined with the <see cref="IDimPreferences.InputUnit" /> from context</param>
+    /// <param name="preferences">Dimensional context or null; unitless values in the input string are read in mebibits</param>
     /// <exception cref="ArgumentNullException"><paramref name="s"/> is null</exception>
     /// <exception cref="FormatException"><paramref name="s"/> is not in the correct format</exception>
     public MemoryCapacityMebibitValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)

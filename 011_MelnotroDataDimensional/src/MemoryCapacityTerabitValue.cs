@@ -196,8 +196,8 @@ public struct MemoryCapacityTerabitValue : IDimValue, IComparable, IFormattable,
     }
 
     /// <summary>
-    /// Unlike Parse, this overload asks the parser for the memory capacity dimension directly and
-    /// then rescales any memory capacity unit to terabits.
+    /// Like Parse, this overload passes terabits as the default unit and then rescales any memory
+    /// capacity unit to terabits.
     /// </summary>
     public MemoryCapacityTerabitValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

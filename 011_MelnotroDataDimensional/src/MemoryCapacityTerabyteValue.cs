@@ -218,8 +218,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this overload gives no default unit, so the text itself has to name a
-        /// memory capacity unit.
+        /// As in Parse, text without a unit is read in terabytes; any memory capacity unit in
+        /// the text is converted.
         /// </summary>
         public MemoryCapacityTerabyteValue( string s, IFormatProvider provider = null, IDimPreferences preferences = null )
         {

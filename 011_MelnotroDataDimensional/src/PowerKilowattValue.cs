@@ -328,9 +328,9 @@ namespace Melnotro.Data.Dimensional
 		/// <summary>
 		/// Initialises a new <see cref="PowerKilowattValue"/> instance.
 		/// </summary>
-		/// <param name="s">The value to be parsed, which is assumed to be expressed in user format and units.</param>
+		/// <param name="s">The value to be parsed, which is assumed to be expressed in user format and, without a unit, in kilowatts.</param>
 		/// <param name="provider">An object that supplies culture-specific formatting information.  If <paramref name="provider"/> is <c>null</c>, the object for the current culture is used.</param>
-		/// <param name="preferences">An <see cref="IDimPreferences"/> object to be used when assuming units, or <c>null</c> to always assume that use the SI system.</param>
+		/// <param name="preferences">An <see cref="IDimPreferences"/> object to be used when parsing, or <c>null</c>.</param>
 		public PowerKilowattValue(string s, System.IFormatProvider provider = null, Melnotro.Data.Dimensional.IDimPreferences preferences = null)
 		{
 			// Any power unit in the text is accepted and then rescaled, so "2 MW" stores 2000.

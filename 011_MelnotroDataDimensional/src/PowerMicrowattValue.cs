@@ -143,8 +143,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Text must carry a power unit. It is parsed against the Power dimension, not against a
-        /// default unit, and then rescaled to microwatts.
+        /// Text may carry any power unit. It is parsed with microwatts as the default unit, as
+        /// Parse does, and then rescaled to microwatts.
         /// </summary>
         public PowerMicrowattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this() {
             var dv = DimValue.Parse(s, (DimUnitId)PowerUnit.Microwatt, provider, preferences);

@@ -135,7 +135,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Text must carry a power unit. It is rescaled to nanowatts after parsing.
+        /// Text may carry any power unit, nanowatts by default. It is rescaled to nanowatts
+        /// after parsing.
         /// </summary>
         public PowerNanowattValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) : this() {
             var dv = DimValue.Parse(s, (DimUnitId)PowerUnit.Nanowatt, provider, preferences);

@@ -350,7 +350,7 @@ public struct PowerTerawattValue : IDimValue, IComparable, IFormattable, IConver
     /// <param name="preferences">The preferences to use.</param>
     /// <exception cref="ArgumentNullException"><paramref name="s"/> is null.</exception>
     /// <exception cref="ArgumentOutOfRangeException">
-    /// The unit is not a element of the <see cref="Dimension.Power"/> <see cref="Dimension"/>, or the inputted unit did not contain a unit at the end.
+    /// The unit is not a element of the <see cref="Dimension.Power"/> <see cref="Dimension"/>.
     /// </exception>
     /// <exception cref="FormatException"> Thrown when <paramref name="s"/> could not correctly be parsed.</exception>
     public PowerTerawattValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)

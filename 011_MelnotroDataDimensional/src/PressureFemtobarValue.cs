@@ -201,7 +201,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// This parses against the pressure dimension and then rescales, so "1 pbar" stores 1000.
+        /// This parses with femtobar as default and then rescales, so "1 pbar" stores 1000.
         /// </summary>
         public PressureFemtobarValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()

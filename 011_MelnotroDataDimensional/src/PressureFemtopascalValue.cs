@@ -221,8 +221,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// Unlike Parse, this constructor requires the pressure dimension, and the result is always
-		/// stored in femtopascals.
+		/// Like Parse, this constructor takes femtopascals as the default unit, and the result is
+		/// always stored in femtopascals.
 		/// </summary>
 		public PressureFemtopascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 			: this()

@@ -244,7 +244,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="preferences"></param>
         public PressureGigapascalValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-            // The text must carry a pressure unit here; there is no gigapascal default as in
+            // The text may carry any pressure unit here; gigapascal is the default, as in
             // Parse.
             var v = DimValue.Parse(s, (DimUnitId)PressureUnit.Gigapascal, provider, preferences);
             // The parsed value is stored in gigapascals, for example "750 MPa" becomes 0.75.

@@ -277,8 +277,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public PressureMicropascalValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {
-            // Unlike Parse, there is no default unit here. The text is parsed as pressure and then
-            // rescaled to micropascal.
+            // The text is parsed as pressure and then rescaled to micropascal.
             var dimValue = DimValue.Parse(s, (DimUnitId)PressureUnit.Micropascal, provider, preferences);
             
             Value = dimValue.ConvertTo((DimUnitId)PressureUnit.Micropascal).Value;

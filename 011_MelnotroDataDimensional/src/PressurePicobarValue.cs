@@ -203,8 +203,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// This parses against the pressure dimension, not the picobar unit. Then it rescales, so
-        /// "1 fbar" stores 0.001.
+        /// This parses with picobar as the default unit. Then it rescales, so "1 fbar" stores
+        /// 0.001.
         /// </summary>
         public PressurePicobarValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()

@@ -221,7 +221,6 @@ public struct SamplingRateSamplePerSecondValue : IDimValue, IComparable, IFormat
     /// <param name="s">The string representation for a number with a unit.</param>
     /// <param name="provider">The format provider.</param>
     /// <param name="preferences">The preferences containing the defined decimal seperator and the currency for unit names to parse.</param>
-    /// <exception cref="ArgumentException">If no unit is specified.</exception>
     /// <exception cref="FormatException">If the string could not be parsed.</exception>
     public SamplingRateSamplePerSecondValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
     {

@@ -312,8 +312,7 @@ namespace Melnotro.Data.Dimensional
 		public SquareSquareDecimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
 			// This constructor accepts text in any square unit and rescales it to square
-			// decimetres, where Parse uses square decimetres only as the unit assumed when the
-			// text has none.
+			// decimetres, the unit assumed when the text has none, as in Parse.
 			var dimVal = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareDecimetre, provider, preferences);
 			// This should only allow for square based units
 			Value = dimVal.ConvertTo((DimUnitId)SquareUnit.SquareDecimetre).Value;

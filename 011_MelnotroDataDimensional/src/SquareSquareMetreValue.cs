@@ -311,8 +311,8 @@ namespace Melnotro.Data.Dimensional
 
 		public SquareSquareMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
 		{
-			// This constructor accepts text in any square unit and rescales it, where Parse uses
-			// square metres only as the unit assumed when the text has none.
+			// This constructor accepts text in any square unit and rescales it, with square
+			// metres as the unit assumed when the text has none, as in Parse.
 			var dimVal = DimValue.Parse(s, (DimUnitId)SquareUnit.SquareMetre, provider, preferences);
 			// This should only allow for square based units
 			Value = dimVal.ConvertTo((DimUnitId)SquareUnit.SquareMetre).Value;

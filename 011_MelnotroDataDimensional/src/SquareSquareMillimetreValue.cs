@@ -241,8 +241,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, the text is read against the square dimension, then rescaled to square
-        /// millimetres.
+        /// As in Parse, the text is read with square millimetres as the default unit, then
+        /// rescaled to square millimetres.
         /// </summary>
         public SquareSquareMillimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -214,8 +214,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this constructor parses against the dimension rather than a unit id, then
-        /// converts whatever rate unit the text carried into baud.
+        /// Like Parse, this constructor parses with baud as the default unit, then converts
+        /// whatever rate unit the text carried into baud.
         /// </summary>
         public SymbolDataTransferRateBaudValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

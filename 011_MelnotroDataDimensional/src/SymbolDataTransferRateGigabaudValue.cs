@@ -213,8 +213,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Passes the dimension rather than a default unit, so the text must resolve to a symbol
-        /// rate unit; it is converted to gigabaud.
+        /// Passes gigabaud as the default unit, as Parse does; text in any symbol rate unit is
+        /// converted to gigabaud.
         /// </summary>
         public SymbolDataTransferRateGigabaudValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {

@@ -209,8 +209,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Parses against the whole dimension, so text in baud is accepted and stored as kilobaud
-        /// after conversion.
+        /// Parses with kilobaud as the default unit, as Parse does; text in baud is accepted and
+        /// stored as kilobaud after conversion.
         /// </summary>
         public SymbolDataTransferRateKilobaudValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -213,8 +213,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this passes the dimension rather than a default unit, so the text must
-        /// resolve to a symbol rate unit; it is converted to megabaud.
+        /// Like Parse, this passes megabaud as the default unit; text in any symbol rate unit
+        /// is converted to megabaud.
         /// </summary>
         public SymbolDataTransferRateMegabaudValue(string s, IFormatProvider? provider = null, IDimPreferences? preferences = null)
         {

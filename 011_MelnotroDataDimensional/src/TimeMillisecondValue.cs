@@ -605,7 +605,7 @@ namespace Melnotro.Data.Dimensional
         /// property can also be passed.
         /// </param>
 		/// <exception cref="ArgumentException">
-        /// Exceptions from <see cref="DimValue.Parse(string, Dimension,IFormatProvider,IDimPreferences)"/> can occur if the value can not be parsed or if conversion is not supported.
+        /// Exceptions from <see cref="DimValue.Parse(string, DimUnitId,IFormatProvider,IDimPreferences)"/> can occur if the value can not be parsed or if conversion is not supported.
 		/// </exception>
         public TimeMillisecondValue(
             string s,

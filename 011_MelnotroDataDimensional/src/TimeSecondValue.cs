@@ -293,8 +293,8 @@ public struct TimeSecondValue : IDimValue, IConvertible
     /// <param name="preferences">Customized preferences that may use different separators and format specifications than those defined by the format provider parameter. May be <c>null</c>.</param>
     public TimeSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
-        // This constructor accepts any time unit, unlike Parse, and normalises the result to
-        // seconds.
+        // This constructor accepts any time unit, as Parse does, and normalises the result
+        // to seconds.
         DimValue dsv = DimValue.Parse(s, (DimUnitId)TimeUnit.Second, provider, preferences);
         // For example, "1.5 min" gives a Value of 90 if the converter uses the usual factor of 60.
         Value = dsv.ConvertTo((DimUnitId)TimeUnit.Second).Value;

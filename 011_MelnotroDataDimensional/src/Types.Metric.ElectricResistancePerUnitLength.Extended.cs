@@ -189,7 +189,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Passes the dimension rather than a unit, so the text should carry its own unit.
+        /// Passes microohm per inch as the default unit, as Parse does; the text may carry any
+        /// unit of the dimension.
         /// </summary>
         public ElectricResistancePerUnitLengthMicroohmPerInchValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()

@@ -198,8 +198,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this passes the dimension rather than a unit, so the text should carry its
-        /// own unit.
+        /// Like Parse, this passes milliohm per inch as the default unit; the text may carry any
+        /// unit of the dimension.
         /// </summary>
         public ElectricResistancePerUnitLengthMilliohmPerInchValue(string s, System.IFormatProvider provider = null, IDimPreferences preferences = null)
             : this()

@@ -230,8 +230,8 @@ namespace Melnotro.Data.Dimensional
         public ElectricResistanceTeraohmValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {
             var dimValue = DimValue.Parse(s, (DimUnitId)ElectricResistanceUnit.Teraohm, provider, preferences);
-            // The text may carry any resistance unit. It is parsed by dimension and then stored as
-            // teraohms, so "5 gigaohm" gives a Value of 0.005.
+            // The text may carry any resistance unit. It is parsed with teraohms as the default
+            // unit and then stored as teraohms, so "5 gigaohm" gives a Value of 0.005.
             Value = dimValue.ConvertTo((DimUnitId)ElectricResistanceUnit.Teraohm).Value;
         }
 

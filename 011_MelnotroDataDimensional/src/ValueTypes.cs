@@ -211,7 +211,7 @@ namespace Melnotro.Data.Dimensional
 
 
         /// <summary>
-        /// The string is parsed against the dimension rather than against a unit id, so text in any
+        /// The string is parsed with ohm metres as the default unit, as Parse does; text in any
         /// resistivity unit is accepted and rescaled to ohm metres.
         /// </summary>
         public ElectricalResistivityOhmMetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
@@ -671,8 +671,8 @@ namespace Melnotro.Data.Dimensional
 
 
         /// <summary>
-        /// The string is parsed against the dimension, so any resistivity unit is accepted and
-        /// rescaled to ohm centimetres.
+        /// The string is parsed with ohm centimetres as the default unit, as Parse does; any
+        /// resistivity unit is accepted and rescaled to ohm centimetres.
         /// </summary>
         public ElectricalResistivityOhmCentimetreValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -194,8 +194,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this overload asks for the velocity dimension instead of a default unit,
-        /// so text without a velocity unit may not be accepted.
+        /// As in Parse, text without a velocity unit is read in micrometres per second.
         /// </summary>
         public VelocityMicrometrePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

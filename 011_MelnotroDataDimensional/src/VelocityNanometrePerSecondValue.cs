@@ -180,8 +180,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// This overload asks for the velocity dimension instead of a default unit, so text without
-        /// a velocity unit may not be accepted.
+        /// Text without a velocity unit is read in nanometres per second, as in Parse.
         /// </summary>
         public VelocityNanometrePerSecondValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

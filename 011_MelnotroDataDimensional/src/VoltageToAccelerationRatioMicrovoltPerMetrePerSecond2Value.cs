@@ -151,8 +151,8 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Unlike Parse, this accepts any unit of the dimension by Dimension rather than a default
-        /// unit, then rescales to microvolt.
+        /// Like Parse, this accepts any unit of the dimension, with this type's unit as default,
+        /// then rescales to microvolt.
         /// </summary>
         public VoltageToAccelerationRatioMicrovoltPerMetrePerSecond2Value(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -148,7 +148,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Accepts any unit of the dimension by Dimension, then rescales to nanovolt.
+        /// Accepts any unit of the dimension, then rescales to nanovolt.
         /// </summary>
         public VoltageToAccelerationRatioNanovoltPerMetrePerSecond2Value(string s, IFormatProvider provider = null, IDimPreferences preferences = null)
         {

@@ -258,8 +258,7 @@ namespace Melnotro.Data.Dimensional
         }
 
         /// <summary>
-        /// Text in any volume unit is accepted and converted to cubic inches; the target unit id is
-        /// not used as a parse hint here. Invalid text throws.
+        /// Text in any volume unit is accepted and converted to cubic inches. Invalid text throws.
         /// </summary>
         public VolumeCubicInchValue(string s, IFormatProvider provider = null, IDimPreferences preferences = null) :
             this(DimValue.Parse(s, (DimUnitId)VolumeUnit.CubicInch, provider, preferences).ConvertTo(VolumeUnit.CubicInch).Value)

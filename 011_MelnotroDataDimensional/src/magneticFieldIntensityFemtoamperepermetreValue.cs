@@ -190,8 +190,7 @@ namespace Melnotro.Data.Dimensional {
         }
 
         /// <summary>
-        /// Unlike Parse, this requires the magnetic field intensity dimension and does not pass a
-        /// default unit. Whatever unit the text names is converted into femtoamperes per metre.
+        /// Whatever unit the text names is converted into femtoamperes per metre.
         /// </summary>
         public MagneticFieldIntensityFemtoamperePerMetreValue(String s, IFormatProvider provider = null, IDimPreferences preferences = null) {
             var dv = DimValue.Parse(s, (DimUnitId)MagneticFieldIntensityUnit.FemtoamperePerMetre, provider, preferences);

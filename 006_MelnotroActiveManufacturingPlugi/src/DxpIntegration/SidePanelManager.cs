@@ -355,7 +355,6 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
             isPopup = false;
 
             var prevParentStyle = (WinApi.WindowStyles)(uint)WinApi.GetWindowLong(prevParent, WinApi.WindowLongFlags.GWL_STYLE);
-            var prevParentExStyle = (WinApi.WindowStyles)(uint)WinApi.GetWindowLong(prevParent, WinApi.WindowLongFlags.GWL_EXSTYLE);
 
             var nextParent = WinApi.GetParent(prevParent);
 
@@ -366,7 +365,6 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
                 mainPanelHierarchy.Add(prevParent);
 
                 prevParentStyle = (WinApi.WindowStyles)(uint)WinApi.GetWindowLong(prevParent, WinApi.WindowLongFlags.GWL_STYLE);
-                prevParentExStyle = (WinApi.WindowStyles)(uint)WinApi.GetWindowLong(prevParent, WinApi.WindowLongFlags.GWL_EXSTYLE);
 
                 var className = GetWindowClassName(prevParent);
 

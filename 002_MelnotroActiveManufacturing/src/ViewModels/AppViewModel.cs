@@ -733,7 +733,7 @@ namespace Melnotro.ActiveManufacturing.ViewModels
         public AmfManufacturerInfoDto Manufacturer
         {
             get { return manufacturer; }
-            set { if (Set(ref manufacturer, value)) UpdateCommandsState(); }
+            set { SetAndNotify(ref manufacturer, value, changedAction: UpdateCommandsState); }
         }
 
         #endregion

@@ -281,23 +281,24 @@ namespace Melnotro.CommentsPanel
 
         public void ModifyCommentThreadStatus(CommentThread thread)
         {
+            Action action = () =>
+            {
+                var threadControl = threadControls.Find(x => x.Thread.Guid == thread.Guid);
+                if (threadControl == null)
+                {
+                    return;
+                }
+
+                // Only Resolved is taken from the incoming thread; the other fields of the
+                // panel's thread stay as they are.
+                var ctrThread = threadControl.Thread;
+                ctrThread.Resolved = thread.Resolved;
+                threadControl.Thread = ctrThread;
+                UpdateVisibleStatus();
+            };
+
             if (InvokeRequired)
             {
-                Action action = () =>
-                {
-                    var threadControl = threadControls.Find(x => x.Thread.Guid == thread.Guid);
-                    if (threadControl == null)
-                    {
-                        return;
-                    }
-
-                    // Only Resolved is taken from the incoming thread; the other fields of the
-                    // panel's thread stay as they are.
-                    var ctrThread = threadControl.Thread;
-                    ctrThread.Resolved = thread.Resolved;
-                    threadControl.Thread = ctrThread;
-                    UpdateVisibleStatus();
-                };
                 lock (actionQueue)
                 {
                     if (editStatus)
@@ -311,44 +312,37 @@ namespace Melnotro.CommentsPanel
             }
             else
             {
-                var threadControl = threadControls.Find(x => x.Thread.Guid == thread.Guid);
-                if (threadControl != null)
-                {
-                    var ctrThread = threadControl.Thread;
-                    ctrThread.Resolved = thread.Resolved;
-                    threadControl.Thread = ctrThread;
-                    UpdateVisibleStatus();
-                }
+                action();
             }
         }
 
         public void DeleteComment(Comment comment)
         {
-            if (InvokeRequired)
+            Action action = () =>
             {
-                Action action = () =>
+                var threadControl0 = threadControls.Find(x => x.HasComment(comment));
+                if (threadControl0 != null)
                 {
-                    var threadControl0 = threadControls.Find(x => x.HasComment(comment));
-                    if (threadControl0 != null)
+                    threadControl0.DeleteComment(comment);
+                    // Removing a thread's last comment removes its panel, and also its group
+                    // when no other thread shares the group Identifier.
+                    if (!threadControl0.HasComments)
                     {
-                        threadControl0.DeleteComment(comment);
-                        // Removing a thread's last comment removes its panel, and also its group
-                        // when no other thread shares the group Identifier.
-                        if (!threadControl0.HasComments)
+                        DeleteThreadPanel(threadControl0);
+                        if (activeThread == threadControl0)
                         {
-                            DeleteThreadPanel(threadControl0);
-                            if (activeThread == threadControl0)
+                            activeThread = null;
+                            if (CommentThreadDeselected != null)
                             {
-                                activeThread = null;
-                                if (CommentThreadDeselected != null)
-                                {
-                                    CommentThreadDeselected(threadControl0.Thread);
-                                }
+                                CommentThreadDeselected(threadControl0.Thread);
                             }
                         }
                     }
-                };
+                }
+            };
 
+            if (InvokeRequired)
+            {
                 lock (actionQueue)
                 {
                     if (editStatus)
@@ -362,23 +356,7 @@ namespace Melnotro.CommentsPanel
             }
             else
             {
-                var threadControl = threadControls.Find(x => x.HasComment(comment));
-                if (threadControl != null)
-                {
-                    threadControl.DeleteComment(comment);
-                    if (!threadControl.HasComments)
-                    {
-                        DeleteThreadPanel(threadControl);
-                        if (activeThread == threadControl)
-                        {
-                            activeThread = null;
-                            if (CommentThreadDeselected != null)
-                            {
-                                CommentThreadDeselected(threadControl.Thread);
-                            }
-                        }
-                    }
-                }
+                action();
             }
         }
 

@@ -172,13 +172,9 @@ namespace Melnotro.CommentsPanel
                 // Calls from other threads are held while a comment is being edited, so the panels
                 // do not change under the user. ThreadControl_EditStatusChanged(false) replays
                 // them in the order they arrived.
-                lock (actionQueue)
+                if (QueueWhileEditing(action))
                 {
-                    if (editStatus)
-                    {
-                        actionQueue.Enqueue(action);
-                        return;
-                    }
+                    return;
                 }
 
                 // Invoke blocks the calling thread until the UI thread has run the action.
@@ -258,13 +254,9 @@ namespace Melnotro.CommentsPanel
                     }
                 };
 
-                lock (actionQueue)
+                if (QueueWhileEditing(action))
                 {
-                    if (editStatus)
-                    {
-                        actionQueue.Enqueue(action);
-                        return;
-                    }
+                    return;
                 }
 
                 Invoke(action);
@@ -299,13 +291,9 @@ namespace Melnotro.CommentsPanel
 
             if (InvokeRequired)
             {
-                lock (actionQueue)
+                if (QueueWhileEditing(action))
                 {
-                    if (editStatus)
-                    {
-                        actionQueue.Enqueue(action);
-                        return;
-                    }
+                    return;
                 }
 
                 Invoke(action);
@@ -343,13 +331,9 @@ namespace Melnotro.CommentsPanel
 
             if (InvokeRequired)
             {
-                lock (actionQueue)
+                if (QueueWhileEditing(action))
                 {
-                    if (editStatus)
-                    {
-                        actionQueue.Enqueue(action);
-                        return;
-                    }
+                    return;
                 }
 
                 Invoke(action);
@@ -790,6 +774,23 @@ namespace Melnotro.CommentsPanel
             }
 
             return finalPanel;
+        }
+
+        /// <summary>
+        /// Queues the action while a comment is being edited; returns whether it was queued.
+        /// </summary>
+        private bool QueueWhileEditing(Action action)
+        {
+            lock (actionQueue)
+            {
+                if (editStatus)
+                {
+                    actionQueue.Enqueue(action);
+                    return true;
+                }
+            }
+
+            return false;
         }
 
         private void ThreadControl_EditStatusChanged(bool status)

@@ -92,13 +92,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration.Pcb.Primitives
 
         private HashSet<PcbNet> CollectNets()
         {
-            return Context.Invoke(() => new HashSet<PcbNet>(
-                InnerObject.GetIterator()
-                    .FilterObjects(TObjectId.ePadObject)
-                    .Cast<PCB.IPCB_Pad>()
-                    .Select(x => x.GetState_Net())
-                    .Where(x => x != null)
-                    .Select(x => Context.GetNet(x))));
+            return new HashSet<PcbNet>(Pads.Select(x => x.Net).Where(x => x != null));
         }
     }
 }

@@ -70,13 +70,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.PcbIntegration.Pcb.Primitives
 
         private HashSet<PcbComponent> CollectComponents()
         {
-            return Context.Invoke(() => new HashSet<PcbComponent>(
-                InnerObject.GetIterator()
-                    .FilterObjects(TObjectId.ePadObject)
-                    .Cast<PCB.IPCB_Pad>()
-                    .Select(x => x.GetState_Component())
-                    .Where(x => x != null)
-                    .Select(x => Context.GetComponent(x))));
+            return new HashSet<PcbComponent>(Pads.Select(x => x.Component).Where(x => x != null));
         }
 
         /// <summary>

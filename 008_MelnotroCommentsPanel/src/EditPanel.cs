@@ -185,7 +185,8 @@ namespace Melnotro.CommentsPanel
 
         private void RichTextBox_SelectionChanged(object sender, EventArgs e)
         {
-            // The selection is kept here so the menu handlers can act on it after the menu opens.
+            // The cached selection decides whether Cut, Copy and Delete are enabled, and is the
+            // text Cut and Copy put on the clipboard.
             this.selectedText = this.richTextBox.SelectedText;
             this.SetMenuItemsEnable(!string.IsNullOrEmpty(this.selectedText));
         }

@@ -40,14 +40,12 @@ namespace Melnotro.Controls.Wpf.Behaviors
             if (items != null)
             {
                 var lastIndex = 0;
-                var list = new List<object>();
 
                 // Any earlier "(Custom)" entry is dropped so that reopening the popup does not add
                 // it twice.
                 var boundList = items.Where(it => !(it is CustomComboBoxItem item) || item.DisplayValue == null || item.DisplayValue.ToString() != CustomColumnItemName).ToList();
                 for (int i = 0; i < boundList.Count; i++)
                 {
-                    list.Add(boundList[i]);
                     if (boundList[i] is CustomComboBoxItem item)
                     {
                         // The new entry goes right after "(Non blanks)"; if that item is missing,
@@ -60,9 +58,9 @@ namespace Melnotro.Controls.Wpf.Behaviors
                     }
                 }
 
-                // Removes the items already copied to the head of the new list, leaving the ones
-                // that follow the custom entry.
-                list = boundList.Take(lastIndex + 1).ToList();
+                // The items up to lastIndex head the new list and are removed from boundList,
+                // leaving the ones that follow the custom entry.
+                var list = boundList.Take(lastIndex + 1).ToList();
                 boundList.RemoveRange(0, list.Count);
 
                 list.Add(new CustomComboBoxItem

@@ -260,11 +260,7 @@ namespace Melnotro.Controls.Wpf
             {
                 startThumb.DragCompleted += StartThumbOnDragCompleted;
                 endThumb.DragCompleted += EndThumbOnDragCompleted;
-                if (ViewValuePrecision.HasValue)
-                {
-                    startThumb.ViewValuePrecision = ViewValuePrecision.Value;
-                    endThumb.ViewValuePrecision = ViewValuePrecision.Value;
-                }
+                ViewValuePrecisionChanged(this, default);
             }
 
             SetBindings();

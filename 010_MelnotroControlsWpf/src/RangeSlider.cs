@@ -308,14 +308,11 @@ namespace Melnotro.Controls.Wpf
             if (scaleBorder != null)
             {
                 scaleBorder.Width = sliderWidth;
+                Canvas.SetTop(scaleBorder, result.Height - (scaleBorder.Height + BottomOffset));
             }
             // Max(0, ...) stops the width going negative when EndValue is below StartValue.
             rangePanel.Width = Math.Max(0, endPosition - startPosition);
             Canvas.SetLeft(rangePanel, startPosition);
-            if (scaleBorder != null)
-            {
-                Canvas.SetTop(scaleBorder, result.Height - (scaleBorder.Height + BottomOffset));
-            }
             Canvas.SetTop(rangePanel, result.Height - (rangePanel.Height + BottomOffset));
 
             return result;

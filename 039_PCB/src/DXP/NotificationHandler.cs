@@ -37,8 +37,6 @@ namespace DXP
         {
             if (GlobalVars.Client != null)
             {
-                // Unregistering happens on the finalizer thread, at a time the garbage collector
-                // chooses.
                 GlobalVars.Client.UnregisterNotificationHandler(this);
             }
         }

@@ -31,8 +31,7 @@ namespace DXP
         {
             if (GlobalVars.Client != null)
             {
-                // Removal waits for garbage collection, so the timer can keep firing until this
-                // object is collected.
+                // Also runs with ID 0 when construction happened before a client existed.
                 IClientHelper.GetTimerManager(GlobalVars.Client).RemoveHandler(timerID);
             }
         }

@@ -95,7 +95,7 @@ public static class DialogServiceWithCancellation
 
     /// <summary>
     /// Must be called under syncObject. If no window exists yet, it returns without cancelling, and
-    /// the pending thread is stopped by the counter check instead.
+    /// the pending thread is stopped by the run-number check instead.
     /// </summary>
     private static void CloseProgressDialogIfOpen()
     {

@@ -221,8 +221,8 @@ public class SelectionTreeViewBehaviour : Behavior<TreeView>
             if (!removeSelectionOnMultiselect)
                 return;
 
-        // The updating flag must be cleared before the clicked item is set, so that last change
-        // triggers the single rebuild of parent flags and SelectedItems.
+        // The updating flag holds back per-item rebuilds until it is cleared below; the closing
+        // UpdateState(clickedItem) then always rebuilds parent flags and SelectedItems.
         SetIsSelectedItemsUpdating(AssociatedObject, true);
         bool newState = GetIsItemSelected(clickedItem);
         // Shift range selection applies only when exactly one item is already selected; with none

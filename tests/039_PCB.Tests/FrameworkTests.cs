@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using SCH;
 using Xunit;
 
@@ -30,6 +32,36 @@ namespace PCB.Tests
 
             Assert.Equal("Unknown", Choice(null).GetLifeCycleStatus());
             Assert.Equal("Unknown", Choice(99).GetLifeCycleStatus());
+        }
+
+        [Fact]
+        public void ANotificationNameIsSplitAtTheDotAfterThePrefix()
+        {
+            Assert.True(DXP.Utils.NotificationStartsFrom("melnotro.dxp.comments.select", "melnotro.dxp.comments"));
+            Assert.False(DXP.Utils.NotificationStartsFrom("melnotro.dxp.commentsx", "melnotro.dxp.comments"));
+            Assert.Equal("select", DXP.Utils.CutNotificationLeft("melnotro.dxp.comments.select", "melnotro.dxp.comments"));
+        }
+
+        [Fact]
+        public void ALiveLockFileIsKept_ALeftOverOneIsCleaned()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "Board" + Guid.NewGuid().ToString("N") + ".PcbDoc");
+            string lockFile = DXP.Utils.GetOwnershipFileName(data);
+            File.WriteAllLines(lockFile, new[] { "Filename=Board.PcbDoc", "ComputerName=BENCH-07", "UserName=bob", "ProcessID=4242" });
+            try
+            {
+                using (new FileStream(lockFile, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+                {
+                    DXP.Utils.FileOwnershipCleanDanglingOwnershipFile(data);
+                    Assert.True(File.Exists(lockFile));
+                }
+                DXP.Utils.FileOwnershipCleanDanglingOwnershipFile(data);
+                Assert.False(File.Exists(lockFile));
+            }
+            finally
+            {
+                File.Delete(lockFile);
+            }
         }
     }
 }

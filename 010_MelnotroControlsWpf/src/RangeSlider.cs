@@ -260,11 +260,7 @@ namespace Melnotro.Controls.Wpf
             {
                 startThumb.DragCompleted += StartThumbOnDragCompleted;
                 endThumb.DragCompleted += EndThumbOnDragCompleted;
-                if (ViewValuePrecision.HasValue)
-                {
-                    startThumb.ViewValuePrecision = ViewValuePrecision.Value;
-                    endThumb.ViewValuePrecision = ViewValuePrecision.Value;
-                }
+                ViewValuePrecisionChanged(this, default);
             }
 
             SetBindings();
@@ -312,14 +308,11 @@ namespace Melnotro.Controls.Wpf
             if (scaleBorder != null)
             {
                 scaleBorder.Width = sliderWidth;
+                Canvas.SetTop(scaleBorder, result.Height - (scaleBorder.Height + BottomOffset));
             }
             // Max(0, ...) stops the width going negative when EndValue is below StartValue.
             rangePanel.Width = Math.Max(0, endPosition - startPosition);
             Canvas.SetLeft(rangePanel, startPosition);
-            if (scaleBorder != null)
-            {
-                Canvas.SetTop(scaleBorder, result.Height - (scaleBorder.Height + BottomOffset));
-            }
             Canvas.SetTop(rangePanel, result.Height - (rangePanel.Height + BottomOffset));
 
             return result;

@@ -61,7 +61,7 @@ namespace Melnotro.Data.Dimensional
 		public override IDimUnit BaseUnit
 		{
 			// The base unit is psi, not the pascal, so reaching pascals takes two steps. For
-			// example, 1 ksi times 1000 gives 1000 psi, and times 6895 that gives 6895000 Pa.
+			// example, 1 ksi times 1000 gives 1000 psi, and times about 6894.757 that gives about 6894757 Pa.
 			get { return PressurePoundPerSquareInchUnit.Instance; }
 		}
 

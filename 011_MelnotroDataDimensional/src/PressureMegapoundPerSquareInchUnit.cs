@@ -61,7 +61,7 @@ namespace Melnotro.Data.Dimensional
 		public override IDimUnit BaseUnit
 		{
 			// The base unit is psi, so reaching pascals takes two steps. For example, 1 Mpsi times
-			// 1000000 gives 1000000 psi, and times 6895 that gives 6895000000 Pa.
+			// 1000000 gives 1000000 psi, and times about 6894.757 that gives about 6894757293 Pa.
 			get { return PressurePoundPerSquareInchUnit.Instance; }
 		}
 

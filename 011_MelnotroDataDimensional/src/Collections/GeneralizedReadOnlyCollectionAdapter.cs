@@ -5,8 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// Relies on IReadOnlyCollection being covariant, so the inner collection itself serves as the
-/// IEnumerable of TExternal.
+/// Exposes a read-only collection of TInternal as one of its base type TExternal.
 /// </summary>
 internal class GeneralizedReadOnlyCollectionAdapter<TInternal, TExternal> : IReadOnlyCollection<TExternal>
     where TInternal : TExternal
@@ -20,13 +19,7 @@ internal class GeneralizedReadOnlyCollectionAdapter<TInternal, TExternal> : IRea
 
     public Int32 Count => collection.Count;
 
-    /// <summary>
-    /// The as-cast does not return null for reference types; for value-type elements covariance
-    /// does not apply and the elements are converted one by one.
-    /// </summary>
-    public IEnumerator<TExternal> GetEnumerator() => (collection as IEnumerable<TExternal>)?.GetEnumerator() ?? EnumerateConverted();
-
-    private IEnumerator<TExternal> EnumerateConverted()
+    public IEnumerator<TExternal> GetEnumerator()
     {
         foreach (TInternal item in collection)
             yield return item;

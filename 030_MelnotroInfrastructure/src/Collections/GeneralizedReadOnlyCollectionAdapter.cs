@@ -45,9 +45,8 @@ namespace Melnotro.Infrastructure.Collections
         /// <returns>The enumerator over the collection.</returns>
         public IEnumerator<TExternal> GetEnumerator()
         {
-            // IEnumerable<T> is covariant for reference types, so the wrapped sequence serves as a
-            // sequence of the base type; value-type items are cast one by one.
-            return (collection as IEnumerable<TExternal>)?.GetEnumerator() ?? System.Linq.Enumerable.Cast<TExternal>(collection).GetEnumerator();
+            foreach (var item in collection)
+                yield return (TExternal)item;
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -106,9 +106,8 @@ namespace Melnotro.Infrastructure.Collections
         /// <returns>The enumerator over the collection.</returns>
         public IEnumerator<TExternal> GetEnumerator()
         {
-            // IEnumerable<T> covariance lets the wrapped collection serve directly as a sequence of
-            // the base type for reference types; value-type items are cast one by one.
-            return (hashedCollection as IEnumerable<TExternal>)?.GetEnumerator() ?? hashedCollection.Cast<TExternal>().GetEnumerator();
+            foreach (var item in hashedCollection)
+                yield return (TExternal)item;
         }
 
         IReadOnlyDictionary<TKey, TExternal> IReadOnlyHashedCollection<TKey, TExternal>.Dictionary

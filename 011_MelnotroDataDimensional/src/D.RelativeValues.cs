@@ -330,8 +330,8 @@ namespace Melnotro.Data.Dimensional
 		}
 
 		/// <summary>
-		/// Serialized under the name "Value" as an invariant-culture string that carries its unit,
-		/// so the stored text does not depend on the reader's culture or preferences.
+		/// Serialized under the name "Value" as an invariant-culture bare number (the normalized unit
+		/// has no designator), so the stored text does not depend on the reader's culture or preferences.
 		/// </summary>
 		[DataMember(Name = "Value")]
 		private string SerValue

@@ -124,13 +124,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                             // before everything that depends on it.
                             FusionApplication.TimelineToStart();
                             boardComponent = CreateNewBoardOutline(designDoc, boardData, out boardParamsNotApplied);
-                            // The new component is pinned and tagged with the "Board" component
-                            // type, as in the branch that builds a board for the first time.
-                            boardComponent.IsPinned = true;
-
-                            AttributesHelper.SetAttribute(boardComponent, AttributesHelper.MelnotroAttributesGroupName,
-                                AttributesHelper.ComponentParameterType, "Board");
-
                             FusionApplication.DoEvents();
                             // Everything is re-added from the full design data, not just from the
                             // change list, because the old features went with the deleted
@@ -190,11 +183,6 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                     // lists.
                     FusionApplication.TimelineToStart();
                     var newComponent = CreateNewBoardOutline(designDoc, boardData, out boardParamsNotApplied);
-                    newComponent.IsPinned = true;
-
-                    AttributesHelper.SetAttribute(newComponent, AttributesHelper.MelnotroAttributesGroupName,
-                        AttributesHelper.ComponentParameterType, "Board");
-
                     changedObjects = changes.SelectMany(vm => vm.Changes.Where(x => x.ObjectType == DataChangeObjectType.Cutout
                                                                                     || x.ObjectType == DataChangeObjectType.Hole
                                                                                     || x.ObjectType == DataChangeObjectType.BoardArea)).Select(c => c.BoardObject).ToList();
@@ -750,6 +738,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                 var newComponent = designDoc.CreateNewComponent("Board");
                 newComponent.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
                 boardParamsNotApplied = CreateBoardFeature(newComponent, boardData) == null;
+                newComponent.IsPinned = true;
+
+                AttributesHelper.SetAttribute(newComponent, AttributesHelper.MelnotroAttributesGroupName,
+                    AttributesHelper.ComponentParameterType, "Board");
                 return newComponent;
             }
         }

@@ -456,11 +456,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 			if (plattedHoles.Any())
 			{
 				var zRange = ShapeUtils.GetTopBottomCopperLayersZRange(boardContext.BoardData);
-				int topThickness;
-				int bottomThickness;
-				int innerTopThickness;
-				int innerBottomThickness;
-				CopperLayerUtils.GetCollaborationLayersThickness(boardData.CopperLayers, out topThickness, out innerTopThickness, out bottomThickness, out innerBottomThickness);
+				CopperLayerUtils.GetCollaborationLayersThickness(boardData.CopperLayers, out int topThickness, out _, out int bottomThickness, out _);
 				int bottom = 0;
 				// The plated barrel spans the board minus the solder masks and sits at a
 				// bottom of 0 inside its part; its Z placement comes from zRange when it is

@@ -1063,8 +1063,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         MM = Metric,
         // 050 passes Mm with the same height setting it passes elsewhere as MM.
         Mm = Metric,
-        // No part passes this name now (046's hole appender passes Coords).
-        Millimeter = Metric,
         Mil = Imperial,
         Mils = Imperial,
         // 053 passes these for the same board lengths it passes as Mil in the same geometry (the
@@ -1079,8 +1077,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Unit_Native = Imperial,
         Cm = Imperial,
         DM_Mils = Imperial,
-        // No part passes this name now.
-        ECaos_Mils = Imperial,
         MicroInch = Imperial,
         AdCoord = Coord,
         // 046's converter names Coords for the board coordinates 046 passes as Coord; 046 passes

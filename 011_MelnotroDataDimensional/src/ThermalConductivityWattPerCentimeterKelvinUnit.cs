@@ -37,7 +37,7 @@ namespace Melnotro.Data.Dimensional
 		/// Per centimetre is 100 per metre, but per kelvin is unchanged. One W/(cm*K) therefore
 		/// equals 100 W/(m*K), not 10, and 2 W/(cm*K) would be 200 W/(m*K).
 		/// </summary>
-		public override decimal Scale => 10;
+		public override decimal Scale => 100;
 
 		public override decimal Offset => 0.0M;
 

@@ -16,13 +16,13 @@ internal class VoltageSlewRateVoltPerSecondUnit : DimUnit
     /// </summary>
     private static List<IDimUnit> numeratorUnits = new List<IDimUnit> { MassKilogramUnit.Instance, LengthMetreUnit.Instance, LengthMetreUnit.Instance };
     /// <summary>
-    /// The denominator lists second twice and ampere once, which gives s²·A. Together with the
-    /// numerator this yields kg·m²/(s²·A), matching the remark on DenominatorUnits. Removing one
+    /// The denominator lists second four times and ampere once, which gives s⁴·A. Together with the
+    /// numerator this yields kg·m²/(s⁴·A), matching the remark on DenominatorUnits. Removing one
     /// TimeSecondUnit entry would change the exponent of seconds in the stated composition. Both
     /// lists are handed out through IReadOnlyList properties, so callers see them through a
     /// read-only view.
     /// </summary>
-    private static List<IDimUnit> denominatorUnits = new List<IDimUnit> { TimeSecondUnit.Instance, TimeSecondUnit.Instance, ElectricCurrentAmpereUnit.Instance };
+    private static List<IDimUnit> denominatorUnits = new List<IDimUnit> { TimeSecondUnit.Instance, TimeSecondUnit.Instance, TimeSecondUnit.Instance, TimeSecondUnit.Instance, ElectricCurrentAmpereUnit.Instance };
 
     /// <summary>
     /// The singleton instance of this unit.
@@ -88,13 +88,13 @@ internal class VoltageSlewRateVoltPerSecondUnit : DimUnit
     /// <summary>
     /// The unit dimension's numerator units.
     /// </summary>
-    /// <remarks>Defines the unit dimension's numerator units, e.g. mass in kg, meter and meter in Volt per second [kg.sq(m)/(sq(s).A)].</remarks>
+    /// <remarks>Defines the unit dimension's numerator units, e.g. mass in kg, meter and meter in Volt per second [kg.sq(m)/(sq(sq(s)).A)].</remarks>
     public override IReadOnlyList<IDimUnit> NumeratorUnits => numeratorUnits;
 
     /// <summary>
     /// The unit dimension's denominator units.
     /// </summary>
-    /// <remarks>Defines the unit dimension's denominator units, e.g. time in second squared and current in Ampere in Volt per second [kg.sq(m)/(sq(s).A)].</remarks>
+    /// <remarks>Defines the unit dimension's denominator units, e.g. time in second to the fourth power and current in Ampere in Volt per second [kg.sq(m)/(sq(sq(s)).A)].</remarks>
     public override IReadOnlyList<IDimUnit> DenominatorUnits => denominatorUnits;
 
     /// <summary>

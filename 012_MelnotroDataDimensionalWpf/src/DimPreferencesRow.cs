@@ -199,6 +199,10 @@ public class DimPreferencesRow : ObservableObject
         {
             SelectedUnitItem = UnitItems.Where(x => x.AutoUnitSelection && x.System == SourceDimUnitPreferences.System).FirstOrDefault();
         }
+        else
+        {
+            SelectedUnitItem = null;
+        }
 
         if (SelectedUnitItem == null)
         {
@@ -222,6 +226,10 @@ public class DimPreferencesRow : ObservableObject
                 .Where(x => x.AutoPrecision)
                 .FirstOrDefault();
         }
+        else
+        {
+            SelectedMetricPrecisionItem = null;
+        }
 
         // Stays null when the list is empty, since FirstOrDefault returns null.
         if (SelectedMetricPrecisionItem == null)
@@ -243,6 +251,10 @@ public class DimPreferencesRow : ObservableObject
             SelectedImperialPrecisionItem = ImperialPrecisionItems
                 .Where(x => x.AutoPrecision)
                 .FirstOrDefault();
+        }
+        else
+        {
+            SelectedImperialPrecisionItem = null;
         }
 
         if (SelectedImperialPrecisionItem == null)

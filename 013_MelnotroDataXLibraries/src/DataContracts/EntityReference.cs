@@ -200,8 +200,11 @@ namespace Melnotro.Data.XLibraries.DataContracts
             var str = value as string;
             if (str != null)
             {
-                // Uses the strict parser, so a malformed string throws instead of returning false.
-                return EntityReference.ParseFromSerializationString(str);
+                // Accepts an optional library id; a malformed string throws FormatException.
+                EntityReference ent;
+                if (!EntityReference.TryParseFromSerializationString(str, out ent))
+                    throw new FormatException();
+                return ent;
             }
             throw new NotSupportedException();
         }

@@ -134,13 +134,16 @@ namespace Melnotro.Data.XLibraries.DataSource
         }
 
         /// <summary>
-        /// Only direct orphans are removed here. A type whose base is removed in this pass is
-        /// caught later by UpdateRelations(TypeMetadata) during the recursive walk.
+        /// Orphans are removed repeatedly until none remain, so a type whose base is removed in
+        /// this pass is removed as well.
         /// </summary>
         private void RebuildTypeHierarchy()
         {
             // Remove invalid types.
-            Types.RemoveAll(t => !t.BaseTypeId.Equals(Guid.Empty) && !Types.ContainsKey(t.BaseTypeId));
+            while (Types.Any(t => !t.BaseTypeId.Equals(Guid.Empty) && !Types.ContainsKey(t.BaseTypeId)))
+            {
+                Types.RemoveAll(t => !t.BaseTypeId.Equals(Guid.Empty) && !Types.ContainsKey(t.BaseTypeId));
+            }
             TypeExtensions.RemoveAll(t => !Types.ContainsKey(t.ExtendedTypeId));
 
             // The walk starts from root types (empty BaseTypeId) and recurses downward, so a base

@@ -403,7 +403,7 @@ namespace Melnotro.Data.XLibraries.DataSource
                 }
 
                 // Matching source and target entity
-                if (oldPropertyValue is EntityBase eb1 && propertyValue is IEntity e2 && !object.Equals(eb1, e2))
+                if (oldPropertyValue is EntityBase eb1 && propertyValue is IEntity e2 && !object.Equals(eb1, e2) && eb1.Id == e2.Id)
                 {
                     this.MapEntity(e2, eb1);
                     return;

@@ -261,7 +261,12 @@ namespace Melnotro.Data.XLibraries.DataSource
         /// </summary>
         public static void CollectEntitiesFromGraph(this IEntity entity, IEntityProvider entityProvider, HashSet<IEntity> graphEntities, Func<IEntity, bool> filter = null)
         {
-            if (entity == null)
+            CollectEntitiesFromGraph(entity, entityProvider, graphEntities, filter, new HashSet<IEntity>());
+        }
+
+        private static void CollectEntitiesFromGraph(IEntity entity, IEntityProvider entityProvider, HashSet<IEntity> graphEntities, Func<IEntity, bool> filter, HashSet<IEntity> visited)
+        {
+            if (entity == null || !visited.Add(entity))
             {
                 return;
             }
@@ -282,9 +287,8 @@ namespace Melnotro.Data.XLibraries.DataSource
                                        : entityProvider.GetEntity(er.Id);
                 if (referencedEntity != null)
                 {
-                    // Nothing marks visited entities, so a cycle of references recurses without
-                    // end.
-                    CollectEntitiesFromGraph(referencedEntity, entityProvider, graphEntities, filter);
+                    // Visited entities are skipped, so a cycle of references ends.
+                    CollectEntitiesFromGraph(referencedEntity, entityProvider, graphEntities, filter, visited);
                 }
             };
 

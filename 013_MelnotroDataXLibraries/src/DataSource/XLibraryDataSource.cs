@@ -552,18 +552,18 @@ namespace Melnotro.Data.XLibraries.DataSource
 				throw new ArgumentException("Update from sources is not allowed due to uncommited data changes");
 
 			// A null or empty list leaves sourcesSet null, and the RemoveAll predicates below then
-			// call Contains on null, so callers must pass at least one source name.
+			// match every item, so all sources are reloaded.
 			var sourcesSet = sources != null && sources.Any() ? new HashSet<string>(sources) : null;
 			using (var transactionScope = BeginScope())
 			{
 				// Items from the named sources are dropped before the synchronizer reloads them,
 				// so reloaded objects are added fresh instead of being merged with stale copies.
-				DataContext.EnumTypes.RemoveAll(x => sourcesSet.Contains(x.Source));
-				DataContext.EnumTypeExtensions.RemoveAll(x => sourcesSet.Contains(x.Source));
-				DataContext.Types.RemoveAll(x => sourcesSet.Contains(x.Source));
-				DataContext.TypeExtensions.RemoveAll(x => sourcesSet.Contains(x.Source));
-				DataContext.Entities.RemoveAll(x => sourcesSet.Contains(x.Source));
-				DataContext.EntityExtensions.RemoveAll(x => sourcesSet.Contains(x.Source));
+				DataContext.EnumTypes.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
+				DataContext.EnumTypeExtensions.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
+				DataContext.Types.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
+				DataContext.TypeExtensions.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
+				DataContext.Entities.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
+				DataContext.EntityExtensions.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
 
 				DataSynchronizer.UpdateAllFromSource(sourcesSet);
 				transactionScope.Items["ResetStateAfterCommit"] = true;
@@ -1339,12 +1339,14 @@ namespace Melnotro.Data.XLibraries.DataSource
 					client.Deactivate();
 
 				DataContext.Clients.Clear();
-				// Only clients, entity extensions, entities, type extensions and types are cleared
-				// here; categories, enum types and enum type extensions are not touched.
+				// Clients, entity extensions, entities, type extensions, types, enum type extensions
+				// and enum types are cleared here; categories are not touched.
 				DataContext.EntityExtensions.Clear();
 				DataContext.Entities.Clear();
 				DataContext.TypeExtensions.Clear();
 				DataContext.Types.Clear();
+				DataContext.EnumTypeExtensions.Clear();
+				DataContext.EnumTypes.Clear();
 				ResetChanges();
 				scope.Complete();
 			}

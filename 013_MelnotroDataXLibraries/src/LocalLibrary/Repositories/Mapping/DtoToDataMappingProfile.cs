@@ -123,9 +123,9 @@ namespace Melnotro.Data.XLibraries.LocalLibrary.Repositories.Mapping
                 .ForMember(dst => dst.Collection, opt => opt.Ignore())
                 .AfterMap((src, dst, ctx) =>
                 {
-                    // The result is a deferred Select, so nested items are mapped each time the
-                    // sequence is enumerated, not once here. A null source collection stays null.
-                    dst.Collection = src.Collection?.Select(x => ctx.Mapper.Map<ValueDto>(x));
+                    // The result is materialized here, so nested items are mapped once and the
+                    // copy does not read the source sequence again. A null source collection stays null.
+                    dst.Collection = src.Collection?.Select(x => ctx.Mapper.Map<ValueDto>(x)).ToList();
                 });
 
             // The four collection converters merge into the existing destination rather than

@@ -54,6 +54,8 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 
 		private readonly Guid transactionScopeDataAccessItem = Guid.NewGuid();
 
+		private readonly Guid transactionScopeLoadFailedItem = Guid.NewGuid();
+
 		private XLibLocalLibrary(IXLibraryReference libraryReference, ILogFactory logFactory) : base(null, false)
 		{
 			// The log is created lazily and may be null when there is no factory. Callers use
@@ -213,10 +215,18 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 				{
 					error = ex;
 				}
-				// The unit of work is always completed, even when loading failed. The captured
-				// error is thrown only after that, so the scopes opened for loading are released
-				// before the caller sees the failure.
-				await unitOfWork.Complete(default(CancellationToken));
+				// The unit of work is completed only when loading succeeded. On failure it is
+				// disposed without completing, so the partial state is rolled back and the scopes
+				// opened for loading are released before the caller sees the failure; the rollback
+				// leaves the library file as it is.
+				if (error == null)
+				{
+					await unitOfWork.Complete(default(CancellationToken));
+				}
+				else
+				{
+					unitOfWork.TransactionScopeItems[transactionScopeLoadFailedItem] = true;
+				}
 				if (error != null)
 				{
 					throw error;
@@ -434,9 +444,9 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 				try
 				{
 					// Only an outer rollback of a persisted library rewrites the file from the
-					// in-memory state. Any failure here is logged and swallowed, so a rollback
-					// never throws because of I/O.
-					if (scope.IsOuter && IsPersisted)
+					// in-memory state, and not after a failed load. Any failure here is logged and
+					// swallowed, so a rollback never throws because of I/O.
+					if (scope.IsOuter && IsPersisted && !scope.Items.ContainsKey(transactionScopeLoadFailedItem))
 					{
 						scope.Items.TryGetValue(transactionScopeDataAccessItem, out object existedItem);
 						IDataAccessManagerScope existedDataAccessScope = existedItem as IDataAccessManagerScope;

@@ -711,8 +711,8 @@ namespace Melnotro.Data.XLibraries.Serialization
             typeMetadata.BaseTypeId = reader.ReadOptionalAttribute("BaseTypeId", a => Guid.Parse(a));
             typeMetadata.CategoryId = reader.ReadOptionalAttribute("CategoryId", a => (Guid?)Guid.Parse(a));
             typeMetadata.IsAbstract = reader.ReadOptionalAttribute("IsAbstract", a => bool.Parse(a), false);
-            // Name is required on read, while the writer emits it only as an optional attribute.
-            typeMetadata.TypeName = reader.ReadAttribute("Name");
+            // Name is optional on read, matching the writer, which emits it only as an optional attribute.
+            typeMetadata.TypeName = reader.ReadOptionalAttribute("Name");
             typeMetadata.DefaultOrdering = reader.ReadOptionalAttribute("DefaultOrdering", a => int.Parse(a), 0);
             typeMetadata.DisplayNameProperties = reader.ReadOptionalAttribute("DisplayNameProperties");
             typeMetadata.DisplayNameFormat = reader.ReadOptionalAttribute("DisplayNameFormat");
@@ -816,6 +816,7 @@ namespace Melnotro.Data.XLibraries.Serialization
             writer.WriteOptionalAttribute("ExtensibleTypeId", propertyMetadata.ExtensibleTypeId);
             writer.WriteOptionalAttribute("DefaultOrdering", propertyMetadata.DefaultOrdering, 0);
             writer.WriteOptionalAttribute("Group", propertyMetadata.Group);
+            writer.WriteOptionalAttribute("DisableAutoUnit", propertyMetadata.DisableAutoUnit, false);
 
             await WriteNamedStringResources(writer, "DisplayName", propertyMetadata.DisplayName, context);
             await WriteNamedStringResources(writer, "Description", propertyMetadata.Description, context);
@@ -856,8 +857,8 @@ namespace Melnotro.Data.XLibraries.Serialization
             propertyMetadata.Group = reader.ReadOptionalAttribute("Group", a => a);
             propertyMetadata.StrictUnitSystem = reader.ReadOptionalAttribute("StrictUnitSystem");
             propertyMetadata.StrictUnit = reader.ReadOptionalAttribute("StrictUnit");
-            // DisableAutoUnit is read here, but WritePropertyMetadata does not write it, so it
-            // reads back as false.
+            // DisableAutoUnit is written only when true, so a missing attribute reads back as
+            // false.
             propertyMetadata.DisableAutoUnit = reader.ReadOptionalAttribute("DisableAutoUnit", a => bool.Parse(a), false);
          
             await reader.ReadChildElementsAsync(async () =>
@@ -1011,13 +1012,14 @@ namespace Melnotro.Data.XLibraries.Serialization
             catch
             {
             }
-            // When the value round-trips to an LString it is written only as culture-tagged
+            // When the value round-trips to an LString it is written only as its Type and culture-tagged
             // DisplayName resources; Dimension, DimStdValue, SerMethod and any collection items of
             // the ValueDto are not written in that branch.
             LString valueLString;
             if ((valueLString = valueObj as LString) != null)
             {
                 var stringResources = valueLString.Select(x => new StringResourceDto() { Culture = x.Key, Value = x.Value });
+                writer.WriteAttribute("Type", value.Type);
                 await WriteNamedStringResources(writer, "DisplayName", stringResources, context);
             }
             else
@@ -1057,12 +1059,19 @@ namespace Melnotro.Data.XLibraries.Serialization
             value.Type = reader.ReadAttribute("Type");
             // An LString value is stored as a DisplayName element of per-culture Value children
             // instead of Type/Dimension/SerMethod attributes and text, so it returns straight
-            // after reading those resources. The writer still emits the Type attribute on the
-            // enclosing element before the LString branch is chosen only if that branch is not
-            // taken; this read relies on Type being present either way.
+            // after reading those resources. The writer emits the Type attribute on the
+            // enclosing element in both branches; this read relies on Type being present either way.
             if (ValueSerializer.TypeFromString(value.Type) == typeof(LString))
             {
-                LString v = new LString((await ReadStringResources(reader, context)).ToDictionary(x => x.Culture, x => x.Value));
+                IEnumerable<StringResourceDto> resources = new List<StringResourceDto>();
+                await reader.ReadChildElementsAsync(async () =>
+                {
+                    if (reader.LocalName == "DisplayName")
+                        resources = await ReadStringResources(reader, context);
+                    else
+                        await reader.SkipAsync();
+                });
+                LString v = new LString(resources.ToDictionary(x => x.Culture, x => x.Value));
                 return ValueSerializer.Serialize(v);
             }
             value.Dimension = reader.ReadOptionalAttribute("Dimension", a => (Dimension?) Enum.Parse(typeof(Dimension), a));

@@ -317,7 +317,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
 
         /// <summary>CheckBox</summary>
 		[System.ComponentModel.Description("CheckBox")]
-		CheckBox = 3,
+		CheckBox = 2,
 
         /// <summary>ComboBox</summary>
 		[System.ComponentModel.Description("ComboBox")]

@@ -84,11 +84,10 @@ namespace Melnotro.Data.XLibraries.Client.Repositories.Mapping
                 .ForMember(dst => dst.Collection, opt => opt.Ignore())
                 .AfterMap((src, dst, ctx) =>
                 {
-                    // Select is deferred, so Collection holds a lazy query that maps the nested
-                    // values again each time it is enumerated, unlike the list converters below,
-                    // which build their lists at once. A null source list stays null. Nested
+                    // The nested values are mapped once and copied into a new List at once, like
+                    // the list converters below. A null source list stays null. Nested
                     // values map through this same map, so every level is converted.
-                    dst.Collection = src.Collection?.Select(x => ctx.Mapper.Map<global::Melnotro.Data.XLibraries.DataContracts.ValueDto>(x));
+                    dst.Collection = src.Collection?.Select(x => ctx.Mapper.Map<global::Melnotro.Data.XLibraries.DataContracts.ValueDto>(x)).ToList();
                 });
 
             // Sequence converters like this one replace AutoMapper's default collection handling.

@@ -54,7 +54,7 @@ namespace Melnotro.Data.XLibraries.Sdk
             // produce an adapter.
             DictionaryAdapter = DictionaryTypeAdapter.TryCreateForType(SourceDictionary.GetType());
             // Items of a non-generic collection are exported as plain object.
-            SourceItemType = HashedCollectionAdapter.CollectionType.IsGenericType ? HashedCollectionAdapter.CollectionType.GenericTypeArguments[0] : typeof(object);
+            SourceItemType = HashedCollectionAdapter.CollectionType.IsGenericType ? HashedCollectionAdapter.CollectionType.GenericTypeArguments.Last() : typeof(object);
         }
 
         /// <summary>

@@ -20,9 +20,9 @@ namespace Melnotro.Data.XLibraries.Sdk
         public XLibReadOnlyHashedCollectionByStringImportAdapter(SourceObject dictionary, IAdapterFactory adapterFactory, object resolutionContext = null)
             : base(dictionary, adapterFactory, resolutionContext)
         {
-            // The dictionary view is built without the resolution context, so its items resolve
-            // without it while GetByKey passes it.
-            Dictionary = new XLibReadOnlyDictionaryByStringImportAdapter<TSourceItem, TTargetItem>(dictionary, adapterFactory);
+            // The dictionary view gets the resolution context too, so its items resolve as
+            // GetByKey's do.
+            Dictionary = new XLibReadOnlyDictionaryByStringImportAdapter<TSourceItem, TTargetItem>(dictionary, adapterFactory, resolutionContext);
         }
         #endregion
 
@@ -52,8 +52,8 @@ namespace Melnotro.Data.XLibraries.Sdk
 
         public IEnumerator<TTargetItem> GetEnumerator()
         {
-            // Enumeration goes through the dictionary view, so items are imported by that adapter
-            // rather than by GetByKey.
+            // Enumeration goes through the dictionary view, which imports with the same
+            // resolution context as GetByKey.
             return Dictionary.Values.GetEnumerator();
         }
 

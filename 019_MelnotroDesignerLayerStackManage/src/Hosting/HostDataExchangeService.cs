@@ -47,9 +47,9 @@ namespace Melnotro.Designer.LayerStackManager.Hosting
 
         private byte[] LoadDataFromClr(HostingConfiguration configuration)
         {
-            // ASCII encoding turns any non-ASCII character into '?', and the same applies when the
-            // data is written back.
-            return Encoding.ASCII.GetBytes(configuration.InputData);
+            // UTF-8 encoding keeps non-ASCII characters, and the same applies when the data is
+            // written back.
+            return Encoding.UTF8.GetBytes(configuration.InputData);
         }
 
         public byte[] LoadData(HostingConfiguration configuration)
@@ -116,7 +116,7 @@ namespace Melnotro.Designer.LayerStackManager.Hosting
 
         private void SaveDataToClr(HostingConfiguration configuration, byte[] data)
         {
-            configuration.OutputData = Encoding.ASCII.GetString(data);
+            configuration.OutputData = Encoding.UTF8.GetString(data);
         }
 
         public void SaveData(HostingConfiguration configuration, byte[] data)
@@ -127,9 +127,9 @@ namespace Melnotro.Designer.LayerStackManager.Hosting
                     SaveDataToFileSystem(configuration, data);
                     break;
                 case HostDataExchangeMode.MemoryMappedFiles:
-                    // In MemoryMappedFiles mode the data is also written to OutputDataFile as a
-                    // file.
-                    SaveDataToFileSystem(configuration, data);
+                    // In MemoryMappedFiles mode OutputDataFile holds the name of the mapping to
+                    // create.
+                    SaveDataToMemoryMappedFile(configuration, data);
                     break;
                 case HostDataExchangeMode.Clr:
                     SaveDataToClr(configuration, data);

@@ -32,12 +32,13 @@ namespace Melnotro.Designer.LayerStackManager.Interfaces.Data
 
     #region SubstackFilter property
     /// <summary>
-    /// Starts as NonService. Setting a different mode drops the cached filtered list.
+    /// Starts as All, as the explorer's filter box does. Setting a different mode drops the cached
+    /// filtered list.
     /// </summary>
-    private SubstackFilterMode substackFilter = SubstackFilterMode.NonService;
+    private SubstackFilterMode substackFilter = SubstackFilterMode.All;
     public SubstackFilterMode SubstackFilter
     {
-      get => SubstackFilterMode.All;
+      get => substackFilter;
       set
       {
         if (substackFilter == value)

@@ -229,9 +229,9 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 else
                 {
                     orientation = LayerOrientation.Bottom;
-                    // This makes EditableIndex equal to the enabled layer count, which appends at
+                    // This makes EditableIndex equal to the editable layer count, which appends at
                     // the bottom.
-                    index = stack.EnabledLayers.Length - 1;
+                    index = masterStack.EditableLayers.Count - 1;
                 }
             }
 

@@ -135,6 +135,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                     return;
                 skipBuildupTypeComboBoxSelectionChanged = true;
                 BuildupTypeComboBox.SelectedValue = value;
+                oldBuildupType = value;
                 skipBuildupTypeComboBoxSelectionChanged = false;
                 var handle = SelectedBuildupChanged;
                 if (handle != null)

@@ -151,6 +151,10 @@ namespace Melnotro.Designer.LayerStackManager.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && layer != null)
+            {
+                layer.PropertyChanged -= Layer_PropertyChanged;
+            }
             base.Dispose(disposing);
         }
         #region Layout, Size and Location

@@ -1413,10 +1413,10 @@ namespace Melnotro.Designer.LayerStackManager.UI
                     var row = rows[i2];
                     var tokens = row.Split('\t');
                     columnCount = tokens.Length;
-                    // Each token maps to column firstColumnIndex + k. The row must have fewer
+                    // Each token maps to column firstColumnIndex + k. The row must have no more
                     // tokens than the columns from the current cell to the end. Example: with the
-                    // 9 grid columns and pasting from column 1, a row may hold at most 7 tokens.
-                    if (tokens.Length >= LayersGrid.Columns.Count - firstColumnIndex)
+                    // 9 grid columns and pasting from column 1, a row may hold at most 8 tokens.
+                    if (tokens.Length > LayersGrid.Columns.Count - firstColumnIndex)
                     {
                         throw new FormatException("Incorrect column count.");
                     }

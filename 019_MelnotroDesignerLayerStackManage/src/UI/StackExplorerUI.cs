@@ -201,13 +201,13 @@ namespace Melnotro.Designer.LayerStackManager.UI
 
             int viewContent;
             // The starting thickness is only an estimate. Each pass drops one unit and re-measures
-            // until the preferred height fits. The cached size is cleared first because it would
-            // otherwise still reflect the previous thickness.
+            // until the preferred height fits or the thickness reaches zero. The cached size is
+            // cleared first because it would otherwise still reflect the previous thickness.
             while (true)
             {
                 view.InvalidatePreferredSize();
                 viewContent = view.PreferredSize.Height;
-                if (viewContent <= viewHeight) break;
+                if (viewContent <= viewHeight || view.LayerThickness <= 0) break;
                 view.LayerThickness--;
             }
             // Integer division. A 300 px view gives 300 - 100 = 200 px stacks, unless the view's

@@ -271,9 +271,9 @@ namespace Melnotro.Designer.LayerStackManager.UI
                     // is anchored at its top or bottom end. If the click is at or above the
                     // topmost selected layer, the anchor is that layer; otherwise it is the bottom
                     // one.
-                    var selectedLayerViews = SelectedLayers.OrderBy(x => viewsByLayers[x].Location.Y);
-                    Layer selectedLayer1 = selectedLayerViews.First();
-                    Layer selectedLayer2 = selectedLayerViews.Last();
+                    var selectedLayerViews = SelectedLayers.Where(x => viewsByLayers.ContainsKey(x)).OrderBy(x => viewsByLayers[x].Location.Y);
+                    Layer selectedLayer1 = selectedLayerViews.FirstOrDefault();
+                    Layer selectedLayer2 = selectedLayerViews.LastOrDefault();
                     Layer nearestSelectedLayer = layer1Position <= Array.IndexOf(stackLayers, selectedLayer1) ? selectedLayer1 : selectedLayer2;
                     int selectedPosition1 = Array.IndexOf(stackLayers, nearestSelectedLayer);
 
@@ -448,9 +448,8 @@ namespace Melnotro.Designer.LayerStackManager.UI
         /// </summary>
         public Layer SelectedLayer
         {
-            // The first element is taken as the single selected layer. An empty, non-null array
-            // would throw here.
-            get { return selectedLayers == null ? null : selectedLayers[0]; }
+            // The first element is taken as the single selected layer. An empty array gives null.
+            get { return selectedLayers == null || selectedLayers.Length == 0 ? null : selectedLayers[0]; }
             set { SelectedLayers = value == null ? null : new[] { value }; }
         }
 

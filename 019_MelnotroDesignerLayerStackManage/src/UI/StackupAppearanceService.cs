@@ -93,7 +93,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             }
             else if (layer is SolderMaskLayer)
             {
-                name = ((OverlayLayer)layer).Orientation + " Solder";
+                name = ((SolderMaskLayer)layer).Orientation + " Solder";
             }
             else
             {

@@ -82,18 +82,15 @@ namespace Melnotro.Designer.Mechatronic.AD
 
         private void ExportComponentParametersCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            _settingsService.ExportComponentParameters = ExportComponentParametersCheckBox.Checked;
         }
 
         private void ExportCopperCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            _settingsService.ExportCopper = ExportCopperCheckBox.Checked;
             UpdateControls();
         }
 
         private void ExportTopAndBottomCopperOnlyCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            _settingsService.ExportTopAndBottomCopperOnly = ExportTopAndBottomCopperOnlyCheckBox.Checked;
         }
 
         /// <summary>

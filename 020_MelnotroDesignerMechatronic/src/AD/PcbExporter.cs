@@ -1060,6 +1060,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 return null;
 
             var boardComponent = componentType.Components[0];
+            if (boardComponent.StandaloneComponentBody != null)
+                return GetStandaloneComponentBodyShape((PCB.IPCB_ComponentBody)boardComponent.StandaloneComponentBody, boardComponent, componentBodyModelsExportPath);
             // A copy with children is moved to the origin, on top, with no rotation, so the
             // exported model is in a neutral pose. The board's own component is not touched, and
             // the copy is freed afterwards.
@@ -1069,11 +1071,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             component.SetState_XLocation(0);
             component.SetState_YLocation(0);
 
-            ComponentBodyShape bodyShape;
-            if(boardComponent.StandaloneComponentBody != null)
-                bodyShape = GetStandaloneComponentBodyShape((PCB.IPCB_ComponentBody)boardComponent.StandaloneComponentBody, boardComponent, componentBodyModelsExportPath);
-            else
-                bodyShape = GetComponentShape(component, boardComponent, componentBodyModelsExportPath, localTestMode);
+            ComponentBodyShape bodyShape = GetComponentShape(component, boardComponent, componentBodyModelsExportPath, localTestMode);
 
             component.FreePrimitives();
             return bodyShape;

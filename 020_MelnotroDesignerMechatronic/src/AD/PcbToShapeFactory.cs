@@ -261,7 +261,7 @@ namespace Melnotro.Designer.Mechatronic.AD
                     {
                         startPoint = polyline.Points.First();
                     }
-                    else if (groupIndex == groups.Count - 1)
+                    if (groupIndex == groups.Count - 1)
                     {
                         endPoint = polyline.Points.Last();
                     } 
@@ -469,9 +469,8 @@ namespace Melnotro.Designer.Mechatronic.AD
             var first = normalized.First() as Contracts.PolylineShape;
             var last = normalized.Last() as Contracts.PolylineShape;
 
-            // If first and last are the same polyline, its points are appended to themselves and
-            // the shape is then removed, leaving an empty result.
-            if (first != null && last != null)
+            // If first and last are the same polyline, it is left as it is.
+            if (first != null && last != null && first != last)
             {
                 var lastPoints = new List<BoardPoint>(last.Points);
 

@@ -49,9 +49,24 @@ namespace Melnotro.Designer.Mechatronic
         /// <returns>True is the product version is at least the given version.</returns>
         public bool MinimumVersionReq(Func<AdFlavor, string> f)
         {
-            // This is an ordinal string comparison, not a numeric one: "17.10" compares below
-            // "17.9", so versions with differently sized parts may be ordered wrongly.
-            return ProductVersion.CompareTo(f(AdFlavor)) >= 0;
+            // Each dot-separated part is compared numerically when both parts are numbers,
+            // so "17.10" compares above "17.9".
+            return CompareVersions(ProductVersion, f(AdFlavor)) >= 0;
+        }
+
+        private static int CompareVersions(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                string sa = i < pa.Length ? pa[i] : "0";
+                string sb = i < pb.Length ? pb[i] : "0";
+                int na, nb;
+                int c = int.TryParse(sa, out na) && int.TryParse(sb, out nb) ? na.CompareTo(nb) : sa.CompareTo(sb);
+                if (c != 0) return c;
+            }
+            return 0;
         }
 
         /// <summary>

@@ -32,9 +32,9 @@ namespace Melnotro.Designer.Mechatronic
             this.boardObjectsByDesignatorIndex = caseSensitive ? new Dictionary<string, BoardObject>() : new Dictionary<string, BoardObject>(StringComparer.OrdinalIgnoreCase);
             this.componentTypesIndex = caseSensitive ? new Dictionary<string, BoardComponentType>() : new Dictionary<string, BoardComponentType>(StringComparer.OrdinalIgnoreCase);
             
-            // The updateEmbedded argument is not applied; the field stays false, so
-            // UpdateEmbeddedComponents always returns early for instances built here.
-            this.updateEmbedded = false;
+            // The updateEmbedded argument controls whether UpdateEmbeddedComponents
+            // recomputes component Z positions when layers are set.
+            this.updateEmbedded = updateEmbedded;
 
             BoardNets = new Dictionary<string, BoardNet>();
 

@@ -13,16 +13,16 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Analitycs
 
     public const string MCADPushUploadLong = "CoDesigner.MCAD.Alert.Push.Upload.Long";
 
-    public const string ECADPullDownloadLong = "CoDesigner.MCAD.Alert.Pull.Download.Long";
+    public const string ECADPullDownloadLong = "CoDesigner.ECAD.Alert.Pull.Download.Long";
 
-    public const string ECADPushUploadLong = "CoDesigner.MCAD.Alert.Push.Upload.Long";
+    public const string ECADPushUploadLong = "CoDesigner.ECAD.Alert.Push.Upload.Long";
 
     public const string MCADPullDownloadBig = "CoDesigner.MCAD.Alert.Pull.Download.Big";
 
     public const string MCADPushUploadBig = "CoDesigner.MCAD.Alert.Push.Upload.Big";
 
-    public const string ECADPullDownloadBig = "CoDesigner.MCAD.Alert.Pull.Download.Big";
+    public const string ECADPullDownloadBig = "CoDesigner.ECAD.Alert.Pull.Download.Big";
 
-    public const string ECADPushUploadBig = "CoDesigner.MCAD.Alert.Push.Upload.Big";
+    public const string ECADPushUploadBig = "CoDesigner.ECAD.Alert.Push.Upload.Big";
   }
 }

@@ -119,7 +119,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 StandaloneBody = StandaloneBody,
                 BodyShape = BodyShape == null ? null : BodyShape.Clone() as ComponentBodyShape
             };
-            ct.Components = Components.Select(x => { var c = (BoardComponent)x.Clone(); c.ComponentType = ct; return c;}).ToList();
+            ct.Components = (Components ?? Enumerable.Empty<BoardComponent>()).Select(x => { var c = (BoardComponent)x.Clone(); c.ComponentType = ct; return c;}).ToList();
             if (Properties != null)
             {
                 ct.Properties = (Tuple<string, string>[]) Properties.Clone();

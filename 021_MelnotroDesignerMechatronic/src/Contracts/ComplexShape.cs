@@ -69,12 +69,13 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
-        /// Only the child shapes are reversed. The order of the Shapes array stays as it is.
+        /// Each child shape is reversed, and the order of the Shapes array is reversed as well.
         /// </summary>
         public override void Reverse()
         {
             foreach (var shape in Shapes)
                 shape.Reverse();
+            Array.Reverse(Shapes);
         }
 
         public override BoardPoint GetStartPoint()

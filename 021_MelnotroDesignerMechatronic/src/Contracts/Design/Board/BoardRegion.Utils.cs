@@ -149,7 +149,13 @@ public class MultiRegionUtils
 
     public static List<RegionInfo> GetFlattenRegionTree(IEnumerable<BoardRegion> boardRegions, IEnumerable<SplitLine> splitLines)
     {
-        var root = new RegionInfoTreeNode(new RegionInfo(boardRegions.FirstOrDefault(r => r.IsLocked3d)));
+        var rootRegion = boardRegions.FirstOrDefault(r => r.IsLocked3d);
+        if (rootRegion is null)
+        {
+            return boardRegions.Select(r => new RegionInfo(r)).ToList();
+        }
+
+        var root = new RegionInfoTreeNode(new RegionInfo(rootRegion));
 
         var boardRegionList = boardRegions.ToList();
         FillRegionInfoNode(root, boardRegionList, splitLines);

@@ -183,9 +183,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Harness
 				valueOnly = value.Substring(0, value.Length - unit.Length).Trim();
 
 			// Parsing tries the current culture, then en-US, then invariant, so both "2,5" and
-			// "2.5" can parse. Under a culture with ',' as decimal separator, "2.5" may parse as
-			// the current culture reads it before later attempts run.
-			return double.TryParse(valueOnly, NumberStyles.Any, CultureInfo.CurrentCulture, out result)
+			// "2.5" can parse. Plain numbers without group separators are tried first, so under a
+			// culture with ',' as decimal separator "2.5" still reads as two and a half.
+			return double.TryParse(valueOnly, NumberStyles.Float, CultureInfo.CurrentCulture, out result)
+			       || double.TryParse(valueOnly, NumberStyles.Float, CultureInfo.InvariantCulture, out result)
+			       || double.TryParse(valueOnly, NumberStyles.Any, CultureInfo.CurrentCulture, out result)
 			       || double.TryParse(valueOnly, NumberStyles.Any, CultureInfo.GetCultureInfo("en-US"),
 				       out result)
 			       || double.TryParse(valueOnly, NumberStyles.Any, CultureInfo.InvariantCulture, out result);
@@ -301,7 +303,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Harness
             foreach (var twist in twists)
             {
                 var twistsPerCoordNullable = twist.GetTwistsPerCoord();
-                if (twistsPerCoordNullable == null)
+                if (twistsPerCoordNullable == null || twistsPerCoordNullable.Value == 0)
                 {
                     errorHandlingService.Logger.Warn("Cannot get twists per length for twisted cable " + twist.Designator + ", inner wires lenght will not be correted");
                     continue;
@@ -323,8 +325,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Harness
                 var wireLengthFromCoord = Math.Sqrt((twistCoordLength * twistCoordLength) + (circleLength * circleLength));
 
                 // Example: a pitch of 4000 and diameter 787 give a circumference ≈ 2472 and a
-                // hypotenuse ≈ 4702, so a 10000 length becomes ≈ 11755. A zero twist rate gives an
-                // infinite pitch, and the result is not finite.
+                // hypotenuse ≈ 4702, so a 10000 length becomes ≈ 11755. A zero twist rate is
+                // skipped above, as it would give an infinite pitch.
                 var newWLength = twist.Length * wireLengthFromCoord / twistCoordLength;
 
                 foreach (var wire in twist.Wires)

@@ -50,16 +50,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         }
 
         /// <summary>
-        /// Only UniqueID and OriginalDesignator are carried over; base fields assigned in
-        /// AssignFrom are not copied here.
+        /// Carries over UniqueID, OriginalDesignator and the base fields assigned in
+        /// AssignFrom.
         /// </summary>
         public override BoardObject Clone()
         {
-            return new BoardObjectUnique()
-            {
-                UniqueID = this.UniqueID,
-                OriginalDesignator = this.OriginalDesignator
-            };
+            var clone = new BoardObjectUnique();
+            clone.AssignFrom(this);
+            return clone;
         }
     }
 

@@ -36,6 +36,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
 		/// <summary>
 		/// Pin format parameters
 		/// </summary>
+		[JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
 		public Parameters Parameters { get; set; }
 	}
 }

@@ -217,7 +217,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 // Region names are matched ignoring case, and the first match wins. A missing
                 // region gives a default pair whose Value is null.
                 var boardRegion = designData.BoardRegions.FirstOrDefault(pair => pair.Key.Equals(regionName, System.StringComparison.OrdinalIgnoreCase));
-                if (boardRegion.Value == null)
+                if (boardRegion.Value?.Layers == null)
                 {
                     yield break;
                 }

@@ -7,7 +7,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Utilities
     {
         public static string GetParentUriString(Uri uri)
         {
-            return uri.AbsoluteUri.Remove(uri.AbsoluteUri.Length - uri.Segments.Last().Length);
+            var path = uri.GetLeftPart(UriPartial.Path);
+            return path.Remove(path.Length - uri.Segments.Last().Length);
         }
     }
 }

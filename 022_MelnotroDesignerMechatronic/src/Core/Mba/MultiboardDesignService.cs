@@ -59,11 +59,11 @@ namespace Melnotro.Designer.Mechatronic.Core.Mba
             DocumentService.ActiveDocNotificationSuspended = true;
             try
             {
-                // Only the model data of deleted part bodies goes to the importer, and this
-                // happens before the constructor applies the full change list.
+                // Only the model data of added part bodies goes to the importer (the constructor places
+                // them from the converted files), and this happens before it applies the full change list.
                 GetImporter().Import(
                     changes.SelectMany(c => c.Changes)
-                    .Where(item => item.ChangeType == DataChangeType.Deleted)
+                    .Where(item => item.ChangeType == DataChangeType.Add)
                     .Select(item => item.MbaObject)
                     .OfType<IMbaPartBody>()
                     .Select(body => body.ModelData),

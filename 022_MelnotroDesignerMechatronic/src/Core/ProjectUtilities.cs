@@ -49,7 +49,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 				ProjectType = ProjectTypeFromString(dxpProject.ProjectType),
 				CreatedAt = dxpProject.CreatedAt.ToLocalTime(),
 				LastModifiedAt = dxpProject.LastModifiedAt.ToLocalTime(),
-                CreatedBy = users != null && users.ContainsKey(dxpProject.CreatedByGUID) ? users[dxpProject.CreatedByGUID] : null
+                CreatedBy = users != null && dxpProject.CreatedByGUID != null && users.ContainsKey(dxpProject.CreatedByGUID) ? users[dxpProject.CreatedByGUID] : null
 			};
 		}
 

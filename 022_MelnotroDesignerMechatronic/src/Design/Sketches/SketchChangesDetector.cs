@@ -295,9 +295,9 @@ namespace Melnotro.Designer.Mechatronic.Design.Sketches
                                 }
                                 // Reaching a matched new segment that is not the next token
                                 // discards this run's new segments, so its old segments are
-                                // reported as deleted. Later unmatched segments are still appended
-                                // to the new list.
+                                // reported as deleted. Collection for this run stops there.
                                 s.NewSegments = null;
+                                break;
                             }
 
                             // With one run, collection stops at the first matched new segment.

@@ -207,6 +207,11 @@ namespace Melnotro.Designer.Mechatronic.Design.Sketches
           this.errorHandlingService.Logger.Warn(Melnotro.Designer.Mechatronic.Properties.LocalizedStrings.SomeChangesCannotBeAppliedForPartial);
         }
       }
+      catch
+      {
+        result = false;
+        throw;
+      }
       finally // don't change this structure - as we don't want partial changes to accumulate into the project in case of errors - better to delete all things than conserve partial changes
       {
         // The finalizer always runs, even when an apply step throws, and gets the failure flag so
@@ -347,7 +352,7 @@ namespace Melnotro.Designer.Mechatronic.Design.Sketches
         {
           // Cleanup runs only if editing was opened. The 3D features whose 2D version was created
           // are deleted, except any that also failed at another point.
-          if (!applicator.AfterApplyChanges(ptrset.SketchFeature, new List<GeometricShape>(), result))
+          if (!applicator.AfterApplyChanges(ptrset.SketchFeature, new List<GeometricShape>(), !result))
           {
             this.errorHandlingService.Logger.Warn("Failed to finalize sketch edit");
           }

@@ -452,6 +452,8 @@ namespace Melnotro.Designer.Mechatronic
             }
             // Only types with a CCID take part in distance pairing. Types without one are matched
             // by Id in DetectComponentsChangesNoCCID further down.
+            localComponentTypes = localComponentTypes ?? Enumerable.Empty<BoardComponentType>();
+            remoteComponentTypes = remoteComponentTypes ?? Enumerable.Empty<BoardComponentType>();
             var locals = GroupByCCID(localComponentTypes.Where(ct => ct.HasCCID));
             var remotes = GroupByCCID(remoteComponentTypes.Where(ct => ct.HasCCID));
             var unpairedLocal = new List<BoardComponent>();

@@ -63,6 +63,14 @@ namespace Melnotro.Designer.Mechatronic
             // the caller's items.
             changesGridItems = new BindingList<DesignChangeItemsViewModel>(changes);
             ChangesDataGridView.DataSource = changesGridItems;
+
+            // The Accept column is unbound, so its cells start from the models' Accepted values.
+            foreach (DataGridViewRow row in ChangesDataGridView.Rows)
+            {
+                var model = (DesignChangeItemsViewModel)row.DataBoundItem;
+                row.Cells[AcceptChangeColumn.Index].Value = model.Accepted;
+            }
+            ChangesDataGridView.RefreshEdit();
         }
 
 
@@ -79,7 +87,7 @@ namespace Melnotro.Designer.Mechatronic
         {
             if (OnLastRevisionPanelChangesApplied != null)
             {
-                var arg = new ChangesSetEventArgs {Changes = changesGridItems.Where(x => x.Accepted).ToList()};
+                var arg = new ChangesSetEventArgs {Changes = (changesGridItems ?? Enumerable.Empty<DesignChangeItemsViewModel>()).Where(x => x.Accepted).ToList()};
                 OnLastRevisionPanelChangesApplied(this, arg);
             }
         }

@@ -141,13 +141,19 @@ namespace Melnotro.Designer.Mechatronic
 
 
         /// <summary>
-        /// Paged variant that leaves the paging to the server. Unlike the other overload, it does
-        /// not check for an empty service URL, so new Uri throws when that URL is missing.
+        /// Paged variant that leaves the paging to the server. Like the other overload, it returns
+        /// no revisions when the service URL is missing.
         /// </summary>
         public DesignRevisionData[] GetRevisions(ServerConnectionData serverConnection, ProjectData project, RepositoryDomain? domain, int offset, int count)
         {
             if (!_serverConnectionService.DoesVaultSupportSwCollaboration(serverConnection))
             {
+                return new DesignRevisionData[0];
+            }
+
+            if (string.IsNullOrEmpty(serverConnection.McadCollaborationServiceUrl))
+            {
+                //likely an older vault - return no revisions
                 return new DesignRevisionData[0];
             }
 

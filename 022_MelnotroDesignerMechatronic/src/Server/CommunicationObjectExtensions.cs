@@ -16,9 +16,15 @@ namespace Melnotro.Designer.Mechatronic.Server
         internal static void Using<T>(this T client, Action<T> action)
           where T : ICommunicationObject
         {
-            // If the action throws, the client is not closed here; closing runs only on success.
-            action.Invoke(client);
-            CloseWcfClient<T>(client);
+            // The client is closed whether the action succeeds or throws.
+            try
+            {
+                action.Invoke(client);
+            }
+            finally
+            {
+                CloseWcfClient<T>(client);
+            }
         }
 
         /// <summary>
@@ -28,10 +34,17 @@ namespace Melnotro.Designer.Mechatronic.Server
         public static TResult Using<T, TResult>(this T client, Func<T, TResult> func)
           where T : ICommunicationObject
         {
-            // Closes the client only after the result is produced. An exception from func skips
-            // the close.
-            TResult result = func.Invoke(client);
-            CloseWcfClient<T>(client);
+            // Closes the client after the result is produced. An exception from func also
+            // leads to the close.
+            TResult result;
+            try
+            {
+                result = func.Invoke(client);
+            }
+            finally
+            {
+                CloseWcfClient<T>(client);
+            }
             return result;
         }
 

@@ -76,6 +76,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                                     client = new PushNotificationsClient(sc.PushServiceUrl) { SessionID = sc.VaultSessionID };
                                     pushServiceUrl = client.GetChannelUrl(sc.PushServiceUrl);
                                     subscribed.Clear();
+                                    if (ws != null) { ws.OnClose -= OnClose; ws.CloseAsync(); }
                                     ws = null;
                                 }
                             }
@@ -143,6 +144,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                     // A socket that is no longer alive is replaced, not reused.
                     if (ws == null || !ws.IsAlive)
                     {
+                        if (ws != null) { ws.OnClose -= OnClose; ws.CloseAsync(); ws = null; }
                         CreateWebSocket();
                     }
                 }

@@ -81,9 +81,9 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks
                             dataToUse = newData;
                             break;
                         case DataChangeType.New:
-                            // New objects are looked up in oldData, not newData, with their own
+                            // New objects are looked up in newData, with their own
                             // scaling and emissive values. For a Component the scale is 1.2.
-                            dataToUse = oldData;
+                            dataToUse = newData;
                             itemColor = (0xff00ff);
                             itemScaling = (change.ObjectType == DataChangeObjectType.Component ? 1.2 : 1.0);
                             itemEmissiveColor = 0.2;

@@ -246,9 +246,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var countB = polyB.Points.Length - 1;
             for (var i = 0; i < countA; ++i)
             {
-                // j starts at i + 1 here as well, so segment pairs where B's index is not greater
-                // than A's are skipped.
-                for (var j = i + 1; j < countB; ++j)
+                // The segments belong to different polylines, so every segment of B is tested
+                // against each segment of A.
+                for (var j = 0; j < countB; ++j)
                 {
                     if (IsLineLineCrossing(polyA.Points[i], polyA.Points[i + 1], polyB.Points[j], polyB.Points[j + 1],
                         crossPoint))
@@ -285,12 +285,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (d <= Math.Abs(arcA.Radius - arcB.Radius))
                 return false;
 
-            // a is the distance from arcA's center, along the center line, to the chord through
+            // a is the signed distance from arcA's center, along the center line, to the chord through
             // both circle intersections: a = (rA² - rB² + d²) / 2d. For rA = rB = 5 and d = 8, a =
             // 4, so h = 3.
             var a = (arcA.Radius * arcA.Radius - arcB.Radius * arcB.Radius + d2) / (2.0 * d);
-            if (a < 0)
-                return false;
 
             var t = a / d;
             var x1 = arcA.Center.X + t * dx;

@@ -446,10 +446,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
             foreach (var component in type.Components)
             {
                 var primitive = GetBoardPrimitive(boardPrimitivesIndex, component.Designator);
-                // Returns, rather than continuing, when a designator is not on the board, so the
-                // rest of the type's components stay unchanged.
+                // A designator that is not on the board is skipped, and the rest of the type's
+                // components are still updated.
                 if (primitive == null)
-                    return;
+                    continue;
 
                 var objectId = primitive.GetState_ObjectID();
                 if (objectId != TObjectId.eComponentBodyObject)

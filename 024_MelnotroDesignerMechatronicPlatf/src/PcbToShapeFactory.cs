@@ -212,7 +212,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         {
                             first = poly.Points.First();
                         }
-                        else if (currentPolyIdx == polys.Count - 1)
+                        if (currentPolyIdx == polys.Count - 1)
                         {
                             last = poly.Points.Last();
                         }

@@ -198,10 +198,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
         public PlatformProjectData CreateProjectDataFromDxpDocument(IDXPDocument doc)
         {
             var project = IDXPDocumentHelper.DM_Project(doc) as IProject;
-            // The project data is created without a null check, so a document outside any project
-            // fails at the next line.
+            // A document outside any project yields null project data, which is returned as is.
             PlatformProjectData pd = ProjectDataFromADProject(project, doc.DM_FullPath());
-            pd.ProjectFullPath = doc.DM_FullPath();
+            if (pd != null)
+                pd.ProjectFullPath = doc.DM_FullPath();
             return pd;
         }
 

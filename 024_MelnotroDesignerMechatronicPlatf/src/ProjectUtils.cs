@@ -51,11 +51,14 @@ namespace Melnotro.Designer.Mechatronic.Platform
             // Other sections may be skipped only while looking for the first document; after that,
             // the next section must follow at once.
             var skipOtherSection = true;
-            while (ReadSectionContents(enumerator, $"Document{docIndex}", skipOtherSection, out var contents))
+            using (enumerator)
             {
-                result.Add(contents);
-                docIndex++;
-                skipOtherSection = false;
+                while (ReadSectionContents(enumerator, $"Document{docIndex}", skipOtherSection, out var contents))
+                {
+                    result.Add(contents);
+                    docIndex++;
+                    skipOtherSection = false;
+                }
             }
 
             return result;

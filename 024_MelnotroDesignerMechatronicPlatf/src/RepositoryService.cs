@@ -42,6 +42,23 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
         }
 
+        private static string EscapeJsonString(string value)
+        {
+            if (value == null)
+                return null;
+            var sb = new StringBuilder(value.Length);
+            foreach (var c in value)
+            {
+                if (c == '"' || c == '\\')
+                    sb.Append('\\').Append(c);
+                else if (c < ' ')
+                    sb.AppendFormat("\\u{0:x4}", (int)c);
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
         /// <summary>
         /// Iterator: the pull and the identity lookup run on first enumeration, not at the call,
         /// and run again on every new enumeration. An empty service URL or an empty pull yields an
@@ -218,7 +235,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             string pushUrl = serverConnection.McadCollaborationServiceUrl.Substring(0, lastSlashIndex) + "/Push";
 
             string pushDomain = domain == RepositoryDomain.ECAD ? EcadDomain : McadDomain;
-            string metadataString = $@"{{""ProjectID"" : ""{projectId}"",""Domain"" : ""{pushDomain}"",""Comment"" : ""{comment}"",}}";
+            string metadataString = $@"{{""ProjectID"" : ""{projectId}"",""Domain"" : ""{pushDomain}"",""Comment"" : ""{EscapeJsonString(comment)}"",}}";
 
             var clientHandler = new HttpClientHandler();
             Uri proxyAddr;
@@ -623,7 +640,15 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 // Execute command group
                 if (modelsToUpload > 0)
-                    vaultClient.ExecuteScript(script, true);
+                {
+                    var result = vaultClient.ExecuteScript(script, true);
+                    if (!result.Success)
+                    {
+                        foreach (var model in toUpload)
+                            model.ModelIdOnServer = null;
+                        throw new InformationMessageException($"Error while uploading {modelsToUpload} models.\r\r{result.Message}");
+                    }
+                }
             }
             finally
             {
@@ -663,7 +688,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 var hrid = model.ModelDisplayName.ToUpper();
                 // Matches only items in the 3D models folder with the 3D model content type. HRIDs
                 // compare case-insensitively through ToUpper.
-                var item = items.FirstOrDefault(x => x.FolderGUID == modelsFolder.GUID && x.ContentTypeGUID == Pcb3dModelContentType && x.HRID.ToUpper() == hrid);
+                var item = items.FirstOrDefault(x => modelsFolder != null && x.FolderGUID == modelsFolder.GUID && x.ContentTypeGUID == Pcb3dModelContentType && x.HRID.ToUpper() == hrid);
                 // An item with no revision list leaves the model's ID unset, so the model is
                 // uploaded as a new item.
                 if (item == null || item.Revisions == null)

@@ -117,9 +117,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (item.GetObjectClass() != TEDM_ObjectClass.eObjectClass_Item)
                 throw new InvalidOperationException("The wrong item found");            
 
-            // The hit is accepted only if it carries the parameter directly or as a typed
-            // parameter of the fixed type GUID.
-            if (!item.ParameterExists(paramName) && !item.TypedParameterExists(paramName, "4884412E-AAD1-4E69-922A-23C1C75250B1"))
+            // When a parameter name is given, the hit is accepted only if it carries the parameter
+            // directly or as a typed parameter of the fixed type GUID.
+            if (!string.IsNullOrEmpty(paramName) && !item.ParameterExists(paramName) && !item.TypedParameterExists(paramName, "4884412E-AAD1-4E69-922A-23C1C75250B1"))
                 return null;
 
             return new VaultComponentWrapper(vault, item);

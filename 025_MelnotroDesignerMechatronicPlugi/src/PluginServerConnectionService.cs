@@ -1970,7 +1970,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         {
             if (connection == null)
                 return null;
-            var vaultClient = new VaultClient(connectionData.VaultServiceUrl, () => connection.VaultSessionID);
+            var vaultClient = new VaultClient(connection.VaultServiceUrl, () => connection.VaultSessionID);
             VaultInfo vaultInfo = null;
             try
             {
@@ -1988,7 +1988,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         {
             if (connection == null || string.IsNullOrEmpty(featureName))
                 return false;
-            var vaultClient = new VaultClient(connectionData.VaultServiceUrl, () => connection.VaultSessionID);
+            var vaultClient = new VaultClient(connection.VaultServiceUrl, () => connection.VaultSessionID);
             VaultInfo vaultInfo = null;
             Task.Run(() => vaultInfo = vaultClient.GetVaultInfo()).Wait();
             // A feature counts as supported only when the vault parameters contain the exact text

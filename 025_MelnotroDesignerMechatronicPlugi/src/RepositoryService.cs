@@ -306,6 +306,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
             if (!serverConnectionService.DoesVaultSupportsCollaboration(serverConnection))
                 yield break;
 
+            if (string.IsNullOrEmpty(serverConnection.McadCollaborationServiceUrl))
+                yield break;
+
             var client = new MCADCSWebServiceSoapClient(
                 netUtilService.NewBinding(serverConnection.McadCollaborationServiceUrl, 30, 30, int.MaxValue),
                 new System.ServiceModel.EndpointAddress(new Uri(serverConnection.McadCollaborationServiceUrl)));
@@ -699,6 +702,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         {
             const int maxHridCount = 500;
             VaultFolder modelsFolder = GetVaultFolderByName(vaultClient, ModelsFolderName);
+            if (modelsFolder == null)
+                return;
             int i = 0;
             int totalCount = models.Count();
 

@@ -798,9 +798,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                     string calculatedHash;
                     data = PreparePrjPcbFile(data, projectId, projectRepositoryId, out calculatedHash);
                     postFile.UncompressedChecksum = calculatedHash;
-                    // For a zip entry named "x.PrjPcb.pcb" this produces ".PrjPcb.PrjPcb". The
-                    // outer call takes the inner extension of the name without its last extension.
-                    postFile.RelativePath = string.Format("{0}.PrjPcb", Path.GetExtension(Path.GetFileNameWithoutExtension(fileInfo.FullName))); // for xdp projects zip contains PrjPcb.pcb file. We want to have project.PrjPcb
+                    // The file name without its last extension is kept, so a zip entry named
+                    // "x.PrjPcb" is uploaded as "x.PrjPcb".
+                    postFile.RelativePath = string.Format("{0}.PrjPcb", Path.GetFileNameWithoutExtension(fileInfo.FullName)); // for xdp projects zip contains PrjPcb.pcb file. We want to have project.PrjPcb
                     postFile.CompressedChecksum = calculatedHash;
                 }
                 postFile.Data = data;

@@ -44,7 +44,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
 
             // Cancelling the session's own source also stops the token that was passed into
             // Refresh and Authorize.
-            cancellationTokenSource?.Cancel();
+            try
+            {
+                cancellationTokenSource?.Cancel();
+            }
+            catch (ObjectDisposedException)
+            {
+                // Acquire has already finished and disposed its source, so there is nothing to cancel.
+            }
             service?.CancelAuthorization();
         }
 

@@ -41,8 +41,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
     {
         private readonly IPluginServerConnectionService serverConnection;
         /// <summary>
-        /// Keyed by user id. Plain Dictionary with no locking, yet LoadUsersByGuidsAsync fills it
-        /// from a pool thread.
+        /// Keyed by user id. Plain Dictionary guarded by locking on itself, since LoadUsersByGuidsAsync
+        /// fills it from a pool thread.
         /// </summary>
         private readonly Dictionary<string, UserData> users = new Dictionary<string, UserData>();
 
@@ -59,11 +59,17 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         public UserData GetUserProfileDataByGuid(string userGuid)
         {
             UserData userInfo;
-            if (users.TryGetValue(userGuid, out userInfo))
-                return userInfo;
+            lock (users)
+            {
+                if (users.TryGetValue(userGuid, out userInfo))
+                    return userInfo;
+            }
             AddNonExistedUsers(serverConnection.Connection, new[] { userGuid });
-            if (users.TryGetValue(userGuid, out userInfo)) 
-                return userInfo;
+            lock (users)
+            {
+                if (users.TryGetValue(userGuid, out userInfo))
+                    return userInfo;
+            }
             return null;
         }
 
@@ -75,7 +81,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
 
         public bool IsExists(string userId)
         {
-            return users.ContainsKey(userId);
+            lock (users)
+                return users.ContainsKey(userId);
         }
 
         /// <summary>
@@ -86,16 +93,20 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         {
             if (userInfo == null)
                 return;
-            if (IsExists(userInfo.UserId))
-                return;
+            lock (users)
+            {
+                if (IsExists(userInfo.UserId))
+                    return;
 
-            users.Add(userInfo.UserId,  new UserData(userInfo, GetUserImageDataByGuid));
+                users.Add(userInfo.UserId,  new UserData(userInfo, GetUserImageDataByGuid));
+            }
         }
 
         private UserData FindUserInfo(string userId)
         {
               UserData userInfo = null;
-            return users.TryGetValue(userId, out userInfo) ? userInfo : null;
+            lock (users)
+                return users.TryGetValue(userId, out userInfo) ? userInfo : null;
         }
 
         public string GetUserName(string userId)

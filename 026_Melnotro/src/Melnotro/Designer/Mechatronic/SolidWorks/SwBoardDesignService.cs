@@ -499,7 +499,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks
                     var FeatureCustomProperty = modelDoc.Extension.CustomPropertyManager[""];
                     FeatureCustomProperty.Add2("Mechatronic Part Type", (int)swCustomInfoType_e.swCustomInfoText, "Component");
                     FeatureCustomProperty.Add2("Mechatronic Component Type ID", (int)swCustomInfoType_e.swCustomInfoText, 
-                        componentType.BodyShape.ModelData.ModelDisplayName);
+                        componentType.Id);
                     FeatureCustomProperty.Add2("Mechatronic Model ID on Server", (int)swCustomInfoType_e.swCustomInfoText, 
                         componentType.BodyShape.ModelData.ModelIdOnServer);
                     FeatureCustomProperty.Add2("Mechatronic Model Display Name", (int)swCustomInfoType_e.swCustomInfoText,

@@ -183,7 +183,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks
             MathTransform oldTransform = item.Placement == null
                 ? null :
                 (MathTransform)SwTransform.GetTransformMatrix(SwTransform.GetWorldTransformFromBoardLocation(
-                boardData.BoardThickness, item.Placement, false), scale).Inverse();
+                boardData.BoardThickness, item.Placement, false), item.Scale).Inverse();
 
             MathTransform transform = SwTransform.GetTransformMatrix(SwTransform.GetWorldTransformFromBoardLocation(
                 boardData.BoardThickness, placement, false), scale);

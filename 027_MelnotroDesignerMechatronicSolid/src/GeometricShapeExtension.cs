@@ -85,6 +85,11 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 // small steps collapses until the drift reaches 500 on either axis.
                 if (dX < 500 && dY < 500)
                 {
+                    // The final vertex replaces the last kept point so the endpoint stays.
+                    if (i == polyline.Points.Length - 1 && currentIndex > 0)
+                    {
+                        points[currentIndex] = polyline.Points[i];
+                    }
                     continue;
                 }
 

@@ -48,7 +48,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         private ISwSettingsService _settingsService;
 
         [Import]
-        private static IErrorHandlingService errorHandlingService;
+        private IErrorHandlingService errorHandlingService;
 
         [Import]
         private IComponentCompositionService compositionService;
@@ -327,7 +327,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         var freeBody = componentType.Components.Any(c => c.IsFree3DBody);
                         // An empty configuration name selects the document-level custom properties
                         // rather than those of a named configuration.
-                        CustomPropertyManager config = doc.Extension[""];
+                        CustomPropertyManager config = doc.Extension.CustomPropertyManager[""];
 
                         // Save supplementary metadata (refer to http://www.driveworksxpress.com/help/#0/solidworksxpress.html%3FTocPath%3DSetup%2520and%2520Admin%2520Guide%7C_____3 )
 

@@ -85,9 +85,9 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             {
                 var newTransform = SwTransform.GetTransformMatrixAsArray(newLocation);
                 int errorStatus;
-                // Element 11 is the Z translation of the new location, and it becomes the new mate
-                // distance.
-                var dist = newTransform[11];
+                // Element 11 is the Z translation of the new location, and its magnitude becomes the
+                // new mate distance.
+                var dist = Math.Abs(newTransform[11]);
                 var placement = (int)componentPlacement == 0 ? 0 : 1;
                 // EditMate3 acts on the current selection, so the mate entities and the mate
                 // feature have to be selected first by SelectMateForCompRef.
@@ -620,7 +620,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             }
             // Open the document silently
             swModelDoc = SwHostingService.SwHostApp.OpenDoc(modelPath, (int)swDocumentTypes_e.swDocPART,
-                (int)(swOpenDocOptions_e.swOpenDocOptions_Silent | swOpenDocOptions_e.swOpenDocOptions_ReadOnly | swOpenDocOptions_e.swOpenDocOptions_LoadLightweight),
+                (int)(swOpenDocOptions_e.swOpenDocOptions_Silent | swOpenDocOptions_e.swOpenDocOptions_LoadLightweight),
                 "")?.UnsafeObject;
             if (swModelDoc != null)
             {

@@ -860,7 +860,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 // opened silently before its components are cleared.
                 if (SwHostingService.SwHostApp.DocumentByName(asmFileName)?.UnsafeObject == null)
                 {
-                    _ = SwHostingService.SwHostApp.OpenDoc(asmFileName, (int)swDocumentTypes_e.swDocPART, (int)swOpenDocOptions_e.swOpenDocOptions_Silent, "");
+                    _ = SwHostingService.SwHostApp.OpenDoc(asmFileName, (int)swDocumentTypes_e.swDocASSEMBLY, (int)swOpenDocOptions_e.swOpenDocOptions_Silent, "");
                 }
                 
                 // An existing copper sub-assembly is reused but emptied, so the parts rebuilt for

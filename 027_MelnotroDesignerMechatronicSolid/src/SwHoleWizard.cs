@@ -261,7 +261,13 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 return;
 
             if (holeWzdFeature == null)
+            {
+                if (!addQueue.Any())
+                    return;
                 CreateMultiHole(addQueue, partModelDoc);
+                if (holeWzdFeature != null)
+                    addQueue.Clear();
+            }
             else
                 UpdateMultiHole(partModelDoc);
         }
@@ -425,7 +431,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         }
 
         /// <summary>
-        /// The face pick result is not checked here. The slot width comes from boardSlotSize.X
+        /// The face pick result is not checked here. The slot width comes from boardSlotSize.Y
         /// after unit conversion.
         /// </summary>
         private Feature CreateSlotStraightHoleWzd(BoardPoint location, ModelDoc2 modelDoc)
@@ -437,7 +443,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             mdlExt.SelectByID2(string.Empty, SelectTypeFace, x0, y0, z0, false, 0, null, 0);
 
             var swFeatureMgr = modelDoc.FeatureManager;
-            double hd = SwUnitConverter.PcbToSw(boardSlotSize.X);
+            double hd = SwUnitConverter.PcbToSw(boardSlotSize.Y);
             return swFeatureMgr.HoleWizard5(
                 8,
                 0,

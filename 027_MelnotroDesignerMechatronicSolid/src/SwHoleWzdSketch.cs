@@ -358,7 +358,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         var worldCoordOld = Transform2D(sketchtransform, point.X, point.Y);
                         var localCoordOld = oldComponentTransform.WorldToLocal(worldCoordOld);
                         var localCoordNew = newComponentTransform.LocalToWorld(localCoordOld);
-                        var worldCoordNew = Transform2D(sketchtransform, localCoordNew[0], localCoordNew[1]);
+                        var worldCoordNew = Transform2D(sketchTransformData, localCoordNew[0], localCoordNew[1]);
                         // Selection is made by coordinates, which must fall on the point for
                         // MoveOrCopy to act on it.
                         modelDocExtension.SelectByID2("", "SKETCHPOINT", worldCoordOld[0], worldCoordOld[1], 0d, true, 0, null, 0);

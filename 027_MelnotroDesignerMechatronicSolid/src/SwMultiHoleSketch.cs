@@ -102,8 +102,12 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         {
             SwSketchFactory.ExecuteSketchAction(() =>
             {
-                // A sketch without contours returns null here and the loop throws.
+                // A sketch without contours returns null here, and then there is nothing to update.
                 var sketchContours = sketch.GetSketchContours() as object[];
+                if (sketchContours == null)
+                {
+                    return;
+                }
                 ModelDocExtension docExtension = modelDoc.Extension;
                 foreach (ISketchContour contour in sketchContours)
                 {

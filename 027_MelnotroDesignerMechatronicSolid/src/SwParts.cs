@@ -28,6 +28,11 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         /// </summary>
         public static PartDoc OpenComponentModelPart(BoardComponentType componentType, SwBoardContext context, bool forceImport = false)
         {
+            if (componentType.BodyShape == null)
+            {
+                return null;
+            }
+
             var name = SwDesignUtils.RemoveIllegalPathChars(componentType.BodyShape.ModelData.ModelPartName) + PartFileExtension;
             var path = Path.Combine(context.PartsFolderPath, name);
 
@@ -78,13 +83,18 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
             if (File.Exists(modelPath))
             {
+                if (partModelDoc != null)
+                {
+                    SwHostingService.SwHostApp.CloseDoc(partModelDoc.GetTitle());
+                }
+
                 partModelDoc = SwHostingService.SwHostApp.LoadDoc(modelPath, null)?.UnsafeObject;
                 if (partModelDoc != null)
                 {
                     // The export preference must be set before SaveAs, because saving an assembly
                     // as a part reads this user preference to decide which bodies are kept.
                     SwHostingService.SwHostApp.SetUserPreferenceIntegerValue(ExportOptionsPreference, (int)exportOptions);
-                    partModelDoc.Extension.SaveAs(
+                    var saved = partModelDoc.Extension.SaveAs(
                         targetPartPath,
                         (int)swSaveAsVersion_e.swSaveAsCurrentVersion,
                         (int)swSaveAsOptions_e.swSaveAsOptions_Silent,
@@ -96,7 +106,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                     // returned document is the part at the target path rather than the source
                     // model.
                     SwHostingService.SwHostApp.CloseDoc(partModelDoc.GetTitle());
-                    partModelDoc = SwHostingService.SwHostApp.OpenDoc(targetPartPath, 1, 131, "")?.UnsafeObject;
+                    partModelDoc = saved ? SwHostingService.SwHostApp.OpenDoc(targetPartPath, 1, 131, "")?.UnsafeObject : null;
                 }
                 else
                 {
@@ -151,6 +161,11 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 swSaveAsmAsPartOptions_e.swSaveAsmAsPart_ExteriorComponents,
                 componentType.BodyShape.Shape,
                 componentType.BodyShape.Height);
+
+            if (partModelDoc == null)
+            {
+                return null;
+            }
 
             // True when any component of this type is a free 3D body; a type with no components
             // yields false.

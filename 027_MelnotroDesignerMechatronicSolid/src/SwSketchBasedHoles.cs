@@ -456,7 +456,9 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
             holesInfo.Add(addHoleQueue);
             holesInfo.Add(addCutoutQueue);
-            holesInfo.Save(sketchFeature, modelDoc);
+            addHoleQueue.Clear();
+            addCutoutQueue.Clear();
+            if (!extrudedCutOnly) holesInfo.Save(sketchFeature, modelDoc);
         }
 
         // Top face of the board extrusion, the plane the holes sketch is placed on.

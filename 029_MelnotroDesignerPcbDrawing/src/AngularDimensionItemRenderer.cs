@@ -365,7 +365,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// A copy is returned, so callers cannot replace entries in the stored array. This is null
         /// until OnGeometryChanged has found both targets.
         /// </summary>
-        public override ControlPointData[] ControlPoints => this.controlPoints.ToArray();
+        public override ControlPointData[] ControlPoints => this.controlPoints?.ToArray();
 
         public override void ApplyControlPointLocations(ControlPointData[] points)
         {

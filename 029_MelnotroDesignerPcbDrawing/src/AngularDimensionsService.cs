@@ -34,9 +34,16 @@ namespace Melnotro.Designer.PcbDrawing
         {
             Matrix m2 = m;
             // The forward matrix maps basis coordinates to the page, so it is inverted to go the
-            // other way. If the lines are parallel, the columns are dependent and Matrix.Invert
-            // throws because the matrix is not invertible.
-            m2.Invert();
+            // other way. If the lines are parallel, the columns are dependent and the matrix is
+            // not invertible, so sectors are then judged on raw page axes.
+            if (m2.HasInverse)
+            {
+                m2.Invert();
+            }
+            else
+            {
+                m2 = new Matrix();
+            }
             Point proj = m2.Transform(v);
             return new AngularDimensionSector()
             {

@@ -70,8 +70,14 @@ namespace Melnotro.Designer.PcbDrawing
     internal struct OrientedLineKey
     {
         private readonly Int32 hashCode;
+        private readonly LineOrientation lineOrientation;
+        private readonly Double position;
+        private readonly AlignmentType alignmentType;
         internal OrientedLineKey(LineOrientation lineOrientation, Double position, AlignmentType alignmentType)
         {
+            this.lineOrientation = lineOrientation;
+            this.position = Math.Round(position, 8);
+            this.alignmentType = alignmentType;
             // Rounding the position to 8 decimals makes positions that differ only past that point
             // hash the same.
             hashCode = lineOrientation.GetHashCode() ^ Math.Round(position, 8).GetHashCode() ^ alignmentType.GetHashCode();

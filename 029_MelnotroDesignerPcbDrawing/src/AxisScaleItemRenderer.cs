@@ -93,10 +93,10 @@ namespace Melnotro.Designer.PcbDrawing
 			// For example, LineGrid 5 at scale 2 puts ticks 10 page units apart.
 			var dist = AxisScale.LineGrid * GetScale();
 			var vLinesPoints = DrawLines(linesStream, dist, AxisScale.LineGap, lineDirection);
-			// Minor ticks are drawn only when ShowAdditionalLines is false. They are half the
+			// Minor ticks are drawn only when ShowAdditionalLines is true. They are half the
 			// length of the main ticks. Their spacing is the main spacing divided by
 			// AdditionalLineNumber + 1, so 3 gives four sub-intervals per grid step.
-			if (!AxisScale.ShowAdditionalLines)
+			if (AxisScale.ShowAdditionalLines)
 			{
 				var hLinesPoints = DrawLines(linesStream, dist / (AxisScale.AdditionalLineNumber + 1), AxisScale.LineGap / 2, lineDirection);
 			}

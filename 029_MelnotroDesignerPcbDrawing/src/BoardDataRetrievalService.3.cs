@@ -229,6 +229,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         {
             Point originalLocation = drawingComponent.Location;
             double originalRotation = drawingComponent.Rotation;
+            string originalDesignator = drawingComponent.Designator;
             Rect originalBounds = drawingComponent.Bounds;
             DrawingComponentTypeDesignatorPosition originalDesignatorPosition = drawingComponent.DesignatorPosition;
             DrawingComponentTypeDesignatorPosition originalCommentPosition = drawingComponent.CommentPosition;
@@ -273,7 +274,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
                         boardData.Embedded.TransformToEmbedded(pair.Value, row, col);
                 // Every array cell gets a designator built from the original one plus the embedded
                 // index, row and column, so the copies stay distinct.
-                drawingComponent.Designator = DesignatorText.BuildComponentDesignator(originalComponent.Designator, currentIndex, row, col);
+                drawingComponent.Designator = DesignatorText.BuildComponentDesignator(originalDesignator, currentIndex, row, col);
                 drawingComponent.DesignatorPosition = boardData.Embedded.TransformToEmbedded(originalDesignatorPosition, row, col);
                 drawingComponent.CommentPosition = boardData.Embedded.TransformToEmbedded(originalCommentPosition, row, col);
                 drawingComponent.Location = boardData.Embedded.TransformToEmbedded(originalLocation, row, col);

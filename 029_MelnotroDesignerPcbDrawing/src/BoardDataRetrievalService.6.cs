@@ -206,6 +206,9 @@ namespace Melnotro.Designer.PcbDrawing
 			int progressMaximumValue = projectionSettings.ProjectionSides.Count();
 			using (var boardShapeWithComponents = GetComponentsShape(context, projectionSettings.VisibleComponentModelLabelNames))
 			{
+				if (boardShapeWithComponents == null)
+					return;
+
 				EnsureProjectionTasksCreated(context.BoardData);
 
 				foreach (var projectionSide in projectionSettings.ProjectionSides)

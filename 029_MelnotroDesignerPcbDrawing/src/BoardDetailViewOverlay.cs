@@ -10,8 +10,7 @@ namespace Melnotro.Designer.PcbDrawing
     internal class BoardDetailViewOverlay : BoardViewOverlayBase
     {
         /// <summary>
-        /// Both spacing constants are page distances; the elbow width is converted to item content
-        /// before use.
+        /// Both spacing constants are page distances and are applied directly to page points.
         /// </summary>
         private const double LeaderElbowWidth = 20;
         private const double LeaderElbowToLabelHorizontalSpace = 7;
@@ -210,7 +209,7 @@ namespace Melnotro.Designer.PcbDrawing
             // and label go to the left.
             var labelStartedOnLeftSide = Vector.AngleBetween(detailView.Leader, new Vector(0, 1)) < 0;
 
-            var labelStartInLeater = leaderEnd + new Vector(BoardRenderer.DistanceOnPageToItemContent(LeaderElbowWidth), 0) * (labelStartedOnLeftSide ? -1 : 1);
+            var labelStartInLeater = leaderEnd + new Vector(LeaderElbowWidth, 0) * (labelStartedOnLeftSide ? -1 : 1);
 
             if (drawLeader)
             {

@@ -389,7 +389,7 @@ namespace Melnotro.Designer.PcbDrawing
 
                         // Get the board assembly view and render it with a clip that is the source view in order to respect hidden layers
                         var assemblyRenderer = this.GetBoardViewRendererById(boardSectionView.SourceViewId.Value);
-                        var sourceAssemblyView = (BoardAssemblyView)assemblyRenderer.ViewBase;
+                        var sourceAssemblyView = (BoardAssemblyView)assemblyRenderer?.ViewBase;
                         if (sourceAssemblyView == null)
                         {
                             return;
@@ -769,7 +769,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // && binds tighter than ||. Assembly changes always rebuild the geometry, while drill
             // changes do so only for a drill-view source.
-            if (e.HasChanged(BoardDataInformationType.Assembly) || e.HasChanged(BoardDataInformationType.Drills) && SourceViewBase.ItemType == DrawingDocumentItemType.BoardDrillView)
+            if (e.HasChanged(BoardDataInformationType.Assembly) || e.HasChanged(BoardDataInformationType.Drills) && SourceViewBase?.ItemType == DrawingDocumentItemType.BoardDrillView)
             {
                 OnGeometryChanged(true);
             }

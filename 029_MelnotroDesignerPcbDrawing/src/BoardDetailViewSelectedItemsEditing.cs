@@ -331,6 +331,7 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 Editor.RestoreOriginalPropValues();
                 sourceBoardViewRenderer = null;
+                currentDraggingInfo.DraggingMode = DraggingMode.None;
                 View.IsTemporaryInvalid = false;
             }
         }

@@ -170,7 +170,7 @@ namespace Melnotro.Designer.PcbDrawing
                     this.RenderBoardComponentsOnSideView(document, context, clipRect, document.BoardAssemblyInformation, nonDissectedComponents, backSideProjection, (backSideProjection == ComponentBodyProjectionSide.Back) ? !flipViewDirection : flipViewDirection, componentsLineStyle, componentsFillStyle, ref snapsBounds, snapGroups, null, componentDisplaySettings, variantFinder);
                 }
 
-                DrawDissectedBoardOutline(context, sectionInformation, componentsLineStyle, boardFillStyle, cutContourFillStyle, ref snapsBounds, snapGroups);
+                DrawDissectedBoardOutline(context, sectionInformation, boardLineStyle, boardFillStyle, cutContourFillStyle, ref snapsBounds, snapGroups);
 
                 FillStyle cutComponent_fillStyle = cutContourFillStyle;
                 this.RenderDissectedBoardComponents(context, clipRect, document, sectionInformation, 

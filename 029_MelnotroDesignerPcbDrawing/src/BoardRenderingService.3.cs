@@ -48,11 +48,13 @@ namespace Melnotro.Designer.PcbDrawing
                     hTmp = new FillStyle(compSett.HatchingPattern, downscale);
 
                 // The reversed hatch is only prepared for screen output, so the flips below never
-                // happen for other outputs. hTmp is not reset between bodies, so a flip made for
-                // one body carries into the next body of the same section.
+                // happen for other outputs. hTmp is reset for each body, so a flip made for one
+                // body does not carry into the next body of the same section.
                 var opsiteHatch = context.ScreenDrawingContext == null ? null : TurnHatchedFillBackwards(hTmp);
+                var sectionHatch = hTmp;
                 foreach (var body in section.Bodies)
                 {
+                    hTmp = sectionHatch;
                     if (opsiteHatch != null)
                     {
                         // Bottom-side bodies not taken from a real 3D model get the reversed

@@ -408,7 +408,7 @@ namespace Melnotro.Designer.PcbDrawing
             // data. Otherwise they stay null.
             if (viewComponentDisplaySettings.ComponentCaptionSource == ComponentCaptionSource.BomItem)
             {
-                if (document.BillOfMaterialsInformation != null)
+                if (document?.BillOfMaterialsInformation != null)
                 {
                     var logic = document.BillOfMaterialsLogic;
                     groupedComponents = BillOfMaterialsLogic.GetGroupedComponents(logic.ActiveSource,
@@ -479,10 +479,13 @@ namespace Melnotro.Designer.PcbDrawing
                             GetEffectiveGeometrySourceForBackground(drawingComponentType,
                                 componentDisplaySettingsForComponent.ComponentGeometrySource));
 
-                        // The snap group of the background geometry is not kept. Only the primary
-                        // key's snaps go into componentTypesSnaps.
-                        AddComponentTypeGeometry(context, flipViewDirection, lineStyle, fillStyle, keyBackground,
-                            typesGeometryCache, out componentTypeGeometry, out typeSnapGroup);
+                        // The snap group of the background geometry is recorded when its key is
+                        // first built, so a later component using that key as primary finds it.
+                        if (AddComponentTypeGeometry(context, flipViewDirection, lineStyle, fillStyle, keyBackground,
+                            typesGeometryCache, out componentTypeGeometry, out typeSnapGroup))
+                        {
+                            componentTypesSnaps.Add(keyBackground, typeSnapGroup);
+                        }
 
                         // Both keys are in the cache at this point because of the two calls above.
                         componentsGeometries.Add(new ComponentGeometry(component, key, typesGeometryCache[key],

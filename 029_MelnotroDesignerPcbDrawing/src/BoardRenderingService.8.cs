@@ -711,9 +711,9 @@ namespace Melnotro.Designer.PcbDrawing
         /// <param name="componentOnBottomSide">Indicates if a component is located on a bottom side of the board or not.</param>
         private void RenderComponentFirstPin(DrawingContextWrapper wrapper, bool flipViewDirection, bool componentOnBottomSide, DrawingBoardPad firstPin, ReferenceMarkerDisplayMode displayMode)
         {
-            // The marker is mirrored only when a bottom-side component is viewed from below. The
+            // The marker is mirrored for a bottom-side component, as its pads are. The
             // caller has already placed the transform on the component location and rotation.
-            bool flip = componentOnBottomSide && flipViewDirection;
+            bool flip = componentOnBottomSide;
             if (flip)
                 wrapper.PushScaleTransform(1, -1);
 

@@ -272,7 +272,7 @@ namespace Melnotro.Designer.PcbDrawing
         private void RenderBoardComponentDesignatorManual(ComponentParameterInsertion insertion, DrawingDocument document, DrawingContextWrapper wrapper, DrawingComponent component, ViewComponentDisplaySettings viewComponentDisplaySettings,
             ComponentDisplaySettings componentDisplaySettings, IEnumerable<IEnumerable<BoardComponent>> bomGroups, double scale)
         {
-            FontStyle fontStyle = insertion.FontStyle;
+            FontStyle fontStyle = insertion.FontStyle ?? document.DocumentOptions.FontStyle;
             if (viewComponentDisplaySettings.UseDocumentFontForDesignators)
             {
                 fontStyle = fontStyle.Clone();

@@ -576,12 +576,14 @@ namespace Melnotro.Designer.PcbDrawing
         /// <summary>
         /// Section rectangle in board units, taken from the assembly's side bounds. Its length
         /// comes from the top-view extent minus both display offsets, so offsets larger than that
-        /// extent give a negative width. It reads BoardData.Assembly with no null check, so callers
-        /// need an assembly present. Unknown modes throw.
+        /// extent give a negative width. Without an assembly it returns an empty rect.
+        /// Unknown modes throw.
         /// </summary>
         Rect GetSectionBounds()
         {
             double widthOffset;
+
+            if (View.BoardData.Assembly == null) { return new Rect(); }
 
             var topBounds = View.BoardData.Assembly.BoardBoundsTop;
             var outlineBounds = View.BoardData.Assembly.BoardOutlineBounds;

@@ -505,7 +505,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // BillOfMaterialsLogic is checked before GetBomGroup, so GetTableValue below always
             // has logic to call.
-            if (this.Callout.Document.BoardData.BillOfMaterialsLogic == null || !this.GetBomGroup(anchorIndex, out Interfaces.Data.Document.Board.BillOfMaterials.BomGroup group, out var groupIndex, out IEnumerable<string> lineNumbers))
+            if (this.Callout.Document.BoardData.BillOfMaterialsLogic == null || !this.GetBomGroup(anchorIndex, out Interfaces.Data.Document.Board.BillOfMaterials.BomGroup group, out var groupIndex, out IEnumerable<string> lineNumbers) || group == null)
                 return NotLinkedToABomItemText;
 
             var column = source.ComponentParameter;
@@ -1167,7 +1167,6 @@ namespace Melnotro.Designer.PcbDrawing
             // Leader is stored relative to anchor 0, so the new leader is measured from anchor 0's
             // current middle point.
             var firstAnchor = (Vector)snapAnchorService.GetAnchorMiddlePointOnPage(Callout.TargetAnchors.GetAnchor(0), PageRenderer);
-            var index = 0;
 
             var activePoints = points.Where(x => x.Active).ToList();
             foreach (var point in activePoints)
@@ -1186,9 +1185,8 @@ namespace Melnotro.Designer.PcbDrawing
                     // place, so the TargetAnchors property setter runs and raises the change that
                     // triggers OnGeometryChanged.
                     var result = Callout.TargetAnchors.Clone();
-                    // index counts the applied anchor points in order, starting from 0, rather
-                    // than using point.Index.
-                    result.GetAnchor(index++).AnchorPoint = point.Location;
+                    // point.Index identifies the anchor being moved.
+                    result.GetAnchor(point.Index).AnchorPoint = point.Location;
                     Callout.TargetAnchors = result;
                 }
             }

@@ -125,6 +125,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             radiusTextBox.PropertyValue = ViewModel.Radius;
 
+            lineStyleButtonEdit.LineStyleChanged -= StyleLineStyleButtonEdit_LineStyleChanged;
             lineStyleButtonEdit.LineStyleChanged += StyleLineStyleButtonEdit_LineStyleChanged;
             lineStyleButtonEdit.LineStyle = ViewModel.LineStyle;
 

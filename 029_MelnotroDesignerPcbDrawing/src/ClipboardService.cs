@@ -596,7 +596,7 @@ namespace Melnotro.Designer.PcbDrawing
                 // A false result means the item points at something that was not pasted with it,
                 // so the item is dropped rather than left with a link to an id that does not
                 // exist.
-                if (this.PatchDependentItemRelationIdsIfNeeded(candidate, oldToNewIntIdsMapping, oldToNewStringIdsMapping, out isDependentItem) && !isDependentItem)
+                if (this.PatchDependentItemRelationIdsIfNeeded(candidate, oldToNewIntIdsMapping, oldToNewStringIdsMapping, out isDependentItem))
                 {
                     if (Constants.ItemsRequiredSource.Contains(candidate.ItemType) && !isBoardRelated)
                     {
@@ -722,9 +722,9 @@ namespace Melnotro.Designer.PcbDrawing
                         var source = callout.TargetAnchors.GetSource(i);
                         if (source.SourceType == CalloutSourceType.NoteItem)
                         {
-                            // A note source with no element id ends the whole check as a success
-                            // at this point, and later anchors are not visited.
-                            if (source.NoteElementId == null) return true;
+                            // A note source with no element id has nothing to remap, so the check
+                            // moves on to the next anchor.
+                            if (source.NoteElementId == null) continue;
 
                             string newId;
                             if (!oldToNewStringIdsMapping.TryGetValue(source.NoteElementId, out newId)) return false;

@@ -197,7 +197,7 @@ namespace Melnotro.Designer.PcbDrawing
             // spare height.
             context.DrawText(
                 text,
-                new Point(bounds.Left, bounds.Bottom - (bounds.Height - formattedText.Height) / 2),
+                new Point(bounds.Left, bounds.Top + (bounds.Height - formattedText.Height) / 2),
                 localCommentFont,
                 currentTextColor,
                 Contracts.HorizontalAlignment.Center,

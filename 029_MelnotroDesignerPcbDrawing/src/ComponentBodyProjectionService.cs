@@ -85,10 +85,12 @@ namespace Melnotro.Designer.PcbDrawing
                             int stub4;
                             model.GetState(out stub1, out stub2, out stub3, out stub4);
                             // Only an untilted extrusion has its region outline as an exact top
-                            // silhouette. A tilted extrusion in a top view produces no contour,
-                            // because neither branch handles it.
+                            // silhouette. A tilted extrusion or a section view is triangulated
+                            // instead.
                             if (stub1 == 0 && stub2 == 0 && !viewParameters.IsSectionView)
                                 GetExtrudedModelFlatContourData(contoursByOffsetAlongViewAxis, (IPCB_ModelProperties_Extruded)model, body, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
+                            else
+                                GetContourData(contoursByOffsetAlongViewAxis, sectionContours, new IEnumerable<Point3D>[] { TriangulateExtrusion((IPCB_ModelProperties_Extruded)model, body) }, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
                         }
                         else// Section views and all other views
                         {
@@ -920,7 +922,9 @@ namespace Melnotro.Designer.PcbDrawing
             maxHeight = double.MinValue;
             foreach (IPCB_MeshPart meshPart in GetMeshParts(genericModel))
             {
-                GetContourData(contoursByOffsetAlongViewAxis, sectionContours, EnumerateMeshPartVertices(meshPart), modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
+                Double partHeight;
+                GetContourData(contoursByOffsetAlongViewAxis, sectionContours, EnumerateMeshPartVertices(meshPart), modelToComponentTransform, componentToBoardTransform, viewParameters, out partHeight);
+                maxHeight = Math.Max(maxHeight, partHeight);
             }
         }
 

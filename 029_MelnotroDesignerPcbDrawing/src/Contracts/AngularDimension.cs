@@ -168,8 +168,8 @@ public class AngularDimensionDocumentItem : DimensionDocumentItemBase
         CloneProperties(clone);
         clone.ArrowPosition = this.ArrowPosition;
         clone.ElbowPosition = this.ElbowPosition;
-        clone.LineAnchor1 = LineAnchor1.Clone();
-        clone.LineAnchor2 = LineAnchor2.Clone();
+        clone.LineAnchor1 = LineAnchor1?.Clone();
+        clone.LineAnchor2 = LineAnchor2?.Clone();
         clone.SelectionSector = this.SelectionSector;
         clone.TargetSector = this.TargetSector;
         clone.TextLocation = this.TextLocation;

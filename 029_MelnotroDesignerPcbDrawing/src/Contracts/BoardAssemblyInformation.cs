@@ -49,7 +49,7 @@ public class BoardAssemblyInformation : IDisposable
                 // the thickness.
                 double maximumComponentHeight =
                     this.ComponentTypes.Any() ? this.ComponentTypes.Max(x => x.Height) : 0;
-                boardBoundsRight = new Rect(this.BoardOutlineBounds.Bottom, maximumComponentHeight,
+                boardBoundsRight = new Rect(this.BoardOutlineBounds.Top, maximumComponentHeight,
                     this.BoardOutlineBounds.Height, 2 * maximumComponentHeight + this.BoardThickness);
             }
 
@@ -84,7 +84,16 @@ public class BoardAssemblyInformation : IDisposable
 
     public ComponentDisplayPropertiesUiFilter DefaultUiFilter { get; set; }
 
-    public DrawingComponentType[] ComponentTypes { get; set; }
+    private DrawingComponentType[] componentTypes;
+    public DrawingComponentType[] ComponentTypes
+    {
+        get => componentTypes;
+        set
+        {
+            componentTypes = value;
+            designatedComponents?.Reset();
+        }
+    }
 
     public IReadOnlyDictionary<string, DrawingComponent> DesignatedComponents => this.designatedComponents.Value;
 

@@ -342,10 +342,14 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         public Rect GetSourceRect()
         {
             Vector vector;
-            // Every branch uses RectVector, so the source rect ignores SourceAreaRadius even for a
-            // circle.
+            // A circle uses SourceAreaRadius for both half sides; every other shape uses RectVector.
             switch (Shape)
             {
+                case BoardDetailViewShape.Circle:
+                {
+                    vector = new Vector(SourceAreaRadius, SourceAreaRadius);
+                    break;
+                }
                 case BoardDetailViewShape.Custom:
                 {
                     vector = RectVector;

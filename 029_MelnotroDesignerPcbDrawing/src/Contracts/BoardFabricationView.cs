@@ -344,6 +344,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             // The getter runs ActualizeLineStyle before the style is cloned.
             clone.BoardShapeLineStyle = this.BoardShapeLineStyle.Clone();
             clone.DrawingMode = this.DrawingMode;
+            clone.PolygonFillMode = this.PolygonFillMode;
+            clone.BondWiresDisplayMode = this.BondWiresDisplayMode;
             clone.FullDrawingColor = this.FullDrawingColor;
             clone.ShowOutOfBoardCopper = this.ShowOutOfBoardCopper;
             clone.LayerV6Id = this.LayerV6Id;

@@ -118,6 +118,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             clone.Scale = this.Scale.Clone();
             clone.SliceSection = this.SliceSection;
             clone.SourceViewId = this.SourceViewId;
+            clone.SectionInformation = this.SectionInformation;
             clone.ArrowStyle = this.ArrowStyle.Clone();
 
             return clone;

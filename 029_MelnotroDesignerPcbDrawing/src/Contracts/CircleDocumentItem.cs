@@ -130,7 +130,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         {
             return new CircleDocumentItem(document)
             {
-                LineStyle = this.LineStyle.Clone(),
+                LineStyle = this.LineStyle?.Clone(),
                 Center = this.Center,
                 Radius = this.Radius,
                 FillStyle = this.FillStyle ==null ? null: this.FillStyle.Clone()

@@ -9,8 +9,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
     public sealed class ComponentParameter
     {
         /// <summary>
-        /// ByName has no branch for this name, so ByName("&lt;designator&gt;") yields a separate
-        /// instance that is looked up in ParameterValues.
+        /// ByName("&lt;designator&gt;") returns this instance.
         /// </summary>
         public static ComponentParameter Designator { get; } = new ComponentParameter("<designator>");
         public static ComponentParameter Comment { get; } = new ComponentParameter("Comment");
@@ -29,7 +28,11 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                 {
                     // Maps these names to the static instances, so the == checks in TryGetValue
                     // match them.
-                    if (name == Comment.Name)
+                    if (name == Designator.Name)
+                    {
+                        value = Designator;
+                    }
+                    else if (name == Comment.Name)
                     {
                         value = Comment;
                     }

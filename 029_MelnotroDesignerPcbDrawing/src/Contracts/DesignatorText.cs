@@ -85,9 +85,11 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         public static string BuildComponentDesignator(string designator, int embeddedIndex, int row, int col)
         {
-            // Row and column are concatenated with no separator, for example designator A0, board
-            // 0, row 0, col 0 gives A0%BRD_0%00; row 1 col 12 and row 11 col 2 both give 112.
-            return designator + BrdSuffix + embeddedIndex + EmbSeparator + row + col;
+            // Row and column are concatenated with no separator when the column is a single digit,
+            // for example designator A0, board 0, row 0, col 0 gives A0%BRD_0%00 and row 11 col 2
+            // gives 112; a wider column is joined with an underscore, so row 1 col 12 gives 1_12.
+            return designator + BrdSuffix + embeddedIndex + EmbSeparator
+                + (col < 10 ? row.ToString() + col : row + "_" + col);
         }
 
         /// <summary>

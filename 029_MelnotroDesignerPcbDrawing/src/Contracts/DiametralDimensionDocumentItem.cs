@@ -178,7 +178,7 @@ public class DiametralDimensionDocumentItem : DimensionDocumentItemBase, IComman
         var clone = new DiametralDimensionDocumentItem(document);
         CloneProperties(clone);
         clone.ArrowPosition = this.ArrowPosition;
-        clone.TargetAnchor = TargetAnchor.Clone();
+        clone.TargetAnchor = TargetAnchor?.Clone();
         clone.Units = this.Units;
         // The clone's leader goes through CheckCollapsion as well and is measured against the
         // clone's document snapping distance.

@@ -126,7 +126,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         public IEnumerable<ComponentBodyProjection> ProjectionsTop
         {
             // Yields one entry per body, and that entry is null when a body has no top projection;
-            // NotInitializedProjectionsTop would then throw on it.
+            // NotInitializedProjectionsTop skips such entries.
             get { return Bodies?.Select(b => b.AssemblyDrawingTop); }
         }
 
@@ -135,7 +135,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// </summary>
         public IEnumerable<ComponentBodyProjection> NotInitializedProjectionsTop
         {
-            get { return ProjectionsTop?.Where(projection => !projection.Initialized); }
+            get { return ProjectionsTop?.Where(projection => projection != null && !projection.Initialized); }
         }
 
         /// <summary>

@@ -186,7 +186,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
       UseDocumentFont = state.UseDocumentFont;
       PadsViasVisibility = state.PadsViasVisibility;
       PlatedNonPlatedVisibility = state.PlatedNonPlatedVisibility;
-      LayerPair = state.LayerPair.Clone();
+      LayerPair = state.LayerPair?.Clone();
       TextColor = state.TextColor;
       IsShowFooter = state.IsShowFooter;
       ShowUnitNames = state.ShowUnitNames;
@@ -597,7 +597,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
         UseDocumentFont = source.UseDocumentFont;
         PadsViasVisibility = source.PadsViasVisibility;
         PlatedNonPlatedVisibility = source.PlatedNonPlatedVisibility;
-        LayerPair = source.LayerPair.Clone();
+        LayerPair = source.LayerPair?.Clone();
         TextColor = source.TextColor;
         IsShowFooter = source.IsShowFooter;
         VerticalAlignment = source.VerticalAlignment;

@@ -125,7 +125,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
             Location = state.Location;
             Rotation = state.Rotation;
             Scale = state.Scale.Clone();
-            LayerPair = state.LayerPair.Clone();
+            LayerPair = state.LayerPair?.Clone();
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
                 Location = item.Location;
                 Rotation = item.Rotation;
                 Scale = item.Scale.Clone();
-                LayerPair = item.LayerPair.Clone();
+                LayerPair = item.LayerPair?.Clone();
             }
 
 

@@ -57,7 +57,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             return new FontStyle
             {
                 FamilyName = font.FontFamily.Name,
-                Size = Math.Round(font.Size),
+                Size = font.Size,
                 Decorations = decorations
             };
         }

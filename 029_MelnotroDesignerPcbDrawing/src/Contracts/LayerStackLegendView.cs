@@ -645,6 +645,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
             var item = new LayerStackLegendView(document);
 
             item.SetState(GetState());
+            item.SourceStackId = SourceStackId;
 
             if (target == CloneTarget.DifferentDocument)
             {

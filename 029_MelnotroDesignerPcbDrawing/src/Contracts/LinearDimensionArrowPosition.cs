@@ -5,7 +5,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
     /// <summary>
     /// Inside is the default arrow position.
     /// </summary>
-    [DefaultValue(Inside)]
+    [DefaultValue(LinearDimensionArrowPosition.Inside)]
     public enum LinearDimensionArrowPosition
     {
         Inside,

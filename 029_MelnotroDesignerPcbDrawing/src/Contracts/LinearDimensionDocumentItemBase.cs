@@ -205,8 +205,8 @@ public abstract class LinearDimensionDocumentItemBase : DimensionDocumentItemBas
         }
 
         c.DimensionReferencePoint = this.DimensionReferencePoint;
-        c.StartAnchor = this.StartAnchor.Clone();
-        c.EndAnchor = this.EndAnchor.Clone();
+        c.StartAnchor = this.StartAnchor?.Clone();
+        c.EndAnchor = this.EndAnchor?.Clone();
         c.ExtensionsDirection = this.ExtensionsDirection;
         c.Units = this.Units;
     }

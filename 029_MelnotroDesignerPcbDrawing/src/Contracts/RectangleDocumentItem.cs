@@ -60,6 +60,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             {
                 LineStyle = LineStyle.Clone(),
                 Rect = Rect,
+                Rotation = Rotation,
                 FillStyle = FillStyle == null ? null : FillStyle.Clone()
             };
         }

@@ -120,6 +120,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
             set
             {
+                sourceView = null;
                 Set(ref sourceViewId, value);
             }
         }

@@ -292,7 +292,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         {
             rowSpan = 1;
             colSpan = 1;
-            if (SelStart != null)
+            if (SelStart != null && SelEnd != null)
             {
                 var selectedCells = GetSelectedCells().ToArray();
                 var minCoord = new CellCoords(selectedCells.Min(s => s.X), selectedCells.Min(s => s.Y));
@@ -308,14 +308,14 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         }
 
         /// <summary>
-        /// Writes the given spans back onto the cell at SelStart. Passing 1 and 1 splits the merge
+        /// Writes the given spans back onto the merge origin of the cell at SelStart. Passing 1 and 1 splits the merge
         /// completely.
         /// </summary>
         public void UnmergeCells(int rowSpan, int colSpan)
         {
             if (SelStart != null)
             {
-                var cell = GetCell(SelStart.Value);
+                var cell = GetCell(GetMergedMap(SelStart.Value) ?? SelStart.Value);
                 cell.RowSpan = rowSpan;
                 cell.ColumnSpan = colSpan;
             }
@@ -603,10 +603,10 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
                 // The start is moved right, then down, until the top-left cell lies fully inside
                 // the rectangle.
-                while (!CellInRange(startX, startY, startX, startY, endX, endY) && startX <= endX)
+                while (startX <= endX && !CellInRange(startX, startY, startX, startY, endX, endY))
                     startX++;
 
-                while (!CellInRange(startX, startY, startX, startY, endX, endY) && startY <= endY)
+                while (startX <= endX && startY <= endY && !CellInRange(startX, startY, startX, startY, endX, endY))
                     startY++;
 
                 for (int x = startX; x <= endX; x++)

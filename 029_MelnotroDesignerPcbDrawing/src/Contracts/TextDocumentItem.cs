@@ -155,13 +155,14 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// </summary>
         public override DrawingDocumentItem Clone(DrawingDocument document, CloneTarget target)
         {
-            // UseDocumentFont is not included in this copy, so the clone keeps its default.
+            // UseDocumentFont is included in this copy, so the clone keeps the document-font setting.
             return new TextDocumentItem(document)
             {
                 Rect = Rect,
                 Text = Text,
                 Color = Color,
                 Font = Font.Clone(),
+                UseDocumentFont = UseDocumentFont,
                 HorizontalAlignment = HorizontalAlignment,
                 VerticalAlignment = VerticalAlignment,
                 Rotation = Rotation,

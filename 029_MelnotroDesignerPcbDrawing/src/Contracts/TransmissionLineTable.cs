@@ -68,7 +68,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             get => columns;
             set
             {
-                if (Columns.SequenceEqual(value)) return;
+                if (value != null && Columns.SequenceEqual(value)) return;
                 columns = value ?? new TransmissionLineColumn[0];
                 OnPropertyChanged();
                 // VisibleColumns is computed from columns, so bindings to it are told to refresh
@@ -131,7 +131,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             get => visibleLines;
             set
             {
-                if (VisibleLines.SequenceEqual(value)) return;
+                if (VisibleLines == null ? value == null : value != null && VisibleLines.SequenceEqual(value)) return;
                 visibleLines = value;
                 OnPropertyChanged();
             }
@@ -231,6 +231,9 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             newItem.LineStyle = LineStyle.Clone();
             newItem.CaptionUseDocumentFont = CaptionUseDocumentFont;
             newItem.RowsUseDocumentFont = RowsUseDocumentFont;
+            newItem.CaptionTextColor = CaptionTextColor;
+            newItem.RowsTextColor = RowsTextColor;
+            newItem.VisibleLines = VisibleLines?.ToList();
             newItem.Size = Size;
             newItem.HorizontalAlignment = HorizontalAlignment;
             newItem.VerticalAlignment = VerticalAlignment;

@@ -140,6 +140,13 @@ namespace Melnotro.Data.Dimensional.Tests
         }
 
         [Fact]
+        public void ConvertsWattPerCentimetreKelvinToOneHundredTimesWattPerMetreKelvin()
+        {
+            var perCm = new ThermalConductivityWattPerCentimeterKelvinValue(2);
+            Assert.Equal(200, ((ThermalConductivityWattPerMeterKelvinValue)(DimValue)perCm).Value, 9);
+        }
+
+        [Fact]
         public void EqualValuesInDifferentUnitsFindEachOtherInAHashSet()
         {
             var set = new System.Collections.Generic.HashSet<DimValue> { DimValue.Parse("1 m", Dimension.Length) };

@@ -147,6 +147,14 @@ namespace Melnotro.Data.Dimensional.Tests
         }
 
         [Fact]
+        public void DividesAVoltageByATimeIntoASlewRate()
+        {
+            var rate = DimValue.Parse("2 V") / DimValue.Parse("1 ns");
+            Assert.Equal(Dimension.VoltageSlewRate, rate.DimUnit.Dimension);
+            Assert.Equal(2e9, rate.ToStandardUnit().Value, 3);
+        }
+
+        [Fact]
         public void EqualValuesInDifferentUnitsFindEachOtherInAHashSet()
         {
             var set = new System.Collections.Generic.HashSet<DimValue> { DimValue.Parse("1 m", Dimension.Length) };

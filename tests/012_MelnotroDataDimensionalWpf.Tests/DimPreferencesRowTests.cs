@@ -32,6 +32,20 @@ namespace Melnotro.Data.Dimensional.Wpf.Tests
         }
 
         [Fact]
+        public void A_new_source_without_unit_or_precision_resets_the_row_to_its_first_entries()
+        {
+            var stored = new DimUnitPreferences((DimUnitId)LengthUnit.Millimetre);
+            stored.DisplayPrecisions.Add(new DimValue(0.01, (DimUnitId)LengthUnit.Millimetre));
+            var row = new DimPreferencesRow(Dimension.Length, stored);
+
+            row.SourceDimUnitPreferences = new DimUnitPreferences(Dimension.Length, false, null);
+
+            Assert.Same(row.UnitItems[0], row.SelectedUnitItem);
+            Assert.Same(row.MetricPrecisionItems[0], row.SelectedMetricPrecisionItem);
+            Assert.Null(row.GetEditedDimUnitPreferences().DimUnitId);
+        }
+
+        [Fact]
         public void Lists_start_with_no_conversion_and_automatic_and_a_missing_source_selects_the_first_entries()
         {
             var row = new DimPreferencesRow(Dimension.Length);

@@ -81,5 +81,25 @@ namespace Melnotro.Data.XLibraries.Tests
                 Assert.Equal("Parts", ((IXLibraryReference)reopened).Name);
             }
         }
+
+        [Fact]
+        public async Task A_library_file_that_fails_to_load_is_left_as_it_is()
+        {
+            var reference = FileReference("parts.xlib");
+            using (var library = (IDisposable)await XLibLocalLibrary.Create(reference, null))
+            using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
+            {
+                await unitOfWork.Types.Create(new TypeDto { Id = ResistorTypeId, TypeName = "Resistor", Properties = new[] { new PropertyDto { Name = "Value", Type = "System.String" } } });
+                await unitOfWork.Entities.Create(new EntityDto { Id = Guid.NewGuid(), TypeId = ResistorTypeId, Properties = new[] { Value("Value", "10k") } });
+                await unitOfWork.Complete();
+            }
+            var text = File.ReadAllText(reference.Uri.LocalPath);
+            var cut = text.Substring(0, text.IndexOf("</Data>"));
+            File.WriteAllText(reference.Uri.LocalPath, cut);
+
+            await Assert.ThrowsAnyAsync<Exception>(() => XLibLocalLibrary.Create(reference, null));
+
+            Assert.Equal(cut, File.ReadAllText(reference.Uri.LocalPath));
+        }
     }
 }

@@ -430,7 +430,11 @@ namespace Melnotro.Data.XLibraries.Serialization
                     }
                     else if (propertyType == typeof(EntityReference))
                     {
-                        return EntityReference.ParseFromSerializationString(s);
+                        // Reads the library id that ToSerializationString writes.
+                        EntityReference entityReference;
+                        if (!EntityReference.TryParseFromSerializationString(s, out entityReference))
+                            throw new FormatException();
+                        return entityReference;
                     }
                     else if (propertyType == typeof(System.Numerics.Color) && ColorConverter.TryConvertFromString(s, out System.Numerics.Color8 color8))
                     {

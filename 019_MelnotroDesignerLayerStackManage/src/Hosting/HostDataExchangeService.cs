@@ -145,14 +145,14 @@ namespace Melnotro.Designer.LayerStackManager.Hosting
         /// </summary>
         public void OpenDrillPairsConfigurationDialog(HostingConfiguration configuration, byte[] data, string substackId, long modalParentHandle)
         {
-            string text = Encoding.ASCII.GetString(data);
+            string text = Encoding.UTF8.GetString(data);
 
             configuration.Callback.RunDrillPairConfiguration(modalParentHandle, text, substackId);
         }
 
         public void OpenImpedanceCalculationDialog(HostingConfiguration configuration, byte[] data, string substackId, long modalParentHandle)
         {
-            var text = Encoding.ASCII.GetString(data);
+            var text = Encoding.UTF8.GetString(data);
 
             configuration.Callback.RunImpedanceCalculation(modalParentHandle, text, substackId);
         }

@@ -330,7 +330,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             }
             get
             {
-                if (selectedLayers != null)
+                if (selectedLayers != null && selectedLayers.Length > 0)
                     return selectedLayers[0];
                 else
                     return null;

@@ -122,7 +122,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
         {
             get
             {
-                if (selectedLayers != null)
+                if (selectedLayers != null && selectedLayers.Length > 0)
                 {
                     return selectedLayers[0];
                 }

@@ -165,8 +165,9 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 int currentIndex = Array.IndexOf(layers, currentLayer);
                 // The anchor is found by chart position (view Y). Indices come from EnabledLayers,
                 // so both orders must agree for the range to be contiguous.
-                var first = SelectedLayers.OrderBy(x => view.GetLayerView(x).Location.Y).First();
-                var last = SelectedLayers.OrderBy(x => view.GetLayerView(x).Location.Y).Last();
+                // A selected layer disabled in this stack has no view and is left out.
+                var first = SelectedLayers.Where(x => layers.Contains(x)).OrderBy(x => view.GetLayerView(x).Location.Y).FirstOrDefault();
+                var last = SelectedLayers.Where(x => layers.Contains(x)).OrderBy(x => view.GetLayerView(x).Location.Y).LastOrDefault();
                 var limit = currentIndex <= Array.IndexOf(layers, first) ? first : last;
                 int limitIndex = Array.IndexOf(layers, limit);
                 int startIndex;

@@ -75,6 +75,23 @@ namespace Melnotro.Designer.LayerStackManager.Tests
         }
 
         [Fact]
+        public void Run_NonAsciiNames_ReachTheHostAndItsCallbackUnchanged()
+        {
+            var callback = new HostCallback();
+            string result;
+            int status = StackText.RunEditor(StackText.TwoLayerBoard().Replace("NAME=Dielectric 1", "NAME=Kern µ-Ø"), main =>
+            {
+                var editor = Field<object>(main, "editorUI");
+                Field<Button>(Field<object>(editor, "stackEditorUI"), "DrillPairsButton").PerformClick();
+                Field<Button>(editor, "OkButton").PerformClick();
+            }, out result, callback);
+
+            Assert.Equal(1, status);
+            Assert.Equal("Kern µ-Ø", StackText.Parse(result)["LAYER_V8_3NAME"]);
+            Assert.Equal("Kern µ-Ø", StackText.Parse(callback.LastStackData)["LAYER_V8_3NAME"]);
+        }
+
+        [Fact]
         public void RunWithConfiguration_FileExchange_WritesTheStackToTheOutputFile()
         {
             var folder = Path.Combine(Path.GetTempPath(), "lsm-019-files");

@@ -30,6 +30,29 @@ namespace Melnotro.Designer.LayerStackManager.Tests
         }
 
         [Fact]
+        public void Run_StackFilter_ShowsOnlyTheChosenKindOfStack()
+        {
+            var managed = "|LAYERSUBSTACK_V8_1ID={5A0F3C2E-0000-4000-8000-000000000002}|LAYERSUBSTACK_V8_1NAME=Managed|LAYERSUBSTACK_V8_1ISFLEX=False"
+                          + "|LAYERSUBSTACK_V8_1SHOWTOPDIELECTRIC=False|LAYERSUBSTACK_V8_1SHOWBOTTOMDIELECTRIC=False|LAYERSUBSTACK_V8_1TYPE=0"
+                          + "|LAYERSUBSTACK_V8_1USEDBYPRIMS=FALSE|LAYERSUBSTACK_V8_1SERVICE=TRUE";
+            string result;
+            StackText.RunEditor(StackText.TwoLayerBoard().TrimEnd('|') + managed + "|", main =>
+            {
+                var ui = (IEditorUI)Field<object>(main, "editorUI");
+                var filter = Field<ComboBox>(ui.StackExplorerUI, "StackFilterComboBox");
+                string[] Shown() => ui.MasterStack.FilteredSubstacks.Select(x => x.Name).ToArray();
+
+                Assert.Equal(new[] { "Board Layer Stack", "Managed" }, Shown());
+                filter.SelectedValue = SubstackFilterMode.Service;
+                Assert.Equal(new[] { "Managed" }, Shown());
+                Assert.Equal("Managed", ui.SelectedStack.Name);
+                filter.SelectedValue = SubstackFilterMode.NonService;
+                Assert.Equal(new[] { "Board Layer Stack" }, Shown());
+                Field<Button>(Field<object>(main, "editorUI"), "CancelBtn").PerformClick();
+            }, out result);
+        }
+
+        [Fact]
         public void Run_EditsTheStackAndHandsTheResultToTheHost()
         {
             string result;

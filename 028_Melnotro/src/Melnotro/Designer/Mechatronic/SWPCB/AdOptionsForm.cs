@@ -6,8 +6,9 @@ using System.ComponentModel.Composition;
 namespace Melnotro.Designer.Mechatronic.SWPCB
 {
     /// <summary>
-    /// Options page for export settings. Each checkbox writes through to the imported settings
-    /// service as soon as it changes. The *Stored fields hold the last saved state, which is used
+    /// Options page for export settings. The checkboxes are written to the imported settings
+    /// service only when the page's state is taken (GetStateControlsImpl), so a cancelled dialog
+    /// leaves the settings as they were. The *Stored fields hold the last saved state, which is used
     /// to detect edits.
     /// </summary>
     public class AdOptionsForm : OptionsForm
@@ -84,20 +85,15 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
 
         void ExportComponentParametersCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
-            // settingsService is filled by MEF composition. A CheckedChanged that fires before the
-            // import is satisfied would dereference null.
-            settingsService.ExportComponentParameters = exportComponentParametersCheckBox.Checked;
         }
 
         void ExportCopperCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
-            settingsService.ExportCopper = exportCopperCheckBox.Checked;
             UpdateControls();
         }
 
         void ExportTopAndBottomCopperOnlyCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
-            settingsService.ExportTopAndBottomCopperOnly = exportTopAndBottomCopperOnlyCheckBox.Checked;
         }
 
         void UpdateControls()
@@ -134,8 +130,6 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
         /// </summary>
         protected override void SetStateControlsImpl()
         {
-            // Setting Checked raises CheckedChanged, which writes the same values back to the
-            // service.
             exportComponentParametersCheckBox.Checked = settingsService.ExportComponentParameters;
             exportCopperCheckBox.Checked = settingsService.ExportCopper;
             exportTopAndBottomCopperOnlyCheckBox.Checked = settingsService.ExportTopAndBottomCopperOnly;

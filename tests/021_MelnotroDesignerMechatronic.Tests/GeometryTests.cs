@@ -47,6 +47,20 @@ public class GeometryTests
         Assert.Equal(new BoardPoint(1, 4), circle.GetStartPoint());
     }
 
+    [Fact]
+    public void ReversedChainRunsBackwardAndStaysConnected()
+    {
+        var chain = new ComplexShape { Shapes = new GeometricShape[] {
+            new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(10, 0) } },
+            new PolylineShape { Points = new[] { new BoardPoint(10, 0), new BoardPoint(10, 10) } } } };
+
+        chain.Reverse();
+
+        Assert.Equal(new BoardPoint(10, 10), chain.GetStartPoint());
+        Assert.Equal(new BoardPoint(0, 0), chain.GetEndPoint());
+        Assert.Equal(chain.Shapes[0].GetEndPoint(), chain.Shapes[1].GetStartPoint());
+    }
+
     [Theory]
     [InlineData(10, 0, 0, 10, false, false)]
     [InlineData(10, 0, 0, 10, true, true)]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Xunit;
 
 public class BoardDataTests
@@ -62,6 +63,17 @@ public class BoardDataTests
         Assert.True(keepout.IsRestriction);
         Assert.NotSame(data.BoardKeepouts[0].Shape, keepout.Shape);
         Assert.NotSame(data.Tracks[0].Points, clone.Tracks[0].Points);
+    }
+
+    [Fact]
+    public void RegionTreeWithoutLockedRegionListsEveryRegion()
+    {
+        var regions = new[] { new BoardRegion { Name = "A" }, new BoardRegion { Name = "B" } };
+        var splitLine = new SplitLine(new BoardPoint(0, 0), new BoardPoint(0, 10)) { LeftRegionName = "A", RightRegionName = "B" };
+
+        var tree = MultiRegionUtils.GetFlattenRegionTree(regions, new[] { splitLine });
+
+        Assert.Equal(new[] { "A", "B" }, tree.Select(r => r.BoardRegion.Name));
     }
 
     [Fact]

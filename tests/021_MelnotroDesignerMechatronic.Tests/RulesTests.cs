@@ -68,6 +68,17 @@ public class RulesTests
         Assert.Null(cable.Parameters["MASS_PER_UNIT_LENGTH"]);
     }
 
+    [Fact]
+    public void PinReadsBackWithOneEntryPort()
+    {
+        var pin = new Pin { ID = "1", CS = "GND" };
+
+        var read = JsonConvertWrapper.DeserializeObject<Pin>(JsonConvertWrapper.SerializeObject(pin));
+
+        Assert.Equal("GND", read.CS);
+        Assert.Single(read.Parameters);
+    }
+
     [Theory]
     [InlineData("12.5 mm", 12.5, "mm")]
     [InlineData("3", 3, "")]

@@ -23,17 +23,31 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             get
             {
-                // The host reports its version as a design-space value; callers compare it as a
-                // plain string, not as a parsed version.
+                // The host reports its version as a design-space value.
                 return GlobalVars.GUIManager.DesignspaceValue("DesignSpace", "HRIDVersion");
             }
         }
 
         public bool MinimumVersionReq(Func<PlatformFlavor, string> f)
         {
-            // Ordinal-culture string comparison: "10.0" sorts before "9.0", so the required
-            // minimum must use the same digit layout as the host value.
-            return ProductVersion.CompareTo(f(Flavor)) >= 0;
+            // Each dot-separated part is compared numerically when both parts are numbers,
+            // so "17.10" compares above "17.9".
+            return CompareVersions(ProductVersion, f(Flavor)) >= 0;
+        }
+
+        private static int CompareVersions(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                string sa = i < pa.Length ? pa[i] : "0";
+                string sb = i < pb.Length ? pb[i] : "0";
+                int na, nb;
+                int c = int.TryParse(sa, out na) && int.TryParse(sb, out nb) ? na.CompareTo(nb) : sa.CompareTo(sb);
+                if (c != 0) return c;
+            }
+            return 0;
         }
 
         public ServerModule Module

@@ -9,7 +9,7 @@ using Xunit;
 public class ChangeDetectionTests
 {
     // The core's catalog as the hosts load it, with the host-side services it imports.
-    private static IDesignChangeDetectionService Compose(HostingApplicationType host = HostingApplicationType.SolidWorks)
+    private static IDesignChangeDetectionService Compose(HostingApplicationType host = HostingApplicationType.SolidWorks, bool variantsWithRecognition = false)
     {
         var container = new CompositionContainer(new AssemblyCatalog(typeof(DesignChangesPolicy).Assembly));
         var shapes = new Mock<IDesignShapeService>();
@@ -22,8 +22,12 @@ public class ChangeDetectionTests
         container.ComposeExportedValue(new Mock<IUiService>().Object);
         container.ComposeExportedValue(hosting.Object);
         container.ComposeExportedValue(new Mock<IBoardDesignService>().Object);
-        container.ComposeExportedValue(new Mock<IServerSettingsService>().Object);
-        container.ComposeExportedValue(new Mock<IProductSpecificFlags>().Object);
+        var settings = new Mock<IServerSettingsService>();
+        settings.SetupGet(s => s.EnableComponentsRecognition).Returns(variantsWithRecognition);
+        var flags = new Mock<IProductSpecificFlags>();
+        flags.SetupGet(f => f[PSF.ALTCOMMANDER_ONLY]).Returns(variantsWithRecognition);
+        container.ComposeExportedValue(settings.Object);
+        container.ComposeExportedValue(flags.Object);
         return container.GetExportedValue<IDesignChangeDetectionService>();
     }
 
@@ -104,5 +108,19 @@ public class ChangeDetectionTests
         Assert.Contains(changes, c => c.ComponentId == "A" && c.ChangeType == DataChangeType.Updated);
         Assert.Contains(changes, c => c.ComponentId == "P" && c.ChangeType == DataChangeType.Removed);
         Assert.Contains(changes, c => c.ComponentId == "B" && c.ChangeType == DataChangeType.New);
+    }
+
+    // With component recognition on, a design whose variants the other design lacks (none yet) is still compared: the
+    // variant's not-fitted component is listed.
+    [Fact]
+    public void VariantsOnOneSideOnlyAreComparedWithRecognitionOn()
+    {
+        var newBoard = Board();
+        newBoard.Variants = new BoardVariants { Variants = new[] { new BoardVariant { Name = "Low",
+            Variations = new[] { new ComponentVariation { Designator = "R5", VariantKind = ComponentVariation.Kind.NotFitted } } } } };
+
+        var changes = Compose(variantsWithRecognition: true).DetectDesignChanges(newBoard, Board()).SelectMany(vm => vm.Changes).ToList();
+
+        Assert.Contains(changes, c => c.ObjectDesignator == "R5");
     }
 }

@@ -68,9 +68,9 @@ namespace Melnotro.Designer.Mechatronic.Core
             // Times are turned to local time; a value whose Kind is Local is left as it is.
             ProjectData.CreatedAt = dxpProject.CreatedAt.ToLocalTime();
             ProjectData.LastModifiedAt = dxpProject.LastModifiedAt.ToLocalTime();
-            // An unknown creator guid, or no users map, gives a null CreatedBy rather than an
-            // exception.
-            ProjectData.CreatedBy = (users != null && users.ContainsKey(dxpProject.CreatedByGUID)) ? users[dxpProject.CreatedByGUID] : null;
+            // An unknown or missing creator guid, or no users map, gives a null CreatedBy rather
+            // than an exception.
+            ProjectData.CreatedBy = (users != null && dxpProject.CreatedByGUID != null && users.ContainsKey(dxpProject.CreatedByGUID)) ? users[dxpProject.CreatedByGUID] : null;
             ProjectData.RepositoryIDFromDefinition = dxpProject.RepositoryGUID;
             ProjectData.HRID = dxpProject.HRID;
             return ProjectData;
@@ -85,7 +85,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             ProjectData.ProjectType = ProjectTypeFromString(dxpProject.PROJECTTYPE);
             ProjectData.CreatedAt = dxpProject.CREATEDAT.ToLocalTime();
             ProjectData.LastModifiedAt = dxpProject.LASTMODIFIEDAT.ToLocalTime();
-            ProjectData.CreatedBy = (users != null && users.ContainsKey(dxpProject.CREATEDBYGUID)) ? users[dxpProject.CREATEDBYGUID] : null;
+            ProjectData.CreatedBy = (users != null && dxpProject.CREATEDBYGUID != null && users.ContainsKey(dxpProject.CREATEDBYGUID)) ? users[dxpProject.CREATEDBYGUID] : null;
             ProjectData.RepositoryIDFromDefinition = dxpProject.REPOSITORYGUID;
             ProjectData.HRID = dxpProject.HRID;
             return ProjectData;
@@ -100,7 +100,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             ProjectData.ProjectType = ProjectTypeFromString(dxpProject.PROJECTTYPE);
             ProjectData.CreatedAt = dxpProject.CREATEDAT.ToLocalTime();
             ProjectData.LastModifiedAt = dxpProject.LASTMODIFIEDAT.ToLocalTime();
-            ProjectData.CreatedBy = (users != null && users.ContainsKey(dxpProject.CREATEDBYGUID)) ? users[dxpProject.CREATEDBYGUID] : null;
+            ProjectData.CreatedBy = (users != null && dxpProject.CREATEDBYGUID != null && users.ContainsKey(dxpProject.CREATEDBYGUID)) ? users[dxpProject.CREATEDBYGUID] : null;
 
             // A project is a demo only when its parameter list exists and holds this exact,
             // case-sensitive name.

@@ -160,6 +160,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                                 // longer apply; dropping ws makes CheckConnection open a fresh
                                 // one, and callers must subscribe again.
                                 subscribed.Clear();
+                                if (ws != null) { ws.OnClose -= OnClose; ws.CloseAsync(); }
                                 ws = null;
                             }
 
@@ -348,6 +349,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                     {
                         if (!IsBlocked())
                         {
+                            if (ws != null) { ws.OnClose -= OnClose; ws.CloseAsync(); ws = null; }
                             CreateWebSocket(throwOnInvalidsession);
                         }
                     }

@@ -672,6 +672,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 serverConnection = EnsureFreshConnection(serverConnection, "load revision page");
                 if (!serverConnectionService.DoesVaultSupportsCollaboration(serverConnection))
                     yield break;
+
+                if (string.IsNullOrEmpty(serverConnection.McadCollaborationServiceUrl))
+                    yield break;
                 
                 String domainString = null;
                 if (domain.HasValue)

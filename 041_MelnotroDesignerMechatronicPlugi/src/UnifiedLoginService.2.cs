@@ -53,7 +53,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 cancellationTokenSource = activeCancellationTokenSource;
                 unifiedLoginService = activeUnifiedLoginService;
             }
-            cancellationTokenSource?.Cancel();
+            try
+            {
+                cancellationTokenSource?.Cancel();
+            }
+            catch (ObjectDisposedException)
+            {
+                // Acquire has already finished and disposed its source, so there is nothing to cancel.
+            }
             unifiedLoginService?.CancelAuthorization();
         }
 

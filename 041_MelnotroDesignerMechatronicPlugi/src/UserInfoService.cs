@@ -34,8 +34,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
 
         public Task LoadUsersByGuidsAsync(string[] userIds)
         {
-            // The cache is a plain Dictionary, so loads run on a pool thread and may overlap with
-            // other readers and writers.
+            // The load runs on a pool thread; the cache is locked on each read and write.
             return Task.Run(() => AddNonExistedUsers(serverConnection.Connection, userIds));
         }
 
@@ -46,16 +45,22 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
 
             // Matching ignores case, so a user returned again under another casing is not added
             // twice.
-            return users.Keys.Any(key => key.Equals(userId, StringComparison.InvariantCultureIgnoreCase));
+            lock (users)
+                return users.Keys.Any(key => key.Equals(userId, StringComparison.InvariantCultureIgnoreCase));
         }
 
         void Add(IDSUser userInfo)
         {
-            if (userInfo == null || IsExists(userInfo.UserId))
+            if (userInfo == null)
                 return;
-            // The image loader is passed as a delegate, so a picture is fetched only when UserData
-            // calls it, not while users are loaded.
-            users.Add(userInfo.UserId, new UserData(userInfo, GetUserImageDataByGuid));
+            lock (users)
+            {
+                if (IsExists(userInfo.UserId))
+                    return;
+                // The image loader is passed as a delegate, so a picture is fetched only when UserData
+                // calls it, not while users are loaded.
+                users.Add(userInfo.UserId, new UserData(userInfo, GetUserImageDataByGuid));
+            }
         }
 
         private UserData FindUserInfo(string userId)
@@ -65,11 +70,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
 
             // Keys are stored as the service returns them, so only an all-upper or all-lower key
             // is found here, while IsExists matches any casing.
-            if (users.TryGetValue(userId.ToUpper(), out UserData data))
-                return data;
+            lock (users)
+            {
+                if (users.TryGetValue(userId.ToUpper(), out UserData data))
+                    return data;
 
-            if (users.TryGetValue(userId.ToLower(), out data))
-                return data;
+                if (users.TryGetValue(userId.ToLower(), out data))
+                    return data;
+            }
 
             errorHandling.Logger.Error($"Cannot find user {userId}");
             return null;

@@ -1248,9 +1248,15 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                     if (itemsCount > 0)
                     {
                         scopesLogger.Trace($"Publishing {itemsCount} models");
-                        // The script result is not inspected, so models keep the ids set above
-                        // whether or not the publish succeeds.
-                        vaultClient.ExecuteScript(script);
+                        // A failed publish takes back the ids set above, so no model claims an
+                        // item that was never created.
+                        ScriptExecuteResult result = vaultClient.ExecuteScript(script);
+                        if (!result.Success)
+                        {
+                            foreach (Board3dBodyModelData model in modelsForPublish)
+                                model.ModelIdOnServer = null;
+                            throw new Exception($"Error while publishing {itemsCount} models.");
+                        }
                         scopesLogger.Trace("Publish finished");
                     }
                 }
@@ -1281,6 +1287,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
             using (var scopesLogger = new ScopesLogger(errorHandlingService))
             {
                 VaultFolder modelsFolder = GetVaultFolderByName(vaultClient, ModelsFolderName);
+                // No 3D models folder yet: no model has been pushed there.
+                if (modelsFolder == null)
+                    return;
 
                 int ind = 0;
                 int total = models.Count();

@@ -27,6 +27,22 @@ namespace Melnotro.Designer.Mechatronic.Platform.Tests
         }
 
         [Fact]
+        public void Outline_check_finds_where_two_polylines_or_two_arcs_cross()
+        {
+            var lines = new ComplexShape { Shapes = new GeometricShape[] {
+                new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(100000, 100000) } },
+                new PolylineShape { Points = new[] { new BoardPoint(0, 100000), new BoardPoint(100000, 0) } } } };
+            // The smaller circle's center lies inside the larger one: the chord is behind arc A's center.
+            var arcs = new ComplexShape { Shapes = new GeometricShape[] {
+                new ArcShape { Center = new BoardPoint(0, 0), Radius = 3000, StartAngle = 0, EndAngle = 180 },
+                new ArcShape { Center = new BoardPoint(3000, 0), Radius = 5000, StartAngle = 0, EndAngle = 180 } } };
+
+            Assert.False(AdBoardGeometryUtility.IsContourValid(lines, out var lineMessage));
+            Assert.Equal("Board outline has self-intersection at point X: 5 mil,  Y: 5 mil", lineMessage);
+            Assert.False(AdBoardGeometryUtility.IsContourValid(arcs, out _));
+        }
+
+        [Fact]
         public void Mcad_placement_change_moves_turns_and_flips_the_board_component()
         {
             EdmsInterface.Publish(new ServerManager(new LinkedVault(true, "{VAULT}")).Proxy);

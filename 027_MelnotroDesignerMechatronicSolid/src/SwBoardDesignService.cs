@@ -332,7 +332,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         // Save supplementary metadata (refer to http://www.driveworksxpress.com/help/#0/solidworksxpress.html%3FTocPath%3DSetup%2520and%2520Admin%2520Guide%7C_____3 )
 
                         config.Add2("Mechatronic Part Type", (int)swCustomInfoType_e.swCustomInfoText, DesignChangeItem.PartCategory.Component.ToString());
-                        config.Add2("Mechatronic Component Type ID", (int)swCustomInfoType_e.swCustomInfoText, componentType.BodyShape.ModelData.ModelDisplayName);
+                        config.Add2("Mechatronic Component Type ID", (int)swCustomInfoType_e.swCustomInfoText, componentType.Id);
                         config.Add2("Mechatronic Model Is Free 3d Body", (int)swCustomInfoType_e.swCustomInfoText, freeBody ? "true" : "false");
                         config.Add2("Mechatronic Model ID on Server", (int)swCustomInfoType_e.swCustomInfoText, componentType.BodyShape.ModelData.ModelIdOnServer);
                         config.Add2("Mechatronic Model Display Name", (int)swCustomInfoType_e.swCustomInfoText, componentType.BodyShape.ModelData.ModelDisplayName);
@@ -369,7 +369,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         if (doc != null)
                         {
                             SwDocumentService.SetDocumentCustomProperty(doc, "Mechatronic Part Type", DesignChangeItem.PartCategory.Component.ToString());
-                            SwDocumentService.SetDocumentCustomProperty(doc, "Mechatronic Component Type ID", componentType.BodyShape.ModelData.ModelDisplayName);
+                            SwDocumentService.SetDocumentCustomProperty(doc, "Mechatronic Component Type ID", componentType.Id);
                             SwDocumentService.SetDocumentCustomProperty(doc, "Mechatronic Model Is Free 3d Body", freeBody ? "true" : "false");
                             SwDocumentService.SetDocumentCustomProperty(doc, "Mechatronic Model ID on Server", componentType.BodyShape.ModelData.ModelIdOnServer);
                             SwDocumentService.SetDocumentCustomProperty(doc, "Mechatronic Model Display Name", componentType.BodyShape.ModelData.ModelDisplayName);

@@ -364,7 +364,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
                         // Fallback path: the part is reopened in the full host and the tags are
                         // written a second time through the document service.
-                        doc = SwHostingService.SwHostApp.OpenDoc(localModelFilePath, (int)swDocumentTypes_e.swDocPART, (int)(swOpenDocOptions_e.swOpenDocOptions_Silent | swOpenDocOptions_e.swOpenDocOptions_ReadOnly | swOpenDocOptions_e.swOpenDocOptions_LoadModel), "")?.UnsafeObject;
+                        doc = SwHostingService.SwHostApp.OpenDoc(localModelFilePath, (int)swDocumentTypes_e.swDocPART, (int)(swOpenDocOptions_e.swOpenDocOptions_Silent | swOpenDocOptions_e.swOpenDocOptions_LoadModel), "")?.UnsafeObject;
 
                         if (doc != null)
                         {

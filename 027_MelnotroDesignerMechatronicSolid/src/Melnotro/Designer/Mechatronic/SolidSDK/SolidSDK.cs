@@ -257,7 +257,7 @@ namespace Melnotro.Designer.Mechatronic.SolidSDK
                 _closePath = closePath;
             }
 
-            private CustomPropertyManager Properties => _doc.Extension[""];
+            private CustomPropertyManager Properties => _doc.Extension.CustomPropertyManager[""];
 
             public string GetProperty(string name) => Properties.Get(name) ?? "";
 

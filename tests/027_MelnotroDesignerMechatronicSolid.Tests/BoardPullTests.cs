@@ -228,5 +228,25 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Tests
                 Assert.Equal(0.00381, corners.Max(p => p[0]) - corners.Min(p => p[0]), 9);
             }
         }
+
+        /// <summary>A new holes sketch made by one round of changes: the next round adds only its own hole.</summary>
+        [Fact]
+        public void A_new_holes_sketch_gets_each_queued_hole_once()
+        {
+            using (var pull = new Pull())
+            {
+                pull.AddModel(false);
+                pull.Apply(pull.Received(Board(100 * MilsToCoords, 500 * MilsToCoords)), null);
+                var holes = new SwSketchBasedHoles(pull.BoardPart);
+                foreach (var (designator, x) in new[] { ("H5", 400), ("H6", 1600) })
+                {
+                    holes.EnqueueAdding(new BoardHole { Designator = designator, OriginalDesignator = designator, HoleType = HoleType.Rectangular, Size = new BoardPoint(500000, 500000), Diameter = 500000, UniqueID = "U" + designator, Location = new BoardPoint(x * MilsToCoords, 300 * MilsToCoords, 0) });
+                    holes.ProcessChanges(pull.BoardPart);
+                }
+
+                // As the board is read back: its holes sketches loaded from the board part.
+                Assert.Equal(new[] { "H1", "H5", "H6" }, pull.HostBoard().SwBoard.HoleCollector.HolesObjects.SelectMany(o => o.RetrieveHoles()).Select(h => h.Designator).OrderBy(d => d));
+            }
+        }
     }
 }

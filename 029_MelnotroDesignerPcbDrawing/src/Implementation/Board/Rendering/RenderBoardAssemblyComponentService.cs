@@ -153,10 +153,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                                              DrawingBoardPad firstPin,
                                              ReferenceMarkerDisplayMode displayMode)
         {
-            // The vertical mirror is applied only to a bottom-side part in a flipped view, so the
-            // marker lands on the same side of the body as the pads. Pushing and popping happen in
-            // the same condition, so the transform stack stays balanced even on the early return.
-            var topSideFirstPin = componentOnBottomSide && flipViewDirection;
+            // The vertical mirror is applied to a bottom-side part, as its pads are, so the marker
+            // lands on its pad. Pushing and popping happen in the same condition, so the transform
+            // stack stays balanced even on the early return.
+            var topSideFirstPin = componentOnBottomSide;
             if (topSideFirstPin)
             {
                 wrapper.PushScaleTransform(1, -1);

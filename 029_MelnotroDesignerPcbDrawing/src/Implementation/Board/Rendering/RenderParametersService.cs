@@ -517,8 +517,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
         private void RenderBoardComponentDesignatorManual(ComponentParameterInsertion insertion, DrawingDocumentOptions documentOptions, DrawingContextWrapper wrapper, DrawingComponent component, ViewComponentDisplaySettings viewComponentDisplaySettings, ComponentDisplaySettings componentDisplaySettings, IEnumerable<BomGroup> bomGroups, double scale)
         {
             // The font is cloned only when document font fields are copied in. Otherwise the
-            // insertion's own style is drawn unchanged.
-            var font = insertion.FontStyle;
+            // insertion's own style (or the document font when it has none) is drawn unchanged.
+            var font = insertion.FontStyle ?? documentOptions.FontStyle;
             if (viewComponentDisplaySettings.UseDocumentFontForDesignators)
             {
                 // Always clone the font since we're modifying it

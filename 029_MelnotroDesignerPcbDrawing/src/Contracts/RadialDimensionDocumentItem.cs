@@ -196,7 +196,7 @@ public class RadialDimensionDocumentItem : DimensionDocumentItemBase, ICommandUn
         var clone = new RadialDimensionDocumentItem(document);
         CloneProperties(clone);
         clone.ArrowPosition = this.ArrowPosition;
-        clone.TargetAnchor = TargetAnchor.Clone();
+        clone.TargetAnchor = TargetAnchor?.Clone();
         clone.Units = this.Units;
         clone.Leader = Leader;
         clone.TextPosition = this.TextPosition;

@@ -43,6 +43,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             clone.PositioningMode = PositioningMode;
             clone.SliceSection = SliceSection;
             clone.SourceViewId = SourceViewId;
+            clone.SectionInformation = SectionInformation;
             clone.ArrowStyle = ArrowStyle?.Clone();
             return clone;
         }

@@ -82,5 +82,13 @@ namespace Melnotro.Designer.PcbDrawing.Tests
             Assert.Empty(new DrawingDocument().GetForwardFeatures().Concat(new DrawingDocument().GetBackwardFeatures()));
             Assert.Empty(new DrawingDocument { FormatVersion = 24 }.GetForwardFeatures().Concat(new DrawingDocument { FormatVersion = 24 }.GetBackwardFeatures()));
         }
+
+        [Fact]
+        public void A_designator_label_read_back_by_its_saved_parameter_name_is_the_designator_again()
+        {
+            // A file keeps a label's parameter by name; reading it back must give the built-in designator, which
+            // TryGetValue and the label renderers recognise only by identity.
+            Assert.Same(ComponentParameter.Designator, ComponentParameter.ByName(ComponentParameter.Designator.Name));
+        }
     }
 }

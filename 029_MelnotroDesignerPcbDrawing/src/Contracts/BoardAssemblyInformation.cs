@@ -49,7 +49,7 @@ public class BoardAssemblyInformation : IDisposable
                 // the thickness.
                 double maximumComponentHeight =
                     this.ComponentTypes.Any() ? this.ComponentTypes.Max(x => x.Height) : 0;
-                boardBoundsRight = new Rect(this.BoardOutlineBounds.Top, maximumComponentHeight,
+                boardBoundsRight = new Rect(this.BoardOutlineBounds.Bottom, maximumComponentHeight,
                     this.BoardOutlineBounds.Height, 2 * maximumComponentHeight + this.BoardThickness);
             }
 

@@ -707,9 +707,6 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 }
                 else
                 {
-                    if (string.IsNullOrEmpty(serverConnection.McadCollaborationServiceUrl))
-                        yield break;
-
                     HttpBindingBase binding = NetUtil.NewBinding(serverConnection.McadCollaborationServiceUrl);
 
                     var client = new McadCSClient.MCADCSWebServiceSoapClient(binding,

@@ -148,7 +148,8 @@ namespace Melnotro.Data.XLibraries.DataSource
         void RefreshSources();
 
         /// <summary>
-        /// Reloads only the named sources, unlike RefreshSources, which reloads all of them.
+        /// Reloads only the named sources, unlike RefreshSources, which reloads all of them; with
+        /// no names, all sources are reloaded.
         /// </summary>
         void ReloadSources(params string[] sources);
     }

@@ -556,8 +556,9 @@ namespace Melnotro.Data.XLibraries.DataSource
 			var sourcesSet = sources != null && sources.Any() ? new HashSet<string>(sources) : null;
 			using (var transactionScope = BeginScope())
 			{
-				// Items from the named sources are dropped before the synchronizer reloads them,
-				// so reloaded objects are added fresh instead of being merged with stale copies.
+				// Items from the named sources (or all, when none are named) are dropped before the
+				// synchronizer reloads them, so reloaded objects are added fresh instead of being merged
+				// with stale copies.
 				DataContext.EnumTypes.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
 				DataContext.EnumTypeExtensions.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
 				DataContext.Types.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));

@@ -1058,7 +1058,7 @@ namespace Melnotro.Data.XLibraries.Serialization
             var value = new ValueDto();
             value.Type = reader.ReadAttribute("Type");
             // An LString value is stored as a DisplayName element of per-culture Value children
-            // instead of Type/Dimension/SerMethod attributes and text, so it returns straight
+            // instead of Dimension/SerMethod attributes and text, so it returns straight
             // after reading those resources. The writer emits the Type attribute on the
             // enclosing element in both branches; this read relies on Type being present either way.
             if (ValueSerializer.TypeFromString(value.Type) == typeof(LString))

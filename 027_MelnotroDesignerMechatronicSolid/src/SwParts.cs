@@ -24,7 +24,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
         /// <summary>
         /// Returns the part for a component type, stored in the parts folder under the model part
-        /// name with illegal path characters removed.
+        /// name with illegal path characters removed, or null when the type has no body shape.
         /// </summary>
         public static PartDoc OpenComponentModelPart(BoardComponentType componentType, SwBoardContext context, bool forceImport = false)
         {

@@ -92,7 +92,7 @@ namespace Melnotro.Designer.PcbDrawing
                             else
                                 GetContourData(contoursByOffsetAlongViewAxis, sectionContours, new IEnumerable<Point3D>[] { TriangulateExtrusion((IPCB_ModelProperties_Extruded)model, body) }, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
                         }
-                        else// Section views and all other views
+                        else// All other projection sides
                         {
                             IPCB_ModelProperties_Extruded extrusion = (IPCB_ModelProperties_Extruded)model;
                             IEnumerable<Point3D> vertices = TriangulateExtrusion(extrusion, body);

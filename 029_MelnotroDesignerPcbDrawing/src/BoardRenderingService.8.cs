@@ -358,7 +358,7 @@ namespace Melnotro.Designer.PcbDrawing
             // it, no marker is drawn.
             var pad1 = pads.FirstOrDefault(p => p.Designator == "1");
             if (pad1 != null)
-                this.RenderComponentFirstPin(wrapper, flipViewDirection, componentOnBottomSide, pad1, displayMode);
+                this.RenderComponentFirstPin(wrapper, componentOnBottomSide, pad1, displayMode);
 
             // Pops must mirror the pushes in reverse order: rotation first, then translation.
             if (rotationWasTransformed)
@@ -707,9 +707,8 @@ namespace Melnotro.Designer.PcbDrawing
         /// Has to be called when a transform matrix is placed onto a component location.
         /// </summary>
         /// <param name="wrapper">Drawing context.</param>
-        /// <param name="flipViewDirection">Board view direction (from bottom or from top).</param>
         /// <param name="componentOnBottomSide">Indicates if a component is located on a bottom side of the board or not.</param>
-        private void RenderComponentFirstPin(DrawingContextWrapper wrapper, bool flipViewDirection, bool componentOnBottomSide, DrawingBoardPad firstPin, ReferenceMarkerDisplayMode displayMode)
+        private void RenderComponentFirstPin(DrawingContextWrapper wrapper, bool componentOnBottomSide, DrawingBoardPad firstPin, ReferenceMarkerDisplayMode displayMode)
         {
             // The marker is mirrored for a bottom-side component, as its pads are. The
             // caller has already placed the transform on the component location and rotation.

@@ -148,7 +148,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                                           componentTypes, groups, viewRotation, layers);
         }
 
-        private void RenderComponentFirstPin(DrawingContextWrapper wrapper, bool flipViewDirection,
+        private void RenderComponentFirstPin(DrawingContextWrapper wrapper,
                                              bool componentOnBottomSide,
                                              DrawingBoardPad firstPin,
                                              ReferenceMarkerDisplayMode displayMode)
@@ -156,8 +156,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             // The vertical mirror is applied to a bottom-side part, as its pads are, so the marker
             // lands on its pad. Pushing and popping happen in the same condition, so the transform
             // stack stays balanced even on the early return.
-            var topSideFirstPin = componentOnBottomSide;
-            if (topSideFirstPin)
+            var flip = componentOnBottomSide;
+            if (flip)
             {
                 wrapper.PushScaleTransform(1, -1);
             }
@@ -186,7 +186,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             }
             finally
             {
-                if (topSideFirstPin)
+                if (flip)
                 {
                     wrapper.PopTransform();
                 }
@@ -535,7 +535,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 
                     if (firstPin != null)
                     {
-                        RenderComponentFirstPin(wrapper, flipViewDirection, onBottomSide, firstPin, displayMode);
+                        RenderComponentFirstPin(wrapper, onBottomSide, firstPin, displayMode);
                     }
 
                     // The snap point sits at the local origin, which is the component location

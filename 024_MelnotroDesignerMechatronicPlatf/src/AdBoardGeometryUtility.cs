@@ -285,9 +285,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (d <= Math.Abs(arcA.Radius - arcB.Radius))
                 return false;
 
-            // a is the signed distance from arcA's center, along the center line, to the chord through
-            // both circle intersections: a = (rA² - rB² + d²) / 2d. For rA = rB = 5 and d = 8, a =
-            // 4, so h = 3.
+            // a is the signed distance from arcA's center, along the center line, to the chord
+            // through both circle intersections: a = (rA² - rB² + d²) / 2d. For rA = rB = 5 and d =
+            // 8, a = 4, so h = 3.
             var a = (arcA.Radius * arcA.Radius - arcB.Radius * arcB.Radius + d2) / (2.0 * d);
 
             var t = a / d;

@@ -50,7 +50,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
             }
             catch (ObjectDisposedException)
             {
-                // Acquire has already finished and disposed its source, so there is nothing to cancel.
+                // Acquire has already finished and disposed its source, so there is nothing to
+                // cancel.
             }
             service?.CancelAuthorization();
         }

@@ -41,8 +41,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
     {
         private readonly IPluginServerConnectionService serverConnection;
         /// <summary>
-        /// Keyed by user id. Plain Dictionary guarded by locking on itself, since LoadUsersByGuidsAsync
-        /// fills it from a pool thread.
+        /// Keyed by user id. Plain Dictionary guarded by locking on itself, since
+        /// LoadUsersByGuidsAsync fills it from a pool thread.
         /// </summary>
         private readonly Dictionary<string, UserData> users = new Dictionary<string, UserData>();
 

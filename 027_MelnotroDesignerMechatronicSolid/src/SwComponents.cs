@@ -85,8 +85,8 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             {
                 var newTransform = SwTransform.GetTransformMatrixAsArray(newLocation);
                 int errorStatus;
-                // Element 11 is the Z translation of the new location, and its magnitude becomes the
-                // new mate distance.
+                // Element 11 is the Z translation of the new location, and its magnitude becomes
+                // the new mate distance.
                 var dist = Math.Abs(newTransform[11]);
                 var placement = (int)componentPlacement == 0 ? 0 : 1;
                 // EditMate3 acts on the current selection, so the mate entities and the mate

@@ -57,8 +57,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
             {
                 if (IsExists(userInfo.UserId))
                     return;
-                // The image loader is passed as a delegate, so a picture is fetched only when UserData
-                // calls it, not while users are loaded.
+                // The image loader is passed as a delegate, so a picture is fetched only when
+                // UserData calls it, not while users are loaded.
                 users.Add(userInfo.UserId, new UserData(userInfo, GetUserImageDataByGuid));
             }
         }

@@ -28,8 +28,9 @@ namespace Melnotro.Data.XLibraries.DataSource
         {
             if (scanAllLoadedAssemblies)
             {
-                // Explicit assemblies come first and are joined with every non-dynamic assembly loaded at
-                // construction time. Assemblies loaded later must be added through AddTypes.
+                // Explicit assemblies come first and are joined with every non-dynamic assembly
+                // loaded at construction time. Assemblies loaded later must be added through
+                // AddTypes.
                 assemblies = (assemblies ?? new Assembly[0]).Concat(AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)).Distinct();
             }
             else

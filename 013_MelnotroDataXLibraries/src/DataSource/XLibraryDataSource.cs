@@ -557,8 +557,8 @@ namespace Melnotro.Data.XLibraries.DataSource
 			using (var transactionScope = BeginScope())
 			{
 				// Items from the named sources (or all, when none are named) are dropped before the
-				// synchronizer reloads them, so reloaded objects are added fresh instead of being merged
-				// with stale copies.
+				// synchronizer reloads them, so reloaded objects are added fresh instead of being
+				// merged with stale copies.
 				DataContext.EnumTypes.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
 				DataContext.EnumTypeExtensions.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
 				DataContext.Types.RemoveAll(x => sourcesSet == null || sourcesSet.Contains(x.Source));
@@ -1340,8 +1340,8 @@ namespace Melnotro.Data.XLibraries.DataSource
 					client.Deactivate();
 
 				DataContext.Clients.Clear();
-				// Clients, entity extensions, entities, type extensions, types, enum type extensions
-				// and enum types are cleared here; categories are not touched.
+				// Clients, entity extensions, entities, type extensions, types, enum type
+				// extensions and enum types are cleared here; categories are not touched.
 				DataContext.EntityExtensions.Clear();
 				DataContext.Entities.Clear();
 				DataContext.TypeExtensions.Clear();

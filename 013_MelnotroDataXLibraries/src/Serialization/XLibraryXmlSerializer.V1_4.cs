@@ -711,7 +711,8 @@ namespace Melnotro.Data.XLibraries.Serialization
             typeMetadata.BaseTypeId = reader.ReadOptionalAttribute("BaseTypeId", a => Guid.Parse(a));
             typeMetadata.CategoryId = reader.ReadOptionalAttribute("CategoryId", a => (Guid?)Guid.Parse(a));
             typeMetadata.IsAbstract = reader.ReadOptionalAttribute("IsAbstract", a => bool.Parse(a), false);
-            // Name is optional on read, matching the writer, which emits it only as an optional attribute.
+            // Name is optional on read, matching the writer, which emits it only as an optional
+            // attribute.
             typeMetadata.TypeName = reader.ReadOptionalAttribute("Name");
             typeMetadata.DefaultOrdering = reader.ReadOptionalAttribute("DefaultOrdering", a => int.Parse(a), 0);
             typeMetadata.DisplayNameProperties = reader.ReadOptionalAttribute("DisplayNameProperties");
@@ -1012,9 +1013,9 @@ namespace Melnotro.Data.XLibraries.Serialization
             catch
             {
             }
-            // When the value round-trips to an LString it is written only as its Type and culture-tagged
-            // DisplayName resources; Dimension, DimStdValue, SerMethod and any collection items of
-            // the ValueDto are not written in that branch.
+            // When the value round-trips to an LString it is written only as its Type and
+            // culture-tagged DisplayName resources; Dimension, DimStdValue, SerMethod and any
+            // collection items of the ValueDto are not written in that branch.
             LString valueLString;
             if ((valueLString = valueObj as LString) != null)
             {
@@ -1060,7 +1061,8 @@ namespace Melnotro.Data.XLibraries.Serialization
             // An LString value is stored as a DisplayName element of per-culture Value children
             // instead of Dimension/SerMethod attributes and text, so it returns straight
             // after reading those resources. The writer emits the Type attribute on the
-            // enclosing element in both branches; this read relies on Type being present either way.
+            // enclosing element in both branches; this read relies on Type being present either
+            // way.
             if (ValueSerializer.TypeFromString(value.Type) == typeof(LString))
             {
                 IEnumerable<StringResourceDto> resources = new List<StringResourceDto>();

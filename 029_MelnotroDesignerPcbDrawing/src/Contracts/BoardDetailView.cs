@@ -342,7 +342,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         public Rect GetSourceRect()
         {
             Vector vector;
-            // A circle uses SourceAreaRadius for both half sides; every other shape uses RectVector.
+            // A circle uses SourceAreaRadius for both half sides; every other shape uses
+            // RectVector.
             switch (Shape)
             {
                 case BoardDetailViewShape.Circle:

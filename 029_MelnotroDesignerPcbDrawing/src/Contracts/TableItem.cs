@@ -308,8 +308,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         }
 
         /// <summary>
-        /// Writes the given spans back onto the merge origin of the cell at SelStart. Passing 1 and 1 splits the merge
-        /// completely.
+        /// Writes the given spans back onto the merge origin of the cell at SelStart. Passing 1 and
+        /// 1 splits the merge completely.
         /// </summary>
         public void UnmergeCells(int rowSpan, int colSpan)
         {

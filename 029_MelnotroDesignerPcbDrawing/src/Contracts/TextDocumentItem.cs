@@ -155,7 +155,8 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         /// </summary>
         public override DrawingDocumentItem Clone(DrawingDocument document, CloneTarget target)
         {
-            // UseDocumentFont is included in this copy, so the clone keeps the document-font setting.
+            // UseDocumentFont is included in this copy, so the clone keeps the document-font
+            // setting.
             return new TextDocumentItem(document)
             {
                 Rect = Rect,

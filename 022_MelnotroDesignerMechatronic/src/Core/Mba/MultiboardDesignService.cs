@@ -59,8 +59,9 @@ namespace Melnotro.Designer.Mechatronic.Core.Mba
             DocumentService.ActiveDocNotificationSuspended = true;
             try
             {
-                // Only the model data of added part bodies goes to the importer (the constructor places
-                // them from the converted files), and this happens before it applies the full change list.
+                // Only the model data of added part bodies goes to the importer (the constructor
+                // places them from the converted files), and this happens before it applies the
+                // full change list.
                 GetImporter().Import(
                     changes.SelectMany(c => c.Changes)
                     .Where(item => item.ChangeType == DataChangeType.Add)

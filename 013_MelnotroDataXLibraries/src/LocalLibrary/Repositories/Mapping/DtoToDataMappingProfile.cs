@@ -124,7 +124,8 @@ namespace Melnotro.Data.XLibraries.LocalLibrary.Repositories.Mapping
                 .AfterMap((src, dst, ctx) =>
                 {
                     // The result is materialized here, so nested items are mapped once and the
-                    // copy does not read the source sequence again. A null source collection stays null.
+                    // copy does not read the source sequence again. A null source collection stays
+                    // null.
                     dst.Collection = src.Collection?.Select(x => ctx.Mapper.Map<ValueDto>(x)).ToList();
                 });
 

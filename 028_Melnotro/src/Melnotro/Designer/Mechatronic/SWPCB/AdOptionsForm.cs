@@ -8,8 +8,8 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
     /// <summary>
     /// Options page for export settings. The checkboxes are written to the imported settings
     /// service only when the page's state is taken (GetStateControlsImpl), so a cancelled dialog
-    /// leaves the settings as they were. The *Stored fields hold the last saved state, which is used
-    /// to detect edits.
+    /// leaves the settings as they were. The *Stored fields hold the last saved state, which is
+    /// used to detect edits.
     /// </summary>
     public class AdOptionsForm : OptionsForm
     {

@@ -166,8 +166,9 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 // The anchor is found by chart position (view Y). Indices come from EnabledLayers,
                 // so both orders must agree for the range to be contiguous.
                 // A selected layer disabled in this stack has no view and is left out.
-                var first = SelectedLayers.Where(x => layers.Contains(x)).OrderBy(x => view.GetLayerView(x).Location.Y).FirstOrDefault();
-                var last = SelectedLayers.Where(x => layers.Contains(x)).OrderBy(x => view.GetLayerView(x).Location.Y).LastOrDefault();
+                var shown = SelectedLayers.Where(x => layers.Contains(x)).OrderBy(x => view.GetLayerView(x).Location.Y).ToList();
+                var first = shown.FirstOrDefault();
+                var last = shown.LastOrDefault();
                 var limit = currentIndex <= Array.IndexOf(layers, first) ? first : last;
                 int limitIndex = Array.IndexOf(layers, limit);
                 int startIndex;

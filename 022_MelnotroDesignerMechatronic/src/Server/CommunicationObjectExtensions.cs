@@ -36,16 +36,14 @@ namespace Melnotro.Designer.Mechatronic.Server
         {
             // Closes the client after the result is produced. An exception from func also
             // leads to the close.
-            TResult result;
             try
             {
-                result = func.Invoke(client);
+                return func.Invoke(client);
             }
             finally
             {
                 CloseWcfClient<T>(client);
             }
-            return result;
         }
 
         /// <summary>

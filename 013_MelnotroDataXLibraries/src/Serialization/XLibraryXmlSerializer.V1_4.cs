@@ -1017,15 +1017,14 @@ namespace Melnotro.Data.XLibraries.Serialization
             // culture-tagged DisplayName resources; Dimension, DimStdValue, SerMethod and any
             // collection items of the ValueDto are not written in that branch.
             LString valueLString;
+            writer.WriteAttribute("Type", value.Type);
             if ((valueLString = valueObj as LString) != null)
             {
                 var stringResources = valueLString.Select(x => new StringResourceDto() { Culture = x.Key, Value = x.Value });
-                writer.WriteAttribute("Type", value.Type);
                 await WriteNamedStringResources(writer, "DisplayName", stringResources, context);
             }
             else
             {
-                writer.WriteAttribute("Type", value.Type);
                 writer.WriteOptionalAttribute("Dimension", value.Dimension);
                 writer.WriteOptionalAttribute("DimStdValue", value.DimStdValue);
                 writer.WriteOptionalAttribute("SerMethod", value.SerMethod);

@@ -219,18 +219,12 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 				// disposed without completing, so the partial state is rolled back and the scopes
 				// opened for loading are released before the caller sees the failure; the rollback
 				// leaves the library file as it is.
-				if (error == null)
-				{
-					await unitOfWork.Complete(default(CancellationToken));
-				}
-				else
-				{
-					unitOfWork.TransactionScopeItems[transactionScopeLoadFailedItem] = true;
-				}
 				if (error != null)
 				{
+					unitOfWork.TransactionScopeItems[transactionScopeLoadFailedItem] = true;
 					throw error;
 				}
+				await unitOfWork.Complete(default(CancellationToken));
 			}
 		}
 

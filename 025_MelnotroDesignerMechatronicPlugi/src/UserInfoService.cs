@@ -58,19 +58,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
         /// </summary>
         public UserData GetUserProfileDataByGuid(string userGuid)
         {
-            UserData userInfo;
-            lock (users)
-            {
-                if (users.TryGetValue(userGuid, out userInfo))
-                    return userInfo;
-            }
+            UserData userInfo = FindUserInfo(userGuid);
+            if (userInfo != null)
+                return userInfo;
             AddNonExistedUsers(serverConnection.Connection, new[] { userGuid });
-            lock (users)
-            {
-                if (users.TryGetValue(userGuid, out userInfo))
-                    return userInfo;
-            }
-            return null;
+            return FindUserInfo(userGuid);
         }
 
         public System.Threading.Tasks.Task LoadUsersByGuidsAsync(string[] userIds)

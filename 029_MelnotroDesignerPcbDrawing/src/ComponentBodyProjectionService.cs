@@ -78,27 +78,24 @@ namespace Melnotro.Designer.PcbDrawing
                         GetGenericModelContourData(contoursByOffsetAlongViewAxis, sectionContours, (IPCB_ModelProperties_Generic)model, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
                         break;
                     case T3DModelType.e3DModelType_Extruded:
-                        if (viewParameters.ProjectionSide == ComponentBodyProjectionSide.Top)
                         {
                             // We want top projected view to look slick - draw the flat body top silhouette, not a triangle mess that we usually clip in
                             Double stub1, stub2, stub3;
                             int stub4;
                             model.GetState(out stub1, out stub2, out stub3, out stub4);
                             // Only an untilted extrusion has its region outline as an exact top
-                            // silhouette. A tilted extrusion or a section view is triangulated
-                            // instead.
-                            if (stub1 == 0 && stub2 == 0 && !viewParameters.IsSectionView)
+                            // silhouette. A tilted extrusion, a section view and all other
+                            // projection sides are triangulated instead.
+                            if (viewParameters.ProjectionSide == ComponentBodyProjectionSide.Top && stub1 == 0 && stub2 == 0 && !viewParameters.IsSectionView)
                                 GetExtrudedModelFlatContourData(contoursByOffsetAlongViewAxis, (IPCB_ModelProperties_Extruded)model, body, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
                             else
-                                GetContourData(contoursByOffsetAlongViewAxis, sectionContours, new IEnumerable<Point3D>[] { TriangulateExtrusion((IPCB_ModelProperties_Extruded)model, body) }, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
+                            {
+                                IPCB_ModelProperties_Extruded extrusion = (IPCB_ModelProperties_Extruded)model;
+                                IEnumerable<Point3D> vertices = TriangulateExtrusion(extrusion, body);
+                                GetContourData(contoursByOffsetAlongViewAxis, sectionContours, new IEnumerable<Point3D>[] { vertices }, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
+                            }
+                            break;
                         }
-                        else// All other projection sides
-                        {
-                            IPCB_ModelProperties_Extruded extrusion = (IPCB_ModelProperties_Extruded)model;
-                            IEnumerable<Point3D> vertices = TriangulateExtrusion(extrusion, body);
-                            GetContourData(contoursByOffsetAlongViewAxis, sectionContours, new IEnumerable<Point3D>[] { vertices }, modelToComponentTransform, componentToBoardTransform, viewParameters, out maxHeight);
-                        }
-                        break;
                     case T3DModelType.e3DModelType_Cylinder:
                         {
                             IPCB_ModelProperties_Cylinder cylinder = (IPCB_ModelProperties_Cylinder)model;

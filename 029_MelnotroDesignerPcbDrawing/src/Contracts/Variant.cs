@@ -57,7 +57,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
         public Variant Clone()
         {
-            var variant = new Variant() { Name = Name };
+            var variant = new Variant() { Name = Name, DoNotOverwritePCBFootprint = DoNotOverwritePCBFootprint };
             // Variations are cloned one by one into a new array. A null list becomes an empty
             // sequence in the clone.
             variant.ComponentVariations = ComponentVariations == null ? Enumerable.Empty<ComponentVariation>() : ComponentVariations.Select(i => i.Clone()).ToArray();

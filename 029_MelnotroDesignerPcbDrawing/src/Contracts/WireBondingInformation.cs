@@ -7,9 +7,9 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
     public class WireBondingInformation
     {
         /// <summary>
-        /// Throws on a null slot in DiePadLayers, which holds null for every side not yet assigned.
+        /// Skips null slots in DiePadLayers, which holds null for every side not yet assigned.
         /// </summary>
-        public bool IsDiePadLayer(uint layer) { return Array.Exists(DiePadLayers, l => l.ID == layer); }
+        public bool IsDiePadLayer(uint layer) { return Array.Exists(DiePadLayers, l => l != null && l.ID == layer); }
 
         public Dictionary<string, List<DrawingBoardPad>> BondFingerPads { get; set; } = new Dictionary<string, List<DrawingBoardPad>>();
 

@@ -384,18 +384,21 @@ namespace Melnotro.Designer.PcbDrawing
             Validating += ValidatingValue;
         }
 
+        private double value;
+
         public override double PropertyValue
         {
             get
             {
                 if (!string.IsNullOrWhiteSpace(Text))
                 {
-                    // Parses with the current culture and throws on text that is not a number.
-                    return double.Parse(Text);
+                    // Parses with the current culture; text that is not a number reads as the value
+                    // last set, so leaving the box puts that value back.
+                    return double.TryParse(Text, out var parsed) ? parsed : this.value;
                 }
                 return 0.0;
             }
-            set { Text = value.ToString(); }
+            set { this.value = value; Text = value.ToString(); }
         }
 
         /// <summary>
@@ -454,6 +457,8 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 Properties.Items.Add(ys);
             }
+
+            UpdateControl();
         }
 
         protected override void OnItemCheck(object sender, ItemCheckEventArgs e)

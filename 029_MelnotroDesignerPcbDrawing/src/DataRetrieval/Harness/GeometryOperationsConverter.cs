@@ -136,6 +136,7 @@ public class GeometryOperationsConverter
                         // stream is handed over to the result along with it.
                         var memoryStream = new MemoryStream();
                         inputStream.CopyTo(memoryStream);
+                        memoryStream.Position = 0;
                         
                         result.FillPattern = new Bitmap(memoryStream);
                         result.FillPatternOriginalStream = memoryStream;
@@ -256,6 +257,7 @@ public class GeometryOperationsConverter
                 // As with fill patterns, this stream stays open because the Bitmap depends on it.
                 var memoryStream = new MemoryStream();
                 inputStream.CopyTo(memoryStream);
+                memoryStream.Position = 0;
                 
                 resultImage.Bitmap = new Bitmap(memoryStream);
                 resultImage.OriginalStream = memoryStream;
@@ -330,8 +332,8 @@ public class GeometryOperationsConverter
 
     private GeometryOperation ConvertOperationEndGroup()
     {
-        // An end without a matching begin is ignored while groupStack is not empty.
-        if (groupStack.Count > 0)
+        // An end without a matching begin is ignored, so the root group is never popped here.
+        if (groupStackHasDesignator.Count > 0)
         {
             groupStack.Pop();
             groupStackHasDesignator.Pop();
@@ -379,7 +381,7 @@ public class GeometryOperationsConverter
     private GeometryOperation ConvertOperationPushTransform(IGeometryOperationPushTransform transform)
     {
         var t = new Matrix(transform.GetM11(), transform.GetM12(), transform.GetM21(), transform.GetM22(), transform.GetM31(), transform.GetM32());
-        transformStack.Push(t);
+        transformStack.Push(currentTransform);
         // WPF matrices act on row vectors, so the pushed matrix is applied to points first and the
         // existing transform after it.
         currentTransform = currentTransform * t;
@@ -390,8 +392,7 @@ public class GeometryOperationsConverter
     {
         if (transformStack.Count > 0)
         {
-            var t = transformStack.Pop();
-            currentTransform = t * currentTransform;
+            currentTransform = transformStack.Pop();
         }
         return null;
     }

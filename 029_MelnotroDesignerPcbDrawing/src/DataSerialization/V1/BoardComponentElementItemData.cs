@@ -18,6 +18,7 @@ internal static class BoardComponentElementItemDataExtension
         var componentElementItemData = new BoardComponentElementItemData
         {
             Designator = source.Designator,
+            DisplayDesignator = source.DisplayDesignator,
             ComponentName = source.ComponentName,
             IsShow = source.IsShow,
             Color = source.Color.ToData(),
@@ -78,8 +79,8 @@ internal class BoardComponentElementItemData: ElementItemData
 
     public override IElementItem ToObject(IFillObjectEnvironment environment)
     {
-        // DisplayDesignator is read back here but never written by ToData, so it comes back as
-        // whatever the file holds, null for files saved by this code.
+        // DisplayDesignator is read back here as written by ToData; files saved without it
+        // give null.
         var result = new BoardComponentElementItem(Name, ComponentName, Designator, DisplayDesignator)
         {
             IsShow = IsShow,

@@ -153,7 +153,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         /// <summary>
         /// Builds a layer-stack hole. Layer enums are mapped to ids by the caller's function. A
         /// tolerance counts as defined only when it is nonzero, so an explicit 0 reads as
-        /// undefined. HoleType here comes only from the old field, not from HoleTypeV2.
+        /// undefined. HoleType is taken from HoleTypeV2 when present, else from the old field.
         /// </summary>
         public LayerStackBoardHole ToLayerStackBoardHole(System.Func<LayerType, int> toLayerIdFunc)
         {
@@ -162,7 +162,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 Designator = Designator,
                 CenterPoint = CenterPoint.ToObject(),
                 Geometry = Geometry.Select(x => x.ToObject()).ToArray(),
-                HoleType = DrawingBoardHoleTypeDataConverter.ToObject(HoleType),
+                HoleType = Extensions.ToObject(HoleTypeV2, DrawingBoardHoleTypeDataConverter.ToObject(HoleType)),
                 Rotation = Rotation,
                 HoleSize = HoleSize,
                 PlusTolerance = PlusTolerance,

@@ -49,13 +49,16 @@ static class DrillTableLogicDataExtensions
         // default.
         if (data != null)
         {
-            data.Grouping.ForEach(i => logic.SetGrouping((DrillTableColumn)i, true));
+            data.Grouping?.ForEach(i => logic.SetGrouping((DrillTableColumn)i, true));
 
-            logic.AssignedSymbols = data.AssignedSymbols.Select(i => i.ToObject()).ToArray();
+            if (data.AssignedSymbols != null)
+                logic.AssignedSymbols = data.AssignedSymbols.Select(i => i.ToObject()).ToArray();
 
-            logic.SymbolLineStyle = data.SymbolLineStyle.ToObject();
+            if (data.SymbolLineStyle != null)
+                logic.SymbolLineStyle = data.SymbolLineStyle.ToObject();
 
-            logic.SymbolFontStyle = data.SymbolFontStyle.ToObject();
+            if (data.SymbolFontStyle != null)
+                logic.SymbolFontStyle = data.SymbolFontStyle.ToObject();
 
             logic.SyncSymbolsWithPcb = data.SyncSymbolsWithPcb;
 

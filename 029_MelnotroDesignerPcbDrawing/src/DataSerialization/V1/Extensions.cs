@@ -178,8 +178,8 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 else
                 {
                     // With allowNull and no DefaultValue attribute, GetDefaultValue returns null,
-                    // and the cast to T then throws instead of producing an empty nullable.
-                    var result = new T?((T)GetDefaultValue(t, true));
+                    // and the cast to T? then produces an empty nullable.
+                    var result = (T?)GetDefaultValue(t, true);
                     return result;
                 }
             }

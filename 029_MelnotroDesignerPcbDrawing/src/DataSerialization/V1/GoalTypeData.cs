@@ -53,6 +53,6 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         /// Other follows Coverlay and so takes the next number; inserting a member before it
         /// renumbers Other in stored data.
         /// </summary>
-        Other,
+        Other = Coverlay + 1,
     }
 }

@@ -47,7 +47,7 @@ internal static class LayerStackBoardHoleDataExtensions
 			Template = obj.Template,
 			Description = obj.Description,
 			IsBackdrill = obj.IsBackdrill,
-			ParentIndex = (obj.IsBackdrill ? toIndexFunc(obj.Parent) : (-1)),
+			ParentIndex = ((obj.IsBackdrill && obj.Parent != null) ? toIndexFunc(obj.Parent) : (-1)),
 			ViaType = obj.ViaType.ToDataV2(),
 			PreferredDrillSymbolCode = obj.PreferredDrillSymbolCode,
 			Angle = obj.Angle,

@@ -19,14 +19,15 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         public int StyleId { get; set; }
 
         /// <summary>
-        /// Saves the end points, then the common item fields.
+        /// Saves the end points and the style id, then the common item fields.
         /// </summary>
         public static LineDocumentItemData FromObject(LineDocumentItem obj, IFillDataEnvironment environment)
         {
             var result = new LineDocumentItemData
             {
                 StartPoint = PointData.FromObject(obj.StartPoint),
-                EndPoint = PointData.FromObject(obj.EndPoint)
+                EndPoint = PointData.FromObject(obj.EndPoint),
+                StyleId = environment.GetResourceId(obj.LineStyle)
             };
 
             FillData(result, obj, environment);
@@ -44,6 +45,11 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 StartPoint = StartPoint.ToObject(),
                 EndPoint = EndPoint.ToObject()
             };
+            // Ids start at 1, so files that stored no style (0) leave the line as before.
+            if (environment.LineStyleProvider.Contains(StyleId))
+            {
+                result.LineStyle = environment.LineStyleProvider.GetResource(StyleId);
+            }
             FillObject(result, environment);
             return result;
         }

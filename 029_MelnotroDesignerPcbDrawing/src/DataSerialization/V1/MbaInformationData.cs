@@ -24,7 +24,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             
             return new MbaInformationData()
                    {
-                       Parts = obj?.Parts.Select(part => MbaPartData.FromObject(part)).ToArray()
+                       Parts = obj.Parts?.Select(part => MbaPartData.FromObject(part)).ToArray()
                    };
         }
 

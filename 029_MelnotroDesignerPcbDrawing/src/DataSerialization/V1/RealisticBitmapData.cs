@@ -93,9 +93,12 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             {
                 using (MemoryStream ms = new MemoryStream(this.Bitmap))
                 {
-                    // The Bitmap is built from a stream disposed right after; GDI+ expects the
-                    // stream to live as long as the image.
-                    bitmap = new Bitmap(ms);
+                    // GDI+ expects the stream to live as long as the image, so an independent
+                    // copy is returned before the stream is disposed.
+                    using (Bitmap loaded = new Bitmap(ms))
+                    {
+                        bitmap = new Bitmap(loaded);
+                    }
                 }
             }
             return bitmap;

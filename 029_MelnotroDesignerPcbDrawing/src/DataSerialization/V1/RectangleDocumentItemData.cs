@@ -36,7 +36,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             data.Rotation = obj.Rotation;
             data.LineStyleId = environment.GetResourceId(obj.LineStyle);
             data.FillStyleId = environment.GetResourceId(obj.FillStyle);
-            FillData(data, obj, environment);
+            DrawingDocumentItemData.FillData(data, obj, environment);
         }
 
         public static RectangleDocumentItemData ToData(RectangleDocumentItem obj, IFillDataEnvironment environment)

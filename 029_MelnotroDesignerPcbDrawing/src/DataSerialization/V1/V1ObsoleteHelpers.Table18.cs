@@ -307,14 +307,15 @@ internal static class Table18CompatabilityHelper
                 {
                     var columns = new List<TableItemCell>();
                     colsByRows.Add(columns);
+                    int gridColumn = 0;
                     for (int j = 0; j < rows[i].Cells.Count; j++)
                     {
                         var cell = CreateFromTableCell(rows[i].Cells[j]);
-                        // The width is taken by the cell's position in the stored row, which still
-                        // lacks the merged cells. After a merge this index can point to a
-                        // different column, and if the row has more cells than there are columns
-                        // the lookup throws.
-                        cell.ColumnWidth = table.Columns[j].Width.Value;
+                        // The width is taken by the column the cell starts at, found by adding up
+                        // the column spans of the earlier cells in the stored row. Cells covered
+                        // by a row span from a row above are not counted.
+                        cell.ColumnWidth = table.Columns[gridColumn].Width.Value;
+                        gridColumn += Math.Max(1, cell.ColumnSpan);
                         if (cell.TextFont.Size <= 0.0)
                         {
                             cell.TextFont.Size = defaultFont.Size;

@@ -89,8 +89,8 @@ namespace Melnotro.Designer.PcbDrawing
 
         /// <summary>
         /// Each page starts with the header height; a new page begins when the added row pushes the
-        /// height past the limit. With a header of 10, rows of 10 and a limit of 25, rows 1 and 2
-        /// only fit after the break allowance, so pages break after every two rows.
+        /// height past the limit, and that row is counted on the new page. With a header of 10, rows
+        /// of 10 and a limit of 25, a second row would make 30, so each page holds one row.
         /// </summary>
         private int GetPageCount()
         {
@@ -107,7 +107,7 @@ namespace Melnotro.Designer.PcbDrawing
                     if (currentHeight > this.TableItem.MaxPageHeightDouble && currentRowCountPerPage >= MinimumRowCount)
                     {
                         currentRowCountPerPage = 1;
-                        currentHeight = this.rowHeights[0];
+                        currentHeight = this.rowHeights[0] + this.rowHeights[i];
                         pageCount++;
                     }
 

@@ -519,8 +519,8 @@ internal class DiametralDimensionItemRenderer : DimensionItemRendererBase
 
         dimensionLineDirection.Normalize();
 
-        arrowTip = arrowTip + dimensionLineDirection * dimension.ArrowStyle.FullLength;
-        arrowEnd = arrowEnd - dimensionLineDirection * dimension.ArrowStyle.FullLength;
+        arrowTip = arrowTip - dimensionLineDirection * dimension.ArrowStyle.FullLength;
+        arrowEnd = arrowEnd + dimensionLineDirection * dimension.ArrowStyle.FullLength;
 
         dimensionValueTextRenderingHelper.CalculateTextGap(textSizeWPF, dimensionLineDirection, textPosition,
             dimension.TextPosition == DiametralDimensionTextPosition.InsideAligned, arrowTip, arrowEnd,

@@ -32,6 +32,8 @@ namespace DirectXHelper.BoardRendering
         /// Cached length of one unit after the current transform; null means it must be recomputed.
         /// </summary>
         double? onePointScale;
+        /// <summary> Transform value the cached unit scale was computed for. </summary>
+        Matrix onePointScaleMatrix;
 
         public enum DrawingTargetType { NoDraw, DirectX, WPFContext }
         public enum PushingType { Transform, Clip }
@@ -52,6 +54,7 @@ namespace DirectXHelper.BoardRendering
             DXRenderingContext = dxrenderingContext;
             TransformGroup = dxdrawingContext.TransformGroup;
             onePointScale = dxdrawingContext.onePointScale;
+            onePointScaleMatrix = dxdrawingContext.onePointScaleMatrix;
             TransformOrClipping = dxdrawingContext.TransformOrClipping;
         }
 
@@ -121,12 +124,16 @@ namespace DirectXHelper.BoardRendering
                     p0.Y = -p0.Y;
                     var p1 = transform.Transform(new Point(rectangle.Right, rectangle.Bottom));
                     p1.Y = -p1.Y;
+                    var p2 = transform.Transform(new Point(rectangle.Right, rectangle.Top));
+                    p2.Y = -p2.Y;
+                    var p3 = transform.Transform(new Point(rectangle.Left, rectangle.Bottom));
+                    p3.Y = -p3.Y;
                     hardwarePoints[0] = p0;
-                    // The other two corners are built after transforming, so under rotation the
-                    // result stays axis aligned rather than rotated.
-                    hardwarePoints[1] = new Point(p1.X, p0.Y);
+                    // All four corners are transformed, so under rotation the result is rotated
+                    // as well.
+                    hardwarePoints[1] = p2;
                     hardwarePoints[2] = p1;
-                    hardwarePoints[3] = new Point(p0.X, p1.Y);
+                    hardwarePoints[3] = p3;
 
                     var dxBrush = DXBrushUtils.GetDXBrushFromFillStyle(fillStyle, OnePointScale);
                     var penColor = DXColor.FromPen(pen);
@@ -168,10 +175,10 @@ namespace DirectXHelper.BoardRendering
                     // Four quarter arcs starting from the corner centres trace the rounded
                     // outline, which is convex and can therefore use fan triangulation.
                     var figure = new FigureInfo(null, brush != null, true, 100);
-                    figure.AddEllipse(leftTop, radiusX, radiusY, 0, Math.PI / 2, true, true, 72);
-                    figure.AddEllipse(rightTop, radiusX, radiusY, Math.PI / 2, Math.PI / 2, true, true, 72);
-                    figure.AddEllipse(rightBottom, radiusX, radiusY, Math.PI, Math.PI / 2, true, true, 72);
-                    figure.AddEllipse(leftBottom, radiusX, radiusY, 3 * Math.PI / 2, Math.PI / 2, true, true, 72);
+                    figure.AddEllipse(rightTop, radiusX, radiusY, 0, Math.PI / 2, true, true, 72);
+                    figure.AddEllipse(leftTop, radiusX, radiusY, Math.PI / 2, Math.PI / 2, true, true, 72);
+                    figure.AddEllipse(leftBottom, radiusX, radiusY, Math.PI, Math.PI / 2, true, true, 72);
+                    figure.AddEllipse(rightBottom, radiusX, radiusY, 3 * Math.PI / 2, Math.PI / 2, true, true, 72);
 
                     // Unscaled thickness is passed; DrawFigureAsConvex applies OnePointScale
                     // itself only when a pen colour exists.
@@ -254,8 +261,10 @@ namespace DirectXHelper.BoardRendering
         {
             get
             {
-                if (!onePointScale.HasValue)
+                var matrix = TransformGroup.Value;
+                if (!onePointScale.HasValue || matrix != onePointScaleMatrix)
                 {
+                    onePointScaleMatrix = matrix;
                     var transform = ItemToWorldTransform();
                     var p0 = transform.Transform(new Point(0, 0));
                     var p1 = transform.Transform(new Point(1, 0));

@@ -201,7 +201,7 @@ namespace DirectXHelper.BoardRendering
             int pointsCount = points.Length;
             // A closing point equal to the first point is dropped, so a closed loop does not add a
             // zero-length segment.
-            if (pointsCount > 2 && Common.IsPointsEqual(points[0], points[pointsCount - 1], 0.0000001))
+            if (closed && pointsCount > 2 && Common.IsPointsEqual(points[0], points[pointsCount - 1], 0.0000001))
             {
                 --pointsCount;
             }

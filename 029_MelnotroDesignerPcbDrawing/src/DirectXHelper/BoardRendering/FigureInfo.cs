@@ -111,7 +111,7 @@ namespace DirectXHelper.BoardRendering
         /// </summary>
         public void AddEllipse(Point center, double radiusX, double radiusY, double startAngle, double sweepAngle, bool needFirstPoint, bool needLastPoint, int udsteps = DefaultEllipseSteps)
         {
-            int steps = CalcEllipseSteps(udsteps, sweepAngle);
+            int steps = CalcEllipseSteps(udsteps, Math.Abs(sweepAngle));
             double dangle = sweepAngle / steps;
             double currentAngle = startAngle;
 

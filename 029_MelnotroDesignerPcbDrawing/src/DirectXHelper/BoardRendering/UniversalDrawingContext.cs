@@ -113,15 +113,14 @@ namespace DirectXHelper.BoardRendering
                     points,
                     DXIndexCache.GetIndexesForConvex(4).ToArray(),
                     dxbrush,
-                    points.GetPointsBounds(),
+                    CurrentTransform.TransformToDxBounds(points.GetPointsBounds()),
                     CurrentTransform);
             }
             if (penColor != 0)
             {
                 Point[] points = new Point[4];
 
-                // Only two corners are transformed and the other two are built from their X and Y,
-                // so the outline stays axis-aligned.
+                // Every corner is transformed, so the outline follows the fill under any transform.
                 var tl = CurrentTransform.Transform(
                     new Point(rectangle.Left, rectangle.Top));
                 tl.Y = -tl.Y;
@@ -130,10 +129,18 @@ namespace DirectXHelper.BoardRendering
                     new Point(rectangle.Right, rectangle.Bottom));
                 br.Y = -br.Y;
 
+                var tr = CurrentTransform.Transform(
+                    new Point(rectangle.Right, rectangle.Top));
+                tr.Y = -tr.Y;
+
+                var bl = CurrentTransform.Transform(
+                    new Point(rectangle.Left, rectangle.Bottom));
+                bl.Y = -bl.Y;
+
                 points[0] = tl;
-                points[1] = new Point(br.X, tl.Y);
+                points[1] = tr;
                 points[2] = br;
-                points[3] = new Point(tl.X, br.Y);
+                points[3] = bl;
 
                 int styleIndex = dxrenderingContext.LineStyleToStyleIndex(lineStyle);
 

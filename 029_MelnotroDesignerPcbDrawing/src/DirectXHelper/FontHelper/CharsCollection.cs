@@ -36,9 +36,11 @@ public class CharsCollection
 
         //получение шрифта, в котором достаются информации о символе. Это для того, есть FontSize - размер в пикселах, а нам нужен в поинтах. Его тоже можно было распарсить
         int index = -1;
-        // If the family is not found, index stays -1, and GetFontFamily is then called with that
-        // value.
-        TextFormat.FontCollection.FindFamilyName(fontName, out index);
+        // If the family is not found, the first family of the collection is used instead.
+        if (!TextFormat.FontCollection.FindFamilyName(fontName, out index) || index < 0)
+        {
+            index = 0;
+        }
         FontFamily = TextFormat.FontCollection.GetFontFamily(index);
         Font = FontFamily.GetFirstMatchingFont(Weight, Stretch, Style);
         FontFace = new FontFace(Font);

@@ -163,6 +163,8 @@ namespace DirectXHelper.FontHelper
                 deviceD2DContext.Flush();
                 deviceD2DContext.EndDraw();
             }
+
+            brush.Dispose();
         }
 
         /// <summary>

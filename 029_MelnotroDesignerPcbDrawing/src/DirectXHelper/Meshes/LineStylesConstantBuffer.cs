@@ -59,6 +59,7 @@ namespace DirectXHelper.Meshes
             if (pen.DashStyle == null) return 0;
             if (pen.DashStyle.Dashes == null) return 0;
             if (pen.DashStyle.Dashes.Count == 0) return 0;
+            if (pen.DashStyle.Dashes.Count > MaxDashesPerStyle) return 0;
 
             for (int i = 0; i < initedCount; ++i)
                 if (ComparePenToStyle(pen, i))
@@ -69,8 +70,8 @@ namespace DirectXHelper.Meshes
                 return 0;
 
             int index = initedCount;
-            // InitStyle writes one slot per dash with no limit check, so a pattern with more than
-            // 6 dashes spills into the next style's slots or past the array.
+            // InitStyle writes one slot per dash with no limit check; patterns with more than
+            // 6 dashes fall back to solid above.
             InitStyle(index, pen.DashStyle?.Dashes?.ToArray());
             initedCount++;
             return initedCount - 1;
@@ -81,6 +82,7 @@ namespace DirectXHelper.Meshes
             if (lineStyle == null) return 0;
             if (lineStyle.DashPattern == null) return 0;
             if (lineStyle.DashPattern.Length == 0) return 0;
+            if (lineStyle.DashPattern.Length > MaxDashesPerStyle) return 0;
 
             for (int i = 0; i < initedCount; ++i)
                 if (CompareLineStyleToStyle(lineStyle, i))

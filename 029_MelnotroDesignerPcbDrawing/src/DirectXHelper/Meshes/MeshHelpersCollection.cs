@@ -140,6 +140,9 @@ public class MeshHelpersCollection
             mh.Dispose();
         }
         mhelpers.Clear();
+        if (collectedMeshHelpers != null)
+            collectedMeshHelpers.Clear();
+        collectedMeshHelpers = null;
         // Resetting the previous type makes the next request use the NoSet row.
         lastGettedMHelperType = MeshType.NoSet;
     }
@@ -165,7 +168,7 @@ public class MeshHelpersCollection
     /// Cached draw order. Helpers are grouped by shader (text, lines, drawing brush, solid color,
     /// rounded rect, image), then the whole list is reversed. So image helpers come first, text
     /// comes last, and each group runs oldest to newest. The cache is rebuilt only after
-    /// CreateMeshHelper clears it.
+    /// CreateMeshHelper or Clear clears it.
     /// </summary>
     public List<MeshHelper> CollectedMeshHelpers
     {

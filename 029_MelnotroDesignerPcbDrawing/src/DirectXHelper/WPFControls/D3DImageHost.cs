@@ -325,6 +325,10 @@ namespace DirectXHelper.WPFControls {
 				if ( renderTarget == null ) {
 					return;
 				}
+				// After a reset the helpers and depth buffer are rebuilt along with the targets.
+				if ( fullScreenResultQuad == null ) {
+					SetPixelSize(PixelWidth, PixelHeight, true);
+				}
 
 				PrepareAndCallRender();
 			} catch {

@@ -658,6 +658,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             Width = page.SheetProperties.Size.Width;
             Height = page.SheetProperties.Size.Height;
+            Matrix = GetMatrix();
         }
 
         private void CreateBorder()
@@ -874,7 +875,7 @@ namespace Melnotro.Designer.PcbDrawing
             foreach (DrawingItemSelectionControl selectionControl in controls)
             {
                 selectionControl.ItemRenderer = null;
-                Children.Remove(selectionControl);
+                (selectionControl.Parent as Panel)?.Children.Remove(selectionControl);
             }
 
             selectionControls.Remove(item);

@@ -253,7 +253,7 @@ namespace Melnotro.Designer.PcbDrawing
 
                     // The pattern is the delimiter followed by the name as given. Every occurrence
                     // in the text is replaced with the value.
-                    var reg = new Regex(paramNameString + @"[\b]?");
+                    var reg = new Regex(Regex.Escape(paramNameString) + @"[\b]?");
                     result = reg.Replace(result, paramValue);
                 }
             }

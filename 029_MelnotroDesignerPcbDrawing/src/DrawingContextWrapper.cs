@@ -222,9 +222,9 @@ namespace Melnotro.Designer.PcbDrawing
 
         protected override void PushTranslateTransformInScope(double x, double y)
         {
-            // The offset is mapped as a point, so the canvas origin of the page is part of the
-            // translation and not just its scale.
-            var transformed = PageRenderer.PointOnPageToCanvas(new Point(x, y));
+            // The offset is mapped as a vector, so only the page scale applies and the canvas
+            // origin of the page is not added to the translation.
+            var transformed = PageRenderer.PointOnPageToCanvas(new Point(x, y)) - PageRenderer.PointOnPageToCanvas(new Point(0, 0));
             PushTransformInScope(new TranslateTransform(transformed.X, transformed.Y));
         }
 

@@ -261,7 +261,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
             set
             {
-                hasFrame = true;
+                hasFrame = value;
             }
         }
 

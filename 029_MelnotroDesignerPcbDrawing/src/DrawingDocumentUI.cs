@@ -770,7 +770,7 @@ namespace Melnotro.Designer.PcbDrawing
       private void UpdateScrollToCurrentPage()
       {
          var screenSize = GetScreenSize();
-         var drawingControlsize = (new System.Windows.Vector(drawingControl.ActualWidth, drawingControl.ActualHeight) * ContentScale).ToRound();
+         var drawingControlsize = ToDpi(new System.Windows.Vector(drawingControl.ActualWidth, drawingControl.ActualHeight) * ContentScale).ToRound();
          var pageControl = DrawingControl.GetPageControl(Document.CurrentPage);
 
          double x;
@@ -783,7 +783,7 @@ namespace Melnotro.Designer.PcbDrawing
          {
             // Aligns the current page's left edge to the view when the content is wider than the
             // view.
-            x = -Canvas.GetLeft(pageControl) * ContentScale;
+            x = -Canvas.GetLeft(pageControl) * ContentScale * DpiScale.X;
          }
 
          if (drawingControlsize.Y <= screenSize.Y)
@@ -792,7 +792,7 @@ namespace Melnotro.Designer.PcbDrawing
          }
          else
          {
-            double positionY = Canvas.GetTop(pageControl) * ContentScale;
+            double positionY = Canvas.GetTop(pageControl) * ContentScale * DpiScale.Y;
             // Near the end of the content, the view is aligned to the bottom instead, so no gap
             // appears below the last page.
             if (screenSize.Y > drawingControlsize.Y - positionY)

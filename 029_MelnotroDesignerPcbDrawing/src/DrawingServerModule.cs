@@ -1696,6 +1696,7 @@ public class DrawingServerModule : ServerModule, IComponentCompositionContainer,
 		}
 		if (selectionManager.Count == 1 && formatProviderService.Supports(item))
 		{
+			elementItem = null;
 			return true;
 		}
 		return false;

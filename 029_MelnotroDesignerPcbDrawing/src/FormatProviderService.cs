@@ -98,9 +98,9 @@ internal class FormatProviderService : IFormatProviderService
             if (targetValues[i].Item1 == null || sourceValues[i].Item1 == null)
                 continue;
 
-            // Equals is called on the target's value, so a null value in that slot would throw
+            // The static Equals is used, so a null value in either slot compares without throwing
             // here.
-            if (!targetValues[i].Item2.Equals(sourceValues[i].Item2))
+            if (!object.Equals(targetValues[i].Item2, sourceValues[i].Item2))
                 return false;
         }
 

@@ -31,14 +31,18 @@ namespace Melnotro.Designer.PcbDrawing
 
         /// <summary>
         /// A plain array key would compare by reference; this hash XORs element hashes so equal
-        /// content hashes alike. Equality still comes from Tuple, which compares Item1 by
-        /// reference.
+        /// content hashes alike. Equality compares the pattern arrays element by element.
         /// </summary>
         private class DashPatternKey : Tuple<double[], Rectangle>
         {
             public DashPatternKey(double[] array, Rectangle rect)
                 : base(array, rect)
             {
+            }
+            public override bool Equals(object obj)
+            {
+                return obj is DashPatternKey other && Item2.Equals(other.Item2)
+                    && (Item1 == other.Item1 || (Item1 != null && other.Item1 != null && Item1.SequenceEqual(other.Item1)));
             }
             public override int GetHashCode()
             {

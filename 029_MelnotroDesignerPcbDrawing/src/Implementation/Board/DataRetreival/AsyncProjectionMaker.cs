@@ -367,7 +367,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
                         sectionDrawing.ComponentSectionContours[designator] = BuildSectionContours(context, shape, projectSide, cutPlane);
                     }
                 }
-                else
+                else if (!sectionDrawing.ComponentSectionContours.ContainsKey(designator))
                 {
                     sectionDrawing.ComponentSectionContours[designator] = Enumerable.Empty<DrawingContour>();
                 }

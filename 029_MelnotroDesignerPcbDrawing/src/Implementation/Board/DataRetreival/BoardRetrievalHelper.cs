@@ -136,7 +136,7 @@ public static class BoardRetrievalHelper
 
     public static IEnumerable<IDocument> GetSchematicDocuments(this IProject project, bool load)
     {
-        return project.GetProjectDocuments(load ? "PCB" : null, false).Where(IsSchDocument).ToArray();
+        return project.GetProjectDocuments(load ? "SCH" : null, false).Where(IsSchDocument).ToArray();
     }
 
     public static List<DrawingDocumentParameter> GetProjectParameters(this IProject project)

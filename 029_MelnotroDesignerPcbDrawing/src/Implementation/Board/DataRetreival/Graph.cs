@@ -442,8 +442,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
         {
             if (adjList[obj1].Contains(obj2, comparer) && adjList[obj2].Contains(obj1, comparer))
             {
-                adjList[obj1].Remove(obj2);
-                adjList[obj2].Remove(obj1);
+                adjList[obj1].RemoveAll(x => comparer.Equals(x, obj2));
+                adjList[obj2].RemoveAll(x => comparer.Equals(x, obj1));
                 return true;
             }
             return false;

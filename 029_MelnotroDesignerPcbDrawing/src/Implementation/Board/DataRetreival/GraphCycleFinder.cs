@@ -55,11 +55,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
             var cycles = new List<List<T>>();
             foreach (var k in adjacencyLists.Keys)
             {
-                // Each start node gets fresh visit state; the same loop can be reported once from
-                // each of its nodes.
+                // Each start node gets fresh visit state. Its edges are taken out once its search
+                // is done, so a loop is reported only from the first of its nodes.
                 var marked = new HashSet<T>();
                 var currentStack = new Stack<T>();
                 Backtrack(adjacencyLists, getToleranceSamplingNeighboursFunc, k, k, k, currentStack, marked, cycles);
+                foreach (var i in adjacencyLists[k].ToArray())
+                    adjacencyLists[i].Remove(k);
+                adjacencyLists[k].Clear();
             }
             return cycles;
         }
@@ -94,6 +97,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
             Stack<T> currentStack, HashSet<T> marked, List<List<T>> cycles, List<T> adjacencyList)
         {
             // A copy is iterated because the recursion removes entries from these lists.
+            var removedFrom = new List<T>();
             foreach (var i in adjacencyList.ToArray())
             {
                 // Skips going straight back along the edge just used.
@@ -113,8 +117,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
                 }
 
                 // Removes the reverse edge once walked so it is not followed back into this node.
-                adjacencyLists[i].Remove(k);
+                if (adjacencyLists[i].Remove(k))
+                    removedFrom.Add(i);
             }
+
+            // The removed edges are put back before returning so other branches can use them.
+            foreach (var i in removedFrom)
+                adjacencyLists[i].Add(k);
         }
     }
 }

@@ -104,10 +104,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
                         var intervalEnd = line.Param(innerLine.End);
 
                         // A segment that points against the reference direction gives end < start,
-                        // and this check drops it rather than reversing it.
+                        // and this check reverses its range before adding it.
                         if (intervalEnd >= intervalStart)
                         {
                             intervals.Add(new Tuple<double, double>(intervalStart, intervalEnd));
+                        }
+                        else
+                        {
+                            intervals.Add(new Tuple<double, double>(intervalEnd, intervalStart));
                         }
                     }
 

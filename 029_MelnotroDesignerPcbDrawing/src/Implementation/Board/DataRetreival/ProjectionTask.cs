@@ -151,7 +151,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
             // replaced.
             if(Task.Status != TaskStatus.Created)
             {
-                Task.Wait();
+                try
+                {
+                    Task.Wait();
+                }
+                catch(AggregateException)
+                {
+                    // The previous action's failure belongs to that action; the next one still runs.
+                }
                 Task.Dispose();
                 Task = new Task(DoProject);
             }

@@ -45,8 +45,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                 return;
             }
 
-            // The search starts at half the difference between the maximum and minimum sizes.
-            double currentFontSize = (maxFontSize - minFontSize) / 2;
+            // The search starts halfway between the minimum and maximum sizes.
+            double currentFontSize = minFontSize + (maxFontSize - minFontSize) / 2;
             double biggest = maxFontSize;
             double smallest = minFontSize;
             // Math.Log(2, maxFontSize) is the log of 2 in base maxFontSize. For sizes above 2 it

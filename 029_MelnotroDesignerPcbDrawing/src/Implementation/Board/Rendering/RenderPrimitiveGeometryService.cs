@@ -388,9 +388,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 
             bool drawNow;
             geom = GetGeometryWrapper(wrapper, geom, out drawNow);
-            // Cached geometry data is only reused when drawing standalone; when appending to
-            // shared geometry the figures are always rebuilt, and the cache is then overwritten
-            // with the shared geometry's data.
+            // Cached geometry data is only reused and stored when drawing standalone; when
+            // appending to shared geometry the figures are always rebuilt and the cache is left
+            // as it is.
             if (!drawNow || !geom.SetGeometryData(poly.Cache))
             {
                 foreach (Point[] contour in poly.Contours)
@@ -406,7 +406,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                         geom.LineTo(contour.First(), renderingStyle.PolygonFillMode != BoardFabricationViewPolygonFillMode.Outline, false, 0.0);
                     }
                 }
-                poly.Cache = geom.GetGeometryData();
+                if (drawNow)
+                    poly.Cache = geom.GetGeometryData();
             }
             if (drawNow)
                 geom.Draw(lineStyle, fillStyle);

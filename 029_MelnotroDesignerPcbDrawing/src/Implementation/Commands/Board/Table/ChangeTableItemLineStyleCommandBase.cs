@@ -75,7 +75,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Commands.Board.Table
 
         public override string ToString()
         {
-            return $"{GetType().Name}(#{Table.Id}, canRedo:{undoManager.CanRedo} canUndo:{undoManager.CanUndo}, Old:{OldValue.Thickness}|{OldValue.Color}, New:{NewValue.Thickness}|{NewValue.Color})";
+            return $"{GetType().Name}(#{Table.Id}, canRedo:{undoManager.CanRedo} canUndo:{undoManager.CanUndo}, Old:{OldValue?.Thickness}|{OldValue?.Color}, New:{NewValue.Thickness}|{NewValue.Color})";
         }
 
         private void DisableChangesAndSetLineStyle(LineStyle value)

@@ -5,6 +5,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Commands.SpecialSigns.Feat
 
 public class RemoveRowCommand : FeatureControlFrameCommandBase
 {
+    private int removedIndex = -1;
+
     public RemoveRowCommand(FeatureControlFrameDocumentItem featureControlFrame, FeatureControlFrameRow? row)
         : base(featureControlFrame, row)
     {
@@ -18,6 +20,7 @@ public class RemoveRowCommand : FeatureControlFrameCommandBase
             var rows = FeatureControlFrame.Rows;
             var rowIndex = Row.Index;
             rows.Remove(Row);
+            removedIndex = rowIndex;
             // Clamps to the new last row, so removing index 2 of three rows selects index 1.
             rowIndex = Math.Max(0, Math.Min(rowIndex, rows.Count - 1));
             FeatureControlFrame.SelectedRow = rows[rowIndex];
@@ -26,9 +29,10 @@ public class RemoveRowCommand : FeatureControlFrameCommandBase
 
     public override void Rollback()
     {
-        if (Row != null)
+        if (Row != null && removedIndex >= 0)
         {
-            FeatureControlFrame.Rows.Add(Row);
+            FeatureControlFrame.Rows.Insert(removedIndex, Row);
+            removedIndex = -1;
             FeatureControlFrame.SelectedRow = Row;
         }
     }

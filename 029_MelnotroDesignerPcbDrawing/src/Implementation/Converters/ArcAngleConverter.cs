@@ -54,7 +54,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                 measurementUnitsService = componentCompositionService.Resolve<IMeasurementUnitsService>();
             }
 
-            measurementUnitsService.TryParseArcAngle(stringValue, out result);
+            if (!measurementUnitsService.TryParseArcAngle(stringValue, out result))
+            {
+                return new object[] { Binding.DoNothing };
+            }
             return new object[] { result };
         }
     }

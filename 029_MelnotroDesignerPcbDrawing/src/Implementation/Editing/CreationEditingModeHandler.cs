@@ -51,7 +51,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing
                     Item.Page.Items.Remove(Item);
                 }
 
-                if (!cancel)
+                if (!cancel && page != null)
                 {
                     CommandsService.Execute(new AddOrRemoveDocumentItemCommand
                     {

@@ -303,6 +303,7 @@ internal class RegionDragEditor : CustomEditingModeHandler, IDragItemEditor
                 // Cleared again after SetupEditors so the drag commits as a segment edit, not as a
                 // whole-item move.
                 movableSegments = null;
+                moveStrategy = null;
 
                 firstMouseMoveDone = true;
                 return true;

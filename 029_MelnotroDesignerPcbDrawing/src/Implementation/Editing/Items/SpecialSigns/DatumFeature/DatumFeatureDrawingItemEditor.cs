@@ -14,11 +14,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.SpecialSigns
             return data.ItemType == DrawingDocumentItemType.DatumFeature && (data.EditingMode == DrawingItemEditingMode.ControlPointDrag || data.EditingMode == DrawingItemEditingMode.ObjectDrag);
         }
 
-        public override void OnBeginEditImpl()
+        public override bool OnBeginEditImpl()
         {
             // The cast throws if the item is not a DatumFeatureDocumentItem. CanEdit only accepts
             // the DatumFeature item type.
             this.SpecialSign = (DatumFeatureDocumentItem)EditingData.Item;
+            return base.OnBeginEditImpl();
         }
 
         protected override bool SnapPrimitiveFilter(

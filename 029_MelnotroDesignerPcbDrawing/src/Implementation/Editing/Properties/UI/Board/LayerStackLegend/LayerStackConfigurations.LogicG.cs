@@ -301,10 +301,14 @@ public partial class LayerStackConfigurations : BaseForm
             var indicesToShowInCombo = IndicesToShowInCombo.ToArray();
             var indicesInCombo = checkedColumns.Properties.Items.OfType<CheckedListBoxItem>()
                 .Select(i => (i.Value as ColumnPresenter).ColumnIndex).ToArray();
+            var namesInCombo = checkedColumns.Properties.Items.OfType<CheckedListBoxItem>()
+                .Select(i => (i.Value as ColumnPresenter).Name).ToArray();
+            var namesToShowInCombo = indicesToShowInCombo
+                .Select(i => i == newColumn.ColumnIndex ? newColumn.Name : Logic.GetColumnName(i)).ToArray();
 
-            // Items are rebuilt only when the id order differs from the current items; otherwise
-            // the method returns with the items untouched.
-            if (indicesToShowInCombo.SequenceEqual(indicesInCombo))
+            // Items are rebuilt only when the id order or the names differ from the current items;
+            // otherwise the method returns with the items untouched.
+            if (indicesToShowInCombo.SequenceEqual(indicesInCombo) && namesToShowInCombo.SequenceEqual(namesInCombo))
                 return;
 
             checkedColumns.SuspendLayout();

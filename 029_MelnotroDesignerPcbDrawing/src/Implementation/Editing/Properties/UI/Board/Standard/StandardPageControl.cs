@@ -72,7 +72,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
             this.groupIdTextBox.PropertyValue = this.ItemPageObject.PageGroupId;
 
             this.limitRowsCheckBox.Checked = this.ItemPageObject.LimitPageHeight;
-            this.maxPageHeightTextBox.Text = this.ItemPageObject.MaxPageHeight.ToString();
+            this.maxPageHeightTextBox.PropertyValue = this.ItemPageObject.MaxPageHeight;
 
             this.pageCountLabel.Text = string.Format("{0} from {1}", this.ItemPageObject.CurrentPage, this.ItemPageObject.PageCount);
 

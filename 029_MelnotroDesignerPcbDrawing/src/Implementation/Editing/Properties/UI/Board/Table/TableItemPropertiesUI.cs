@@ -289,10 +289,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
             // sees a new object and raises the change; editing the shared instance in place would
             // raise nothing.
             var lineStyle = ViewModel.LineStyle.Clone();
-            // The stored preset id is the combo's SelectedIndex, not the preset's Id. Both
-            // thickness edits are filled in preset order, so a selection maps back to the matching
-            // preset only while Ids equal list positions; a SelectedIndex of -1 is stored as -1.
-            lineStyle.ThicknessPresetId = borderLineOuterThicknessEdit.SelectedIndex;
+            // The stored preset id is the selected preset's Id; no selection is stored as null.
+            lineStyle.ThicknessPresetId = borderLineOuterThicknessEdit.SelectedItem is LineThicknessPreset
+                ? ((LineThicknessPreset)borderLineOuterThicknessEdit.SelectedItem).Id : (int?)null;
             ViewModel.LineStyle = lineStyle;
         }
 
@@ -301,7 +300,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
             if (counter.IsCounting)
                 return;
             var lineStyle = ViewModel.InnerLineStyle.Clone();
-            lineStyle.ThicknessPresetId = borderLineInnerThicknessEdit.SelectedIndex;
+            lineStyle.ThicknessPresetId = borderLineInnerThicknessEdit.SelectedItem is LineThicknessPreset
+                ? ((LineThicknessPreset)borderLineInnerThicknessEdit.SelectedItem).Id : (int?)null;
             ViewModel.InnerLineStyle = lineStyle;
         }
 

@@ -34,9 +34,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI
             }
             else if (column.Tag is ColumnBehavior existing)
             {
-                // A second call merges the stored behavior with the new one. Merged copies only
-                // the three events, so each earlier EditValueChanged action is dropped from the
-                // tag.
+                // A second call merges the stored behavior with the new one. Merged copies the
+                // three events and the EditValueChanged actions into the tag.
                 column.Tag = ColumnBehavior.Merged(existing, behavior);
             }
             else
@@ -93,6 +92,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI
                 {
                     result.KeyDown += behavior.KeyDown;
                 }
+
+                if (behavior.EditValueChanged != null)
+                {
+                    result.EditValueChanged += behavior.EditValueChanged;
+                }
             }
 
             return result;
@@ -100,7 +104,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI
 
         internal void AttachToColumn(GridColumn column)
         {
-            column.ColumnEdit.EditValueChanged += ColumnEdit_EditValueChanged;
+            if (column.ColumnEdit != null)
+                column.ColumnEdit.EditValueChanged += ColumnEdit_EditValueChanged;
         }
 
         private static void GridView_ShowingEditor(object sender, CancelEventArgs eventArgs)

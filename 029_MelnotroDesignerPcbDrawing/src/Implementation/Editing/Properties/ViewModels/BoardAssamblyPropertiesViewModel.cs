@@ -636,7 +636,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
                 // A view with hidden components or a non-default variant gets a projection fetched
                 // from scratch, not merged into the shared one.
-                model.AssemblyProjectionInfo = RetrieveProjectionSide(null, model.ProjectionSide);
+                if (this.Ui != null)
+                {
+                    model.AssemblyProjectionInfo = this.RetrieveProjectionSide(null, model.ProjectionSide, model);
+                }
             }
         }
 
@@ -665,20 +668,28 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             BoardProjectionInformation projectionInformation,
             BoardAssemblyProjectionSide projectionSide)
         {
-            // The visible component list comes from the primary model's variant and display
-            // settings, even when called for another selected view.
+            return this.RetrieveProjectionSide(projectionInformation, projectionSide, this.Model);
+        }
+
+        private BoardProjectionInformation RetrieveProjectionSide(
+            BoardProjectionInformation projectionInformation,
+            BoardAssemblyProjectionSide projectionSide,
+            BoardAssemblyView model)
+        {
+            // The visible component list comes from the given view's variant and display
+            // settings.
             var options = new BoardProjectionSettings
             {
                 VisibleComponentModelLabelNames =
                     this.BoardDataRetrievalService.GetVisibleComponentModelLabelNames(
                         this.Document,
-                        this.Model.Variant,
-                        this.Model.ComponentDisplaySettings),
+                        model.Variant,
+                        model.ComponentDisplaySettings),
                 ProjectionSides = new[] { projectionSide }
             };
 
-            // Ui is used without a null check here; UpdateProjectionSide tests it first, but
-            // UpdateModelProjectionData does not.
+            // Ui is used without a null check here; UpdateProjectionSide and
+            // UpdateModelProjectionData test it first.
             var sourceDocumentName = this.BoardDiscoveryService.GetSourceDocumentNameFirstIfNotExists(this.Ui.Document);
 
             return this.BoardDataRetrievalUiService.RetrieveBoardProjectionInformation(

@@ -183,9 +183,9 @@ public class BoardDrillViewPropertiesViewModel : BoardPropertiesViewModelBase<Dr
 		items.Add(new BoardDrillTablePropertiesViewModel.LayerPairPresenter());
 
 		// To make an appearance of dynamic updating we need to create new collection on each RefreshLayerPairs calling.
-		if (Model?.BoardData.DrillTable != null)
+		if (Model?.BoardData?.DrillTable != null)
 		{
-			var holes = Model?.BoardData.DrillTable.Holes;
+			var holes = Model.BoardData.DrillTable.Holes;
 			items.AddRange(BoardDrillTablePropertiesViewModel.GetComboboxLayerPairs(holes));
 		}
 

@@ -19,12 +19,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         }
 
         /// <summary>
-        /// VariantSelection is created on demand by its getter. Disposing therefore creates it
-        /// first if it was never read, and needs Model to be set.
+        /// VariantSelection is created on demand by its getter. Disposing releases it only if
+        /// it was created.
         /// </summary>
         public override void Dispose()
         {
-            VariantSelection.Dispose();
+            variantSelection?.Dispose();
 
             base.Dispose();
         }

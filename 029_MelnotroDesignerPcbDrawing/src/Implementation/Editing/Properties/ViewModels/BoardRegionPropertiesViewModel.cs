@@ -111,6 +111,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         protected override void OnItemsChanged()
         {
             base.OnItemsChanged();
+            regionFillStyles = null;
+            OnPropertyChanged(nameof(RegionFillStyles));
             if (CurrentItemDocument != null)
             {
                 CurrentItemDocument.BoardData.DataChanged += BoardData_DataChanged;

@@ -178,7 +178,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 value = renderer.DistanceOnPageToItemContent(value);
             }
 
-            return sign * value;
+            return sign * Math.Abs(value);
         }
 
         public IPropertyConversationProvider ValueProvider

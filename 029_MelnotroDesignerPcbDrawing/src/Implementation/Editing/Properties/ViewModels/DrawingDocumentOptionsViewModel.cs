@@ -262,11 +262,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 var previousSourceDocumentName = sourceDocumentName;
                 sourceDocumentName = value;
 
-                // The change is forwarded to the UI service only when replacing one non-null
-                // selection with another that differs from the document's current source. Setting
+                // The change is forwarded to the UI service only when the new non-null selection
+                // differs from the document's current source. Setting
                 // it from null during Init, or back to the document's own value, only updates the
                 // field.
-                if (!(previousSourceDocumentName is null) && !(value is null) && sourceDocumentName.FullName != document.SourceDocumentName)
+                if (!(value is null) && sourceDocumentName.FullName != document.SourceDocumentName)
                 {
                     // When the switch is refused, the field already holds the rejected value. The
                     // previous selection is restored later at ContextIdle priority so that the

@@ -681,7 +681,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         private IEnumerable<IElementItem> GetExecutingModels(Model.Graphics.Items.BoardComponentElementItem elementItem, bool applyToDesignator)
         {
             HashSet<IElementItem> models = new HashSet<IElementItem>();
-            var drawingComponent = Model.FindDrawingComponent();
+            var drawingComponent = elementItem.FindDrawingComponent();
             List<Model.Graphics.Items.BoardComponentElementItem> panelComponents = null;
             bool isPanelDesignator = false;
             // A designator with an embedded suffix marks a panel copy. Every board component in

@@ -423,7 +423,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             set
             {
                 if (CompositeFeature)
-                    Model.Symbol = value;
+                    Symbol = value;
                 else
                     SetSelectedRowProperty(nameof(Symbol), SelectedRowOrDefault.Symbol, value);
             }
@@ -646,9 +646,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             }
             else if (propertyName == nameof(LeaderDisplayMode))
             {
-                // Only ElbowLengthEnabled is notified here. AdditionalSymbolEnabled depends on the
-                // same mode but is not refreshed by this branch.
+                // ElbowLengthEnabled and AdditionalSymbolEnabled both depend on the mode, so both
+                // are refreshed here.
                 OnPropertyChanged(nameof(ElbowLengthEnabled));
+                OnPropertyChanged(nameof(AdditionalSymbolEnabled));
             }
         }
 

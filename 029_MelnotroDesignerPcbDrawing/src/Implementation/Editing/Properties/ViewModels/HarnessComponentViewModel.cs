@@ -77,10 +77,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             get => AllComponents.FirstOrDefault((x) => x.Designator == Model.Designator);
             set
             {
-                // A null selection is ignored rather than clearing the designator. Unlike
-                // ViewSide, re-selecting the same component still runs the command and deletes
-                // dependent items.
-                if (value != null)
+                // A null selection is ignored rather than clearing the designator. Like
+                // ViewSide, re-selecting the same component changes nothing.
+                if (value != null && value.Designator != Model.Designator)
                 {
                     BeginItemsUpdate();
                     try
@@ -208,11 +207,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             get => Model?.Designator;
             set
             {
-                // Unlike the other setters this uses the view-model property name, which matches
-                // the model only while both are named Designator.
+                // Like the other setters this uses the model property name.
                 if (Model.Designator != value)
                 {
-                    ExecutePropertyChangeCommand(nameof(ComponentDesignator), value);
+                    ExecutePropertyChangeCommand(nameof(HarnessComponentView.Designator), value);
                     OnPropertyChanged(nameof(ComponentDesignator));
                 }
             }

@@ -213,12 +213,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
 
         /// <summary>
-        /// Parses text in the item's primary units only. Dual units are ignored here, even though
+        /// Parses text in the effective primary units only. Dual units are ignored here, even though
         /// GetItemDimensionValue may show them.
         /// </summary>
         public bool TryParseDimension(string source, out double dimension)
         {
-            return measurementUnitsService.TryParseLength(source, Model.Units, out dimension);
+            var units = dimensionValueTextRenderingHelper.GetEffectvePrimaryUnits(Model.Units, Model.UseDocumentUnits, Model.Document);
+            return measurementUnitsService.TryParseLength(source, units, out dimension);
         }
 
         /// <summary>

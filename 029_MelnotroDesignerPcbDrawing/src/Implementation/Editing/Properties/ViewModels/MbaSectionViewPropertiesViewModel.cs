@@ -53,7 +53,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 // Rebuilds the section parameters from the model's current offsets and positioning
                 // mode so that only the flip direction changes. Items that depend on the view are
                 // deleted afterwards, since their geometry comes from the old direction.
-                ExecuteCommandForAllItems(view => new SetBoardSectionParametersCommand(Ui, Model, Ui?.GetPageRenderer(Model.Page)?.GetItemRenderer(Model), Model.CuttingLineOffset, Model.DisplayStartPointOffset, Model.DisplayEndPointOffset, value, Model.PositioningMode)
+                ExecuteCommandForAllItems(view => new SetBoardSectionParametersCommand(Ui, view, Ui?.GetPageRenderer(view.Page)?.GetItemRenderer(view), view.CuttingLineOffset, view.DisplayStartPointOffset, view.DisplayEndPointOffset, value, view.PositioningMode)
                     , view => Ui?.Actions.DeleteAllItemsDependentFrom(view));
             }
         }

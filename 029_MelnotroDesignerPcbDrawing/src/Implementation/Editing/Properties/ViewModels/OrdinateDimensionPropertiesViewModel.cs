@@ -36,6 +36,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         private IMeasurementUnitsService unitsService;
 
         /// <summary>
+        /// Set while presenters are refreshed from the model, so their change events issue no commands.
+        /// </summary>
+        private bool isSyncingPresenters;
+
+        /// <summary>
         /// Keyed by anchor info through the default comparer, so a lookup only succeeds with
         /// whatever instance or value that comparer treats as equal to the one the model returned.
         /// </summary>
@@ -202,11 +207,19 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
         private void NotifyPresenterChanged()
         {
-            foreach (var presenter in dimensionAnchorPresenters.Values)
+            isSyncingPresenters = true;
+            try
             {
-                presenter.OnPropertyChanged(nameof(presenter.Value));
-                presenter.OnPropertyChanged(nameof(presenter.PositiveTolerance));
-                presenter.OnPropertyChanged(nameof(presenter.NegativeTolerance));
+                foreach (var presenter in dimensionAnchorPresenters.Values)
+                {
+                    presenter.OnPropertyChanged(nameof(presenter.Value));
+                    presenter.OnPropertyChanged(nameof(presenter.PositiveTolerance));
+                    presenter.OnPropertyChanged(nameof(presenter.NegativeTolerance));
+                }
+            }
+            finally
+            {
+                isSyncingPresenters = false;
             }
         }
 
@@ -223,25 +236,33 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 return;
             }
             // Copies a model-side tolerance change into the presenter. That raises the presenter's
-            // own change event, which issues a command in AnchorPresenterPropertyChanged.
-            switch (e.PropertyName)
+            // own change event, which AnchorPresenterPropertyChanged ignores while syncing.
+            isSyncingPresenters = true;
+            try
             {
-                case nameof(anchorInfo.ToleranceType):
-                    presenter.ToleranceType = anchorInfo.ToleranceType;
-                    break;
-                case nameof(anchorInfo.PositiveTolerance):
-                    presenter.PositiveTolerance = anchorInfo.PositiveTolerance;
-                    break;
-                case nameof(anchorInfo.NegativeTolerance):
-                    presenter.NegativeTolerance = anchorInfo.NegativeTolerance;
-                    break;
+                switch (e.PropertyName)
+                {
+                    case nameof(anchorInfo.ToleranceType):
+                        presenter.ToleranceType = anchorInfo.ToleranceType;
+                        break;
+                    case nameof(anchorInfo.PositiveTolerance):
+                        presenter.PositiveTolerance = anchorInfo.PositiveTolerance;
+                        break;
+                    case nameof(anchorInfo.NegativeTolerance):
+                        presenter.NegativeTolerance = anchorInfo.NegativeTolerance;
+                        break;
+                }
+            }
+            finally
+            {
+                isSyncingPresenters = false;
             }
         }
 
         private void AnchorPresenterPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             DimensionAnchorInfoPresenter presenter = sender as DimensionAnchorInfoPresenter;
-            if (presenter == null)
+            if (presenter == null || isSyncingPresenters)
             {
                 return;
             }

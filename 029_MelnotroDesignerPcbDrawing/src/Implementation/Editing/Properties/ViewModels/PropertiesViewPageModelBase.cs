@@ -115,7 +115,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 // issue a redundant command.
                 if (!MathService.AreCloseToEqual(Model.MaxPageHeightDouble, value))
                 {
-                    ExecutePropertyChangeCommand(nameof(MaxPageHeightDouble), value);
+                    ExecutePageGroupPropertyChangeCommand(nameof(MaxPageHeightDouble), value);
                     OnPropertyChanged(nameof(MaxPageHeight));
                     OnPropertyChanged(nameof(MaxPageHeightDouble));
                     OnPropertyChanged(nameof(MaxPageHeightValue));
@@ -356,8 +356,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             // The template is the first member of the target group outside the current selection.
             // If none exists, the group is new or holds only selected items, and only the id
             // changes.
-            var possiblePageItem = Ui.GetAllItemsInPageGroup<T>(value)
-                .FirstOrDefault(i => !Items.Contains(i));
+            var possiblePageItem = Ui?.GetAllItemsInPageGroup<T>(value)
+                ?.FirstOrDefault(i => !Items.Contains(i));
             if (possiblePageItem == null)
             {
                 ExecutePropertyChangeCommand(nameof(PageGroupId), value);
@@ -439,7 +439,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             // Each value is the CurrentPage of one member of the group, including the selected
             // item itself. For example, with PageCount 3 and pages {1,3}, page 2 is missing. With
             // pages {1,2,3,4}, a page is out of range. With pages {1,2,2,3}, a page is duplicated.
-            var allGroup = Ui.GetAllItemsInPageGroup<T>(PageGroupId).Select(i => i.CurrentPage);
+            var allGroup = (Ui?.GetAllItemsInPageGroup<T>(PageGroupId) ?? Items).Select(i => i.CurrentPage);
             if (Enumerable.Range(1, PageCount).Any(p => !allGroup.Contains(p)))
             {
                 return "Not All Pages were Placed";

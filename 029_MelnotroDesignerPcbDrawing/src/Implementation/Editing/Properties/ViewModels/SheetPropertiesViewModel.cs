@@ -367,10 +367,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
           
             if (dialog.ShowDialog() == DialogResult.OK) {
                 SheetProperties.TemplateFileName = dialog.FileName;
+                // A browsed file is never tied to a listed descriptor; it gets its own local
+                // descriptor, so IsServerTemplate becomes false and later re-applies use this file.
+                effectiveTemplate = null;
+                selectedTemplate = new TemplateDescriptor(Path.GetFileNameWithoutExtension(dialog.FileName), dialog.FileName, null, TemplateLocation.Local);
+                RevisionState = null;
                 ApplyTemplate(SheetProperties.TemplateFileName, false);
-                // Cleared after ApplyTemplate, so a browsed file is never tied to a listed
-                // descriptor and IsServerTemplate becomes false.
-                selectedTemplate = null;
+                UpdateTemplateServerState();
+                OnPropertyChanged(nameof(SelectedTemplate));
             }
         }
 

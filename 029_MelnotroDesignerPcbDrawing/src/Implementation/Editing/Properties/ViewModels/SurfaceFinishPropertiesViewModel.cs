@@ -113,11 +113,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         if (Model.TargetAnchor != value)
         {
           ExecutePropertyChangeCommand(nameof(TargetAnchor), value);
-          // Only TargetAnchor is announced here. AllowDifferentRequirementsEnabled and
-          // SupportLeader are computed from it but get no notification of their own from this
-          // setter, so bindings to them may keep the earlier value until something else refreshes
-          // them.
+          // AllowDifferentRequirementsEnabled and SupportLeader are computed from TargetAnchor, so
+          // they are announced together with it.
           OnPropertyChanged(nameof(TargetAnchor));
+          OnPropertyChanged(nameof(AllowDifferentRequirementsEnabled));
+          OnPropertyChanged(nameof(SupportLeader));
         }
       }
     }

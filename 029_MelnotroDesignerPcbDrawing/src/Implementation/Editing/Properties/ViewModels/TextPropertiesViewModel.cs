@@ -127,8 +127,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 // The caret position is captured before Text is assigned, because setting Text can
                 // reset the selection through binding.
                 var selection = TextSelectionStart;
-                // Text.Insert throws if Text is null or the caret is past its end.
-                Text = Text.Insert(TextSelectionStart, parameterWithSpace);
+                // A null Text is treated as empty; Insert throws if the caret is past its end.
+                Text = (Text ?? string.Empty).Insert(TextSelectionStart, parameterWithSpace);
                 TextIsFocused = true;
                 TextSelectionStart = selection + parameterWithSpace.Length;
                 return true;

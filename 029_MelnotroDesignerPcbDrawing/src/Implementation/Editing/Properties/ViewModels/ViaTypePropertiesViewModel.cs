@@ -79,6 +79,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         {
             // The collection is cleared and refilled in place rather than replaced, so bindings
             // keep the same instance.
+            if (sideItems == null)
+                sideItems = new ObservableCollection<ViaSideListViewModel>();
             sideItems.Clear();
             TViaStructureType viaType = Model?.ViaType ?? TViaStructureType.eViaStructureType_None;
 

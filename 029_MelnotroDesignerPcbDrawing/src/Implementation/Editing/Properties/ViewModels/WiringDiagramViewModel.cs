@@ -106,8 +106,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         /// </summary>
         public PathContainer SourceDocumentName
         {
-            // Throws when SourceDocuments is null, which happens when there is no model or no UI.
-            get => SourceDocuments.FirstOrDefault((doc) => doc.FullName == Model?.SourceDocumentName);
+            // Null when SourceDocuments is null, which happens when there is no model or no UI.
+            get => SourceDocuments?.FirstOrDefault((doc) => doc.FullName == Model?.SourceDocumentName);
             set
             {
                 // A null value throws here.

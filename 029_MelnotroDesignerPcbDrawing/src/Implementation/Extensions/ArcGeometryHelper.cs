@@ -45,7 +45,7 @@ public static class ArcGeometryHelper
     {
         double angle = NormalizeAngle(arc.EndAngle - arc.StartAngle);
 
-        return !arc.IsClockwiseAngle ? angle : 360 - angle;
+        return !arc.IsClockwiseAngle ? angle : (360 - angle) % 360;
     }
 
     public static Point GetPointByAngle(this IArcFigure arc, double angleDegree)
@@ -119,8 +119,8 @@ public static class ArcGeometryHelper
             return firstNormalizedAngle < normalizedAngle && normalizedAngle < secondNormalizedAngle;
         }
 
-        return normalizedAngle < firstNormalizedAngle   // second angle must be after
-               || secondNormalizedAngle < normalizedAngle;
+        return firstNormalizedAngle < normalizedAngle   // second angle must be after
+               || normalizedAngle < secondNormalizedAngle;
     }
 
     public static bool DetermineIsArcClockwise(double startAngle, double midAngle)

@@ -45,8 +45,7 @@ public static class ArrayExtensions
     }
 
     /// <summary>
-    /// The new context starts with Index set to 0, so later additions overwrite items copied from
-    /// the start.
+    /// The new context keeps the items added so far that fit, so later additions follow them.
     /// </summary>
     public static ArrayContext<T> ShrinkToArray<T>(this ArrayContext<T> context, int newLength)
     {
@@ -54,7 +53,7 @@ public static class ArrayExtensions
 
         Array.Copy(context.ContextArray, arr, newLength);
 
-        return new ArrayContext<T>(arr);
+        return new ArrayContext<T>(arr, Math.Min(context.Index, newLength));
     }
 
     public static ArrayContext<T> Add<T>(this ArrayContext<T> context, T item)
@@ -99,6 +98,12 @@ public static class ArrayExtensions
         internal ArrayContext(T[] context)
         {
             ContextArray = context;
+        }
+
+        internal ArrayContext(T[] context, int index)
+        {
+            ContextArray = context;
+            Index = index;
         }
         
         /// <summary>

@@ -351,7 +351,7 @@ public static class EmbeddedBoardExtensions
         return embedded.CreateCopyForEachEmbedded(holes, hole
             => new DrawingBoardHole
             {
-                Rotation = hole.Rotation + embedded.Rotation,
+                Rotation = embedded.TransformToEmbeddedRotation(hole.Rotation),
                 BottomLayerName = hole.BottomLayerName,
                 BottomShape = hole.BottomShape,
                 TopShape = hole.TopShape,
@@ -386,7 +386,7 @@ public static class EmbeddedBoardExtensions
         var res = embedded.CreateCopyForEachEmbedded(holes, hole
             => new LayerStackBoardHole
             {
-                Rotation = hole.Rotation + embedded.Rotation,
+                Rotation = embedded.TransformToEmbeddedRotation(hole.Rotation),
                 BottomLayerId = hole.BottomLayerId,
                 TopLayerId = hole.TopLayerId,
                 BottomLayerName = hole.BottomLayerName,

@@ -110,7 +110,7 @@ public class DrawingDocumentItemAdapter : BasePublicAdapter, EDP.IDraftsman_Docu
     protected void UpdateBoardInformation()
     {
         var ui = CompositionService.Resolve<IDrawingDocumentUiService>().FindDocumentUiByFileName(item.Document.FileName);
-        if (ui != null)
+        if (ui == null)
             return;
         CompositionService.Resolve<IBoardDataRetrievalUiService>().RetrieveBoardInformationForItem(ui, item.Document.FileName, item);
     }

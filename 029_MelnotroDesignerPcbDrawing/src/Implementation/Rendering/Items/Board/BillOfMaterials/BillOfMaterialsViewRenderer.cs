@@ -72,7 +72,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Bill
             {
                 case nameof(DrawingDocumentOptions.FontStyle):
                     if (Item.UseDocumentFont)
+                    {
+                        BoundLogic.ClearCache();
                         OnGeometryChanged(true);
+                    }
                     break;
                 case nameof(DrawingDocumentOptions.LineStyleSettings):
                     // Line style changes matter only when the item's style refers to a preset,

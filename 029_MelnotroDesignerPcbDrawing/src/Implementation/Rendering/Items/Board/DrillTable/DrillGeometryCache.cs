@@ -20,12 +20,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
         public static readonly int CodeCount = Enum.GetValues(typeof(DrillTableSymbol)).Length - 1;
 
         private Tuple<StreamGeometryWrapper, StreamGeometryWrapper>[] items;
+        private (Vector, Vector)?[] keys;
         private ITextCachingService textCachingService;
 
         public DrillGeometryCache(ITextCachingService textCachingService)
         {
             this.textCachingService = textCachingService;
             this.items = new Tuple<StreamGeometryWrapper, StreamGeometryWrapper>[CodeCount];
+            this.keys = new (Vector, Vector)?[CodeCount];
         }
 
         public Tuple<StreamGeometryWrapper, StreamGeometryWrapper> GetItem(int index)
@@ -43,15 +45,16 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
             if (index < items.Length)
             {
                 this.items[index] = new(stroke, fill);
+                this.keys[index] = null;
             }
         }
 
         private Tuple<StreamGeometryWrapper, StreamGeometryWrapper> GetSymbolWrappers(DrillTableSymbol symbol, Vector position, Vector scale, DrawingContextWrapper wrapper)
         {
-            // A cached geometry is returned as built the first time, so later position and scale
-            // arguments are ignored for that symbol.
+            // A cached geometry is returned only when it was built with the same position and
+            // scale.
             var wrapper_ = GetItem((int)symbol);
-            if (wrapper_ != null)
+            if (wrapper_ != null && this.keys[(int)symbol] == (position, scale))
             {
                 return wrapper_;
             }
@@ -164,6 +167,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
             }
            
             this.SetItem((int)symbol, stroke, fill);
+            if ((int)symbol < this.keys.Length)
+                this.keys[(int)symbol] = (position, scale);
 
             return new(stroke, fill);
         }
@@ -454,9 +459,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
 
             for (int i = 0; i < points.Length; i++)
             {
-                // This scales the absolute points, position included, so the fill corners lie on
-                // the circle only when the position is at the origin.
-                points[i] = points[i] * 0.75;
+                // This scales the points about the position, so the fill corners lie on the circle.
+                points[i] = position + (points[i] - position) * 0.75;
             }
 
             for (int i = 0; i < 4; i++)

@@ -343,7 +343,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
                 .Select(c => Tuple.Create(c.Key, new List<object> { c.Value.Name })).ToList();
 
             // Fill result data
-            DrillTableHelper.FillRows(holeGroups, result, Item.BoardData.DrillTableLogic.GetAssignedSymbol, GetItemDimensionValue);
+            // Without drill table logic there are no hole groups, so the table keeps only its header row.
+            if (Item.BoardData.DrillTableLogic != null)
+            {
+                DrillTableHelper.FillRows(holeGroups, result, Item.BoardData.DrillTableLogic.GetAssignedSymbol, GetItemDimensionValue);
+            }
 
             // Fill footers
             if (Item.IsShowFooter)

@@ -128,6 +128,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Laye
                     {
                         return;
                     }
+                    sizeIsInvalid = true;
                     break;
                 case "LineStyleSettings":
                     if (!Item.LineStyle.DashPatternPresetId.HasValue && !Item.LineStyle.ThicknessPresetId.HasValue

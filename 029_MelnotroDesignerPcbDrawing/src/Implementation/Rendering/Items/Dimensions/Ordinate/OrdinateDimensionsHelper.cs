@@ -50,6 +50,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Dimensions
                 case DimensionAnchorType.Snap:
                     {
                         DrawingSnapBindingResult res = anchor.GetSnapBindingResult(pageRenderer);
+                        if (res == null)
+                        {
+                            yield break;
+                        }
                         DrawingSnapPrimitive snap = res.Snap;
                         switch (snap.SnapType)
                         {
@@ -137,9 +141,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Dimensions
         {
             // Only the first location is used, so a line snap anchor is measured from its start
             // point.
-            Vector zeroPoint = GetAnchorLocations(item.ZeroDimensionAnchor, pageRenderer).First();
+            Vector zeroPoint = GetAnchorLocations(item.ZeroDimensionAnchor, pageRenderer).FirstOrDefault();
 
-            Vector p2 = GetAnchorLocations(anchor, pageRenderer).First();
+            Vector p2 = GetAnchorLocations(anchor, pageRenderer).FirstOrDefault();
 
             Vector zeroLineDirection = item.ZeroLineDirection;
             Vector perpendicular = zeroLineDirection.Perpendicular();
@@ -164,7 +168,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Dimensions
             //                      zero point
             //                      origin*
 
-            return (dimensionOnPage >= 0 ? -1 : 1) * GetAnchorsDimension(dimensionOnPage, item.ZeroDimensionAnchor, dimensionsService, pageRenderer);
+            return (dimensionOnPage >= 0 ? 1 : -1) * Math.Abs(GetAnchorsDimension(dimensionOnPage, item.ZeroDimensionAnchor, dimensionsService, pageRenderer));
         }
     }
 }

@@ -359,7 +359,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Dimensions
             // Which side an anchor is on is decided by the sign of the cross product with the
             // measuring direction. An anchor exactly on the line (cross product 0) counts as left
             // here, whereas FindMaxTextDimensions counts it as right.
-            bool isRighSide = System.Windows.Vector.CrossProduct(dimensionDir, towards) > 0;
+            bool isRighSide = System.Windows.Vector.CrossProduct(dimensionDir, -towards) > 0;
 
             double maxText;
             double offset;
@@ -659,8 +659,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Dimensions
                     // zero.
                     if (nextData.Data.Anchor == Item.ZeroDimensionAnchor || nextData.Data.Dimension < 0)
                     {
-                        point1 = nextData.Ap.ToWindowsPoint();
-                        point0 = prevData.Ap.ToWindowsPoint();
+                        point1 = prevData.Ap.ToWindowsPoint();
+                        point0 = nextData.Ap.ToWindowsPoint();
                     }
                     else
                     {

@@ -195,7 +195,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items
                     screenPoint = snap.Points[0];
                     break;
                 case DrawingSnapType.Rectangle:
-                    screenPoint = pointOnScreen.GetNearestPointOnRectangle(new Rect(snap.Points[0], snap.Points[1]));
+                    screenPoint = pointOnScreen.GetNearestPointOnRectangle(new Rect(snap.Points[0], snap.Points[2]));
                     break;
                 case DrawingSnapType.Line:
                     screenPoint = pointOnScreen.NearestPointOnLine(snap.Points[0], snap.Points[1]);
@@ -229,8 +229,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items
                     middlePoint = snap.Points[0];
                     break;
                 case DrawingSnapType.Rectangle:
-                    // Rectangle middles use corner points 0 and 2, while projection builds the
-                    // rectangle from points 0 and 1.
+                    // Rectangle middles use corner points 0 and 2, as projection does.
                     middlePoint = new Rect(snap.Points[0], snap.Points[2]).GetRectangleCenter();
                     break;
                 case DrawingSnapType.Line:
@@ -619,7 +618,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items
                 // Falls back to matching the stored id against every snap the target offers.
                 // needType, when given, filters by snap type.
                 var snapTargetRenderer = GetAnchorTargetRenderer(pageRenderer, anchor);
-                anchor.Snap = snapTargetRenderer.GetPossibleSnapTargets().GetAllSnaps().Where(x => snapTargetRenderer.GetOldSnapId(x) == anchor.UnparsedSnapId)
+                if (snapTargetRenderer != null)
+                    anchor.Snap = snapTargetRenderer.GetPossibleSnapTargets().GetAllSnaps().Where(x => snapTargetRenderer.GetOldSnapId(x) == anchor.UnparsedSnapId)
                       .FirstOrDefault(x => (!needType.HasValue || x.SnapType == needType.Value));
             }
 

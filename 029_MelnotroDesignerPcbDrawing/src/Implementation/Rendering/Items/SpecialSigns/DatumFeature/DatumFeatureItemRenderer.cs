@@ -185,7 +185,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
 
             this.extensionLineRenderStrategy?.Draw(context, this.DatumFeature.ExtensionLineStyle);
 
-            if (this.DatumFeature.WithLeader)
+            if (this.DatumFeature.WithLeader && this.DatumFeature.TargetAnchor != null)
             {
                 this.leaderRenderStrategy.Draw(context, this.DatumFeature.SymbolLineStyle, this.DatumFeature.ArrowStyle);
             }

@@ -84,9 +84,9 @@ internal class OrthogonalLeaderRenderStrategy : BentLeaderRenderStrategy
         
         var arrowDirection = ArrowStart - ConnectionPoint;
         
-        // ElbowPoint equals ConnectionPoint, so this holds only when ArrowStart does too. The
-        // direction is then zero, giving Right.
-        if (ElbowPoint.Equals(ArrowStart))
+        // A direction with no vertical part leaves the frame sideways. A zero direction gives
+        // Right.
+        if (arrowDirection.Y == 0)
         {
             ConnectionSide = arrowDirection.X < 0
                     ? LeaderConnectionSide.Left

@@ -54,7 +54,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
             leftArcStart = new Point(leftArcMiddleX, baseSymbolRenderer.BasePoint.Y);
             leftArcMiddle = new Point(leftArcMiddleX - arkShift, baseSymbolRenderer.BasePoint.Y + halfHeight);
             leftArcEnd = new Point(leftArcStart.X, baseSymbolRenderer.BasePoint.Y + baseSymbolRenderer.Height);
-            leftArcCenter = new Point(leftArcMiddleX + arkShift + radius, baseSymbolRenderer.BasePoint.Y + halfHeight);
+            leftArcCenter = new Point(leftArcMiddleX - arkShift + radius, baseSymbolRenderer.BasePoint.Y + halfHeight);
             // The inner symbol starts InternalMargin right of the left bracket's ends and has the
             // outer symbol's height.
             internalSymbol.UpdateGeometry(leftArcStart.ShiftX(InternalMargin), baseSymbolRenderer.Height);

@@ -80,6 +80,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
         /// </summary>
         private double oldTextParametersMaxHeight = 0;
 
+        private LayAndOrientationSymbol oldLayAndOrientationSymbol;
+
+        private double oldFontSize;
+
         private Size parameterATextSize;
         private Size parameterBTextSize;
         private Size parameterCTextSize;
@@ -101,10 +105,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
             // field is empty.
             var textParametersMaxHeight = Helper.Max(regularCharSize.Height, parameterATextSize.Height, parameterBTextSize.Height, parameterCTextSize.Height, parameterETextSize.Height);
             // The lay-symbol font search measures text repeatedly, so it reruns only when the
-            // target height changes.
-            if (oldTextParametersMaxHeight != textParametersMaxHeight)
+            // target height, the lay symbol or the item font size changes.
+            if (oldTextParametersMaxHeight != textParametersMaxHeight || oldLayAndOrientationSymbol != target.LayAndOrientationSymbol || oldFontSize != target.Font.Size)
             {
                 oldTextParametersMaxHeight = textParametersMaxHeight;
+                oldLayAndOrientationSymbol = target.LayAndOrientationSymbol;
+                oldFontSize = target.Font.Size;
                 parameterDTextSize = CalculateParameterDFontAndSize(target, textCachingService, textParametersMaxHeight);
                 if (parameterDTextSize.Height == 0)
                 {

@@ -100,7 +100,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
             var abcP = Math.Abs(Vector.CrossProduct(vAP, vBP)) + Math.Abs(Vector.CrossProduct(vBP, vCP)) + Math.Abs(Vector.CrossProduct(vCP, vAP));
             var abc = Math.Abs(Vector.CrossProduct(vAB, vAC));
 
-            return abcP <= abc;
+            return abcP - abc <= 1e-9 * Math.Max(abcP, abc);
         }
     }
 }

@@ -89,7 +89,7 @@ public static class SnapManagerExtension
 
     public static bool IsTargetPageValidForItem(this DrawingHitTestResult hitTestResult, DrawingDocumentItem item)
     {
-        return IsTargetPageValidForItem(hitTestResult.Page, item);
+        return IsTargetPageValidForItem(hitTestResult?.Page, item);
     }
 
     public static bool IsTargetPageValidForItem(this ISnapManagerPositionResult snapManagerResult, DrawingDocumentItem item)

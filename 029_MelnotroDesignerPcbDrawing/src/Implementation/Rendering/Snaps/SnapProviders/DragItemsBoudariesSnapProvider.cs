@@ -64,6 +64,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.SnapProvid
             }
 
             savedGroupBounds = GetPrimitiveGroupBounds(data.Select(d => d.Renderer).ToArray());
+            if (savedGroupBounds == null)
+            {
+                return false;
+            }
             startHitTestResult = firstDatum.UI.HitTest(windowPosition.ToWindowsPoint(), DrawingHitTestOptions.PagesOnly);
             // If the cursor started at (10,10) and the group's top-left was (4,6), startDelta is
             // (6,4); later cursor positions minus this give where the top-left should be.
@@ -95,6 +99,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.SnapProvid
             var cursor = hitTestResult.PointOnPage.ToVector();
             var pos = cursor - startDelta;
             var controlPoints = GetPrimitiveGroupBounds(editingData.Select(d => d.Renderer).ToArray());
+            if (controlPoints == null)
+            {
+                return null;
+            }
             // Delta is how far the group must still move for its top-left to follow the cursor;
             // the alignment service may adjust it to a snapped value.
             var delta = pos - controlPoints[0].Location.ToVector();

@@ -19,6 +19,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.BookmarksPanel
         {
             var ms = new System.IO.MemoryStream();
             bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            ms.Position = 0;
             System.Windows.Media.ImageSourceConverter c = new System.Windows.Media.ImageSourceConverter();
             return (System.Windows.Media.ImageSource)c.ConvertFrom(ms);
         }

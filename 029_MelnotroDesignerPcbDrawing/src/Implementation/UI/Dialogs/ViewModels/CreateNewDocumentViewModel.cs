@@ -194,7 +194,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels
                     if (SelectedProject.Project == null)
                     {
                         documentItems.Add(new DocumentItemViewModel(new DocumentContainer()));
-                        return;
                     }
                     else
                     {

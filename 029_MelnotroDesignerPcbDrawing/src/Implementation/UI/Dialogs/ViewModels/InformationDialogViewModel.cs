@@ -19,11 +19,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Dialogs.ViewModels
         /// <summary>
         /// Finds the SystemIcons static property whose name equals the enum member name. A
         /// MessageBoxIcon name with no matching property makes GetProperty return null and this
-        /// line throw.
+        /// method return null (no icon).
         /// </summary>
         private System.Drawing.Icon GetIcon(MessageBoxIcon icon)
         {
-            return (System.Drawing.Icon)typeof(System.Drawing.SystemIcons).GetProperty(icon.ToString(), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).GetValue(null, null);
+            return (System.Drawing.Icon)typeof(System.Drawing.SystemIcons).GetProperty(icon.ToString(), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)?.GetValue(null, null);
         }
 
         public InformationDialogViewModel(string text, MessageBoxIcon icon)

@@ -233,9 +233,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         string xaml = TextRangeExtension.ToXaml(this.tableText.Selection);
         Section section = this.ParseXamlSafe(xaml) as Section;
-        if (section != null)
+        Table selectedTable = section?.Blocks.FirstBlock as Table;
+        if (selectedTable != null)
         {
-          IList<int> cellsCountInRows = TablePanel.BuildActualRowsCellsCountList((Table) section.Blocks.FirstBlock);
+          IList<int> cellsCountInRows = TablePanel.BuildActualRowsCellsCountList(selectedTable);
           canMerge = Enumerable.Sum((IEnumerable<int>) cellsCountInRows) > 1 && Enumerable.Min((IEnumerable<int>) cellsCountInRows) == Enumerable.Max((IEnumerable<int>) cellsCountInRows);
         }
         if (canMerge)

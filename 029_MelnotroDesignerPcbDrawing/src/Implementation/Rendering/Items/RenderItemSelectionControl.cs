@@ -141,7 +141,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items
                 var context = DrawingContextWrapper.Create(new global::DirectXHelper.BoardRendering.WpfDrawingContext(drawingContext, componentCompositionService));
 
                 var zoomLevel = pageRenderer.ParentDocumentControl.ZoomLevel;
-                context.DrawRectangle(Bounds, GetBorderLineStyle(zoomLevel));
+                context.DrawRectangle(pageRenderer.RectOnPageToCanvas(Bounds), GetBorderLineStyle(zoomLevel));
             }
             catch (Exception)
             {

@@ -144,11 +144,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers
 		private static System.Windows.Media.Matrix DocumentRendererToLocalMatrix(this IRenderItem item, out IRenderItemCollectionRenderer renderer)
 		{
 			// The inverse walks the chain the other way: the renderer comes first and each
-			// inverted matrix is applied on the left.
+			// inverted matrix is applied on the right.
 			var parentItems = item.GetParentTransformables().Reverse().ToArray();
 			renderer = (IRenderItemCollectionRenderer)parentItems.First();
 
-			return parentItems.Aggregate(System.Windows.Media.Matrix.Identity, (matrix, transformable) => transformable.InvertedMatrix * matrix);
+			return parentItems.Aggregate(System.Windows.Media.Matrix.Identity, (matrix, transformable) => matrix * transformable.InvertedMatrix);
 		}
 
 		public static System.Windows.Media.Matrix LocalTgalbeVioRendererMatrix(this IRenderItem item, bool includeItem = true)
@@ -213,7 +213,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers
 			// added to shift it into control space.
 			rect.Location += parentRenderer.ControlLocation.ToVector();
 
-			return rect;
+			var topLeft = parentRenderer.PageRenderer.PointOnCanvasToPage(rect.TopLeft).ToVector().ToWindowsPoint();
+			var bottomRight = parentRenderer.PageRenderer.PointOnCanvasToPage(rect.BottomRight).ToVector().ToWindowsPoint();
+			return new System.Windows.Rect(topLeft, bottomRight);
 		}
 
 		public static System.Windows.Vector LocalToPage(this IRenderItem item, System.Windows.Vector itemLocation)

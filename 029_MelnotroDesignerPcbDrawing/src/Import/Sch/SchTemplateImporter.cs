@@ -29,6 +29,7 @@ namespace Melnotro.Designer.PcbDrawing.Import.Sch {
 				if (primitiveImporters == null) {
 					primitiveImporters = new Dictionary<TObjectId, SchPrimitiveImporter> {
 						{ TObjectId.eWire, new SchPolylineImporter() },
+						{ TObjectId.ePolyline, new SchPolylineImporter() },
 						{ TObjectId.eArc, new SchArcImporter() },
 						{ TObjectId.eRectangle, new SchRectangleImporter() },
 						{ TObjectId.ePolygon, new SchPolygonImporter() },

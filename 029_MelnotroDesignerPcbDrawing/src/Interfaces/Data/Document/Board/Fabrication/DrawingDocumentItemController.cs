@@ -102,9 +102,8 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.Fabricatio
             subscrubedPages.Remove(page);
             page.Items.CollectionChanged -= ItemsCollectionChanged;
 
-            // Items are released only if they are BoardFabricationView. Items of other types that
-            // passed the filter keep their handler.
-            foreach (var view in page.Items.OfType<BoardFabricationView>())
+            // Every item on the page is released, whatever its type.
+            foreach (var view in page.Items.OfType<DrawingDocumentItem>())
                 UnsubscribeView(view);
         }
         private void SubscribeView(DrawingDocumentItem view)
@@ -177,12 +176,12 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.Fabricatio
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Replace:
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Remove:
                     var removedViews = e.OldItems?.OfType<DrawingDocumentItem>().ToArray() ?? new DrawingDocumentItem[0];
-                    // Added items are subscribed without checking itemFilterFunc, unlike during
-                    // the initial subscription.
+                    // Only added items that pass itemFilterFunc are subscribed, as during the
+                    // initial subscription.
                     var addedViews = e.NewItems?.OfType<DrawingDocumentItem>().ToArray() ?? new DrawingDocumentItem[0];
 
                     removedViews.ForEach(UnsubscribeView);
-                    addedViews.ForEach(SubscribeView);
+                    addedViews.Where(itemFilterFunc).ForEach(SubscribeView);
 
                     if (removedViews.Any())
                         ViewRemoved?.Invoke(this, page, removedViews);
@@ -193,16 +192,20 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.Fabricatio
                     break;
 
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
-                    // On Reset, every subscribed item on every page is released, and all of them
-                    // are reported under the one page that raised the event.
-                    var removedViews1 = subscrubedViews.ToArray();
+                    // On Reset, subscribed items not held by any other page are released, and the
+                    // page's current items that pass the filter are subscribed.
+                    var removedViews1 = subscrubedViews.Where(v => !subscrubedPages.Any(p => !ReferenceEquals(p, page) && p.Items.Contains(v))).ToArray();
+                    var addedViews1 = page.Items.Where(i => this.itemFilterFunc(i)).ToArray();
+
+                    removedViews1.ForEach(UnsubscribeView);
+                    addedViews1.ForEach(SubscribeView);
 
                     if (removedViews1.Any())
-                    {
-                        removedViews1.ForEach(UnsubscribeView);
                         ViewRemoved?.Invoke(this, page, removedViews1);
+                    if (addedViews1.Any())
+                        ViewAdded?.Invoke(this, page, addedViews1);
+                    if (removedViews1.Any() || addedViews1.Any())
                         NotifyUpdateState();
-                    }
                     break;
             }
         }

@@ -133,9 +133,9 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
 
         public override int GetHashCode()
         {
-            // GerberExtension is left out, which still keeps equal layers hashing equal. Name and
-            // Material must be non-null here.
-            return Name.GetHashCode() ^ Thickness.GetHashCode() ^ Material.GetHashCode() ^ Color.GetHashCode() ^ LayerType.GetHashCode() ^ GoalType.GetHashCode() ^ DielectricType.GetHashCode();
+            // GerberExtension is left out, which still keeps equal layers hashing equal. A null
+            // Name or Material hashes as 0.
+            return (Name?.GetHashCode() ?? 0) ^ Thickness.GetHashCode() ^ (Material?.GetHashCode() ?? 0) ^ Color.GetHashCode() ^ LayerType.GetHashCode() ^ GoalType.GetHashCode() ^ DielectricType.GetHashCode();
         }
 
         /// <summary>

@@ -160,8 +160,8 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
 				layerStackGroups = stackList.GroupBy(s => s.Stack.LastOrDefault(l => l.IsSignalLayer()));
 
 			// Each group key is the outermost signal layer, so a stack with no signal layer gives
-			// a null key and dereferencing IdInBoard would throw here.
-			return layerStackGroups?.ToDictionary(
+			// a null key and is skipped.
+			return layerStackGroups?.Where(g => g.Key != null).ToDictionary(
 					g => Convert.ToUInt32(g.Key.IdInBoard),
 					g => g.SelectMany(
 						s => s.Regions.Select(r => r.Item2)));

@@ -109,14 +109,14 @@ public class LayoutDrawingInformation : IDisposable
     }
 
     /// <summary>
-    /// Walks the graph breadth-first and fixes each point's distance at the first path reached, not
-    /// the shortest one. With A-B 10, B-C 1 and A-C 20, C from A gives 20, even though the path
-    /// through B is 11.
+    /// Walks the graph and revisits a point whenever a shorter path to it is found, so the result
+    /// is the shortest path length. With A-B 10, B-C 1 and A-C 20, C from A gives 11.
     /// </summary>
     private double DistanceBetweenConnectionPoints(ConnectionPointInfo cp1, ConnectionPointInfo cp2)
     {
         var distanceMap = new Dictionary<ConnectionPointInfo, double>();
         var queue = new Queue<ConnectionPointInfo>();
+        var best = double.MaxValue;
 
         distanceMap.Add(cp1, 0.0);
 
@@ -130,15 +130,15 @@ public class LayoutDrawingInformation : IDisposable
             for (var i = 0; i < current.ConnectedPoints.Count; ++i)
             {
                 var next = current.ConnectedPoints[i].Item1;
-                // Returns as soon as the target shows up as a neighbour. If start and end are the
-                // same point, the result is the length of a loop back to it, or 0 when there is
-                // none.
+                // Keeps the shortest length seen whenever the target shows up as a neighbour. If
+                // start and end are the same point, the result is the length of a loop back to it,
+                // or 0 when there is none.
                 if (next == cp2)
                 {
-                    return currentDistance + current.ConnectedPoints[i].Length;
+                    best = Math.Min(best, currentDistance + current.ConnectedPoints[i].Length);
                 }
 
-                if (!distanceMap.TryGetValue(next, out _))
+                if (!distanceMap.TryGetValue(next, out var known) || currentDistance + current.ConnectedPoints[i].Length < known)
                 {
                     distanceMap[next] = currentDistance + current.ConnectedPoints[i].Length;
 
@@ -149,7 +149,7 @@ public class LayoutDrawingInformation : IDisposable
 
         // 0 also means the points are not connected. Callers cannot tell this apart from a real
         // zero length.
-        return 0.0;
+        return best == double.MaxValue ? 0.0 : best;
     }
 
     /// <summary>
@@ -229,8 +229,8 @@ public class LayoutDrawingInformation : IDisposable
 
     public string GetCavityPartParam(string component, string pin, HarnessCavityPartType cavityType, string name)
     {
-        // A null pin reaches a dictionary lookup, which throws ArgumentNullException.
-        if (component != null && Components.TryGetValue(component, out var harnessComponentInfo))
+        // A null pin gives null, like a null component.
+        if (component != null && pin != null && Components.TryGetValue(component, out var harnessComponentInfo))
         {
             return harnessComponentInfo.GetPartCavityParam(cavityType, pin, name);
         }

@@ -43,7 +43,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
 
         private List<BomColumnInfo> showedColumns = new List<BomColumnInfo>();
         private BomViewSide viewSide;
-        private int dataSource;
+        private int dataSource = AllDataSource;
         private BomDataSource dataSourceKind;
         private VariationKind currentVariation = new VariationKind(VariantSelectionType.ByDocument, Variant.Default.Name);
         private BomViewMode viewMode = State.Default.ViewMode;

@@ -19,7 +19,7 @@ public abstract class BoardDataDocumentItem : ElementCollectionDocumentItem
 	{
 		get
 		{
-			return Document.BoardReference;
+			return boardReference;
 		}
 		set
 		{

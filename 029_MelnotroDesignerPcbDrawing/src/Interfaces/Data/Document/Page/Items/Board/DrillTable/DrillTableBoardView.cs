@@ -34,14 +34,14 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
                 ToDictionary(k => k, State.Default.GetColumnName);
 
         /// <summary>
-        /// Select runs after Where, so index counts only the non-null entries, not the enum
-        /// position. With the default Order (only HoleSize set) this yields one entry keyed by
-        /// column 0, not by HoleSize.
+        /// Select runs before Where, so index is the enum position. With the default Order (only
+        /// HoleSize set) this yields one entry keyed by HoleSize.
         /// </summary>
         private readonly Dictionary<DrillTableColumn, bool> orderRule =
-            State.Default.Order.Where(o => o.HasValue).
-                Select((o, index) => new KeyValuePair<DrillTableColumn, bool>((DrillTableColumn)index, o.Value)).
-                ToDictionary(p => p.Key, p => p.Value);
+            State.Default.Order.
+                Select((o, index) => new KeyValuePair<DrillTableColumn, bool?>((DrillTableColumn)index, o)).
+                Where(p => p.Value.HasValue).
+                ToDictionary(p => p.Key, p => p.Value.Value);
 
         private FontStyle labelFontStyle = State.Default.LabelFontStyle.Clone();
         private LineStyle lineStyle = State.Default.LineStyle.Clone();
@@ -69,14 +69,14 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
 
         public DrillTableBoardView(DrawingDocument document) : base(document)
         {
-            // Adds HoleSize as ascending on top of the field initializer. Add throws if HoleSize
-            // is already a key, so this relies on the initializer never producing a HoleSize key.
-            orderRule.Add(DrillTableColumn.HoleSize, false);
+            // Sets HoleSize as ascending on top of the field initializer, replacing any HoleSize
+            // entry the initializer already produced.
+            orderRule[DrillTableColumn.HoleSize] = false;
         }
 
         public DrillTableBoardView(int id) : base(id)
         {
-            orderRule.Add(DrillTableColumn.HoleSize, false);
+            orderRule[DrillTableColumn.HoleSize] = false;
         }
 
         public State GetState()
@@ -99,7 +99,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
             UseDocumentFont = state.UseDocumentFont;
             PadsViasVisibility = state.PadsViasVisibility;
             PlatedNonPlatedVisibility = state.PlatedNonPlatedVisibility;
-            LayerPair = state.LayerPair.Clone();
+            LayerPair = state.LayerPair?.Clone();
             TextColor = state.TextColor;
             IsShowFooter = state.IsShowFooter;
 
@@ -709,14 +709,13 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
                 UseDocumentFont = source.UseDocumentFont;
                 PadsViasVisibility = source.PadsViasVisibility;
                 PlatedNonPlatedVisibility = source.PlatedNonPlatedVisibility;
-                // Calls Clone on LayerPair, which is null by default, so snapshotting a view whose
-                // LayerPair is null dereferences null.
-                LayerPair = source.LayerPair.Clone();
+                // LayerPair is null by default, so it is cloned only when present.
+                LayerPair = source.LayerPair?.Clone();
                 TextColor = source.TextColor;
                 IsShowFooter = source.IsShowFooter;
 
-                ColumnQueue = source.ColumnQueue;
-                VisibilityColumns = source.VisibilityColumns;
+                ColumnQueue = source.ColumnQueue.ToArray();
+                VisibilityColumns = source.VisibilityColumns.ToArray();
                 columnNames1 = typeof(DrillTableColumn).GetEnumValues().OfType<DrillTableColumn>()
                     .Select(source.GetColumnName).ToArray();
                 // IsOrder gives null for unsorted columns, so Order keeps one slot per column,

@@ -38,7 +38,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
         /// </summary>
         private LineStyle lineStyle = State.Default.LineStyle.Clone();
         private bool useDocumentFont = State.Default.UseDocumentFont;
-        private FontStyle textFontStyle = State.Default.TextFontStyle;
+        private FontStyle textFontStyle = State.Default.TextFontStyle.Clone();
         private Color textColor = State.Default.TextColor;
         private bool showUnitNames = State.Default.ShowUnitNames;
         private MeasurementSystem units = State.Default.Units;
@@ -119,9 +119,11 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
             ViewScale = state.ViewScale;
             // MinLayerHeight is assigned before MaxLayerHeight, and its setter clamps against the
             // max the item holds at that moment. If the current max is 85 and the state's min is
-            // 100, min becomes 85 first; max is raised to its new value only afterwards.
+            // 100, min becomes 85 first; max is raised to its new value only afterwards, and min
+            // is then assigned again against the new max.
             MinLayerHeight = state.MinLayerHeight;
             MaxLayerHeight = state.MaxLayerHeight;
+            MinLayerHeight = state.MinLayerHeight;
             ViewLayerHeight = state.ViewLayerHeight;
             PrepregViewLayerHeight = state.PrepregViewLayerHeight;
             CoreViewLayerHeight = state.CoreViewLayerHeight;
@@ -139,6 +141,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
             SignalLayerTextColor = state.ElectricLayerTextColor;
             DielectricLayerTextFontStyle = state.DielectricLayerTextFontStyle.Clone();
             DielectricLayerTextColor = state.DielectricLayerTextColor;
+            SourceStack = state.SourceStack;
             IsShowDrillPairs = state.IsShowDrillPairs;
             IsAlignTableRows = state.IsAlignTableRows;
         }

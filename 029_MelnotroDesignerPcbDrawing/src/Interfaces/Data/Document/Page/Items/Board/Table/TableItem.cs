@@ -149,10 +149,10 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
         private double cellPaddingHorizontal = State.Default.CellPaddingHorizontal;
         private double columnWidth = State.Default.ColumnWidth;
         /// <summary>
-        /// This is the shared Default instance and not a copy. The document constructor replaces it
-        /// with a clone, but the id constructor keeps the shared one.
+        /// Each item gets its own copy of the Default style. The document constructor replaces it
+        /// with another clone, and the id constructor keeps this copy.
         /// </summary>
-        private LineStyle innerLineStyle = State.Default.InnerLineStyle;
+        private LineStyle innerLineStyle = State.Default.InnerLineStyle.Clone();
         private TextAlignment? horizontalTextAlignment = State.Default.HorizontalTextAlignment;
 
         public TableItem(DrawingDocument document) : base(document)

@@ -201,7 +201,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         protected override bool OnlyDrawPlaceholder()
         {
-            return view.BoardData.LayoutDrawing?.GeometryOperations == null;
+            return view.BoardData?.LayoutDrawing?.GeometryOperations == null;
         }
     }
 }

@@ -185,12 +185,12 @@ namespace Melnotro.Designer.PcbDrawing
             var startAnchorSnapTagetId = Dimension.StartAnchor.Snap?.ItemId;
             var endAnchorSnapTargetId = Dimension.EndAnchor.Snap?.ItemId;
 
-            var hasMultipleProjections = (startAnchorItem.ItemType == DrawingDocumentItemType.BoardProjectionView ||
-                                          endAnchorItem.ItemType == DrawingDocumentItemType.BoardProjectionView) && !ReferenceEquals(startAnchorItem, endAnchorItem);
+            var hasMultipleProjections = (startAnchorItem?.ItemType == DrawingDocumentItemType.BoardProjectionView ||
+                                          endAnchorItem?.ItemType == DrawingDocumentItemType.BoardProjectionView) && !ReferenceEquals(startAnchorItem, endAnchorItem);
 
             var isProjectionItemExtentsChanged =
-                (startAnchorItem.ItemType == DrawingDocumentItemType.BoardProjectionView && (startAnchorSnapTagetId == SnapConsts.ContentPoint || startAnchorSnapTagetId == SnapConsts.ContentArc)) ||
-                (endAnchorItem.ItemType == DrawingDocumentItemType.BoardProjectionView && (endAnchorSnapTargetId == SnapConsts.ContentPoint || endAnchorSnapTargetId == SnapConsts.ContentArc));
+                (startAnchorItem?.ItemType == DrawingDocumentItemType.BoardProjectionView && (startAnchorSnapTagetId == SnapConsts.ContentPoint || startAnchorSnapTagetId == SnapConsts.ContentArc)) ||
+                (endAnchorItem?.ItemType == DrawingDocumentItemType.BoardProjectionView && (endAnchorSnapTargetId == SnapConsts.ContentPoint || endAnchorSnapTargetId == SnapConsts.ContentArc));
 
             if (Dimension.IsValueOverridden || hasMultipleProjections || isProjectionItemExtentsChanged)
                 return Dimension.OverriddenValue;

@@ -255,7 +255,7 @@ internal class MbaSectionViewRenderer : BoardViewRendererBase
             // rectangle is drawn in control-local coordinates.
             Rect drawConrolBounds = PageRenderer.RectOnPageToCanvas(boundsOnPage);
             var point = new Point(drawConrolBounds.X - ControlLocation.X, drawConrolBounds.Y - ControlLocation.Y);
-            Rect transformedBounds = new Rect(point, boundsOnPage.Size);
+            Rect transformedBounds = new Rect(point, drawConrolBounds.Size);
             wrapper.DrawRectangle(transformedBounds, null, new FillStyle { Color = HitTestColor });
         }
 

@@ -303,7 +303,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
             finally
             {
-                this.Editor.DocumentDeactivationStopsEditing = false;
+                this.Editor.DocumentDeactivationStopsEditing = true;
             }
             return true;
         }

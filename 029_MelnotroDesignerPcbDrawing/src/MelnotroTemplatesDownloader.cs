@@ -171,7 +171,9 @@ namespace Melnotro.Designer.PcbDrawing
                     $"{revisionHRID} ({revisionDescription}) " +
                     $"failed to load with error: '{fileResult.GetResult().GetMessage()}'. " +
                     $"Please make sure that selected template item is not empty.", "");
-                Complete();
+                ExtractRevision(asyncContext.GetParameter("RevisionGUID", string.Empty), this.revisionsForDownload);
+                if (!this.revisionsForDownload.Any())
+                    Complete();
                 return;
             }
 

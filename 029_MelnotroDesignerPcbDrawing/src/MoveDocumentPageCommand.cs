@@ -95,7 +95,7 @@ namespace Melnotro.Designer.PcbDrawing
             if (oldIndex == 0) this.ExchangeFirstPageTamplates(newIndex);
             else
             {
-                if(newIndex == 0) this.ExchangeFirstPageTamplates(oldIndex);
+                if(newIndex == 0) this.ExchangeFirstPageTamplates(1);
             }
         }
 

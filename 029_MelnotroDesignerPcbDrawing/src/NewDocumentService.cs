@@ -88,10 +88,10 @@ namespace Melnotro.Designer.PcbDrawing
                     createdDocument.SetFileName(newFilename);
                 }
 
-                // If the name was blank or the document was not found, this lookup uses the
-                // unchanged name and may return null. In that case no creation settings are
-                // applied.
-                IDrawingDocumentUI ui = drawingDocumentUiService.FindDocumentUiByFileName(newFilename);
+                // If the name was blank, the lookup uses the created file path. If the document
+                // was not found, this lookup may return null. In that case no creation settings
+                // are applied.
+                IDrawingDocumentUI ui = drawingDocumentUiService.FindDocumentUiByFileName(String.IsNullOrWhiteSpace(newFilename) ? fileFullPath : newFilename);
                 if (ui != null)
                 {
                     ApplyDocumentCreationSettings(ui, documentCreationSettings);

@@ -47,7 +47,10 @@ namespace Melnotro.Designer.PcbDrawing
                 // noteUi exists only after UiInitialized; until then the value is just stored, and
                 // UiInitialized hands it to the properties UI.
                 if(noteUi != null)
+                {
                     noteUi.Items = new List<DrawingDocumentItem>() { value };
+                    NoteElementsToUI();
+                }
             }
         }
 

@@ -15,11 +15,11 @@ namespace Melnotro.Designer.PcbDrawing
         }
 
         /// <summary>
-        /// This editor claims only the creation of notes.
+        /// This editor claims every editing of notes but their creation, which NoteDrawingItemCreator does.
         /// </summary>
         public override bool CanEdit(DrawingItemEditingData data)
         {
-            return data.ItemType == DrawingDocumentItemType.Note && data.EditingMode == DrawingItemEditingMode.Creation;
+            return data.ItemType == DrawingDocumentItemType.Note && data.EditingMode != DrawingItemEditingMode.Creation;
         }
 
         private NoteDocumentItem Note

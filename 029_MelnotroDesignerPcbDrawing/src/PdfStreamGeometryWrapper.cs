@@ -55,6 +55,8 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override void BeginFigure(Point startPoint, bool isFilled, bool isClosed, double startPointZ = 0)
         {
+            if (this.isClosed && !pathClosed)
+                Path.CloseFigure();
             Path.StartFigure();
             // lastPoint is stored in PDF units, so LineTo and ArcTo can use it as the segment
             // start without converting it again.
@@ -178,10 +180,9 @@ namespace Melnotro.Designer.PcbDrawing
                     // thickness 1 gives a line every 4 units.
                     var step = fillStyle.HatchSpacingScale + fillStyle.HatchLineThickness;
                     var startX = 0.0;
-                    // Walks the start back below -Height and then forward to just before Left -
-                    // Height, on the step grid anchored at 0. Each line leans by Height, so this
-                    // is the first line that can reach the left edge.
-                    while (startX > -bounds.Height)
+                    // Walks the start back to at most Left - Height, on the step grid anchored
+                    // at 0. Each line leans by Height, so this line can reach the left edge.
+                    while (startX > bounds.Left - bounds.Height)
                         startX -= step;
                     while (startX < bounds.Left - bounds.Height)
                         startX += step;

@@ -56,6 +56,7 @@ namespace Melnotro.Designer.PcbDrawing
 			// Allow the UI service to initialized.
 			this.preferencesUIService.Initialized();
 			primitivesTreeView.ExpandAll();
+			draftDocument = primitiveDefaultsService.GetDraftDocument();
 			// With the shown tree order, this lands on the first tagged leaf, "Assembly View".
 			primitivesTreeView.SelectedNode = GetFirstNodeWithContainer();
 		}

@@ -127,7 +127,7 @@ internal class PrimitiveAlignmentService : IPrimitiveAlignmentService
         }
         else
         {
-            targetAlignmentPoints = primitives.SelectMany(prim => GetPrimitiveAlignmentPoints(pageRenderer, prim)).ToArray();
+            targetAlignmentPoints = primitives.SelectMany(prim => GetPrimitiveAlignmentPoints(pageRenderer, prim) ?? new AlignmentPoint[0]).ToArray();
             targetAlignmentPoints = CombinePoints(targetAlignmentPoints);
         }
 
@@ -348,7 +348,7 @@ internal class PrimitiveAlignmentService : IPrimitiveAlignmentService
 
             if (itemRenderer != null)
             {
-                groupAlignmentPoints = groupAlignmentPoints.Union(itemRenderer.GetAlignmentPoints()).ToArray();
+                groupAlignmentPoints = groupAlignmentPoints.Union(itemRenderer.GetAlignmentPoints() ?? new AlignmentPoint[0]).ToArray();
             }
         }
 
@@ -563,7 +563,7 @@ internal class PrimitiveAlignmentService : IPrimitiveAlignmentService
                 {
                     var currentDeltaY = line.StartPoint.Y - lineAll.StartPoint.Y;
 
-                    if (Math.Abs(currentDeltaY) <= snappingDistance)
+                    if (IsHorizontalLine(line) && Math.Abs(currentDeltaY) <= snappingDistance)
                     {
                         // The first in-range value is taken as is. After that, a later value
                         // replaces it only if its magnitude is strictly smaller.
@@ -575,7 +575,7 @@ internal class PrimitiveAlignmentService : IPrimitiveAlignmentService
                 {
                     var currentDeltaX = line.StartPoint.X - lineAll.StartPoint.X;
 
-                    if (Math.Abs(currentDeltaX) <= snappingDistance)
+                    if (IsVerticalLine(line) && Math.Abs(currentDeltaX) <= snappingDistance)
                     {
                         deltaX = isXDeltaSet ? this.GetMinWithSign(deltaX, currentDeltaX) : currentDeltaX;
                         isXDeltaSet = true;

@@ -121,11 +121,11 @@ namespace Melnotro.Designer.PcbDrawing
             DrawingDocumentPage currentPage = snapPos.HitTestResult.Page;
             lastWorkingPage = currentPage;
 
-            // On every move the snapping control is registered for the page under the cursor with
-            // no filter, so the rectangle can follow the cursor across pages.
+            // On every move the snapping control is registered for the page under the cursor,
+            // still excluding the rectangle itself, so the rectangle can follow the cursor across pages.
             EditingData.UI.Editing.AddSnappingControlForPoint(
                 currentPage,
-                null
+                prim => prim != Rectangle
             );
 
             HiglightSnaps(snapPos);

@@ -74,7 +74,7 @@ namespace Melnotro.Designer.PcbDrawing
             // Page coordinates grow upward while the canvas grows downward: flip Y, then shift by
             // the canvas position of the page origin.
             var offset = PageRenderer.PointOnPageToCanvas(new Point(0, 0));
-            using (context.PushItemTransform(new TranslateTransform(0, offset.Y)))
+            using (context.PushItemTransform(new TranslateTransform(offset.X, offset.Y)))
             using (context.PushItemTransform(new ScaleTransform(1, -1)))
             {
                 var rect = GetBounds();

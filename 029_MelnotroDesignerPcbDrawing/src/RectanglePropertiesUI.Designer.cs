@@ -44,6 +44,7 @@ namespace Melnotro.Designer.PcbDrawing
         public RectanglePropertiesUI(IComponentCompositionService componentCompositionService, Implementation.Editing.Properties.ViewModels.RectanglePropertiesViewModel viewModel)
             : base(componentCompositionService, viewModel)
         {
+            this.componentCompositionService = componentCompositionService;
             Initialize();
             viewModel.ActionByDocumentOptionsChanged = ActionDocumentOptionsChanged;
         }

@@ -463,6 +463,19 @@ namespace Melnotro.Designer.PcbDrawing
                 return false;
             }
 
+            int zoneCount;
+            if (!int.TryParse(verticalZoneCountTextEdit.Text, out zoneCount) ||
+                !int.TryParse(horizontalZoneCountTextEdit.Text, out zoneCount))
+            {
+                MessageBox.Show(
+                    "Zone counts must be whole numbers",
+                    "Error",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+
+                return false;
+            }
+
             return true;
         }
 

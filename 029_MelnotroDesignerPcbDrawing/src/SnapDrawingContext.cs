@@ -102,7 +102,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
             else
             {
-                DrawArcPoints(center, startAngle, startAngle + sweepAngle, radiusX, radiusY);
+                DrawArcPoints(center, -startAngle, -startAngle - sweepAngle, radiusX, radiusY);
             }
         }
 

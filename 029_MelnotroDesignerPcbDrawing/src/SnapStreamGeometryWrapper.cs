@@ -108,11 +108,14 @@ namespace Melnotro.Designer.PcbDrawing
 
         void InternalDraw()
         {
+            bool designated = false;
             foreach (var item in lines)
             {
-                // The None group does not change the context's mode, so it is drawn with whatever
-                // mode the context already has.
+                // The None group does not change the context's mode until a designated group has
+                // been drawn; before that it is drawn with whatever mode the context already has.
                 if (item.Key != DrawingSnapDesignation.None)
+                    designated = true;
+                if (designated)
                     DXDrawingContext.SetDesignationMode(item.Key);
                 foreach (var line in item.Value)
                 {
@@ -123,6 +126,8 @@ namespace Melnotro.Designer.PcbDrawing
             foreach (var item in arcs)
             {
                 if (item.Key != DrawingSnapDesignation.None)
+                    designated = true;
+                if (designated)
                     DXDrawingContext.SetDesignationMode(item.Key);
                 // One counter is shared across all arcs in the group and passed by reference, so
                 // the snap context numbers sector points without repeating.
@@ -145,6 +150,8 @@ namespace Melnotro.Designer.PcbDrawing
             foreach (var item in points)
             {
                 if (item.Key != DrawingSnapDesignation.None)
+                    designated = true;
+                if (designated)
                     DXDrawingContext.SetDesignationMode(item.Key);
                 for (int i = 0; i < item.Value.Count; i++)
                     DXDrawingContext.DrawPoint(item.Value[i]);

@@ -451,11 +451,11 @@ namespace Melnotro.Designer.PcbDrawing
             var templateItems = page.Items.Where(i => this.IsPrimitiveAllowedInDocumentTemplate(i));
             foreach (var item in templateItems)
             {
-                // The first item whose board data cannot be retrieved stops copying the rest of
-                // this page, although the page itself is already added.
+                // An item whose board data cannot be retrieved is skipped, and copying goes on
+                // with the rest of this page, which is already added.
                 if (!boardDataRetrievalUiService.RetrieveBoardInformationForItem(ddui, document.SourceDocumentName, item))
                 {
-                    break;
+                    continue;
                 }
 
                 outputDocPage.Items.Add(this.CloneItem(item, document));

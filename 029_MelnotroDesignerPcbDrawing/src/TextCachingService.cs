@@ -105,10 +105,10 @@ namespace Melnotro.Designer.PcbDrawing
         {
             var modifiedFontStyle = GetMeasureFontStyle(font);
 
-            var layout = GetFormattedText(text, modifiedFontStyle, DefaultMeasureFontColor, horizontalAlignment, maxTextWidth, maxTextHeight);    
             // The fixed-size layout is scaled linearly, e.g. a 20-point font doubles a layout
             // measured at 10.
             var scale = font.Size / DefaultMeasureFontSize;
+            var layout = GetFormattedText(text, modifiedFontStyle, DefaultMeasureFontColor, horizontalAlignment, maxTextWidth / scale, maxTextHeight / scale);    
             return new System.Windows.Size(layout.Width * scale, layout.Height * scale);            
         }   
 

@@ -137,6 +137,11 @@ namespace Melnotro.Designer.PcbDrawing
 
         private void BackgroundColorFillStyleChanged(object sender, EventArgs e)
         {
+            if (initializingControls)
+            {
+                return;
+            }
+
             // A clone is passed so the view model and the editor do not hold the same fill style
             // object.
             ViewModel.FillStyle = backgroundColor.FillStyle.Clone( );

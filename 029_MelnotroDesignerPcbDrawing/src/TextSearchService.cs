@@ -93,6 +93,9 @@ internal class TextSearchService : ITextSearchService
             return;
         }
 
+        if (showResults)
+            ShowResults(document, ui, list);
+
         if (options.JumpToResult)
         {
             // Returns 0 when there is no previous key or it no longer matches any result, so the

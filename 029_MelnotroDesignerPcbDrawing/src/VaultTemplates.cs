@@ -201,7 +201,11 @@ namespace Melnotro.Designer.PcbDrawing
             if (cache == null)
             {
                 DXP.Utils.ShowError(@"Error execute GetEDMS_VaultFileCache");
-                OnDownloadedFiles();
+                vaultRequestCount--;
+                if (vaultRequestCount == 0)
+                {
+                    OnDownloadedFiles();
+                }
                 return;
             }
 

@@ -2,14 +2,17 @@ namespace Melnotro.Infrastructure.Caching
 {
     using System.Collections.Generic;
     using System.Linq.Expressions;
+    using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// Process-wide cache of compiled lambdas. Entries are never removed, so every distinct key
-    /// stays alive for the life of the AppDomain.
+    /// Process-wide cache of compiled lambdas. Entries stored under a cacheKey are never removed, so every distinct
+    /// cacheKey stays alive for the life of the AppDomain; entries keyed by expression live as long as the expression.
     /// </summary>
     public static class LambdaExpressionCache
     {
         private static readonly Dictionary<object, System.Delegate> delegateCache = new Dictionary<object, System.Delegate>();
+
+        private static readonly ConditionalWeakTable<LambdaExpression, System.Delegate> expressionCache = new ConditionalWeakTable<LambdaExpression, System.Delegate>();
 
         public static System.Func<TParameter, TResult> GetDelegate<TParameter, TResult>(
             System.Linq.Expressions.Expression<System.Func<TParameter, TResult>> expression)
@@ -20,6 +23,11 @@ namespace Melnotro.Infrastructure.Caching
         public static System.Delegate GetDelegate(System.Linq.Expressions.LambdaExpression expression, object cacheKey = null)
         {
             // Key is expression by default which might not behave as one would expect, so use cacheKey if provided.
+            if (cacheKey == null)
+            {
+                return expressionCache.GetValue(expression, e => e.Compile());
+            }
+
             object key = cacheKey ?? expression;
             System.Delegate result;
 

@@ -73,8 +73,8 @@ namespace Melnotro.Infrastructure.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // The non-generic enumerator yields raw internal items and does not call export.
-            return this.collection.GetEnumerator();
+            // The non-generic enumerator yields the same exported items as the generic one.
+            return this.GetEnumerator();
         }
     }
 }

@@ -134,8 +134,8 @@ namespace Melnotro.Infrastructure.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // Yields internal items unconverted, unlike the generic enumerator.
-            return this.set.GetEnumerator();
+            // Yields exported items, the same as the generic enumerator.
+            return this.GetEnumerator();
         }
     }
 }

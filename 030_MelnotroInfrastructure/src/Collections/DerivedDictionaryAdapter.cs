@@ -110,8 +110,8 @@ namespace Melnotro.Infrastructure.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // The non-generic enumerator yields pairs with uncast TInternal values.
-            return this.dictionary.GetEnumerator();
+            // The non-generic enumerator yields the same TExternal pairs as the generic one.
+            return this.GetEnumerator();
         }
     }
 }

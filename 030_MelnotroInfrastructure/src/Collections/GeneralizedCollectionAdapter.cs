@@ -27,9 +27,20 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool Contains(TExternal item)
         {
-            // The cast throws InvalidCastException when the item is a base-type value that is not
-            // a TInternal, so only items of the derived type can be tested, added or removed.
-            return this.collection.Contains((TInternal)item);
+            // A base-type value that is not a TInternal cannot be in the wrapped collection.
+            return TryConvert(item, out var internalItem) && this.collection.Contains(internalItem);
+        }
+
+        private static bool TryConvert(TExternal item, out TInternal converted)
+        {
+            if (item is TInternal internalItem)
+            {
+                converted = internalItem;
+                return true;
+            }
+
+            converted = default(TInternal);
+            return item == null && converted == null;
         }
 
         public void Add(TExternal item)
@@ -39,7 +50,7 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool Remove(TExternal item)
         {
-            return this.collection.Remove((TInternal)item);
+            return TryConvert(item, out var internalItem) && this.collection.Remove(internalItem);
         }
 
         public void Clear()

@@ -44,19 +44,30 @@ namespace Melnotro.Infrastructure.Collections
             get { return InnerList[index]; }
             set
             {
+                var old = InnerList[index];
                 InnerList[index] = value;
-                // The entry is written under the new item's key; the key of the item that was
-                // replaced is not removed from the dictionary.
+                // The entry is written under the new item's key after the key of the item that was
+                // replaced is removed from the dictionary.
+                InnerDictionary.Remove(KeyGetter(old));
                 InnerDictionary[KeyGetter(value)] = value;
             }
         }
 
         public virtual void Insert(int index, TValue item)
         {
-            InnerList.Insert(index, item);
-            // The list is changed first, so a duplicate key throws from Dictionary.Add after the
-            // item is already in the list.
-            InnerDictionary.Add(KeyGetter(item), item);
+            var key = KeyGetter(item);
+            // The dictionary is changed first, so a duplicate key throws from Dictionary.Add before
+            // the list is touched.
+            InnerDictionary.Add(key, item);
+            try
+            {
+                InnerList.Insert(index, item);
+            }
+            catch
+            {
+                InnerDictionary.Remove(key);
+                throw;
+            }
         }
 
         public virtual void RemoveAt(int index)
@@ -68,8 +79,8 @@ namespace Melnotro.Infrastructure.Collections
 
         public virtual void Add(TValue item)
         {
-            InnerList.Add(item);
             InnerDictionary.Add(KeyGetter(item), item);
+            InnerList.Add(item);
         }
 
         /// <summary>

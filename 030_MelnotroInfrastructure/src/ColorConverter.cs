@@ -40,9 +40,9 @@ namespace Melnotro.Infrastructure
 
             if (s.StartsWith("#"))
             {
-                // Only the length is checked here, allowing six or eight characters after the "#".
+                // Six or eight hex digits are allowed after the "#".
                 // Any other "#" string falls through to the name lookup, which finds nothing.
-                if (s.Length == 7 || s.Length == 9)
+                if ((s.Length == 7 || s.Length == 9) && s.Skip(1).All(Uri.IsHexDigit))
                 {
                     color8 = new Color8(s);
                     return true;
@@ -62,7 +62,10 @@ namespace Melnotro.Infrastructure
 
             // Only the channel order differs from TryConvertFromString. Failures and name lookups
             // behave the same.
-            color8 = new Color8(color8.G, color8.B, color8.A, color8.R);
+            if (s.Trim().Length == 9 && s.Trim().StartsWith("#"))
+            {
+                color8 = new Color8(color8.G, color8.B, color8.A, color8.R);
+            }
             return true;
         }
 

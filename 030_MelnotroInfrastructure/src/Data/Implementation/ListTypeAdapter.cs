@@ -36,13 +36,14 @@ namespace Melnotro.Infrastructure.Data.Implementation
     internal static ListTypeAdapter TryCreateForType(Type targetType, bool dontCache, bool dontCompile, bool preferGeneric = false)
     {
       ListTypeAdapter result = null;
+      Dictionary<Type, ListTypeAdapter> typeCache = preferGeneric ? genericCache : cache;
       if (!dontCache)
       {
         // The lock covers only the lookup. Two threads missing together may both build an adapter,
         // and the last one stored wins. Either adapter works the same way.
-        lock (cache)
+        lock (typeCache)
         {
-          if (cache.TryGetValue(targetType, out result))
+          if (typeCache.TryGetValue(targetType, out result))
           {
             return result;
           }
@@ -80,9 +81,9 @@ namespace Melnotro.Infrastructure.Data.Implementation
 
       if (!dontCache)
       {
-        lock (cache)
+        lock (typeCache)
         {
-          cache[targetType] = result;
+          typeCache[targetType] = result;
         }
       }
 
@@ -341,6 +342,7 @@ namespace Melnotro.Infrastructure.Data.Implementation
     #region [Private] Fields
 
     private static readonly Dictionary<Type, ListTypeAdapter> cache = new Dictionary<Type, ListTypeAdapter>();
+    private static readonly Dictionary<Type, ListTypeAdapter> genericCache = new Dictionary<Type, ListTypeAdapter>();
 
     private Func<object, int> getCountDelegate = null;
     private Func<object, int, object> getItemDelegate = null;

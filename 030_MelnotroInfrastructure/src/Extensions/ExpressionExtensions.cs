@@ -124,8 +124,8 @@ namespace Melnotro.Infrastructure.Extensions
                             continue;
                         }
                         // When the property is neither a dictionary nor a list, the key is dropped
-                        // and type is left unchanged, so the next segment is resolved against the
-                        // type before the property.
+                        // and the next segment is resolved against the property's type.
+                        type = expression.Type;
                         continue;
                     }
                     throw new Exception($"Unable to find property {fieldName} on type {type.FullName} processing property path {sourceType.FullName}.{path}");

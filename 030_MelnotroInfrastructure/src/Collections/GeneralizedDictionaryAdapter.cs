@@ -44,8 +44,8 @@ namespace Melnotro.Infrastructure.Collections
         public bool Contains(KeyValuePair<TKey, TExternal> item)
         {
             // The pair is matched on key and value together. A value that is not a TInternal
-            // throws here instead of returning false.
-            return this.dictionary.Contains(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value));
+            // cannot be in the wrapped dictionary.
+            return (item.Value is TInternal || item.Value == null) && this.dictionary.Contains(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value));
         }
 
         public bool TryGetValue(TKey key, out TExternal value)
@@ -78,7 +78,7 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool Remove(KeyValuePair<TKey, TExternal> item)
         {
-            return this.dictionary.Remove(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value));
+            return (item.Value is TInternal || item.Value == null) && this.dictionary.Remove(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value));
         }
 
         public bool Remove(TKey key)

@@ -29,20 +29,21 @@ namespace Melnotro.Infrastructure.Data.Implementation
 
 		/// <summary>
 		/// Returns null when the type implements none of the dictionary interfaces, and caches that
-		/// null too. A cached adapter is returned regardless of the flags, so the first call for a
-		/// type decides its preferGeneric and dontCompile behaviour.
+		/// null too. Adapters are cached apart for each preferGeneric value; a cached adapter is
+		/// returned regardless of dontCompile, so the first call for a type decides that behaviour.
 		/// </summary>
 		internal static DictionaryTypeAdapter TryCreateForType(Type targetType, bool dontCache, bool dontCompile, bool preferGeneric = false)
 		{
 			DictionaryTypeAdapter result = null;
+			Dictionary<Type, DictionaryTypeAdapter> typeCache = preferGeneric ? genericCache : cache;
 
 			if (!dontCache)
 			{
 				// The lock covers only the lookup and the store, so two threads may both build an
 				// adapter for one type; the last store wins and both results behave alike.
-				lock (cache)
+				lock (typeCache)
 				{
-					if (cache.TryGetValue(targetType, out result))
+					if (typeCache.TryGetValue(targetType, out result))
 						return result;
 				}
 			}
@@ -84,9 +85,9 @@ namespace Melnotro.Infrastructure.Data.Implementation
 
 			if (!dontCache)
 			{
-				lock (cache)
+				lock (typeCache)
 				{
-					cache[targetType] = result;
+					typeCache[targetType] = result;
 				}
 			}
 
@@ -496,5 +497,6 @@ namespace Melnotro.Infrastructure.Data.Implementation
 		#endregion
 
 		private static readonly Dictionary<Type, DictionaryTypeAdapter> cache = new Dictionary<Type, DictionaryTypeAdapter>();
+		private static readonly Dictionary<Type, DictionaryTypeAdapter> genericCache = new Dictionary<Type, DictionaryTypeAdapter>();
 	}
 }

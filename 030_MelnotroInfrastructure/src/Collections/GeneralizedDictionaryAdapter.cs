@@ -118,8 +118,8 @@ namespace Melnotro.Infrastructure.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // The non-generic enumerator yields KeyValuePair of TInternal, not of TExternal.
-            return this.dictionary.GetEnumerator();
+            // The non-generic enumerator yields the same TExternal pairs as the generic one.
+            return this.GetEnumerator();
         }
     }
 }

@@ -75,7 +75,7 @@ internal class DerivedDictionaryAdapter<TKey, TInternal, TExternal> : IDictionar
     /// </summary>
     IEnumerable<TExternal> IReadOnlyDictionary<TKey, TExternal>.Values => dictionary.Values.Cast<TExternal>();
     /// <summary>
-    /// Yields pairs typed with TInternal values, not TExternal.
+    /// Yields the same TExternal pairs as the generic enumerator.
     /// </summary>
-    IEnumerator IEnumerable.GetEnumerator() => dictionary.GetEnumerator();
+    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 }

@@ -78,8 +78,7 @@ internal class GeneralizedDictionaryAdapter<TKey, TInternal, TExternal> : IDicti
     IEnumerable<TKey> IReadOnlyDictionary<TKey, TExternal>.Keys => dictionary.Keys;
     IEnumerable<TExternal> IReadOnlyDictionary<TKey, TExternal>.Values => dictionary.Values.Select(x => (TExternal)x!);
     /// <summary>
-    /// The non-generic enumerator yields KeyValuePair&lt;TKey, TInternal&gt; rather than TExternal
-    /// pairs.
+    /// The non-generic enumerator yields the same TExternal pairs as the generic one.
     /// </summary>
-    IEnumerator IEnumerable.GetEnumerator() => dictionary.GetEnumerator();
+    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 }

@@ -22,12 +22,12 @@ internal class GeneralizedCollectionAdapter<TInternal, TExternal> : ICollection<
 
     public Int32 Count => collection.Count;
     /// <summary>
-    /// The cast throws InvalidCastException when the item is a TExternal that is not a TInternal,
-    /// so Add and Remove fail rather than ignore it.
+    /// A TExternal that is not a TInternal cannot be in the collection: Contains and Remove return
+    /// false for it, and Add throws InvalidCastException.
     /// </summary>
-    public Boolean Contains(TExternal item) => collection.Contains((TInternal)item!);
+    public Boolean Contains(TExternal item) => (item is TInternal || item == null) && collection.Contains((TInternal)item!);
     public void Add(TExternal item) => collection.Add((TInternal)item!);
-    public Boolean Remove(TExternal item) => collection.Remove((TInternal)item!);
+    public Boolean Remove(TExternal item) => (item is TInternal || item == null) && collection.Remove((TInternal)item!);
     public void Clear() => collection.Clear();
 
     /// <summary>

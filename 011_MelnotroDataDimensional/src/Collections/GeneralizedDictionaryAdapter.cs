@@ -31,9 +31,9 @@ internal class GeneralizedDictionaryAdapter<TKey, TInternal, TExternal> : IDicti
 
     public Boolean ContainsKey(TKey key) => dictionary.ContainsKey(key);
     /// <summary>
-    /// A value not of type TInternal throws InvalidCastException instead of returning false.
+    /// A value not of type TInternal cannot be in the dictionary, so false is returned.
     /// </summary>
-    public Boolean Contains(KeyValuePair<TKey, TExternal> item) => dictionary.Contains(new(item.Key, (TInternal)item.Value!));
+    public Boolean Contains(KeyValuePair<TKey, TExternal> item) => (item.Value is TInternal || item.Value == null) && dictionary.Contains(new(item.Key, (TInternal)item.Value!));
 
     public Boolean TryGetValue(TKey key, out TExternal value)
     {
@@ -51,7 +51,7 @@ internal class GeneralizedDictionaryAdapter<TKey, TInternal, TExternal> : IDicti
 
     public void Add(TKey key, TExternal value) => dictionary.Add(key, (TInternal)value!);
     public void Add(KeyValuePair<TKey, TExternal> item) => dictionary.Add(item.Key, (TInternal)item.Value!);
-    public Boolean Remove(KeyValuePair<TKey, TExternal> item) => dictionary.Remove(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value!));
+    public Boolean Remove(KeyValuePair<TKey, TExternal> item) => (item.Value is TInternal || item.Value == null) && dictionary.Remove(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value!));
     public Boolean Remove(TKey key) => dictionary.Remove(key);
     public void Clear() => dictionary.Clear();
 

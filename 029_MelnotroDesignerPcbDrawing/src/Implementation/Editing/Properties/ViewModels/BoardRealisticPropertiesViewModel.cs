@@ -84,12 +84,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         }
 
         /// <summary>
-        /// Dispose creates the variant selection through its lazy getter if it was never used, so
-        /// Model must still be set when this runs.
+        /// The variant selection is created on demand by its getter; Dispose releases it only if
+        /// it was created.
         /// </summary>
         public override void Dispose()
         {
-            VariantSelection.Dispose();
+            variantSelection?.Dispose();
             base.Dispose();
         }
 

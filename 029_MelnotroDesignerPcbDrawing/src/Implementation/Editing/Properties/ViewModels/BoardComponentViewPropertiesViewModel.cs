@@ -800,8 +800,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             set
             {
                 // A null selection is ignored so that clearing the combobox does not wipe the
-                // designator.
-                if (value == null)
+                // designator, and re-selecting the current component changes nothing.
+                if (value == null || value.Designator == this.Model.ComponentDesignator)
                 {
                     return;
                 }
@@ -812,9 +812,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 this.BeginItemsUpdate();
                 try
                 {
-                    // Selecting writes the designator property directly, with no equality check,
-                    // so choosing the current component still runs a command and deletes dependent
-                    // items.
+                    // Selecting writes the designator property directly, not through the
+                    // ComponentDesignator setter.
                     ExecutePropertyChangeCommand(nameof(ComponentDesignator),
                                                  x => value.Designator,
                                                  x => Ui?.Actions.DeleteAllItemsDependentFrom(x));

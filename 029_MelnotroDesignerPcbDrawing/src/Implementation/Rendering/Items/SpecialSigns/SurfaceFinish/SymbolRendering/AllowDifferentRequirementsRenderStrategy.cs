@@ -64,7 +64,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
             rightArcStart = new Point(rightArcMiddleX, baseSymbolRenderer.BasePoint.Y);
             rightArcMiddle = new Point(rightArcMiddleX + arkShift, baseSymbolRenderer.BasePoint.Y + halfHeight);
             rightArcEnd = new Point(rightArcMiddleX, baseSymbolRenderer.BasePoint.Y + baseSymbolRenderer.Height);
-            rightArcCenter = new Point(rightArcMiddleX - radius, baseSymbolRenderer.BasePoint.Y + halfHeight);
+            rightArcCenter = new Point(rightArcMiddleX + arkShift - radius, baseSymbolRenderer.BasePoint.Y + halfHeight);
 
             // Spans from the left bracket's ends to the right bracket's middle over the full
             // symbol height.

@@ -107,7 +107,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
                     snapPoint = snap.Points[0];
                     break;
                 case DrawingSnapType.Rectangle:
-                    snapPoint = GeometryHelper.GetNearestPointOnRectangle(pointOnScreen, new System.Windows.Rect(snap.Points[0], snap.Points[1]));
+                    snapPoint = GeometryHelper.GetNearestPointOnRectangle(pointOnScreen, new System.Windows.Rect(snap.Points[0], snap.Points[2]));
                     break;
                 case DrawingSnapType.Line:
                     snapPoint = GeometryHelper.NearestPointOnLine(pointOnScreen, snap.Points[0], snap.Points[1]);

@@ -106,8 +106,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 
         /// <summary>
         /// Area test: the point is inside when the three sub-triangle areas (as doubled cross
-        /// products) add up to no more than the whole triangle's. Points on the border pass.
-        /// Floating-point rounding can reject border points.
+        /// products) add up to no more than the whole triangle's, within rounding. Points on the
+        /// border pass.
         /// </summary>
         public static bool HitTestTriangle(this Point targetPoint, Point triangleA, Point triangleB, Point triangleC)
         {
@@ -124,7 +124,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 
             var hittestAngle = Math.Abs(Vector.CrossProduct(hittestRegion, hittestToile));
 
-            return angle1 + angle2 + angle3 <= hittestAngle;
+            return angle1 + angle2 + angle3 - hittestAngle <= 1e-9 * Math.Max(angle1 + angle2 + angle3, hittestAngle);
         }
 
         public static Point GetMiddlePoint(Point point1, Point point2)

@@ -41,7 +41,8 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 MiddlePoint = PointData.FromObject(obj.MiddlePoint),
                 Radius = obj.Radius,
                 StartAngle = obj.StartAngle,
-                EndAngle = obj.EndAngle
+                EndAngle = obj.EndAngle,
+                LineStyleId = environment.GetResourceId(obj.LineStyle)
             };
 
             DrawingDocumentItemData.FillData(result, obj, environment);
@@ -63,6 +64,10 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 StartAngle = StartAngle,
                 EndAngle = EndAngle
             };
+            if (environment.LineStyleProvider.Contains(LineStyleId))
+            {
+                result.LineStyle = environment.LineStyleProvider.GetResource(LineStyleId);
+            }
             FillObject(result, environment);
 
             return result;

@@ -31,7 +31,9 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             {
                 Version = 1,
                 Center = PointData.FromObject(obj.Center),
-                Radius = obj.Radius
+                Radius = obj.Radius,
+                LineStyleId = environment.GetResourceId(obj.LineStyle),
+                FillStyleId = environment.GetResourceId(obj.FillStyle)
             };
             FillData(result, obj, environment);
             return result;
@@ -44,6 +46,14 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 Center = Center.ToObject(),
                 Radius = Math.Abs(Radius)
             };
+            if (environment.LineStyleProvider.Contains(LineStyleId))
+            {
+                result.LineStyle = environment.LineStyleProvider.GetResource(LineStyleId);
+            }
+            if (environment.FillStyleProvider.Contains(FillStyleId))
+            {
+                result.FillStyle = environment.FillStyleProvider.GetResource(FillStyleId);
+            }
             // Common item state is applied after center and radius are set.
             FillObject(result, environment);
             return result;

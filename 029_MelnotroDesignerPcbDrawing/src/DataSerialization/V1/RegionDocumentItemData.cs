@@ -27,7 +27,9 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             var data = new RegionDocumentItemData()
             {
                 Version = 1,
-                Segments = obj.Segments.Select(x => DrawingPolySegmentData.FromObject(x)).ToArray()
+                Segments = obj.Segments.Select(x => DrawingPolySegmentData.FromObject(x)).ToArray(),
+                LineStyleId = environment.GetResourceId(obj.LineStyle),
+                FillStyleId = environment.GetResourceId(obj.FillStyle)
             };
             
             FillData(data, obj, environment);
@@ -48,6 +50,15 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                     // outline.
                     obj.AddSegment(segment.ToObject());
                 }
+            }
+
+            if (environment.LineStyleProvider.Contains(LineStyleId))
+            {
+                obj.LineStyle = environment.LineStyleProvider.GetResource(LineStyleId);
+            }
+            if (environment.FillStyleProvider.Contains(FillStyleId))
+            {
+                obj.FillStyle = environment.FillStyleProvider.GetResource(FillStyleId);
             }
 
             FillObject(obj, environment);

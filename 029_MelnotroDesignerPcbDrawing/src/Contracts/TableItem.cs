@@ -755,7 +755,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         double columnWidth = State.Default.ColumnWidth;
         double rowHeight = State.Default.RowHeight;
 
-        LineStyle innerLineStyle = State.Default.InnerLineStyle;
+        LineStyle innerLineStyle = State.Default.InnerLineStyle.Clone();
 
         HorizontalAlignment horizontalTextAlignment = State.Default.HorizontalTextAlignment;
         VerticalAlignment verticalTextAlignment = State.Default.VerticalTextAlignment;

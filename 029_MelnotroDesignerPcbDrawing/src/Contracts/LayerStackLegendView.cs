@@ -128,10 +128,11 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
             ShowTrueWidth = state.ShowTrueWidth;
             ViewScale = state.ViewScale;
             // Min is set before Max, so each setter clamps against the other bound as it stands at
-            // that moment. If the saved min is above the current max, it is clamped down and then
-            // stays clamped after Max is raised.
+            // that moment. If the saved min is above the current max, it is clamped down first, so
+            // it is set again once Max is raised.
             MinLayerHeight = state.MinLayerHeight;
             MaxLayerHeight = state.MaxLayerHeight;
+            MinLayerHeight = state.MinLayerHeight;
             ViewLayerHeight = state.ViewLayerHeight;
             PrepregViewLayerHeight = state.PrepregViewLayerHeight;
             CoreViewLayerHeight = state.CoreViewLayerHeight;

@@ -60,7 +60,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                 return;
             }
 
-            var settings = Document.DocumentOptions.LineStyleSettings;
+            var settings = Document.DocumentOptions?.LineStyleSettings;
             if (settings == null)
             {
                 return;

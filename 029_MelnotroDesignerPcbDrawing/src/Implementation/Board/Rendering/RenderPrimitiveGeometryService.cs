@@ -478,7 +478,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             if (!drawNow || !geom.SetGeometryData(uni.Cache))
             {
                 DrawUniGeometry(geom, radius, angles, points, uniMode != UniRenderingMode.Filled);
-                uni.Cache = geom.GetGeometryData();
+                if (drawNow)
+                    uni.Cache = geom.GetGeometryData();
             }
             if (drawNow)
             {

@@ -43,8 +43,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                 // 0.
                 if (componentCompositionService != null && componentCompositionService.Resolve<IPropertiesEditingService>().GetCurrentEditingDocument() != null)
                 {
-                    // If parsing fails, the result is whatever TryParseAngle leaves in result.
-                    componentCompositionService.Resolve<IMeasurementUnitsService>().TryParseAngle(stringValue, out result);
+                    // Text that does not parse leaves the source unchanged.
+                    if (!componentCompositionService.Resolve<IMeasurementUnitsService>().TryParseAngle(stringValue, out result))
+                    {
+                        return new object[] { Binding.DoNothing };
+                    }
                     return new object[] { result };
                 }
             }

@@ -42,9 +42,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                 {
                     IMeasurementUnitsService measurementUnitsService = this.componentCompositionService.Resolve<IMeasurementUnitsService>();
 
-                    // A failed parse is ignored, so the result written back is whatever
-                    // TryParseArcAngle leaves in result.
-                    measurementUnitsService.TryParseArcAngle(stringValue, out result);
+                    // Text that does not parse leaves the source unchanged.
+                    if (!measurementUnitsService.TryParseArcAngle(stringValue, out result))
+                    {
+                        return new object[] { Binding.DoNothing };
+                    }
 
                     return new object[] { result };
                 }

@@ -822,7 +822,7 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 return;
             }
-            Children.Remove(itemSelectionControl);
+            (itemSelectionControl.Parent as Panel)?.Children.Remove(itemSelectionControl);
             itemSelectionControl.Dispose();
             this.renderItemSelectionControls.Remove(elementItem);
         }

@@ -194,7 +194,7 @@ namespace Melnotro.Designer.PcbDrawing
         protected override bool OnlyDrawPlaceholder()
         {
             // Only the placeholder is drawn when the named document has no geometry operations.
-            return view.BoardData.WiringDiagram?.FindDocumentGeometry(view.SourceDocumentName)?.GeometryOperations == null;
+            return view.BoardData?.WiringDiagram?.FindDocumentGeometry(view.SourceDocumentName)?.GeometryOperations == null;
         }
     }
 }

@@ -183,7 +183,9 @@ namespace Melnotro.Designer.PcbDrawing
             if (!Directory.Exists(filePath))
             {
                 DXP.Utils.ShowError("Can not get cashe directory: " + filePath, "");
-                Complete();
+                ExtractRevision(revisionGUID, this.revisionsForDownload);
+                if (!this.revisionsForDownload.Any())
+                    Complete();
                 return;
             }
             // Removes the revision from the pending list even when no matching file is found

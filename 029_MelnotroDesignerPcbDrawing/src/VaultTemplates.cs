@@ -229,9 +229,12 @@ namespace Melnotro.Designer.PcbDrawing
             if (!result.GetResult().GetSuccess())
             {
                 DXP.Utils.ShowError(result.GetResult().GetMessage());
-                // A failed download raises DownloadedFiles straight away, even though other
-                // downloads may still be pending.
-                OnDownloadedFiles();
+                // A failed download counts as done; DownloadedFiles waits for the downloads still
+                // pending.
+                if (vaultRequestCount == 0)
+                {
+                    OnDownloadedFiles();
+                }
                 return;
             }
 
@@ -242,7 +245,10 @@ namespace Melnotro.Designer.PcbDrawing
             if (!Directory.Exists(pathToCache))
             {
                 DXP.Utils.ShowError("Can not get cashe directory: " + pathToCache);
-                OnDownloadedFiles();
+                if (vaultRequestCount == 0)
+                {
+                    OnDownloadedFiles();
+                }
                 return;
             }
 

@@ -129,7 +129,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.SnapProvid
             foreach (var renderer in renderers)
             {
                 // Union removes duplicate alignment points shared by several renderers.
-                alignmentPoints = alignmentPoints.Union(renderer.GetAlignmentPoints()).ToArray();
+                alignmentPoints = alignmentPoints.Union(renderer.GetAlignmentPoints() ?? new AlignmentPoint[0]).ToArray();
             }
 
             var foundPoint = false;

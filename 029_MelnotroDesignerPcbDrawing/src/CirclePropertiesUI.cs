@@ -30,6 +30,7 @@ namespace Melnotro.Designer.PcbDrawing
         public CirclePropertiesUI(IComponentCompositionService componentCompositionService, CirclePropertiesViewModel viewModel)
             : base(componentCompositionService, viewModel)
         {
+            this.componentCompositionService = componentCompositionService;
             this.Initialize();
             // The view model calls back into this panel when document options change, which keeps
             // the line style preview in step with the document presets.

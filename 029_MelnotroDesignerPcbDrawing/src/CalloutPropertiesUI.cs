@@ -67,6 +67,7 @@ namespace Melnotro.Designer.PcbDrawing
         public CalloutPropertiesUI(IComponentCompositionService componentCompositionService, CalloutPropertiesViewModel viewModel)
             : base(componentCompositionService, viewModel)
         {
+            this.componentCompositionService = componentCompositionService;
             // Initialize reads ViewModel, which relies on the base constructor having stored the
             // view model first.
             Initialize();

@@ -446,10 +446,12 @@ namespace DirectXHelper.BoardRendering
         {
             var measureFont = TextCachingService.GetMeasureFontStyle(font);
             var measureColor = TextCachingService.DefaultMeasureFontColor;
+            // The layout is drawn scaled by font size / measure size, so the limits are scaled back.
+            var scale = font.Size / TextCachingService.DefaultMeasureFontSize;
 
             var ft = TextCachingService.GetFormattedText(text, measureFont, measureColor,
                 horizontalAlignment,
-                maxTextWidth, maxTextHeight);
+                maxTextWidth / scale, maxTextHeight / scale);
 
             DrawText(text, location, font, color, ft,
                 horizontalAlignment, verticalAlignment, maxTextWidth, maxTextHeight);

@@ -118,29 +118,10 @@ namespace DirectXHelper.BoardRendering
             }
             if (penColor != 0)
             {
-                Point[] points = new Point[4];
-
                 // Every corner is transformed, so the outline follows the fill under any transform.
-                var tl = CurrentTransform.Transform(
-                    new Point(rectangle.Left, rectangle.Top));
-                tl.Y = -tl.Y;
-
-                var br = CurrentTransform.Transform(
-                    new Point(rectangle.Right, rectangle.Bottom));
-                br.Y = -br.Y;
-
-                var tr = CurrentTransform.Transform(
-                    new Point(rectangle.Right, rectangle.Top));
-                tr.Y = -tr.Y;
-
-                var bl = CurrentTransform.Transform(
-                    new Point(rectangle.Left, rectangle.Bottom));
-                bl.Y = -bl.Y;
-
-                points[0] = tl;
-                points[1] = tr;
-                points[2] = br;
-                points[3] = bl;
+                Point[] points = GetTransformedPoints(
+                    new[] { rectangle.TopLeft, rectangle.TopRight, rectangle.BottomRight, rectangle.BottomLeft },
+                    CurrentTransform);
 
                 int styleIndex = dxrenderingContext.LineStyleToStyleIndex(lineStyle);
 

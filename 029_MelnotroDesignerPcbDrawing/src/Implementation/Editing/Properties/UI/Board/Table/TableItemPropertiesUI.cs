@@ -290,8 +290,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
             // raise nothing.
             var lineStyle = ViewModel.LineStyle.Clone();
             // The stored preset id is the selected preset's Id; no selection is stored as null.
-            lineStyle.ThicknessPresetId = borderLineOuterThicknessEdit.SelectedItem is LineThicknessPreset
-                ? ((LineThicknessPreset)borderLineOuterThicknessEdit.SelectedItem).Id : (int?)null;
+            lineStyle.ThicknessPresetId = (borderLineOuterThicknessEdit.SelectedItem as LineThicknessPreset)?.Id;
             ViewModel.LineStyle = lineStyle;
         }
 
@@ -300,8 +299,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.UI.Boar
             if (counter.IsCounting)
                 return;
             var lineStyle = ViewModel.InnerLineStyle.Clone();
-            lineStyle.ThicknessPresetId = borderLineInnerThicknessEdit.SelectedItem is LineThicknessPreset
-                ? ((LineThicknessPreset)borderLineInnerThicknessEdit.SelectedItem).Id : (int?)null;
+            lineStyle.ThicknessPresetId = (borderLineInnerThicknessEdit.SelectedItem as LineThicknessPreset)?.Id;
             ViewModel.InnerLineStyle = lineStyle;
         }
 

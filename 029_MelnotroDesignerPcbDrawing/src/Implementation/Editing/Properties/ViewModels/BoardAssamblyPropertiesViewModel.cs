@@ -661,14 +661,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             // Items whose snaps became broken are removed before the fetch.
             this.Ui.Actions.RemoveAllItemsWithBrokenSnaps();
 
-            return RetrieveProjectionSide(projectionInformation, projectionSide);
-        }
-
-        private BoardProjectionInformation RetrieveProjectionSide(
-            BoardProjectionInformation projectionInformation,
-            BoardAssemblyProjectionSide projectionSide)
-        {
-            return this.RetrieveProjectionSide(projectionInformation, projectionSide, this.Model);
+            return RetrieveProjectionSide(projectionInformation, projectionSide, this.Model);
         }
 
         private BoardProjectionInformation RetrieveProjectionSide(

@@ -213,9 +213,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers
 			// added to shift it into control space.
 			rect.Location += parentRenderer.ControlLocation.ToVector();
 
-			var topLeft = parentRenderer.PageRenderer.PointOnCanvasToPage(rect.TopLeft).ToVector().ToWindowsPoint();
-			var bottomRight = parentRenderer.PageRenderer.PointOnCanvasToPage(rect.BottomRight).ToVector().ToWindowsPoint();
-			return new System.Windows.Rect(topLeft, bottomRight);
+			return parentRenderer.PageRenderer.RectOnCanvasToPage(rect);
 		}
 
 		public static System.Windows.Vector LocalToPage(this IRenderItem item, System.Windows.Vector itemLocation)

@@ -130,17 +130,18 @@ public class LayoutDrawingInformation : IDisposable
             for (var i = 0; i < current.ConnectedPoints.Count; ++i)
             {
                 var next = current.ConnectedPoints[i].Item1;
+                var distance = currentDistance + current.ConnectedPoints[i].Length;
                 // Keeps the shortest length seen whenever the target shows up as a neighbour. If
                 // start and end are the same point, the result is the length of a loop back to it,
                 // or 0 when there is none.
                 if (next == cp2)
                 {
-                    best = Math.Min(best, currentDistance + current.ConnectedPoints[i].Length);
+                    best = Math.Min(best, distance);
                 }
 
-                if (!distanceMap.TryGetValue(next, out var known) || currentDistance + current.ConnectedPoints[i].Length < known)
+                if (!distanceMap.TryGetValue(next, out var known) || distance < known)
                 {
-                    distanceMap[next] = currentDistance + current.ConnectedPoints[i].Length;
+                    distanceMap[next] = distance;
 
                     queue.Enqueue(next);
                 }

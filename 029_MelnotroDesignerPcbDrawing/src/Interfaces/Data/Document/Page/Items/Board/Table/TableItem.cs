@@ -149,8 +149,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
         private double cellPaddingHorizontal = State.Default.CellPaddingHorizontal;
         private double columnWidth = State.Default.ColumnWidth;
         /// <summary>
-        /// Each item gets its own copy of the Default style. The document constructor replaces it
-        /// with another clone, and the id constructor keeps this copy.
+        /// Each item gets its own copy of the Default style.
         /// </summary>
         private LineStyle innerLineStyle = State.Default.InnerLineStyle.Clone();
         private TextAlignment? horizontalTextAlignment = State.Default.HorizontalTextAlignment;

@@ -113,7 +113,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // The note is moved between pages only when the hovered page changes, and the renderer
             // is swapped to match the new page.
-            if (hitTestResult.Page != null && hitTestResult.Page != this.note.Page)
+            if (hitTestResult.Page != this.note.Page)
             {
                 if (this.note.Page != null)
                 {

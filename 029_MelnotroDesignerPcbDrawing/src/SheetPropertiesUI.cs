@@ -463,9 +463,8 @@ namespace Melnotro.Designer.PcbDrawing
                 return false;
             }
 
-            int zoneCount;
-            if (!int.TryParse(verticalZoneCountTextEdit.Text, out zoneCount) ||
-                !int.TryParse(horizontalZoneCountTextEdit.Text, out zoneCount))
+            if (!int.TryParse(verticalZoneCountTextEdit.Text, out _) ||
+                !int.TryParse(horizontalZoneCountTextEdit.Text, out _))
             {
                 MessageBox.Show(
                     "Zone counts must be whole numbers",

@@ -180,8 +180,8 @@ namespace Melnotro.Designer.PcbDrawing
                     // thickness 1 gives a line every 4 units.
                     var step = fillStyle.HatchSpacingScale + fillStyle.HatchLineThickness;
                     var startX = 0.0;
-                    // Walks the start back to at most Left - Height, on the step grid anchored
-                    // at 0. Each line leans by Height, so this line can reach the left edge.
+                    // Puts the start on the first step of the grid anchored at 0 at or past Left -
+                    // Height. Each line leans by Height, so this is the first line reaching Left.
                     while (startX > bounds.Left - bounds.Height)
                         startX -= step;
                     while (startX < bounds.Left - bounds.Height)

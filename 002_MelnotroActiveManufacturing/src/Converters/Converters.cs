@@ -127,8 +127,7 @@ namespace Melnotro.ActiveManufacturing.Converters
         {
             var aggregateGroup = value as GroupViewModel<EstimationViewModel>;
             // Only items with a Cost take part. A group with no costed items shows "-".
-            var estimationCosts = (value is GroupViewModel<EstimationViewModel> ?
-                    aggregateGroup.Items.OfType<EstimationViewModel>() : Enumerable.Empty<EstimationViewModel>())
+            var estimationCosts = (aggregateGroup?.Items.OfType<EstimationViewModel>() ?? Enumerable.Empty<EstimationViewModel>())
                 .Where(x => x.Cost != null);
             // Seeds the sum with the first cost rather than zero, so the result keeps that Money's
             // currency. Example: costs 10 and 5 sum to 15.
@@ -145,8 +144,7 @@ namespace Melnotro.ActiveManufacturing.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var aggregateGroup = value as GroupViewModel<EstimationViewModel>;
-            var estimationTimes = (value is GroupViewModel<EstimationViewModel> ?
-                    aggregateGroup.Items.OfType<EstimationViewModel>() : Enumerable.Empty<EstimationViewModel>())
+            var estimationTimes = (aggregateGroup?.Items.OfType<EstimationViewModel>() ?? Enumerable.Empty<EstimationViewModel>())
                 .Where(x => x.Time != null);
             // A null total, rather than TimeSpan.Zero, means no item had a time. Both values
             // format as "-".

@@ -14,14 +14,9 @@ namespace Melnotro.Controls.Wpf.Converters
             // combined flags or an undefined number, returns a null field and falls back to
             // ToString.
             var fieldInfo = enumObj.GetType().GetField(enumObj.ToString());
-            if (fieldInfo == null)
-            {
-                return enumObj.ToString();
-            }
+            var attribArray = fieldInfo?.GetCustomAttributes(false);
 
-            var attribArray = fieldInfo.GetCustomAttributes(false);
-
-            if (attribArray.Length == 0)
+            if (attribArray == null || attribArray.Length == 0)
             {
                 return enumObj.ToString();
             }

@@ -194,7 +194,7 @@ namespace Melnotro.Designer.Mechatronic.AD
 			}
 			IPCB_Primitive indicationObject = ctx.IndicationItemPrimitives[item];
 
-			if (item.BoardObject != null && item.BoardObject.ObjectType == BoardObjectType.Component)
+			if (item.BoardObject?.ObjectType == BoardObjectType.Component)
 			{
 				IPCB_Component compIndication = (IPCB_Component)indicationObject;
 				compIndication.SetState_XLocation(placement.Location.X);
@@ -202,7 +202,7 @@ namespace Melnotro.Designer.Mechatronic.AD
 				compIndication.SetState_Rotation(placement.Rotation);
 				compIndication.SetState_Layer(placement.Placement == BoardComponentPlacement.OnBottom ? TV6_Layer.eBottomLayer : TV6_Layer.eTopLayer);
 			}
-			else if (item.BoardObject != null && item.BoardObject.ObjectType == BoardObjectType.Hole)
+			else if (item.BoardObject?.ObjectType == BoardObjectType.Hole)
 			{
 				IPCB_Pad padIndication = (IPCB_Pad)indicationObject;
 				padIndication.SetState_XLocation(placement.Location.X);

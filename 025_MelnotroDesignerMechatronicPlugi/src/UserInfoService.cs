@@ -87,7 +87,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 return;
             lock (users)
             {
-                if (IsExists(userInfo.UserId))
+                if (users.ContainsKey(userInfo.UserId))
                     return;
 
                 users.Add(userInfo.UserId,  new UserData(userInfo, GetUserImageDataByGuid));

@@ -28,7 +28,7 @@ namespace Melnotro.Infrastructure.Caching
                 return expressionCache.GetValue(expression, e => e.Compile());
             }
 
-            object key = cacheKey ?? expression;
+            object key = cacheKey;
             System.Delegate result;
 
             // The lock is released before compiling, so two threads missing the same key may both

@@ -62,7 +62,8 @@ namespace Melnotro.Infrastructure
 
             // Only the channel order differs from TryConvertFromString. Failures and name lookups
             // behave the same.
-            if (s.Trim().Length == 9 && s.Trim().StartsWith("#"))
+            var trimmed = s.Trim();
+            if (trimmed.Length == 9 && trimmed.StartsWith("#"))
             {
                 color8 = new Color8(color8.G, color8.B, color8.A, color8.R);
             }

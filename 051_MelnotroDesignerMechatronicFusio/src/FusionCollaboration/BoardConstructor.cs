@@ -182,11 +182,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                     // items of type Cutout, Hole or BoardArea are created, not the full design
                     // lists.
                     FusionApplication.TimelineToStart();
-                    var newComponent = CreateNewBoardOutline(designDoc, boardData, out boardParamsNotApplied);
+                    boardComponent = CreateNewBoardOutline(designDoc, boardData, out boardParamsNotApplied);
                     changedObjects = changes.SelectMany(vm => vm.Changes.Where(x => x.ObjectType == DataChangeObjectType.Cutout
                                                                                     || x.ObjectType == DataChangeObjectType.Hole
                                                                                     || x.ObjectType == DataChangeObjectType.BoardArea)).Select(c => c.BoardObject).ToList();
-                    boardComponent = newComponent;
                 }
 
                 //Is project variant properties was changed. 

@@ -48,7 +48,7 @@ namespace Melnotro.Designer.LayerStackManager.Tests
                 Assert.Equal("Managed", ui.SelectedStack.Name);
                 filter.SelectedValue = SubstackFilterMode.NonService;
                 Assert.Equal(new[] { "Board Layer Stack" }, Shown());
-                Field<Button>(Field<object>(main, "editorUI"), "CancelBtn").PerformClick();
+                Field<Button>(ui, "CancelBtn").PerformClick();
             }, out result);
         }
 

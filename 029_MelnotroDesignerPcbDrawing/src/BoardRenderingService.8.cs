@@ -712,8 +712,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             // The marker is mirrored for a bottom-side component, as its pads are. The
             // caller has already placed the transform on the component location and rotation.
-            bool flip = componentOnBottomSide;
-            if (flip)
+            if (componentOnBottomSide)
                 wrapper.PushScaleTransform(1, -1);
 
             try
@@ -743,7 +742,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
             finally
             {
-                if (flip)
+                if (componentOnBottomSide)
                     wrapper.PopTransform();
             }
         }

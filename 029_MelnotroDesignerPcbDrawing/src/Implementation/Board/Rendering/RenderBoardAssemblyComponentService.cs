@@ -156,8 +156,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             // The vertical mirror is applied to a bottom-side part, as its pads are, so the marker
             // lands on its pad. Pushing and popping happen in the same condition, so the transform
             // stack stays balanced even on the early return.
-            var flip = componentOnBottomSide;
-            if (flip)
+            if (componentOnBottomSide)
             {
                 wrapper.PushScaleTransform(1, -1);
             }
@@ -186,7 +185,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             }
             finally
             {
-                if (flip)
+                if (componentOnBottomSide)
                 {
                     wrapper.PopTransform();
                 }

@@ -91,7 +91,7 @@ public class BoardAssemblyInformation : IDisposable
         set
         {
             componentTypes = value;
-            designatedComponents?.Reset();
+            designatedComponents.Reset();
         }
     }
 

@@ -601,13 +601,10 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
 
                 CalcSelectedParams(out var startX, out var startY, out var endX, out var endY);
 
-                // The start is moved right, then down, until the top-left cell lies fully inside
-                // the rectangle.
+                // The start is moved right until the top-left cell lies fully inside the
+                // rectangle.
                 while (startX <= endX && !CellInRange(startX, startY, startX, startY, endX, endY))
                     startX++;
-
-                while (startX <= endX && startY <= endY && !CellInRange(startX, startY, startX, startY, endX, endY))
-                    startY++;
 
                 for (int x = startX; x <= endX; x++)
                 {

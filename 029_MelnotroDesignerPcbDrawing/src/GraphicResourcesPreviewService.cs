@@ -42,7 +42,7 @@ namespace Melnotro.Designer.PcbDrawing
             public override bool Equals(object obj)
             {
                 return obj is DashPatternKey other && Item2.Equals(other.Item2)
-                    && (Item1 == other.Item1 || (Item1 != null && other.Item1 != null && Item1.SequenceEqual(other.Item1)));
+                    && Implementation.Extensions.Helper.SequenceEqual(Item1, other.Item1);
             }
             public override int GetHashCode()
             {

@@ -131,7 +131,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             get => visibleLines;
             set
             {
-                if (VisibleLines == null ? value == null : value != null && VisibleLines.SequenceEqual(value)) return;
+                if (Helper.SequenceEqual(VisibleLines, value)) return;
                 visibleLines = value;
                 OnPropertyChanged();
             }

@@ -357,7 +357,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             // If none exists, the group is new or holds only selected items, and only the id
             // changes.
             var possiblePageItem = Ui?.GetAllItemsInPageGroup<T>(value)
-                ?.FirstOrDefault(i => !Items.Contains(i));
+                .FirstOrDefault(i => !Items.Contains(i));
             if (possiblePageItem == null)
             {
                 ExecutePropertyChangeCommand(nameof(PageGroupId), value);

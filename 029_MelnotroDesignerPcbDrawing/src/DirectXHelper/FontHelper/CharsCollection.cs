@@ -37,7 +37,7 @@ public class CharsCollection
         //получение шрифта, в котором достаются информации о символе. Это для того, есть FontSize - размер в пикселах, а нам нужен в поинтах. Его тоже можно было распарсить
         int index = -1;
         // If the family is not found, the first family of the collection is used instead.
-        if (!TextFormat.FontCollection.FindFamilyName(fontName, out index) || index < 0)
+        if (!TextFormat.FontCollection.FindFamilyName(fontName, out index))
         {
             index = 0;
         }

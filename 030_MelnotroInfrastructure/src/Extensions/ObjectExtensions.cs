@@ -49,10 +49,9 @@ namespace Melnotro.Infrastructure.Extensions
                 // long and is then boxed.
                 if (propertyType.IsGenericType && propertyType.GetGenericTypeDefinition() == typeof(Nullable<>))
                 {
-                    var propType = propertyType.GetGenericArguments()[0];
-                    value = Convert.ChangeType(value, propType);
+                    propertyType = propertyType.GetGenericArguments()[0];
                 }
-                else if (propertyType.IsEnum)
+                if (propertyType.IsEnum)
                 {
                     var svalue = value as string;
                     if (svalue != null)
@@ -63,7 +62,7 @@ namespace Melnotro.Infrastructure.Extensions
                     }
                     else
                     {
-                        value = Convert.ChangeType(value, propertyType);
+                        value = Enum.ToObject(propertyType, value);
                     }   
                 }
                 else
@@ -185,9 +184,14 @@ namespace Melnotro.Infrastructure.Extensions
                     throw new Exception(string.Format("Can not set property {0} on type {1}", propertyPath, obj.GetType()));
                 }
 
-                // Unlike the read path, the named property before the bracket is not read here;
-                // the key is applied to obj itself. "A.B[1]" sets index 1 on the object at "A",
-                // not on its property B.
+                // As on the read path, the named property before the bracket is read first and
+                // the key is applied to its value. "A.B[1]" sets index 1 on property B of the
+                // object at "A".
+                obj = obj.GetPropertyValue(propertyPath.Remove(bracketStart));
+                if (obj == null)
+                {
+                    throw new ArgumentException("Some property of path " + propertyPath + " has null value", nameof(obj));
+                }
                 var key = propertyPath.Substring(bracketStart + 1, bracketEnd - bracketStart - 1);
                 var dictAdapter = DictionaryTypeAdapter.TryCreateForType(obj.GetType());
                 if (dictAdapter != null)
@@ -244,9 +248,10 @@ namespace Melnotro.Infrastructure.Extensions
             {
                 throw new ArgumentNullException(nameof(localizationProvider));
             }
-            // Value-type members are wrapped in a Convert node by Func<T, object>, so they fail
-            // this check.
-            var memberEx = memberAccessor.Body as MemberExpression;
+            // Value-type members are wrapped in a Convert node by Func<T, object>, which is
+            // unwrapped before this check.
+            var body = memberAccessor.Body.NodeType == ExpressionType.Convert ? ((UnaryExpression)memberAccessor.Body).Operand : memberAccessor.Body;
+            var memberEx = body as MemberExpression;
             if(memberEx == null)
             {
                 throw new ArgumentException("MemberExpression expected", nameof(memberAccessor));

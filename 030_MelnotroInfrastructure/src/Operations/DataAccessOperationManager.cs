@@ -187,8 +187,10 @@ namespace Melnotro.Infrastructure.Operations
                 OperationScope operationScope = new OperationScope(this, accessScope, operationName, args: null, operationContext: operationContext, readerExitLockAction: readerExitLockAction);
                 try
                 {
-                    // Only the per-call enter hook is awaited here. It runs after the scope
-                    // exists, so it can read the operation id and context from it.
+                    // The manager-wide enter hook is awaited first, then the per-call one. They run
+                    // after the scope exists, so they can read the operation id and context from it.
+                    if (this.readerEnterLockActionAsync != null)
+                        await this.readerEnterLockActionAsync(operationScope, cancellationToken);
                     if (readerEnterLockActionAsync != null)
                         await readerEnterLockActionAsync(operationScope, cancellationToken);
                     // On success, ownership of the lock passes to the returned scope, and the
@@ -241,6 +243,8 @@ namespace Melnotro.Infrastructure.Operations
                 {
                     // A failing or cancelled enter hook sends control to the catch below, so no
                     // scope escapes while its lock is still held.
+                    if (this.readerEnterLockActionAsync != null)
+                        await this.readerEnterLockActionAsync(operationScope, cancellationToken);
                     if (readerEnterLockActionAsync != null)
                         await readerEnterLockActionAsync(operationScope, cancellationToken);
                     return operationScope;
@@ -290,8 +294,10 @@ namespace Melnotro.Infrastructure.Operations
           OperationScope operationScope = new OperationScope(this, accessScope, operationName, args: null, operationContext: operationContext, writerExitLockAction: writerExitLockAction);
           try
           {
-            // The enter hook receives the caller's token, so a cancellation here unwinds through
+            // The enter hooks receive the caller's token, so a cancellation here unwinds through
             // the catch blocks and releases the lock.
+            if (this.writerEnterLockActionAsync != null)
+              await this.writerEnterLockActionAsync(operationScope, cancellationToken);
             if (writerEnterLockActionAsync != null)
               await writerEnterLockActionAsync(operationScope, cancellationToken);
             return operationScope;
@@ -341,6 +347,8 @@ namespace Melnotro.Infrastructure.Operations
           OperationScope<TArgs> operationScope = new OperationScope<TArgs>(this, accessScope, operationName, args, operationContext, writerExitLockAction: writerExitLockAction);
           try
           {
+            if (this.writerEnterLockActionAsync != null)
+              await this.writerEnterLockActionAsync(operationScope, cancellationToken);
             if (writerEnterLockActionAsync != null)
               await writerEnterLockActionAsync(operationScope, cancellationToken);
             return operationScope;
@@ -386,8 +394,10 @@ namespace Melnotro.Infrastructure.Operations
                 OperationScope operationScope = new OperationScope(this, accessScope, operationName, args: null, operationContext: operationContext, readerExitLockAction: readerExitLockAction);
                 try
                 {
-                    // The enter hook is awaited after the context exists, so any tracing it does
+                    // The enter hooks are awaited after the context exists, so any tracing they do
                     // can include the context.
+                    if (this.readerEnterLockActionAsync != null)
+                        await this.readerEnterLockActionAsync(operationScope, cancellationToken);
                     if (readerEnterLockActionAsync != null)
                         await readerEnterLockActionAsync(operationScope, cancellationToken);
                     return operationScope;
@@ -434,6 +444,8 @@ namespace Melnotro.Infrastructure.Operations
                 OperationScope<TArgs> operationScope = new OperationScope<TArgs>(this, accessScope, operationName, args, operationContext, readerExitLockAction);
                 try
                 {
+                    if (this.readerEnterLockActionAsync != null)
+                        await this.readerEnterLockActionAsync(operationScope, cancellationToken);
                     if (readerEnterLockActionAsync != null)
                         await readerEnterLockActionAsync(operationScope, cancellationToken);
                     return operationScope;
@@ -479,8 +491,10 @@ namespace Melnotro.Infrastructure.Operations
           OperationScope operationScope = new OperationScope(this, accessScope, operationName, args: null, operationContext: operationContext, writerExitLockAction: writerExitLockAction);
           try
           {
-            // Cancellation or a failure in this hook disposes the new scope, which runs the exit
+            // Cancellation or a failure in these hooks disposes the new scope, which runs the exit
             // hooks before the error propagates.
+            if (this.writerEnterLockActionAsync != null)
+              await this.writerEnterLockActionAsync(operationScope, cancellationToken);
             if (writerEnterLockActionAsync != null)
               await writerEnterLockActionAsync(operationScope, cancellationToken);
             return operationScope;
@@ -528,8 +542,10 @@ namespace Melnotro.Infrastructure.Operations
           OperationScope<TArgs> operationScope = new OperationScope<TArgs>(this, accessScope, operationName, args, operationContext, writerExitLockAction: writerExitLockAction);
           try
           {
-            // Any exception from the enter hook reaches the caller only after the scope and its
+            // Any exception from an enter hook reaches the caller only after the scope and its
             // lock have been disposed.
+            if (this.writerEnterLockActionAsync != null)
+              await this.writerEnterLockActionAsync(operationScope, cancellationToken);
             if (writerEnterLockActionAsync != null)
               await writerEnterLockActionAsync(operationScope, cancellationToken);
             return operationScope;

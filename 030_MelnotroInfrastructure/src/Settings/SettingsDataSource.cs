@@ -209,7 +209,7 @@ namespace Melnotro.Infrastructure.Settings
 			var dataType = SerializationHelper.TypeFromString(sectionDto.DataType);
 			// The section is built as SettingsSection<T> for the stored type so that typed
 			// GetSection casts succeed.
-			var section = (SettingsSection)Activator.CreateInstance(typeof(SettingsSection<>).MakeGenericType(dataType), sectionDto.Id);
+			var section = (SettingsSection)Activator.CreateInstance(typeof(SettingsSection<>).MakeGenericType(dataType ?? typeof(object)), sectionDto.Id);
 			section.Version = sectionDto.Version;
 
 			if (dataType == null)

@@ -94,8 +94,8 @@ namespace Melnotro.Infrastructure.Threading
         public async Task<IReadOnlyAccessScope> ReadOnlyAccessAsync(object context = null, CancellationToken cancellationToken = default, string operationId = null, Func<IDataAccessManagerScope, CancellationToken, Task> readerEnterLockActionAsync = null, Action<IDataAccessManagerScope> readerExitLockAction = null)
         {
             operationId = operationId ?? RuntimeUtils.GenerateId().ToString();
-            // The linked source is not disposed by this method.
-            var cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(cts.Token, cancellationToken);
+            // The linked source is disposed when this method returns.
+            using var cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(cts.Token, cancellationToken);
             // The caller's context is kept on the access scope, not passed to the lock scope.
             var lockContext = await rwlock.EnterReadLockAsync(operationId, cancellationToken: cancellationTokenSource.Token);
             var scope = new ReadOnlyAccessScope(readOnlyAccesor(data), data, lockContext, context, readerExitLockAction: s =>
@@ -138,7 +138,7 @@ namespace Melnotro.Infrastructure.Threading
         public async Task<IAccessScope> AccessAsync(object context = null, CancellationToken cancellationToken = default, string operationId = null, Func<IDataAccessManagerScope, CancellationToken, Task> writerEnterLockActionAsync = null, Action<IDataAccessManagerScope> writerExitLockAction = null)
         {
             operationId = operationId ?? RuntimeUtils.GenerateId().ToString();
-            var cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(cts.Token, cancellationToken);
+            using var cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(cts.Token, cancellationToken);
             var lockContext = await rwlock.EnterWriteLockAsync(operationId, cancellationToken: cancellationTokenSource.Token);
             // The writer exit hooks are combined into one action and kept on the scope, run when
             // it is disposed.
@@ -356,6 +356,7 @@ namespace Melnotro.Infrastructure.Threading
             // Explicit interface implementation of each type contravariant/covariant type specific methods
             IAccessScope IAccessScope.Clone(object context, Action<IAccessScope> writerExitLockAction) => Clone(context, writerExitLockAction);
             IReadOnlyAccessScope IAccessScope.DowngradeToReadOnly(Action<IReadOnlyAccessScope> readerExitLockAction) => DowngradeToReadOnly(readerExitLockAction);
+            IDataAccessManagerScope IDataAccessManagerScope.DowngradeToReadOnly(Action<IDataAccessManagerScope> readerExitLockAction) => DowngradeToReadOnly(readerExitLockAction);
         }
     }
 }

@@ -213,17 +213,10 @@ namespace Melnotro.Infrastructure.Threading
                 // continuation inline.
                 try
                 {
-                    if (task.CancellationToken.IsCancellationRequested)
-                    {
-                        // A cancelled waiter is still counted; its slot is held until someone
-                        // disposes a scope, which never happens for a cancelled task, so the count
-                        // stays raised.
-                        task.TaskCompletionSource.SetCanceled();
-                    }
-                    else
-                    {
-                        task.TaskCompletionSource.SetResult(new LockScope(this, task.IsWriter, task.WaitingOperationId, task.UserContext, readerExitLockAction: task.ReaderExitLockAction, writerExitLockAction: task.WriterExitLockAction));
-                    }
+                    // A cancelled waiter is still counted, so it is handed its scope too; the
+                    // awaiting call sees the cancellation and disposes the scope, which frees the
+                    // slot.
+                    task.TaskCompletionSource.SetResult(new LockScope(this, task.IsWriter, task.WaitingOperationId, task.UserContext, readerExitLockAction: task.ReaderExitLockAction, writerExitLockAction: task.WriterExitLockAction));
                 }
                 catch
                 { }
@@ -238,16 +231,16 @@ namespace Melnotro.Infrastructure.Threading
             var result = new List<LockTaskHolder>();
 
             // Nothing is released while a writer is active. Otherwise, with no readers left, one
-            // writer is taken; else every queued reader is released together. Example: two readers
-            // and one writer queued behind a leaving writer release both readers, and the writer
-            // waits for them.
+            // writer is taken; else, once no writer is queued, every queued reader is released together. Example: two readers
+            // and one writer queued behind a leaving writer: the writer is taken first, and both
+            // readers are released when it leaves.
             if (activeWriters == 0)
             {
                 if (activeReaders == 0 && waitingWriters.Count > 0)
                 {
                     result.Add(waitingWriters.Dequeue());
                 }
-                else
+                else if (waitingWriters.Count == 0)
                 {
                     while (waitingReaders.Count > 0)
                     {
@@ -272,6 +265,7 @@ namespace Melnotro.Infrastructure.Threading
                 if (activeReaders == 1 && activeWriters == 0)
                 {
                     readerExitLockAction?.Invoke(lockScope);
+                    lockScope.ReaderExitLockAction?.Invoke(lockScope);
                     activeReaders--;
                     activeWriters++;
                     activeWriterOperationId = lockScope.OperationId;
@@ -306,6 +300,7 @@ namespace Melnotro.Infrastructure.Threading
             lock (publicLock)
             {
                 writerExitLockAction?.Invoke(lockScope);
+                lockScope.WriterExitLockAction?.Invoke(lockScope);
                 // The slot stays held across the change, so no waiters are woken here.
                 activeWriters--;
                 if (activeWriters == 0)

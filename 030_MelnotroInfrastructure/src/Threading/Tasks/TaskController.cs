@@ -91,7 +91,7 @@ namespace Melnotro.Infrastructure.Threading.Tasks
 					var task = Desc.TaskFactory(Cts.Token, Progress, Desc.Args);
 					task.Wait();
 
-					if (task.GetType().IsGenericType)
+					if (task.GetType().IsGenericType && task.GetType().GetProperty("Result")?.PropertyType.Name != "VoidTaskResult")
 					{
 						Result = task.GetPropertyValue("Result");
 					}
@@ -138,7 +138,11 @@ namespace Melnotro.Infrastructure.Threading.Tasks
 				throw new InvalidOperationException($"Invalid task state for cancel ({Desc.Id}:{Progress.Status})");
 			}
 
-			Progress.SetStatus(ProgressStatus.Canceling, DateTime.UtcNow);
+			if (Progress.Status == ProgressStatus.Running)
+			{
+				Progress.SetStatus(ProgressStatus.Canceling, DateTime.UtcNow);
+			}
+
 			CancelCts.Cancel(true);
 		}
 

@@ -59,22 +59,35 @@ namespace Melnotro.Infrastructure.Transactions
         {
             try
             {
-                // Interlocked keeps the counter consistent, but outerScope itself is assigned
-                // without synchronization.
-                scope.Level = Interlocked.Increment(ref this.level);
-                if (scope.Level == 0)
+                try
                 {
-                    this.outerScope = scope;
-                    // Blocks on the async hook; a hook that needs the current synchronization
-                    // context can deadlock here.
-                    this.OnOuterScopeEnterAsync(scope, CancellationToken.None).Wait();
+                    // Interlocked keeps the counter consistent, but outerScope itself is assigned
+                    // without synchronization.
+                    scope.Level = Interlocked.Increment(ref this.level);
+                    if (scope.Level == 0)
+                    {
+                        this.outerScope = scope;
+                        // Blocks on the async hook; a hook that needs the current synchronization
+                        // context can deadlock here.
+                        this.OnOuterScopeEnterAsync(scope, CancellationToken.None).Wait();
+                    }
+                }
+                finally
+                {
+                    // Runs in finally so the per-scope enter hook fires even if the outer hook threw,
+                    // after the level was already raised.
+                    this.OnScopeEnterAsync(scope, CancellationToken.None).Wait();
                 }
             }
-            finally
+            catch
             {
-                // Runs in finally so the per-scope enter hook fires even if the outer hook threw,
-                // after the level was already raised.
-                this.OnScopeEnterAsync(scope, CancellationToken.None).Wait();
+                // The scope is not returned to the caller, so undo its entry here.
+                if (this.outerScope == scope)
+                {
+                    this.outerScope = null;
+                }
+                Interlocked.Decrement(ref this.level);
+                throw;
             }
         }
 

@@ -88,13 +88,13 @@ namespace Melnotro.Infrastructure.Data.Repositories
             }
 
             /// <summary>
-            /// Returning the inner expression makes the walk run from outermost member inward. The
-            /// chain is reversed afterwards.
+            /// Visiting the inner expression after adding the member makes the walk run from
+            /// outermost member inward. The chain is reversed afterwards.
             /// </summary>
             protected override Expression VisitMember(MemberExpression node)
             {
                 AddMember(node.Member);
-                return node.Expression;
+                return Visit(node.Expression);
             }
 
             protected override Expression VisitMethodCall(MethodCallExpression node)
@@ -244,13 +244,14 @@ namespace Melnotro.Infrastructure.Data.Repositories
 
         /// <summary>
         /// Only leaves produce lambdas, one per leaf. Inner nodes contribute only through the paths
-        /// of their leaves.
+        /// of their leaves. With scalarOnly, collection children are dropped first.
         /// </summary>
         public IEnumerable<Expression<Func<TRoot, object>>> AsLambdas<TRoot>(bool scalarOnly = false)
         {
-            if (children.Any())
+            var included = children.Where(x => !scalarOnly || !x.IsCollection).ToList();
+            if (included.Any())
             {
-                return children.SelectMany(x => x.AsLambdas<TRoot>(scalarOnly));
+                return included.SelectMany(x => x.AsLambdas<TRoot>(scalarOnly));
             }
 
             var lambdaList = ToLambdaList();

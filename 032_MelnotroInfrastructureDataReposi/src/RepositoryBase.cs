@@ -695,7 +695,7 @@ namespace Melnotro.Infrastructure.Data.Repositories
                     }
                 }
             }
-            return data;
+            return await PostProcessDataQuery(operationScope, data, cancellationToken);
         }
 
         /// <summary>

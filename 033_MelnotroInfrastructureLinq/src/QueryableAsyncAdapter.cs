@@ -110,11 +110,13 @@ namespace Melnotro.Infrastructure.Linq
                 throw new ArgumentException("Invalid expression", nameof(expression));
 
             // Create and initialize the new type.
-            return (IQueryable)Activator.CreateInstance(typeof(QueryableAsyncAdapter<>).MakeGenericType(elementType),
+            var query = (QueryableAsyncAdapter)Activator.CreateInstance(typeof(QueryableAsyncAdapter<>).MakeGenericType(elementType),
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
                 null,
                 new object[] { Source, ExecuteQueryHandler, GetEnumeratorHandler, expression },
                 null);
+            query.QueryContext = QueryContext;
+            return query;
         }
 
         /// <summary>
@@ -127,7 +129,9 @@ namespace Melnotro.Infrastructure.Linq
             if (!(elementType != null && typeof(TElement).IsAssignableFrom(elementType)))
                 throw new ArgumentException("Invalid expression", nameof(expression));
 
-            return new QueryableAsyncAdapter<TElement>(Source, ExecuteQueryHandler, GetEnumeratorHandler, expression);
+            var query = new QueryableAsyncAdapter<TElement>(Source, ExecuteQueryHandler, GetEnumeratorHandler, expression);
+            query.QueryContext = QueryContext;
+            return query;
         }
 
         /// <summary>
@@ -295,9 +299,11 @@ namespace Melnotro.Infrastructure.Linq
                             if (p.ParameterType == typeof(CancellationToken))
                                 return cancellationToken;
                             var constAssignment = methodCall.Arguments[i] as ConstantExpression;
-                            // Constants are passed by value; any other argument is passed as the
-                            // expression node itself, which only suits parameters typed as
-                            // expressions.
+                            // Constants are passed by value and quoted lambdas as the lambda; any
+                            // other argument is passed as the expression node itself, which only
+                            // suits parameters typed as expressions.
+                            if (methodCall.Arguments[i].NodeType == ExpressionType.Quote)
+                                return ((UnaryExpression)methodCall.Arguments[i]).Operand;
                             return constAssignment != null ? constAssignment.Value : methodCall.Arguments[i];
                         }).ToArray();
 
@@ -330,6 +336,8 @@ namespace Melnotro.Infrastructure.Linq
                                 if (p.ParameterType == typeof(CancellationToken))
                                     return cancellationToken;
                                 var constAssignment = methodCall2.Arguments[i] as ConstantExpression;
+                                if (methodCall2.Arguments[i].NodeType == ExpressionType.Quote)
+                                    return ((UnaryExpression)methodCall2.Arguments[i]).Operand;
                                 return constAssignment != null ? constAssignment.Value : methodCall2.Arguments[i];
                             }).ToArray();
 

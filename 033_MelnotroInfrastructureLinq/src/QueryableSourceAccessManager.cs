@@ -137,10 +137,12 @@ namespace Melnotro.Infrastructure.Linq
                         var gm = typeof(IQueryProvider).MakeGenericMethod( nameof(IQueryProvider.CreateQuery),1, method.GetGenericArguments()[0]);
                         var queryable = gm.Invoke(source.Provider, new object[] {methodCall.Arguments[0]});
 
-                        // Argument 0 becomes the rebuilt queryable; every other argument must be a
-                        // ConstantExpression or the cast throws.
+                        // Argument 0 becomes the rebuilt queryable; quoted lambdas are passed as
+                        // their lambda and every other argument must be a ConstantExpression.
                         var args = methodCall.Arguments.Select(
-                            (x, i) => i == 0 ? queryable : ((ConstantExpression) x).Value).ToArray();
+                            (x, i) => i == 0 ? queryable
+                                : x.NodeType == ExpressionType.Quote ? ((UnaryExpression) x).Operand
+                                : ((ConstantExpression) x).Value).ToArray();
                         var ret = method.Invoke(null, args);
                         var task = ret as Task;
                         if (task != null)
@@ -152,17 +154,29 @@ namespace Melnotro.Infrastructure.Linq
                         }
                         else
                         {
-                            result = (TResult)ret;
+                            result = Materialize((TResult)ret);
                         }
                     }
                     else
                     {
-                        result = source.Provider.Execute<TResult>(queryExpression);
+                        result = Materialize(source.Provider.Execute<TResult>(queryExpression));
                     }
                 }
             });
            
             return result;
+        }
+
+        private static TResult Materialize<TResult>(TResult value)
+        {
+            var type = typeof(TResult);
+            if (value == null || !type.IsGenericType || type.GetGenericTypeDefinition() != typeof(IEnumerable<>))
+            {
+                return value;
+            }
+            var toList = typeof(Enumerable).GetMethod(nameof(Enumerable.ToList))
+                .MakeGenericMethod(type.GetGenericArguments()[0]);
+            return (TResult)toList.Invoke(null, new object[] { value });
         }
     }
 }

@@ -93,24 +93,25 @@ namespace Melnotro.Infrastructure.Wpf
         public void RemoveServices(IEnumerable<IViewLayoutService> services)
         {
             bool bChanged = false;
+            var removed = new List<IViewLayoutService>();
             foreach (var service in services)
             {
                 if (serviceCollection.Remove(service))
                 {
                     DetachService(service);
+                    removed.Add(service);
                     bChanged = true;
                 }
             }
 
             if (bChanged)
             {
-                // This reports on the services that are still registered, not on the ones just
-                // removed. A path that only the removed services used gets no notification, and if
-                // nothing remains nothing is raised.
-                foreach (var fvp in Services.OfType<IViewModel>().Select(vm => vm.FullViewPath).Distinct())
+                // This reports on the services just removed: one notification per distinct parent
+                // path, plus a single null-path notification if any of them is not a view model.
+                foreach (var fvp in removed.OfType<IViewModel>().Select(vm => vm.FullViewPath).Distinct())
                     this.OnViewModelCollectionChanged(fvp, null);
 
-                if (Services.Any(p => !(p is IViewModel)))
+                if (removed.Any(p => !(p is IViewModel)))
                     this.OnViewModelCollectionChanged(null, null);
             }
         }

@@ -126,6 +126,12 @@ namespace Melnotro.Infrastructure.Wpf.Controls
                 notifyCollectionChanged.CollectionChanged += Conflicts_CollectionChanged;
             }
 
+            foreach (var item in this.ConflictItems)
+            {
+                conflictSelectedOptionPropertyDescriptor.RemoveValueChanged(item, ConflictSelectedOption_Changed);
+                conflictSelectedOptionPropertyDescriptor.AddValueChanged(item, ConflictSelectedOption_Changed);
+            }
+
             // Returns null when the control is not inside a window. In that case no bindings are
             // attached and the commands stay ungated.
             this.window = Window.GetWindow(this);
@@ -156,6 +162,11 @@ namespace Melnotro.Infrastructure.Wpf.Controls
             if (notifyCollectionChanged != null)
             {
                 notifyCollectionChanged.CollectionChanged -= Conflicts_CollectionChanged;
+            }
+
+            foreach (var item in this.ConflictItems)
+            {
+                conflictSelectedOptionPropertyDescriptor.RemoveValueChanged(item, ConflictSelectedOption_Changed);
             }
 
             if (this.window != null)
@@ -210,7 +221,7 @@ namespace Melnotro.Infrastructure.Wpf.Controls
             // Matches items to conflicts by reference, so equal but distinct conflict objects get
             // separate items. New items are watched for SelectedOption changes, and removed items
             // are unwatched, so a dropped item no longer updates the map.
-            this.ConflictItems.SynchronizeWith(this.Conflicts,
+            this.ConflictItems.SynchronizeWith(this.Conflicts ?? Enumerable.Empty<IConflict>(),
                 (src, dst) => object.ReferenceEquals(src, dst.Conflict),
                 src => new ConflictResolveOptionSelector { Conflict = src },
                 null,
@@ -219,8 +230,8 @@ namespace Melnotro.Infrastructure.Wpf.Controls
                 null,
                 dst => conflictSelectedOptionPropertyDescriptor.RemoveValueChanged(dst, ConflictSelectedOption_Changed));
 
-            // Throws if Conflicts is null, because All is called on it directly.
-            this.CanCancel = this.Conflicts.All(x => x.CanCancel);
+            // A null Conflicts is treated as an empty sequence.
+            this.CanCancel = this.Conflicts == null || this.Conflicts.All(x => x.CanCancel);
         }
 
         private void ConflictSelectedOption_Changed(object sender, EventArgs e)
@@ -241,7 +252,7 @@ namespace Melnotro.Infrastructure.Wpf.Controls
         /// </summary>
         private void CanOkExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = this.SelectedOptions.All(x => x.Value != null && !(x.Value is ICancelResolveOption));
+            e.CanExecute = this.SelectedOptions == null || this.SelectedOptions.All(x => x.Value != null && !(x.Value is ICancelResolveOption));
             e.Handled = true;
         }
 

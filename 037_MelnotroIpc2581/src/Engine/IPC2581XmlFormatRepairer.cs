@@ -13,8 +13,8 @@ namespace Melnotro.Ipc2581.Engine
 			{
 				using (TextReader reader = new StreamReader(toFix))
 				{
-					// ReadLine strips line endings and Write adds none back, so the output is one
-					// line; a boolean value split across lines would not be matched.
+					// ReadLine strips line endings and WriteLine adds one back after each line;
+					// a boolean value split across lines would not be matched.
 					while (true)
 					{
 						string line = reader.ReadLine();
@@ -25,7 +25,7 @@ namespace Melnotro.Ipc2581.Engine
 						}
 
 						line = BooleanToLowCase(line);
-						writer.Write(line);
+						writer.WriteLine(line);
 					}
 				}
 

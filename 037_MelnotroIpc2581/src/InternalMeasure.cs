@@ -91,7 +91,7 @@ namespace Melnotro.Ipc2581
 
         public static InternalMeasure operator *(InternalMeasure first, InternalMeasure second)
         {
-            return new InternalMeasure(first.melnotroInternalValue * second.melnotroInternalValue);
+            return new InternalMeasure(checked(first.melnotroInternalValue * second.melnotroInternalValue));
         }
 
         public static InternalMeasure operator *(InternalMeasure first, double multiplier)

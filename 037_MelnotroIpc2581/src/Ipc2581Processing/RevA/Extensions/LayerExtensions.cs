@@ -56,7 +56,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
 					function = layerFunctionType.SILKSCREEN;
 					break;
 				case BoardLayerType.Dielectric:
-					function = layerFunctionType.CONDUCTOR;
+					function = layerFunctionType.DIELCORE;
 					break;
 
 				case BoardLayerType.Signal:

@@ -67,9 +67,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string origination {
             get {
-                // Written back with the current culture's default format, so the text produced can
-                // differ from the text that was read.
-                return this.originationField.ToString();
+                // Written back in the schema date-time format, independent of the current culture.
+                return System.Xml.XmlConvert.ToString(this.originationField, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
             }
             set {
 
@@ -104,7 +103,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string lastChange {
             get {
-                return this.lastChangeField.ToString();
+                return System.Xml.XmlConvert.ToString(this.lastChangeField, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
             }
             set {
 

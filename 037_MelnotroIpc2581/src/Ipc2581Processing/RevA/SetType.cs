@@ -33,6 +33,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         
         private string toolIdRefField;
         
+        private SetElementItemsChoiceType[] setElementItemsElementNameField;
+        
         /// <summary>
         /// Several element names map to the same type (FiducialType, object), so the serializer
         /// needs the choice identifier to pick the name.
@@ -70,15 +72,20 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         }
         
         /// <summary>
-        /// Derived from Items on each read: the runtime type name with "Type" removed is parsed as
-        /// an enum member, e.g. PadType gives Pad. The setter discards input, so on reading XML the
-        /// element names are not kept.
+        /// Returns the names last set when they match Items in length; otherwise derived from Items:
+        /// the runtime type name with "Type" removed is parsed as an enum member, e.g. PadType gives
+        /// Pad. Element names set on reading XML are kept.
         /// </summary>
         [System.Xml.Serialization.XmlIgnore]
         public SetElementItemsChoiceType[] SetElementItemsElementName
         {
             get
             {
+                if (this.setElementItemsElementNameField != null && Items != null
+                    && this.setElementItemsElementNameField.Length == Items.Length)
+                {
+                    return this.setElementItemsElementNameField;
+                }
                 // Items must not be null here, or the query throws when enumerated.
                 var rs = from e in Items select e;
                 var result = rs.Select(e =>
@@ -94,7 +101,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
                 });
                 return result.ToArray();
             }
-            set { }
+            set { this.setElementItemsElementNameField = value; }
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute("net")]

@@ -7,10 +7,9 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA {
         ASSEMBLY,
         BOARD_OUTLINE,
         /// <summary>
-        /// This maps to the same XML value as BOARD_OUTLINE, so both members write BOARD_OUTLINE;
-        /// the serializer may reject two members sharing one value.
+        /// This maps to its own XML value BOARDOUTLINE, distinct from BOARD_OUTLINE.
         /// </summary>
-        [System.Xml.Serialization.XmlEnumAttribute("BOARD_OUTLINE")]
+        [System.Xml.Serialization.XmlEnumAttribute("BOARDOUTLINE")]
         BOARDOUTLINE,
         CAPACITIVE,
         COATINGCOND,

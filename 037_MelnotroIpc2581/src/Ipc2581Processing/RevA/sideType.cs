@@ -11,9 +11,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA {
         ALL,
         NONE,
         /// <summary>
-        /// INNER shares INTERNAL's numeric value, so INNER and INTERNAL compare equal, and which
-        /// name is written is not fixed by this code.
+        /// INNER has its own numeric value, distinct from INTERNAL.
         /// </summary>
-        INNER = INTERNAL,
+        INNER,
     }
 }

@@ -46,10 +46,10 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Data
         public DictionaryColorType DictionaryColor { get; set; }
         
         /// <summary>
-        /// The element name EntryFirmware differs from the property name; readers match on the
+        /// The element name DictionaryFirmware matches the property name; readers match on the
         /// element name.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("EntryFirmware")]
+        [System.Xml.Serialization.XmlElementAttribute("DictionaryFirmware")]
         public DictionaryFirmwareType DictionaryFirmware { get; set; }
     }
 }

@@ -904,7 +904,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Data
         [XmlEnum("PASTEMASK")]
         Pastemask,
 
-        [XmlEnum("Pin")]
+        [XmlEnum("PIN")]
         Pin,
 
         [XmlEnum("PLANE")]
@@ -972,7 +972,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Data
         [XmlEnum("ROUND")]
         Round,
 
-        [XmlEnum("SQUIRE")]
+        [XmlEnum("SQUARE")]
         Squire,
     }
     

@@ -806,7 +806,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Data {
     
     public class HexagonType {
         
-        [System.Xml.Serialization.XmlAttributeAttribute("lenght")]
+        [System.Xml.Serialization.XmlAttributeAttribute("length")]
         public double Length {
             get;
             set;

@@ -148,7 +148,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent
             try
             {
                 //Get the objects from component.
-                TObjectSet objectSet = new TObjectSet { TObjectId.ePadObject, TObjectId.eComponentBodyObject, TObjectId.eTrackObject };
+                TObjectSet objectSet = new TObjectSet { TObjectId.ePadObject, TObjectId.eComponentBodyObject, TObjectId.eTrackObject, TObjectId.eArcObject, TObjectId.ePolyObject, TObjectId.eFillObject };
 
                 // The filter is added twice: once as the object set and once in its transport mask
                 // form.
@@ -169,7 +169,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.BoardComponent
                     }
                     else
                     {
-                        // Tracks that are not on either overlay layer are left out entirely.
+                        // Primitives that are not on either overlay layer are left out entirely.
                         var layer = pcbObject.GetState_Layer();
 
                         if (layer == TV6_Layer.eV6_TopOverlay)

@@ -82,11 +82,14 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
                         IPCB_GeometricPolygon expandedPolygon = contourMaker.MakeContour(ipcbRegion, pair.Value.MelnotroInternalValue, layer.Tv6Type);
                         List<Region> expandedRegion = Region.Parse(expandedPolygon);
 
-                        // Only the first parsed expanded region is kept; an empty parse result
-                        // throws here.
-                        BoardPolygon bPolygon = new BoardPolygon(Net.Parse(ipcbRegion), new SinglelayerPlacement<BoardLayer, Region>((BoardLayer)expandedLayer, expandedRegion[0]));
-                        returnList.Add(bPolygon);
-                        if (isNeedToBeAddedToLayer) expandedLayer.Primitives.Add(bPolygon);
+                        // Every parsed expanded region is kept; an empty parse result adds
+                        // nothing.
+                        foreach (Region expanded in expandedRegion)
+                        {
+                            BoardPolygon bPolygon = new BoardPolygon(Net.Parse(ipcbRegion), new SinglelayerPlacement<BoardLayer, Region>((BoardLayer)expandedLayer, expanded));
+                            returnList.Add(bPolygon);
+                            if (isNeedToBeAddedToLayer) expandedLayer.Primitives.Add(bPolygon);
+                        }
                     }
                 }
             }

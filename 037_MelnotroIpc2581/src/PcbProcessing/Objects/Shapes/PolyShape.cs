@@ -304,7 +304,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Shapes
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return contourSegments.Sum(e => e.GetHashCode());
+			return contourSegments.GetSequenceHashCode();
 		}
 
 		public override string ToString()

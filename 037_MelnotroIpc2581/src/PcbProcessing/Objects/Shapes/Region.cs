@@ -109,17 +109,18 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Shapes
 				}
 			}
 
-			// Outlines that fail to close are dropped, so result can be shorter than contours.
-			var result = new List<Region>(contours
-			.Select(PolyShape.Parse)
-			.Where(x => x != null)
-			.Select(x => new Region(x)));
+			// Outlines that fail to close are dropped together with their contours.
+			var parsedContours = contours
+			.Select(c => new { Contour = c, Shape = PolyShape.Parse(c) })
+			.Where(p => p.Shape != null)
+			.ToList();
+			contours = parsedContours.Select(p => p.Contour).ToList();
+			var result = new List<Region>(parsedContours.Select(p => new Region(p.Shape)));
 
 			PCB.IPCB_ContourUtilities ipcbContourUtilities = PCB.GlobalVars.PCBServer.PCBContourUtilities();
 
 			var index = 0;
-			// Pairs each region with contours by index, which lines up only when no outline was
-			// dropped.
+			// Pairs each region with its contour by index.
 			foreach (var contour in result)
 			{
 				var contourObject = contours[index++];

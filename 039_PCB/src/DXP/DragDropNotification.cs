@@ -6,10 +6,10 @@ namespace DXP
     public class DragDropNotification : BaseNotification
     {
         /// <summary>
-        /// The drag object is passed straight to the base class rather than wrapped in
-        /// DataForDragDropNotification.
+        /// The drag object is wrapped in DataForDragDropNotification before being passed
+        /// to the base class.
         /// </summary>
         public DragDropNotification(Int32 argCode, IDragDropObject argDragDropObject)
-            : base("melnotro.dxp.dragdrop", argCode, argDragDropObject) { }
+            : base("melnotro.dxp.dragdrop", argCode, new DataForDragDropNotification(argDragDropObject)) { }
     }
 }

@@ -23,10 +23,12 @@ namespace DXP
             ctrl = argControl;
             // Reading Handle forces the native window to be created now.
             handle = ctrl == null ? IntPtr.Zero : ctrl.Handle;
-            // argControl is dereferenced here even though ctrl was checked for null above, so a
-            // null control throws at this point.
-            argControl.GotFocus += new System.EventHandler(this.GotFocus);
-            argControl.SizeChanged += new System.EventHandler(this.SizeChanged);
+            // Events are attached only when a control is given.
+            if (argControl != null)
+            {
+                argControl.GotFocus += new System.EventHandler(this.GotFocus);
+                argControl.SizeChanged += new System.EventHandler(this.SizeChanged);
+            }
         }
 
         public IntPtr Handle

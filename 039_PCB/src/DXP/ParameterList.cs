@@ -132,8 +132,8 @@ namespace DXP
         public bool GetParameterValueAsDouble(string name, ref double value)
         {
             var valueString = string.Empty;
-            // Parses with the current culture, not the fixed "." format used when writing.
-            if (!GetParameterAsString(name, ref valueString) || !double.TryParse(valueString, out var parsed))
+            // Parses with the same fixed "." format used when writing.
+            if (!GetParameterAsString(name, ref valueString) || !double.TryParse(valueString, NumberStyles.Float | NumberStyles.AllowThousands, NumberFormat, out var parsed))
             {
                 return false;
             }

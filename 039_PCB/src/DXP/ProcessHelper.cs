@@ -10,7 +10,7 @@ namespace DXP
 
     /// <summary>
     /// Starts a process, trying several UseShellExecute settings until one does not raise
-    /// Win32Exception.
+    /// Win32Exception or InvalidOperationException.
     /// </summary>
     public static class ProcessHelper
     {
@@ -78,6 +78,10 @@ namespace DXP
                 result = true;
             }
             catch (Win32Exception)
+            {
+                result = false;
+            }
+            catch (InvalidOperationException)
             {
                 result = false;
             }

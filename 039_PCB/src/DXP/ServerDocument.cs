@@ -565,7 +565,7 @@ namespace DXP
             {
                 // Returns early when this instance already holds either handle, so acquiring twice
                 // is a no-op.
-                if ((Path.GetFullPath(fileName) == string.Empty) || OwnsFile())
+                if (string.IsNullOrEmpty(fileName) || OwnsFile())
                 {
                     //'No filename or already acquired
                     return;

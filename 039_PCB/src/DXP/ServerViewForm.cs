@@ -27,7 +27,7 @@ public class ServerViewForm : FormWithHelp
                 // Claims every key so arrows and Tab reach this view rather than dialog
                 // navigation.
                 m.Result = (IntPtr)(DLGC_WANTARROWS | DLGC_WANTTAB | DLGC_WANTALLKEYS);
-                break;
+                return;
 
             case WM_SYSKEYDOWN:
                 Utils.ProcessKeyByClient((UInt16)(int)m.WParam);

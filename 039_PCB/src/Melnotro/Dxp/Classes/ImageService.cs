@@ -17,7 +17,7 @@ namespace Melnotro.Dxp.Classes
         private const string DocumentImagesPluginFolder = "DocumentImages";
         private const string ButtonsPluginFolder = "Buttons";
         private const string GraphicsFolder = "Graphics";
-        private const string HelpImagesPluginFolder = @"\Help\Images";
+        private const string HelpImagesPluginFolder = @"Help\Images";
         private const string PrefFolderIniFile = @"System\PrefFolder.ini";
         private readonly bool isInstallationPartitioned;
         private readonly string[] bmpFolders;
@@ -136,7 +136,11 @@ namespace Melnotro.Dxp.Classes
             {
                 if (locations.Contains(kvp.Key))
                 {
-                    if (CheckWithAllExtensions(Path.Combine(kvp.Value, fileName), out foundFileName))
+                    var candidate = Path.Combine(kvp.Value, fileName);
+                    foundFileName = candidate;
+                    if (Path.HasExtension(fileName) && File.Exists(candidate))
+                        return true;
+                    if (CheckWithAllExtensions(candidate, out foundFileName))
                         return true;
                 }
             }
@@ -152,7 +156,11 @@ namespace Melnotro.Dxp.Classes
                     {
                         if (locations.Contains(kvp.Key))
                         {
-                            if (CheckWithAllExtensions(Path.Combine(pluginFolderPath, kvp.Value, fileName), out foundFileName))
+                            var candidate = Path.Combine(pluginFolderPath, kvp.Value, fileName);
+                            foundFileName = candidate;
+                            if (Path.HasExtension(fileName) && File.Exists(candidate))
+                                return true;
+                            if (CheckWithAllExtensions(candidate, out foundFileName))
                                 return true;
                         }
                     }

@@ -1594,7 +1594,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                                     Value = compType.CompanyComponentId
                                 }
                             },
-                            Occur = ALU_SearchConditionOccur.aluocMUST
+                            Occur = ALU_SearchConditionOccur.aluocSHOULD
                         });
                 }
 
@@ -1936,6 +1936,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
             var visitedProjectIds = visitedProjects.Select(p => p.ID).ToList();
             foreach (var proj in maybeChildProjects)
             {
+                if (visitedProjects.Any(v => v.ID == proj.ID))
+                    continue;
+                visitedProjects.Add(proj);
                 List<ProjectData> childProjects;
                 try
                 {
@@ -1949,9 +1952,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                     // direct links of the current project.
                     childProjects = projectsClient.GetProjects().Where(p => links.Any(i => i.ChildItemGUID.Equals(p.GUID, StringComparison.InvariantCultureIgnoreCase))).Select(p => ProjectUtilities.FromDxpProject(p)).ToList();
                 }
-                // Projects already listed in visitedProjects are not added again from child
-                // results.
-                recprojects.AddRange(childProjects.Where(c => !visitedProjectIds.Contains(c.ID)));
+                // The project itself and projects already listed in visitedProjects or in this list
+                // are not added again from child results.
+                recprojects.AddRange(childProjects.Where(c => c.ID != projectId && !visitedProjectIds.Contains(c.ID) && !recprojects.Any(r => r.ID == c.ID)));
             }
             return recprojects;
         }

@@ -182,7 +182,8 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 
     public enum ALU_SearchConditionOccur
     {
-        aluocMUST
+        aluocMUST,
+        aluocSHOULD
     }
 
     public class ALU_SearchConditionTerm

@@ -713,7 +713,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                     meta.UncompressedChecksum = hash;
                     // The result of UploadFiles is ignored, and this method returns true in every
                     // case.
-                    meta.RelativePath = string.Format("{0}.PrjPcb", Path.GetExtension(Path.GetFileNameWithoutExtension(file.FullName)));
+                    meta.RelativePath = string.Format("{0}.PrjPcb", Path.GetFileNameWithoutExtension(file.FullName));
                     meta.CompressedChecksum = hash;
                 }
 

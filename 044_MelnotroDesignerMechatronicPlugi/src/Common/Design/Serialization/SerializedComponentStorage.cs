@@ -67,7 +67,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.Design.Serialization
                 var serializedComponents = JsonConvert.DeserializeObject<List<TSerializedComponent>>(fullJsonString.ToString(), serializerSettings);
                 return serializedComponents;
             }
-            catch (JsonReaderException e)
+            catch (JsonException e)
             {
                 errorHandlingService.Logger.Error("Failed to read serialized components, message " + e.Message);
                 isStorageCorrupted = true;

@@ -121,9 +121,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.UserControls
             Dispatcher = dispatcher;
             Resivions = new ObservableCollection<HistoryItemViewModel>();
             // The continuation runs on a pool thread, so InitialiseModels marshals its collection
-            // work to the dispatcher. t.Result rethrows if the load task failed.
+            // work to the dispatcher. A failed or cancelled load leaves the list empty.
             modelsLoadTask.ContinueWith(t =>
             {
+                if (t.Exception != null || t.IsCanceled)
+                {
+                    InitialiseModels(selectedRevision, new List<HistoryItemViewModel>());
+                    return;
+                }
                 InitialiseModels(selectedRevision, t.Result);
             });
         }

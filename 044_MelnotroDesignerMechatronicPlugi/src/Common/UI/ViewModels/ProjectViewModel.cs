@@ -458,7 +458,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.ViewModels
             var vm = new ChooseRevisionVM(this.modelsLoadTask, this.revision, this.projectsBrowserViewModel.Dispatcher);
             
             var dialog = new ChooseRevision(this.projectsBrowserViewModel.Owner, vm);
-            if (dialog.ShowDialog() == true)
+            if (dialog.ShowDialog() == true && vm.SelectedItem != null)
             {
                 // Analytics fire only when the chosen revision points to a different design than
                 // the current one.

@@ -914,6 +914,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.ViewModels
                 () =>
                     {
                         this.Variants.Clear();
+                        this.selectedVariant = null;
 
                         // A null-variant entry stands for no variant and is selected when the
                         // design names none of the listed ids.

@@ -332,6 +332,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.ViewModels
 
         private void LoadProjects()
         {
+            try
+            {
             // Set on the pool thread and cleared in UpdateView on the dispatcher; ShowFolders
             // refuses changes until the load has finished.
             Loading = true;
@@ -383,6 +385,15 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.ViewModels
             // allFoldersData before they are built.
             loadfolders?.Wait();
             UpdateView();
+            }
+            catch (Exception ex)
+            {
+                dispatcher.BeginInvoke(new Action(() =>
+                {
+                    Loading = false;
+                    MessageBox.Show(owner, ex.GetBaseException().Message);
+                }));
+            }
         }
 
         private ProjectData[] availableProjects;

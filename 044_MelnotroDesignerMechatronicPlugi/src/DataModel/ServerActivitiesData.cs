@@ -38,6 +38,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.DataModel
 		private DesignRevisionData lastEcadRevision;
 		private DesignRevisionData acknowledgingActivity;
 		private bool canLoadMore;
+		private readonly object syncRoot = new object();
 		public event PropertyChangedEventHandler PropertyChanged;
 		public event EventHandler<ChangeApplicationNotification> IncomingChangeApplication;
 
@@ -189,21 +190,37 @@ namespace Melnotro.Designer.Mechatronic.Plugin.DataModel
 		/// </summary>
 		public Task<bool> OnProjectChanged(ProjectData project)
 		{
-			this.LastEcadRevision = null;
-			this.History = null;
-			this.CanLoadMore = false;
-			this.totalRevisionsCount = 0;
-			this.connectedProject = project;
+			lock (this.syncRoot)
+			{
+				this.LastEcadRevision = null;
+				this.History = null;
+				this.CanLoadMore = false;
+				this.totalRevisionsCount = 0;
+				this.connectedProject = project;
+			}
 
 			if (project == null)
 				return Task.FromResult(false);
 
 			try
 			{
-				var firstTask = Task.Run(() => this.LoadRevisionsFromService(project));
+				var firstTask = Task.Run(() =>
+				{
+					lock (this.syncRoot)
+					{
+						if (this.connectedProject == project)
+							this.LoadRevisionsFromService(project);
+					}
+				});
 				// LastEcadRevision is derived only after the first page has been loaded.
-				return firstTask.ContinueWith(t => this.UpdateLastRevision())
-								.ContinueWith(t2 => true);
+				return firstTask.ContinueWith(t =>
+				{
+					if (t.Exception != null)
+						return false;
+
+					this.UpdateLastRevision();
+					return true;
+				});
 			}
 			catch (Exception)
 			{
@@ -221,7 +238,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.DataModel
 			{
 				return Task.Run(() =>
 				{
-					this.InsertNewRevisionsFromService(this.connectedProject);
+					lock (this.syncRoot)
+						this.InsertNewRevisionsFromService(this.connectedProject);
 					return true;
 				});
 			}
@@ -254,7 +272,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.DataModel
 
 			try
 			{
-				Task.Run(() => this.LoadRevisionsFromService(this.connectedProject))
+				Task.Run(() => { lock (this.syncRoot) this.LoadRevisionsFromService(this.connectedProject); })
 					.ContinueWith(t => this.UpdateLastRevision());
 			}
 			catch (Exception)
@@ -312,9 +330,10 @@ namespace Melnotro.Designer.Mechatronic.Plugin.DataModel
 		/// </summary>
 		private void LoadRevisionsFromService(ProjectData projectData)
 		{
-			var totalRevisionCountTask = this.GetRevisionCount(projectData);
-
-			this.totalRevisionsCount = totalRevisionCountTask.Result;
+			if (this.HistoryLength > 0)
+				this.InsertNewRevisionsFromService(projectData);
+			else
+				this.totalRevisionsCount = this.GetRevisionCount(projectData).Result;
 			var toLoadCount = this.totalRevisionsCount - this.HistoryLength;
 
 			var loadCount = toLoadCount < RevisionItemsInPage ? toLoadCount : RevisionItemsInPage;

@@ -353,10 +353,15 @@ public class ChangeItemViewModel : ViewModelBase
             IsDesignDataDownloadFailed = true;
         }
 
-        // With no variants the list is left as it was and only availability is raised.
+        // With no variants the list is left as it was; the changes still get the design data
+        // and availability is raised.
         var variants = designData?.Variants?.Variants?.ToList() ?? [];
         if (!variants.Any())
         {
+            ChangeData.Changes.ForEach(c =>
+            {
+                c.DesignData = designData;
+            });
             OnPropertyChanged("IsSelectVariantAvailable");
             return;
         }

@@ -223,8 +223,15 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             UseCustomServer = connectionParams.CustomServer;
             Login = connectionParams.Login;
             ServerName = connectionParams.Address;
-            // The password is written only if the box was found before this call; otherwise the
-            // saved password is not shown.
+            // The password box is looked up first; if it is still not found, the saved password
+            // is not shown.
+            if (passwordBox is null)
+            {
+                wpfControl.Dispatcher.Invoke(() =>
+                {
+                    LocateControls(wpfControl);
+                });
+            }
             if (passwordBox is not null) passwordBox.Password = securityService.ToInsecureString(connectionParams.Password);
             SignInAuto = connectionParams.SavePassword;
             // Automatic sign-in happens only for remembered Melnotro logins; Google, Facebook and
@@ -363,7 +370,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 // Fire-and-forget: IsConnecting stays true until LoginTask's finally block clears
                 // it, and exceptions thrown inside the task are handled there, not by the catches
                 // below.
-                Task.Run(() => LoginTask(connParams, !wasSaved));
+                Task.Run(() => LoginTask(connParams, wasSaved));
             }
             catch (InvalidCredentialException)
             {

@@ -1161,6 +1161,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             this.ConnectedServer = null;
             this.AvailableServers = null;
             this.projectService.ProjectChanged -= new ProjectChangedHandler(this.ProjectServiceProjectChanged);
+            this.connectionService.OnConnectionChanged -= this.ConnectionService_OnConnectionChanged;
+            this.documentService.CurrentDocumentChanged -= this.DocumentService_CurrentDocumentChanged;
+            this.hostingEnvironmentService.BoardModificationEnabledChanged -= this.HostingEnvironmentService_BoardModificationEnabledChanged;
             this.PullViewModel.PullStarted -= this.PullViewModel_PullStarted;
             this.PullViewModel.ChangesApplicationStarted -= this.OnChangesApplicationStarted;
             this.PullViewModel.ChangesApplicationDone -= this.OnChangesApplicationDone;

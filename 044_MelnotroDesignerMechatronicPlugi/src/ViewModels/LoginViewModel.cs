@@ -35,6 +35,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         private bool isConnecting;
         private bool isUnifiedLoginConnecting;
         private bool isSilentUnifiedLoginConnecting;
+        private volatile int loginAttempt;
         private readonly Dispatcher uiDispatcher;
 
         private WorkspaceSelectionRequestedEventArgs workspaceSelectionRequest;
@@ -168,6 +169,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                     return;
                 this.isConnecting = value;
                 this.OnPropertyChanged("IsConnecting");
+                this.OnPropertyChanged(nameof(IsNotConnecting));
             }
         }
 
@@ -359,6 +361,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         {
             // Cancel the workspace request first, so a worker thread waiting on the choice is
             // released before the login itself is cancelled.
+            this.loginAttempt++;
             this.CancelPendingWorkspaceSelection();
             ((IServerConnectionService)this.connectionService).CancelUnifiedLogin();
             this.IsConnecting = false;
@@ -426,7 +429,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
                 // Runs off the UI thread; everything after this point reports back through
                 // properties and the UserConnected event.
-                Task.Run(() => { this.LoginTask(connParams, signInAutomatically); });
+                var attempt = ++this.loginAttempt;
+                Task.Run(() => { this.LoginTask(connParams, signInAutomatically, attempt); });
             }
             catch (InvalidCredentialException ex)
             {
@@ -455,7 +459,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         /// Runs on a worker thread. UserConnected is raised on that thread, and ErrorText and the
         /// connecting flags are also set from it.
         /// </summary>
-        void LoginTask(ServerConnectionParameters connParams, bool signInAutomatically)
+        void LoginTask(ServerConnectionParameters connParams, bool signInAutomatically, int attempt)
         {
             try
             {
@@ -486,10 +490,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             }
             finally
             {
+                var isCurrentAttempt = attempt == this.loginAttempt;
                 // Without automatic sign-in, the temporary SavePassword = true is written back as
                 // false, whatever the result. A failure here is only logged so the flags below
                 // still reset.
-                if (!signInAutomatically)
+                if (!signInAutomatically && isCurrentAttempt)
                 {
                     try
                     {
@@ -504,10 +509,17 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
                 // Queued to the UI thread because the workspace view is bound there; the flags
                 // after it are set at once from this thread.
-                this.uiDispatcher.BeginInvoke(new Action(this.HideWorkspaceSelection));
-                this.IsConnecting = false;
-                this.IsUnifiedLoginConnecting = false;
-                this.IsSilentUnifiedLoginConnecting = false;
+                if (isCurrentAttempt)
+                {
+                    this.uiDispatcher.BeginInvoke(new Action(() =>
+                    {
+                        if (attempt == this.loginAttempt)
+                            this.HideWorkspaceSelection();
+                    }));
+                    this.IsConnecting = false;
+                    this.IsUnifiedLoginConnecting = false;
+                    this.IsSilentUnifiedLoginConnecting = false;
+                }
             }
         }
 

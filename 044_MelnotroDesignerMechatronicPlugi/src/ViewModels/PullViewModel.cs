@@ -579,6 +579,27 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 this.uiService.ProgressEnd -= UiService_ProgressEnd;
             }
 
+            if (this.settingsUiService != null)
+            {
+                this.settingsUiService.SettingsApplied -= UiService_SettingsApplied;
+            }
+
+            if (this.hostingEnvironmentService != null)
+            {
+                this.hostingEnvironmentService.BoardModificationEnabledChanged -= HostingEnvironmentService_BoardModificationEnabledChanged;
+                this.hostingEnvironmentService.BeforeDocumentSave -= HostingEnvironmentService_BeforeDocumentSave;
+            }
+
+            if (this.loggedInViewModel != null)
+            {
+                this.loggedInViewModel.PropertyChanged -= LoggedInViewModel_PropertyChanged;
+            }
+
+            if (this.serverActivitiesViewModel != null)
+            {
+                this.serverActivitiesViewModel.PropertyChanged -= ServerActivitiesViewModel_PropertyChanged;
+            }
+
             this.Activity = null;
             this.serverActivities = null;
 
@@ -781,9 +802,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 ClearActionData();
                 this.ViewCommandExecute();
 
-                // The activity is refreshed only when detection logged no warnings or errors.
-                // Otherwise ViewCommandExecute has already closed the view.
-                if (errorHandlingService.WarningsAndErrors.Any(e => e.Level == LogEntry.Status.Warning || e.Level == LogEntry.Status.Error))
+                // The activity is refreshed only when the view stayed open. When detection aborts
+                // or logs warnings or errors, ViewCommandExecute has already closed the view.
+                if (!this.ShowChanges)
                 {
                     return;
                 }
@@ -1222,17 +1243,24 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
         private void IncrementInProgress()
         {
-            // A plain increment, not Interlocked. It relies on increments running on the calling
-            // thread while decrements come from pool threads.
-            inProgressCount++;
+            // The counter is changed under a lock, because decrements come from pool threads.
+            lock (inProgressLock)
+            {
+                inProgressCount++;
+            }
             OnPropertyChanged(nameof(CanApplyChanges));
         }
 
         private void DecrementInProgress()
         {
-            inProgressCount--;
+            lock (inProgressLock)
+            {
+                inProgressCount--;
+            }
             OnPropertyChanged(nameof(CanApplyChanges));
         }
+
+        private readonly object inProgressLock = new object();
 
         /// <summary>
         /// Unsigned counter of background design downloads still running. Each decrement must

@@ -81,6 +81,7 @@ public class PushViewModel : ViewModelBase
             {
                 isActive = value;
                 this.OnPropertyChanged(nameof(this.IsActive));
+                this.OnPropertyChanged(nameof(this.ShowChangesWindow));
             }
         }
     }

@@ -192,7 +192,7 @@ namespace Melnotro.AFSSDK.Internal.IDSSAMLService
         /// </summary>
         internal string GetParameterValue(string name)
         {
-            IDS_Parameter? parameter = this.User.Parameters.Records.FirstOrDefault(p => p.Name == name);
+            IDS_Parameter? parameter = this.User.Parameters?.Records?.FirstOrDefault(p => p.Name == name);
             if(parameter == null)
             {
                 return string.Empty;

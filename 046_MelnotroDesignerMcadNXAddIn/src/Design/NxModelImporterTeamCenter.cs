@@ -40,15 +40,16 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
       if (part == null)
         return string.Empty;
       string destinationFile = Path.Combine(DirectoryStructure.ConvertedDirectory, model.ModelDisplayName + ".prt");
-      if (StepConverter.StepToPart(model.ModelFilePath, destinationFile, Step214Importer.ImportToOption.WorkPart))
+      bool imported = StepConverter.StepToPart(model.ModelFilePath, destinationFile, Step214Importer.ImportToOption.WorkPart);
+      if (imported)
       {
         UpdatePartParameters(model, part);
-        // Only a successful import is recorded in the folder cache; on failure the new part path
-        // is still returned.
+        // Only a successful import is recorded in the folder cache; on failure an empty path
+        // is returned.
         TeamCenterFileExtensions.StorePartAndFolderToDbPath(folderPath, model.ModelDisplayName, newComponentPath);
       }
       part.Undisplay();
-      return newComponentPath;
+      return imported ? newComponentPath : string.Empty;
     }
 
     protected override string GetConvertedPartPath(Board3dBodyModelData model)

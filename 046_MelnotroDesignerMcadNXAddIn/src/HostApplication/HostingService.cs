@@ -185,7 +185,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.HostApplication
 
         /// <summary>
         /// Returns null on failure after logging the error. In local mode, an existing file of the
-        /// same name is deleted first and then replaced.
+        /// same name is moved aside first and then replaced, or put back if creation fails.
         /// </summary>
         internal NXOpen.NXObject CreateNewAssemblyDocument(string localFolder, string modelName, ModelAttributesMapping attributesMapping)
         {
@@ -201,6 +201,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.HostApplication
                 string templateToUse = null;
                 string templateType = ModelAttributesMapping.AssemblyTemplateName;
                 Part.Units c_unit = Part.Units.Inches;
+                string fileToCreate = null, backupFile = null;
                 try
                 {
 
@@ -209,11 +210,14 @@ namespace Melnotro.Designer.Mcad.NXAddIn.HostApplication
                     c_unit = templateManager.DefaultTemplateUnits;
 
                     string openFile = modelName + ".prt";
-                    string fileToCreate = Path.Combine(localFolder, openFile);
-                    // The existing .prt is deleted before the new part is committed, so it is lost
-                    // even if the commit later fails.
+                    fileToCreate = Path.Combine(localFolder, openFile);
+                    // The existing .prt is moved aside before the new part is committed, and is
+                    // put back if the part is not created.
                     if (File.Exists(fileToCreate))
-                        File.Delete(fileToCreate);
+                    {
+                        backupFile = fileToCreate + "." + Guid.NewGuid().ToString("N") + ".bak";
+                        File.Move(fileToCreate, backupFile);
+                    }
                     errorHandlingService.Logger.Debug($"Creating {fileToCreate}");
 
                     fileNew1 = McadSession.Parts.FileNew();
@@ -253,6 +257,17 @@ namespace Melnotro.Designer.Mcad.NXAddIn.HostApplication
                     // The builder is destroyed on every path, including the early return when no
                     // template is found.
                     fileNew1?.Destroy();
+                    if (backupFile != null)
+                    {
+                        if (assemblyPart == null)
+                        {
+                            if (File.Exists(fileToCreate))
+                                File.Delete(fileToCreate);
+                            File.Move(backupFile, fileToCreate);
+                        }
+                        else
+                            File.Delete(backupFile);
+                    }
                 }
             }
 

@@ -63,8 +63,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         {
             TemplateManager service = TemplateManager.GetInstance();
 
-            // Any existing file at the target path is deleted before a new part is created there.
-            if (File.Exists(componentFilePath))
+            // An existing file at the target path is deleted before a new part is created there,
+            // only when a default template lets the part be created.
+            if (File.Exists(componentFilePath) && !string.IsNullOrEmpty(service.DefaultModelTemplate))
             {
                 File.Delete(componentFilePath);
             }

@@ -1125,7 +1125,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 return;
             }
 
-            holeSizeProperty = typeof(HolePackageBuilder).GetMethod("SizeOfHole");
+            holeSizeProperty = typeof(HolePackageBuilder).GetMethod("set_SizeOfHole");
             if (holeSizeProperty != null)
             {
                 holeSizeProperty.Invoke(holePackageBuilder, new object[] { 0 });

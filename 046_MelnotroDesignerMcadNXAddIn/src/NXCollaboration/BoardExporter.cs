@@ -594,6 +594,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 throw new InformationMessageException("Failed to calculate board thickness! Board not found.");
             }
 
+            if (boardFeature is Tab tab)
+            {
+                var (tabBottom, tabTop) = GetBoardFeatureThicknessRange(tab);
+                return tabTop - tabBottom;
+            }
+
             // Thickness is end limit minus start limit of the extrude. The builder is read only
             // and is destroyed to release it.
             var boardBuilder = boardFeature.OwningPart.Features.CreateExtrudeBuilder(boardFeature);
@@ -842,8 +848,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             componentType.BodyShape = GetComponentShape(component);
 
             // A component with a company component id exports it in that field and leaves the
-            // plain id empty, so every such type shares the empty cache key and only the first one
-            // is kept.
+            // plain id empty; such types are cached by their company component id.
             componentType.Id = hasCcid ? "" : typeId;
             componentType.CompanyComponentId = hasCcid ? typeId : "";
             componentType.ItemGuid =
@@ -865,15 +870,17 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 }
             }
 
-            // Types are cached by id, so the first occurrence of an id defines the type and its
-            // exported model; later occurrences reuse it and their own body shape and properties
-            // are discarded.
-            if (componentTypesCache.TryGetValue(componentType.Id, out var alreadyExistingComponentType))
+            // Types are cached by id, or by company component id when the id is empty, so the
+            // first occurrence of an id defines the type and its exported model; later occurrences
+            // reuse it and their own body shape and properties are discarded.
+            var cacheKey = string.IsNullOrEmpty(componentType.Id) ? componentType.CompanyComponentId : componentType.Id;
+
+            if (componentTypesCache.TryGetValue(cacheKey, out var alreadyExistingComponentType))
             {
                 return alreadyExistingComponentType;
             }
 
-            componentTypesCache.Add(componentType.Id, componentType);
+            componentTypesCache.Add(cacheKey, componentType);
 
             var componentName =
                 component.GetComponentTypeParameter(ParamsStorage.ComponentTypeParameterPartName);

@@ -717,10 +717,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                     placementDetails += $"incoming placement does not include inner body transform";
 
                 logger.Debug(placementDetails);
-                // A null region name asks for the default Z range. Addition uses the component's
-                // own region, so placement follows the default range even for components in other
-                // regions.
-                var zRange = boardData.GetBoardRegionZRange(null);
+                // The component's own region gives the Z range, the same as on addition, so
+                // components in stacked regions keep their heights.
+                var zRange = boardData.GetBoardRegionZRange(newComponent.BoardRegionName);
 
                 // The inner body transform has to be chosen the same way it was when the component
                 // was added. If it is not, a moved component lands offset by its body transform

@@ -418,12 +418,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 {
                     foreach (var existingRegion in existingBody)
                     {
-                        // A non-path region already in a group ends the search as if a body were
-                        // found, so the current region is not added to any group.
+                        // A non-path region already in a group is skipped in the intersection
+                        // check.
                         if (!(existingRegion.Geometry is PathGeometry existingPath))
                         {
-                            isBodyFound = true;
-                            break;
+                            continue;
                         }
 
                         List<GeometricShape> existingRegionShapes = new List<GeometricShape>();
@@ -1175,8 +1174,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             }
 
             // Copper layer parts are rebuilt only when copper or collaboration layers were added
-            // or modified, or the silkscreen changed.
-            if (addedLayerItems.Any() || isSilkscreenChanged)
+            // or modified, the silkscreen changed, or the inter-layer geometry changed.
+            if (addedLayerItems.Any() || isSilkscreenChanged || updateInterLayerGeometry)
             {
                 try
                 {

@@ -36,7 +36,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             // by the type filter.
             foreach (var rigidRegion in assemblyProxy.GetRegions().OfType<RigidRegionProxy>())
             {
-                UpdateDecals(project, boardData, changes, rigidRegion, false, false);
+                UpdateDecals(project, boardData, changes, rigidRegion, isCopperBuildAllowed, forceUpdate);
             }
         }
 

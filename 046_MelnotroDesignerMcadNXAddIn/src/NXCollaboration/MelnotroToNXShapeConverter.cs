@@ -401,6 +401,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         public IEnumerable<GeometricShape> ConvertSketchFeatureToShapes(SketchFeature sketchFeature)
         {
             var sketch = sketchFeature?.Sketch;
+            if (sketch == null)
+            {
+                return Enumerable.Empty<GeometricShape>();
+            }
             // The sequence contains only the entities reachable as one connected chain. If it is
             // shorter than the full entity count, the sketch has extra contours, and those are
             // left out of the result.

@@ -70,13 +70,14 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
 			constraintsMgr.BeginAssemblyConstraints();
 			constraintsMgr.DisplayConstraints = false;
 
-			// If no region is locked, this yields a default pair. Reading .Value.Name on it then
-			// depends on Value being non-null.
+			// If no region is locked, this yields a default pair whose Value is null, and no
+			// proxy is matched.
 			var lockedRegion = designData.BoardRegions.FirstOrDefault(r => r.Value.IsLocked3d);
-			var lockedProxy = regionsA.OfType<RigidRegionProxy>().FirstOrDefault(r => r.RegionName == lockedRegion.Value.Name);
+			var lockedProxy = regionsA.OfType<RigidRegionProxy>().FirstOrDefault(r => lockedRegion.Value != null && r.RegionName == lockedRegion.Value.Name);
 			if (lockedProxy == null)
 			{
 				errorHandlingService.Logger.Error($"Locked region not present. Unable to build constraints.");
+				constraintsMgr.EndAssemblyConstraints();
 
 				return;
 			}
@@ -166,7 +167,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
 			}
 
 			// This must run on every path that called BeginAssemblyConstraints. The early return
-			// for a missing locked region skips it.
+			// for a missing locked region calls it too.
 			constraintsMgr.EndAssemblyConstraints();
 		}
 

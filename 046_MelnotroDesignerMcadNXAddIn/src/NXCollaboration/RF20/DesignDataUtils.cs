@@ -38,7 +38,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
             // Only the first locked region is used; the result is empty when no region proxy
             // carries its name.
             var lockedRegion = designData.BoardRegions.FirstOrDefault(r => r.Value.IsLocked3d);
-            var lockedRegionProxy = regionProxies.FirstOrDefault(r => r.RegionName == lockedRegion.Value.Name);
+            var lockedRegionProxy = regionProxies.FirstOrDefault(r => lockedRegion.Value != null && r.RegionName == lockedRegion.Value.Name);
             if (lockedRegionProxy is null)
             {
                 yield break;

@@ -519,6 +519,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 					if (ind >= 0)
 					{
 						var endOfVariant = parameterValue.IndexOf('@', ind);
+						if (endOfVariant < 0)
+						{
+							endOfVariant = parameterValue.Length - 1;
+						}
+
 						var newVariantString = parameterValue.Remove(ind, endOfVariant - ind + 1);
 						occurrence.SetComponentParameter(ParamsStorage.ComponentVariantParameter, newVariantString);
 					}
@@ -619,10 +624,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 				}
 				else
 				{
-					// Names from GetComponentTypeProperties come from Model-prefixed keys, but
-					// deletion here uses the INSTANCE prefix, so only matching INSTANCE entries
-					// are removed.
-					DeleteSerializedParameter(component, propName, NxParameterType.InstanceParameter);
+					// Names from GetComponentTypeProperties come from Model-prefixed keys, so
+					// deletion here uses the Model prefix as well.
+					DeleteSerializedParameter(component, propName, NxParameterType.ModelParameter);
 				}
 			}
 		}

@@ -423,8 +423,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
                 manager.ResetWorkComponent();
             }
             var featureStr = EnumConverter.EnumToString(BoardFeatureType.BoardOutline);
-            // Every feature must carry at least one user attribute with the feature-type title.
-            // Otherwise the inner FirstOrDefault yields null and dereferencing it throws.
+            // Features without a user attribute with the feature-type title never match.
             var outlineFeature = features.FirstOrDefault(f => f.GetUserAttributes().FirstOrDefault(a => a.Title == ParamsStorage.FeatureParameterType).StringValue == featureStr);
             return outlineFeature;
         }

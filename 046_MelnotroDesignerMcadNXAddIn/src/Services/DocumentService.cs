@@ -257,7 +257,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Services
                         {
                             canNotBeSelectedAsEnclosure = true;
                         }
-                        else
+                        else if (part != null)
                         {
                             // In a multiboard context the sub-part check is skipped, so parts
                             // under the project assembly may be added there. Otherwise, parts
@@ -443,7 +443,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Services
             // Nested components are scanned regardless of the root result. The list can hold the
             // root entry followed by one entry per component that carries a project GUID,
             // including repeated instances of the same part.
-            var allChildren = activeAssembly.ComponentAssembly.RootComponent.GetAllChildren();
+            var rootComponent = activeAssembly.ComponentAssembly?.RootComponent;
+            if (rootComponent == null)
+            {
+                return result;
+            }
+
+            var allChildren = rootComponent.GetAllChildren();
             foreach (var component in allChildren)
             {
                 if (component.Prototype is Part componentPrototype)

@@ -132,9 +132,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
             try
             {
                 MechatronicAddIn.ErrorHandlingService.Logger.Info($"Adding part '{part.Name}' to assembly '{assembly.Name}'");
-                // The builder comes from the current work part's assembly manager, so the
-                // component is added to whatever part is the work part at this moment.
-                ItemBuilder itemBuilder = Session.GetSession().Parts.Work.AssemblyManager.CreateAddComponentBuilder();
+                // The builder comes from the given assembly's assembly manager, so the
+                // component is added to that assembly.
+                ItemBuilder itemBuilder = assembly.AssemblyManager.CreateAddComponentBuilder();
 
                 itemBuilder.SetComponentAnchor(null);
                 itemBuilder.SetInitialLocationType(ItemBuilder.LocationType.Snap);
@@ -681,7 +681,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                 // The part is saved right after Commit without its components, and it stays open
                 // so that the caller can load it from the session.
                 NXOpen.Part part = fileNew.Commit() as NXOpen.Part;
-                part.Save(NXOpen.BasePart.SaveComponents.False, NXOpen.BasePart.CloseAfterSave.False);
+                part?.Save(NXOpen.BasePart.SaveComponents.False, NXOpen.BasePart.CloseAfterSave.False);
 
                 // Errors are checked again after Commit, because Commit can report errors through
                 // the handler without throwing.

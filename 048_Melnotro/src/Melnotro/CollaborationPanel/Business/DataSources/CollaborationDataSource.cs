@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Threading;
 using System.Threading.Tasks;
 using Melnotro.CollaborationPanel.Common;
 using Melnotro.CollaborationPanel.Common.Model;
@@ -28,6 +29,7 @@ namespace Melnotro.CollaborationPanel.Business.DataSources
         };
 
         private static Lazy<Domain[]> domainCache; 
+        private static string domainCacheKey;
         private readonly Melnotro.CollaborationPanel.Common.IServerConnectionService serverConnection;
         private readonly IErrorHandlingService errorHandlingService;
         private readonly Melnotro.Designer.Mechatronic.Contracts.IServerConnectionService serverConnectionService;
@@ -40,7 +42,7 @@ namespace Melnotro.CollaborationPanel.Business.DataSources
             this.serverConnection = serverConnection;
             this.errorHandlingService = errorHandlingService;
             this.serverConnectionService = serverConnectionService;
-            domainCache = new Lazy<Domain[]>(GetDomainsFromServer);
+            domainCache = new Lazy<Domain[]>(GetDomainsFromServer, LazyThreadSafetyMode.PublicationOnly);
         }
 
         private ServerConnectionData GetRestConnectionData()
@@ -128,7 +130,17 @@ namespace Melnotro.CollaborationPanel.Business.DataSources
 
         public Domain[] GetDomains()
         {
-            return domainCache.Value;
+            var info = serverConnection.ServerConnectionInfo;
+            var key = info?.CollaborationServiceUrl + "|" + info?.SessionId;
+            var cache = domainCache;
+            if (key != domainCacheKey || (cache.IsValueCreated && !(cache.Value?.Length > 0)))
+            {
+                cache = new Lazy<Domain[]>(GetDomainsFromServer, LazyThreadSafetyMode.PublicationOnly);
+                domainCache = cache;
+                domainCacheKey = key;
+            }
+
+            return cache.Value;
         }
 
         public Task<PackageMessage> GetMessagesByProjectAsync(MessageFilter filter)

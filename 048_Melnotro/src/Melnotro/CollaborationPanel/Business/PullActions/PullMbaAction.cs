@@ -79,7 +79,7 @@ namespace Melnotro.CollaborationPanel.Business.PullActions
 
                 // The cache is emptied before loading, so preview data holds only parts from this
                 // pull.
-                mbaIndicationService.ClearCachedData();
+                mbaIndicationService?.ClearCachedData();
                 // Selects MbaPart moves (the detection's Updated), and MbaUnit updates, designator
                 // changes and item revision or unit variant changes; other changes are not preloaded.
                 var mbaObjectsForPreview = pullModel.SelectMany(x => x.Changes).Where(c => (c.ObjectType == DataChangeObjectType.MbaPart && c.ChangeType == DataChangeType.Updated)
@@ -88,7 +88,7 @@ namespace Melnotro.CollaborationPanel.Business.PullActions
                 foreach (var change in mbaObjectsForPreview)
                 {
                     IMbaObject mbaObject = change.MbaObject;
-                    mbaIndicationService.LoadPartToCache(mbaObject);
+                    mbaIndicationService?.LoadPartToCache(mbaObject);
                 }
                 // The view was built before the preload, which only fills the cache and leaves
                 // result unchanged.

@@ -161,6 +161,7 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels.Common
         static private Task completedTask = Task.FromResult(false);
         public Task Load()
         {
+            Task loadTask = null;
             try
             {
                 // Unmanaged projects load nothing and the returned task is already complete.
@@ -171,15 +172,25 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels.Common
                 IsDataLoading = true;
                     // Load returns as soon as the task is started, without waiting for LoadData to
                     // finish.
-                    return Task.Factory.StartNew(() =>
+                    return loadTask = Task.Factory.StartNew(() =>
                     {
-                        LoadData(null);
+                        try
+                        {
+                            LoadData(null);
+                        }
+                        finally
+                        {
+                            IsDataLoading = false;
+                        }
                     });
             }
             finally
             {
-                // Runs when Load returns, on both paths and when starting the task throws.
-                IsDataLoading = false;
+                // Runs when Load returns; the started task clears the flag itself when LoadData ends.
+                if (loadTask == null)
+                {
+                    IsDataLoading = false;
+                }
             }
         }
     }

@@ -138,6 +138,8 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
               // so the dialog can close without waiting for it.
               Task.Run(() =>
               {
+                try
+                {
                 var branchGuid = repositoryService.PutApplyChanges(connection, projectService.CurrentProject, changesApoplication, changesApplicationResultsItems);
 
                 // An empty or null branch id is taken to mean the upload produced no record, so no
@@ -159,6 +161,12 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
                   // MessageViewModels is tolerated.
                   var messageViewModel = MessageViewModels?.FirstOrDefault(m => m.Message.Guid == latestRevision.ID);
                   messageViewModel?.ReloadApplications();
+                }
+                }
+                catch (Exception ex)
+                {
+                  errorHandlingService.Logger.Error(ex, "Cannot upload the change application result");
+                  OperationStatusResult = OperationStatus.Failed;
                 }
               });
             }
@@ -431,7 +439,9 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
 
           foreach (var change in SelectedChanges)
           {
-            if (!change.IsReadonly)
+            if (!pcbRoomsSupported && change.IsPcbRoom)
+              change.Accepted = false;
+            else if (!change.IsReadonly)
               change.Accepted = true;
           }
         }

@@ -29,7 +29,7 @@ namespace Melnotro.Designer.Mechatronic.CoDesignerPanel.AD.UI.Converters
 		{
 			// The first matching case wins. Matching uses the selector's Equals, so a boxed 1
 			// never matches the string "1".
-			var item = Cases?.FirstOrDefault(r => r.Selector.Equals(value));
+			var item = Cases?.FirstOrDefault(r => object.Equals(r.Selector, value));
 
 			if (item == null)
 			{

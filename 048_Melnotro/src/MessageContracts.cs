@@ -574,7 +574,7 @@ public class EnableDisableProfileRequest
 
 [DebuggerStepThrough]
 [GeneratedCode("System.ServiceModel", "4.0.0.0")]
-[MessageContract(WrapperName = " EnableDisableProfileResponce", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+[MessageContract(WrapperName = "EnableDisableProfileResponce", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
 public class EnableDisableProfileResponce
 {
     [MessageBodyMember(Namespace = "http://tempuri.org/", Order = 0)]

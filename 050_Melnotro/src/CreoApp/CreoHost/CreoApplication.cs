@@ -119,9 +119,23 @@ namespace CreoApp.CreoHost
         /// </summary>
         public static IWin32Window ActiveWindow
         {
-            // Returns null when the foreground window is not a Windows Forms control in this
-            // process.
-            get { return Control.FromHandle(GetForegroundWindow()); }
+            // Wraps the handle of the foreground window, whether or not it is a Windows Forms
+            // control in this process; null when no window is in the foreground.
+            get
+            {
+                var handle = GetForegroundWindow();
+                return handle == System.IntPtr.Zero ? null : new WindowWrapper(handle);
+            }
+        }
+
+        private sealed class WindowWrapper : IWin32Window
+        {
+            public WindowWrapper(System.IntPtr handle)
+            {
+                Handle = handle;
+            }
+
+            public System.IntPtr Handle { get; private set; }
         }
 
         /// <summary>

@@ -70,8 +70,8 @@ namespace CreoApp.CreoHost
         /// <summary>
         /// Same return contract as ToParasolid: string.Empty if unsupported, "Ok" on success,
         /// otherwise the exception message. The support checks use the single-file assembly
-        /// configuration. The write itself goes through the default-profile overload, so
-        /// referenceCSys and the option objects built here are not passed to it.
+        /// configuration. The write passes referenceCSys and the option objects built here to
+        /// the full-option overload.
         /// </summary>
         public static string ToStep(ProSolid solid, ProSelection referenceCSys, string outputFile)
         {
@@ -97,7 +97,8 @@ namespace CreoApp.CreoHost
             string result = "Ok";
             try
             {
-                WriteFile(solid, exportType, outputFile);
+                WriteFile(solid, exportType, outputFile, asmConfigType,
+                    referenceCSys, brepRepresentation, inclusion, layerOptions);
             }
             catch (Exception ex)
             {

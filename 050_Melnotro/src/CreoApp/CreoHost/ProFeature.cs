@@ -309,12 +309,16 @@ namespace CreoApp.CreoHost
 
         public void Suppress(int regenFlags = 0)
         {
-            ApiSuppress(Handle, regenFlags);
+            int status = ApiSuppress(Handle, regenFlags);
+            if (status != 0)
+                throw new InvalidOperationException("Feature suppress failed with toolkit status " + status);
         }
 
         public void Resume(int regenFlags = 0)
         {
-            ApiResume(Handle, regenFlags);
+            int status = ApiResume(Handle, regenFlags);
+            if (status != 0)
+                throw new InvalidOperationException("Feature resume failed with toolkit status " + status);
         }
 
         public ProFeature() { }

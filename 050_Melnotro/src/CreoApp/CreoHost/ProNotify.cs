@@ -1,6 +1,7 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace CreoApp.CreoHost
@@ -414,13 +415,40 @@ namespace CreoApp.CreoHost
 
         /// <summary>
         /// Looks the method up by name. A name that does not match a static non-public method makes
-        /// GetMethod return null, and the chained call then throws. nameof keeps the callers' names
+        /// GetMethod return null, and CreateDelegate then throws. nameof keeps the callers' names
         /// in step with renames.
         /// </summary>
         private IntPtr GetMethodHandle(string methodName)
         {
-            return GetType().GetMethod(methodName, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).MethodHandle.GetFunctionPointer();
+            var method = GetType().GetMethod(methodName, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            foreach (var callbackType in callbackTypes)
+            {
+                var callback = Delegate.CreateDelegate(callbackType, method, false);
+                if (callback != null)
+                {
+                    callbacks.Add(callback);
+                    return Marshal.GetFunctionPointerForDelegate(callback);
+                }
+            }
+            throw new InvalidOperationException("No callback signature matches " + methodName);
         }
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int NotifyCallbackNone();
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int NotifyCallbackInt(int a);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int NotifyCallbackPtr(IntPtr a);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int NotifyCallbackPtrPtr(IntPtr a, IntPtr b);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int NotifyCallbackPtrPtrInt(IntPtr a, IntPtr b, int c);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int NotifyCallbackIntIntPtr(int a, int b, IntPtr c);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int NotifyCallbackPtr5(IntPtr a, IntPtr b, IntPtr c, IntPtr d, IntPtr e);
+
+        private static readonly Type[] callbackTypes =
+        {
+            typeof(NotifyCallbackNone), typeof(NotifyCallbackInt), typeof(NotifyCallbackPtr), typeof(NotifyCallbackPtrPtr),
+            typeof(NotifyCallbackPtrPtrInt), typeof(NotifyCallbackIntIntPtr), typeof(NotifyCallbackPtr5),
+        };
+
+        // Keeps every delegate handed to the native side alive for the life of the process.
+        private static readonly List<Delegate> callbacks = new List<Delegate>();
 
         private void RegisterSupportedActions()
         {

@@ -825,7 +825,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                                                                                             && f.FeatureType != (int)ProFeatureType.PRO_FEAT_GROUP
                                                                                             && f.FeatureType != (int)ProFeatureType.PRO_FEAT_HOLE_THREADED_THRU
                                                                                             && f.FeatureType != (int)ProFeatureType.PRO_FEAT_HOLE_THREADED_BLIND
-                                                                                            && (f.ModelItemId != BoardOutlineExtrude.ModelItemId || f.ModelItemType != BoardOutlineExtrude.ModelItemType)) }
+                                                                                            && (BoardOutlineExtrude == null || f.ModelItemId != BoardOutlineExtrude.ModelItemId || f.ModelItemType != BoardOutlineExtrude.ModelItemType)) }
                         };
             }
         }

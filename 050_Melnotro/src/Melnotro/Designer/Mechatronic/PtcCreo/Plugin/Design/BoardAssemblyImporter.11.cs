@@ -519,12 +519,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 				var referencedId2 = holeParams.PlacementReference2;
 
 				bool hasReferencedId = false;
-                // This result is never read; every hole of type FEATTYPE_HOLE is added whether or
-                // not it refers to the outline extrude.
+                // Only holes of type FEATTYPE_HOLE that refer to the outline extrude are added.
                 hasReferencedId |= boardGeometryItems.Any(s => (referencedId1 != null && s.ModelItemId == referencedId1.Id)
                                     || (referencedId2 != null && s.ModelItemId == referencedId2.Id));
 
-                result.Add(hole);
+                if (hasReferencedId)
+                    result.Add(hole);
 			}
 
 			return result;

@@ -306,9 +306,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             {
                 foreach (var boardComponent in newComponentType.Components)
                 {
-                    // Each addition overwrites the flag, so only the last component added decides
-                    // whether regeneration is requested.
-                    ApplyComponentAdditionChange(boardComponent, out isRegenerateRequired, ref unsetProperties);
+                    // Regeneration is requested when any component added needs it.
+                    ApplyComponentAdditionChange(boardComponent, out var needRegenerate, ref unsetProperties);
+                    isRegenerateRequired |= needRegenerate;
                 }
             }
         }
@@ -469,6 +469,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 // library. When it fails, a warning is logged and the unconverted transform is
                 // used.
                 if (!string.IsNullOrEmpty(settingsService.CustomCoordinateSystem) &&
+                    assemblyComponent.Instance != null &&
                     !assemblyComponent.GetIsUses3dModelFromAdLibrary())
                 {
                     scopesLogger.Debug($"Attempting to change placement for component {newComponent}, using custom coordinate system with name {settingsService.CustomCoordinateSystem}");

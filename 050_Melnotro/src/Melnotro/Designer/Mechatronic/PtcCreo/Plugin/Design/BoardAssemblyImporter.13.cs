@@ -111,6 +111,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 // model from the library. A failed conversion leaves the default placement and
                 // records the model name for later reporting.
                 if (!string.IsNullOrEmpty(settingsService.CustomCoordinateSystem) &&
+                    newComponent.Instance != null &&
                     !newComponent.GetIsUses3dModelFromAdLibrary())
                 {
                     scopesLogger.Debug(
@@ -361,8 +362,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 }
 
                 // typeId here is either present in the index or was found through the types, so
-                // the indexer may still throw if a resolved ID has no part entry.
-                var part = boardContext.ComponentTypePartsIndex[typeId];
+                // a resolved ID may have no part entry, in which case no part is used.
+                var part = boardContext.ComponentTypePartsIndex.ContainsKey(typeId)
+                    ? boardContext.ComponentTypePartsIndex[typeId]
+                    : null;
                 // Part properties are changed only for parts using the 3D model from the library;
                 // the part is saved only if a property actually changed.
                 if (part != null && part.IsUses3dModelFromAdLibrary())

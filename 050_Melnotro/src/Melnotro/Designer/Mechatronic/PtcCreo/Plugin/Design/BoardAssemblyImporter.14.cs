@@ -127,11 +127,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                                 ApplyHolesCutoutsRemovalChange(change);
                                 break;
                             case DataChangeType.PLACEMENT:
-                                // Placement changes on cutouts are ignored without logging. Only
-                                // holes are rebuilt when they move.
+                                // Holes and cutouts are rebuilt when they move.
                                 if (change.ObjectType == DataChangeObjectType.HOLE)
                                 {
                                     ApplyHolesCutoutsPlacementChange(change);
+                                }
+                                else if (change.ObjectType == DataChangeObjectType.CUTOUT)
+                                {
+                                    ReAddCutout(change.ObjectDesignator, change.UniqueID);
                                 }
                                 break;
                             case DataChangeType.SHAPE:

@@ -165,6 +165,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             var baseNames = new[]
             {
                 "MelnotroMCAD_ModelDisplayName",
+                "MelnotroMCAD_ModelPartName",
                 "MelnotroMCAD_ModelIDonServer",
                 "MelnotroMCAD_HashData",
                 "MelnotroMCAD_ModelFileExt",
@@ -177,7 +178,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 "MelnotroMCAD_LayerModelOpacity"
             };
             foreach (var baseName in baseNames)
-                DocumentProperties.DeleteStringProperty(boardComponent, baseName + suffix);
+                DocumentProperties.DeleteStringProperty(boardComponent, GetCreoPropertyName(baseName, suffix));
         }
 
         private static string CreateSuffix(int layerId) => "_" + layerId;

@@ -168,7 +168,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     return NodeRelation.Child;
                 }
 
-                var isIntersectPoints = TopologyHelper.IsAnyPointInComplexShape(complexShape, secondBoardPoints, false);
+                var isIntersectPoints = TopologyHelper.IsAnyPointInComplexShape(complexShape, secondBoardPoints, false) ||
+                                        TopologyHelper.IsAnyPointInComplexShape(secondComplexShape, boardPoints, false);
                 if (isIntersectPoints)
                 {
                     return NodeRelation.Intersection;
@@ -356,6 +357,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                         if (foundEqual)
                         {
+                            foreach (var child in node1.Children.ToList())
+                            {
+                                Insert(child, node, out _);
+                            }
+
+                            node1.Parent.Children.Remove(node1);
                             errorHandlingService.Logger.Trace("Found equal shape while fetching neighbours. Contour is removed.");
                         }
                     }

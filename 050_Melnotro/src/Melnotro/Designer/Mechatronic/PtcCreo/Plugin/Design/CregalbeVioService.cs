@@ -102,8 +102,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
         /// <summary>
         /// Returns null when there is no board assembly; callers such as UpdateBoardAreas and
-        /// RemoveBoardAreas index the result without a null check, so they assume a linked board is
-        /// open.
+        /// RemoveBoardAreas then return without changing anything.
         /// </summary>
         private Dictionary<BoardArea, List<ProFeature>> GetCurrentBoardAreas(bool includePotentialKeppouts)
         {
@@ -150,6 +149,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         public void UpdateBoardAreas(List<BoardArea> boardareas)
         {
             var boardFeaturesDictionary = GetCurrentBoardAreas(true);
+            if (boardFeaturesDictionary == null)
+                return;
             // This is deferred and is re-evaluated for each incoming area; it picks the keys whose
             // first feature is an actual board area, which SetProperties receives as the reference
             // area.
@@ -173,6 +174,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         public void RemoveBoardAreas(List<BoardArea> boardAreas)
         {
             var boardFeaturesDictionary = GetCurrentBoardAreas(true);
+            if (boardFeaturesDictionary == null)
+                return;
             foreach (var boardArea in boardAreas)
             {
                 // Unknown designators are skipped silently; only matched areas have their

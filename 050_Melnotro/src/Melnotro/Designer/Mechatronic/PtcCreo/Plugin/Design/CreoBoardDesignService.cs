@@ -379,6 +379,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     {
       // Only files ending in "_copper.step" in the top folder are deleted; subfolders are not
       // searched.
+      if (!Directory.Exists(path))
+        return;
       foreach (string file in Directory.GetFiles(path, "*_copper.step"))
         File.Delete(file);
     }

@@ -346,7 +346,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         public static void SetLongStringProperty(this ProModelitem modelItem, string property, string value)
         {
             // An empty or null value writes one empty parameter under the bare name. Numbered
-            // parts from an earlier longer value are not removed here.
+            // parts from an earlier longer value are removed first.
+            DeleteLongStringProperty(modelItem, property);
             if (string.IsNullOrEmpty(value))
             {
                 SetStringProperty(modelItem, property, "");

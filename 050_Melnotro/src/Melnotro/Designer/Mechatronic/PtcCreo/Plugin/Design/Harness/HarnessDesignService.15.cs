@@ -148,7 +148,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                     // This looks for an existing part whose stored hash equals the model file
                     // hash, trying the base name and then "_1", "_2" and so on. At the first
                     // suffix that does not exist, it goes back to the base part and switches to
-                    // forced update, so that part gets rebuilt. If the base name itself does not
+                    // forced update, so a new part is built under a free name. If the base name itself does not
                     // exist, the loop never runs and part stays null.
                     int i = 0;
                     while (part != null)
@@ -166,7 +166,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                         }
                     }
                 }
-                else
+                if (forceUpdateModelPart)
                 {
                     // A forced update never reuses an existing part. This picks the first free
                     // name among "name_1", "name_2" and so on. Part ends up null here, so a new

@@ -100,15 +100,15 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                             if (connectorModel == null)
                             {
                                 // When no suffixed part matches, the loop falls back to the base
-                                // name and forces an update, so the unsuffixed part is reused and
-                                // rewritten instead of a new suffix being added.
+                                // name and forces an update, so a free replacement name is searched
+                                // below and the model is imported under that name.
                                 connectorModel = ProModel.RetrieveByName(nametouse, ProModel.MdlType.PRO_PART)?.AsPart();
                                 forceUpdateModelPart = true;
                                 break;
                             }
                         }
                     }
-                    else
+                    if (forceUpdateModelPart)
                     {
                         var i = 0;
                         var nametousenew = nametouse;

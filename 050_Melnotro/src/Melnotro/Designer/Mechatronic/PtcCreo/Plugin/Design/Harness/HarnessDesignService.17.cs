@@ -184,11 +184,16 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             if (NormalizeNewCreoAsmWireConnectivity(wire, newCreoAsmWireState, allCreoConnectorDesignators))
               ++matchedWireConnectivity;
           }
-          foreach (Tuple<string, ProParameterValue> parameter in spools[cable.SpoolName].Parameters)
+          if (!string.IsNullOrEmpty(cable.SpoolName) && spools.TryGetValue(cable.SpoolName, out ProSpool wireSpool))
           {
-            string parameterName = ParameterMapper.MapParameterNameFromCreo(parameter.Item1);
-            wire.Parameters[parameterName] = parameter.Item2.ValueToString(2);
+            foreach (Tuple<string, ProParameterValue> parameter in wireSpool.Parameters)
+            {
+              string parameterName = ParameterMapper.MapParameterNameFromCreo(parameter.Item1);
+              wire.Parameters[parameterName] = parameter.Item2.ValueToString(2);
+            }
           }
+          else
+            this.errorHandlingService.Logger.Warn("Cannot resolve spool for " + wire.Designator);
           this.errorHandlingService.Logger.Debug("Found wire " + cable.Name + " of type " + cable.FeatureTypeName + " with spool " + cable.SpoolName);
           designForUi.Wires.Add(wire);
         }

@@ -419,9 +419,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
 		private bool IsEndLocation(double location)
 		{
-			// The parameter is compared directly with nearBundleRange (5), so any parameter from
-			// -5 to 6 counts as an end.
-			return Math.Abs(location) < nearBundleRange || Math.Abs(1 - location) < nearBundleRange;
+			// A parameter at or beyond either end of the curve counts as an end.
+			return location <= 0 || location >= 1;
 		}
 
 		private bool IsCurveMiddleLocation(double location)

@@ -65,6 +65,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // already have their own change. These wires are skipped here to avoid a second entry
             // for the same item.
             List<string> toberaroutedwireids = allchanges.Where(x => x.ObjectType == DataChangeObjectType.Wire).Select(x => x.ObjectDesignator).ToList();
+            List<string> toberaroutedcableids = allchanges.Where(x => x.ObjectType == DataChangeObjectType.Cable).Select(x => x.ObjectDesignator).ToList();
 
             // Removes duplicates so each item is checked and queued only once.
             wiresprossiblyneedreroute = wiresprossiblyneedreroute.Distinct().ToList();
@@ -133,8 +134,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
             foreach (var cableid in cablesprossiblyneedreroute)
             {
-                // Cable ids are checked against the wire change list, the same as wires.
-                if (!toberaroutedwireids.Any(x => x == cableid))
+                // Cable ids are checked against the cable change list, the same as wires.
+                if (!toberaroutedcableids.Any(x => x == cableid))
                 {
                     var cable = harness.Cables.FirstOrDefault(x => x.Name == cableid);
                     if (cable != null)
@@ -151,6 +152,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                             else
                             {
                                 errorHandlingService.LogWarning($"Cable {cableid} was not re-reouted due to it routed via user defined locations");
+                                continue;
                             }
                         }
 

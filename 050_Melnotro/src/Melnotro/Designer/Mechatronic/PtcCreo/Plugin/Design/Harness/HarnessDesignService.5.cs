@@ -502,7 +502,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                         .Where(c => c.ChangeType == DataChangeType.Remove)
                         .Select(c => c.OldObject as Connector)
                         .Where(connector => !connectorReplacementNames.Contains(connector?.Designator, StringComparer.OrdinalIgnoreCase))
-                        .Where(connector => !removedAddedOldNames.ContainsKey(connector?.Designator))
+                        .Where(connector => !removedAddedOldNames.Values.Contains(connector?.Designator, StringComparer.OrdinalIgnoreCase))
                         .ToList();
                     RemoveConnectors(harnessAssemblyContext, removedConnectorsFromHarness);
 

@@ -127,7 +127,7 @@ internal static class ParameterHelper
     private static string ExtractUnits(string propertyName, Parameters parameters)
     {
         // note: this expects the parsing did ok before
-        var param = parameters.First(i => i.Item1.Equals(propertyName));
+        var param = parameters.FirstOrDefault(i => i.Item1.Equals(propertyName));
         if (param == null)
         {
             return string.Empty;

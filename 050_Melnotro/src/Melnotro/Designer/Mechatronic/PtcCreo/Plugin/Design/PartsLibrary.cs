@@ -983,6 +983,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             {
                 ProModel resultPart = null;
                 ProModel lastRetrievedPart = null;
+                string lastRetrievedName = null;
                 string currentBaseName;
                 // Walks the generated names in order: a name whose model matches ends the search,
                 // and a name that resolves to a non-matching model advances the generator. The
@@ -1012,12 +1013,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                             else
                             {
                                 resultPart = lastRetrievedPart;
+                                currentBaseName = lastRetrievedName;
                                 break;
                             }
                         }
                         else
                         {
                             lastRetrievedPart = foundModel;
+                            lastRetrievedName = currentBaseName;
                             internalNameGenerator.Next();
                         }
                     }
@@ -1025,9 +1028,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 if (resultPart != null)
                 {
-                    // currentBaseName still holds the name probed on the final pass. When
-                    // exactMatchByName is false and a fallback part is returned, that is the gap
-                    // name rather than the fallback part's own name.
+                    // currentBaseName holds the name of the returned part. When exactMatchByName
+                    // is false and a fallback part is returned, it is the fallback part's own name.
                     var internalName = currentBaseName;
                     if (componentType != null)
                     {

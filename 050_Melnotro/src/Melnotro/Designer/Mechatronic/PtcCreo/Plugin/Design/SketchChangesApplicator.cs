@@ -125,25 +125,25 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     // either direction. A single end may be linked to several entities.
                     if (otherCurvePoints.Item1 != null && otherCurvePoints.Item1.Equals(curvePoints0.Item1, transformService.GeometryEpsilon))
                     {
-                        isSolved |= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.START, curve.EntityId, ProSection.SectionPointType.START);
+                        isSolved &= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.START, curve.EntityId, ProSection.SectionPointType.START);
                         isStartConnected = true;
                     }
 
                     if (otherCurvePoints.Item1 != null && otherCurvePoints.Item1.Equals(curvePoints0.Item2, transformService.GeometryEpsilon))
                     {
-                        isSolved |= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.START, curve.EntityId, ProSection.SectionPointType.END);
+                        isSolved &= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.START, curve.EntityId, ProSection.SectionPointType.END);
                         isEndConnected = true;
                     }
 
                     if (otherCurvePoints.Item2 != null && otherCurvePoints.Item2.Equals(curvePoints0.Item1, transformService.GeometryEpsilon))
                     {
-                        isSolved |= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.END, curve.EntityId, ProSection.SectionPointType.START);
+                        isSolved &= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.END, curve.EntityId, ProSection.SectionPointType.START);
                         isStartConnected = true;
                     }
 
                     if (otherCurvePoints.Item2 != null && otherCurvePoints.Item2.Equals(curvePoints0.Item2, transformService.GeometryEpsilon))
                     {
-                        isSolved |= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.END, curve.EntityId, ProSection.SectionPointType.END);
+                        isSolved &= SketchedCurveFactory.ConstraintSamePoints(featureContext, tuple.Item1, ProSection.SectionPointType.END, curve.EntityId, ProSection.SectionPointType.END);
                         isEndConnected = true;
                     }
                 }

@@ -100,8 +100,8 @@ internal class BendFactory
 
         // Direction is read as the sign of the angle: side one yields a negative Angle, side two a
         // positive one. For example, a stored 90 with side one comes back as -90. UpdateBend
-        // writes the inverse, side two with Math.Abs(angle), so a read-then-update round trip
-        // loses the sign.
+        // writes the inverse, the side from the sign and Math.Abs(angle), so a read-then-update
+        // round trip keeps the sign.
         ProElement direction = root.GetChildById(ProElementId.PRO_E_SMT_BEND_DIRECTION);
         double angle = root.GetChildById(ProElementId.PRO_E_SMT_BEND_ANGLE, ProElementId.PRO_E_SMT_BEND_ANGLE_VALUE).DoubleValue;
 
@@ -136,10 +136,9 @@ internal class BendFactory
         // Redefine still runs with the rest.
         if (el != null)
         {
-            // Direction is always forced to side two here, whatever the sign of angle, matching
-            // what CreateBend writes. A negative angle therefore bends the same way as its
-            // absolute value.
-            el.IntegerValue = (int)ProDirection.PRO_SMT_BEND_SIDE_TWO;
+            // Direction follows the sign of angle, the inverse of ExtractParameters: a negative
+            // angle selects side one, any other angle side two.
+            el.IntegerValue = angle < 0 ? (int)ProDirection.PRO_SMT_BEND_SIDE_ONE : (int)ProDirection.PRO_SMT_BEND_SIDE_TWO;
         }
 
         el = root.GetChildById(ProElementId.PRO_E_SMT_BEND_ANGLE, ProElementId.PRO_E_SMT_BEND_ANGLE_VALUE);

@@ -1016,7 +1016,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 				for (int i = 0; i < geometryList.Count; i++)
 				{
 					var geometry = geometryList[i];
-					if (geometry.Count == 0)
+					if (geometry.Count == 0 && (i < geometryList.Count - 1 || !segments.Any()))
 						continue;
 
 					// Segments from several contours are packed into one sketch until the total
@@ -1027,12 +1027,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 					var missingSegmentsCount = geometry.Count + segments.Sum(list => list.Count) - MaximumCurveSegmentsPerFeature;
 					// The last contour of a level always flushes the batch, so no pending segments
 					// are left unbuilt.
-					if (missingSegmentsCount >= 0 || i == geometryList.Count - 1)
+					if ((missingSegmentsCount >= 0 && segments.Any()) || i == geometryList.Count - 1)
 					{
 						// Only on the last contour is its geometry added before the extrude; on
 						// other iterations the current contour is added after the flush, at the
 						// end of the loop.
-						if (i == geometryList.Count - 1)
+						if (i == geometryList.Count - 1 && geometry.Count > 0)
 						{
 							segments.Add(geometry);
 						}
@@ -1307,7 +1307,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 			// Набор поверхностей получаем только для плоских моделей, под которыми подразумеваются собранные медные слои.
 			var sels = ExtrudeFactory.SelectAllSurfaces(feat);
 			var modelItems = sels?.Select(s => s.ModelItem);
-			// modelItems is null when SelectAllSurfaces returns null, and enumerating null throws.
+			// modelItems is null when SelectAllSurfaces returns null; there is nothing to colour then.
+			if (modelItems == null)
+				return;
 			foreach (var modelItem in modelItems)
 			{
 				var copperItem = new ProAsmItem(modelItem, new ProAsmcomppath());
@@ -1330,9 +1332,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 			appear.Label = new ProPath("CopperColor_Label");
 			appear.Description = new ProPath("CopperColor_Desc");
 			appear.Keywords = new ProPath("CopperColor_Key");
-			// Opacity 1 gives transparency 0. A null opacity gives transparency 1 through the
+			// Opacity 1 gives transparency 0. A null opacity is treated as opacity 1 through the
 			// null-coalescing fallback.
-			appear.Transparency = (1 - opacity) ?? 1;
+			appear.Transparency = 1 - (opacity ?? 1);
 			return copperItem.SetTextureSideAppearance(ProSurface.Side.FRONT, appear);
 		}
 	}

@@ -233,7 +233,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                     else
                     {
                         // Wires that belong to a component other than a cable are not routed here.
-                        if (string.IsNullOrEmpty(change.AssociatedComponentDesignator))
+                        if (string.IsNullOrEmpty(change.AssociatedComponentDesignator) && newWire != null)
                         {
                             var outcome = Route(cablingAssembly, context.IncomingData, newWire, modifiedWires, null, null, harness, harnessComponentPath, cablingAssembly, connectorSourceAsm, physicalConnectorPaths, cablingDataAssembly, connectorNameMap, nonPhysicalRoutingNodeDatumNames, false, objectNameMap, CaptureReplacementPhysicalRoute(context, newWire), CaptureReplacementPathInvariant(context, newWire, cablingAssembly, harnessComponentPath, physicalConnectorPaths));
                             if (outcome == RouteWireResult.Failed)
@@ -657,6 +657,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                         .Where(pair => pair.Value.CablingAssembly ==
                             context.CablingAssembly ||
                             (pair.Value.RoutingSnapshotRoot != null &&
+                                context.CablingAssembly != null &&
                                 PathService.IsUnderOrSame(
                                     context.CablingAssembly.FullPath,
                                     pair.Value.RoutingSnapshotRoot)))

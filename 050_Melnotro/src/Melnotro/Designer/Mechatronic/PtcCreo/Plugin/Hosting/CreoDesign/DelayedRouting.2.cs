@@ -120,6 +120,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                             route.Add(matchingSegment);
                         }
 
+                        // A walk that ran out of segments before reaching cpEnd is not a route.
+                        if (matchingSegment == null)
+                            cpList.Clear();
+
                         // If this pair produced no guide points, the search continues with the
                         // next pair. If no pair produces any, the list is returned empty.
                         if (cpList.Any())

@@ -165,8 +165,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             // conductors from being checked twice.
             foreach (string name in new[]
                      {
-                         cable.DesignatorFrom,
-                         cable.DesignatorTo
+                         RemapConnectorName(
+                             cable.DesignatorFrom,
+                             context.ConnectorNameMap),
+                         RemapConnectorName(
+                             cable.DesignatorTo,
+                             context.ConnectorNameMap)
                      }
                          .Concat(family.ExpectedEndpoints.SelectMany(end => new[]
                          {

@@ -392,8 +392,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                         if (unmaterializedCableConductors != null &&
                             unmaterializedCableConductors.Contains(conductorDesignator))
                         {
-                            // Unmaterialized conductors are skipped silently here, so they do not
-                            // count as failures in this fallback.
+                            // Unmaterialized conductors are not routed here and count as failures
+                            // in this fallback.
+                            failedWires.Add(conductor.Designator);
                             continue;
                         }
 

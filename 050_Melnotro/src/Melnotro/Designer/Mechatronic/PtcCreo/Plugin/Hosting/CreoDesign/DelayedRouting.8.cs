@@ -98,9 +98,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             // objects are then looked up again because the ones held before may no longer reflect
             // the committed geometry.
             cablingAssembly.Regenerate();
-            // If the assembly reports no harness after regeneration, the harness passed in is kept
-            // rather than failing here.
-            harness = cablingAssembly.Harnesses.FirstOrDefault() ?? harness;
+            // If the assembly reports no harness with the same handle after regeneration, the
+            // harness passed in is kept rather than failing here.
+            harness = cablingAssembly.Harnesses.FirstOrDefault(candidate =>
+                Equals(candidate.Handle, harness.Handle)) ?? harness;
             // The lookup repeats by name, in the same order as route.Parents, so
             // parentCables[index] below still pairs with route.Parents[index]; a missing cable
             // here is null and is not rechecked.

@@ -118,13 +118,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
                 Point2D curveStart = new Point2D(start.X, start.Y);
                 Point2D curveEnd = new Point2D(end.X, end.Y);
 
-                // These flags are not reset for each entity. Once one entity connects, later
-                // entities in the same curve's loop inherit isConnected and reversed, including an
-                // entity whose id is already in the result list.
-                bool reversed = false;
-                bool isConnected = false;
+                // These flags are reset for each entity, so an entity never inherits the match
+                // state of an earlier entity in the same curve's loop.
                 foreach (var entity in entities)
                 {
+                    bool reversed = false;
+                    bool isConnected = false;
                     var entityType = entity.Value.GetEntityType();
                     var isEllipse = entityType == ProEntity2D.EntityType.ELLIPSE;
                     var isCircle = entityType == ProEntity2D.EntityType.CIRCLE;
@@ -260,10 +259,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
                 {
                     var curStartEnd = segment.Entity.GetStartEndPoints();
 
-                    // Orientation is taken from which end meets the chain, not from the segment's
-                    // Backward flag. Only the first segment's flag is honoured.
+                    // Orientation is taken from which end meets the chain, and the segment's
+                    // Backward flag is set to match. Only the first segment's flag is honoured.
                     if (lastSegmentStart.Equals(curStartEnd.Item1, epsilon))
                     {
+                        segment.Backward = false;
                         contour.Add(segment);
                         inputSegments.Remove(segment);
                         lastSegmentStart = curStartEnd.Item2;
@@ -272,6 +272,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
                     if (lastSegmentStart.Equals(curStartEnd.Item2, epsilon))
                     {
+                        segment.Backward = true;
                         contour.Add(segment);
                         inputSegments.Remove(segment);
                         lastSegmentStart = curStartEnd.Item1;
@@ -779,10 +780,21 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
                     var startVertex = startEntity.Value.I0;
                     var lastContourVertex = startEntity.Value.I1;
                     edges.Remove(startEntity.Key);
+                    if (startVertex == Undefined)
+                    {
+                        continue;
+                    }
 
                     // Iterate over
                     while (lastContourVertex != startVertex)
                     {
+                        // An undefined end has no EQUAL constraint, so the chain is open there.
+                        if (lastContourVertex == Undefined)
+                        {
+                            has = true;
+                            break;
+                        }
+
                         // An edge whose start is at the current vertex is followed forward.
                         // Otherwise an edge whose end is there is followed backward, and a
                         // reverted copy is stored so the stored edge itself is left unchanged.

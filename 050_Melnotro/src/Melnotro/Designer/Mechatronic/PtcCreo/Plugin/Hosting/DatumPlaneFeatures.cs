@@ -786,8 +786,6 @@ CallingConvention = CallingConvention.Cdecl)]
             var plane3 = new ProSelection(point, comppath);
             factory.AppendSelection(3, ProElementId.PRO_E_CSYS_ORIGIN_CONSTR_REF, plane3);
 
-            factory.AppendInteger(1, ProElementId.PRO_E_CSYS_OFFSET_TYPE, (int)ProCsysOffsetType.PRO_CSYS_OFFSET_CARTESIAN);
-            factory.AppendInteger(1, ProElementId.PRO_E_CSYS_ONSURF_TYPE, (int)ProCsysOnSurfType.PRO_CSYS_ON_NONE);
             
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_NORMAL_TO_SCREEN, (int)ProPngeomviewStatus.PRO_PNGEOMVIEW_NORMAL_TO_SCR_OFF);
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_ORIENT_BY_METHOD, (int)ProCsysOrientByMethod.PRO_CSYS_ORIENT_BY_SEL_REFS);
@@ -807,9 +805,6 @@ CallingConvention = CallingConvention.Cdecl)]
             factory.AppendDouble(1, ProElementId.PRO_E_CSYS_ORIENTSELAXIS2_ROT, 0.0);
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_TYPE_MECH, (int)ProCsysMech.PRO_CSYS_MECH_TYPE_DEFAULT);
             factory.AppendInteger(1, ProElementId.PRO_E_CSYS_FOLLOW_SRF_OPT, 1);
-
-            factory.AppendInteger(1, ProElementId.PRO_E_CSYS_OFFSET_TYPE, (int)ProCsysOffsetType.PRO_CSYS_OFFSET_CARTESIAN);
-            factory.AppendInteger(1, ProElementId.PRO_E_CSYS_ORIENT_BY_METHOD, (int)ProCsysOrientByMethod.PRO_CSYS_ORIENT_BY_SEL_CSYS_AXES);
 
             var elem = factory.Root();
             return new ProFeature(model, elem, ProFeature.CreateOptions.INCOMPLETE_FEAT, comppath);
@@ -894,16 +889,16 @@ CallingConvention = CallingConvention.Cdecl)]
 
         public static ProFeature CreatePointXml(ProModel model, string name, ProModelitem plane1, ProModelitem plane2, ProModelitem plane3, double u, double v, double h)
         {
-            // u, v and h go through string.Format with the current culture, unlike the coordinate
-            // system XML above.
+            // u, v and h are formatted with the invariant culture, like the coordinate system XML
+            // above.
             var temp = string.Format(LocalizedStrings.PointCreateXML,
                 model.DisplayName, //1
                 plane1.ModelItemId, //2
-                u, //3
-                v, //4
+                u.ToString(CultureInfo.InvariantCulture), //3
+                v.ToString(CultureInfo.InvariantCulture), //4
                 plane2.ModelItemId, //5
                 plane3.ModelItemId, //6
-                h, //7
+                h.ToString(CultureInfo.InvariantCulture), //7
                 name); //8
 
             var xmlTemp = Path.GetTempFileName();

@@ -403,9 +403,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 			}
 
 			File.Move(oldPngFileName, newPngFileName);
-			// Under Windchill the texture gets the name from the loop, which has no file on disk.
-			// Otherwise it gets the moved file.
-			var result = SetTextureProperties(asmItem, isWindchillServer ? pngFileName : newPngFileName);
+			// The texture gets the moved file.
+			var result = SetTextureProperties(asmItem, newPngFileName);
 			File.Delete(newPngFileName);
 
 			return result;

@@ -143,16 +143,16 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         }      
         
         /// <summary>
-        /// Removes every entity in the section, the projected axes included, while the context
-        /// built from the feature keeps both axis ids at zero, so the new dimensions refer to ids
-        /// zero.
+        /// Clears constraints, dimensions and entities, then rebuilds the projected axes from the
+        /// feature's properties before the curve, so the new dimensions refer to the new axis ids.
         /// </summary>
         public static void RedefineSketchedCurve(ProModel solid, ProFeature feature, List<CurveSegment> curve, bool addArkRadiusDimensions = false)
         {
             FeatureContext context = CreateFeatureContext(solid, feature);         
             context.Section.SetSectionValueToSkipAddingConstraints();
 
-            RemoveCurveEntities(context);
+            RemoveEntities(context.Section);
+            ConstructDefaultEntities(context, ExtractProperties(feature));
             ConstructCurveEntities2(context, curve, addArkRadiusDimensions: addArkRadiusDimensions);
         }
 
@@ -339,11 +339,6 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
             context.Feature.Redefine(context.RootElement, notDisplayRegeneration ? ProFeature.CreateOptions.DO_NOT_DISPLAY : ProFeature.CreateOptions.NO_OPTS);
         }
 
-        private static void RemoveCurveEntities(FeatureContext context)
-        {
-            context.Section.GetEntitiesList().ForEach(e => context.Section.RemoveEntity(e));
-        }
-
         /// <summary>
         /// Adds all entities first so that each segment has an id, then dimensions and constrains
         /// only the non-centerline segments.
@@ -460,8 +455,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         }
 
         /// <summary>
-        /// FrontPlaneName is not read back and stays null, so passing these properties to
-        /// ConstructDefaultEntities looks up a plane named null.
+        /// FrontPlaneName is not stored in the feature, so it is set to the default front plane
+        /// name.
         /// </summary>
         public static Properties ExtractProperties(ProFeature sketchedCurveFeature)
         {
@@ -489,6 +484,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
                 Location = section.Location,
                 PlacementPlaneName = placementPlane.Name,
                 OrientPlaneName = orientPlane.Name,
+                FrontPlaneName = DefaultFront,
                 PlaneOrientDirection = (ProSecOrientDirType)orientPlaneElement.IntegerValue,
                 PlaneViewDirection = (ProSecViewDirType)viewPlaneElement.IntegerValue
             };

@@ -67,7 +67,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings
                 AbsoluteAccuracy = settingsService.AbsoluteAccuracy,
                 CustomCoordinateSystem = settingsService.CustomCoordinateSystem,
                 AutoUpdatesEnabled = updateService.IsEnabled,
-                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, true),
+                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, settingsService.HeightUnitType == 0),
                 HeightUnitType = settingsService.HeightUnitType,
                 IgnoreComponentsSmallerThanHeight = MillsToValue(settingsService.IgnoreComponentsSmallerThanHeight, settingsService.HeightUnitType == 0),
             };

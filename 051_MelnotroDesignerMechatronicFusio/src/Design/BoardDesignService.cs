@@ -639,6 +639,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
 
                 dictShapes.Clear();
                 cachedFiles.Clear();
+                listCachedComponents.Clear();
 
                 // Update route tool path visibility before timeline operations to obtain correct composite geometry using relevant RTP cutouts.
                 RouteToolPathUtils.DisplayRouteToolPathInfo(errorHandlingService, boardData);
@@ -1089,7 +1090,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
             {
                 List<DesignChangeItem> items = changes.Where(change => change.Changes != null).SelectMany(change => change
                     .Changes.Where(x => x.ObjectType == DataChangeObjectType.BoardPart || x.ObjectType == DataChangeObjectType.Component || x.ObjectType == DataChangeObjectType.BoardComponentType)
-                    .Select(changeItem => new { change, changeItem }).Where(a => a.changeItem?.ChangeType == DataChangeType.ComponentAdded || (a.changeItem?.ChangeType == DataChangeType.ComponentShapeChanged && a.changeItem?.ChangeSubType == DataChangeSubType.Footprint)).Select(a => a.changeItem)).ToList();
+                    .Select(changeItem => new { change, changeItem }).Where(a => a.changeItem?.ChangeType == DataChangeType.ComponentAdded || (a.changeItem?.ChangeType == DataChangeType.ComponentVisibilityChanged && a.changeItem?.ChangeSubType == DataChangeSubType.Footprint)).Select(a => a.changeItem)).ToList();
 
                 // update appearance for components to delete
                 foreach (DesignChangeItem change in items.Where(item => item.ChangeType == DataChangeType.ComponentVisibilityChanged))
@@ -1156,7 +1157,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                         }
                     }
 
-                    if (initialFailedComponentsCount < failedToInsertComponentChanges.Count)
+                    if (initialFailedComponentsCount > failedToInsertComponentChanges.Count)
                     {
                         timer.Restart();
                     }
@@ -1660,6 +1661,10 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                 }
                 
                 IFusionComponentProxy componentToMove = designDoc.CollectComponents(serializedComponentsStorage).FirstOrDefault(c => c.Designator == changedObject.Designator);
+                if (componentToMove == null)
+                {
+                    return;
+                }
 
                 componentToMove.IsPinned = updatedboardComponent.IsLocked;
                 if (componentToMove.Instance == null)

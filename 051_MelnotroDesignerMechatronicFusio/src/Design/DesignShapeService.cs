@@ -119,7 +119,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                 }
             }
 
-            return new PolylineShape { Points = resultPoins.ToArray() };
+            return resultPoins.Count < 2 ? null : new PolylineShape { Points = resultPoins.ToArray() };
         }
 
         private bool CheckEdgeLength(BoardPoint p0, BoardPoint p1)

@@ -39,7 +39,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Extensions
                 return extrudeFeatureObject;
 
             //legacy versions, board extrude is firs feature in board component
-            if (boardFeatures.Any())
+            if (boardFeatures != null && boardFeatures.Any())
             {
                 MechatronicAddIn.ErrorHandlingService.Logger.Warn($"Board extrude is not fully constructed, so assyming firt extrude in the board component is a board extrude");
                 return boardFeatures.FirstOrDefault();

@@ -139,6 +139,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                     new Board3dBodyModelData
                     {
                         ModelDisplayName = AttributesHelper.GetAttributeValue(boardComponent, groupName, AttributesHelper.ImageParameterDisplayName + idSuffix),
+                        ModelPartName = AttributesHelper.GetAttributeValue(boardComponent, groupName, AttributesHelper.ImageParameterPartName + idSuffix),
                         ModelIdOnServer = AttributesHelper.GetAttributeValue(boardComponent, groupName, AttributesHelper.ImageParameterIdOnServer + idSuffix),
                         ModelFileHash = AttributesHelper.GetAttributeValue(boardComponent, groupName, AttributesHelper.ImageParameterFileHash + idSuffix),
                         Color = colorValue,
@@ -199,10 +200,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
             List<DesignChangeItem> result = new List<DesignChangeItem>();
             foreach (var change in changes)
             {
-                // Removed items cover every change type except Modified, and only image or model
-                // objects.
+                // Removed items cover every change type except Modified, and only copper layer,
+                // image or model objects.
                 var filteredChanges = change.Changes.Where(x => x.ChangeType != DataChangeType.Modified
-                                                                && (x.ObjectType == DataChangeObjectType.BoardLayerImage
+                                                                && (x.ObjectType == DataChangeObjectType.CopperLayer
+                                                                    || x.ObjectType == DataChangeObjectType.BoardLayerImage
                                                                     || x.ObjectType == DataChangeObjectType.BoardLayerModel));
                 result.AddRange(filteredChanges);
             }

@@ -83,11 +83,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Serialization
             }
             try
             {
-                // Only JsonReaderException marks the store corrupted; other exceptions from
+                // Any JsonException marks the store corrupted; other exceptions from
                 // deserialization are not caught here.
                 return JsonConvert.DeserializeObject<List<SerializedFusionComponent>>(stringBuilder.ToString(), serializerSettings);
             }
-            catch (JsonReaderException ex)
+            catch (JsonException ex)
             {
                 errorHandlingService.Logger.Error("Failed to read serialized components, message " + ex.Message);
                 isStorageCorrupted = true;
@@ -147,12 +147,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Serialization
                 // Prefixing after splitting makes chunk 0 longer than chunkSize by the count
                 // digits and the separator.
                 serializedObjectChunks[0] = $"{serializedObjectChunks.Count}{chunksAmountSeparator}{serializedObjectChunks[0]}";
-                foreach (var sChunk in serializedObjectChunks)
+                for (var i = 0; i < serializedObjectChunks.Count; i++)
                 {
-                    // IndexOf finds the first equal string, so two identical chunks would both be
-                    // written under the first index.
+                    // Each chunk is written under its own position, even when chunks are equal.
                     designDocument.SetAttribute(AttributesHelper.MelnotroSerializedComponentsGroupName,
-                        $"{AttributesHelper.MelnotroSerializedComponentsName}_{serializedObjectChunks.IndexOf(sChunk)}", sChunk);
+                        $"{AttributesHelper.MelnotroSerializedComponentsName}_{i}", serializedObjectChunks[i]);
                 }
 
                 scopeLogger.Debug(

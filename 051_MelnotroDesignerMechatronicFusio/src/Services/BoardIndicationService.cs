@@ -47,7 +47,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
 
         private ExtrudeFeatureObject CreateIndicationBody(BoardObject boardObject)
         {
-            switch (boardObject.ObjectType)
+            switch (boardObject?.ObjectType)
             {
                 case BoardObjectType.BoardComponent:
                     return CreateIndicatorBodyForComponent(boardObject as BoardComponent);

@@ -126,6 +126,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
             }
 
             var active = FusionApplication.Get().ActiveDocument;
+            if (active == null)
+            {
+                return null;
+            }
+
             FusionDesignDocument document = null;
             MainThreadRunAction(() =>
             {
@@ -170,7 +175,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
                 
                 DeepRefreshActiveDocument();
 
-                var document = activeDocument.AllReferencedDocuments.FirstOrDefault(x => x.DataFile?.Path == path);
+                var document = activeDocument?.AllReferencedDocuments.FirstOrDefault(x => x.DataFile?.Path == path);
                 if (document != null)
                 {
                     foundDoc = document;
@@ -300,8 +305,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
 
         /// <summary>
         /// Returns true when designDoc had to be opened as a separate document, with that document
-        /// in openedDocument, which may still be null when opening failed. Returns false when
-        /// designDoc is already active or the save of the active document failed.
+        /// in openedDocument, which may still be null when opening or the save of the active
+        /// document failed. Returns false when designDoc is already active.
         /// </summary>
         public static bool CheckForComplexAssemblyAndProcess(FusionDesignDocument designDoc, string saveComplexAssemblyComment,
             bool openDocumentVisibility, out FusionDesignDocument openedDocument)
@@ -323,13 +328,12 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
                 }
 
                 // Unsaved changes to the active document are saved before another document is
-                // opened; if that save fails the method returns with result false and opens
+                // opened; if that save fails the method returns with result true and opens
                 // nothing.
                 if (activeDocument.IsModified)
                 {
                     MechatronicAddIn.ErrorHandlingService.Logger.Debug($"Saving active document document: {activeDocument.Name}");
-                    result = activeDocument.Save(saveComplexAssemblyComment);
-                    if (!result)
+                    if (!activeDocument.Save(saveComplexAssemblyComment))
                     {
                         MechatronicAddIn.ErrorHandlingService.LogError($"Failed to save document '{activeDocument.Name}'");
                         return;
@@ -372,7 +376,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
                 return null;
             }
 
-            // A true result with a null openedDoc means opening failed; the caller's errorMessage
+            // A true result with a null openedDoc means opening or saving failed; the caller's errorMessage
             // is logged and null is returned.
             isComplexAssembly = CheckForComplexAssemblyAndProcess(designDoc, saveComplexAssemblyComment, openDocumentVisibility, out FusionDesignDocument openedDoc);
 

@@ -403,11 +403,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
                 {
                     // If the project document is not the active one, the time is kept in memory
                     // and merged when the project is next read from its document; the in-memory
-                    // value lacks the one-second offset.
+                    // value keeps the one-second offset.
                     if (app.ActiveDocument.DataFile?.Path != doc.DataFile.Path)
                     {
                         // Save until opened.
-                        acknowledgementForProjects[CurrentProject.ID] = lastRevisionTime;
+                        acknowledgementForProjects[CurrentProject.ID] = CurrentProject.LastChangeNotificationAcknowledgement;
                         return;
                     }
 

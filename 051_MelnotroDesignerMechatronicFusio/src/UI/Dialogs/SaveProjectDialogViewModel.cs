@@ -112,7 +112,11 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.UI.Dialogs
             UpdatePath();
             // Projects load in the background while the window stays disabled, and the loading
             // message shows progress.
-            Task.Run(() => LoadProjects());
+            Task.Run(() => LoadProjects()).ContinueWith(t =>
+            {
+                MessageText = t.Exception.GetBaseException().Message;
+                IsEnableWindow = true;
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void LoadProjects()

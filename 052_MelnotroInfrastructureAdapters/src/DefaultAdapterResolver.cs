@@ -79,10 +79,12 @@ public class DefaultAdapterResolver : IAdapterResolver
     public Type? ResolveAdapter(object source, Type sourceType, Type targetType, AdapterKind adapterKind, object? resolutionContext)
     {
         Type? resolvedAdapterType = null;
-        foreach (var method in this.AdapterResolverMethods) {
-            resolvedAdapterType = method(source, sourceType, targetType, adapterKind, this.adapterRepository, resolutionContext);
-            if (resolvedAdapterType != null) {
-                break;
+        lock (this.adapterRepository) {
+            foreach (var method in this.AdapterResolverMethods) {
+                resolvedAdapterType = method(source, sourceType, targetType, adapterKind, this.adapterRepository, resolutionContext);
+                if (resolvedAdapterType != null) {
+                    break;
+                }
             }
         }
         return resolvedAdapterType;

@@ -284,9 +284,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
                 // Change events stay blocked while models are imported and board and component
                 // changes are applied. The block is lifted only just before the final assembly
-                // update. An exception before that point leaves the block set, because nothing
-                // restores it in a finally.
+                // update. A finally block lifts it if an exception is thrown before that point.
                 hostingService.BlockChangeEvent = true;
+                BoardConstructor boardConstructor;
+                try
+                {
 
                 progressData?.Update("Import Missing 3D Models", true, -1);
 
@@ -297,7 +299,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
                 Update3dModels(boardData, changes, ImportExportSettings.GetDownloadedModelsFolderPath(assembly), ImportExportSettings.GetImportFolderPath(assembly));
 
-                var boardConstructor = new BoardConstructor(hostingService.McadApplication,
+                boardConstructor = new BoardConstructor(hostingService.McadApplication,
                     TransformService, measurementUnitsService, errorHandlingService, boardGeometryService, shapeService, sketchSmartModificationService);
 
                 boardConstructor.ApplyBoardChanges(boardData, changes, assembly, progressData);
@@ -336,7 +338,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                 // here pass a null storage and a null transformService field unless an earlier
                 // call has already created TransformService.
                 ProcessComponentVariants(changes, assembly, progressData);
-                hostingService.BlockChangeEvent = false;
+                }
+                finally
+                {
+                    hostingService.BlockChangeEvent = false;
+                }
                 assembly.Update();
 
                 // Copper layers are updated only when the local setting is on and the server
@@ -453,9 +459,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             var planeY =
                 assembly.ComponentDefinition.FindPlaneByName(DesignConstants.EcadOriginRefPlaneNameY);
 
-            // When neither origin plane exists, the result is NoPoint. If only one plane exists,
-            // the casts below dereference null and throw.
-            if (planeX == null && planeY == null)
+            // When either origin plane is missing, the result is NoPoint.
+            if (planeX == null || planeY == null)
                 return BoardPoint.NoPoint;
 
             var originX = ((AssemblyWorkPlaneDef)planeX.Definition).OriginPoint;
@@ -704,8 +709,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                      !newComponent.IsFree3DBody)
                 {
                     // If no component with the old designator was found, inventorComponent is null
-                    // here and this call throws.
-                    inventorComponent.SetIsMarkedAsAssociatedByCCID(true);
+                    // here and the call is skipped.
+                    inventorComponent?.SetIsMarkedAsAssociatedByCCID(true);
                 }
             }
         }

@@ -460,7 +460,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
             // This refreshes newData, currentData, assemblyDocument and app, which the creation
             // methods and RefreshPreview read. It has to run before any indicator body is built.
-            Initialize(dataContext);
+            if (!Initialize(dataContext))
+            {
+                return null;
+            }
+
             switch (changeItem.ChangeType)
             {
                 case DataChangeType.ModelLoad:
@@ -514,6 +518,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
                     // The object is looked up again by designator in the new design data, so the
                     // preview shows the pending geometry rather than the object passed in.
                     boardObject = (dataContext.NewDesignData as BoardDesignData).GetBoardObjectByDesignator(boardObject.Designator);
+                    if (boardObject == null)
+                    {
+                        return null;
+                    }
+
                     break;
             }
 

@@ -828,6 +828,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Design
                 var cuttedLine1 = ShapeUtils.GetCuttedLine(line1, chamferTransform.Distance);
                 var cuttedLine2 = ShapeUtils.GetCuttedLine(line2, chamferTransform.Distance);
 
+                if (cuttedLine1 == null || cuttedLine2 == null)
+                {
+                    return false;
+                }
+
                 var newLine1 = CreateSketchLine(transformService.ConvertBoardPointToPoint2d(cuttedLine1.Points[0]),
                     transformService.ConvertBoardPointToPoint2d(cuttedLine1.Points[1]));
                 var newLine2 = CreateSketchLine(transformService.ConvertBoardPointToPoint2d(cuttedLine2.Points[0]),

@@ -730,11 +730,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
         /// <summary>
         /// Enclosures can be added in a multiboard context, or to any assembly that is not itself a
-        /// managed project. This requires activeProjectContext to be set.
+        /// managed project. A missing activeProjectContext counts as not multiboard.
         /// </summary>
         bool IsEnclosureAddable(AssemblyDocument activeDocument)
         {
-            return activeProjectContext.IsMultiboard || activeDocument.IsMultiboardAssembly() || !activeDocument.IsManagedProject();
+            return activeProjectContext?.IsMultiboard == true || activeDocument.IsMultiboardAssembly() || !activeDocument.IsManagedProject();
         }
         #endregion
     }

@@ -191,7 +191,8 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 			where h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == componentDesignator
 			select h).OfType<PartFeature>())
 		{
-			foreach (BoardHole hole in melnotroInventorShapeConverter.ConvertPartFeatureToBoardHoles(feature))
+			bool featureDeleted = false;
+			foreach (BoardHole hole in melnotroInventorShapeConverter.ConvertPartFeatureToBoardHoles(feature).ToList())
 			{
 				BoardPoint location = hole.Location;
 				location.X += melnotroDeltaX;
@@ -205,10 +206,14 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 					location.Y = (int)rotatedY;
 				}
 				hole.Location = location;
-				// The old feature is deleted and then rebuilt from the moved hole against the
-				// board outline extrusion. A missing outline raises a user message first, before
-				// anything is deleted.
-				feature.Delete(false, false, false);
+				// The old feature is deleted once, before the first hole, and each moved hole is
+				// rebuilt against the board outline extrusion. A missing outline raises a user
+				// message first, before anything is deleted.
+				if (!featureDeleted)
+				{
+					feature.Delete(false, false, false);
+					featureDeleted = true;
+				}
 				melnotroInventorShapeConverter.ConvertBoardHoleToPartFeature(hole, boardOutlineFeature);
 			}
 		}

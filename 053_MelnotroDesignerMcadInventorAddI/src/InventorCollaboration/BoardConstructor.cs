@@ -686,13 +686,14 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                                 break;
                             default:
                                 // Any change type not listed here aborts the whole apply. The
-                                // transaction is then never ended.
+                                // transaction is then aborted.
                                 throw new Exception();
                         }
                     }
                 }
                 catch (Exception)
                 {
+                    transaction.Abort();
                     throw;
                 }
 
@@ -754,6 +755,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 }
                 catch (Exception)
                 {
+                    transaction.Abort();
                     throw;
                 }
 

@@ -195,15 +195,15 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 {
                     // A multi-hole feature is deleted and recreated as one part feature per hole
                     // on the board outline extrude. The outline must exist, or the method throws
-                    // after the deletion has already happened.
+                    // before the feature is deleted.
                     if (HoleFeatureExtension.IsMultiHoleFeature(feature))
                     {
-                        feature.Delete(doNotDeleteParentPlanesAndSketches: false, doNotDeleteSketches: false, AllowAssociatedPlaneDeletion: false);
                         var extrude = assembly.GetBoardOutlineFeature();
                         if (extrude == null)
                         {
                             throw new InformationMessageException(LocalizedStrings.BoardExtrusionCannotBeFound);
                         }
+                        feature.Delete(doNotDeleteParentPlanesAndSketches: false, doNotDeleteSketches: false, AllowAssociatedPlaneDeletion: false);
 
                         foreach (var hole in holes)
                         {
@@ -588,15 +588,17 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 componentType.Id = Path.GetFileNameWithoutExtension(partDocument.FullFileName);
             }
 
-            // Component types are deduplicated by Id. The first component with a given Id fixes
-            // the model data, and later components reuse that cached instance.
-            if (componentTypesCache.TryGetValue(componentType.Id, out var foundInDictionaryComponentType))
+            // Component types are deduplicated by Id, or by company component id when Id is empty.
+            // The first component with a given key fixes the model data, and later components
+            // reuse that cached instance.
+            var cacheKey = string.IsNullOrEmpty(componentType.Id) ? componentType.CompanyComponentId : componentType.Id;
+            if (componentTypesCache.TryGetValue(cacheKey, out var foundInDictionaryComponentType))
             {
                 return foundInDictionaryComponentType;
             }
             // The type is added to the cache before any model is exported. If the export below
             // throws, the cached entry stays without model data.
-            componentTypesCache.Add(componentType.Id, componentType);
+            componentTypesCache.Add(cacheKey, componentType);
 
             var baseModelName = component.GetComponentTypeParameter(ParamsStorage.ComponentTypeParameterPartName);
             // The model name falls back in this order: the stored part name, then the type id from

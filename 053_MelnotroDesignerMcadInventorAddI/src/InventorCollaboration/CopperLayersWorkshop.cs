@@ -428,9 +428,9 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 }
                 var holes = GetViasHoles(boardData, layersZOffsets, viasGroup, startLayer, endLayer,
                     out var viasZRange);
-                // The cut is shortened by CopperInterLayerThickness at both ends. For example, a
-                // top of 100 and a bottom of 20 with a thickness of 5 give a cut from 25 to 95, 70
-                // deep, starting on a plane at 25.
+                // The cut reaches CopperInterLayerThickness past the via at both ends. For example,
+                // a top of 100 and a bottom of 20 with a thickness of 5 give a cut from 15 to 105,
+                // 90 deep, starting on a plane at 15.
                 var viaStart = CopperLayerUtils.GetViaTop(boardData, startLayer);
                 var viaEnd = CopperLayerUtils.GetViaBottom(boardData, endLayer);
                 viaStart += DesignConstants.CopperInterLayerThickness;
@@ -504,7 +504,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                         var inventorBodyName =
                             $"{DesignConstants.CopperLayerPrefix}{DesignConstants.ViaLayerName}{viasGroup.Key.StartLayerName}-{viasGroup.Key.EndLayerName}_{projName}";
                         // The via part height is viaStart - viaEnd; unlike the board cut, it is
-                        // not shortened by CopperInterLayerThickness.
+                        // not extended by CopperInterLayerThickness.
                         bodiesIDsToZbottom[
                                 CreateInterLayerHolesPart(holes, viaStart - viaEnd, 0, inventorBodyName)] =
                             interLayerZOffset;
@@ -692,13 +692,22 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             if (body != null && body.Any())
             {
                 Transaction transaction = inventorApplication.TransactionManager.StartTransaction(doc, "Add Sketch to copper part");
-                PlanarSketch planarSketch = GetSketchFromGeometryDrawing(doc, body, additionalShapes);
-                AddExtrudeFeatureToPart(doc, planarSketch, partName, thickness, inventorColor, opacity ?? 1f);
-                // The solder decal is added inside the same transaction as the extrude it is
-                // applied to.
-                if (copperLayer.IsSolder())
+                try
                 {
-                    decalImageMaker.ProcessSolderDecalImage(doc, designData.BoardOutline, copperLayer, boardGeometryService, transformService);
+                    PlanarSketch planarSketch = GetSketchFromGeometryDrawing(doc, body, additionalShapes);
+                    AddExtrudeFeatureToPart(doc, planarSketch, partName, thickness, inventorColor, opacity ?? 1f);
+                    // The solder decal is added inside the same transaction as the extrude it is
+                    // applied to.
+                    if (copperLayer.IsSolder())
+                    {
+                        decalImageMaker.ProcessSolderDecalImage(doc, designData.BoardOutline, copperLayer, boardGeometryService, transformService);
+                    }
+                }
+                catch
+                {
+                    transaction.Abort();
+                    doc.Close(false);
+                    throw;
                 }
 
                 transaction.End();

@@ -579,6 +579,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 layerParams.ModelPartName = model.ModelPartName;
                 layerParams.ModelIdOnServer = model.ModelIdOnServer;
                 layerParams.ModelFileHash = model.ModelFileHash;
+                layerParams.ModelFilePath = model.ModelFilePath;
                 layerParams.Color = model.Color;
                 layerParams.Opacity = model.Opacity;
             } 

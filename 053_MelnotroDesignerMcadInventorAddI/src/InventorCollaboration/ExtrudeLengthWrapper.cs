@@ -86,7 +86,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
         {
             var extrudeDefinition = (extrudeFeature.Parent as PartComponentDefinition).Features.ExtrudeFeatures
                 .CreateExtrudeDefinition(extrudeFeature.Definition.Profile, PartFeatureOperationEnum.kSurfaceOperation);
-            extrudeDefinition.SetDistanceExtent(length1, PartFeatureExtentDirectionEnum.kPositiveExtentDirection);
+            extrudeDefinition.SetDistanceExtent(length1, ((DistanceExtent)extrudeFeature.Definition.Extent).Direction);
             if (length2 != 0)
             {
                 extrudeDefinition.SetDistanceExtentTwo(length2);

@@ -550,10 +550,11 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
             if (ext.Direction == PartFeatureExtentDirectionEnum.kSymmetricExtentDirection)
             {
-                // A symmetric extent goes the full distance both ways from the sketch plane:
-                // offset 10 and depth 5 give 5 to 15.
-                return (System.Math.Min(zOffset + depth, zOffset - depth),
-                    System.Math.Max(zOffset + depth, zOffset - depth));
+                // A symmetric extent splits the distance evenly about the sketch plane:
+                // offset 10 and depth 10 give 5 to 15.
+                int halfDepth = depth / 2;
+                return (System.Math.Min(zOffset + halfDepth, zOffset - halfDepth),
+                    System.Math.Max(zOffset + halfDepth, zOffset - halfDepth));
             }
 
             // The extrusion goes up when the extent direction matches the sketch normal's Z sign,
@@ -880,7 +881,9 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                             var pointStart = ellipticalArc.StartSketchPoint.Geometry;
                             var pointEnd = ellipticalArc.EndSketchPoint.Geometry;
                             GetMajorAndMinorPointsForEllipse(ellipticalArc.MinorRadius, ellipticalArc.MajorRadius, ellipticalArc.MajorAxisVector, pointCenter, out var pointMajor, out var pointMinor);
-                            bool isClockwise = ellipticalArc.SweepAngle < 0;
+                            bool isClockwise = sketch.NaturalAxisDirection
+                                ? ellipticalArc.SweepAngle < 0
+                                : ellipticalArc.SweepAngle > 0;
 
                             var ellipticalArcShape = new EllipticalArcShape
                             {

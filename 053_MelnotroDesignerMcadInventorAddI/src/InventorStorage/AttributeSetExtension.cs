@@ -236,13 +236,13 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
         }
 
         /// <summary>
-        /// Deletes every attribute while enumerating the same set.
+        /// Deletes every attribute in the set, from the last index down to the first.
         /// </summary>
         public static void RemoveAllParameters(this AttributeSet attSet)
         {
-            foreach (Inventor.Attribute attrib in attSet)
+            for (int i = attSet.Count; i > 0; i--)
             {
-                attrib.Delete();
+                attSet.Item[i].Delete();
             }
         }
     }

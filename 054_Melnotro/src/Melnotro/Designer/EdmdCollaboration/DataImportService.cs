@@ -792,11 +792,10 @@ namespace Melnotro.Designer.EdmdCollaboration
                                 }
                                 else
                                 {
-                                    // Width and height are signed differences between consecutive
-                                    // corners. Squares traced in opposite directions give values
-                                    // with different signs, and those count as unsupported.
-                                    width = points[1].X - points[0].X;
-                                    height = points[2].Y - points[1].Y;
+                                    // Width and height are the X and Y spans of the diagonal from
+                                    // the first corner to the third, whatever the winding order.
+                                    width = Math.Abs(points[2].X - points[0].X);
+                                    height = Math.Abs(points[2].Y - points[0].Y);
                                     if (width != height)
                                     {
                                         // only square shapes are supported for now

@@ -95,16 +95,29 @@ namespace Melnotro.Infrastructure.Transactions
         {
             try
             {
-                scope.Level = Interlocked.Increment(ref this.level);
-                if (scope.Level == 0)
+                try
                 {
-                    this.outerScope = scope;
-                    await this.OnOuterScopeEnterAsync(scope, cancellationToken ?? CancellationToken.None);
+                    scope.Level = Interlocked.Increment(ref this.level);
+                    if (scope.Level == 0)
+                    {
+                        this.outerScope = scope;
+                        await this.OnOuterScopeEnterAsync(scope, cancellationToken ?? CancellationToken.None);
+                    }
+                }
+                finally
+                {
+                    await this.OnScopeEnterAsync(scope, cancellationToken ?? CancellationToken.None);
                 }
             }
-            finally
+            catch
             {
-                await this.OnScopeEnterAsync(scope, cancellationToken ?? CancellationToken.None);
+                // The scope is not returned to the caller, so undo its entry here.
+                if (this.outerScope == scope)
+                {
+                    this.outerScope = null;
+                }
+                Interlocked.Decrement(ref this.level);
+                throw;
             }
         }
 

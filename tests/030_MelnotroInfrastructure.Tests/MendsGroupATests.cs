@@ -3,9 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
+using System.Threading;
+using System.Threading.Tasks;
 using Melnotro.Infrastructure.Collections;
+using Melnotro.Infrastructure.Data.Progress;
 using Melnotro.Infrastructure.Data.Implementation;
 using Melnotro.Infrastructure.Extensions;
+using Melnotro.Infrastructure.Threading;
+using Melnotro.Infrastructure.Threading.Tasks;
 using Xunit;
 
 namespace Melnotro.Infrastructure.Tests
@@ -88,6 +93,41 @@ namespace Melnotro.Infrastructure.Tests
             var lambda = typeof(Holder).PathToLambda("Item[x].Name");
 
             Assert.Equal("n", lambda.Compile().DynamicInvoke(new Holder { Item = new Named { Name = "n" } }));
+        }
+
+        [Fact]
+        public async Task AReaderCancelledWhileQueuedDoesNotKeepTheLock()
+        {
+            var rwLock = new ReaderWriterLockAsync();
+            var writer = await rwLock.EnterWriteLockAsync();
+            var cts = new CancellationTokenSource();
+            var reader = rwLock.EnterReadLockAsync(cancellationToken: cts.Token);
+            cts.Cancel();
+
+            writer.Dispose();
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => reader);
+
+            Assert.True(rwLock.EnterWriteLockAsync().IsCompleted);
+        }
+
+        [Fact]
+        public async Task AQueuedTaskCancelledBeforeItStartsEndsCancelled()
+        {
+            var manager = new TaskManager(null, maxParallel: 1);
+            var release = new TaskCompletionSource<bool>();
+            manager.AddTask(new TaskDescriptor("wait", async (ct, progress, args) => await release.Task));
+            var queued = manager.AddTask(new TaskDescriptor("next", (ct, progress, args) =>
+            {
+                ct.ThrowIfCancellationRequested();
+                return Task.CompletedTask;
+            }));
+
+            manager.Cancel(queued.Desc.Id);
+            release.SetResult(true);
+
+            for (var i = 0; i < 200 && queued.Progress.Status != ProgressStatus.Canceled; i++)
+                await Task.Delay(20);
+            Assert.Equal(ProgressStatus.Canceled, queued.Progress.Status);
         }
     }
 }

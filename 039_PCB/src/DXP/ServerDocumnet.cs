@@ -564,7 +564,7 @@ namespace DXP
         {
         if (!Utils.IsMelnotroViewer()) 
         {
-            if (Path.GetFullPath(fileName) != "" && !OwnsFile())
+            if (!string.IsNullOrEmpty(fileName) && !OwnsFile())
             {
                 IDXPWorkspacePreferences preferences = GlobalVars.DXPWorkspacePreferences;
                 if (preferences == null)

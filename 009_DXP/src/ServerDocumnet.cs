@@ -563,9 +563,8 @@ namespace DXP
             {
                 return;
             }
-            // Path.GetFullPath throws on an empty or invalid name, so this check does not guard
-            // against those.
-            if ((Path.GetFullPath(fileName) == "") || this.OwnsFile())
+            // No file name yet, or already acquired: nothing to do.
+            if (string.IsNullOrEmpty(fileName) || this.OwnsFile())
             {
                 return;
             }

@@ -221,7 +221,7 @@ namespace DXP
             {
 				// This is the module's instance handle, converted to the uint that the COM
 				// signature uses.
-				return unchecked((uint)Marshal.GetHINSTANCE(null).ToInt64());
+				return unchecked((uint)Marshal.GetHINSTANCE(GetType().Module).ToInt64());
             }
         }
 

@@ -198,7 +198,7 @@ namespace DXP
             argUserName = "";
             try
             {
-                if (FileOwnershipDetails(argDataFileName, fileDetails))
+                if (FileOwnershipDetails(argDataFileName, ref fileDetails))
                 {
                     argComputerName = fileDetails.ComputerName;
                     argUserName = fileDetails.UserName;
@@ -234,7 +234,7 @@ namespace DXP
         /// only when ComputerName, UserName and ProcessID are all non-empty. The Filename line is
         /// read but ignored.
         /// </summary>
-        public static bool FileOwnershipDetails(string argDataFileName, TFileOwnershipDetails argDetails)
+        public static bool FileOwnershipDetails(string argDataFileName, ref TFileOwnershipDetails argDetails)
         {
             bool result = false;
 
@@ -247,7 +247,10 @@ namespace DXP
             if (!File.Exists(fileLockFilename))
                 return (result);
 
-            string[] locations = File.ReadAllLines(fileLockFilename);
+            // The owner holds the lock file open for read-write, so it is read sharing write access.
+            string[] locations;
+            using (var reader = new StreamReader(new FileStream(fileLockFilename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                locations = reader.ReadToEnd().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string location in locations)
             {
                 // Only the text between the first and second '=' is kept, so a value that itself

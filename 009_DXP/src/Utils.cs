@@ -211,7 +211,7 @@ namespace DXP
             {
                 // When no complete record is found, the out values stay "" and the result is
                 // false.
-                if (FileOwnershipDetails(argDataFileName, fileOwnershipDetails))
+                if (FileOwnershipDetails(argDataFileName, ref fileOwnershipDetails))
                 {
                     argComputerName = fileOwnershipDetails.ComputerName;
                     argUserName = fileOwnershipDetails.UserName;
@@ -245,7 +245,7 @@ namespace DXP
         /// Fills argDetails from the lock file and returns true only when machine, user and process
         /// id are all non-empty. The fields are reset first, so a false result leaves them empty.
         /// </summary>
-        public static bool FileOwnershipDetails(string argDataFileName, TFileOwnershipDetails argDetails)
+        public static bool FileOwnershipDetails(string argDataFileName, ref TFileOwnershipDetails argDetails)
         {
             bool isFound = false;
             argDetails.ComputerName = "";
@@ -258,7 +258,10 @@ namespace DXP
                 return isFound;
             }
 
-            string[] allLines = File.ReadAllLines(ownershipFileName);
+            // The owner holds the lock file open for read-write, so it is read sharing write access.
+            string[] allLines;
+            using (var reader = new StreamReader(new FileStream(ownershipFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                allLines = reader.ReadToEnd().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             string[] array = allLines;
             foreach (string text in array)
             {

@@ -151,10 +151,10 @@ namespace DXP
     public class DragDropNotification : BaseNotification
     {
         /// <summary>
-        /// The payload passed here is the drag-drop object itself, not wrapped in
-        /// DataForDragDropNotification as document notifications are wrapped.
+        /// The drag-drop object is wrapped in DataForDragDropNotification, as document
+        /// notifications are wrapped.
         /// </summary>
-        public DragDropNotification(int argCode, IDragDropObject argDragDropObject) : base("melnotro.dxp.dragdrop", argCode, argDragDropObject)
+        public DragDropNotification(int argCode, IDragDropObject argDragDropObject) : base("melnotro.dxp.dragdrop", argCode, new DataForDragDropNotification(argDragDropObject))
         {
         }
     }

@@ -39,8 +39,8 @@ namespace Melnotro.Controls.Wpf.Extensions {
         }
 
         /// <summary>
-        /// Returns null when every try failed with Win32Exception; any other exception from
-        /// Process.Start propagates out of the first try that throws it.
+        /// Returns null when every try failed with Win32Exception or InvalidOperationException; any
+        /// other exception from Process.Start propagates out of the first try that throws it.
         /// </summary>
         static Process SafeStartProcessImpl(ProcessStartInfo startInfo) {
             foreach (var tryAction in ProcessStartTries) {
@@ -63,7 +63,7 @@ namespace Melnotro.Controls.Wpf.Extensions {
 
         /// <summary>
         /// The caller's startInfo is changed in place, so it keeps the UseShellExecute value of the
-        /// last try that ran. Only Win32Exception counts as failure.
+        /// last try that ran. Only Win32Exception and InvalidOperationException count as failure.
         /// </summary>
         static Tuple<bool, Process> ShellExecutionRunImpl(ProcessStartInfo startInfo, bool? useShellExecute = null) {
             Process process = null;
@@ -78,6 +78,7 @@ namespace Melnotro.Controls.Wpf.Extensions {
             }
 #pragma warning disable RCS1075
             catch (System.ComponentModel.Win32Exception) { }
+            catch (InvalidOperationException) { }
 #pragma warning restore RCS1075
             return new Tuple<bool, Process>(resultFlag, process);
         }

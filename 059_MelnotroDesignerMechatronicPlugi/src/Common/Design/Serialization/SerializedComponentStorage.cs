@@ -94,11 +94,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.Design.Serialization
 
             try
             {
-                // Only JsonReaderException marks the storage corrupted; other exceptions from
+                // Any JsonException marks the storage corrupted; other exceptions from
                 // deserialization propagate to the caller.
                 return JsonConvert.DeserializeObject<List<TSerializedComponent>>(json, serializerSettings);
             }
-            catch (JsonReaderException e)
+            catch (JsonException e)
             {
                 errorHandlingService.Logger.Error("Failed to read serialized components, message " + e.Message);
                 isStorageCorrupted = true;

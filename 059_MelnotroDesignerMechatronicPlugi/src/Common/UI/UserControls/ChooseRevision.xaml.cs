@@ -65,9 +65,10 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.UserControls
         {
             Dispatcher = dispatcher;
             Resivions = new System.Collections.ObjectModel.ObservableCollection<HistoryItemViewModel>();
-            // The continuation runs off the UI thread. If the task faulted or was cancelled,
-            // t.Result throws there and Loading stays true.
-            modelsLoadTask.ContinueWith((t) => InitialiseModels(selectedRevision, t.Result));
+            // The continuation runs off the UI thread. A failed or cancelled load leaves the list
+            // empty.
+            modelsLoadTask.ContinueWith((t) => InitialiseModels(selectedRevision,
+                t.Exception != null || t.IsCanceled ? new List<HistoryItemViewModel>() : t.Result));
         }
 
         private void InitialiseModels(DesignRevisionData selectedRevision, List<HistoryItemViewModel> models)

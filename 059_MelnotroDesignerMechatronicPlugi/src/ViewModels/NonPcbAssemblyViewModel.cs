@@ -241,7 +241,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             OnPropertyChanged(nameof(TextLine1));
             OnPropertyChanged(nameof(TextLine2));
             OnPropertyChanged(nameof(DemoTooltip));
-            OnPropertyChanged(nameof(IsTextLine2Visible));
+            OnPropertyChanged(nameof(IsTextLine2CmdVisible));
+            OnPropertyChanged(nameof(TextLine2Cmd));
             (ReloadCommand as SimpleCommand)?.RaiseCanExecuteChanged();
         }
 

@@ -668,6 +668,26 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 this.uiService.ProgressEnd -= this.UiService_ProgressEnd;
             }
 
+            if (this.settingsUiService != null)
+            {
+                this.settingsUiService.SettingsApplied -= this.UiService_SettingsApplied;
+            }
+
+            if (this.hostingEnvironmentService != null)
+            {
+                this.hostingEnvironmentService.BoardModificationEnabledChanged -= this.HostingEnvironmentService_BoardModificationEnabledChanged;
+            }
+
+            if (this.loggedInViewModel != null)
+            {
+                this.loggedInViewModel.PropertyChanged -= LoggedInViewModel_PropertyChanged;
+            }
+
+            if (this.serverActivitiesViewModel != null)
+            {
+                this.serverActivitiesViewModel.PropertyChanged -= ServerActivitiesViewModel_PropertyChanged;
+            }
+
             this.Activity = null;
             this.serverActivities = null;
             this.ClearActionData();
@@ -834,7 +854,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 this.ClearActionData();
                 this.ViewCommandExecute();
 
-                if (this.errorHandlingService.WarningsAndErrors.Any(e => e.Level == LogEntry.Status.Warning || e.Level == LogEntry.Status.Error))
+                // When detection aborts or logs warnings or errors, ViewCommandExecute has already
+                // cleared the log and closed the view.
+                if (!this.ShowChanges)
                 {
                     return;
                 }
@@ -1294,15 +1316,23 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
         private uint inProgressCount;
 
+        private readonly object inProgressLock = new object();
+
         private void IncrementInProgress()
         {
-            this.inProgressCount++;
+            lock (this.inProgressLock)
+            {
+                this.inProgressCount++;
+            }
             this.OnPropertyChanged(nameof(this.CanApplyChanges));
         }
 
         private void DecrementInProgress()
         {
-            this.inProgressCount--;
+            lock (this.inProgressLock)
+            {
+                this.inProgressCount--;
+            }
             this.OnPropertyChanged(nameof(this.CanApplyChanges));
         }
 

@@ -160,7 +160,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                                 // longer apply; dropping ws makes CheckConnection open a fresh
                                 // one, and callers must subscribe again.
                                 subscribed.Clear();
-                                if (ws != null) { ws.OnClose -= OnClose; ws.CloseAsync(); }
+                                if (ws != null) { ws.OnMessage -= OnNotification; ws.OnClose -= OnClose; ws.CloseAsync(); }
                                 ws = null;
                             }
 

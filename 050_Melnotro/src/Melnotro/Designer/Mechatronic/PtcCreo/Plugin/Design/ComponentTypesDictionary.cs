@@ -699,7 +699,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     transformInland = boardAssemblyGlobalTransform.Inversed * enclosureGlobalTransform;
                     logger.Debug($"Computing placement for enclosure part {designator} relative to board: scaleX = {transformInland.ScaleX}, scaleY = {transformInland.ScaleY}, scaleZ = {transformInland.ScaleZ}");
                 }
-                else if (!string.IsNullOrEmpty(this.settingsService.CustomCoordinateSystem) && !exportTask.Component.GetIsUses3dModelFromAdLibrary())
+                else if (!string.IsNullOrEmpty(this.settingsService.CustomCoordinateSystem) && exportTask.Component.Instance != null && !exportTask.Component.GetIsUses3dModelFromAdLibrary())
                 {
                     var creoTransform = exportTask.Component.Instance.Position;
                     var model = exportTask.Component.Instance.ComponentModel;

@@ -59,7 +59,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.UI
                 AutoUpdatesEnabled = updateService.IsEnabled,
                 ShowUnitsSystem = true,
                 MetricUnits = Settings.Default.EnableMetricUnitsSystem,
-                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, true),
+                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, Settings.Default.IgnoreComponentsSmallerThanHeightType == 0),
                 IgnoreComponentsSmallerThanHeight = MillsToValue(Settings.Default.IgnoreComponentsSmallerThanHeight, Settings.Default.IgnoreComponentsSmallerThanHeightType == 0),
                 HeightUnitType = Settings.Default.IgnoreComponentsSmallerThanHeightType,
             };

@@ -50,7 +50,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.UI
                                 ShowCopperSettings = false,
                                 HeightUnitType = Settings.Default.IgnoreComponentsSmallerThanHeightType,
                                 IgnoreComponentsSmallerThanHeight = MillsToValue(Settings.Default.IgnoreComponentsSmallerThanHeight, Settings.Default.IgnoreComponentsSmallerThanHeightType == (int)SettingsViewModel.HeightType.Millimetr),
-                                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, true),
+                                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, Settings.Default.IgnoreComponentsSmallerThanHeightType == (int)SettingsViewModel.HeightType.Millimetr),
                                 EnableAnalytics = analyticsService.IsEnabled,
                                 AutoUpdatesEnabled = updateService.IsEnabled
                             };

@@ -49,7 +49,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.UI
                 FolderForComponents = Properties.Settings.Default.ImportedComponentsPath,
                 EnableAnalytics = analyticsService.IsEnabled,
                 AutoUpdatesEnabled = updateService.IsEnabled,
-                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, true),
+                MinimalHeightStep = MillsToValue(MinimalHeightStepInMills, Properties.Settings.Default.IgnoreComponentsSmallerThanHeightType == 0),
                 IgnoreComponentsSmallerThanHeight = MillsToValue(Properties.Settings.Default.IgnoreComponentsSmallerThanHeight, Properties.Settings.Default.IgnoreComponentsSmallerThanHeightType == 0),
                 HeightUnitType = Properties.Settings.Default.IgnoreComponentsSmallerThanHeightType,
             };

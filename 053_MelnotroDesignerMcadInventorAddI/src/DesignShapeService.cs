@@ -97,6 +97,11 @@ internal class DesignShapeService : IDesignShapeService
 			}
 			sourceIndex++;
 		}
+		// All edges too short leave a single point, which has no edge either.
+		if (points.Count < 2)
+		{
+			return null;
+		}
 		return new PolylineShape
 		{
 			Points = points.ToArray()

@@ -361,6 +361,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
                 var CuttedLine1 = ShapeUtils.GetCuttedLine(line1, (double)chamferTransform.Distance);
                 var CuttedLine2 = ShapeUtils.GetCuttedLine(line2, (double)chamferTransform.Distance);
+
+                if (CuttedLine1 == null || CuttedLine2 == null)
+                    return false;
                
                 Line chamferLine1 = part.Curves.CreateLine(transformService.ConvertBoardPointToPoint3d(CuttedLine1.Points[0]), transformService.ConvertBoardPointToPoint3d(CuttedLine1.Points[1]));
                 Line chamferLine2 = part.Curves.CreateLine(transformService.ConvertBoardPointToPoint3d(CuttedLine2.Points[0]), transformService.ConvertBoardPointToPoint3d(CuttedLine2.Points[1]));

@@ -690,6 +690,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 var line1Added = ShapeUtils.GetCuttedLine(line1,  chamferTransform.Distance);
 
                 var line2Added = ShapeUtils.GetCuttedLine(line2,  chamferTransform.Distance);
+                if (line1Added == null || line2Added == null)
+                {
+                    return false;
+                }
 
                 curvesToAdd.Add(new CurveSegment()
                 {

@@ -71,5 +71,17 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
             Assert.True(storage.IsStorageCorrupted);
             Assert.Empty(storage.GetSerializedComponents());
         }
+
+        [Fact]
+        public void Hidden_components_with_a_missing_chunk_mark_the_storage_corrupted()
+        {
+            // Two chunks were saved; the second is gone.
+            var part = new Part { ["MelnotroSerializedComponentsGroup/MelnotroSerComp_0"] = "2 [{\"Designator\":\"R1\"}," };
+
+            var storage = new Storage(part, errors.Object);
+
+            Assert.True(storage.IsStorageCorrupted);
+            Assert.Empty(storage.GetSerializedComponents());
+        }
     }
 }

@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Repository;
@@ -70,6 +73,30 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
 
             Assert.Equal("CA-7", received?.ChangeApplicationGuid);
             repository.Verify(r => r.GetRevisionCount(It.IsAny<ServerConnectionData>(), It.IsAny<ProjectData>(), It.IsAny<RepositoryDomain?>()), Times.Never);
+        }
+
+        [Fact]
+        public void Opening_a_project_reports_failure_when_the_repository_cannot_be_read()
+        {
+            repository.Setup(r => r.GetRevisionCount(connection, project, null)).Throws(new TimeoutException("connection dropped"));
+
+            Assert.False(history.OnProjectChanged(project).Result);
+        }
+
+        [Fact]
+        public void Loading_more_after_new_revisions_appeared_brings_the_new_ones_and_the_next_older_page()
+        {
+            repository.SetupSequence(r => r.GetRevisionCount(connection, project, null)).Returns(25).Returns(28);
+            repository.Setup(r => r.GetRevisions(connection, project, null, It.IsAny<int>(), It.IsAny<int>()))
+                      .Returns<ServerConnectionData, ProjectData, RepositoryDomain?, int, int>((c, p, d, offset, count) => Revisions(offset, count));
+            Assert.True(history.OnProjectChanged(project).Result);
+
+            history.OnLoadMoreMessages();
+
+            var watch = Stopwatch.StartNew();
+            while (!history.History.Any(r => r.ID == "R14") && watch.ElapsedMilliseconds < 5000)
+                Thread.Sleep(20);
+            Assert.Equal(Enumerable.Range(5, 23).Reverse().Select(i => "R" + i), history.History.Select(r => r.ID));
         }
     }
 }

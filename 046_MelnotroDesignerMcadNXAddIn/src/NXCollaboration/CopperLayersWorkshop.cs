@@ -1173,9 +1173,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 TeamCenterFileExtensions.SetDefaultFolder(project.LocalFolder);
             }
 
-            // Copper layer parts are rebuilt only when copper or collaboration layers were added
-            // or modified, the silkscreen changed, or the inter-layer geometry changed.
-            if (addedLayerItems.Any() || isSilkscreenChanged || updateInterLayerGeometry)
+            // Copper layer parts are rebuilt only when the silkscreen or the inter-layer geometry
+            // changed; the latter covers added, modified and removed layers.
+            if (isSilkscreenChanged || updateInterLayerGeometry)
             {
                 try
                 {

@@ -82,7 +82,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             RemoveCopperGeometryLayers();
 
             var vias = updateVias && boardData.Vias != null ? boardData.Vias.ToList() : new List<BoardVia>();
-            if (addedLayerItems.Any() || isSilkscreenChanged || updateInterLayerGeometry)
+            if (isSilkscreenChanged || updateInterLayerGeometry)
             {
                 inventorApplication.ScreenUpdating = false;
                 try

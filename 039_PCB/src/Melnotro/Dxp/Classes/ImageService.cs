@@ -94,11 +94,15 @@ namespace Melnotro.Dxp.Classes
         }
 
         /// <summary>
-        /// The argument has no extension; .png is preferred over .bmp when both exist.
+        /// A name that has an extension is taken as it is when that file exists; otherwise .png,
+        /// then .bmp, is appended, so .png is preferred when both exist.
         /// </summary>
         private bool CheckWithAllExtensions( string fileNameOnly, out string foundFileName )
         {
             foundFileName = fileNameOnly;
+
+            if ( Path.HasExtension( fileNameOnly ) && File.Exists( fileNameOnly ) )
+                return true;
 
             if ( File.Exists( fileNameOnly + ExtPreferable ) )
             {
@@ -136,11 +140,7 @@ namespace Melnotro.Dxp.Classes
             {
                 if (locations.Contains(kvp.Key))
                 {
-                    var candidate = Path.Combine(kvp.Value, fileName);
-                    foundFileName = candidate;
-                    if (Path.HasExtension(fileName) && File.Exists(candidate))
-                        return true;
-                    if (CheckWithAllExtensions(candidate, out foundFileName))
+                    if (CheckWithAllExtensions(Path.Combine(kvp.Value, fileName), out foundFileName))
                         return true;
                 }
             }
@@ -156,11 +156,7 @@ namespace Melnotro.Dxp.Classes
                     {
                         if (locations.Contains(kvp.Key))
                         {
-                            var candidate = Path.Combine(pluginFolderPath, kvp.Value, fileName);
-                            foundFileName = candidate;
-                            if (Path.HasExtension(fileName) && File.Exists(candidate))
-                                return true;
-                            if (CheckWithAllExtensions(candidate, out foundFileName))
+                            if (CheckWithAllExtensions(Path.Combine(pluginFolderPath, kvp.Value, fileName), out foundFileName))
                                 return true;
                         }
                     }

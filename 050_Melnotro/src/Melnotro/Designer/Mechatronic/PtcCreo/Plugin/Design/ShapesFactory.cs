@@ -555,12 +555,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             var majorAxisPoint = new Point3D(ellipse.Center.X + axisX.X * a, ellipse.Center.Y + axisX.Y * a, 0);
             var minorAxisPoint = new Point3D(ellipse.Center.X + axisX.Y * b, ellipse.Center.Y - axisX.X * b, 0);
 
-            return new EllipseShape
+            var shape = new EllipseShape
             {
-                Center = AddBoardOrigin(tr.MakeBoardPoint(ellipse.Center), context),
-                MajorAxisPoint = AddBoardOrigin(tr.MakeBoardPoint(majorAxisPoint), context),
-                MinorAxisPoint = AddBoardOrigin(tr.MakeBoardPoint(minorAxisPoint), context)
+                Center = tr.MakeBoardPoint(ellipse.Center),
+                MajorAxisPoint = tr.MakeBoardPoint(majorAxisPoint),
+                MinorAxisPoint = tr.MakeBoardPoint(minorAxisPoint)
             };
+            shape.Translate(context.BoardOrigin.X, context.BoardOrigin.Y);
+            return shape;
         }
 
         /// <summary>
@@ -587,13 +589,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 var shape = new EllipticalArcShape
                 {
-                    Center = AddBoardOrigin(context.TransformService.MakeBoardPoint(ellipse.Center, context.Matrix), context),
-                    MajorAxisPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(majorAxisPoint, context.Matrix), context),
-                    MinorAxisPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(minorAxisPoint, context.Matrix), context),
-                    StartPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(p1, context.Matrix), context),
-                    EndPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(p2, context.Matrix), context),
+                    Center = context.TransformService.MakeBoardPoint(ellipse.Center, context.Matrix),
+                    MajorAxisPoint = context.TransformService.MakeBoardPoint(majorAxisPoint, context.Matrix),
+                    MinorAxisPoint = context.TransformService.MakeBoardPoint(minorAxisPoint, context.Matrix),
+                    StartPoint = context.TransformService.MakeBoardPoint(p1, context.Matrix),
+                    EndPoint = context.TransformService.MakeBoardPoint(p2, context.Matrix),
                     Clockwise = segment.Backward
                 };
+                shape.Translate(context.BoardOrigin.X, context.BoardOrigin.Y);
                 // Direction is already stored in Clockwise, so Backward is cleared to keep
                 // MakeShape from reversing the arc again.
                 segment.Backward = false;
@@ -640,9 +643,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 Closed = false,
                 Order = spline1.Degree + 1,
                 Knots = spline1.Knots,
-                ControlPoints = spline1.ControlPoints.Select(cp => AddBoardOrigin(context.TransformService.MakeBoardPoint(cp), context)).ToArray(),
-                StartPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(segment1.EvaluateXYZ(0)), context),
-                EndPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(segment1.EvaluateXYZ(1)), context)
+                ControlPoints = spline1.ControlPoints.Select(cp => context.TransformService.MakeBoardPoint(cp)).ToArray(),
+                StartPoint = context.TransformService.MakeBoardPoint(segment1.EvaluateXYZ(0)),
+                EndPoint = context.TransformService.MakeBoardPoint(segment1.EvaluateXYZ(1))
             };
 
             var shape2 = new BSplineShape
@@ -650,19 +653,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 Closed = false,
                 Order = spline2.Degree + 1,
                 Knots = spline2.Knots,
-                ControlPoints = spline2.ControlPoints.Select(cp => AddBoardOrigin(context.TransformService.MakeBoardPoint(cp), context)).ToArray(),
-                StartPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(segment2.EvaluateXYZ(0)), context),
-                EndPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(segment2.EvaluateXYZ(1)), context)
+                ControlPoints = spline2.ControlPoints.Select(cp => context.TransformService.MakeBoardPoint(cp)).ToArray(),
+                StartPoint = context.TransformService.MakeBoardPoint(segment2.EvaluateXYZ(0)),
+                EndPoint = context.TransformService.MakeBoardPoint(segment2.EvaluateXYZ(1))
             };
 
+            shape1.Translate(context.BoardOrigin.X, context.BoardOrigin.Y);
+            shape2.Translate(context.BoardOrigin.X, context.BoardOrigin.Y);
             return new [] { shape1, shape2 };
-        }
-
-        private static BoardPoint AddBoardOrigin(BoardPoint point, Context context)
-        {
-            point.X += context.BoardOrigin.X;
-            point.Y += context.BoardOrigin.Y;
-            return point;
         }
 
         /// <summary>
@@ -689,10 +687,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 Closed = false,
                 Order = spline.Degree + 1,
                 Knots = spline.Knots,
-                ControlPoints = spline.ControlPoints.Select(cp => AddBoardOrigin(context.TransformService.MakeBoardPoint(cp, context.Matrix), context)).ToArray(),
-                StartPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(geometry.EvaluateXYZ(0), context.Matrix), context),
-                EndPoint = AddBoardOrigin(context.TransformService.MakeBoardPoint(geometry.EvaluateXYZ(1), context.Matrix), context)
+                ControlPoints = spline.ControlPoints.Select(cp => context.TransformService.MakeBoardPoint(cp, context.Matrix)).ToArray(),
+                StartPoint = context.TransformService.MakeBoardPoint(geometry.EvaluateXYZ(0), context.Matrix),
+                EndPoint = context.TransformService.MakeBoardPoint(geometry.EvaluateXYZ(1), context.Matrix)
             };
+            shape.Translate(context.BoardOrigin.X, context.BoardOrigin.Y);
 
             // The lookup reports whether the geometry runs the other way; MakeShape then reverses
             // the spline based on this value.

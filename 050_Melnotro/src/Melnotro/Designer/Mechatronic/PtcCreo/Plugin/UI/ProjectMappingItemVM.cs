@@ -67,9 +67,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.UI
 
                 // Folder and ModelName are both set before validating, so the check never sees
                 // half an update.
-                isRemoveConfirmed = false;
-                RaisePropertyChanged(nameof(IsRemoveConfirmed));
-                IsResolved = UpdateResult();
+                IsRemoveConfirmed = false;
             }
         }
 

@@ -363,9 +363,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 // typeId here is either present in the index or was found through the types, so
                 // a resolved ID may have no part entry, in which case no part is used.
-                var part = boardContext.ComponentTypePartsIndex.ContainsKey(typeId)
-                    ? boardContext.ComponentTypePartsIndex[typeId]
-                    : null;
+                boardContext.ComponentTypePartsIndex.TryGetValue(typeId, out var part);
                 // Part properties are changed only for parts using the 3D model from the library;
                 // the part is saved only if a property actually changed.
                 if (part != null && part.IsUses3dModelFromAdLibrary())

@@ -518,13 +518,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
 					var ind = parameterValue.IndexOf(variantId);
 					if (ind >= 0)
 					{
-						var endOfVariant = parameterValue.IndexOf('@', ind);
-						if (endOfVariant < 0)
-						{
-							endOfVariant = parameterValue.Length - 1;
-						}
-
-						var newVariantString = parameterValue.Remove(ind, endOfVariant - ind + 1);
+						// No '@' in this branch, so the entry runs to the end of the value.
+						var newVariantString = parameterValue.Remove(ind);
 						occurrence.SetComponentParameter(ParamsStorage.ComponentVariantParameter, newVariantString);
 					}
 				}

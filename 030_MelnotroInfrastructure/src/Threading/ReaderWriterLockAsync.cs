@@ -61,7 +61,7 @@ namespace Melnotro.Infrastructure.Threading
                     var tcs = new TaskCompletionSource<LockScope>();
                     // The per-call enter hook is not stored in the holder, so a scope handed over
                     // from the queue carries no reader enter hook for a later downgrade.
-                    waitingReaders.Enqueue(new LockTaskHolder(tcs, false, operationId, context, cancellationToken, readerExitLockAction));
+                    waitingReaders.Enqueue(new LockTaskHolder(tcs, false, operationId, context, readerExitLockAction));
                     task = tcs.Task;
                 }
             }
@@ -122,7 +122,7 @@ namespace Melnotro.Infrastructure.Threading
                 else
                 {
                     var tcs = new TaskCompletionSource<LockScope>();
-                    waitingWriters.Enqueue(new LockTaskHolder(tcs, true, operationId, cancellationToken: cancellationToken, writerExitLockAction: writerExitLockAction, userContext: context));
+                    waitingWriters.Enqueue(new LockTaskHolder(tcs, true, operationId, writerExitLockAction: writerExitLockAction, userContext: context));
                     task = tcs.Task;
                 }
             }
@@ -433,13 +433,12 @@ namespace Melnotro.Infrastructure.Threading
         /// </summary>
         private struct LockTaskHolder
         {
-            public LockTaskHolder(TaskCompletionSource<LockScope> taskCompletionSource, bool isWriter, string waitingOperationId, object userContext, CancellationToken cancellationToken, Action<ILockScope> readerExitLockAction = null, Action<ILockScope> writerExitLockAction = null)
+            public LockTaskHolder(TaskCompletionSource<LockScope> taskCompletionSource, bool isWriter, string waitingOperationId, object userContext, Action<ILockScope> readerExitLockAction = null, Action<ILockScope> writerExitLockAction = null)
             {
                 TaskCompletionSource = taskCompletionSource;
                 IsWriter = isWriter;
                 WaitingOperationId = waitingOperationId;
                 UserContext = userContext;
-                CancellationToken = cancellationToken;
                 ReaderExitLockAction = readerExitLockAction;
                 WriterExitLockAction = writerExitLockAction;
             }
@@ -451,8 +450,6 @@ namespace Melnotro.Infrastructure.Threading
             public string WaitingOperationId { get; }
 
             public object UserContext { get; }
-
-            public CancellationToken CancellationToken { get; }
 
             public Action<ILockScope> ReaderExitLockAction { get; }
 

@@ -92,7 +92,6 @@ namespace Melnotro.Infrastructure.Wpf
 
         public void RemoveServices(IEnumerable<IViewLayoutService> services)
         {
-            bool bChanged = false;
             var removed = new List<IViewLayoutService>();
             foreach (var service in services)
             {
@@ -100,11 +99,10 @@ namespace Melnotro.Infrastructure.Wpf
                 {
                     DetachService(service);
                     removed.Add(service);
-                    bChanged = true;
                 }
             }
 
-            if (bChanged)
+            if (removed.Count > 0)
             {
                 // This reports on the services just removed: one notification per distinct parent
                 // path, plus a single null-path notification if any of them is not a view model.

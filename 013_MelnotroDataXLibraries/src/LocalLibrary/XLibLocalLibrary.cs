@@ -182,7 +182,6 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 			// filled through a writable unit of work.
 			using (UnitOfWork unitOfWork = await BeginUnitOfWork(false, default(CancellationToken), null, null, null, null, true))
 			{
-				Exception error = null;
 				try
 				{
 					if (Uri.IsFile)
@@ -211,18 +210,14 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 					}
 					ResetChanges();
 				}
-				catch (Exception ex)
+				catch
 				{
-					error = ex;
-				}
-				// The unit of work is completed only when loading succeeded. On failure it is
-				// disposed without completing, so the partial state is rolled back and the scopes
-				// opened for loading are released before the caller sees the failure; the rollback
-				// leaves the library file as it is.
-				if (error != null)
-				{
+					// The unit of work is completed only when loading succeeded. On failure it is
+					// disposed without completing, so the partial state is rolled back and the
+					// scopes opened for loading are released before the caller sees the failure;
+					// the rollback leaves the library file as it is.
 					unitOfWork.TransactionScopeItems[transactionScopeLoadFailedItem] = true;
-					throw error;
+					throw;
 				}
 				await unitOfWork.Complete(default(CancellationToken));
 			}

@@ -167,18 +167,10 @@ namespace DirectXHelper.BoardRendering
                     if (dxBrush == null && penColor == null)
                         return;
 
-                    var leftTop = new Point(rectangle.Left + radiusX, rectangle.Top + radiusY);
-                    var rightTop = new Point(rectangle.Right - radiusX, rectangle.Top + radiusY);
-                    var rightBottom = new Point(rectangle.Right - radiusX, rectangle.Bottom - radiusY);
-                    var leftBottom = new Point(rectangle.Left + radiusX, rectangle.Bottom - radiusY);
-
-                    // Four quarter arcs starting from the corner centres trace the rounded
-                    // outline, which is convex and can therefore use fan triangulation.
+                    // Four quarter arcs about the corner centres trace the rounded outline, which
+                    // is convex and can therefore use fan triangulation.
                     var figure = new FigureInfo(null, brush != null, true, 100);
-                    figure.AddEllipse(rightTop, radiusX, radiusY, 0, Math.PI / 2, true, true, 72);
-                    figure.AddEllipse(leftTop, radiusX, radiusY, Math.PI / 2, Math.PI / 2, true, true, 72);
-                    figure.AddEllipse(leftBottom, radiusX, radiusY, Math.PI, Math.PI / 2, true, true, 72);
-                    figure.AddEllipse(rightBottom, radiusX, radiusY, 3 * Math.PI / 2, Math.PI / 2, true, true, 72);
+                    figure.AddRoundedRectangle(rectangle, radiusX, radiusY);
 
                     // Unscaled thickness is passed; DrawFigureAsConvex applies OnePointScale
                     // itself only when a pen colour exists.

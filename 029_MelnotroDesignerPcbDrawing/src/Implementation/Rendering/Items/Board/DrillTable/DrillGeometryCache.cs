@@ -167,8 +167,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
             }
            
             this.SetItem((int)symbol, stroke, fill);
-            if ((int)symbol < this.keys.Length)
-                this.keys[(int)symbol] = (position, scale);
+            this.keys[(int)symbol] = (position, scale);
 
             return new(stroke, fill);
         }

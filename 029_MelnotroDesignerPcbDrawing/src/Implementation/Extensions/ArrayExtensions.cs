@@ -95,11 +95,6 @@ public static class ArrayExtensions
             ContextArray = new T[length];
         }
 
-        internal ArrayContext(T[] context)
-        {
-            ContextArray = context;
-        }
-
         internal ArrayContext(T[] context, int index)
         {
             ContextArray = context;

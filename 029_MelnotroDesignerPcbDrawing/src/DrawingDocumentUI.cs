@@ -770,7 +770,7 @@ namespace Melnotro.Designer.PcbDrawing
       private void UpdateScrollToCurrentPage()
       {
          var screenSize = GetScreenSize();
-         var drawingControlsize = ToDpi(new System.Windows.Vector(drawingControl.ActualWidth, drawingControl.ActualHeight) * ContentScale).ToRound();
+         var drawingControlsize = GetDrawingControlSize().ToRound();
          var pageControl = DrawingControl.GetPageControl(Document.CurrentPage);
 
          double x;

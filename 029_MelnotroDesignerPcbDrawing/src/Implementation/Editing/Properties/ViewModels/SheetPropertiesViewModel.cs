@@ -369,12 +369,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 SheetProperties.TemplateFileName = dialog.FileName;
                 // A browsed file is never tied to a listed descriptor; it gets its own local
                 // descriptor, so IsServerTemplate becomes false and later re-applies use this file.
-                effectiveTemplate = null;
-                selectedTemplate = new TemplateDescriptor(Path.GetFileNameWithoutExtension(dialog.FileName), dialog.FileName, null, TemplateLocation.Local);
                 RevisionState = null;
-                ApplyTemplate(SheetProperties.TemplateFileName, false);
-                UpdateTemplateServerState();
-                OnPropertyChanged(nameof(SelectedTemplate));
+                SelectedTemplate = new TemplateDescriptor(Path.GetFileNameWithoutExtension(dialog.FileName), dialog.FileName, null, TemplateLocation.Local);
             }
         }
 

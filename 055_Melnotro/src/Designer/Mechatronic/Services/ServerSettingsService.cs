@@ -88,9 +88,9 @@ namespace Melnotro.Designer.Mechatronic.Services
             }
             if (DxpSettingsClient != null )
             {
-                // Blocks the caller until the server replies; errors from the call come back
-                // wrapped in AggregateException.
-                Task.Run(async () => value = await DxpSettingsClient.GetSetting(sessionid, keyName)).Wait();
+                // Blocks the caller until the server replies; errors from the call are rethrown
+                // as they were raised.
+                Task.Run(async () => value = await DxpSettingsClient.GetSetting(sessionid, keyName)).GetAwaiter().GetResult();
             }
             return value;
         }

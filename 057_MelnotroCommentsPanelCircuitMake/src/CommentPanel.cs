@@ -269,10 +269,13 @@ namespace Melnotro.CommentsPanel.CircuitMaker {
     }
 
     /// <summary>
-    /// Requires a view model. A thread is hidden only when resolved threads are filtered out and
+    /// Does nothing without a view model. A thread is hidden only when resolved threads are filtered out and
     /// the thread is resolved.
     /// </summary>
     void UpdateThreadFilter() {
+      if (viewModel == null)
+        return; // No viewmodel yet.
+
       foreach (ThreadGroupViewModel threadGroup in viewModel.Groups) {
         foreach (ThreadViewModel thread in threadGroup.Threads) {
           thread.IsFilteredOut = filterOutResolvedThreads && thread.IsResolved;
@@ -351,12 +354,20 @@ namespace Melnotro.CommentsPanel.CircuitMaker {
     }
 
     /// <summary>
-    /// Only an existing comment being edited needs its text restored. Drafts are simply removed by
-    /// ExitEditingMode.
+    /// Only an existing comment being edited needs its text restored. A new thread draft is reported
+    /// as deleted, and drafts are removed by ExitEditingMode.
     /// </summary>
     void CancelEditing() {
       if (editingMode == CommentEditingMode.EditComment)
         editingComment.Text = oldValueOfCommentBeingEdited;
+      else if (editingMode == CommentEditingMode.CreateThread && editingComment != null) {
+        var draftThread = editingComment.ParentThread.CommentThread;
+        RunWithWaitCursor(
+          () => {
+            if (CommentThreadDeleted != null)
+              CommentThreadDeleted(draftThread);
+          });
+      }
       ExitEditingMode();
     }
 
@@ -458,15 +469,20 @@ namespace Melnotro.CommentsPanel.CircuitMaker {
     }
 
     /// <summary>
-    /// Throws if the group isn't already in the view model, since First is used here. An unknown
-    /// thread is created on the fly.
+    /// An unknown group or thread is created on the fly.
     /// </summary>
     void OnCommentAddedOnServer(CommentExtended commentEx, bool bringIntoViewAndSelect) {
       var group = commentEx.Group;
       var thread = commentEx.Thread;
       var comment = commentEx.Comment;
-      // The group must already exist. Compare AddCommentThread, which creates a missing group.
-      var threadGroupViewModel = viewModel.Groups.First(x => x.Id == group.Identifier);
+      // A missing group is created, as in AddCommentThread.
+      var threadGroupViewModel = viewModel.Groups.FirstOrDefault(x => x.Id == group.Identifier);
+      if (threadGroupViewModel == null) {
+        threadGroupViewModel = CreateThreadGroupViewModel(group);
+        viewModel.Groups.Add(threadGroupViewModel);
+        viewModel.OnGroupsChanged();
+        UpdateGroupFilter();
+      }
       var threadViewModel = threadGroupViewModel.Threads.FirstOrDefault(x => x.Id == thread.Guid);
       if (threadViewModel == null) {
         threadViewModel = CreateThreadViewModelFromServer(thread);

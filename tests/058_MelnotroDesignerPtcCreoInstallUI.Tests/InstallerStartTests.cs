@@ -75,7 +75,7 @@ public class InstallerStartTests : IDisposable
         Assert.Contains("EXEC_FILE", File.ReadAllText(InstalledDatFile));
         Assert.True(File.Exists(Path.Combine(root, "Melnotro CoDesigner PTC Creo Plugin", "uninstall.exe")));
         string entry = File.ReadAllText(Path.Combine(root, "registry", "LocalMachine", "software", "melnotro", "builds", "melnotro codesigner ptc creo plugin", "values.xml"));
-        Assert.Contains("uninstall.exe -uninstall", entry);
+        Assert.Contains("&quot;" + Path.Combine("Melnotro CoDesigner PTC Creo Plugin", "uninstall.exe") + "&quot; -uninstall", entry);
     }
 
     [Fact]

@@ -11,7 +11,7 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
 
         /// <summary>
         /// Takes one process snapshot for the outermost call so nested checks share it; it is
-        /// dropped afterwards, though not if the callback throws.
+        /// dropped afterwards, even if the callback throws.
         /// </summary>
         private static void HandleProcesses(Proc proc)
         {
@@ -22,11 +22,16 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
                 processes = Process.GetProcesses();
             }
 
-            proc();
-
-            if (reset)
+            try
             {
-                processes = null;
+                proc();
+            }
+            finally
+            {
+                if (reset)
+                {
+                    processes = null;
+                }
             }
         }
 

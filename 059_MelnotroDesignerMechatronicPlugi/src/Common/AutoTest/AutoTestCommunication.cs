@@ -97,7 +97,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.AutoTest
                         // Allows one instance, so only one client can be connected at a time.
                         pipe = new NamedPipeServerStream(SRV_PIPE_NAME, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
                         srvConnected.Reset();
-                        (pipe as NamedPipeServerStream).BeginWaitForConnection(new AsyncCallback(AutoTestCommunication.SrvConnectionCallback), this);
+                        var acceptResult = (pipe as NamedPipeServerStream).BeginWaitForConnection(new AsyncCallback(AutoTestCommunication.SrvConnectionCallback), this);
                         isOpen = true;
 
                         while (CanRun())
@@ -106,7 +106,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.AutoTest
                             {
                                 if (pipe == null || !CanRun())
                                     break;
-                                (pipe as NamedPipeServerStream).WaitForConnection();
+                                (pipe as NamedPipeServerStream).EndWaitForConnection(acceptResult);
                                 canSend = true;
                                 break;
                             }

@@ -69,6 +69,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.UserControls
             }
             else
             {
+                dispatcherTimer.Stop();
                 Close();
             }
         }
@@ -77,6 +78,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.UI.UserControls
         {
             // The window closes before updateAction runs, so the notice is gone even if the update
             // is slow or throws.
+            dispatcherTimer.Stop();
             Close();
             updateAction.Invoke();
         }

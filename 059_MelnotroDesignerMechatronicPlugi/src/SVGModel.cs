@@ -27,8 +27,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin
         public static void ConvertToImage(string fromFilePath, string toFilePath)
         {
             var svgModel = new SVGModel(fromFilePath);
-            // A scale this small shrinks the drawing to a tiny part of the bitmap when the page
-            // size was read. Without the size, the bitmap itself is tiny.
+            // Layer SVGs are drawn in board units (1/10000 mil), so this scale gives one pixel a mil:
+            // the page size's bitmap is 1000 dpi, and without it the bitmap is the drawing's size in mils.
             svgModel.SaveAsImage(toFilePath, 0.0001);
         }
 
@@ -156,9 +156,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin
                 CultureInfo = new CultureInfo(1033),
             };
 
-            // First throws when no line starts with "<svg", so the IsNullOrEmpty check only guards
-            // against an empty match. The attributes must sit on that same line.
-            var svgTag = File.ReadLines(filePath).First(x => x.StartsWith("<svg"));
+            // Takes the first line holding "<svg", or null when there is none. The attributes must
+            // sit on that same line.
+            var svgTag = File.ReadLines(filePath).FirstOrDefault(x => x.Contains("<svg"));
             if (!string.IsNullOrEmpty(svgTag))
             {
                 var svg = svgTag.Split();
@@ -211,10 +211,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin
             var nfi = CultureInfo.GetCultureInfo("en-US").NumberFormat;
             // Turns a decimal comma into a point before parsing with en-US rules.
             v = v.Replace(',', '.');
-            // Drops the leading character and the last three, for example "\"210mm\"" becomes
-            // "210". This assumes a quote before the number and a two-letter unit plus a quote
-            // after it. Shorter text throws.
-            v = v.Remove(0, 1).Remove(v.Length - 4);
+            // Keeps only the number, for example "\"210mm\"" becomes "210". Text without a number
+            // gives 0.
+            v = Regex.Match(v, "[0-9]*\\.?[0-9]+").Value;
             if (double.TryParse(v, NumberStyles.Float | NumberStyles.AllowThousands, nfi, out var result))
                 return result;
 
@@ -413,11 +412,10 @@ namespace Melnotro.Designer.Mechatronic.Plugin
                 {
                     FlatGeometry(gr, ref geometry);
                 }
-                else
+                else if (drawing is GeometryDrawing gd)
                 {
-                    // Any child that is neither a DrawingGroup nor a GeometryDrawing makes this
-                    // cast throw.
-                    geometry.Add((GeometryDrawing)drawing);
+                    // Children that are neither a DrawingGroup nor a GeometryDrawing are skipped.
+                    geometry.Add(gd);
                 }
             }
         }

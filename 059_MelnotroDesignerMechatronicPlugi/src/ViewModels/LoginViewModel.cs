@@ -222,8 +222,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             UseCustomServer = connectionParams.CustomServer;
             Login = connectionParams.Login;
             ServerName = connectionParams.Address;
-            // The password is restored only if the box has already been found; otherwise it stays
-            // empty.
+            // The box is located first so that the saved password can be restored into it.
+            if (passwordBox == null)
+            {
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    LocateControls(wpfControl);
+                });
+            }
             if (passwordBox != null)
                 passwordBox.Password = securityService.ToInsecureString(connectionParams.Password);
             SignInAuto = connectionParams.SavePassword;
@@ -370,9 +376,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                     credentialsStoreService.SaveCredentials(connParams);
                     wasSaved = true;
                 }
-                // When nothing was saved, needSavePassword is true, so a successful sign-in may
-                // rewrite the stored credentials with SavePassword off.
-                _ = Task.Run(() => { LoginTask(connParams, !wasSaved); });
+                // When SavePassword was forced above, needSavePassword is true, so a successful
+                // sign-in may rewrite the stored credentials with SavePassword off.
+                _ = Task.Run(() => { LoginTask(connParams, wasSaved); });
             }
             catch (InvalidCredentialException)
             {

@@ -183,7 +183,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         {
             // Refresh re-runs CustomContainsFilter over every item, so filtering follows each
             // keystroke.
-            filteredView.Refresh();
+            filteredView?.Refresh();
         }
 
         /// <summary>

@@ -96,6 +96,8 @@ namespace Melnotro.CommentsPanel.CircuitMaker {
     public void SetShowGroupsStatus(bool showGroupsFlag) {
       showCommentsForAllDocuments = showGroupsFlag;
       UpdateGroupFilter();
+      if (viewModel == null)
+        return; // No viewmodel yet.
 
       // Expand all groups.
       foreach (var group in viewModel.Groups)

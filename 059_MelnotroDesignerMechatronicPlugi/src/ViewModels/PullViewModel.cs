@@ -1195,12 +1195,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 // the return value of the innermost call is kept.
                 this.Changes = changes != null ? changes.Select(c => this.factory.CreateChangeItemViewModel(this, c, data, hostingEnvironmentService)).ToList() : new List<ChangeItemViewModel>();
                 this.IsNoIncomingDesign = noIncomingDesign;
-                // On a cancel or a logged warning or error the list is not shown: the log is
-                // cleared and, unless cancelled, a status banner is shown for 2.5 seconds before
-                // the pending state is cleared.
+                // On a cancel or a logged warning or error the list is not shown: unless cancelled,
+                // the status banner is set from the log (shown for 2.5 seconds before the pending
+                // state is cleared), and then the log is cleared.
                 if (cancel || this.errorHandlingService.WarningsAndErrors.Any(e => e.Level == LogEntry.Status.Warning || e.Level == LogEntry.Status.Error))
                 {
-                    this.errorHandlingService.ClearLog();
                     if (!cancel)
                     {
                         this.RaiseOperationStatus();
@@ -1211,6 +1210,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                                 this.ClearActionData();
                             });
                     }
+                    this.errorHandlingService.ClearLog();
                     this.ShowChanges = false;
                     return;
                 }

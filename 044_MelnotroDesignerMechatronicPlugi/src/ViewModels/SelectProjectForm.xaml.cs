@@ -126,7 +126,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
         void FilterChangedEventHandler(object sender, TextChangedEventArgs args)
         {
-            filteredView.Refresh();
+            filteredView?.Refresh();
         }
 
         void ListViewDoubleClickHandler(object sender, MouseButtonEventArgs e)

@@ -36,9 +36,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         private IMeasurementUnitsService unitsService;
 
         /// <summary>
-        /// Set while presenters are refreshed from the model, so their change events issue no commands.
+        /// Counts while presenters are refreshed from the model, so their change events issue no commands.
         /// </summary>
-        private bool isSyncingPresenters;
+        private readonly Counter syncingPresenters = new Counter();
 
         /// <summary>
         /// Keyed by anchor info through the default comparer, so a lookup only succeeds with
@@ -207,8 +207,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
         private void NotifyPresenterChanged()
         {
-            isSyncingPresenters = true;
-            try
+            using (new CounterLogic(syncingPresenters))
             {
                 foreach (var presenter in dimensionAnchorPresenters.Values)
                 {
@@ -216,10 +215,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     presenter.OnPropertyChanged(nameof(presenter.PositiveTolerance));
                     presenter.OnPropertyChanged(nameof(presenter.NegativeTolerance));
                 }
-            }
-            finally
-            {
-                isSyncingPresenters = false;
             }
         }
 
@@ -237,8 +232,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             }
             // Copies a model-side tolerance change into the presenter. That raises the presenter's
             // own change event, which AnchorPresenterPropertyChanged ignores while syncing.
-            isSyncingPresenters = true;
-            try
+            using (new CounterLogic(syncingPresenters))
             {
                 switch (e.PropertyName)
                 {
@@ -253,16 +247,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                         break;
                 }
             }
-            finally
-            {
-                isSyncingPresenters = false;
-            }
         }
 
         private void AnchorPresenterPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             DimensionAnchorInfoPresenter presenter = sender as DimensionAnchorInfoPresenter;
-            if (presenter == null || isSyncingPresenters)
+            if (presenter == null || syncingPresenters.IsCounting)
             {
                 return;
             }

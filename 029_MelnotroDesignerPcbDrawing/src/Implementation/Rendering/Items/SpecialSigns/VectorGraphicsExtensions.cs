@@ -86,21 +86,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSig
         }
 
         /// <summary>
-        /// Doubled areas of the sub-triangles PAB, PBC and PCA add up to the area of ABC only when
-        /// P is inside. Outside, they exceed it. A point on an edge or vertex counts as a hit.
+        /// Runs the area test of Implementation.Extensions.VectorGraphicsExtensions.HitTestTriangle;
+        /// a point on an edge or vertex counts as a hit.
         /// </summary>
         public static bool HitTestTriangle(this Point targetPoint, Point triangleA, Point triangleB, Point triangleC)
         {
-            var vAB = triangleB - triangleA;
-            var vAC = triangleC - triangleA;
-            var vAP = triangleA - targetPoint;
-            var vBP = triangleB - targetPoint;
-            var vCP = triangleC - targetPoint;
-
-            var abcP = Math.Abs(Vector.CrossProduct(vAP, vBP)) + Math.Abs(Vector.CrossProduct(vBP, vCP)) + Math.Abs(Vector.CrossProduct(vCP, vAP));
-            var abc = Math.Abs(Vector.CrossProduct(vAB, vAC));
-
-            return abcP - abc <= 1e-9 * Math.Max(abcP, abc);
+            return Implementation.Extensions.VectorGraphicsExtensions.HitTestTriangle(targetPoint, triangleA, triangleB, triangleC);
         }
     }
 }

@@ -114,8 +114,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (sideItems == null)
                 {
-                    sideItems = new ObservableCollection<ViaSideListViewModel>();
-                    // Fill without notifying, since this already runs inside the SideItems getter.
+                    // UpdateSideItems creates and fills it, without notifying inside this getter.
                     UpdateSideItems(false);
                 }
                 return sideItems;

@@ -337,8 +337,7 @@ public class GeometryOperationsConverter
         {
             groupStack.Pop();
             groupStackHasDesignator.Pop();
-            if (groupStackHasPhysicalModel.Count > 0)
-                groupStackHasPhysicalModel.Pop();
+            groupStackHasPhysicalModel.Pop();
             groupHasPhysicalModel = groupStackHasPhysicalModel.Contains(true);
         }
         return null;

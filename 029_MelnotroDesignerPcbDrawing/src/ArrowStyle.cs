@@ -78,9 +78,9 @@ namespace Melnotro.Designer.PcbDrawing
             this.lineOrientation = lineOrientation;
             this.position = Math.Round(position, 8);
             this.alignmentType = alignmentType;
-            // Rounding the position to 8 decimals makes positions that differ only past that point
-            // hash the same.
-            hashCode = lineOrientation.GetHashCode() ^ Math.Round(position, 8).GetHashCode() ^ alignmentType.GetHashCode();
+            // The stored position is rounded to 8 decimals, so positions that differ only past that
+            // point hash the same.
+            hashCode = lineOrientation.GetHashCode() ^ this.position.GetHashCode() ^ alignmentType.GetHashCode();
         }
 
         public override Int32 GetHashCode()

@@ -79,6 +79,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             this.lineStyleButtonEdit.UnitConversionsProvider = this.ViewModel.UnitConversionsProvider;
             this.lineStyleButtonEdit.ComponentCompositionService = this.componentCompositionService;
+            this.lineStyleButtonEdit.LineStyleChanged += StyleLineStyleButtonEdit_LineStyleChanged;
 
             this.backgroundColor.UnitConversionsProvider = this.ViewModel.UnitConversionsProvider;
             this.backgroundColor.ComponentCompositionService = this.componentCompositionService;
@@ -126,8 +127,6 @@ namespace Melnotro.Designer.PcbDrawing
 
             radiusTextBox.PropertyValue = ViewModel.Radius;
 
-            lineStyleButtonEdit.LineStyleChanged -= StyleLineStyleButtonEdit_LineStyleChanged;
-            lineStyleButtonEdit.LineStyleChanged += StyleLineStyleButtonEdit_LineStyleChanged;
             lineStyleButtonEdit.LineStyle = ViewModel.LineStyle;
 
             // The editor gets its own copy so that changes made in it reach the view model only

@@ -162,6 +162,7 @@ namespace Melnotro.Designer.PcbDrawing
             // The context carries the revision GUID, description and HRID set in
             // DownloadFileFromVault, because the result itself does not identify the revision.
             IEDM_AsyncContext asyncContext = fileResult.GetContext();
+            string revisionGUID = asyncContext.GetParameter("RevisionGUID", string.Empty);
 
             if (!fileResult.GetResult().GetSuccess())
             {
@@ -171,13 +172,12 @@ namespace Melnotro.Designer.PcbDrawing
                     $"{revisionHRID} ({revisionDescription}) " +
                     $"failed to load with error: '{fileResult.GetResult().GetMessage()}'. " +
                     $"Please make sure that selected template item is not empty.", "");
-                ExtractRevision(asyncContext.GetParameter("RevisionGUID", string.Empty), this.revisionsForDownload);
+                ExtractRevision(revisionGUID, this.revisionsForDownload);
                 if (!this.revisionsForDownload.Any())
                     Complete();
                 return;
             }
 
-            string revisionGUID = asyncContext.GetParameter("RevisionGUID", string.Empty);
             // Only files in the "Released" subfolder of the cached path are looked at.
             string filePath = Path.Combine(fileResult.GetResult().GetFilePath(), "Released");
             if (!Directory.Exists(filePath))

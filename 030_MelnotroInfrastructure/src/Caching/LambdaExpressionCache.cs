@@ -28,14 +28,13 @@ namespace Melnotro.Infrastructure.Caching
                 return expressionCache.GetValue(expression, e => e.Compile());
             }
 
-            object key = cacheKey;
             System.Delegate result;
 
             // The lock is released before compiling, so two threads missing the same key may both
             // compile; the last write wins and both results work.
             lock (delegateCache)
             {
-                delegateCache.TryGetValue(key, out result);
+                delegateCache.TryGetValue(cacheKey, out result);
             }
 
             if (result != null)
@@ -48,7 +47,7 @@ namespace Melnotro.Infrastructure.Caching
 
             lock (delegateCache)
             {
-                delegateCache[key] = result;
+                delegateCache[cacheKey] = result;
             }
 
             return result;

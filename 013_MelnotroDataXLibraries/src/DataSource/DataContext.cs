@@ -140,9 +140,10 @@ namespace Melnotro.Data.XLibraries.DataSource
         private void RebuildTypeHierarchy()
         {
             // Remove invalid types.
-            while (Types.Any(t => !t.BaseTypeId.Equals(Guid.Empty) && !Types.ContainsKey(t.BaseTypeId)))
+            Func<TypeMetadata, bool> isOrphan = t => !t.BaseTypeId.Equals(Guid.Empty) && !Types.ContainsKey(t.BaseTypeId);
+            while (Types.Any(isOrphan))
             {
-                Types.RemoveAll(t => !t.BaseTypeId.Equals(Guid.Empty) && !Types.ContainsKey(t.BaseTypeId));
+                Types.RemoveAll(isOrphan);
             }
             TypeExtensions.RemoveAll(t => !Types.ContainsKey(t.ExtendedTypeId));
 

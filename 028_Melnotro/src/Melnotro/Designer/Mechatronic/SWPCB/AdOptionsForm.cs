@@ -45,7 +45,6 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
             this.exportComponentParametersCheckBox.TabIndex = 3;
             this.exportComponentParametersCheckBox.Text = "Export Component Parameters";
             this.exportComponentParametersCheckBox.UseVisualStyleBackColor = true;
-            this.exportComponentParametersCheckBox.CheckedChanged += new System.EventHandler(this.ExportComponentParametersCheckBox_CheckedChanged);
             // 
             // exportCopperCheckBox
             // 
@@ -69,7 +68,6 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
             this.exportTopAndBottomCopperOnlyCheckBox.Text = "Top And Bottom Layers Only";
             this.exportTopAndBottomCopperOnlyCheckBox.Visible = false;
             this.exportTopAndBottomCopperOnlyCheckBox.UseVisualStyleBackColor = true;
-            this.exportTopAndBottomCopperOnlyCheckBox.CheckedChanged += new System.EventHandler(this.ExportTopAndBottomCopperOnlyCheckBox_CheckedChanged);
             // 
             // AdOptionsForm
             // 
@@ -83,17 +81,9 @@ namespace Melnotro.Designer.Mechatronic.SWPCB
 
         }
 
-        void ExportComponentParametersCheckBox_CheckedChanged(object sender, System.EventArgs e)
-        {
-        }
-
         void ExportCopperCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             UpdateControls();
-        }
-
-        void ExportTopAndBottomCopperOnlyCheckBox_CheckedChanged(object sender, System.EventArgs e)
-        {
         }
 
         void UpdateControls()

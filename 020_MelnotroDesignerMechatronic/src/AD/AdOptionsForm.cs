@@ -42,7 +42,6 @@ namespace Melnotro.Designer.Mechatronic.AD
             this.ExportComponentParametersCheckBox.TabIndex = 3;
             this.ExportComponentParametersCheckBox.Text = "Export Component Parameters";
             this.ExportComponentParametersCheckBox.UseVisualStyleBackColor = true;
-            this.ExportComponentParametersCheckBox.CheckedChanged += new System.EventHandler(this.ExportComponentParametersCheckBox_CheckedChanged);
             // 
             // ExportCopperCheckBox
             // 
@@ -66,7 +65,6 @@ namespace Melnotro.Designer.Mechatronic.AD
             this.ExportTopAndBottomCopperOnlyCheckBox.Text = "Top And Bottom Layers Only";
             this.ExportTopAndBottomCopperOnlyCheckBox.Visible = false;
             this.ExportTopAndBottomCopperOnlyCheckBox.UseVisualStyleBackColor = true;
-            this.ExportTopAndBottomCopperOnlyCheckBox.CheckedChanged += new System.EventHandler(this.ExportTopAndBottomCopperOnlyCheckBox_CheckedChanged);
             // 
             // AdOptionsForm
             // 
@@ -80,17 +78,9 @@ namespace Melnotro.Designer.Mechatronic.AD
 
         }
 
-        private void ExportComponentParametersCheckBox_CheckedChanged(object sender, EventArgs e)
-        {
-        }
-
         private void ExportCopperCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             UpdateControls();
-        }
-
-        private void ExportTopAndBottomCopperOnlyCheckBox_CheckedChanged(object sender, EventArgs e)
-        {
         }
 
         /// <summary>

@@ -289,14 +289,11 @@ namespace Melnotro.Designer.Mechatronic.Design.Sketches
 
                             if (i + 1 < sequences.Count)
                             {
-                                if (sequences[i + 1].LeadingToken.Item2 == newSeg)
-                                {
-                                    break;
-                                }
-                                // Reaching a matched new segment that is not the next token
-                                // discards this run's new segments, so its old segments are
-                                // reported as deleted. Collection for this run stops there.
-                                s.NewSegments = null;
+                                // Collection for this run stops at any matched new segment. One
+                                // that is not the next token discards this run's new segments, so
+                                // its old segments are reported as deleted.
+                                if (sequences[i + 1].LeadingToken.Item2 != newSeg)
+                                    s.NewSegments = null;
                                 break;
                             }
 

@@ -4,9 +4,6 @@ using System.IO;
 using Melnotro.Designer.PtcCreo.InstallUI;
 using Xunit;
 
-// A running "xtop" (Creo) makes every installer check in this assembly fail, so its tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class MendsGroupCTests : IDisposable
 {
     private readonly string folder = Path.Combine(Path.GetTempPath(), "creo-processes-" + Guid.NewGuid().ToString("N"));

@@ -356,19 +356,16 @@ namespace Melnotro.CommentsPanel.CircuitMaker {
     }
 
     /// <summary>
-    /// Only an existing comment being edited needs its text restored. A new thread draft is reported
-    /// as deleted, and drafts are removed by ExitEditingMode.
+    /// Only an existing comment being edited needs its text restored. A new thread draft is cancelled
+    /// as by its cancel button: reported as deleted, then removed. Other drafts are removed by
+    /// ExitEditingMode.
     /// </summary>
     void CancelEditing() {
       if (editingMode == CommentEditingMode.EditComment)
         editingComment.Text = oldValueOfCommentBeingEdited;
       else if (editingMode == CommentEditingMode.CreateThread && editingComment != null) {
-        var draftThread = editingComment.ParentThread.CommentThread;
-        RunWithWaitCursor(
-          () => {
-            if (CommentThreadDeleted != null)
-              CommentThreadDeleted(draftThread);
-          });
+        OnCancelThreadCreationButtonClick(editingComment);
+        return;
       }
       ExitEditingMode();
     }

@@ -384,12 +384,20 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
 
         private void OnChangesCheckAllCommand()
         {
-          if (Changes == null)
+          CheckChanges(Changes);
+        }
+
+        /// <summary>
+        /// Checks each change of the list (all changes or the selected ones); a null list does nothing.
+        /// </summary>
+        private void CheckChanges(IEnumerable<DesignChangeItemsViewModel> changes)
+        {
+          if (changes == null)
             return;
-          foreach (var change in Changes)
+          foreach (var change in changes)
           {
             // Room changes are forced to rejected when the product lacks the room feature, even
-            // though check-all would otherwise accept them. Read-only changes keep their current
+            // though checking would otherwise accept them. Read-only changes keep their current
             // state.
             if (!pcbRoomsSupported && change.IsPcbRoom)
               change.Accepted = false;
@@ -434,16 +442,7 @@ namespace Melnotro.CollaborationPanel.Business.ViewModels
 
         private void OnChangesCheckSelectedCommand()
         {
-          if (SelectedChanges == null)
-            return;
-
-          foreach (var change in SelectedChanges)
-          {
-            if (!pcbRoomsSupported && change.IsPcbRoom)
-              change.Accepted = false;
-            else if (!change.IsReadonly)
-              change.Accepted = true;
-          }
+          CheckChanges(SelectedChanges);
         }
 
         private bool? AcceptColumnState()

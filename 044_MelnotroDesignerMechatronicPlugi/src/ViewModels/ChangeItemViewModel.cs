@@ -358,10 +358,7 @@ public class ChangeItemViewModel : ViewModelBase
         var variants = designData?.Variants?.Variants?.ToList() ?? [];
         if (!variants.Any())
         {
-            ChangeData.Changes.ForEach(c =>
-            {
-                c.DesignData = designData;
-            });
+            UpdateChangesByDesignData(designData);
             OnPropertyChanged("IsSelectVariantAvailable");
             return;
         }

@@ -63,13 +63,6 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         {
             TemplateManager service = TemplateManager.GetInstance();
 
-            // An existing file at the target path is deleted before a new part is created there,
-            // only when a default template lets the part be created.
-            if (File.Exists(componentFilePath) && !string.IsNullOrEmpty(service.DefaultModelTemplate))
-            {
-                File.Delete(componentFilePath);
-            }
-
             var builder = nxsession.Parts.FileNew();
 
             // There are two ways to create file :
@@ -82,6 +75,13 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             {
                 ErrorHandlingService.LogError("Can't create part '" + componentFilePath + "' due to template not found", null, LogEntry.LogType.Simple, LogEntry.Status.Success);
                 return null;
+            }
+
+            // An existing file at the target path is deleted before a new part is created there,
+            // once the default template lets the part be created.
+            if (File.Exists(componentFilePath))
+            {
+                File.Delete(componentFilePath);
             }
             builder.UseBlankTemplate = false;
 

@@ -191,8 +191,15 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 			where h.GetParameter(ParamsStorage.FeatureParameterAssociatedDesignator) == componentDesignator
 			select h).OfType<PartFeature>())
 		{
-			bool featureDeleted = false;
-			foreach (BoardHole hole in melnotroInventorShapeConverter.ConvertPartFeatureToBoardHoles(feature).ToList())
+			// The holes are read before the old feature is deleted once; each moved hole is then
+			// rebuilt against the board outline extrusion. A missing outline raises a user
+			// message first, before anything is deleted.
+			var holes = melnotroInventorShapeConverter.ConvertPartFeatureToBoardHoles(feature).ToList();
+			if (holes.Count > 0)
+			{
+				feature.Delete(false, false, false);
+			}
+			foreach (BoardHole hole in holes)
 			{
 				BoardPoint location = hole.Location;
 				location.X += melnotroDeltaX;
@@ -206,14 +213,6 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 					location.Y = (int)rotatedY;
 				}
 				hole.Location = location;
-				// The old feature is deleted once, before the first hole, and each moved hole is
-				// rebuilt against the board outline extrusion. A missing outline raises a user
-				// message first, before anything is deleted.
-				if (!featureDeleted)
-				{
-					feature.Delete(false, false, false);
-					featureDeleted = true;
-				}
 				melnotroInventorShapeConverter.ConvertBoardHoleToPartFeature(hole, boardOutlineFeature);
 			}
 		}

@@ -127,17 +127,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                                 ApplyHolesCutoutsRemovalChange(change);
                                 break;
                             case DataChangeType.PLACEMENT:
-                                // Holes and cutouts are rebuilt when they move.
-                                if (change.ObjectType == DataChangeObjectType.HOLE)
-                                {
-                                    ApplyHolesCutoutsPlacementChange(change);
-                                }
-                                else if (change.ObjectType == DataChangeObjectType.CUTOUT)
-                                {
-                                    ReAddCutout(change.ObjectDesignator, change.UniqueID);
-                                }
-                                break;
                             case DataChangeType.SHAPE:
+                                // Holes and cutouts are rebuilt when they move or change shape.
                                 ApplyHolesCutoutsShapeChange(change);
                                 break;
                             case DataChangeType.PROPERTY:
@@ -220,14 +211,6 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                         AddCutoutInternal((BoardCutout) boardObjectToAdd);
                         break;
                 }
-            }
-        }
-
-        private void ApplyHolesCutoutsPlacementChange(DesignChangeItem change)
-        {
-            using (new ScopesLogger(this.errorHandlingService))
-            {
-                ReAddHole(change.ObjectDesignator, change.UniqueID);
             }
         }
 

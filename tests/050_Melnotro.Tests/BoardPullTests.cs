@@ -183,7 +183,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         // Copper collaboration on (its licence feature allowed, as 046's copper test allows it): a 50 x 40 mm, 1.6 mm board
         // with a plated 1 mm hole at (10, 15) mm and 20 um solder masks gets a plated-hole copper part 1.56 mm
         // (0.0614173 in) thick, placed on the bottom mask (z 0.02 mm, 0.0007874 in), its ring's circles (radius 0.5 and
-        // 0.5127 mm) centred on the hole (0.393701, 0.590551 in).
+        // 0.5127 mm) centred on the hole (0.393701, 0.590551 in). The copper layers carry no opacity: the part is coloured
+        // opaque (transparency 0), not invisible.
         [Fact]
         public void A_plated_hole_gets_a_copper_part_between_the_solder_masks()
         {
@@ -202,6 +203,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             Assert.Equal(0.0007874, CreoSession.ComponentPosition(interlayer, component.Item1)[14], 7);
             Assert.Equal(new[] { (0.393701, 0.590551, 0.019685), (0.393701, 0.590551, 0.020185) }, CreoSession.SketchEntities(component.Item3, features.Single(f => f.Item3 == "copper_layer").Item1)
                 .Where(e => e.Item1 == 5).Select(e => (Math.Round(e.Item2[0], 6), Math.Round(e.Item2[1], 6), Math.Round(e.Item2[2], 6))));
+            Assert.Equal(0, CreoSession.SurfaceTransparency(component.Item3, features.Single(f => f.Item2 == Extrude).Item1));
         }
 
         // A 50 x 40 mm board whose Top Overlay carries a PNG decal LOGO (red), pulled again with LOGO's image changed

@@ -9,7 +9,7 @@ namespace Melnotro.Designer.PcbDrawing.Tests
     /// <summary>
     /// Editing a note: the editor the document's editing picks for each editing mode of a note.
     /// </summary>
-    public class MendsGroupGTests
+    public class NoteEditingTests
     {
         [Fact]
         public void A_notes_creation_goes_to_the_note_creator_and_its_selection_and_drag_to_the_note_editor()

@@ -14,7 +14,7 @@ namespace Melnotro.Designer.PcbDrawing.Tests
     /// Drawing geometry and snap anchors on plain input: a clockwise arc, a rectangle snap, a point inside a small
     /// triangle.
     /// </summary>
-    public class MendsGroupCTests
+    public class GeometryAndSnapTests
     {
         [Fact]
         public void A_clockwise_arc_is_traced_from_its_start_to_its_end()

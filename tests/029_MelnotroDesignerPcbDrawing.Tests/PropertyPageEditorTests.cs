@@ -4,9 +4,9 @@ using Xunit;
 namespace Melnotro.Designer.PcbDrawing.Tests
 {
     /// <summary>
-    /// The property pages' editors take what is typed into them (issue 71, group F).
+    /// The property pages' editors take what is typed into them.
     /// </summary>
-    public class MendsGroupFTests
+    public class PropertyPageEditorTests
     {
         [Fact]
         public void A_decimal_box_left_with_text_that_is_no_number_commits_the_number_it_showed()

@@ -13,7 +13,7 @@ namespace Melnotro.Designer.PcbDrawing.Tests
     /// <summary>
     /// What is typed into the properties of a paged table and of a harness component view reaches the item.
     /// </summary>
-    public class MendsGroupBTests
+    public class TypedPropertyTests
     {
         [Fact]
         public void A_page_height_box_left_with_text_that_is_no_number_commits_the_height_the_item_has()

@@ -9,9 +9,9 @@ using Xunit;
 namespace Melnotro.Designer.PcbDrawing.Tests
 {
     /// <summary>
-    /// Issue 71, group D: the drawing document's file (what a save keeps) and the harness wire lengths.
+    /// The drawing document's file (what a save keeps) and the harness wire lengths.
     /// </summary>
-    public class MendsGroupDTests
+    public class SavedDocumentAndWireLengthTests
     {
         private static DrawingDocument SaveAndLoad(DrawingDocument document)
         {

@@ -15,7 +15,7 @@ namespace Melnotro.Designer.PcbDrawing.Tests
     /// A harness drawing's geometry as converted from the host's geometry export, and the board views' projections
     /// and section contours.
     /// </summary>
-    public class MendsGroupETests
+    public class HarnessGeometryAndProjectionTests
     {
         [Fact]
         public void A_clip_pushed_after_a_transform_is_popped_is_placed_as_before_the_transform_was_pushed()

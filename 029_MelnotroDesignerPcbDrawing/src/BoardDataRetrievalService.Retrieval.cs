@@ -24,7 +24,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		IDocumentBoardData boardData = context.BoardData;
 		PCB.IPCB_Board board = context.Board;
 		CheckEmbeddedBoards(context);
-		IEnumerable<uint> enumerable2 = boardLayers;
+		IEnumerable<uint> requestedLayers = boardLayers;
 		if (boardData.IsPanel)
 		{
 			// A mirrored embedded board needs the panel's layer stack to map each layer to its
@@ -43,7 +43,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			GetLayerStackInformation(context);
 			// A mirrored embedded board requests the opposite layers. Top geometry is then fetched
 			// from the layers that appear on top after mirroring.
-			enumerable2 = from x in boardLayers
+			requestedLayers = from x in boardLayers
 				select GetOppositeLayer(board, boardData.LayerStack, x);
 		}
 		// A first call builds every working layer. A later call refreshes only layers already
@@ -52,19 +52,19 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			retrievedInfo = new BoardLayersGeometryInformation
 			{
-				LayersGeometry = SortLayers(GetLayersGeometry(context, enumerable2))
+				LayersGeometry = SortLayers(GetLayersGeometry(context, requestedLayers))
 			};
 		}
 		else
 		{
-			foreach (uint item2 in enumerable2)
+			foreach (uint layerId in requestedLayers)
 			{
-				if (!retrievedInfo.GetLayerGeometry(item2, out var layer))
+				if (!retrievedInfo.GetLayerGeometry(layerId, out var layer))
 				{
 					continue;
 				}
 				LayerInfo layerInfo = (from l in BoardRetrievalHelper.GetBoardLayers(board)
-					where PCB.IPCB_LayerObjectHelper.V7_LayerID(l.LayerObject).ID == item2
+					where PCB.IPCB_LayerObjectHelper.V7_LayerID(l.LayerObject).ID == layerId
 					select l).FirstOrDefault();
 				if (layerInfo != null)
 				{
@@ -85,25 +85,25 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			context.EmbeddedBoards.ForEachEmbedded(delegate(IDocumentBoardData embedded)
 			{
-				foreach (BoardLayerPrimitivesGeometry item3 in embedded.LayersGeometry.LayersGeometry)
+				foreach (BoardLayerPrimitivesGeometry embeddedLayer in embedded.LayersGeometry.LayersGeometry)
 				{
-					if (item3.Primitives != null && item3.Primitives.Length != 0)
+					if (embeddedLayer.Primitives != null && embeddedLayer.Primitives.Length != 0)
 					{
-						BoardPrimitiveGeometry[] array = embedded.Embedded.CreateCopyToEmbedded(item3.Primitives);
+						BoardPrimitiveGeometry[] embeddedPrimitives = embedded.Embedded.CreateCopyToEmbedded(embeddedLayer.Primitives);
 						uint layerIndex;
 						if (embedded.Embedded.Mirror)
 						{
-							layerIndex = GetOppositeLayer(board, boardData.LayerStack, item3.Layer.V7LayerId);
+							layerIndex = GetOppositeLayer(board, boardData.LayerStack, embeddedLayer.Layer.V7LayerId);
 						}
 						else
 						{
-							layerIndex = item3.Layer.V7LayerId;
+							layerIndex = embeddedLayer.Layer.V7LayerId;
 						}
-						if (retrievedInfo.GetLayerGeometry(layerIndex, out var layer2))
+						if (retrievedInfo.GetLayerGeometry(layerIndex, out var panelLayer))
 						{
 							// Embedded primitives are appended after the panel's own, and a null
 							// list is replaced rather than concatenated.
-							layer2.Primitives = ((layer2.Primitives != null) ? ArrayExtensions.Concat(layer2.Primitives, array) : array);
+							panelLayer.Primitives = ((panelLayer.Primitives != null) ? ArrayExtensions.Concat(panelLayer.Primitives, embeddedPrimitives) : embeddedPrimitives);
 						}
 					}
 				}
@@ -118,8 +118,8 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		// Full geometry export is switched on only when layer 35 or 36 is requested and the
 		// paste-mask variants option is set. The using block restores the previous setting
 		// afterwards.
-		bool flag = boardLayers != null && boardLayers.Any((uint x) => x == 36 || x == 35);
-		using (SetExportFullGeometry(context, flag && GetShowPcbPasteMaskVariants()))
+		bool pasteLayerRequested = boardLayers != null && boardLayers.Any((uint x) => x == 36 || x == 35);
+		using (SetExportFullGeometry(context, pasteLayerRequested && GetShowPcbPasteMaskVariants()))
 		{
 			return InternalRetrieveBoardLayersGeometry(context, retrievedInfo, boardLayers);
 		}
@@ -131,55 +131,55 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 	/// </summary>
 	private BoardLayerPrimitivesGeometry[] SortLayers(IEnumerable<BoardLayerPrimitivesGeometry> layers)
 	{
-		List<BoardLayerPrimitivesGeometry> list = [];
-		List<BoardLayerPrimitivesGeometry> list2 = [];
-		List<BoardLayerPrimitivesGeometry> list3 = [];
+		List<BoardLayerPrimitivesGeometry> electricalLayers = [];
+		List<BoardLayerPrimitivesGeometry> otherLayers = [];
+		List<BoardLayerPrimitivesGeometry> mechanicalLayers = [];
 		foreach (BoardLayerPrimitivesGeometry layer in layers)
 		{
 			if (layer.Layer.IsElectrical)
 			{
-				list.Add(layer);
+				electricalLayers.Add(layer);
 			}
 			else if (layer.Layer.IsMechanical)
 			{
-				list3.Add(layer);
+				mechanicalLayers.Add(layer);
 			}
 			else
 			{
-				list2.Add(layer);
+				otherLayers.Add(layer);
 			}
 		}
 		List<BoardLayerPrimitivesGeometry> result = [];
-		result.AddRange(list);
-		result.AddRange(list2);
-		result.AddRange(list3);
+		result.AddRange(electricalLayers);
+		result.AddRange(otherLayers);
+		result.AddRange(mechanicalLayers);
 		return result.ToArray();
 	}
 
 	private BoardLayerPrimitivesGeometry[] GetLayersGeometry(RetrieveDataContext context, IEnumerable<uint> boardLayers)
 	{
 		LayerInfo[] workingLayers = BoardRetrievalHelper.GetWorkingLayers(context.Board);
-		int num = workingLayers.Length;
-		int num2 = 0;
-		ArrayExtensions.ArrayContext<BoardLayerPrimitivesGeometry> arrayContext = ArrayExtensions.NewArray<BoardLayerPrimitivesGeometry>(num);
+		int layerCount = workingLayers.Length;
+		int layerNumber = 0;
+		ArrayExtensions.ArrayContext<BoardLayerPrimitivesGeometry> arrayContext = ArrayExtensions.NewArray<BoardLayerPrimitivesGeometry>(layerCount);
 		foreach (LayerInfo layer in workingLayers)
 		{
-			uiService.ReportProgress(context.ProgressData, "Retrieving layer " + layer.LayerObject.GetState_LayerName(), num, ++num2);
-			Contracts.BoardLayer layer2 = GetLayer(context, layer);
+			uiService.ReportProgress(context.ProgressData, "Retrieving layer " + layer.LayerObject.GetState_LayerName(), layerCount, ++layerNumber);
+			Contracts.BoardLayer boardLayer = GetLayer(context, layer);
 			BoardPrimitiveGeometry[] items = null;
 			// A null boardLayers means all layers. Layers not requested still get an entry with
 			// null Primitives, so the layer list stays complete.
 			if (boardLayers == null || boardLayers.Contains(PCB.IPCB_LayerObjectHelper.V7_LayerID(layer.LayerObject).ID))
 			{
 				items = GetLayerGeometry(context, layer);
-				if (layer2.MaskInverted)
+				if (boardLayer.MaskInverted)
 				{
 					renderPrimitiveGeometryService.CleanHiddenCopperItems(items);
 				}
 			}
 			arrayContext.Add(new BoardLayerPrimitivesGeometry
 			{
-				Layer = layer2,
+				Layer = boardLayer,
 				Primitives = items
 			});
 		}
@@ -231,8 +231,8 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		// output is on.
 		if (GetShowPcbPasteMaskVariants())
 		{
-			PCB.TV6_Layer num = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
-			return num == PCB.TV6_Layer.eV6_BottomPaste || num == PCB.TV6_Layer.eV6_TopPaste;
+			PCB.TV6_Layer v6Layer = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
+			return v6Layer == PCB.TV6_Layer.eV6_BottomPaste || v6Layer == PCB.TV6_Layer.eV6_TopPaste;
 		}
 		return false;
 	}
@@ -322,18 +322,18 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			PCB.IPCB_Primitive iPCB_Primitive = boardCopperPrimitive;
 			PCB.TObjectId state_ObjectID = PCB.IPCB_PrimitiveHelper.GetState_ObjectID(iPCB_Primitive);
-			bool flag = false;
+			bool holesLeftOut = false;
 			switch (state_ObjectID)
 			{
 				case PCB.TObjectId.eViaObject:
 				{
 					PCB.IPCB_Via via = (PCB.IPCB_Via)iPCB_Primitive;
-					bool num = HasViaGeometry(via, layer, mechLayerForViaType);
+					bool hasViaGeometry = HasViaGeometry(via, layer, mechLayerForViaType);
 					// A via is kept when it has copper size on this layer or when it counts for
 					// via-type structure geometry on a mechanical layer. It is dropped only when
 					// both are false.
-					flag = HasVisStructureGeometry(via, layer, mechLayerForViaType);
-					if (!num && !flag)
+					holesLeftOut = HasVisStructureGeometry(via, layer, mechLayerForViaType);
+					if (!hasViaGeometry && !holesLeftOut)
 					{
 						continue;
 					}
@@ -350,7 +350,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 					}
 					if (GlobalOptions.CustomMasks() && layer.V7Layer.IsPasteMaskLayer())
 					{
-						flag = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)iPCB_Pad) == PCB.TV6_Layer.eV6_MultiLayer;
+						holesLeftOut = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)iPCB_Pad) == PCB.TV6_Layer.eV6_MultiLayer;
 					}
 					break;
 				}
@@ -360,10 +360,10 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			}
 			PCB.IPCB_GeometryItems iPCB_GeometryItems = PCB.IPCB_GeometryMakerHelper.BuildGeometry(context.GeometryMaker, iPCB_Primitive);
 			BoardPrimitiveGeometryItem[] boardHoleItems;
-			// When flag is set, such as a via with via-structure geometry on a drill or assembly
+			// When holesLeftOut is set, such as a via with via-structure geometry on a drill or assembly
 			// layer, or a multilayer pad on a paste layer with custom masks, its holes are left
 			// out of BoardHoleItems.
-			if (flag)
+			if (holesLeftOut)
 			{
 				boardHoleItems = Array.Empty<BoardPrimitiveGeometryItem>();
 			}
@@ -371,14 +371,14 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			{
 				boardHoleItems = GetLayerGeometryItems(iPCB_GeometryItems, noLayer, PCB.TGeometryLayerType.eGeometryLayerType_Hole, cutouts: false);
 			}
-			BoardPrimitiveGeometryItem[] layerGeometryItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: false);
-			BoardPrimitiveGeometryItem[] layerGeometryItems2 = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: true);
+			BoardPrimitiveGeometryItem[] copperItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: false);
+			BoardPrimitiveGeometryItem[] copperCutoutItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: true);
 			bool state_InComponent = boardCopperPrimitive.GetState_InComponent();
 			BoardPrimitiveGeometry boardPrimitiveGeometry = new BoardPrimitiveGeometry
 			{
 				PrimitiveType = GetPrimitiveType(state_ObjectID),
-				CopperItems = layerGeometryItems,
-				CopperCutoutItems = layerGeometryItems2,
+				CopperItems = copperItems,
+				CopperCutoutItems = copperCutoutItems,
 				BoardHoleItems = boardHoleItems,
 				InComponent = state_InComponent
 			};
@@ -461,37 +461,37 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			// On a poured plane layer, only split planes, pads and vias are collected.
 			if (board is PCB.IPCB_BoardEx iPCB_BoardEx && iPCB_BoardEx.IsPlaneLayerIsPoured((PCB.IV7_Layer)(object)layer.V7Layer))
 			{
-				PCB.TObjectSet tObjectSet2 = new PCB.TObjectSet();
-				tObjectSet2.Add(PCB.TObjectId.eSplitPlaneObject);
-				tObjectSet2.Add(PCB.TObjectId.ePadObject);
-				tObjectSet2.Add(PCB.TObjectId.eViaObject);
-				tObjectSet = tObjectSet2;
+				PCB.TObjectSet planeObjectSet = new PCB.TObjectSet();
+				planeObjectSet.Add(PCB.TObjectId.eSplitPlaneObject);
+				planeObjectSet.Add(PCB.TObjectId.ePadObject);
+				planeObjectSet.Add(PCB.TObjectId.eViaObject);
+				tObjectSet = planeObjectSet;
 			}
 			else
 			{
-				PCB.TObjectSet tObjectSet3 = new PCB.TObjectSet();
-				tObjectSet3.Add(PCB.TObjectId.eArcObject);
-				tObjectSet3.Add(PCB.TObjectId.eTrackObject);
-				tObjectSet3.Add(PCB.TObjectId.ePadObject);
-				tObjectSet3.Add(PCB.TObjectId.ePolyObject);
-				tObjectSet3.Add(PCB.TObjectId.eRegionObject);
-				tObjectSet3.Add(PCB.TObjectId.eTextObject);
-				tObjectSet3.Add(PCB.TObjectId.eFillObject);
-				tObjectSet3.Add(PCB.TObjectId.eViaObject);
-				tObjectSet = tObjectSet3;
+				PCB.TObjectSet copperObjectSet = new PCB.TObjectSet();
+				copperObjectSet.Add(PCB.TObjectId.eArcObject);
+				copperObjectSet.Add(PCB.TObjectId.eTrackObject);
+				copperObjectSet.Add(PCB.TObjectId.ePadObject);
+				copperObjectSet.Add(PCB.TObjectId.ePolyObject);
+				copperObjectSet.Add(PCB.TObjectId.eRegionObject);
+				copperObjectSet.Add(PCB.TObjectId.eTextObject);
+				copperObjectSet.Add(PCB.TObjectId.eFillObject);
+				copperObjectSet.Add(PCB.TObjectId.eViaObject);
+				tObjectSet = copperObjectSet;
 			}
 			PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet((PCB.IPCB_AbstractIterator)iPCB_BoardIterator, tObjectSet);
 			((PCB.IPCB_AbstractIterator)iPCB_BoardIterator).AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(tObjectSet, tObjectSet.Count)));
 			PCB.IPCB_LayerSet iPCB_LayerSet = PCB.IPCB_LayerSetUtilsHelper.CreateLayerSet(PCB.IPCB_ServerInterfaceHelper.LayerSet(PCB.GlobalVars.PCBServer));
-			PCB.TV6_Layer num = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
+			PCB.TV6_Layer v6Layer = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
 			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)layer.V7Layer);
 			// On paste and solder layers, copper on the same side is added too, so pads and vias
 			// that reach the mask are collected.
-			if (num == PCB.TV6_Layer.eV6_TopPaste || num == PCB.TV6_Layer.eV6_TopSolder)
+			if (v6Layer == PCB.TV6_Layer.eV6_TopPaste || v6Layer == PCB.TV6_Layer.eV6_TopSolder)
 			{
 				AddVisibleLayers(iPCB_LayerSet, topSide: true, context.BoardData);
 			}
-			if (num == PCB.TV6_Layer.eV6_BottomPaste || num == PCB.TV6_Layer.eV6_BottomSolder)
+			if (v6Layer == PCB.TV6_Layer.eV6_BottomPaste || v6Layer == PCB.TV6_Layer.eV6_BottomSolder)
 			{
 				AddVisibleLayers(iPCB_LayerSet, topSide: false, context.BoardData);
 			}
@@ -564,8 +564,8 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 
 	private BoardGeometryPolygon[] GetPrimitiveGeometryPolygons(PCB.IPCB_GeometryLayerData layerData, bool getCutouts)
 	{
-		BoardGeometryPolygon[] array = new BoardGeometryPolygon[layerData.PolyCount(getCutouts)];
-		int num = 0;
+		BoardGeometryPolygon[] polygons = new BoardGeometryPolygon[layerData.PolyCount(getCutouts)];
+		int polygonCount = 0;
 		for (int i = 0; i < layerData.PolyCount(getCutouts); i++)
 		{
 			layerData.Poly(getCutouts, i, out var poly, out var IsCutin, out var IsCutout, out var XX, out var XY, out var XOffset, out var YX, out var YY, out var YOffset, out var Rotation, out var Scale, out var MirrorFlag, out var Processed, out var contourFlags, out var color);
@@ -576,8 +576,8 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			// WPF Matrix takes (M11, M12, M21, M22, OffsetX, OffsetY). Passing YX and XY in
 			// swapped order lines the row-vector convention up with the interop transform terms.
 			Matrix matrix = new Matrix(XX, YX, XY, YY, XOffset, YOffset);
-			Point[] array2 = new Point[poly.VertexCount()];
-			for (int j = 0; j < array2.Length; j++)
+			Point[] vertices = new Point[poly.VertexCount()];
+			for (int j = 0; j < vertices.Length; j++)
 			{
 				poly.GetVertex(j, out var XV, out var YV);
 				Point point = new Point(XV, YV);
@@ -585,43 +585,43 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 				// Vertices are transformed in board coordinates first and only then converted to
 				// points, so the offsets must stay in board units.
 				point = measurementUnitsService.CoordsToPoints(point);
-				array2[j] = point;
+				vertices[j] = point;
 			}
-			int num2 = poly.LineIndexCount();
-			List<Point[]> list = new List<Point[]>(num2 / 2);
-			Point[] array3 = new Point[num2];
+			int lineIndexCount = poly.LineIndexCount();
+			List<Point[]> contours = new List<Point[]>(lineIndexCount / 2);
+			Point[] contourPoints = new Point[lineIndexCount];
 			// The line-index stream lists vertex indices for each contour, and -1 ends a contour.
 			// An index list of 0,1,2,-1,3,4,5,-1 gives two three-point contours, while a run of -1
 			// with nothing before it adds no empty contour.
-			int num3 = 0;
-			for (int k = 0; k < num2; k++)
+			int contourLength = 0;
+			for (int k = 0; k < lineIndexCount; k++)
 			{
 				int lineIndex = poly.GetLineIndex(k);
 				if (lineIndex == -1)
 				{
-					if (num3 > 0)
+					if (contourLength > 0)
 					{
-						Point[] array4 = new Point[num3];
-						Array.Copy(array3, array4, array4.Length);
-						num3 = 0;
-						list.Add(array4);
+						Point[] contour = new Point[contourLength];
+						Array.Copy(contourPoints, contour, contour.Length);
+						contourLength = 0;
+						contours.Add(contour);
 					}
 				}
 				else
 				{
-					array3[num3] = array2[lineIndex];
-					num3++;
+					contourPoints[contourLength] = vertices[lineIndex];
+					contourLength++;
 				}
 			}
-			array[num] = new BoardGeometryPolygon
+			polygons[polygonCount] = new BoardGeometryPolygon
 			{
-				Contours = list.ToArray()
+				Contours = contours.ToArray()
 			};
-			num++;
+			polygonCount++;
 		}
-		BoardGeometryPolygon[] array5 = new BoardGeometryPolygon[num];
-		Array.Copy(array, array5, array5.Length);
-		return array5;
+		BoardGeometryPolygon[] result = new BoardGeometryPolygon[polygonCount];
+		Array.Copy(polygons, result, result.Length);
+		return result;
 	}
 
 	private BoardGeometryArc[] GetPrimitiveGeometryArcs(PCB.IPCB_GeometryLayerData layerData, bool getCutouts)

@@ -629,17 +629,17 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       TableRowCollection tableRows = TablePanel.GetRows(table);
       System.Drawing.Rectangle wrappingRectangle = TablePanel.GetWrappingRectangle(idealCellLocations);
-      int num = wrappingRectangle.Width * wrappingRectangle.Height;
-      return Enumerable.Sum(Enumerable.Select(Enumerable.Distinct(actualCellLocations), a => tableRows[a.Y].Cells[a.X]), a => a.RowSpan * a.ColumnSpan) == num;
+      int wrappingArea = wrappingRectangle.Width * wrappingRectangle.Height;
+      return Enumerable.Sum(Enumerable.Select(Enumerable.Distinct(actualCellLocations), a => tableRows[a.Y].Cells[a.X]), a => a.RowSpan * a.ColumnSpan) == wrappingArea;
     }
 
     private static bool IsSelectionContainsCell(TextRange selection, TableCell cell)
     {
       if (!selection.IsEmpty)
       {
-        bool flag1 = selection.Contains((TextPointer) cell.ContentEnd);
-        bool flag2 = selection.Contains((TextPointer) cell.ElementEnd) && selection.End.CompareTo((TextPointer) cell.ElementEnd) >= 0;
-        return flag1 & flag2;
+        bool containsContentEnd = selection.Contains((TextPointer) cell.ContentEnd);
+        bool containsElementEnd = selection.Contains((TextPointer) cell.ElementEnd) && selection.End.CompareTo((TextPointer) cell.ElementEnd) >= 0;
+        return containsContentEnd & containsElementEnd;
       }
       TableCell result;
       return selection.Start.Parent.TryGetParent<TableCell>(out result) && result == cell;
@@ -759,9 +759,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static bool IsValidColumnsCount(Table table, bool exactEquality = false)
     {
       TableRowCollection rows = TablePanel.GetRows(table);
-      int num1 = Enumerable.Aggregate<TableRow, int>((IEnumerable<TableRow>) rows, 0, (Func<int, TableRow, int>) ((tableSeed, row) => tableSeed + Enumerable.Aggregate<TableCell, int>((IEnumerable<TableCell>) row.Cells, 0, (Func<int, TableCell, int>) ((rowSeed, cell) => rowSeed + cell.RowSpan * cell.ColumnSpan))));
-      int num2 = rows.Count * table.Columns.Count;
-      return num1 == num2 || !exactEquality && num1 < num2;
+      int coveredCellCount = Enumerable.Aggregate<TableRow, int>((IEnumerable<TableRow>) rows, 0, (Func<int, TableRow, int>) ((tableSeed, row) => tableSeed + Enumerable.Aggregate<TableCell, int>((IEnumerable<TableCell>) row.Cells, 0, (Func<int, TableCell, int>) ((rowSeed, cell) => rowSeed + cell.RowSpan * cell.ColumnSpan))));
+      int gridCellCount = rows.Count * table.Columns.Count;
+      return coveredCellCount == gridCellCount || !exactEquality && coveredCellCount < gridCellCount;
     }
 
     private static TableSize GetContentSize(Table table)
@@ -796,26 +796,26 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           cellCounts.Add(0);
       });
       int rowIndex = 0;
-      int num1 = 0;
+      int actualRowIndex = 0;
       for (; rowIndex < rows.Count; ++rowIndex)
       {
         TableCellCollection cells = rows[rowIndex].Cells;
         if (Enumerable.Any<TableCell>((IEnumerable<TableCell>) cells))
         {
-          growCellCount(num1);
+          growCellCount(actualRowIndex);
           for (int index = 0; index < cells.Count; ++index)
           {
             TableCell tableCell = cells[index];
-            cellCounts[num1] += tableCell.ColumnSpan;
-            for (int index2 = 1; index2 < tableCell.RowSpan; ++index2)
+            cellCounts[actualRowIndex] += tableCell.ColumnSpan;
+            for (int spanOffset = 1; spanOffset < tableCell.RowSpan; ++spanOffset)
             {
-              int index3 = num1 + index2;
-              growCellCount(index3);
-              cellCounts[index3] += tableCell.ColumnSpan;
+              int spannedRowIndex = actualRowIndex + spanOffset;
+              growCellCount(spannedRowIndex);
+              cellCounts[spannedRowIndex] += tableCell.ColumnSpan;
             }
           }
-          ++num1;
-          for (; num1 < cellCounts.Count && cellCounts[num1] == maxCellsInRow; ++num1)
+          ++actualRowIndex;
+          for (; actualRowIndex < cellCounts.Count && cellCounts[actualRowIndex] == maxCellsInRow; ++actualRowIndex)
             ;
         }
       }
@@ -832,14 +832,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static bool FixColumnsCountByContent(Table table, GridUnitType lengthUnitType = GridUnitType.Pixel)
     {
       TableSize contentSize = TablePanel.GetContentSize(table);
-      bool flag = table.Columns.Count < contentSize.Columns;
+      bool columnsAdded = table.Columns.Count < contentSize.Columns;
       while (table.Columns.Count < contentSize.Columns)
       {
         TableColumn tableColumn = new TableColumn();
         tableColumn.Width = TablePanel.GetNewColumnWidth(table, lengthUnitType);
         table.Columns.Add(tableColumn);
       }
-      return flag;
+      return columnsAdded;
     }
 
     private static GridLength GetNewColumnWidth(Table table, GridUnitType lengthUnitType = GridUnitType.Pixel)
@@ -1272,8 +1272,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         return false;
       GridLength[] columnWidthsArray = columnWidths.ToArray<GridLength>();
       List<GridLength> list = Enumerable.ToList<GridLength>(TablePanel.GetActualColumnWidths(table));
-      int num = Math.Min(columnWidthsArray.Length, list.Count);
-      int[] columnIndicesToChangeWidth = Enumerable.ToArray<int>(Enumerable.Where(Enumerable.Range(0, num), (Func<int, bool>) (i => list[i] != columnWidthsArray[i])));
+      int comparedCount = Math.Min(columnWidthsArray.Length, list.Count);
+      int[] columnIndicesToChangeWidth = Enumerable.ToArray<int>(Enumerable.Where(Enumerable.Range(0, comparedCount), (Func<int, bool>) (i => list[i] != columnWidthsArray[i])));
       if (!Enumerable.Any<int>((IEnumerable<int>) columnIndicesToChangeWidth) && table.Columns.Count == list.Count)
       {
         this.UpdatePanelSizeByContent();
@@ -1663,13 +1663,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           TableCell firstCell = Enumerable.First<TableCell>((IEnumerable<TableCell>) selectedCells);
           int offsetToPosition1 = firstCell.ContentStart.GetOffsetToPosition(this.tableText.Selection.Start);
           int offsetToPosition2 = this.tableText.Selection.End.GetOffsetToPosition(firstCell.ContentEnd);
-          bool flag = offsetToPosition1 <= 0 || offsetToPosition2 <= 0;
-          if (flag)
+          bool selectionReachesCellBounds = offsetToPosition1 <= 0 || offsetToPosition2 <= 0;
+          if (selectionReachesCellBounds)
           {
             using (this.tableText.DeclareChangeBlock())
               TablePanel.ClearSelectionTextAndPreserveFormatting(documentTable, selectedCells);
           }
-          return flag;
+          return selectionReachesCellBounds;
         default:
           using (this.tableText.DeclareChangeBlock())
             TablePanel.ClearSelectionTextAndPreserveFormatting(documentTable, selectedCells);
@@ -1756,11 +1756,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       }
       else
       {
-        List<GridLength> list1 = Enumerable.ToList<GridLength>(TablePanel.GetActualColumnWidths(documentTable));
+        List<GridLength> columnWidths = Enumerable.ToList<GridLength>(TablePanel.GetActualColumnWidths(documentTable));
         foreach (int columnIndice in TablePanel.GetColumnIndices(documentTable, (IEnumerable<TableCell>) selectedCells))
-          list1[columnIndice] = TablePanel.GetDefaultGridLength(GridUnitType.Pixel, columnWidth);
-        List<GridLength> list2 = list1.GetRange(0, contentSize.Columns);
-        this.columnWidthsString = GridLengthHelper.ConvertToString((IEnumerable<GridLength>) list2);
+          columnWidths[columnIndice] = TablePanel.GetDefaultGridLength(GridUnitType.Pixel, columnWidth);
+        List<GridLength> usedColumnWidths = columnWidths.GetRange(0, contentSize.Columns);
+        this.columnWidthsString = GridLengthHelper.ConvertToString((IEnumerable<GridLength>) usedColumnWidths);
       }
       return true;
     }
@@ -1772,8 +1772,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       Table documentTable = this.GetDocumentTable();
       if (documentTable == null)
         return;
-      string str = pattern.Replace("1", valueInPoints.ToString((IFormatProvider) CultureInfo.InvariantCulture));
-      Thickness thickness = (Thickness) new ThicknessConverter().ConvertFromInvariantString(str);
+      string thicknessText = pattern.Replace("1", valueInPoints.ToString((IFormatProvider) CultureInfo.InvariantCulture));
+      Thickness thickness = (Thickness) new ThicknessConverter().ConvertFromInvariantString(thicknessText);
       bool shouldUpdateEntireTable;
       IList<TableCell> selectedCells = this.GetSelectedCells(documentTable, this.tableText.Selection, out shouldUpdateEntireTable);
       using (this.tableText.DeclareChangeBlock())
@@ -1884,10 +1884,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private bool DoUndoRedoCore(Func<bool> undoAction)
     {
       this.isDraftsmanCommandInvoked = true;
-      bool flag = false;
+      bool undone = false;
       try
       {
-        flag = undoAction();
+        undone = undoAction();
         this.UpdatePanelSizeByContent();
         EventHandler selectionChanged = this.SelectionChanged;
         if (selectionChanged != null)
@@ -1897,7 +1897,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         this.isDraftsmanCommandInvoked = false;
       }
-      return flag;
+      return undone;
     }
 
     public Color GetSelectionTextColor()
@@ -1941,17 +1941,17 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     public double GetSelectionColumnWidth()
     {
-      double num1 = TablePanel.GetDefaultGridLength(GridUnitType.Pixel, 100.0).Value;
+      double defaultWidth = TablePanel.GetDefaultGridLength(GridUnitType.Pixel, 100.0).Value;
       Table table = this.GetDocumentTable();
       if (table == null)
-        return num1;
-      IEnumerable<int> source1;
+        return defaultWidth;
+      IEnumerable<int> columnIndices;
       if (this.tableText.Selection.IsEmpty)
       {
         TableCell cellWithCaret = this.GetCellWithCaret();
         if (cellWithCaret == null)
-          return num1;
-        source1 = TablePanel.GetColumnIndices(table, (IEnumerable<TableCell>) new TableCell[1]
+          return defaultWidth;
+        columnIndices = TablePanel.GetColumnIndices(table, (IEnumerable<TableCell>) new TableCell[1]
         {
           cellWithCaret
         });
@@ -1960,12 +1960,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         bool shouldUpdateEntireTable;
         IList<TableCell> selectedCells = this.GetSelectedCells(table, (TextRange) this.tableText.Selection, out shouldUpdateEntireTable);
-        source1 = TablePanel.GetColumnIndices(table, (IEnumerable<TableCell>) selectedCells);
+        columnIndices = TablePanel.GetColumnIndices(table, (IEnumerable<TableCell>) selectedCells);
       }
-      IEnumerable<double> source2 = Enumerable.Distinct(Enumerable.Select(Enumerable.Where(source1, (Func<int, bool>) (index => table.Columns.Count > index)), (Func<int, double>) (index => table.Columns[index].Width.Value)));
-      if (Enumerable.Count(source2) != 1)
-        return num1;
-      return Enumerable.First<double>(source2);
+      IEnumerable<double> columnWidthValues = Enumerable.Distinct(Enumerable.Select(Enumerable.Where(columnIndices, (Func<int, bool>) (index => table.Columns.Count > index)), (Func<int, double>) (index => table.Columns[index].Width.Value)));
+      if (Enumerable.Count(columnWidthValues) != 1)
+        return defaultWidth;
+      return Enumerable.First<double>(columnWidthValues);
     }
 
     public TextAlignment? GetSelectionTextAlignment()
@@ -2010,23 +2010,23 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     internal bool UpdatePanelSizeByContent()
     {
       this.tableText.ScrollToHome();
-      bool flag = false;
+      bool sizeChanged = false;
       if (this.Height != this.tableText.ExtentHeight)
       {
         this.Height = this.tableText.ExtentHeight;
-        flag = true;
+        sizeChanged = true;
       }
       Table documentTable = this.GetDocumentTable();
       if (documentTable != null)
       {
-        double val1 = this.MeasureTableWidth(documentTable);
-        if (this.Width != val1)
+        double tableWidth = this.MeasureTableWidth(documentTable);
+        if (this.Width != tableWidth)
         {
-          this.Width = val1;
-          flag = true;
+          this.Width = tableWidth;
+          sizeChanged = true;
         }
       }
-      return flag;
+      return sizeChanged;
     }
 
     private double MeasureTableWidth(Table table)
@@ -2046,21 +2046,21 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private double GetSelectedCellsPaddingCore(string propertyName)
     {
-      double num = 0.0;
+      double defaultPadding = 0.0;
       Table documentTable = this.GetDocumentTable();
       if (documentTable == null)
-        return num;
+        return defaultPadding;
       double themoval;
       if (this.tableText.Selection.IsEmpty)
       {
         TableCell cellWithCaret = this.GetCellWithCaret();
-        themoval = cellWithCaret != null ? TablePanel.GetThicknessPropertyValue(cellWithCaret.Padding, propertyName) : num;
+        themoval = cellWithCaret != null ? TablePanel.GetThicknessPropertyValue(cellWithCaret.Padding, propertyName) : defaultPadding;
       }
       else
       {
         bool shouldUpdateEntireTable;
         IEnumerable<double> source = Enumerable.Distinct(Enumerable.Select<TableCell, double>((IEnumerable<TableCell>) this.GetSelectedCells(documentTable, (TextRange) this.tableText.Selection, out shouldUpdateEntireTable), (Func<TableCell, double>) (cell => TablePanel.GetThicknessPropertyValue(cell.Padding, propertyName))));
-        themoval = Enumerable.Count<double>(source) == 1 ? Enumerable.First<double>(source) : num;
+        themoval = Enumerable.Count<double>(source) == 1 ? Enumerable.First<double>(source) : defaultPadding;
       }
       return themoval;
     }

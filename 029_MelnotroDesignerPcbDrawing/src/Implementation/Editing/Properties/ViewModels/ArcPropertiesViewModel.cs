@@ -217,7 +217,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.ItemType == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(ItemType), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(ItemType), value);
                 this.OnPropertyChanged(nameof(ItemType));
             }
         }
@@ -229,7 +229,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(this.Model.ExtremePoint1 != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(ExtremePoint1), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(ExtremePoint1), value);
                 this.OnPropertyChanged(nameof(ExtremePoint1));
             }
         }
@@ -241,7 +241,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(this.Model.ExtremePoint2 != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(ExtremePoint2), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(ExtremePoint2), value);
                 this.OnPropertyChanged(nameof(ExtremePoint2));
             }
         }
@@ -253,7 +253,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(this.Model.MiddlePoint != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(MiddlePoint), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(MiddlePoint), value);
                 this.OnPropertyChanged(nameof(MiddlePoint));
             }
         }
@@ -265,7 +265,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(this.Model.CenterPoint != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(CenterPoint), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(CenterPoint), value);
                 this.OnPropertyChanged(nameof(CenterPoint));
             }
         }
@@ -277,7 +277,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(this.Model.LineStyle != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(LineStyle), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(LineStyle), value);
                 this.OnPropertyChanged(nameof(LineStyle));
             }
         }
@@ -289,7 +289,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.IsClockwiseAngle == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(IsClockwiseAngle), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(IsClockwiseAngle), value);
                 this.OnPropertyChanged(nameof(IsClockwiseAngle));
             }
         }
@@ -301,7 +301,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Page == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Page), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Page), value);
                 this.OnPropertyChanged(nameof(Page));
             }
         }
@@ -313,7 +313,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Selectable == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Selectable), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Selectable), value);
                 this.OnPropertyChanged(nameof(Selectable));
             }
         }
@@ -325,7 +325,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.OriginatedFromTemplate == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(OriginatedFromTemplate), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(OriginatedFromTemplate), value);
                 this.OnPropertyChanged(nameof(OriginatedFromTemplate));
             }
         }
@@ -337,7 +337,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Anchor == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Anchor), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Anchor), value);
                 this.OnPropertyChanged(nameof(Anchor));
             }
         }
@@ -349,7 +349,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Id == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Id), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Id), value);
                 this.OnPropertyChanged(nameof(Id));
             }
         }
@@ -361,7 +361,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Document == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Document), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Document), value);
                 this.OnPropertyChanged(nameof(Document));
             }
         }

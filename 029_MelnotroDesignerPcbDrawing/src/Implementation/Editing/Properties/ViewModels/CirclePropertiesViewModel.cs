@@ -37,7 +37,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     return;
                 // Radius is always stored as a size: −2 is saved as 2.
                 value = System.Math.Abs(value);
-                this.ExecutePropertyChangeCommand(nameof(Radius), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Radius), value);
                 this.OnPropertyChanged(nameof(Radius));
             }
         }
@@ -69,7 +69,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 // Point uses value equality, so an unchanged centre never reaches the undo stack.
                 if (!(this.Model.Center != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Center), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Center), value);
                 this.OnPropertyChanged(nameof(Center));
             }
         }
@@ -85,7 +85,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.CenterX == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(CenterX), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(CenterX), value);
                 this.OnPropertyChanged(nameof(CenterX));
             }
         }
@@ -97,7 +97,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.CenterY == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(CenterY), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(CenterY), value);
                 this.OnPropertyChanged(nameof(CenterY));
             }
         }
@@ -109,7 +109,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(this.Model.LineStyle != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(LineStyle), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(LineStyle), value);
                 this.OnPropertyChanged(nameof(LineStyle));
             }
         }
@@ -121,7 +121,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(this.Model.FillStyle != value))
                     return;
-                this.ExecutePropertyChangeCommand(nameof(FillStyle), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(FillStyle), value);
                 this.OnPropertyChanged(nameof(FillStyle));
             }
         }
@@ -133,7 +133,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.ItemType == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(ItemType), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(ItemType), value);
                 this.OnPropertyChanged(nameof(ItemType));
             }
         }
@@ -145,7 +145,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Page == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Page), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Page), value);
                 this.OnPropertyChanged(nameof(Page));
             }
         }
@@ -157,7 +157,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Selectable == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Selectable), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Selectable), value);
                 this.OnPropertyChanged(nameof(Selectable));
             }
         }
@@ -169,7 +169,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.OriginatedFromTemplate == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(OriginatedFromTemplate), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(OriginatedFromTemplate), value);
                 this.OnPropertyChanged(nameof(OriginatedFromTemplate));
             }
         }
@@ -181,7 +181,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Anchor == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Anchor), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Anchor), value);
                 this.OnPropertyChanged(nameof(Anchor));
             }
         }
@@ -193,7 +193,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Id == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Id), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Id), value);
                 this.OnPropertyChanged(nameof(Id));
             }
         }
@@ -205,7 +205,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Document == value)
                     return;
-                this.ExecutePropertyChangeCommand(nameof(Document), (object) value);
+                this.ExecutePropertyChangeCommand(nameof(Document), value);
                 this.OnPropertyChanged(nameof(Document));
             }
         }

@@ -52,24 +52,24 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
             var embedded = boardData.Embedded;
             // On an embedded board the rotation is first mapped into the parent board's frame, so
             // that the rotation sets of child and parent agree.
-            double num1 = ((embedded != null) ? embedded.TransformToEmbeddedRotation(component.GetState_Rotation()) : component.GetState_Rotation());
-            var num2 = GetComponentBoardSide(component, layerPlacments, boardData.Embedded?.Mirror ?? false);
+            double rotation = ((embedded != null) ? embedded.TransformToEmbeddedRotation(component.GetState_Rotation()) : component.GetState_Rotation());
+            var boardSide = GetComponentBoardSide(component, layerPlacments, boardData.Embedded?.Mirror ?? false);
             // Bottom-side parts are seen through the board, so the view is flipped 180 degrees
             // about X and the Z rotation is negated. For example, a rotation of 90 gives Z = 270
             // after normalising to [0, 360).
-            if (num2 == BoardSide.Bottom)
+            if (boardSide == BoardSide.Bottom)
             {
                 hashSet.Add(new ComponentProjectionRotation()
                 {
                     ComponentRotationX = 180.0,
-                    ComponentRotationZ = (-num1).NormalizeAngle(360.0)
+                    ComponentRotationZ = (-rotation).NormalizeAngle(360.0)
                 });
             }
             else
             {
                 hashSet.Add(new ComponentProjectionRotation()
                 {
-                    ComponentRotationZ =  num1.NormalizeAngle(360.0)
+                    ComponentRotationZ =  rotation.NormalizeAngle(360.0)
                 });
             }
         }

@@ -621,11 +621,11 @@ namespace Melnotro.Designer.PcbDrawing
             DrawingBoardPad padGeometry = null;
             string designator = null;
 
-            PCB.IPCB_PrimitiveList list1 = PCB.IPCB_WirebondHelper.GetPrimitivesAtStart(bond);
-            ProcessBondConnections(context, list1, ref padGeometry, ref designator);
+            PCB.IPCB_PrimitiveList startPrimitives = PCB.IPCB_WirebondHelper.GetPrimitivesAtStart(bond);
+            ProcessBondConnections(context, startPrimitives, ref padGeometry, ref designator);
 
-            PCB.IPCB_PrimitiveList list2 = PCB.IPCB_WirebondHelper.GetPrimitivesAtEnd(bond);
-            ProcessBondConnections(context, list2, ref padGeometry, ref designator);
+            PCB.IPCB_PrimitiveList endPrimitives = PCB.IPCB_WirebondHelper.GetPrimitivesAtEnd(bond);
+            ProcessBondConnections(context, endPrimitives, ref padGeometry, ref designator);
 
             // A bond is recorded only when one end reached a component's die pad and the other end
             // produced copper geometry on its layer.

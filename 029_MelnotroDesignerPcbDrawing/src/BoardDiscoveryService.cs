@@ -122,8 +122,8 @@ namespace Melnotro.Designer.PcbDrawing
         {
 	        var workspace = DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client);
 	        var result = new List<ProjectContainer>();
-	        int num = workspace.DM_ProjectCount();
-	        for (int i = 0; i <= num - 1; i++)
+	        int projectCount = workspace.DM_ProjectCount();
+	        for (int i = 0; i <= projectCount - 1; i++)
 	        {
 		        var project = DXP.IDXPWorkSpaceHelper.DM_Projects(workspace, i);
 		        var path = project.DM_ProjectFullPath();

@@ -463,15 +463,15 @@ namespace Melnotro.Designer.PcbDrawing
       {
          if (control == this)
          {
-            string text = editing.GetHelpSubName();
-            string text2 = "PcbDrawing";
-            if (String.IsNullOrWhiteSpace(text))
+            string helpSubName = editing.GetHelpSubName();
+            string helpAliasPrefix = "PcbDrawing";
+            if (String.IsNullOrWhiteSpace(helpSubName))
             {
                return base.GetControlHelpAliasName(control);
             }
             else
             {
-               return text2 + ".Sheet." + text;
+               return helpAliasPrefix + ".Sheet." + helpSubName;
             }
          }
          return base.GetControlHelpAliasName(control);

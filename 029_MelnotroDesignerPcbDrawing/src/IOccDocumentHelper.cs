@@ -15,9 +15,9 @@ namespace Melnotro.Designer.PcbDrawing
             occDocument.GetTopLevelShapeLabels(out stringList);
             if (stringList != null)
             {
-                uint num;
-                stringList.GetCount(out num);
-                for (uint i = 0; i < num; i++)
+                uint labelCount;
+                stringList.GetCount(out labelCount);
+                for (uint i = 0; i < labelCount; i++)
                 {
                     string text;
                     stringList.GetAt(i, out text);

@@ -9,9 +9,9 @@ namespace Melnotro.Designer.PcbDrawing
         /// </summary>
         public static bool IsCoplanar(this IPCB3D_GeomTool geomTool, GeomPlane firstPlane, GeomPlane secondPlane)
         {
-            bool flag;
-            geomTool.IsCoplanar(firstPlane, secondPlane, 1e-06, 1e-06, out flag);
-            return flag;
+            bool isCoplanar;
+            geomTool.IsCoplanar(firstPlane, secondPlane, 1e-06, 1e-06, out isCoplanar);
+            return isCoplanar;
         }
     }
 }

@@ -106,7 +106,7 @@ namespace DirectXHelper.WPFControls
             {
                 return;
             }
-            bool flag = false;
+            bool created = false;
             try
             {
                 // A Direct3D9Ex context is what allows opening a Direct3D 11 shared handle. The
@@ -130,7 +130,7 @@ namespace DirectXHelper.WPFControls
                 // above.
                 deviced3d = new SharpDX.Direct3D11.Device(DriverType.Hardware, DeviceCreationFlags.BgraSupport);
                 dxhelper = new DXHelper(deviced3d);
-                flag = true;
+                created = true;
             }
             catch
             {
@@ -140,7 +140,7 @@ namespace DirectXHelper.WPFControls
             {
                 // Any exception ends in Unavailable, which DirectXAvailable reports so the viewer
                 // can fall back. Objects created before the failure stay assigned.
-                dxrenderingAvailable = (flag ? D3DXAvailable.Inited : D3DXAvailable.Unavailable);
+                dxrenderingAvailable = (created ? D3DXAvailable.Inited : D3DXAvailable.Unavailable);
             }
         }
         #endregion
@@ -243,15 +243,15 @@ namespace DirectXHelper.WPFControls
             {
                 throw new ArgumentException("Texture format is not compatible with OpenSharedResource");
             }
-            IntPtr intPtr = GetSharedHandle(target);
-            if (intPtr == IntPtr.Zero)
+            IntPtr sharedHandle = GetSharedHandle(target);
+            if (sharedHandle == IntPtr.Zero)
             {
                 throw new ArgumentNullException("Handle");
             }
             // Passing the handle by ref opens the existing shared texture, so both APIs render
             // into the same memory at the same size, with one mip level in the default pool.
-            Texture target2 = new Texture(device, target.Description.Width, target.Description.Height, 1, SharpDX.Direct3D9.Usage.RenderTarget, format, Pool.Default, ref intPtr);
-            SetRenderTarget(target2);
+            Texture sharedTexture = new Texture(device, target.Description.Width, target.Description.Height, 1, SharpDX.Direct3D9.Usage.RenderTarget, format, Pool.Default, ref sharedHandle);
+            SetRenderTarget(sharedTexture);
         }
 
         /// <summary>

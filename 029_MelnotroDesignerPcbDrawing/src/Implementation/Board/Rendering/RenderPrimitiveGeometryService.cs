@@ -543,13 +543,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
                 {
                     if (signOfDeflation > 0 || lineStyle.Thickness < Math.Min(rect.Width, rect.Height))
                     {
-                        double num = lineStyle.Thickness / 2;
-                        num *= Math.Sign(signOfDeflation);
-                        rect.Inflate(num, num);
-                        double num2 = radius + num;
+                        double inflation = lineStyle.Thickness / 2;
+                        inflation *= Math.Sign(signOfDeflation);
+                        rect.Inflate(inflation, inflation);
+                        double inflatedRadius = radius + inflation;
                         // A corner radius that would become zero or negative keeps its original
                         // value.
-                        radius = (num2 > 0.0) ? num2 : radius;
+                        radius = (inflatedRadius > 0.0) ? inflatedRadius : radius;
                     }
                 }
             }

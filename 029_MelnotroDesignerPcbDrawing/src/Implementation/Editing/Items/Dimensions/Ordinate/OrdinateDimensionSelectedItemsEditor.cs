@@ -88,18 +88,18 @@ internal class OrdinateDimensionSelectedItemsEditor : CustomEditingModeHandler
         if (EditingData == null)
             return false;
         BeginCursor();
-        bool flag = false;
+        bool handled = false;
         switch (state)
         {
             case OrdinateEditorState.SearchingAnchorsOrBaseLines:
-                flag = AnchorsEditing(cursorLocationInWindow);
+                handled = AnchorsEditing(cursorLocationInWindow);
                 break;
             case OrdinateEditorState.MovingBaseLines:
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
         }
-        return flag;
+        return handled;
     }
 
     public override bool OnLeftMouseButtonUp(Point cursorLocationInWindow)

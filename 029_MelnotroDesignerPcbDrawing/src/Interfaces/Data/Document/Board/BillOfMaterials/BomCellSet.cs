@@ -62,15 +62,14 @@ public class BomCellSet : IBomFormatter
         BomOptions options = view.GetOptions();
         // Each group is numbered by its position before filtering, so row numbers stay tied to the
         // group's original place even when earlier groups are dropped.
-        Tuple<int, BomGroup>[] array = logic.GetGroupedComponents(options).Select((BomGroup components, int i) => Tuple.Create(i, components)).ToArray();
+        Tuple<int, BomGroup>[] numberedGroups = logic.GetGroupedComponents(options).Select((BomGroup components, int i) => Tuple.Create(i, components)).ToArray();
         // Taken before filtering so GetRowTableIndex offsets by every group, including those later
         // hidden.
-        realGroupsCount = array.Length;
-        array = FilterComponentsInGroups_ExplicitGroups(array).ToArray();
-        BomColumnInfo[] array2 = view.ShowedColumns.ToArray();
+        realGroupsCount = numberedGroups.Length;
+        numberedGroups = FilterComponentsInGroups_ExplicitGroups(numberedGroups).ToArray();
+        BomColumnInfo[] columns = view.ShowedColumns.ToArray();
         GroupItemPresenter presenter = new GroupItemPresenter(logic, this);
-        BomColumnInfo[] array3 = array2;
-        foreach (BomColumnInfo source in array3)
+        foreach (BomColumnInfo source in columns)
         {
             // Header and cells share one cloned column, so the sorter's reordering keeps the same
             // key object the header uses.
@@ -80,12 +79,11 @@ public class BomCellSet : IBomFormatter
             Header.Add(new Tuple<BomColumnInfo, List<string>>(key, list));
             list = new List<string>();
             Cells.Add(new Tuple<BomColumnInfo, List<string>>(key, list));
-            Tuple<int, BomGroup>[] array4 = array;
-            foreach (Tuple<int, BomGroup> tuple in array4)
+            foreach (Tuple<int, BomGroup> tuple in numberedGroups)
             {
-                int item = tuple.Item1;
-                BomGroup item2 = tuple.Item2;
-                string text = presenter.FormatText(source, item2, item);
+                int groupNumber = tuple.Item1;
+                BomGroup bomGroup = tuple.Item2;
+                string text = presenter.FormatText(source, bomGroup, groupNumber);
                 // Only harness documents convert their Length column; in any other document the
                 // text stays as the presenter formats it.
                 if (IsHarnessLengthColumn(source))

@@ -53,12 +53,12 @@ internal class BomCellSorter : IComparer<int>
         List<Tuple<BomColumnInfo, List<string>>> list = new List<Tuple<BomColumnInfo, List<string>>>(cells.Count);
         foreach (Tuple<BomColumnInfo, List<string>> cell in cells)
         {
-            int num = 0;
+            int rowPosition = 0;
             string[] array = new string[rowCount];
             foreach (int item in index)
             {
-                array[num] = cell.Item2.ElementAtOrDefault(item);
-                num++;
+                array[rowPosition] = cell.Item2.ElementAtOrDefault(item);
+                rowPosition++;
             }
 
             list.Add(new Tuple<BomColumnInfo, List<string>>(cell.Item1, array.ToList()));
@@ -99,10 +99,10 @@ internal class BomCellSorter : IComparer<int>
         // parse, plain text comparison is used.
         if (column.Name.Contains("Designator") && ParseDesignator(x, out var partType, out result) && ParseDesignator(y, out var partType2, out result2))
         {
-            int num = string.Compare(partType, partType2, StringComparison.InvariantCulture);
-            if (num != 0)
+            int partTypeComparison = string.Compare(partType, partType2, StringComparison.InvariantCulture);
+            if (partTypeComparison != 0)
             {
-                return num;
+                return partTypeComparison;
             }
 
             return result.CompareTo(result2);

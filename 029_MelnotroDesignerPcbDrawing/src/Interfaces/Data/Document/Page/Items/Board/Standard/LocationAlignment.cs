@@ -54,23 +54,23 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
 				Point point = location.Location;
 				if (valign != VerticalAlignment.Bottom)
 				{
-					double num = oldSize.Y - newSize.Y;
-					if (System.Math.Abs(num) > 1.0)
+					double heightChange = oldSize.Y - newSize.Y;
+					if (System.Math.Abs(heightChange) > 1.0)
 					{
 						// Center-aligned items shift by half the change; for example, shrinking
 						// from 40 to 20 high moves a centered element down 10, and a
 						// bottom-aligned one 20.
-						num = ((location.VerticalAlignment != VerticalAlignment.Center) ? num : (num / 2.0));
-						point = new Point(point.X, point.Y + num);
+						heightChange = ((location.VerticalAlignment != VerticalAlignment.Center) ? heightChange : (heightChange / 2.0));
+						point = new Point(point.X, point.Y + heightChange);
 					}
 				}
 				if (halign != HorizontalAlignment.Left)
 				{
-					double num2 = oldSize.X - newSize.X;
-					if (System.Math.Abs(num2) > 1.0)
+					double widthChange = oldSize.X - newSize.X;
+					if (System.Math.Abs(widthChange) > 1.0)
 					{
-						num2 = ((location.HorizontalAlignment != HorizontalAlignment.Center) ? num2 : (num2 / 2.0));
-						point = new Point(point.X + num2, point.Y);
+						widthChange = ((location.HorizontalAlignment != HorizontalAlignment.Center) ? widthChange : (widthChange / 2.0));
+						point = new Point(point.X + widthChange, point.Y);
 					}
 				}
 				// An element left wholly above or below the page, or left or right of it, is

@@ -141,10 +141,10 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Dimen
 
 		public void RemoveAnchor(SnapAnchor anchor)
 		{
-			int num = dimensionAnchors.FindIndex((System.Tuple<SnapAnchor, DimensionAnchorInfo> x) => x.Item1.Equals(anchor));
-			if (num >= 0)
+			int anchorIndex = dimensionAnchors.FindIndex((System.Tuple<SnapAnchor, DimensionAnchorInfo> x) => x.Item1.Equals(anchor));
+			if (anchorIndex >= 0)
 			{
-				dimensionAnchors.RemoveAt(num);
+				dimensionAnchors.RemoveAt(anchorIndex);
 				OnPropertyChanged(System.String.Intern("DimensionAnchors"));
 			}
 		}

@@ -131,8 +131,7 @@ namespace Melnotro.Designer.PcbDrawing
                 DocumentPrecisionType.PrimaryNominal);
 
             // Prefix and suffix are added around the formatted angle, with no separator.
-            var dimensionValueText = $"{this.Dimension.TextPrefix}{actualValueText}{this.Dimension.TextSuffix}";
-            return dimensionValueText;
+            return $"{this.Dimension.TextPrefix}{actualValueText}{this.Dimension.TextSuffix}";
         }
 
         /// <summary>

@@ -579,8 +579,7 @@ namespace Melnotro.Designer.PcbDrawing
         public double CalculateDimensionValue(AngularDimensionDocumentItem dimension, IDrawingPageRenderer pageRenderer)
         {
             var info = CalculateRenderingInfo(pageRenderer, dimension, new Size());
-            var value = info.DimensionValueInDegrees;
-            return value;
+            return info.DimensionValueInDegrees;
         }
     }
 }

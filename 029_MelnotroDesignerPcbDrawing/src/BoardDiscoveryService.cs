@@ -95,15 +95,13 @@ namespace Melnotro.Designer.PcbDrawing
             // Opening the board hidden first makes it loaded, so the PCB server can return it by
             // path; the returned document itself is not used.
             var document = DXP.IClientHelper.OpenDocumentShowOrHide(client, "PCB", path, false);
-            var board = PCB.IPCB_ServerInterfaceHelper.GetPCBBoardByPath(pcb as PCB.IPCB_ServerInterface, path);
-            return board;
+            return PCB.IPCB_ServerInterfaceHelper.GetPCBBoardByPath(pcb as PCB.IPCB_ServerInterface, path);
         }
 
         public DXP.IServerDocument GetOpenedServerDocument(string kind, string path)
         {
             var client = DXP.GlobalVars.Client;
-            var document = DXP.IClientHelper.OpenDocumentShowOrHide(client, kind, path, false);
-            return document;
+            return DXP.IClientHelper.OpenDocumentShowOrHide(client, kind, path, false);
         }
 
         public ProjectContainer GetFocusedWorkspaceProject()

@@ -92,8 +92,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             DrawingItemSnapTargets snapCollection = GetPossibleSnapTargets();
 
-            DrawingSnapPrimitive transformed = snapCollection.FindNamedSnap(anchor?.Snap);
-            return transformed;
+            return snapCollection.FindNamedSnap(anchor?.Snap);
         }
 
         private void UpdateControlLocation()

@@ -82,8 +82,7 @@ namespace Melnotro.Designer.PcbDrawing
         private Vector FixingDirection()
         {
             SnapAnchorService.GetLinearDimensionPoints(Dimension, PageRenderer, out var textPoint, out var dimPointStart, out var dimPointEnd, out Point _, out Point _, out double _, out double _);
-            var direction = Dimension.GetExtensionLineDirection(dimPointStart.ToVector(), dimPointEnd.ToVector(), textPoint.ToVector());
-            return direction;
+            return Dimension.GetExtensionLineDirection(dimPointStart.ToVector(), dimPointEnd.ToVector(), textPoint.ToVector());
         }
 
         /// <inheritdoc cref="DrawingItemRendererBase.DrawingItem"/>

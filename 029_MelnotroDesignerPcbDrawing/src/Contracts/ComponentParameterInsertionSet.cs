@@ -57,8 +57,7 @@ public class ComponentParameterInsertionSet
     {
         if (!nonNullOnly)
         {
-            var enumerable = insertions.AsEnumerable();
-            return enumerable;
+            return insertions.AsEnumerable();
         }
         return insertions.Where(i => i?.Parameter != null);
     }

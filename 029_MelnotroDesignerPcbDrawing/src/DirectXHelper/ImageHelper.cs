@@ -177,8 +177,7 @@ public class ImageHelper
     , new VertexImg(Scale(new RawVector4(xStart, yEnd,   zoffset, 1), transform), new RawVector2(0, 1))
     ], indexesTemplate);
 
-    var tuple = new Tuple<Mesh<VertexImg>, Texture2D>(mesh, textureCache.Texture);
-    return tuple;
+    return new Tuple<Mesh<VertexImg>, Texture2D>(mesh, textureCache.Texture);
   }
 
 }

@@ -22,8 +22,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
                 .Where(entry => entry.Key != null);
             // Each lookup group keeps values in source order, so First() gives the earliest value
             // for that key. Example: pairs (A,1),(A,2),(B,3) become {A:1, B:3}.
-            var result = entries.ToDictionary(entry => entry.Key, entry => entry.First());
-            return result;
+            return entries.ToDictionary(entry => entry.Key, entry => entry.First());
         }
 
         /// <summary>
@@ -76,8 +75,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
         {
             // Enum.ToObject throws unless T is an enum, and the unboxing cast to Int32 throws
             // unless its underlying type is int.
-            var underlyingValue = (Int32)Enum.ToObject(value.GetType(), value);
-            return underlyingValue;
+            return (Int32)Enum.ToObject(value.GetType(), value);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -88,8 +86,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             // Moves the value between enum types by number, not by name. A number that T2 does not
             // define falls back to T2's default.
             var underlyingValue = ToDataV2(value);
-            var result = ToObject<T2>(underlyingValue);
-            return result;
+            return ToObject<T2>(underlyingValue);
         }
 
         /// <summary>
@@ -172,15 +169,13 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             {
                 if (Enum.IsDefined(t, v2.Value) || IsFlags(t))
                 {
-                    var result = new T?((T)Enum.ToObject(t, v2.Value));
-                    return result;
+                    return new T?((T)Enum.ToObject(t, v2.Value));
                 }
                 else
                 {
                     // With allowNull and no DefaultValue attribute, GetDefaultValue returns null,
                     // and the cast to T? then produces an empty nullable.
-                    var result = (T?)GetDefaultValue(t, true);
-                    return result;
+                    return (T?)GetDefaultValue(t, true);
                 }
             }
             else

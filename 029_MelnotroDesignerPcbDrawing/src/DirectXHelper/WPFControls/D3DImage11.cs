@@ -58,8 +58,7 @@ namespace DirectXHelper.WPFControls
         {
             using (SharpDX.DXGI.Resource dxgiResource = sharedTexture.QueryInterface<SharpDX.DXGI.Resource>())
             {
-                IntPtr sharedHandle = dxgiResource.SharedHandle;
-                return sharedHandle;
+                return dxgiResource.SharedHandle;
             }
         }
         /// <summary>

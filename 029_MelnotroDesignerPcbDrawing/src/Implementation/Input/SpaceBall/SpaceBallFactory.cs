@@ -57,8 +57,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Input.SpaceBall
 		{
 			var clientAPI = DXP.IClientHelper.GetClientAPI(DXP.GlobalVars.Client!);
 			const string spaceNavigatorDllName = "SpaceNavigator.dll";
-			var spaceNavigatorPath = System.IO.Path.Combine(clientAPI.SpecialFolder_MelnotroSystem(), spaceNavigatorDllName);
-			return spaceNavigatorPath;
+			return System.IO.Path.Combine(clientAPI.SpecialFolder_MelnotroSystem(), spaceNavigatorDllName);
 		}
 	}
 }

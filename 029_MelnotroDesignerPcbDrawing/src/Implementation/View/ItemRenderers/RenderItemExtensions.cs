@@ -35,8 +35,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.View.ItemRenderers
 				// item dont have Title
 				return null;
 			}
-			var titleRender = collection.GetRenderItem(titleElement) as LinkedTextRenderItem;
-			return titleRender;
+			return collection.GetRenderItem(titleElement) as LinkedTextRenderItem;
 		}
 
 		/// <summary>

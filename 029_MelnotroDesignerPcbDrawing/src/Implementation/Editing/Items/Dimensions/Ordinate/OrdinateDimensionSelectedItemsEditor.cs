@@ -254,7 +254,6 @@ internal class OrdinateDimensionSelectedItemsEditor : CustomEditingModeHandler
             snapAnchorService
                 .GetAnchorPointsOnPageAsVector(anchor, pageRenderer)
                 .First();
-        double d = (p1 - p0) * line;
-        return d;
+        return (p1 - p0) * line;
     }
 }

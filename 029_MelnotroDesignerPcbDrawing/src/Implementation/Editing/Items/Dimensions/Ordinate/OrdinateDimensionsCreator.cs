@@ -278,8 +278,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.Dimensions.O
             var pointsAsVector = snapAnchorService
                 .GetAnchorPointsOnPageAsVector(anchor, pageRenderer);
             Vector point = pointsAsVector.First();
-            double distance = (point - p0) * line;
-            return distance;
+            return (point - p0) * line;
         }
 
         private void BaseLinePlacing(Point cursorLocationInWindow, bool isPlaceDirection)

@@ -109,8 +109,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
         /// </summary>
         public static Font ToDrawingFont(this FontStyle fontStyle)
         {
-            var font = new Font(fontStyle.FamilyName, (float) fontStyle.Size);
-            return font;
+            return new Font(fontStyle.FamilyName, (float) fontStyle.Size);
         }
 
         public static FontStyle ToFontStyle(this Font font)

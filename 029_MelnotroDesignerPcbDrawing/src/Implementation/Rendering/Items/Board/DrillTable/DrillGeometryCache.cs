@@ -233,8 +233,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.Board.Dril
                 str.Append(rest.Pop());
             }
 
-            var result = str.ToString();
-            return result;
+            return str.ToString();
         }
 
         private void DrawCodeText(string codeSymbol, Vector position, Vector scale, DrawingContextWrapper drawer, FontStyle fontStyle, Color color)

@@ -257,12 +257,12 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			return false;
 		}
-		PCB.TMechanicalLayerKind state_Kind = PCB.IPCB_MechanicalLayerHelper.GetState_Kind(layer.LayerObject as PCB.IPCB_MechanicalLayer);
+		PCB.TMechanicalLayerKind mechanicalKind = PCB.IPCB_MechanicalLayerHelper.GetState_Kind(layer.LayerObject as PCB.IPCB_MechanicalLayer);
 		// The listed assembly, paste, adhesive (glue points) and board shape kinds are the
 		// mechanical layers where via types matter (040's kinds hold no drill or via-drill kind).
-		if (state_Kind != PCB.TMechanicalLayerKind.mlAssemblyTop && state_Kind != PCB.TMechanicalLayerKind.mlAssemblyBottom && state_Kind != PCB.TMechanicalLayerKind.mlPasteTop && state_Kind != PCB.TMechanicalLayerKind.mlPasteBottom && state_Kind != PCB.TMechanicalLayerKind.mlGluePointsTop && state_Kind != PCB.TMechanicalLayerKind.mlGluePointsBottom)
+		if (mechanicalKind != PCB.TMechanicalLayerKind.mlAssemblyTop && mechanicalKind != PCB.TMechanicalLayerKind.mlAssemblyBottom && mechanicalKind != PCB.TMechanicalLayerKind.mlPasteTop && mechanicalKind != PCB.TMechanicalLayerKind.mlPasteBottom && mechanicalKind != PCB.TMechanicalLayerKind.mlGluePointsTop && mechanicalKind != PCB.TMechanicalLayerKind.mlGluePointsBottom)
 		{
-			return state_Kind == PCB.TMechanicalLayerKind.mlBoardShape;
+			return mechanicalKind == PCB.TMechanicalLayerKind.mlBoardShape;
 		}
 		return true;
 	}
@@ -320,14 +320,14 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		List<BoardPrimitiveGeometry> retValue = [];
 		foreach (PCB.IPCB_Primitive boardCopperPrimitive in GetBoardCopperPrimitives(context, layer))
 		{
-			PCB.IPCB_Primitive iPCB_Primitive = boardCopperPrimitive;
-			PCB.TObjectId state_ObjectID = PCB.IPCB_PrimitiveHelper.GetState_ObjectID(iPCB_Primitive);
+			PCB.IPCB_Primitive primitive = boardCopperPrimitive;
+			PCB.TObjectId objectId = PCB.IPCB_PrimitiveHelper.GetState_ObjectID(primitive);
 			bool holesLeftOut = false;
-			switch (state_ObjectID)
+			switch (objectId)
 			{
 				case PCB.TObjectId.eViaObject:
 				{
-					PCB.IPCB_Via via = (PCB.IPCB_Via)iPCB_Primitive;
+					PCB.IPCB_Via via = (PCB.IPCB_Via)primitive;
 					bool hasViaGeometry = HasViaGeometry(via, layer, mechLayerForViaType);
 					// A via is kept when it has copper size on this layer or when it counts for
 					// via-type structure geometry on a mechanical layer. It is dropped only when
@@ -341,24 +341,24 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 				}
 				case PCB.TObjectId.ePadObject:
 				{
-					PCB.IPCB_Pad iPCB_Pad = (PCB.IPCB_Pad)iPCB_Primitive;
+					PCB.IPCB_Pad pad = (PCB.IPCB_Pad)primitive;
 					// A pad with zero or negative X size on this layer produces nothing here, so
 					// it is skipped before any geometry is built.
-					if (iPCB_Pad.GetState_XSizeOnLayer((PCB.IV7_Layer)(object)layer.V7Layer) <= 0)
+					if (pad.GetState_XSizeOnLayer((PCB.IV7_Layer)(object)layer.V7Layer) <= 0)
 					{
 						continue;
 					}
 					if (GlobalOptions.CustomMasks() && layer.V7Layer.IsPasteMaskLayer())
 					{
-						holesLeftOut = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)iPCB_Pad) == PCB.TV6_Layer.eV6_MultiLayer;
+						holesLeftOut = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)pad) == PCB.TV6_Layer.eV6_MultiLayer;
 					}
 					break;
 				}
 				case PCB.TObjectId.eTextObject:
-					iPCB_Primitive = ProcessTextPrimitive((PCB.IPCB_Text)iPCB_Primitive);
+					primitive = ProcessTextPrimitive((PCB.IPCB_Text)primitive);
 					break;
 			}
-			PCB.IPCB_GeometryItems iPCB_GeometryItems = PCB.IPCB_GeometryMakerHelper.BuildGeometry(context.GeometryMaker, iPCB_Primitive);
+			PCB.IPCB_GeometryItems geometryItems = PCB.IPCB_GeometryMakerHelper.BuildGeometry(context.GeometryMaker, primitive);
 			BoardPrimitiveGeometryItem[] boardHoleItems;
 			// When holesLeftOut is set, such as a via with via-structure geometry on a drill or assembly
 			// layer, or a multilayer pad on a paste layer with custom masks, its holes are left
@@ -369,35 +369,35 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			}
 			else
 			{
-				boardHoleItems = GetLayerGeometryItems(iPCB_GeometryItems, noLayer, PCB.TGeometryLayerType.eGeometryLayerType_Hole, cutouts: false);
+				boardHoleItems = GetLayerGeometryItems(geometryItems, noLayer, PCB.TGeometryLayerType.eGeometryLayerType_Hole, cutouts: false);
 			}
-			BoardPrimitiveGeometryItem[] copperItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: false);
-			BoardPrimitiveGeometryItem[] copperCutoutItems = GetLayerGeometryItems(iPCB_GeometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: true);
-			bool state_InComponent = boardCopperPrimitive.GetState_InComponent();
+			BoardPrimitiveGeometryItem[] copperItems = GetLayerGeometryItems(geometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: false);
+			BoardPrimitiveGeometryItem[] copperCutoutItems = GetLayerGeometryItems(geometryItems, layer.V7Layer, PCB.TGeometryLayerType.eGeometryLayerType_Copper, cutouts: true);
+			bool inComponent = boardCopperPrimitive.GetState_InComponent();
 			BoardPrimitiveGeometry boardPrimitiveGeometry = new BoardPrimitiveGeometry
 			{
-				PrimitiveType = GetPrimitiveType(state_ObjectID),
+				PrimitiveType = GetPrimitiveType(objectId),
 				CopperItems = copperItems,
 				CopperCutoutItems = copperCutoutItems,
 				BoardHoleItems = boardHoleItems,
-				InComponent = state_InComponent
+				InComponent = inComponent
 			};
-			if (state_InComponent && NeedComponentDesignatorForLayer(layer))
+			if (inComponent && NeedComponentDesignatorForLayer(layer))
 			{
-				PCB.IPCB_Component state_Component = PCB.IPCB_PrimitiveHelper.GetState_Component(boardCopperPrimitive);
-				boardPrimitiveGeometry.ComponentDesignator = GetComponentDesignator(state_Component);
-				boardPrimitiveGeometry.ComponentFootprint = GetFootprintDisplayName(state_Component);
+				PCB.IPCB_Component component = PCB.IPCB_PrimitiveHelper.GetState_Component(boardCopperPrimitive);
+				boardPrimitiveGeometry.ComponentDesignator = GetComponentDesignator(component);
+				boardPrimitiveGeometry.ComponentFootprint = GetFootprintDisplayName(component);
 			}
-			ApplyCustomStyle(iPCB_Primitive, boardPrimitiveGeometry);
+			ApplyCustomStyle(primitive, boardPrimitiveGeometry);
 			retValue.Add(boardPrimitiveGeometry);
 			// The geometry items are released after every primitive so that COM objects do not
 			// pile up over the loop.
-			System.Runtime.InteropServices.Marshal.FinalReleaseComObject(iPCB_GeometryItems);
+			System.Runtime.InteropServices.Marshal.FinalReleaseComObject(geometryItems);
 			// ProcessTextPrimitive may return a replicated text object. That copy belongs to this
 			// method and is destroyed here, while the iterator's own primitive is never destroyed.
-			if ((object)iPCB_Primitive != boardCopperPrimitive)
+			if ((object)primitive != boardCopperPrimitive)
 			{
-				PCB.IPCB_ServerInterfaceHelper.DestroyPCBObject(PCB.GlobalVars.PCBServer, ref iPCB_Primitive);
+				PCB.IPCB_ServerInterfaceHelper.DestroyPCBObject(PCB.GlobalVars.PCBServer, ref primitive);
 			}
 		}
 		return retValue.ToArray();
@@ -410,14 +410,14 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 
 	private Color? GetPrimitiveOverrideColor(PCB.IPCB_Primitive primitive)
 	{
-		// Viewable object id 116 is treated as a wire bond. Its colour override comes from the
-		// wire body's 3D colour only when that override is set.
-		if (GlobalOptions.WireBondImprovements() && PCB.IPCB_PrimitiveHelper.GetState_ViewableObjectID(primitive) == (PCB.TViewableObjectID)116)
+		// A wire bond (viewable object Wirebond) takes its colour override from its wire body's
+		// 3D colour, only when that override is set.
+		if (GlobalOptions.WireBondImprovements() && PCB.IPCB_PrimitiveHelper.GetState_ViewableObjectID(primitive) == PCB.TViewableObjectID.eViewableObject_Wirebond)
 		{
-			PCB.IPCB_ComponentBody state_WireBody = PCB.IPCB_WirebondHelper.GetState_WireBody((PCB.IPCB_Wirebond)primitive);
-			if (state_WireBody != null && state_WireBody.GetOverrideColor())
+			PCB.IPCB_ComponentBody wireBody = PCB.IPCB_WirebondHelper.GetState_WireBody((PCB.IPCB_Wirebond)primitive);
+			if (wireBody != null && wireBody.GetOverrideColor())
 			{
-				uint bodyColor3D = state_WireBody.GetBodyColor3D();
+				uint bodyColor3D = wireBody.GetBodyColor3D();
 				return ConvertColor(bodyColor3D);
 			}
 		}
@@ -434,17 +434,17 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 
 	private PCB.IPCB_Text ProcessTextPrimitive(PCB.IPCB_Text text)
 	{
-		PCB.IPCB_Text iPCB_Text = text;
+		PCB.IPCB_Text resultText = text;
 		// Only visible text whose raw string starts with "." or contains "'." and is not yet
 		// converted gets replicated with its converted string. The board's own text object stays
 		// unchanged.
-		if (!((PCB.IPCB_Primitive)text).IsHidden() && text.GetState_UnderlyingString() is string state_UnderlyingString && (state_UnderlyingString.StartsWith(".") || state_UnderlyingString.Contains("'.")) && state_UnderlyingString == text.GetState_Text())
+		if (!((PCB.IPCB_Primitive)text).IsHidden() && text.GetState_UnderlyingString() is string underlyingString && (underlyingString.StartsWith(".") || underlyingString.Contains("'.")) && underlyingString == text.GetState_Text())
 		{
-			iPCB_Text = (PCB.IPCB_Text)PCB.IPCB_PrimitiveHelper.Replicate((PCB.IPCB_Primitive)text);
-			iPCB_Text.SetState_Text(text.GetState_ConvertedString());
-			((PCB.IPCB_Primitive)iPCB_Text).GraphicallyInvalidate();
+			resultText = (PCB.IPCB_Text)PCB.IPCB_PrimitiveHelper.Replicate((PCB.IPCB_Primitive)text);
+			resultText.SetState_Text(text.GetState_ConvertedString());
+			((PCB.IPCB_Primitive)resultText).GraphicallyInvalidate();
 		}
-		return iPCB_Text;
+		return resultText;
 	}
 
 	/// <summary>
@@ -454,18 +454,18 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 	private IEnumerable<PCB.IPCB_Primitive> GetBoardCopperPrimitives(RetrieveDataContext context, LayerInfo layer)
 	{
 		PCB.IPCB_Board board = context.Board;
-		PCB.IPCB_BoardIterator iPCB_BoardIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+		PCB.IPCB_BoardIterator iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
 		try
 		{
-			PCB.TObjectSet tObjectSet;
+			PCB.TObjectSet objectSet;
 			// On a poured plane layer, only split planes, pads and vias are collected.
-			if (board is PCB.IPCB_BoardEx iPCB_BoardEx && iPCB_BoardEx.IsPlaneLayerIsPoured((PCB.IV7_Layer)(object)layer.V7Layer))
+			if (board is PCB.IPCB_BoardEx boardEx && boardEx.IsPlaneLayerIsPoured((PCB.IV7_Layer)(object)layer.V7Layer))
 			{
 				PCB.TObjectSet planeObjectSet = new PCB.TObjectSet();
 				planeObjectSet.Add(PCB.TObjectId.eSplitPlaneObject);
 				planeObjectSet.Add(PCB.TObjectId.ePadObject);
 				planeObjectSet.Add(PCB.TObjectId.eViaObject);
-				tObjectSet = planeObjectSet;
+				objectSet = planeObjectSet;
 			}
 			else
 			{
@@ -478,36 +478,36 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 				copperObjectSet.Add(PCB.TObjectId.eTextObject);
 				copperObjectSet.Add(PCB.TObjectId.eFillObject);
 				copperObjectSet.Add(PCB.TObjectId.eViaObject);
-				tObjectSet = copperObjectSet;
+				objectSet = copperObjectSet;
 			}
-			PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet((PCB.IPCB_AbstractIterator)iPCB_BoardIterator, tObjectSet);
-			((PCB.IPCB_AbstractIterator)iPCB_BoardIterator).AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(tObjectSet, tObjectSet.Count)));
-			PCB.IPCB_LayerSet iPCB_LayerSet = PCB.IPCB_LayerSetUtilsHelper.CreateLayerSet(PCB.IPCB_ServerInterfaceHelper.LayerSet(PCB.GlobalVars.PCBServer));
+			PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet((PCB.IPCB_AbstractIterator)iterator, objectSet);
+			((PCB.IPCB_AbstractIterator)iterator).AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(objectSet, objectSet.Count)));
+			PCB.IPCB_LayerSet layerSet = PCB.IPCB_LayerSetUtilsHelper.CreateLayerSet(PCB.IPCB_ServerInterfaceHelper.LayerSet(PCB.GlobalVars.PCBServer));
 			PCB.TV6_Layer v6Layer = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
-			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)layer.V7Layer);
+			PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)layer.V7Layer);
 			// On paste and solder layers, copper on the same side is added too, so pads and vias
 			// that reach the mask are collected.
 			if (v6Layer == PCB.TV6_Layer.eV6_TopPaste || v6Layer == PCB.TV6_Layer.eV6_TopSolder)
 			{
-				AddVisibleLayers(iPCB_LayerSet, topSide: true, context.BoardData);
+				AddVisibleLayers(layerSet, topSide: true, context.BoardData);
 			}
 			if (v6Layer == PCB.TV6_Layer.eV6_BottomPaste || v6Layer == PCB.TV6_Layer.eV6_BottomSolder)
 			{
-				AddVisibleLayers(iPCB_LayerSet, topSide: false, context.BoardData);
+				AddVisibleLayers(layerSet, topSide: false, context.BoardData);
 			}
 			// The multilayer is always included, because through-hole pads and vias live on it.
-			PCB.IPCB_LayerSetHelper.Include(iPCB_LayerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_MultiLayer));
-			((PCB.IPCB_AbstractIterator)iPCB_BoardIterator).AddFilter_IPCB_LayerSet(iPCB_LayerSet);
-			PCB.IPCB_Primitive iPCB_Primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject((PCB.IPCB_AbstractIterator)iPCB_BoardIterator);
-			while (iPCB_Primitive != null)
+			PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_MultiLayer));
+			((PCB.IPCB_AbstractIterator)iterator).AddFilter_IPCB_LayerSet(layerSet);
+			PCB.IPCB_Primitive primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject((PCB.IPCB_AbstractIterator)iterator);
+			while (primitive != null)
 			{
-				yield return iPCB_Primitive;
-				iPCB_Primitive = PCB.IPCB_AbstractIteratorHelper.NextPCBObject((PCB.IPCB_AbstractIterator)iPCB_BoardIterator);
+				yield return primitive;
+				primitive = PCB.IPCB_AbstractIteratorHelper.NextPCBObject((PCB.IPCB_AbstractIterator)iterator);
 			}
 		}
 		finally
 		{
-			PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref iPCB_BoardIterator);
+			PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref iterator);
 		}
 	}
 

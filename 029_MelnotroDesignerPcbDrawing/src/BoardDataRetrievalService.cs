@@ -618,10 +618,10 @@ namespace Melnotro.Designer.PcbDrawing
             var position = measurementUnitsService.CoordsToPoints(new CoordPoint { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() });
             var designator = pad.GetState_Name();
             var holeSize = measurementUnitsService.CoordsToPoints(pad.GetState_HoleSize());
-            var state_type = pad.GetState_HoleType();
+            var holeType = pad.GetState_HoleType();
             var plated = pad.GetState_Plated();
             //hole rotation and width are only present if hole type is not TExtendedHoleType.eRoundHole
-            if (state_type != TExtendedHoleType.eRoundHole)
+            if (holeType != TExtendedHoleType.eRoundHole)
             {
                 rotation = pad.GetState_HoleRotation();
                 width = measurementUnitsService.CoordsToPoints(pad.GetState_HoleWidth());
@@ -673,7 +673,7 @@ namespace Melnotro.Designer.PcbDrawing
                 PlusTolerance = plusTolerance,
                 MinusTolerance = minusTolerance,
                 HoleSize = holeSize,
-                StateHoleType = state_type,
+                StateHoleType = holeType,
                 Lenght = width,
                 Plated = plated,
                 TopShape = topShape,

@@ -95,13 +95,13 @@ public class LayoutDrawingInformation : IDisposable
             // skipped.
             if (Bundles[i].EndVertexConnectionPontId1 != null &&
                 Bundles[i].EndVertexConnectionPontId2 != null &&
-                ConnectionPoints.TryGetValue(Bundles[i].EndVertexConnectionPontId1, out var item1) &&
-                ConnectionPoints.TryGetValue(Bundles[i].EndVertexConnectionPontId2, out var item2))
+                ConnectionPoints.TryGetValue(Bundles[i].EndVertexConnectionPontId1, out var startPoint) &&
+                ConnectionPoints.TryGetValue(Bundles[i].EndVertexConnectionPontId2, out var endPoint))
             {
                 // Edges go both ways. Parallel bundles between the same pair add two separate
                 // entries.
-                item1.ConnectedPoints.Add((item2, Bundles[i].Length));
-                item2.ConnectedPoints.Add((item1, Bundles[i].Length));
+                startPoint.ConnectedPoints.Add((endPoint, Bundles[i].Length));
+                endPoint.ConnectedPoints.Add((startPoint, Bundles[i].Length));
             }
         }
 

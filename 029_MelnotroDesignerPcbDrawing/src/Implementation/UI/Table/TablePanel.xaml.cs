@@ -384,10 +384,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       Trace.WriteLine("-------------");
       TableSize contentSize = GetContentSize(cellLocations);
-      for (int index1 = 0; index1 < contentSize.Rows; ++index1)
+      for (int rowIndex = 0; rowIndex < contentSize.Rows; ++rowIndex)
       {
-        for (int index2 = 0; index2 < contentSize.Columns; ++index2)
-          Trace.Write(cellLocations[index1, index2].ToString());
+        for (int columnIndex = 0; columnIndex < contentSize.Columns; ++columnIndex)
+          Trace.Write(cellLocations[rowIndex, columnIndex].ToString());
         Trace.WriteLine("");
       }
       Trace.WriteLine("-------------");
@@ -415,51 +415,51 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableRowCollection rows = GetRows(table);
       TablePanel.TableCellLocationsMap[,] mapsArray = new TablePanel.TableCellLocationsMap[contentSize.Rows, contentSize.Columns];
       int rowIndex = 0;
-      int index1 = 0;
+      int arrayRow = 0;
       while (rowIndex < contentSize.Rows && rowIndex < rows.Count)
       {
         TableRow tableRow = rows[rowIndex];
         TableCell tableCell = (TableCell) null;
         int columnIndex = 0;
-        int index2 = -1;
-        for (; columnIndex < tableRow.Cells.Count && index2 < contentSize.Columns; ++columnIndex)
+        int arrayColumn = -1;
+        for (; columnIndex < tableRow.Cells.Count && arrayColumn < contentSize.Columns; ++columnIndex)
         {
           tableCell = tableRow.Cells[columnIndex];
-          for (int index3 = 0; index3 < contentSize.Columns && index2 < 0; ++index3)
+          for (int searchColumn = 0; searchColumn < contentSize.Columns && arrayColumn < 0; ++searchColumn)
           {
-            if (!mapsArray[index1, index3].Initialized)
-              index2 = index3;
+            if (!mapsArray[arrayRow, searchColumn].Initialized)
+              arrayColumn = searchColumn;
           }
-          if (index2 < 0)
+          if (arrayColumn < 0)
           {
-            ++index1;
+            ++arrayRow;
             break;
           }
-          for (int index3 = 0; index3 < tableCell.ColumnSpan; ++index3)
+          for (int columnOffset = 0; columnOffset < tableCell.ColumnSpan; ++columnOffset)
           {
-            for (int index4 = 0; index4 < tableCell.RowSpan; ++index4)
+            for (int rowOffset = 0; rowOffset < tableCell.RowSpan; ++rowOffset)
             {
-              TableCellPoint array = new TableCellPoint() { Column = (index2 + index3), Row = (index1 + index4) };
-              TableCellPoint ideal = new TableCellPoint() { Column = index2, Row = index1 };
-              TableCellPoint table1 = new TableCellPoint() { Column = columnIndex, Row = rowIndex };
-              TablePanel.SetLocations(mapsArray, array, ideal, table1);
+              TableCellPoint arrayPoint = new TableCellPoint() { Column = (arrayColumn + columnOffset), Row = (arrayRow + rowOffset) };
+              TableCellPoint ideal = new TableCellPoint() { Column = arrayColumn, Row = arrayRow };
+              TableCellPoint tablePoint = new TableCellPoint() { Column = columnIndex, Row = rowIndex };
+              TablePanel.SetLocations(mapsArray, arrayPoint, ideal, tablePoint);
             }
           }
-          index2 += tableCell.ColumnSpan;
-          for (; index2 < contentSize.Columns && mapsArray[index1, index2].Initialized; ++index2)
+          arrayColumn += tableCell.ColumnSpan;
+          for (; arrayColumn < contentSize.Columns && mapsArray[arrayRow, arrayColumn].Initialized; ++arrayColumn)
             ;
         }
-        if (tableRow.Cells.Count <= 0 || index2 >= 0)
+        if (tableRow.Cells.Count <= 0 || arrayColumn >= 0)
         {
           --columnIndex;
-          for (; columnIndex >= 0 && index2 < contentSize.Columns; ++index2)
+          for (; columnIndex >= 0 && arrayColumn < contentSize.Columns; ++arrayColumn)
           {
-            TableCellPoint cell = new TableCellPoint() { Column = index2, Row = index1 };
+            TableCellPoint cell = new TableCellPoint() { Column = arrayColumn, Row = arrayRow };
             TableCellPoint ideal = cell;
-            TableCellPoint array = new TableCellPoint() { Column = columnIndex, Row = rowIndex };
-            TablePanel.SetLocations(mapsArray, cell, ideal, array);
+            TableCellPoint tablePoint = new TableCellPoint() { Column = columnIndex, Row = rowIndex };
+            TablePanel.SetLocations(mapsArray, cell, ideal, tablePoint);
           }
-          ++index1;
+          ++arrayRow;
           ++rowIndex;
         }
       }
@@ -494,12 +494,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       stringBuilder.AppendLine("---");
       TableRowCollection rows = TablePanel.GetRows(table);
       TextPointer textPointer = (TextPointer) table.ContentStart;
-      for (int index1 = 0; index1 < rows.Count; ++index1)
+      for (int rowIndex = 0; rowIndex < rows.Count; ++rowIndex)
       {
-        TableCellCollection cells = rows[index1].Cells;
-        for (int index2 = 0; index2 < cells.Count; ++index2)
+        TableCellCollection cells = rows[rowIndex].Cells;
+        for (int columnIndex = 0; columnIndex < cells.Count; ++columnIndex)
         {
-          TableCell tableCell = cells[index2];
+          TableCell tableCell = cells[columnIndex];
           stringBuilder.AppendFormat("[{0}<{1}>'{2}'<{3}>{4}], ", (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ElementStart), (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ContentStart), (object) new TextRange(tableCell.ContentStart, tableCell.ContentEnd).Text, (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ContentEnd), (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ElementEnd));
         }
         stringBuilder.AppendLine();
@@ -512,15 +512,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableSize contentSize = GetContentSize(cellLocations);
       List<System.Drawing.Rectangle> result = new List<System.Drawing.Rectangle>(actualLocations.Count);
       List<System.Drawing.Point> pointList = new List<System.Drawing.Point>();
-      for (int index1 = 0; index1 < contentSize.Rows; ++index1)
+      for (int rowIndex = 0; rowIndex < contentSize.Rows; ++rowIndex)
       {
-        for (int index2 = 0; index2 < contentSize.Columns; ++index2)
+        for (int columnIndex = 0; columnIndex < contentSize.Columns; ++columnIndex)
         {
-          System.Drawing.Point realTable = cellLocations[index1, index2].RealTable;
+          System.Drawing.Point realTable = cellLocations[rowIndex, columnIndex].RealTable;
           if (actualLocations.Contains(realTable) && !pointList.Contains(realTable))
           {
             TableCell tableCell = getTableCell(realTable.Y, realTable.X);
-            System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(index2, index1, tableCell.ColumnSpan, tableCell.RowSpan);
+            System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(columnIndex, rowIndex, tableCell.ColumnSpan, tableCell.RowSpan);
             if (!result.Contains(rectangle))
             {
               pointList.Add(realTable);
@@ -541,13 +541,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       TableSize contentSize = GetContentSize(cellLocations);
       List<System.Drawing.Point> pointList = new List<System.Drawing.Point>(actualLocations.Count);
-      for (int index1 = 0; index1 < contentSize.Rows; ++index1)
+      for (int rowIndex = 0; rowIndex < contentSize.Rows; ++rowIndex)
       {
-        for (int index2 = 0; index2 < contentSize.Columns; ++index2)
+        for (int columnIndex = 0; columnIndex < contentSize.Columns; ++columnIndex)
         {
-          System.Drawing.Point realTable = cellLocations[index1, index2].RealTable;
-          if (actualLocations.Contains(realTable) && !pointList.Contains(new System.Drawing.Point(index2, index1)))
-            pointList.Add(new System.Drawing.Point(index2, index1));
+          System.Drawing.Point realTable = cellLocations[rowIndex, columnIndex].RealTable;
+          if (actualLocations.Contains(realTable) && !pointList.Contains(new System.Drawing.Point(columnIndex, rowIndex)))
+            pointList.Add(new System.Drawing.Point(columnIndex, rowIndex));
         }
       }
       return (IList<System.Drawing.Point>) pointList;
@@ -857,14 +857,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         TableCell tableCell = cells[index];
         ITableCellStyleProvider styleProvider = (ITableCellStyleProvider) null;
-        for (int index2 = 1; index2 < tableCell.RowSpan; ++index2)
+        for (int rowOffset = 1; rowOffset < tableCell.RowSpan; ++rowOffset)
         {
-          TableCellCollection cellCollection = rows[rowIndex + index2].Cells;
-          for (int index3 = tableCell.ColumnSpan - 1; index3 >= 0; --index3)
+          TableCellCollection cellCollection = rows[rowIndex + rowOffset].Cells;
+          for (int columnOffset = tableCell.ColumnSpan - 1; columnOffset >= 0; --columnOffset)
           {
             if (styleProvider == null)
               styleProvider = (ITableCellStyleProvider) new SourceTableCellStyleProvider(tableCell, defaultCellStyleProvider);
-            cellCollection.Insert(index, TablePanel.ApplyStyleProperties(createCell(rowIndex + index2, index + index3), styleProvider));
+            cellCollection.Insert(index, TablePanel.ApplyStyleProperties(createCell(rowIndex + rowOffset, index + columnOffset), styleProvider));
           }
         }
       }

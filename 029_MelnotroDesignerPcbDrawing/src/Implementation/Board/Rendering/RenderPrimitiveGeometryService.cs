@@ -446,18 +446,18 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
         void DrawUniGeometry(StreamGeometryWrapper wrapper, double radius, double[] angles, Point[] points, bool isStroked)
         {
             wrapper.BeginFigure(points[0], true, true, 0.0);
-            foreach (int index1 in Enumerable.Range(0, 4))
+            foreach (int corner in Enumerable.Range(0, 4))
             {
                 Point point1;
                 Point point2;
                 Point point3;
-                int index2 = index1 * 2;
-                int index3 = index1 * 3 + 1;
-                PolygonRenderingHelper.GetArcPoints(points[index3 - 1], points[index3], angles[index2], angles[index2 + 1], radius, out point1, out point2, out point3);
-                wrapper.ArcTo(points[index3 + 1], radius, false, SweepDirection.Clockwise, true);
-                // The modulo wraps the last edge back to points[0]; at the last corner index3 is
+                int angleIndex = corner * 2;
+                int centerIndex = corner * 3 + 1;
+                PolygonRenderingHelper.GetArcPoints(points[centerIndex - 1], points[centerIndex], angles[angleIndex], angles[angleIndex + 1], radius, out point1, out point2, out point3);
+                wrapper.ArcTo(points[centerIndex + 1], radius, false, SweepDirection.Clockwise, true);
+                // The modulo wraps the last edge back to points[0]; at the last corner centerIndex is
                 // 10, so (10 + 2) % 12 = 0.
-                Point point = points[(index3 + 2) % points.Length];
+                Point point = points[(centerIndex + 2) % points.Length];
                 wrapper.LineTo(point, isStroked, false, 0.0);
             }
         }
@@ -634,12 +634,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             BuildUniGeometry(uni, lineStyle, signOfDeflation, out radius, out angles, out points);
 
             var container = new List<DrawingPolySegment>();
-            foreach (int index1 in Enumerable.Range(0, 4))
+            foreach (int corner in Enumerable.Range(0, 4))
             {
-                int index2 = index1 * 2;
-                int index3 = index1 * 3 + 1;
-                container.Add(new DrawingPolySegment() { Kind = PolySegmentKind.Arc, Center = points[index3], Radius = radius, Angle1 = angles[index2], Angle2 = angles[index2 + 1] });
-                Point point = points[(index3 + 2) % points.Length];
+                int angleIndex = corner * 2;
+                int centerIndex = corner * 3 + 1;
+                container.Add(new DrawingPolySegment() { Kind = PolySegmentKind.Arc, Center = points[centerIndex], Radius = radius, Angle1 = angles[angleIndex], Angle2 = angles[angleIndex + 1] });
+                Point point = points[(centerIndex + 2) % points.Length];
                 container.Add(new DrawingPolySegment() { Kind = PolySegmentKind.Line, Point = point });
             }
 

@@ -96,13 +96,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       if (actualTableCellLocation == TablePanel.invalidLocation)
         return false;
       TablePanel.TableCellLocationsMap[,] maps = CollectCellsLocations(table);
-      IList<System.Drawing.Rectangle> source = ConvertActualTableLocationsToArrayRects((Func<int, int, TableCell>) ((ri, ci) => rows[ri].Cells[ci]), maps, new System.Drawing.Point[1]
+      IList<System.Drawing.Rectangle> source = ConvertActualTableLocationsToArrayRects((ri, ci) => rows[ri].Cells[ci], maps, new System.Drawing.Point[1]
       {
         actualTableCellLocation
       });
       if (source.Count == 0)
         return false;
-      System.Drawing.Rectangle rectangle = source.Aggregate((Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>) ((current, next) => System.Drawing.Rectangle.Union(current, next)));
+      System.Drawing.Rectangle rectangle = source.Aggregate((current, next) => System.Drawing.Rectangle.Union(current, next));
       System.Drawing.Point arrayLocation = after ? new System.Drawing.Point(rectangle.Right, rectangle.Bottom) : rectangle.Location;
       TableSize size = GetContentSize(maps);
       return canInsert(maps, (System.Drawing.Size) size, arrayLocation);
@@ -110,7 +110,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private static bool CanInsertColumn(Table table, TableCell cell, bool after = false)
     {
-      return TablePanel.CanInsert(table, cell, after, (Func<TablePanel.TableCellLocationsMap[,], System.Drawing.Size, System.Drawing.Point, bool>) ((cellLocations, arraySize, arrayLocation) => arrayLocation.X >= arraySize.Width || Enumerable.All(Enumerable.Range(0, arraySize.Height), (Func<int, bool>) (rowIndex => cellLocations[rowIndex, arrayLocation.X].IdealTable.X == arrayLocation.X))));
+      return TablePanel.CanInsert(table, cell, after, (cellLocations, arraySize, arrayLocation) => arrayLocation.X >= arraySize.Width || Enumerable.All(Enumerable.Range(0, arraySize.Height), rowIndex => cellLocations[rowIndex, arrayLocation.X].IdealTable.X == arrayLocation.X));
     }
 
     internal bool CanInsertColumnRight()
@@ -121,7 +121,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     internal void InsertColumnRight()
     {
-      this.DoInsertCore((Action<Table, System.Drawing.Rectangle, ITableCellStyleProvider>) ((table, selectionRect, styleProvider) => TablePanel.InsertColumn(table, selectionRect.Right, (Func<int, int, TableCell>) ((rowIndex, columnIndex) => TablePanel.ApplyStyleProperties(this.CreateCell(rowIndex, columnIndex), styleProvider)))), this.GetSelectedEndCell());
+      this.DoInsertCore((table, selectionRect, styleProvider) => TablePanel.InsertColumn(table, selectionRect.Right, (rowIndex, columnIndex) => TablePanel.ApplyStyleProperties(this.CreateCell(rowIndex, columnIndex), styleProvider)), this.GetSelectedEndCell());
     }
 
     internal bool CanInsertColumnLeft()
@@ -132,12 +132,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     internal void InsertColumnLeft()
     {
-      this.DoInsertCore((Action<Table, System.Drawing.Rectangle, ITableCellStyleProvider>) ((table, selectionRect, styleProvider) => TablePanel.InsertColumn(table, selectionRect.Left, (Func<int, int, TableCell>) ((rowIndex, columnIndex) => TablePanel.ApplyStyleProperties(this.CreateCell(rowIndex, columnIndex), styleProvider)))), this.GetSelectedStartCell());
+      this.DoInsertCore((table, selectionRect, styleProvider) => TablePanel.InsertColumn(table, selectionRect.Left, (rowIndex, columnIndex) => TablePanel.ApplyStyleProperties(this.CreateCell(rowIndex, columnIndex), styleProvider)), this.GetSelectedStartCell());
     }
 
     private static bool CanInsertRow(Table table, TableCell cell, bool after = false)
     {
-      return TablePanel.CanInsert(table, cell, after, (Func<TablePanel.TableCellLocationsMap[,], System.Drawing.Size, System.Drawing.Point, bool>) ((cellLocations, arraySize, arrayLocation) => arrayLocation.Y >= arraySize.Height || Enumerable.All(Enumerable.Range(0, arraySize.Width), (Func<int, bool>) (colIndex => cellLocations[arrayLocation.Y, colIndex].IdealTable.Y == arrayLocation.Y))));
+      return TablePanel.CanInsert(table, cell, after, (cellLocations, arraySize, arrayLocation) => arrayLocation.Y >= arraySize.Height || Enumerable.All(Enumerable.Range(0, arraySize.Width), colIndex => cellLocations[arrayLocation.Y, colIndex].IdealTable.Y == arrayLocation.Y));
     }
 
     internal bool CanInsertRowAbove()
@@ -148,7 +148,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     internal void InsertRowAbove()
     {
-      this.DoInsertCore((Action<Table, System.Drawing.Rectangle, ITableCellStyleProvider>) ((table, selectionRect, styleProvider) => TablePanel.InsertRow(table, selectionRect.Top, (Func<TableCell>) (() => TablePanel.ApplyStyleProperties(this.CreateCell(selectionRect.Y, selectionRect.X), styleProvider)))), this.GetSelectedStartCell());
+      this.DoInsertCore((table, selectionRect, styleProvider) => TablePanel.InsertRow(table, selectionRect.Top, () => TablePanel.ApplyStyleProperties(this.CreateCell(selectionRect.Y, selectionRect.X), styleProvider)), this.GetSelectedStartCell());
     }
 
     internal bool CanInsertRowBelow()
@@ -159,20 +159,20 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     internal void InsertRowBelow()
     {
-      this.DoInsertCore((Action<Table, System.Drawing.Rectangle, ITableCellStyleProvider>) ((table, selectionRect, styleProvider) => TablePanel.InsertRow(table, selectionRect.Bottom, (Func<TableCell>) (() => TablePanel.ApplyStyleProperties(this.CreateCell(selectionRect.Y, selectionRect.X), styleProvider)))), this.GetSelectedEndCell());
+      this.DoInsertCore((table, selectionRect, styleProvider) => TablePanel.InsertRow(table, selectionRect.Bottom, () => TablePanel.ApplyStyleProperties(this.CreateCell(selectionRect.Y, selectionRect.X), styleProvider)), this.GetSelectedEndCell());
     }
 
     internal bool CanDeleteColumn()
     {
       Table documentTable = this.GetDocumentTable();
       if (TablePanel.GetContentSize(documentTable).Columns > 1)
-        return this.GetSelectionRectangle(documentTable, (TableCell) null, (TablePanel.TableCellLocationsMap[,]) null).Width == 1;
+        return this.GetSelectionRectangle(documentTable, null, null).Width == 1;
       return false;
     }
 
     internal void DeleteColumn()
     {
-      this.DoDeleteCore((Action<Table, TableCell>) ((table, cell) =>
+      this.DoDeleteCore((table, cell) =>
       {
         this.UpdateColumnsData(table);
         this.CopyCurrentColumnWidthsToPrevious();
@@ -197,9 +197,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         }
         table.Columns.RemoveAt(columnIndex);
         this.skipCopyingCurrentColumnWidthsToPrevious = true;
-        this.columnWidthsString = (string) null;
+          this.columnWidthsString = null;
         this.UpdateColumnsData(table);
-      }));
+      });
       this.skipCopyingCurrentColumnWidthsToPrevious = false;
     }
 
@@ -207,15 +207,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       Table documentTable = this.GetDocumentTable();
       if (TablePanel.GetRows(documentTable).Count > 1)
-        return this.GetSelectionRectangle(documentTable, (TableCell) null, (TablePanel.TableCellLocationsMap[,]) null).Height == 1;
+        return this.GetSelectionRectangle(documentTable, null, null).Height == 1;
       return false;
     }
 
     internal void DeleteRow()
     {
-      this.DoDeleteCore((Action<Table, TableCell>) ((table, cell) =>
+      this.DoDeleteCore((table, cell) =>
       {
-        System.Drawing.Rectangle selectionRectangle = this.GetSelectionRectangle(table, cell, (TablePanel.TableCellLocationsMap[,]) null);
+          System.Drawing.Rectangle selectionRectangle = this.GetSelectionRectangle(table, cell, null);
         if (selectionRectangle == TablePanel.GetInvalidRectangle())
           return;
         int rowIndex = selectionRectangle.Top;
@@ -223,7 +223,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         TablePanel.HandleCellsColumnSpanForDeletingRow(table, rowIndex, new Func<int, int, TableCell>(this.CreateCell), this.defaultCellStyleProvider);
         TablePanel.GetRows(table).RemoveAt(rowIndex);
         this.ResetBorders(table, true);
-      }));
+      });
     }
 
     internal bool CanMergeCells()
@@ -237,7 +237,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         if (selectedTable != null)
         {
           IList<int> cellsCountInRows = TablePanel.BuildActualRowsCellsCountList(selectedTable);
-          canMerge = Enumerable.Sum((IEnumerable<int>) cellsCountInRows) > 1 && Enumerable.Min((IEnumerable<int>) cellsCountInRows) == Enumerable.Max((IEnumerable<int>) cellsCountInRows);
+          canMerge = Enumerable.Sum(cellsCountInRows) > 1 && Enumerable.Min(cellsCountInRows) == Enumerable.Max(cellsCountInRows);
         }
         if (canMerge)
         {
@@ -246,8 +246,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           canMerge = actualLocations.Count > 1;
           if (canMerge)
           {
-            IList<System.Drawing.Point> idealLocations = TablePanel.ConvertActualTableLocationsToIdeal(TablePanel.CollectCellsLocations(documentTable), (IList<System.Drawing.Point>) actualLocations);
-            canMerge = TablePanel.IsCompleteRectangleArea(documentTable, idealLocations, (IList<System.Drawing.Point>) actualLocations);
+            IList<System.Drawing.Point> idealLocations = TablePanel.ConvertActualTableLocationsToIdeal(TablePanel.CollectCellsLocations(documentTable), actualLocations);
+            canMerge = TablePanel.IsCompleteRectangleArea(documentTable, idealLocations, actualLocations);
           }
         }
       }
@@ -270,7 +270,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       if (section == null)
         return;
       Table selectedTable = (Table) section.Blocks.FirstBlock;
-      TextRange selectedRange = new TextRange((TextPointer) selectedTable.ElementStart, (TextPointer) selectedTable.ElementEnd);
+      TextRange selectedRange = new TextRange(selectedTable.ElementStart, selectedTable.ElementEnd);
       if (TablePanel.GetSelectedActualTableCellLocations(selectedTable, selectedRange).Count < 2)
         return;
       TablePanel.TableCellLocationsMap[,] selectedCellsLocations = TablePanel.CollectCellsLocations(selectedTable);
@@ -291,7 +291,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         mergedCell.ColumnSpan = contentSize.Columns;
         mergedCell.RowSpan = contentSize.Rows;
         this.ResetBorders(documentTable, true);
-        selection.Select((TextPointer) mergedCell.ContentStart, (TextPointer) mergedCell.ContentStart);
+        selection.Select(mergedCell.ContentStart, mergedCell.ContentStart);
       }
       this.UpdateColumnsData(documentTable);
       this.UpdatePanelSizeByContent();
@@ -315,7 +315,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableRowCollection rows = TablePanel.GetRows(documentTable);
       System.Drawing.Point actualLocation = TablePanel.GetActualTableCellLocation(rows, selectedStartCell);
       TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(documentTable);
-      IList<System.Drawing.Point> points = TablePanel.SplitRectToPoints(Enumerable.Aggregate<System.Drawing.Rectangle>((IEnumerable<System.Drawing.Rectangle>) TablePanel.ConvertActualTableLocationsToArrayRects((Func<int, int, TableCell>) ((ri, ci) => rows[ri].Cells[ci]), cellLocations, (IList<System.Drawing.Point>) new System.Drawing.Point[1]
+      IList<System.Drawing.Point> points = TablePanel.SplitRectToPoints(Enumerable.Aggregate<System.Drawing.Rectangle>(TablePanel.ConvertActualTableLocationsToArrayRects((ri, ci) => rows[ri].Cells[ci], cellLocations, new System.Drawing.Point[1]
       {
         actualLocation
       }), new Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>(System.Drawing.Rectangle.Union)));
@@ -323,7 +323,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         selectedStartCell.RowSpan = selectedStartCell.ColumnSpan = 1;
         SourceTableCellStyleProvider styleProvider = new SourceTableCellStyleProvider(selectedStartCell, this.defaultCellStyleProvider);
-        foreach (System.Drawing.Point arrayLocation in Enumerable.Reverse(Enumerable.Skip((IEnumerable<System.Drawing.Point>) points, 1)))
+        foreach (System.Drawing.Point arrayLocation in Enumerable.Reverse(Enumerable.Skip(points, 1)))
         {
           TablePanel.TableCellLocationsMap map = cellLocations[arrayLocation.Y, arrayLocation.X];
           System.Drawing.Point insertionLocation = map.RealTable;
@@ -342,7 +342,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       if (actualLocation == TablePanel.invalidLocation)
         return;
       TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(documentTable);
-      IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((Func<int, int, TableCell>) ((ri, ci) => rows[ri].Cells[ci]), cellLocations, (IList<System.Drawing.Point>) new System.Drawing.Point[1]
+      IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((ri, ci) => rows[ri].Cells[ci], cellLocations, new System.Drawing.Point[1]
       {
         actualLocation
       });
@@ -350,7 +350,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         return;
       using (this.tableText.DeclareChangeBlock())
       {
-        action(documentTable, Enumerable.Aggregate<System.Drawing.Rectangle>((IEnumerable<System.Drawing.Rectangle>) source, new Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>(System.Drawing.Rectangle.Union)), (ITableCellStyleProvider) new SourceTableCellStyleProvider(cell, this.defaultCellStyleProvider));
+        action(documentTable, Enumerable.Aggregate<System.Drawing.Rectangle>(source, new Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>(System.Drawing.Rectangle.Union)), new SourceTableCellStyleProvider(cell, this.defaultCellStyleProvider));
         this.ResetBorders(documentTable, true);
       }
     }
@@ -395,7 +395,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private static string FormatPoint(System.Drawing.Point pt)
     {
-      return $"{(object) pt.Y}_{(object) pt.X}";
+      return $"{pt.Y}_{pt.X}";
     }
 
     internal static TableRowCollection GetRows(Table table)
@@ -405,7 +405,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private static string CellsCountToString(Table table)
     {
-      return "table cells: " + string.Join<int>(", ", Enumerable.Select<TableRow, int>((IEnumerable<TableRow>) TablePanel.GetRows(table), (Func<TableRow, int>) (a => a.Cells.Count)));
+      return "table cells: " + string.Join<int>(", ", Enumerable.Select<TableRow, int>(TablePanel.GetRows(table), a => a.Cells.Count));
     }
 
     private static TablePanel.TableCellLocationsMap[,] CollectCellsLocations(Table table)
@@ -419,7 +419,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       while (rowIndex < contentSize.Rows && rowIndex < rows.Count)
       {
         TableRow tableRow = rows[rowIndex];
-        TableCell tableCell = (TableCell) null;
+        TableCell tableCell = null;
         int columnIndex = 0;
         int arrayColumn = -1;
         for (; columnIndex < tableRow.Cells.Count && arrayColumn < contentSize.Columns; ++columnIndex)
@@ -469,7 +469,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static List<System.Drawing.Point> GetSelectedActualTableCellLocations(Table table, TextRange text)
     {
       List<System.Drawing.Point> points = new List<System.Drawing.Point>();
-      if (table == null || !text.Start.IsInSameDocument((TextPointer) table.ElementStart))
+      if (table == null || !text.Start.IsInSameDocument(table.ElementStart))
         return points;
       if (text.IsEmpty)
       {
@@ -479,11 +479,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         return points;
       }
       TableRowCollection rows = GetRows(table);
-      points.AddRange(Enumerable.SelectMany<int, System.Drawing.Point>(Enumerable.Range(0, rows.Count), (Func<int, IEnumerable<System.Drawing.Point>>) (rowIndex => Enumerable.Where(Enumerable.Select(rows[rowIndex].Cells, (cell, columnIndex) => new
+      points.AddRange(Enumerable.SelectMany<int, System.Drawing.Point>(Enumerable.Range(0, rows.Count), rowIndex => Enumerable.Where(Enumerable.Select(rows[rowIndex].Cells, (cell, columnIndex) => new
       {
         cell = cell,
         columnIndex = columnIndex
-      }), pair => TablePanel.IsSelectionContainsCell(text, pair.cell)).Select(pair => new System.Drawing.Point(pair.columnIndex, rowIndex)))));
+      }), pair => TablePanel.IsSelectionContainsCell(text, pair.cell)).Select(pair => new System.Drawing.Point(pair.columnIndex, rowIndex))));
       return points;
     }
 
@@ -493,14 +493,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       StringBuilder stringBuilder = new StringBuilder();
       stringBuilder.AppendLine("---");
       TableRowCollection rows = TablePanel.GetRows(table);
-      TextPointer textPointer = (TextPointer) table.ContentStart;
+      TextPointer textPointer = table.ContentStart;
       for (int rowIndex = 0; rowIndex < rows.Count; ++rowIndex)
       {
         TableCellCollection cells = rows[rowIndex].Cells;
         for (int columnIndex = 0; columnIndex < cells.Count; ++columnIndex)
         {
           TableCell tableCell = cells[columnIndex];
-          stringBuilder.AppendFormat("[{0}<{1}>'{2}'<{3}>{4}], ", (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ElementStart), (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ContentStart), (object) new TextRange(tableCell.ContentStart, tableCell.ContentEnd).Text, (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ContentEnd), (object) textPointer.GetOffsetToPosition((TextPointer) tableCell.ElementEnd));
+          stringBuilder.AppendFormat("[{0}<{1}>'{2}'<{3}>{4}], ", textPointer.GetOffsetToPosition(tableCell.ElementStart), textPointer.GetOffsetToPosition(tableCell.ContentStart), new TextRange(tableCell.ContentStart, tableCell.ContentEnd).Text, textPointer.GetOffsetToPosition(tableCell.ContentEnd), textPointer.GetOffsetToPosition(tableCell.ElementEnd));
         }
         stringBuilder.AppendLine();
       }
@@ -529,12 +529,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           }
         }
       }
-      return (IList<System.Drawing.Rectangle>) result;
+      return result;
     }
 
     private static IList<System.Drawing.Point> SplitRectToPoints(System.Drawing.Rectangle rect)
     {
-      return (IList<System.Drawing.Point>) Enumerable.ToList(Enumerable.SelectMany(Enumerable.Range(rect.Top, rect.Height), rowIndex => Enumerable.Select(Enumerable.Range(rect.Left, rect.Width), columnIndex => new System.Drawing.Point(columnIndex, rowIndex))));
+      return Enumerable.SelectMany(Enumerable.Range(rect.Top, rect.Height), rowIndex => Enumerable.Select(Enumerable.Range(rect.Left, rect.Width), columnIndex => new System.Drawing.Point(columnIndex, rowIndex))).ToList();
     }
 
     private static IList<System.Drawing.Point> ConvertActualTableLocationsToIdeal(TablePanel.TableCellLocationsMap[,] cellLocations, IList<System.Drawing.Point> actualLocations)
@@ -550,12 +550,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
             pointList.Add(new System.Drawing.Point(columnIndex, rowIndex));
         }
       }
-      return (IList<System.Drawing.Point>) pointList;
+      return pointList;
     }
 
     private static System.Drawing.Point ConvertActualTableLocationToArray(TablePanel.TableCellLocationsMap[,] cellLocations, System.Drawing.Point actualCellLocation)
     {
-      IList<System.Drawing.Point> idealCellLocations = TablePanel.ConvertActualTableLocationsToIdeal(cellLocations, (IList<System.Drawing.Point>) new System.Drawing.Point[1]
+      IList<System.Drawing.Point> idealCellLocations = TablePanel.ConvertActualTableLocationsToIdeal(cellLocations, new System.Drawing.Point[1]
       {
         actualCellLocation
       });
@@ -566,8 +566,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private static void FixActualLocation(TablePanel.TableCellLocationsMap[,] cellLocations, System.Drawing.Point arrayLocation, ref System.Drawing.Point insertionLocation)
     {
-      IEnumerable<TablePanel.TableCellLocationsMap> source = Enumerable.TakeWhile(Enumerable.Where(Enumerable.Select(Enumerable.Range(0, TablePanel.GetContentSize(cellLocations).Columns), (Func<int, TablePanel.TableCellLocationsMap>) (columnIndex => cellLocations[arrayLocation.Y, columnIndex])), (Func<TablePanel.TableCellLocationsMap, bool>) (map => map.RealTable.Y == arrayLocation.Y)), (Func<TablePanel.TableCellLocationsMap, bool>) (map => map.Array.X < arrayLocation.X));
-      System.Drawing.Point point = Enumerable.Last(Enumerable.DefaultIfEmpty(Enumerable.Select(source, (Func<TablePanel.TableCellLocationsMap, System.Drawing.Point>) (map => map.RealTable)), new System.Drawing.Point(-1, arrayLocation.Y)));
+      IEnumerable<TablePanel.TableCellLocationsMap> source = Enumerable.TakeWhile(Enumerable.Where(Enumerable.Select(Enumerable.Range(0, TablePanel.GetContentSize(cellLocations).Columns), columnIndex => cellLocations[arrayLocation.Y, columnIndex]), map => map.RealTable.Y == arrayLocation.Y), map => map.Array.X < arrayLocation.X);
+      System.Drawing.Point point = Enumerable.Last(Enumerable.DefaultIfEmpty(Enumerable.Select(source, map => map.RealTable), new System.Drawing.Point(-1, arrayLocation.Y)));
       insertionLocation.X = point.X + 1;
       insertionLocation.Y = point.Y;
     }
@@ -582,14 +582,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         case 0:
           return System.Drawing.Rectangle.Empty;
         case 1:
-          System.Drawing.Point size = Enumerable.First<System.Drawing.Point>((IEnumerable<System.Drawing.Point>) actualCellLocations);
+          System.Drawing.Point size = Enumerable.First<System.Drawing.Point>(actualCellLocations);
           TableCell tableCell = rows[size.Y].Cells[size.X];
           rectangle = new System.Drawing.Rectangle(size, new System.Drawing.Size(tableCell.ColumnSpan, tableCell.RowSpan));
           break;
         default:
           TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(table);
-          IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((Func<int, int, TableCell>) ((rowIndex, columnIndex) => rows[rowIndex].Cells[columnIndex]), cellLocations, actualCellLocations);
-          return Enumerable.Aggregate<System.Drawing.Rectangle>((IEnumerable<System.Drawing.Rectangle>) source, (Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>) ((localWrappingRect, rect) => System.Drawing.Rectangle.Union(localWrappingRect, rect)));
+          IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((rowIndex, columnIndex) => rows[rowIndex].Cells[columnIndex], cellLocations, actualCellLocations);
+          return Enumerable.Aggregate<System.Drawing.Rectangle>(source, (localWrappingRect, rect) => System.Drawing.Rectangle.Union(localWrappingRect, rect));
       }
       return rectangle;
     }
@@ -600,11 +600,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableRowCollection rows = TablePanel.GetRows(table);
       StringBuilder stringBuilder = new StringBuilder();
       stringBuilder.AppendLine("-------");
-      foreach (TableRow tableRow in (IEnumerable<TableRow>) rows)
+      foreach (TableRow tableRow in rows)
       {
         stringBuilder.Append("[");
-        foreach (TableCell cell in (IEnumerable<TableCell>) tableRow.Cells)
-          stringBuilder.Append(string.Format("{0}x{1}, ", (object) cell.ColumnSpan, (object) cell.RowSpan));
+        foreach (TableCell cell in tableRow.Cells)
+          stringBuilder.Append(string.Format("{0}x{1}, ", cell.ColumnSpan, cell.RowSpan));
         stringBuilder.AppendLine("]");
       }
       stringBuilder.Append("-------");
@@ -619,8 +619,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       if (idealCellLocations == null || idealCellLocations.Count == 0)
         return TablePanel.GetInvalidRectangle();
-      System.Drawing.Point point1 = ((IEnumerable<System.Drawing.Point>) idealCellLocations).First<System.Drawing.Point>();
-      System.Drawing.Point point2 = ((IEnumerable<System.Drawing.Point>) idealCellLocations).Last<System.Drawing.Point>();
+      System.Drawing.Point point1 = idealCellLocations.First<System.Drawing.Point>();
+      System.Drawing.Point point2 = idealCellLocations.Last<System.Drawing.Point>();
       System.Drawing.Size size = new System.Drawing.Size(point2.X - point1.X + 1, point2.Y - point1.Y + 1);
       return new System.Drawing.Rectangle(point1, size);
     }
@@ -637,8 +637,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       if (!selection.IsEmpty)
       {
-        bool containsContentEnd = selection.Contains((TextPointer) cell.ContentEnd);
-        bool containsElementEnd = selection.Contains((TextPointer) cell.ElementEnd) && selection.End.CompareTo((TextPointer) cell.ElementEnd) >= 0;
+        bool containsContentEnd = selection.Contains(cell.ContentEnd);
+        bool containsElementEnd = selection.Contains(cell.ElementEnd) && selection.End.CompareTo(cell.ElementEnd) >= 0;
         return containsContentEnd & containsElementEnd;
       }
       TableCell result;
@@ -664,7 +664,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       foreach (TableRow tableRow in rows)
         tableRow.Background = brush;
-      TablePanel.SetSpanCellsBackground(brush, Enumerable.SelectMany(rows, (Func<TableRow, IEnumerable<TableCell>>) (row => (IEnumerable<TableCell>) row.Cells)));
+      TablePanel.SetSpanCellsBackground(brush, Enumerable.SelectMany(rows, row => row.Cells));
     }
 
     private static void SetSpanCellsBackground(Brush brush, IEnumerable<TableCell> cells)
@@ -721,7 +721,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       TableRowCollection rows = TablePanel.GetRows(table);
       TableColumn tableColumn = new TableColumn();
-      tableColumn.Width = ((IEnumerable<TableColumn>) table.Columns).Last<TableColumn>().Width;
+      tableColumn.Width = table.Columns.Last<TableColumn>().Width;
       TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(table);
       TableSize contentSize = TablePanel.GetContentSize(cellLocations);
       if (newColumnIndex >= contentSize.Columns)
@@ -759,7 +759,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static bool IsValidColumnsCount(Table table, bool exactEquality = false)
     {
       TableRowCollection rows = TablePanel.GetRows(table);
-      int coveredCellCount = Enumerable.Aggregate<TableRow, int>((IEnumerable<TableRow>) rows, 0, (Func<int, TableRow, int>) ((tableSeed, row) => tableSeed + Enumerable.Aggregate<TableCell, int>((IEnumerable<TableCell>) row.Cells, 0, (Func<int, TableCell, int>) ((rowSeed, cell) => rowSeed + cell.RowSpan * cell.ColumnSpan))));
+      int coveredCellCount = Enumerable.Aggregate<TableRow, int>(rows, 0, (tableSeed, row) => tableSeed + Enumerable.Aggregate<TableCell, int>(row.Cells, 0, (rowSeed, cell) => rowSeed + cell.RowSpan * cell.ColumnSpan));
       int gridCellCount = rows.Count * table.Columns.Count;
       return coveredCellCount == gridCellCount || !exactEquality && coveredCellCount < gridCellCount;
     }
@@ -767,12 +767,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static TableSize GetContentSize(Table table)
     {
       IList<int> cellsCountInRows = TablePanel.BuildActualRowsCellsCountList(table);
-      if (Enumerable.Max((IEnumerable<int>) cellsCountInRows) != Enumerable.Min((IEnumerable<int>) cellsCountInRows))
+      if (Enumerable.Max(cellsCountInRows) != Enumerable.Min(cellsCountInRows))
         return TableSize.Empty;
       return new TableSize()
       {
         Rows = cellsCountInRows.Count,
-        Columns = Enumerable.Max((IEnumerable<int>) cellsCountInRows)
+        Columns = Enumerable.Max(cellsCountInRows)
       };
     }
 
@@ -788,19 +788,19 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static IList<int> BuildActualRowsCellsCountList(Table table)
     {
       TableRowCollection rows = TablePanel.GetRows(table);
-      List<int> cellCounts = Enumerable.ToList<int>((IEnumerable<int>) new int[rows.Count]);
-      int maxCellsInRow = Enumerable.Sum(Enumerable.Select(Enumerable.First<TableRow>((IEnumerable<TableRow>) rows).Cells, (Func<TableCell, int>) (c => c.ColumnSpan)));
-      Action<int> growCellCount = (Action<int>) (index =>
+      List<int> cellCounts = Enumerable.ToList<int>(new int[rows.Count]);
+      int maxCellsInRow = Enumerable.Sum(Enumerable.Select(Enumerable.First<TableRow>(rows).Cells, c => c.ColumnSpan));
+      Action<int> growCellCount = index =>
       {
         while (index >= cellCounts.Count)
           cellCounts.Add(0);
-      });
+      };
       int rowIndex = 0;
       int actualRowIndex = 0;
       for (; rowIndex < rows.Count; ++rowIndex)
       {
         TableCellCollection cells = rows[rowIndex].Cells;
-        if (Enumerable.Any<TableCell>((IEnumerable<TableCell>) cells))
+        if (Enumerable.Any<TableCell>(cells))
         {
           growCellCount(actualRowIndex);
           for (int index = 0; index < cells.Count; ++index)
@@ -819,7 +819,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
             ;
         }
       }
-      return (IList<int>) cellCounts;
+      return cellCounts;
     }
 
     private static GridLength GetDefaultGridLength(GridUnitType lengthUnitType = GridUnitType.Pixel, double lengthValue = 100.0)
@@ -845,7 +845,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static GridLength GetNewColumnWidth(Table table, GridUnitType lengthUnitType = GridUnitType.Pixel)
     {
       if (table.Columns.Count > 0)
-        return ((IEnumerable<TableColumn>) table.Columns).Last<TableColumn>().Width;
+        return table.Columns.Last<TableColumn>().Width;
       return TablePanel.GetDefaultGridLength(lengthUnitType, 100.0);
     }
 
@@ -856,14 +856,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       for (int index = 0; index < cells.Count; ++index)
       {
         TableCell tableCell = cells[index];
-        ITableCellStyleProvider styleProvider = (ITableCellStyleProvider) null;
+        ITableCellStyleProvider styleProvider = null;
         for (int rowOffset = 1; rowOffset < tableCell.RowSpan; ++rowOffset)
         {
           TableCellCollection cellCollection = rows[rowIndex + rowOffset].Cells;
           for (int columnOffset = tableCell.ColumnSpan - 1; columnOffset >= 0; --columnOffset)
           {
             if (styleProvider == null)
-              styleProvider = (ITableCellStyleProvider) new SourceTableCellStyleProvider(tableCell, defaultCellStyleProvider);
+              styleProvider = new SourceTableCellStyleProvider(tableCell, defaultCellStyleProvider);
             cellCollection.Insert(index, TablePanel.ApplyStyleProperties(createCell(rowIndex + rowOffset, index + columnOffset), styleProvider));
           }
         }
@@ -875,15 +875,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableRowCollection rows = TablePanel.GetRows(table);
       TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(table);
       TableSize contentSize = TablePanel.GetContentSize(cellLocations);
-      IEnumerable<TablePanel.TableCellLocationsMap> source = Enumerable.Select(Enumerable.Where(Enumerable.Range(0, contentSize.Columns), (Func<int, bool>) (columnIndex => cellLocations[rowIndex, columnIndex].IdealTable.Y < rowIndex)), (Func<int, TablePanel.TableCellLocationsMap>) (columnIndex => cellLocations[rowIndex, columnIndex]));
+      IEnumerable<TablePanel.TableCellLocationsMap> source = Enumerable.Select(Enumerable.Where(Enumerable.Range(0, contentSize.Columns), columnIndex => cellLocations[rowIndex, columnIndex].IdealTable.Y < rowIndex), columnIndex => cellLocations[rowIndex, columnIndex]);
       if (!Enumerable.Any<TablePanel.TableCellLocationsMap>(source))
         return;
-      foreach (TablePanel.TableCellLocationsMap cellLocationsMap in Enumerable.Aggregate<TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>(source, new List<TablePanel.TableCellLocationsMap>(), (Func<List<TablePanel.TableCellLocationsMap>, TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>) ((container, info) =>
+      foreach (TablePanel.TableCellLocationsMap cellLocationsMap in Enumerable.Aggregate<TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>(source, new List<TablePanel.TableCellLocationsMap>(), (container, info) =>
       {
-        if (info.IdealTable.Y < rowIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>((IEnumerable<TablePanel.TableCellLocationsMap>) container, (Func<TablePanel.TableCellLocationsMap, bool>) (m => m.IdealTable == info.IdealTable)))
+          if (info.IdealTable.Y < rowIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>(container, m => m.IdealTable == info.IdealTable))
           container.Add(info);
         return container;
-      })))
+      }))
       {
         System.Drawing.Point realTable = cellLocationsMap.RealTable;
         TableCell tableCell = rows[realTable.Y].Cells[realTable.X];
@@ -897,15 +897,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableRowCollection rows = TablePanel.GetRows(table);
       cellLocations = cellLocations ?? TablePanel.CollectCellsLocations(table);
       TableSize contentSize = TablePanel.GetContentSize(cellLocations);
-      IEnumerable<TablePanel.TableCellLocationsMap> source = Enumerable.Select(Enumerable.Where(Enumerable.Range(0, contentSize.Rows), (Func<int, bool>) (rowIndex => cellLocations[rowIndex, columnIndex].IdealTable.X < columnIndex)), (Func<int, TablePanel.TableCellLocationsMap>) (rowIndex => cellLocations[rowIndex, columnIndex]));
+      IEnumerable<TablePanel.TableCellLocationsMap> source = Enumerable.Select(Enumerable.Where(Enumerable.Range(0, contentSize.Rows), rowIndex => cellLocations[rowIndex, columnIndex].IdealTable.X < columnIndex), rowIndex => cellLocations[rowIndex, columnIndex]);
       if (!Enumerable.Any<TablePanel.TableCellLocationsMap>(source))
         return;
-      foreach (TablePanel.TableCellLocationsMap cellLocationsMap in Enumerable.Aggregate<TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>(source, new List<TablePanel.TableCellLocationsMap>(), (Func<List<TablePanel.TableCellLocationsMap>, TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>) ((container, info) =>
+      foreach (TablePanel.TableCellLocationsMap cellLocationsMap in Enumerable.Aggregate<TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>(source, new List<TablePanel.TableCellLocationsMap>(), (container, info) =>
       {
-        if (info.IdealTable.X < columnIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>((IEnumerable<TablePanel.TableCellLocationsMap>) container, (Func<TablePanel.TableCellLocationsMap, bool>) (m => m.IdealTable == info.IdealTable)))
+          if (info.IdealTable.X < columnIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>(container, m => m.IdealTable == info.IdealTable))
           container.Add(info);
         return container;
-      })))
+      }))
       {
         System.Drawing.Point realTable = cellLocationsMap.RealTable;
         TableCell tableCell = rows[realTable.Y].Cells[realTable.X];
@@ -930,13 +930,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       table.BorderThickness = new Thickness(lineStyle.Thickness);
       if (!resetBrush)
         return;
-      table.BorderBrush = (Brush) new SolidColorBrush(lineStyle.Color);
+      table.BorderBrush = new SolidColorBrush(lineStyle.Color);
     }
 
     internal static LineStyle GetInnerLineStyleCore(Table table)
     {
       LineStyle lineStyle = new LineStyle();
-      List<TableCell> list = Enumerable.ToList<TableCell>(Enumerable.SelectMany<TableRow, TableCell>((IEnumerable<TableRow>) TablePanel.GetRows(table), (Func<TableRow, IEnumerable<TableCell>>) (row => (IEnumerable<TableCell>) row.Cells)));
+      List<TableCell> list = Enumerable.ToList<TableCell>(Enumerable.SelectMany<TableRow, TableCell>(TablePanel.GetRows(table), row => row.Cells));
       TableSize contentSize = TablePanel.GetContentSize(table);
       TableCell tableCell = contentSize.Columns > 1 ? list[1] : list[0];
       if (tableCell.BorderBrush is SolidColorBrush)
@@ -972,14 +972,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           }
           cell.BorderThickness = borderThickness;
           if (resetBrush)
-            cell.BorderBrush = (Brush) solidColorBrush;
+            cell.BorderBrush = solidColorBrush;
         }
       }
     }
 
     internal static void ClearSelectionTextAndPreserveFormatting(Table table, IList<TableCell> selectedCells)
     {
-      List<Run> runs = Enumerable.ToList<Run>(Enumerable.SelectMany<TableCell, Run>((IEnumerable<TableCell>) selectedCells, (Func<TableCell, IEnumerable<Run>>) (cell => Enumerable.SelectMany<Paragraph, Run>((IEnumerable<Paragraph>) Enumerable.ToList<Paragraph>(Enumerable.OfType<Paragraph>((IEnumerable) cell.Blocks)), (Func<Paragraph, IEnumerable<Run>>) (para => Enumerable.ToList<Run>(Enumerable.OfType<Run>((IEnumerable) para.Inlines)))))));
+      List<Run> runs = Enumerable.ToList<Run>(Enumerable.SelectMany<TableCell, Run>(selectedCells, cell => Enumerable.SelectMany<Paragraph, Run>(Enumerable.OfType<Paragraph>(cell.Blocks).ToList<Paragraph>(), para => Enumerable.ToList<Run>(Enumerable.OfType<Run>(para.Inlines)))));
       foreach (Run run in runs)
         run.Text = string.Empty;
     }
@@ -1049,7 +1049,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         System.Drawing.Point arrayLocation = TablePanel.ConvertActualTableLocationToArray(cellLocations, actualLocation);
         columnIndices.Add(arrayLocation.X);
       }
-      return Enumerable.Distinct<int>((IEnumerable<int>) columnIndices);
+      return Enumerable.Distinct<int>(columnIndices);
     }
 
     /// <summary>
@@ -1069,7 +1069,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private void OnTextQueryContinueDrag(object sender, QueryContinueDragEventArgs e)
     {
-      if (this.GetSelectedCells((Table) null, (TextRange) null).Count <= 1)
+      if (this.GetSelectedCells(null, null).Count <= 1)
         return;
       e.Action = DragAction.Cancel;
       e.Handled = true;
@@ -1080,7 +1080,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       this.PreventTableDeletion();
       if (this.SelectionChanged == null)
         return;
-      this.SelectionChanged((object) this, EventArgs.Empty);
+      this.SelectionChanged(this, EventArgs.Empty);
     }
 
     private void PreventTableDeletion()
@@ -1105,7 +1105,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private void OnTextGotFocus(object sender, RoutedEventArgs e)
     {
-      this.tableText.CaretBrush = (Brush) SystemColors.ControlTextBrush;
+      this.tableText.CaretBrush = SystemColors.ControlTextBrush;
       if (!this.tableText.IsReadOnly)
         return;
       this.tableText.IsReadOnly = false;
@@ -1148,13 +1148,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       this.tableText.IsReadOnlyCaretVisible = false;
       this.tableText.AcceptsTab = true;
       this.tableText.IsInactiveSelectionHighlightEnabled = true;
-      this.tableText.SelectionBrush = (Brush) SystemColors.HighlightBrush;
+      this.tableText.SelectionBrush = SystemColors.HighlightBrush;
       this.AttachEvents();
     }
 
     internal void SelectAll()
     {
-      Action commandAction = (Action) (() =>
+      Action commandAction = () =>
       {
         this.tableText.Focus();
         Table documentTable = this.GetDocumentTable();
@@ -1162,18 +1162,18 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           return;
         TablePanel.TableCellLocationsMap[,] maps = TablePanel.CollectCellsLocations(documentTable);
         System.Drawing.Point realTable1 = maps[0, 0].RealTable;
-        System.Drawing.Point realTable2 = maps[((Array) maps).GetUpperBound(0), ((Array) maps).GetUpperBound(1)].RealTable;
+          System.Drawing.Point realTable2 = maps[maps.GetUpperBound(0), maps.GetUpperBound(1)].RealTable;
         TableRowCollection rows = TablePanel.GetRows(documentTable);
         TableCell tableCell1 = rows[realTable1.Y].Cells[realTable1.X];
         TableCell tableCell2 = rows[realTable2.Y].Cells[realTable2.X];
-        this.tableText.Selection.Select((TextPointer) tableCell1.ElementStart, (TextPointer) tableCell2.ElementEnd);
-      });
+          this.tableText.Selection.Select(tableCell1.ElementStart, tableCell2.ElementEnd);
+      };
       this.uiService.ExceptionBarrier(commandAction, false);
     }
 
     public virtual void OnImportsInitialized()
     {
-      this.unitConversionsProvider = (IMeasurementUnitConversionsProvider) new DialogMeasurementUnitConversionsProvider(this.componentCompositionService);
+      this.unitConversionsProvider = new DialogMeasurementUnitConversionsProvider(this.componentCompositionService);
       this.defaultCellStyleProvider = new DefaultTableCellStyleProvider(this.primitiveDefaultsService);
       this.InitializeTextStyle();
     }
@@ -1183,8 +1183,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableCell cell = this.CreateCell(string.Empty);
       ((ITableCellStyleProvider) this.defaultCellStyleProvider).ApplyStyleTo(cell);
       this.textColor = ((SolidColorBrush) cell.Foreground).Color;
-      this.fontStyle.FillFrom((TextElement) cell);
-      this.fontStyle.ApplyTo((Control) this.tableText);
+      this.fontStyle.FillFrom(cell);
+      this.fontStyle.ApplyTo(tableText);
     }
 
     public void InitializeTable(int rowsCount = 6, int columnsCount = 6, string columnsWidthsAsString = null)
@@ -1193,12 +1193,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       for (int rowIndex = 0; rowIndex < rowsCount; ++rowIndex)
       {
         for (int columnIndex = 0; columnIndex < columnsCount; ++columnIndex)
-          TablePanel.AddTextCell(table, rowIndex, columnIndex, (Func<TableCell>) (() => this.CreateCell(rowIndex, columnIndex)));
+          TablePanel.AddTextCell(table, rowIndex, columnIndex, () => this.CreateCell(rowIndex, columnIndex));
       }
       this.ResetBorders(table, true);
       using (this.DeclareSuppressTextChangedEventsBlock())
       {
-        this.tableDocument.Blocks.Add((Block) table);
+        this.tableDocument.Blocks.Add(table);
         this.ColumnWidthsAsString = columnsWidthsAsString;
         this.SetTextColor(this.textColor);
         this.SetTextFont(this.fontStyle);
@@ -1208,19 +1208,19 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private IDisposable DeclareSuppressTextChangedEventsBlock()
     {
-      return (IDisposable) new TablePanel.SkipTextChangedEventsBlock(this, false);
+      return new TablePanel.SkipTextChangedEventsBlock(this, false);
     }
 
     private IDisposable DeclareSuppressUndoChangesBlock()
     {
-      return (IDisposable) new TablePanel.SkipUndoChangesBlock(this);
+      return new TablePanel.SkipUndoChangesBlock(this);
     }
 
     public void ClearSelection()
     {
       if (!this.tableText.Selection.IsEmpty)
         this.tableText.Selection.Select(this.tableText.Selection.Start, this.tableText.Selection.Start);
-      this.tableText.CaretBrush = (Brush) Brushes.Transparent;
+      this.tableText.CaretBrush = Brushes.Transparent;
       if (this.tableText.IsReadOnly)
         return;
       this.tableText.IsReadOnly = true;
@@ -1231,13 +1231,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       get
       {
         if (string.IsNullOrWhiteSpace(this.columnWidthsString))
-          this.columnWidthsString = GridLengthHelper.ConvertToString((IEnumerable<GridLength>) this.GetActualColumnWidths());
+          this.columnWidthsString = GridLengthHelper.ConvertToString(this.GetActualColumnWidths());
         return this.columnWidthsString;
       }
       set
       {
         this.previousColumnWidthsString = this.columnWidthsString;
-        this.TryUpdateColumnWidths(this.GetDocumentTable(), (IEnumerable<GridLength>) GridLengthHelper.ConvertFromString(this.columnWidthsString = value));
+        this.TryUpdateColumnWidths(this.GetDocumentTable(), GridLengthHelper.ConvertFromString(this.columnWidthsString = value));
       }
     }
 
@@ -1273,18 +1273,18 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       GridLength[] columnWidthsArray = columnWidths.ToArray<GridLength>();
       List<GridLength> list = Enumerable.ToList<GridLength>(TablePanel.GetActualColumnWidths(table));
       int comparedCount = Math.Min(columnWidthsArray.Length, list.Count);
-      int[] columnIndicesToChangeWidth = Enumerable.ToArray<int>(Enumerable.Where(Enumerable.Range(0, comparedCount), (Func<int, bool>) (i => list[i] != columnWidthsArray[i])));
-      if (!Enumerable.Any<int>((IEnumerable<int>) columnIndicesToChangeWidth) && table.Columns.Count == list.Count)
+      int[] columnIndicesToChangeWidth = Enumerable.ToArray<int>(Enumerable.Where(Enumerable.Range(0, comparedCount), i => list[i] != columnWidthsArray[i]));
+      if (!Enumerable.Any<int>(columnIndicesToChangeWidth) && table.Columns.Count == list.Count)
       {
         this.UpdatePanelSizeByContent();
         return false;
       }
-      this.InvokeActionWithSuppressingTextAndUndoChanges((Action) (() =>
+      this.InvokeActionWithSuppressingTextAndUndoChanges(() =>
       {
         if (table.Columns.Count != list.Count)
           TablePanel.FixColumnsCountByContent(table);
-        Array.ForEach<int>(columnIndicesToChangeWidth, (Action<int>) (i => table.Columns[i].Width = columnWidthsArray[i]));
-      }), true);
+          Array.ForEach<int>(columnIndicesToChangeWidth, i => table.Columns[i].Width = columnWidthsArray[i]);
+      }, true);
       return true;
     }
 
@@ -1297,13 +1297,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       TableRowCollection rows = TablePanel.GetRows(table);
       System.Drawing.Point actualLocation = TablePanel.GetActualTableCellLocation(rows, cell);
       TablePanel.TableCellLocationsMap[,] cellLocations = locationMaps ?? TablePanel.CollectCellsLocations(table);
-      IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((Func<int, int, TableCell>) ((ri, ci) => rows[ri].Cells[ci]), cellLocations, (IList<System.Drawing.Point>) new System.Drawing.Point[1]
+      IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((ri, ci) => rows[ri].Cells[ci], cellLocations, new System.Drawing.Point[1]
       {
         actualLocation
       });
-      if (!Enumerable.Any<System.Drawing.Rectangle>((IEnumerable<System.Drawing.Rectangle>) source))
+      if (!Enumerable.Any<System.Drawing.Rectangle>(source))
         return TablePanel.GetInvalidRectangle();
-      return Enumerable.Aggregate<System.Drawing.Rectangle>((IEnumerable<System.Drawing.Rectangle>) source, new Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>(System.Drawing.Rectangle.Union));
+      return Enumerable.Aggregate<System.Drawing.Rectangle>(source, new Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>(System.Drawing.Rectangle.Union));
     }
 
     private Table GetDocumentTable()
@@ -1315,16 +1315,16 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       TableCell result;
       if (!this.tableText.Selection.Start.Parent.TryGetParent<TableCell>(out result))
-        return (TableCell) null;
-      return this.UpdateSelectedCell(result, (Func<System.Drawing.Rectangle, System.Drawing.Point>) (rect => rect.Location));
+        return null;
+      return this.UpdateSelectedCell(result, rect => rect.Location);
     }
 
     private TableCell GetSelectedEndCell()
     {
       TableCell result;
       if (!this.tableText.Selection.End.Parent.TryGetParent<TableCell>(out result))
-        return (TableCell) null;
-      return this.UpdateSelectedCell(result, (Func<System.Drawing.Rectangle, System.Drawing.Point>) (rect => new System.Drawing.Point(rect.Right - 1, rect.Bottom - 1)));
+        return null;
+      return this.UpdateSelectedCell(result, rect => new System.Drawing.Point(rect.Right - 1, rect.Bottom - 1));
     }
 
     private TableCell UpdateSelectedCell(TableCell cell, Func<System.Drawing.Rectangle, System.Drawing.Point> locationExtractor)
@@ -1336,13 +1336,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         Table documentTable = this.GetDocumentTable();
         List<System.Drawing.Point> actualLocations = TablePanel.GetSelectedActualTableCellLocations(documentTable, this.tableText.Selection);
         if (actualLocations.Count <= 0)
-          return (TableCell) null;
+          return null;
         TableRowCollection rows = TablePanel.GetRows(documentTable);
         TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(documentTable);
-        IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((Func<int, int, TableCell>) ((ri, ci) => rows[ri].Cells[ci]), cellLocations, (IList<System.Drawing.Point>) actualLocations);
-        if (!Enumerable.Any<System.Drawing.Rectangle>((IEnumerable<System.Drawing.Rectangle>) source))
-          return (TableCell) null;
-        System.Drawing.Rectangle rectangle = Enumerable.Aggregate<System.Drawing.Rectangle>((IEnumerable<System.Drawing.Rectangle>) source, (Func<System.Drawing.Rectangle, System.Drawing.Rectangle, System.Drawing.Rectangle>) ((localWrappingRect, rect) => System.Drawing.Rectangle.Union(localWrappingRect, rect)));
+        IList<System.Drawing.Rectangle> source = TablePanel.ConvertActualTableLocationsToArrayRects((ri, ci) => rows[ri].Cells[ci], cellLocations, actualLocations);
+        if (!Enumerable.Any<System.Drawing.Rectangle>(source))
+          return null;
+        System.Drawing.Rectangle rectangle = Enumerable.Aggregate<System.Drawing.Rectangle>(source, (localWrappingRect, rect) => System.Drawing.Rectangle.Union(localWrappingRect, rect));
         System.Drawing.Point point = locationExtractor(rectangle);
         System.Drawing.Point realTable = cellLocations[point.Y, point.X].RealTable;
         cell = rows[realTable.Y].Cells[realTable.X];
@@ -1355,23 +1355,23 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       List<TableCell> list = new List<TableCell>();
       table = table ?? this.GetDocumentTable();
       if (table == null)
-        return (IList<TableCell>) list;
-      TableCell result = (TableCell) null;
+        return list;
+      TableCell result = null;
       selection = selection ?? this.tableText.Selection;
       if (!selection.IsEmpty)
       {
         TableRowCollection rows = TablePanel.GetRows(table);
-        list.AddRange(Enumerable.SelectMany<int, TableCell>(Enumerable.Range(0, rows.Count), (Func<int, IEnumerable<TableCell>>) (rowIndex => Enumerable.Where(rows[rowIndex].Cells, (Func<TableCell, bool>) (cell => TablePanel.IsSelectionContainsCell(selection, cell))))));
-        if (!Enumerable.Any<TableCell>((IEnumerable<TableCell>) list) && selection.Start.Parent.TryGetParent<TableCell>(out result))
+        list.AddRange(Enumerable.SelectMany<int, TableCell>(Enumerable.Range(0, rows.Count), rowIndex => Enumerable.Where(rows[rowIndex].Cells, cell => TablePanel.IsSelectionContainsCell(selection, cell))));
+        if (!Enumerable.Any<TableCell>(list) && selection.Start.Parent.TryGetParent<TableCell>(out result))
           list.Add(result);
       }
-      if (!Enumerable.Any<TableCell>((IEnumerable<TableCell>) list))
+      if (!Enumerable.Any<TableCell>(list))
       {
         result = this.GetCellWithCaret();
         if (result != null)
           list.Add(result);
       }
-      return (IList<TableCell>) list;
+      return list;
     }
 
     private bool IsUndoRedoEvent(KeyEventArgs e)
@@ -1501,25 +1501,25 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private List<List<object>> Build2DTableFromCSVText(string csvText)
     {
       if (string.IsNullOrWhiteSpace(csvText))
-        return (List<List<object>>) null;
+        return null;
       List<List<object>> rows = new List<List<object>>();
       foreach (string row in csvText.Split(TablePanel.rowsSplitter, StringSplitOptions.None))
-        rows.Add(Enumerable.ToList<object>(Enumerable.Cast<object>((IEnumerable) row.Split(TablePanel.rowCellsSplitter, StringSplitOptions.None))));
+        rows.Add(Enumerable.ToList<object>(Enumerable.Cast<object>(row.Split(TablePanel.rowCellsSplitter, StringSplitOptions.None))));
       return rows;
     }
 
     private List<List<object>> Build2DTableFromXamlSection(Section section)
     {
       if (section == null)
-        return (List<List<object>>) null;
+        return null;
       Table table = section.Blocks.FirstBlock as Table;
       if (table == null)
-        return (List<List<object>>) null;
+        return null;
       List<List<object>> result = new List<List<object>>();
       TablePanel.TableCellLocationsMap[,] cellLocations = TablePanel.CollectCellsLocations(table);
       TableSize contentSize = TablePanel.GetContentSize(cellLocations);
       TableRowCollection rows = TablePanel.GetRows(table);
-      IEnumerable<object> emptyRow = Enumerable.Select<int, object>(Enumerable.Range(0, contentSize.Columns), (Func<int, object>) (i => (object) null));
+      IEnumerable<object> emptyRow = Enumerable.Select<int, object>(Enumerable.Range(0, contentSize.Columns), i => null);
       List<System.Drawing.Point> visitedLocations = new List<System.Drawing.Point>();
       for (int rowIndex = 0; rowIndex < contentSize.Rows; ++rowIndex)
       {
@@ -1531,7 +1531,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           if (!visitedLocations.Contains(realTable))
           {
             visitedLocations.Add(realTable);
-            row[columnIndex] = (object) rows[realTable.Y].Cells[realTable.X];
+            row[columnIndex] = rows[realTable.Y].Cells[realTable.X];
           }
         }
       }
@@ -1540,7 +1540,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private bool Is2DTableValid(List<List<object>> table)
     {
-      return table != null && Enumerable.Any<List<object>>((IEnumerable<List<object>>) table) && Enumerable.Any<object>((IEnumerable<object>) Enumerable.First<List<object>>((IEnumerable<List<object>>) table));
+      return table != null && Enumerable.Any<List<object>>(table) && Enumerable.Any<object>(table.First<List<object>>());
     }
 
     private object ParseXamlSafe(string xaml)
@@ -1551,7 +1551,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       }
       catch (Exception)
       {
-        return (object) null;
+        return null;
       }
     }
 
@@ -1573,26 +1573,26 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         FlowDocument document = new FlowDocument();
         using (MemoryStream input = new MemoryStream(Encoding.UTF8.GetBytes(xaml)))
-          new TextRange(document.ContentStart, document.ContentEnd).Load((Stream) input, DataFormats.Xaml);
+          new TextRange(document.ContentStart, document.ContentEnd).Load(input, DataFormats.Xaml);
         using (MemoryStream output = new MemoryStream())
         {
-          new TextRange(document.ContentStart, document.ContentEnd).Save((Stream) output, DataFormats.Xaml);
+          new TextRange(document.ContentStart, document.ContentEnd).Save(output, DataFormats.Xaml);
           output.Position = 0L;
-          using (StreamReader reader = new StreamReader((Stream) output))
+          using (StreamReader reader = new StreamReader(output))
             return this.ParseXamlSafe(reader.ReadToEnd()) as Section;
         }
       }
       catch (Exception)
       {
-        return (Section) null;
+        return null;
       }
     }
 
     private bool TryGet2DTable(out List<List<object>> sourceTable)
     {
       string text = Clipboard.GetText();
-      sourceTable = (List<List<object>>) null;
-      string xaml = Clipboard.ContainsText(TextDataFormat.Xaml) ? Clipboard.GetText(TextDataFormat.Xaml) : (string) null;
+      sourceTable = null;
+      string xaml = Clipboard.ContainsText(TextDataFormat.Xaml) ? Clipboard.GetText(TextDataFormat.Xaml) : null;
       if (string.IsNullOrWhiteSpace(xaml))
       {
         sourceTable = this.Build2DTableFromCSVText(text);
@@ -1602,7 +1602,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         if (TablePanel.IsSpanXaml(xaml))
         {
           this.tableText.Paste();
-          sourceTable = (List<List<object>>) null;
+          sourceTable = null;
           return false;
         }
         sourceTable = this.Build2DTableFromXamlSection(this.LoadXamlSection(xaml));
@@ -1610,10 +1610,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           sourceTable = this.Build2DTableFromCSVText(text);
       }
       bool isValid = this.Is2DTableValid(sourceTable);
-      if (isValid && Enumerable.Count<object>(Enumerable.SelectMany<List<object>, object>((IEnumerable<List<object>>) sourceTable, (Func<List<object>, IEnumerable<object>>) (r => (IEnumerable<object>) r))) == 1)
+      if (isValid && Enumerable.Count<object>(Enumerable.SelectMany<List<object>, object>(sourceTable, r => r)) == 1)
       {
         this.tableText.Paste();
-        sourceTable = (List<List<object>>) null;
+        sourceTable = null;
         return false;
       }
       return isValid;
@@ -1633,14 +1633,14 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       EventHandler<StateChangedEventArgs> stateChanged = this.StateChanged;
       if (stateChanged == null)
         return;
-      this.uiService.ExceptionBarrier((Action) (() => stateChanged((object) this, new StateChangedEventArgs(action))), false);
+      this.uiService.ExceptionBarrier(() => stateChanged(this, new StateChangedEventArgs(action)), false);
     }
 
     private TableCell GetCellWithCaret()
     {
       TableCell result;
       if (!this.tableText.CaretPosition.Parent.TryGetParent<TableCell>(out result))
-        return (TableCell) null;
+        return null;
       return result;
     }
 
@@ -1660,7 +1660,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         case 0:
           return false;
         case 1:
-          TableCell firstCell = Enumerable.First<TableCell>((IEnumerable<TableCell>) selectedCells);
+          TableCell firstCell = Enumerable.First<TableCell>(selectedCells);
           int offsetToPosition1 = firstCell.ContentStart.GetOffsetToPosition(this.tableText.Selection.Start);
           int offsetToPosition2 = this.tableText.Selection.End.GetOffsetToPosition(firstCell.ContentEnd);
           bool selectionReachesCellBounds = offsetToPosition1 <= 0 || offsetToPosition2 <= 0;
@@ -1683,7 +1683,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       List<System.Drawing.Point> actualTableCellLocations = TablePanel.GetSelectedActualTableCellLocations(documentTable, this.tableText.Selection);
       if (actualTableCellLocations.Count > 1)
         return;
-      TextPointer positionFromPoint = this.tableText.GetPositionFromPoint(e.GetPosition((IInputElement) this.tableText), true);
+      TextPointer positionFromPoint = this.tableText.GetPositionFromPoint(e.GetPosition(tableText), true);
       if (!this.NeedUpdateCaretPosition(positionFromPoint))
         return;
       this.tableText.CaretPosition = positionFromPoint;
@@ -1705,7 +1705,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       TableCell cellWithCaret = this.GetCellWithCaret();
       shouldUpdateEntireTable = selection.IsEmpty && cellWithCaret == null;
-      IEnumerable<TableCell> allCells = Enumerable.SelectMany<TableRow, TableCell>((IEnumerable<TableRow>) TablePanel.GetRows(table), (Func<TableRow, IEnumerable<TableCell>>) (r => r.Cells));
+      IEnumerable<TableCell> allCells = Enumerable.SelectMany<TableRow, TableCell>(TablePanel.GetRows(table), r => r.Cells);
       List<TableCell> list = new List<TableCell>();
       if (shouldUpdateEntireTable)
         list.AddRange(allCells);
@@ -1715,10 +1715,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       }
       else
       {
-        list.AddRange((IEnumerable<TableCell>) this.GetSelectedCells(table, selection));
+        list.AddRange(this.GetSelectedCells(table, selection));
         shouldUpdateEntireTable = list.Count == Enumerable.Count<TableCell>(allCells);
       }
-      return (IList<TableCell>) list;
+      return list;
     }
 
     internal void SetCellBackgroundColor(Color color)
@@ -1732,7 +1732,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       using (this.tableText.DeclareChangeBlock())
       {
         foreach (TableCell tableCell in (IEnumerable<TableCell>) selectedCells)
-          tableCell.Background = (Brush) solidColorBrush;
+          tableCell.Background = solidColorBrush;
         this.ResetBorders(table);
       }
     }
@@ -1752,15 +1752,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       if (shouldUpdateEntireTable)
       {
         List<GridLength> list = Enumerable.ToList<GridLength>(Enumerable.Repeat<GridLength>(TablePanel.GetDefaultGridLength(GridUnitType.Pixel, columnWidth), Math.Max(0, contentSize.Columns)));
-        this.columnWidthsString = GridLengthHelper.ConvertToString((IEnumerable<GridLength>) list);
+        this.columnWidthsString = GridLengthHelper.ConvertToString(list);
       }
       else
       {
         List<GridLength> columnWidths = Enumerable.ToList<GridLength>(TablePanel.GetActualColumnWidths(documentTable));
-        foreach (int columnIndice in TablePanel.GetColumnIndices(documentTable, (IEnumerable<TableCell>) selectedCells))
+        foreach (int columnIndice in TablePanel.GetColumnIndices(documentTable, selectedCells))
           columnWidths[columnIndice] = TablePanel.GetDefaultGridLength(GridUnitType.Pixel, columnWidth);
         List<GridLength> usedColumnWidths = columnWidths.GetRange(0, contentSize.Columns);
-        this.columnWidthsString = GridLengthHelper.ConvertToString((IEnumerable<GridLength>) usedColumnWidths);
+        this.columnWidthsString = GridLengthHelper.ConvertToString(usedColumnWidths);
       }
       return true;
     }
@@ -1772,7 +1772,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       Table documentTable = this.GetDocumentTable();
       if (documentTable == null)
         return;
-      string thicknessText = pattern.Replace("1", valueInPoints.ToString((IFormatProvider) CultureInfo.InvariantCulture));
+      string thicknessText = pattern.Replace("1", valueInPoints.ToString(CultureInfo.InvariantCulture));
       Thickness thickness = (Thickness) new ThicknessConverter().ConvertFromInvariantString(thicknessText);
       bool shouldUpdateEntireTable;
       IList<TableCell> selectedCells = this.GetSelectedCells(documentTable, this.tableText.Selection, out shouldUpdateEntireTable);
@@ -1804,25 +1804,25 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           this.tableText.Document.TextAlignment = alignment;
           return;
         }
-        textRange = this.GetEntireTextRange((TextElement) documentTable);
+        textRange = this.GetEntireTextRange(documentTable);
         if (this.tableText.IsFocused)
         {
-          TextElement textElement = (TextElement) this.tableText.CaretPosition.Paragraph ?? (TextElement) this.GetCellWithCaret();
+          TextElement textElement = (TextElement) this.tableText.CaretPosition.Paragraph ?? this.GetCellWithCaret();
           if (textElement != null)
             textRange = this.GetEntireTextRange(textElement);
         }
       }
-      textRange.ApplyPropertyValue(Block.TextAlignmentProperty, (object) alignment);
+      textRange.ApplyPropertyValue(Block.TextAlignmentProperty, alignment);
     }
 
     private TextRange GetEntireTextRange(TextElement textElement)
     {
-      return new TextRange((TextPointer) textElement.ElementStart, (TextPointer) textElement.ElementEnd);
+      return new TextRange(textElement.ElementStart, textElement.ElementEnd);
     }
 
     string IStateManager.SaveState()
     {
-      return XamlWriter.Save((object) this.GetDocumentTable());
+      return XamlWriter.Save(this.GetDocumentTable());
     }
 
     void IStateManager.LoadState(string xamlText)
@@ -1839,7 +1839,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           TablePanel.SetInnerLineStyleCore(table, this.innerLineStyle = TablePanel.GetInnerLineStyleCore(table), true);
           TablePanel.SetOuterLineStyleCore(table, this.outerLineStyle = TablePanel.GetOuterLineStyleCore(table), true);
           this.tableDocument.Blocks.Clear();
-          this.tableDocument.Blocks.Add((Block) table);
+          this.tableDocument.Blocks.Add(table);
         }
         catch (XamlParseException)
         {
@@ -1873,12 +1873,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     bool IUndoManager.Redo()
     {
-      return this.DoUndoRedoCore((Func<bool>) (() => this.tableText.Redo()));
+      return this.DoUndoRedoCore(() => this.tableText.Redo());
     }
 
     bool IUndoManager.Undo()
     {
-      return this.DoUndoRedoCore((Func<bool>) (() => this.tableText.Undo()));
+      return this.DoUndoRedoCore(() => this.tableText.Undo());
     }
 
     private bool DoUndoRedoCore(Func<bool> undoAction)
@@ -1891,7 +1891,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         this.UpdatePanelSizeByContent();
         EventHandler selectionChanged = this.SelectionChanged;
         if (selectionChanged != null)
-          selectionChanged((object) this, EventArgs.Empty);
+          selectionChanged(this, EventArgs.Empty);
       }
       finally
       {
@@ -1902,7 +1902,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     public Color GetSelectionTextColor()
     {
-      SolidColorBrush brush = (SolidColorBrush) null;
+      SolidColorBrush brush = null;
       if (this.GetDocumentTable() == null)
         brush = this.tableText.Foreground as SolidColorBrush;
       else
@@ -1914,7 +1914,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     public Color GetSelectionBackgroundColor()
     {
-      SolidColorBrush brush = (SolidColorBrush) null;
+      SolidColorBrush brush = null;
       Table documentTable = this.GetDocumentTable();
       if (documentTable == null)
       {
@@ -1927,12 +1927,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       else
       {
         bool shouldUpdateEntireTable;
-        IEnumerable<Brush> backgrounds = Enumerable.Select<TableCell, Brush>((IEnumerable<TableCell>) this.GetSelectedCells(documentTable, (TextRange) this.tableText.Selection, out shouldUpdateEntireTable), (Func<TableCell, Brush>) (cell => cell.Background));
-        IEnumerable<SolidColorBrush> solidBrushes = Enumerable.OfType<SolidColorBrush>((IEnumerable) backgrounds);
+        IEnumerable<Brush> backgrounds = Enumerable.Select<TableCell, Brush>(this.GetSelectedCells(documentTable, tableText.Selection, out shouldUpdateEntireTable), cell => cell.Background);
+        IEnumerable<SolidColorBrush> solidBrushes = Enumerable.OfType<SolidColorBrush>(backgrounds);
         if (Enumerable.Count<Brush>(backgrounds) != Enumerable.Count<SolidColorBrush>(solidBrushes))
-          brush = (SolidColorBrush) null;
+          brush = null;
         else
-          brush = Enumerable.Count<Color>(Enumerable.Distinct<Color>(Enumerable.Select<SolidColorBrush, Color>(solidBrushes, (Func<SolidColorBrush, Color>) (sb => sb.Color)))) == 1 ? Enumerable.First<SolidColorBrush>(solidBrushes) : (SolidColorBrush) null;
+          brush = Enumerable.Count<Color>(Enumerable.Distinct<Color>(Enumerable.Select<SolidColorBrush, Color>(solidBrushes, sb => sb.Color))) == 1 ? Enumerable.First<SolidColorBrush>(solidBrushes) : null;
       }
       if (brush != null)
         return brush.Color;
@@ -1951,7 +1951,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         TableCell cellWithCaret = this.GetCellWithCaret();
         if (cellWithCaret == null)
           return defaultWidth;
-        columnIndices = TablePanel.GetColumnIndices(table, (IEnumerable<TableCell>) new TableCell[1]
+        columnIndices = TablePanel.GetColumnIndices(table, new TableCell[1]
         {
           cellWithCaret
         });
@@ -1959,10 +1959,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       else
       {
         bool shouldUpdateEntireTable;
-        IList<TableCell> selectedCells = this.GetSelectedCells(table, (TextRange) this.tableText.Selection, out shouldUpdateEntireTable);
-        columnIndices = TablePanel.GetColumnIndices(table, (IEnumerable<TableCell>) selectedCells);
+        IList<TableCell> selectedCells = this.GetSelectedCells(table, tableText.Selection, out shouldUpdateEntireTable);
+        columnIndices = TablePanel.GetColumnIndices(table, selectedCells);
       }
-      IEnumerable<double> columnWidthValues = Enumerable.Distinct(Enumerable.Select(Enumerable.Where(columnIndices, (Func<int, bool>) (index => table.Columns.Count > index)), (Func<int, double>) (index => table.Columns[index].Width.Value)));
+      IEnumerable<double> columnWidthValues = Enumerable.Distinct(Enumerable.Select(Enumerable.Where(columnIndices, index => table.Columns.Count > index), index => table.Columns[index].Width.Value));
       if (Enumerable.Count(columnWidthValues) != 1)
         return defaultWidth;
       return Enumerable.First<double>(columnWidthValues);
@@ -1979,7 +1979,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       if (!this.tableText.Selection.IsEmpty)
       {
         bool shouldUpdateEntireTable;
-        IEnumerable<TextAlignment> alignments = Enumerable.Distinct<TextAlignment>(Enumerable.SelectMany<TableCell, TextAlignment>((IEnumerable<TableCell>) this.GetSelectedCells(documentTable, (TextRange) this.tableText.Selection, out shouldUpdateEntireTable), (Func<TableCell, IEnumerable<TextAlignment>>) (cell => Enumerable.Select<Block, TextAlignment>((IEnumerable<Block>) cell.Blocks, (Func<Block, TextAlignment>) (block => block.TextAlignment)))));
+        IEnumerable<TextAlignment> alignments = Enumerable.Distinct<TextAlignment>(Enumerable.SelectMany<TableCell, TextAlignment>(this.GetSelectedCells(documentTable, tableText.Selection, out shouldUpdateEntireTable), cell => Enumerable.Select<Block, TextAlignment>(cell.Blocks, block => block.TextAlignment)));
         if (Enumerable.Count<TextAlignment>(alignments) != 1)
           return new TextAlignment?();
         return new TextAlignment?(Enumerable.First<TextAlignment>(alignments));
@@ -1999,12 +1999,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       if (table == null)
         return GridLengthHelper.GetEmptySet();
       TableSize contentSize = TablePanel.GetContentSize(table);
-      List<GridLength> list = Enumerable.ToList<GridLength>(Enumerable.Select<TableColumn, GridLength>((IEnumerable<TableColumn>) table.Columns, (Func<TableColumn, GridLength>) (c => c.Width)));
+      List<GridLength> list = Enumerable.ToList<GridLength>(Enumerable.Select<TableColumn, GridLength>(table.Columns, c => c.Width));
       if (list.Count < contentSize.Columns)
         list.AddRange(Enumerable.Repeat<GridLength>(TablePanel.GetNewColumnWidth(table), Math.Max(0, contentSize.Columns - list.Count)));
       else if (list.Count > contentSize.Columns)
         list = list.GetRange(0, contentSize.Columns);
-      return (IEnumerable<GridLength>) list;
+      return list;
     }
 
     internal bool UpdatePanelSizeByContent()
@@ -2031,7 +2031,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private double MeasureTableWidth(Table table)
     {
-      return Enumerable.Sum<GridLength>((IEnumerable<GridLength>) Enumerable.ToList<GridLength>(TablePanel.GetActualColumnWidths(table)), (Func<GridLength, double>) (cl => cl.Value)) + 2.0 * this.outerLineStyle.Thickness;
+      return Enumerable.Sum<GridLength>(TablePanel.GetActualColumnWidths(table).ToList<GridLength>(), cl => cl.Value) + 2.0 * this.outerLineStyle.Thickness;
     }
 
     public double GetSelectedCellsPaddingVertical()
@@ -2059,7 +2059,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       else
       {
         bool shouldUpdateEntireTable;
-        IEnumerable<double> source = Enumerable.Distinct(Enumerable.Select<TableCell, double>((IEnumerable<TableCell>) this.GetSelectedCells(documentTable, (TextRange) this.tableText.Selection, out shouldUpdateEntireTable), (Func<TableCell, double>) (cell => TablePanel.GetThicknessPropertyValue(cell.Padding, propertyName))));
+        IEnumerable<double> source = Enumerable.Distinct(Enumerable.Select<TableCell, double>(this.GetSelectedCells(documentTable, tableText.Selection, out shouldUpdateEntireTable), cell => TablePanel.GetThicknessPropertyValue(cell.Padding, propertyName)));
         themoval = Enumerable.Count<double>(source) == 1 ? Enumerable.First<double>(source) : defaultPadding;
       }
       return themoval;
@@ -2141,7 +2141,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       this.outerLineStyle = outerLine;
       this.innerLineStyle = innerLine;
-      this.InvokeActionWithSuppressingTextAndUndoChanges((Action) (() => this.ResetBorders()));
+      this.InvokeActionWithSuppressingTextAndUndoChanges(() => this.ResetBorders());
       this.tableText.InvalidateVisual();
       this.UpdatePanelSizeByContent();
     }
@@ -2182,8 +2182,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       Melnotro.Designer.PcbDrawing.Contracts.FontStyle forOut = new Melnotro.Designer.PcbDrawing.Contracts.FontStyle();
       if (this.GetDocumentTable() == null)
       {
-        forOut.FillFrom((Control) this.tableText);
-        this.OnStateChanged((object) this.tableText, (TextChangedEventArgs) null);
+        forOut.FillFrom(tableText);
+        this.OnStateChanged(tableText, null);
       }
       else
         TextRangeExtension.ExtractFontStyle(this.tableText.Selection, forOut);
@@ -2197,7 +2197,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         Table documentTable = this.GetDocumentTable();
         if (documentTable == null)
         {
-          style.ApplyTo((Control) this.tableText);
+          style.ApplyTo(tableText);
         }
         else
         {
@@ -2205,9 +2205,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           {
             TableCell cellWithCaret = this.GetCellWithCaret();
             if (cellWithCaret == null)
-              new TextRange((TextPointer) documentTable.ElementStart, (TextPointer) documentTable.ElementEnd).ApplyFontStyle(style);
+              new TextRange(documentTable.ElementStart, documentTable.ElementEnd).ApplyFontStyle(style);
             else
-              style.ApplyTo((TextElement) cellWithCaret);
+              style.ApplyTo(cellWithCaret);
           }
           else
             this.tableText.Selection.ApplyFontStyle(style);
@@ -2224,7 +2224,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       Table documentTable = this.GetDocumentTable();
       if (documentTable == null)
       {
-        this.tableText.Foreground = (Brush) solidColorBrush1;
+        this.tableText.Foreground = solidColorBrush1;
       }
       else
       {
@@ -2234,13 +2234,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           if (cellWithCaret == null)
           {
             SolidColorBrush solidColorBrush2 = solidColorBrush1;
-            new TextRange((TextPointer) documentTable.ElementStart, (TextPointer) documentTable.ElementEnd).ApplyPropertyValue(TextElement.ForegroundProperty, (object) solidColorBrush2);
+            new TextRange(documentTable.ElementStart, documentTable.ElementEnd).ApplyPropertyValue(TextElement.ForegroundProperty, solidColorBrush2);
           }
           else
-            cellWithCaret.Foreground = (Brush) solidColorBrush1;
+            cellWithCaret.Foreground = solidColorBrush1;
         }
         else
-          this.tableText.Selection.ApplyPropertyValue(TextElement.ForegroundProperty, (object) solidColorBrush1);
+          this.tableText.Selection.ApplyPropertyValue(TextElement.ForegroundProperty, solidColorBrush1);
       }
     }
 
@@ -2248,23 +2248,23 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       if (form == null)
         throw new ArgumentNullException(nameof (form));
-      this.uiService.ExceptionBarrier((Action) (() =>
+      this.uiService.ExceptionBarrier(() =>
       {
         using (MemoryStream memoryStream = new MemoryStream())
         {
-          using (Package package = Package.Open((Stream) memoryStream, FileMode.Create))
+              using (Package package = Package.Open(memoryStream, FileMode.Create))
           {
             using (XpsDocument xpsDocument = new XpsDocument(package, CompressionOption.SuperFast))
             {
-              XpsDocument.CreateXpsDocumentWriter(xpsDocument).Write((Visual) this);
+                      XpsDocument.CreateXpsDocumentWriter(xpsDocument).Write(this);
               xpsDocument.Close();
             }
             package.Close();
           }
-          TablePanel.FixXpsDocumentLinesRenderingWithMove((Stream) memoryStream);
-          XpsConverter.Convert(PdfSharp.Xps.XpsModel.XpsDocument.Open((Stream) memoryStream), form, 0, false);
+              TablePanel.FixXpsDocumentLinesRenderingWithMove(memoryStream);
+              XpsConverter.Convert(PdfSharp.Xps.XpsModel.XpsDocument.Open(memoryStream), form, 0, false);
         }
-      }), false);
+      }, false);
     }
 
     private static void FixXpsDocumentLinesRenderingWithMove(Stream xpsDocumentStream)
@@ -2277,15 +2277,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         {
           XDocument container = XDocument.Load(stream);
           XElement tableNode = TablePanel.FindTableNode(container.Root);
-          XElement[] array = tableNode != null ? Enumerable.ToArray<XElement>(Enumerable.Where(tableNode.Elements(), new Func<XElement, bool>(TablePanel.IsStrokePathElement))) : (XElement[]) null;
-          if (array == null || !Enumerable.Any<XElement>((IEnumerable<XElement>) array))
+          XElement[] array = tableNode != null ? Enumerable.ToArray<XElement>(Enumerable.Where(tableNode.Elements(), new Func<XElement, bool>(TablePanel.IsStrokePathElement))) : null;
+          if (array == null || !Enumerable.Any<XElement>(array))
             return;
           foreach (XElement xelement in array)
             xelement.Remove();
-          tableNode.Add((object[]) array);
+          tableNode.Add(array);
           using (MemoryStream memoryStream = new MemoryStream())
           {
-            using (XmlWriter writer = XmlWriter.Create((Stream) memoryStream))
+            using (XmlWriter writer = XmlWriter.Create(memoryStream))
               container.WriteTo(writer);
             stream.Position = 0L;
             if (stream.Length != memoryStream.Length)
@@ -2313,9 +2313,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           horizontals = new Dictionary<double, List<TablePanel.LinePathInfo>>(),
           verticals = new Dictionary<double, List<TablePanel.LinePathInfo>>()
         };
-        Func<Rect, Rect, bool> canBeMerged = (Func<Rect, Rect, bool>) ((current, previous) => current.Top == previous.Bottom);
-        Func<Rect, Rect, bool> verticalLinesMergePredicate = (Func<Rect, Rect, bool>) ((current, previous) => current.Left == previous.Right);
-        Enumerable.Aggregate((IEnumerable<XElement>) array, lineMaps, (maps, elem) =>
+        Func<Rect, Rect, bool> canBeMerged = (current, previous) => current.Top == previous.Bottom;
+        Func<Rect, Rect, bool> verticalLinesMergePredicate = (current, previous) => current.Left == previous.Right;
+        Enumerable.Aggregate(array, lineMaps, (maps, elem) =>
         {
           TablePanel.LinePathInfo linePathInfo = new TablePanel.LinePathInfo();
           linePathInfo.Element = elem;
@@ -2330,13 +2330,13 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           linePathInfoList.Add(linePathInfo);
           return maps;
         });
-        Comparison<TablePanel.LinePathInfo> comparison1 = (Comparison<TablePanel.LinePathInfo>) ((li1, li2) => Math.Sign(li1.Bounds.Y - li2.Bounds.Y));
-        Comparison<TablePanel.LinePathInfo> comparison2 = (Comparison<TablePanel.LinePathInfo>) ((li1, li2) => Math.Sign(li1.Bounds.X - li2.Bounds.X));
+        Comparison<TablePanel.LinePathInfo> comparison1 = (li1, li2) => Math.Sign(li1.Bounds.Y - li2.Bounds.Y);
+        Comparison<TablePanel.LinePathInfo> comparison2 = (li1, li2) => Math.Sign(li1.Bounds.X - li2.Bounds.X);
         TablePanel.AddMergedLinesToXml(tableNode, lineMaps.horizontals, comparison1, canBeMerged, "");
         TablePanel.AddMergedLinesToXml(tableNode, lineMaps.verticals, comparison2, verticalLinesMergePredicate, "");
         using (MemoryStream memoryStream = new MemoryStream())
         {
-          using (XmlWriter writer = XmlWriter.Create((Stream) memoryStream))
+          using (XmlWriter writer = XmlWriter.Create(memoryStream))
             container.WriteTo(writer);
           stream.Position = 0L;
           if (stream.Length != memoryStream.Length)
@@ -2378,7 +2378,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         if (linePathInfo.IsDirty)
         {
-          linePathInfo.Geometry = PathGeometry.CreateFromGeometry((Geometry) new LineGeometry(TablePanel.RoundPoint(linePathInfo.Bounds.Location), TablePanel.RoundPoint(linePathInfo.Bounds.BottomRight)));
+          linePathInfo.Geometry = PathGeometry.CreateFromGeometry(new LineGeometry(TablePanel.RoundPoint(linePathInfo.Bounds.Location), TablePanel.RoundPoint(linePathInfo.Bounds.BottomRight)));
           linePathInfo.GeometryString = linePathInfo.Geometry.ToString();
           TablePanel.GetAttribute(linePathInfo.Element, "Data").Value = linePathInfo.GeometryString;
         }
@@ -2388,18 +2388,18 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private static void AddLinesToXml(XElement parentNode, List<TablePanel.LinePathInfo> lines)
     {
       foreach (TablePanel.LinePathInfo linePathInfo in lines)
-        parentNode.Add((object) linePathInfo.Element);
+        parentNode.Add(linePathInfo.Element);
     }
 
     private static void AddMergedLinesToXml(XElement parentNode, Dictionary<double, List<TablePanel.LinePathInfo>> map, Comparison<TablePanel.LinePathInfo> comparison, Func<Rect, Rect, bool> canBeMerged, string debugPrefix = "")
     {
-      foreach (KeyValuePair<double, List<TablePanel.LinePathInfo>> keyValuePair in Enumerable.OrderBy(Enumerable.AsEnumerable(map), (Func<KeyValuePair<double, List<TablePanel.LinePathInfo>>, double>) (p => p.Key)))
+      foreach (KeyValuePair<double, List<TablePanel.LinePathInfo>> keyValuePair in Enumerable.OrderBy(Enumerable.AsEnumerable(map), p => p.Key))
       {
         List<TablePanel.LinePathInfo> value = keyValuePair.Value;
         if (value.Count == 1)
         {
-          TablePanel.LinePathInfo linePathInfo = Enumerable.First<TablePanel.LinePathInfo>((IEnumerable<TablePanel.LinePathInfo>) value);
-          parentNode.Add((object) linePathInfo.Element);
+          TablePanel.LinePathInfo linePathInfo = Enumerable.First<TablePanel.LinePathInfo>(value);
+          parentNode.Add(linePathInfo.Element);
         }
         else
         {
@@ -2413,7 +2413,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private static XAttribute GetAttribute(XElement element, string attrName)
     {
-      return Enumerable.SingleOrDefault<XAttribute>(element.Attributes(), (Func<XAttribute, bool>) (a => a.Name.LocalName == attrName));
+      return Enumerable.SingleOrDefault<XAttribute>(element.Attributes(), a => a.Name.LocalName == attrName);
     }
 
     private static bool IsPathElement(XElement element, string attrName)
@@ -2446,18 +2446,18 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         XElement element1 = Enumerable.FirstOrDefault<XElement>(source, new Func<XElement, bool>(TablePanel.IsCanvasElement));
         if (element1 != null && Enumerable.Any<XElement>(element1.Elements()))
           return TablePanel.FindTableNode(element1);
-        return (XElement) null;
+        return null;
       }
       if (Enumerable.Count<XElement>(source, new Func<XElement, bool>(TablePanel.IsStrokePathElement)) > 0)
         return element;
       if (Enumerable.Count<XElement>(source, new Func<XElement, bool>(TablePanel.IsCanvasElement)) == 1)
         return TablePanel.FindTableNode(Enumerable.First<XElement>(source));
-      return (XElement) null;
+      return null;
     }
 
     private TableCell CreateCell(string text)
     {
-      return new TableCell((Block) new Paragraph((Inline) new Run(text))
+      return new TableCell(new Paragraph(new Run(text))
       {
         Margin = TablePanel.zeroThickness
       });
@@ -2465,7 +2465,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private TableCell CreateCell(int row, int column)
     {
-      string text = Debugger.IsAttached ? string.Format("r{0} c{1}", (object) row.ToString(), (object) column.ToString()) : string.Empty;
+      string text = Debugger.IsAttached ? string.Format("r{0} c{1}", row.ToString(), column.ToString()) : string.Empty;
       return this.CreateCell(text);
     }
 
@@ -2591,7 +2591,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
       public override string ToString()
       {
-        return string.Format("[{0}{1} i{2},a{3}]  ", (object) (this.Initialized ? "+" : "-"), (object) TablePanel.FormatPoint(this.Array), (object) TablePanel.FormatPoint(this.IdealTable), (object) TablePanel.FormatPoint(this.RealTable));
+        return string.Format("[{0}{1} i{2},a{3}]  ", this.Initialized ? "+" : "-", TablePanel.FormatPoint(this.Array), TablePanel.FormatPoint(this.IdealTable), TablePanel.FormatPoint(this.RealTable));
       }
     }
   }

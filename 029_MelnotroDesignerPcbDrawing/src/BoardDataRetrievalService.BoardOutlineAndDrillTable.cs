@@ -278,7 +278,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
             Kind = PolySegmentKind.Arc,
             Point = point,
             Center = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = segment.Cx, Y = segment.Cy }),
-            Radius = measurementUnitsService.CoordsToPoints((double)segment.Radius),
+            Radius = measurementUnitsService.CoordsToPoints(segment.Radius),
             Angle1 = segment.Angle1,
             Angle2 = segment.Angle2
         };
@@ -309,7 +309,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
             } while (iterator.Next());
         }
 
-        return measurementUnitsService.CoordsToPoints((double)height);
+        return measurementUnitsService.CoordsToPoints(height);
     }
 
     private bool BoardInProject(IProject project, IPCB_EmbeddedBoard board)

@@ -209,7 +209,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
             {
                 string name = variant.Name;
                 foreach (var parameter in BoardRetrievalHelper.AsEnumerable(
-                             PCB.IPCB_PrimitiveParametersHelper.ExportToList(PCB.IPCB_ParametersFactoryHelper.CreatePrimitiveParameters(context.ParametersSource, (PCB.IPCB_Primitive) component, name == Variant.NoVariant.Name ? (string) null : name))))
+                             PCB.IPCB_PrimitiveParametersHelper.ExportToList(PCB.IPCB_ParametersFactoryHelper.CreatePrimitiveParameters(context.ParametersSource, component, name == Variant.NoVariant.Name ? null : name))))
                 {
                     string name1 = parameter.GetName();
                     if (!string.IsNullOrWhiteSpace(name1))
@@ -393,8 +393,8 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
                 DesignatorPosition = GetComponentDesignatorPosition(component),
                 CommentPosition = GetComponentCommentPosition(component),
                 Location =
-                    measurementUnitsService.CoordsToPoints(new Point((double) component.GetState_XLocation(),
-                        (double) component.GetState_YLocation())),
+                    measurementUnitsService.CoordsToPoints(new Point(component.GetState_XLocation(),
+                         component.GetState_YLocation())),
                 Rotation = component.GetState_Rotation(),
                 BoardSide = GetComponentBoardSide(component, context.LayerPlacements, boardData.Embedded?.Mirror ?? false),
                 ComponentClasses = GetComponentClasses(component, classes).ToArray(),
@@ -475,7 +475,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 	    Dictionary<string, DrawingComponentType> componentTypes = new Dictionary<string, DrawingComponentType>();
 		Dictionary<DrawingComponentType, List<DrawingComponent>> components = new Dictionary<DrawingComponentType, List<DrawingComponent>>();
 		ReadOnlyCollection<VariantReference> variants = context.Project.GetProjectsVariants().Select(VariantReference.FromVariant)
-			.Concat((IEnumerable<VariantReference>) [VariantReference.NoVariations]).ToList().AsReadOnly();
+			.Concat([VariantReference.NoVariations]).ToList().AsReadOnly();
 		IPCB_ParametersFactory factory = IPCB_ServerInterfaceHelper.GetParametersFactory(GlobalVars.PCBServer);
 		var layerPlacments = GetLayerPlacements(context.Board);
 		Dictionary<string, IEnumerable<ComponentProjectionRotation>> componentTypePossibleRotations = new Dictionary<string, IEnumerable<ComponentProjectionRotation>>();
@@ -549,8 +549,8 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
         {
             componentDesignatorPosition = new DrawingComponentTypeDesignatorPosition()
             {
-                Height = measurementUnitsService.CoordsToPoints((double) text.GetState_Size()),
-                Location = measurementUnitsService.CoordsToPoints(new Point((double) text.GetState_XLocation(), (double) text.GetState_YLocation())),
+                Height = measurementUnitsService.CoordsToPoints(text.GetState_Size()),
+                Location = measurementUnitsService.CoordsToPoints(new Point(text.GetState_XLocation(), text.GetState_YLocation())),
                 Rotation = text.GetState_Rotation()
             };
             if (text.GetState_TextKind() == TTextKind.eText_TrueTypeFont)

@@ -77,7 +77,7 @@ public partial class BoardDataRetrievalService
         var componentType = new DrawingComponentType(context.Document)
         {
             DisplayName = GetFootprintDisplayName(component),
-            Height = measurementUnitsService.CoordsToPoints((double)component.GetState_Height()),
+            Height = measurementUnitsService.CoordsToPoints(component.GetState_Height()),
         };
 
         using (var componentCopy = new PCBComponentCopy(component))
@@ -295,7 +295,7 @@ public partial class BoardDataRetrievalService
             {
                 contours.Add(new DrawingContourWithThickness
                 {
-                    Thickness = measurementUnitsService.CoordsToPoints((double)track.GetState_Width()),
+                    Thickness = measurementUnitsService.CoordsToPoints(track.GetState_Width()),
                     Segments = new[]
                     {
                         new DrawingPolySegment(measurementUnitsService.CoordsToPoints(new CoordPoint { X = track.GetState_X1(), Y = track.GetState_Y1() })),
@@ -307,7 +307,7 @@ public partial class BoardDataRetrievalService
             {
                 contours.Add(new DrawingContourWithThickness
                 {
-                    Thickness = measurementUnitsService.CoordsToPoints((double)arc.GetState_LineWidth()),
+                    Thickness = measurementUnitsService.CoordsToPoints(arc.GetState_LineWidth()),
                     Segments = new[]
                     {
                         new DrawingPolySegment
@@ -315,7 +315,7 @@ public partial class BoardDataRetrievalService
                             Kind = PolySegmentKind.Arc,
                             Point = measurementUnitsService.CoordsToPoints(new CoordPoint { X = arc.GetState_StartX(), Y = arc.GetState_StartY() }),
                             Center = measurementUnitsService.CoordsToPoints(new CoordPoint { X = arc.GetState_CenterX(), Y = arc.GetState_CenterY() }),
-                            Radius = measurementUnitsService.CoordsToPoints((double)arc.GetState_Radius()),
+                            Radius = measurementUnitsService.CoordsToPoints(arc.GetState_Radius()),
                             Angle1 = arc.GetState_StartAngle(),
                             Angle2 = arc.GetState_EndAngle(),
                         },

@@ -101,7 +101,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             if (plusToleranceDefined)
             {
-                plusTolerance = measurementUnitsService.CoordsToPoints((double)holePositiveTolerance);
+                plusTolerance = measurementUnitsService.CoordsToPoints(holePositiveTolerance);
             }
 
             int holeNegativeTolerance = via.GetState_HoleNegativeTolerance();
@@ -109,7 +109,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             if (minusToleranceDefined)
             {
-                minusTolerance = measurementUnitsService.CoordsToPoints((double)holeNegativeTolerance);
+                minusTolerance = measurementUnitsService.CoordsToPoints(holeNegativeTolerance);
             }
 
             string template = null, templateDescription = null;
@@ -143,7 +143,7 @@ namespace Melnotro.Designer.PcbDrawing
                 PlusToleranceDefined = plusToleranceDefined,
                 MinusTolerance = minusTolerance,
                 MinusToleranceDefined = minusToleranceDefined,
-                HoleSize = measurementUnitsService.CoordsToPoints((double)via.GetState_HoleSize()),
+                HoleSize = measurementUnitsService.CoordsToPoints(via.GetState_HoleSize()),
                 StateHoleType = TExtendedHoleType.eRoundHole,
                 Lenght = 0,
                 Plated = parent == null,
@@ -172,7 +172,7 @@ namespace Melnotro.Designer.PcbDrawing
                 IPCB_CounterHoleParams counterHoleParams = via.GetCounterHole_Params();
 
                 layerStackHole.Angle = counterHoleParams.GetAngle();
-                layerStackHole.Depth = measurementUnitsService.CoordsToPoints((double)counterHoleParams.GetDepth());
+                layerStackHole.Depth = measurementUnitsService.CoordsToPoints(counterHoleParams.GetDepth());
                 layerStackHole.Plated = counterHoleParams.GetMaterial() == TCounterHoleMaterial.eCopperPlated;
                 layerStackHole.CounterHoleDirection = counterHoleParams.GetDirection().ToCounterHoleDirection();
             }
@@ -188,7 +188,7 @@ namespace Melnotro.Designer.PcbDrawing
             DrawingBoardHoleType holeType = DrawingBoardHoleType.Pad;
             System.Windows.Point location = measurementUnitsService.CoordsToPoints(new CoordPoint() { X = pad.GetState_XLocation(), Y = pad.GetState_YLocation() });
             string designator = pad.GetState_Name();
-            double holeSize = measurementUnitsService.CoordsToPoints((double)pad.GetState_HoleSize());
+            double holeSize = measurementUnitsService.CoordsToPoints(pad.GetState_HoleSize());
             TExtendedHoleType stateHoleType = pad.GetState_HoleType();
             bool plated = pad.GetState_Plated();
             // Rotation and slot length matter only for non-round holes; round holes keep 0 for
@@ -196,7 +196,7 @@ namespace Melnotro.Designer.PcbDrawing
             if (stateHoleType != TExtendedHoleType.eRoundHole)
             {
                 holeRotation = pad.GetState_HoleRotation();
-                holeWidth = measurementUnitsService.CoordsToPoints((double)pad.GetState_HoleWidth());
+                holeWidth = measurementUnitsService.CoordsToPoints(pad.GetState_HoleWidth());
             }
 
             TShape topShape = pad.GetState_TopShape();
@@ -225,7 +225,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             if (plusToleranceDefined)
             {
-                plusTolerance = measurementUnitsService.CoordsToPoints((double)holePositiveTolerance);
+                plusTolerance = measurementUnitsService.CoordsToPoints(holePositiveTolerance);
             }
 
             int holeNegativeTolerance = pad.GetState_HoleNegativeTolerance();
@@ -233,7 +233,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             if (minusToleranceDefined)
             {
-                minusTolerance = measurementUnitsService.CoordsToPoints((double)holeNegativeTolerance);
+                minusTolerance = measurementUnitsService.CoordsToPoints(holeNegativeTolerance);
             }
 
             string template = null, templateDescription = null;

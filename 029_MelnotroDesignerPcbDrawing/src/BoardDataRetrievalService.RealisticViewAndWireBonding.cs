@@ -290,13 +290,13 @@ namespace Melnotro.Designer.PcbDrawing
                 // 2000x10000 becomes 800x4000.
                 double ratio = (double)width / 4000;
                 width = 4000;
-                height = (int)(((double)height) / ratio);
+                height = (int)(height / ratio);
             }
             if (height > 4000)
             {
                 double ratio = (double)height / 4000;
                 height = 4000;
-                width = (int)(((double)width) / ratio);
+                width = (int)(width / ratio);
             }
         }
 

@@ -302,7 +302,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			V7LayerId = v7Layer.ID,
 			V6LayerId = (int)PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject),
-			Thickness = measurementUnitsService.CoordsToPoints((double)thickness),
+			Thickness = measurementUnitsService.CoordsToPoints(thickness),
 			Name = layer.LayerObject.GetState_LayerName(),
 			MaskInverted = v7Layer.IsSolderMaskLayer(),
 			IsOverlay = v7Layer.IsOverlayLayer(),
@@ -350,7 +350,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 					}
 					if (GlobalOptions.CustomMasks() && layer.V7Layer.IsPasteMaskLayer())
 					{
-						holesLeftOut = PCB.IPCB_PrimitiveHelper.GetState_Layer((PCB.IPCB_Primitive)pad) == PCB.TV6_Layer.eV6_MultiLayer;
+						holesLeftOut = PCB.IPCB_PrimitiveHelper.GetState_Layer(pad) == PCB.TV6_Layer.eV6_MultiLayer;
 					}
 					break;
 				}
@@ -395,7 +395,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			System.Runtime.InteropServices.Marshal.FinalReleaseComObject(geometryItems);
 			// ProcessTextPrimitive may return a replicated text object. That copy belongs to this
 			// method and is destroyed here, while the iterator's own primitive is never destroyed.
-			if ((object)primitive != boardCopperPrimitive)
+			if (primitive != boardCopperPrimitive)
 			{
 				PCB.IPCB_ServerInterfaceHelper.DestroyPCBObject(PCB.GlobalVars.PCBServer, ref primitive);
 			}
@@ -438,11 +438,11 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		// Only visible text whose raw string starts with "." or contains "'." and is not yet
 		// converted gets replicated with its converted string. The board's own text object stays
 		// unchanged.
-		if (!((PCB.IPCB_Primitive)text).IsHidden() && text.GetState_UnderlyingString() is string underlyingString && (underlyingString.StartsWith(".") || underlyingString.Contains("'.")) && underlyingString == text.GetState_Text())
+		if (!text.IsHidden() && text.GetState_UnderlyingString() is string underlyingString && (underlyingString.StartsWith(".") || underlyingString.Contains("'.")) && underlyingString == text.GetState_Text())
 		{
-			resultText = (PCB.IPCB_Text)PCB.IPCB_PrimitiveHelper.Replicate((PCB.IPCB_Primitive)text);
+			resultText = (PCB.IPCB_Text)PCB.IPCB_PrimitiveHelper.Replicate(text);
 			resultText.SetState_Text(text.GetState_ConvertedString());
-			((PCB.IPCB_Primitive)resultText).GraphicallyInvalidate();
+            resultText.GraphicallyInvalidate();
 		}
 		return resultText;
 	}
@@ -480,11 +480,11 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 				copperObjectSet.Add(PCB.TObjectId.eViaObject);
 				objectSet = copperObjectSet;
 			}
-			PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet((PCB.IPCB_AbstractIterator)iterator, objectSet);
-			((PCB.IPCB_AbstractIterator)iterator).AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(objectSet, objectSet.Count)));
+			PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, objectSet);
+            iterator.AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(objectSet, objectSet.Count)));
 			PCB.IPCB_LayerSet layerSet = PCB.IPCB_LayerSetUtilsHelper.CreateLayerSet(PCB.IPCB_ServerInterfaceHelper.LayerSet(PCB.GlobalVars.PCBServer));
 			PCB.TV6_Layer v6Layer = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
-			PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)layer.V7Layer);
+			PCB.IPCB_LayerSetHelper.Include(layerSet, layer.V7Layer);
 			// On paste and solder layers, copper on the same side is added too, so pads and vias
 			// that reach the mask are collected.
 			if (v6Layer == PCB.TV6_Layer.eV6_TopPaste || v6Layer == PCB.TV6_Layer.eV6_TopSolder)
@@ -496,13 +496,13 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 				AddVisibleLayers(layerSet, topSide: false, context.BoardData);
 			}
 			// The multilayer is always included, because through-hole pads and vias live on it.
-			PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_MultiLayer));
-			((PCB.IPCB_AbstractIterator)iterator).AddFilter_IPCB_LayerSet(layerSet);
-			PCB.IPCB_Primitive primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject((PCB.IPCB_AbstractIterator)iterator);
+			PCB.IPCB_LayerSetHelper.Include(layerSet, new PCB.V7_Layer(PCB.TV6_Layer.eV6_MultiLayer));
+            iterator.AddFilter_IPCB_LayerSet(layerSet);
+			PCB.IPCB_Primitive primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
 			while (primitive != null)
 			{
 				yield return primitive;
-				primitive = PCB.IPCB_AbstractIteratorHelper.NextPCBObject((PCB.IPCB_AbstractIterator)iterator);
+				primitive = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
 			}
 		}
 		finally
@@ -520,11 +520,11 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			if (topSide)
 			{
-				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_TopLayer));
+				PCB.IPCB_LayerSetHelper.Include(layerSet, new PCB.V7_Layer(PCB.TV6_Layer.eV6_TopLayer));
 			}
 			else
 			{
-				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer(PCB.TV6_Layer.eV6_BottomLayer));
+				PCB.IPCB_LayerSetHelper.Include(layerSet, new PCB.V7_Layer(PCB.TV6_Layer.eV6_BottomLayer));
 			}
 		}
 		else
@@ -532,7 +532,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			IEnumerable<uint> visibleLayers = LayerStackHelper.GetVisibleLayers(stacks.Values, topSide ? BoardAssemblyViewSide.Top : BoardAssemblyViewSide.Bottom);
 			foreach (uint item in visibleLayers)
 			{
-				PCB.IPCB_LayerSetHelper.Include(layerSet, (PCB.V7_LayerBase)new PCB.V7_Layer((PCB.TV6_Layer)item));
+				PCB.IPCB_LayerSetHelper.Include(layerSet, new PCB.V7_Layer((PCB.TV6_Layer)item));
 			}
 		}
 	}

@@ -181,7 +181,7 @@ namespace Melnotro.Designer.PcbDrawing
                 case CreationState.SelectingLine1:
                 case CreationState.SelectingLine2:
                     {
-                        DrawingSnapPrimitive snapPrimitive = (SnapManager.GetSnapPosition(cursorLocationInWindow.ToVector(), hitTestResult, GetAnchorSearchSnapFilters()) as ISnapManagerPositionResult).GetAsItemRendererSnapProviderResult()?.ExtendedResult;
+                        DrawingSnapPrimitive snapPrimitive = SnapManager.GetSnapPosition(cursorLocationInWindow.ToVector(), hitTestResult, GetAnchorSearchSnapFilters()).GetAsItemRendererSnapProviderResult()?.ExtendedResult;
 
                         if (snapPrimitive != null)
                         {

@@ -172,7 +172,7 @@ namespace Melnotro.Designer.PcbDrawing
 
 	        // An open document's modified date takes the place of the file write time, so unsaved
 	        // edits in the editor count as a change.
-	        var document = (DXP.IServerDocument)DXP.IClientHelper.GetDocumentByPath(DXP.GlobalVars.Client, boardFileName);
+	        var document = DXP.IClientHelper.GetDocumentByPath(DXP.GlobalVars.Client, boardFileName);
 	        if (document != null)
 	        {
 		        double documentModifiedDate = document.GetDocumentModifiedDate();
@@ -206,7 +206,7 @@ namespace Melnotro.Designer.PcbDrawing
 			        // returned.
 			        if (logicalDocument.DM_ObjectKindString() == "PCB")
 			        {
-				        result.Add((string)logicalDocument.DM_FullPath());
+				        result.Add(logicalDocument.DM_FullPath());
 			        }
 		        }
 	        }

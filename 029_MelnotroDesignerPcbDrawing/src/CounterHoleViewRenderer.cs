@@ -324,7 +324,7 @@ namespace Melnotro.Designer.PcbDrawing
             // rotation works in.
             Rect? transformedCustomViewport = customViewport.HasValue
                 ? scale.TransformBounds(customViewport.Value)
-                : (Rect?)null;
+                : null;
             rotation = GetViewRotationTransform(origin, transformedCustomViewport);
         }
 

@@ -29,7 +29,7 @@ namespace Melnotro.Designer.PcbDrawing
         public string ToLengthString(double value)
         {
             // Lengths are shown with four decimals in the current system, millimetres.
-            return measurementUnitsService.ToLengthString(value, CurrentMeasurementSystem, (string)null, 4, true, false);
+            return measurementUnitsService.ToLengthString(value, CurrentMeasurementSystem, null, 4, true, false);
         }
 
         public double ParseLength(string str, MeasurementSystem defaultSystem)

@@ -154,7 +154,7 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 case 0:
                     var snapResult =
-                        SnapManager.GetSnapPosition(cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters((object)true));
+                        SnapManager.GetSnapPosition(cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters(true));
 
                     var itemRendererSnap = snapResult.GetAsItemRendererSnapProviderResult();
                     DrawingSnapPrimitive snap = itemRendererSnap?.ExtendedResult;
@@ -180,7 +180,7 @@ namespace Melnotro.Designer.PcbDrawing
                     break;
                 default:
                     var snapResuls = SnapManager.GetSnapPosition(
-                        cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters((object)false));
+                        cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters(false));
 
                     // The final leader is recomputed from the click position; the elbow side stays
                     // as the last mouse move left it.
@@ -210,7 +210,7 @@ namespace Melnotro.Designer.PcbDrawing
             if (currentPointIndex == 0)
             {
                 var result = SnapManager.GetSnapPosition(
-                    cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters((object)true));
+                    cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters(true));
 
                 DrawingSnapPrimitive snap = result.GetAsItemRendererSnapProviderResult()?.ExtendedResult;
 
@@ -227,7 +227,7 @@ namespace Melnotro.Designer.PcbDrawing
             else
             {
                 var result = SnapManager.GetSnapPosition(
-                    cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters((object)false));
+                    cursorLocationInWindow.ToVector(), hitTestData, GetMovingSnapFilters(false));
 
                 UpdateLeaderPosition(result);
             }

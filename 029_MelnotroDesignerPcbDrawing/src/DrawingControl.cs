@@ -601,7 +601,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public static readonly LineStyle SelectedItemLineStyle = new LineStyle { Color = Color.FromArgb(0xFF, 38, 160, 218), Thickness = 0.5 };
 
-        public static readonly FillStyle SelectedItemFillStyle = new FillStyle { Color = Color.FromArgb(100, (byte)184, (byte)224, (byte)227) };
+        public static readonly FillStyle SelectedItemFillStyle = new FillStyle { Color = Color.FromArgb(100, 184, 224, 227) };
 
         public static readonly LineStyle TransparentLineStyle = new LineStyle { Color = Colors.Transparent, Thickness = SelectedLineWidth };
 

@@ -169,7 +169,7 @@ namespace Melnotro.Designer.PcbDrawing
             object entry;
             MethodInfo method;
             GetImportersEntry("ExportToDxf", out entry, out method);
-            IDrawingDocumentRenderer drawingDocumentRenderer = (IDrawingDocumentRenderer)DrawingControl;
+            IDrawingDocumentRenderer drawingDocumentRenderer = DrawingControl;
             method.Invoke(entry, new object[] { path, drawingDocumentRenderer });
         }
         #endregion

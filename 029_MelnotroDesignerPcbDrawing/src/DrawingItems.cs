@@ -549,7 +549,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // Corners are stored in rotated page positions. The inverse of GetRotationTransform is
             // used because that transform rotates by -Rotation.
-            RotateTransform rotateTransform = (RotateTransform)GetRotationTransform(bounds);
+            RotateTransform rotateTransform = GetRotationTransform(bounds);
             GeneralTransform transform = rotateTransform.Inverse;
 
             controlPoints = new ControlPointData[]

@@ -144,7 +144,7 @@ public class DrawingServerModule : ServerModule, IComponentCompositionContainer,
 
 	protected override void RegisterOptionsPages()
 	{
-		RegisterOptionsPageCreator("PrimitiveDefaults", new DelegateCreateOptionsPage(() => new OptionsPage((OptionsForm)new PreferencesPrimiviteDefaultsFormWpf(ComponentCompositionService))));
+		RegisterOptionsPageCreator("PrimitiveDefaults", new DelegateCreateOptionsPage(() => new OptionsPage(new PreferencesPrimiviteDefaultsFormWpf(ComponentCompositionService))));
 	}
 
 	/// <summary>

@@ -46,10 +46,10 @@ namespace Melnotro.Designer.PcbDrawing
             // panel's reach the same items. They must exist before Initialize, which takes their
             // nav bars.
             commonDimensionPropertiesUI = new CommonDimensionPropertiesUI<LinearDimensionDocumentItem>(
-                componentCompositionService, (DimensionPropertiesViewModelBase<LinearDimensionDocumentItem>)ViewModel);
+                componentCompositionService, ViewModel);
 
             commonLengthDimensionPropertiesUI = new CommonLengthDimensionPropertiesUI<LinearDimensionDocumentItem>(
-                componentCompositionService, (DimensionPropertiesViewModelBase<LinearDimensionDocumentItem>)ViewModel);
+                componentCompositionService, ViewModel);
 
             Initialize();
         }

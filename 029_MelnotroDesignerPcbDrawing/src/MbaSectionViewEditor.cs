@@ -39,7 +39,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override DrawingDocumentItem CreateNewItem()
         {
-            return new MbaSectionView(this.EditingData.UI.Document, (IPcbBoardReference)null);
+            return new MbaSectionView(this.EditingData.UI.Document, null);
         }
 
         public override void InitializeNewItem()

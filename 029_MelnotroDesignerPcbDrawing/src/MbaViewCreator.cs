@@ -23,7 +23,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override DrawingDocumentItem CreateNewItem()
         {
-            return new MbaView(this.EditingData.UI.Document, (IPcbBoardReference)null);
+            return new MbaView(this.EditingData.UI.Document, null);
         }
 
         public override void InitializeNewItem()

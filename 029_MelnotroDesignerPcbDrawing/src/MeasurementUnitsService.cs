@@ -79,14 +79,14 @@ namespace Melnotro.Designer.PcbDrawing
         }
         public Point CoordsToPoints(PCB.CoordPoint coords)
         {
-            return new Point(CoordsToPoints((double)coords.X),
-                            CoordsToPoints((double)coords.Y));
+            return new Point(CoordsToPoints(coords.X),
+                            CoordsToPoints(coords.Y));
         }
         public Rect CoordsRectToPoints(PCB.CoordRect coordRect)
         {
             return new Rect(
-                new Point(CoordsToPoints((double)coordRect.X1), CoordsToPoints((double)coordRect.Y1)), 
-                new Point(CoordsToPoints((double)coordRect.X2), CoordsToPoints((double)coordRect.Y2)));
+                new Point(CoordsToPoints(coordRect.X1), CoordsToPoints(coordRect.Y1)), 
+                new Point(CoordsToPoints(coordRect.X2), CoordsToPoints(coordRect.Y2)));
         }
         /// <summary>
         /// The string may carry its own unit; a bare number is read in defaultSystem. The result is
@@ -167,7 +167,7 @@ namespace Melnotro.Designer.PcbDrawing
         /// </summary>
         public string ToLengthString(double points, MeasurementSystem system, string decimalSeparator = null, int precision = 4, bool showUnits = true, bool supressLeadingZero = false)
         {
-		    return MeasurementUtils.ToLengthString(points, system, (DrawingDocument)null, DocumentPrecisionType.PrimaryNominal, decimalSeparator, precision, showUnits, false, supressLeadingZero);
+		    return MeasurementUtils.ToLengthString(points, system, null, DocumentPrecisionType.PrimaryNominal, decimalSeparator, precision, showUnits, false, supressLeadingZero);
 		}
 
         public string ToLengthString(double points, IUnitsProperties properties)

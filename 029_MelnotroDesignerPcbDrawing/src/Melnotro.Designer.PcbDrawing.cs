@@ -689,7 +689,7 @@ namespace Melnotro.Designer.PcbDrawing
         
         public override Melnotro.Designer.PcbDrawing.Contracts.DrawingDocumentItem CreateNewItem()
         {
-            return new Melnotro.Designer.PcbDrawing.Contracts.BoardSectionView(this.EditingData.UI.Document, ((Melnotro.Designer.PcbDrawing.Interfaces.Board.IPcbBoardReference)(null)));
+            return new Melnotro.Designer.PcbDrawing.Contracts.BoardSectionView(this.EditingData.UI.Document, null);
         }
         
         public override void InitializeNewItem()
@@ -769,7 +769,7 @@ namespace Melnotro.Designer.PcbDrawing
         
         public override Melnotro.Designer.PcbDrawing.Contracts.DrawingDocumentItem CreateNewItem()
         {
-            return new Melnotro.Designer.PcbDrawing.Contracts.ViaTypeView(this.EditingData.UI.Document, ((Melnotro.Designer.PcbDrawing.Interfaces.Board.IPcbBoardReference)(null)));
+            return new Melnotro.Designer.PcbDrawing.Contracts.ViaTypeView(this.EditingData.UI.Document, null);
         }
         public ViaTypeViewCreator() {}
     }
@@ -835,7 +835,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
             if ((this.EditingData.MouseDraggingControlPointIndex > this.Callout.TargetAnchors.Count))
             {
-                Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.ISnapManagerPositionResult pos = this.SnapManager.GetSnapPosition(cursorLocationInWindow.ToVector(), Melnotro.Designer.PcbDrawing.Contracts.DrawingHitTestOptions.None, ((Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.ISnapFilters)(null)));
+                Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps.ISnapManagerPositionResult pos = this.SnapManager.GetSnapPosition(cursorLocationInWindow.ToVector(), Melnotro.Designer.PcbDrawing.Contracts.DrawingHitTestOptions.None, null);
                 if ((pos.HitTestResult.Page != this.EditingData.Item.Page))
                 {
                     return false;

@@ -246,7 +246,7 @@ namespace Melnotro.Designer.PcbDrawing
 
             // A border style of value 0 draws the postfix after the number; bordered bullets show
             // the number alone.
-            if ((int)element.BorderStyle == 0)
+            if (element.BorderStyle == 0)
                 bulletText += element.Postfix;
 
             double bulletOffset;
@@ -255,7 +255,7 @@ namespace Melnotro.Designer.PcbDrawing
             
             // Plain and underline bullets align with the first text line. Bordered bullets are
             // centred in the row when the text fits the box, and otherwise pinned to the top.
-            if ((int)element.BorderStyle == 0 || element.BorderStyle == ReferenceBorderStyle.Underline)
+            if (element.BorderStyle == 0 || element.BorderStyle == ReferenceBorderStyle.Underline)
             {
                  bulletOffset = verticalOffset - ((height - elementTextHeight) / 2);
  

@@ -107,7 +107,7 @@ internal class PreferencesService : IPreferencesService, INotifyPropertyChanged
     /// </summary>
     public double GridSizeDefault => measurementUnitsService.MmsToPoints(5);
     public int GridMultiplierDefault => 2;
-    public WpfColor GridColorDefault => WpfColor.FromRgb((byte)240, (byte)240, (byte)240);
+    public WpfColor GridColorDefault => WpfColor.FromRgb(240, 240, 240);
 
     public bool SnapEnabledDefault => false;
     public string DocumentTemplatesLocationDefault { get; set; }

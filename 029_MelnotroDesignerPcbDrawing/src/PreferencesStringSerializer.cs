@@ -67,7 +67,7 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 ms.Position = 0;
                 // A root element that does not match the data contract makes ReadObject throw.
-                dataObject = serializer.ReadObject(ms) as object;
+                dataObject = serializer.ReadObject(ms);
             }
 
             return DataObjectToObject(dataObject, version);

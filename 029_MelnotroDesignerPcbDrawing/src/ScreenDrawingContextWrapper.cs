@@ -120,7 +120,7 @@ public class ScreenDrawingContextWrapper : DrawingContextWrapper
             var currentLayer = CurrentLayer();
             SetLayer(++currentLayer);
             StartDrawingStencil();
-            var wrapper = clip as StreamGeometryWrapper;
+            var wrapper = clip;
             // The fill only has to mark stencil coverage, so a transparent fill is used and no
             // outline is drawn.
             wrapper.Draw(null, RenderingDefaults.TransparentFill);

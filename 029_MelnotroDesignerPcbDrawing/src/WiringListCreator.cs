@@ -24,7 +24,7 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override DrawingDocumentItem CreateNewItem()
         {
-            return new WiringList(this.EditingData.UI.Document, (IPcbBoardReference)null);
+            return new WiringList(this.EditingData.UI.Document, null);
         }
 
         public override void InitializeNewItem()

@@ -542,8 +542,8 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
         DualUnits = MeasurementSystem.Mils;
         UseDocumentDualUnits = true;
         DualValuePrecision = -1;
-        EvenLineColor = System.Windows.Media.Color.FromRgb((byte)192, (byte)192, (byte)192);
-        NonEvenLineColor = System.Windows.Media.Color.FromRgb((byte)211, (byte)211, (byte)211);
+        EvenLineColor = System.Windows.Media.Color.FromRgb(192, 192, 192);
+        NonEvenLineColor = System.Windows.Media.Color.FromRgb(211, 211, 211);
         UseDocumentFont = false;
         PadsViasVisibility = Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.DrillTable.DrillTableHelper.PadsVias.All;
         PlatedNonPlatedVisibility = PlatedNonPlated.All;

@@ -255,7 +255,7 @@ namespace Melnotro
                 if (pdfPageContent.Stream != null)
                 {
                     fileName = System.IO.Path.GetTempFileName();
-                    byte[] array = (pdfPageContent as PdfDictionary).Stream.Value;
+                    byte[] array = pdfPageContent.Stream.Value;
                     using (var fs = System.IO.File.Create(fileName))
                     {
                         fs.Write(array, 0, array.Length);

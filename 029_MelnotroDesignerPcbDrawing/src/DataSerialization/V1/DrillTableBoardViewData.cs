@@ -278,7 +278,7 @@ class DrillTableBoardViewData : BoardSourceBaseData
             result.Columns = columns;
         }
         else
-            result.Columns = this.Columns.ToDictionarySafe(c => ((int)c.Key).ToObject<DrillTableColumn>(), c => c.Value.ToObject());
+            result.Columns = this.Columns.ToDictionarySafe(c => c.Key.ToObject<DrillTableColumn>(), c => c.Value.ToObject());
 
         // Must run last, after Columns has been replaced by either branch above.
         result.UpdateColumns();

@@ -46,7 +46,7 @@ public class CharsCollection
         FontFace = new FontFace(Font);
 
         // Design units to pixels. Example: FontSize 16 with 2048 units per em gives 0.0078125.
-        PixelsSizeScaler = (float)TextFormat.FontSize / (float)FontFace.Metrics.DesignUnitsPerEm;
+        PixelsSizeScaler = (float)TextFormat.FontSize / FontFace.Metrics.DesignUnitsPerEm;
     }
 
     public void ClearSelf()

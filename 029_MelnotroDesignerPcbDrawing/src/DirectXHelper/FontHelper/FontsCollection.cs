@@ -278,7 +278,7 @@ namespace DirectXHelper.FontHelper
                 // Stretches the line so its summed advance widths match the measured line width;
                 // an empty line leaves xoffset at zero.
                 Common.ScalePositions(lPositions, (float)(line.Size.Width * scaleFactorFromDesignSize / xoffset));
-                Common.MovePositions(lPositions, (float)textPosition.X, (float)(textPosition.Y + line.Size.Height * scaleFactorFromDesignSize * lineIndex));
+                Common.MovePositions(lPositions, textPosition.X, (float)(textPosition.Y + line.Size.Height * scaleFactorFromDesignSize * lineIndex));
 
                 ApplyHoriznotalAlignment(horizontalAlignment, line.Size.Width * scaleFactorFromDesignSize, lPositions);
                 ApplyVerticalAlignment(verticalAlignment, formattedText.Height * scaleFactorFromDesignSize, lPositions);

@@ -103,7 +103,7 @@ namespace DirectXHelper.Meshes
             if (pen.DashStyle.Dashes.Count != (int)(cbufferDashesCountLength[styleIndex].X + 0.01))
                 return false;
 
-            for (int i = 0; i < (int)pen.DashStyle.Dashes.Count; ++i)
+            for (int i = 0; i < pen.DashStyle.Dashes.Count; ++i)
                 if (Math.Abs(pen.DashStyle.Dashes[i] - cbufferDashes[styleIndex * MaxDashesPerStyle + i].X) > 0.01)
                     return false;
 

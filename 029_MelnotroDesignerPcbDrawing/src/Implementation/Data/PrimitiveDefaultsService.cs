@@ -1188,7 +1188,7 @@ internal class PrimitiveDefaultsService : IPrimitiveDefaultsService
         primitive.Elements.Clear();
         foreach (NoteElementItem element in defaultPrimitive.Elements)
         {
-            primitive.Elements.Add(element.Clone() as NoteElementItem);
+            primitive.Elements.Add(element.Clone());
         }
     }
 

@@ -24,7 +24,7 @@ public abstract class BaseDocumentFactory<TViewModel> : IDocumentFactory where T
     this.ComponentCompositionService = componentCompositionService;
     // MEF imports on derived factories are satisfied here, in the base constructor, before the
     // derived constructor body runs.
-    this.ComponentCompositionService.SatisfyImportsOnce((object) this);
+    this.ComponentCompositionService.SatisfyImportsOnce(this);
   }
 
   public virtual IPropertiesViewModel CreatePropertiesViewModel(
@@ -34,7 +34,7 @@ public abstract class BaseDocumentFactory<TViewModel> : IDocumentFactory where T
   {
     // A constructor that does not match those arguments fails only at run time, through
     // reflection.
-    return (IPropertiesViewModel)Activator.CreateInstance(typeof (TViewModel), (object) unitsConversionsProvider, (object) this.ComponentCompositionService, (object) ui, (object) uiMode);
+    return (IPropertiesViewModel)Activator.CreateInstance(typeof (TViewModel), unitsConversionsProvider, ComponentCompositionService, ui, uiMode);
   }
 
   /// <summary>

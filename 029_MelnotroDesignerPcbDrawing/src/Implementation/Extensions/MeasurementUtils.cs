@@ -212,15 +212,15 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
 
         public static string ToLengthString(double points, MeasurementSystem system, bool trimTrailingZeros)
         {
-            return ToLengthString(points, system, (DrawingDocument)null, DocumentPrecisionType.PrimaryNominal,
-                (string)null, 4,
+            return ToLengthString(points, system, null, DocumentPrecisionType.PrimaryNominal,
+                null, 4,
                 true, trimTrailingZeros, false);
         }
 
         public static string ToLengthString(double points, MeasurementSystem system, string decimalSeparator = null,
             int precision = 4, bool showUnits = true, bool supressLeadingZero = false)
         {
-            return ToLengthString(points, system, (DrawingDocument)null, DocumentPrecisionType.PrimaryNominal,
+            return ToLengthString(points, system, null, DocumentPrecisionType.PrimaryNominal,
                 decimalSeparator, precision,
                 showUnits, false, supressLeadingZero);
         }
@@ -228,12 +228,12 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
         public static string ToLengthString(double points, IUnitsProperties properties)
         {
             string result = ToLengthString(points, properties.Units, properties.Document,
-                DocumentPrecisionType.PrimaryNominal, (string)null,
+                DocumentPrecisionType.PrimaryNominal, null,
                 properties.ValuePrecision, properties.ShowUnitNames);
             if (properties.ShowDualUnits)
             {
                 string dualLine = ToLengthString(points, properties.DualUnits, properties.Document,
-                    DocumentPrecisionType.PrimaryNominal, (string)null,
+                    DocumentPrecisionType.PrimaryNominal, null,
                     properties.DualValuePrecision, properties.ShowUnitNames);
                 // The dual value follows the primary value in parentheses with no space, e.g.
                 // "10mm(0.3937in)".

@@ -16,7 +16,7 @@ internal static class SchCoordsConverter
     internal static double ToInternal(int value)
     {
         // Example: 10,000,000 coords is one inch, so it becomes 96 points; 5,000,000 becomes 48.
-        return (double)value / CoordsInInch * PointsInInch;
+        return value / CoordsInInch * PointsInInch;
     }
 
     internal static Point ToInternal(DXP.Point point)

@@ -151,7 +151,7 @@ public static class BoardRetrievalHelper
             var projectParameterCount = project.DM_ParameterCount();
             for (var projectParameterIndex = 0; projectParameterIndex < projectParameterCount; projectParameterIndex++)
             {
-                var projectParameter = ((IDMObject)project).DM_Parameters(projectParameterIndex);
+                var projectParameter = project.DM_Parameters(projectParameterIndex);
                 var name = projectParameter.DM_Name();
                 // The first definition of a name wins. Project parameters are read before managed
                 // ones, so a managed parameter with the same name is ignored.

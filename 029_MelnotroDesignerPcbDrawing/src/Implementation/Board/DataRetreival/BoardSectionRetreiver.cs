@@ -89,7 +89,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
             if (component.Rotation != 0)
             {
                 double boardSideDecider = component.BoardSide == BoardSide.Bottom ? -1 : 1;
-                bounds = ((GeneralTransform)new RotateTransform(component.Rotation * boardSideDecider)).TransformBounds(bounds);
+                bounds = new RotateTransform(component.Rotation * boardSideDecider).TransformBounds(bounds);
             }
 
             switch (positioningMode)

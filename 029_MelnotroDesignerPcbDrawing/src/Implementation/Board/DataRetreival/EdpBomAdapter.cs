@@ -266,7 +266,7 @@ public static class EdpBomAdapter
         }
 
         // Pins count only when the parameter is typed integer; any other type gives 0.
-        return IBomParameterDefinitionHelper.GetType((IBomParameterDefinition)pinsParameter) != TBomParameterType.ptInteger
+        return IBomParameterDefinitionHelper.GetType(pinsParameter) != TBomParameterType.ptInteger
             ? 0
             : pinsParameter.GetIntValue();
     }
@@ -280,7 +280,7 @@ public static class EdpBomAdapter
 
         // Floats and integers are read directly, strings are parsed as a dimension, and anything
         // else or an unparsable string gives 0.
-        var type = (TBomParameterType)((IBomParameterDefinition)heightParameter).Internal_GetType();
+        var type = (TBomParameterType)heightParameter.Internal_GetType();
         return type switch
         {
             TBomParameterType.ptFloat => heightParameter.GetFloatValue(),

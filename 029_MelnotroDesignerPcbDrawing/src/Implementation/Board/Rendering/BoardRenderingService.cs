@@ -432,7 +432,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
 
                 // A fill with alpha 0 is treated as no fill at all, so fully transparent regions
                 // draw outline only.
-                if (fillStyleAlpha?.CompareTo((int)byte.MinValue) <= 0)
+                if (fillStyleAlpha?.CompareTo(byte.MinValue) <= 0)
                 {
                     fillStyle = null;
                 }

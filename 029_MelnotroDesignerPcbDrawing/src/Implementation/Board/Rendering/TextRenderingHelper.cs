@@ -122,8 +122,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.Rendering
             var origin = new Point(bounds.TopLeft.X + left, bounds.TopLeft.Y + top);
 
             context.DrawText(text, origin, font, color, horizontalAlignment, verticalAlignment,
-                clipToBounds ? bounds.Width : (double?)textObject.Width,
-                clipToBounds ? bounds.Height : (double?)textObject.Height);
+                clipToBounds ? bounds.Width : textObject.Width,
+                clipToBounds ? bounds.Height : textObject.Height);
         }
     }
 }

@@ -134,7 +134,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items
                     var element = data.UI.Editing.SelectionManager.ElementItemsSelector.FirstOrDefault();
                     if (element != null)
                     {
-                        renderItemUnderCursor_CanEdit = element.GetRenderItem(page => data.UI.GetPageRenderer((DrawingDocumentPage)page));
+                        renderItemUnderCursor_CanEdit = element.GetRenderItem(page => data.UI.GetPageRenderer(page));
                     }
                 }
                     break;

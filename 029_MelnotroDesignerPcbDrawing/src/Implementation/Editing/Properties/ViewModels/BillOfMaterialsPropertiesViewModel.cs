@@ -528,7 +528,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             var presenter = item as BomColumnInfoPresenter;
             // Only collection 0 holds BomColumnInfoPresenter items; anything else is ignored and
             // leaves the model unchanged.
-            if (collectionId != 0 || (CollectionItemPresenterBase)presenter == null)
+            if (collectionId != 0 || presenter == null)
             {
                 return;
             }

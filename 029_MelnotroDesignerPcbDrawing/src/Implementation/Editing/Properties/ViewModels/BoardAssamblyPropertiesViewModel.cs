@@ -441,7 +441,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 
             // Assigned directly to the primary model, bypassing the property-change command used
             // elsewhere.
-            model.ComponentDisplaySettings = settings as Dictionary<string, ComponentDisplaySettings>;
+            model.ComponentDisplaySettings = settings;
 
             if (updateProjectionData)
             {

@@ -274,7 +274,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 // The casts force reference comparison, so an equal but distinct page object still
                 // counts as a change and is committed.
-                if ((object)Model.Page != (object)value)
+                if (Model.Page != value)
                 {
                     ExecutePropertyChangeCommand("Page", value);
                     OnPropertyChanged("Page");
@@ -344,7 +344,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 // Reference comparison, as for Page: only a different document instance triggers
                 // the command.
-                if ((object)Model.Document != (object)value)
+                if (Model.Document != value)
                 {
                     ExecutePropertyChangeCommand("Document", value);
                     OnPropertyChanged("Document");

@@ -275,7 +275,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             set
             {
                 // Reference comparison, so only a different page instance counts as a change.
-                if ((object)Model.Page != value)
+                if (Model.Page != value)
                 {
                     ExecutePropertyChangeCommand(nameof(Model.Page), value);
                     OnPropertyChanged(nameof(Page));
@@ -356,7 +356,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             set
             {
                 // Reference comparison, so only a different document instance counts as a change.
-                if ((object)Model.Document != value)
+                if (Model.Document != value)
                 {
                     ExecutePropertyChangeCommand(nameof(Model.Document), value);
                     OnPropertyChanged(nameof(Document));

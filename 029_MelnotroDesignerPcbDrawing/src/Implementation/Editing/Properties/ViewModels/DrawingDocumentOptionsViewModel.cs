@@ -391,7 +391,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         private IEnumerable<string> GetVariantByPcbDocument()
         {
             if (SourceDocumentName is null)
-                return VariantHelper.GetVariantList(Enumerable.Empty<Variant>(), (DrawingDocument)null).ToArray().Select(v=>v.Variant.Name);
+                return VariantHelper.GetVariantList(Enumerable.Empty<Variant>(), null).ToArray().Select(v=>v.Variant.Name);
             return VariantHelper.GetVariantList(boardDiscoveryService, SourceDocumentName.FullName).ToArray().Select(v=>v.Variant.Name);
         }
 

@@ -743,7 +743,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 // The cast to object makes this a reference comparison. A different collection
                 // with the same items still counts as a change.
-                if ((object)Model.Children != value)
+                if (Model.Children != value)
                 {
                     ExecutePropertyChangeCommand(nameof(Model.Children), value);
                     OnPropertyChanged(nameof(Children));
@@ -776,7 +776,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             set
             {
                 // Reference comparison, so only a different page instance counts as a change.
-                if ((object)Model.Page != value)
+                if (Model.Page != value)
                 {
                     ExecutePropertyChangeCommand(nameof(Model.Page), value);
                     OnPropertyChanged(nameof(Page));
@@ -857,7 +857,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             set
             {
                 // Reference comparison, so only a different document instance counts as a change.
-                if ((object)Model.Document != value)
+                if (Model.Document != value)
                 {
                     ExecutePropertyChangeCommand(nameof(Model.Document), value);
                     OnPropertyChanged(nameof(Document));

@@ -27,7 +27,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 // The command is named for the single coordinate, and the model works out the
                 // matching point. So StartPoint listeners learn of the change through
                 // OnPropertyValuesChanged, not from here.
-                ExecutePropertyChangeCommand(nameof(StartPointX), (object)value);
+                ExecutePropertyChangeCommand(nameof(StartPointX), value);
                 OnPropertyChanged(nameof(StartPointX));
             }
         }
@@ -39,7 +39,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (Math.Abs(Model.StartPointY - value) <= 0.0)
                     return;
-                ExecutePropertyChangeCommand(nameof(StartPointY), (object)value);
+                ExecutePropertyChangeCommand(nameof(StartPointY), value);
                 OnPropertyChanged(nameof(StartPointY));
             }
         }
@@ -51,7 +51,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (Math.Abs(Model.EndPointX - value) <= 0.0)
                     return;
-                ExecutePropertyChangeCommand(nameof(EndPointX), (object)value);
+                ExecutePropertyChangeCommand(nameof(EndPointX), value);
                 OnPropertyChanged(nameof(EndPointX));
             }
         }
@@ -63,7 +63,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (Math.Abs(Model.EndPointY - value) <= 0.0)
                     return;
-                ExecutePropertyChangeCommand(nameof(EndPointY), (object)value);
+                ExecutePropertyChangeCommand(nameof(EndPointY), value);
                 OnPropertyChanged(nameof(EndPointY));
             }
         }
@@ -97,7 +97,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                     return;
                 // These literal names must match the model's property names, because the command
                 // looks the property up by this string.
-                ExecutePropertyChangeCommand("StartPoint", (object)value);
+                ExecutePropertyChangeCommand("StartPoint", value);
                 OnPropertyChanged("StartPoint");
             }
         }
@@ -109,7 +109,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (!(Model.EndPoint != value))
                     return;
-                ExecutePropertyChangeCommand("EndPoint", (object)value);
+                ExecutePropertyChangeCommand("EndPoint", value);
                 OnPropertyChanged("EndPoint");
             }
         }
@@ -121,7 +121,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.LineStyle == value)
                     return;
-                ExecutePropertyChangeCommand("LineStyle", (object)value);
+                ExecutePropertyChangeCommand("LineStyle", value);
                 OnPropertyChanged("LineStyle");
             }
         }
@@ -133,7 +133,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.ItemType == value)
                     return;
-                ExecutePropertyChangeCommand("ItemType", (object)value);
+                ExecutePropertyChangeCommand("ItemType", value);
                 OnPropertyChanged("ItemType");
             }
         }
@@ -145,7 +145,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Page == value)
                     return;
-                ExecutePropertyChangeCommand("Page", (object)value);
+                ExecutePropertyChangeCommand("Page", value);
                 OnPropertyChanged("Page");
             }
         }
@@ -157,7 +157,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Selectable == value)
                     return;
-                ExecutePropertyChangeCommand("Selectable", (object)value);
+                ExecutePropertyChangeCommand("Selectable", value);
                 OnPropertyChanged("Selectable");
             }
         }
@@ -169,7 +169,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.OriginatedFromTemplate == value)
                     return;
-                ExecutePropertyChangeCommand("OriginatedFromTemplate", (object)value);
+                ExecutePropertyChangeCommand("OriginatedFromTemplate", value);
                 OnPropertyChanged("OriginatedFromTemplate");
             }
         }
@@ -181,7 +181,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Anchor == value)
                     return;
-                ExecutePropertyChangeCommand("Anchor", (object)value);
+                ExecutePropertyChangeCommand("Anchor", value);
                 OnPropertyChanged("Anchor");
             }
         }
@@ -193,7 +193,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Id == value)
                     return;
-                ExecutePropertyChangeCommand("Id", (object)value);
+                ExecutePropertyChangeCommand("Id", value);
                 OnPropertyChanged("Id");
             }
         }
@@ -205,7 +205,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Document == value)
                     return;
-                ExecutePropertyChangeCommand("Document", (object)value);
+                ExecutePropertyChangeCommand("Document", value);
                 OnPropertyChanged("Document");
             }
         }

@@ -111,7 +111,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 // This setter has no equality check, so assigning the same rotation still adds an
                 // undo command. The angle is normalised with a period of 360 before it is stored.
-                ExecutePropertyChangeCommand(nameof(Rotation), (object)value.NormalizeAngle(360.0));
+                ExecutePropertyChangeCommand(nameof(Rotation), value.NormalizeAngle(360.0));
                 OnPropertyChanged(nameof(Rotation));
             }
         }
@@ -123,7 +123,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (Model.MaintainAspectRatio == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(MaintainAspectRatio), (object)value);
+                ExecutePropertyChangeCommand(nameof(MaintainAspectRatio), value);
                 OnPropertyChanged(nameof(MaintainAspectRatio));
             }
         }
@@ -135,7 +135,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (Model.Bitmap == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(Bitmap), (object)value);
+                ExecutePropertyChangeCommand(nameof(Bitmap), value);
                 OnPropertyChanged(nameof(Bitmap));
             }
         }
@@ -147,7 +147,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (Model.InCreation == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(InCreation), (object)value);
+                ExecutePropertyChangeCommand(nameof(InCreation), value);
                 OnPropertyChanged(nameof(InCreation));
             }
         }
@@ -159,7 +159,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.ItemType == value)
                     return;
-                ExecutePropertyChangeCommand("ItemType", (object)value);
+                ExecutePropertyChangeCommand("ItemType", value);
                 OnPropertyChanged("ItemType");
             }
         }
@@ -173,7 +173,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
                 // command.
                 if (Model.Rect != value)
                 {
-                    ExecutePropertyChangeCommand(nameof(Rect), (object)value);
+                    ExecutePropertyChangeCommand(nameof(Rect), value);
                     OnPropertyChanged(nameof(Rect));
                 }
             }
@@ -186,7 +186,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Page == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(Page), (object)value);
+                ExecutePropertyChangeCommand(nameof(Page), value);
                 OnPropertyChanged(nameof(Page));
             }
         }
@@ -198,7 +198,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Selectable == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(Selectable), (object)value);
+                ExecutePropertyChangeCommand(nameof(Selectable), value);
                 OnPropertyChanged(nameof(Selectable));
             }
         }
@@ -210,7 +210,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.OriginatedFromTemplate == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(OriginatedFromTemplate), (object)value);
+                ExecutePropertyChangeCommand(nameof(OriginatedFromTemplate), value);
                 OnPropertyChanged(nameof(OriginatedFromTemplate));
             }
         }
@@ -222,7 +222,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Anchor == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(Anchor), (object)value);
+                ExecutePropertyChangeCommand(nameof(Anchor), value);
                 OnPropertyChanged(nameof(Anchor));
             }
         }
@@ -234,7 +234,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Id == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(Id), (object)value);
+                ExecutePropertyChangeCommand(nameof(Id), value);
                 OnPropertyChanged(nameof(Id));
             }
         }
@@ -246,7 +246,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
             {
                 if (this.Model.Document == value)
                     return;
-                ExecutePropertyChangeCommand(nameof(Document), (object)value);
+                ExecutePropertyChangeCommand(nameof(Document), value);
                 OnPropertyChanged(nameof(Document));
             }
         }

@@ -65,7 +65,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
 			}
 
 			var allIds = Model.BoardData?.LayerStack?.TransmissionLines?.Lines?.Select(line => line.Id).ToArray() ?? new int[0];
-			var current = Model.VisibleLines ?? (ICollection<int>)allIds;
+			var current = Model.VisibleLines ?? allIds;
 			var result = rowId == 0
 				? (visible ? allIds.ToList() : new List<int>())
 				: allIds.Where(id => id == rowId ? visible : current.Contains(id)).ToList();

@@ -18,7 +18,7 @@ public class BillOfMaterialsViewCreator : DrawingItemEditorBase
 
   public override DrawingDocumentItem CreateNewItem()
   {
-    return (DrawingDocumentItem) new Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView(EditingData.UI.Document);
+    return new Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board.BillOfMaterials.BillOfMaterialsView(EditingData.UI.Document);
   }
 
   public override void InitializeNewItem()

@@ -19,6 +19,6 @@ public class DrillTableBoardViewCreator : DrawingItemEditorBase
 
   public override DrawingDocumentItem CreateNewItem()
   {
-    return (DrawingDocumentItem) new DrillTableBoardView(EditingData.UI.Document);
+    return new DrillTableBoardView(EditingData.UI.Document);
   }
 }

@@ -24,7 +24,7 @@ internal class DrillViewViewCreator : DrawingItemEditorBase
 
   public override DrawingDocumentItem CreateNewItem()
   {
-    return (DrawingDocumentItem) new DrillViewView(this.EditingData.UI.Document);
+    return new DrillViewView(this.EditingData.UI.Document);
   }
 
   public override void InitializeNewItem()

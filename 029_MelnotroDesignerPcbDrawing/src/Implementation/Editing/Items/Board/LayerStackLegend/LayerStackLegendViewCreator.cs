@@ -23,6 +23,6 @@ internal class LayerStackLegendViewCreator : DrawingItemEditorBase
   public override DrawingDocumentItem CreateNewItem()
   {
     // The new view is tied to the current document.
-    return (DrawingDocumentItem) new LayerStackLegendView(EditingData.UI.Document);
+    return new LayerStackLegendView(EditingData.UI.Document);
   }
 }

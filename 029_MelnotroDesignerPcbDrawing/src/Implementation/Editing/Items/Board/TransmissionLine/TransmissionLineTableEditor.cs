@@ -29,7 +29,7 @@ public class TransmissionLineTableEditor : DrawingItemEditorBase
 
   public override DrawingDocumentItem CreateNewItem()
   {
-    return (DrawingDocumentItem) new TransmissionLineTable(EditingData.UI.Document)
+    return new TransmissionLineTable(EditingData.UI.Document)
     {
       // Every column is created, and their visibility is adjusted in InitializeNewItem.
       Columns = TransmissionLineColumn.CreateAllColumns(true)
@@ -45,9 +45,9 @@ public class TransmissionLineTableEditor : DrawingItemEditorBase
       return;
     // The Gap column is hidden only when every line has an exact zero gap. An empty line array
     // also counts, because All returns true for it.
-    if (((IEnumerable<TransmissionLineInfo>) lines).All<TransmissionLineInfo>((Func<TransmissionLineInfo, bool>) (x => x.Gap == 0.0)))
+    if (lines.All<TransmissionLineInfo>(x => x.Gap == 0.0))
     {
-      TransmissionLineColumn transmissionLineColumn = ((IEnumerable<TransmissionLineColumn>) table.Columns).FirstOrDefault<TransmissionLineColumn>((Func<TransmissionLineColumn, bool>) (x => x.Type == TransmissionLineColumnType.Gap));
+      TransmissionLineColumn transmissionLineColumn = table.Columns.FirstOrDefault<TransmissionLineColumn>(x => x.Type == TransmissionLineColumnType.Gap);
       if (transmissionLineColumn != null)
         transmissionLineColumn.Visible = false;
     }

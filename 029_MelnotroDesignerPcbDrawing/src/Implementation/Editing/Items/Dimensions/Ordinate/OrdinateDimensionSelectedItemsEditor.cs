@@ -232,12 +232,12 @@ internal class OrdinateDimensionSelectedItemsEditor : CustomEditingModeHandler
 
         // Materialised with ToArray so the anchor collection is enumerated once, before any
         // yields.
-        foreach (Vector p in OrdinateItem.DimensionAnchors.Select((Func<SnapAnchor, Point>)(a =>
+        foreach (Vector p in OrdinateItem.DimensionAnchors.Select(a =>
                      snapAnchorService
                          .GetAnchorPointsOnPage(a, pageRenderer)
-                         .First<Point>())).ToArray())
+                         .First<Point>()).ToArray())
         {
-            double d = ((Vector)p - p0) * line;
+            double d = (p - p0) * line;
             yield return d;
         }
     }

@@ -62,7 +62,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Harness.Geometry
                     {
                         var textChar = this.Text[index];
                         // Characters missing from the font add nothing to the bounds.
-                        if (typefaceGlyph.CharacterToGlyphMap.TryGetValue((int)textChar, out var glyph))
+                        if (typefaceGlyph.CharacterToGlyphMap.TryGetValue(textChar, out var glyph))
                         {
                             double characterHeight = (float)typefaceGlyph.AdvanceHeights[glyph] * this.Font.Size;
                             double characterWidth = (float)typefaceGlyph.AdvanceWidths[glyph] * this.Font.Size;

@@ -664,7 +664,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Properties.ViewMod
         {
             if (component != null)
             {
-                IElementItem designator = isDesignator ? (IElementItem)component[Implementation.Model.Graphics.Items.BoardComponentElementItem.DesignatorKey] : component;
+                IElementItem designator = isDesignator ? component[Implementation.Model.Graphics.Items.BoardComponentElementItem.DesignatorKey] : component;
                 if (!models.Contains(designator))
                 {
                     models.Add(designator);

@@ -183,7 +183,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
             public State(BillOfMaterialsView item)
             {
                 BaseInternalData = item.GetInternalData();
-                standard = new StandardBaseProperties.State((IStandardBaseProperties)item);
+                standard = new StandardBaseProperties.State(item);
 
                 Location = item.Location;
                 Size = item.Size;

@@ -38,28 +38,28 @@ public class NoteNumberingService : INoteNumberingService
 
         // Page order comes first, and the document's NotesOrder only ranks notes that share a
         // page.
-        outputList.Sort((NoteDocumentItem obj1, NoteDocumentItem obj2) =>
+        outputList.Sort((NoteDocumentItem first, NoteDocumentItem second) =>
         {
-            int obj1PageIndex = document.Pages.IndexOf(obj1.Page);
-            int obj2PageIndex = document.Pages.IndexOf(obj2.Page);
+            int firstPageIndex = document.Pages.IndexOf(first.Page);
+            int secondPageIndex = document.Pages.IndexOf(second.Page);
 
-            if (obj1PageIndex < obj2PageIndex)
+            if (firstPageIndex < secondPageIndex)
             {
                 return -1;
             }
-            if (obj1PageIndex > obj2PageIndex)
+            if (firstPageIndex > secondPageIndex)
             {
                 return 1;
             }
 
             if (document.DocumentOptions.NotesOrder == NotesOrder.OverThenDown)
             {
-                return CompareOverThenDown(obj1, obj2);
+                return CompareOverThenDown(first, second);
             }
 
             if (document.DocumentOptions.NotesOrder == NotesOrder.DownThenOver)
             {
-                return CompareDownThenOver(obj1, obj2);
+                return CompareDownThenOver(first, second);
             }
             // Any NotesOrder value other than the two handled ones makes sorting throw.
             throw new Exception("Unknown Notes Order");
@@ -67,51 +67,51 @@ public class NoteNumberingService : INoteNumberingService
         return outputList;
     }
 
-    private int CompareOverThenDown(NoteDocumentItem obj1, NoteDocumentItem obj2)
+    private int CompareOverThenDown(NoteDocumentItem first, NoteDocumentItem second)
     {
-        if (obj1.Location.X < obj2.Location.X)
+        if (first.Location.X < second.Location.X)
         {
             return -1;
         }
-        if (obj1.Location.X > obj2.Location.X)
+        if (first.Location.X > second.Location.X)
         {
             return 1;
         }
         // A larger Y comes first, so within a column notes run from the highest Y to the lowest.
-        if (obj1.Location.Y > obj2.Location.Y)
+        if (first.Location.Y > second.Location.Y)
         {
             return -1;
         }
-        if (obj1.Location.Y < obj2.Location.Y)
+        if (first.Location.Y < second.Location.Y)
         {
             return 1;
         }
 
         // If notes are on top of each other, we use the id to order them.
-        return obj1.Id < obj2.Id ? -1 : 1;
+        return first.Id < second.Id ? -1 : 1;
     }
 
-    private int CompareDownThenOver(NoteDocumentItem obj1, NoteDocumentItem obj2)
+    private int CompareDownThenOver(NoteDocumentItem first, NoteDocumentItem second)
     {
-        if (obj1.Location.Y > obj2.Location.Y)
+        if (first.Location.Y > second.Location.Y)
         {
             return -1;
         }
-        if (obj1.Location.Y < obj2.Location.Y)
+        if (first.Location.Y < second.Location.Y)
         {
             return 1;
         }
-        if (obj1.Location.X < obj2.Location.X)
+        if (first.Location.X < second.Location.X)
         {
             return -1;
         }
-        if (obj1.Location.X > obj2.Location.X)
+        if (first.Location.X > second.Location.X)
         {
             return 1;
         }
 
         // If notes are on top of each other, we use the id to order them.
-        return obj1.Id < obj2.Id ? -1 : 1;
+        return first.Id < second.Id ? -1 : 1;
     }
 
     private NoteCacheData GetNoteData(DrawingDocument document)

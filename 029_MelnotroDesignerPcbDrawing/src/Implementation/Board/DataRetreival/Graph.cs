@@ -425,25 +425,25 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Board.DataRetreival
             return adjList[v];
         }
 
-        public bool AddEdge(T obj1, T obj2)
+        public bool AddEdge(T vertex1, T vertex2)
         {
             // Both lists are checked so that each undirected edge is stored once in each
             // direction.
-            if (!adjList[obj1].Contains(obj2, comparer) && !adjList[obj2].Contains(obj1, comparer))
+            if (!adjList[vertex1].Contains(vertex2, comparer) && !adjList[vertex2].Contains(vertex1, comparer))
             {
-                adjList[obj1].Add(obj2);
-                adjList[obj2].Add(obj1);
+                adjList[vertex1].Add(vertex2);
+                adjList[vertex2].Add(vertex1);
                 return true;
             }
             return false;
         }
 
-        public bool DeleteEdge(T obj1, T obj2)
+        public bool DeleteEdge(T vertex1, T vertex2)
         {
-            if (adjList[obj1].Contains(obj2, comparer) && adjList[obj2].Contains(obj1, comparer))
+            if (adjList[vertex1].Contains(vertex2, comparer) && adjList[vertex2].Contains(vertex1, comparer))
             {
-                adjList[obj1].RemoveAll(x => comparer.Equals(x, obj2));
-                adjList[obj2].RemoveAll(x => comparer.Equals(x, obj1));
+                adjList[vertex1].RemoveAll(x => comparer.Equals(x, vertex2));
+                adjList[vertex2].RemoveAll(x => comparer.Equals(x, vertex1));
                 return true;
             }
             return false;

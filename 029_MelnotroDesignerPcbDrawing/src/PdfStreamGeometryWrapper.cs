@@ -68,31 +68,31 @@ namespace Melnotro.Designer.PcbDrawing
 
         public override void LineTo(Point point, bool isStroked, bool isSmoothJoin, double pointZ = 0)
         {
-            var point2 = measurementUnitsService.PointsToPdf(point);
-            Path.AddLine(lastPoint.ToXPoint(), point2.ToXPoint());
-            pathBounds.Union(point2);
-            lastPoint = point2;
+            var pdfPoint = measurementUnitsService.PointsToPdf(point);
+            Path.AddLine(lastPoint.ToXPoint(), pdfPoint.ToXPoint());
+            pathBounds.Union(pdfPoint);
+            lastPoint = pdfPoint;
         }
 
         public override void ArcTo(Point point, double radius, bool isLargeArc, SweepDirection sweepDirection, bool isSmoothJoin)
         {
-            var point2 = measurementUnitsService.PointsToPdf(point);
+            var pdfPoint = measurementUnitsService.PointsToPdf(point);
             // A negative radius is treated as its absolute value, so both signs give the same arc
             // size.
             var rd = measurementUnitsService.PointsToPdf(Math.Abs(radius));
 
             Path.AddArc(
                 point1: lastPoint.ToXPoint(),
-                point2: point2.ToXPoint(),
+                point2: pdfPoint.ToXPoint(),
                 size: new XSize(rd, rd),
                 rotationAngle: 0,
                 isLargeArg: isLargeArc,
                 sweepDirection: sweepDirection.ToXSweepDirection());
 
             // The arc stays within its radius of both ends.
-            pathBounds.Union(new Rect(point2.X - rd, point2.Y - rd, 2 * rd, 2 * rd));
+            pathBounds.Union(new Rect(pdfPoint.X - rd, pdfPoint.Y - rd, 2 * rd, 2 * rd));
             pathBounds.Union(new Rect(lastPoint.X - rd, lastPoint.Y - rd, 2 * rd, 2 * rd));
-            lastPoint = point2;
+            lastPoint = pdfPoint;
         }
 
         public override void AddEllipse(Point center, Size radius, bool isFilled)

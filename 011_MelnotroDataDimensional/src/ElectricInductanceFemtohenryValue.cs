@@ -813,10 +813,10 @@ public struct ElectricInductanceFemtohenryValue : IDimValue, IComparable, IForma
             // Parsing is by dimension rather than unit, so a stored value in any inductance unit
             // is accepted; text of another dimension, or text that does not parse, fails here and
             // the value is not set.
-            var value2 = DimValue.Parse(value, Dimension.ElectricInductance, CultureInfo.InvariantCulture, null);
+            var dimValue = DimValue.Parse(value, Dimension.ElectricInductance, CultureInfo.InvariantCulture, null);
             // The value is always normalised to femtohenry on read, so "2 pH" stored elsewhere
             // becomes Value 2000 here, because 1 pH is 1000 fH.
-            this.Value = value2.ConvertTo((DimUnitId)ElectricInductanceUnit.Femtohenry).Value;
+            this.Value = dimValue.ConvertTo((DimUnitId)ElectricInductanceUnit.Femtohenry).Value;
         }
     }
     #endregion

@@ -820,10 +820,10 @@ public struct ElectricInductancePicohenryValue : IDimValue, IComparable, IFormat
             // Parsing is by dimension, not by unit, so a stored value in any inductance unit is
             // accepted; a string of another dimension, or one that does not parse, fails here and
             // the member is not set.
-            var value2 = DimValue.Parse(value, Dimension.ElectricInductance, CultureInfo.InvariantCulture, null);
+            var dimValue = DimValue.Parse(value, Dimension.ElectricInductance, CultureInfo.InvariantCulture, null);
             // The value is always normalised to picohenry on read, so "2 nH" stored elsewhere
             // becomes Value 2000 here, because 1 nH is 1000 pH.
-            this.Value = value2.ConvertTo((DimUnitId)ElectricInductanceUnit.Picohenry).Value;
+            this.Value = dimValue.ConvertTo((DimUnitId)ElectricInductanceUnit.Picohenry).Value;
         }
     }
     #endregion

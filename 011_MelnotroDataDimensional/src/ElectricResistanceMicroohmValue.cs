@@ -187,10 +187,10 @@ namespace Melnotro.Data.Dimensional
         {
             // Microohm is the unit id handed to the parser. On success, the cast below rechecks
             // the dimension and converts to microohms.
-            var result = DimValue.TryParse(s, ElectricResistanceMicroohmUnit.Instance.Id, out var result2);
+            var result = DimValue.TryParse(s, ElectricResistanceMicroohmUnit.Instance.Id, out var dimValue);
 
             if (result)
-                dv = (ElectricResistanceMicroohmValue) result2;
+                dv = (ElectricResistanceMicroohmValue) dimValue;
             else
                 dv = default(ElectricResistanceMicroohmValue);
 
@@ -200,10 +200,10 @@ namespace Melnotro.Data.Dimensional
         /// <inheritdoc cref="DimValue.TryParse(string, IFormatProvider, IDimPreferences, DimUnitId, out DimValue)" />
         public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out ElectricResistanceMicroohmValue dv)
         {
-            var result = DimValue.TryParse(s, provider, preferences, ElectricResistanceMicroohmUnit.Instance.Id, out var result2);
+            var result = DimValue.TryParse(s, provider, preferences, ElectricResistanceMicroohmUnit.Instance.Id, out var dimValue);
 
             if (result)
-                dv = (ElectricResistanceMicroohmValue) result2;
+                dv = (ElectricResistanceMicroohmValue) dimValue;
             else
                 dv = default(ElectricResistanceMicroohmValue);
 

@@ -187,10 +187,10 @@ namespace Melnotro.Data.Dimensional
         {
             // Milliohm is the unit id handed to the parser. On success, the cast below rechecks
             // the dimension and converts to milliohms.
-            var result = DimValue.TryParse(s, ElectricResistanceMilliohmUnit.Instance.Id, out var result2);
+            var result = DimValue.TryParse(s, ElectricResistanceMilliohmUnit.Instance.Id, out var dimValue);
 
             if (result)
-                dv = (ElectricResistanceMilliohmValue) result2;
+                dv = (ElectricResistanceMilliohmValue) dimValue;
             else
                 dv = default(ElectricResistanceMilliohmValue);
 
@@ -200,10 +200,10 @@ namespace Melnotro.Data.Dimensional
         /// <inheritdoc cref="DimValue.TryParse(string, IFormatProvider, IDimPreferences, DimUnitId, out DimValue)" />
         public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out ElectricResistanceMilliohmValue dv)
         {
-            var result = DimValue.TryParse(s, provider, preferences, ElectricResistanceMilliohmUnit.Instance.Id, out var result2);
+            var result = DimValue.TryParse(s, provider, preferences, ElectricResistanceMilliohmUnit.Instance.Id, out var dimValue);
 
             if (result)
-                dv = (ElectricResistanceMilliohmValue) result2;
+                dv = (ElectricResistanceMilliohmValue) dimValue;
             else
                 dv = default(ElectricResistanceMilliohmValue);
 

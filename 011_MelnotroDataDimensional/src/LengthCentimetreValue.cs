@@ -760,9 +760,9 @@ namespace Melnotro.Data.Dimensional
 			set {
 				// Parsing uses the invariant culture so a decimal separator written on one machine
 				// reads the same on another; any length unit is accepted.
-				var value0 = DimValue.Parse(value, Dimension.Length, CultureInfo.InvariantCulture, null);
+				var dimValue = DimValue.Parse(value, Dimension.Length, CultureInfo.InvariantCulture, null);
 				// The text is rescaled to centimetres: "2 m" sets Value to 200.
-				Value = value0.ConvertTo((DimUnitId)LengthUnit.Centimetre).Value;
+				Value = dimValue.ConvertTo((DimUnitId)LengthUnit.Centimetre).Value;
 			}
 		}
 	}

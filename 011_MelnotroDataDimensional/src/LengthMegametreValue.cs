@@ -758,9 +758,9 @@ namespace Melnotro.Data.Dimensional
 			set {
 				// Parsing uses the invariant culture so a decimal separator written on one machine
 				// reads the same on another; any length unit is accepted.
-				var value0 = DimValue.Parse(value, Dimension.Length, CultureInfo.InvariantCulture, null);
+				var dimValue = DimValue.Parse(value, Dimension.Length, CultureInfo.InvariantCulture, null);
 				// The text is rescaled to megametres: "3000 km" sets Value to 3.
-				Value = value0.ConvertTo((DimUnitId)LengthUnit.Megametre).Value;
+				Value = dimValue.ConvertTo((DimUnitId)LengthUnit.Megametre).Value;
 			}
 		}
 	}

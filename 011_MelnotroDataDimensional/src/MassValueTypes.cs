@@ -163,10 +163,10 @@ public struct MassMicrogramValue : IDimValue, IComparable, IFormattable, IConver
     public static bool TryParse(string /*? extnull */ s, out MassMicrogramValue dv)
     {
         // Micrograms are passed to DimValue as the unit id for this parse.
-        var flag = DimValue.TryParse(s, MassMicrogramUnit.Instance.Id, out var dv2);
-        if (flag) {
+        var parsed = DimValue.TryParse(s, MassMicrogramUnit.Instance.Id, out var dv2);
+        if (parsed) {
             dv = (MassMicrogramValue) dv2;
-            return flag;
+            return parsed;
         }
         dv = default;
         return false;
@@ -175,10 +175,10 @@ public struct MassMicrogramValue : IDimValue, IComparable, IFormattable, IConver
     public static bool TryParse(string /*? extnull */ s, IFormatProvider provider,
         IDimPreferences preferences, out MassMicrogramValue dv) 
     {
-        var flag = DimValue.TryParse(s, provider, preferences, MassMicrogramUnit.Instance.Id, out var dv2);
-        if (flag) {
+        var parsed = DimValue.TryParse(s, provider, preferences, MassMicrogramUnit.Instance.Id, out var dv2);
+        if (parsed) {
             dv = (MassMicrogramValue) dv2;
-            return flag;
+            return parsed;
         }
         dv = default;
         return false;
@@ -596,10 +596,10 @@ public struct MassNanogramValue : IDimValue, IComparable, IFormattable, IConvert
     /// </summary>
     public static bool TryParse(string /*? extnull */ s, out MassNanogramValue dv)
     {
-        var flag = DimValue.TryParse(s, MassNanogramUnit.Instance.Id, out var dv2);
-        if (flag) {
+        var parsed = DimValue.TryParse(s, MassNanogramUnit.Instance.Id, out var dv2);
+        if (parsed) {
             dv = (MassNanogramValue) dv2;
-            return flag;
+            return parsed;
         }
         dv = default;
         return false;
@@ -608,10 +608,10 @@ public struct MassNanogramValue : IDimValue, IComparable, IFormattable, IConvert
     public static bool TryParse(string /*? extnull */ s, IFormatProvider provider,
         IDimPreferences preferences, out MassNanogramValue dv) 
     {
-        var flag = DimValue.TryParse(s, provider, preferences, MassNanogramUnit.Instance.Id, out var dv2);
-        if (flag) {
+        var parsed = DimValue.TryParse(s, provider, preferences, MassNanogramUnit.Instance.Id, out var dv2);
+        if (parsed) {
             dv = (MassNanogramValue) dv2;
-            return flag;
+            return parsed;
         }
         dv = default;
         return false;

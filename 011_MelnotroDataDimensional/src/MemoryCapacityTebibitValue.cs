@@ -36,8 +36,8 @@ namespace Melnotro.Data.Dimensional
 				// Parsing accepts any memory capacity unit in the stored text, not only Tebibit,
 				// and the result is converted to Tebibit before it is kept; text of another
 				// dimension or a malformed string makes deserialization fail.
-				DimValue value2 = DimValue.Parse(value, Dimension.MemoryCapacity, CultureInfo.InvariantCulture);
-				Value = value2.ConvertTo((DimUnitId)MemoryCapacityUnit.Tebibit).Value;
+				DimValue dimValue = DimValue.Parse(value, Dimension.MemoryCapacity, CultureInfo.InvariantCulture);
+				Value = dimValue.ConvertTo((DimUnitId)MemoryCapacityUnit.Tebibit).Value;
 			}
 		}
 

@@ -309,16 +309,16 @@ namespace Melnotro.Data.Dimensional
             /// </para>
             public static bool TryParse(string s, out ElectricCurrentTeraampereValue dv)
             {
-                DimValue temp_embeddedvar_0;
+                DimValue dimValue;
                 // The teraampere unit id is passed as the parse context. The parsed DimValue is
                 // then cast, so any electric current unit in the text is rescaled to teraampere.
-                var result = DimValue.TryParse(s, ElectricCurrentTeraampereUnit.Instance.Id, out temp_embeddedvar_0);
+                var result = DimValue.TryParse(s, ElectricCurrentTeraampereUnit.Instance.Id, out dimValue);
                 if (result)
                 {
                     // The explicit cast can throw InvalidCastException if the parsed value has
                     // another dimension. That exception is not caught, so this TryParse does not
                     // always return false on bad input.
-                    dv = ((ElectricCurrentTeraampereValue)(temp_embeddedvar_0));
+                    dv = ((ElectricCurrentTeraampereValue)(dimValue));
                     return result;
                 }
                 // On failure dv is the default struct, whose Value is 0, which matches Zero.
@@ -350,11 +350,11 @@ namespace Melnotro.Data.Dimensional
             /// </exception>
             public static bool TryParse(string s, System.IFormatProvider provider, IDimPreferences preferences, out ElectricCurrentTeraampereValue dv)
             {
-                DimValue temp_embeddedvar_0;
-                var result = DimValue.TryParse(s, provider, preferences, ElectricCurrentTeraampereUnit.Instance.Id, out temp_embeddedvar_0);
+                DimValue dimValue;
+                var result = DimValue.TryParse(s, provider, preferences, ElectricCurrentTeraampereUnit.Instance.Id, out dimValue);
                 if (result)
                 {
-                    dv = ((ElectricCurrentTeraampereValue)(temp_embeddedvar_0));
+                    dv = ((ElectricCurrentTeraampereValue)(dimValue));
                     return result;
                 }
                 // On failure dv is the default struct, whose Value is 0, which matches Zero.
@@ -1132,16 +1132,16 @@ namespace Melnotro.Data.Dimensional
             /// </para>
             public static bool TryParse(string s, out ElectricCurrentMilliampereValue dv)
             {
-                DimValue temp_embeddedvar_0;
+                DimValue dimValue;
                 // The milliampere unit id is passed as the parse context. The parsed DimValue is
                 // then cast, so any electric current unit in the text is rescaled to milliampere.
-                var result = DimValue.TryParse(s, ElectricCurrentMilliampereUnit.Instance.Id, out temp_embeddedvar_0);
+                var result = DimValue.TryParse(s, ElectricCurrentMilliampereUnit.Instance.Id, out dimValue);
                 if (result)
                 {
                     // The explicit cast can throw InvalidCastException if the parsed value has
                     // another dimension. That exception is not caught, so this TryParse does not
                     // always return false on bad input.
-                    dv = ((ElectricCurrentMilliampereValue)(temp_embeddedvar_0));
+                    dv = ((ElectricCurrentMilliampereValue)(dimValue));
                     return result;
                 }
                 // On failure dv is the default struct, whose Value is 0, which matches Zero.
@@ -1173,11 +1173,11 @@ namespace Melnotro.Data.Dimensional
             /// </exception>
             public static bool TryParse(string s, System.IFormatProvider provider, IDimPreferences preferences, out ElectricCurrentMilliampereValue dv)
             {
-                DimValue temp_embeddedvar_0;
-                var result = DimValue.TryParse(s, provider, preferences, ElectricCurrentMilliampereUnit.Instance.Id, out temp_embeddedvar_0);
+                DimValue dimValue;
+                var result = DimValue.TryParse(s, provider, preferences, ElectricCurrentMilliampereUnit.Instance.Id, out dimValue);
                 if (result)
                 {
-                    dv = ((ElectricCurrentMilliampereValue)(temp_embeddedvar_0));
+                    dv = ((ElectricCurrentMilliampereValue)(dimValue));
                     return result;
                 }
                 // On failure dv is the default struct, whose Value is 0, which matches Zero.

@@ -226,19 +226,18 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public static bool TryParse(string s, out ElectricCapacitancePerUnitLengthValue dv)
 		{
-			DimValue ret1;
+			DimValue parsed;
 			// Parsed against the dimension, so the text must identify its unit; the parsed unit is
 			// kept without conversion.
-			var res = DimValue.TryParse(s, Dimension.ElectricCapacitancePerUnitLength, out ret1);
+			var res = DimValue.TryParse(s, Dimension.ElectricCapacitancePerUnitLength, out parsed);
 			if (res)
 			{
-				dv = (ElectricCapacitancePerUnitLengthValue)ret1;
+				dv = (ElectricCapacitancePerUnitLengthValue)parsed;
 				return res;
 			}
 			// On failure dv is the default struct with Value 0 and the enum's default unit, so
 			// check the return value before using dv.
-			var dv1 = new ElectricCapacitancePerUnitLengthValue();
-			dv = dv1;
+			dv = new ElectricCapacitancePerUnitLengthValue();
 			return res;
 		}
 
@@ -248,16 +247,15 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public static bool TryParse(string s, ElectricCapacitancePerUnitLengthUnit unit, out ElectricCapacitancePerUnitLengthValue dv)
 		{
-			DimValue ret1;
+			DimValue parsed;
 			// The given unit is used when the text has no unit.
-			var res = DimValue.TryParse(s, unit, out ret1);
+			var res = DimValue.TryParse(s, unit, out parsed);
 			if (res)
 			{
-				dv = (ElectricCapacitancePerUnitLengthValue)ret1;
+				dv = (ElectricCapacitancePerUnitLengthValue)parsed;
 				return res;
 			}
-			var dv1 = new ElectricCapacitancePerUnitLengthValue();
-			dv = dv1;
+			dv = new ElectricCapacitancePerUnitLengthValue();
 			return res;
 		}
 		/// <summary>
@@ -277,17 +275,16 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out ElectricCapacitancePerUnitLengthValue dv)
 		{
-			DimValue ret1;
+			DimValue parsed;
 			// Like the short overload, but the number and unit text are read through provider and
 			// preferences.
-			var res = DimValue.TryParse(s, provider, preferences, Dimension.ElectricCapacitancePerUnitLength, out ret1);
+			var res = DimValue.TryParse(s, provider, preferences, Dimension.ElectricCapacitancePerUnitLength, out parsed);
 			if (res)
 			{
-				dv = (ElectricCapacitancePerUnitLengthValue)ret1;
+				dv = (ElectricCapacitancePerUnitLengthValue)parsed;
 				return res;
 			}
-			var dv1 = new ElectricCapacitancePerUnitLengthValue();
-			dv = dv1;
+			dv = new ElectricCapacitancePerUnitLengthValue();
 			return res;
 		}
 
@@ -296,16 +293,15 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, ElectricCapacitancePerUnitLengthUnit unit, out ElectricCapacitancePerUnitLengthValue dv)
 		{
-			DimValue ret1;
+			DimValue parsed;
 			// Combines the default unit with provider and preferences.
-			var res = DimValue.TryParse(s, provider, preferences, unit, out ret1);
+			var res = DimValue.TryParse(s, provider, preferences, unit, out parsed);
 			if (res)
 			{
-				dv = (ElectricCapacitancePerUnitLengthValue)ret1;
+				dv = (ElectricCapacitancePerUnitLengthValue)parsed;
 				return res;
 			}
-			var dv1 = new ElectricCapacitancePerUnitLengthValue();
-			dv = dv1;
+			dv = new ElectricCapacitancePerUnitLengthValue();
 			return res;
 		}
 		/// <summary>
@@ -315,9 +311,8 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Parsed against the dimension, so the unit must come from the text; it throws when
 			// parsing fails.
-			DimValue ret1 = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength);
-			var ret_dv = (ElectricCapacitancePerUnitLengthValue)ret1;
-			return ret_dv;
+			DimValue parsed = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength);
+			return (ElectricCapacitancePerUnitLengthValue)parsed;
 		}
 
 		/// <summary>
@@ -327,9 +322,8 @@ namespace Melnotro.Data.Dimensional
 		public static ElectricCapacitancePerUnitLengthValue Parse(string s, ElectricCapacitancePerUnitLengthUnit unit)
 		{
 			// The given unit is applied to the number in the text.
-			DimValue ret1 = DimValue.Parse(s, unit);
-			var ret_dv = (ElectricCapacitancePerUnitLengthValue)ret1;
-			return ret_dv;
+			DimValue parsed = DimValue.Parse(s, unit);
+			return (ElectricCapacitancePerUnitLengthValue)parsed;
 		}
 		/// <summary>
 		/// Converts the string representation of a value in SI units into its ElectricCapacitancePerUnitLengthValue equivalent. 
@@ -348,9 +342,8 @@ namespace Melnotro.Data.Dimensional
 		public static ElectricCapacitancePerUnitLengthValue Parse(string s, IFormatProvider provider, IDimPreferences preferences = null)
 		{
 			// The parsed unit is kept as is, with no conversion to F/m.
-			DimValue ret1 = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
-			var ret_dv = (ElectricCapacitancePerUnitLengthValue)ret1;
-			return ret_dv;
+			DimValue parsed = DimValue.Parse(s, Dimension.ElectricCapacitancePerUnitLength, provider, preferences);
+			return (ElectricCapacitancePerUnitLengthValue)parsed;
 		}
 
 		/// <summary>
@@ -360,9 +353,8 @@ namespace Melnotro.Data.Dimensional
 		public static ElectricCapacitancePerUnitLengthValue Parse(string s, ElectricCapacitancePerUnitLengthUnit unit, IFormatProvider provider, IDimPreferences preferences = null)
 		{
 			// Applies the given unit using the provider's number format.
-			DimValue ret1 = DimValue.Parse(s, unit, provider, preferences);
-			var ret_dv = (ElectricCapacitancePerUnitLengthValue)ret1;
-			return ret_dv;
+			DimValue parsed = DimValue.Parse(s, unit, provider, preferences);
+			return (ElectricCapacitancePerUnitLengthValue)parsed;
 		}
 		#endregion TryParse and Parse
 		#region ElectricCapacitancePerUnitLengthValue() Constructors

@@ -271,20 +271,19 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public static bool TryParse(string s, out ElectricResistancePerUnitLengthTeraohmPerInchValue dv)
 		{
-			DimValue ret1;
+			DimValue parsed;
 			// The unit id is passed in, so text without a unit is read as teraohm per inch.
-			var res = DimValue.TryParse(s, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id, out ret1);
+			var res = DimValue.TryParse(s, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id, out parsed);
 			if (res)
 			{
 				// On success the explicit cast checks the dimension and converts the parsed value
 				// into teraohm per inch.
-				dv = (ElectricResistancePerUnitLengthTeraohmPerInchValue)ret1;
+				dv = (ElectricResistancePerUnitLengthTeraohmPerInchValue)parsed;
 				return res;
 			}
 			// On failure dv is the default struct, whose Value is 0, so check the return value
 			// before using dv.
-			var dv1 = new ElectricResistancePerUnitLengthTeraohmPerInchValue();
-			dv = dv1;
+			dv = new ElectricResistancePerUnitLengthTeraohmPerInchValue();
 			return res;
 		}
 
@@ -305,17 +304,16 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		public static bool TryParse(string s, IFormatProvider provider, IDimPreferences preferences, out ElectricResistancePerUnitLengthTeraohmPerInchValue dv)
 		{
-			DimValue ret1;
+			DimValue parsed;
 			// Same as the short overload, with the number and unit text read through provider and
 			// preferences.
-			var res = DimValue.TryParse(s, provider, preferences, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id, out ret1);
+			var res = DimValue.TryParse(s, provider, preferences, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id, out parsed);
 			if (res)
 			{
-				dv = (ElectricResistancePerUnitLengthTeraohmPerInchValue)ret1;
+				dv = (ElectricResistancePerUnitLengthTeraohmPerInchValue)parsed;
 				return res;
 			}
-			var dv1 = new ElectricResistancePerUnitLengthTeraohmPerInchValue();
-			dv = dv1;
+			dv = new ElectricResistancePerUnitLengthTeraohmPerInchValue();
 			return res;
 		}
 
@@ -326,9 +324,8 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Text without a unit is read as teraohm per inch; the cast then converts and checks
 			// the dimension, throwing InvalidCastException for another dimension.
-			DimValue ret1 = DimValue.Parse(s, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id);
-			var ret_dv = (ElectricResistancePerUnitLengthTeraohmPerInchValue)ret1;
-			return ret_dv;
+			DimValue parsed = DimValue.Parse(s, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id);
+			return (ElectricResistancePerUnitLengthTeraohmPerInchValue)parsed;
 		}
 
 		/// <summary>
@@ -349,9 +346,8 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Text without a unit is read as teraohm per inch; the parsed value is converted to
 			// that unit before it is stored.
-			DimValue ret1 = DimValue.Parse(s, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id, provider, preferences);
-			var ret_dv = (ElectricResistancePerUnitLengthTeraohmPerInchValue)ret1;
-			return ret_dv;
+			DimValue parsed = DimValue.Parse(s, ElectricResistancePerUnitLengthTeraohmPerInchUnit.Instance.Id, provider, preferences);
+			return (ElectricResistancePerUnitLengthTeraohmPerInchValue)parsed;
 		}
 		#endregion TryParse and Parse
 		#region ElectricResistancePerUnitLengthTeraohmPerInchValue() Constructors

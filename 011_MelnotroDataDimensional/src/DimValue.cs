@@ -274,8 +274,7 @@ namespace Melnotro.Data.Dimensional
             IDimUnit resultUnit = DimUnitRepository.FindStandardUnit(normalizedNumeratorUnits, normalizedDenominatorUnits);
             if (resultUnit == null) throw new InvalidCastException(string.Format(Resources.CantConvertToKnownUnit, $"{left.DimUnit}*{right.DimUnit}"));
 
-            DimValue result = new DimValue(leftSdv.Value * rightSdv.Value, resultUnit.Id);
-            return result;
+            return new DimValue(leftSdv.Value * rightSdv.Value, resultUnit.Id);
         }
 
         /// <summary>
@@ -354,8 +353,7 @@ namespace Melnotro.Data.Dimensional
             IDimUnit resultUnit = DimUnitRepository.FindStandardUnit(normalizedNumeratorUnits, normalizedDenominatorUnits);
             if (resultUnit == null) throw new InvalidCastException(string.Format(Resources.CantConvertToKnownUnit, $"{left.DimUnit}/{right.DimUnit}"));
 
-            DimValue result = new DimValue(leftSdv.Value / rightSdv.Value, resultUnit.Id);
-            return result;
+            return new DimValue(leftSdv.Value / rightSdv.Value, resultUnit.Id);
         }
         #endregion
 
@@ -1239,9 +1237,7 @@ namespace Melnotro.Data.Dimensional
 
             // Only entries registered for this same pattern count, so one designator can map to
             // different units under different notations.
-            List<IDimUnit> result = unitInfos.Where(x => x.Pattern.Name == parts.Pattern.Name).Select(x => x.DimUnit).Distinct().ToList();
-
-            return result;
+            return unitInfos.Where(x => x.Pattern.Name == parts.Pattern.Name).Select(x => x.DimUnit).Distinct().ToList();
         }
 
         /// <summary>

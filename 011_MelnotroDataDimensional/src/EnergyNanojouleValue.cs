@@ -329,7 +329,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((DimValue) this).Equals((object) obj);
+            return ((DimValue) this).Equals(obj);
         }
 
         public override int GetHashCode()

@@ -304,8 +304,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public SquareValue ConvertTo(SquareUnit unit)
         {
-            var res = (SquareValue)DimUnitConverter.Convert(this, (DimUnitId)unit);
-            return res;
+            return (SquareValue)DimUnitConverter.Convert(this, (DimUnitId)unit);
         }
 
         /// <see cref="IDimValue.CanConvertTo"/>

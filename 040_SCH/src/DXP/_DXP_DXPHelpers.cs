@@ -150,8 +150,8 @@ public static class UIntPtrHelper
   public static nuint FromObject(object value)
   {
     if (System.UIntPtr.Size == 4)
-      return value is int num1 && num1 < 0 ? (uint)num1 : System.Convert.ToUInt32(value);
-    return value is int num && num < 0 ? (nuint)(long)num : (nuint)System.Convert.ToUInt64(value);
+      return value is int intOn32Bit && intOn32Bit < 0 ? (uint)intOn32Bit : System.Convert.ToUInt32(value);
+    return value is int intOn64Bit && intOn64Bit < 0 ? (nuint)(long)intOn64Bit : (nuint)System.Convert.ToUInt64(value);
   }
 
   public static object ToObject(nuint value)

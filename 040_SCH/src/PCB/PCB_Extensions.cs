@@ -21,17 +21,17 @@ public static class UIntPtrHelper
 	{
 		if (UIntPtr.Size == 4)
 		{
-			if (value is int num && num < 0)
+			if (value is int intOn32Bit && intOn32Bit < 0)
 			{
-				return (UIntPtr)(uint)num;
+				return (UIntPtr)(uint)intOn32Bit;
 			}
 			return (UIntPtr)Convert.ToUInt32(value);
 		}
 		// In a 64-bit process a negative int is widened with its sign first, so -1 becomes
 		// 0xFFFFFFFFFFFFFFFF instead of 0x00000000FFFFFFFF.
-		if (value is int num2 && num2 < 0)
+		if (value is int intOn64Bit && intOn64Bit < 0)
 		{
-			return (UIntPtr)(long)num2;
+			return (UIntPtr)(long)intOn64Bit;
 		}
 		// Other values still pass through Convert, so negative longs, non-numeric values or null
 		// will throw or give zero according to Convert's rules.

@@ -12,21 +12,18 @@ namespace PCB
         /// </summary>
         static public PCB.IPCB_Text Text(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Text result = pcb_angulardimensionIntf.Internal_Text() as IPCB_Text;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Text() as IPCB_Text;
         }
         /// <summary>
         /// Arc1 and Arc2 are separate primitives returned by separate calls.
         /// </summary>
         static public PCB.IPCB_Arc Arc1(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Arc result = pcb_angulardimensionIntf.Internal_Arc1() as IPCB_Arc;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Arc1() as IPCB_Arc;
         }
         static public PCB.IPCB_Arc Arc2(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Arc result = pcb_angulardimensionIntf.Internal_Arc2() as IPCB_Arc;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Arc2() as IPCB_Arc;
         }
         /// <summary>
         /// Each arrow is made of two tracks. Arrow1_Track1 and Arrow1_Track2 together give the
@@ -34,26 +31,22 @@ namespace PCB
         /// </summary>
         static public PCB.IPCB_Track Arrow1_Track1(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Track result = pcb_angulardimensionIntf.Internal_Arrow1_Track1() as IPCB_Track;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Arrow1_Track1() as IPCB_Track;
         }
         static public PCB.IPCB_Track Arrow1_Track2(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Track result = pcb_angulardimensionIntf.Internal_Arrow1_Track2() as IPCB_Track;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Arrow1_Track2() as IPCB_Track;
         }
         /// <summary>
         /// The second arrow's two tracks, following the same pattern as the first arrow.
         /// </summary>
         static public PCB.IPCB_Track Arrow2_Track1(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Track result = pcb_angulardimensionIntf.Internal_Arrow2_Track1() as IPCB_Track;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Arrow2_Track1() as IPCB_Track;
         }
         static public PCB.IPCB_Track Arrow2_Track2(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Track result = pcb_angulardimensionIntf.Internal_Arrow2_Track2() as IPCB_Track;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Arrow2_Track2() as IPCB_Track;
         }
         /// <summary>
         /// Extension1_Track and Extension2_Track each return a single track and follow the same
@@ -61,13 +54,11 @@ namespace PCB
         /// </summary>
         static public PCB.IPCB_Track Extension1_Track(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Track result = pcb_angulardimensionIntf.Internal_Extension1_Track() as IPCB_Track;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Extension1_Track() as IPCB_Track;
         }
         static public PCB.IPCB_Track Extension2_Track(this IPCB_AngularDimension pcb_angulardimensionIntf)
         {
-            IPCB_Track result = pcb_angulardimensionIntf.Internal_Extension2_Track() as IPCB_Track;
-	        return result;
+            return pcb_angulardimensionIntf.Internal_Extension2_Track() as IPCB_Track;
         }
     }
 }

@@ -9,8 +9,7 @@ namespace PCB
         static public TBoardSide GetBodyProjection(this IPCB_ComponentBody pcb_componentbodyIntf)
         {
             // TBoardSide is cast from int without validation.
-            TBoardSide result = (TBoardSide)pcb_componentbodyIntf.Internal_GetBodyProjection();
-	        return result;
+            return (TBoardSide)pcb_componentbodyIntf.Internal_GetBodyProjection();
         }
         static public void SetBodyProjection(this IPCB_ComponentBody pcb_componentbodyIntf, TBoardSide argValue)
         {
@@ -25,13 +24,11 @@ namespace PCB
         {
             // The "as" cast yields null for an object that is not an ICoordPoint. That null is
             // then passed to the CoordPoint constructor.
-            CoordPoint result = new CoordPoint(pcb_componentbodyIntf.Internal_GetTextureCenter() as ICoordPoint);
-	        return result;
+            return new CoordPoint(pcb_componentbodyIntf.Internal_GetTextureCenter() as ICoordPoint);
         }
         static public PCB.CoordPoint GetTextureSize(this IPCB_ComponentBody pcb_componentbodyIntf)
         {
-            CoordPoint result = new CoordPoint(pcb_componentbodyIntf.Internal_GetTextureSize() as ICoordPoint);
-	        return result;
+            return new CoordPoint(pcb_componentbodyIntf.Internal_GetTextureSize() as ICoordPoint);
         }
         static public void SetTextureCenter(this IPCB_ComponentBody pcb_componentbodyIntf, PCB.CoordPoint argValue)
         {
@@ -48,13 +45,11 @@ namespace PCB
         /// </summary>
         static public PCB.IPCB_Model ModelFactory_FromFilename(this IPCB_ComponentBody pcb_componentbodyIntf, string argFileName, bool argWatchDirectory)
         {
-            IPCB_Model result = pcb_componentbodyIntf.Internal_ModelFactory_FromFilename(argFileName, argWatchDirectory) as IPCB_Model;
-	        return result;
+            return pcb_componentbodyIntf.Internal_ModelFactory_FromFilename(argFileName, argWatchDirectory) as IPCB_Model;
         }
         static public PCB.IPCB_Model GetModel(this IPCB_ComponentBody pcb_componentbodyIntf)
         {
-            IPCB_Model result = pcb_componentbodyIntf.Internal_GetModel() as IPCB_Model;
-	        return result;
+            return pcb_componentbodyIntf.Internal_GetModel() as IPCB_Model;
         }
         static public void SetModel(this IPCB_ComponentBody pcb_componentbodyIntf, PCB.IPCB_Model argValue)
         {
@@ -66,8 +61,7 @@ namespace PCB
         /// </summary>
         static public PCB.CoordPoint3D GetState_SnapPoint(this IPCB_ComponentBody pcb_componentbodyIntf, int argIndex)
         {
-            CoordPoint3D result = new CoordPoint3D(pcb_componentbodyIntf.Internal_GetState_SnapPoint(argIndex) as ICoordPoint3D);
-	        return result;
+            return new CoordPoint3D(pcb_componentbodyIntf.Internal_GetState_SnapPoint(argIndex) as ICoordPoint3D);
         }
         static public void SetState_SnapPoint(this IPCB_ComponentBody pcb_componentbodyIntf, int argIndex, PCB.CoordPoint3D argPoint)
         {
@@ -79,13 +73,11 @@ namespace PCB
         /// </summary>
         static public PCB.IPCB_Model ModelFactory_CreateCylinder(this IPCB_ComponentBody pcb_componentbodyIntf, int argRadius, int argHeight, uint argColor)
         {
-            IPCB_Model result = pcb_componentbodyIntf.Internal_ModelFactory_CreateCylinder(argRadius, argHeight, argColor) as IPCB_Model;
-	        return result;
+            return pcb_componentbodyIntf.Internal_ModelFactory_CreateCylinder(argRadius, argHeight, argColor) as IPCB_Model;
         }
         static public PCB.IPCB_Model ModelFactory_CreateSphere(this IPCB_ComponentBody pcb_componentbodyIntf, int argRadius, uint argColor)
         {
-            IPCB_Model result = pcb_componentbodyIntf.Internal_ModelFactory_CreateSphere(argRadius, argColor) as IPCB_Model;
-	        return result;
+            return pcb_componentbodyIntf.Internal_ModelFactory_CreateSphere(argRadius, argColor) as IPCB_Model;
         }
         /// <summary>
         /// The extrusion is bounded by argMinZ and argMaxZ. Nothing here checks that argMinZ is at
@@ -93,8 +85,7 @@ namespace PCB
         /// </summary>
         static public PCB.IPCB_Model ModelFactory_CreateExtruded(this IPCB_ComponentBody pcb_componentbodyIntf, int argMinZ, int argMaxZ, uint argColor)
         {
-            IPCB_Model result = pcb_componentbodyIntf.Internal_ModelFactory_CreateExtruded(argMinZ, argMaxZ, argColor) as IPCB_Model;
-	        return result;
+            return pcb_componentbodyIntf.Internal_ModelFactory_CreateExtruded(argMinZ, argMaxZ, argColor) as IPCB_Model;
         }
         /// <summary>
         /// This reports success as a bool instead of returning a model, and the model type is sent
@@ -103,27 +94,23 @@ namespace PCB
         static public bool ModelFactory_UpdateModel(this IPCB_ComponentBody pcb_componentbodyIntf, int argRadius, int argHeight, T3DModelType argModelType)
         {
             int i = (int)argModelType;
-            bool result = pcb_componentbodyIntf.ModelFactory_UpdateModel(argRadius, argHeight, i);
-	        return result;
+            return pcb_componentbodyIntf.ModelFactory_UpdateModel(argRadius, argHeight, i);
         }
         static public PCB.IPCB_Model ModelFactory_Create(this IPCB_ComponentBody pcb_componentbodyIntf, T3DModelType argModelType)
         {
             int i = (int)argModelType;
-            IPCB_Model result = pcb_componentbodyIntf.Internal_ModelFactory_Create(i) as IPCB_Model;
-	        return result;
+            return pcb_componentbodyIntf.Internal_ModelFactory_Create(i) as IPCB_Model;
         }
         /// <summary>
         /// A new axis is returned as IPCB_Axis, or null if the returned object is of another type.
         /// </summary>
         static public PCB.IPCB_Axis AddAxis(this IPCB_ComponentBody pcb_componentbodyIntf)
         {
-            IPCB_Axis result = pcb_componentbodyIntf.Internal_AddAxis() as IPCB_Axis;
-	        return result;
+            return pcb_componentbodyIntf.Internal_AddAxis() as IPCB_Axis;
         }
         static public PCB.IPCB_Axis GetAxis(this IPCB_ComponentBody pcb_componentbodyIntf, int argIndex)
         {
-            IPCB_Axis result = pcb_componentbodyIntf.Internal_GetAxis(argIndex) as IPCB_Axis;
-	        return result;
+            return pcb_componentbodyIntf.Internal_GetAxis(argIndex) as IPCB_Axis;
         }
         /// <summary>
         /// The reference goes through an object temporary and is then written back. Whatever the
@@ -152,8 +139,7 @@ namespace PCB
         /// </summary>
         static public PCB.IPCB_Model ModelFactory_FromVault(this IPCB_ComponentBody pcb_componentbodyIntf, string argTitle, string argVaultGUID, string argItemGUID, string argItemRevisionGUID)
         {
-            IPCB_Model result = pcb_componentbodyIntf.Internal_ModelFactory_FromVault(argTitle, argVaultGUID, argItemGUID, argItemRevisionGUID) as IPCB_Model;
-	        return result;
+            return pcb_componentbodyIntf.Internal_ModelFactory_FromVault(argTitle, argVaultGUID, argItemGUID, argItemRevisionGUID) as IPCB_Model;
         }
     }
 }

@@ -8,8 +8,7 @@ namespace PCB
         static public TComponentCollisionCheckMode GetState_CollisionCheckMode(this IPCB_ComponentClearanceConstraint pcb_componentclearanceconstraintIntf)
         {
             // The cast does not validate. Unknown integers become unnamed enum values.
-            TComponentCollisionCheckMode result = (TComponentCollisionCheckMode)pcb_componentclearanceconstraintIntf.Internal_GetState_CollisionCheckMode();
-	        return result;
+            return (TComponentCollisionCheckMode)pcb_componentclearanceconstraintIntf.Internal_GetState_CollisionCheckMode();
         }
         static public void SetState_CollisionCheckMode(this IPCB_ComponentClearanceConstraint pcb_componentclearanceconstraintIntf, TComponentCollisionCheckMode argValue)
         {

@@ -8,21 +8,18 @@ namespace PCB
     {
         static public TConfinementStyle GetState_Kind(this IPCB_ConfinementConstraint pcb_confinementconstraintIntf)
         {
-            TConfinementStyle result = (TConfinementStyle)pcb_confinementconstraintIntf.Internal_GetState_Kind();
-	        return result;
+            return (TConfinementStyle)pcb_confinementconstraintIntf.Internal_GetState_Kind();
         }
         static public TV6_Layer GetState_ConstraintLayer(this IPCB_ConfinementConstraint pcb_confinementconstraintIntf)
         {
             // The layer is stored as a plain int and cast to TV6_Layer without any check.
-            TV6_Layer result = (TV6_Layer)pcb_confinementconstraintIntf.Internal_GetState_ConstraintLayer();
-	        return result;
+            return (TV6_Layer)pcb_confinementconstraintIntf.Internal_GetState_ConstraintLayer();
         }
         static public PCB.CoordRect GetState_BoundingRectangle(this IPCB_ConfinementConstraint pcb_confinementconstraintIntf)
         {
             // The "as" cast gives null if the object is not an ICoordRect. That null is then
             // handed to the CoordRect constructor.
-            CoordRect result = new CoordRect(pcb_confinementconstraintIntf.Internal_GetState_BoundingRectangle() as ICoordRect);
-	        return result;
+            return new CoordRect(pcb_confinementconstraintIntf.Internal_GetState_BoundingRectangle() as ICoordRect);
         }
         /// <summary>
         /// argI is forwarded unchecked, so the valid range of segment indices is set by the
@@ -30,8 +27,7 @@ namespace PCB
         /// </summary>
         static public PCB.PolySegment GetState_Segments(this IPCB_ConfinementConstraint pcb_confinementconstraintIntf, int argI)
         {
-            PolySegment result = new PolySegment(pcb_confinementconstraintIntf.Internal_GetState_Segments(argI) as IPolySegment);
-	        return result;
+            return new PolySegment(pcb_confinementconstraintIntf.Internal_GetState_Segments(argI) as IPolySegment);
         }
         static public void SetState_Kind(this IPCB_ConfinementConstraint pcb_confinementconstraintIntf, TConfinementStyle argValue)
         {
@@ -66,8 +62,7 @@ namespace PCB
         static public bool GetConfinedComponents(this IPCB_ConfinementConstraint pcb_confinementconstraintIntf, DXP.IInterfaceList argComponents)
         {
             object i = argComponents;
-            bool result = pcb_confinementconstraintIntf.GetConfinedComponents(i);
-	        return result;
+            return pcb_confinementconstraintIntf.GetConfinedComponents(i);
         }
     }
 }

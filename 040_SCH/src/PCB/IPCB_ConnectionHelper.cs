@@ -8,21 +8,18 @@ namespace PCB
         static public TV6_Layer GetState_Layer1(this IPCB_Connection pcb_connectionIntf)
         {
             // Layer1 and Layer2 are read separately, and nothing here requires them to differ.
-            TV6_Layer result = (TV6_Layer)pcb_connectionIntf.Internal_GetState_Layer1();
-	        return result;
+            return (TV6_Layer)pcb_connectionIntf.Internal_GetState_Layer1();
         }
         static public TV6_Layer GetState_Layer2(this IPCB_Connection pcb_connectionIntf)
         {
-            TV6_Layer result = (TV6_Layer)pcb_connectionIntf.Internal_GetState_Layer2();
-	        return result;
+            return (TV6_Layer)pcb_connectionIntf.Internal_GetState_Layer2();
         }
         /// <summary>
         /// TConnectionMode is cast without validation.
         /// </summary>
         static public TConnectionMode GetState_Mode(this IPCB_Connection pcb_connectionIntf)
         {
-            TConnectionMode result = (TConnectionMode)pcb_connectionIntf.Internal_GetState_Mode();
-	        return result;
+            return (TConnectionMode)pcb_connectionIntf.Internal_GetState_Mode();
         }
         /// <summary>
         /// Each layer setter writes only the underlying number of the TV6_Layer.

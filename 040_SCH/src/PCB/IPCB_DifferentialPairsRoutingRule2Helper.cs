@@ -13,14 +13,12 @@ namespace PCB
         static public int GetState_MaxGap_1(this IPCB_DifferentialPairsRoutingRule2 pcb_differentialpairsroutingrule2Intf, PCB.TV6_Layer argL)
         {
             int i = (int)argL;
-            int result = pcb_differentialpairsroutingrule2Intf.GetState_MaxGap_1(i);
-	        return result;
+            return pcb_differentialpairsroutingrule2Intf.GetState_MaxGap_1(i);
         }
         static public int GetState_MinGap_1(this IPCB_DifferentialPairsRoutingRule2 pcb_differentialpairsroutingrule2Intf, PCB.TV6_Layer argL)
         {
             int i = (int)argL;
-            int result = pcb_differentialpairsroutingrule2Intf.GetState_MinGap_1(i);
-	        return result;
+            return pcb_differentialpairsroutingrule2Intf.GetState_MinGap_1(i);
         }
         /// <summary>
         /// Returns the preferred gap for one layer. Nothing here orders it between the minimum and
@@ -29,8 +27,7 @@ namespace PCB
         static public int GetState_PreferedGap_1(this IPCB_DifferentialPairsRoutingRule2 pcb_differentialpairsroutingrule2Intf, PCB.TV6_Layer argL)
         {
             int i = (int)argL;
-            int result = pcb_differentialpairsroutingrule2Intf.GetState_PreferedGap_1(i);
-	        return result;
+            return pcb_differentialpairsroutingrule2Intf.GetState_PreferedGap_1(i);
         }
         /// <summary>
         /// The value is forwarded unchecked. A maximum below the minimum is not rejected here.

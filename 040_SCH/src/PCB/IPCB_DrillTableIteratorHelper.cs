@@ -14,8 +14,7 @@ namespace PCB
         }
         static public PCB.IPCB_DrillTable Next(this IPCB_DrillTableIterator pcb_drilltableiteratorIntf)
         {
-            IPCB_DrillTable result = pcb_drilltableiteratorIntf.Internal_Next() as IPCB_DrillTable;
-	        return result;
+            return pcb_drilltableiteratorIntf.Internal_Next() as IPCB_DrillTable;
         }
     }
 }

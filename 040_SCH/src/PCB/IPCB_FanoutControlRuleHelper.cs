@@ -10,13 +10,11 @@ namespace PCB
         {
             // None of these four casts validates its value. An unknown integer comes back as an
             // unnamed enum member.
-            TFanoutStyle result = (TFanoutStyle)pcb_fanoutcontrolruleIntf.Internal_GetState_FanoutStyle();
-	        return result;
+            return (TFanoutStyle)pcb_fanoutcontrolruleIntf.Internal_GetState_FanoutStyle();
         }
         static public TFanoutDirection GetState_FanoutDirection(this IPCB_FanoutControlRule pcb_fanoutcontrolruleIntf)
         {
-            TFanoutDirection result = (TFanoutDirection)pcb_fanoutcontrolruleIntf.Internal_GetState_FanoutDirection();
-	        return result;
+            return (TFanoutDirection)pcb_fanoutcontrolruleIntf.Internal_GetState_FanoutDirection();
         }
         /// <summary>
         /// TBGAFanoutDirection is a separate enum from TFanoutDirection. The two values are read
@@ -24,13 +22,11 @@ namespace PCB
         /// </summary>
         static public TBGAFanoutDirection GetState_BGAFanoutDirection(this IPCB_FanoutControlRule pcb_fanoutcontrolruleIntf)
         {
-            TBGAFanoutDirection result = (TBGAFanoutDirection)pcb_fanoutcontrolruleIntf.Internal_GetState_BGAFanoutDirection();
-	        return result;
+            return (TBGAFanoutDirection)pcb_fanoutcontrolruleIntf.Internal_GetState_BGAFanoutDirection();
         }
         static public TBGAFanoutViaMode GetState_BGAFanoutViaMode(this IPCB_FanoutControlRule pcb_fanoutcontrolruleIntf)
         {
-            TBGAFanoutViaMode result = (TBGAFanoutViaMode)pcb_fanoutcontrolruleIntf.Internal_GetState_BGAFanoutViaMode();
-	        return result;
+            return (TBGAFanoutViaMode)pcb_fanoutcontrolruleIntf.Internal_GetState_BGAFanoutViaMode();
         }
         /// <summary>
         /// Each setter writes only the number behind its enum, so the enum numbering must match the

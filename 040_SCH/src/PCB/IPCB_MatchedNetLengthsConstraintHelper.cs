@@ -10,8 +10,7 @@ namespace PCB
         {
             // A cast from int to an enum never fails in C#. An integer with no named member comes
             // back as an unnamed TLengthenerStyle value.
-            TLengthenerStyle result = (TLengthenerStyle)pcb_matchednetlengthsconstraintIntf.Internal_GetState_Style();
-	        return result;
+            return (TLengthenerStyle)pcb_matchednetlengthsconstraintIntf.Internal_GetState_Style();
         }
         static public void SetState_Style(this IPCB_MatchedNetLengthsConstraint pcb_matchednetlengthsconstraintIntf, TLengthenerStyle argValue)
         {
@@ -26,8 +25,7 @@ namespace PCB
         {
             object i = argP1;
             object j = argP2;
-            IPCB_Violation result = pcb_matchednetlengthsconstraintIntf.Internal_MatchLengthForFromTo(i, j) as IPCB_Violation;
-	        return result;
+            return pcb_matchednetlengthsconstraintIntf.Internal_MatchLengthForFromTo(i, j) as IPCB_Violation;
         }
         /// <summary>
         /// This follows the same null rule as MatchLengthForFromTo. A null result is the only
@@ -37,8 +35,7 @@ namespace PCB
         {
             object i = argP1;
             object j = argP2;
-            IPCB_Violation result = pcb_matchednetlengthsconstraintIntf.Internal_MatchLengthForNet(i, j) as IPCB_Violation;
-	        return result;
+            return pcb_matchednetlengthsconstraintIntf.Internal_MatchLengthForNet(i, j) as IPCB_Violation;
         }
     }
 }

@@ -13,20 +13,17 @@ namespace PCB
         static public int GetState_MaxWidth(this IPCB_MaxMinWidthConstraint pcb_maxminwidthconstraintIntf, PCB.V7_LayerBase argL)
         {
             IV7_Layer i = argL;
-            int result = pcb_maxminwidthconstraintIntf.GetState_MaxWidth(i);
-	        return result;
+            return pcb_maxminwidthconstraintIntf.GetState_MaxWidth(i);
         }
         static public int GetState_MinWidth(this IPCB_MaxMinWidthConstraint pcb_maxminwidthconstraintIntf, PCB.V7_LayerBase argL)
         {
             IV7_Layer i = argL;
-            int result = pcb_maxminwidthconstraintIntf.GetState_MinWidth(i);
-	        return result;
+            return pcb_maxminwidthconstraintIntf.GetState_MinWidth(i);
         }
         static public int GetState_FavoredWidth(this IPCB_MaxMinWidthConstraint pcb_maxminwidthconstraintIntf, PCB.V7_LayerBase argL)
         {
             IV7_Layer i = argL;
-            int result = pcb_maxminwidthconstraintIntf.GetState_FavoredWidth(i);
-	        return result;
+            return pcb_maxminwidthconstraintIntf.GetState_FavoredWidth(i);
         }
         /// <summary>
         /// The value is forwarded unchecked. This wrapper does not compare it against the min or

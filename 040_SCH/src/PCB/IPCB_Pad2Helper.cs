@@ -11,8 +11,7 @@ namespace PCB
         static public int GetState_CornerRadiusOnLayer(this IPCB_Pad2 pcb_pad2Intf, PCB.V7_LayerBase argL)
         {
             IV7_Layer i = argL;
-            int result = pcb_pad2Intf.GetState_CornerRadiusOnLayer(i);
-	        return result;
+            return pcb_pad2Intf.GetState_CornerRadiusOnLayer(i);
         }
         /// <summary>
         /// A byte holds 0 to 255. Nothing here limits the value to a percentage range.
@@ -20,14 +19,12 @@ namespace PCB
         static public byte GetState_CRPercentageOnLayer(this IPCB_Pad2 pcb_pad2Intf, PCB.V7_LayerBase argL)
         {
             IV7_Layer i = argL;
-            byte result = pcb_pad2Intf.GetState_CRPercentageOnLayer(i);
-	        return result;
+            return pcb_pad2Intf.GetState_CRPercentageOnLayer(i);
         }
         static public byte GetState_StackCRPctOnLayer(this IPCB_Pad2 pcb_pad2Intf, PCB.V7_LayerBase argL)
         {
             IV7_Layer i = argL;
-            byte result = pcb_pad2Intf.GetState_StackCRPctOnLayer(i);
-	        return result;
+            return pcb_pad2Intf.GetState_StackCRPctOnLayer(i);
         }
         /// <summary>
         /// Only the stack percentage has a setter in this class.

@@ -10,8 +10,7 @@ namespace PCB
         {
             // The count 83 must be the same here and in SetState_PermittedLayers. If it differs,
             // reading and writing would cover different layers.
-            TV6_LayerSet result = new TV6_LayerSet(DXP.SetHelper<PCB.TV6_Layer>.GetEnumSet(pcb_permittedlayersruleIntf.Internal_GetState_PermittedLayers(),83));
-	        return result;
+            return new TV6_LayerSet(DXP.SetHelper<PCB.TV6_Layer>.GetEnumSet(pcb_permittedlayersruleIntf.Internal_GetState_PermittedLayers(),83));
         }
         static public void SetState_PermittedLayers(this IPCB_PermittedLayersRule pcb_permittedlayersruleIntf, PCB.TV6_LayerSet argValue)
         {

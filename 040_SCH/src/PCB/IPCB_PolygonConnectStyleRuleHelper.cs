@@ -8,15 +8,13 @@ namespace PCB
     {
         static public TPlaneConnectStyle GetState_ConnectStyle(this IPCB_PolygonConnectStyleRule pcb_polygonconnectstyleruleIntf)
         {
-            TPlaneConnectStyle result = (TPlaneConnectStyle)pcb_polygonconnectstyleruleIntf.Internal_GetState_ConnectStyle();
-	        return result;
+            return (TPlaneConnectStyle)pcb_polygonconnectstyleruleIntf.Internal_GetState_ConnectStyle();
         }
         static public TPolygonReliefAngle GetState_PolygonReliefAngle(this IPCB_PolygonConnectStyleRule pcb_polygonconnectstyleruleIntf)
         {
             // The relief angle is returned as a TPolygonReliefAngle member rather than a number of
             // degrees. Any unnamed integer passes through unchanged.
-            TPolygonReliefAngle result = (TPolygonReliefAngle)pcb_polygonconnectstyleruleIntf.Internal_GetState_PolygonReliefAngle();
-	        return result;
+            return (TPolygonReliefAngle)pcb_polygonconnectstyleruleIntf.Internal_GetState_PolygonReliefAngle();
         }
         static public void SetState_ConnectStyle(this IPCB_PolygonConnectStyleRule pcb_polygonconnectstyleruleIntf, TPlaneConnectStyle argValue)
         {

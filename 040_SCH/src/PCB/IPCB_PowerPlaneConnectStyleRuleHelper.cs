@@ -10,8 +10,7 @@ namespace PCB
         {
             // The enum cast does not validate. Unknown integers pass through as unnamed enum
             // values.
-            TPlaneConnectStyle result = (TPlaneConnectStyle)pcb_powerplaneconnectstyleruleIntf.Internal_GetState_PlaneConnectStyle();
-	        return result;
+            return (TPlaneConnectStyle)pcb_powerplaneconnectstyleruleIntf.Internal_GetState_PlaneConnectStyle();
         }
         static public void SetState_PlaneConnectStyle(this IPCB_PowerPlaneConnectStyleRule pcb_powerplaneconnectstyleruleIntf, TPlaneConnectStyle argValue)
         {

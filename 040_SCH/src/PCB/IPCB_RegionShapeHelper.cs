@@ -10,8 +10,7 @@ namespace PCB
         /// </summary>
         static public PCB.PolySegment GetState_ShapeSegment(this IPCB_RegionShape pcb_regionshapeIntf, int argI)
         {
-            PolySegment result = new PolySegment(pcb_regionshapeIntf.Internal_GetState_ShapeSegment(argI) as IPolySegment);
-	        return result;
+            return new PolySegment(pcb_regionshapeIntf.Internal_GetState_ShapeSegment(argI) as IPolySegment);
         }
         static public void SetState_ShapeSegment(this IPCB_RegionShape pcb_regionshapeIntf, int argI, PCB.PolySegment argValue)
         {

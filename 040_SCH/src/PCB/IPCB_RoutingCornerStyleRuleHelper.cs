@@ -8,8 +8,7 @@ namespace PCB
         static public TCornerStyle GetState_Style(this IPCB_RoutingCornerStyleRule pcb_routingcornerstyleruleIntf)
         {
             // An unmatched integer yields an unnamed TCornerStyle rather than an exception.
-            TCornerStyle result = (TCornerStyle)pcb_routingcornerstyleruleIntf.Internal_GetState_Style();
-	        return result;
+            return (TCornerStyle)pcb_routingcornerstyleruleIntf.Internal_GetState_Style();
         }
         static public void SetState_Style(this IPCB_RoutingCornerStyleRule pcb_routingcornerstyleruleIntf, TCornerStyle argValue)
         {

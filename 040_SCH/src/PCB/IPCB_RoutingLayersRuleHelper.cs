@@ -12,8 +12,7 @@ namespace PCB
         static public bool GetState_RoutingLayers(this IPCB_RoutingLayersRule pcb_routinglayersruleIntf, PCB.V7_LayerBase argSignalLayer)
         {
             IV7_Layer i = argSignalLayer;
-            bool result = pcb_routinglayersruleIntf.GetState_RoutingLayers(i);
-	        return result;
+            return pcb_routinglayersruleIntf.GetState_RoutingLayers(i);
         }
         static public void SetState_RoutingLayers(this IPCB_RoutingLayersRule pcb_routinglayersruleIntf, PCB.V7_LayerBase argSignalLayer, bool argValue)
         {

@@ -7,8 +7,7 @@ namespace PCB
     {
         static public TNetTopology GetState_Topology(this IPCB_RoutingTopologyRule pcb_routingtopologyruleIntf)
         {
-            TNetTopology result = (TNetTopology)pcb_routingtopologyruleIntf.Internal_GetState_Topology();
-	        return result;
+            return (TNetTopology)pcb_routingtopologyruleIntf.Internal_GetState_Topology();
         }
         /// <summary>
         /// Only the numeric value of argValue is sent. The enum numbering must therefore match the

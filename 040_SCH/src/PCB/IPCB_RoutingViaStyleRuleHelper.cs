@@ -7,8 +7,7 @@ namespace PCB
     {
         static public TRouteVia GetState_ViaStyle(this IPCB_RoutingViaStyleRule pcb_routingviastyleruleIntf)
         {
-            TRouteVia result = (TRouteVia)pcb_routingviastyleruleIntf.Internal_GetState_ViaStyle();
-	        return result;
+            return (TRouteVia)pcb_routingviastyleruleIntf.Internal_GetState_ViaStyle();
         }
         /// <summary>
         /// The enum's underlying number is written unchanged.

@@ -13,8 +13,7 @@ namespace PCB
         {
             object i = argNet;
             object j = argBoard;
-            bool result = pcb_smdtoplaneconstraintIntf.IsInternalPlaneNet(i, j);
-	        return result;
+            return pcb_smdtoplaneconstraintIntf.IsInternalPlaneNet(i, j);
         }
     }
 }

@@ -7,8 +7,7 @@ namespace PCB
     {
         static public TStimulusType GetState_Kind(this IPCB_SignalStimulus pcb_signalstimulusIntf)
         {
-            TStimulusType result = (TStimulusType)pcb_signalstimulusIntf.Internal_GetState_Kind();
-	        return result;
+            return (TStimulusType)pcb_signalstimulusIntf.Internal_GetState_Kind();
         }
         /// <summary>
         /// TSignalLevel is cast from int without any check, so an unknown level comes back as an
@@ -16,8 +15,7 @@ namespace PCB
         /// </summary>
         static public TSignalLevel GetState_Level(this IPCB_SignalStimulus pcb_signalstimulusIntf)
         {
-            TSignalLevel result = (TSignalLevel)pcb_signalstimulusIntf.Internal_GetState_Level();
-	        return result;
+            return (TSignalLevel)pcb_signalstimulusIntf.Internal_GetState_Level();
         }
         static public void SetState_Kind(this IPCB_SignalStimulus pcb_signalstimulusIntf, TStimulusType argValue)
         {

@@ -9,15 +9,13 @@ namespace PCB
         {
             // The "as" cast yields null for an object that is not an ICoordPoint, and that null is
             // passed to the CoordPoint constructor.
-            CoordPoint result = new CoordPoint(pcb_testpointstyleruleIntf.Internal_GetState_GridOrigin() as ICoordPoint);
-	        return result;
+            return new CoordPoint(pcb_testpointstyleruleIntf.Internal_GetState_GridOrigin() as ICoordPoint);
         }
         static public PCB.TTestpointAllowedSideSet GetState_AllowedSide(this IPCB_TestPointStyleRule pcb_testpointstyleruleIntf)
         {
             // The count 2 must match the one passed to GetSetMask in SetState_AllowedSide.
             // Otherwise one side would be lost on the way through.
-            TTestpointAllowedSideSet result = new TTestpointAllowedSideSet(DXP.SetHelper<PCB.TTestpointAllowedSide>.GetEnumSet(pcb_testpointstyleruleIntf.Internal_GetState_AllowedSide(),2));
-	        return result;
+            return new TTestpointAllowedSideSet(DXP.SetHelper<PCB.TTestpointAllowedSide>.GetEnumSet(pcb_testpointstyleruleIntf.Internal_GetState_AllowedSide(),2));
         }
         static public void SetState_GridOrigin(this IPCB_TestPointStyleRule pcb_testpointstyleruleIntf, PCB.CoordPoint argValue)
         {

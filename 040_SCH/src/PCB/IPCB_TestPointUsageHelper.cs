@@ -8,8 +8,7 @@ namespace PCB
         static public TTestpointValid GetState_Valid(this IPCB_TestPointUsage pcb_testpointusageIntf)
         {
             // Any integer is accepted by the cast, including ones with no named member.
-            TTestpointValid result = (TTestpointValid)pcb_testpointusageIntf.Internal_GetState_Valid();
-	        return result;
+            return (TTestpointValid)pcb_testpointusageIntf.Internal_GetState_Valid();
         }
         static public void SetState_Valid(this IPCB_TestPointUsage pcb_testpointusageIntf, TTestpointValid argValue)
         {

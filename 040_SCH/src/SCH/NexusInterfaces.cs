@@ -34,14 +34,12 @@ public static class INexusDeviceHelper
 	{
 		// The "as" cast yields null when the underlying object is missing or is not an
 		// IJTagChannel, so callers must check for null rather than expect an exception.
-		var result = nexusdeviceIntf.Internal_JTagChannel() as IJTagChannel;
-		return result;
+		return nexusdeviceIntf.Internal_JTagChannel() as IJTagChannel;
 	}
 
 	public static IJtagPort JtagPort(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_JtagPort() as IJtagPort;
-		return result;
+		return nexusdeviceIntf.Internal_JtagPort() as IJtagPort;
 	}
 
 	/// <summary>
@@ -66,28 +64,24 @@ public static class INexusDeviceHelper
 
 	public static INexusDriver NexusDriver(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_NexusDriver() as INexusDriver;
-		return result;
+		return nexusdeviceIntf.Internal_NexusDriver() as INexusDriver;
 	}
 
 	public static TDeviceState GetDeviceState(this INexusDevice nexusdeviceIntf)
 	{
 		// This is an explicit enum cast, so an underlying value outside the defined TDeviceState
 		// members still comes through as an undefined enum value rather than failing.
-		TDeviceState result = (TDeviceState) (nexusdeviceIntf.Internal_GetDeviceState());
-		return result;
+		return (TDeviceState) (nexusdeviceIntf.Internal_GetDeviceState());
 	}
 
 	public static IProcessFlow FlowStage_Build(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_FlowStage_Build() as IProcessFlow;
-		return result;
+		return nexusdeviceIntf.Internal_FlowStage_Build() as IProcessFlow;
 	}
 
 	public static IProcessFlow FlowStage_Download(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_FlowStage_Download() as IProcessFlow;
-		return result;
+		return nexusdeviceIntf.Internal_FlowStage_Download() as IProcessFlow;
 	}
 
 	/// <summary>
@@ -96,52 +90,44 @@ public static class INexusDeviceHelper
 	/// </summary>
 	public static nuint BitmapHandle(this INexusDevice nexusdeviceIntf)
 	{
-		var result = UIntPtrHelper.FromObject(nexusdeviceIntf.Internal_BitmapHandle());
-		return result;
+		return UIntPtrHelper.FromObject(nexusdeviceIntf.Internal_BitmapHandle());
 	}
 
 	public static IMemorySpace GetMemorySpace(this INexusDevice nexusdeviceIntf, int argIndex)
 	{
-		var result = nexusdeviceIntf.Internal_GetMemorySpace(argIndex) as IMemorySpace;
-		return result;
+		return nexusdeviceIntf.Internal_GetMemorySpace(argIndex) as IMemorySpace;
 	}
 
 	public static IProcessorRegister GetProcessorRegister(this INexusDevice nexusdeviceIntf, int argIndex)
 	{
-		var result = nexusdeviceIntf.Internal_GetProcessorRegister(argIndex) as IProcessorRegister;
-		return result;
+		return nexusdeviceIntf.Internal_GetProcessorRegister(argIndex) as IProcessorRegister;
 	}
 
 	public static IProcessorRegister GetProcessorRegister_PC(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_GetProcessorRegister_PC() as IProcessorRegister;
-		return result;
+		return nexusdeviceIntf.Internal_GetProcessorRegister_PC() as IProcessorRegister;
 	}
 
 	public static IProcessorRegister GetProcessorRegister_SP(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_GetProcessorRegister_SP() as IProcessorRegister;
-		return result;
+		return nexusdeviceIntf.Internal_GetProcessorRegister_SP() as IProcessorRegister;
 	}
 
 	public static IMemorySpace GetMemorySpace_Program(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_GetMemorySpace_Program() as IMemorySpace;
-		return result;
+		return nexusdeviceIntf.Internal_GetMemorySpace_Program() as IMemorySpace;
 	}
 
 	public static IInstrumentView GetViewer(this INexusDevice nexusdeviceIntf)
 	{
-		var result = nexusdeviceIntf.Internal_GetViewer() as IInstrumentView;
-		return result;
+		return nexusdeviceIntf.Internal_GetViewer() as IInstrumentView;
 	}
 
 	public static bool ConfigureFpgaProject(this INexusDevice nexusdeviceIntf, EDP.IProject argProject)
 	{
 		object param0Ref = argProject;
 
-		var result = nexusdeviceIntf.ConfigureFpgaProject(param0Ref);
-		return result;
+		return nexusdeviceIntf.ConfigureFpgaProject(param0Ref);
 	}
 
 	public static void EPM_SetPercentCallBack(this INexusDevice nexusdeviceIntf, IPercentCallback argCallBack)
@@ -154,8 +140,7 @@ public static class INexusDeviceHelper
 
 	public static TNexusDriverStatus GetDriverStatus(this INexusDevice nexusdeviceIntf)
 	{
-		TNexusDriverStatus result = (TNexusDriverStatus) (nexusdeviceIntf.Internal_GetDriverStatus());
-		return result;
+		return (TNexusDriverStatus) (nexusdeviceIntf.Internal_GetDriverStatus());
 	}
 
 	/// <summary>
@@ -164,8 +149,7 @@ public static class INexusDeviceHelper
 	/// </summary>
 	public static ISoftBreakpoint GetSoftBreakpoint(this INexusDevice nexusdeviceIntf, int argMemorySpace, long argddress)
 	{
-		var result = nexusdeviceIntf.Internal_GetSoftBreakpoint(argMemorySpace, argddress) as ISoftBreakpoint;
-		return result;
+		return nexusdeviceIntf.Internal_GetSoftBreakpoint(argMemorySpace, argddress) as ISoftBreakpoint;
 	}
 
 	/// <summary>
@@ -174,8 +158,7 @@ public static class INexusDeviceHelper
 	/// </summary>
 	public static ISoftBreakpoint AddSoftBreakpoint(this INexusDevice nexusdeviceIntf, int argMemorySpace, long argddress)
 	{
-		var result = nexusdeviceIntf.Internal_AddSoftBreakpoint(argMemorySpace, argddress) as ISoftBreakpoint;
-		return result;
+		return nexusdeviceIntf.Internal_AddSoftBreakpoint(argMemorySpace, argddress) as ISoftBreakpoint;
 	}
 }
 
@@ -195,8 +178,7 @@ public static class IInstrumentViewHelper
 	{
 		object param0Ref = argNet;
 
-		var result = instrumentviewIntf.LiveUpdateNet(param0Ref, argUpdateEnabled);
-		return result;
+		return instrumentviewIntf.LiveUpdateNet(param0Ref, argUpdateEnabled);
 	}
 
 	public static void ReceiveNotification(this IInstrumentView instrumentviewIntf, DXP.INotification argNotification)
@@ -244,8 +226,7 @@ public static class IProcessFlowHelper
 	{
 		object param0Ref = argRunner;
 
-		TFlowRunResult result = (TFlowRunResult) (processflowIntf.Internal_Run(param0Ref));
-		return result;
+		return (TFlowRunResult) (processflowIntf.Internal_Run(param0Ref));
 	}
 
 	/// <summary>
@@ -255,8 +236,7 @@ public static class IProcessFlowHelper
 	{
 		object param0Ref = argRunner;
 
-		TFlowRunResult result = (TFlowRunResult) (processflowIntf.Internal_RunIfOutOfDate(param0Ref));
-		return result;
+		return (TFlowRunResult) (processflowIntf.Internal_RunIfOutOfDate(param0Ref));
 	}
 
 	/// <summary>
@@ -266,8 +246,7 @@ public static class IProcessFlowHelper
 	{
 		object param0Ref = argRunner;
 
-		TFlowRunResult result = (TFlowRunResult) (processflowIntf.Internal_RunAll(param0Ref));
-		return result;
+		return (TFlowRunResult) (processflowIntf.Internal_RunAll(param0Ref));
 	}
 
 	/// <summary>
@@ -277,14 +256,12 @@ public static class IProcessFlowHelper
 	{
 		object param0Ref = argRunner;
 
-		TFlowRunResult result = (TFlowRunResult) (processflowIntf.Internal_RunWholeStage(param0Ref));
-		return result;
+		return (TFlowRunResult) (processflowIntf.Internal_RunWholeStage(param0Ref));
 	}
 
 	public static TProcessFlowState FlowState(this IProcessFlow processflowIntf)
 	{
-		TProcessFlowState result = (TProcessFlowState) (processflowIntf.Internal_FlowState());
-		return result;
+		return (TProcessFlowState) (processflowIntf.Internal_FlowState());
 	}
 
 	/// <summary>
@@ -292,20 +269,17 @@ public static class IProcessFlowHelper
 	/// </summary>
 	public static IProcessFlow RunningStage(this IProcessFlow processflowIntf)
 	{
-		var result = processflowIntf.Internal_RunningStage() as IProcessFlow;
-		return result;
+		return processflowIntf.Internal_RunningStage() as IProcessFlow;
 	}
 
 	public static TFlowRunResult LastRunResult(this IProcessFlow processflowIntf)
 	{
-		TFlowRunResult result = (TFlowRunResult) (processflowIntf.Internal_LastRunResult());
-		return result;
+		return (TFlowRunResult) (processflowIntf.Internal_LastRunResult());
 	}
 
 	public static IProcessFlow GetParentStage(this IProcessFlow processflowIntf)
 	{
-		var result = processflowIntf.Internal_GetParentStage() as IProcessFlow;
-		return result;
+		return processflowIntf.Internal_GetParentStage() as IProcessFlow;
 	}
 
 	public static void SetParentStage(this IProcessFlow processflowIntf, IProcessFlow argStage)
@@ -322,8 +296,7 @@ public static class IProcessFlowHelper
 	/// </summary>
 	public static IProcessFlow GetChildStage(this IProcessFlow processflowIntf, int argIndex)
 	{
-		var result = processflowIntf.Internal_GetChildStage(argIndex) as IProcessFlow;
-		return result;
+		return processflowIntf.Internal_GetChildStage(argIndex) as IProcessFlow;
 	}
 
 	public static void AddChildStage(this IProcessFlow processflowIntf, IProcessFlow argStage)
@@ -336,8 +309,7 @@ public static class IProcessFlowHelper
 
 	public static IProcessFlow GetDependency(this IProcessFlow processflowIntf, int argIndex)
 	{
-		var result = processflowIntf.Internal_GetDependency(argIndex) as IProcessFlow;
-		return result;
+		return processflowIntf.Internal_GetDependency(argIndex) as IProcessFlow;
 	}
 
 	public static void AddDependency(this IProcessFlow processflowIntf, IProcessFlow argStage)
@@ -387,60 +359,51 @@ public static class INexusDriverHelper
 {
 	public static INexusDevice GetNexusDevice(this INexusDriver nexusdriverIntf)
 	{
-		var result = nexusdriverIntf.Internal_GetNexusDevice() as INexusDevice;
-		return result;
+		return nexusdriverIntf.Internal_GetNexusDevice() as INexusDevice;
 	}
 
 	public static bool SetNexusDevice(this INexusDriver nexusdriverIntf, INexusDevice argNexusDevice)
 	{
 		object param0Ref = argNexusDevice;
 
-		var result = nexusdriverIntf.SetNexusDevice(param0Ref);
-		return result;
+		return nexusdriverIntf.SetNexusDevice(param0Ref);
 	}
 
 	public static nuint GetBitmapHandle(this INexusDriver nexusdriverIntf)
 	{
-		var result = UIntPtrHelper.FromObject(nexusdriverIntf.Internal_GetBitmapHandle());
-		return result;
+		return UIntPtrHelper.FromObject(nexusdriverIntf.Internal_GetBitmapHandle());
 	}
 
 	public static IInstrumentView GetRackViewer(this INexusDriver nexusdriverIntf)
 	{
-		var result = nexusdriverIntf.Internal_GetRackViewer() as IInstrumentView;
-		return result;
+		return nexusdriverIntf.Internal_GetRackViewer() as IInstrumentView;
 	}
 
 	public static TMemoryKind GetMemorySpaceKind(this INexusDriver nexusdriverIntf, int argMemorySpaceIndex)
 	{
-		TMemoryKind result = (TMemoryKind) (nexusdriverIntf.Internal_GetMemorySpaceKind(argMemorySpaceIndex));
-		return result;
+		return (TMemoryKind) (nexusdriverIntf.Internal_GetMemorySpaceKind(argMemorySpaceIndex));
 	}
 
 	public static TDeviceState GetDeviceState(this INexusDriver nexusdriverIntf)
 	{
-		TDeviceState result = (TDeviceState) (nexusdriverIntf.Internal_GetDeviceState());
-		return result;
+		return (TDeviceState) (nexusdriverIntf.Internal_GetDeviceState());
 	}
 
 	public static IProcessFlow FlowStage_Build(this INexusDriver nexusdriverIntf)
 	{
-		var result = nexusdriverIntf.Internal_FlowStage_Build() as IProcessFlow;
-		return result;
+		return nexusdriverIntf.Internal_FlowStage_Build() as IProcessFlow;
 	}
 
 	public static IProcessFlow FlowStage_Download(this INexusDriver nexusdriverIntf)
 	{
-		var result = nexusdriverIntf.Internal_FlowStage_Download() as IProcessFlow;
-		return result;
+		return nexusdriverIntf.Internal_FlowStage_Download() as IProcessFlow;
 	}
 
 	public static bool ConfigureFpgaProject(this INexusDriver nexusdriverIntf, EDP.IProject argProject)
 	{
 		object param0Ref = argProject;
 
-		var result = nexusdriverIntf.ConfigureFpgaProject(param0Ref);
-		return result;
+		return nexusdriverIntf.ConfigureFpgaProject(param0Ref);
 	}
 
 	public static void EPM_SetPercentCallBack(this INexusDriver nexusdriverIntf, IPercentCallback argCallBack)
@@ -453,20 +416,17 @@ public static class INexusDriverHelper
 
 	public static IClockCoreGenerator ClockCoreGenerator(this INexusDriver nexusdriverIntf)
 	{
-		var result = nexusdriverIntf.Internal_ClockCoreGenerator() as IClockCoreGenerator;
-		return result;
+		return nexusdriverIntf.Internal_ClockCoreGenerator() as IClockCoreGenerator;
 	}
 
 	public static IClockCoreTemplateGenerator ClockCoreTemplateGenerator(this INexusDriver nexusdriverIntf)
 	{
-		var result = nexusdriverIntf.Internal_ClockCoreTemplateGenerator() as IClockCoreTemplateGenerator;
-		return result;
+		return nexusdriverIntf.Internal_ClockCoreTemplateGenerator() as IClockCoreTemplateGenerator;
 	}
 
 	public static ITargetCoreGenerator ClockGeneratorTargetCore(this INexusDriver nexusdriverIntf)
 	{
-		var result = nexusdriverIntf.Internal_ClockGeneratorTargetCore() as ITargetCoreGenerator;
-		return result;
+		return nexusdriverIntf.Internal_ClockGeneratorTargetCore() as ITargetCoreGenerator;
 	}
 
 	/// <summary>
@@ -478,8 +438,7 @@ public static class INexusDriverHelper
 		// The enum is cast to int because the underlying member expects an int, not the enum type.
 		int param0Ref = (int) (argModuleType);
 
-		var result = nexusdriverIntf.Internal_CustomCoreGenerator(param0Ref) as ICustomCoreGenerator;
-		return result;
+		return nexusdriverIntf.Internal_CustomCoreGenerator(param0Ref) as ICustomCoreGenerator;
 	}
 }
 
@@ -497,14 +456,12 @@ public static class IMemorySpaceHelper
 {
 	public static INexusDevice GetNexusDevice(this IMemorySpace memoryspaceIntf)
 	{
-		var result = memoryspaceIntf.Internal_GetNexusDevice() as INexusDevice;
-		return result;
+		return memoryspaceIntf.Internal_GetNexusDevice() as INexusDevice;
 	}
 
 	public static TMemoryKind GetKind(this IMemorySpace memoryspaceIntf)
 	{
-		TMemoryKind result = (TMemoryKind) (memoryspaceIntf.Internal_GetKind());
-		return result;
+		return (TMemoryKind) (memoryspaceIntf.Internal_GetKind());
 	}
 }
 
@@ -522,8 +479,7 @@ public static class IProcessorRegisterHelper
 {
 	public static INexusDevice GetNexusDevice(this IProcessorRegister processorregisterIntf)
 	{
-		var result = processorregisterIntf.Internal_GetNexusDevice() as INexusDevice;
-		return result;
+		return processorregisterIntf.Internal_GetNexusDevice() as INexusDevice;
 	}
 }
 
@@ -541,14 +497,12 @@ public static class INexusBreakpointHelper
 {
 	public static INexusDevice GetNexusDevice(this INexusBreakpoint nexusbreakpointIntf)
 	{
-		var result = nexusbreakpointIntf.Internal_GetNexusDevice() as INexusDevice;
-		return result;
+		return nexusbreakpointIntf.Internal_GetNexusDevice() as INexusDevice;
 	}
 
 	public static TNexusBreakpointKind GetKind(this INexusBreakpoint nexusbreakpointIntf)
 	{
-		TNexusBreakpointKind result = (TNexusBreakpointKind) (nexusbreakpointIntf.Internal_GetKind());
-		return result;
+		return (TNexusBreakpointKind) (nexusbreakpointIntf.Internal_GetKind());
 	}
 
 	/// <summary>
@@ -578,8 +532,7 @@ public static class IJtagParallelPortHelper
 {
 	public static EDP.IParallelPort GetParallelPort(this IJtagParallelPort jtagparallelportIntf)
 	{
-		var result = jtagparallelportIntf.Internal_GetParallelPort() as EDP.IParallelPort;
-		return result;
+		return jtagparallelportIntf.Internal_GetParallelPort() as EDP.IParallelPort;
 	}
 }
 
@@ -599,8 +552,7 @@ public static class IJlinkPortHelper
 {
 	public static IJlinkDriver GetJlinkDriver(this IJlinkPort jlinkportIntf)
 	{
-		var result = jlinkportIntf.Internal_GetJlinkDriver() as IJlinkDriver;
-		return result;
+		return jlinkportIntf.Internal_GetJlinkDriver() as IJlinkDriver;
 	}
 }
 
@@ -618,8 +570,7 @@ public static class IDeviceMemoryLogicalSectionHelper
 {
 	public static IDeviceMemoryArchitectureSection GetParentMap(this IDeviceMemoryLogicalSection devicememorylogicalsectionIntf)
 	{
-		var result = devicememorylogicalsectionIntf.Internal_GetParentMap() as IDeviceMemoryArchitectureSection;
-		return result;
+		return devicememorylogicalsectionIntf.Internal_GetParentMap() as IDeviceMemoryArchitectureSection;
 	}
 
 	public static void SetParentMap(this IDeviceMemoryLogicalSection devicememorylogicalsectionIntf, IDeviceMemoryArchitectureSection argValue)
@@ -651,8 +602,7 @@ public static class IDeviceMemoryArchitectureSectionHelper
 	{
 		object param0Ref = argNewMap;
 
-		var result = devicememoryarchitecturesectionIntf.AddLogicalSection(param0Ref);
-		return result;
+		return devicememoryarchitecturesectionIntf.AddLogicalSection(param0Ref);
 	}
 
 	/// <summary>
@@ -661,8 +611,7 @@ public static class IDeviceMemoryArchitectureSectionHelper
 	/// </summary>
 	public static IDeviceMemoryLogicalSection GetChildMap(this IDeviceMemoryArchitectureSection devicememoryarchitecturesectionIntf, uint argIndex)
 	{
-		var result = devicememoryarchitecturesectionIntf.Internal_GetChildMap(argIndex) as IDeviceMemoryLogicalSection;
-		return result;
+		return devicememoryarchitecturesectionIntf.Internal_GetChildMap(argIndex) as IDeviceMemoryLogicalSection;
 	}
 }
 
@@ -680,20 +629,17 @@ public static class IDeviceMemoryInformationHelper
 {
 	public static IDeviceMemoryLogicalSection GetDefaultROMLogicalSection(this IDeviceMemoryInformation devicememoryinformationIntf)
 	{
-		var result = devicememoryinformationIntf.Internal_GetDefaultROMLogicalSection() as IDeviceMemoryLogicalSection;
-		return result;
+		return devicememoryinformationIntf.Internal_GetDefaultROMLogicalSection() as IDeviceMemoryLogicalSection;
 	}
 
 	public static IDeviceMemoryLogicalSection GetDefaultRAMLogicalSection(this IDeviceMemoryInformation devicememoryinformationIntf)
 	{
-		var result = devicememoryinformationIntf.Internal_GetDefaultRAMLogicalSection() as IDeviceMemoryLogicalSection;
-		return result;
+		return devicememoryinformationIntf.Internal_GetDefaultRAMLogicalSection() as IDeviceMemoryLogicalSection;
 	}
 
 	public static IDeviceMemoryLogicalSection GetDefaultFlashLogicalSection(this IDeviceMemoryInformation devicememoryinformationIntf)
 	{
-		var result = devicememoryinformationIntf.Internal_GetDefaultFlashLogicalSection() as IDeviceMemoryLogicalSection;
-		return result;
+		return devicememoryinformationIntf.Internal_GetDefaultFlashLogicalSection() as IDeviceMemoryLogicalSection;
 	}
 
 	/// <summary>
@@ -701,38 +647,33 @@ public static class IDeviceMemoryInformationHelper
 	/// </summary>
 	public static IDeviceMemoryLogicalSection GetLogicalSection(this IDeviceMemoryInformation devicememoryinformationIntf, uint argIndex)
 	{
-		var result = devicememoryinformationIntf.Internal_GetLogicalSection(argIndex) as IDeviceMemoryLogicalSection;
-		return result;
+		return devicememoryinformationIntf.Internal_GetLogicalSection(argIndex) as IDeviceMemoryLogicalSection;
 	}
 
 	public static IDeviceMemoryArchitectureSection GetArchitectureSection(this IDeviceMemoryInformation devicememoryinformationIntf, uint argIndex)
 	{
-		var result = devicememoryinformationIntf.Internal_GetArchitectureSection(argIndex) as IDeviceMemoryArchitectureSection;
-		return result;
+		return devicememoryinformationIntf.Internal_GetArchitectureSection(argIndex) as IDeviceMemoryArchitectureSection;
 	}
 
 	public static int AddArchitectureSection(this IDeviceMemoryInformation devicememoryinformationIntf, IDeviceMemoryArchitectureSection argNewMap)
 	{
 		object param0Ref = argNewMap;
 
-		var result = devicememoryinformationIntf.AddArchitectureSection(param0Ref);
-		return result;
+		return devicememoryinformationIntf.AddArchitectureSection(param0Ref);
 	}
 
 	public static int AddLogicalSection(this IDeviceMemoryInformation devicememoryinformationIntf, IDeviceMemoryLogicalSection argNewMap)
 	{
 		object param0Ref = argNewMap;
 
-		var result = devicememoryinformationIntf.AddLogicalSection(param0Ref);
-		return result;
+		return devicememoryinformationIntf.AddLogicalSection(param0Ref);
 	}
 
 	public static int AddDefaultSection(this IDeviceMemoryInformation devicememoryinformationIntf, IDeviceMemoryLogicalSection argNewMap)
 	{
 		object param0Ref = argNewMap;
 
-		var result = devicememoryinformationIntf.AddDefaultSection(param0Ref);
-		return result;
+		return devicememoryinformationIntf.AddDefaultSection(param0Ref);
 	}
 }
 
@@ -755,26 +696,22 @@ public static class IDeviceDebugManagerHelper
 	{
 		object param0Ref = argNewBP;
 
-		var result = devicedebugmanagerIntf.AddHardBreakPoint(param0Ref);
-		return result;
+		return devicedebugmanagerIntf.AddHardBreakPoint(param0Ref);
 	}
 
 	public static IHardBreakpoint GetNewHardBreakpoint(this IDeviceDebugManager devicedebugmanagerIntf)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetNewHardBreakpoint() as IHardBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetNewHardBreakpoint() as IHardBreakpoint;
 	}
 
 	public static ISoftBreakpoint GetNewSoftBreakpoint(this IDeviceDebugManager devicedebugmanagerIntf)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetNewSoftBreakpoint() as ISoftBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetNewSoftBreakpoint() as ISoftBreakpoint;
 	}
 
 	public static IHardBreakpoint GetSystemBreakpoint(this IDeviceDebugManager devicedebugmanagerIntf)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetSystemBreakpoint() as IHardBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetSystemBreakpoint() as IHardBreakpoint;
 	}
 
 	/// <summary>
@@ -791,14 +728,12 @@ public static class IDeviceDebugManagerHelper
 
 	public static ISoftBreakpoint GetAllocatedSoftBreakpointByIndex(this IDeviceDebugManager devicedebugmanagerIntf, int argIndex)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetAllocatedSoftBreakpointByIndex(argIndex) as ISoftBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetAllocatedSoftBreakpointByIndex(argIndex) as ISoftBreakpoint;
 	}
 
 	public static IHardBreakpoint GetAllocatedHardBreakpointByIndex(this IDeviceDebugManager devicedebugmanagerIntf, int argIndex)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetAllocatedHardBreakpointByIndex(argIndex) as IHardBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetAllocatedHardBreakpointByIndex(argIndex) as IHardBreakpoint;
 	}
 
 	/// <summary>
@@ -809,8 +744,7 @@ public static class IDeviceDebugManagerHelper
 	{
 		int param0Ref = (int) (argNewMode);
 
-		var result = devicedebugmanagerIntf.SetBreakpointMode(param0Ref);
-		return result;
+		return devicedebugmanagerIntf.SetBreakpointMode(param0Ref);
 	}
 
 	/// <summary>
@@ -826,14 +760,12 @@ public static class IDeviceDebugManagerHelper
 
 	public static TBreakpointMode GetBreakpointMode(this IDeviceDebugManager devicedebugmanagerIntf)
 	{
-		TBreakpointMode result = (TBreakpointMode) (devicedebugmanagerIntf.Internal_GetBreakpointMode());
-		return result;
+		return (TBreakpointMode) (devicedebugmanagerIntf.Internal_GetBreakpointMode());
 	}
 
 	public static TDebuggerMode GetDebuggerMode(this IDeviceDebugManager devicedebugmanagerIntf)
 	{
-		TDebuggerMode result = (TDebuggerMode) (devicedebugmanagerIntf.Internal_GetDebuggerMode());
-		return result;
+		return (TDebuggerMode) (devicedebugmanagerIntf.Internal_GetDebuggerMode());
 	}
 
 	/// <summary>
@@ -841,14 +773,12 @@ public static class IDeviceDebugManagerHelper
 	/// </summary>
 	public static ISoftBreakpoint GetNewBreakpoint(this IDeviceDebugManager devicedebugmanagerIntf, int argMemorySpace, long argAddress)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetNewBreakpoint(argMemorySpace, argAddress) as ISoftBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetNewBreakpoint(argMemorySpace, argAddress) as ISoftBreakpoint;
 	}
 
 	public static ISoftBreakpoint GetBreakpointByAddress(this IDeviceDebugManager devicedebugmanagerIntf, int argMemorySpace, long argAddress)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetBreakpointByAddress(argMemorySpace, argAddress) as ISoftBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetBreakpointByAddress(argMemorySpace, argAddress) as ISoftBreakpoint;
 	}
 
 	/// <summary>
@@ -857,8 +787,7 @@ public static class IDeviceDebugManagerHelper
 	/// </summary>
 	public static IHardBreakpoint GetBreakpointByData(this IDeviceDebugManager devicedebugmanagerIntf, long argData)
 	{
-		var result = devicedebugmanagerIntf.Internal_GetBreakpointByData(argData) as IHardBreakpoint;
-		return result;
+		return devicedebugmanagerIntf.Internal_GetBreakpointByData(argData) as IHardBreakpoint;
 	}
 }
 
@@ -881,14 +810,12 @@ public static class IDeviceFamilyManagerHelper
 	/// </summary>
 	public static IDeviceFamily GetFamily(this IDeviceFamilyManager devicefamilymanagerIntf, string argFamilyName)
 	{
-		var result = devicefamilymanagerIntf.Internal_GetFamily(argFamilyName) as IDeviceFamily;
-		return result;
+		return devicefamilymanagerIntf.Internal_GetFamily(argFamilyName) as IDeviceFamily;
 	}
 
 	public static IDeviceFamily GetFamilyByIndex(this IDeviceFamilyManager devicefamilymanagerIntf, int argIndex)
 	{
-		var result = devicefamilymanagerIntf.Internal_GetFamilyByIndex(argIndex) as IDeviceFamily;
-		return result;
+		return devicefamilymanagerIntf.Internal_GetFamilyByIndex(argIndex) as IDeviceFamily;
 	}
 }
 
@@ -909,20 +836,17 @@ public static class IDeviceManagerHelper
 {
 	public static IDeviceInformation GetDeviceInformation(this IDeviceManager devicemanagerIntf, string argDeviceName)
 	{
-		var result = devicemanagerIntf.Internal_GetDeviceInformation(argDeviceName) as IDeviceInformation;
-		return result;
+		return devicemanagerIntf.Internal_GetDeviceInformation(argDeviceName) as IDeviceInformation;
 	}
 
 	public static INexusDevice GetDeviceFromDeviceId(this IDeviceManager devicemanagerIntf, string argnId)
 	{
-		var result = devicemanagerIntf.Internal_GetDeviceFromDeviceId(argnId) as INexusDevice;
-		return result;
+		return devicemanagerIntf.Internal_GetDeviceFromDeviceId(argnId) as INexusDevice;
 	}
 
 	public static INexusDevice GetDevice(this IDeviceManager devicemanagerIntf, string argDeviceName)
 	{
-		var result = devicemanagerIntf.Internal_GetDevice(argDeviceName) as INexusDevice;
-		return result;
+		return devicemanagerIntf.Internal_GetDevice(argDeviceName) as INexusDevice;
 	}
 
 	public static void ReleaseDevice(this IDeviceManager devicemanagerIntf, INexusDevice argNexusDevice)
@@ -935,14 +859,12 @@ public static class IDeviceManagerHelper
 
 	public static IDeviceFamilyManager GetDeviceFamilyManager(this IDeviceManager devicemanagerIntf)
 	{
-		var result = devicemanagerIntf.Internal_GetDeviceFamilyManager() as IDeviceFamilyManager;
-		return result;
+		return devicemanagerIntf.Internal_GetDeviceFamilyManager() as IDeviceFamilyManager;
 	}
 
 	public static IGenericDeviceManager GetGenericDeviceManager(this IDeviceManager devicemanagerIntf)
 	{
-		var result = devicemanagerIntf.Internal_GetGenericDeviceManager() as IGenericDeviceManager;
-		return result;
+		return devicemanagerIntf.Internal_GetGenericDeviceManager() as IGenericDeviceManager;
 	}
 
 	/// <summary>
@@ -989,8 +911,7 @@ public static class IDriverManagerHelper
 {
 	public static INexusDevice GetDeviceInterface(this IDriverManager drivermanagerIntf, string argDeviceName)
 	{
-		var result = drivermanagerIntf.Internal_GetDeviceInterface(argDeviceName) as INexusDevice;
-		return result;
+		return drivermanagerIntf.Internal_GetDeviceInterface(argDeviceName) as INexusDevice;
 	}
 
 	/// <summary>
@@ -999,8 +920,7 @@ public static class IDriverManagerHelper
 	/// </summary>
 	public static DXP.IInterfaceList GetAllDevices(this IDriverManager drivermanagerIntf)
 	{
-		var result = drivermanagerIntf.Internal_GetAllDevices() as DXP.IInterfaceList;
-		return result;
+		return drivermanagerIntf.Internal_GetAllDevices() as DXP.IInterfaceList;
 	}
 }
 
@@ -1019,44 +939,37 @@ public static class INexusWorkbenchHelper
 {
 	public static INexusPort GetNexusPort(this INexusWorkbench nexusworkbenchIntf, int argIndex)
 	{
-		var result = nexusworkbenchIntf.Internal_GetNexusPort(argIndex) as INexusPort;
-		return result;
+		return nexusworkbenchIntf.Internal_GetNexusPort(argIndex) as INexusPort;
 	}
 
 	public static IProjectLink GetProjectLink(this INexusWorkbench nexusworkbenchIntf, int argIndex)
 	{
-		var result = nexusworkbenchIntf.Internal_GetProjectLink(argIndex) as IProjectLink;
-		return result;
+		return nexusworkbenchIntf.Internal_GetProjectLink(argIndex) as IProjectLink;
 	}
 
 	public static IPCBProjectLink GetPCBProjectLink(this INexusWorkbench nexusworkbenchIntf, int argIndex)
 	{
-		var result = nexusworkbenchIntf.Internal_GetPCBProjectLink(argIndex) as IPCBProjectLink;
-		return result;
+		return nexusworkbenchIntf.Internal_GetPCBProjectLink(argIndex) as IPCBProjectLink;
 	}
 
 	public static IDeviceLink GetSoftDeviceFromDeviceId(this INexusWorkbench nexusworkbenchIntf, string argnId)
 	{
-		var result = nexusworkbenchIntf.Internal_GetSoftDeviceFromDeviceId(argnId) as IDeviceLink;
-		return result;
+		return nexusworkbenchIntf.Internal_GetSoftDeviceFromDeviceId(argnId) as IDeviceLink;
 	}
 
 	public static IDeviceLink GetProcessorDeviceFromDeviceId(this INexusWorkbench nexusworkbenchIntf, string argnId)
 	{
-		var result = nexusworkbenchIntf.Internal_GetProcessorDeviceFromDeviceId(argnId) as IDeviceLink;
-		return result;
+		return nexusworkbenchIntf.Internal_GetProcessorDeviceFromDeviceId(argnId) as IDeviceLink;
 	}
 
 	public static IProcessFlowRunner ProcessFlowRunner(this INexusWorkbench nexusworkbenchIntf)
 	{
-		var result = nexusworkbenchIntf.Internal_ProcessFlowRunner() as IProcessFlowRunner;
-		return result;
+		return nexusworkbenchIntf.Internal_ProcessFlowRunner() as IProcessFlowRunner;
 	}
 
 	public static INexusWorkbenchPreferences Preferences(this INexusWorkbench nexusworkbenchIntf)
 	{
-		var result = nexusworkbenchIntf.Internal_Preferences() as INexusWorkbenchPreferences;
-		return result;
+		return nexusworkbenchIntf.Internal_Preferences() as INexusWorkbenchPreferences;
 	}
 
 	/// <summary>
@@ -1078,30 +991,26 @@ public static class INexusWorkbenchHelper
 	{
 		object param1Ref = argProject;
 
-		var result = nexusworkbenchIntf.Internal_GetCoreFromDesignator(argDesignator, param1Ref) as INexusCore;
-		return result;
+		return nexusworkbenchIntf.Internal_GetCoreFromDesignator(argDesignator, param1Ref) as INexusCore;
 	}
 
 	public static INexusCore GetCoreFromDevice(this INexusWorkbench nexusworkbenchIntf, INexusDevice argNexusDevice)
 	{
 		object param0Ref = argNexusDevice;
 
-		var result = nexusworkbenchIntf.Internal_GetCoreFromDevice(param0Ref) as INexusCore;
-		return result;
+		return nexusworkbenchIntf.Internal_GetCoreFromDevice(param0Ref) as INexusCore;
 	}
 
 	public static EDP.IProject GetProjectFromDevice(this INexusWorkbench nexusworkbenchIntf, INexusDevice argNexusDevice)
 	{
 		object param0Ref = argNexusDevice;
 
-		var result = nexusworkbenchIntf.Internal_GetProjectFromDevice(param0Ref) as EDP.IProject;
-		return result;
+		return nexusworkbenchIntf.Internal_GetProjectFromDevice(param0Ref) as EDP.IProject;
 	}
 
 	public static IJtagPort GetJtagPort(this INexusWorkbench nexusworkbenchIntf, int argIndex)
 	{
-		var result = nexusworkbenchIntf.Internal_GetJtagPort(argIndex) as IJtagPort;
-		return result;
+		return nexusworkbenchIntf.Internal_GetJtagPort(argIndex) as IJtagPort;
 	}
 }
 
@@ -1121,14 +1030,12 @@ public static class INexusCoreHelper
 {
 	public static EDP.IProject GetEmbeddedProject(this INexusCore nexuscoreIntf)
 	{
-		var result = nexuscoreIntf.Internal_GetEmbeddedProject() as EDP.IProject;
-		return result;
+		return nexuscoreIntf.Internal_GetEmbeddedProject() as EDP.IProject;
 	}
 
 	public static EDP.IProject GetFPGAProject(this INexusCore nexuscoreIntf)
 	{
-		var result = nexuscoreIntf.Internal_GetFPGAProject() as EDP.IProject;
-		return result;
+		return nexuscoreIntf.Internal_GetFPGAProject() as EDP.IProject;
 	}
 
 	public static void DownloadProgramMemory(this INexusCore nexuscoreIntf, INexusDevice argNexusDevice)
@@ -1141,34 +1048,29 @@ public static class INexusCoreHelper
 
 	public static INexusWorkbench GetNexusWorkbench(this INexusCore nexuscoreIntf)
 	{
-		var result = nexuscoreIntf.Internal_GetNexusWorkbench() as INexusWorkbench;
-		return result;
+		return nexuscoreIntf.Internal_GetNexusWorkbench() as INexusWorkbench;
 	}
 
 	public static TNexusCoreKind GetCoreKind(this INexusCore nexuscoreIntf)
 	{
-		TNexusCoreKind result = (TNexusCoreKind) (nexuscoreIntf.Internal_GetCoreKind());
-		return result;
+		return (TNexusCoreKind) (nexuscoreIntf.Internal_GetCoreKind());
 	}
 
 	public static TFlowState GetHexFileState(this INexusCore nexuscoreIntf)
 	{
-		TFlowState result = (TFlowState) (nexuscoreIntf.Internal_GetHexFileState());
-		return result;
+		return (TFlowState) (nexuscoreIntf.Internal_GetHexFileState());
 	}
 
 	public static bool MatchesOtherCore(this INexusCore nexuscoreIntf, INexusCore argCore)
 	{
 		object param0Ref = argCore;
 
-		var result = nexuscoreIntf.MatchesOtherCore(param0Ref);
-		return result;
+		return nexuscoreIntf.MatchesOtherCore(param0Ref);
 	}
 
 	public static INexusCore GetChildCore(this INexusCore nexuscoreIntf, int argIndex)
 	{
-		var result = nexuscoreIntf.Internal_GetChildCore(argIndex) as INexusCore;
-		return result;
+		return nexuscoreIntf.Internal_GetChildCore(argIndex) as INexusCore;
 	}
 
 	/// <summary>
@@ -1185,8 +1087,7 @@ public static class INexusCoreHelper
 
 	public static INexusCore GetChildProgramMemoryCore(this INexusCore nexuscoreIntf, int argIndex)
 	{
-		var result = nexuscoreIntf.Internal_GetChildProgramMemoryCore(argIndex) as INexusCore;
-		return result;
+		return nexuscoreIntf.Internal_GetChildProgramMemoryCore(argIndex) as INexusCore;
 	}
 
 	public static void VerifyProgramMemory(this INexusCore nexuscoreIntf, INexusDevice argNexusDevice)
@@ -1212,50 +1113,42 @@ public static class IDeviceLinkHelper
 {
 	public static IProcessFlow ProcessFlow(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_ProcessFlow() as IProcessFlow;
-		return result;
+		return devicelinkIntf.Internal_ProcessFlow() as IProcessFlow;
 	}
 
 	public static IProcessFlow DownloadFlow(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_DownloadFlow() as IProcessFlow;
-		return result;
+		return devicelinkIntf.Internal_DownloadFlow() as IProcessFlow;
 	}
 
 	public static INexusDevice GetNexusDevice(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_GetNexusDevice() as INexusDevice;
-		return result;
+		return devicelinkIntf.Internal_GetNexusDevice() as INexusDevice;
 	}
 
 	public static INexusCore GetNexusCore(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_GetNexusCore() as INexusCore;
-		return result;
+		return devicelinkIntf.Internal_GetNexusCore() as INexusCore;
 	}
 
 	public static EDP.IProject GetProject(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_GetProject() as EDP.IProject;
-		return result;
+		return devicelinkIntf.Internal_GetProject() as EDP.IProject;
 	}
 
 	public static IJTagDevice GetJTAGDevice(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_GetJTAGDevice() as IJTagDevice;
-		return result;
+		return devicelinkIntf.Internal_GetJTAGDevice() as IJTagDevice;
 	}
 
 	public static EDP.IProject GetFPGAProject(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_GetFPGAProject() as EDP.IProject;
-		return result;
+		return devicelinkIntf.Internal_GetFPGAProject() as EDP.IProject;
 	}
 
 	public static IProcessFlow VerifyFlow(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_VerifyFlow() as IProcessFlow;
-		return result;
+		return devicelinkIntf.Internal_VerifyFlow() as IProcessFlow;
 	}
 
 	/// <summary>
@@ -1263,14 +1156,12 @@ public static class IDeviceLinkHelper
 	/// </summary>
 	public static IProcessFlow SubversionFlow(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_SubversionFlow() as IProcessFlow;
-		return result;
+		return devicelinkIntf.Internal_SubversionFlow() as IProcessFlow;
 	}
 
 	public static IProcessFlow VaultFlow(this IDeviceLink devicelinkIntf)
 	{
-		var result = devicelinkIntf.Internal_VaultFlow() as IProcessFlow;
-		return result;
+		return devicelinkIntf.Internal_VaultFlow() as IProcessFlow;
 	}
 }
 
@@ -1289,32 +1180,27 @@ public static class INexusPortHelper
 {
 	public static IJtagPort GetJtagPort(this INexusPort nexusportIntf)
 	{
-		var result = nexusportIntf.Internal_GetJtagPort() as IJtagPort;
-		return result;
+		return nexusportIntf.Internal_GetJtagPort() as IJtagPort;
 	}
 
 	public static IDeviceLink GetBoardDevice(this INexusPort nexusportIntf, int argIndex)
 	{
-		var result = nexusportIntf.Internal_GetBoardDevice(argIndex) as IDeviceLink;
-		return result;
+		return nexusportIntf.Internal_GetBoardDevice(argIndex) as IDeviceLink;
 	}
 
 	public static IDeviceLink GetHardDevice(this INexusPort nexusportIntf, int argIndex)
 	{
-		var result = nexusportIntf.Internal_GetHardDevice(argIndex) as IDeviceLink;
-		return result;
+		return nexusportIntf.Internal_GetHardDevice(argIndex) as IDeviceLink;
 	}
 
 	public static IDeviceLink GetSoftDevice(this INexusPort nexusportIntf, int argIndex)
 	{
-		var result = nexusportIntf.Internal_GetSoftDevice(argIndex) as IDeviceLink;
-		return result;
+		return nexusportIntf.Internal_GetSoftDevice(argIndex) as IDeviceLink;
 	}
 
 	public static IDeviceLink GetProcessorDevice(this INexusPort nexusportIntf, int argIndex)
 	{
-		var result = nexusportIntf.Internal_GetProcessorDevice(argIndex) as IDeviceLink;
-		return result;
+		return nexusportIntf.Internal_GetProcessorDevice(argIndex) as IDeviceLink;
 	}
 }
 
@@ -1333,8 +1219,7 @@ public static class IProjectLinkHelper
 {
 	public static EDP.IProject GetProject(this IProjectLink projectlinkIntf)
 	{
-		var result = projectlinkIntf.Internal_GetProject() as EDP.IProject;
-		return result;
+		return projectlinkIntf.Internal_GetProject() as EDP.IProject;
 	}
 
 	/// <summary>
@@ -1343,8 +1228,7 @@ public static class IProjectLinkHelper
 	/// </summary>
 	public static EDP.IFPGAProject GetFPGAProject(this IProjectLink projectlinkIntf)
 	{
-		var result = projectlinkIntf.Internal_GetFPGAProject() as EDP.IFPGAProject;
-		return result;
+		return projectlinkIntf.Internal_GetFPGAProject() as EDP.IFPGAProject;
 	}
 
 	/// <summary>
@@ -1352,26 +1236,22 @@ public static class IProjectLinkHelper
 	/// </summary>
 	public static EDP.IEmbeddedProject GetEmbeddedProject(this IProjectLink projectlinkIntf)
 	{
-		var result = projectlinkIntf.Internal_GetEmbeddedProject() as EDP.IEmbeddedProject;
-		return result;
+		return projectlinkIntf.Internal_GetEmbeddedProject() as EDP.IEmbeddedProject;
 	}
 
 	public static INexusCore GetCoreFromDesignator(this IProjectLink projectlinkIntf, string argDesignator)
 	{
-		var result = projectlinkIntf.Internal_GetCoreFromDesignator(argDesignator) as INexusCore;
-		return result;
+		return projectlinkIntf.Internal_GetCoreFromDesignator(argDesignator) as INexusCore;
 	}
 
 	public static INexusCore GetNexusCore_All(this IProjectLink projectlinkIntf, int argIndex)
 	{
-		var result = projectlinkIntf.Internal_GetNexusCore_All(argIndex) as INexusCore;
-		return result;
+		return projectlinkIntf.Internal_GetNexusCore_All(argIndex) as INexusCore;
 	}
 
 	public static INexusCore GetNexusCore_Instrument(this IProjectLink projectlinkIntf, int argIndex)
 	{
-		var result = projectlinkIntf.Internal_GetNexusCore_Instrument(argIndex) as INexusCore;
-		return result;
+		return projectlinkIntf.Internal_GetNexusCore_Instrument(argIndex) as INexusCore;
 	}
 }
 
@@ -1389,7 +1269,6 @@ public static class ISchComponentLinkHelper
 {
 	public static IProjectLink GetProjectLink(this ISchComponentLink schcomponentlinkIntf)
 	{
-		var result = schcomponentlinkIntf.Internal_GetProjectLink() as IProjectLink;
-		return result;
+		return schcomponentlinkIntf.Internal_GetProjectLink() as IProjectLink;
 	}
 }

@@ -9,8 +9,7 @@ namespace PCB
         {
             // The "as" cast turns any result that is not an IPCB_DrillTable, including a missing
             // one, into null. Callers can loop until they get null.
-            IPCB_DrillTable result = pcb_drilltableiteratorIntf.Internal_First() as IPCB_DrillTable;
-	        return result;
+            return pcb_drilltableiteratorIntf.Internal_First() as IPCB_DrillTable;
         }
         static public PCB.IPCB_DrillTable Next(this IPCB_DrillTableIterator pcb_drilltableiteratorIntf)
         {

@@ -9,8 +9,7 @@ namespace PCB
         {
             // The result is null if the interface returns something that is not an
             // IPCB_SplitPlane.
-            IPCB_SplitPlane result = pcb_splitplaneregionIntf.Internal_GetState_SplitPlane() as IPCB_SplitPlane;
-	        return result;
+            return pcb_splitplaneregionIntf.Internal_GetState_SplitPlane() as IPCB_SplitPlane;
         }
         /// <summary>
         /// The plane is passed as an object, so the interface does no compile-time type check on

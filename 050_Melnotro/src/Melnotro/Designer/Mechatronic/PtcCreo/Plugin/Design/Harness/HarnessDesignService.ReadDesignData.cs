@@ -68,43 +68,43 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       foreach (ProFeature item in assemblyInspector.GetFeatures().Where((ProFeature x) => x.FeatureType == (int)ProFeatureType.PRO_FEAT_COMPONENT))
         assemblyComponents.Add(ProAssemblyComponent.FromFeature(item));
       matchedConnectors = 0;
-      foreach (ProConnector connector1 in harnessContext.Connectors)
+      foreach (ProConnector creoConnector in harnessContext.Connectors)
       {
-        Connector connector2 = new Connector() { Designator = connector1.Designator };
-        ProAssemblyComponent componentForConnector = harnessContext.FindComponent(connector1);
+        Connector connector = new Connector() { Designator = creoConnector.Designator };
+        ProAssemblyComponent componentForConnector = harnessContext.FindComponent(creoConnector);
         // Connectors without a matching assembly component are left out of the design entirely.
         if (componentForConnector != null)
         {
           ProModel componentModel = componentForConnector.ComponentModel;
-          connector2.TypeId = DocumentProperties.GetModelLongStringProperty(componentModel, "MelnotroMCAD_PartName");
-          string modelLongStringProperty1 = DocumentProperties.GetModelLongStringProperty(componentModel, "MelnotroMCAD_PartType");
-          string modelLongStringProperty2 = DocumentProperties.GetModelLongStringProperty(componentModel, "MelnotroMCAD_ModelIDonServer");
+          connector.TypeId = DocumentProperties.GetModelLongStringProperty(componentModel, "MelnotroMCAD_PartName");
+          string partType = DocumentProperties.GetModelLongStringProperty(componentModel, "MelnotroMCAD_PartType");
+          string modelIdOnServer = DocumentProperties.GetModelLongStringProperty(componentModel, "MelnotroMCAD_ModelIDonServer");
           // An empty part type maps to Generic. Any other value must be a ConnectorType name,
           // because Enum.Parse throws otherwise, and the match is case-sensitive.
-          connector2.Type = string.IsNullOrEmpty(modelLongStringProperty1) ? ConnectorType.Generic : (ConnectorType) Enum.Parse(typeof (ConnectorType), modelLongStringProperty1);
+          connector.Type = string.IsNullOrEmpty(partType) ? ConnectorType.Generic : (ConnectorType) Enum.Parse(typeof (ConnectorType), partType);
           // Generated splices in the new flow have no server model data. Their pins come from
           // stable IDs stored on the model rather than from coordinate systems.
-          bool flag = isNewCreoAsmHarnessFlow && IsStableNewCreoAsmGeneratedSpliceConnectorLike(componentModel, connector2.Designator, connector2.Type);
+          bool isGeneratedSplice = isNewCreoAsmHarnessFlow && IsStableNewCreoAsmGeneratedSpliceConnectorLike(componentModel, connector.Designator, connector.Type);
           // A connector mounted on a cable in the new flow always gets exactly one pin, with ID
           // "1".
-          bool isCableMountedConnector = isNewCreoAsmHarnessFlow && connector2.Type == ConnectorType.Cable;
-          if (!flag)
-            connector2.ModelData = new Board3dBodyModelData()
+          bool isCableMountedConnector = isNewCreoAsmHarnessFlow && connector.Type == ConnectorType.Cable;
+          if (!isGeneratedSplice)
+            connector.ModelData = new Board3dBodyModelData()
             {
-              ModelIdOnServer = modelLongStringProperty2,
+              ModelIdOnServer = modelIdOnServer,
               ModelDisplayName = componentModel.DisplayName
             };
-          if (flag)
+          if (isGeneratedSplice)
           {
             foreach (string stablePinId in ReadNewCreoAsmGeneratedSplicePinIds(componentModel))
-              connector2.Pins.Add(new Pin()
+              connector.Pins.Add(new Pin()
               {
                 ID = stablePinId
               });
           }
           else if (isCableMountedConnector)
           {
-            connector2.Pins.Add(new Pin()
+            connector.Pins.Add(new Pin()
             {
               ID = "1"
             });
@@ -113,20 +113,20 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
           {
             // Each coordinate system other than CS_ORIGIN is one pin, named after that coordinate
             // system.
-            foreach (ProGeometryItem geometryItem in connector1.CoordinateSystems.Where<ProGeometryItem>((Func<ProGeometryItem, bool>) (x => x.ModelItemName != "CS_ORIGIN")))
+            foreach (ProGeometryItem geometryItem in creoConnector.CoordinateSystems.Where<ProGeometryItem>((Func<ProGeometryItem, bool>) (x => x.ModelItemName != "CS_ORIGIN")))
             {
               ProGeometryItem pin = geometryItem;
-              connector2.Pins.Add(new Pin()
+              connector.Pins.Add(new Pin()
               {
                 ID = pin.ModelItemName
               });
             }
           }
-          foreach (Tuple<string, ProParameterValue> parameter in connector1.Parameters)
-            connector2.Parameters[parameter.Item1] = parameter.Item2.ValueToString(2);
-          if (isNewCreoAsmHarnessFlow && HarnessDesignService.ReadNewCreoAsmConnectorOccurrenceParameters(componentForConnector, connector2))
+          foreach (Tuple<string, ProParameterValue> parameter in creoConnector.Parameters)
+            connector.Parameters[parameter.Item1] = parameter.Item2.ValueToString(2);
+          if (isNewCreoAsmHarnessFlow && HarnessDesignService.ReadNewCreoAsmConnectorOccurrenceParameters(componentForConnector, connector))
             ++matchedConnectors;
-          designForUi.Connectors.Add(connector2);
+          designForUi.Connectors.Add(connector);
         }
       }
       if (isNewCreoAsmHarnessFlow)
@@ -144,34 +144,32 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       spools = cablingAssembly.Spools.ToDictionary<ProSpool, string>((Func<ProSpool, string>) (x => x.Name));
       foreach (ProCable cable in harness.Cables)
       {
-        ProConnector proConnector1;
+        ProConnector fromConnector;
         if ((cable.LogicalEnd1?.Asmcomppath?.Handle).HasValue)
-          proConnector1 = new ProConnector(cable.LogicalEnd1.Asmcomppath.Handle);
+          fromConnector = new ProConnector(cable.LogicalEnd1.Asmcomppath.Handle);
         else
-          proConnector1 = (ProConnector) null;
-        ProConnector proConnector2 = proConnector1;
-        ProConnector proConnector3;
+          fromConnector = null;
+        ProConnector toConnector;
         if ((cable.LogicalEnd2?.Asmcomppath?.Handle).HasValue)
-          proConnector3 = new ProConnector(cable.LogicalEnd2.Asmcomppath.Handle);
+          toConnector = new ProConnector(cable.LogicalEnd2.Asmcomppath.Handle);
         else
-          proConnector3 = (ProConnector) null;
-        ProConnector proConnector4 = proConnector3;
+          toConnector = null;
         string pin1 = cable.LogicalEnd1?.ModelItem?.ModelItemName;
         string pin2 = cable.LogicalEnd2?.ModelItem?.ModelItemName;
         if (cable.Type == ProCableType.PRO_CABLETYPE_WIRE)
         {
-          string str;
+          string wireDesignator;
           // The wire designator uses the logical name from the object-name map when there is one.
           // Otherwise the Creo cable name is used.
-          if (!splicePubLogicalDesignatorMap.TryGetValue(cable.Name, out str))
-            str = cable.Name;
+          if (!splicePubLogicalDesignatorMap.TryGetValue(cable.Name, out wireDesignator))
+            wireDesignator = cable.Name;
           Wire wire = new Wire()
           {
-            Designator = str,
+            Designator = wireDesignator,
             Length = geometryTransformService.CreoToAdLong(cable.Length),
             CalculatedLength = new long?(geometryTransformService.CreoToAdLong(cable.Length)),
-            DesignatorFrom = proConnector2?.Designator,
-            DesignatorTo = proConnector4?.Designator,
+            DesignatorFrom = fromConnector?.Designator,
+            DesignatorTo = toConnector?.Designator,
             PinFrom = pin1,
             PinTo = pin2
           };
@@ -203,16 +201,16 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
           if (cable.FeatureTypeName == "CONNECTION" || cable.FeatureTypeName == "CONNESSIONE")
             this.errorHandlingService.Logger.Debug("Network " + cable.Name + " is ignored");
           else {
-            string str1;
-            if (!splicePubLogicalDesignatorMap.TryGetValue(cable.Name, out str1))
-              str1 = cable.Name;
-            Cable cable1 = new Cable()
+            string cableDesignator;
+            if (!splicePubLogicalDesignatorMap.TryGetValue(cable.Name, out cableDesignator))
+              cableDesignator = cable.Name;
+            Cable designCable = new Cable()
             {
-              Designator = str1,
+              Designator = cableDesignator,
               Length = geometryTransformService.CreoToAdLong(cable.Length),
               CalculatedLength = new long?(geometryTransformService.CreoToAdLong(cable.Length)),
-              DesignatorFrom = proConnector2?.Designator,
-              DesignatorTo = proConnector4?.Designator
+              DesignatorFrom = fromConnector?.Designator,
+              DesignatorTo = toConnector?.Designator
             };
             // A cable without a spool name is dropped before it is added to the design.
             if (string.IsNullOrEmpty(cable.SpoolName))
@@ -220,16 +218,16 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
               this.errorHandlingService.Logger.Warn("The cable " + cable.Name + " is ignored due to spool name is not set");
               continue;
             }
-            if (spools.TryGetValue(cable.SpoolName, out var asm))
+            if (spools.TryGetValue(cable.SpoolName, out var cableSpool))
             {
-              foreach (Tuple<string, ProParameterValue> parameter in asm.Parameters)
+              foreach (Tuple<string, ProParameterValue> parameter in cableSpool.Parameters)
               {
                 // Cable-level spool properties come before the first COND_ID entry. Stopping at
                 // that entry keeps conductor properties out of the cable.
                 if (!(parameter.Item1 == "COND_ID"))
                 {
-                  string str3 = ParameterMapper.MapParameterNameFromCreo(parameter.Item1);
-                  cable1.Parameters[str3] = parameter.Item2.ValueToString(2);
+                  string parameterName = ParameterMapper.MapParameterNameFromCreo(parameter.Item1);
+                  designCable.Parameters[parameterName] = parameter.Item2.ValueToString(2);
                 }
                 else
                   break;
@@ -237,44 +235,44 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             }
             else
             {
-              this.errorHandlingService.Logger.Warn("Cannot resolve spool for " + cable1.Designator);
+              this.errorHandlingService.Logger.Warn("Cannot resolve spool for " + designCable.Designator);
             }
-            cable1.WiresOrder = cable.WiresInOrdetOfConductors;
+            designCable.WiresOrder = cable.WiresInOrdetOfConductors;
             this.errorHandlingService.Logger.Debug("Found cable " + cable.Name + " of type " + cable.FeatureTypeName + " with spool " + cable.SpoolName);
             NewCreoAsmCableState cableState;
-            if (isNewCreoAsmHarnessFlow && storedCableStates.TryGetValue(cable1.Designator, out cableState))
+            if (isNewCreoAsmHarnessFlow && storedCableStates.TryGetValue(designCable.Designator, out cableState))
             {
               // A stored cable state replaces both the spool parameters and the type. Without one,
               // a non-empty twist-per-length property marks the cable as twisted.
-              cable1.Parameters = HarnessDesignService.CloneParameters(cableState.Parameters);
-              cable1.Type = cableState.Type;
+              designCable.Parameters = HarnessDesignService.CloneParameters(cableState.Parameters);
+              designCable.Type = cableState.Type;
             }
-            else if (!string.IsNullOrEmpty(cable1.Parameters[HarnessUtils.TwistPerLengthPropertyName]))
-              cable1.Type = CableType.Twisted;
-            designForUi.Cables.Add(cable1);
+            else if (!string.IsNullOrEmpty(designCable.Parameters[HarnessUtils.TwistPerLengthPropertyName]))
+              designCable.Type = CableType.Twisted;
+            designForUi.Cables.Add(designCable);
           }
         }
         if (cable.Type == ProCableType.PRO_CABLETYPE_CONDUCTOR)
         {
           // A conductor name looks like "cable:conductor". The first part names the parent cable
           // and the second part becomes the wire designator.
-          string[] strArray1 = cable.Name.Split(new char[1]
+          string[] nameParts = cable.Name.Split(new char[1]
           {
             ':'
           });
-          string logicalParentCableDesignation = splicePubLogicalDesignatorMap.TryGetValue(strArray1[0], out string str3) ? str3 : strArray1[0];
+          string logicalParentCableDesignation = splicePubLogicalDesignatorMap.TryGetValue(nameParts[0], out string mappedParentName) ? mappedParentName : nameParts[0];
           // The parent is looked up among cables already collected by this loop. A conductor whose
           // parent cable was skipped, or has not been read yet, is not attached anywhere.
-          Cable cable2 = ((IEnumerable<Cable>) designForUi.Cables).FirstOrDefault<Cable>((Func<Cable, bool>) (x => x.Designator == logicalParentCableDesignation));
-          if (cable2 != null)
+          Cable parentCable = ((IEnumerable<Cable>) designForUi.Cables).FirstOrDefault<Cable>((Func<Cable, bool>) (x => x.Designator == logicalParentCableDesignation));
+          if (parentCable != null)
           {
             Wire wire = new Wire()
             {
-              Designator = strArray1[1],
+              Designator = nameParts[1],
               Length = geometryTransformService.CreoToAdLong(cable.Length),
               CalculatedLength = new long?(geometryTransformService.CreoToAdLong(cable.Length)),
-              DesignatorFrom = proConnector2?.Designator,
-              DesignatorTo = proConnector4?.Designator,
+              DesignatorFrom = fromConnector?.Designator,
+              DesignatorTo = toConnector?.Designator,
               PinFrom = pin1,
               PinTo = pin2
             };
@@ -300,41 +298,41 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
               // WiresOrder holds the conductor names in Creo order, and the result is a 1-based
               // conductor index. IndexOf returns -1 when the name is missing, so the result is 0,
               // which means "not found". For example, with WiresOrder [A, B, C], wire B gives 2.
-              int num1 = (cable2.WiresOrder ?? new List<string>()).ConvertAll<string>((Converter<string, string>) (x => x)).IndexOf(ChangeDetectionHelper.CorrectNameForCreo(wire.Designator)) + 1;
+              int conductorIndex = (parentCable.WiresOrder ?? new List<string>()).ConvertAll<string>((Converter<string, string>) (x => x)).IndexOf(ChangeDetectionHelper.CorrectNameForCreo(wire.Designator)) + 1;
               // When the name is not in WiresOrder, this falls back to the conductor index saved
               // with the wire state. An index of 0 or less still means the spool properties cannot
               // be read.
-              if (num1 <= 0 && newCreoAsmWireState?.ConductorIndex > 0)
-                num1 = newCreoAsmWireState.ConductorIndex;
-              if (string.IsNullOrEmpty(cable2.SpoolName))
+              if (conductorIndex <= 0 && newCreoAsmWireState?.ConductorIndex > 0)
+                conductorIndex = newCreoAsmWireState.ConductorIndex;
+              if (string.IsNullOrEmpty(parentCable.SpoolName))
               {
                 this.errorHandlingService.Logger.Warn("The wire " + cable.Name + " is ignored due to spool name cannot be resolved");
               }
               else
               {
-                if (num1 > 0)
+                if (conductorIndex > 0)
                 {
-                  if (spools.TryGetValue(cable2.SpoolName, out ProSpool conductorSpool))
+                  if (spools.TryGetValue(parentCable.SpoolName, out ProSpool conductorSpool))
                   {
-                    bool flag = false;
+                    bool inConductorRun = false;
                     // Each conductor's properties form a run that starts at a COND_ID entry. The
                     // run ends at the next COND_ID with a different value, or at a second COND_ID
-                    // with the same value. Only the run whose COND_ID equals num1 is copied to the
+                    // with the same value. Only the run whose COND_ID equals conductorIndex is copied to the
                     // wire.
                     foreach (Tuple<string, ProParameterValue> parameter in conductorSpool.Parameters)
                     {
-                      if (parameter.Item1 == "COND_ID" && parameter.Item2.IntegerValue == num1)
+                      if (parameter.Item1 == "COND_ID" && parameter.Item2.IntegerValue == conductorIndex)
                       {
-                        if (flag)
+                        if (inConductorRun)
                           break;
-                        flag = true;
+                        inConductorRun = true;
                       }
-                      if (flag)
+                      if (inConductorRun)
                       {
-                        if (parameter.Item1 == "COND_ID" && parameter.Item2.IntegerValue != num1)
+                        if (parameter.Item1 == "COND_ID" && parameter.Item2.IntegerValue != conductorIndex)
                           break;
-                        string str4 = ParameterMapper.MapParameterNameFromCreo(parameter.Item1);
-                        wire.Parameters[str4] = parameter.Item2.ValueToString(2);
+                        string parameterName = ParameterMapper.MapParameterNameFromCreo(parameter.Item1);
+                        wire.Parameters[parameterName] = parameter.Item2.ValueToString(2);
                       }
                     }
                   }
@@ -348,10 +346,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                   wire.Parameters = HarnessDesignService.CloneParameters(newCreoAsmWireState.Parameters);
                 else if (wire.Parameters.Count == 0 && newCreoAsmWireState != null && newCreoAsmWireState.Parameters?.Count > 0)
                   wire.Parameters = HarnessDesignService.CloneParameters(newCreoAsmWireState.Parameters);
-                if (num1 <= 0)
+                if (conductorIndex <= 0)
                   this.errorHandlingService.LogWarning("Properties for wire " + wire.Designator + " cannot be obtained from " + cable.SpoolName, LogEntry.LogType.Warning, (string) null, (string) null, (string) null);
                 this.errorHandlingService.Logger.Debug("Found conductor " + cable.Name + " of type " + cable.FeatureTypeName + " with spool " + cable.SpoolName);
-                cable2.Wires.Add(wire);
+                parentCable.Wires.Add(wire);
               }
             }
           }
@@ -400,19 +398,19 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         cable.AssignDesignatorFromToByWires(connectorOrder);
       foreach (ProParameter parameter in topAssembly.DesignParametersCollection())
         designForUi.Parameters[parameter.ParameterName] = parameter.ParameterValue.StringValue;
-      foreach (ProParameter requiredProject in topAssembly.DesignPropertiesCollection())
+      foreach (ProParameter designProperty in topAssembly.DesignPropertiesCollection())
       {
-        string parameterName = requiredProject.ParameterName;
+        string parameterName = designProperty.ParameterName;
         // The project-property prefix is stripped, ignoring case, so that the names match the
         // design's property names.
         if (parameterName.StartsWith(DesignConstants.ProjectPropertiesPrefix + "Melnotro_", StringComparison.OrdinalIgnoreCase))
           parameterName = parameterName.Substring((DesignConstants.ProjectPropertiesPrefix + "Melnotro_").Length);
-        string stringValue = requiredProject.ParameterValue.StringValue;
+        string stringValue = designProperty.ParameterValue.StringValue;
         // This is an upsert by name, ignoring case. An existing entry keeps its position, and new
         // names are appended at the end.
-        int num = Array.FindIndex<Tuple<string, string>>(designForUi.Properties, (Predicate<Tuple<string, string>>) (x => x.Item1.Equals(parameterName, StringComparison.OrdinalIgnoreCase)));
-        if (num >= 0)
-          designForUi.Properties[num] = Tuple.Create<string, string>(parameterName, stringValue);
+        int propertyIndex = Array.FindIndex<Tuple<string, string>>(designForUi.Properties, (Predicate<Tuple<string, string>>) (x => x.Item1.Equals(parameterName, StringComparison.OrdinalIgnoreCase)));
+        if (propertyIndex >= 0)
+          designForUi.Properties[propertyIndex] = Tuple.Create<string, string>(parameterName, stringValue);
         else
           designForUi.Properties = designForUi.Properties.Append<Tuple<string, string>>(Tuple.Create<string, string>(parameterName, stringValue)).ToArray<Tuple<string, string>>();
       }
@@ -475,9 +473,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             continue;
           }
           designForUi.BundleSegments.Remove(bundleSegment);
-          ConnectionPoint connectionPoint1 = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.StartCPId));
-          ConnectionPoint connectionPoint2 = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.EndCPId));
-          this.errorHandlingService.Logger.Warn("Original bundle segment '" + connectionPoint1?.NameForUI + " - " + connectionPoint2?.NameForUI + "' is removed");
+          ConnectionPoint startConnectionPoint = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.StartCPId));
+          ConnectionPoint endConnectionPoint = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.EndCPId));
+          this.errorHandlingService.Logger.Warn("Original bundle segment '" + startConnectionPoint?.NameForUI + " - " + endConnectionPoint?.NameForUI + "' is removed");
         }
         // hasDummytPoint is tri-state. It becomes true whenever any segment reports a dummy point.
         // It becomes false only when a false report arrives while no value has been set yet. It

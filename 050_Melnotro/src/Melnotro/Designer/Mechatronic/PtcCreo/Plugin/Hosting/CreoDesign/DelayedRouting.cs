@@ -97,27 +97,27 @@ public static partial class DelayedRouting
 		{
 			return false;
 		}
-		string[] array = new string[2] { wire.DesignatorFrom, wire.DesignatorTo };
-		string[] array2 = new string[2] { wire.PinFrom, wire.PinTo };
-		ReplacementRoutingEndpoint[] array3 = new ReplacementRoutingEndpoint[2] { replacementPhysicalRoute.From, replacementPhysicalRoute.To };
-		for (int i = 0; i < array.Length; i++)
+		string[] endpointDesignators = new string[2] { wire.DesignatorFrom, wire.DesignatorTo };
+		string[] endpointPins = new string[2] { wire.PinFrom, wire.PinTo };
+		ReplacementRoutingEndpoint[] capturedEndpoints = new ReplacementRoutingEndpoint[2] { replacementPhysicalRoute.From, replacementPhysicalRoute.To };
+		for (int i = 0; i < endpointDesignators.Length; i++)
 		{
 			// An endpoint fails if its connector has no recorded physical path or if that path
 			// still contains the occurrence id of the connector that was replaced.
-			if (!context.PhysicalConnectorPathIds.TryGetValue(array[i], out var value) || value == null || value.Length == 0 || (context.ReplacementOldOccurrenceIds != null && context.ReplacementOldOccurrenceIds.TryGetValue(array[i], out var value2) && value.Contains(value2)))
+			if (!context.PhysicalConnectorPathIds.TryGetValue(endpointDesignators[i], out var connectorPathIds) || connectorPathIds == null || connectorPathIds.Length == 0 || (context.ReplacementOldOccurrenceIds != null && context.ReplacementOldOccurrenceIds.TryGetValue(endpointDesignators[i], out var oldOccurrenceId) && connectorPathIds.Contains(oldOccurrenceId)))
 			{
 				return false;
 			}
-			Connector connector = context.IncomingData.Connectors.SingleOrDefault((Connector connector) => string.Equals(connector.Designator, array[i], StringComparison.OrdinalIgnoreCase));
-			string coordinateName = connector?.Pins.SingleOrDefault((Pin pin) => string.Equals(pin.ID, array2[i], StringComparison.OrdinalIgnoreCase))?.CS;
-			string designatorName = RemapConnectorName(array[i], context.ConnectorNameMap);
+			Connector connector = context.IncomingData.Connectors.SingleOrDefault((Connector connector) => string.Equals(connector.Designator, endpointDesignators[i], StringComparison.OrdinalIgnoreCase));
+			string coordinateName = connector?.Pins.SingleOrDefault((Pin pin) => string.Equals(pin.ID, endpointPins[i], StringComparison.OrdinalIgnoreCase))?.CS;
+			string designatorName = RemapConnectorName(endpointDesignators[i], context.ConnectorNameMap);
 			ProConnector targetConnector = ResolveConnector(designatorName, context.PhysicalConnectorPaths.Values, context.PhysicalConnectorPaths);
 			if (targetConnector == null || string.IsNullOrEmpty(coordinateName))
 			{
 				return false;
 			}
 			using ProSelection selection = ResolveConnectorSelectionForCoordinateSystem(context.CablingAssembly, designatorName, coordinateName, targetConnector, wire.Designator, (i == 0) ? "FROM_READBACK" : "TO_READBACK");
-			if (!ReplacementRoutingEndpointMatches(array3[i], ReadReplacementRoutingEndpoint(selection), context.CablingAssembly.Handle, value, coordinateName))
+			if (!ReplacementRoutingEndpointMatches(capturedEndpoints[i], ReadReplacementRoutingEndpoint(selection), context.CablingAssembly.Handle, connectorPathIds, coordinateName))
 			{
 				return false;
 			}
@@ -131,28 +131,28 @@ public static partial class DelayedRouting
 		{
 			Creo12ConnectorDesignator.RequireHealthyCdo(context.CablingAssembly);
 		}
-		List<ProCable> source = harness.Cables;
-		List<string> list = new List<string>();
-		foreach (string item in context.ReplacedConnectorWireDesignators)
+		List<ProCable> harnessCables = harness.Cables;
+		List<string> restoredWires = new List<string>();
+		foreach (string wireDesignator in context.ReplacedConnectorWireDesignators)
 		{
-			List<Wire> list2 = context.IncomingData.Wires.Where((Wire candidate) => string.Equals(candidate.Designator, item, StringComparison.OrdinalIgnoreCase)).ToList();
-			List<ProCable> list3 = source.Where((ProCable cable) => string.Equals(cable.Name, RemapObjectName(item, context.ObjectNameMap), StringComparison.OrdinalIgnoreCase)).ToList();
+			List<Wire> incomingWires = context.IncomingData.Wires.Where((Wire candidate) => string.Equals(candidate.Designator, wireDesignator, StringComparison.OrdinalIgnoreCase)).ToList();
+			List<ProCable> matchingCables = harnessCables.Where((ProCable cable) => string.Equals(cable.Name, RemapObjectName(wireDesignator, context.ObjectNameMap), StringComparison.OrdinalIgnoreCase)).ToList();
 			// Wires without exactly one incoming record and exactly one cable are not marked
 			// physical, so they are reported as unrestored if they are required.
-			if (list2.Count != 1 || list3.Count != 1)
+			if (incomingWires.Count != 1 || matchingCables.Count != 1)
 			{
 				continue;
 			}
-			Wire wire = list2[0];
-			bool hasReplacementOrigin = HasReplacementPhysicalEndpoints(context, wire, list3[0]);
-			if (Creo12ConnectorDesignator.HasValidPhysicalRoutedCable(list3[0], hasReplacementOrigin))
+			Wire wire = incomingWires[0];
+			bool hasReplacementOrigin = HasReplacementPhysicalEndpoints(context, wire, matchingCables[0]);
+			if (Creo12ConnectorDesignator.HasValidPhysicalRoutedCable(matchingCables[0], hasReplacementOrigin))
 			{
-				list.Add(item);
+				restoredWires.Add(wireDesignator);
 			}
 		}
 		// A required wire is unrestored unless it appears both in the routed list and in the
 		// physically validated list.
-		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, list);
+		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, restoredWires);
 		if (unrestoredReplacementWires.Count > 0)
 		{
 			throw new InformationMessageException("Connector replacement physical route preparation is incomplete: [" + string.Join(",", unrestoredReplacementWires) + "]. Save and final association were stopped.");
@@ -179,14 +179,14 @@ public static partial class DelayedRouting
 		ValidateReplacementPhysicalState(context, proHarness, context.ReplacedConnectorWireDesignators, requireHealthyCdo: false);
 		HashSet<int> oldIds = new HashSet<int>(context.ReplacementOldOccurrenceIds.Values);
 		HashSet<int> traversedCables = new HashSet<int>();
-		foreach (ProCable item in proHarness.Cables)
+		foreach (ProCable cable in proHarness.Cables)
 		{
-			ProCableLocations locations = item.Locations;
+			ProCableLocations locations = cable.Locations;
 			try
 			{
 				if (locations == null)
 				{
-					throw new InformationMessageException("Cannot read the route for cable '" + item.Name + "'.");
+					throw new InformationMessageException("Cannot read the route for cable '" + cable.Name + "'.");
 				}
 				for (int i = 0; i < locations.Count; i++)
 				{
@@ -197,7 +197,7 @@ public static partial class DelayedRouting
 						// it; the set holds feature ids, not cable ids.
 						if (traversedCables.Add(location.ModelItemId))
 						{
-							ValidateReplacementPhysicalLocation(context, location, item.Name, oldIds);
+							ValidateReplacementPhysicalLocation(context, location, cable.Name, oldIds);
 						}
 					}
 				}
@@ -213,8 +213,8 @@ public static partial class DelayedRouting
 
 	private static void ReleaseReplacementLocationArray(ProCableLocations locations)
 	{
-		IntPtr array = locations?.Handle ?? IntPtr.Zero;
-		if (!(array == IntPtr.Zero) && FreeReplacementLocationArray(ref array) != 0)
+		IntPtr locationArray = locations?.Handle ?? IntPtr.Zero;
+		if (!(locationArray == IntPtr.Zero) && FreeReplacementLocationArray(ref locationArray) != 0)
 		{
 			throw new InformationMessageException("Cannot complete the connector location check.");
 		}
@@ -252,18 +252,18 @@ public static partial class DelayedRouting
 								throw new InformationMessageException("Physical location reference selection is unavailable.");
 							}
 							using ProAsmcomppath proAsmcomppath = proSelection.Asmcomppath;
-							int[] array = proAsmcomppath?.ToArray();
+							int[] referencePathIds = proAsmcomppath?.ToArray();
 							ProModel proModel = proAsmcomppath?.OwnerGet();
-							if (array == null || proModel == null)
+							if (referencePathIds == null || proModel == null)
 							{
 								throw new InformationMessageException("Physical location component path is unavailable.");
 							}
 							// An empty component path refers to the owning model itself, so it
 							// neither counts as a physical reference nor can point at a previous
 							// connector.
-							if (array.Length != 0)
+							if (referencePathIds.Length != 0)
 							{
-								int num;
+								int connectorComponentId;
 								// A reference rooted at the cabling assembly names its connector
 								// component in the first path entry. One rooted at the top
 								// assembly must begin with the full harness component path, and
@@ -271,19 +271,19 @@ public static partial class DelayedRouting
 								// [4,9] and reference path [4,9,17,2] give 17.
 								if (proModel.Handle == context.CablingAssembly.Handle)
 								{
-									num = array[0];
+									connectorComponentId = referencePathIds[0];
 								}
 								else
 								{
-									int[] array2 = context.HarnessComponentPath?.ToArray();
-									if (proModel.Handle != context.TopAssembly.Handle || array2 == null || array.Length <= array2.Length || !array.Take(array2.Length).SequenceEqual(array2))
+									int[] harnessPathIds = context.HarnessComponentPath?.ToArray();
+									if (proModel.Handle != context.TopAssembly.Handle || harnessPathIds == null || referencePathIds.Length <= harnessPathIds.Length || !referencePathIds.Take(harnessPathIds.Length).SequenceEqual(harnessPathIds))
 									{
 										throw new InformationMessageException("Physical location reference has an unrecognized assembly root.");
 									}
-									num = array[array2.Length];
+									connectorComponentId = referencePathIds[harnessPathIds.Length];
 								}
 								physicalReferences++;
-								if (oldIds.Contains(num))
+								if (oldIds.Contains(connectorComponentId))
 								{
 									throw new InformationMessageException("Cable '" + cableName + "' still references a previous connector.");
 								}
@@ -321,27 +321,27 @@ public static partial class DelayedRouting
 	private static void ValidateReplacementPreAssociationState(DelayedChangesApplicationContext context, ProHarness harness, IEnumerable<string> routedWires)
 	{
 		Creo12ConnectorDesignator.RequireHealthyCdo(context.CablingAssembly);
-		List<ProCable> source = harness.Cables;
-		List<string> list = new List<string>();
-		foreach (string item in context.ReplacedConnectorWireDesignators)
+		List<ProCable> harnessCables = harness.Cables;
+		List<string> restoredWires = new List<string>();
+		foreach (string wireDesignator in context.ReplacedConnectorWireDesignators)
 		{
-			List<Wire> list2 = context.IncomingData.Wires.Where((Wire candidate) => string.Equals(candidate.Designator, item, StringComparison.OrdinalIgnoreCase)).ToList();
-			List<ProCable> list3 = source.Where((ProCable cable) => string.Equals(cable.Name, RemapObjectName(item, context.ObjectNameMap), StringComparison.OrdinalIgnoreCase)).ToList();
-			if (list2.Count != 1 || list3.Count != 1)
+			List<Wire> incomingWires = context.IncomingData.Wires.Where((Wire candidate) => string.Equals(candidate.Designator, wireDesignator, StringComparison.OrdinalIgnoreCase)).ToList();
+			List<ProCable> matchingCables = harnessCables.Where((ProCable cable) => string.Equals(cable.Name, RemapObjectName(wireDesignator, context.ObjectNameMap), StringComparison.OrdinalIgnoreCase)).ToList();
+			if (incomingWires.Count != 1 || matchingCables.Count != 1)
 			{
 				continue;
 			}
-			Wire wire = list2[0];
-			bool hasReplacementOrigin = HasReplacementPhysicalEndpoints(context, wire, list3[0]);
+			Wire wire = incomingWires[0];
+			bool hasReplacementOrigin = HasReplacementPhysicalEndpoints(context, wire, matchingCables[0]);
 			// A cable counts as restored only if the routed cable passes this pre-association
 			// check and its endpoints still resolve to the same verified coordinate systems
 			// captured when it was routed.
-			if (Creo12ConnectorDesignator.HasValidPreAssociationRoutedCable(list3[0], hasReplacementOrigin))
+			if (Creo12ConnectorDesignator.HasValidPreAssociationRoutedCable(matchingCables[0], hasReplacementOrigin))
 			{
-				list.Add(item);
+				restoredWires.Add(wireDesignator);
 			}
 		}
-		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, list);
+		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, restoredWires);
 		if (unrestoredReplacementWires.Count > 0)
 		{
 			throw new InformationMessageException("Connector replacement physical routing is incomplete: [" + string.Join(",", unrestoredReplacementWires) + "]. Save and final association were stopped.");
@@ -416,22 +416,22 @@ public static partial class DelayedRouting
 	{
 		component = ResolvePhysicalConnectorComponent(asm, connector);
 		componentModel = component?.ComponentModel;
-		List<ProModelitem> list = new List<ProModelitem>();
+		List<ProModelitem> coordinateSystems = new List<ProModelitem>();
 		if (componentModel != null)
 		{
 			AssemblyInspector inspector = new AssemblyInspector(componentModel);
 			// Feature type 979 selects the features whose coordinate systems are looked up by
 			// name; features without a matching coordinate system are skipped.
-			foreach (ProFeature item in inspector.GetFeatures().Where((ProFeature f) => f.FeatureType == 979))
+			foreach (ProFeature feature in inspector.GetFeatures().Where((ProFeature f) => f.FeatureType == 979))
 			{
-				ProModelitem modelItemByName = componentModel.GetModelItemByName(ProType.PRO_CSYS, item.ModelItemName);
+				ProModelitem modelItemByName = componentModel.GetModelItemByName(ProType.PRO_CSYS, feature.ModelItemName);
 				if (modelItemByName != null)
 				{
-					list.Add(modelItemByName);
+					coordinateSystems.Add(modelItemByName);
 				}
 			}
 		}
-		return list;
+		return coordinateSystems;
 	}
 
 	private static bool CoordinateSystemNameMatches(string modelName, string requestedName)

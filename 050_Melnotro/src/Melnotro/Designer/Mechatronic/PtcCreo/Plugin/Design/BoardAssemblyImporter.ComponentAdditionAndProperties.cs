@@ -418,14 +418,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     return;
                 }
 
-                if (change.NewObject is BoardObject obj)
+                if (change.NewObject is BoardObject boardObject)
                 {
                     if (component.Instance != null)
                     {
-                        component.Instance.ModelItemName = MakeModelItemName(obj.Designator);
+                        component.Instance.ModelItemName = MakeModelItemName(boardObject.Designator);
                     }
 
-                    DocumentProperties.SetStringProperty(component, "MelnotroMCAD_Component", obj.Designator);
+                    DocumentProperties.SetStringProperty(component, "MelnotroMCAD_Component", boardObject.Designator);
 
                     if (designChangesPolicy.HandleUnrecognizedModelAsFree3dBody &&
                         serverSettingsCache.EnableComponentsRecognition &&

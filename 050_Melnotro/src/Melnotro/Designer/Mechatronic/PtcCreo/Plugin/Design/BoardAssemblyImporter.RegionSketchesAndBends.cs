@@ -478,7 +478,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 }
                 GeometryTransformService transformService = new GeometryTransformService(part);
 
-                bool flag;
+                bool isContourRepaired;
                 List<CurveSegment> geometry = ShapesFactory.MakeEntities(new ComplexShape
                 {
                     Shapes = new[]
@@ -492,7 +492,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                             }
                         }
                     }
-                }, new BoardPoint(0, 0, 0), transformService, out flag);
+                }, new BoardPoint(0, 0, 0), transformService, out isContourRepaired);
                 ProFeature feature = SketchedCurveFactory.CreateSketchedCurve(part, geometry, SketchedCurveFactory.DefaultProperties(bendName), false, false);
                 if (feature == null)
                 {
@@ -507,12 +507,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 // RF20 designs keep the bending line radius as it is; other designs convert it to
                 // the inner-layer radius using the absolute region height as the flex thickness.
-                int num = boardContext.BoardData.IsRF20Design
+                int bendRadius = boardContext.BoardData.IsRF20Design
                     ? (int)bendingLine.Radius
                     : GetInnerLayerRadiusByMiddleLayerRadius((int)bendingLine.Radius, Math.Abs(region.Height));
                 // A zero radius here means the bend would be degenerate, so the bend is refused.
                 // The sketch created above stays in the part.
-                if (num == 0)
+                if (bendRadius == 0)
                 {
                     MechatronicAddin.ErrorHandlingService.LogError(string.Format(LocalizedStrings.MessageCannotInsertBandRadiusIsTooSmall0, bendName));
                     return false;
@@ -521,7 +521,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 {
                     Name = bendName,
                     Angle = bendingLine.Angle,
-                    Radius = transformService.AdToCreo(num),
+                    Radius = transformService.AdToCreo(bendRadius),
                     Curve = curve
                 };
                 ProFeature bend = BendFactory.CreateBend(part, parameters);

@@ -93,23 +93,20 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
       // considered.
       List<Board3dBodyModelData> fileExistModels = designData.GetAll3dBodyModels().Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => string.IsNullOrEmpty(m.ModelIdOnServer) && !string.IsNullOrEmpty(m.ModelFilePath))).ToList<Board3dBodyModelData>();
       // Paths whose files do not exist are warned about and left out.
-      List<Board3dBodyModelData> list1 = fileExistModels.Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => !File.Exists(m.ModelFilePath))).ToList<Board3dBodyModelData>();
+      List<Board3dBodyModelData> missingFileModels = fileExistModels.Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => !File.Exists(m.ModelFilePath))).ToList<Board3dBodyModelData>();
       // Files that exist but are empty are also skipped, so no empty model is pushed.
-      List<Board3dBodyModelData> list2 = fileExistModels.Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => File.Exists(m.ModelFilePath) && IoUtilities.IsEmptyFile(m.ModelFilePath))).ToList<Board3dBodyModelData>();
-      foreach (Board3dBodyModelData board3dBodyModelData in list1)
+      List<Board3dBodyModelData> emptyFileModels = fileExistModels.Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => File.Exists(m.ModelFilePath) && IoUtilities.IsEmptyFile(m.ModelFilePath))).ToList<Board3dBodyModelData>();
+      foreach (Board3dBodyModelData board3dBodyModelData in missingFileModels)
         this.errorHandlingService.Logger.Warn("Could not upload model with path '" + board3dBodyModelData.ModelFilePath + "' - file not found.");
-      foreach (Board3dBodyModelData board3dBodyModelData in list2)
+      foreach (Board3dBodyModelData board3dBodyModelData in emptyFileModels)
         this.errorHandlingService.Logger.Warn("Skip upload model with path '" + board3dBodyModelData.ModelFilePath + "' - file is empty.");
       // Except compares the model objects themselves, so it leaves only existing, non-empty files
       // to push.
-      List<Board3dBodyModelData> board3dBodyModelDatas = fileExistModels.Except<Board3dBodyModelData>((IEnumerable<Board3dBodyModelData>) list1).Except<Board3dBodyModelData>((IEnumerable<Board3dBodyModelData>) list2).ToList<Board3dBodyModelData>();
+      List<Board3dBodyModelData> modelsToPush = fileExistModels.Except<Board3dBodyModelData>(missingFileModels).Except<Board3dBodyModelData>(emptyFileModels).ToList<Board3dBodyModelData>();
       ServerConnectionData connectionStatus = this.serverConnectionService.CheckConnectionStatus();
-      IRepositoryService repositoryService = this.repositoryService;
-      ServerConnectionData serverConnectionData = connectionStatus;
-      List<Board3dBodyModelData> models = board3dBodyModelDatas;
       // The forceModelsUpdate argument is not used here: only the models the server does not hold yet
       // are pushed.
-      repositoryService.Push3dBodyModels(serverConnectionData, models);
+      this.repositoryService.Push3dBodyModels(connectionStatus, modelsToPush);
     }
 
     public IDesignData GetDesignData(DesignDataConfiguration configuration, ServerSettingsLazyCache serverSettingsCache, UiProgressData progressData = null)

@@ -333,17 +333,17 @@ namespace CreoApp.CreoHost
             if (paraval.ParameterValueType == ProParameterValue.ValueType.INTEGER)
             {
                 // Parsed with the current culture, unlike the double branch.
-                if (int.TryParse(value, out int num1))
+                if (int.TryParse(value, out int intValue))
                 {
-                    paraval.IntegerValue = num1;
+                    paraval.IntegerValue = intValue;
                 }
                 return;
             }
             if (paraval.ParameterValueType == ProParameterValue.ValueType.DOUBLE)
             {
-                if (double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double num1))
+                if (double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double doubleValue))
                 {
-                    paraval.DoubleValue = num1;
+                    paraval.DoubleValue = doubleValue;
                 }
             }
         }

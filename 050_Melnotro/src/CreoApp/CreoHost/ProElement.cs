@@ -169,10 +169,10 @@ namespace CreoApp.CreoHost
 
     public ProElement GetChildById(ProElementId id)
     {
-      IntPtr num = ProElement.ApiElementGetById1(this.Handle, (int) id);
+      IntPtr childHandle = ProElement.ApiElementGetById1(this.Handle, (int) id);
       // A zero handle means no child with this id, and null is returned instead of an empty
       // wrapper; any other handle gets a wrapper that frees it.
-      return !(num != IntPtr.Zero) ? (ProElement) null : new ProElement(num);
+      return !(childHandle != IntPtr.Zero) ? (ProElement) null : new ProElement(childHandle);
     }
 
     [DllImport("Melnotro.Designer.PtcCreo.HostLib.dll", EntryPoint = "ProElementWrapper_ElementGetById1", CallingConvention = CallingConvention.Cdecl)]
@@ -181,8 +181,8 @@ namespace CreoApp.CreoHost
     public ProElement GetChildById(ProElementId id1, ProElementId id2)
     {
       // Same contract as the one-id lookup, with two ids passed to the native side.
-      IntPtr num = ProElement.ApiElementGetById2(this.Handle, (int) id1, (int) id2);
-      return !(num != IntPtr.Zero) ? (ProElement) null : new ProElement(num);
+      IntPtr childHandle = ProElement.ApiElementGetById2(this.Handle, (int) id1, (int) id2);
+      return !(childHandle != IntPtr.Zero) ? (ProElement) null : new ProElement(childHandle);
     }
 
     [DllImport("Melnotro.Designer.PtcCreo.HostLib.dll", EntryPoint = "ProElementWrapper_ElementGetById2", CallingConvention = CallingConvention.Cdecl)]
@@ -191,8 +191,8 @@ namespace CreoApp.CreoHost
     public ProElement GetChildById(ProElementId id1, ProElementId id2, ProElementId id3)
     {
       // Same contract as the one-id lookup, with three ids passed to the native side.
-      IntPtr num = ProElement.ApiElementGetById3(this.Handle, (int) id1, (int) id2, (int) id3);
-      return !(num != IntPtr.Zero) ? (ProElement) null : new ProElement(num);
+      IntPtr childHandle = ProElement.ApiElementGetById3(this.Handle, (int) id1, (int) id2, (int) id3);
+      return !(childHandle != IntPtr.Zero) ? (ProElement) null : new ProElement(childHandle);
     }
 
     [DllImport("Melnotro.Designer.PtcCreo.HostLib.dll", EntryPoint = "ProElementWrapper_ElementGetById3", CallingConvention = CallingConvention.Cdecl)]

@@ -294,12 +294,12 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 				.GetFeatures()
 				.Where(f => f.FeatureType == 917
 				|| BoardAssembly.IsHoleType(f)
-				|| f.FeatureType == 1062
-				|| f.FeatureType == 953
-				|| f.FeatureType == 954
-				|| f.FeatureType == 931
-				|| (f.FeatureType == 923 && f.ModelItemName.ToLower().StartsWith(DatumPlaneFeatures.DatumNamePrefix))
-				|| (f.FeatureType == 979 && f.ModelItemName.ToLower().StartsWith(DatumPlaneFeatures.CoordinateSystemNamePrefix))
+				|| f.FeatureType == (int)ProFeatureType.PRO_FEAT_SPLIT_AREA
+				|| f.FeatureType == (int)ProFeatureType.PRO_FEAT_BEND
+				|| f.FeatureType == (int)ProFeatureType.PRO_FEAT_UNBEND
+				|| f.FeatureType == (int)ProFeatureType.PRO_FEAT_DATUM_POINT
+				|| (f.FeatureType == (int)ProFeatureType.PRO_FEAT_DATUM && f.ModelItemName.ToLower().StartsWith(DatumPlaneFeatures.DatumNamePrefix))
+				|| (f.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS && f.ModelItemName.ToLower().StartsWith(DatumPlaneFeatures.CoordinateSystemNamePrefix))
 				|| (f.FeatureType == 949 && (removePlanarWithSketch || DocumentProperties.GetStringProperty(f, "Region") == string.Empty))
 				|| (f.FeatureType == 942 && (removePlanarWithSketch || DocumentProperties.GetStringProperty(f, "Region") == string.Empty))
 			).ToList();

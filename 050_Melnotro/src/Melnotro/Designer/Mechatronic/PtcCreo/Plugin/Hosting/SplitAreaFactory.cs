@@ -19,7 +19,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
             // Element levels are depths in the tree: 0 is the root, 1 its children, 2 the section
             // children.
             factory.AppendCompound(0, CreoApp.CreoHost.ProElementId.PRO_E_FEATURE_TREE);
-            factory.AppendInteger(1, CreoApp.CreoHost.ProElementId.PRO_E_FEATURE_TYPE, 1062);
+            factory.AppendInteger(1, CreoApp.CreoHost.ProElementId.PRO_E_FEATURE_TYPE, (int)CreoApp.CreoHost.ProFeatureType.PRO_FEAT_SPLIT_AREA);
             factory.AppendWideString(1, CreoApp.CreoHost.ProElementId.PRO_E_STD_FEATURE_NAME, name);
             factory.AppendInteger(1, CreoApp.CreoHost.ProElementId.PRO_E_SMT_CUT_NORMAL_DIR, (int)ProSplitAreaMatSide.PRO_SPLITAREA_MATSIDE_TWO);
 
@@ -45,7 +45,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
         /// </summary>
         public static int ExtractSketchReferenceId(CreoApp.CreoHost.ProFeature splitArea)
         {
-            if (splitArea.FeatureType != 1062)
+            if (splitArea.FeatureType != (int)CreoApp.CreoHost.ProFeatureType.PRO_FEAT_SPLIT_AREA)
             {
                 return -1;
             }

@@ -79,9 +79,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
 
 				var space = new AssemblyInspector(comp.ComponentModel);
 
-				// Feature type 979 is matched by name as given, or with a "CS" prefix added when
+				// A coordinate-system feature is matched by name as given, or with a "CS" prefix added when
 				// the name does not already have one.
-				var coordnum = space.GetFeatures().Where(f => f.FeatureType == 979).FirstOrDefault(f => string.Equals(f.ModelItemName, coordinateName, StringComparison.OrdinalIgnoreCase)
+				var coordnum = space.GetFeatures().Where(f => f.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS).FirstOrDefault(f => string.Equals(f.ModelItemName, coordinateName, StringComparison.OrdinalIgnoreCase)
 			   || (!coordinateName.StartsWith("CS", StringComparison.OrdinalIgnoreCase) && string.Equals(f.ModelItemName, "CS" + coordinateName, StringComparison.OrdinalIgnoreCase)));
 
 				if (coordnum != null)

@@ -72,9 +72,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         private static HashSet<string> GetNewCreoAsmSpliceCsysNames(ProPart part)
         {
             AssemblyInspector inspector = new AssemblyInspector(part);
-            // Type 979 is the feature type this code treats as a coordinate system. Names compare
+            // Coordinate-system features are the ones counted here. Names compare
             // without case, so "cs0" counts as CS0.
-            return new HashSet<string>(inspector.GetFeatures().Where(feature => feature.FeatureType == 979).Select(feature => feature.ModelItemName), StringComparer.OrdinalIgnoreCase);
+            return new HashSet<string>(inspector.GetFeatures().Where(feature => feature.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS).Select(feature => feature.ModelItemName), StringComparer.OrdinalIgnoreCase);
         }
 
         private static bool IsStableNewCreoAsmGeneratedSpliceConnectorLike(ProModel part, string refDes, ConnectorType connectorType)

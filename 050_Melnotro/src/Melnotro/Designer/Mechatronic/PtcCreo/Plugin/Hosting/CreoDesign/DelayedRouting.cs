@@ -420,9 +420,9 @@ public static partial class DelayedRouting
 		if (componentModel != null)
 		{
 			AssemblyInspector inspector = new AssemblyInspector(componentModel);
-			// Feature type 979 selects the features whose coordinate systems are looked up by
+			// Coordinate-system features select the coordinate systems that are looked up by
 			// name; features without a matching coordinate system are skipped.
-			foreach (ProFeature feature in inspector.GetFeatures().Where((ProFeature f) => f.FeatureType == 979))
+			foreach (ProFeature feature in inspector.GetFeatures().Where((ProFeature f) => f.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS))
 			{
 				ProModelitem modelItemByName = componentModel.GetModelItemByName(ProType.PRO_CSYS, feature.ModelItemName);
 				if (modelItemByName != null)

@@ -9,7 +9,8 @@ using CreoApp.CreoHost;
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 {
     /// <summary>
-    /// Members ApplyChangesAsNeeded calls that no other piece holds, written from their uses there.
+    /// Members that ApplyChangesAsNeeded calls: change and cable tests, the replacement path check, the fresh
+    /// shared-parent routes, and the scheduled top assemblies and path test it reads.
     /// </summary>
     public static partial class DelayedRouting
     {

@@ -113,12 +113,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
           {
             // Each coordinate system other than CS_ORIGIN is one pin, named after that coordinate
             // system.
-            foreach (ProGeometryItem geometryItem in creoConnector.CoordinateSystems.Where<ProGeometryItem>((Func<ProGeometryItem, bool>) (x => x.ModelItemName != "CS_ORIGIN")))
+            foreach (ProGeometryItem coordinateSystem in creoConnector.CoordinateSystems.Where<ProGeometryItem>(x => x.ModelItemName != "CS_ORIGIN"))
             {
-              ProGeometryItem pin = geometryItem;
               connector.Pins.Add(new Pin()
               {
-                ID = pin.ModelItemName
+                ID = coordinateSystem.ModelItemName
               });
             }
           }
@@ -130,18 +129,18 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         }
       }
       if (isNewCreoAsmHarnessFlow)
-        this.errorHandlingService.Logger.Info(string.Format("[StateSync] readbackMatched connectors={0}, wires=0, segments=0", (object) matchedConnectors));
-      storedWireStates = isNewCreoAsmHarnessFlow ? HarnessDesignService.BuildNewCreoAsmWireStateMap(cablingAssembly, harness) : new Dictionary<string, NewCreoAsmWireState>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase);
-      storedCableStates = isNewCreoAsmHarnessFlow ? HarnessDesignService.BuildNewCreoAsmCableStateMap(cablingAssembly, harness) : new Dictionary<string, NewCreoAsmCableState>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase);
+        this.errorHandlingService.Logger.Info(string.Format("[StateSync] readbackMatched connectors={0}, wires=0, segments=0", matchedConnectors));
+      storedWireStates = isNewCreoAsmHarnessFlow ? HarnessDesignService.BuildNewCreoAsmWireStateMap(cablingAssembly, harness) : new Dictionary<string, NewCreoAsmWireState>(StringComparer.OrdinalIgnoreCase);
+      storedCableStates = isNewCreoAsmHarnessFlow ? HarnessDesignService.BuildNewCreoAsmCableStateMap(cablingAssembly, harness) : new Dictionary<string, NewCreoAsmCableState>(StringComparer.OrdinalIgnoreCase);
       // Reverses the stored object-name map so that it goes from a Creo name to a logical
       // designator. Lookups ignore case. When several logical names share one Creo name, only the
       // first logical name in the map is kept.
-      splicePubLogicalDesignatorMap = ((isNewCreoAsmHarnessFlow ? HarnessDesignService.ReadNewCreoAsmObjectNameMap(cablingAssembly) : new Dictionary<string, string>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase)).GroupBy<KeyValuePair<string, string>, string>((Func<KeyValuePair<string, string>, string>) (x => x.Value), (IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase).ToDictionary<IGrouping<string, KeyValuePair<string, string>>, string, string>((Func<IGrouping<string, KeyValuePair<string, string>>, string>) (x => x.Key), (Func<IGrouping<string, KeyValuePair<string, string>>, string>) (x => x.First<KeyValuePair<string, string>>().Key), (IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase));
-      allCreoConnectorDesignators = new HashSet<string>(((IEnumerable<Connector>) designForUi.Connectors).Select<Connector, string>((Func<Connector, string>) (x => x.Designator)).Where<string>((Func<string, bool>) (x => !string.IsNullOrEmpty(x))), (IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase);
+      splicePubLogicalDesignatorMap = ((isNewCreoAsmHarnessFlow ? HarnessDesignService.ReadNewCreoAsmObjectNameMap(cablingAssembly) : new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)).GroupBy<KeyValuePair<string, string>, string>(x => x.Value, StringComparer.OrdinalIgnoreCase).ToDictionary<IGrouping<string, KeyValuePair<string, string>>, string, string>(x => x.Key, x => x.First<KeyValuePair<string, string>>().Key, StringComparer.OrdinalIgnoreCase));
+      allCreoConnectorDesignators = new HashSet<string>(designForUi.Connectors.Select<Connector, string>(x => x.Designator).Where<string>(x => !string.IsNullOrEmpty(x)), StringComparer.OrdinalIgnoreCase);
       matchedWires = 0;
       matchedWireConnectivity = 0;
       // Spools are keyed by name. ToDictionary throws when two spools share a name.
-      spools = cablingAssembly.Spools.ToDictionary<ProSpool, string>((Func<ProSpool, string>) (x => x.Name));
+      spools = cablingAssembly.Spools.ToDictionary<ProSpool, string>(x => x.Name);
       foreach (ProCable cable in harness.Cables)
       {
         ProConnector fromConnector;
@@ -176,7 +175,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
           NewCreoAsmWireState newCreoAsmWireState;
           // Top-level wires are stored under a key with no cable designator. Conductors use their
           // parent cable's designator.
-          if (isNewCreoAsmHarnessFlow && storedWireStates.TryGetValue(HarnessDesignService.MakeNewCreoAsmWireStateKey((string) null, wire.Designator), out newCreoAsmWireState))
+          if (isNewCreoAsmHarnessFlow && storedWireStates.TryGetValue(HarnessDesignService.MakeNewCreoAsmWireStateKey(null, wire.Designator), out newCreoAsmWireState))
           {
             ++matchedWires;
             if (NormalizeNewCreoAsmWireConnectivity(wire, newCreoAsmWireState, allCreoConnectorDesignators))
@@ -263,7 +262,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
           string logicalParentCableDesignation = splicePubLogicalDesignatorMap.TryGetValue(nameParts[0], out string mappedParentName) ? mappedParentName : nameParts[0];
           // The parent is looked up among cables already collected by this loop. A conductor whose
           // parent cable was skipped, or has not been read yet, is not attached anywhere.
-          Cable parentCable = ((IEnumerable<Cable>) designForUi.Cables).FirstOrDefault<Cable>((Func<Cable, bool>) (x => x.Designator == logicalParentCableDesignation));
+          Cable parentCable = designForUi.Cables.FirstOrDefault<Cable>(x => x.Designator == logicalParentCableDesignation);
           if (parentCable != null)
           {
             Wire wire = new Wire()
@@ -276,7 +275,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
               PinFrom = pin1,
               PinTo = pin2
             };
-            NewCreoAsmWireState newCreoAsmWireState = (NewCreoAsmWireState) null;
+            NewCreoAsmWireState newCreoAsmWireState = null;
             if (isNewCreoAsmHarnessFlow && storedWireStates.TryGetValue(HarnessDesignService.MakeNewCreoAsmWireStateKey(logicalParentCableDesignation, wire.Designator), out newCreoAsmWireState))
             {
               ++matchedWires;
@@ -298,7 +297,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
               // WiresOrder holds the conductor names in Creo order, and the result is a 1-based
               // conductor index. IndexOf returns -1 when the name is missing, so the result is 0,
               // which means "not found". For example, with WiresOrder [A, B, C], wire B gives 2.
-              int conductorIndex = (parentCable.WiresOrder ?? new List<string>()).ConvertAll<string>((Converter<string, string>) (x => x)).IndexOf(ChangeDetectionHelper.CorrectNameForCreo(wire.Designator)) + 1;
+              int conductorIndex = (parentCable.WiresOrder ?? new List<string>()).ConvertAll<string>(x => x).IndexOf(ChangeDetectionHelper.CorrectNameForCreo(wire.Designator)) + 1;
               // When the name is not in WiresOrder, this falls back to the conductor index saved
               // with the wire state. An index of 0 or less still means the spool properties cannot
               // be read.
@@ -347,7 +346,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 else if (wire.Parameters.Count == 0 && newCreoAsmWireState != null && newCreoAsmWireState.Parameters?.Count > 0)
                   wire.Parameters = HarnessDesignService.CloneParameters(newCreoAsmWireState.Parameters);
                 if (conductorIndex <= 0)
-                  this.errorHandlingService.LogWarning("Properties for wire " + wire.Designator + " cannot be obtained from " + cable.SpoolName, LogEntry.LogType.Warning, (string) null, (string) null, (string) null);
+                  this.errorHandlingService.LogWarning("Properties for wire " + wire.Designator + " cannot be obtained from " + cable.SpoolName, LogEntry.LogType.Warning, null, null, null);
                 this.errorHandlingService.Logger.Debug("Found conductor " + cable.Name + " of type " + cable.FeatureTypeName + " with spool " + cable.SpoolName);
                 parentCable.Wires.Add(wire);
               }
@@ -389,11 +388,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
           }
         }
 
-        this.errorHandlingService.Logger.Info(string.Format("[WireStateSync] wiresWritten=0, wiresMatched={0}, connectivityMatched={1}", (object) matchedWires, (object) matchedWireConnectivity));
+        this.errorHandlingService.Logger.Info(string.Format("[WireStateSync] wiresWritten=0, wiresMatched={0}, connectivityMatched={1}", matchedWires, matchedWireConnectivity));
       }
       // Connector designators are captured here, in read order, after all connectors are
       // collected. Cables resolve their end designators from their wires against this list.
-      connectorOrder = new List<string>(((IEnumerable<Connector>) designForUi.Connectors).Where<Connector>((Func<Connector, bool>) (x => !string.IsNullOrEmpty(x.Designator))).Select<Connector, string>((Func<Connector, string>) (x => x.Designator)));
+      connectorOrder = new List<string>(designForUi.Connectors.Where<Connector>(x => !string.IsNullOrEmpty(x.Designator)).Select<Connector, string>(x => x.Designator));
       foreach (Cable cable in designForUi.Cables)
         cable.AssignDesignatorFromToByWires(connectorOrder);
       foreach (ProParameter parameter in topAssembly.DesignParametersCollection())
@@ -408,14 +407,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         string stringValue = designProperty.ParameterValue.StringValue;
         // This is an upsert by name, ignoring case. An existing entry keeps its position, and new
         // names are appended at the end.
-        int propertyIndex = Array.FindIndex<Tuple<string, string>>(designForUi.Properties, (Predicate<Tuple<string, string>>) (x => x.Item1.Equals(parameterName, StringComparison.OrdinalIgnoreCase)));
+        int propertyIndex = Array.FindIndex<Tuple<string, string>>(designForUi.Properties, x => x.Item1.Equals(parameterName, StringComparison.OrdinalIgnoreCase));
         if (propertyIndex >= 0)
           designForUi.Properties[propertyIndex] = Tuple.Create<string, string>(parameterName, stringValue);
         else
           designForUi.Properties = designForUi.Properties.Append<Tuple<string, string>>(Tuple.Create<string, string>(parameterName, stringValue)).ToArray<Tuple<string, string>>();
       }
-      oldTwistPairsParsed = JsonConvertWrapper.DeserializeObject<List<Cable>>(DocumentProperties.GetModelLongStringProperty((ProModel) topAssembly, "MelnotroMCAD_TwistPairs"));
-      twistPairs = ((IEnumerable<Cable>) designForUi.Cables).Where<Cable>((Func<Cable, bool>) (x => x.Type == CableType.Twisted)).ToList<Cable>();
+      oldTwistPairsParsed = JsonConvertWrapper.DeserializeObject<List<Cable>>(DocumentProperties.GetModelLongStringProperty(topAssembly, "MelnotroMCAD_TwistPairs"));
+      twistPairs = designForUi.Cables.Where<Cable>(x => x.Type == CableType.Twisted).ToList<Cable>();
       // Twist pairs saved on the top assembly are added back as cables after their lengths are
       // refreshed from the twisted cables read above.
       if (oldTwistPairsParsed != null)
@@ -428,11 +427,11 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       }
       // In the new flow, connection points come from the model. Otherwise they come from JSON
       // saved on the harness.
-      connectionPoints = isNewCreoAsmHarnessFlow ? HarnessDesignService.ReadNewCreoAsmConnectionPoints(cablingAssembly, harness) : JsonConvertWrapper.DeserializeObject<List<ConnectionPoint>>(DocumentProperties.GetModelLongStringProperty((ProModel) harness, "MelnotroMCAD_ConnectionPoints"));
+      connectionPoints = isNewCreoAsmHarnessFlow ? HarnessDesignService.ReadNewCreoAsmConnectionPoints(cablingAssembly, harness) : JsonConvertWrapper.DeserializeObject<List<ConnectionPoint>>(DocumentProperties.GetModelLongStringProperty(harness, "MelnotroMCAD_ConnectionPoints"));
       datumpointIds = new List<string>();
       foreach (ProFeature datumPoint in harness.DatumPoints)
       {
-        if (connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == datumPoint.ModelItemName)) == null)
+        if (connectionPoints.FirstOrDefault<ConnectionPoint>(x => x.Designator == datumPoint.ModelItemName) == null)
         {
           // Datum points used as routing nodes in the new flow are expected, so they are not
           // reported as new.
@@ -445,15 +444,15 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       designForUi.ConnectionPoints = connectionPoints;
       if (!isNewCreoAsmHarnessFlow)
       {
-        List<string> spliceIds = ((IEnumerable<Connector>) designForUi.Connectors).Where<Connector>((Func<Connector, bool>) (x => x.Type == ConnectorType.Splice)).Select<Connector, string>((Func<Connector, string>) (x => x.Designator)).ToList<string>();
+        List<string> spliceIds = designForUi.Connectors.Where<Connector>(x => x.Type == ConnectorType.Splice).Select<Connector, string>(x => x.Designator).ToList<string>();
         // In the older flow, a connection point whose contact names a splice is removed unless its
         // ID contains some datum point name.
-        foreach (ConnectionPoint connectionPoint in designForUi.ConnectionPoints.Where<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => spliceIds.Exists((Predicate<string>) (n => x.Components.Contains(n))))).Where<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => !datumpointIds.Exists((Predicate<string>) (n => x.Designator.Contains(n))))).ToList<ConnectionPoint>())
+        foreach (ConnectionPoint connectionPoint in designForUi.ConnectionPoints.Where<ConnectionPoint>(x => spliceIds.Exists(n => x.Components.Contains(n))).Where<ConnectionPoint>(x => !datumpointIds.Exists(n => x.Designator.Contains(n))).ToList<ConnectionPoint>())
           designForUi.ConnectionPoints.Remove(connectionPoint);
       }
       // In the new flow, bundle segments are read from the model. Otherwise they come from JSON
       // saved on the harness.
-      bundleSegments = isNewCreoAsmHarnessFlow ? HarnessDesignService.ReadNewCreoAsmBundleSegments(cablingAssembly, harness) : JsonConvertWrapper.DeserializeObject<List<BundleSegment>>(DocumentProperties.GetModelLongStringProperty((ProModel) harness, "MelnotroMCAD_BundleSegments"));
+      bundleSegments = isNewCreoAsmHarnessFlow ? HarnessDesignService.ReadNewCreoAsmBundleSegments(cablingAssembly, harness) : JsonConvertWrapper.DeserializeObject<List<BundleSegment>>(DocumentProperties.GetModelLongStringProperty(harness, "MelnotroMCAD_BundleSegments"));
       designForUi.BundleSegments = bundleSegments;
       hasDummytPoint = new bool?();
       dummyVariants = new List<string>();
@@ -473,8 +472,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             continue;
           }
           designForUi.BundleSegments.Remove(bundleSegment);
-          ConnectionPoint startConnectionPoint = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.StartCPId));
-          ConnectionPoint endConnectionPoint = connectionPoints.FirstOrDefault<ConnectionPoint>((Func<ConnectionPoint, bool>) (x => x.Designator == bundleSegment.EndCPId));
+          ConnectionPoint startConnectionPoint = connectionPoints.FirstOrDefault<ConnectionPoint>(x => x.Designator == bundleSegment.StartCPId);
+          ConnectionPoint endConnectionPoint = connectionPoints.FirstOrDefault<ConnectionPoint>(x => x.Designator == bundleSegment.EndCPId);
           this.errorHandlingService.Logger.Warn("Original bundle segment '" + startConnectionPoint?.NameForUI + " - " + endConnectionPoint?.NameForUI + "' is removed");
         }
         // hasDummytPoint is tri-state. It becomes true whenever any segment reports a dummy point.
@@ -501,29 +500,29 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
       }
       if (isNewCreoAsmHarnessFlow)
       {
-        this.errorHandlingService.Logger.Info(string.Format("[SegmentStateSync] segmentsWritten=0, segmentsMatched={0}, lengthAssociationsMatched={1}", (object) designForUi.BundleSegments.Count, (object) resolvedSegments));
-        this.errorHandlingService.Logger.Info(string.Format("[HarnessLength] resolvedSegments={0}, unresolvedSegments={1}", (object) resolvedSegments, (object) unresolvedSegments));
+        this.errorHandlingService.Logger.Info(string.Format("[SegmentStateSync] segmentsWritten=0, segmentsMatched={0}, lengthAssociationsMatched={1}", designForUi.BundleSegments.Count, resolvedSegments));
+        this.errorHandlingService.Logger.Info(string.Format("[HarnessLength] resolvedSegments={0}, unresolvedSegments={1}", resolvedSegments, unresolvedSegments));
       }
       // The warning fires only when the value was set to false and never changed to true. A null
       // value, meaning no segment gave an answer, does not trigger it.
       if (hasDummytPoint.GetValueOrDefault() == false && hasDummytPoint.HasValue)
       {
-        this.errorHandlingService.LogWarning("Unable to get the length of harness segment(s), most probably because Creo Cabling module is inactive. CoDesigner will now activate it. After activation, please try to do push again.", LogEntry.LogType.Warning, (string) null, (string) null, (string) null);
+        this.errorHandlingService.LogWarning("Unable to get the length of harness segment(s), most probably because Creo Cabling module is inactive. CoDesigner will now activate it. After activation, please try to do push again.", LogEntry.LogType.Warning, null, null, null);
         HarnessDesignService.RunCabling();
       }
       else
       {
         // Harness parameters for the collected dummy variants are updated only when Cabling does
         // not need to be activated.
-        dummyVariants.ForEach((Action<string>) (x => documentService.ModifyRequiredHarnessParameters(project, StaticHarness.Prefix + "." + x, false)));
+        dummyVariants.ForEach(x => documentService.ModifyRequiredHarnessParameters(project, StaticHarness.Prefix + "." + x, false));
       }
       // The order of these steps matters. Twist lengths are applied first. Saved user lengths then
       // override them. Custom lengths are forced last, so that the wrong-length warnings see the
       // final values.
-      HarnessUtils.UpdateWiresLengthForTwists((IHarnessDesign) designForUi, this.errorHandlingService);
-      ExportUtils.UpdateDesignWithUserLengths((IHarnessDesign) designForUi, this.documentService.GetSavedHarnessDesign(project, false, false), true);
-      designForUi.Cables.ForEach((Action<Cable>) (x => OverrideLengthState.ForceCustomLengths(x)));
-      designForUi.Wires.ForEach((Action<Wire>) (x => OverrideLengthState.ForceCustomLengths(x)));
+      HarnessUtils.UpdateWiresLengthForTwists(designForUi, this.errorHandlingService);
+      ExportUtils.UpdateDesignWithUserLengths(designForUi, this.documentService.GetSavedHarnessDesign(project, false, false), true);
+      designForUi.Cables.ForEach(x => OverrideLengthState.ForceCustomLengths(x));
+      designForUi.Wires.ForEach(x => OverrideLengthState.ForceCustomLengths(x));
       ExportUtils.ShowWarningsForWrongCustomLengths(designForUi, this.errorHandlingService);
       return designForUi;
     }

@@ -66,14 +66,14 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         {
           // Features are listed by model item name and fall back to the feature type name when
           // that is empty. Duplicates are removed so each name appears once.
-          List<string> list = boardPartFeature.Value.Select<ProFeature, string>((Func<ProFeature, string>) (f => string.IsNullOrEmpty(f.ModelItemName) ? f.FeatureTypeName : f.ModelItemName)).Distinct<string>().ToList<string>();
+          List<string> unsupportedFeatureNames = boardPartFeature.Value.Select<ProFeature, string>(f => string.IsNullOrEmpty(f.ModelItemName) ? f.FeatureTypeName : f.ModelItemName).Distinct<string>().ToList<string>();
           // Aggregate throws on an empty sequence, so an empty list must never reach it.
-          if (list.Any<string>())
+          if (unsupportedFeatureNames.Any<string>())
           {
             if (boardAssembly.IsMultiregion)
-              notifications.Add(new IssueDescriptor(design.DesignFileName, BoardObjectType.BoardOutline, LogEntry.LogType.ExportStarting, LogEntry.Status.Ok, "Warning: The following features in the region " + boardPartFeature.Key + " are not supported and will not be sent to ECAD:" + Environment.NewLine + list.Aggregate<string>((Func<string, string, string>) ((a, b) => a + ", " + b))));
+              notifications.Add(new IssueDescriptor(design.DesignFileName, BoardObjectType.BoardOutline, LogEntry.LogType.ExportStarting, LogEntry.Status.Ok, "Warning: The following features in the region " + boardPartFeature.Key + " are not supported and will not be sent to ECAD:" + Environment.NewLine + unsupportedFeatureNames.Aggregate<string>((a, b) => a + ", " + b)));
             else
-              notifications.Add(new IssueDescriptor(design.DesignFileName, BoardObjectType.BoardOutline, LogEntry.LogType.ExportStarting, LogEntry.Status.Ok, "Warning: The following features in the board part are not supported and will not be sent to ECAD:" + Environment.NewLine + list.Aggregate<string>((Func<string, string, string>) ((a, b) => a + ", " + b))));
+              notifications.Add(new IssueDescriptor(design.DesignFileName, BoardObjectType.BoardOutline, LogEntry.LogType.ExportStarting, LogEntry.Status.Ok, "Warning: The following features in the board part are not supported and will not be sent to ECAD:" + Environment.NewLine + unsupportedFeatureNames.Aggregate<string>((a, b) => a + ", " + b)));
           }
         }
         // Unsupported features produce only notifications and never make the design invalid. The
@@ -84,18 +84,18 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
     public IEnumerable<Board3dBodyModelData> Get3DModelsToUpload(IDesignData designData)
     {
-      return designData.GetAll3dBodyModels().ToList<Board3dBodyModelData>().Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => string.IsNullOrEmpty(m.ModelIdOnServer) && !string.IsNullOrEmpty(m.ModelFilePath)));
+      return designData.GetAll3dBodyModels().ToList<Board3dBodyModelData>().Where<Board3dBodyModelData>(m => string.IsNullOrEmpty(m.ModelIdOnServer) && !string.IsNullOrEmpty(m.ModelFilePath));
     }
 
     public void Upload3DModels(IDesignData designData, bool forceModelsUpdate)
     {
       // Only models that have not been uploaded yet and that have a local file path are
       // considered.
-      List<Board3dBodyModelData> fileExistModels = designData.GetAll3dBodyModels().Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => string.IsNullOrEmpty(m.ModelIdOnServer) && !string.IsNullOrEmpty(m.ModelFilePath))).ToList<Board3dBodyModelData>();
+      List<Board3dBodyModelData> fileExistModels = designData.GetAll3dBodyModels().Where<Board3dBodyModelData>(m => string.IsNullOrEmpty(m.ModelIdOnServer) && !string.IsNullOrEmpty(m.ModelFilePath)).ToList<Board3dBodyModelData>();
       // Paths whose files do not exist are warned about and left out.
-      List<Board3dBodyModelData> missingFileModels = fileExistModels.Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => !File.Exists(m.ModelFilePath))).ToList<Board3dBodyModelData>();
+      List<Board3dBodyModelData> missingFileModels = fileExistModels.Where<Board3dBodyModelData>(m => !File.Exists(m.ModelFilePath)).ToList<Board3dBodyModelData>();
       // Files that exist but are empty are also skipped, so no empty model is pushed.
-      List<Board3dBodyModelData> emptyFileModels = fileExistModels.Where<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (m => File.Exists(m.ModelFilePath) && IoUtilities.IsEmptyFile(m.ModelFilePath))).ToList<Board3dBodyModelData>();
+      List<Board3dBodyModelData> emptyFileModels = fileExistModels.Where<Board3dBodyModelData>(m => File.Exists(m.ModelFilePath) && IoUtilities.IsEmptyFile(m.ModelFilePath)).ToList<Board3dBodyModelData>();
       foreach (Board3dBodyModelData board3dBodyModelData in missingFileModels)
         this.errorHandlingService.Logger.Warn("Could not upload model with path '" + board3dBodyModelData.ModelFilePath + "' - file not found.");
       foreach (Board3dBodyModelData board3dBodyModelData in emptyFileModels)
@@ -121,7 +121,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         // runs.
         boardContext.Assembly = CreoHostingService.GetAssembly(boardContext.Configuration.Project.ModelName);
         if (boardContext.Assembly == null)
-          return (IDesignData) null;
+          return null;
         Initialize(boardContext);
         BoardAssemblyExporter assemblyExporter = new BoardAssemblyExporter(boardContext, compositionService, serverSettingsCache, creoHostingService, documentService);
         IDesignData designData = (IDesignData) assemblyExporter.Export(false, progressData);
@@ -146,7 +146,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
       };
       boardContext.Assembly = CreoHostingService.GetAssembly(boardContext.Configuration.Project.ModelName);
       if (boardContext.Assembly == null)
-        return (IDesignData) null;
+        return null;
       Initialize(boardContext);
       BoardAssemblyExporter assemblyExporter = new BoardAssemblyExporter(boardContext, compositionService, serverSettingsCache, creoHostingService, documentService);
       // This call passes true to Export, while GetDesignData passes false. This path also does not
@@ -182,7 +182,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           boardContext.Assembly = CreoHostingService.NewAssembly(modelName);
           if (boardContext.Assembly == null)
           {
-            errorHandlingService.LogError("Failed to apply changes: can't create assembly '" + modelName + "'", (Exception) null, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, (string) null, (string) null, (string) null);
+            errorHandlingService.LogError("Failed to apply changes: can't create assembly '" + modelName + "'", null, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, null, null, null);
             return;
           }
         }
@@ -203,7 +203,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           // rebuilt from the board data.
           if (!freshPull && boardAssembly.IsMultiregionAssembly != MultiRegionUtilities.IsMultiRegion(boardContext.BoardData))
           {
-            errorHandlingService.LogError(string.Format(LocalizedStrings.MessageRePullBoard), (Exception) null, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, (string) null, (string) null, (string) null);
+            errorHandlingService.LogError(string.Format(LocalizedStrings.MessageRePullBoard), null, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, null, null, null);
             return;
           }
           boardContext.BoardOutlinePart = boardAssembly.BoardOutlinePart;
@@ -213,7 +213,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           ConnectProgressImporter(progressData, assemblyImporter);
           assemblyImporter.ApplyChanges(boardData, changes);
           // Project properties are rewritten only when some change updates the board variant.
-          if (changes.Any<DesignChangeItemsViewModel>((Func<DesignChangeItemsViewModel, bool>) (c => c.Changes.Any<DesignChangeItem>((Func<DesignChangeItem, bool>) (ci => ci.ObjectType == DataChangeObjectType.BoardVariant && ci.ChangeType == DataChangeType.Update)))))
+          if (changes.Any<DesignChangeItemsViewModel>(c => c.Changes.Any<DesignChangeItem>(ci => ci.ObjectType == DataChangeObjectType.BoardVariant && ci.ChangeType == DataChangeType.Update)))
           {
             string projectPropertiesByName = DocumentProperties.GetModelStringProperty(boardContext.Assembly, "MelnotroMCAD_ProjectVariantName");
             foreach (Tuple<string, string> projectProperty in ChangeDetectionHelper.GetActualProjectProperties(boardData, projectPropertiesByName))
@@ -232,13 +232,13 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           progressData?.StartNewProgress("Closing parts...", 2);
           CloseOpenParts(boardContext);
           foreach (string message in boardData.Messages)
-            errorHandlingService.LogWarning(message, LogEntry.LogType.ExportStarting, (string) null, (string) null, (string) null);
+            errorHandlingService.LogWarning(message, LogEntry.LogType.ExportStarting, null, null, null);
         }
         catch (Exception ex)
         {
           // Any exception during import is logged rather than thrown, so the assembly save below
           // still runs.
-          errorHandlingService.LogError(ex.Message, ex, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, (string) null, (string) null, (string) null);
+          errorHandlingService.LogError(ex.Message, ex, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, null, null, null);
         }
         // Runs after both success and a caught failure, so partial changes applied before an
         // exception are saved.
@@ -298,9 +298,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
         {
           // Any delete change removes the cached copper STEP files, so they are downloaded again
           // instead of reused while out of date.
-          if (changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (c => c.Changes)).FirstOrDefault<DesignChangeItem>((Func<DesignChangeItem, bool>) (x => x.ChangeType == DataChangeType.Delete)) != null)
+          if (changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>(c => c.Changes).FirstOrDefault<DesignChangeItem>(x => x.ChangeType == DataChangeType.Delete) != null)
             RemoveDownloadedCopper3dModelFiles(boardContext.DownloadedModelsFolderPath);
-          DesignChangeItem designChangeItem = changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (vm => vm.Changes)).FirstOrDefault<DesignChangeItem>((Func<DesignChangeItem, bool>) (item => item.ChangeType == DataChangeType.Rebuild));
+          DesignChangeItem designChangeItem = changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>(vm => vm.Changes).FirstOrDefault<DesignChangeItem>(item => item.ChangeType == DataChangeType.Rebuild);
           // A rebuild change takes priority over the board's own variant ID and name when choosing
           // which models to download.
           string projectVariantId = designChangeItem?.UniqueID ?? boardContext.BoardData.DesignVariantId;
@@ -320,22 +320,21 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           // For each distinct body shape of a component type whose model changed (the detection's shape change of
           // the type), the local path and names are copied from the matching downloaded model. Matching is by
           // server ID. Shapes with no match keep their old values.
-          foreach (Board3dBodyModelData board3dBodyModelData1 in changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (model => model.Changes)).Where<DesignChangeItem>((Func<DesignChangeItem, bool>) (item => item.ChangeType == DataChangeType.ShapeChanged && item.BoardComponentType?.BodyShape != null)).Select<DesignChangeItem, ComponentBodyShape>((Func<DesignChangeItem, ComponentBodyShape>) (item => item.BoardComponentType.BodyShape)).Distinct<ComponentBodyShape>().Select<ComponentBodyShape, Board3dBodyModelData>((Func<ComponentBodyShape, Board3dBodyModelData>) (shape => shape.ModelData)).ToList<Board3dBodyModelData>())
+          foreach (Board3dBodyModelData data in changes?.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>(model => model.Changes).Where<DesignChangeItem>(item => item.ChangeType == DataChangeType.ShapeChanged && item.BoardComponentType?.BodyShape != null).Select<DesignChangeItem, ComponentBodyShape>(item => item.BoardComponentType.BodyShape).Distinct<ComponentBodyShape>().Select<ComponentBodyShape, Board3dBodyModelData>(shape => shape.ModelData).ToList<Board3dBodyModelData>())
           {
-            Board3dBodyModelData data = board3dBodyModelData1;
-            Board3dBodyModelData board3dBodyModelData2 = allModelsForVariantId.FirstOrDefault<Board3dBodyModelData>((Func<Board3dBodyModelData, bool>) (model => model.ModelIdOnServer == data.ModelIdOnServer));
-            if (board3dBodyModelData2 != null)
+            Board3dBodyModelData downloadedModel = allModelsForVariantId.FirstOrDefault<Board3dBodyModelData>(model => model.ModelIdOnServer == data.ModelIdOnServer);
+            if (downloadedModel != null)
             {
-              data.ModelFilePath = board3dBodyModelData2.ModelFilePath;
-              data.ModelPartName = board3dBodyModelData2.ModelPartName;
-              data.ModelDisplayName = board3dBodyModelData2.ModelDisplayName;
-              data.ModelFileExtension = board3dBodyModelData2.ModelFileExtension;
+              data.ModelFilePath = downloadedModel.ModelFilePath;
+              data.ModelPartName = downloadedModel.ModelPartName;
+              data.ModelDisplayName = downloadedModel.ModelDisplayName;
+              data.ModelFileExtension = downloadedModel.ModelFileExtension;
             }
           }
         }
         catch (Exception ex)
         {
-          errorHandlingService.LogError("Error while update 3d models", ex, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, (string) null, (string) null, (string) null);
+          errorHandlingService.LogError("Error while update 3d models", ex, LogEntry.LogType.ExportStarting, LogEntry.Status.Failed, null, null, null);
         }
       }
     }
@@ -344,8 +343,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     {
       bool collaborateCopper = boardContext.Configuration.EnableCopperCollaboration;
       bool collaborateVias = boardContext.Configuration.EnableViasCollaboration;
-      // Empty layer and ID arguments are passed here. Line 303 passes the inter-layer name and
-      // vias ID, so line 302 looks for copper layers and line 303 looks for via layers.
+      // The first call passes empty layer and ID arguments and looks for copper layers; the second
+      // passes the inter-layer name and vias ID and looks for via layers.
       bool foundCopperLayers = boardContext.Assembly.IsAnyTrueCopperLayerExistsAndNotSuppressed(string.Empty, string.Empty);
       bool foundViaLayers = boardContext.Assembly.IsAnyTrueCopperLayerExistsAndNotSuppressed(DesignConstants.InterLayerName, DesignConstants.ViasID);
       // Both settings are off and both copper and via layers are present, so one combined warning
@@ -416,10 +415,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     {
       if (progressData == null)
         return;
-      importer.ProgressIncremented += (ProgressIncrementEventHandler) (() => progressData.IncProgress());
-      importer.ProgressStatusChanged += (ProgressChangeStatusEventHandler) (status => progressData.Update(status, false));
+      importer.ProgressIncremented += () => progressData.IncProgress();
+      importer.ProgressStatusChanged += status => progressData.Update(status, false);
       // A new progress phase keeps the current status message and only resets the item count.
-      importer.ProgressStarted += (ProgressStartEventHandler) (count => progressData.StartNewProgress(progressData.StatusMessage, count));
+      importer.ProgressStarted += count => progressData.StartNewProgress(progressData.StatusMessage, count);
     }
 
     public IDictionary<string, IList<BoardComponentInfo>> GetComponentInfosByCCIDs(
@@ -427,7 +426,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
       string ccidParameterName)
     {
       // Always returns null; callers must handle a null dictionary.
-      return (IDictionary<string, IList<BoardComponentInfo>>) null;
+      return null;
     }
 
     public int SafePullComponentsAmountTreshold => 500;

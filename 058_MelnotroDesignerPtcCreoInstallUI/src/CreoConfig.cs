@@ -107,13 +107,13 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
         /// </summary>
         private static string GetPluginDatPath(string line)
         {
-            string text = line.Trim();
-            if (!text.StartsWith(DatOption, StringComparison.OrdinalIgnoreCase) ||
-                text.Length == DatOption.Length ||
-                !char.IsWhiteSpace(text[DatOption.Length]))
+            string trimmedLine = line.Trim();
+            if (!trimmedLine.StartsWith(DatOption, StringComparison.OrdinalIgnoreCase) ||
+                trimmedLine.Length == DatOption.Length ||
+                !char.IsWhiteSpace(trimmedLine[DatOption.Length]))
                 return null;
 
-            string value = text.Substring(DatOption.Length).Trim().Trim('"');
+            string value = trimmedLine.Substring(DatOption.Length).Trim().Trim('"');
             int separator = value.LastIndexOfAny(new[] { '\\', '/' });
             string name = separator < 0 ? value : value.Substring(separator + 1);
             return name.Equals(CreoVersion.DatFileName, StringComparison.OrdinalIgnoreCase) ? value : null;

@@ -256,21 +256,21 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
 			{
                 // read all lines from the file in the user path
                 List<string> lines = File.ReadAllLines(path).ToList();
-                foreach (string text in lines)
+                foreach (string line in lines)
                 {
                     // strip Id which contains version info - only path remains
-                    int c = text.LastIndexOf(InstallationsDelim, StringComparison.OrdinalIgnoreCase);
+                    int delimiterIndex = line.LastIndexOf(InstallationsDelim, StringComparison.OrdinalIgnoreCase);
                     // A result of zero or less means no delimiter or an empty Id, so the line is
                     // skipped.
-                    if (c > 0)
+                    if (delimiterIndex > 0)
                     {
-                        string id = text.Substring(0, c);
+                        string id = line.Substring(0, delimiterIndex);
                         CreoVersion ver = versions.Find(id);
                         if (ver != null)
                         {
                             // Everything after the last delimiter is treated as the text path and
                             // added as a manual entry.
-                            Add(ver, "", text.Substring(c + 1));
+                            Add(ver, "", line.Substring(delimiterIndex + 1));
                         }
                     }
                 }

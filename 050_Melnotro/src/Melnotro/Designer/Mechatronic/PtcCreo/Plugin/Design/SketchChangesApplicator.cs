@@ -457,10 +457,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 foreach (var other in others)
                 {
-                    var item2 = other.Item2;
-                    if (item2.GetEntityType() != ProEntity2D.EntityType.ARC)
+                    var entity = other.Item2;
+                    if (entity.GetEntityType() != ProEntity2D.EntityType.ARC)
                         continue;
-                    var points = item2.GetStartEndPoints();
+                    var points = entity.GetStartEndPoints();
 
                     if (points.Item1.Equals(oStart, transformService.GeometryEpsilon)
                         && points.Item2.Equals(oEnd, transformService.GeometryEpsilon))
@@ -486,10 +486,10 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
                 foreach (var other in others)
                 {
-                    var item2 = other.Item2;
-                    if (item2.GetEntityType() != ProEntity2D.EntityType.LINE)
+                    var entity = other.Item2;
+                    if (entity.GetEntityType() != ProEntity2D.EntityType.LINE)
                         continue;
-                    var pts = item2.GetStartEndPoints();
+                    var pts = entity.GetStartEndPoints();
 
                     if (pts.Item1.Equals(oStart, transformService.GeometryEpsilon)
                         && pts.Item2.Equals(oEnd, transformService.GeometryEpsilon))

@@ -24,8 +24,7 @@ namespace CreoApp.CreoHost
         public static PfcSession Create()
         {
             IntPtr handle = ApiCreate();
-            var pfcSession = new PfcSession(handle);
-            return pfcSession;
+            return new PfcSession(handle);
         }
     }
 }

@@ -764,8 +764,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 
             GeometryTransformService transformer = new GeometryTransformService(boardContext.BoardOutlinePart);
 
-            BoardPoint boardEcadOrigin = new BoardPoint(transformer.CreoToAd(xOffsetCreoValue), transformer.CreoToAd(yOffsetCreoValue), 0);
-            return boardEcadOrigin;
+            return new BoardPoint(transformer.CreoToAd(xOffsetCreoValue), transformer.CreoToAd(yOffsetCreoValue), 0);
         }
 
         public IDesignData Export(bool showErrors, UiProgressData progressData = null)

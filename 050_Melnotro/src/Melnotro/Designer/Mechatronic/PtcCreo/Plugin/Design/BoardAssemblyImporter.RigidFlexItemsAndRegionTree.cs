@@ -381,8 +381,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 return null;
             }
 
-            var parent = regionInfoList.FirstOrDefault(r => (r.BoardRegion.Name == parentName))?.BoardRegion;
-            return parent;
+            return regionInfoList.FirstOrDefault(r => (r.BoardRegion.Name == parentName))?.BoardRegion;
         }
     }
 }

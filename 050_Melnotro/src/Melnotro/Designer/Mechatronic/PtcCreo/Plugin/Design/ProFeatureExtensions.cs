@@ -119,8 +119,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             {
                 var select = new ProSelection(geometryItem, null);
                 var appItem1 = new ProAsmItem(select.ModelItem, new ProAsmcomppath());
-                ProTextureAppearanceProps currentAppearance = appItem1.GetTextureSideAppearance(ProSurface.Side.FRONT);
-                return currentAppearance;
+                return appItem1.GetTextureSideAppearance(ProSurface.Side.FRONT);
             }
 
             // With no active surface, an opaque default is returned instead of null.

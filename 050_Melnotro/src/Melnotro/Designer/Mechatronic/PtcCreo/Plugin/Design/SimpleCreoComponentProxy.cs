@@ -123,8 +123,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 				DocumentProperties.SetModelStringProperty(serializedCreoComponent, keyValuePair.Item1, keyValuePair.Item2);
 			}
 
-			TSerialized res = serializedCreoComponent as TSerialized;
-			return res;
+			return serializedCreoComponent as TSerialized;
 		}
 	}
 }

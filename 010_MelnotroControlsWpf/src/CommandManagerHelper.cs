@@ -15,28 +15,28 @@ internal class CommandManagerHelper
 		{
 			return;
 		}
-		EventHandler[] array = new EventHandler[handlers.Count];
-		int num = 0;
+		EventHandler[] liveHandlers = new EventHandler[handlers.Count];
+		int liveCount = 0;
 		// Walks backwards so RemoveAt does not shift unvisited entries. As a result, handlers are
 		// called newest first.
-		for (int num2 = handlers.Count - 1; num2 >= 0; num2--)
+		for (int index = handlers.Count - 1; index >= 0; index--)
 		{
-			WeakReference weakReference = handlers[num2];
+			WeakReference weakReference = handlers[index];
 			if (weakReference.Target is EventHandler eventHandler)
 			{
-				array[num] = eventHandler;
-				num++;
+				liveHandlers[liveCount] = eventHandler;
+				liveCount++;
 			}
 			else
 			{
-				handlers.RemoveAt(num2);
+				handlers.RemoveAt(index);
 			}
 		}
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < liveCount; i++)
 		{
-			EventHandler eventHandler2 = array[i];
+			EventHandler liveHandler = liveHandlers[i];
 			// The sender is always null.
-			eventHandler2(null, EventArgs.Empty);
+			liveHandler(null, EventArgs.Empty);
 		}
 	}
 
@@ -68,13 +68,13 @@ internal class CommandManagerHelper
 		{
 			return;
 		}
-		for (int num = handlers.Count - 1; num >= 0; num--)
+		for (int index = handlers.Count - 1; index >= 0; index--)
 		{
-			WeakReference weakReference = handlers[num];
+			WeakReference weakReference = handlers[index];
 			EventHandler eventHandler = weakReference.Target as EventHandler;
 			if (eventHandler == null || eventHandler == handler)
 			{
-				handlers.RemoveAt(num);
+				handlers.RemoveAt(index);
 			}
 		}
 	}

@@ -78,8 +78,7 @@ public class LimitedQueue<T> : IEnumerable<T>, IEnumerable, INotifyPropertyChang
 	{
 		lock (lockObject)
 		{
-			T[] array = queue;
-			return array.Cast<T>().GetEnumerator();
+			return queue.Cast<T>().GetEnumerator();
 		}
 	}
 }

@@ -103,19 +103,19 @@ namespace Melnotro.ActiveManufacturing.Controls
                     s =>
                     {
                         EntityEditorSelectorItem item;
-                        var item1 = s as IAmfUISelectorItem;
-                        if (item1 != null)
-                            item = new EntityEditorSelectorItem(item1, EntityEditor.BindingContext, EntityEditor.EntityProvider, EntityEditor.StrongTypeProvider);
+                        var uiSelectorItem = s as IAmfUISelectorItem;
+                        if (uiSelectorItem != null)
+                            item = new EntityEditorSelectorItem(uiSelectorItem, EntityEditor.BindingContext, EntityEditor.EntityProvider, EntityEditor.StrongTypeProvider);
                         else
                         {
-                            var item2 = s as IEnumValueMetadata;
-                            if (item2 != null)
-                                item = new EntityEditorSelectorItem(item2, EntityEditor.EntityProvider, EntityEditor.StrongTypeProvider);
+                            var enumValueMetadata = s as IEnumValueMetadata;
+                            if (enumValueMetadata != null)
+                                item = new EntityEditorSelectorItem(enumValueMetadata, EntityEditor.EntityProvider, EntityEditor.StrongTypeProvider);
                             else
                             {
-                                var item3 = s as EnumItemsSourceExtension.EnumerationMember;
-                                if (item3 != null)
-                                    item = new EntityEditorSelectorItem(item3);
+                                var enumerationMember = s as EnumItemsSourceExtension.EnumerationMember;
+                                if (enumerationMember != null)
+                                    item = new EntityEditorSelectorItem(enumerationMember);
                                 else
                                     item = new EntityEditorSelectorItem(s);
                             }

@@ -180,7 +180,7 @@ namespace Melnotro.CommentsPanel
         private void PasteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.richTextBox.SelectedText = Clipboard.GetText();
-            ((CommentThreadPanel)(object)this.Parent).Colapse(false);
+            ((CommentThreadPanel)this.Parent).Colapse(false);
         }
 
         private void RichTextBox_SelectionChanged(object sender, EventArgs e)

@@ -148,7 +148,7 @@ namespace Melnotro.Controls.Wpf
             if (obj is ComboBox box) box.CalculateShowMissingValue();
         }
 
-        public object MoreButtonCommandParameter { get => (object)GetValue(MoreButtonCommandParameterProperty); set => SetValue(MoreButtonCommandParameterProperty, value); }
+        public object MoreButtonCommandParameter { get => GetValue(MoreButtonCommandParameterProperty); set => SetValue(MoreButtonCommandParameterProperty, value); }
 
         public Thickness DropDownPopUpPadding
         {
@@ -688,7 +688,7 @@ namespace Melnotro.Controls.Wpf
 
         public static readonly DependencyProperty PopupActionCommandProperty = DependencyProperty.Register("PopupActionCommand", typeof(ICommand), typeof(ComboboxWithPopupAction), new PropertyMetadata(null));
 
-        public object PopupActionCommandParameter { get => (object)GetValue(PopupActionCommandParameterProperty); set => SetValue(PopupActionCommandParameterProperty, value); }
+        public object PopupActionCommandParameter { get => GetValue(PopupActionCommandParameterProperty); set => SetValue(PopupActionCommandParameterProperty, value); }
 
         public static readonly DependencyProperty PopupActionCommandParameterProperty = DependencyProperty.Register("PopupActionCommandParameter", typeof(object), typeof(ComboboxWithPopupAction), new PropertyMetadata(null));
 

@@ -17,12 +17,12 @@ namespace Melnotro.ActiveManufacturing.Libraries
         }
 
         /// <summary>
-        /// arg1 is the library id and arg2 the strong-type factory, and AmfLibrary.Create takes
-        /// them in the reverse order; the directory always comes from the options.
+        /// AmfLibrary.Create takes the library id and the strong-type factory in the reverse order;
+        /// the directory always comes from the options.
         /// </summary>
-        public async Task<IAmfLibrary> Create(Guid arg1, IStrongTypeProviderFactory arg2)
+        public async Task<IAmfLibrary> Create(Guid libraryId, IStrongTypeProviderFactory strongTypeProviderFactory)
         {
-            return await AmfLibrary.Create(containerFactory, amfLibrariesOptions.XLibDirectoryReference, arg2, arg1);
+            return await AmfLibrary.Create(containerFactory, amfLibrariesOptions.XLibDirectoryReference, strongTypeProviderFactory, libraryId);
         }
     }
 }

@@ -12,14 +12,14 @@ namespace Melnotro.ActiveManufacturing.Connections
     /// </summary>
     public class AmfXLibDirctoryReferenceProvider : IServiceProvider<IXLibDirectoryReference, IAmfConnectionInfo>
     {
-        public Task<IXLibDirectoryReference> Get(IAmfConnectionInfo arg1)
+        public Task<IXLibDirectoryReference> Get(IAmfConnectionInfo connectionInfo)
         {
             return Task.FromResult((IXLibDirectoryReference)new XLibraryDirectoryReference
             {
                 // Uri is copied without a null check, so an unset XLibServiceUrl yields a
                 // directory with a null Uri.
                 Name = "Default XLibraries Directory",
-                Uri = arg1.XLibServiceUrl,
+                Uri = connectionInfo.XLibServiceUrl,
                 IsReadOnly = true
             });
         }

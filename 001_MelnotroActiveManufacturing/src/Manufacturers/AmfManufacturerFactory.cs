@@ -35,11 +35,11 @@ namespace Melnotro.ActiveManufacturing.Manufacturers
             this.clientSideAdapterPackageProvider = clientSideAdapterPackageProvider;
         }
 
-        public async Task<IAmfManufacturer> Create(AmfManufacturerInfoDto arg1)
+        public async Task<IAmfManufacturer> Create(AmfManufacturerInfoDto manufacturerInfo)
         {
             // The package may be null when the manufacturer has no client-side adapter;
             // GetStrongTypeProviderFactory handles that case.
-            var clientSideAdapterPackage = await this.clientSideAdapterPackageProvider.Get(arg1.Id);
+            var clientSideAdapterPackage = await this.clientSideAdapterPackageProvider.Get(manufacturerInfo.Id);
             var xlibDirectoryRef = await this.directoryReferenceProvider.Get(this.connectionProvider.ConnectionInfo);
             // Falls back to the built-in library factory when the adapter is absent or supplies no
             // strong type provider, so the library is always created with some factory.
@@ -49,11 +49,11 @@ namespace Melnotro.ActiveManufacturing.Manufacturers
 
             // The directory reference comes from the connection current at call time, so a
             // manufacturer created before a reconnect keeps the old directory.
-            var amfLibrary = await AmfLibrary.Create(this.containerFactory, xlibDirectoryRef, strongTypeProviderFactory, arg1.LibraryId);
+            var amfLibrary = await AmfLibrary.Create(this.containerFactory, xlibDirectoryRef, strongTypeProviderFactory, manufacturerInfo.LibraryId);
 
             var amfManufacturer = new AmfManufacturer
             {
-                ManufacturerInfo = arg1,
+                ManufacturerInfo = manufacturerInfo,
                 AmfLibrary = amfLibrary,
                 AdapterAssembly = clientSideAdapterPackage
             };

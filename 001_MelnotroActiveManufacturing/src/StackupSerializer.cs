@@ -183,10 +183,10 @@ namespace Melnotro.ActiveManufacturing
                     continue;
 
                 // find a matching property
-                var property2 = layer.Type.Properties.Where(x => x.PropertyName == property.Key).FirstOrDefault();
-                if (property2 != null)
+                var layerProperty = layer.Type.Properties.Where(x => x.PropertyName == property.Key).FirstOrDefault();
+                if (layerProperty != null)
                 {
-                    layer.Properties[property2.PropertyName] = property.Value;
+                    layer.Properties[layerProperty.PropertyName] = property.Value;
                 }
                 else
                 {

@@ -103,27 +103,27 @@ namespace Melnotro.ActiveManufacturing.Controls
                 value = entityReference.Entity;
             }
 
-            var entity1 = value as IEntity;
-            if (entity1 != null)
+            var entity = value as IEntity;
+            if (entity != null)
             {
                 // The entity's own Color property is preferred, and its Material is consulted only
                 // when that property is missing.
-                Color = TryGetColorFromEntity(entity1);
+                Color = TryGetColorFromEntity(entity);
                 if (!Color.HasValue)
                 {
                     // Material can be stored either as an EntityReference, which is resolved
                     // through the provider, or as the entity itself.
-                    var material = entity1.Properties.GetOrDefault("Material", null);
+                    var material = entity.Properties.GetOrDefault("Material", null);
                     var materialReference = material as EntityReference;
                     if (materialReference != null)
                     {
                         material = entityProvider.GetEntity(materialReference.Id);
                     }
 
-                    var entity2 = material as IEntity;
-                    if (entity2 != null)
+                    var materialEntity = material as IEntity;
+                    if (materialEntity != null)
                     {
-                        Color = TryGetColorFromEntity(entity2);
+                        Color = TryGetColorFromEntity(materialEntity);
                     }
                 }
             }

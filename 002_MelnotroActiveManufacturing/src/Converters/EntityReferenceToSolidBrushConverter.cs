@@ -39,15 +39,15 @@ namespace Melnotro.ActiveManufacturing.Converters
                             ScB = sharpDxBrush.B
                         };
                     }
-                    else if (brush is Color8 sharpDxBrush1)
+                    else if (brush is Color8 color8Brush)
                     {
                         // Byte components map one-to-one onto the WPF byte channels.
                         brush = new Color()
                         {
-                            A = sharpDxBrush1.A,
-                            R = sharpDxBrush1.R,
-                            G = sharpDxBrush1.G,
-                            B = sharpDxBrush1.B
+                            A = color8Brush.A,
+                            R = color8Brush.R,
+                            G = color8Brush.G,
+                            B = color8Brush.B
                         };
                     }
                     else if (brush is System.Drawing.Color xamarinBrush)

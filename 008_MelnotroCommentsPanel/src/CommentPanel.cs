@@ -164,8 +164,8 @@ namespace Melnotro.CommentsPanel
             {
                 Action action = () =>
                 {
-                    var threadControl0 = AddCommentInternal(comment, thread, group);
-                    threadControl0.Refresh();
+                    var threadControl = AddCommentInternal(comment, thread, group);
+                    threadControl.Refresh();
                     UpdateVisibleStatus();
                 };
 
@@ -247,10 +247,10 @@ namespace Melnotro.CommentsPanel
             {
                 Action action = () =>
                 {
-                    var threadControl0 = threadControls.Find(x => x.HasComment(comment));
-                    if (threadControl0 != null)
+                    var threadControl = threadControls.Find(x => x.HasComment(comment));
+                    if (threadControl != null)
                     {
-                        threadControl0.ModifyComment(comment);
+                        threadControl.ModifyComment(comment);
                     }
                 };
 
@@ -308,21 +308,21 @@ namespace Melnotro.CommentsPanel
         {
             Action action = () =>
             {
-                var threadControl0 = threadControls.Find(x => x.HasComment(comment));
-                if (threadControl0 != null)
+                var threadControl = threadControls.Find(x => x.HasComment(comment));
+                if (threadControl != null)
                 {
-                    threadControl0.DeleteComment(comment);
+                    threadControl.DeleteComment(comment);
                     // Removing a thread's last comment removes its panel, and also its group
                     // when no other thread shares the group Identifier.
-                    if (!threadControl0.HasComments)
+                    if (!threadControl.HasComments)
                     {
-                        DeleteThreadPanel(threadControl0);
-                        if (activeThread == threadControl0)
+                        DeleteThreadPanel(threadControl);
+                        if (activeThread == threadControl)
                         {
                             activeThread = null;
                             if (CommentThreadDeselected != null)
                             {
-                                CommentThreadDeselected(threadControl0.Thread);
+                                CommentThreadDeselected(threadControl.Thread);
                             }
                         }
                     }
@@ -710,8 +710,8 @@ namespace Melnotro.CommentsPanel
             var id = ctp.Group.Identifier;
             Controls.Remove(ctp);
             threadControls.Remove(ctp);
-            var ctp0 = threadControls.Find(x => x.Group.Identifier == id);
-            if (ctp0 == null)
+            var sameGroupThread = threadControls.Find(x => x.Group.Identifier == id);
+            if (sameGroupThread == null)
             {
                 // The group is removed only when no remaining thread shares its Identifier.
                 var gp = groupControls.Find(x => x.Group.Identifier == id);

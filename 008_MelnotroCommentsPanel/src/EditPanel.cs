@@ -114,10 +114,10 @@ namespace Melnotro.CommentsPanel
             // The line of the last character index gives the line count; line numbers start at 0.
             int lines = rtb.GetLineFromCharIndex(index) + 1;
             int outsideHeight = rtb.Bounds.Height - rtb.ClientSize.Height;
-            int base4 = this.frame.Height;
+            int previousFrameHeight = this.frame.Height;
             this.frame.Height = (TextRenderer.MeasureText(" ", rtb.Font).Height * lines) + outsideHeight + 4;
             int textboxHeight = this.frame.Height;
-            this.Height += textboxHeight - base4;
+            this.Height += textboxHeight - previousFrameHeight;
         }
 
         protected override void Dispose(bool disposing)

@@ -64,8 +64,7 @@ public class AsyncCommand<T> : ICommand
 	/// </summary>
 	public async void Execute(object parameter)
 	{
-		T parameter2 = (T)parameter;
-		await this.ExecuteAsync(parameter2);
+		await this.ExecuteAsync((T)parameter);
 	}
 
 	public async Task ExecuteAsync(T parameter)

@@ -47,8 +47,8 @@ public class PreventStealingScrollingEventsBehavior : System.Windows.Interactivi
 
         for (int index = 0; index < VisualTreeHelper.GetChildrenCount(element); ++index)
         {
-            Visual element1 = VisualTreeHelper.GetChild(element, index) as Visual;
-            foundElement = GetDescendantByType<T>(element1);
+            Visual child = VisualTreeHelper.GetChild(element, index) as Visual;
+            foundElement = GetDescendantByType<T>(child);
             if (foundElement != null)
                 break;
         }

@@ -143,10 +143,10 @@ public class SelectionTreeViewBehaviour : Behavior<TreeView>
     {
         int count = 0;
         childCount = 0;
-        foreach (TreeViewItem parent1 in parent.VisualChildren().OfType<TreeViewItem>())
+        foreach (TreeViewItem child in parent.VisualChildren().OfType<TreeViewItem>())
         {
             ++childCount;
-            if (GetIsItemSelected(parent1))
+            if (GetIsItemSelected(child))
                 ++count;
         }
 
@@ -267,26 +267,26 @@ public class SelectionTreeViewBehaviour : Behavior<TreeView>
     /// </summary>
     private void SelectItemRange(IList<TreeViewItem> selectedItems, TreeViewItem first, TreeViewItem second)
     {
-        DependencyObject parent1 = VisualTreeHelper.GetParent(first);
-        DependencyObject parent2 = VisualTreeHelper.GetParent(second);
-        if (parent1 == null || !parent1.Equals(parent2))
+        DependencyObject firstParent = VisualTreeHelper.GetParent(first);
+        DependencyObject secondParent = VisualTreeHelper.GetParent(second);
+        if (firstParent == null || !firstParent.Equals(secondParent))
             return;
 
-        bool flag = false;
+        bool isInRange = false;
 
-        foreach (TreeViewItem treeViewItem in parent1.VisualChildren().OfType<TreeViewItem>())
+        foreach (TreeViewItem treeViewItem in firstParent.VisualChildren().OfType<TreeViewItem>())
         {
-            // The flag turns on at the first endpoint and off at the second, so items between them
+            // isInRange turns on at the first endpoint and off at the second, so items between them
             // are selected in either click order; when both endpoints are the same item it toggles
             // once and stays on for the rest.
             bool isSelected = treeViewItem.Equals(first) || treeViewItem.Equals(second);
-            if (flag || isSelected)
+            if (isInRange || isSelected)
             {
                 SetIsItemSelected(treeViewItem, true);
                 if (!selectedItems.Contains(treeViewItem))
                     selectedItems.Add(treeViewItem);
                 if (isSelected)
-                    flag = !flag;
+                    isInRange = !isInRange;
             }
         }
     }

@@ -82,12 +82,12 @@ namespace Melnotro.Controls.Wpf.Behaviors
             }
         }
 
-        private void LoadWindowSettings(Window window1)
+        private void LoadWindowSettings(Window window)
         {
             // Manual, so the position set from the stored placement is kept rather than a computed
             // startup location.
-            window1.WindowStartupLocation = WindowStartupLocation.Manual;
-            if (window1 is Window wpfWindow)
+            window.WindowStartupLocation = WindowStartupLocation.Manual;
+            if (window is Window wpfWindow)
             {
                 LoadSetting<string>(ThisElement.Name + "WindowPosition", placement =>
                 {
@@ -121,12 +121,12 @@ namespace Melnotro.Controls.Wpf.Behaviors
             {
                 LoadSetting<double>(ThisElement.Name + "Top", d =>
                 {
-                    window1.Top = d;
-                }, () => window1.Top);
+                    window.Top = d;
+                }, () => window.Top);
                 LoadSetting<double>(ThisElement.Name + "Left", d =>
                 {
-                    window1.Left = d;
-                }, () => window1.Left);
+                    window.Left = d;
+                }, () => window.Left);
             }
         }
 

@@ -16,8 +16,7 @@ namespace CSharpPlugin
         /// <inheritdoc />
         public object InvokePluginFactory(DXP.IClient client)
         {
-            AmfDxpModule plugin = new AmfDxpModule(client);
-            return plugin;
+            return new AmfDxpModule(client);
         }
     }
 }

@@ -400,8 +400,7 @@ namespace Melnotro.Galvaria.Plugin.Repositories
             var fileStatus = vcsManagerService.GetStatus(vcsProj, lastModifiedFile);
             var fileRevisionString = vcsManagerService.GetVcsRevisionString(filerevs, fileStatus);
             // The commit id is taken as the first space-separated token of the revision string.
-            var commitId = fileRevisionString.Split(' ').FirstOrDefault();
-            return commitId;
+            return fileRevisionString.Split(' ').FirstOrDefault();
         }
 
         /// <summary>

@@ -163,8 +163,7 @@ namespace Melnotro.Controls.Wpf.Behaviors
                 // string.
                 stream.Position = 0;
                 using var reader = new StreamReader(stream);
-                var gridSettings = reader.ReadToEnd();
-                return gridSettings;
+                return reader.ReadToEnd();
             });
         }
     }

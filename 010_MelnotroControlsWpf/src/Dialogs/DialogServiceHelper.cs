@@ -31,7 +31,6 @@ internal static class DialogServiceHelper
         
         // The returned source is new and is not linked to the thread; cancelling it only affects
         // code that checks it.
-        var cancellationTokenSource = new CancellationTokenSource();
-        return cancellationTokenSource;
+        return new CancellationTokenSource();
     }
 }

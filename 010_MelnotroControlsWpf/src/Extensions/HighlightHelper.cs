@@ -170,8 +170,7 @@ namespace Melnotro.Controls.Wpf.Extensions
 			// Clearing before adding keeps repeated calls from stacking behaviours on the same
 			// element.
 			ClearHighlighting(previousHighlighted ?? elementsCanBeHighlighted);
-			var filteredItems = FilterWithHighlight(elementsCanBeHighlighted, keywords, isFirstTextEntryOnly);
-			return filteredItems;
+			return FilterWithHighlight(elementsCanBeHighlighted, keywords, isFirstTextEntryOnly);
 		}
 	}
 }

@@ -43,24 +43,24 @@ public class NotifyPropertyChangedBase : System.ComponentModel.INotifyPropertyCh
 	/// </summary>
 	protected virtual bool Set<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
 	{
-		bool flag = EqualityComparer<T>.Default.Equals(field, value);
-		if (!flag)
+		bool isEqual = EqualityComparer<T>.Default.Equals(field, value);
+		if (!isEqual)
 		{
 			OnPropertyChanging(propertyName);
 			field = value;
 			OnPropertyChanged(propertyName);
 		}
-		return !flag;
+		return !isEqual;
 	}
 
 	protected bool SetAndRun<T>(ref T field, T value, Action action, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
 	{
-		bool flag = Set(ref field, value, propertyName);
-		if (flag)
+		bool isChanged = Set(ref field, value, propertyName);
+		if (isChanged)
 		{
 			action();
 		}
-		return flag;
+		return isChanged;
 	}
 
 	/// <summary>
@@ -70,22 +70,22 @@ public class NotifyPropertyChangedBase : System.ComponentModel.INotifyPropertyCh
 	/// </summary>
 	protected bool SetAndRunTask<T>(ref T field, T value, Func<Task> task, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null, bool withReport = false)
 	{
-		bool flag = Set(ref field, value, propertyName);
-		if (flag)
+		bool isChanged = Set(ref field, value, propertyName);
+		if (isChanged)
 		{
 			ExecuteTaskAsync(task, propertyName, withReport);
 		}
-		return flag;
+		return isChanged;
 	}
 
 	protected bool SetAndRunTask<T>(ref T field, T value, Func<T, Task> task, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null, bool withReport = false)
 	{
-		bool flag = Set(ref field, value, propertyName);
-		if (flag)
+		bool isChanged = Set(ref field, value, propertyName);
+		if (isChanged)
 		{
 			ExecuteTaskAsync(task, value, propertyName, withReport);
 		}
-		return flag;
+		return isChanged;
 	}
 
 	/// <summary>
@@ -95,15 +95,15 @@ public class NotifyPropertyChangedBase : System.ComponentModel.INotifyPropertyCh
 	/// </summary>
 	protected bool SetAndNotifyChangedProperties<T>(ref T field, T value, params string[] propertyNames)
 	{
-		bool flag = Set(ref field, value, propertyNames.FirstOrDefault());
-		if (flag)
+		bool isChanged = Set(ref field, value, propertyNames.FirstOrDefault());
+		if (isChanged)
 		{
 			foreach (string item in propertyNames.Skip(1))
 			{
 				OnPropertyChanged(item);
 			}
 		}
-		return flag;
+		return isChanged;
 	}
 
 	/// <summary>
@@ -119,12 +119,12 @@ public class NotifyPropertyChangedBase : System.ComponentModel.INotifyPropertyCh
 
 	protected bool SetAndRun<T>(ref T field, T value, Action<T> action, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
 	{
-		bool flag = Set(ref field, value, propertyName);
-		if (flag)
+		bool isChanged = Set(ref field, value, propertyName);
+		if (isChanged)
 		{
 			action(value);
 		}
-		return flag;
+		return isChanged;
 	}
 
 	/// <summary>

@@ -60,8 +60,7 @@ namespace Melnotro.Controls.Wpf.Delphi
             }
             // The value is stored in its text form, so GetString later returns a string. A null
             // value throws here.
-            string str = value.ToString();
-            Values[columnIndex] = str;
+            Values[columnIndex] = value.ToString();
         }
 
         public string GetString(int columnIndex)

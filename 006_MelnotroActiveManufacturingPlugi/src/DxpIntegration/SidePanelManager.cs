@@ -387,12 +387,12 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
 
             // Ancestors above the stop window are added too, since moving any of them moves the
             // panel.
-            var tmp = prevParent;
+            var ancestor = prevParent;
 
-            while (tmp != IntPtr.Zero)
+            while (ancestor != IntPtr.Zero)
             {
-                mainPanelHierarchy.Add(tmp);
-                tmp = WinApi.GetParent(tmp);
+                mainPanelHierarchy.Add(ancestor);
+                ancestor = WinApi.GetParent(ancestor);
             }
 
             if (mainPanelRefContainer == IntPtr.Zero)

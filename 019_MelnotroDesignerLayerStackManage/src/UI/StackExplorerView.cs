@@ -93,20 +93,20 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 }
                 // Stale views are collected first because stackViews cannot be modified while it
                 // is being enumerated.
-                List<IStackView> list = new List<IStackView>();
+                List<IStackView> staleViews = new List<IStackView>();
                 foreach (IStackView stackView in stackViews)
                 {
                     if (!MasterStack.FilteredSubstacks.Contains(stackView.Stack))
                     {
-                        list.Add(stackView);
+                        staleViews.Add(stackView);
                     }
                 }
-                foreach (IStackView stackView2 in list)
+                foreach (IStackView staleView in staleViews)
                 {
-                    stackViews.Remove(stackView2);
-                    viewsByStacks.Remove(stackView2.Stack);
-                    ChildViews.Remove(stackView2);
-                    stackView2.Dispose();
+                    stackViews.Remove(staleView);
+                    viewsByStacks.Remove(staleView.Stack);
+                    ChildViews.Remove(staleView);
+                    staleView.Dispose();
                 }
             }
             finally
@@ -154,12 +154,12 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 }
                 selectedLayers = value;
                 skipStackViewSelectedLayersChanged = true;
-                List<IStackView>.Enumerator enumerator = stackViews.GetEnumerator();
+                List<IStackView>.Enumerator stackViewEnumerator = stackViews.GetEnumerator();
                 try
                 {
-                    while (enumerator.MoveNext())
+                    while (stackViewEnumerator.MoveNext())
                     {
-                        IStackView stackView = enumerator.Current;
+                        IStackView stackView = stackViewEnumerator.Current;
                         if (selectedLayers != null)
                         {
                             stackView.SelectedLayers = selectedLayers.Where((Layer x) => stackView.Stack.GetLayerContext(x).IsEnabled).ToArray();
@@ -172,7 +172,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 }
                 finally
                 {
-                    enumerator.Dispose();
+                    stackViewEnumerator.Dispose();
                 }
                 // The guard is cleared before SelectedLayerChanged is raised, so handlers that
                 // change a child selection are handled normally again.
@@ -190,7 +190,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             int width = 0;
             int height = 0;
             IStackLayoutDimensions layoutDimensions = stackLayoutService.LayoutDimensions;
-            int num = 0;
+            int stackIndex = 0;
             foreach (IStackView item in stackViews)
             {
                 item.InvalidatePreferredSize();
@@ -198,12 +198,12 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 width += StackWidth;
                 // Example with the default spacings of 5 and 5, a 40-wide name and a 10-wide
                 // thickness text: the first stack gets 40 + 5 + 10 + 5 = 60 extra.
-                if (CopyToClipboardMode && num == 0)
+                if (CopyToClipboardMode && stackIndex == 0)
                 {
                     width += item.GetMaximumLayerNameTextWidth() + layoutDimensions.SpacingBetweenLayerNameAndThicknessText + item.GetMaximumLayerThicknessTextWidth() + layoutDimensions.SpacingBetweenThicknessTextAndLayer;
                 }
                 height = Math.Max(height, preferredSize.Height);
-                num++;
+                stackIndex++;
             }
             return new Size(width, height);
         }
@@ -218,31 +218,31 @@ namespace Melnotro.Designer.LayerStackManager.UI
             {
                 return;
             }
-            int num = 0;
+            int x = 0;
             IStackLayoutDimensions layoutDimensions = stackLayoutService.LayoutDimensions;
-            int num2 = 0;
-            IEnumerator<LayerSubstack> enumerator = MasterStack.FilteredSubstacks.GetEnumerator();
+            int stackIndex = 0;
+            IEnumerator<LayerSubstack> substackEnumerator = MasterStack.FilteredSubstacks.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (substackEnumerator.MoveNext())
                 {
-                    IStackView stackView = viewsByStacks[enumerator.Current];
-                    int num3 = StackWidth;
-                    if (CopyToClipboardMode && num2 == 0)
+                    IStackView stackView = viewsByStacks[substackEnumerator.Current];
+                    int slotWidth = StackWidth;
+                    if (CopyToClipboardMode && stackIndex == 0)
                     {
-                        num3 += stackView.GetMaximumLayerNameTextWidth() + layoutDimensions.SpacingBetweenLayerNameAndThicknessText + stackView.GetMaximumLayerThicknessTextWidth() + layoutDimensions.SpacingBetweenThicknessTextAndLayer;
+                        slotWidth += stackView.GetMaximumLayerNameTextWidth() + layoutDimensions.SpacingBetweenLayerNameAndThicknessText + stackView.GetMaximumLayerThicknessTextWidth() + layoutDimensions.SpacingBetweenThicknessTextAndLayer;
                     }
-                    // The child keeps StackWidth while the next position advances by num3, so in
+                    // The child keeps StackWidth while the next position advances by slotWidth, so in
                     // clipboard mode the extra width lies between the first and second stacks.
                     stackView.Size = new Size(StackWidth, base.Size.Height);
-                    stackView.Location = new Point(num, 0);
-                    num += num3;
-                    num2++;
+                    stackView.Location = new Point(x, 0);
+                    x += slotWidth;
+                    stackIndex++;
                 }
             }
             finally
             {
-                enumerator.Dispose();
+                substackEnumerator.Dispose();
             }
             // In 3D mode the children are reordered by descending X, so the rightmost stack comes
             // first in ChildViews.
@@ -312,9 +312,9 @@ namespace Melnotro.Designer.LayerStackManager.UI
             }
             if (selectedStack != null && viewsByStacks.ContainsKey(selectedStack))
             {
-                IStackView stackView2 = viewsByStacks[selectedStack];
-                stackView2.CanChangeSelectedLayer = true;
-                stackView2.IsSelected = true;
+                IStackView selectedStackView = viewsByStacks[selectedStack];
+                selectedStackView.CanChangeSelectedLayer = true;
+                selectedStackView.IsSelected = true;
                 PerformLayout();
                 BringSelectedStackIntoView(animated);
             }

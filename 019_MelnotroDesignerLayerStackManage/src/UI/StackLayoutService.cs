@@ -98,30 +98,30 @@ namespace Melnotro.Designer.LayerStackManager.UI
 
             for (int i = 1; i < contiguousLayers.Length; i++)
             {
-                int num = 0;
+                int maxEnabledLayerCount = 0;
                 foreach (var substack in masterStack.Substacks)
                 {
                     int contiguousIndex1 = masterStack.EditableLayers.IndexOf(contiguousLayers[i - 1]);
                     int contiguousIndex2 = masterStack.EditableLayers.IndexOf(contiguousLayers[i]);
-                    int num2 = 0;
+                    int enabledLayerCount = 0;
                     for (int j = contiguousIndex1; j < contiguousIndex2; j++)
                     {
                         var lc = substack.GetLayerContext(masterStack.EditableLayers[j]);
                         if (lc.IsEnabled)
                         {
-                            num2++;
+                            enabledLayerCount++;
                         }
                     }
-                    if (num2 > num)
+                    if (enabledLayerCount > maxEnabledLayerCount)
                     {
-                        num = num2;
+                        maxEnabledLayerCount = enabledLayerCount;
                     }
                 }
 
                 contiguosLayersData[i] = new LayerLayoutData
                 {
-                    VerticalPosition = contiguosLayersData[i - 1].VerticalPosition + (num) * (_layoutDimensions.LayerThickness + _layoutDimensions.SpacingBetweenLayersInStack),
-                    VerticalIndex = contiguosLayersData[i - 1].VerticalIndex + (num)
+                    VerticalPosition = contiguosLayersData[i - 1].VerticalPosition + (maxEnabledLayerCount) * (_layoutDimensions.LayerThickness + _layoutDimensions.SpacingBetweenLayersInStack),
+                    VerticalIndex = contiguosLayersData[i - 1].VerticalIndex + (maxEnabledLayerCount)
                 };
             }
 
@@ -194,15 +194,15 @@ namespace Melnotro.Designer.LayerStackManager.UI
             // Fills in the non-anchor layers of each substack, going upward and then downward from
             // each anchor, and stops at a layer that is already placed.
             i = 0;
-            foreach (Layer layer2 in contiguousLayers)
+            foreach (Layer anchorLayer in contiguousLayers)
             {
-                foreach (LayerSubstack substack2 in masterStack.Substacks)
+                foreach (LayerSubstack substack in masterStack.Substacks)
                 {
-                    int position = i == 0 ? 0 : laidoutLayers[substack2.GetLayerContext(contiguousLayers[i])].VerticalPosition;
-                    int index = i == 0 ? 0 : laidoutLayers[substack2.GetLayerContext(contiguousLayers[i])].VerticalIndex;
-                    for (int k = masterStack.EditableLayers.IndexOf(layer2) - 1; k >= 0; k--)
+                    int position = i == 0 ? 0 : laidoutLayers[substack.GetLayerContext(contiguousLayers[i])].VerticalPosition;
+                    int index = i == 0 ? 0 : laidoutLayers[substack.GetLayerContext(contiguousLayers[i])].VerticalIndex;
+                    for (int k = masterStack.EditableLayers.IndexOf(anchorLayer) - 1; k >= 0; k--)
                     {
-                        SubstackLayerContext context = substack2.GetLayerContext(masterStack.EditableLayers[k]);
+                        SubstackLayerContext context = substack.GetLayerContext(masterStack.EditableLayers[k]);
                         if (laidoutLayers.ContainsKey(context))
                         {
                             break;
@@ -216,14 +216,14 @@ namespace Melnotro.Designer.LayerStackManager.UI
                     // first pass.
                     position = contiguousLayerPositions[i];
                     index = contiguousLayerIndexes[i];
-                    for (int l = masterStack.EditableLayers.IndexOf(layer2) + 1; l < masterStack.EditableLayers.Count; l++)
+                    for (int l = masterStack.EditableLayers.IndexOf(anchorLayer) + 1; l < masterStack.EditableLayers.Count; l++)
                     {
-                        SubstackLayerContext context2 = substack2.GetLayerContext(masterStack.EditableLayers[l]);
-                        if (laidoutLayers.ContainsKey(context2))
+                        SubstackLayerContext context = substack.GetLayerContext(masterStack.EditableLayers[l]);
+                        if (laidoutLayers.ContainsKey(context))
                         {
                             break;
                         }
-                        if (context2.IsEnabled)
+                        if (context.IsEnabled)
                         {
                             var layerOrientation = GetLayerOrientation(masterStack.EditableLayers[l]);
                             // A layer oriented to the top ends the downward walk except below the
@@ -233,7 +233,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
                             {
                                 break;
                             }
-                            LayoutLayer(ref position, ref index, context2, laidoutLayers, ref minimumVerticalPosition, ref minimumVerticalIndex, down: true);
+                            LayoutLayer(ref position, ref index, context, laidoutLayers, ref minimumVerticalPosition, ref minimumVerticalIndex, down: true);
                         }
                     }
                 }

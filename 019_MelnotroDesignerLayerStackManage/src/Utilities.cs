@@ -62,18 +62,18 @@ namespace Melnotro.Designer.LayerStackManager
                 return true;
             }
 
-            ICollection<T> collection = first as ICollection<T>;
-            ICollection<T> collection2 = second as ICollection<T>;
+            ICollection<T> firstCollection = first as ICollection<T>;
+            ICollection<T> secondCollection = second as ICollection<T>;
             // The counts are compared cheaply only when both sequences are ICollection. Otherwise
             // the full multiset count decides.
-            if (collection != null && collection2 != null)
+            if (firstCollection != null && secondCollection != null)
             {
-                if (collection.Count != collection2.Count)
+                if (firstCollection.Count != secondCollection.Count)
                 {
                     return false;
                 }
 
-                if (collection.Count == 0)
+                if (firstCollection.Count == 0)
                 {
                     return true;
                 }
@@ -125,10 +125,10 @@ namespace Melnotro.Designer.LayerStackManager
                     continue;
                 }
 
-                int num;
-                dictionary.TryGetValue(t, out num);
-                num++;
-                dictionary[t] = num;
+                int count;
+                dictionary.TryGetValue(t, out count);
+                count++;
+                dictionary[t] = count;
             }
 
             return dictionary;
@@ -140,13 +140,13 @@ namespace Melnotro.Designer.LayerStackManager
         /// </summary>
         public int GetHashCode(IEnumerable<T> enumerable)
         {
-            int num = 17;
+            int hash = 17;
             foreach (T t in enumerable.OrderBy(x => x))
             {
-                num = num * 23 + t.GetHashCode();
+                hash = hash * 23 + t.GetHashCode();
             }
 
-            return num;
+            return hash;
         }
 
         #endregion

@@ -108,12 +108,12 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 if (l.Name.StartsWith(name))
                 {
                     string suffix = l.Name.Substring(name.Length, l.Name.Length-name.Length);
-                    int num;
-                    if (int.TryParse(suffix, out num))
+                    int suffixNumber;
+                    if (int.TryParse(suffix, out suffixNumber))
                     {
-                        if (num > max)
+                        if (suffixNumber > max)
                         {
-                            max = num;
+                            max = suffixNumber;
                         }
                     }                                        
                 }
@@ -138,12 +138,12 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 if (s.Name.StartsWith(name))
                 {
                     string suffix = s.Name.Substring(name.Length, s.Name.Length - name.Length);
-                    int num;
-                    if (int.TryParse(suffix, out num))
+                    int suffixNumber;
+                    if (int.TryParse(suffix, out suffixNumber))
                     {
-                        if (num > max)
+                        if (suffixNumber > max)
                         {
-                            max = num;
+                            max = suffixNumber;
                         }
                     }
                 }

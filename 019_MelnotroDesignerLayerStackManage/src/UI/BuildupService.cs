@@ -615,7 +615,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             {
                 layer.Name = layer.GetType().Name;
             }
-            AddOrRemoveLayerCommand addLayerCommand = new AddOrRemoveLayerCommand()
+            return new AddOrRemoveLayerCommand()
             {
                 EditableIndex = editableIndex,
                 MasterStack = masterStack,
@@ -623,13 +623,11 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 Layer = layer,
                 UI = ui,
             };
-
-            return addLayerCommand;
         }
 
         private AddOrRemoveLayerCommand MakeRemoveLayerCommand(MasterLayerStack masterStack, Layer layer, int editableIndex, IEditorUI ui)
         {
-            AddOrRemoveLayerCommand addLayerCommand = new AddOrRemoveLayerCommand()
+            return new AddOrRemoveLayerCommand()
             {
                 EditableIndex = editableIndex,
                 MasterStack = masterStack,
@@ -637,8 +635,6 @@ namespace Melnotro.Designer.LayerStackManager.UI
                 Layer = layer,
                 UI = ui,
             };
-
-            return addLayerCommand;
         }
 
         public ICommand[] GetRebuildLayersCommands(RebuildLayersConfiguration configuration)

@@ -401,8 +401,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
         protected override Size GetPreferredSize()
         {
             var dimensions = stackLayoutService.LayoutDimensions;
-            Size result = new Size(dimensions.LayerWidth, dimensions.LayerThickness);
-            return result;
+            return new Size(dimensions.LayerWidth, dimensions.LayerThickness);
         }
 
         #endregion

@@ -47,8 +47,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
         public string GetPresetFullPath(string presetFileName)
         {
             string assemblyDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string fullPresetPath = Path.Combine(assemblyDirectory, @"Presets", presetFileName);
-            return fullPresetPath;
+            return Path.Combine(assemblyDirectory, @"Presets", presetFileName);
         }
 
         private StackupPresetInfo[] presets = null;

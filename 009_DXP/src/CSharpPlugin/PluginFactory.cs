@@ -28,9 +28,7 @@ namespace CSharpPlugin
                 uiMode = Melnotro.CommentViewer.UiMode.MelnotroDesigner;
             }
 
-            var commentsViewerServerModule = new Melnotro.CommentViewer.CommentsViewerServerModule(client, "Melnotro.CommentsViewer", uiMode);
-         
-            return commentsViewerServerModule;
+            return new Melnotro.CommentViewer.CommentsViewerServerModule(client, "Melnotro.CommentsViewer", uiMode);
         }
     }
 }

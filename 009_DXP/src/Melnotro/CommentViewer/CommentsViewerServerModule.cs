@@ -229,8 +229,7 @@ namespace Melnotro.CommentViewer
 
         protected override DXP.IServerDocument NewDocumentInstance(string argKind, string argFileName)
         {
-            DXP.IServerDocument newDoc = new CommentsDocument(this, argKind, argFileName);
-            return newDoc;
+            return new CommentsDocument(this, argKind, argFileName);
         }
 
         protected override void InitializeCommands()

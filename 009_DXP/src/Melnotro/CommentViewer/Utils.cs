@@ -88,10 +88,7 @@ namespace Melnotro.CommentViewer
 			if (EDMSManager == null)
 				return null;
 
-			IEDMS_CommentsService CommentService =
-				EDMSManager.GetCommentsService();
-
-			return CommentService;
+			return EDMSManager.GetCommentsService();
 		}
 
 		public static IEDMS_NotificationService GetNotificationService()
@@ -101,10 +98,7 @@ namespace Melnotro.CommentViewer
 			if (EDMSManager == null)
 				return null;
 
-			IEDMS_NotificationService NotificationService =
-				EDMSManager.GetNotificationService();
-
-			return NotificationService;
+			return EDMSManager.GetNotificationService();
 		}
 
 		public static string GetFocusedDocument()
@@ -229,13 +223,12 @@ namespace Melnotro.CommentViewer
 		public static CommentData GetPushNotification(string jsonData)
 		{
 			var ser = new DataContractJsonSerializer(typeof(CommentData));
-			MemoryStream stream1 = new MemoryStream();
-			var writer = new StreamWriter(stream1);
+			MemoryStream stream = new MemoryStream();
+			var writer = new StreamWriter(stream);
 			writer.Write(jsonData);
 			writer.Flush();
-			stream1.Seek(0, SeekOrigin.Begin);
-			CommentData deserializedPerson = (CommentData) ser.ReadObject(stream1);
-			return deserializedPerson;
+			stream.Seek(0, SeekOrigin.Begin);
+			return (CommentData) ser.ReadObject(stream);
 		}
 
 		public static IList<CommentExtended> GetProjectComments(string managedProjectGuid)

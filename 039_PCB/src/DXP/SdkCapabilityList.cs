@@ -19,15 +19,13 @@ namespace DXP
          // The argument is passed as object to match the dispatch signature. The host receives the
          // underlying COM object, not a copy.
          object argCapabilityObject = argCapabilityList;
-         bool ContainsAll = capabilitylistIntf.ContainsAll(argCapabilityObject);
-         return ContainsAll;
+         return capabilitylistIntf.ContainsAll(argCapabilityObject);
       }
 
       public static bool ContainsAny(this ICapabilityList capabilitylistIntf, DXP.ICapabilityList argCapabilityList)
       {
          object argCapabilityObject = argCapabilityList;
-         bool ContainsAny = capabilitylistIntf.ContainsAny(argCapabilityObject);
-         return ContainsAny;
+         return capabilitylistIntf.ContainsAny(argCapabilityObject);
       }
 
       /// <summary>

@@ -1017,9 +1017,7 @@ namespace DXP
 
         private FileShare GetFileShareMode()
         {
-            FileShare fileMode = FileShare.Read;
-
-            return fileMode;
+            return FileShare.Read;
         }
         #endregion
 

@@ -225,8 +225,7 @@ namespace DXP
         {
             string FilePath = Path.GetFullPath(argDataFileName);
             string filename = Path.GetFileName(argDataFileName);
-            string fileLockFilename = FilePath + Utils.LockFileNamePrefix + filename + Utils.LockFileExtensionSuffix;
-            return fileLockFilename;
+            return FilePath + Utils.LockFileNamePrefix + filename + Utils.LockFileExtensionSuffix;
         }
 
         /// <summary>

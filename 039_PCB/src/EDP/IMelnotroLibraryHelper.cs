@@ -6,14 +6,12 @@ namespace EDP {
         public static bool LoadData(this IMelnotroLibrary altiumlibraryIntf, string argPath, IStream argStream) {
             object d = argStream;
             // The boolean result of the underlying call is returned unchanged.
-            var value = altiumlibraryIntf.LoadData(argPath, d);
-            return value;
+            return altiumlibraryIntf.LoadData(argPath, d);
         }
         public static bool SaveData(this IMelnotroLibrary altiumlibraryIntf, string argPath, IStream argStream) {
             object d = argStream;
             // The same path and stream pairing as LoadData, but for writing.
-            var value = altiumlibraryIntf.SaveData(argPath, d);
-            return value;
+            return altiumlibraryIntf.SaveData(argPath, d);
         }
     }
 }

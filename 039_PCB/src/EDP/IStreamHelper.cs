@@ -5,8 +5,7 @@ namespace EDP {
         /// back through argstm.
         /// </summary>
         public static int Clone(this IStream streamIntf, out IStream argstm) {
-            var value = streamIntf.Clone(out argstm);
-            return value;
+            return streamIntf.Clone(out argstm);
         }
         /// <summary>
         /// The destination stream is passed as object, while the byte count and the two counters
@@ -16,8 +15,7 @@ namespace EDP {
             object d = argstm;
             // The status code is passed through as-is; read and written counts come back through
             // the out parameters.
-            var value = streamIntf.CopyTo(d, argcb, out argcbRead, out argcbWritten);
-            return value;
+            return streamIntf.CopyTo(d, argcb, out argcbRead, out argcbWritten);
         }
     }
 }

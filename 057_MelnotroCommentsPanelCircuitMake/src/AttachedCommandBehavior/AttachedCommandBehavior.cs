@@ -60,8 +60,7 @@ namespace AttachedCommandBehavior {
         public bool CanExecute(object parameter) {
             // With no CanExecuteDelegate the command is always executable; with no
             // ExecuteDelegate, Execute does nothing.
-            bool result = CanExecuteDelegate == null ? true : CanExecuteDelegate(parameter);
-            return result;
+            return CanExecuteDelegate == null ? true : CanExecuteDelegate(parameter);
         }
 
         /// <summary>

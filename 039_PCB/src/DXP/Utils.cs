@@ -62,19 +62,19 @@ namespace DXP
             System.Boolean ctrlKeyPressed;
             System.Boolean shiftKeyPressed;
             System.Boolean altKeyPressed;
-            Nullable<System.Boolean> tempBool1;
-            Nullable<System.Boolean> tempBool2;
-            Nullable<System.Boolean> tempBool3;
+            Nullable<System.Boolean> ctrlModifier;
+            Nullable<System.Boolean> shiftModifier;
+            Nullable<System.Boolean> altModifier;
             result = false;
             guiManager = GlobalVars.GUIManager;
             if (guiManager != null)
             {
-                tempBool1 = (Control.ModifierKeys & Keys.Control) != 0;
-                tempBool2 = (Control.ModifierKeys & Keys.Shift) != 0;
-                tempBool3 = (Control.ModifierKeys & Keys.Alt) != 0;
-                ctrlKeyPressed = tempBool1.HasValue ? tempBool1.Value : false;
-				shiftKeyPressed = tempBool2.HasValue ? tempBool2.Value : false;
-				altKeyPressed = tempBool3.HasValue ? tempBool3.Value : false;
+                ctrlModifier = (Control.ModifierKeys & Keys.Control) != 0;
+                shiftModifier = (Control.ModifierKeys & Keys.Shift) != 0;
+                altModifier = (Control.ModifierKeys & Keys.Alt) != 0;
+                ctrlKeyPressed = ctrlModifier.HasValue ? ctrlModifier.Value : false;
+				shiftKeyPressed = shiftModifier.HasValue ? shiftModifier.Value : false;
+				altKeyPressed = altModifier.HasValue ? altModifier.Value : false;
                 if (guiManager.AddKeyToBuffer(keyID, altKeyPressed, shiftKeyPressed, ctrlKeyPressed))
                 {
                     guiManager.LaunchCurrentHotkey();
@@ -106,9 +106,9 @@ namespace DXP
             if (GlobalVars.Client != null)
             {
                 IProcessLauncher processLauncher = GlobalVars.Client as IProcessLauncher;
-                string parameters2 = argParameters;
-                processLauncher.SendMessage(argProcess, ref parameters2, argDocumentView);
-                argParameters = parameters2;
+                string parameters = argParameters;
+                processLauncher.SendMessage(argProcess, ref parameters, argDocumentView);
+                argParameters = parameters;
             }
         }
 
@@ -117,9 +117,9 @@ namespace DXP
             if (GlobalVars.Client != null)
             {
                 IProcessLauncher processLauncher = GlobalVars.Client as IProcessLauncher;
-                string parameters2 = argParameters;
-                processLauncher.PostMessage(argProcess, ref parameters2, argDocumentView);
-                argParameters = parameters2;
+                string parameters = argParameters;
+                processLauncher.PostMessage(argProcess, ref parameters, argDocumentView);
+                argParameters = parameters;
             }
         }
 

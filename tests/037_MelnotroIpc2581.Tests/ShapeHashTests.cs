@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Melnotro.Ipc2581.Tests
 {
-    public class MendsGroupBTests
+    public class ShapeHashTests
     {
         [Fact]
         public void A_shape_whose_segment_hashes_add_up_past_int_range_still_hashes()

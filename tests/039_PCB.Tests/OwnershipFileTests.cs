@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PCB.Tests
 {
-    public class MendsGroupBTests
+    public class OwnershipFileTests
     {
         [Fact]
         public void ALockFileHeldByItsOwnerIsReadAndThisProcessIsTheOwner()

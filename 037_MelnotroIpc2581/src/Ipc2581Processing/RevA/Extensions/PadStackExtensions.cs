@@ -49,10 +49,10 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
             };
             // Union drops duplicates by the pad type's equality, so an entry appearing in more
             // than one of pads, thermals and solder masks is added once.
-            var layerPads1 = source.Pads.Select(e => e.Parse(dictionaryStandard));
-            var layerPads2 = source.Thermals.Select(e => e.Parse(dictionaryStandard));
-            var layerPads3 = source.SolderMasks.Select(e => e.Parse(dictionaryStandard));
-            padStackstack.SafeGetLayerPads().AddRange(layerPads1.Union(layerPads2).Union(layerPads3));
+            var padLayerPads = source.Pads.Select(e => e.Parse(dictionaryStandard));
+            var thermalLayerPads = source.Thermals.Select(e => e.Parse(dictionaryStandard));
+            var solderMaskLayerPads = source.SolderMasks.Select(e => e.Parse(dictionaryStandard));
+            padStackstack.SafeGetLayerPads().AddRange(padLayerPads.Union(thermalLayerPads).Union(solderMaskLayerPads));
             return padStackstack;
         }
 

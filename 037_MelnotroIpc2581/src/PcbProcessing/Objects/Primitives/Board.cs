@@ -66,8 +66,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
 
         public uint GetLayerColor(IBoardLayer layer)
         {
-            uint c = RawBoard.GetState_ViewConfigColor2D(layer.V7Layer);
-            return c;
+            return RawBoard.GetState_ViewConfigColor2D(layer.V7Layer);
         }
 
         /// <summary>
@@ -419,13 +418,13 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                 iterator.AddFilter_AllLayers();
                 iterator.AddFilter_ObjectSet(new TransportSet(SetHelper<TObjectId>.GetSetMask(set, set.Count)));
 
-                var obj = iterator.FirstPCBObject();
+                var boardObject = iterator.FirstPCBObject();
 
-                while (obj != null)
+                while (boardObject != null)
                 {
-                    if (obj.GetState_ObjectID() == TObjectId.eComponentObject)
+                    if (boardObject.GetState_ObjectID() == TObjectId.eComponentObject)
                     {
-                        var component = (IPCB_Component)obj;
+                        var component = (IPCB_Component)boardObject;
                         if (!component.IsHidden())
                         {
 
@@ -453,7 +452,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                         }
                     }
 
-                    obj = iterator.NextPCBObject();
+                    boardObject = iterator.NextPCBObject();
                 }
 
                 // This runs after every component is collected, because uniqueness is checked
@@ -505,13 +504,13 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                 iterator.AddFilter_AllLayers();
                 iterator.AddFilter_ObjectSet(new TransportSet(SetHelper<TObjectId>.GetSetMask(set, set.Count)));
 
-                var obj = iterator.FirstPCBObject();
+                var boardObject = iterator.FirstPCBObject();
 
-                while (obj != null)
+                while (boardObject != null)
                 {
-                    if (obj.GetState_ObjectID() == TObjectId.ePadObject)
+                    if (boardObject.GetState_ObjectID() == TObjectId.ePadObject)
                     {
-                        var pad = (IPCB_Pad)obj;
+                        var pad = (IPCB_Pad)boardObject;
 
                         var rawComponent = pad.GetState_Component();
                         BoardComponent component = null;
@@ -530,7 +529,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                     }
 
 
-                    obj = iterator.NextPCBObject();
+                    boardObject = iterator.NextPCBObject();
                 }
 
             }

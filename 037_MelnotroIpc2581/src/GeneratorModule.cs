@@ -152,15 +152,13 @@ namespace Melnotro.Ipc2581
 		private static IPC2581Data ParseA(IPCB_Board pcbBoard, bool isWiseSupport)
 		{
 			IPC2581AProcessor processor = new IPC2581AProcessor();
-			IPC2581Data iPC2581Data = processor.ParsePCB(pcbBoard, isWiseSupport);
-			return iPC2581Data;
+			return processor.ParsePCB(pcbBoard, isWiseSupport);
 		}
 
 		private static Melnotro.Ipc2581.Ipc2581Processing.RevB.Data.IPC2581Type ParseB(IPCB_Board pcbBoard, bool isWiseSupport)
 		{
 			IPC2581BProcessor processor = new IPC2581BProcessor();
-			Melnotro.Ipc2581.Ipc2581Processing.RevB.Data.IPC2581Type iPC2581Type = processor.ParsePCB(pcbBoard, isWiseSupport);
-			return iPC2581Type;
+			return processor.ParsePCB(pcbBoard, isWiseSupport);
 		}
 
 		void RegisterCommand(string argCommandId, DXP.CommandProc commandProc)

@@ -43,8 +43,7 @@ namespace Melnotro.Ipc2581.Engine
 		{
 			// Only attribute-style values written exactly as ="TRUE" or ="FALSE" are lowered;
 			// mixed case or single quotes stay unchanged.
-			string result = input.Replace("=\"TRUE\"", "=\"true\"").Replace("=\"FALSE\"", "=\"false\"");
-			return result;
+			return input.Replace("=\"TRUE\"", "=\"true\"").Replace("=\"FALSE\"", "=\"false\"");
 		}
 	}
 }

@@ -51,7 +51,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         /// </summary>
         public static ArcType Parse(Arc boardArc)
         {
-            var result = new ArcType
+            return new ArcType
             {
                 CenterX = boardArc.CenterPoint.X,
                 CenterY = boardArc.CenterPoint.Y,
@@ -66,7 +66,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
                     LineWidth = boardArc.OutlineWidth
                 }
             };
-            return result;
         }
     }
 

@@ -53,8 +53,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         /// </summary>
         public static ContourType Parse(Polygon polygon)
         {
-            var result = new ContourType() { Polygon = polygon };
-            return result;
+            return new ContourType() { Polygon = polygon };
         }
     }
 }

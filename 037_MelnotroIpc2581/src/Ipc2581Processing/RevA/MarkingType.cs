@@ -203,12 +203,11 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
 
         private static LocationType Parse(BoardPoint boardPoint)
         {
-            var result = new LocationType
+            return new LocationType
             {
                 x = boardPoint.X,
                 y = boardPoint.Y
             };
-            return result;
         }
     }
 }

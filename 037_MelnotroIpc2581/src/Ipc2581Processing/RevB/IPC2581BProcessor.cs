@@ -25,9 +25,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB
         {
             Board board = new Board(rootBoard);
 
-            IPC2581Type ipc2581Schema = IPC2581Extensions.Create(board, isWiseSupport);
-
-            return ipc2581Schema;
+            return IPC2581Extensions.Create(board, isWiseSupport);
         }
 
         #endregion

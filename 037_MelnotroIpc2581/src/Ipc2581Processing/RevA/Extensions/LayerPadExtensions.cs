@@ -58,7 +58,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
             {
                 throw new Exception("Unexpected ViaPad shape type.");
             }
-            var result = new LayerPadType
+            return new LayerPadType
             {
                 LayerRef = placementThermal.Layer.Name,
                 Location = new LocationType
@@ -71,7 +71,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
                     id = thermalStandartId
                 }
             };
-            return result;
         }
 
          /// <summary>

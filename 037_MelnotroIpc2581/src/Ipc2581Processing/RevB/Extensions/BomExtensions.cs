@@ -15,8 +15,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
 
         public static string GetBomName(string stepName)
         {
-            string bomName = string.Format("{0}_{1}", BomName, stepName);
-            return bomName;
+            return string.Format("{0}_{1}", BomName, stepName);
         }
 
         public static BomType CreateDefault(string name)

@@ -10,11 +10,10 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         {
             // Abs keeps the diameter positive even for a negative radius. For example, a radius of
             // -0.5 gives a diameter of 1.
-            var circle = new CircleType
+            return new CircleType
             {
                 Diameter = Math.Abs((double)circleShape.Radius * 2)
             };
-            return circle;
         }
     }
 }

@@ -6,8 +6,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         {
             // For a layer "Top" the name is "LAYER_COLOR_Top". This must match the name used
             // wherever layer colors are referenced.
-            string layerColor = string.Format("LAYER_COLOR_{0}", layerName);
-            return layerColor;
+            return string.Format("LAYER_COLOR_{0}", layerName);
         }
     }
 }

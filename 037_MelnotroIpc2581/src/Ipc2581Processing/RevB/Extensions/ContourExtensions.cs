@@ -49,12 +49,10 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         /// </summary>
         public static ContourType Parse(Polygon polygon)
         {
-            ContourType contour = new ContourType
+            return new ContourType
             {
                 Polygon = polygon.Parse()
             };
-
-            return contour;
         }
     }
 }

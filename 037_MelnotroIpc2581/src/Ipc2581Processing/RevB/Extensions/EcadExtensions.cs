@@ -8,12 +8,10 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
     {
         public static EcadType Create()
         {
-            EcadType ecad = new EcadType
+            return new EcadType
             {
                 Name = "output PCB cad-data"
             };
-
-            return ecad;
         }
 
         /// <summary>

@@ -92,14 +92,12 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                     break;
             }
 
-            LayerType layer = new LayerType
+            return new LayerType
             {
                 LayerFunction = layerFunction,
                 Side = side,
                 Polarity = PolarityType.Positive,
             };
-
-            return layer;
         }
 
         /// <summary>

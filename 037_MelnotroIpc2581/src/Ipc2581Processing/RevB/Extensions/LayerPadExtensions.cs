@@ -93,14 +93,12 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             if (standardPrimitiveID == null)
                 throw new Exception("Unexpected ViaPad shape type.");
 
-            var layerPad = new LayerPadType
+            return new LayerPadType
             {
                 LayerRef = viaPlacement.Layer.Name,
                 Location = new LocationType { X = locationPoint.X, Y = locationPoint.Y },
                 Feature = new StandardPrimitiveRefType { Id = standardPrimitiveID },
             };
-
-            return layerPad;
         }
 
         /// <summary>
@@ -214,14 +212,12 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
             if (standardPrimitiveID == null)
                 throw new Exception("Unexpected ViaPad shape type.");
 
-            var layerPad = new LayerPadType
+            return new LayerPadType
             {
                 LayerRef = layerRef,
                 Location = new LocationType { X = circleCenterPoint.X, Y = circleCenterPoint.Y },
                 Feature = new StandardPrimitiveRefType { Id = standardPrimitiveID }
             };
-
-            return layerPad;
         }
     }
 }

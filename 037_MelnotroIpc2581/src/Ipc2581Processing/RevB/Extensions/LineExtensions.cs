@@ -29,7 +29,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         {
             // Lines are always written with round ends and the shape's own outline width. The
             // start comes from BasePoint and the end from EndPoint.
-            var LineElement = new LineType
+            return new LineType
             {
                 StartX = line.BasePoint.X,
                 StartY = line.BasePoint.Y,
@@ -41,8 +41,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                     LineWidth = line.OutlineWidth
                 }
             };
-
-            return LineElement;
         }
     }
 }

@@ -21,13 +21,11 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         {
             // The explicit double conversion defined by the measure type decides which units the
             // coordinates are written in.
-            var locationTypeElement = new LocationType
+            return new LocationType
             {
                 X = (double)boardPoint.X,
                 Y = (double)boardPoint.Y,
             };
-
-            return locationTypeElement;
         }
 
     }

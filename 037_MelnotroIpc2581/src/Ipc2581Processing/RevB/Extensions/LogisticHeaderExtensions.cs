@@ -14,7 +14,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         ///
         public static LogisticHeaderType Create()
         {
-            var logisticHeaderElement = new LogisticHeaderType
+            return new LogisticHeaderType
             {
                 Roles = new []
                 {
@@ -47,8 +47,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                     }
                 }
             };
-
-            return logisticHeaderElement;
         }
     }
 }

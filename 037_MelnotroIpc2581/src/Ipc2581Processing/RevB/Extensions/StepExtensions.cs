@@ -18,11 +18,10 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
     {
         public static StepRefType CreateStepRef(Board board)
         {
-            var stepRef = new StepRefType
+            return new StepRefType
             {
                 Name = board.Name,
             };
-            return stepRef;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         /// </summary>
         public static StepRepeatType Parse(BoardRepeat repeater, bool isWiseSupport)
         {
-            var repeat = new StepRepeatType()
+            return new StepRepeatType()
             {
                 StepRef = repeater.RepeatedBoard.Name,
                 X = new InternalMeasure(repeater.X),
@@ -24,7 +24,6 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                 Angle = repeater.Rotation,
                 Mirror = repeater.Mirror
             };
-            return repeat;
         }
     }
 }

@@ -121,8 +121,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
             var parentOrigin = ParentBoard.RawBoard.GetState_XOrigin();
             var localOrigin = RepeatedBoard.RawBoard.GetState_XOrigin();
 
-            int result = CalculateOffset(local, parentOrigin, localOrigin, cornerX);
-            return result;
+            return CalculateOffset(local, parentOrigin, localOrigin, cornerX);
         }
 
         private int GetY(int cornerY)
@@ -131,8 +130,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
             var parentOrigin = ParentBoard.RawBoard.GetState_YOrigin();
             var localOrigin = RepeatedBoard.RawBoard.GetState_YOrigin();
 
-            int result = CalculateOffset(local, parentOrigin, localOrigin, cornerY);
-            return result;
+            return CalculateOffset(local, parentOrigin, localOrigin, cornerY);
         }
 
         private int CalculateOffset(int local, int parentOrigin, int localOrigin, int corner)

@@ -85,10 +85,9 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Shapes
 		/// </summary>
 		public static explicit operator Arc(Circle circle)
 		{
-			Arc result = new Arc(circle.BasePoint, circle.BasePoint, circle.CenterPoint,
+			return new Arc(circle.BasePoint, circle.BasePoint, circle.CenterPoint,
 				circle.Radius,
 				circle.OutlineWidth);
-			return result;
 		}
 
 		/// <summary>

@@ -14,8 +14,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Shapes
             var endPoint = new BoardPoint(new InternalMeasure(ipcbTrack.GetState_X2()),
                                            new InternalMeasure(ipcbTrack.GetState_Y2()));
             var outlineWidth = new InternalMeasure(ipcbTrack.GetState_Width());
-            var line = new Line(basePoint, endPoint, outlineWidth);
-            return line;
+            return new Line(basePoint, endPoint, outlineWidth);
         }
 
         public static Line Parse(PCB.IStrokeRecord ipcbStroke,
@@ -25,8 +24,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Shapes
                                            new InternalMeasure(ipcbStroke.GetY1()));
             var endPoint = new BoardPoint(new InternalMeasure(ipcbStroke.GetX2()),
                                           new InternalMeasure(ipcbStroke.GetY2()));
-            var line = new Line(basePoint, endPoint, outlineWidth);
-            return line;
+            return new Line(basePoint, endPoint, outlineWidth);
         }
 
         protected SimpleNotClosedShape(BoardPoint startPoint, BoardPoint endPoint,

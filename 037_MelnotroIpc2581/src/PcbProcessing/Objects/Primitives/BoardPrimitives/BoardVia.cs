@@ -276,11 +276,9 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
 
             var viaLocation = new BoardPoint(location.X, location.Y);
             // Integer halving truncates: a diameter of 51 gives a radius of 25.
-            var viaLayer = new SinglelayerPlacement<BoardSignalLayer, IPadShape>(layer,
+            return new SinglelayerPlacement<BoardSignalLayer, IPadShape>(layer,
               new Circle(viaLocation, location,
                 new InternalMeasure(copperDiameter / 2), new InternalMeasure(0)));
-
-            return viaLayer;
         }
 
         /// <summary>
@@ -364,11 +362,9 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
             var expander = cache.SolderMaskExpansion;
 
             // cover via object with solder mask
-            var viaLayer = new SinglelayerPlacement<BoardSolderMaskLayer, IPadShape>(
+            return new SinglelayerPlacement<BoardSolderMaskLayer, IPadShape>(
                 layer, new Circle(viaLocation, location, radius,
                     new InternalMeasure(0)));
-
-            return viaLayer;
         }
         #endregion
 

@@ -24,7 +24,7 @@ namespace Melnotro.Ipc2581
 
 		public static void MakeBoarderReportDataTable(IPCB_BoardOutline boardOutline)
 		{
-			var segmentsCount = ((IPCB_Polygon)boardOutline).GetState_PointCount();
+			var segmentsCount = boardOutline.GetState_PointCount();
 
 			DataTable dataTable = new DataTable();
 			dataTable.Columns.AddRange(new DataColumn[]
@@ -43,7 +43,7 @@ namespace Melnotro.Ipc2581
 
 			for (int i = 0; i < segmentsCount; i++)
 			{
-				var segment = IPCB_PolygonHelper.GetState_Segments((IPCB_Polygon)boardOutline, i);
+				var segment = IPCB_PolygonHelper.GetState_Segments(boardOutline, i);
 				var row = dataTable.NewRow();
 
 				row["Cx"] = segment.Cx;
@@ -165,7 +165,7 @@ namespace Melnotro.Ipc2581
 		{
 			// Wraps every command so an exception shows a message box instead of reaching the
 			// host.
-			CommandLauncher commandLauncher = CommandLauncher as CommandLauncher;
+			CommandLauncher commandLauncher = CommandLauncher;
 			
 			commandLauncher.RegisterCommand(argCommandId, delegate (DXP.IServerDocumentView view, ref string parameters)
 			{

@@ -57,7 +57,7 @@ namespace Melnotro.Ipc2581
         {
             // For example, 3,937,008 units is 0.3937008 in; Metric turns that into 10.00000032 mm,
             // which six digits round to 10.
-            double value = (double)internalValue.melnotroInternalValue / PixelsPerInch;
+            double value = internalValue.melnotroInternalValue / PixelsPerInch;
 
             if(InternalMeasure.dimensionStyle == EDimensionStyle.Metric)
             {

@@ -23,7 +23,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                            OuterDiameter = Math.Abs((double)thermalShape.OuterDiameter),
                            Shape = thermalShape.Shape == ThermalShape.Round ? ThermalShapeType.Round : ThermalShapeType.Square,
                            SpokeCount = thermalShape.SpokeCount,
-                           SpokeStartAngle = (decimal)(double)thermalShape.SpokeStartAngle
+                           SpokeStartAngle = (decimal)thermalShape.SpokeStartAngle
                        };
         }
         

@@ -38,14 +38,14 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Shapes
 			var result = new Region();
 
 			List<PCB.PolySegment> polySegmentsList = new List<PCB.PolySegment>();
-			int pointCount = ((PCB.IPCB_Polygon)ipcbBoardOutline).GetState_PointCount();
+			int pointCount = ipcbBoardOutline.GetState_PointCount();
 			for (int i = 0; i < pointCount; i++)
 			{
-				polySegmentsList.Add(((PCB.IPCB_Polygon)ipcbBoardOutline).GetState_Segments(i));
+				polySegmentsList.Add(ipcbBoardOutline.GetState_Segments(i));
 			}
 
 			result.CollectSegments(polySegmentsList);
-			List<Region> parsedOutlines = Polygon.Parse((PCB.IPCB_Polygon)ipcbBoardOutline);
+			List<Region> parsedOutlines = Polygon.Parse(ipcbBoardOutline);
 			if (parsedOutlines.Any())
 			{
 				result.Cutouts.AddRange(parsedOutlines[0].Cutouts);

@@ -51,7 +51,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
                         // The mask outline is regenerated from the original region grown by the
                         // expansion value, not offset from the parsed Region.
                         PCB.IPCB_GeometricPolygon maskLayerPolygon = PCB.IPCB_ContourMakerHelper.MakeContour(contourMaker,
-                               (PCB.IPCB_Primitive)ipcbRegion, maskExpansion.Value.MelnotroInternalValue, layer.Tv6Type);
+                               ipcbRegion, maskExpansion.Value.MelnotroInternalValue, layer.Tv6Type);
                         List<Region> maskLayerShapes = Region.Parse(maskLayerPolygon);
                         // Only the first contour of the mask outline is kept; an empty parse
                         // result throws here.

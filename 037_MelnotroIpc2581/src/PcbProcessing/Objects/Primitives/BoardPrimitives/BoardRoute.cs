@@ -34,7 +34,7 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives.BoardPrimitives
             get
             {
                 List<SimpleNotClosedShape> result = new List<SimpleNotClosedShape>();
-                IShape shape = ((ISinglelayerPlacement<IRoutedLayer, IShape>)Placement).Shape;
+                IShape shape = Placement.Shape;
                 PolyShape polyShape = shape as PolyShape;
                 if (polyShape != null)
                 {

@@ -66,7 +66,7 @@ namespace DXP
         public void SetExternalForm(IExternalForm argValue)
         {
             // Setting the same form again is a no-op, so it is not hidden and reparented twice.
-            if ((Object)externalForm == (Object)argValue)
+            if (externalForm == argValue)
                 return;
             if (externalForm != null)
             {

@@ -428,7 +428,7 @@ namespace DXP
             if (!(oldName.EndsWith(".$$$")) && !(fileName.EndsWith(".$$$")))
             {
                 INotification notification;
-                notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentFileNameChanged, this as IServerDocument, oldName);
+                notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentFileNameChanged, this, oldName);
                 GlobalVars.Client.BroadcastNotification(notification);
             }
             return result;
@@ -741,7 +741,7 @@ namespace DXP
                         if (!OwnsFile())
                         {
                             INotification notification;
-                            notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this as IServerDocument);
+                            notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this);
                             GlobalVars.Client.BroadcastNotification(notification);
                         }
                     }
@@ -753,7 +753,7 @@ namespace DXP
                     {
                         Utils.FileOwnershipReportAcquisitionMessage(fileName, Environment.MachineName, Environment.UserName);
                         INotification notification;
-                        notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this as IServerDocument);
+                        notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this);
                         GlobalVars.Client.BroadcastNotification(notification);
                     }
                 }
@@ -766,7 +766,7 @@ namespace DXP
                     if (!OwnsFile())
                     {
                         INotification notification;
-                        notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this as IServerDocument);
+                        notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this);
                         GlobalVars.Client.BroadcastNotification(notification);
                     }
                 }
@@ -774,7 +774,7 @@ namespace DXP
                 {
                     isOwnedByOther = !isOwnedByOther;
                     INotification notification;
-                    notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this as IServerDocument);
+                    notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentLockStateChanged, this);
                     GlobalVars.Client.BroadcastNotification(notification);
                 }
             }
@@ -840,7 +840,7 @@ namespace DXP
         private void ModifiedChanged()
         {
             INotification notification;
-            notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentDirtyChanged, this as IServerDocument);
+            notification = new DocumentNotification(TNotification.NOTIFICATION_DocumentDirtyChanged, this);
             GlobalVars.Client.BroadcastNotification(notification);
         }
         

@@ -390,7 +390,7 @@ namespace DXP
         [EditorBrowsable(EditorBrowsableState.Never)]
         public object Internal_CreateOptionsPageByName(string argOptionsPageName)
         {
-            return CreateOptionsPageByNameImpl((string) argOptionsPageName);
+            return CreateOptionsPageByNameImpl(argOptionsPageName);
         }
 
         #region FlushOptions

@@ -56,15 +56,16 @@ namespace Melnotro.CommentViewer
 
             // Every notification below this point is dropped when there is no server manager or no
             // user info.
-            DXP.IEDMS_DXPServerManager iEDMS_DXPServerManager = Utils.GetDXPServerManager();
-            if (iEDMS_DXPServerManager == null)
+            DXP.IEDMS_DXPServerManager serverManager = Utils.GetDXPServerManager();
+            if (serverManager == null)
                 return;
 
-            if (iEDMS_DXPServerManager.GetUserInfo() == null)
+            if (serverManager.GetUserInfo() == null)
                 return;
 
-            // Document codes 15 and 1 reload comments and code 18 unloads them.
-            if ((type == "melnotro.dxp.document") && (Code == 15 || Code == 1))
+            // A project activating or a document opening reloads comments; a project closing
+            // unloads them.
+            if ((type == "melnotro.dxp.document") && (Code == NotificationCode.DocumentNotificationCode.DocumentProjectActivating || Code == NotificationCode.DocumentNotificationCode.DocumentOpening))
             {
                 if (commentViewer != null)
                 {
@@ -72,7 +73,7 @@ namespace Melnotro.CommentViewer
                 }
                 return;
             }
-            if (type == "melnotro.dxp.document" && Code == 18)
+            if (type == "melnotro.dxp.document" && Code == NotificationCode.DocumentNotificationCode.ProjectClosing)
             {
                 if (commentViewer != null)
                 {
@@ -81,9 +82,9 @@ namespace Melnotro.CommentViewer
                 return;
             }
 
-            // Document code 2 closes the document in the panel; code 3 switches the panel to the
-            // focused document, doing nothing if no document has focus.
-            if ( (type == "melnotro.dxp.document") && (Code == 2)) {
+            // A closing document is closed in the panel; an activating one switches the panel to
+            // the focused document, doing nothing if no document has focus.
+            if ( (type == "melnotro.dxp.document") && (Code == NotificationCode.DocumentNotificationCode.DocumentClosing)) {
                 if( commentViewer != null ) {
                     commentViewer.CommentPanel.CloseDocument();
                 }
@@ -91,7 +92,7 @@ namespace Melnotro.CommentViewer
                 return;
             }
 
-            if ( (type == "melnotro.dxp.document") && (Code == 3)) {
+            if ( (type == "melnotro.dxp.document") && (Code == NotificationCode.DocumentNotificationCode.DocumentActivating)) {
                 string docName = Utils.GetFocusedDocument();
                 if( docName != null ) {
                    if( commentViewer != null ) {

@@ -118,9 +118,9 @@ namespace Melnotro.Ipc2581
 			}
 			catch (Exception ex)
 			{
-				var temp = ex.ToString();
+				var errorText = ex.ToString();
 
-				System.Windows.Forms.MessageBox.Show(temp, "IPC-2581 Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				System.Windows.Forms.MessageBox.Show(errorText, "IPC-2581 Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 				// Rethrown as a plain Exception carrying the full text; the command wrapper then
 				// shows a second message box for the same failure.

@@ -30,7 +30,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
 		{
 			// Content is untyped object, so any stored value comes back as is, and callers must
 			// cast it themselves.
-			get { return (object)GetPropertyValue("Content", EntityTypeId); }
+			get { return GetPropertyValue("Content", EntityTypeId); }
 			set { SetPropertyValue("Content", value); }
 		}
 	}

@@ -106,14 +106,13 @@ namespace Melnotro.Data.XLibraries.LocalLibrary.Repositories
             var data = Expression.Parameter(typeof(TData), "data");
             // GetDataKey is found by reflection and invoked on this repository as a constant, so
             // the expression only works when evaluated in memory.
-            var filterExpression = Expression.Lambda<Func<TData, bool>>(
+            return Expression.Lambda<Func<TData, bool>>(
                 Expression.Call(null,
                     // ReSharper disable once PossibleNullReferenceException
                     typeof(object).GetMethod(nameof(object.Equals), new []{typeof(object), typeof(object)}) ?? throw new Exception(),
                     Expression.Convert(Expression.Call(Expression.Constant(this), typeof (RepositoryBase<TKey, TData, TDto>).GetMethod("GetDataKey", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new []{typeof(TData)}, null) ?? throw new Exception(), data), typeof(object)),
                     Expression.Convert(Expression.Constant(key), typeof (object))),
                 data);
-            return filterExpression;
         }
 
         /// <inheritdoc/>
@@ -122,8 +121,7 @@ namespace Melnotro.Data.XLibraries.LocalLibrary.Repositories
             // A set gives constant-time membership per item; duplicate keys in the array collapse,
             // and an empty array matches nothing.
             var keysSet = new HashSet<TKey>(keys);
-            var filteredSource = source.Where(x => keysSet.Contains(GetDataKey(x)));
-            return filteredSource;
+            return source.Where(x => keysSet.Contains(GetDataKey(x)));
         }
 
         /// <inheritdoc/>

@@ -52,9 +52,7 @@ namespace Melnotro.Data.XLibraries.Sdk
                 dict[culture] = value;
             }
 
-            var s = new Infrastructure.Globalization.LString(dict);
-
-            return s;
+            return new Infrastructure.Globalization.LString(dict);
         }
         #endregion
     }

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Melnotro.Infrastructure.Tests
 {
-    public class MendsGroupATests
+    public class RegressionTests
     {
         private class Base { public string Key; }
 

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Melnotro.Infrastructure.Data.Repositories.Tests
 {
-    public class MendsGroupATests
+    public class IncludeHierarchyTests
     {
         public class Board
         {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Melnotro.Infrastructure.Linq.Tests
 {
-    public class MendsGroupATests
+    public class QueryableSourceAccessManagerTests
     {
         [Fact]
         public void FilteredQueryOverAPlainSourceIsReadWhileTheSourceIsOpen()

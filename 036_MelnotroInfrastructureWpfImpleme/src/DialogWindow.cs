@@ -1,6 +1,6 @@
-// The window of a custom dialog (IDialogWindow), which no part held; written from the calls of 035's DialogService and
-// DialogServiceAsync (WindowFactory.Create<IDialogWindow>, then Content, Window.ShowDialog, DialogResult) and from the
-// content that drives it (routed commands DialogCommands.Ok / Cancel on the window). Its look is its style in
+// The window of a custom dialog (IDialogWindow). 035's DialogService and DialogServiceAsync create it
+// (WindowFactory.Create<IDialogWindow>), set its Content, show it through Window.ShowDialog and read DialogResult; the
+// content drives it through the routed commands DialogCommands.Ok / Cancel on the window. Its look is its style in
 // Themes/Generic.xaml.
 using System;
 using System.Windows;

@@ -1,6 +1,6 @@
-// The window of a standard dialog (IStandardDialogWindow), which no part held; written from the calls of 035's
-// DialogService and DialogServiceAsync (Buttons, DefaultButton, Content, FooterContent, then Window.ShowDialog and
-// DialogResult) and from DialogButton.Custom ("its details are in CustomButton"). Its look is its style in
+// The window of a standard dialog (IStandardDialogWindow). 035's DialogService and DialogServiceAsync set its Buttons,
+// DefaultButton, Content and FooterContent, then show it through Window.ShowDialog and read DialogResult; a
+// DialogButton.Custom entry takes its caption and parameter from CustomButton. Its look is its style in
 // Themes/Generic.xaml: the content, and below it the footer content and the button row.
 using System;
 using System.Collections.Generic;

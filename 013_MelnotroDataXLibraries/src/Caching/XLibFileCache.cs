@@ -191,11 +191,11 @@ namespace Melnotro.Data.XLibraries.Caching
             // with no cache scope of its own.
             if (!isReadOnly || transactionScopeOption != null || parentTransaction != null || !string.IsNullOrEmpty(externalTransactionId))
             {
-                TransactionScopeOption transactionScopeOption2 = transactionScopeOption ?? TransactionScopeOption.Required;
+                TransactionScopeOption scopeOption = transactionScopeOption ?? TransactionScopeOption.Required;
                 TimeSpan rimeout = GetActualTimeout(timeout);
                 // This scope is owned by the returned unit of work on success and disposed here on
                 // any failure.
-                cacheTransactionScope = TransactionScopeManager.CreateScope(transactionScopeOption: transactionScopeOption2, isolationLevel: IsolationLevel.ReadCommitted, scopeTimeout: rimeout,
+                cacheTransactionScope = TransactionScopeManager.CreateScope(transactionScopeOption: scopeOption, isolationLevel: IsolationLevel.ReadCommitted, scopeTimeout: rimeout,
                     parentTransaction: parentTransaction, externalTransactionId: externalTransactionId);
             }
 
@@ -210,14 +210,14 @@ namespace Melnotro.Data.XLibraries.Caching
                     {
                         if (await CheckLocalIsUpToDate(localLibraryUnitOfWork))
                         {
-                            IXLibraryUnitOfWork unitOfWork2 = await remoteLibrary.BeginUnitOfWork(true, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
+                            IXLibraryUnitOfWork remoteUnitOfWork = await remoteLibrary.BeginUnitOfWork(true, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
                             try
                             {
-                                return new XLibFileCacheUnitOfWork(this, true, cacheTransactionScope, localLibraryUnitOfWork, unitOfWork2);
+                                return new XLibFileCacheUnitOfWork(this, true, cacheTransactionScope, localLibraryUnitOfWork, remoteUnitOfWork);
                             }
                             catch
                             {
-                                unitOfWork2.Dispose();
+                                remoteUnitOfWork.Dispose();
                                 throw;
                             }
                         }
@@ -237,45 +237,45 @@ namespace Melnotro.Data.XLibraries.Caching
                     // commits independently of the session.
                     await UpdateLocalIfNeed(cancellationToken);
 
-                    IXLibraryUnitOfWork localLibraryUnitOfWork2 = await LocalLibrary.BeginUnitOfWork(true, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
+                    IXLibraryUnitOfWork refreshedLocalUnitOfWork = await LocalLibrary.BeginUnitOfWork(true, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
                     try
                     {
-                        IXLibraryUnitOfWork unitOfWork2 = await remoteLibrary.BeginUnitOfWork(true, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction); 
+                        IXLibraryUnitOfWork remoteUnitOfWork = await remoteLibrary.BeginUnitOfWork(true, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction); 
                         try
                         {
-                            return new XLibFileCacheUnitOfWork(this, true, cacheTransactionScope, localLibraryUnitOfWork2, unitOfWork2);
+                            return new XLibFileCacheUnitOfWork(this, true, cacheTransactionScope, refreshedLocalUnitOfWork, remoteUnitOfWork);
                         }
                         catch
                         {
-                            unitOfWork2.Dispose();
+                            remoteUnitOfWork.Dispose();
                             throw;
                         }
                     }
                     catch
                     {
-                        localLibraryUnitOfWork2?.Dispose();
+                        refreshedLocalUnitOfWork?.Dispose();
                         throw;
                     }
                 }
                 else
                 {
-                    IXLibraryUnitOfWork localLibraryUnitOfWork3 = await LocalLibrary.BeginUnitOfWork(false, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
+                    IXLibraryUnitOfWork localLibraryUnitOfWork = await LocalLibrary.BeginUnitOfWork(false, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
                     try
                     {
-                        IXLibraryUnitOfWork unitOfWork2 = await remoteLibrary.BeginUnitOfWork(false, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
+                        IXLibraryUnitOfWork remoteUnitOfWork = await remoteLibrary.BeginUnitOfWork(false, cancellationToken, parentTransaction: cacheTransactionScope?.Transaction);
                         try
                         {
-                            return new XLibFileCacheUnitOfWork(this, false, cacheTransactionScope, localLibraryUnitOfWork3, unitOfWork2);
+                            return new XLibFileCacheUnitOfWork(this, false, cacheTransactionScope, localLibraryUnitOfWork, remoteUnitOfWork);
                         }
                         catch
                         {
-                            unitOfWork2.Dispose();
+                            remoteUnitOfWork.Dispose();
                             throw;
                         }
                     }
                     catch
                     {
-                        localLibraryUnitOfWork3?.Dispose();
+                        localLibraryUnitOfWork?.Dispose();
                         throw;
                     }
                 }
@@ -300,13 +300,13 @@ namespace Melnotro.Data.XLibraries.Caching
         {
             // Example: with defaults, no timeout gives 1 minute and a 2-hour request is cut to 1
             // hour.
-            TimeSpan timeout2 = timeout ?? DefaultUnitOfWorkTimeout;
-            if (timeout2 > MaxUnitOfWorkTimeout)
+            TimeSpan actualTimeout = timeout ?? DefaultUnitOfWorkTimeout;
+            if (actualTimeout > MaxUnitOfWorkTimeout)
             {
-                timeout2 = MaxUnitOfWorkTimeout;
+                actualTimeout = MaxUnitOfWorkTimeout;
             }
            
-            return timeout2;
+            return actualTimeout;
         }
 
         async Task<bool> CheckLocalIsUpToDate(IXLibraryUnitOfWork localLibraryUnitOfWork)

@@ -333,9 +333,9 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 				// work always get a transaction, defaulting to Required.
 				if (!isReadOnly || transactionScopeOption.HasValue || parentTransaction != null || !string.IsNullOrEmpty(externalTransactionId))
 				{
-					TransactionScopeOption transactionScopeOption2 = transactionScopeOption ?? TransactionScopeOption.Required;
-					TimeSpan? timeout2 = GetActualTimeout(timeout);
-					dataTransactionScope = BeginScope2(null, transactionScopeOption2, null, parentTransaction, externalTransactionId, timeout2, false);
+					TransactionScopeOption scopeOption = transactionScopeOption ?? TransactionScopeOption.Required;
+					TimeSpan? actualTimeout = GetActualTimeout(timeout);
+					dataTransactionScope = BeginScope2(null, scopeOption, null, parentTransaction, externalTransactionId, actualTimeout, false);
 				}
 				try
 				{

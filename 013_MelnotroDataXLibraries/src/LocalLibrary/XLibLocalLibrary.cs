@@ -339,12 +339,11 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 				}
 				try
 				{
-					IDataTransactionScope dataTransactionScope2 = dataTransactionScope;
-					if (dataTransactionScope2 != null)
+					if (dataTransactionScope != null)
 					{
 						// The data-access scope is stored on the transaction scope so the commit
 						// and rollback hooks can reuse it for saving.
-						dataTransactionScope2.Items[transactionScopeDataAccessItem] = dataAccessScope;
+						dataTransactionScope.Items[transactionScopeDataAccessItem] = dataAccessScope;
 					}
 					return new UnitOfWork(this, dataAccessScope, dataTransactionScope);
 				}

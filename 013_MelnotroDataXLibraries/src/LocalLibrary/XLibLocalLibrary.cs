@@ -285,17 +285,17 @@ namespace Melnotro.Data.XLibraries.LocalLibrary
 					version = Version.Parse(versionString);
 				}
 			}
-			Func<FileStream, Task> func = (FileStream fs) => XLibSerializationHelper.Serialize(fs, unitOfWork, default(CancellationToken), null, version);
+			Func<FileStream, Task> serialize = (FileStream fs) => XLibSerializationHelper.Serialize(fs, unitOfWork, default(CancellationToken), null, version);
 			if (withoutBackup)
 			{
 				// This path overwrites the file directly, with no backup copy.
-				using (FileStream fs2 = File.Create(StorageFilePath))
+				using (FileStream fileStream = File.Create(StorageFilePath))
 				{
-					await func(fs2);
+					await serialize(fileStream);
 					return;
 				}
 			}
-			await FileHelper.SaveToFileWithBackupAsync(StorageFilePath, StorageBackupFilePath, func);
+			await FileHelper.SaveToFileWithBackupAsync(StorageFilePath, StorageBackupFilePath, serialize);
 		}
 
 		private async Task<bool> RestoreBackupData(UnitOfWork unitOfWork)

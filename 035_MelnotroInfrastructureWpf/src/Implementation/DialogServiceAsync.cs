@@ -246,10 +246,9 @@ namespace Melnotro.Infrastructure.Wpf.Implementation
 
         public async Task ShowProgressAsync<TProgress>(string title, Func<TProgress, Task> action) where TProgress : ProgressViewModel, new()
         {
-            TProgress val = new TProgress();
-            val.Title = title;
-            TProgress arg = val;
-            await ShowProgressAsync(arg, action);
+            TProgress progress = new TProgress();
+            progress.Title = title;
+            await ShowProgressAsync(progress, action);
         }
 
         public async Task ShowProgressAsync<TProgress>(TProgress progress, Func<TProgress, Task> action) where TProgress : ProgressViewModel
@@ -273,7 +272,7 @@ namespace Melnotro.Infrastructure.Wpf.Implementation
 
                 // Cancellation ends as a canceled state and is not rethrown; any other exception
                 // is kept and rethrown to the caller after the window closes.
-                Func<Task> action2 = async delegate
+                Func<Task> runAction = async delegate
                 {
                     progress.SetRunning();
                     try
@@ -296,7 +295,7 @@ namespace Melnotro.Infrastructure.Wpf.Implementation
 
                 // InvokeAsync returns a task of the inner task, so the double await waits for the
                 // work itself, not just its dispatch.
-                await await wnd.Window.Dispatcher.InvokeAsync(action2, DispatcherPriority.Normal);
+                await await wnd.Window.Dispatcher.InvokeAsync(runAction, DispatcherPriority.Normal);
                 if (error == null)
                 {
                     tcs.SetResult(true);

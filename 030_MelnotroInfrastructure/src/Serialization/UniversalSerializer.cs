@@ -72,7 +72,7 @@ namespace Melnotro.Infrastructure.Serialization
 
         private static string ObjToString(object obj, ref SerializationKind? serKind)
         {
-            SerializationKind? serKind0 = serKind;
+            SerializationKind? requestedKind = serKind;
             serKind = null;
 
             if (obj == null)
@@ -115,7 +115,7 @@ namespace Melnotro.Infrastructure.Serialization
             UniversalSerializableAttribute ser = objType.GetCustomAttribute<UniversalSerializableAttribute>();
             bool anyKind = ser == null || ser.SerializationKind == null;
 
-            if ((anyKind && serKind0 == null) || (ser != null && ser.SerializationKind == SerializationKind.DataContract) || (serKind0 == SerializationKind.DataContract))
+            if ((anyKind && requestedKind == null) || (ser != null && ser.SerializationKind == SerializationKind.DataContract) || (requestedKind == SerializationKind.DataContract))
             {
                 try
                 {
@@ -133,7 +133,7 @@ namespace Melnotro.Infrastructure.Serialization
                 }
             }
 
-            if ((anyKind && serKind0 == null) || (ser != null && ser.SerializationKind == SerializationKind.JsonDataContract) || (serKind0 == SerializationKind.JsonDataContract))
+            if ((anyKind && requestedKind == null) || (ser != null && ser.SerializationKind == SerializationKind.JsonDataContract) || (requestedKind == SerializationKind.JsonDataContract))
             {
                 try
                 {
@@ -152,7 +152,7 @@ namespace Melnotro.Infrastructure.Serialization
                 }
             }
 
-            if ((anyKind && serKind0 == null) || (ser != null && ser.SerializationKind == SerializationKind.Xml) || (serKind0 == SerializationKind.Xml))
+            if ((anyKind && requestedKind == null) || (ser != null && ser.SerializationKind == SerializationKind.Xml) || (requestedKind == SerializationKind.Xml))
             {
                 try
                 {
@@ -170,7 +170,7 @@ namespace Melnotro.Infrastructure.Serialization
                 }
             }
 
-            if ((anyKind && serKind0 == null) || (ser != null && ser.SerializationKind == SerializationKind.Binary) || (serKind0 == SerializationKind.Binary))
+            if ((anyKind && requestedKind == null) || (ser != null && ser.SerializationKind == SerializationKind.Binary) || (requestedKind == SerializationKind.Binary))
             {
                 try
                 {

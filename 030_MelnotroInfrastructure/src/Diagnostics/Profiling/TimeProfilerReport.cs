@@ -66,9 +66,9 @@ namespace Melnotro.Infrastructure.Diagnostics.Profiling
                     timeUnit = "ms";
                 }
 
-                const int maxNameLength2 = 80;
+                const int nameLengthLimit = 80;
 
-                int nameLength = Math.Min(maxNameLength2, maxNameLength);
+                int nameLength = Math.Min(nameLengthLimit, maxNameLength);
                 int elapsedLength = 10;
                 int percentLength = 6;
                 int threadIdLength = 13;

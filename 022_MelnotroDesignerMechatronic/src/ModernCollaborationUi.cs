@@ -1045,22 +1045,22 @@ namespace Melnotro.Designer.Mechatronic
                 }
             }
 
-            int num = 0;
+            int count = 0;
             // If no other revision is missing, only the requested revision is retrieved.
             if (isPageEmpty)
             {
                 start = argIdx;
-                num = 1;
+                count = 1;
             }
             else
             {
-                // For a list of 25 and argIdx 13, start is 10 and num is min(10, 15) = 10, so
-                // slots 10 to 19 are fetched. For argIdx 23, num is min(10, 5) = 5.
-                num = Math.Min(PageSize, revisionList.Count - start);
+                // For a list of 25 and argIdx 13, start is 10 and count is min(10, 15) = 10, so
+                // slots 10 to 19 are fetched. For argIdx 23, count is min(10, 5) = 5.
+                count = Math.Min(PageSize, revisionList.Count - start);
             }
 
-            var revisions = repositoryService.GetRevisions(environment.Connection, environment.Project, null, start, num).ToArray();
-            // Only as many slots as the service returned are filled. If it returns fewer than num,
+            var revisions = repositoryService.GetRevisions(environment.Connection, environment.Project, null, start, count).ToArray();
+            // Only as many slots as the service returned are filled. If it returns fewer than count,
             // the rest stay null and are requested again on a later draw.
             for (int i = 0; i <= revisions.Length - 1; i++)
             {

@@ -929,8 +929,7 @@ namespace Melnotro.Designer.Mechatronic
             skipRevisionGetData = true;
             try
             {
-                var changes = userActionsService.DetectIncomingDesignChanges(userActionsData, out _, out _, out _);
-                return changes;
+                return userActionsService.DetectIncomingDesignChanges(userActionsData, out _, out _, out _);
             }
             finally
             {

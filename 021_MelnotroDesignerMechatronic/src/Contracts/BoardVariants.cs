@@ -133,9 +133,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             // never added to it.
             yield return notFittedtComponentType;
             yield return fittedComponentType;
-            foreach (var variable in ComponentTypeVariantLibrary)
+            foreach (var componentType in ComponentTypeVariantLibrary)
             {
-                yield return variable;
+                yield return componentType;
             }
         }
         private const string VPREFIX = "@VARIANT[";
@@ -209,32 +209,32 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 return null;
             // A designator or type ID containing a comma changes the field count, so such a record
             // is rejected.
-            var array = data.Split(',');
-            if (array.Length != 7)
+            var fields = data.Split(',');
+            if (fields.Length != 7)
                 return null;
 
             ComponentVariation result = new ComponentVariation();
-            result.Designator = array[0];
-            result.ComponentTypeId = array[1];
+            result.Designator = fields[0];
+            result.ComponentTypeId = fields[1];
             Kind k;
-            if (Enum.TryParse<Kind>(array[2], out k))
+            if (Enum.TryParse<Kind>(fields[2], out k))
             {
                 result.VariantKind = k;
             }
             int x, y;
             // Location is set only when both coordinates parse, and Z is always 0.
-            if (Int32.TryParse(array[3], out x) && Int32.TryParse(array[4], out y))
+            if (Int32.TryParse(fields[3], out x) && Int32.TryParse(fields[4], out y))
             {
                 result.Location = new BoardPoint(x, y, 0);
             }
             double r;
             // Invariant culture matches SaveToString, so "1.5" reads the same on any locale.
-            if (Double.TryParse(array[5], NumberStyles.Float, CultureInfo.InvariantCulture, out r))
+            if (Double.TryParse(fields[5], NumberStyles.Float, CultureInfo.InvariantCulture, out r))
             {
                 result.Rotation = r;
             }
             BoardComponentPlacement p;
-            if (Enum.TryParse<BoardComponentPlacement>(array[6], out p))
+            if (Enum.TryParse<BoardComponentPlacement>(fields[6], out p))
             {
                 result.Placement = p;
             }

@@ -99,8 +99,7 @@ namespace Melnotro.Designer.Mechatronic
             {
                 serializer.WriteObject(stream, message);
                 stream.Position = 0;
-                var serializedObject = new StreamReader(stream).ReadToEnd();
-                return serializedObject;
+                return new StreamReader(stream).ReadToEnd();
             }
         }
     

@@ -69,8 +69,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Harness
 			var firstWireDesignator = filteredWires.First();
 
 			// First() cannot throw here, because the designator was taken from this same list.
-			var firstWire = Wires.First(w => w.Designator == firstWireDesignator);
-			return firstWire;
+			return Wires.First(w => w.Designator == firstWireDesignator);
 		}
 
 		/// <summary>

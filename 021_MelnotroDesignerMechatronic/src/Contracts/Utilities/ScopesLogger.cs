@@ -68,11 +68,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Utilities {
 
 			// Indent uses the depth before increment, so the entry line aligns with the caller's
 			// own lines.
-			var str = new String (' ', level) + "->" + codearea;
+			var entryLine = new String (' ', level) + "->" + codearea;
 			if (debugLevel)
-				log.Debug (str);
+				log.Debug (entryLine);
 			else 
-				log.Trace (str);
+				log.Trace (entryLine);
 			// Only incremented when an entry line was written; Dispose decrements only when
 			// codearea is set, keeping the depth balanced.
 			level++;
@@ -111,12 +111,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Utilities {
 			// Skips the exit line and decrement when Init never ran or found no method.
 			if (!string.IsNullOrEmpty (codearea)) {
 				var time = (Environment.TickCount - ticksAtStart) / 1000.0;				
-                var str = new String(' ', level) + "<-" +
+                var exitLine = new String(' ', level) + "<-" +
                   codearea + String.Format(" Secs:{0}", time);
                 if (debugLevel)
-                    log.Debug(str);
+                    log.Debug(exitLine);
                 else
-                    log.Trace(str);
+                    log.Trace(exitLine);
                 level--;
 			}        
 		}

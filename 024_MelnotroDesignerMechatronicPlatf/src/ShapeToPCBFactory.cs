@@ -68,12 +68,12 @@ namespace Melnotro.Designer.Mechatronic.Platform
 			var p0 = new BoardPoint(circle.Center.X, circle.Center.Y - r, 0);
 			var p1 = new BoardPoint(circle.Center.X, circle.Center.Y + r, 0);
 
-			var item = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etCircle) as PCB.IPCB_ShapeEdge_Circle;
-			item.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(p0), MakeCoordPoint(p1), r, true, 0, 0);
+			var firstHalf = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etCircle) as PCB.IPCB_ShapeEdge_Circle;
+			firstHalf.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(p0), MakeCoordPoint(p1), r, true, 0, 0);
 			// The second half runs from the top back to the bottom, so together with the first
 			// edge the two halves close the contour.
-			var item2 = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etCircle) as PCB.IPCB_ShapeEdge_Circle;
-			item2.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(p1), MakeCoordPoint(p0), r, true, 0, 0);
+			var secondHalf = PCB.IPCB_RegionShape2Helper.Add(shape, PCB.TPCB_ShapeEdgeType.etCircle) as PCB.IPCB_ShapeEdge_Circle;
+			secondHalf.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(p1), MakeCoordPoint(p0), r, true, 0, 0);
 			return true;
 		}
 

@@ -70,10 +70,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             get 
             {
-                string str = GlobalVars.Client.GetProductName();
+                string productName = GlobalVars.Client.GetProductName();
                 // Any product name containing "SOLIDWORKS" in any case selects the SolidWorks
                 // flavor; every other name falls back to Melnotro.
-                return str.ToUpper().Contains("SOLIDWORKS") ? PlatformFlavor.SolidWorks : PlatformFlavor.Melnotro;
+                return productName.ToUpper().Contains("SOLIDWORKS") ? PlatformFlavor.SolidWorks : PlatformFlavor.Melnotro;
             }
         }
 

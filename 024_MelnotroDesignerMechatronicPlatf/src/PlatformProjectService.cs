@@ -44,8 +44,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             // The stored value is read back with the round-trip "O" format; a missing entry yields
             // the minimum date in that format.
-            string str = os.GetExternalParameterValue(ExternalParamsSectionName, LastAcknowledgmentParamName, DateTime.MinValue.ToString("O"));
-            if (string.IsNullOrEmpty(str))
+            string storedValue = os.GetExternalParameterValue(ExternalParamsSectionName, LastAcknowledgmentParamName, DateTime.MinValue.ToString("O"));
+            if (string.IsNullOrEmpty(storedValue))
                 return DateTime.MinValue;
 
             try
@@ -53,7 +53,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 DateTime dateTime;
                 // Parsing is exact and culture-invariant, so any value not written in "O" format
                 // reads as DateTime.MinValue rather than failing.
-                bool success = DateTime.TryParseExact(str, "O", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime);
+                bool success = DateTime.TryParseExact(storedValue, "O", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime);
                 return (success) ? dateTime : DateTime.MinValue;
             }
             catch

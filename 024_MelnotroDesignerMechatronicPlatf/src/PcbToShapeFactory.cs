@@ -248,11 +248,11 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             // either way.
                             if (appendedLastArcPoly)
                             {
-                                var poly3 = shapes.Last() as PolylineShape;
+                                var lastPoly = shapes.Last() as PolylineShape;
                                 startAngle = MathUtilities.DegreesToRadians(arc.StartAngle);
                                 x = (int)(seg.Cx + (seg.Radius * Math.Cos(startAngle)));
                                 y = (int)(seg.Cy + (seg.Radius * Math.Sin(startAngle)));
-                                if (MathUtilities.AreClose(poly3.Points.First(), new BoardPoint(x, y), 10))
+                                if (MathUtilities.AreClose(lastPoly.Points.First(), new BoardPoint(x, y), 10))
                                 {
                                     shapes.RemoveAt(shapes.Count - 1);
                                 }
@@ -327,8 +327,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             var pts = new List<BoardPoint>(last.Points);
                             var lastPt = pts.Last();
                             var curPt = asPolyline.Points.First();
-                            var pts2 = MathUtilities.AreClose(lastPt, curPt, 10) ? asPolyline.Points.Skip(1) : asPolyline.Points;
-                            pts.AddRange(pts2);
+                            var pointsToAppend = MathUtilities.AreClose(lastPt, curPt, 10) ? asPolyline.Points.Skip(1) : asPolyline.Points;
+                            pts.AddRange(pointsToAppend);
                             last.Points = pts.ToArray();
                             continue;
                         }
@@ -374,15 +374,15 @@ namespace Melnotro.Designer.Mechatronic.Platform
             // split at the list boundary. The first one's points are appended to the last one, and
             // the first one is removed.
             var first = ret.First() as PolylineShape;
-            var last2 = ret.Last() as PolylineShape;
-            if (first != null && last2 != null)
+            var lastPolyline = ret.Last() as PolylineShape;
+            if (first != null && lastPolyline != null)
             {
-                var pts = new List<BoardPoint>(last2.Points);
+                var pts = new List<BoardPoint>(lastPolyline.Points);
                 var lastPt = pts.Last();
                 var curPt = first.Points.First();
-                var pts2 = MathUtilities.AreClose(lastPt, curPt, 10) ? first.Points.Skip(1) : first.Points;
-                pts.AddRange(pts2);
-                last2.Points = pts.ToArray();
+                var pointsToAppend = MathUtilities.AreClose(lastPt, curPt, 10) ? first.Points.Skip(1) : first.Points;
+                pts.AddRange(pointsToAppend);
+                lastPolyline.Points = pts.ToArray();
                 ret.Remove(first);
             }
 

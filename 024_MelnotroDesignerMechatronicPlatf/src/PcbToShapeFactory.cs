@@ -143,8 +143,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var eps = 10;
             var closed = Math.Abs(start.X - end.X) < eps && Math.Abs(start.Y - end.Y) < eps;
 
-            var shape = new BSplineShape { Closed = closed, Order = degree + 1, ControlPoints = pts.ToArray(), Knots = knots.ToArray(), StartPoint = MakeBoardPoint(start), EndPoint = MakeBoardPoint(end) };
-            return shape;
+            return new BSplineShape { Closed = closed, Order = degree + 1, ControlPoints = pts.ToArray(), Knots = knots.ToArray(), StartPoint = MakeBoardPoint(start), EndPoint = MakeBoardPoint(end) };
         }
 
         private static BoardPoint MakeBoardPoint(PCB.CoordPoint point)
@@ -293,8 +292,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 }
             }
 
-            var retVal = new ComplexShape() { Shapes = NormalizeShapeChain(shapes.ToArray()) };
-            return retVal;
+            return new ComplexShape() { Shapes = NormalizeShapeChain(shapes.ToArray()) };
         }
 
         /// <summary>

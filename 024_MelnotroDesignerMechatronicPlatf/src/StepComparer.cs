@@ -203,8 +203,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 		static string[] BreakToWords(string s)
 		{
 			char[] delims = new char[] { ' ', ',', '(', ')', ':', '\t' };
-			var result = s.Split(delims);
-			return result;
+			return s.Split(delims);
 		}
 	}
 }

@@ -517,8 +517,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                 return null;
             }
 
-            var mba = IMBA_ServerModuleHelper.LoadAssemblyByPath(serverModule, assemblyPath);
-            return mba;
+            return IMBA_ServerModuleHelper.LoadAssemblyByPath(serverModule, assemblyPath);
         }
 
         private void AddBodyPart(PlatformProjectData projectData, MbaPartBody mbaPartBody)

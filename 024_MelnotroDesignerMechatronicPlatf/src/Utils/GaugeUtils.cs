@@ -80,8 +80,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Utils
             var gaugeParts = gauge.Split(' ');
             if (gaugeParts.Length == 2 && gaugeParts[1] == "AWG" && int.TryParse(gaugeParts[0], out ngauge))
             {
-                var mils = gaugeToMills.FirstOrDefault(p => p.Item1 == ngauge)?.Item2 ?? 0;
-                return mils;
+                return gaugeToMills.FirstOrDefault(p => p.Item1 == ngauge)?.Item2 ?? 0;
             }
             return 0;
         }

@@ -56,8 +56,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
             public async Task<DTOSubject> GetSubjectByOriginalId(string sessionId, string originalId, bool isDeleted = false)
             {
                 var request = BuildGetRequestMessage($"{Subject}?originalId={originalId}&isDeleted={isDeleted}", sessionId, "application/json");
-                var ret = await ExecuteHttpCallAsync<DTOSubject>(request).ConfigureAwait(false);
-                return ret;
+                return await ExecuteHttpCallAsync<DTOSubject>(request).ConfigureAwait(false);
             }
 
 
@@ -84,8 +83,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                     sessionId, "application/json");
 
                 AddOutboundTrafficControlSessionId(localSessionId, request);
-                var ret = await ExecuteHttpCallAsync<IEnumerable<DTOSubject>>(request).ConfigureAwait(false);
-                return ret;
+                return await ExecuteHttpCallAsync<IEnumerable<DTOSubject>>(request).ConfigureAwait(false);
             }
 
 
@@ -116,8 +114,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
             {
                 JObject body = JObject.FromObject(filter);
                 var request = BuildPostRequestMessage($"history/{projectGuid}", sessionId, body);
-                var ret = await ExecuteHttpCallAsync<ProjectHistory>(request).ConfigureAwait(false);
-                return ret;
+                return await ExecuteHttpCallAsync<ProjectHistory>(request).ConfigureAwait(false);
             }
 
 
@@ -977,8 +974,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                         // The first element named Id is read, ignoring namespaces. When none is
                         // found the link ends in "/".
                         string id = document.SelectSingleNode("//*[local-name() = 'Id']")?.InnerText;
-                        string personalSpaceUrl = connection.PersonalSpaceUrl + "/" + id;
-                        return personalSpaceUrl;
+                        return connection.PersonalSpaceUrl + "/" + id;
                     }
                 }
 

@@ -1843,8 +1843,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                         var res = restclient.PostAsync(applyChange, postContent);
                         if (res.Result.StatusCode == HttpStatusCode.OK)
                         {
-                            var result = res.Result.Content.ReadAsStringAsync().Result;
-                            return result;
+                            return res.Result.Content.ReadAsStringAsync().Result;
                         }
 
                         errorHandlingService.Logger.Error($"Cannot apply change items due to {res.Result.StatusCode}");

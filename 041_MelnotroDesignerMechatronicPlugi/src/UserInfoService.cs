@@ -132,13 +132,13 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                     using (IDSClient live = new IDSClient(connection.LiveServiceUrl) { SessionID = connection.LiveSessionID })
                     {
                         searchSession = null;
-                        IDSQueryUsers result2 = live.QueryUsers(remainingUsers.ToArray(), userID: null, userGUID: null, firstname: null, lastname: null, activeUsersOnly: false, pageSize: 0, searchSession: ref searchSession);
+                        IDSQueryUsers globalResult = live.QueryUsers(remainingUsers.ToArray(), userID: null, userGUID: null, firstname: null, lastname: null, activeUsersOnly: false, pageSize: 0, searchSession: ref searchSession);
                         // An empty global answer ends the load, but the company records added
                         // above stay cached.
-                        if (result2 == null || !result2.Records.Any())
+                        if (globalResult == null || !globalResult.Records.Any())
                             return;
 
-                        foreach (IDSUser user in result2.Records)
+                        foreach (IDSUser user in globalResult.Records)
                         {
                             Add(user);
                         }

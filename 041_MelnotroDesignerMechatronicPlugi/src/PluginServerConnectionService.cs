@@ -256,13 +256,13 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 var live = endPoints.First(x => x.ServiceKind == "IDS").ServiceUrl;
                 // The NTLM identity URL is the IDS URL with its query replaced by the NTLM service
                 // path.
-                var live2 = live.Replace("?cls=soap", "IdsNtlmService.svc");
+                var ntlmServiceUrl = live.Replace("?cls=soap", "IdsNtlmService.svc");
                 return new ServerConnectionData
                 {
                     LiveServiceUrl = live,
                     VaultAddress = baseAddress,
                     IdentityServiceUrl = live,
-                    IdentityNtlmServiceUrl = live2,
+                    IdentityNtlmServiceUrl = ntlmServiceUrl,
                     ProjectsServiceUrl = endPoints.First(x => x.ServiceKind == "PROJECTS").ServiceUrl,
                     VcsServiceUrl = endPoints.First(x => x.ServiceKind == "VCSSERVICE").ServiceUrl,
                     VaultServiceUrl = endPoints.First(x => x.ServiceKind == "VAULT").ServiceUrl,
@@ -336,7 +336,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
 
                     progress?.IncProgress();
                     var live = endpoints.First(x => x.ServiceKind == "IDS").ServiceUrl;
-                    var live2 = live.Replace("?cls=soap", "IdsNtlmService.svc");
+                    var ntlmServiceUrl = live.Replace("?cls=soap", "IdsNtlmService.svc");
 
                     allowedFeatures.AddRange(loginResult.UserInfo.Features);
 
@@ -349,7 +349,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                         VaultAddress = hostingUrl,
                         IdentityServiceUrl = live,
                         LiveServiceUrl = liveURL,
-                        IdentityNtlmServiceUrl = live2,
+                        IdentityNtlmServiceUrl = ntlmServiceUrl,
                         ProjectsServiceUrl = endpoints.First(x => x.ServiceKind == "PROJECTS").ServiceUrl,
                         VcsServiceUrl = endpoints.First(x => x.ServiceKind == "VCSSERVICE").ServiceUrl,
                         VaultServiceUrl = endpoints.First(x => x.ServiceKind == "VAULT").ServiceUrl,
@@ -431,7 +431,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                     var mcadCollaboration = endPointsTask.Result.FirstOrDefault(x => x.ServiceKind == "MCADCS")?.ServiceUrl;
                     progress?.IncProgress();
                     var live = endPointsTask.Result.First(x => x.ServiceKind == "IDS").ServiceUrl;
-                    var live2 = live.Replace("?cls=soap", "IdsNtlmService.svc");
+                    var ntlmServiceUrl = live.Replace("?cls=soap", "IdsNtlmService.svc");
 
                     allowedFeatures.AddRange(featuresTask.Result);
                     return new ServerConnectionData
@@ -443,7 +443,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                         VaultAddress = null,
                         IdentityServiceUrl = live,
                         LiveServiceUrl = liveURL,
-                        IdentityNtlmServiceUrl = live2,
+                        IdentityNtlmServiceUrl = ntlmServiceUrl,
                         ProjectsServiceUrl = endPointsTask.Result.FirstOrDefault(x => x.ServiceKind == "PROJECTS")?.ServiceUrl,
                         VcsServiceUrl = endPointsTask.Result.FirstOrDefault(x => x.ServiceKind == "VCSSERVICE")?.ServiceUrl,
                         VaultServiceUrl = endPointsTask.Result.FirstOrDefault(x => x.ServiceKind == "VAULT")?.ServiceUrl,

@@ -1030,20 +1030,20 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                                     {
                                         loginOptions = IDSServiceProxy.LoginOptions.KillExistingSession;
                                     }
-                                    var loginResult2 = idsClient.Login(connectionParameters.Login,
+                                    var idsLoginResult = idsClient.Login(connectionParameters.Login,
                                         securityService.ToInsecureString(connectionParameters.Password),
                                         false, loginOptions, default(IDSServiceProxy.SessionType));
-                                    allowedFeatures = loginResult2.AllowedFeatures;
-                                    res.UserID = loginResult2.User.UserId;
-                                    res.LiveSessionID = loginResult2.SessionId;
-                                    res.VaultSessionID = loginResult2.SessionId;
+                                    allowedFeatures = idsLoginResult.AllowedFeatures;
+                                    res.UserID = idsLoginResult.User.UserId;
+                                    res.LiveSessionID = idsLoginResult.SessionId;
+                                    res.VaultSessionID = idsLoginResult.SessionId;
 
                                     analitycsService.IsOnPermServer = res.IsOnPermiseServer;
                                     analitycsService.PdmName = pdmService?.PdmName;
-                                    analitycsService.UserId = loginResult2.User?.UserId;
-                                    analitycsService.UserEmail = loginResult2.User?.Email;
-                                    analitycsService.UserName = loginResult2.User?.FullName;
-                                    analitycsService.Organisation = loginResult2.User?.Organisation;
+                                    analitycsService.UserId = idsLoginResult.User?.UserId;
+                                    analitycsService.UserEmail = idsLoginResult.User?.Email;
+                                    analitycsService.UserName = idsLoginResult.User?.FullName;
+                                    analitycsService.Organisation = idsLoginResult.User?.Organisation;
                                     analitycsService.Start();
                                 }
                             }
@@ -1193,11 +1193,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 {
                     var licenseManagerClientSdk = new LicenseManagerClientSdk(portalAddress);
 
-                    var loginResult2 = licenseManagerClientSdk.Login(connectionParameters.Login, securityService.ToInsecureString(connectionParameters.Password),
+                    var passwordLoginResult = licenseManagerClientSdk.Login(connectionParameters.Login, securityService.ToInsecureString(connectionParameters.Password),
                         null, LoginOptions.None);
-                    loginResult = idsClient.ValidateSession(loginResult2.SessionHandle, false);
+                    loginResult = idsClient.ValidateSession(passwordLoginResult.SessionHandle, false);
 
-                    securedSessionHandle = loginResult2.SecureSessionHandle;
+                    securedSessionHandle = passwordLoginResult.SecureSessionHandle;
                     sessionHandle = loginResult.SessionId;
                 }
 
@@ -1381,11 +1381,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 {
                     var licenseManagerClientSdk = new LicenseManagerClientSdk(licImplAddress);
 
-                    var loginResult2 = licenseManagerClientSdk.Login(connectionParameters.Login, securityService.ToInsecureString(connectionParameters.Password),
+                    var passwordLoginResult = licenseManagerClientSdk.Login(connectionParameters.Login, securityService.ToInsecureString(connectionParameters.Password),
                         null, LoginOptions.None);
-                    loginResult = idsClient.ValidateSession(loginResult2.SessionHandle, false);
+                    loginResult = idsClient.ValidateSession(passwordLoginResult.SessionHandle, false);
 
-                    securedSessionHandle = loginResult2.SecureSessionHandle;
+                    securedSessionHandle = passwordLoginResult.SecureSessionHandle;
                     sessionHandle = loginResult.SessionId;
                 }
 

@@ -40,7 +40,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             // the part is rebuilt from the model instead.
             if (!forceImport && File.Exists(path))
             {
-                var part = (PartDoc)SwHostingService.SwHostApp.OpenDoc(path, 1, 131, "")?.UnsafeObject;
+                var part = (PartDoc)SwHostingService.SwHostApp.OpenDoc(path, (int)swDocumentTypes_e.swDocPART, 131, "")?.UnsafeObject;
                 if (part != null)
                 {
                     return part;
@@ -71,7 +71,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
             if (File.Exists(targetPartPath))
             {
-                partModelDoc = SwHostingService.SwHostApp.OpenDoc(targetPartPath, 1, 131, "")?.UnsafeObject;
+                partModelDoc = SwHostingService.SwHostApp.OpenDoc(targetPartPath, (int)swDocumentTypes_e.swDocPART, 131, "")?.UnsafeObject;
                 // The stored hash is compared with the current model hash; on a match the existing
                 // part is reused as is and no properties are rewritten by this method, otherwise
                 // the part is regenerated from the model file.
@@ -106,7 +106,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                     // returned document is the part at the target path rather than the source
                     // model.
                     SwHostingService.SwHostApp.CloseDoc(partModelDoc.GetTitle());
-                    partModelDoc = saved ? SwHostingService.SwHostApp.OpenDoc(targetPartPath, 1, 131, "")?.UnsafeObject : null;
+                    partModelDoc = saved ? SwHostingService.SwHostApp.OpenDoc(targetPartPath, (int)swDocumentTypes_e.swDocPART, 131, "")?.UnsafeObject : null;
                 }
                 else
                 {

@@ -18,15 +18,13 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         public static int IGetUID(this SketchSegment segment)
         {
             int id = segment.IGetID();
-            int result = (int)((int)((ISketchSegment)segment).GetType() * mult + id);
-            return result;
+            return (int)((int)((ISketchSegment)segment).GetType() * mult + id);
         }
 
         public static int IGetUID(this ISketchSegment segment)
         {
             int id = segment.IGetID();
-            int result = (int)((int)segment.GetType() * mult + id);
-            return result;
+            return (int)((int)segment.GetType() * mult + id);
         }
 
         public static string GetName(this ISketchSegment segment)

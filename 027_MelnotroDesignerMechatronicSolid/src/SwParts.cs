@@ -47,8 +47,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                 }
             }
 
-            var component = ImportComponentModelIntoPart(componentType, path);
-            return component;
+            return ImportComponentModelIntoPart(componentType, path);
         }
 
         /// <summary>

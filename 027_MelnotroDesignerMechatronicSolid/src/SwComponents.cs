@@ -712,7 +712,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
 
         public static void RemoveSwComponentsFromAssembly(AssemblyDoc assembly, Component2[] components)
         {
-            //fix of bug #8756
+            // The feature tree is turned off while the components are deleted and back on in finally.
             (assembly as ModelDoc2).FeatureManager.EnableFeatureTree = false;
             try
             {

@@ -421,7 +421,6 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         continue;
                     }
 
-                    // bug 31482
                     var boardComponentTypeId = GetBoardComponentTypeId(swComponent);
                     // Parts without a type ID are marked as free bodies on disk and the ID is read
                     // again, which gives every component a key for grouping.
@@ -436,7 +435,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                     // components reuse the existing type.
                     if (!components.TryGetValue(boardComponentTypeId, out componentType))
                     {
-                        // bug 18782
+                        // A new type starts with the default body shape; the part's model data is read into it below.
 						componentType = new BoardComponentType {BodyShape = MakeDefaultComponentShape(), Id = boardComponentTypeId};
 
                         bool free3dBody;
@@ -578,7 +577,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
         }
 
         /// <summary>
-        /// Bug 31482 - Mark all selected components without a TypeID as free 3D bodies - creates needed property
+        /// Mark all selected components without a TypeID as free 3D bodies - creates needed property
         /// </summary>
         /// <param name="swComponent"></param>
         private static void MarkNewFree3dBodyPart(Component2 swComponent)

@@ -1374,7 +1374,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server
                 StringBuilder hridQuery = new StringBuilder("HRID in (");
                 while (ind < total)
                 {
-                    // ALT-61352 There's some kind of bug on the server side, when fetching items by their HRID, if the name contains a single quote. 
+                    // There's some kind of bug on the server side, when fetching items by their HRID, if the name contains a single quote. 
                     // The request breaks and the request  doesn't return any data.
                     hridQuery.AppendFormat("'{0}'", models[ind].ModelDisplayName.Replace('\'','_').Replace('\"', '_'));
 

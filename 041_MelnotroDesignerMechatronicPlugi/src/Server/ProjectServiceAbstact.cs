@@ -125,7 +125,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
             // Each waiting pass sleeps one second, so another caller's in-flight load is awaited
             // for at most about 15 passes before this call stops waiting and loads the list
             // itself.
-            int cacheWaitingTimeout = 15; // AD-1404, support of up to 15 sec delay different machine by old caches
+            int cacheWaitingTimeout = 15; // support of up to 15 sec delay different machine by old caches
             var serverKey = connection.IdentityServiceUrl;
             Tuple<ProjectData[], DateTime> cacheItem = new Tuple<ProjectData[], DateTime>(null, DateTime.MinValue);
             // An entry whose project array is null means another thread is loading the list for

@@ -447,7 +447,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 }
                 else
                 {
-                    return this.Data[this.RootProjectId] as ProjectData;
+                    return this.Data[this.RootProjectId];
                 }
             }
         }

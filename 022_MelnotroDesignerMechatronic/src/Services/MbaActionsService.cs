@@ -41,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
             projectService.CheckoutProject(project, null);
 
-            var localDesign = boardDesignService.GetDesignDataForProject(project, null, false) as IDesignData;
+            var localDesign = boardDesignService.GetDesignDataForProject(project, null, false);
 
             var lastRevision = repositoryService.GetLastRevision(connection, project.ID, domain, true, out _);
             var remoteDesign = PullPcbDesignData(lastRevision, connection);
@@ -60,7 +60,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
             projectService.CheckoutProject(project, null);
 
-            var localDesign = multiboardDesignService.GetDesignData(project, new List<ProjectData>()) as IMbaDesignData;
+            var localDesign = multiboardDesignService.GetDesignData(project, new List<ProjectData>());
             
             // The remote design is always the last revision; older revisions are never fetched
             // here.

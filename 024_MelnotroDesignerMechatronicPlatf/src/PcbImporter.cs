@@ -761,7 +761,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                     pcbComponent.SetState_XLocation(position.X);
                     pcbComponent.SetState_YLocation(position.Y);
-                    pcbComponent.SetState_Rotation((objInChangedData as BoardObject).Rotation);
+                    pcbComponent.SetState_Rotation(objInChangedData.Rotation);
                 }
                 else if (objectId == TObjectId.eComponentBodyObject)
                 {

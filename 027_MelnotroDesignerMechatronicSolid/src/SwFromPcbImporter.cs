@@ -1069,7 +1069,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
                         string comp_envelope_str = Path.GetFileNameWithoutExtension(assembly.GetTitle());//envelope
                         string comp_reference = comp.Name + "@" + comp_envelope_str;
                         if (assembly.Extension.SelectByID2(comp_reference, "COMPONENT", 0, 0, 0, false, 0, null, 0))
-                            (assembly as AssemblyDoc).CompConfigProperties4((int)msg, (int)swComponentSolvingOption_e.swComponentRigidSolving, true, false, "", false);
+                            (assembly as AssemblyDoc).CompConfigProperties4(msg, (int)swComponentSolvingOption_e.swComponentRigidSolving, true, false, "", false);
                     }
 
                 }
@@ -1565,7 +1565,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             // scratch.
             bool alreadyExists = _boardContext.BoardOutlinePart != null;
 
-            PartDoc part = alreadyExists ? _boardContext.BoardOutlinePart : (PartDoc)SwParts.CreateAndOpenNewPart();
+            PartDoc part = alreadyExists ? _boardContext.BoardOutlinePart : SwParts.CreateAndOpenNewPart();
 
             ModelDoc2 partModelDoc = part as ModelDoc2;
             if (partModelDoc == null)

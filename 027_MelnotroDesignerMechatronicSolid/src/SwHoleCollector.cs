@@ -171,7 +171,7 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin
             {
                 if (item.BoardObject is BoardHole hole)
                 {
-                    var target = FitHoleWizard(hole) ?? (ISwHolesObject)DefaultSketchHoles();
+                    var target = FitHoleWizard(hole) ?? DefaultSketchHoles();
                     target.EnqueueAdding(hole);
                     touched.Add(target);
                 }

@@ -545,11 +545,11 @@ namespace Melnotro.Designer.Mechatronic.SolidWorks.Plugin.Design.Topology
                         {
                             Vertex edgeStart = edge.GetStartVertex();
                             double[] pStart = (double[])edgeStart.GetPoint();
-                            var mPntStart = new BoardPoint(SwUnitConverter.SwToPcb(pStart[0]), SwUnitConverter.SwToPcb(pStart[1]), (int)0);
+                            var mPntStart = new BoardPoint(SwUnitConverter.SwToPcb(pStart[0]), SwUnitConverter.SwToPcb(pStart[1]), 0);
 
                             Vertex edgeEnd = edge.GetEndVertex();
                             double[] pEnd = (double[])edgeEnd.GetPoint();
-                            var mPntEnd = new BoardPoint(SwUnitConverter.SwToPcb(pEnd[0]), SwUnitConverter.SwToPcb(pEnd[1]), (int)0);
+                            var mPntEnd = new BoardPoint(SwUnitConverter.SwToPcb(pEnd[0]), SwUnitConverter.SwToPcb(pEnd[1]), 0);
 
                             // Orients every segment in the face's sense so that segments of one
                             // region follow a consistent direction around the loop.

@@ -74,8 +74,7 @@ namespace Melnotro.AFSSDK.Internal.IdsNtlmService
             string identity = string.Empty;
             // Login name, password and the remaining string are empty and the flag is false; only
             // loginOptions carries caller data.
-            var request = new IDSService.LoginRequest(string.Empty, identity, string.Empty, false, loginOptions);
-            return request;
+            return new IDSService.LoginRequest(string.Empty, identity, string.Empty, false, loginOptions);
         }
     }
 }

@@ -19,14 +19,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Infrastructure
             {
                 bool result = (bool)value;
                 bool isCollapsed = true;
-                string str = parameter as string;
-                if (str != null)
+                string parameterText = parameter as string;
+                if (parameterText != null)
                 {
-                    if (str.Contains("Inverted"))
+                    if (parameterText.Contains("Inverted"))
                     {
                         result = !result;
                     }
-                    if (str.Contains("Hidden"))
+                    if (parameterText.Contains("Hidden"))
                     {
                         isCollapsed = false;
                     }
@@ -36,10 +36,10 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Infrastructure
 
             if(value is int)
             {
-                int num = (int)value;
+                int count = (int)value;
                 // For an int, zero or a negative count shows the element and any positive count
                 // hides it, so "no items" content stays visible.
-                return num < 1 ? Visibility.Visible : Visibility.Hidden;
+                return count < 1 ? Visibility.Visible : Visibility.Hidden;
             }
 
             // Any other value type, including null, leaves the element visible.

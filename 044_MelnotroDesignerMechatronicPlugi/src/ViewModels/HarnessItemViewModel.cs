@@ -129,14 +129,14 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         {
             get
             {
-                string str = Type + ": " + Name;
+                string tooltip = Type + ": " + Name;
                 // Same check as HasWarnings, so the tooltip text and the warning mark always
                 // agree.
                 if (ExportUtils.IsCalculatedLengthDifferenceOverLimit(ObjectWithLength.CalculatedLength, ObjectWithLength.UserLength))
                 {
-                    str += " The corrected length differs from the calculated one for more than 5%";
+                    tooltip += " The corrected length differs from the calculated one for more than 5%";
                 }
-                return str;
+                return tooltip;
             }
         }
         public bool HasWarnings { get => ExportUtils.IsCalculatedLengthDifferenceOverLimit(ObjectWithLength.CalculatedLength, ObjectWithLength.UserLength); }

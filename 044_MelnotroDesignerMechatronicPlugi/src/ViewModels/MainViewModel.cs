@@ -185,10 +185,10 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
         public void SwitchToLogged(UserData userData)
         {
-            var temp = new LoggedInViewModel(factory, factory.CreateUserViewModel(userData));
-            temp.OnSignOutEvent += this.DoSignOut;
-            temp.PropertyChanged += LoggedInViewModelPropertyChanged;
-            this.CurrentContent = temp;
+            var loggedInViewModel = new LoggedInViewModel(factory, factory.CreateUserViewModel(userData));
+            loggedInViewModel.OnSignOutEvent += this.DoSignOut;
+            loggedInViewModel.PropertyChanged += LoggedInViewModelPropertyChanged;
+            this.CurrentContent = loggedInViewModel;
         }
 
         void LoggedInViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

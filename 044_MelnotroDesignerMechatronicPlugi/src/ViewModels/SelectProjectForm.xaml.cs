@@ -344,12 +344,12 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             set {
                 // The old text is captured so notifications fire only when the comment actually
                 // changes between null and non-null.
-                var text = Keepout.Comment;
+                var oldComment = Keepout.Comment;
                 // Turning a comment on stores an empty string, because a null comment would read
                 // back as not a comment. A comment and a keepout are kept mutually exclusive.
                 if (value) { if (Comment == null) Keepout.Comment = ""; IsKeepout = false; }
                 else  { if (Comment != null) Keepout.Comment = null; }
-                if (text != Keepout.Comment)
+                if (oldComment != Keepout.Comment)
                 {
                     OnPropertyChanged(nameof(Comment));
                     OnPropertyChanged(nameof(IsComment));

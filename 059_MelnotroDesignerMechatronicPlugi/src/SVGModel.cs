@@ -94,18 +94,18 @@ namespace Melnotro.Designer.Mechatronic.Plugin
                         Read();
                     }
 
-                    var str = buffer.ToString();
-                    if (str.StartsWith("<path"))
+                    var line = buffer.ToString();
+                    if (line.StartsWith("<path"))
                     {
                         // Swaps a comma between two digits for a point, for example "1,5" becomes
                         // "1.5". This also joins list separators such as "1,2", so paths have to
                         // write coordinates with spaces.
                         var reg = "(\\d),(\\d)";
-                        return Regex.Replace(str, reg, "$1.$2");
+                        return Regex.Replace(line, reg, "$1.$2");
                     }
                     else
                     {
-                        return str;
+                        return line;
                     }
                 }
 

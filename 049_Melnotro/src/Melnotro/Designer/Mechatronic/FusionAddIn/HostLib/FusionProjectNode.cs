@@ -21,8 +21,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     {
       get
       {
-        string name = Name;
-        return string.Format("//{0}", (object) name);
+        return string.Format("//{0}", Name);
       }
     }
 
@@ -49,7 +48,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public void Dispose()
     {
       Dispose(true);
-      global::System.GC.SuppressFinalize((object) this);
+      global::System.GC.SuppressFinalize(this);
     }
   }
 }

@@ -23,7 +23,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     public void Dispose()
     {
       Dispose(true);
-      global::System.GC.SuppressFinalize((object) this);
+      global::System.GC.SuppressFinalize(this);
     }
   }
 

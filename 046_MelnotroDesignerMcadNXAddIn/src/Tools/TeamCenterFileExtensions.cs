@@ -507,21 +507,21 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Tools
                 string searchString = "Clone_Name: @DB/";
                 // The unquoted form is tried first and the quoted form only when no line holds it.
                 // The file is read again for the second search.
-                string str = File.ReadAllLines(logFile).FirstOrDefault(s => s.Contains(searchString));
-                if (str == null)
+                string cloneNameLine = File.ReadAllLines(logFile).FirstOrDefault(s => s.Contains(searchString));
+                if (cloneNameLine == null)
                 {
                     searchString = "Clone_Name: \"@DB/";
-                    str = File.ReadAllLines(logFile).FirstOrDefault(s => s.Contains(searchString));
+                    cloneNameLine = File.ReadAllLines(logFile).FirstOrDefault(s => s.Contains(searchString));
                 }
-                if (str == null)
+                if (cloneNameLine == null)
                     return null;
 
                 // The offset backs up by the length of "@DB/" so the result keeps that prefix. For
                 // "  Clone_Name: @DB/123/A" the match starts at 2, 2 + 16 - 4 = 14, and the result
                 // is "@DB/123/A". In the quoted form the offset lands just after the opening
                 // quote, and Trim('"') removes the closing one.
-                int length = str.IndexOf(searchString) + searchString.Length - DBPrfix.Length;
-                return str.Substring(length, str.Length - length).Trim('"');
+                int length = cloneNameLine.IndexOf(searchString) + searchString.Length - DBPrfix.Length;
+                return cloneNameLine.Substring(length, cloneNameLine.Length - length).Trim('"');
             }
             return null;
         }

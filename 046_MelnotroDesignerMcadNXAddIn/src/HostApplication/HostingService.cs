@@ -121,8 +121,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.HostApplication
                 return retVal;
             if (!File.Exists(fileName))
                 return null;
-            var i = McadSession.Parts.Open(fileName, out _);
-            return i;
+            return McadSession.Parts.Open(fileName, out _);
         }
 
         private void ActiveDocumentChanged(BasePart document)

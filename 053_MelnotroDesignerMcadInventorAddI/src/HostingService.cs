@@ -177,7 +177,7 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 		int melnotroDeltaY = (int)measurementUnitsService.ConvertFromInventorUnits(matrix.Translation.Y - offsetY, BoardUnitType.Unit_Native);
 		// The rotation change is the new Z rotation minus the stored one, and its sign is flipped
 		// when turned into degrees for RotatePoint.
-		double rotationDelta = (double)BodyTransformation.FromTransformationMatrix(transformService.ConvertInventorMatrixToDoubleMatrix(matrix)).RotationZ - offsetRot;
+		double rotationDelta = BodyTransformation.FromTransformationMatrix(transformService.ConvertInventorMatrixToDoubleMatrix(matrix)).RotationZ - offsetRot;
 		Matrix transformation = occurrence.Transformation;
 		BoardPoint boardPoint = transformService.ConvertPointToBoardPoint(point, BoardUnitType.Unit_Native);
 		ExtrudeFeature boardOutlineFeature = ((AssemblyDocument)documentObject).GetBoardOutlineFeature();
@@ -302,11 +302,11 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 
 	internal AssemblyDocument CreateNewAssemblyDocument(string localFolder, string modelName)
 	{
-		string text = modelName + ".iam";
+		string fileName = modelName + ".iam";
 		// Creation uses the host's default assembly template, and the document is saved at once so
 		// it has a path on disk.
 		AssemblyDocument assemblyDocument = McadApplication.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject, McadApplication.FileManager.GetTemplateFile(DocumentTypeEnum.kAssemblyDocumentObject), true) as AssemblyDocument;
-		assemblyDocument.SaveAs(global::System.IO.Path.Combine(localFolder, text), false);
+		assemblyDocument.SaveAs(global::System.IO.Path.Combine(localFolder, fileName), false);
 		return assemblyDocument;
 	}
 

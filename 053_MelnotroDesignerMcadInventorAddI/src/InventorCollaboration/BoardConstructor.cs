@@ -1106,7 +1106,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
                 //First entities delete
 
-                var fl = false;
+                var anyDeleteFailed = false;
 
                 foreach (var profile in outlineSketch.Profiles)
                 {
@@ -1121,7 +1121,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                             catch (Exception e)
                             {
                                 errorHandlingService.Logger.Error(e, "Some entities cannot be removed form the sketch due to: " + e.Message);
-                                fl = true;
+                                anyDeleteFailed = true;
                             }
                         }
                     }
@@ -1130,7 +1130,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 // This runs only if some profile entity failed to delete. It then sweeps all
                 // remaining non-reference, non-construction entities, so the new outline is not
                 // drawn on top of stale geometry.
-                if (fl)
+                if (anyDeleteFailed)
                 {
                     List<SketchEntity> list = new List<SketchEntity>();
                     foreach (SketchEntity sketchEntity in outlineSketch.SketchEntities)

@@ -398,12 +398,12 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
 
             sketch = CreateSketchFromHole(hole, ref sketch, BoardPoint.Zero);
             Profile profile = sketch.Profiles.AddForSolid(true);
-            ExtrudeFeature result1 = AddCutFeature(hole, compDef, profile);
+            ExtrudeFeature cutFeature = AddCutFeature(hole, compDef, profile);
 
-            result1.SetIsPlated(hole.IsPlated);
-            result1.SetParameter(ParamsStorage.FeatureParameterHoleUniqueId, hole.UniqueID);
-            result1.SetParameter(ParamsStorage.FeatureParameterHoleOriginalDesignator, hole.OriginalDesignator);
-            return result1 as PartFeature;
+            cutFeature.SetIsPlated(hole.IsPlated);
+            cutFeature.SetParameter(ParamsStorage.FeatureParameterHoleUniqueId, hole.UniqueID);
+            cutFeature.SetParameter(ParamsStorage.FeatureParameterHoleOriginalDesignator, hole.OriginalDesignator);
+            return cutFeature as PartFeature;
         }
 
         public PartFeature ConvertBoardCutoutToPartFeature(BoardCutout cutout, ExtrudeFeature boardFeature)

@@ -36,8 +36,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
 
         public static string GetComponentParameter(this ComponentOccurrence occurrence, string paramName)
         {
-            var res = ParamsStorage.GetParameter(occurrence, CollaborationStorageNAME, paramName);
-            return res;
+            return ParamsStorage.GetParameter(occurrence, CollaborationStorageNAME, paramName);
         }
 
         public static void SetComponentParameter(this ComponentOccurrence occurrence, string paramName, string value)
@@ -56,8 +55,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
 
         public static int? GetNullableIntParameter(this ComponentOccurrence occurrence, string paramName)
         {
-            var res = ParamsStorage.GetIntegerParameter(occurrence, CollaborationStorageNAME, paramName);
-            return res;
+            return ParamsStorage.GetIntegerParameter(occurrence, CollaborationStorageNAME, paramName);
         }
 
         public static void SetIntParameter(this ComponentOccurrence occurrence, string paramName, int value)

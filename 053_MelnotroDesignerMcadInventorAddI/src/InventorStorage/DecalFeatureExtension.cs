@@ -59,8 +59,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorStorage
         
         public static string GetParameter(this DecalFeature feature, DecalImageType imageType, string paramName)
         {
-            var res = ParamsStorage.GetParameter(feature, storageDictionary[imageType], paramName);
-            return res;
+            return ParamsStorage.GetParameter(feature, storageDictionary[imageType], paramName);
         }
 
         public static void SetParameter(this DecalFeature feature, DecalImageType imageType, string paramName, string value)

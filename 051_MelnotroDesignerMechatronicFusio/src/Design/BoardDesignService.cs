@@ -1365,7 +1365,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Design
                     {
                         BoardComponent component = item.BoardComponentType.Components.FirstOrDefault(x => x.Designator == designator);
 
-                        if (component?.ObjectType != BoardObjectType.BoardComponent || allChanges.FirstOrDefault(item2 => item2.ChangeType == DataChangeType.ComponentVisibilityChanged && item2.BoardObject is BoardComponent component2 && component2.Designator == designator) != null)
+                        if (component?.ObjectType != BoardObjectType.BoardComponent || allChanges.FirstOrDefault(visibilityChange => visibilityChange.ChangeType == DataChangeType.ComponentVisibilityChanged && visibilityChange.BoardObject is BoardComponent changedComponent && changedComponent.Designator == designator) != null)
                         {
                             continue;
                         }

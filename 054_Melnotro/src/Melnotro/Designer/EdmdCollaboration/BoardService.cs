@@ -1345,25 +1345,23 @@ namespace Melnotro.Designer.EdmdCollaboration
         private ComplexShape GetGeometricShape(PCB.IPCB_Polygon polygon)
         {
             var segmentedShapes = GetPolySegments(polygon);
-            var result = GetGeometricShapeFromPolySegments(segmentedShapes);
-            return result;
+            return GetGeometricShapeFromPolySegments(segmentedShapes);
         }
 
         private ComplexShape GetGeometricShape(PCB.IPCB_Region region)
         {
             var segmentedShapes = GetPolySegments(region);
-            var result = GetGeometricShapeFromPolySegments(segmentedShapes);
-            return result;
+            return GetGeometricShapeFromPolySegments(segmentedShapes);
         }
 
         private PCB.PolySegment[] GetPolySegments(PCB.IPCB_Region region)
         {
             PCB.IPCB_RegionShape shape = (PCB.IPCB_RegionShape)region;
-            int num = shape.GetState_ShapeSegmentCount();
+            int segmentCount = shape.GetState_ShapeSegmentCount();
 
             List<PCB.PolySegment> segments = new List<PCB.PolySegment>();
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < segmentCount; i++)
             {
                 PCB.PolySegment segment = shape.GetState_ShapeSegment(i);
                 segments.Add(segment);

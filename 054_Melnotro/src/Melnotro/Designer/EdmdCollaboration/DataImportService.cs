@@ -404,8 +404,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 var changeProperty = FindUserProperty(designSummary, "AD_EDMD_CHANGES") as EDMDUserAnyProperty;
                 if (changeProperty != null)
                 {
-                    var value2 = changeProperty.Value;
-                    return dataSerializationService.DeserializeDataChanges(value2.Any);
+                    return dataSerializationService.DeserializeDataChanges(changeProperty.Value.Any);
                 }
             }
             

@@ -11,6 +11,7 @@ using Melnotro.Designer.Mechatronic.Contracts.UI;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Core.Interfaces;
 using Melnotro.Designer.Mechatronic.Plugin.Common.Properties;
+using Melnotro.Designer.Mechatronic.Plugin.Common.UI;
 using Melnotro.Designer.Mechatronic.Plugin.DataModel;
 using Melnotro.Designer.Mechatronic.Plugin.Infrastructure;
 using Melnotro.Designer.Mechatronic.UI2.ViewModels;
@@ -242,7 +243,7 @@ public class PushViewModel : ViewModelBase
         // longer, and then the panel closes.
         Task.WhenAll(
                 this.ProcessNotificationsAfterPostAsync(notificationMessages),
-                Task.Delay(2500))
+                Task.Delay(UiUtils.OperationResultShowDelay))
             .ContinueWith(t =>
             {
                 // The continuation runs on a thread-pool thread, so these property changes are

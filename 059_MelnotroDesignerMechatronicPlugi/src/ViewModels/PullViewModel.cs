@@ -16,6 +16,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Repository;
 using Melnotro.Designer.Mechatronic.Contracts.UI;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Core.Interfaces;
+using Melnotro.Designer.Mechatronic.Plugin.Common.UI;
 using Melnotro.Designer.Mechatronic.Plugin.DataModel;
 using Melnotro.Designer.Mechatronic.Plugin.Infrastructure;
 using Melnotro.Designer.Mechatronic.Plugin.Properties;
@@ -1121,7 +1122,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             // The result banner stays for 2.5 seconds, then the view resets and the board
             // definition, project list and active document are refreshed; these run on a pool
             // thread, except the update command, which is marshalled to the UI dispatcher.
-            Task.Delay(2500)
+            Task.Delay(UiUtils.OperationResultShowDelay)
                 .ContinueWith(task =>
                 {
                     this.ReleaseOperationStatus();
@@ -1203,7 +1204,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                     if (!cancel)
                     {
                         this.RaiseOperationStatus();
-                        Task.Delay(2500)
+                        Task.Delay(UiUtils.OperationResultShowDelay)
                             .ContinueWith(task =>
                             {
                                 this.ReleaseOperationStatus();

@@ -12,8 +12,8 @@ using Moq;
 using NXOpen;
 using Xunit;
 
-// Issue 73, group D (046).
-public class MendsGroupDTests
+// Part and assembly creation without templates, and the stored type properties and variants of a component.
+public class TemplateAndSerializedComponentTests
 {
     // Runs the action with no default templates (a template folder without catalogs), then puts the template
     // folder and the cached template manager back.
@@ -25,7 +25,7 @@ public class MendsGroupDTests
         var session = Session.GetSession();
         var oldFolder = session.GetEnvironmentVariableValue("UGII_TEMPLATE_DIR");
         var oldManager = cached.GetValue(null);
-        var folder = Path.Combine(Path.GetTempPath(), "nx046-D-" + Guid.NewGuid().ToString("N"));
+        var folder = Path.Combine(Path.GetTempPath(), "nx046-templates-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         try
         {

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
 {
-    /// <summary>Issue 73, helper G: the Fusion add-in's mends a run can show.</summary>
-    public class MendsGroupGTests
+    /// <summary>The Fusion add-in's store of serialized components, read back from the document's attributes.</summary>
+    public class SerializedComponentsStorageTests
     {
         // The hidden components were saved in two chunks and the second one is gone: the store reads as corrupted and
         // starts empty (so the next save writes it anew) instead of failing the pull that opens it.

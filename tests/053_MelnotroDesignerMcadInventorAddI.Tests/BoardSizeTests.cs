@@ -20,7 +20,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
 {
     /// <summary>
     /// A pulled board is built at its real size in Inventor's unit (cm), and the push reads its ECAD origin and its
-    /// cutouts' depths in the scale it was built in (issue 43).
+    /// cutouts' depths in the scale it was built in.
     /// </summary>
     public class BoardSizeTests
     {

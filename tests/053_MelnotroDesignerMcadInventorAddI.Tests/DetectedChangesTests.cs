@@ -18,7 +18,7 @@ using Xunit;
 namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
 {
     /// <summary>
-    /// A board pull applies the change kinds 022's change detection writes (issue 48): the detection's changes between a
+    /// A board pull applies the change kinds 022's change detection writes: the detection's changes between a
     /// board and the same board with one hole resized and one component moved, applied through the board design
     /// service on the Inventor stand-in.
     /// </summary>

@@ -20,7 +20,7 @@ using Xunit;
 namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
 {
     /// <summary>
-    /// A multiboard project on Inventor (issue 44): the Inventor multiboard design service, hosting and document
+    /// A multiboard project on Inventor: the Inventor multiboard design service, hosting and document
     /// services, the core's export, import, change detection and user actions, the Inventor stand-in. The checkout
     /// places the board's assembly (checked out through the user actions, the project service opening its saved file)
     /// once per part of the pushed design; a pull pairs the assembly's parts with the design's by UID.

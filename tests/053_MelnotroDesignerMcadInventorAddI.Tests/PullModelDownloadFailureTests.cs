@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Melnotro.Designer.Mcad.InventorAddIn.Tests
 {
-    /// <summary>Issue 73, helper G: the Inventor add-in's mends a run can show.</summary>
-    public class MendsGroupGTests
+    /// <summary>The Inventor add-in's board pull when the download of its models fails.</summary>
+    public class PullModelDownloadFailureTests
     {
         // A pull whose model download fails (the server cannot be reached) must not leave the add-in deaf to the
         // document's later changes: the change-event block is lifted again.

@@ -7,9 +7,9 @@ using Xunit;
 namespace Melnotro.Designer.Mechatronic.Plugin.Tests
 {
     /// <summary>
-    /// Issue 75, group D of 059: the automated-test pipe between the add-in (server) and a test client.
+    /// The automated-test pipe between the add-in (server) and a test client.
     /// </summary>
-    public class MendsGroupDTests
+    public class AutoTestCommunicationTests
     {
         private static bool WaitUntil(Func<bool> condition, int milliseconds)
         {

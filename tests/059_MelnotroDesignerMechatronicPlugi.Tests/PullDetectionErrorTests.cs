@@ -15,7 +15,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
     /// closed and the result banner reads the logged error. The view is made without its constructor (its sibling view
     /// models need WPF), with the services its pull reads.
     /// </summary>
-    public class MendsGroupETests
+    public class PullDetectionErrorTests
     {
         private delegate IList<DesignChangeItemsViewModel> Detect(UserActionsData data, out bool cancel, out bool noIncomingDesign, out bool newActivity);
 

@@ -68,7 +68,7 @@ namespace Melnotro.Designer.Mechatronic.Remoting
             // fields are usable as soon as the constructor returns.
             var currentCompositionService = UiFactory.ComponentCompositionServiceInstance;
 
-            currentCompositionService.SatisfyImportsOnce((object)this);
+            currentCompositionService.SatisfyImportsOnce(this);
         }
 
         /// <summary>

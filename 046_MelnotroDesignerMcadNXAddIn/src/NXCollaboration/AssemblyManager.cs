@@ -136,17 +136,17 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 }
 
                 builderCnc.NewFile = file;
-                NXOpen.NXObject nxObject1;
-                nxObject1 = builderCnc.Commit();
+                NXOpen.NXObject committedObject;
+                committedObject = builderCnc.Commit();
                 // The builder is destroyed once Commit has returned the new component.
                 builderCnc.Destroy();
 
-                PartLoadStatus partLoadStatus6;
+                PartLoadStatus partLoadStatus;
                 // The new component becomes the work component, so later edits go into its part
                 // rather than the assembly.
-                this.nxsession.Parts.SetWorkComponent((Component)nxObject1, out partLoadStatus6);
-                partLoadStatus6.Dispose();
-                return nxObject1 as Component;
+                this.nxsession.Parts.SetWorkComponent((Component)committedObject, out partLoadStatus);
+                partLoadStatus.Dispose();
+                return committedObject as Component;
             }
             finally
             {
@@ -477,8 +477,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         public void ResetWorkComponent()
         {
             // Passing null resets the work component.
-            nxsession.Parts.SetWorkComponent(null, out var partLoadStatus6);
-            partLoadStatus6.Dispose();
+            nxsession.Parts.SetWorkComponent(null, out var partLoadStatus);
+            partLoadStatus.Dispose();
         }
 
         public string GetVerifiedComponentName(Part assemblyPart, Component boardComponent, SerializedNxComponentStorage storage, string componentName)

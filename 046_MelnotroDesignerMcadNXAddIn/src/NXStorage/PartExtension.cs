@@ -863,14 +863,14 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             Session theSession = Session.GetSession();
             theSession.UpdateManager.ClearErrorList();
             var bodies = workComponentPart.Bodies.ToArray();
-            List<TaggedObject> objects1 = new List<TaggedObject>(bodies.Length);
-            objects1.AddRange(bodies);
-            theSession.UpdateManager.AddObjectsToDeleteList(objects1.ToArray());
+            List<TaggedObject> objectsToDelete = new List<TaggedObject>(bodies.Length);
+            objectsToDelete.AddRange(bodies);
+            theSession.UpdateManager.AddObjectsToDeleteList(objectsToDelete.ToArray());
 
             // The update runs against the newest visible undo mark, so the body deletion joins
             // that undo step.
-            Session.UndoMarkId markId1 = theSession.NewestVisibleUndoMark;
-            int nErrs1 = theSession.UpdateManager.DoUpdate(markId1);
+            Session.UndoMarkId markId = theSession.NewestVisibleUndoMark;
+            theSession.UpdateManager.DoUpdate(markId);
         }
 
         public static string GetProjectId(this Part part)

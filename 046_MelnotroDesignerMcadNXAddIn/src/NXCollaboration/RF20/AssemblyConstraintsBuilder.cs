@@ -48,8 +48,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
 
 			// The update is applied against the newest visible undo mark, so the deletion is
 			// recorded under that mark.
-			var markId1 = hostingService.McadSession.NewestVisibleUndoMark;
-			hostingService.McadSession.UpdateManager.DoUpdate(markId1);
+			var markId = hostingService.McadSession.NewestVisibleUndoMark;
+			hostingService.McadSession.UpdateManager.DoUpdate(markId);
 		}
 
 		/// <summary>

@@ -622,25 +622,25 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                     logger.Debug($"Creating copper geometry: {copperBodyIdentifier}");
                     var plane = asmPart.Planes.CreatePlane(new Point3d(0, 0, 0), new Vector3d(0, 0, 1), SmartObject.UpdateOption.WithinModeling);
 
-                    var inPlaceBuilder1 = asmPart.Sketches.CreateSketchInPlaceBuilder2(null);
-                    inPlaceBuilder1.PlaneReference = plane;
+                    var sketchBuilder = asmPart.Sketches.CreateSketchInPlaceBuilder2(null);
+                    sketchBuilder.PlaneReference = plane;
 
-                    var sketch1 = (NXOpen.Sketch) inPlaceBuilder1.Commit();
-                    sketch1.Activate(NXOpen.Sketch.ViewReorient.False);
-                    inPlaceBuilder1.Destroy();
+                    var outlineSketch = (NXOpen.Sketch) sketchBuilder.Commit();
+                    outlineSketch.Activate(NXOpen.Sketch.ViewReorient.False);
+                    sketchBuilder.Destroy();
                     // The plane only serves as the sketch reference and is destroyed once the
                     // sketch is committed.
                     plane.DestroyPlane();
 
                     logger.Debug("Creating outline sketch");
-                    CreateSketchFromGeometryDrawings(body, additionalShapes, ref sketch1);
-                    sketch1.Update();
-                    sketch1.Deactivate(NXOpen.Sketch.ViewReorient.False, NXOpen.Sketch.UpdateLevel.Model);
+                    CreateSketchFromGeometryDrawings(body, additionalShapes, ref outlineSketch);
+                    outlineSketch.Update();
+                    outlineSketch.Deactivate(NXOpen.Sketch.ViewReorient.False, NXOpen.Sketch.UpdateLevel.Model);
 
                     logger.Debug("Creating outline extrude");
                     // The extrude runs from Z 0 up to the layer thickness in part space; the
                     // height on the board comes from the component's placement transform.
-                    NXOpen.Features.Feature extrude = FeatureUtils.CreateExtrude(sketch1,
+                    NXOpen.Features.Feature extrude = FeatureUtils.CreateExtrude(outlineSketch,
                         new Tuple<double, double>(0, measurementUnitsService.ConvertToNXUnits(thickness, BoardUnitType.Coords)), BooleanOperation.BooleanType.Create, new Body[1],
                         NXOpen.GeometricUtilities.FeatureOptions.BodyStyle.Solid);
                     if (extrude == null)
@@ -671,10 +671,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                         displayModification.NewTranslucency = (byte) ((1 - realOpacity) * MaxOpacityKoeficient);
                         // The display change is applied body by body to every body in the work
                         // part, which at this point is the new copper part.
-                        foreach (var body1 in asmPart.Bodies.ToArray())
+                        foreach (var partBody in asmPart.Bodies.ToArray())
                         {
                             var bodies = new DisplayableObject[1];
-                            bodies[0] = body1;
+                            bodies[0] = partBody;
                             displayModification.Apply(bodies);
                         }
 
@@ -935,15 +935,15 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
         {
             var plane = asmPart.Planes.CreatePlane(new Point3d(0, 0, 0), new Vector3d(0, 0, 1), SmartObject.UpdateOption.WithinModeling);
 
-            var inPlaceBuilder1 = asmPart.Sketches.CreateSketchInPlaceBuilder2(null);
-            inPlaceBuilder1.PlaneReference = plane;
+            var sketchBuilder = asmPart.Sketches.CreateSketchInPlaceBuilder2(null);
+            sketchBuilder.PlaneReference = plane;
 
             NXOpen.Sketch sketch = null;
             try
             {
-                sketch = (NXOpen.Sketch) inPlaceBuilder1.Commit();
+                sketch = (NXOpen.Sketch) sketchBuilder.Commit();
                 sketch.Activate(NXOpen.Sketch.ViewReorient.False);
-                inPlaceBuilder1.Destroy();
+                sketchBuilder.Destroy();
                 plane.DestroyPlane();
 
                 foreach (var hole in holes)

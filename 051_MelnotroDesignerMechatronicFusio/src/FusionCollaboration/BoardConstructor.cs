@@ -225,18 +225,18 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
                 // board extrude's bounding box.
                 UpdateCopper(boardData, boardComponent, designDoc, progressData);
 
-                var boardFeature1 = boardComponent.GetBoard();
-                if (boardFeature1 != null)
+                var boardExtrude = boardComponent.GetBoard();
+                if (boardExtrude != null)
                 {
-                    boardFeature1.Name = "Board";
+                    boardExtrude.Name = "Board";
                     // Only a board that was edited in place, or whose outline feature failed to
                     // build, is renamed "BoardOutline" and gets its colour and type attribute set
                     // here. Otherwise the feature is named "Board".
                     if (boardParamsNotApplied)
                     {
-                        boardFeature1.Name = "BoardOutline";
-                        SetBoardColor(boardFeature1, boardData);
-                        AttributesHelper.SetAttribute(boardFeature1, AttributesHelper.MelnotroAttributesGroupName,
+                        boardExtrude.Name = "BoardOutline";
+                        SetBoardColor(boardExtrude, boardData);
+                        AttributesHelper.SetAttribute(boardExtrude, AttributesHelper.MelnotroAttributesGroupName,
                             AttributesHelper.FeatureParameterType, "BoardOutline");
                     }
                 }

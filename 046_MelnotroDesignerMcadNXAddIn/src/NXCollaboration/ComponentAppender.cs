@@ -870,23 +870,23 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             // The old placement is removed when it belonged to this region. The new one is added
             // when it belongs here. A move between regions is therefore handled by the two
             // regions' passes.
-            var boardComponent1 = changeItem.BoardObject as BoardComponent;
-            if (filter != null && filter(boardComponent1))
+            var oldComponent = changeItem.BoardObject as BoardComponent;
+            if (filter != null && filter(oldComponent))
             {
                 var updatedChange = new DesignChangeItem
                 {
-                    ComponentId = boardComponent1.ComponentType.Id,
-                    ObjectDesignator = boardComponent1.Designator,
-                    BoardObject = boardComponent1,
+                    ComponentId = oldComponent.ComponentType.Id,
+                    ObjectDesignator = oldComponent.Designator,
+                    BoardObject = oldComponent,
                     ChangeType = DesignChangeType.RemoveComponent
                 };
                 ApplyComponentRemovalChange(updatedChange, asmPart, boardComponent, storage);
             }
 
-            var boardComponent2 = changeItem.NewObject as BoardComponent;
-            if (filter != null && filter(boardComponent2))
+            var newComponent = changeItem.NewObject as BoardComponent;
+            if (filter != null && filter(newComponent))
             {
-                ApplyComponentAdditionChanges(projectData, boardData, new[] { boardComponent2 }, asmPart, boardComponent,
+                ApplyComponentAdditionChanges(projectData, boardData, new[] { newComponent }, asmPart, boardComponent,
                     serverSettingsCache, storage, attributesMapping);
             }
         }

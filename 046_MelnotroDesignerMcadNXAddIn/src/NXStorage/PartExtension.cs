@@ -716,8 +716,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
                                 // retyped, so later calls take the Keepout path.
                                 if (isUndefinedFeature && !includePotential && !isActualBoardArea)
                                 {
-                                    UFSession.GetUFSession().Modl.AskFeatTolerance(feature.Tag, out var result1, out var result2);
-                                    var isKeepoutArea = result1 && Math.Abs(result2 - ToleranceToRecognizeKeepout) < ToleranceEpsilon;
+                                    UFSession.GetUFSession().Modl.AskFeatTolerance(feature.Tag, out var hasTolerance, out var featureTolerance);
+                                    var isKeepoutArea = hasTolerance && Math.Abs(featureTolerance - ToleranceToRecognizeKeepout) < ToleranceEpsilon;
                                     area.RestrictsCopper = area.RestrictsSMDPad = area.RestrictsTHPad = area.RestrictsTrack = area.RestrictsVia =
                                         isKeepoutArea;
 

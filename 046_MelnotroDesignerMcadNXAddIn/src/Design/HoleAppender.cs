@@ -380,11 +380,11 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                     holePackageBuilder.ParentFeatureInternal = true;
                     var feature = holePackageBuilder.CommitFeature();
 
-                    string holeType2 = hole.HasCounterbore ? FeatureExtension.CounterboreHoleFeatureType : FeatureExtension.CountersinkHoleFeatureType;
+                    string holeFeatureType = hole.HasCounterbore ? FeatureExtension.CounterboreHoleFeatureType : FeatureExtension.CountersinkHoleFeatureType;
                     // The hole builder's returned feature is not used for attributes. Instead, the
                     // last unnamed feature of the matching hole type is taken and checked against
                     // the hole location.
-                    var newFeature = boardPart.Features.GetFeatures().Where(f => string.IsNullOrEmpty(f.Name) && f.FeatureType.Equals(holeType2, StringComparison.OrdinalIgnoreCase)).LastOrDefault();                    
+                    var newFeature = boardPart.Features.GetFeatures().Where(f => string.IsNullOrEmpty(f.Name) && f.FeatureType.Equals(holeFeatureType, StringComparison.OrdinalIgnoreCase)).LastOrDefault();                    
                     if (feature == null
                         || newFeature == null
                         || !transformService.ConvertPoint3dToBoardPoint(newFeature.Location, null, BoardUnitType.Coords).AreClose(hole.Location,

@@ -1469,10 +1469,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                 {
                     foreach (var newBoardComponent in change.BoardComponentType.Components.Select(c => c.Designator))
                     {
-						var component2 = manager.FindComponentByDesignator(assembly, boardComponent, storage, newBoardComponent);
-                        if (component2 != null)
+						var foundComponent = manager.FindComponentByDesignator(assembly, boardComponent, storage, newBoardComponent);
+                        if (foundComponent != null)
                         {
-							allComponents.Add(component2);
+							allComponents.Add(foundComponent);
                         }
                     }
 

@@ -137,15 +137,15 @@ public class HostingService : IHostingEnvironmentService, IApplicationSpecific
 		{
 			return;
 		}
-		string designator2 = occurrence.GetDesignator();
-		if (!string.IsNullOrEmpty(designator2) && occurrence.HasLocation())
+		string movedDesignator = occurrence.GetDesignator();
+		if (!string.IsNullOrEmpty(movedDesignator) && occurrence.HasLocation())
 		{
 			// Moving the holes is wrapped in one transaction so it undoes as a single step, and it
 			// is aborted if any hole fails to convert.
 			Transaction transaction = McadApplication.TransactionManager.StartTransaction(documentObject as _Document, "Sync Component Holes");
 			try
 			{
-				SyncComponentHoles(documentObject, occurrence, context, designator2);
+				SyncComponentHoles(documentObject, occurrence, context, movedDesignator);
 			}
 			catch (Exception)
 			{

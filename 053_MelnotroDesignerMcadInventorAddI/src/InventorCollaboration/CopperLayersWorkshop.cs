@@ -617,17 +617,17 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 var layerSubpartFilePath = Path.Combine(ImportExportSettings.GetCopperFolderPath(asmDoc),
                     string.Format(DesignConstants.CopperLayerPrefix + CopperLayerUtils.GetUiFriendlyName(copperLayer) + projName + ".iam"));
                 var layerSubasmPart = RetrieveCopperLayerSubAssembly(layerSubpartFilePath);
-                var matrix2 = inventorApplication.TransientGeometry.CreateMatrix();
+                var identityMatrix = inventorApplication.TransientGeometry.CreateMatrix();
                 foreach (var filePath in filePaths)
                 {
-                    layerSubasmPart.ComponentDefinition.Occurrences.Add(filePath, matrix2);
+                    layerSubasmPart.ComponentDefinition.Occurrences.Add(filePath, identityMatrix);
                 }
 
-                var zrange2 = inventorApplication.TransientGeometry.CreateMatrix();
-                zrange2.Cell[1, 4] = -measurementUnitsService.ConvertToInventorUnits(boardData.CoordinateSystemTranslation.X, BoardUnitType.BoardUnit);
-                zrange2.Cell[2, 4] = -measurementUnitsService.ConvertToInventorUnits(boardData.CoordinateSystemTranslation.Y, BoardUnitType.BoardUnit);
-                zrange2.Cell[3, 4] = measurementUnitsService.ConvertToInventorUnits(actualZoffset, BoardUnitType.BoardUnit);
-                var newOccLayerAssemly = asmDoc.ComponentDefinition.Occurrences.Add(layerSubpartFilePath, zrange2);
+                var layerPlacement = inventorApplication.TransientGeometry.CreateMatrix();
+                layerPlacement.Cell[1, 4] = -measurementUnitsService.ConvertToInventorUnits(boardData.CoordinateSystemTranslation.X, BoardUnitType.BoardUnit);
+                layerPlacement.Cell[2, 4] = -measurementUnitsService.ConvertToInventorUnits(boardData.CoordinateSystemTranslation.Y, BoardUnitType.BoardUnit);
+                layerPlacement.Cell[3, 4] = measurementUnitsService.ConvertToInventorUnits(actualZoffset, BoardUnitType.BoardUnit);
+                var newOccLayerAssemly = asmDoc.ComponentDefinition.Occurrences.Add(layerSubpartFilePath, layerPlacement);
                 newOccLayerAssemly.Name = asmDoc.GetVerifiedComponentOccurrenceName(DesignConstants.CopperLayerPrefix + CopperLayerUtils.GetUiFriendlyName(copperLayer) + "_" + projName);
                 newOccLayerAssemly.SetCollaborationComponentType(CollaborationComponentType.Layer);
                 newOccLayerAssemly.SetComponentParameter(ParamsStorage.LayerParameterDesignator, copperLayer.Name);

@@ -229,9 +229,9 @@ namespace Melnotro.Designer.EdmdCollaboration
 
         static bool AddCircleToShape(CircleShape circle, IPCB_RegionShape2 shape)
         {
-            IPCB_ShapeEdge_Circle circle2 = shape.Add(TPCB_ShapeEdgeType.etCircle) as IPCB_ShapeEdge_Circle;
+            IPCB_ShapeEdge_Circle circleEdge = shape.Add(TPCB_ShapeEdgeType.etCircle) as IPCB_ShapeEdge_Circle;
             // The diameter is rounded up when halved; for example, a diameter of 5 gives radius 3.
-            circle2.FillClosed(MakeCoordPoint(circle.Center), (circle.Diameter+1)/2);
+            circleEdge.FillClosed(MakeCoordPoint(circle.Center), (circle.Diameter+1)/2);
 
             return true;
         }
@@ -246,8 +246,8 @@ namespace Melnotro.Designer.EdmdCollaboration
             BoardPoint startPoint = new BoardPoint((int)xs, (int)ys);
             BoardPoint endPoint = new BoardPoint((int)xe, (int)ye);
  
-            IPCB_ShapeEdge_Circle circle2 = shape.Add(TPCB_ShapeEdgeType.etCircle) as IPCB_ShapeEdge_Circle;
-            circle2.Fill(MakeCoordPoint(arc.Center), MakeCoordPoint(startPoint), MakeCoordPoint(endPoint), arc.Radius, arc.Clockwise, 0, 0);
+            IPCB_ShapeEdge_Circle circleEdge = shape.Add(TPCB_ShapeEdgeType.etCircle) as IPCB_ShapeEdge_Circle;
+            circleEdge.Fill(MakeCoordPoint(arc.Center), MakeCoordPoint(startPoint), MakeCoordPoint(endPoint), arc.Radius, arc.Clockwise, 0, 0);
             
             return true;
         }
@@ -449,11 +449,11 @@ namespace Melnotro.Designer.EdmdCollaboration
             }
 
             // alpha animation
-            long elapsedMilliseconds2 = this.blinkingAnimationStopwatch.ElapsedMilliseconds;
+            long blinkElapsedMilliseconds = this.blinkingAnimationStopwatch.ElapsedMilliseconds;
             // Blinking is shown for the first 500 ms of each cycle and hidden afterwards; the
             // cycle restarts after more than 1000 ms.
-            bool showOnBlink = elapsedMilliseconds2 < 500;
-            if (elapsedMilliseconds2 > 1000)
+            bool showOnBlink = blinkElapsedMilliseconds < 500;
+            if (blinkElapsedMilliseconds > 1000)
             {
                 this.blinkingAnimationStopwatch.Restart();
             }

@@ -336,11 +336,11 @@ namespace Melnotro.Designer.Mechatronic.Plugin
 
                 for (var i = 0; i < result.Count; i++)
                 {
-                    var rtree2 = listRtrees[i];
-                    contains = rtree2 == null;
+                    var groupTree = listRtrees[i];
+                    contains = groupTree == null;
                     if (!contains)
                     {
-                        foreach (var pointer in rtree2.Search(new Envelope(
+                        foreach (var pointer in groupTree.Search(new Envelope(
                             (int)(current.Bounds.X), (int)(current.Bounds.Y),
                             (int)(current.Bounds.X) + (int)(current.Bounds.Width), (int)(current.Bounds.Y) + (int)(current.Bounds.Height))))
                         {

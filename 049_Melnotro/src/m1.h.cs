@@ -338,44 +338,44 @@ internal static unsafe sbyte* AllocateArray(std.atd *b, ulong _Count)
   return !(_Count < 4096UL) ? (sbyte *)m1.qxm(_Count) : (_Count == 0UL ? (sbyte *)0L : (sbyte *)m1.@new(_Count));
 }
 
-internal static unsafe void* DestroyCfAndFree(adsk.core.cf *b, uint A_0)
+internal static unsafe void* DestroyCfAndFree(adsk.core.cf *b, uint deleteFlags)
 {
   m1.mzs(b);
-  // Bit 0 of A_0 decides whether the 8-byte object is also freed after being torn down. Without
+  // Bit 0 of deleteFlags decides whether the 8-byte object is also freed after being torn down. Without
   // that bit the memory stays with the caller.
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }
 
-internal static unsafe void* DestroyCbAndFree(adsk.core.cb *b, uint A_0)
+internal static unsafe void* DestroyCbAndFree(adsk.core.cb *b, uint deleteFlags)
 {
   m1.naf(b);
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }
 
-internal static unsafe void* DestroyBwAndFree(adsk.core.bw *b, uint A_0)
+internal static unsafe void* DestroyBwAndFree(adsk.core.bw *b, uint deleteFlags)
 {
   m1.nbt(b);
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }
 
-internal static unsafe void* DestroyBvAndFree(adsk.core.bv *b, uint A_0)
+internal static unsafe void* DestroyBvAndFree(adsk.core.bv *b, uint deleteFlags)
 {
   m1.nbj(b);
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }
 
-internal static unsafe void* DestroyBtAndFree(adsk.core.bt *b, uint A_0)
+internal static unsafe void* DestroyBtAndFree(adsk.core.bt *b, uint deleteFlags)
 {
   m1.nbr(b);
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }
@@ -650,26 +650,26 @@ internal static unsafe ulong MaxCoCount(std.co *b)
   return 576460752303423487UL;
 }
 
-internal static unsafe void* DestroyAksAndFree(adsk.core.aks *b, uint A_0)
+internal static unsafe void* DestroyAksAndFree(adsk.core.aks *b, uint deleteFlags)
 {
   m1.qyv(b);
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }
 
-internal static unsafe void* DestroyQeAndFree(adsk.core.qe *b, uint A_0)
+internal static unsafe void* DestroyQeAndFree(adsk.core.qe *b, uint deleteFlags)
 {
   m1.qyw(b);
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }
 
-internal static unsafe void* DestroyAjwAndFree(adsk.core.ajw *b, uint A_0)
+internal static unsafe void* DestroyAjwAndFree(adsk.core.ajw *b, uint deleteFlags)
 {
   m1.qzp(b);
-  if ((A_0 & 1U) != 0U)
+  if ((deleteFlags & 1U) != 0U)
     m1.delete(b, 8UL);
   return b;
 }

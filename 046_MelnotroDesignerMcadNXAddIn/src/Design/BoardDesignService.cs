@@ -1053,7 +1053,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
                 int minComponentHeight =  measurementUnitsService.UnitToCoord(
                         BoardUnitType.MicroInch,
 						(double)Mcad.NXAddIn.Properties.Settings.Default.IgnoreComponentsSmallerThanHeight);
-				var filteredMcadModels = boardData.GetAll3dBodyModelsForVariantId(variantId, (double)minComponentHeight);
+				var filteredMcadModels = boardData.GetAll3dBodyModelsForVariantId(variantId, minComponentHeight);
 
 				if (!string.IsNullOrEmpty(variantId))
 				{
@@ -1256,7 +1256,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 					sketch.Activate(Sketch.ViewReorient.False);
 					sketchInPlaceBuilder.Destroy();
 					plane.DestroyPlane();
-					var height = Math.Max(Precision.OneMil, measurementUnitsService.ConvertToNXUnits((double)shape.Height, BoardUnitType.Coords));
+					var height = Math.Max(Precision.OneMil, measurementUnitsService.ConvertToNXUnits(shape.Height, BoardUnitType.Coords));
 
 					shapeConverter.CreateSketchFromShape(shape.Shape, ref sketch, false);
 					FeatureUtils.CreateExtrude(sketch, new Tuple<double, double>(0, height));

@@ -140,8 +140,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         {
             // Cavity heights come in board units and are converted to NX units before being
             // compared with the board's top and bottom.
-            double cavityBottom = this.measurementUnitsService.ConvertToNXUnits((double)cavity.Bottom, BoardUnitType.Base);
-            double cavityTop = this.measurementUnitsService.ConvertToNXUnits((double)cavity.Top, BoardUnitType.Base);
+            double cavityBottom = this.measurementUnitsService.ConvertToNXUnits(cavity.Bottom, BoardUnitType.Base);
+            double cavityTop = this.measurementUnitsService.ConvertToNXUnits(cavity.Top, BoardUnitType.Base);
             // A cavity that only touches the board is skipped too. For example, with the board
             // spanning 0 to 1.6, a cavity from 1.6 to 2.0 has cavityBottom >= boardTop and is
             // ignored.

@@ -666,7 +666,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                         // An opacity of exactly 1 is treated as not given and replaced by the
                         // default of 0.8; translucency is then (1 - opacity) * 100, so 0.8 gives
                         // 20 and 0.25 gives 75.
-                        var realOpacity = (double) (Math.Abs(1 - opacity.Value) < double.Epsilon ? DefaultSolderOpacity : opacity.Value);
+                        var realOpacity = Math.Abs(1 - opacity.Value) < double.Epsilon ? DefaultSolderOpacity : opacity.Value;
 
                         displayModification.NewTranslucency = (byte) ((1 - realOpacity) * MaxOpacityKoeficient);
                         // The display change is applied body by body to every body in the work

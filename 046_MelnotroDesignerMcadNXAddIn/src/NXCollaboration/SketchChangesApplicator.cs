@@ -359,8 +359,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 CutLineBySketchLine(line1, sketchLine1, fixedPoint);
                 CutLineBySketchLine(line2, sketchLine2, fixedPoint);
 
-                var CuttedLine1 = ShapeUtils.GetCuttedLine(line1, (double)chamferTransform.Distance);
-                var CuttedLine2 = ShapeUtils.GetCuttedLine(line2, (double)chamferTransform.Distance);
+                var CuttedLine1 = ShapeUtils.GetCuttedLine(line1, chamferTransform.Distance);
+                var CuttedLine2 = ShapeUtils.GetCuttedLine(line2, chamferTransform.Distance);
 
                 if (CuttedLine1 == null || CuttedLine2 == null)
                     return false;

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
 {
-    /// <summary>Cases of issue 73's mends of the Creo add-in (group F).</summary>
-    public class MendsGroupFTests
+    /// <summary>The Creo add-in's harness wire units.</summary>
+    public class WireUnitsTests
     {
         // A wire with a thickness but no minimum bend radius: separating its units gives the thickness its number and
         // the wire the UNITS parameter, instead of throwing and aborting the harness pull.

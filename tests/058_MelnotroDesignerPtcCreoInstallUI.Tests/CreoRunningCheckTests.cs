@@ -4,11 +4,11 @@ using System.IO;
 using Melnotro.Designer.PtcCreo.InstallUI;
 using Xunit;
 
-public class MendsGroupCTests : IDisposable
+public class CreoRunningCheckTests : IDisposable
 {
     private readonly string folder = Path.Combine(Path.GetTempPath(), "creo-processes-" + Guid.NewGuid().ToString("N"));
 
-    public MendsGroupCTests()
+    public CreoRunningCheckTests()
     {
         Directory.CreateDirectory(folder);
     }

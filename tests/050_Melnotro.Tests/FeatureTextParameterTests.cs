@@ -8,15 +8,15 @@ using Xunit;
 
 namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
 {
-    /// <summary>Issue 73, group E: the add-in's own code on the stand-in Creo session (stubs/CreoHost).</summary>
-    public class MendsGroupETests
+    /// <summary>The add-in's own code on the stand-in Creo session (stubs/CreoHost).</summary>
+    public class FeatureTextParameterTests
     {
         [Fact]
         public void A_shorter_long_text_saved_over_a_longer_one_reads_back_alone()
         {
-            CreoSession.OpenModel("MENDS_E_TEXT", (int)ProModel.MdlType.PRO_PART, Path.GetTempPath());
+            CreoSession.OpenModel("LONG_TEXT_PART", (int)ProModel.MdlType.PRO_PART, Path.GetTempPath());
             var part = ProModel.GetCurrent();
-            int id = CreoSession.AddFeature("MENDS_E_TEXT", 2, (int)ProFeatureType.PRO_FEAT_PROTRUSION_SURF, "AREA");
+            int id = CreoSession.AddFeature("LONG_TEXT_PART", 2, (int)ProFeatureType.PRO_FEAT_PROTRUSION_SURF, "AREA");
             var feature = new AssemblyInspector(part).GetFeatures().Single(f => f.ModelItemId == id);
             var properties = typeof(PartsLibrary).Assembly.GetType("Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.DocumentProperties");
             var set = properties.GetMethod("SetLongStringProperty", new[] { typeof(ProModelitem), typeof(string), typeof(string) });

@@ -394,7 +394,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
                 CommentPosition = GetComponentCommentPosition(component),
                 Location =
                     measurementUnitsService.CoordsToPoints(new Point(component.GetState_XLocation(),
-                         component.GetState_YLocation())),
+                        component.GetState_YLocation())),
                 Rotation = component.GetState_Rotation(),
                 BoardSide = GetComponentBoardSide(component, context.LayerPlacements, boardData.Embedded?.Mirror ?? false),
                 ComponentClasses = GetComponentClasses(component, classes).ToArray(),

@@ -442,7 +442,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 		{
 			resultText = (PCB.IPCB_Text)PCB.IPCB_PrimitiveHelper.Replicate(text);
 			resultText.SetState_Text(text.GetState_ConvertedString());
-            resultText.GraphicallyInvalidate();
+			resultText.GraphicallyInvalidate();
 		}
 		return resultText;
 	}
@@ -481,7 +481,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 				objectSet = copperObjectSet;
 			}
 			PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, objectSet);
-            iterator.AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(objectSet, objectSet.Count)));
+			iterator.AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(objectSet, objectSet.Count)));
 			PCB.IPCB_LayerSet layerSet = PCB.IPCB_LayerSetUtilsHelper.CreateLayerSet(PCB.IPCB_ServerInterfaceHelper.LayerSet(PCB.GlobalVars.PCBServer));
 			PCB.TV6_Layer v6Layer = PCB.IPCB_LayerObjectHelper.V6_LayerID(layer.LayerObject);
 			PCB.IPCB_LayerSetHelper.Include(layerSet, layer.V7Layer);
@@ -497,7 +497,7 @@ public partial class BoardDataRetrievalService : IBoardDataRetrievalService
 			}
 			// The multilayer is always included, because through-hole pads and vias live on it.
 			PCB.IPCB_LayerSetHelper.Include(layerSet, new PCB.V7_Layer(PCB.TV6_Layer.eV6_MultiLayer));
-            iterator.AddFilter_IPCB_LayerSet(layerSet);
+			iterator.AddFilter_IPCB_LayerSet(layerSet);
 			PCB.IPCB_Primitive primitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
 			while (primitive != null)
 			{

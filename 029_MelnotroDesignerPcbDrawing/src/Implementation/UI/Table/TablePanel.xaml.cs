@@ -197,7 +197,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         }
         table.Columns.RemoveAt(columnIndex);
         this.skipCopyingCurrentColumnWidthsToPrevious = true;
-          this.columnWidthsString = null;
+        this.columnWidthsString = null;
         this.UpdateColumnsData(table);
       });
       this.skipCopyingCurrentColumnWidthsToPrevious = false;
@@ -215,7 +215,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     {
       this.DoDeleteCore((table, cell) =>
       {
-          System.Drawing.Rectangle selectionRectangle = this.GetSelectionRectangle(table, cell, null);
+        System.Drawing.Rectangle selectionRectangle = this.GetSelectionRectangle(table, cell, null);
         if (selectionRectangle == TablePanel.GetInvalidRectangle())
           return;
         int rowIndex = selectionRectangle.Top;
@@ -880,7 +880,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         return;
       foreach (TablePanel.TableCellLocationsMap cellLocationsMap in Enumerable.Aggregate<TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>(source, new List<TablePanel.TableCellLocationsMap>(), (container, info) =>
       {
-          if (info.IdealTable.Y < rowIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>(container, m => m.IdealTable == info.IdealTable))
+        if (info.IdealTable.Y < rowIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>(container, m => m.IdealTable == info.IdealTable))
           container.Add(info);
         return container;
       }))
@@ -902,7 +902,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         return;
       foreach (TablePanel.TableCellLocationsMap cellLocationsMap in Enumerable.Aggregate<TablePanel.TableCellLocationsMap, List<TablePanel.TableCellLocationsMap>>(source, new List<TablePanel.TableCellLocationsMap>(), (container, info) =>
       {
-          if (info.IdealTable.X < columnIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>(container, m => m.IdealTable == info.IdealTable))
+        if (info.IdealTable.X < columnIndex && !Enumerable.Any<TablePanel.TableCellLocationsMap>(container, m => m.IdealTable == info.IdealTable))
           container.Add(info);
         return container;
       }))
@@ -1162,11 +1162,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
           return;
         TablePanel.TableCellLocationsMap[,] maps = TablePanel.CollectCellsLocations(documentTable);
         System.Drawing.Point realTable1 = maps[0, 0].RealTable;
-          System.Drawing.Point realTable2 = maps[maps.GetUpperBound(0), maps.GetUpperBound(1)].RealTable;
+        System.Drawing.Point realTable2 = maps[maps.GetUpperBound(0), maps.GetUpperBound(1)].RealTable;
         TableRowCollection rows = TablePanel.GetRows(documentTable);
         TableCell tableCell1 = rows[realTable1.Y].Cells[realTable1.X];
         TableCell tableCell2 = rows[realTable2.Y].Cells[realTable2.X];
-          this.tableText.Selection.Select(tableCell1.ElementStart, tableCell2.ElementEnd);
+        this.tableText.Selection.Select(tableCell1.ElementStart, tableCell2.ElementEnd);
       };
       this.uiService.ExceptionBarrier(commandAction, false);
     }
@@ -1283,7 +1283,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         if (table.Columns.Count != list.Count)
           TablePanel.FixColumnsCountByContent(table);
-          Array.ForEach<int>(columnIndicesToChangeWidth, i => table.Columns[i].Width = columnWidthsArray[i]);
+        Array.ForEach<int>(columnIndicesToChangeWidth, i => table.Columns[i].Width = columnWidthsArray[i]);
       }, true);
       return true;
     }
@@ -2252,17 +2252,17 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         using (MemoryStream memoryStream = new MemoryStream())
         {
-              using (Package package = Package.Open(memoryStream, FileMode.Create))
+          using (Package package = Package.Open(memoryStream, FileMode.Create))
           {
             using (XpsDocument xpsDocument = new XpsDocument(package, CompressionOption.SuperFast))
             {
-                      XpsDocument.CreateXpsDocumentWriter(xpsDocument).Write(this);
+              XpsDocument.CreateXpsDocumentWriter(xpsDocument).Write(this);
               xpsDocument.Close();
             }
             package.Close();
           }
-              TablePanel.FixXpsDocumentLinesRenderingWithMove(memoryStream);
-              XpsConverter.Convert(PdfSharp.Xps.XpsModel.XpsDocument.Open(memoryStream), form, 0, false);
+          TablePanel.FixXpsDocumentLinesRenderingWithMove(memoryStream);
+          XpsConverter.Convert(PdfSharp.Xps.XpsModel.XpsDocument.Open(memoryStream), form, 0, false);
         }
       }, false);
     }

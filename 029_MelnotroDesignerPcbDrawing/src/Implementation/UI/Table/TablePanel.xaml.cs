@@ -534,7 +534,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private static IList<System.Drawing.Point> SplitRectToPoints(System.Drawing.Rectangle rect)
     {
-      return Enumerable.SelectMany(Enumerable.Range(rect.Top, rect.Height), rowIndex => Enumerable.Select(Enumerable.Range(rect.Left, rect.Width), columnIndex => new System.Drawing.Point(columnIndex, rowIndex))).ToList();
+      return Enumerable.ToList(Enumerable.SelectMany(Enumerable.Range(rect.Top, rect.Height), rowIndex => Enumerable.Select(Enumerable.Range(rect.Left, rect.Width), columnIndex => new System.Drawing.Point(columnIndex, rowIndex))));
     }
 
     private static IList<System.Drawing.Point> ConvertActualTableLocationsToIdeal(TablePanel.TableCellLocationsMap[,] cellLocations, IList<System.Drawing.Point> actualLocations)

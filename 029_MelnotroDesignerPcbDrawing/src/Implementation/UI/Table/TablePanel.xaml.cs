@@ -979,7 +979,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     internal static void ClearSelectionTextAndPreserveFormatting(Table table, IList<TableCell> selectedCells)
     {
-      List<Run> runs = Enumerable.ToList<Run>(Enumerable.SelectMany<TableCell, Run>(selectedCells, cell => Enumerable.SelectMany<Paragraph, Run>(Enumerable.OfType<Paragraph>(cell.Blocks).ToList<Paragraph>(), para => Enumerable.ToList<Run>(Enumerable.OfType<Run>(para.Inlines)))));
+      List<Run> runs = Enumerable.ToList<Run>(Enumerable.SelectMany<TableCell, Run>(selectedCells, cell => Enumerable.SelectMany<Paragraph, Run>(Enumerable.ToList<Paragraph>(Enumerable.OfType<Paragraph>(cell.Blocks)), para => Enumerable.ToList<Run>(Enumerable.OfType<Run>(para.Inlines)))));
       foreach (Run run in runs)
         run.Text = string.Empty;
     }
@@ -1184,7 +1184,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       ((ITableCellStyleProvider) this.defaultCellStyleProvider).ApplyStyleTo(cell);
       this.textColor = ((SolidColorBrush) cell.Foreground).Color;
       this.fontStyle.FillFrom(cell);
-      this.fontStyle.ApplyTo(tableText);
+      this.fontStyle.ApplyTo(this.tableText);
     }
 
     public void InitializeTable(int rowsCount = 6, int columnsCount = 6, string columnsWidthsAsString = null)
@@ -1540,7 +1540,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private bool Is2DTableValid(List<List<object>> table)
     {
-      return table != null && Enumerable.Any<List<object>>(table) && Enumerable.Any<object>(table.First<List<object>>());
+      return table != null && Enumerable.Any<List<object>>(table) && Enumerable.Any<object>(Enumerable.First<List<object>>(table));
     }
 
     private object ParseXamlSafe(string xaml)
@@ -1683,7 +1683,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       List<System.Drawing.Point> actualTableCellLocations = TablePanel.GetSelectedActualTableCellLocations(documentTable, this.tableText.Selection);
       if (actualTableCellLocations.Count > 1)
         return;
-      TextPointer positionFromPoint = this.tableText.GetPositionFromPoint(e.GetPosition(tableText), true);
+      TextPointer positionFromPoint = this.tableText.GetPositionFromPoint(e.GetPosition(this.tableText), true);
       if (!this.NeedUpdateCaretPosition(positionFromPoint))
         return;
       this.tableText.CaretPosition = positionFromPoint;
@@ -1927,7 +1927,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       else
       {
         bool shouldUpdateEntireTable;
-        IEnumerable<Brush> backgrounds = Enumerable.Select<TableCell, Brush>(this.GetSelectedCells(documentTable, tableText.Selection, out shouldUpdateEntireTable), cell => cell.Background);
+        IEnumerable<Brush> backgrounds = Enumerable.Select<TableCell, Brush>(this.GetSelectedCells(documentTable, this.tableText.Selection, out shouldUpdateEntireTable), cell => cell.Background);
         IEnumerable<SolidColorBrush> solidBrushes = Enumerable.OfType<SolidColorBrush>(backgrounds);
         if (Enumerable.Count<Brush>(backgrounds) != Enumerable.Count<SolidColorBrush>(solidBrushes))
           brush = null;
@@ -1959,7 +1959,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       else
       {
         bool shouldUpdateEntireTable;
-        IList<TableCell> selectedCells = this.GetSelectedCells(table, tableText.Selection, out shouldUpdateEntireTable);
+        IList<TableCell> selectedCells = this.GetSelectedCells(table, this.tableText.Selection, out shouldUpdateEntireTable);
         columnIndices = TablePanel.GetColumnIndices(table, selectedCells);
       }
       IEnumerable<double> columnWidthValues = Enumerable.Distinct(Enumerable.Select(Enumerable.Where(columnIndices, index => table.Columns.Count > index), index => table.Columns[index].Width.Value));
@@ -1979,7 +1979,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       if (!this.tableText.Selection.IsEmpty)
       {
         bool shouldUpdateEntireTable;
-        IEnumerable<TextAlignment> alignments = Enumerable.Distinct<TextAlignment>(Enumerable.SelectMany<TableCell, TextAlignment>(this.GetSelectedCells(documentTable, tableText.Selection, out shouldUpdateEntireTable), cell => Enumerable.Select<Block, TextAlignment>(cell.Blocks, block => block.TextAlignment)));
+        IEnumerable<TextAlignment> alignments = Enumerable.Distinct<TextAlignment>(Enumerable.SelectMany<TableCell, TextAlignment>(this.GetSelectedCells(documentTable, this.tableText.Selection, out shouldUpdateEntireTable), cell => Enumerable.Select<Block, TextAlignment>(cell.Blocks, block => block.TextAlignment)));
         if (Enumerable.Count<TextAlignment>(alignments) != 1)
           return new TextAlignment?();
         return new TextAlignment?(Enumerable.First<TextAlignment>(alignments));
@@ -2031,7 +2031,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
 
     private double MeasureTableWidth(Table table)
     {
-      return Enumerable.Sum<GridLength>(TablePanel.GetActualColumnWidths(table).ToList<GridLength>(), cl => cl.Value) + 2.0 * this.outerLineStyle.Thickness;
+      return Enumerable.Sum<GridLength>(Enumerable.ToList<GridLength>(TablePanel.GetActualColumnWidths(table)), cl => cl.Value) + 2.0 * this.outerLineStyle.Thickness;
     }
 
     public double GetSelectedCellsPaddingVertical()
@@ -2059,7 +2059,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       else
       {
         bool shouldUpdateEntireTable;
-        IEnumerable<double> source = Enumerable.Distinct(Enumerable.Select<TableCell, double>(this.GetSelectedCells(documentTable, tableText.Selection, out shouldUpdateEntireTable), cell => TablePanel.GetThicknessPropertyValue(cell.Padding, propertyName)));
+        IEnumerable<double> source = Enumerable.Distinct(Enumerable.Select<TableCell, double>(this.GetSelectedCells(documentTable, this.tableText.Selection, out shouldUpdateEntireTable), cell => TablePanel.GetThicknessPropertyValue(cell.Padding, propertyName)));
         themoval = Enumerable.Count<double>(source) == 1 ? Enumerable.First<double>(source) : defaultPadding;
       }
       return themoval;
@@ -2182,8 +2182,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       Melnotro.Designer.PcbDrawing.Contracts.FontStyle forOut = new Melnotro.Designer.PcbDrawing.Contracts.FontStyle();
       if (this.GetDocumentTable() == null)
       {
-        forOut.FillFrom(tableText);
-        this.OnStateChanged(tableText, null);
+        forOut.FillFrom(this.tableText);
+        this.OnStateChanged(this.tableText, null);
       }
       else
         TextRangeExtension.ExtractFontStyle(this.tableText.Selection, forOut);
@@ -2197,7 +2197,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
         Table documentTable = this.GetDocumentTable();
         if (documentTable == null)
         {
-          style.ApplyTo(tableText);
+          style.ApplyTo(this.tableText);
         }
         else
         {

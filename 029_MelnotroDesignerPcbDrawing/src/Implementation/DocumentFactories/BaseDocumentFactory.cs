@@ -34,7 +34,7 @@ public abstract class BaseDocumentFactory<TViewModel> : IDocumentFactory where T
   {
     // A constructor that does not match those arguments fails only at run time, through
     // reflection.
-    return (IPropertiesViewModel)Activator.CreateInstance(typeof (TViewModel), unitsConversionsProvider, ComponentCompositionService, ui, uiMode);
+    return (IPropertiesViewModel)Activator.CreateInstance(typeof (TViewModel), unitsConversionsProvider, this.ComponentCompositionService, ui, uiMode);
   }
 
   /// <summary>

@@ -332,7 +332,7 @@ internal class RegionDragEditor : CustomEditingModeHandler, IDragItemEditor
         {
             ISnapManagerPositionResult snapResult = this.GetSnapResults(cursorLocationInWindow);
 
-            if (!snapResult.IsTargetPageValidForItem(Region))
+            if (!snapResult.IsTargetPageValidForItem(this.Region))
                 return base.OnKeyUp(key, modifiers, cursorLocationInWindow);
 
             Point point = snapResult.SnapPosition.ToWindowsPoint();

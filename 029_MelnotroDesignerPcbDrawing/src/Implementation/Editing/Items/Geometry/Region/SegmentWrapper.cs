@@ -37,7 +37,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Editing.Items.Geometry.Reg
         {
             // Reference check: until SavedState is split off, copying into it would overwrite
             // OldState and Rollback would lose the original.
-            if (OldState == SavedState)
+            if ((object)this.OldState == (object)this.SavedState)
             {
                 SavedState = CloneOldSegment();
             }

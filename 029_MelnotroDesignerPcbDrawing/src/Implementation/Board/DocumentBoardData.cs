@@ -177,7 +177,7 @@ public class DocumentBoardData : IDocumentBoardData
         var clone = new DocumentBoardData();
         AssignTo(clone);
         clone.DrillTableLogic = DrillTableLogic?.Clone();
-        clone.LayerStackLogic = (LayerStackLogic?.Clone());
+        clone.LayerStackLogic = LayerStackLogic?.Clone();
         clone.BillOfMaterialsLogic = BillOfMaterialsLogic?.Clone();
         return clone;
     }

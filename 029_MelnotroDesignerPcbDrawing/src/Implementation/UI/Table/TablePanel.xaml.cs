@@ -1884,10 +1884,10 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
     private bool DoUndoRedoCore(Func<bool> undoAction)
     {
       this.isDraftsmanCommandInvoked = true;
-      bool undone = false;
+      bool succeeded = false;
       try
       {
-        undone = undoAction();
+        succeeded = undoAction();
         this.UpdatePanelSizeByContent();
         EventHandler selectionChanged = this.SelectionChanged;
         if (selectionChanged != null)
@@ -1897,7 +1897,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.UI.Table
       {
         this.isDraftsmanCommandInvoked = false;
       }
-      return undone;
+      return succeeded;
     }
 
     public Color GetSelectionTextColor()

@@ -132,7 +132,7 @@ public static partial class DelayedRouting
 			Creo12ConnectorDesignator.RequireHealthyCdo(context.CablingAssembly);
 		}
 		List<ProCable> harnessCables = harness.Cables;
-		List<string> restoredWires = new List<string>();
+		List<string> validatedWires = new List<string>();
 		foreach (string wireDesignator in context.ReplacedConnectorWireDesignators)
 		{
 			List<Wire> incomingWires = context.IncomingData.Wires.Where((Wire candidate) => string.Equals(candidate.Designator, wireDesignator, StringComparison.OrdinalIgnoreCase)).ToList();
@@ -147,12 +147,12 @@ public static partial class DelayedRouting
 			bool hasReplacementOrigin = HasReplacementPhysicalEndpoints(context, wire, matchingCables[0]);
 			if (Creo12ConnectorDesignator.HasValidPhysicalRoutedCable(matchingCables[0], hasReplacementOrigin))
 			{
-				restoredWires.Add(wireDesignator);
+				validatedWires.Add(wireDesignator);
 			}
 		}
 		// A required wire is unrestored unless it appears both in the routed list and in the
 		// physically validated list.
-		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, restoredWires);
+		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, validatedWires);
 		if (unrestoredReplacementWires.Count > 0)
 		{
 			throw new InformationMessageException("Connector replacement physical route preparation is incomplete: [" + string.Join(",", unrestoredReplacementWires) + "]. Save and final association were stopped.");
@@ -322,7 +322,7 @@ public static partial class DelayedRouting
 	{
 		Creo12ConnectorDesignator.RequireHealthyCdo(context.CablingAssembly);
 		List<ProCable> harnessCables = harness.Cables;
-		List<string> restoredWires = new List<string>();
+		List<string> validatedWires = new List<string>();
 		foreach (string wireDesignator in context.ReplacedConnectorWireDesignators)
 		{
 			List<Wire> incomingWires = context.IncomingData.Wires.Where((Wire candidate) => string.Equals(candidate.Designator, wireDesignator, StringComparison.OrdinalIgnoreCase)).ToList();
@@ -338,10 +338,10 @@ public static partial class DelayedRouting
 			// captured when it was routed.
 			if (Creo12ConnectorDesignator.HasValidPreAssociationRoutedCable(matchingCables[0], hasReplacementOrigin))
 			{
-				restoredWires.Add(wireDesignator);
+				validatedWires.Add(wireDesignator);
 			}
 		}
-		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, restoredWires);
+		List<string> unrestoredReplacementWires = GetUnrestoredReplacementWires(context.ReplacedConnectorWireDesignators, routedWires, validatedWires);
 		if (unrestoredReplacementWires.Count > 0)
 		{
 			throw new InformationMessageException("Connector replacement physical routing is incomplete: [" + string.Join(",", unrestoredReplacementWires) + "]. Save and final association were stopped.");

@@ -72,7 +72,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
         private static HashSet<string> GetNewCreoAsmSpliceCsysNames(ProPart part)
         {
             AssemblyInspector inspector = new AssemblyInspector(part);
-            // Coordinate-system features are the ones counted here. Names compare
+            // Only the coordinate-system features' names are collected. Names compare
             // without case, so "cs0" counts as CS0.
             return new HashSet<string>(inspector.GetFeatures().Where(feature => feature.FeatureType == (int)ProFeatureType.PRO_FEAT_CSYS).Select(feature => feature.ModelItemName), StringComparer.OrdinalIgnoreCase);
         }

@@ -352,7 +352,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Converted DimVal.</returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

@@ -160,7 +160,7 @@ namespace Melnotro.Data.Dimensional
             => (AmountOfSubstanceValue)DimUnitConverter.Convert(this, (DimUnitId)unit);
 
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)this.Unit, dimUnitId);
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
         /// <summary>
         /// Never picks another unit; the value always stays in moles.
         /// </summary>

@@ -109,7 +109,7 @@ namespace Melnotro.Data.Dimensional
         public static DimValue operator /(double left, AmountOfSubstanceTeramolValue right)
         {
             var leftDv = new DimValue(left, DimensionlessGeneralUnit.Instance.Id);
-            return (DimValue)(leftDv) / (DimValue)right;
+            return leftDv / (DimValue)right;
         }
         public static DimValue operator /(AmountOfSubstanceTeramolValue left, DimValue right) => (DimValue)(left) / right;
         #endregion

@@ -135,7 +135,7 @@ public partial struct AngleDegreeValue
         (AngleValue) DimUnitConverter.Convert (this, (DimUnitId) AngleUnit.Radian);
     public AngleValue ConvertTo(AngleUnit unit) => (AngleValue) DimUnitConverter.Convert (this, (DimUnitId) unit);
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert ((DimUnitId) Unit, dimUnitId);
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert (this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert (this, dimUnitId);
     /// <summary>
     /// Automatic unit selection is not applied, and the value keeps degrees for every unit system.
     /// </summary>

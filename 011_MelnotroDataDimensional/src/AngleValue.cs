@@ -488,7 +488,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="System.ArgumentNullException">The method fails if the specified unit Id is incompatible 
         /// with the value dimension.</exception>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) {
             // Unit choice is delegated to the converter, which may return a value in a different
             // angle unit.
-            return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit(this, preferredSystem);
         }
         #endregion
 

@@ -265,13 +265,13 @@ namespace Melnotro.Data.Dimensional{
 		}
 
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId){
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem){
 			// The unit is fixed, so no other unit is ever chosen and the preferred system is
 			// ignored.
-			return (IDimValue)this;
+			return this;
 		}
 
 		/// <summary> <see cref="IComparable.CompareTo(object)"/> </summary>

@@ -314,13 +314,13 @@ namespace Melnotro.Data.Dimensional{
 		}
 
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId){
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem){
 			// No profile or extra options are passed, so only the preferred unit system guides the
 			// choice of unit.
-			return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
+			return DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
 		}
 
 		/// <summary> <see cref="IComparable.CompareTo(object)"/> </summary>

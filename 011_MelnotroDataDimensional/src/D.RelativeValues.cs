@@ -196,7 +196,7 @@ namespace Melnotro.Data.Dimensional
 		/// The result is whatever DimUnitConverter returns for the target id, so its runtime type
 		/// depends on that unit.
 		/// </summary>
-		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 		/// <summary>
 		/// The unit is fixed by the type, so no other unit is ever chosen and the preferred system
 		/// is ignored.
@@ -539,7 +539,7 @@ namespace Melnotro.Data.Dimensional
 		/// The result is whatever DimUnitConverter returns for the target id, so its runtime type
 		/// depends on that unit.
 		/// </summary>
-		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 		/// <summary>
 		/// The unit is fixed by the type, so no other unit is ever chosen and the preferred system
 		/// is ignored.

@@ -263,7 +263,7 @@ namespace Melnotro.Data.Dimensional
 		
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 		
 		/// <summary>
@@ -272,7 +272,7 @@ namespace Melnotro.Data.Dimensional
 		/// </summary>
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
-			return (IDimValue)this;
+			return this;
 		}
 
 		public int CompareTo(object other)

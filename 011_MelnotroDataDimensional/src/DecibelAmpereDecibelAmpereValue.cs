@@ -234,13 +234,13 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // Returns itself unchanged, so the fixed unit is kept whatever system is preferred.
-            return (IDimValue)this;
+            return this;
         }
 
         public int CompareTo(object other)

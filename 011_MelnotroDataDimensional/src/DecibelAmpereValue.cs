@@ -263,12 +263,12 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (IDimValue)DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
         }
 
         public int CompareTo(object other)

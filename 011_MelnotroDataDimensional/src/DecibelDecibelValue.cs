@@ -110,21 +110,21 @@ public struct DecibelDecibelValue : IDimValue, IComparable, IFormattable, IConve
   {
     // When parsing fails, dv is default, which is 0 dB. Callers must check the return value before
     // they trust dv.
-    bool ret = DimValue.TryParse(s, (DimUnitId)DecibelDecibelUnit.Instance.Id, out DimValue result);
+    bool ret = DimValue.TryParse(s, DecibelDecibelUnit.Instance.Id, out DimValue result);
     if (ret) dv = (DecibelDecibelValue)result; else dv = default;
     return ret;
   }
 
   public static bool TryParse(string s, IFormatProvider? provider, IDimPreferences? preferences, out DecibelDecibelValue dv)
   {
-    bool ret = DimValue.TryParse(s, provider, preferences, (DimUnitId)DecibelDecibelUnit.Instance.Id, out DimValue result);
+    bool ret = DimValue.TryParse(s, provider, preferences, DecibelDecibelUnit.Instance.Id, out DimValue result);
     if (ret) dv = (DecibelDecibelValue)result; else dv = default;
     return ret;
   }
 
-  public static DecibelDecibelValue Parse(string s) => (DecibelDecibelValue)DimValue.Parse(s, (DimUnitId)DecibelDecibelUnit.Instance.Id);
+  public static DecibelDecibelValue Parse(string s) => (DecibelDecibelValue)DimValue.Parse(s, DecibelDecibelUnit.Instance.Id);
 
-  public static DecibelDecibelValue Parse(string s, IFormatProvider? provider, IDimPreferences? preferences = null) => (DecibelDecibelValue)DimValue.Parse(s, (DimUnitId)DecibelDecibelUnit.Instance.Id, provider, preferences);
+  public static DecibelDecibelValue Parse(string s, IFormatProvider? provider, IDimPreferences? preferences = null) => (DecibelDecibelValue)DimValue.Parse(s, DecibelDecibelUnit.Instance.Id, provider, preferences);
 
   [DataMember(Name = "Value")]
   private string SerValue

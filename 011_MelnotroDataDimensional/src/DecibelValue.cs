@@ -227,7 +227,7 @@ public partial struct DecibelValue : IDimValue, IComparable, IFormattable, IConv
 	/// <returns>Returns a dimensionless <see cref="DimValue"/>.</returns>
 	public static DimValue operator /(double left, DecibelValue right)
 	{
-		return new DimValue(left, (DimUnitId)DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
+		return new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
 	}
 
 	/// <summary>

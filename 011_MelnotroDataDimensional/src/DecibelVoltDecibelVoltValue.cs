@@ -237,13 +237,13 @@ namespace Melnotro.Data.Dimensional
         
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // Unit selection is skipped; this type never changes its unit.
-            return (IDimValue)this;
+            return this;
         }
 
         public int CompareTo(Object? other)

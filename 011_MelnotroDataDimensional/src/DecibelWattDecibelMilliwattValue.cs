@@ -288,7 +288,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Looks the unit up in the repository; the lookup requires DecibelMilliwatt to be
             // registered there.
-            get { return (IDimUnit)DimUnitRepository.Units[(DimUnitId)Unit]; }
+            get { return DimUnitRepository.Units[(DimUnitId)Unit]; }
         }
 
         #endregion
@@ -339,7 +339,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

@@ -437,12 +437,12 @@ public struct DecibelWattDecibelWattValue : IDimValue, IComparable, IFormattable
     /// <returns>Dimension value converted to the specified unit.</returns>
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue) this, dimUnitId);
     }
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
     {
         // Automatic unit choice returns this value unchanged because its unit is fixed.
-        return (IDimValue) this;
+        return this;
     }
 
     /// <summary>

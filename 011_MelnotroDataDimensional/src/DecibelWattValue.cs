@@ -484,11 +484,11 @@ public struct DecibelWattValue : IDimValue, IComparable, IFormattable, IConverti
     /// <returns>Dimension value converted to the specified unit.</returns>
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue) this, dimUnitId);
     }
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
     {
-        return (IDimValue) DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem);
+        return DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem);
     }
 
     /// <summary>

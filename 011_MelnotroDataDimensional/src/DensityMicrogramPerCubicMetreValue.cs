@@ -242,7 +242,7 @@ namespace  Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace  Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (IDimValue)this;
+            return this;
         }
 
         /// <summary>

@@ -544,7 +544,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Known target types are checked before the repository lookup.
             if (conversionType == typeof(DensityValue))
-                return (DensityValue)this;
+                return this;
             if (conversionType == typeof(Double))
                 return ((IConvertible)this).ToDouble(provider);
             if (conversionType == typeof(DimValue))

@@ -486,7 +486,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
@@ -1274,14 +1274,14 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // Unlike the temperature type, the unit may change here. The converter picks one for
             // the preferred system, and the result is returned as IDimValue.
-            return (IDimValue)DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
         }
         #endregion
 

@@ -152,7 +152,7 @@ namespace Melnotro.Data.Dimensional
 
         public static DimValue operator /(VolumeCubicDecimetreValue left, DimValue right)
         {
-            return (DimValue)left / (DimValue)right;
+            return (DimValue)left / right;
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace Melnotro.Data.Dimensional
 
         public static DimValue operator /(VolumeCubicCentimetreValue left, DimValue right)
         {
-            return (DimValue)left / (DimValue)right;
+            return (DimValue)left / right;
         }
 
         /// <summary>

@@ -2157,7 +2157,7 @@ namespace Melnotro.Data.Dimensional
                 return this;
 
             if (conversionType == typeof(IDimValue))
-                return (IDimValue)this;
+                return this;
 
             switch (conversionType.FullName)
             {

@@ -450,7 +450,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns></returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>
@@ -1186,14 +1186,14 @@ namespace Melnotro.Data.Dimensional
         /// <returns></returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // The converter picks a unit that suits the preferred system. The result is returned
             // as a generic IDimValue because it may not be boxed as this type.
-            return (IDimValue)DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
         }
 
         public int CompareTo(Object other)

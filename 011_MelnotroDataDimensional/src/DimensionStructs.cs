@@ -373,7 +373,7 @@ namespace Melnotro.Data.Dimensional
 		///</summary>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (DimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+			return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 		}
 
 		///<summary>
@@ -978,7 +978,7 @@ namespace Melnotro.Data.Dimensional
 		///</summary>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (DimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+			return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 		}
 
 		///<summary>

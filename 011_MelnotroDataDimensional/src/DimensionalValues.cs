@@ -259,7 +259,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>
@@ -723,7 +723,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>

@@ -308,7 +308,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (DimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

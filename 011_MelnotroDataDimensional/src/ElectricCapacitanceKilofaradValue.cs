@@ -296,7 +296,7 @@ public struct ElectricCapacitanceKilofaradValue : IDimValue, IComparable, IForma
 
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     /// <summary>
@@ -305,7 +305,7 @@ public struct ElectricCapacitanceKilofaradValue : IDimValue, IComparable, IForma
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
     {
         // ElectricCapacitanceKilofaradValue is only available in one unit system so no auto-selection is required
-        return (IDimValue)this;
+        return this;
     }
 
     /// <summary>

@@ -450,7 +450,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.ConvertTo (DimUnitId dimUnitId)
         {
             // The result is a boxed DimValue, not this struct type.
-            return (IDimValue) DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>

@@ -552,7 +552,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The interface form can target any unit id; the result is whatever DimUnitConverter
             // returns, cast to IDimValue.
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

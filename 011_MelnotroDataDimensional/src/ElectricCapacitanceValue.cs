@@ -310,7 +310,7 @@ public partial struct ElectricCapacitanceMicrofaradValue : IDimValue, IComparabl
     
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        return DimUnitConverter.Convert(this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
@@ -837,7 +837,7 @@ public partial struct ElectricCapacitanceNanofaradValue : IDimValue, IComparable
     
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        return DimUnitConverter.Convert(this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

@@ -246,13 +246,13 @@ public struct ElectricChargePicocoulombValue : IDimValue, IComparable, IFormatta
 
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
     {
         // Unit auto-selection is a no-op for this fixed-unit type, whatever system is preferred.
-        return (IDimValue)this;
+        return this;
     }
 
     public int CompareTo(object other)

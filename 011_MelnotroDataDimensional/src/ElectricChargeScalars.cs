@@ -143,9 +143,9 @@ public struct ElectricChargeValue : IDimValue, IComparable, IFormattable, IConve
 
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)this.Unit, dimUnitId);
 
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
-    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => DimUnitConverter.AutoSelectUnit(this, preferredSystem);
 
     public ElectricChargeValue(double value, ElectricChargeUnit unit)
     {
@@ -414,7 +414,7 @@ public struct ElectricChargeCoulombValue : IDimValue, IComparable, IFormattable,
 
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)this.Unit, dimUnitId);
 
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
     /// <summary>
     /// Returns itself, because this type's unit is fixed to coulombs and can never be switched to

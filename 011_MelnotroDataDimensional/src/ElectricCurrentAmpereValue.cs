@@ -365,7 +365,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         /// <param name="dimUnitId">New unit to convert to.</param>
         /// <returns>The converted value.</returns>
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue) this, dimUnitId);
 
         /// <inheritdoc />
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;

@@ -338,7 +338,7 @@ namespace Melnotro.Data.Dimensional
         /// interface rather than as a current type.
         /// </summary>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => 
-            (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            DimUnitConverter.Convert(this, dimUnitId);
     
         /// <summary>
         /// Automatic unit choice does nothing here, because the unit stays fixed by the type.

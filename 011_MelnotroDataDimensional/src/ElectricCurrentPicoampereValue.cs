@@ -342,7 +342,7 @@ namespace Melnotro.Data.Dimensional
         /// is returned as the general interface.
         /// </summary>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => 
-            (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            DimUnitConverter.Convert(this, dimUnitId);
     
         /// <summary>
         /// Automatic unit selection is turned off here, so this value keeps its fixed unit whatever

@@ -414,14 +414,14 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         /// <param name="dimUnitId">New unit to convert to.</param>
         /// <returns>The converted value.</returns>
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue) this, dimUnitId);
 
         /// <summary>
         /// The converter may pick any unit of the dimension; the result is returned as IDimValue,
         /// not as this struct.
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
-            => (IDimValue) DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem);
+            => DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem);
 
         /// <summary>
         /// Compares the current instance with another object of the same type and returns an integer that indicates

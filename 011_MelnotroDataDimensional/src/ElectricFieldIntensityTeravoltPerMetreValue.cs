@@ -443,7 +443,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The converted value is returned untyped, so callers get a DimValue in the requested
             // unit.
-            return (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue) this, dimUnitId);
         } // Convert
               
 
@@ -478,12 +478,12 @@ namespace Melnotro.Data.Dimensional
             // compare by magnitude.
             var otherValue = new DimValue((IDimValue) other);
             // ReSharper disable once ImpureMethodCallOnReadonlyValueField
-            if ((DimValue) thisValue < (DimValue) otherValue)
+            if ((DimValue) thisValue < otherValue)
             {
                 return -1;
             }
             // ReSharper disable once ImpureMethodCallOnReadonlyValueField
-            if ((DimValue) thisValue > (DimValue) otherValue)
+            if ((DimValue) thisValue > otherValue)
             {
                 return 1;
             }

@@ -233,7 +233,7 @@ public struct ElectricInductanceFemtohenryValue : IDimValue, IComparable, IForma
     public static DimValue operator *(ElectricInductanceFemtohenryValue left, DimValue right)
     {
         // The product is a DimValue because its dimension depends on the right operand.
-        return (DimValue)left * (DimValue)right;
+        return (DimValue)left * right;
     }
 
     /// Divides an instance of ElectricInductanceFemtohenryValue by a double value and returns the resulting ElectricInductanceFemtohenryValue.
@@ -480,7 +480,7 @@ public struct ElectricInductanceFemtohenryValue : IDimValue, IComparable, IForma
     {
         // The interface form accepts any unit id, so the target is not limited to inductance
         // units.
-        return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        return DimUnitConverter.Convert(this, dimUnitId);
     }
 
     /// Selects the appropriate dimensional unit based on the preferred system.

@@ -365,7 +365,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="dimUnitId">The ID of the new unit.</param>
 		/// <returns>A new value in the new unit</returns>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
-			=> (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+			=> DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
 		/// <summary>
 		/// Automatic unit selection never changes the unit. The value stays in gigahenry regardless

@@ -130,11 +130,11 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricInductanceValue ConvertTo(ElectricInductanceUnit unit) => (ElectricInductanceValue)DimUnitConverter.Convert(this, (DimUnitId)unit);
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
         /// <summary>
         /// Returns this as it is because the unit cannot change.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
         public int CompareTo(object other)
         {

@@ -257,7 +257,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
-            return (IDimValue)this;
+            return this;
 		}
 
         #endregion
@@ -283,11 +283,11 @@ namespace Melnotro.Data.Dimensional
                 return 0;
             }
             var dv = new DimValue((IDimValue)other);
-            if (this < (DimValue)dv)
+            if (this < dv)
             {
                 return -1;
             }
-            else if (this > (DimValue)dv)
+            else if (this > dv)
             {
                 return 1;
             }

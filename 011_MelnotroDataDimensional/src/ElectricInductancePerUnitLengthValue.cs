@@ -271,7 +271,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The explicit interface form returns a DimValue boxed as IDimValue, not this struct
 			// type.
-			return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+			return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 		}
 
 		/// <inheritdoc cref="DimValue.AutoSelectUnit(UnitSystem)"/>
@@ -279,7 +279,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The unit is chosen by the converter for the preferred system. The result is a
 			// DimValue, so callers lose the strongly typed struct.
-			return (IDimValue)DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
+			return DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
 		}
 
 		#region IComparable

@@ -235,7 +235,7 @@ public struct ElectricInductancePicohenryValue : IDimValue, IComparable, IFormat
     {
         // The product is returned as a DimValue because its dimension depends on the right operand
         // and need not be inductance.
-        return (DimValue)left * (DimValue)right;
+        return (DimValue)left * right;
     }
 
     /// Divides an instance of ElectricInductancePicohenryValue by a double value and returns the resulting ElectricInductancePicohenryValue.
@@ -484,7 +484,7 @@ public struct ElectricInductancePicohenryValue : IDimValue, IComparable, IFormat
     {
         // The interface form accepts any unit id, so the target is not limited to inductance
         // units.
-        return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        return DimUnitConverter.Convert(this, dimUnitId);
     }
 
     /// Selects the appropriate dimensional unit based on the preferred system.

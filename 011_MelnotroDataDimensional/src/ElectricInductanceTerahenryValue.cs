@@ -320,7 +320,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="dimUnitId">Target unit.</param>
         IDimValue IDimValue.ConvertTo( DimUnitId dimUnitId )
         {
-            return ( IDimValue )DimUnitConverter.Convert( this, dimUnitId );
+            return DimUnitConverter.Convert( this, dimUnitId );
         }
 
         /// <summary>Indicates the unit that this value should be using, so that it is most appropriate to whe the value is.</summary>

@@ -162,8 +162,8 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricInductanceValue ConvertTo(ElectricInductanceUnit unit) => (ElectricInductanceValue)DimUnitConverter.Convert(this, (DimUnitId)unit);
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem, null, null);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => DimUnitConverter.AutoSelectUnit(this, preferredSystem, null, null);
         
 
         /// <summary>

@@ -310,7 +310,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
             return
-                (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+                DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

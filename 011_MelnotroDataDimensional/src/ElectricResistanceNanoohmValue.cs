@@ -170,7 +170,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The result is a general DimValue, because multiplying by another dimension can give
             // a unit that is not resistance.
-            return (DimValue)left * (DimValue)right;
+            return (DimValue)left * right;
         }
         /// <summary>
         /// Divides a dimensional value by a specified value.
@@ -385,14 +385,14 @@ namespace Melnotro.Data.Dimensional
         /// <inheritdoc/>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
         /// <inheritdoc/>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // Always keeps nanoohm, whatever the preferred system. This fixed-unit type never
             // picks another unit.
-            return (IDimValue)this;
+            return this;
         }
         #endregion Dimensional value instance members
         #region IComparable interface implementation

@@ -391,7 +391,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The dimUnitId is not checked against the dimension here, so an incompatible target
             // is left to DimUnitConverter.
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

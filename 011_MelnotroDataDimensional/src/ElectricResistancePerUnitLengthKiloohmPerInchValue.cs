@@ -381,7 +381,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The target unit is not checked for dimension here. DimUnitConverter decides whether
             // the conversion is possible.
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>The converted value.</returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

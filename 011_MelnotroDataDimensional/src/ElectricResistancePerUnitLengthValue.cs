@@ -245,7 +245,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			if (((IDimValue)this).DimUnit.IsStandard)
 			{
-				return (ElectricResistancePerUnitLengthValue)this;
+				return this;
 			}
 			else
 			{
@@ -265,14 +265,14 @@ namespace Melnotro.Data.Dimensional
 
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
 			// Unit selection is left to the converter with no profile and no further options.
 			// Unlike the delay type, the unit here can change.
-			return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
+			return DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
 		}
 
 		/// <summary>

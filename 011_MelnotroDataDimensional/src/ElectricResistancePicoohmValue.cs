@@ -165,7 +165,7 @@ namespace Melnotro.Data.Dimensional
         public static DimValue operator *(ElectricResistancePicoohmValue left, DimValue right)
         {
             // The result is a general DimValue, because the product may not be a resistance.
-            return (DimValue)left * (DimValue)right;
+            return (DimValue)left * right;
         }
         /// <summary>
         /// Divides a dimensional value by a specified value.
@@ -373,13 +373,13 @@ namespace Melnotro.Data.Dimensional
         /// <inheritdoc/>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
         /// <inheritdoc/>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // Always keeps picoohm, whatever the preferred system.
-            return (IDimValue)this;
+            return this;
         }
         #endregion Dimensional value instance members
         #region IComparable interface implementation

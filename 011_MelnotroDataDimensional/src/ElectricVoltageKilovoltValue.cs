@@ -198,7 +198,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
 
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
         /// <summary>
         /// The unit stays kilovolt, because this type cannot hold its value in any other unit.

@@ -153,7 +153,7 @@ namespace Melnotro.Data.Dimensional
 
         public ElectricVoltageValue ConvertTo(ElectricVoltageUnit unit) => (ElectricVoltageValue)DimUnitConverter.Convert(this, (DimUnitId)unit);
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {

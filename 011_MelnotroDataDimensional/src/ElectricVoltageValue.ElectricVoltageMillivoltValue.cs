@@ -543,7 +543,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
             // The result is a DimValue boxed as IDimValue, not this struct type.
-            return (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue) this, dimUnitId);
         }
 
         /// <summary>

@@ -285,7 +285,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (IDimValue) DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
+            return DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
         }
 
         /// <summary>
@@ -409,7 +409,7 @@ namespace Melnotro.Data.Dimensional
         object IConvertible.ToType(Type conversionType, IFormatProvider provider)
         {
             if (conversionType == typeof(ElectricVoltageValue))
-                return (ElectricVoltageValue)this;
+                return this;
 
             if (conversionType == typeof(double))
                 return ((IConvertible)this).ToDouble(provider);   

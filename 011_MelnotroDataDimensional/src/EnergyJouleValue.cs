@@ -234,7 +234,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue) this, dimUnitId);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (IDimValue) this;
+            return this;
         }
 
         public int CompareTo(object other)

@@ -278,7 +278,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (IDimValue)this;
+            return this;
         }
 
         /// <summary>

@@ -396,7 +396,7 @@ public struct EnergyMicrojouleValue : IDimValue, IComparable, IFormattable, ICon
 
 	IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 	{
-		return (IDimValue) DimUnitConverter.Convert((DimValue)this, dimUnitId);
+		return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 	}
 
 

@@ -404,7 +404,7 @@ public struct EnergyMillijouleValue : IDimValue, IComparable, IFormattable, ICon
 	/// </summary>
 	IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 	{
-		return (IDimValue) DimUnitConverter.Convert((DimValue)this, dimUnitId);
+		return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 	}
 
 

@@ -54,7 +54,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	/// <returns></returns>
 	public static implicit operator EnergyValue(EnergyTerajouleValue value)
 	{
-		return new EnergyValue(value.Value, (EnergyUnit)value.Unit);
+		return new EnergyValue(value.Value, value.Unit);
 	}
 
 	/// <summary>
@@ -276,7 +276,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	{
 		// The double is wrapped as a dimensionless value so that DimValue division applies its
 		// dimension rules to the result.
-		return new DimValue(left, (DimUnitId)DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
+		return new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue)right;
 	}
 
 	/// <summary>
@@ -306,7 +306,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	{
 		// Parsing is given the terajoule unit id, so the text is read with terajoules as the unit
 		// to use.
-		bool isResult = DimValue.TryParse(s, (DimUnitId)EnergyTerajouleUnit.Instance.Id, out var temp);
+		bool isResult = DimValue.TryParse(s, EnergyTerajouleUnit.Instance.Id, out var temp);
 		if(isResult)
 		{
 			// The cast normalises whatever energy unit was parsed into terajoules.
@@ -331,7 +331,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	{
 		// This is the same as the simpler overload, but with culture and preference settings
 		// passed through to DimValue.
-		bool isResult = DimValue.TryParse(s, provider, preferences, (DimUnitId)EnergyTerajouleUnit.Instance.Id, out var temp);
+		bool isResult = DimValue.TryParse(s, provider, preferences, EnergyTerajouleUnit.Instance.Id, out var temp);
 		if(isResult)
 		{
 			dv = (EnergyTerajouleValue)temp;
@@ -353,7 +353,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	/// <exception cref="FormatException">Input string is not in a recognized format.</exception>
 	public static EnergyTerajouleValue Parse(string s)
 	{
-		return (EnergyTerajouleValue)DimValue.Parse(s, (DimUnitId)EnergyTerajouleUnit.Instance.Id);
+		return (EnergyTerajouleValue)DimValue.Parse(s, EnergyTerajouleUnit.Instance.Id);
 	}
 
 	/// <summary>
@@ -369,7 +369,7 @@ public partial struct EnergyTerajouleValue : IDimValue, IComparable, IFormattabl
 	/// <exception cref="FormatException">Input string is not in a recognized format.</exception>
 	public static EnergyTerajouleValue Parse(string s, IFormatProvider? provider, IDimPreferences? preferences = null)
 	{
-		return (EnergyTerajouleValue)DimValue.Parse(s, (DimUnitId)EnergyTerajouleUnit.Instance.Id, provider, preferences);
+		return (EnergyTerajouleValue)DimValue.Parse(s, EnergyTerajouleUnit.Instance.Id, provider, preferences);
 	}
 
 	#endregion

@@ -426,7 +426,7 @@ namespace Melnotro.Data.Dimensional
 		}
 		IDimValue IDimValue.ConvertTo (DimUnitId dimUnitId)
 		{
-			return (IDimValue) DimUnitConverter.Convert ((DimValue) this, dimUnitId);
+			return DimUnitConverter.Convert ((DimValue) this, dimUnitId);
 		}
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{

@@ -302,7 +302,7 @@ namespace Melnotro.Data.Dimensional
 			// When the current unit is already standard the conversion is skipped, so no rounding
 			// is added.
 			if (((IDimValue)this).DimUnit.IsStandard)
-				return (ForceValue)this;
+				return this;
 			return (ForceValue)DimUnitConverter.Convert((DimValue)this, ForceUnit.Newton);
 		}
 

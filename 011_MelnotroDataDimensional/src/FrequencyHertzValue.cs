@@ -458,7 +458,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
             // The converter's result is cast to IDimValue and is not kept in hertz.
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

@@ -176,13 +176,13 @@ public struct FrequencyMegahertzValue : IDimValue, IComparable, IFormattable, IC
 
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
 
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
     /// <summary>
     /// The unit is fixed by the type, so no other unit is ever chosen and the preferred system is
     /// ignored.
     /// </summary>
-    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
     public int CompareTo(object other)
     {

@@ -66,7 +66,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The conversion is implicit yet rescales, so any FrequencyValue silently becomes
 			// nanohertz; 2 Hz arrives as Value 2e9.
-			return new FrequencyNanohertzValue(value.ConvertTo((FrequencyUnit)FrequencyUnit.Nanohertz).Value);
+			return new FrequencyNanohertzValue(value.ConvertTo(FrequencyUnit.Nanohertz).Value);
 		}
 
 		/// <summary>

@@ -66,7 +66,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The conversion is implicit yet rescales, so any FrequencyValue silently becomes
 			// picohertz; 2 Hz arrives as Value 2e12.
-			return new FrequencyPicohertzValue(value.ConvertTo((FrequencyUnit)FrequencyUnit.Picohertz).Value);
+			return new FrequencyPicohertzValue(value.ConvertTo(FrequencyUnit.Picohertz).Value);
 		}
 
 		/// <summary>

@@ -357,7 +357,7 @@ namespace Melnotro.Data.Dimensional
 		/// <returns>Converted dimensional value.</returns>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 
 		/// <summary>

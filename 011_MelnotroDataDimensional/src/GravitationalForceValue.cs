@@ -289,7 +289,7 @@ namespace Melnotro.Data.Dimensional
     
         IDimUnit IDimValue.DimUnit
         {
-            get { return (IDimUnit)DimUnitRepository.Units[(DimUnitId)Unit]; }
+            get { return DimUnitRepository.Units[(DimUnitId)Unit]; }
         }
 
         #endregion
@@ -337,7 +337,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
         
         /// <summary>
@@ -345,7 +345,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit(this, preferredSystem);
         }
         
         /// <summary>

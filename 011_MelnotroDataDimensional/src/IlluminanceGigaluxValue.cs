@@ -360,7 +360,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="dimUnitId">The <see cref="DimUnit" /> unit ID to be converted to.</param>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 
 		/// <summary>
@@ -372,7 +372,7 @@ namespace Melnotro.Data.Dimensional
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
 			// The value is returned unchanged in Gigalux; no other unit is ever chosen.
-			return (IDimValue)this;
+			return this;
 		}
 
 		/// <summary>

@@ -242,13 +242,13 @@ namespace Melnotro.Data.Dimensional
 
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-      return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+      return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
     {
       // The unit is fixed, so no other unit is chosen and the same value comes back boxed.
-      return (IDimValue)this;
+      return this;
     }
 
     #endregion // Methods

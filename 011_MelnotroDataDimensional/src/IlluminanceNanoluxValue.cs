@@ -239,13 +239,13 @@ namespace Melnotro.Data.Dimensional
 
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-      return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+      return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
     {
       // The unit is fixed, so the preferred system is ignored and the same value comes back.
-      return (IDimValue)this;
+      return this;
     }
 
     #endregion // Methods

@@ -269,7 +269,7 @@ public struct LengthDecimetreValue:
     }
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (DimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

@@ -353,7 +353,7 @@ namespace Melnotro.Data.Dimensional
         /// <inheritdoc/>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <inheritdoc/>
@@ -361,7 +361,7 @@ namespace Melnotro.Data.Dimensional
         {
             // No unit selection is made; the value stays in femtometres whatever system is
             // preferred.
-            return (IDimValue)this;
+            return this;
         }
 
         #endregion

@@ -628,7 +628,7 @@ namespace Melnotro.Data.Dimensional
         {
             // This may return a value in any unit the converter supports. The result is cast to
             // IDimValue.
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // No need to auto select the unit, since the unit is already fixed
-            return (IDimValue) this;
+            return this;
         }
 
         #endregion

@@ -481,7 +481,7 @@ namespace Melnotro.Data.Dimensional
 		///<param name="dimUnitId">The Id of the unit to convert to (use the constants in the DimUnitId class).</param>
 		///<returns>The converted dimensional value in the new unit.</returns>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
-		{ return (IDimValue)DimUnitConverter.Convert(this, dimUnitId); }
+		{ return DimUnitConverter.Convert(this, dimUnitId); }
 
 		/// <summary>
 		/// Computes an instance of the same dimensional value, but in the unit the value is best expressed in, for example 1200m -> 1.2km.

@@ -271,7 +271,7 @@ public struct LengthMetreValue:
     }
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (DimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

@@ -393,7 +393,7 @@ namespace Melnotro.Data.Dimensional
         #region Explicit IDimValue Members
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
         /// <summary>
         /// Never changes unit: the preferred system is ignored and the boxed value is returned as

@@ -185,7 +185,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The result is a general DimValue because its dimension depends on the right operand,
 			// so it cannot stay a length.
-			return (DimValue)left * (DimValue)right;
+			return (DimValue)left * right;
 		}
 
 		public static LengthTerametreValue operator /(LengthTerametreValue left, double right) 
@@ -342,7 +342,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

@@ -349,7 +349,7 @@ public struct LuminanceCandelaPerSquareMetreValue : IDimValue, IComparable, IFor
 
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     /// <summary>

@@ -343,7 +343,7 @@ public struct LuminanceMillicandelaPerSquareMetreValue : IDimValue, IComparable,
 
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-        return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        return DimUnitConverter.Convert((DimValue)this, dimUnitId);
     }
 
     /// <summary>

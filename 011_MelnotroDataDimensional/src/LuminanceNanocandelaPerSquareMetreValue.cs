@@ -371,7 +371,7 @@ public struct LuminanceNanocandelaPerSquareMetreValue : IDimValue, IComparable, 
     /// struct type.
     /// </summary>
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
-        => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        => DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
     /// <summary>
     /// The unit never changes here, whatever system is preferred; the returned interface is a boxed

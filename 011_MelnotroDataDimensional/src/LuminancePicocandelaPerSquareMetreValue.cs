@@ -663,14 +663,14 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
             // Any target id is passed on, and success or failure depends on DimUnitConverter.
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // The value is returned unchanged whatever preferredSystem is, because the unit is
             // fixed by the type.
-            return (IDimValue)this;
+            return this;
         }
 
         /// <summary>

@@ -311,7 +311,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Converted DimVal.</returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Unlike the fixed-unit wire-gauge type, this may return a value in a different
             // luminance unit.
-            return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit(this, preferredSystem);
         }
 
         #endregion //Methods
@@ -793,7 +793,7 @@ namespace Melnotro.Data.Dimensional
         object IConvertible.ToType(Type conversionType, IFormatProvider provider)
         {
             if (conversionType == typeof(LuminanceValue))
-                return (LuminanceValue)this;
+                return this;
             if (conversionType == typeof(double))
                 return ((IConvertible)this).ToDouble(provider);
             if (conversionType == typeof(DimValue))

@@ -594,7 +594,7 @@ public struct LuminousFluxMillilumenValue : IDimValue, IComparable, IFormattable
         {
             // The invariant culture is used so that text written by the getter reads back the same
             // on any machine.
-            var valDv = (DimValue)DimValue.Parse(value, Dimension.LuminousFlux, CultureInfo.InvariantCulture);
+            var valDv = DimValue.Parse(value, Dimension.LuminousFlux, CultureInfo.InvariantCulture);
             // Any luminous flux unit in stored data is accepted and rescaled to millilumen. If
             // parsing throws, Value is left as it was.
             Value = valDv.ConvertTo(LuminousFluxUnit.Millilumen).Value;

@@ -364,7 +364,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Conversion to another dimension depends on the converter, which is not limited to
             // the flux dimension here.
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>Returns this instance unchanged, since the unit of this type is fixed.</summary>

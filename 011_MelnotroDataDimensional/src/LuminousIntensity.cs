@@ -487,7 +487,7 @@ namespace Melnotro.Data.Dimensional
             // and passing the resulting number as the single constructor argument. The target type
             // therefore needs a public constructor that takes a double.
             if (DimUnitRepository.UnitsByType.TryGetValue(conversionType, out var unit) && unit.Dimension == Dimension.LuminousIntensity)
-                return Activator.CreateInstance(conversionType, ((DimValue) DimUnitConverter.Convert(this, unit.Id)).Value);
+                return Activator.CreateInstance(conversionType, (DimUnitConverter.Convert(this, unit.Id)).Value);
 
             // Every other target type, and a registered type of another dimension, is refused.
             throw new NotSupportedException();
@@ -965,7 +965,7 @@ namespace Melnotro.Data.Dimensional
             // and passing the resulting number as the single constructor argument. The target type
             // therefore needs a public constructor that takes a double.
             if (DimUnitRepository.UnitsByType.TryGetValue(conversionType, out var unit) && unit.Dimension == Dimension.LuminousIntensity)
-                return Activator.CreateInstance(conversionType, ((DimValue) DimUnitConverter.Convert(this, unit.Id)).Value);
+                return Activator.CreateInstance(conversionType, (DimUnitConverter.Convert(this, unit.Id)).Value);
 
             throw new NotSupportedException();
         }

@@ -291,7 +291,7 @@ partial struct LuminousIntensityPicocandelaValue
         }
         if (conversionType == typeof(IDimValue))
         {
-            return (IDimValue)((DimValue)this);
+            return (DimValue)this;
         }
         // Other registered luminous intensity types are built through a constructor that takes one
         // double, holding the value converted to their unit.

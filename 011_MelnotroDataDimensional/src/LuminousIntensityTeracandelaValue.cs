@@ -447,7 +447,7 @@ namespace Melnotro.Data.Dimensional
 		/// <exception cref="System.ArgumentNullException">The method fails if the specified unit Id is incompatible 
 		/// with the value dimension.</exception>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) {
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 
 		/// <summary>
@@ -457,7 +457,7 @@ namespace Melnotro.Data.Dimensional
 		/// <returns>This value as <see cref="IDimValue"/>.</returns>
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) {
 			// The unit cannot change for this type, so the preferred system is ignored.
-			return (IDimValue)this;
+			return this;
 		}
 
 		#endregion

@@ -441,7 +441,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The converter's DimValue result is returned boxed as IDimValue, so callers get a
 			// DimValue, not this struct type.
-			return ( IDimValue ) DimUnitConverter.Convert( ( DimValue ) this,
+			return DimUnitConverter.Convert( ( DimValue ) this,
 				dimUnitId );
 		}
 
@@ -449,7 +449,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// Unit selection is ignored. The boxed value keeps ampere per metre whatever system is
 			// preferred.
-			return ( IDimValue ) this;
+			return this;
 		}
 
 		/// <summary>

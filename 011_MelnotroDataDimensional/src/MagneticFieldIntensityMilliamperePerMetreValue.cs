@@ -429,14 +429,14 @@ namespace Melnotro.Data.Dimensional
 		IDimValue IDimValue.ConvertTo( DimUnitId dimUnitId )
 		{
 			// Returns the converter's DimValue boxed as IDimValue, not this struct.
-			return ( IDimValue ) DimUnitConverter.Convert( ( DimValue ) this,
+			return DimUnitConverter.Convert( ( DimValue ) this,
 				dimUnitId );
 		}
 
 		IDimValue IDimValue.AutoSelectUnit( UnitSystem preferredSystem )
 		{
 			// The preferred system is ignored and the value stays in milliampere per metre.
-			return ( IDimValue ) this;
+			return this;
 		}
 
 		/// <summary>

@@ -469,7 +469,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
             // The converted value is returned untyped, as a DimValue.
-            return (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue) this, dimUnitId);
         } // Convert
               
 
@@ -480,7 +480,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Unit choice is left to DimUnitConverter with the preferred unit system, so the
             // result may be in another unit.
-            return (IDimValue) DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem);
         } // AutoSelectUnit
               
 
@@ -499,12 +499,12 @@ namespace Melnotro.Data.Dimensional
             // The other value is wrapped so comparisons in different units work by magnitude.
             var otherValue = new DimValue((IDimValue) other);
             // ReSharper disable once ImpureMethodCallOnReadonlyValueField
-            if ((DimValue) thisValue < (DimValue) otherValue)
+            if ((DimValue) thisValue < otherValue)
             {
                 return -1;
             }
             // ReSharper disable once ImpureMethodCallOnReadonlyValueField
-            if ((DimValue) thisValue > (DimValue) otherValue)
+            if ((DimValue) thisValue > otherValue)
             {
                 return 1;
             }

@@ -460,7 +460,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The target may be any unit the converter accepts, so the result comes back through
             // the interface.
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

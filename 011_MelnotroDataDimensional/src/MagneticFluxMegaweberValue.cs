@@ -467,7 +467,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The target may be any unit the converter accepts, so the result is returned through
             // the interface rather than as this struct.
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

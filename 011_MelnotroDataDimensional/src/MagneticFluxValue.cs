@@ -301,10 +301,10 @@ public struct MagneticFluxValue : IDimValue, IComparable, IFormattable, IConvert
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId) Unit, dimUnitId);
 
     /// <exception cref="ArgumentException"><paramref name="dimUnitId"/> is not in the same dimension as current unit</exception>
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue) this, dimUnitId);
 
     /// <exception cref="InvalidOperationException">Conversion failed.</exception>
-    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue) DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem, null, null);
+    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => DimUnitConverter.AutoSelectUnit((DimValue) this, preferredSystem, null, null);
 
     #endregion
 

@@ -258,7 +258,7 @@ public struct MagneticFluxWeberValue : IDimValue, IComparable, IFormattable, ICo
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId) Unit, dimUnitId);
 
     /// <exception cref="ArgumentException"><paramref name="dimUnitId"/> is not in the same dimension as current unit</exception>
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert((DimValue) this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue) this, dimUnitId);
 
     /// <summary>Returns this value unchanged, as its unit is fixed.</summary>
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;

@@ -309,7 +309,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="InvalidCastException">Thrown if the units do not have the same dimension, or if the specified unit is not registered and can not be constructed by the library.</exception>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
         /// <summary>Returns the value as is, without selecting another unit.</summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
@@ -818,7 +818,7 @@ namespace Melnotro.Data.Dimensional
         /// <exception cref="InvalidCastException">Thrown if the units do not have the same dimension, or if the specified unit is not registered and can not be constructed by the library.</exception>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
         /// <summary>Returns the value as is, without selecting another unit.</summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

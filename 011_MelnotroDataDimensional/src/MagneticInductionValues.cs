@@ -942,7 +942,7 @@ namespace Melnotro.Data.Dimensional
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
 			// The conversion result is returned through the IDimValue interface.
-			return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+			return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 		}
 
 		/// <summary>
@@ -958,7 +958,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The preferred system is not consulted. The value is always returned in its own fixed
 			// unit.
-			return (IDimValue)this;
+			return this;
 		}
 
 		#endregion
@@ -2025,7 +2025,7 @@ namespace Melnotro.Data.Dimensional
 		/// <param name="dimUnitId">Id of to convert unit.</param>
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+			return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 		}
 
 		/// <summary>
@@ -2040,7 +2040,7 @@ namespace Melnotro.Data.Dimensional
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
 			// The preferred system is not consulted. The value stays in megatesla.
-			return (IDimValue)this;
+			return this;
 		}
 
 		#endregion

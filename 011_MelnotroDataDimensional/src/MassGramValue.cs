@@ -196,9 +196,9 @@ namespace Melnotro.Data.Dimensional
         /// <inheritdoc />
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
         /// <inheritdoc />
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue)this, dimUnitId);
         /// <inheritdoc />
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
         #endregion
 

@@ -235,9 +235,9 @@ namespace Melnotro.Data.Dimensional
         /// <inheritdoc />
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
         /// <inheritdoc />
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue)this, dimUnitId);
         /// <inheritdoc />
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
 
         #endregion
 

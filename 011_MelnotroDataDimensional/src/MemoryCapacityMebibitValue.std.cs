@@ -105,7 +105,7 @@ namespace Melnotro.Data.Dimensional
 
     IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
     {
-      return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+      return DimUnitConverter.Convert(this, dimUnitId);
     }
 
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

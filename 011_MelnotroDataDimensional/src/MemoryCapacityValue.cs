@@ -499,14 +499,14 @@ namespace Melnotro.Data.Dimensional
 
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+			return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 		}
 
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
 			// Unlike the sampling-rate type, this unit is variable, so the converter may choose a
 			// larger or smaller unit for the preferred system.
-			return (IDimValue) DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+			return DimUnitConverter.AutoSelectUnit(this, preferredSystem);
         }
 
 		#endregion // "IDimValue interface implementation"
@@ -680,7 +680,7 @@ namespace Melnotro.Data.Dimensional
             // These are checked for first, since they are more restrictive types (or more specific to what we
             // know for sure we can handle
             if (conversionType == typeof(MemoryCapacityValue))
-                return (MemoryCapacityValue)this;
+                return this;
             if (conversionType == typeof(double))
                 return ((IConvertible)this).ToDouble(provider);
             if (conversionType == typeof(DimValue))

@@ -37,7 +37,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Widening to the general type keeps the number and sets the unit to
             // AmperePerSquareRootHertz.
-            return new NoiseCurrentDensityValue(value.Value, (NoiseCurrentDensityUnit) value.Unit);
+            return new NoiseCurrentDensityValue(value.Value, value.Unit);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue) DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

@@ -270,13 +270,13 @@ namespace Melnotro.Data.Dimensional
         }
 
 	    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) {
-	         return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+	         return DimUnitConverter.Convert((DimValue)this, dimUnitId);
 	    }
 
        
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) {
             // The unit is fixed, so no other unit is ever chosen, and the value is returned as is.
-            return (IDimValue)this;
+            return this;
         }       
 
         public int CompareTo(object other)

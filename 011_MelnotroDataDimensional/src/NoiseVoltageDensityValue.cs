@@ -314,13 +314,13 @@ namespace Melnotro.Data.Dimensional
         /// The explicit interface version accepts any unit id. A target outside this dimension is
         /// left for DimUnitConverter to handle.
         /// </summary>
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
         /// <summary>
         /// Unit choice for display is delegated to the converter, which picks a unit within the
         /// preferred system.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue) DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => DimUnitConverter.AutoSelectUnit(this, preferredSystem);
 
         public int CompareTo(object other)
         {

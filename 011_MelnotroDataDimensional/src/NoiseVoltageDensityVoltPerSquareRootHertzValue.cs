@@ -231,13 +231,13 @@ namespace Melnotro.Data.Dimensional
         /// <returns>True if conversion is possible, false otherwise.</returns>
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId) Unit, dimUnitId);
 
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
         /// <summary>
         /// The unit is fixed, so automatic unit selection returns this value unchanged whatever
         /// system is preferred.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue) this;
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
         public int CompareTo(object other)
         {

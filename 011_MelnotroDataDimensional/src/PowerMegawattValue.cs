@@ -395,7 +395,7 @@ namespace Melnotro.Data.Dimensional
 		Melnotro.Data.Dimensional.IDimValue Melnotro.Data.Dimensional.IDimValue.ConvertTo(Melnotro.Data.Dimensional.DimUnitId dimUnitId)
 		{
 			// The target may be any unit the converter accepts, not only power units.
-			return (Melnotro.Data.Dimensional.IDimValue)Melnotro.Data.Dimensional.DimUnitConverter.Convert((Melnotro.Data.Dimensional.DimValue)this, dimUnitId);
+			return Melnotro.Data.Dimensional.DimUnitConverter.Convert((Melnotro.Data.Dimensional.DimValue)this, dimUnitId);
 		}
 
 		/// <inheritdoc/>
@@ -403,7 +403,7 @@ namespace Melnotro.Data.Dimensional
 		{
 			// The unit is fixed, so the preferred system is ignored and the value is returned as
 			// it is.
-			return (Melnotro.Data.Dimensional.IDimValue)this;
+			return this;
 		}
 
 		#endregion // Structure

@@ -413,7 +413,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
             // The target unit may be of any kind that the converter supports.
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

@@ -173,12 +173,12 @@ namespace Melnotro.Data.Dimensional
 
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
 
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
         /// <summary>
         /// The unit is fixed, so the preferred system has no effect.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
         // IComparable
 

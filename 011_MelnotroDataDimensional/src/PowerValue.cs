@@ -513,7 +513,7 @@ namespace Melnotro.Data.Dimensional
         {
             if (conversionType == typeof(PowerValue))
             {
-                return (PowerValue)this;
+                return this;
             }
 
             if (conversionType == typeof(double))

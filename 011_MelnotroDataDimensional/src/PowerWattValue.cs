@@ -412,7 +412,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The target unit may be of any kind that the converter supports, not only a power
             // unit.
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

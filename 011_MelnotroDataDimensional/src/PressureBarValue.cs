@@ -185,7 +185,7 @@ namespace Melnotro.Data.Dimensional
 
         public static DimValue operator /(PressureBarValue left, DimValue right)
         {
-            return (DimValue)left / (DimValue)right;
+            return (DimValue)left / right;
         }
 
         //
@@ -297,7 +297,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

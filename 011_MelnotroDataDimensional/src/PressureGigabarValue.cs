@@ -79,7 +79,7 @@ public struct PressureGigabarValue : IDimValue, IComparable, IFormattable, IConv
     /// The unit is fixed to gigabar, so no other unit is picked and the preferred system is not
     /// used.
     /// </summary>
-    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+    IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
     /// <summary>
     /// Anything that is not a dimensional value, null included, compares as equal and gives 0

@@ -294,13 +294,13 @@ namespace Melnotro.Data.Dimensional
         /// The result has the requested unit, so it is boxed as a general value rather than as this
         /// type.
         /// </summary>
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
         /// <summary>
         /// No unit selection takes place; the value always stays in gigapascals regardless of the
         /// preferred system.
         /// </summary>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
         #region Overrides
 

@@ -200,7 +200,7 @@ namespace Melnotro.Data.Dimensional
 
         public static DimValue operator /(PressureMegapoundPerSquareInchValue left, DimValue right)
         {
-            return (DimValue)left / (DimValue)right;
+            return (DimValue)left / right;
         }
 
         //
@@ -314,7 +314,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

@@ -354,7 +354,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue) this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue) this, dimUnitId);
         }
 
         /// <summary>

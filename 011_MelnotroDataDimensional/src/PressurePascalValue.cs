@@ -223,7 +223,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="dimUnitId"></param>
         /// <returns></returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
-            => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            => DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
 
         /// <summary>

@@ -295,7 +295,7 @@ namespace Melnotro.Data.Dimensional
         /// <param name="dimUnitId"></param>
         /// <returns></returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
-            => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            => DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // The converter picks the unit. The result is exposed only as IDimValue.
-            return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit(this, preferredSystem);
         }
 
 

@@ -452,7 +452,7 @@ namespace Melnotro.Data.Dimensional
         /// <returns>Converted dimensional value.</returns>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return ( IDimValue )DimUnitConverter.Convert( this, dimUnitId );
+            return DimUnitConverter.Convert( this, dimUnitId );
         }
 
         /// <summary>
@@ -463,7 +463,7 @@ namespace Melnotro.Data.Dimensional
         IDimValue IDimValue.AutoSelectUnit( UnitSystem preferredSystem )
         {
             // preferredSystem is ignored and the value is returned in its own fixed unit.
-            return ( IDimValue )this;
+            return this;
         }
 
         /// <summary>

@@ -286,7 +286,7 @@ namespace Melnotro.Data.Dimensional
         /// Returns a boxed DimValue in the target unit, not this struct, because the target may be
         /// any compatible unit.
         /// </summary>
-        IDimValue IDimValue.ConvertTo (DimUnitId dimUnitId) => (IDimValue) DimUnitConverter.Convert (this, dimUnitId);
+        IDimValue IDimValue.ConvertTo (DimUnitId dimUnitId) => DimUnitConverter.Convert (this, dimUnitId);
 
         /// <summary>
         /// Automatically selects a united based on specified <see cref="UnitSystem"/>.

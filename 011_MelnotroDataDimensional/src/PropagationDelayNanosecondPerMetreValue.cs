@@ -104,7 +104,7 @@ namespace Melnotro.Data.Dimensional
         public PropagationDelayValue ConvertTo(PropagationDelayUnit unit)
             => (PropagationDelayValue)DimUnitConverter.Convert(this, unit);
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert(Unit, dimUnitId);
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
         /// <summary>
         /// Unit choice is fixed by the type, so automatic selection returns the value as is.
         /// </summary>

@@ -308,12 +308,12 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (DimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (DimValue)DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
         }
 
         /// <summary>

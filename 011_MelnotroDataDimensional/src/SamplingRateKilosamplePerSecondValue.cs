@@ -280,7 +280,7 @@ public struct SamplingRateKilosamplePerSecondValue : IDimValue, IComparable, IFo
     /// The result is the converted value boxed as an IDimValue, so its unit is the requested one,
     /// not this type's unit.
     /// </summary>
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert((DimValue)this, dimUnitId);
 
     /// <summary>
     /// The unit is fixed by the type, so no other unit is chosen and the preferred system is

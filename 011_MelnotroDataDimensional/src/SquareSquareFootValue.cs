@@ -37,7 +37,7 @@ namespace Melnotro.Data.Dimensional
 
         public static implicit operator SquareValue(SquareSquareFootValue value)
         {
-            return new SquareValue(value.Value, (SquareUnit)value.Unit);
+            return new SquareValue(value.Value, value.Unit);
         }
 
         /// <summary>

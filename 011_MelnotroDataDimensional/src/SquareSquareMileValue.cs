@@ -36,7 +36,7 @@ namespace Melnotro.Data.Dimensional
 
         public static implicit operator SquareValue(SquareSquareMileValue value)
         {
-            return new SquareValue(value.Value, (SquareUnit)value.Unit);
+            return new SquareValue(value.Value, value.Unit);
         }
 
         public static implicit operator SquareSquareMileValue(SquareValue value)

@@ -338,7 +338,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>
@@ -366,12 +366,12 @@ namespace Melnotro.Data.Dimensional
             // as DimValue ordering supports it.
             DimValue otherInBase = new DimValue((IDimValue)other);
 
-            if (((DimValue)this) < (DimValue)otherInBase)
+            if (((DimValue)this) < otherInBase)
             {
                 return -1;
             }
 
-            if (((DimValue)this) > (DimValue)otherInBase)
+            if (((DimValue)this) > otherInBase)
             {
                 return 1;
             }

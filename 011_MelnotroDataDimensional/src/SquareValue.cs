@@ -650,14 +650,14 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
             // Unlike LengthKilometreValue, which has a fixed unit, an area may switch unit here
             // according to preferredSystem.
-            return (IDimValue) DimUnitConverter.AutoSelectUnit(this, preferredSystem, null, null);
+            return DimUnitConverter.AutoSelectUnit(this, preferredSystem, null, null);
         }
 
         #endregion

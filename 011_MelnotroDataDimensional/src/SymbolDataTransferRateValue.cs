@@ -257,12 +257,12 @@ namespace Melnotro.Data.Dimensional
 
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
-			return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem);
+			return DimUnitConverter.AutoSelectUnit(this, preferredSystem);
 		}
 
         /// <summary>

@@ -138,7 +138,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The result can be in any unit, so it is returned as a general value rather than this
             // type.
-            return (IDimValue)DimUnitConverter.Convert( this, dimUnitId );
+            return DimUnitConverter.Convert( this, dimUnitId );
         }
 
         IDimValue IDimValue.AutoSelectUnit( UnitSystem preferredSystem )

@@ -121,14 +121,14 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo( DimUnitId dimUnitId )
         {
-            return (IDimValue)DimUnitConverter.Convert( this, dimUnitId );
+            return DimUnitConverter.Convert( this, dimUnitId );
         }
 
         IDimValue IDimValue.AutoSelectUnit( UnitSystem preferredSystem )
         {
             // The converter may choose any unit of this dimension, so the caller must not assume
             // the unit stays the same.
-            return (IDimValue)DimUnitConverter.AutoSelectUnit( this, preferredSystem );
+            return DimUnitConverter.AutoSelectUnit( this, preferredSystem );
         }
         #endregion
 

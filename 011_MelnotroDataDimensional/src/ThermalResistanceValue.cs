@@ -279,14 +279,14 @@ namespace Melnotro.Data.Dimensional
 		
 		IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
 		{
-			return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+			return DimUnitConverter.Convert(this, dimUnitId);
 		}
 		
 		IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
 		{
 			 // Unlike fixed-unit types, this may return a different unit chosen for the preferred
 			 // system.
-			 return (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem, null);
+			 return DimUnitConverter.AutoSelectUnit(this, preferredSystem, null);
 		}
 		
 		/// <summary>

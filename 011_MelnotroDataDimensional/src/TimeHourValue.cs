@@ -527,7 +527,7 @@ namespace Melnotro.Data.Dimensional
         /// </remarks>
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>

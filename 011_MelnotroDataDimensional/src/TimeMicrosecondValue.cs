@@ -716,7 +716,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The result is whatever the converter returns, cast to the interface, so it need not
             // be a TimeMicrosecondValue.
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

@@ -724,7 +724,7 @@ namespace Melnotro.Data.Dimensional
         {
             // The result is whatever the converter returns, cast to the interface, so it need not
             // be a TimeMillisecondValue.
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         /// <summary>

@@ -288,7 +288,7 @@ namespace Melnotro.Data.Dimensional
         #region IDimValue Members
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
         #endregion
 

@@ -411,7 +411,7 @@ public struct TimeValue : IDimValue, IConvertible
     public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
 
     /// <inheritdoc cref="ConvertTo(TimeUnit)" />
-    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+    IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
     /// <inheritdoc />
     IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => DimUnitConverter.AutoSelectUnit(this, preferredSystem);

@@ -357,7 +357,7 @@ namespace Melnotro.Data.Dimensional
         [SuppressMessage("Microsoft.Design", "CA1045:DoNotPassTypesByReference", MessageId = "1#", Justification = "It's ok this way.")]
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
 

@@ -531,7 +531,7 @@ namespace Melnotro.Data.Dimensional
             
             IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
             {
-                return ((IDimValue)(DimUnitConverter.Convert(((DimValue)(this)), dimUnitId)));
+                return (DimUnitConverter.Convert(((DimValue)(this)), dimUnitId));
             }
             
             /// <summary>
@@ -539,7 +539,7 @@ namespace Melnotro.Data.Dimensional
             /// </summary>
             IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
             {
-                return ((IDimValue)(this));
+                return (this);
             }
 
             /// <summary>
@@ -1354,7 +1354,7 @@ namespace Melnotro.Data.Dimensional
             
             IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
             {
-                return ((IDimValue)(DimUnitConverter.Convert(((DimValue)(this)), dimUnitId)));
+                return (DimUnitConverter.Convert(((DimValue)(this)), dimUnitId));
             }
             
             /// <summary>
@@ -1362,7 +1362,7 @@ namespace Melnotro.Data.Dimensional
             /// </summary>
             IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
             {
-                return ((IDimValue)(this));
+                return (this);
             }
 
             /// <summary>

@@ -485,7 +485,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Any unit id may be requested. Whether a different dimension fails is up to
             // DimUnitConverter.
-            return (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
         
         /// <summary>

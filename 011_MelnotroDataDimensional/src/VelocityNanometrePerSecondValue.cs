@@ -238,7 +238,7 @@ namespace Melnotro.Data.Dimensional
 
         public bool CanConvertTo(DimUnitId dimUnitId) => DimUnitConverter.CanConvert((DimUnitId)Unit, dimUnitId);
 
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
         /// <summary>
         /// Automatic unit selection is a no-op, because this type must stay in nanometres per

@@ -261,7 +261,7 @@ namespace Melnotro.Data.Dimensional
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId)
         {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
     
         /// <summary>
@@ -270,7 +270,7 @@ namespace Melnotro.Data.Dimensional
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)
         {
-            return (IDimValue)DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
+            return DimUnitConverter.AutoSelectUnit((DimValue)this, preferredSystem);
         }
     
         #endregion ConvertTo

@@ -530,7 +530,7 @@ namespace Melnotro.Data.Dimensional
         {
             // Conversion to any unit id is passed to the converter, including units in other
             // dimensions.
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem)

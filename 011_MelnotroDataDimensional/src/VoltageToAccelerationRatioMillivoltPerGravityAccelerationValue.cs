@@ -85,7 +85,7 @@ namespace Melnotro.Data.Dimensional {
             return (VoltageToAccelerationRatioMillivoltPerGravityAccelerationValue)new DimValue(left.Value / right, (DimUnitId) left.Unit);
         }
         public static DimValue operator /(double left, VoltageToAccelerationRatioMillivoltPerGravityAccelerationValue right) {
-            return new DimValue(left, (DimUnitId) DimensionlessGeneralUnit.Instance.Id) / (DimValue) right;
+            return new DimValue(left, DimensionlessGeneralUnit.Instance.Id) / (DimValue) right;
         }
         public static DimValue operator /(VoltageToAccelerationRatioMillivoltPerGravityAccelerationValue left, DimValue right) {
             return ((DimValue)left) / right;
@@ -160,11 +160,11 @@ namespace Melnotro.Data.Dimensional {
             return DimUnitConverter.CanConvert((DimUnitId)this.Unit, dimUnitId);
         }
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) {
-            return (IDimValue) DimUnitConverter.Convert(this, dimUnitId);
+            return DimUnitConverter.Convert(this, dimUnitId);
         }
 
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) {
-            return (IDimValue)this;
+            return this;
         }
 
         public int CompareTo(Object other) {

@@ -237,7 +237,7 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Represents the underlying Unit as the given <see cref="IDimUnit"/> <paramref name="dimUnitId"/>.
         /// </summary>
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
         /// <summary>
         /// Converts a value to another value in an appropriate unit for the specified unit system.
@@ -245,7 +245,7 @@ namespace Melnotro.Data.Dimensional
         /// as the system.
         /// </summary>
         /// <param name="preferredSystem">The preferred <see cref="UnitSystem"/> to select a new unit in.</param>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => DimUnitConverter.AutoSelectUnit(this, preferredSystem, default(DimProfile?), null);
 
         /// <summary>
         /// Compares the dimensional value to the specified object.

@@ -206,13 +206,13 @@ namespace Melnotro.Data.Dimensional
         /// <summary>
         /// Represents the underlying Unit as the given <see cref="IDimUnit"/> <paramref name="dimUnitId"/>.
         /// </summary>
-        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => (IDimValue)DimUnitConverter.Convert(this, dimUnitId);
+        IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) => DimUnitConverter.Convert(this, dimUnitId);
 
         /// <summary>
         /// Returns this value unchanged, as it is always held in the standard unit.
         /// </summary>
         /// <param name="preferredSystem">The preferred <see cref="UnitSystem"/> to select a new unit in.</param>
-        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => (IDimValue)this;
+        IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) => this;
 
         /// <summary>
         /// Compares the dimensional value to the specified object.

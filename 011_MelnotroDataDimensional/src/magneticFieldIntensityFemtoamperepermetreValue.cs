@@ -256,14 +256,14 @@ namespace Melnotro.Data.Dimensional {
         }
 
         IDimValue IDimValue.ConvertTo(DimUnitId dimUnitId) {
-            return (IDimValue)DimUnitConverter.Convert((DimValue)this, dimUnitId);
+            return DimUnitConverter.Convert((DimValue)this, dimUnitId);
         }
 
         /// <summary>
         /// The unit never changes; the preferred system is ignored.
         /// </summary>
         IDimValue IDimValue.AutoSelectUnit(UnitSystem preferredSystem) {
-            return (IDimValue)this;
+            return this;
         }
 
         /// <summary>

@@ -378,7 +378,7 @@ namespace Melnotro.ActiveManufacturing
         private void WriteLayerStack(XmlWriter writer)
         {
             // Id
-            writer.WriteAttributeString("Id", ((IAmfStackupTemplate)Stackup).Id.ToString("D", CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("Id", Stackup.Id.ToString("D", CultureInfo.InvariantCulture));
 
             // Name
             if (!string.IsNullOrEmpty((string)Stackup.Name))
@@ -552,7 +552,7 @@ namespace Melnotro.ActiveManufacturing
             if (propertyType.IsGenericType && propertyType.GetGenericTypeDefinition() == typeof(Nullable<>))
             {
                 propertyType = Nullable.GetUnderlyingType(propertyType);
-                propertyValue = Convert.ChangeType(propertyValue, (Type)propertyType);
+                propertyValue = Convert.ChangeType(propertyValue, propertyType);
             }
 
             // Color

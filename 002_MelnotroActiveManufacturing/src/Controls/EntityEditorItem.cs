@@ -212,7 +212,7 @@ namespace Melnotro.ActiveManufacturing.Controls
             get
             {
                 var dimValue = PropertyValue as IDimValue;
-                return dimValue == null ? (DimValue?)null : new DimValue(dimValue);
+                return dimValue == null ? null : new DimValue(dimValue);
             }
             set { PropertyValue = PropertyValueConverter.Convert(value, Property); }
         }

@@ -37,7 +37,7 @@ namespace Melnotro.ActiveManufacturing.Contracts.Dto
 		public long? Timestamp
 		{
 			get => Date?.ToUniversalTime().ToBinary();
-			set => Date = value != null ? DateTime.FromBinary(value.Value) : (DateTime?)null;
+			set => Date = value != null ? DateTime.FromBinary(value.Value) : null;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Melnotro.ActiveManufacturing.Plugin.DxpIntegration
             this.dxpModule = dxpModule;
         }
 
-        public Guid? ManufacturerId => Guid.TryParse(Read("Id"), out var id) ? id : (Guid?)null;
+        public Guid? ManufacturerId => Guid.TryParse(Read("Id"), out var id) ? id : null;
 
         public string ManufacturerName => Read("Name");
 

@@ -60,7 +60,7 @@ public class ExternallyOwnedWindow : Window
         toplevelHwnd = IntPtr.Zero;
 
         EnumWindowsCallback ewcallback = new EnumWindowsCallback(CheckWindow);
-        EnumThreadWindows((uint)processThreadId, ewcallback, IntPtr.Zero);
+        EnumThreadWindows(processThreadId, ewcallback, IntPtr.Zero);
         return toplevelHwnd;
     }
 

@@ -29,8 +29,8 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
         {
             IsHitTestVisible = false;
             Opacity = 0.75;
-            textBox = ((DependencyObject)adornedElement).FindVisualParent<TextBox>(); // get to the textbox that encapsulates the selection
-            melnotroTextBox = textBox as Melnotro.Controls.Wpf.TextBox;
+            textBox = adornedElement.FindVisualParent<TextBox>(); // get to the textbox that encapsulates the selection
+            melnotroTextBox = textBox;
             // Reflection on non-public members: First throws at construction if the running
             // framework has no member with this name.
             selectionPropertyInfo = typeof(TextBox).GetProperties(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).First(it => it.Name == "TextSelectionInternal");

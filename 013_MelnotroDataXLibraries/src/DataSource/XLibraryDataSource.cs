@@ -1150,7 +1150,7 @@ namespace Melnotro.Data.XLibraries.DataSource
 					// Values whose property comes from the entity's own source go into a null
 					// group and are stored on the entity. All others are grouped by type extension
 					// id and stored on that extension's entity extension.
-					foreach (var source in propertyValues.GroupBy(x => x.PropertySource == exisitedEntity.Source ? null : (Guid?)x.Property.Id.TypeExtensionId))
+					foreach (var source in propertyValues.GroupBy(x => x.PropertySource == exisitedEntity.Source ? null : x.Property.Id.TypeExtensionId))
 					{
 						if (source.Key != null)
 						{

@@ -23,7 +23,7 @@ namespace Melnotro.Data.XLibraries.Serialization
     [SuppressMessage("ReSharper", "InconsistentNaming")]
     internal class XLibValueSerializer_V1_4: IXLibValueSerializer
     {
-        private static readonly DimPreferences dimPreferences = DimPreferences.CreateAsIsUnitPreferences((DimProfile?)null);
+        private static readonly DimPreferences dimPreferences = DimPreferences.CreateAsIsUnitPreferences(null);
         private readonly Regex pairedBracketRegex = new Regex(@"\[(?>\[(?<c>)|[^\[\]]+|\](?<-c>))*(?(c)(?!))\]", RegexOptions.Compiled);
         private static readonly IEnumerable<string> wellKnownAssemblies = new HashSet<string> { "mscorlib", "System.Private.CoreLib", "Melnotro.Infrastructure" };
 

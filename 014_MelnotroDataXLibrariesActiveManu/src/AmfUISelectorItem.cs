@@ -18,7 +18,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             {
                 // Returned as object with no conversion, so callers must check the runtime type
                 // themselves.
-                return ((System.Object)(this.GetPropertyValue("Value", EntityTypeId)));
+                return this.GetPropertyValue("Value", EntityTypeId);
             }
             set
             {

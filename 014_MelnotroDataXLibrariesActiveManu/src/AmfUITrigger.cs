@@ -18,7 +18,7 @@ namespace Melnotro.Data.XLibraries.ActiveManufacturingLibrary
             {
                 // Returned as object without conversion; comparing it against bound data is left
                 // to the caller.
-                return ((System.Object)(this.GetPropertyValue("ConditionValue", EntityTypeId)));
+                return this.GetPropertyValue("ConditionValue", EntityTypeId);
             }
             set
             {

@@ -24,7 +24,7 @@ namespace Melnotro.Infrastructure.Caching
             }
 
             var pi = FindProperty(type, propertyName);
-            Func<object, object> result = pi != null && pi.CanRead && pi.GetGetMethod() != null ? (Func<object, object>)(obj => pi.GetValue(obj)) : null;
+            Func<object, object> result = pi != null && pi.CanRead && pi.GetGetMethod() != null ? (obj => pi.GetValue(obj)) : null;
             lock (getters)
             {
                 getters[key] = result;

@@ -27,17 +27,17 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool Contains(TExternal item)
         {
-            return this.collection.Contains((TInternal)item);
+            return this.collection.Contains(item);
         }
 
         public void Add(TExternal item)
         {
-            this.collection.Add((TInternal)item);
+            this.collection.Add(item);
         }
 
         public bool Remove(TExternal item)
         {
-            return this.collection.Remove((TInternal)item);
+            return this.collection.Remove(item);
         }
 
         public void Clear()

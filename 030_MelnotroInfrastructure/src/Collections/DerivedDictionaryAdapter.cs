@@ -34,7 +34,7 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool Contains(KeyValuePair<TKey, TExternal> item)
         {
-            return this.dictionary.Contains(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value));
+            return this.dictionary.Contains(new KeyValuePair<TKey, TInternal>(item.Key, item.Value));
         }
 
         public bool ContainsKey(TKey key)
@@ -63,17 +63,17 @@ namespace Melnotro.Infrastructure.Collections
 
         public void Add(KeyValuePair<TKey, TExternal> item)
         {
-            this.dictionary.Add(item.Key, (TInternal)item.Value);
+            this.dictionary.Add(item.Key, item.Value);
         }
 
         public void Add(TKey key, TExternal value)
         {
-            this.dictionary.Add(key, (TInternal)value);
+            this.dictionary.Add(key, value);
         }
 
         public bool Remove(KeyValuePair<TKey, TExternal> item)
         {
-            return this.dictionary.Remove(new KeyValuePair<TKey, TInternal>(item.Key, (TInternal)item.Value));
+            return this.dictionary.Remove(new KeyValuePair<TKey, TInternal>(item.Key, item.Value));
         }
 
         public bool Remove(TKey key)

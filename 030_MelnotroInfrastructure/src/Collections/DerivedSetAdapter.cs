@@ -23,7 +23,7 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool Add(TExternal item)
         {
-            return this.set.Add((TInternal)item);
+            return this.set.Add(item);
         }
 
         public void ExceptWith(IEnumerable<TExternal> other)
@@ -87,7 +87,7 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool Contains(TExternal item)
         {
-            return this.set.Contains((TInternal)item);
+            return this.set.Contains(item);
         }
 
         /// <summary>
@@ -95,12 +95,12 @@ namespace Melnotro.Infrastructure.Collections
         /// </summary>
         void ICollection<TExternal>.Add(TExternal item)
         {
-            this.set.Add((TInternal)item);
+            this.set.Add(item);
         }
 
         public bool Remove(TExternal item)
         {
-            return this.set.Remove((TInternal)item);
+            return this.set.Remove(item);
         }
 
         public void Clear()

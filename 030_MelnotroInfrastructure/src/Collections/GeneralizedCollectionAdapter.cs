@@ -62,7 +62,7 @@ namespace Melnotro.Infrastructure.Collections
         {
             foreach (var item in this.collection)
             {
-                array[arrayIndex++] = (TExternal)item;
+                array[arrayIndex++] = item;
             }
         }
 
@@ -70,7 +70,7 @@ namespace Melnotro.Infrastructure.Collections
         {
             foreach (var item in this.collection)
             {
-                yield return (TExternal)item;
+                yield return item;
             }
         }
 

@@ -46,7 +46,7 @@ namespace Melnotro.Infrastructure.Collections
         public IEnumerator<TExternal> GetEnumerator()
         {
             foreach (var item in collection)
-                yield return (TExternal)item;
+                yield return item;
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -107,7 +107,7 @@ namespace Melnotro.Infrastructure.Collections
         public IEnumerator<TExternal> GetEnumerator()
         {
             foreach (var item in hashedCollection)
-                yield return (TExternal)item;
+                yield return item;
         }
 
         IReadOnlyDictionary<TKey, TExternal> IReadOnlyHashedCollection<TKey, TExternal>.Dictionary

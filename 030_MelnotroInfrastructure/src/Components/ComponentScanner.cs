@@ -107,7 +107,7 @@ namespace Melnotro.Infrastructure.Components
                 .Where(a => a.Constructor.DeclaringType.FullName == typeof(GuidAttribute).FullName)
                 .Select(a => a.ConstructorArguments[0].Value as string)
                 .FirstOrDefault();
-            return Guid.TryParse(value, out var guid) ? guid : (Guid?)null;
+            return Guid.TryParse(value, out var guid) ? guid : null;
         }
 
         private static Guid NameGuid(string name)

@@ -172,7 +172,7 @@ namespace Melnotro.Infrastructure.Security
         }
         public static System.Guid? WorkspaceGuid(this System.Collections.Generic.IEnumerable<Claim> claims)
         {
-            return System.Guid.TryParse(claims?.FirstOrDefault(c => c.Type == WorkspaceGuidClaimType)?.Value, out var guid) ? (System.Guid?)guid : null;
+            return System.Guid.TryParse(claims?.FirstOrDefault(c => c.Type == WorkspaceGuidClaimType)?.Value, out var guid) ? guid : null;
         }
         public static string GlobalUserGuid(this System.Collections.Generic.IEnumerable<Claim> claims)
         {

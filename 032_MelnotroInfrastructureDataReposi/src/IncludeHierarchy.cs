@@ -270,7 +270,7 @@ namespace Melnotro.Infrastructure.Data.Repositories
                 var prevExpr = lambdaList[i];
                 accumulatedExpr = Expression.Lambda(
                     Expression.Call(
-                        ExpressionExtensions.GetMethodInfoFromLambda((Expression<Action>)(() => Enumerable.Select<object, object>(null, (Func<object, object>)null)))
+                        ExpressionExtensions.GetMethodInfoFromLambda(() => Enumerable.Select<object, object>(null, (Func<object, object>)null))
                             .GetGenericMethodDefinition()
                             .MakeGenericMethod(accumulatedExpr.Parameters[0].Type, accumulatedExpr.Body.Type),
                         prevExpr.Body, accumulatedExpr),

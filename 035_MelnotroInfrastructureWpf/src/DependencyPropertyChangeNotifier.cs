@@ -70,7 +70,7 @@ namespace Melnotro.Infrastructure.Wpf
 
         public object Value
         {
-            get { return (object)this.GetValue(DependencyPropertyChangeNotifier.ValueProperty); }
+            get { return this.GetValue(DependencyPropertyChangeNotifier.ValueProperty); }
             set { this.SetValue(DependencyPropertyChangeNotifier.ValueProperty, value); }
         }
 

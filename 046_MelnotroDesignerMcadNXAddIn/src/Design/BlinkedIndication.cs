@@ -119,7 +119,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
         private void UpdateVisibility(bool visible)
         {
             // Both colors go through the same named attribute, so blinking only swaps its value.
-            indicationExtrude.SetFeatureColor("MelnotroNXPreviewIndicationColor", visible ? (uint)material.Color : DefaultPreviewColor);
+            indicationExtrude.SetFeatureColor("MelnotroNXPreviewIndicationColor", visible ? material.Color : DefaultPreviewColor);
         }
 
     }
@@ -164,6 +164,6 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
 
         private void UpdateMaterial() => indicationExtrude.SetFeatureColor("MelnotroNXPreviewIndicationColor", material.Color);
 
-        void UpdateVisibility(bool visible) => indicationExtrude.SetFeatureColor("MelnotroNXPreviewIndicationColor", visible ? (uint)material.Color : DefaultPreviewColor);
+        void UpdateVisibility(bool visible) => indicationExtrude.SetFeatureColor("MelnotroNXPreviewIndicationColor", visible ? material.Color : DefaultPreviewColor);
     }
 }

@@ -137,7 +137,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.Design
             bodyFeature.SetParameter(ParamsStorage.FeatureParameterDesignator, hole.Designator);
             // Name and Holes are both Hole, so either branch tags the hole with the one Hole type the
             // push's hole reads take.
-            string nxType = ((BoardObject)hole).ObjectType == BoardObjectType.DesignatorMark ?
+            string nxType = hole.ObjectType == BoardObjectType.DesignatorMark ?
                 BoardFeatureType.Name.EnumToString() : BoardFeatureType.Holes.EnumToString();
             bodyFeature.SetParameter(ParamsStorage.FeatureParameterType, nxType);
             bodyFeature.SetIsPlated(hole.IsPlated);

@@ -72,7 +72,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 for (var j = 0; j < lines.Length; j++)
                 {
                     var segment = lines[j];
-                    var intersection = GeometryUtilities.IntersectionPoint(segment, (BoardLine)line);
+                    var intersection = GeometryUtilities.IntersectionPoint(segment, line);
 
                     // Find intersection points
                     if (intersection.IsValid && TopologyHelper.IsPointOnLineSegment2d(intersection, segment, 2))
@@ -80,10 +80,10 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                         // Distances are truncated to long, so crossings less than one unit apart
                         // on the same segment compare as equal.
                         long dist = (long)segment.StartPoint.Distance(intersection);
-                        var distToStart = (long)(intersection.Distance(((BoardLine)line).StartPoint));
+                        var distToStart = (long)(intersection.Distance(line.StartPoint));
                         if (distToStart < start.Item4)
                             start = (j, dist, true, distToStart);
-                        var distToEnd = (long)(intersection.Distance(((BoardLine)line).EndPoint));
+                        var distToEnd = (long)(intersection.Distance(line.EndPoint));
                         if (distToEnd < end.Item4)
                             end = (j, dist, false, distToEnd);
                     }

@@ -558,7 +558,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                         if (copperFeatures != null)
                         {
                             foreach (var feature in copperFeatures.Where(f => f.GetParameter(ParamsStorage.FeatureParameterType) ==
-                                                                              ((BoardFeatureType) BoardFeatureType.Copper).EnumToString()))
+                                                                              BoardFeatureType.Copper.EnumToString()))
                             {
                                 FeatureUtils.DeleteFeature(feature, out string error);
                             }
@@ -650,7 +650,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                     }
                     extrude.SetName(copperBodyIdentifier);
 
-                    var featureType = ((BoardFeatureType) BoardFeatureType.Copper).EnumToString();
+                    var featureType = BoardFeatureType.Copper.EnumToString();
                     extrude.SetParameter(ParamsStorage.FeatureParameterType, featureType);
 
                     extrude.SetFeatureColor("Copper", copperColor);
@@ -703,7 +703,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
                 // Only copper collaboration layers are built here; signal layer content is handled
                 // elsewhere, and a layer with no matching copper layer is skipped.
-                var boardLayer = boardData.CopperLayers.FirstOrDefault(cl => cl.PlatformLayerID == layer.PlatformLayerID) as BoardCopperLayer;                
+                var boardLayer = boardData.CopperLayers.FirstOrDefault(cl => cl.PlatformLayerID == layer.PlatformLayerID);                
                 // Signal layer content processed later. So nothing to do.
                 if (boardLayer == null || !boardLayer.IsCopperCollaborationLayer())
                 {
@@ -1005,7 +1005,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 }
                 extrude.SetName(copperBodyIdentifier);
 
-                var featureType = ((BoardFeatureType)BoardFeatureType.Copper).EnumToString();
+                var featureType = BoardFeatureType.Copper.EnumToString();
                 extrude.SetParameter(ParamsStorage.FeatureParameterType, featureType);
 
                 extrude.SetFeatureColor("Copper", copperColor);
@@ -1039,7 +1039,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
 
                 counterholeRevolve.SetName(copperBodyIdentifier + "_" + counterHole.Designator);
 
-                var featureType = ((BoardFeatureType)BoardFeatureType.Copper).EnumToString();
+                var featureType = BoardFeatureType.Copper.EnumToString();
                 counterholeRevolve.SetParameter(ParamsStorage.FeatureParameterType, featureType);
 
                 counterholeRevolve.SetFeatureColor("Copper", copperColor);
@@ -1144,7 +1144,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             var features = boardPart.Features.GetFeatures();
             if (features != null)
             {
-                foreach (var feature in features.Where(f => f.GetParameter(ParamsStorage.FeatureParameterType) == ((BoardFeatureType)BoardFeatureType.Copper).EnumToString()))
+                foreach (var feature in features.Where(f => f.GetParameter(ParamsStorage.FeatureParameterType) == BoardFeatureType.Copper.EnumToString()))
                 {
                     FeatureUtils.DeleteFeature(feature, out string error);
                 }
@@ -1163,7 +1163,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             // nothing is cut from the board.
             List<BoardVia> vias = updateVias && boardData.Vias != null ? boardData.Vias.ToList() : new List<BoardVia>();
 
-            var paramName = ((BoardFeatureType) BoardFeatureType.BoardOutline).EnumToString();
+            var paramName = BoardFeatureType.BoardOutline.EnumToString();
             // The board body is found by the feature named after the board-outline feature type;
             // CutViasFromBoard needs it to be non-null whenever vias exist.
             var boardFeature = boardPart.Features.GetFeatures().Where(x => x.Name == paramName).FirstOrDefault();
@@ -1340,7 +1340,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                         return;
                     }
 
-                    var copperBodyFeatureType = ((BoardFeatureType) BoardFeatureType.Copper).EnumToString();
+                    var copperBodyFeatureType = BoardFeatureType.Copper.EnumToString();
                     viaFeature.SetParameter(ParamsStorage.FeatureParameterType, copperBodyFeatureType);
                     viaFeature.SetName(copperBodyIdentifier);
 

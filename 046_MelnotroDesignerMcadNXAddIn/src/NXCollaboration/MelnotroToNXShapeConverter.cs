@@ -795,7 +795,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             // A single profile shape is stored as is. Zero or several shapes are wrapped in a
             // ComplexShape.
             var shape = shapesInSketch.Count() != 1
-                ? (GeometricShape)new ComplexShape { Shapes = shapesInSketch.ToArray() }
+                ? new ComplexShape { Shapes = shapesInSketch.ToArray() }
                 : shapesInSketch.First();
 
             var cutOutBuilder = cutoutFeature.OwningPart.Features.CreateExtrudeBuilder(cutoutFeature);
@@ -922,8 +922,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                     ModelFileHash = boardOccurrence.GetComponentParameter(ParamsStorage.ImageParameterFileHash + addIndex),
                     ModelFilePath = boardOccurrence.GetComponentParameter(ParamsStorage.ImageParameterFilePath + addIndex),
                     ModelFileExtension = string.Empty,
-                    Color = string.IsNullOrEmpty(layerColorString) ? (uint?)null : Convert.ToUInt32(layerColorString, CultureInfo.InvariantCulture),
-                    Opacity = string.IsNullOrEmpty(layerOpacityString) ? (float?)null : Convert.ToSingle(layerOpacityString, CultureInfo.InvariantCulture)
+                    Color = string.IsNullOrEmpty(layerColorString) ? null : Convert.ToUInt32(layerColorString, CultureInfo.InvariantCulture),
+                    Opacity = string.IsNullOrEmpty(layerOpacityString) ? null : Convert.ToSingle(layerOpacityString, CultureInfo.InvariantCulture)
                 });
 
                 var layer = new BoardCopperLayer(
@@ -975,8 +975,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
                 ModelFileHash = decal.GetParameter(imageType, ParamsStorage.ImageParameterFileHash),
                 ModelFileExtension = ".png",
                 ModelFilePath = filePath,
-                Color = string.IsNullOrEmpty(colorString) ? (uint?)null : Convert.ToUInt32(colorString, CultureInfo.InvariantCulture),
-                Opacity = string.IsNullOrEmpty(opacityString) ? (float?)null : Convert.ToSingle(opacityString, CultureInfo.InvariantCulture)
+                Color = string.IsNullOrEmpty(colorString) ? null : Convert.ToUInt32(colorString, CultureInfo.InvariantCulture),
+                Opacity = string.IsNullOrEmpty(opacityString) ? null : Convert.ToSingle(opacityString, CultureInfo.InvariantCulture)
             };
 
             return modelData;

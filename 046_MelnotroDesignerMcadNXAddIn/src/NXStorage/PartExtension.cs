@@ -154,8 +154,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
                 ModelIdOnServer = layerOccurrence.GetComponentParameter(ParamsStorage.ImageParameterIdOnServer, false, CollaborationStorageNAME),
                 ModelFileHash = layerOccurrence.GetComponentParameter(ParamsStorage.ImageParameterFileHash, false, CollaborationStorageNAME),
                 ModelFileExtension = ".svg",
-                Color = string.IsNullOrEmpty(colorStr) ? (uint?)null : Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
-                Opacity = string.IsNullOrEmpty(opacityStr) ? (float?)null : Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
+                Color = string.IsNullOrEmpty(colorStr) ? null : Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
+                Opacity = string.IsNullOrEmpty(opacityStr) ? null : Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
             }};
             var name = layerOccurrence.GetComponentParameter(ParamsStorage.LayerParameterName, false, CollaborationStorageNAME);
             // Thickness and platform id are read as integers and used in the same units as the

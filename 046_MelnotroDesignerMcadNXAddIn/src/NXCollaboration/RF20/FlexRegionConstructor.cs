@@ -364,8 +364,8 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
             var divefaces = flexRegion.Part.Features.OfType<NXOpen.Features.Divideface>();
             var divefacesFaces = divefaces.SelectMany(b => ((NXOpen.Features.Feature)b).GetFaces()) // get faces from divideface features
                 .ToArray();
-            var bendlineStartPoint = MeasurementUnitsService.ConvertToNXUnits(((BoardLine)bendingLine).StartPoint);
-            var bendlineEndPoint = MeasurementUnitsService.ConvertToNXUnits(((BoardLine)bendingLine).EndPoint);
+            var bendlineStartPoint = MeasurementUnitsService.ConvertToNXUnits(bendingLine.StartPoint);
+            var bendlineEndPoint = MeasurementUnitsService.ConvertToNXUnits(bendingLine.EndPoint);
 
             var possibleValuesToCreateBendLine = divefacesFaces.Where(face => face.SolidFaceType == Face.FaceType.Planar).Select(face => new { face, direction = flexRegion.Part.Directions.CreateDirection(face, Sense.Forward, SmartObject.UpdateOption.WithinModeling) }) // create direction
                                                     .Where(data => data.direction.Vector.Z > (1.0 - UpVectorTolerance)).Select(data => data.face).ToArray();

@@ -614,7 +614,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
                 else
                 {
                     this.NonPcbAssembly.ProjectFromThisVault = true;
-                    this.ModeContent = this.connectedToProject ?  this.ServerActivities as object : this.NonPcbAssembly;
+                    this.ModeContent = this.connectedToProject ?  this.ServerActivities : this.NonPcbAssembly;
                 }
 
                 this.OnPropertyChanged(nameof(this.NonPcbAssembly.ProjectFromThisVault));

@@ -353,7 +353,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 
         private void SignInCommandExecute()
         {
-            ((IServerConnectionService)this.connectionService).LoggedOut = false;
+            this.connectionService.LoggedOut = false;
             this.SignInExecute(AuthenticationTypes.UnifiedLogin);
         }
 

@@ -146,7 +146,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
         {
             // Any sign-out that carries event args forces the custom server on the new login
             // screen; null args keep the saved choice.
-            this.SwitchToNotLogged(e == null ? (bool?)null : true);
+            this.SwitchToNotLogged(e == null ? null : true);
         }
 
         public void SwitchToNotLogged(bool? overrideUseCustomServer = null)

@@ -100,7 +100,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
           transform = new Melnotro.Designer.Mechatronic.Contracts.Design.Sketches.ChamferTransform
           {
             Distance = TransformService.ConvertFromInternalUnits(feature.Distance),
-            DistanceTwo = feature.Parameters.TryGetValue("DistanceTwo", out double two) ? (int?) TransformService.ConvertFromInternalUnits(two) : null
+            DistanceTwo = feature.Parameters.TryGetValue("DistanceTwo", out double two) ? TransformService.ConvertFromInternalUnits(two) : null
           };
         transform.Name = feature.Name;
         transform.Point = new BoardPoint(TransformService.ConvertFromInternalUnits(feature.Points[0]), TransformService.ConvertFromInternalUnits(feature.Points[1]), 0);

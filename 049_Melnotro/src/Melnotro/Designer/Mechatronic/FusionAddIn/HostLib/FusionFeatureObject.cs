@@ -47,7 +47,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.HostLib
     /// The point the host placed the feature at (a hole's centre) in board coordinates; null for features placed by a profile.
     /// </summary>
     protected object GetLocation() => m_feature.Feature.Location is double[] p
-      ? (object) new BoardPoint(TransformService.ConvertFromInternalUnits(p[0]), TransformService.ConvertFromInternalUnits(p[1]), TransformService.ConvertFromInternalUnits(p[2])) : null;
+      ? new BoardPoint(TransformService.ConvertFromInternalUnits(p[0]), TransformService.ConvertFromInternalUnits(p[1]), TransformService.ConvertFromInternalUnits(p[2])) : null;
 
     /// <summary>
     /// Moves a point-placed feature to the board point, in the host's centimetres.

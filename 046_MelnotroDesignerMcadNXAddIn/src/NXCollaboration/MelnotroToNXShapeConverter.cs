@@ -1002,8 +1002,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration
             {
                 return null;
             }
-            var hole = CreateHoleByPoints(pline.Points, HoleType.Rect);
-            return hole;
+            return CreateHoleByPoints(pline.Points, HoleType.Rect);
         }
 
         /// <summary>

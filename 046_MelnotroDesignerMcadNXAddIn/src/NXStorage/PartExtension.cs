@@ -424,8 +424,7 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXStorage
             }
             var featureStr = EnumConverter.EnumToString(BoardFeatureType.BoardOutline);
             // Features without a user attribute with the feature-type title never match.
-            var outlineFeature = features.FirstOrDefault(f => f.GetUserAttributes().FirstOrDefault(a => a.Title == ParamsStorage.FeatureParameterType).StringValue == featureStr);
-            return outlineFeature;
+            return features.FirstOrDefault(f => f.GetUserAttributes().FirstOrDefault(a => a.Title == ParamsStorage.FeatureParameterType).StringValue == featureStr);
         }
 
         /// <summary>

@@ -112,8 +112,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                         ModelIdOnServer = DocumentProperties.GetStringProperty(boardComponent, GetCreoPropertyName("MelnotroMCAD_ModelIDonServer", suffix)),
                         ModelFileHash = DocumentProperties.GetStringProperty(boardComponent, GetCreoPropertyName("MelnotroMCAD_HashData", suffix)),
                         ModelFileExtension = DocumentProperties.GetStringProperty(boardComponent, GetCreoPropertyName("MelnotroMCAD_ModelFileExt", suffix)),
-                        Color = string.IsNullOrEmpty(color) ? (uint?) null : Convert.ToUInt32(color),
-                        Opacity = string.IsNullOrEmpty(opacity) ? (float?) null : Convert.ToSingle(opacity, CultureInfo.InvariantCulture),
+                        Color = string.IsNullOrEmpty(color) ? null : Convert.ToUInt32(color),
+                        Opacity = string.IsNullOrEmpty(opacity) ? null : Convert.ToSingle(opacity, CultureInfo.InvariantCulture),
                     }
                 };
 

@@ -124,7 +124,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
           return null;
         Initialize(boardContext);
         BoardAssemblyExporter assemblyExporter = new BoardAssemblyExporter(boardContext, compositionService, serverSettingsCache, creoHostingService, documentService);
-        IDesignData designData = (IDesignData) assemblyExporter.Export(false, progressData);
+        IDesignData designData = assemblyExporter.Export(false, progressData);
         if (designData != null)
         {
           designData.DesignVariantId = DocumentProperties.GetModelStringProperty((ProModel) boardContext.Assembly, "MelnotroMCAD_ProjectVariantId");
@@ -151,7 +151,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
       BoardAssemblyExporter assemblyExporter = new BoardAssemblyExporter(boardContext, compositionService, serverSettingsCache, creoHostingService, documentService);
       // This call passes true to Export, while GetDesignData passes false. This path also does not
       // run the copper and vias warning check.
-      IDesignData designData = (IDesignData) assemblyExporter.Export(true, progressData);
+      IDesignData designData = assemblyExporter.Export(true, progressData);
       if (designData != null)
       {
         designData.DesignVariantId = DocumentProperties.GetModelStringProperty((ProModel) boardContext.Assembly, "MelnotroMCAD_ProjectVariantId");
@@ -228,7 +228,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
             }
           }
           // The local reference is cleared after import, and nothing below reads it.
-          changes = (IList<DesignChangeItemsViewModel>) null;
+          changes = null;
           progressData?.StartNewProgress("Closing parts...", 2);
           CloseOpenParts(boardContext);
           foreach (string message in boardData.Messages)

@@ -398,19 +398,19 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
     {
       // The cast to DesignatedObject fails at run time for any connector that does not derive from
       // it.
-      foreach (var connector in harness.Connectors.Where(c => ((DesignatedObject)c).Designator.Length > CreoNameMaxLength))
+      foreach (var connector in harness.Connectors.Where(c => c.Designator.Length > CreoNameMaxLength))
       {
         DesignatedObject designatedObject = connector;
         designatedObject.Designator = designatedObject.Designator.Substring(0, CreoNameMaxLength);
       }
 
-      foreach (var wire in harness.Wires.Where(w => ((DesignatedObject)w).Designator.Length > CreoDesignatorMaxLength))
+      foreach (var wire in harness.Wires.Where(w => w.Designator.Length > CreoDesignatorMaxLength))
       {
         DesignatedObject designatedObject = wire;
         designatedObject.Designator = designatedObject.Designator.Substring(0, CreoDesignatorMaxLength);
       }
 
-      foreach (var cable in harness.Cables.Where(c => ((DesignatedObject)c).Designator.Length > CreoDesignatorMaxLength))
+      foreach (var cable in harness.Cables.Where(c => c.Designator.Length > CreoDesignatorMaxLength))
       {
         DesignatedObject designatedObject = cable;
         designatedObject.Designator = designatedObject.Designator.Substring(0, CreoDesignatorMaxLength);

@@ -111,8 +111,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                     ModelIdOnServer = asSolid.GetModelStringProperty("MelnotroMCAD_ModelIDonServer"),
                     ModelFileHash = asSolid.GetModelStringProperty("MelnotroMCAD_HashData"),
                     ModelFileExtension = asSolid.GetModelStringProperty("MelnotroMCAD_ModelFileExt"),
-                    Color = string.IsNullOrEmpty(color) ? (uint?)null : Convert.ToUInt32(color, CultureInfo.InvariantCulture),
-                    Opacity = string.IsNullOrEmpty(opacity) ? (float?)null : Convert.ToSingle(opacity, CultureInfo.InvariantCulture)
+                    Color = string.IsNullOrEmpty(color) ? null : Convert.ToUInt32(color, CultureInfo.InvariantCulture),
+                    Opacity = string.IsNullOrEmpty(opacity) ? null : Convert.ToSingle(opacity, CultureInfo.InvariantCulture)
                 }
             };
 

@@ -422,7 +422,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             Tuple<string, int, string>[] pinIds = row.Members.Where(member => string.Equals(member.Item1, "PIN_ID", StringComparison.OrdinalIgnoreCase)).ToArray();
             int id;
             return pinIds.Length == 1 && (pinIds[0].Item2 == 51 || pinIds[0].Item2 == 52) && int.TryParse(pinIds[0].Item3, out id) ?
-                id : (int?)null;
+                id : null;
         }
 
         private static bool ReplacementRowTypedMember(ConnectorParameter row, string name, int type)

@@ -115,7 +115,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
                 asm.SetModelStringProperty(@"MelnotroMCAD_ProjectType", @"HarnessDesign");
                 asm.SetDataTimeProperty(@"MelnotroMCAD_LastAcknoledgement", project.LastChangeNotificationAcknowledgement);
                 asm.SetModelLongStringProperty(@"MelnotroMCAD_TwistPairs", incomingData.SerializedData);
-                foreach (var p in (incomingData as IWithParameters).Parameters)
+                foreach (var p in incomingData.Parameters)
                 {
                     asm.SetModelLongStringProperty(Naming.CorrectName("Melnotro_" + p.Item1), p.Item2);
                 }

@@ -138,13 +138,13 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.Harness
             // and added on the new side. Otherwise the apply stops, because routes would still
             // point at the old occurrence.
             if (currentData.Wires.Any(wire => IsWireConnectedToReplacedConnector(wire, oldDesignators) &&
-                !removedWires.Contains(((DesignatedObject)wire).Designator)) ||
+                !removedWires.Contains(wire.Designator)) ||
                 incomingData.Wires.Any(wire => IsWireConnectedToReplacedConnector(wire, designators) &&
-                    !addedWires.Contains(((DesignatedObject)wire).Designator)) ||
+                    !addedWires.Contains(wire.Designator)) ||
                 currentData.Cables.Any(cable => IsCableConnectedToReplacedConnector(cable, oldDesignators) &&
-                    !removedCables.Contains(((DesignatedObject)cable).Designator)) ||
+                    !removedCables.Contains(cable.Designator)) ||
                 incomingData.Cables.Any(cable => IsCableConnectedToReplacedConnector(cable, designators) &&
-                    !addedCables.Contains(((DesignatedObject)cable).Designator)))
+                    !addedCables.Contains(cable.Designator)))
             {
                 throw new InformationMessageException("Cannot replace these connectors in place while attached wires or cables retain their existing routes. Apply stopped before removing wires or connectors.");
             }

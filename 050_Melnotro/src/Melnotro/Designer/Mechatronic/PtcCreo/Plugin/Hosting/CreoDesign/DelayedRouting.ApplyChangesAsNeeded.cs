@@ -144,7 +144,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
                 // A fresh harness that has completed post-mapping finalize has no single wires
                 // left to route.
                 var newCreoAsmWiresToRoute = context.IsFreshNewCreoAsmHarness && context.PostMappingFinalizeCompleted
-                    ? (IList<Wire>)new List<Wire>()
+                    ? new List<Wire>()
                     : GetNewCreoAsmWiresToRoute(context.IncomingData, changes, routeAllNewCreoAsmCables);
                 foreach (var wire in newCreoAsmWiresToRoute)
                 {
@@ -262,9 +262,9 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             // replacement families after mapping finalize on a fresh harness, or, for other flows,
             // only changes where both the old and new object are cables.
             var cablesToRoute = context.IsNewCreoAsmHarnessFlow && !(context.IsFreshNewCreoAsmHarness && context.PostMappingFinalizeCompleted)
-                ? (IList<Cable>)GetNewCreoAsmCablesToRoute(context.IncomingData, changes, routeAllNewCreoAsmCables)
+                ? GetNewCreoAsmCablesToRoute(context.IncomingData, changes, routeAllNewCreoAsmCables)
                 : (context.IsNewCreoAsmHarnessFlow && context.IsFreshNewCreoAsmHarness && context.PostMappingFinalizeCompleted
-                    ? (IList<Cable>)GetPostMappingReplacementFamilies(context.IncomingData, context.ObjectNameMap)
+                    ? GetPostMappingReplacementFamilies(context.IncomingData, context.ObjectNameMap)
                         .Where(family => IsRegularMulticoreCable(family.ParentCable))
                         .Select(family => family.ParentCable)
                         .ToList()

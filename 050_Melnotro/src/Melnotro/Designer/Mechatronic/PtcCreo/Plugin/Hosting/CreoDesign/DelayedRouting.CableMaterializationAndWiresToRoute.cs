@@ -126,7 +126,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
 
             // Zero or several matching locations both give null, so callers never get an arbitrary
             // pick among candidates.
-            return matches.Count == 1 ? matches.Single() : (int?)null;
+            return matches.Count == 1 ? matches.Single() : null;
         }
 
         // Materialize only the new logical harness wires onto the native wire cables at the

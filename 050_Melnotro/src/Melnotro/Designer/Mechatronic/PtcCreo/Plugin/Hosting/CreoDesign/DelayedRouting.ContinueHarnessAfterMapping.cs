@@ -180,7 +180,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             // recreated. Expected endpoints are rebuilt from the reduced list, so the later
             // logical-end check covers only recreated families.
             regularMulticoreFamilies = regularMulticoreFamilies
-                .Where(family => !preservedFanoutFamilies.Contains(((DesignatedObject)family.ParentCable).Designator))
+                .Where(family => !preservedFanoutFamilies.Contains(family.ParentCable.Designator))
                 .ToList();
             expectedConductorEndpoints = regularMulticoreFamilies
                 .SelectMany(family => family.ExpectedEndpoints)

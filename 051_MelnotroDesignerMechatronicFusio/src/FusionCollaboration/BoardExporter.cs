@@ -938,7 +938,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
 
                 // A single shape is exported on its own; several, or none, are wrapped in a
                 // complex shape.
-                var outputShape = correctedProfile.Count != 1 ? (GeometricShape)new ComplexShape { Shapes = correctedProfile.ToArray() } : correctedProfile.First();
+                var outputShape = correctedProfile.Count != 1 ? new ComplexShape { Shapes = correctedProfile.ToArray() } : correctedProfile.First();
 
                 var cutout = GetCutout(feature, thickness, outputShape, designatorGenerator);
                 if (showErrors && ComplexShape.HasSpline(cutout.Shape))
@@ -1275,8 +1275,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.FusionCollaboration
         {
             MathUtilities.GetValuesFromTransformationMatrix(transformation, out var mX1, out var mX2, out var mX3, out var mY1, out var mY2, out var mY3, out var mZ1, out var mZ2, out var mZ3);
 
-            var testMatrix = new Contracts.Design.Board.BodyTransformation(mX1, mX2, mX3, mY1, mY2, mY3, mZ1, mZ2, mZ3);
-            return testMatrix;
+            return new Contracts.Design.Board.BodyTransformation(mX1, mX2, mX3, mY1, mY2, mY3, mZ1, mZ2, mZ3);
         }
 
         /// <summary>

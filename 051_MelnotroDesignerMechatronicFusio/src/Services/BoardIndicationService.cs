@@ -89,14 +89,14 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
         {
             // The depth is a fraction of the board thickness cast to int, so fractional values are
             // truncated. For example, 0.5 × 15 gives 7.
-            return CreateIndicatorExtrusionBody(boardCutout.Shape, (int)(DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness), BoardComponentPlacement.Unspecified);
+            return CreateIndicatorExtrusionBody(boardCutout.Shape, DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness, BoardComponentPlacement.Unspecified);
         }
 
         private ExtrudeFeatureObject CreateIndicatorBodyForBoardArea(BoardArea boardArea)
         {
             var geometry = boardGeometryService.GetBoardObjectShape(boardArea, newData);
 
-            return CreateIndicatorExtrusionBody(geometry, (int)(DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness), boardArea.Placement);
+            return CreateIndicatorExtrusionBody(geometry, DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness, boardArea.Placement);
         }
 
         private ExtrudeFeatureObject CreateIndicatorBodyForHole(BoardHole boardHole)
@@ -108,7 +108,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
             geometry.Translate(location.X, location.Y);
             geometry.Rotate(location, boardHole.Rotation);
 
-            return CreateIndicatorExtrusionBody(geometry, (int)(DesignConstants.HoleHeightPreviewIndication * newData.BoardThickness), BoardComponentPlacement.Unspecified);
+            return CreateIndicatorExtrusionBody(geometry, DesignConstants.HoleHeightPreviewIndication * newData.BoardThickness, BoardComponentPlacement.Unspecified);
         }
 
         private bool Initialize(IndicationContext dataContext)

@@ -105,7 +105,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             // The cast truncates toward zero, so fractional coordinate depths are dropped.
             return CreateIndicatorExtrusionBody(
                 boardCutout.Shape,
-                (int)(DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness),
+                DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness,
                 BoardComponentPlacement.Both);
         }
 
@@ -114,7 +114,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             GeometricShape shape = boardGeometryService.GetBoardObjectShape(boardArea, newData);
             return CreateIndicatorExtrusionBody(
                 shape,
-                (int)(DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness),
+                DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness,
                 boardArea.Placement);
         }
 
@@ -127,7 +127,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
             shape.Rotate(boardHole.Location, boardHole.Rotation);
             return CreateIndicatorExtrusionBody(
                 shape, 
-                (int)(DesignConstants.HoleHeightPreviewIndication * newData.BoardThickness),
+                DesignConstants.HoleHeightPreviewIndication * newData.BoardThickness,
                 BoardComponentPlacement.Both);
         }
 

@@ -669,8 +669,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
             int layerId = decal.GetIntParameter(imageType, ParamsStorage.LayerParameterPlatformLayerId);
             int thickness = decal.GetIntParameter(imageType, ParamsStorage.LayerParameterThickness);
             var copperRegions = decal.GetParameter(imageType, ParamsStorage.LayerParameterCopperRegions);
-            var layer = new BoardCopperLayer(displayName, layerId, thickness, copperRegions, bodies);
-            return layer;
+            return new BoardCopperLayer(displayName, layerId, thickness, copperRegions, bodies);
         }
 
         public List<BoardCopperLayer> ExtractNonDecalLayersFromBoard(ComponentOccurrence boardOccurrence)
@@ -699,8 +698,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                     ModelFileHash = boardOccurrence.GetComponentParameter(ParamsStorage.ImageParameterFileHash + suffix),
                     ModelFilePath = boardOccurrence.GetComponentParameter(ParamsStorage.ImageParameterFilePath + suffix),
                     ModelFileExtension = string.Empty,
-                    Color = string.IsNullOrEmpty(colorStr) ? null : (uint?)Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
-                    Opacity = string.IsNullOrEmpty(opacityStr) ? null : (float?)Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
+                    Color = string.IsNullOrEmpty(colorStr) ? null : Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
+                    Opacity = string.IsNullOrEmpty(opacityStr) ? null : Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
                 });
                 var displayName = boardOccurrence.GetComponentParameter(ParamsStorage.LayerParameterName + suffix);
                 int layerId = boardOccurrence.GetIntParameter(ParamsStorage.LayerParameterPlatformLayerId + suffix);
@@ -742,8 +741,8 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 ModelFileHash = decal.GetParameter(imageType, ParamsStorage.ImageParameterFileHash),
                 ModelFileExtension = ".png",
                 ModelFilePath = fileName, //Here we placed pictire path that exists on user computer not on server
-                Color = string.IsNullOrEmpty(colorStr) ? null : (uint?)Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
-                Opacity = string.IsNullOrEmpty(opacityStr) ? null : (float?)Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
+                Color = string.IsNullOrEmpty(colorStr) ? null : Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
+                Opacity = string.IsNullOrEmpty(opacityStr) ? null : Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
             };
         }
 
@@ -763,15 +762,14 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.InventorCollaboration
                 ModelIdOnServer = layerOccurrence.GetComponentParameter(ParamsStorage.ImageParameterIdOnServer),
                 ModelFileHash = layerOccurrence.GetComponentParameter(ParamsStorage.ImageParameterFileHash),
                 ModelFileExtension = ".svg",
-                Color = string.IsNullOrEmpty(colorStr) ? null : (uint?)Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
-                Opacity = string.IsNullOrEmpty(opacityStr) ? null : (float?)Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
+                Color = string.IsNullOrEmpty(colorStr) ? null : Convert.ToUInt32(colorStr, CultureInfo.InvariantCulture),
+                Opacity = string.IsNullOrEmpty(opacityStr) ? null : Convert.ToSingle(opacityStr, CultureInfo.InvariantCulture)
             });
             var displayName = layerOccurrence.GetComponentParameter(ParamsStorage.LayerParameterName);
             int layerId = layerOccurrence.GetIntParameter(ParamsStorage.LayerParameterPlatformLayerId);
             int thickness = layerOccurrence.GetIntParameter(ParamsStorage.LayerParameterThickness);
             var copperRegions = layerOccurrence.GetComponentParameter(ParamsStorage.LayerParameterCopperRegions);
-            var layer = new BoardCopperLayer(displayName, layerId, thickness, copperRegions, bodies);
-            return layer;
+            return new BoardCopperLayer(displayName, layerId, thickness, copperRegions, bodies);
         }
 
         /// <summary>

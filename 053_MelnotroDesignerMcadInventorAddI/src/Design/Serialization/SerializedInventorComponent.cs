@@ -134,7 +134,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Design.Serialization
             // Null when the key is absent or its text does not parse as an int.
             return TryGetGroupPropertyInternal(PartDocumentExtension.CollaborationStorageName(), paramName, 0, out var value) &&
                 int.TryParse(value, out var result) ? result :
-                (int?)null;
+                null;
         }
 
         public void SetIntParameter(string paramName, int value)

@@ -1370,8 +1370,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             bodyItems.Add(hole7DGeom);
 
-            var holePart = WriteItemForShape(bodyItems, hole.Designator.ToUpperInvariant() + "_PART", hole7DGeom.id);
-            return holePart;
+            return WriteItemForShape(bodyItems, hole.Designator.ToUpperInvariant() + "_PART", hole7DGeom.id);
         }
 
         private EDMDItem WriteCutoutPart(ICollaborationData boardData, List<EDMDObject> bodyItems, BoardCutout cutout,
@@ -1386,8 +1385,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             bodyItems.Add(cutout7DGeom);
 
-            var cutoutPart = WriteItemForShape(bodyItems, cutout.Designator.ToUpperInvariant() + "_PART", cutout7DGeom.id);
-            return cutoutPart;
+            return WriteItemForShape(bodyItems, cutout.Designator.ToUpperInvariant() + "_PART", cutout7DGeom.id);
         }
 
         private EDMDItem WriteKeepoutPart(ICollaborationData boardData, List<EDMDObject> bodyItems, BoardKeepout keepout,
@@ -1402,8 +1400,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
             bodyItems.Add(keepoutObj);
 
-            var keepoutPart = WriteItemForShape(bodyItems, idPrefix + "_PART", keepoutObj.id);
-            return keepoutPart;
+            return WriteItemForShape(bodyItems, idPrefix + "_PART", keepoutObj.id);
         }
 
         private void WriteComponents(ICollaborationData boardData, List<EDMDObject> bodyItems,
@@ -1452,7 +1449,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                     foreach (var placedComponent in component.ComponentType.Components)
                     {
                         EDMDItemInstance instanceItem = WriteInstanceItem(bodyItems, placedComponent.Id, placedComponent.Designator, componentTypePart.id,
-                            baseline, acceptedComponents != null ? (bool?)acceptedComponents.Contains(placedComponent) : null);
+                            baseline, acceptedComponents != null ? acceptedComponents.Contains(placedComponent) : null);
 
                         instanceItem.Transformation = GetTransformation(boardData,
                             new BoardPoint(placedComponent.Location.X, placedComponent.Location.Y),
@@ -1585,7 +1582,7 @@ namespace Melnotro.Designer.EdmdCollaboration
 
                 EDMDItemInstance instance = WriteInstanceItem(bodyItems, designator + "_INSTANCE",
                     StringUtilities.CutStart(hole.Designator, "Free-MCAD-"), holePart.id, baseline,
-                    acceptedHoles != null ? (bool?)acceptedHoles.Contains(hole) : null);
+                    acceptedHoles != null ? acceptedHoles.Contains(hole) : null);
 
                 if (hole.AssociatedComponentDesignator != null)
                 {
@@ -1631,7 +1628,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 EDMDItem cutoutPart = WriteCutoutPart(boardData, bodyItems, cutout, cutoutGeomId);
 
                 EDMDItemInstance instance = WriteInstanceItem(bodyItems, designator + "_INSTANCE",
-                    cutout.Designator, cutoutPart.id, baseline, acceptedCutouts != null ? (bool?)acceptedCutouts.Contains(cutout) : null);
+                    cutout.Designator, cutoutPart.id, baseline, acceptedCutouts != null ? acceptedCutouts.Contains(cutout) : null);
 
                 instance.Transformation = GetTransformation(boardData, cutout.Location, cutout.Rotation,
                     BoardComponentPlacement.Top);

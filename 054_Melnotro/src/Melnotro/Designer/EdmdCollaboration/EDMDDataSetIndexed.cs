@@ -36,7 +36,7 @@ namespace Melnotro.Designer.EdmdCollaboration
                 objectsByNames = new Dictionary<string, EDMDExtensibleObject>();
                 foreach (EDMDObject obj in this.DataSet.Body.Items)
                 {
-                    EDMDExtensibleObject extöbj = obj as EDMDExtensibleObject;
+                    EDMDExtensibleObject extöbj = obj;
                     if (extöbj != null && extöbj.Name != null)
                     {
                         this.objectsByNames[extöbj.Name] = extöbj;

@@ -197,7 +197,7 @@ public class DrillTableLogic
             Grouping = new HashSet<DrillTableColumn>(Grouping),
             AssignedSymbols = AssignedSymbols,
             SymbolLineStyle = SymbolLineStyle?.Clone(),
-            SymbolFontStyle = (SymbolFontStyle?.Clone()),
+            SymbolFontStyle = SymbolFontStyle?.Clone(),
             SyncSymbolsWithPcb = SyncSymbolsWithPcb,
             DefaultSymbolTableSize = DefaultSymbolTableSize,
             DefaultSymbolViewSize = DefaultSymbolViewSize,

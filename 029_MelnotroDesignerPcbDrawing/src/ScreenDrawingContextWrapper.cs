@@ -120,10 +120,9 @@ public class ScreenDrawingContextWrapper : DrawingContextWrapper
             var currentLayer = CurrentLayer();
             SetLayer(++currentLayer);
             StartDrawingStencil();
-            var wrapper = clip;
             // The fill only has to mark stencil coverage, so a transparent fill is used and no
             // outline is drawn.
-            wrapper.Draw(null, RenderingDefaults.TransparentFill);
+            clip.Draw(null, RenderingDefaults.TransparentFill);
             StartDrawingVisible();
         }
         else

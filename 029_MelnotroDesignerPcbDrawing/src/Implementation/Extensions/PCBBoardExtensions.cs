@@ -161,7 +161,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Extensions
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(expectFilePath));
 
 
-            var parameters = string.Format("|DocumentKind={0}|BinaryFilesKind={1}|{2}", "PCB", "PCB Binary Files", (object)"FileName=" + expectFilePath);
+            var parameters = string.Format("|DocumentKind={0}|BinaryFilesKind={1}|{2}", "PCB", "PCB Binary Files", "FileName=" + expectFilePath);
             DXP.Utils.MessageRouterSendCommandToModule("WorkspaceManager:CreateNewDocument", ref parameters, null);
 
             // The command gives no result, so the file's presence is the only success signal.

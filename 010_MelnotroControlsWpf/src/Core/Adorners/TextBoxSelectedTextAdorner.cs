@@ -15,7 +15,6 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
     internal class TextBoxSelectedTextAdorner : Adorner
     {
         private readonly TextBox textBox;
-        private readonly Melnotro.Controls.Wpf.TextBox melnotroTextBox;
         private readonly PropertyInfo selectionPropertyInfo;
         private readonly PropertyInfo caretPropertyInfo;
         private PropertyInfo selectionGeometryPropertyInfo;
@@ -30,7 +29,6 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
             IsHitTestVisible = false;
             Opacity = 0.75;
             textBox = adornedElement.FindVisualParent<TextBox>(); // get to the textbox that encapsulates the selection
-            melnotroTextBox = textBox;
             // Reflection on non-public members: First throws at construction if the running
             // framework has no member with this name.
             selectionPropertyInfo = typeof(TextBox).GetProperties(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).First(it => it.Name == "TextSelectionInternal");
@@ -103,7 +101,7 @@ namespace Melnotro.Controls.Wpf.Core.Adorners
             TextFormattingMode.Display)
         {
             TextAlignment = textBox.TextAlignment,
-            Trimming = (melnotroTextBox != null && melnotroTextBox.ShowMoreButton) ? TextTrimming.None : (TextTrimming)textBox.GetValue(TextBlock.TextTrimmingProperty),
+            Trimming = textBox.ShowMoreButton ? TextTrimming.None : (TextTrimming)textBox.GetValue(TextBlock.TextTrimmingProperty),
             MaxTextWidth = textBox.ExtentWidth
         };
     }

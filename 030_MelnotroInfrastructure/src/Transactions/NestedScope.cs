@@ -81,12 +81,7 @@ namespace Melnotro.Infrastructure.Transactions
             }
             catch
             {
-                // The scope is not returned to the caller, so undo its entry here.
-                if (this.outerScope == scope)
-                {
-                    this.outerScope = null;
-                }
-                Interlocked.Decrement(ref this.level);
+                this.UndoEnterScope(scope);
                 throw;
             }
         }
@@ -111,14 +106,21 @@ namespace Melnotro.Infrastructure.Transactions
             }
             catch
             {
-                // The scope is not returned to the caller, so undo its entry here.
-                if (this.outerScope == scope)
-                {
-                    this.outerScope = null;
-                }
-                Interlocked.Decrement(ref this.level);
+                this.UndoEnterScope(scope);
                 throw;
             }
+        }
+
+        /// <summary>
+        /// A scope whose enter failed is not returned to the caller, so its entry is undone here.
+        /// </summary>
+        private void UndoEnterScope(NestedScope scope)
+        {
+            if (this.outerScope == scope)
+            {
+                this.outerScope = null;
+            }
+            Interlocked.Decrement(ref this.level);
         }
 
         /// <summary>

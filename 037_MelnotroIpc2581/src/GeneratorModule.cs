@@ -165,9 +165,7 @@ namespace Melnotro.Ipc2581
 		{
 			// Wraps every command so an exception shows a message box instead of reaching the
 			// host.
-			CommandLauncher commandLauncher = CommandLauncher;
-			
-			commandLauncher.RegisterCommand(argCommandId, delegate (DXP.IServerDocumentView view, ref string parameters)
+			CommandLauncher.RegisterCommand(argCommandId, delegate (DXP.IServerDocumentView view, ref string parameters)
 			{
 				try
 				{

@@ -21,11 +21,11 @@ namespace DXP
         public ExternalFormComponent(Control argControl)
         {
             ctrl = argControl;
-            // Reading Handle forces the native window to be created now.
-            handle = ctrl == null ? IntPtr.Zero : ctrl.Handle;
-            // Events are attached only when a control is given.
+            // Without a control the handle stays zero and no events are attached.
             if (argControl != null)
             {
+                // Reading Handle forces the native window to be created now.
+                handle = argControl.Handle;
                 argControl.GotFocus += new System.EventHandler(this.GotFocus);
                 argControl.SizeChanged += new System.EventHandler(this.SizeChanged);
             }

@@ -62,19 +62,13 @@ namespace DXP
             System.Boolean ctrlKeyPressed;
             System.Boolean shiftKeyPressed;
             System.Boolean altKeyPressed;
-            Nullable<System.Boolean> ctrlModifier;
-            Nullable<System.Boolean> shiftModifier;
-            Nullable<System.Boolean> altModifier;
             result = false;
             guiManager = GlobalVars.GUIManager;
             if (guiManager != null)
             {
-                ctrlModifier = (Control.ModifierKeys & Keys.Control) != 0;
-                shiftModifier = (Control.ModifierKeys & Keys.Shift) != 0;
-                altModifier = (Control.ModifierKeys & Keys.Alt) != 0;
-                ctrlKeyPressed = ctrlModifier.HasValue ? ctrlModifier.Value : false;
-				shiftKeyPressed = shiftModifier.HasValue ? shiftModifier.Value : false;
-				altKeyPressed = altModifier.HasValue ? altModifier.Value : false;
+                ctrlKeyPressed = (Control.ModifierKeys & Keys.Control) != 0;
+				shiftKeyPressed = (Control.ModifierKeys & Keys.Shift) != 0;
+				altKeyPressed = (Control.ModifierKeys & Keys.Alt) != 0;
                 if (guiManager.AddKeyToBuffer(keyID, altKeyPressed, shiftKeyPressed, ctrlKeyPressed))
                 {
                     guiManager.LaunchCurrentHotkey();

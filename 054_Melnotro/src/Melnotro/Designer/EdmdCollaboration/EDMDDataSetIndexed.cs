@@ -36,10 +36,9 @@ namespace Melnotro.Designer.EdmdCollaboration
                 objectsByNames = new Dictionary<string, EDMDExtensibleObject>();
                 foreach (EDMDObject obj in this.DataSet.Body.Items)
                 {
-                    EDMDExtensibleObject extöbj = obj;
-                    if (extöbj != null && extöbj.Name != null)
+                    if (obj != null && obj.Name != null)
                     {
-                        this.objectsByNames[extöbj.Name] = extöbj;
+                        this.objectsByNames[obj.Name] = obj;
                     }
                 }
             }

@@ -344,7 +344,7 @@ namespace Melnotro.Designer.PtcCreo.InstallUI
                     eKey.SetValue("DisplayVersion", Version.ToString());
                     eKey.SetValue("URLInfoAbout", "http://www.melnotro.example/");
                     eKey.SetValue("InstallLocation", path);
-                    eKey.SetValue("UninstallString", $"\"{Path.Combine(path, UninstallFileName)}\" {"-uninstall"}");
+                    eKey.SetValue("UninstallString", $"\"{Path.Combine(path, UninstallFileName)}\" {Consts.UninstallParam}");
 
                     return true;
                 }

@@ -35,15 +35,15 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Settings
             bool localFilesTestMode = false,
             IDesignData currentDesign = null)
         {
-            // A missing copper or vias key reads as false here. A missing accuracy key reads as
-            // true, as in the AbsoluteAccuracy property. The export flags are fixed values, not read from
+            // A missing copper or vias key reads as false here. The accuracy is the AbsoluteAccuracy
+            // property's, true when its key is missing. The export flags are fixed values, not read from
             // the file.
             return new CreoDesignDataConfiguration
             {
                 PartsLibraryFolderPath = PartsLibraryFolderPath,
                 EnableCopperCollaboration = GetBooleanValue(SettingKeys.CreoEnableCopperCollaboration, false),
                 EnableViasCollaboration = GetBooleanValue(SettingKeys.CreoEnableViasCollaboration, false),
-                AbsoluteAccuracy = GetBooleanValue(SettingKeys.AbsoluteAccuracy, true),
+                AbsoluteAccuracy = AbsoluteAccuracy,
                 UseStepModels = false,
                 ModelExportWireframe = false,
                 ModelExportSurfaces = false,

@@ -518,9 +518,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
 				var referencedId1 = holeParams.PlacementReference1;
 				var referencedId2 = holeParams.PlacementReference2;
 
-				bool hasReferencedId = false;
                 // Only holes of type FEATTYPE_HOLE that refer to the outline extrude are added.
-                hasReferencedId |= boardGeometryItems.Any(s => (referencedId1 != null && s.ModelItemId == referencedId1.Id)
+                bool hasReferencedId = boardGeometryItems.Any(s => (referencedId1 != null && s.ModelItemId == referencedId1.Id)
                                     || (referencedId2 != null && s.ModelItemId == referencedId2.Id));
 
                 if (hasReferencedId)

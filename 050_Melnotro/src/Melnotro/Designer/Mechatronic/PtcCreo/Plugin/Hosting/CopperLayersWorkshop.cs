@@ -526,7 +526,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting
 
 			// Barrels take the colour of the first true copper layer's model, or the default
 			// copper colour.
-			var topLayerColor = (topLayer?.Models.FirstOrDefault()?.Color) ?? ColorUtils.DefaultCopperColorUint;
+			var topLayerColor = topLayer?.Models.FirstOrDefault()?.Color ?? ColorUtils.DefaultCopperColorUint;
 
 			var topLayerOpacity = topLayer?.Models.FirstOrDefault()?.Opacity;
 

@@ -87,8 +87,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Services
 
         private ExtrudeFeatureObject CreateIndicatorBodyForCutout(BoardCutout boardCutout)
         {
-            // The depth is a fraction of the board thickness cast to int, so fractional values are
-            // truncated. For example, 0.5 × 15 gives 7.
+            // The depth is a whole multiple of the board thickness, as both factors are ints. For
+            // example, 5 × 15 gives 75.
             return CreateIndicatorExtrusionBody(boardCutout.Shape, DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness, BoardComponentPlacement.Unspecified);
         }
 

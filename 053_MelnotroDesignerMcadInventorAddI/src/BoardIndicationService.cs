@@ -102,7 +102,7 @@ namespace Melnotro.Designer.Mcad.InventorAddIn
 
         private ExtrudeFeature CreateIndicatorBodyForCutout(BoardCutout boardCutout)
         {
-            // The cast truncates toward zero, so fractional coordinate depths are dropped.
+            // The depth is a whole multiple of the board thickness, as both factors are ints.
             return CreateIndicatorExtrusionBody(
                 boardCutout.Shape,
                 DesignConstants.CutoutHeightPreviewIndication * newData.BoardThickness,

@@ -101,7 +101,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Hosting.CreoDesign
             // If the assembly reports no harness with the same handle after regeneration, the
             // harness passed in is kept rather than failing here.
             harness = cablingAssembly.Harnesses.FirstOrDefault(candidate =>
-                Equals(candidate.Handle, harness.Handle)) ?? harness;
+                candidate.Handle == harness.Handle) ?? harness;
             // The lookup repeats by name, in the same order as route.Parents, so
             // parentCables[index] below still pairs with route.Parents[index]; a missing cable
             // here is null and is not rechecked.

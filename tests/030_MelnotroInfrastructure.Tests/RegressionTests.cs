@@ -6,11 +6,9 @@ using System.Numerics;
 using System.Threading;
 using System.Threading.Tasks;
 using Melnotro.Infrastructure.Collections;
-using Melnotro.Infrastructure.Data.Progress;
 using Melnotro.Infrastructure.Data.Implementation;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Threading;
-using Melnotro.Infrastructure.Threading.Tasks;
 using Xunit;
 
 namespace Melnotro.Infrastructure.Tests
@@ -108,26 +106,6 @@ namespace Melnotro.Infrastructure.Tests
             await Assert.ThrowsAnyAsync<OperationCanceledException>(() => reader);
 
             Assert.True(rwLock.EnterWriteLockAsync().IsCompleted);
-        }
-
-        [Fact]
-        public async Task AQueuedTaskCancelledBeforeItStartsEndsCancelled()
-        {
-            var manager = new TaskManager(null, maxParallel: 1);
-            var release = new TaskCompletionSource<bool>();
-            manager.AddTask(new TaskDescriptor("wait", async (ct, progress, args) => await release.Task));
-            var queued = manager.AddTask(new TaskDescriptor("next", (ct, progress, args) =>
-            {
-                ct.ThrowIfCancellationRequested();
-                return Task.CompletedTask;
-            }));
-
-            manager.Cancel(queued.Desc.Id);
-            release.SetResult(true);
-
-            for (var i = 0; i < 200 && queued.Progress.Status != ProgressStatus.Canceled; i++)
-                await Task.Delay(20);
-            Assert.Equal(ProgressStatus.Canceled, queued.Progress.Status);
         }
     }
 }

@@ -56,5 +56,24 @@ namespace Melnotro.Infrastructure.Tests
             await WaitFor(() => queued.Progress.Status == ProgressStatus.RanToCompletion);
             Assert.Throws<InvalidOperationException>(() => manager.Cancel(running.Desc.Id));
         }
+
+        [Fact]
+        public async Task AQueuedTaskCancelledBeforeItStartsEndsCancelled()
+        {
+            var manager = new TaskManager(null, maxParallel: 1);
+            var release = new TaskCompletionSource<bool>();
+            manager.AddTask(new TaskDescriptor("wait", async (ct, progress, args) => await release.Task));
+            var queued = manager.AddTask(new TaskDescriptor("next", (ct, progress, args) =>
+            {
+                ct.ThrowIfCancellationRequested();
+                return Task.CompletedTask;
+            }));
+
+            manager.Cancel(queued.Desc.Id);
+            release.SetResult(true);
+
+            await WaitFor(() => queued.Progress.Status == ProgressStatus.Canceled);
+            Assert.Equal(ProgressStatus.Canceled, queued.Progress.Status);
+        }
     }
 }

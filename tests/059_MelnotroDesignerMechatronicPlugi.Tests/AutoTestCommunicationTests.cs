@@ -11,7 +11,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
     /// </summary>
     public class AutoTestCommunicationTests
     {
-        private static bool WaitUntil(Func<bool> condition, int milliseconds)
+        internal static bool WaitUntil(Func<bool> condition, int milliseconds)
         {
             var end = DateTime.UtcNow.AddMilliseconds(milliseconds);
             while (!condition())

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Repository;
@@ -93,9 +91,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Tests
 
             history.OnLoadMoreMessages();
 
-            var watch = Stopwatch.StartNew();
-            while (!history.History.Any(r => r.ID == "R14") && watch.ElapsedMilliseconds < 5000)
-                Thread.Sleep(20);
+            AutoTestCommunicationTests.WaitUntil(() => history.History.Any(r => r.ID == "R14"), 5000);
             Assert.Equal(Enumerable.Range(5, 23).Reverse().Select(i => "R" + i), history.History.Select(r => r.ID));
         }
     }

@@ -77,7 +77,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
             return s;
         }
 
-        private static ProModel Open(string name, ProModel.MdlType type)
+        internal static ProModel Open(string name, ProModel.MdlType type)
         {
             CreoSession.OpenModel(name, (int)type, Path.GetTempPath());
             return ProModel.GetCurrent();

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using CreoApp.CreoHost;
 using CreoStandIn;
@@ -14,8 +13,7 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Tests
         [Fact]
         public void A_shorter_long_text_saved_over_a_longer_one_reads_back_alone()
         {
-            CreoSession.OpenModel("LONG_TEXT_PART", (int)ProModel.MdlType.PRO_PART, Path.GetTempPath());
-            var part = ProModel.GetCurrent();
+            var part = AddInTests.Open("LONG_TEXT_PART", ProModel.MdlType.PRO_PART);
             int id = CreoSession.AddFeature("LONG_TEXT_PART", 2, (int)ProFeatureType.PRO_FEAT_PROTRUSION_SURF, "AREA");
             var feature = new AssemblyInspector(part).GetFeatures().Single(f => f.ModelItemId == id);
             var properties = typeof(PartsLibrary).Assembly.GetType("Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design.DocumentProperties");

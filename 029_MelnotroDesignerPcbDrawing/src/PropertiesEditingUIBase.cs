@@ -33,7 +33,7 @@ namespace Melnotro.Designer.PcbDrawing
         {
             foreach (var item in navBar.Groups)
             {
-                var group = item;
+                var group = item as NavBarGroup;
                 if (group != null)
                 {
                     group.GroupClientHeight = -1;

@@ -38,6 +38,7 @@ namespace Melnotro.Mechatronic.Remoting
 
         public static void StopServer()
         {
+            server?.ShutdownAsync().Wait();
         }
     }
 }

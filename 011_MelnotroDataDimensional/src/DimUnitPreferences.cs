@@ -174,8 +174,8 @@ namespace Melnotro.Data.Dimensional
                             // Every Precision element must carry a System attribute.
                             var u = (UnitSystem)Enum.Parse(typeof(UnitSystem), reader.GetAttribute("System"));
                             var auto = reader.ReadOptionalAttribute("Auto", a => bool.Parse(a), false);
-                            // When Auto is true, only an auto precision is built and the Value
-                            // attribute is not read.
+                            // When Auto is true, an auto precision is built; a Value attribute
+                            // beside it is read as well.
                             if (auto)
                             {
                                 var autoType = reader.ReadOptionalAttribute("AutoType", a => (DimUnitAutoPrecisionType)Enum.Parse(typeof(DimUnitAutoPrecisionType), a), DimUnitAutoPrecisionType.Floating);
@@ -186,13 +186,10 @@ namespace Melnotro.Data.Dimensional
                                 // the earlier entry.
                                 this.AutoPrecisions[u] = autoPrecision;
                             }
-                            else
+                            var d = reader.ReadOptionalAttribute("Value", a => (DimValue?)DimValue.Parse(a, this.Dimension));
+                            if (d != null)
                             {
-                                var d = reader.ReadOptionalAttribute("Value", a => (DimValue?)DimValue.Parse(a, this.Dimension));
-                                if (d != null)
-                                {
-                                    this.DisplayPrecisions.Add(d.Value);
-                                }
+                                this.DisplayPrecisions.Add(d.Value);
                             }
                             // Any content nested inside a Precision element is skipped.
                             reader.ReadChildElements(() => { reader.Skip(); });

@@ -174,5 +174,23 @@ namespace Melnotro.Data.Dimensional.Tests
             stream.Position = 0;
             Assert.Equal(0.25, ((RelativeNormalizedValue)serializer.ReadObject(stream)).Value);
         }
+
+        [Fact]
+        public void SavedPreferencesKeepADisplayPrecisionBesideAnAutoPrecision()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dimprefs-" + Guid.NewGuid());
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "prefs.xml");
+            var preferences = DimPreferences.CreateAsIsUnitAutoPrecisionPreferences();
+            preferences.UnitPreferences.GetByKey(Dimension.Length).DisplayPrecisions.Add(DimValue.Parse("0.01 mm"));
+
+            new DimPreferencesFileStorage(path).Save("board", preferences);
+            var length = new DimPreferencesFileStorage(path).Load("board").UnitPreferences[Dimension.Length];
+            Directory.Delete(dir, true);
+
+            Assert.True(length.AutoPrecisions.ContainsKey(UnitSystem.SI));
+            Assert.True(length.DisplayPrecisions.ContainsKey(UnitSystem.SI));
+            Assert.Equal(0.01, length.DisplayPrecisions[UnitSystem.SI].ConvertTo((DimUnitId)LengthUnit.Millimetre).Value, 9);
+        }
     }
 }

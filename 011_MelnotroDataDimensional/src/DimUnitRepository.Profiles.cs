@@ -1279,7 +1279,7 @@ public static partial class DimUnitRepository {
                                 , desPatterns: "||GV,||Gv,||gV,||gv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage
-                                , ElectricVoltageGigavoltUnit.Instance
+                                , ElectricVoltageTeravoltUnit.Instance
                                 , desPatterns: "||TV,||Tv,||tV,||tv"));
             profile.Units.Add(new("Standard"
                                 , Dimension.ElectricVoltage

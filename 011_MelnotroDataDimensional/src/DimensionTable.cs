@@ -150,9 +150,9 @@ namespace Melnotro.Data.Dimensional
         public override bool IsStandard => false;
         public override string Designator => "dBm";
         public override string[] DesPatterns => ["||dBm"];
-        public override IDimUnit BaseUnit => null;
+        public override IDimUnit BaseUnit => DecibelWattDecibelWattUnit.Instance;
         public override decimal Scale => 1.0m;
-        public override decimal Offset => 0.0m;
+        public override decimal Offset => -30.0m;
         public override int DefaultOrdering => 97;
         public override string GetDisplayDesignator(System.Globalization.CultureInfo cultureInfo = null)
         {

@@ -192,5 +192,12 @@ namespace Melnotro.Data.Dimensional.Tests
             Assert.True(length.DisplayPrecisions.ContainsKey(UnitSystem.SI));
             Assert.Equal(0.01, length.DisplayPrecisions[UnitSystem.SI].ConvertTo((DimUnitId)LengthUnit.Millimetre).Value, 9);
         }
+
+        [Fact]
+        public void ConvertsDecibelMilliwattToDecibelWattAcrossTheThirtyDecibelOffset()
+        {
+            Assert.Equal(-20, DimValue.Parse("10 dBm", Dimension.DecibelWatt).ConvertTo((DimUnitId)DecibelWattUnit.DecibelWatt).Value, 9);
+            Assert.Equal(30, DimValue.Parse("0 dBW", Dimension.DecibelWatt).ConvertTo((DimUnitId)DecibelWattUnit.DecibelMilliwatt).Value, 9);
+        }
     }
 }

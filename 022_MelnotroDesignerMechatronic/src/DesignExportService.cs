@@ -1257,11 +1257,9 @@ namespace Melnotro.Designer.Mechatronic
                 }
             }
 
-            // This subtracts the running field from the count for this layer only. After earlier
-            // layers the field is larger, so the result can be zero or negative. WriteLayerTracks
-            // only checks it for zero. For example, with 3 regions on an earlier layer and 2 on
-            // this one, the list holds 2, the field is 5, and the result is -3.
-            return layerShapeElementIds.Count - copperRegionIndex;
+            // The list is this layer's own and holds only its copper region shapes so far, so the
+            // count is this layer's alone. WriteLayerTracks checks it for zero.
+            return layerShapeElementIds.Count;
         }
 
         int WriteLayerVias(

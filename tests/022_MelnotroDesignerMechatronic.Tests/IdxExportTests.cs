@@ -53,4 +53,36 @@ public class IdxExportTests
         Assert.True(body.Elements(Foundation + "CartesianPoint").Count() >= 4);
         Assert.DoesNotContain(xml.DescendantsAndSelf(), e => e.Attributes().Any(a => a.Name.LocalName == "nil"));
     }
+
+    [Fact]
+    public void OnlyTheEmptyPlaneLayerTakesTheBoardOutline()
+    {
+        var outline = new ComplexShape
+        {
+            Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0, 0), new BoardPoint(100000, 0, 0), new BoardPoint(100000, 50000, 0), new BoardPoint(0, 50000, 0) } } }
+        };
+        var copper = new PolylineShape { Points = new[] { new BoardPoint(1000, 1000, 0), new BoardPoint(5000, 1000, 0), new BoardPoint(5000, 5000, 0), new BoardPoint(1000, 5000, 0) } };
+        var board = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
+        {
+            BoardOutline = outline,
+            BoardThickness = 16000,
+            LayersExportMode = LayersExportMode.External,
+            // Written bottom first: the copper-bearing PWR plane, then the empty GND plane.
+            BoardLayers = new System.Collections.Generic.List<BoardLayer>
+            {
+                new BoardLayer { Name = "GND", LayerType = BoardLayerType.Plane, LayerPosition = BoardLayerPosition.Internal, Thickness = 350 },
+                new BoardLayer { Name = "PWR", LayerType = BoardLayerType.Plane, LayerPosition = BoardLayerPosition.Internal, Thickness = 350 },
+            },
+            CopperRegions = new System.Collections.Generic.List<BoardCopperRegion> { new BoardCopperRegion("PWR", copper) },
+        };
+        var stream = new MemoryStream();
+
+        Compose().ExportDesign(board, stream);
+
+        stream.Position = 0;
+        var ids = XDocument.Load(stream).Root.Element(Foundation + "Body").Elements().Select(e => (string)e.Attribute("id")).ToList();
+        Assert.Contains("GND_SHAPE_ELEMENT", ids);
+        Assert.DoesNotContain("PWR_SHAPE_ELEMENT", ids);
+        Assert.Contains("PWR_SHAPE_0_SHAPE_ELEMENT", ids);
+    }
 }

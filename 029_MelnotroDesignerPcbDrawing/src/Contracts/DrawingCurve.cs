@@ -21,8 +21,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
     public class DrawingLine: DrawingCurve
     {
         /// <summary>
-        /// Copies StartParameter, EndParameter, Start and End only; StartZ and EndZ come back as
-        /// zero in the clone.
+        /// Copies StartParameter, EndParameter, Start, End and the Z coordinates StartZ and EndZ.
         /// </summary>
         public DrawingLine Clone()
         {
@@ -31,7 +30,9 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                 StartParameter = StartParameter,
                 EndParameter = EndParameter,
                 Start = Start,
-                End = End
+                End = End,
+                StartZ = StartZ,
+                EndZ = EndZ
             };
         }
 

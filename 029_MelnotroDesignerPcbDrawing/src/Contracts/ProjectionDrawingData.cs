@@ -29,7 +29,9 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
                     StartParameter = l.StartParameter,
                     EndParameter = l.EndParameter,
                     Start = l.Start,
-                    End = l.End
+                    End = l.End,
+                    StartZ = l.StartZ,
+                    EndZ = l.EndZ
                 });
             }
             // DrawingLinesCache is left unset, so the clone rebuilds its geometry cache.

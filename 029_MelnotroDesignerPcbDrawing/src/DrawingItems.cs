@@ -60,9 +60,8 @@ namespace Melnotro.Designer.PcbDrawing
             {
                 context.DrawSnapPoint(Line.StartPoint, SnapConsts.StartPoint);
                 context.DrawSnapPoint(Line.EndPoint, SnapConsts.EndPoint);
-                // Math.Abs makes the midpoint differ from the true centre when the coordinate sums
-                // are negative. GetAlignmentPoints uses the plain average.
-                Point middlePoint = new Point(Math.Abs(Line.EndPoint.X + Line.StartPoint.X) / 2, Math.Abs(Line.EndPoint.Y + Line.StartPoint.Y) / 2);
+                // The plain average, as GetAlignmentPoints uses, so negative coordinates keep their sign.
+                Point middlePoint = new Point((Line.EndPoint.X + Line.StartPoint.X) / 2, (Line.EndPoint.Y + Line.StartPoint.Y) / 2);
                 context.DrawSnapPoint(middlePoint, SnapConsts.MidPoint, snapGroup: string.Empty, DrawingSnapDesignation.LineCenter);
 
                 // Do not put start and end snap points (keep only mid one)

@@ -207,8 +207,13 @@ public class DrawingServerDocument : DXP.ServerDocument, DXP.IFreeBinaryDocument
                         isUpdated |= snapAnchorService.FixUpUnparsedAnchor(pageRenderer, (item as AngularDimensionDocumentItem)?.LineAnchor2);
                         break;
                     case DrawingDocumentItemType.Callout:
-                        // Only the first target anchor of a callout is restored.
-                        isUpdated |= snapAnchorService.FixUpUnparsedAnchor(pageRenderer, (item as CalloutDocumentItem)?.TargetAnchors.GetAnchor(0));
+                        if ((item as CalloutDocumentItem)?.TargetAnchors is { } targets)
+                        {
+                            foreach (var anchor in targets.Anchors)
+                            {
+                                isUpdated |= snapAnchorService.FixUpUnparsedAnchor(pageRenderer, anchor);
+                            }
+                        }
                         break;
                     case DrawingDocumentItemType.CenterMark:
                         isUpdated |= snapAnchorService.FixUpUnparsedAnchor(pageRenderer, (item as CenterMarkDocumentItem)?.TargetAnchor);

@@ -15,14 +15,14 @@ namespace Melnotro.Data.XLibraries
         { }
 
         /// <summary>
-        /// Name is not copied, so the copy's Name is null; uri and isReadOnly override the source
-        /// only when given.
+        /// Copies every property; uri and isReadOnly override the source only when given.
         /// </summary>
         public XLibraryReference(IXLibraryReference copyFrom, Uri uri = null, bool? isReadOnly = null)
         {
             this.Id = copyFrom.Id;
             this.WorkspaceId = copyFrom.WorkspaceId;
             this.KindId = copyFrom.KindId;
+            this.Name = copyFrom.Name;
             this.Uri = uri ?? copyFrom.Uri;
             this.IsReadOnly = isReadOnly ?? copyFrom.IsReadOnly;
         }

@@ -83,6 +83,23 @@ namespace Melnotro.Data.XLibraries.Tests
         }
 
         [Fact]
+        public async Task A_library_opened_at_another_location_through_a_copied_reference_keeps_the_library_name()
+        {
+            var copy = new XLibraryReference(FileReference("parts.xlib"), new Uri(Path.Combine(folder, "copy.xlib")));
+            using (var library = (IDisposable)await XLibLocalLibrary.Create(copy, null))
+            using (var unitOfWork = await ((IXLibrary)library).BeginUnitOfWork())
+            {
+                await unitOfWork.Types.Create(new TypeDto { Id = ResistorTypeId, TypeName = "Resistor", Properties = new[] { new PropertyDto { Name = "Value", Type = "System.String" } } });
+                await unitOfWork.Complete();
+            }
+
+            using (var reopened = (IDisposable)await XLibLocalLibrary.Create(FileReference("copy.xlib"), null))
+            {
+                Assert.Equal("Parts", ((IXLibraryReference)reopened).Name);
+            }
+        }
+
+        [Fact]
         public async Task A_library_file_that_fails_to_load_is_left_as_it_is()
         {
             var reference = FileReference("parts.xlib");

@@ -24,15 +24,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
             List<DrawingLine> list = new List<DrawingLine>();
             foreach (var l in DrawingLines)
             {
-                list.Add(new DrawingLine()
-                {
-                    StartParameter = l.StartParameter,
-                    EndParameter = l.EndParameter,
-                    Start = l.Start,
-                    End = l.End,
-                    StartZ = l.StartZ,
-                    EndZ = l.EndZ
-                });
+                list.Add(l.Clone());
             }
             // DrawingLinesCache is left unset, so the clone rebuilds its geometry cache.
             result.DrawingLines = list;

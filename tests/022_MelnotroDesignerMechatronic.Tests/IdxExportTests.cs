@@ -24,17 +24,18 @@ public class IdxExportTests
         return container.GetExportedValue<IDesignExportService>();
     }
 
+    private static ComplexShape Outline() => new ComplexShape
+    {
+        Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0, 0), new BoardPoint(100000, 0, 0), new BoardPoint(100000, 50000, 0), new BoardPoint(0, 50000, 0) } } }
+    };
+
     [Fact]
     public void BoardIsWrittenAsIdxDataSet()
     {
-        var outline = new ComplexShape
-        {
-            Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0, 0), new BoardPoint(100000, 0, 0), new BoardPoint(100000, 50000, 0), new BoardPoint(0, 50000, 0) } } }
-        };
         var hole = new BoardHole { Designator = "H1", OriginalDesignator = "H1", HoleType = HoleType.Round, Diameter = 3000, IsPlated = true, Location = new BoardPoint(10000, 10000, 0) };
         var board = new BoardDesignData(new BoardComponentType[0], new[] { hole }, new BoardCutout[0], false)
         {
-            BoardOutline = outline,
+            BoardOutline = Outline(),
             BoardThickness = 16000,
             BoardLayers = new System.Collections.Generic.List<BoardLayer>(),
         };
@@ -57,14 +58,10 @@ public class IdxExportTests
     [Fact]
     public void OnlyTheEmptyPlaneLayerTakesTheBoardOutline()
     {
-        var outline = new ComplexShape
-        {
-            Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0, 0), new BoardPoint(100000, 0, 0), new BoardPoint(100000, 50000, 0), new BoardPoint(0, 50000, 0) } } }
-        };
         var copper = new PolylineShape { Points = new[] { new BoardPoint(1000, 1000, 0), new BoardPoint(5000, 1000, 0), new BoardPoint(5000, 5000, 0), new BoardPoint(1000, 5000, 0) } };
         var board = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], false)
         {
-            BoardOutline = outline,
+            BoardOutline = Outline(),
             BoardThickness = 16000,
             LayersExportMode = LayersExportMode.External,
             // Written bottom first: the copper-bearing PWR plane, then the empty GND plane.

@@ -93,6 +93,8 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                     values[0] is double)
                 {
                     var val = (double)values[0];
+                    // Kept for ConvertBack, which returns 0 until Convert has run once.
+                    componentCompositionService = typesProvider.ComponentCompositionService;
                     // An exact 0 is shown as "Auto" only when the parameter is "Auto", compared
                     // case-insensitively.
                     if ((parameter is string) && Auto.Equals(parameter as string,
@@ -100,8 +102,6 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Converters
                     {
                         return Auto;
                     }
-                    // Kept for ConvertBack, which returns 0 until Convert has run once.
-                    componentCompositionService = typesProvider.ComponentCompositionService;
                     var res = GetDocumentMeasurementSystem(componentCompositionService);
                     var resultStringValue = componentCompositionService.Resolve<IMeasurementUnitsService>()
                         .ToLengthString((double)values[0], res, true);

@@ -4,6 +4,7 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.PublicAdapters
   using System.Runtime.InteropServices;
 
   using Melnotro.Designer.PcbDrawing.Contracts;
+  using Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack;
 
   /// <summary>
   /// COM scripting wrapper for a layer stack legend; read-only from script.
@@ -30,8 +31,11 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Hosting.PublicAdapters
     [DispId(527183)]
     public string GetState_SourceStackName()
     {
-      // The value returned under the "name" getter is the view's source stack id.
-      return view.SourceStackId;
+      // The view keeps the source stack's id; its name is looked up among the board's stacks,
+      // and the id stands in when no stack has it.
+      BoardLayerStack stack = null;
+      view.BoardData?.LayerStack?.Stacks?.TryGetValue(view.SourceStackId, out stack);
+      return stack?.Name ?? view.SourceStackId;
     }
   }
 }

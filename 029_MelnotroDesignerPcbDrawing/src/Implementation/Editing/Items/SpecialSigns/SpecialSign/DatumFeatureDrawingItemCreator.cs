@@ -1,4 +1,5 @@
 using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Items.SpecialSigns;
 using Melnotro.Designer.PcbDrawing.Implementation.Rendering.Snaps;
 using Melnotro.Designer.PcbDrawing.Interfaces.Rendering;
 
@@ -21,8 +22,11 @@ internal class DatumFeatureDrawingItemCreator : SpecialSignDrawingItemCreator<Da
     }
 
     /// <summary>
-    /// Unlike the drag editor, the filters here get the dragged control point index as well.
+    /// No control point is dragged while creating, so the filters get the index of the point
+    /// being placed: the base, then the frame.
     /// </summary>
     protected override ISnapFilters GetMovingSnapFilters(object parameters = null)
-        => new DatumFeatureSnapFilters(EditingData, EditingData.MouseDraggingControlPointIndex);
+        => new DatumFeatureSnapFilters(EditingData, PlacingMode == ControlPointPlacingMode.PlaceFrame
+            ? RenderingConstants.FrameLocationControlPointIndex
+            : RenderingConstants.BaseLocationControlPointIndex);
 }

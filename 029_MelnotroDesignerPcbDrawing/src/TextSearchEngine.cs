@@ -66,12 +66,12 @@ public static class TextSearchEngine
                 {
                     result.Add(element);
                 }
-
-                // Recursion happens only under elements that pass the element filter, so a
-                // rejected element hides its whole subtree. Children are searched even when the
-                // parent's own description does not match.
-                result.AddRange(FilterElementCollection(element as IElementItemCollection, elementFilter, filterFunc));
             }
+
+            // Children are searched even when the element filter rejects the parent, so a
+            // designator is reached through its component, and even when the parent's own
+            // description does not match.
+            result.AddRange(FilterElementCollection(element as IElementItemCollection, elementFilter, filterFunc));
         }
 
         return result;
@@ -89,12 +89,12 @@ public static class TextSearchEngine
 
     private static Func<DrawingDocumentItem, bool> GetIdentifierScope(FindTextIdentifierScope scope)
     {
-        // The designators scope keeps only assembly views whose side is Top. Bottom views are
-        // excluded at item level, before FixIdentifierElementScopeForGeometry sees them.
+        // The designators scope keeps only assembly views whose side is Top or Bottom;
+        // FixIdentifierElementScopeForGeometry then matches each view's components by board side.
         Func<DrawingDocumentItem, bool> geometryFilter = item =>
             item.ItemType == DrawingDocumentItemType.BoardAssemblyView
             && (item is BoardAssemblyView { ViewSide: BoardAssemblyViewSide.Top }
-                || ((BoardAssemblyView)item).ViewSide == BoardAssemblyViewSide.Top);
+                || ((BoardAssemblyView)item).ViewSide == BoardAssemblyViewSide.Bottom);
 
         Func<DrawingDocumentItem, bool> textFilter = item => item.ItemType == DrawingDocumentItemType.Text;
 

@@ -417,9 +417,9 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Printing
 
 		public override ScaleMode GetScaleMode()
 		{
-			// ActualSize is reported as FitPageToPrinter and every other mode as UserDefined,
+			// FitToPrintableArea is reported as FitPageToPrinter and every other mode as UserDefined,
 			// matching the mapping in SetScaleMode.
-			return pageCommonSettings.ScaleMode == PdfPrintScaleMode.ActualSize ? ScaleMode.FitPageToPrinter : ScaleMode.UserDefined;
+			return pageCommonSettings.ScaleMode == PdfPrintScaleMode.FitToPrintableArea ? ScaleMode.FitPageToPrinter : ScaleMode.UserDefined;
 		}
 
 		public override int GetVerticalOffset()
@@ -436,19 +436,19 @@ namespace Melnotro.Designer.PcbDrawing.Implementation.Printing
 		}
 
 		/// <summary>
-		/// FitPageToPrinter maps to ActualSize only at 100 percent, and UserDefined maps to
-		/// FitToPrintableArea. Other values leave the mode unchanged.
+		/// FitPageToPrinter maps to FitToPrintableArea, and UserDefined maps to ActualSize at 100
+		/// percent and to CustomScale otherwise. Other values leave the mode unchanged.
 		/// </summary>
 		public override void SetScaleMode(ScaleMode scaleMode)
 		{
 			switch (scaleMode)
 			{
 				case ScaleMode.FitPageToPrinter:
-					pageCommonSettings.ScaleMode = Math.Abs(pageCommonSettings.Scale - 100F) < float.Epsilon ? PdfPrintScaleMode.ActualSize : PdfPrintScaleMode.CustomScale;
+					pageCommonSettings.ScaleMode = PdfPrintScaleMode.FitToPrintableArea;
 					break;
 
 				case ScaleMode.UserDefined:
-					pageCommonSettings.ScaleMode = PdfPrintScaleMode.FitToPrintableArea;
+					pageCommonSettings.ScaleMode = Math.Abs(pageCommonSettings.Scale - 100F) < float.Epsilon ? PdfPrintScaleMode.ActualSize : PdfPrintScaleMode.CustomScale;
 					break;
 			}
 		}

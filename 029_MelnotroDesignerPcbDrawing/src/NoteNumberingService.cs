@@ -148,10 +148,10 @@ public class NoteNumberingService : INoteNumberingService
         DrawingDocumentItem item = ((DrawingDocumentItem)sender);
         if(item.ItemType == DrawingDocumentItemType.Note)
         {
-            // Listeners are notified before the cache is cleared, so a listener that reads numbers
-            // during the event is still served the old cached numbering.
-            OnDocumentNotesChanged(item.Document);
+            // The cache is cleared before listeners are notified, so a listener that reads numbers
+            // during the event is served the new numbering.
             ClearCache(item.Document);
+            OnDocumentNotesChanged(item.Document);
         }
     }
 
@@ -160,8 +160,8 @@ public class NoteNumberingService : INoteNumberingService
         if (e.Item.ItemType == DrawingDocumentItemType.Note)
         {
             DrawingDocument doc = ((DrawingDocument)sender);
-            OnDocumentNotesChanged(doc);
             ClearCache(doc);
+            OnDocumentNotesChanged(doc);
         }
     }
 
@@ -170,8 +170,8 @@ public class NoteNumberingService : INoteNumberingService
         if (e.Item.ItemType == DrawingDocumentItemType.Note)
         {
             DrawingDocument doc = ((DrawingDocument)sender);
-            OnDocumentNotesChanged(doc);
             ClearCache(doc);
+            OnDocumentNotesChanged(doc);
         }
     }
 

@@ -1,5 +1,6 @@
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
+using System.Linq;
 using Melnotro.Designer.PcbDrawing.Contracts;
 using Moq;
 using Xunit;
@@ -34,6 +35,25 @@ namespace Melnotro.Designer.PcbDrawing.Tests
             Assert.Equal("NoteDrawingItemCreator", EditorFor(DrawingItemEditingMode.Creation));
             Assert.Equal("NoteDrawingItemEditor", EditorFor(DrawingItemEditingMode.SelectedItemsEditing));
             Assert.Equal("NoteDrawingItemEditor", EditorFor(DrawingItemEditingMode.ObjectDrag));
+        }
+
+        [WpfFact]
+        public void A_listener_told_of_an_added_note_reads_the_numbers_with_the_new_notes_elements()
+        {
+            DrawingDocument document = DocumentFileTests.NewDocument();
+            var numbering = new NoteNumberingService();
+            var first = new NoteDocumentItem(document);
+            first.Elements.Add(new NoteElementItem());
+            document.Pages[0].Items.Add(first);
+            Assert.Single(numbering.GetNoteElementItems(document));
+
+            int numbersSeen = 0;
+            numbering.DocumentNotesChanged += (sender, e) => numbersSeen = numbering.GetNoteElementItems(e.Document).Count();
+            var second = new NoteDocumentItem(document);
+            second.Elements.Add(new NoteElementItem());
+            document.Pages[0].Items.Add(second);
+
+            Assert.Equal(2, numbersSeen);
         }
     }
 }

@@ -278,12 +278,11 @@ internal class NoteDrawingItemRenderer : RenderItemCollectionRendererBase, INote
                 Point delta = new Point(movedPoint.Location.X - originalPoint.Location.X, movedPoint.Location.Y - originalPoint.Location.Y);
 
                 // Dragging the left edge moves X and shrinks the width by the same delta, so the
-                // right edge stays in place.
-                Note.Location = new Point(Note.Location.X + delta.X, Note.Location.Y);
+                // right edge stays in place. X moves no further than the minimum width allows.
+                Note.Location = new Point(Note.Location.X + Math.Min(delta.X, Note.Width - (88.5 + bulletSize)), Note.Location.Y);
 
                 double width = Note.Width - delta.X;
-                // The minimum width is 88.5 plus the bullet size. At the clamp, the location has
-                // still moved, so the right edge can shift.
+                // The minimum width is 88.5 plus the bullet size.
                 if(width < 88.5 + bulletSize)
                 {
                     width = 88.5 + bulletSize;

@@ -59,6 +59,18 @@ namespace Melnotro.Ipc2581.Tests
         }
 
         [Fact]
+        public void A_slot_pad_tented_on_top_cuts_the_copper_but_not_the_top_solder_mask()
+        {
+            var board = new TestBoard(TempFolder.Create(), tentedSlot: true);
+
+            var doc = XDocument.Load(RunCommand(board, new DialogAnswer(Version.B, EDimensionStyle.Metric, 6)));
+
+            var layers = doc.Descendants(Ipc + "SlotCavity").Select(s => (string)s.Ancestors(Ipc + "LayerFeature").First().Attribute("layerRef"));
+            Assert.Contains("Top Layer", layers);
+            Assert.DoesNotContain("Top Solder", layers);
+        }
+
+        [Fact]
         public void Revision_units_and_precision_chosen_in_the_dialog_show_in_the_file()
         {
             var board = new TestBoard(TempFolder.Create());

@@ -1,6 +1,7 @@
 // Test helper: a small board as the host would show it to the exporter (outline 2000 x 1000 mil,
 // top and bottom copper, one 10 mil track and one via on net GND, one top-bottom drill pair, and
 // component R1 (footprint 0805) with one 60 x 50 mil through-hole pad, hole 35 mil), a PCB server and a client around it.
+// With tentedSlot the pad's hole is a slot, tented on top, and the board has a top solder mask layer.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,14 +14,17 @@ namespace Melnotro.Ipc2581.Tests
     {
         public const int Mil = 10000; // internal units (1e-7 inch) per mil
 
-        public TestBoard(string folder)
+        public TestBoard(string folder, bool tentedSlot = false)
         {
+            this.tentedSlot = tentedSlot;
             // Each test is a fresh host session: drop the PCB server the plug-in framework cached.
             PCB.GlobalVars.CleanUp();
             FileName = Path.Combine(folder, "Sample.PcbDoc");
             Board = BuildBoard().As<IPCB_Board>();
             Server = Fake.Of(typeof(IPCB_ServerInterface), typeof(IServerModule))
                 .On("Internal_GetCurrentPCBBoard", a => CurrentBoard)
+                .On("Internal_PCBObjectFactory", a => Fake.Of(typeof(IPCB_Pad)).Object)
+                .On("Internal_PCBContourMaker", a => Fake.Of(typeof(IPCB_ContourMaker)).On("Internal_MakeContour_2", b => SlotOutline()).Object)
                 .As<IPCB_ServerInterface>();
             CurrentBoard = Board;
             Client = Fake.Of(typeof(IClient), typeof(IUIThemeManager))
@@ -28,6 +32,8 @@ namespace Melnotro.Ipc2581.Tests
                 .On("Internal_ProductInfo", Fake.Of(typeof(IProductInfo)).Object)
                 .As<IClient>();
         }
+
+        private readonly bool tentedSlot;
 
         public string FileName { get; }
         public IPCB_Board Board { get; }
@@ -40,6 +46,8 @@ namespace Melnotro.Ipc2581.Tests
             var top = Layer(TV6_Layer.eV6_TopLayer, "Top Layer");
             var bottom = Layer(TV6_Layer.eV6_BottomLayer, "Bottom Layer");
             var multi = Layer(TV6_Layer.eV6_MultiLayer, "Multi-Layer");
+            var solder = Fake.Of(typeof(IPCB_SolderMaskLayer)).On("GetState_LayerName", "Top Solder")
+                .On("Internal_V6_LayerID", (int)TV6_Layer.eV6_TopSolder).On("Internal_V7_LayerID", new V7_Layer(TV6_Layer.eV6_TopSolder)).Object;
             var stack = Fake.Of(typeof(IPCB_MasterLayerStack))
                 .On("Internal_Iterator", a => LayerIterator(top, bottom));
             var gnd = Fake.Of(typeof(IPCB_Net)).On("GetState_Name", "GND").Object;
@@ -68,7 +76,9 @@ namespace Melnotro.Ipc2581.Tests
                 .On("GetState_HoleSize", 35 * Mil).On("GetState_Plated", true)
                 .On("GetState_XSizeOnLayer", a => OnCopper(a[0], 60 * Mil))
                 .On("GetState_YSizeOnLayer", a => OnCopper(a[0], 50 * Mil))
-                .On("Internal_GetState_ShapeOnLayer", (int)TShape.eRectangular).Object;
+                .On("Internal_GetState_ShapeOnLayer", (int)TShape.eRectangular)
+                .On("Internal_GetState_HoleType", (int)(tentedSlot ? TExtendedHoleType.eSlotHole : TExtendedHoleType.eRoundHole))
+                .On("GetState_HoleWidth", 60 * Mil).On("GetState_IsTenting_Top", tentedSlot).Object;
             var footprint = Fake.Of(typeof(IPCB_Component))
                 .On("GetState_Pattern", "0805")
                 .On("Internal_GroupIterator_Create", a => Iterator(typeof(IPCB_GroupIterator), pad)).Object;
@@ -87,11 +97,20 @@ namespace Melnotro.Ipc2581.Tests
                 .On("GetState_FileName", a => FileName)
                 .On("Internal_GetState_BoardOutline", a => Outline(2000 * Mil, 1000 * Mil))
                 .On("Internal_GetState_MasterStack", stack.Object)
-                .On("Internal_LayerIterator", a => LayerIterator(top, bottom, multi))
+                .On("Internal_LayerIterator", a => tentedSlot ? LayerIterator(top, bottom, multi, solder) : LayerIterator(top, bottom, multi))
                 .On("Internal_BoardIterator_Create", a => Iterator(typeof(IPCB_BoardIterator), track, via, component, pad))
                 .On("GetState_DrillLayerPairsCount", 1)
                 .On("Internal_GetState_LayerPair", drillPair)
                 .On("GetState_ViewConfigColor2D", 0x0000FFu);
+        }
+
+        // The slot's outline as the host's contour maker gives it: a 60 x 40 mil rectangle around the pad.
+        private static object SlotOutline()
+        {
+            var contour = Fake.Of(typeof(IPCB_Contour)).On("GetState_Count", 4)
+                .On("GetState_PointX", a => (400 + ((int)a[0] % 3 == 0 ? -30 : 30)) * Mil)
+                .On("GetState_PointY", a => (700 + ((int)a[0] < 2 ? -20 : 20)) * Mil).Object;
+            return Fake.Of(typeof(IPCB_GeometricPolygon)).On("GetState_Count", 1).On("Internal_GetState_Contour", contour).Object;
         }
 
         private static int OnCopper(object layer, int size)

@@ -370,16 +370,16 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA.Extensions
                     var layers = board.Layers.Where(x =>
                     {
                         // Paste layers never get the slot, and solder layers get it only when the
-                        // pad is tented on that side.
+                        // pad is not tented on that side.
                         if (x.Tv6Type == PCB.TV6_Layer.eV6_TopPaste || x.Tv6Type == PCB.TV6_Layer.eV6_BottomPaste)
                         {
                             return false;
                         }
-                        if (!tempPad.TentingTop && x.Tv6Type == PCB.TV6_Layer.eV6_TopSolder)
+                        if (tempPad.TentingTop && x.Tv6Type == PCB.TV6_Layer.eV6_TopSolder)
                         {
                             return false;
                         }
-                        if (!tempPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer.eV6_BottomSolder)
+                        if (tempPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer.eV6_BottomSolder)
                         {
                             return false;
                         }

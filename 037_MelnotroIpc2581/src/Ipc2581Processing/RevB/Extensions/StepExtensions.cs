@@ -357,8 +357,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
                     var exportLayers = board.Layers.Where(x =>
                     {
                         if (x.Tv6Type == PCB.TV6_Layer.eV6_TopPaste || x.Tv6Type == PCB.TV6_Layer.eV6_BottomPaste) return false;
-                        if (!localCopyPad.TentingTop && x.Tv6Type == PCB.TV6_Layer.eV6_TopSolder) return false;
-                        if (!localCopyPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer.eV6_BottomSolder) return false;
+                        if (localCopyPad.TentingTop && x.Tv6Type == PCB.TV6_Layer.eV6_TopSolder) return false;
+                        if (localCopyPad.TentingBottom && x.Tv6Type == PCB.TV6_Layer.eV6_BottomSolder) return false;
                         return true;
                     });
                     foreach (var layer in exportLayers)

@@ -114,9 +114,9 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
         }
 
         /// <summary>
-        /// The first polyline gives only the start point and the width; each later one adds a
-        /// straight step to its end point, so curves become straight segments. Three inputs give
-        /// one begin and two steps.
+        /// The first polyline gives the start point and the width; each one adds a straight step
+        /// to its end point, so curves become straight segments. Three inputs give one begin and
+        /// three steps.
         /// </summary>
         public static PolylineType Parse(List<Polyline> boardRoute)
         {
@@ -134,7 +134,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
                     };
                     outlineWidth = contourSegment.OutlineWidth;
                 }
-                else
+                // Every polyline, the first too, adds the step to its end point.
                 {
                     var step = new PolyStepSegmentType()
                     {
@@ -147,8 +147,8 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
                         LineEnd = lineEndType.ROUND,
                         LineWidth = outlineWidth
                     };
-                    // Rebuilt each step with the same width; with one input or none, no line
-                    // description is set and no steps exist.
+                    // Rebuilt each step with the same width; with no input, no line description
+                    // is set and no steps exist.
                     result.lineDescGroupField = lineDesc;
                 }
             }

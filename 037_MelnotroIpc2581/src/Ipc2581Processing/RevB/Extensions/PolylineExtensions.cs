@@ -28,9 +28,9 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
         }
 
         /// <summary>
-        /// The first polyline gives only the start point and the line width. Each later one adds a
-        /// straight step to its end point, so arcs are flattened to chords. With fewer than two
-        /// entries no line description is set.
+        /// The first polyline gives the start point and the line width. Each one adds a straight
+        /// step to its end point, so arcs are flattened to chords. With no entries no line
+        /// description is set.
         /// </summary>
         public static PolylineType Parse(List<PcbProcessing.Objects.Shapes.Polyline> boardRoute)
         {
@@ -49,7 +49,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Extensions
 
                     width = lineSegment.OutlineWidth;
                 }
-                else
+                // Every polyline, the first too, adds the step to its end point.
                 {
                     var boardRouteSegentRectangle = new PolyStepSegmentType
                     {

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Melnotro.Ipc2581.PcbProcessing.Objects;
+using Melnotro.Ipc2581.PcbProcessing.Objects.Shapes;
+using Xunit;
+using RevA = Melnotro.Ipc2581.Ipc2581Processing.RevA;
+using RevB = Melnotro.Ipc2581.Ipc2581Processing.RevB;
+
+namespace Melnotro.Ipc2581.Tests
+{
+    public class Ipc2581TypesTests
+    {
+        [Fact]
+        public void A_route_of_one_polyline_keeps_its_segment()
+        {
+            var polyline = new Polyline();
+            polyline.ContourSegments.Add(new Line(new BoardPoint(new InternalMeasure(0), new InternalMeasure(0)),
+                new BoardPoint(new InternalMeasure(1000000), new InternalMeasure(0)), new InternalMeasure(100000)));
+            var route = new List<Polyline> { polyline };
+
+            Assert.Single(RevA.PolylineType.Parse(route).PolylineStapItems);
+            Assert.Single(RevB.Extensions.PolylineExtensions.Parse(route).PolyStepGroups);
+        }
+    }
+}

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
+using System.Xml.Serialization;
 using Melnotro.Ipc2581.PcbProcessing.Objects;
 using Melnotro.Ipc2581.PcbProcessing.Objects.Shapes;
 using Xunit;
@@ -19,6 +22,15 @@ namespace Melnotro.Ipc2581.Tests
 
             Assert.Single(RevA.PolylineType.Parse(route).PolylineStapItems);
             Assert.Single(RevB.Extensions.PolylineExtensions.Parse(route).PolyStepGroups);
+        }
+
+        [Fact]
+        public void A_revision_A_person_writes_its_role_reference_as_roleRef()
+        {
+            var xml = new StringWriter();
+            new XmlSerializer(typeof(RevA.PersonType)).Serialize(xml, new RevA.PersonType { Name = "Ann", RoleRef = "Owner" });
+
+            Assert.Equal("Owner", (string)XDocument.Parse(xml.ToString()).Root.Attribute("roleRef"));
         }
     }
 }

@@ -119,12 +119,7 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevA
             }
         }
         
-        /// <summary>
-        /// The attribute name here is "RoleRef" with a capital R, unlike the other attributes of
-        /// this element. It has to match what readers expect exactly, since XML names are
-        /// case-sensitive.
-        /// </summary>
-        [System.Xml.Serialization.XmlAttributeAttribute("RoleRef")]
+        [System.Xml.Serialization.XmlAttributeAttribute("roleRef")]
         public string RoleRef {
             get {
                 return this.roleRefField;

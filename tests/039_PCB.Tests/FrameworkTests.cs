@@ -43,6 +43,19 @@ namespace PCB.Tests
         }
 
         [Fact]
+        public void PutReplacesTheItemAtItsIndex()
+        {
+            var list = new DXP.EDMS_DictionaryWideString();
+            list.Internal_NewPair("a", "1", out _);
+            object c = list.Internal_NewPair("c", "3", out _);
+            var b = new DXP.EDMS_PairWideString("b", "2");
+            list.Put(0, b);
+            Assert.Equal(2, list.GetCount());
+            Assert.Same(b, list.Get(0));
+            Assert.Same(c, list.Get(1));
+        }
+
+        [Fact]
         public void ALiveLockFileIsKept_ALeftOverOneIsCleaned()
         {
             string data = Path.Combine(Path.GetTempPath(), "Board" + Guid.NewGuid().ToString("N") + ".PcbDoc");

@@ -33,8 +33,7 @@ namespace DXP
         [DispId(1860)]
         public void Put(int argIndex, object argItem)
         {
-            // Put inserts rather than replaces, so the count grows by one.
-            interfaceList.Insert(argIndex, argItem);
+            interfaceList[argIndex] = argItem;
         }
 
         [DispId(1861)]

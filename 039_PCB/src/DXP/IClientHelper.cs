@@ -203,8 +203,7 @@ namespace DXP
             // Colour and charset are copied back from locals after the call so the caller's refs
             // see the host's values.
             argFontColor = (int)LocalArgFontColor;
-            // LocalArgFontStyle may be changed by the host, but it is never copied back into
-            // argFontStyle, so the caller's style set keeps its input value.
+            argFontStyle = new DXP.TFontStyleSet(DXP.SetHelper<DXP.TFontStyle>.GetEnumSet(LocalArgFontStyle, 4));
             argFontCharset = (int)LocalArgFontCharset;
 
         }

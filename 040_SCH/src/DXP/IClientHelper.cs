@@ -167,9 +167,8 @@ public static class IClientHelper
         ITransportSet COMArgFontStyle = new TransportSet(SetHelper<TFontStyle>.GetSetMask(argFontStyle, 4));
         int COMArgFontColor = argFontColor;
         int COMArgFontCharset = argFontCharset;
-        // The style set is passed by reference, but any change to it is not copied back into
-        // argFontStyle, so that argument keeps its value on return.
         clientIntf.QuerySystemFont(COMArgQueryMode, ref argUseSysFont, ref argFontName, ref argFontSize, ref COMArgFontStyle, ref COMArgFontColor, ref COMArgFontCharset);
+        argFontStyle = new TFontStyleSet(SetHelper<TFontStyle>.GetEnumSet(COMArgFontStyle, 4));
         // Colour and charset are copied back after the call, so changes made by the client reach
         // the caller.
         argFontColor = COMArgFontColor;

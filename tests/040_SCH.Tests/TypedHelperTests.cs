@@ -76,6 +76,15 @@ namespace SCH.Tests
         }
 
         [Fact]
+        public void TheCommentThreadFontStyleTheHostReportsReachesTheCaller()
+        {
+            var prefs = (IEDMS_CommentsServicePreferences)new HostMember(typeof(IEDMS_CommentsServicePreferences), "SchCommentThreadFontDetails",
+                a => { a[0] = "Arial"; a[1] = 10; a[2] = Styles(TFontStyle.fsUnderline); }).GetTransparentProxy();
+            prefs.SchCommentThreadFontDetails(out string _, out int _, out TFontStyleSet style);
+            Assert.Equal(TFontStyle.fsUnderline, Assert.Single(style));
+        }
+
+        [Fact]
         public void EnumSetReadsOnlyTheFirstCountBitsAcrossWords()
         {
             var mask = new GenericSet();

@@ -719,6 +719,7 @@ namespace DXP
             // font style set is created here before the interface call runs.
             ITransportSet tmpargStyle = new TransportSet(SetHelper<TFontStyle>.GetSetMask(argStyle, 4));
             edms_commentsservicepreferencesIntf.SchCommentThreadFontDetails(out argFontName, out argSize, out tmpargStyle);
+            argStyle = new TFontStyleSet(SetHelper<TFontStyle>.GetEnumSet(tmpargStyle, 4));
         }
         public static void SchCommentThreadReferenceDetails(this IEDMS_CommentsServicePreferences edms_commentsservicepreferencesIntf, out int argLineColor, out int argLineWidth, out TPenStyle argLineStyle)
         {

@@ -377,6 +377,7 @@ namespace DXP
             argStyle = new TFontStyleSet();
             ITransportSet i = new TransportSet(SetHelper<TFontStyle>.GetSetMask(argStyle, 4));
             edms_commentsservicepreferencesIntf.SchCommentThreadFontDetails(out argFontName, out argSize, out i);
+            argStyle = new TFontStyleSet(SetHelper<TFontStyle>.GetEnumSet(i, 4));
         }
 
         /// <summary>

@@ -56,6 +56,15 @@ namespace PCB.Tests
         }
 
         [Fact]
+        public void ANewPairIsReadBackAtTheIndexItWasGiven()
+        {
+            var dictionary = new DXP.EDMS_DictionaryWideString();
+            dictionary.Internal_NewPair("a", "1", out _);
+            object pair = dictionary.Internal_NewPair("b", "2", out int index);
+            Assert.Same(pair, dictionary.Internal_GetPair(index));
+        }
+
+        [Fact]
         public void ALiveLockFileIsKept_ALeftOverOneIsCleaned()
         {
             string data = Path.Combine(Path.GetTempPath(), "Board" + Guid.NewGuid().ToString("N") + ".PcbDoc");

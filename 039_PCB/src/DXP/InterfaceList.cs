@@ -92,8 +92,7 @@ namespace DXP
         public int Add(object argItem)
         {
             interfaceList.Add(argItem);
-            // Returns the new count, not the index; after adding to an empty list this is 1.
-            return interfaceList.Count;
+            return interfaceList.Count - 1;
         }
 
         [DispId(1869)]

@@ -83,6 +83,7 @@ namespace Melnotro.Infrastructure.Linq
             // The factory receives CancellationToken.None, not the caller's token; the same holds
             // for both post-processors below.
             TContext executionContext = await contextFactory(expressionSource, expression, context, CancellationToken.None);
+            bool contextHandedOver = false;
             try
             {
                 var innerSource = innerSourceFactory(executionContext);
@@ -135,11 +136,16 @@ namespace Melnotro.Infrastructure.Linq
 
                 // Async enumerable results of object-kind element types are wrapped lazily;
                 // primitive element types such as int return null here and take the list path.
+                // The wrapper takes over the context and destroys it when enumeration ends.
                 if (FindAsyncEnumerableElementType(resultType, true) != null)
-                    return typeof(QueryableAsyncMapper<TInner, TOuter, TContext>)
+                {
+                    object outerSequence = typeof(QueryableAsyncMapper<TInner, TOuter, TContext>)
                         .GetMethod(nameof(MapAsyncEnumerable), BindingFlags.Instance | BindingFlags.NonPublic)
                         .MakeGenericMethod(innerElementType, FindAsyncEnumerableElementType(resultType))
                         .Invoke(this, new object[] { innerResult, executionContext });
+                    contextHandedOver = true;
+                    return outerSequence;
+                }
 
                 // The list is built with resultType as element type, and every inner item is
                 // mapped to resultType.
@@ -159,9 +165,9 @@ namespace Melnotro.Infrastructure.Linq
             }
             finally
             {
-                // Runs after the try returns, so for the async enumerable path the context is
-                // destroyed before the caller enumerates the wrapped result.
-                contextDestroy(executionContext);
+                // The async enumerable path leaves the context to its wrapper, which the caller
+                // enumerates after this returns.
+                if (!contextHandedOver) contextDestroy(executionContext);
             }
         }
 
@@ -169,9 +175,11 @@ namespace Melnotro.Infrastructure.Linq
             IAsyncEnumerable<TIn> result,
             TContext executionContext)
         {
-            // Mapping happens per item as the caller enumerates, using the context captured here.
+            // Mapping happens per item as the caller enumerates, using the context captured here;
+            // the context is destroyed when the caller disposes the enumerator.
             return new AsyncEnumerableMapperAdapter<TIn, TOut>(result,
-                item => (TOut) innerToOuterObjectMapper(executionContext, item, typeof (TOut)));
+                item => (TOut) innerToOuterObjectMapper(executionContext, item, typeof (TOut)),
+                () => contextDestroy(executionContext));
         }
 
         private IEnumerator GetEnumerator(

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -71,6 +72,25 @@ namespace Melnotro.Infrastructure.Linq.Tests
         public void Synchronous_enumeration_maps_each_item()
         {
             Assert.Equal(new[] { "R2", "R1" }, CreateQuery().Where(x => x.Id != 2).OrderByDescending(x => x.Name).Select(x => x).ToList().Select(x => x.Name));
+        }
+
+        [Fact]
+        public async Task Async_sequence_result_is_mapped_with_a_live_context_destroyed_after_enumeration()
+        {
+            var destroyed = new List<List<bool>>();
+            IQueryable<PartDto> query = new QueryableAsyncMapper<PartData, PartDto, List<bool>>(
+                (source, expression, queryCtx, ct) => Task.FromResult(new List<bool>()),
+                ctx => destroyed.Add(ctx),
+                ctx => parts.AsQueryable(),
+                (ctx, data, dstType) => { ctx.Add(destroyed.Contains(ctx)); return ToDto(ctx, data, dstType); },
+                (ctx, data, ct) => Task.FromResult<object>(((IQueryable<PartData>) data).ToAsyncEnumerableAsync()));
+
+            var names = new List<string>();
+            var sequence = await ((IAsyncQueryProvider) query.Provider).ExecuteAsync<IAsyncEnumerable<PartDto>>(query.Expression, CancellationToken.None);
+            await sequence.ForEachAsync(x => names.Add(x.Name));
+
+            Assert.Equal(new[] { "R1", "C1", "R2" }, names);
+            Assert.Equal(new[] { false, false, false }, destroyed.Single());
         }
 
         [Fact]

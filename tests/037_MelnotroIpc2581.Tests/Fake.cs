@@ -1,5 +1,5 @@
 // Test helper: an object that answers a host interface's calls by name, for the few calls the
-// exporter makes; every other call returns the return type's default.
+// code under test makes; every other call returns the return type's default.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,7 @@
 using System;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using DXP;
+using Melnotro.Ipc2581.Tests;
 using Xunit;
-using IMessage = System.Runtime.Remoting.Messaging.IMessage;
 
 namespace SCH.Tests
 {
@@ -47,28 +45,12 @@ namespace SCH.Tests
             Assert.Contains(TEDM_ObjectClass.eObjectClass_Operation, back);
         }
 
-        // Host stand-in for one member of a large host interface: the action fills the call's out and ref arguments.
-        sealed class HostMember : RealProxy
-        {
-            readonly string name;
-            readonly Action<object[]> answer;
-            public HostMember(Type intf, string name, Action<object[]> answer) : base(intf) { this.name = name; this.answer = answer; }
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                if (call.MethodName != name) return new ReturnMessage(new NotSupportedException(call.MethodName), call);
-                object[] args = call.Args;
-                answer(args);
-                return new ReturnMessage(null, args, args.Length, call.LogicalCallContext, call);
-            }
-        }
-
         static ITransportSet Styles(params TFontStyle[] styles) => new TransportSet(SetHelper<TFontStyle>.GetSetMask(new TFontStyleSet(styles), 4));
 
         [Fact]
         public void TheSystemFontStyleTheHostReportsReachesTheCaller()
         {
-            var client = (IClient)new HostMember(typeof(IClient), "QuerySystemFont", a => a[4] = Styles(TFontStyle.fsBold)).GetTransparentProxy();
+            var client = Fake.Of(typeof(IClient)).On("QuerySystemFont", a => { a[4] = Styles(TFontStyle.fsBold); return null; }).As<IClient>();
             bool useSys = false; string name = "Arial"; int size = 10, color = 0, charset = 0;
             var style = new TFontStyleSet(TFontStyle.fsItalic);
             client.QuerySystemFont(TFontQueryMode.eGetFont, ref useSys, ref name, ref size, ref style, ref color, ref charset);
@@ -78,8 +60,8 @@ namespace SCH.Tests
         [Fact]
         public void TheCommentThreadFontStyleTheHostReportsReachesTheCaller()
         {
-            var prefs = (IEDMS_CommentsServicePreferences)new HostMember(typeof(IEDMS_CommentsServicePreferences), "SchCommentThreadFontDetails",
-                a => { a[0] = "Arial"; a[1] = 10; a[2] = Styles(TFontStyle.fsUnderline); }).GetTransparentProxy();
+            var prefs = Fake.Of(typeof(IEDMS_CommentsServicePreferences)).On("SchCommentThreadFontDetails",
+                a => { a[0] = "Arial"; a[1] = 10; a[2] = Styles(TFontStyle.fsUnderline); return null; }).As<IEDMS_CommentsServicePreferences>();
             prefs.SchCommentThreadFontDetails(out string _, out int _, out TFontStyleSet style);
             Assert.Equal(TFontStyle.fsUnderline, Assert.Single(style));
         }

@@ -96,12 +96,12 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
 
                 // The region is shrunk by ShapeChecker.MinStartEndDistance, so a cutout that only
                 // touches the region edge within that distance does not count as lying on the
-                // region.
+                // region. A region shape that cannot be shrunk is taken as it is.
                 var regionShape = new ComplexShape
                 {
                     Shapes = new []
                     {
-                        OffsetGeometricShape(boardRegion.Shape, -ShapeChecker.MinStartEndDistance) // reduce region boundaries by Tolerance
+                        OffsetGeometricShape(boardRegion.Shape, -ShapeChecker.MinStartEndDistance) ?? boardRegion.Shape // reduce region boundaries by Tolerance
                     }
                 };
 

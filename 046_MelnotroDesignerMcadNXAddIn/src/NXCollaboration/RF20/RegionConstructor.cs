@@ -263,6 +263,9 @@ namespace Melnotro.Designer.Mcad.NXAddIn.NXCollaboration.RF20
                             logger.Debug("Removing object " + change.ObjectDesignator);
                             ExecuteFeatureRemoving(regionProxy.BoardPart, holeAndCutFeatures, change.ObjectDesignator, change.UniqueID);
                             break;
+                        // Updated in the first pass.
+                        case DataChangeType.PropertiesUpdated:
+                            break;
                         default:
                             throw new Exception();
                     }

@@ -145,8 +145,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.UI
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(670, 399);
-            Controls.Add(buttonsPanel);
             Controls.Add(dataGridView1);
+            Controls.Add(buttonsPanel);
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "MbaProjectMapping";

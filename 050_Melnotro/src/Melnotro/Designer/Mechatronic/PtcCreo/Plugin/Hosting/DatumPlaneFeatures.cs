@@ -944,8 +944,8 @@ CallingConvention = CallingConvention.Cdecl)]
             // the active window.
             model.Display();
             // Node index 2 in the model tree is fixed here; the translations are formatted with
-            // the current culture.
-            var command = string.Format(CsysMacroIdXYZN, 2, bodyTransformation.TranslationX, bodyTransformation.TranslationY, bodyTransformation.TranslationZ, name);
+            // the invariant culture.
+            var command = string.Format(CultureInfo.InvariantCulture, CsysMacroIdXYZN, 2, bodyTransformation.TranslationX, bodyTransformation.TranslationY, bodyTransformation.TranslationZ, name);
             var result = CreoApplication.ApiLoadMacro(command);
             // A result of 0 only means the macro was loaded, not that the coordinate system was
             // created.

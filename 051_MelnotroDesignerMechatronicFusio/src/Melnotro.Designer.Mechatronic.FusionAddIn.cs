@@ -354,10 +354,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
                 return;
             }
 
-            // typeCommand is reset before the id is checked. Starting any other host command
-            // therefore abandons a ribbon flow already in progress, though isRunRibbonCommand
-            // keeps its value.
-            typeCommand = TypeRibbonCommand.None;
+            // Host commands (the sketch, extrude and commit a ribbon flow starts) leave the flow's
+            // state alone; only a new ribbon command resets it.
             if (nameId != FusionConstants.HoleCmdId
                 && nameId != FusionConstants.CutOutCmdId
                 && nameId != FusionConstants.AreaCmdId
@@ -368,6 +366,8 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn
             {
                 return;
             }
+
+            typeCommand = TypeRibbonCommand.None;
 
             // Open needs a signed-in session. When signed out, the task pane is shown instead,
             // where the user can sign in.

@@ -156,10 +156,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
 			// Imports must be satisfied before LoadData, which uses the credentials store and may
 			// start automatic sign-in at once.
 			compositionService.SatisfyImportsOnce(vm);
-			vm.LoadData();
-			// Subscribed after LoadData, so an automatic sign-in that finishes first is never seen
-			// and the sign-in view stays.
+			// Subscribed before LoadData, so the end of an automatic sign-in it starts is seen.
 			vm.UserConnected += SignIn_UserConnected;
+			vm.LoadData();
 			if (switchToCustomServer)
 			{
 				vm.UseCustomServer = true;

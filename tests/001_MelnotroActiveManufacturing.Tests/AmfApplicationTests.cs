@@ -311,6 +311,36 @@ namespace Melnotro.ActiveManufacturing.Tests
             Assert.Equal(typeof(AmfAppLogicComponent).FullName, descriptor.TypeName);
         }
 
+        [Fact]
+        public async Task A_package_still_being_unpacked_is_kept_when_a_call_for_another_version_cleans_the_storage_up()
+        {
+            var storage = Path.Combine(directory, "packages");
+            Func<int, byte[]> zip = count =>
+            {
+                var source = Path.Combine(directory, "zip" + count);
+                Directory.CreateDirectory(source);
+                for (int i = 0; i < count; i++)
+                    File.WriteAllText(Path.Combine(source, "file" + i + ".txt"), "content " + i);
+                var file = source + ".zip";
+                System.IO.Compression.ZipFile.CreateFromDirectory(source, file);
+                return File.ReadAllBytes(file);
+            };
+            Func<byte[], string> signature = data => BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(data)).Replace("-", "").ToLowerInvariant();
+            var large = zip(300);
+            var small = zip(1);
+            Directory.CreateDirectory(storage);
+
+            var unpacking = Task.Run(() => ClientSideAdapterPackageHelper.EnsureAdapterPackage(
+                new AmfClientSideAdapterPackageInfoDto { Version = "2", Signature = signature(large) }, storage, new MemoryStream(large)));
+            while (!unpacking.IsCompleted && !(Directory.Exists(Path.Combine(storage, "2")) && Directory.EnumerateFiles(Path.Combine(storage, "2")).Any()))
+                Thread.Sleep(1);
+            await ClientSideAdapterPackageHelper.EnsureAdapterPackage(
+                new AmfClientSideAdapterPackageInfoDto { Version = "1", Signature = signature(small) }, storage, new MemoryStream(small));
+
+            var path = await unpacking;
+            Assert.Equal(300, Directory.GetFiles(path, "file*.txt").Length);
+        }
+
         private class SourceInfo : IAmfSourceInfo
         {
             public bool IsOnline => true;

@@ -40,6 +40,9 @@ namespace Melnotro.ActiveManufacturing.Services
             // rejects a Version that resolves to storagePath itself.
             if (!IsInsideDirectory(packagePath, storagePath))
                 throw new Exception("Client adapter package version is invalid");
+            // The package is marked in use before it is checked or extracted, so cleanup by this or
+            // a concurrent call for another version never deletes it.
+            MarkPackageInUse(packagePath);
             var manifestPath = Path.Combine(packagePath, "manifest.xml");
 
             PackageManifest manifest = null;
@@ -161,9 +164,6 @@ namespace Melnotro.ActiveManufacturing.Services
                 }
             }
 
-            // The package is marked in use before cleanup runs, so the folder just returned is
-            // never deleted by it.
-            MarkPackageInUse(packagePath);
             CleanupPackageStorage(storagePath);
 
             return packagePath;

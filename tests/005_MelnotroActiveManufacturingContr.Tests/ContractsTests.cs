@@ -55,5 +55,19 @@ namespace Melnotro.ActiveManufacturing.Contracts.Tests
                 Assert.Equal(AmfInvoiceStatus.Paid, read.Status);
             }
         }
+
+        [Fact]
+        public void An_order_keeps_its_bom_and_assembly_items_through_the_data_contract()
+        {
+            var serializer = new DataContractSerializer(typeof(AmfOrderDto));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, new AmfOrderDto { Items = new AmfOrderItemDto[] { new AmfOrderItemBomDto(), new AmfOrderItemPcbAsmDto() } });
+                stream.Position = 0;
+                var read = (AmfOrderDto)serializer.ReadObject(stream);
+                Assert.IsType<AmfOrderItemBomDto>(read.Items.First());
+                Assert.IsType<AmfOrderItemPcbAsmDto>(read.Items.Last());
+            }
+        }
     }
 }

@@ -13,6 +13,8 @@ namespace Melnotro.ActiveManufacturing.Contracts.Dto
     /// </summary>
     [DataContract(Namespace = AmfNamespaces.Amf)]
     [KnownType(typeof(AmfOrderItemPcbFabDto))]
+    [KnownType(typeof(AmfOrderItemPcbAsmDto))]
+    [KnownType(typeof(AmfOrderItemBomDto))]
     public class AmfOrderBaseDto
     {
         /// <summary>

@@ -608,7 +608,7 @@ namespace Melnotro.Designer.PcbDrawing
             }
 
             Rect newBoundsBeforeRotation;
-            if(Picture.MaintainAspectRatio)
+            if(Picture.MaintainAspectRatio && Picture.Bitmap != null)
             {
                 newBoundsBeforeRotation = GetNewBounds(newPoints);
 
@@ -622,8 +622,7 @@ namespace Melnotro.Designer.PcbDrawing
 
                 newBoundsBeforeRotation = GetNewBounds(newPoints);
 
-                // When MaintainAspectRatio is set, Bitmap must not be null. A bitmap with zero
-                // height gives an infinite or NaN ratio.
+                // A bitmap with zero height gives an infinite or NaN ratio.
                 double aspectRatio = (double)Picture.Bitmap.Width / Picture.Bitmap.Height;
 
                 // The ratio is fixed by widening or narrowing only, while the height stays as

@@ -131,11 +131,11 @@ namespace Melnotro.Designer.PcbDrawing
                 // as a bitmap.
                 if (Path.GetExtension(fileOpenDialog.FileName).Equals(".svg", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    image = SvgDocument.Open(fileOpenDialog.FileName).Draw();
+                    image = LoadImage(() => SvgDocument.Open(fileOpenDialog.FileName).Draw());
                 }
                 else
                 {
-                    image = new System.Drawing.Bitmap(fileOpenDialog.FileName);
+                    image = LoadImage(() => new System.Drawing.Bitmap(fileOpenDialog.FileName));
                 }
 
                 if (image != null)
@@ -146,6 +146,21 @@ namespace Melnotro.Designer.PcbDrawing
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// A file that cannot be read as an image gives no image.
+        /// </summary>
+        private static System.Drawing.Bitmap LoadImage(Func<System.Drawing.Bitmap> load)
+        {
+            try
+            {
+                return load();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         public override bool OnMouseMove(Point cursorLocationInWindow)

@@ -96,8 +96,8 @@ internal class LinearDimensionSelectedItemsEditor : CustomEditingModeHandler
         if (editedControlPointData.Index == 0)
         {
             ChangeDimensionReferencePoint();
-            // The direction is fixed only after the command has run, so the command is built from
-            // the state as dragged.
+            // The command, when there is one, holds the direction fixed already; without one the
+            // direction is fixed here alone.
             Dimension.FixDirection();
 
             return true;
@@ -116,6 +116,14 @@ internal class LinearDimensionSelectedItemsEditor : CustomEditingModeHandler
         {
             return;
         }
+
+        // The command is given the direction fixed for the dragged point, and the dimension goes
+        // back to its point and direction from before the drag, which the command keeps for undo.
+        var direction = state.DimensionDirection;
+        Dimension.FixDirection();
+        state.DimensionDirection = Dimension.ExtensionsDirection;
+        Dimension.ExtensionsDirection = direction;
+        Dimension.DimensionReferencePoint = savedReferencePoint.Value;
 
         // The point is updated before execution, so a second release at the same spot does not run
         // the command again.

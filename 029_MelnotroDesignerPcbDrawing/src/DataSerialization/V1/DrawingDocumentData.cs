@@ -27,6 +27,9 @@ internal class DrawingDocumentData
     [Import]
     private IPreferencesService preferencesService;
 
+    [Import]
+    private IDocumentParameterService parametersService;
+
     [DataMember] public int FormatVersion { get; set; }
     [DataMember] public string DocumentId { get; set; }
     [DataMember] public string SourceDocumentName { get; set; }
@@ -103,7 +106,8 @@ internal class DrawingDocumentData
             new ResourceProvider<FontStyle>((FontStyles ?? new FontStyleData[0]).Select(d => new KeyValuePair<int, FontStyle>(d.Id, d.ToObject()))),
             new ResourceProvider<ArrowStyle>((ArrowStyles ?? new ArrowStyleData[0]).Select(d => new KeyValuePair<int, ArrowStyle>(d.Id, d.ToObject()))),
             new ResourceProvider<LineStyle>((LineStyles ?? new LineStyleData[0]).Select(d => new KeyValuePair<int, LineStyle>(d.Id, d.ToObject()))),
-            preferencesService);
+            preferencesService,
+            parametersService);
 
         document.DocumentOptions = Options?.ToObject(environment) ?? new DrawingDocumentOptions { LineStyleSettings = new LineStyleSettings() };
         if (Parameters != null)

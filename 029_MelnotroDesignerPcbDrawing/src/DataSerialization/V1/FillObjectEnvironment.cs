@@ -15,7 +15,8 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             IResourceProvider<FontStyle> fontStyleProvider,
             IResourceProvider<ArrowStyle> arrowStyleProvider,
             IResourceProvider<LineStyle> lineStyleProvider,
-            IPreferencesService preferencesService)
+            IPreferencesService preferencesService,
+            IDocumentParameterService parametersService)
         {
             FillingDocument = fillingDocument;
             FillStyleProvider = fillStyleProvider;
@@ -23,6 +24,7 @@ namespace Melnotro.Designer.PcbDrawing.DataSerialization.V1
             ArrowStyleProvider = arrowStyleProvider;
             LineStyleProvider = lineStyleProvider;
             this.PreferencesService = preferencesService;
+            ParametersService = parametersService;
         }
 
         public DrawingDocument FillingDocument { get; }

@@ -92,6 +92,25 @@ namespace Melnotro.Designer.LayerStackManager.Tests
         }
 
         [Fact]
+        public void MainWindow_ResizedBeforeItsSettingsAreLoaded_LaysOutItsDockedControl()
+        {
+            System.Drawing.Size panelSize = System.Drawing.Size.Empty, clientSize = System.Drawing.Size.Empty;
+            StackText.OnUiThread(() =>
+            {
+                using (var main = new UI.MainWindow())
+                {
+                    var panel = new Panel { Dock = DockStyle.Fill };
+                    main.Controls.Add(panel);
+                    main.Size = new System.Drawing.Size(main.Width + 120, main.Height + 90);
+                    panelSize = panel.Size;
+                    clientSize = main.ClientSize;
+                }
+            });
+
+            Assert.Equal(clientSize, panelSize);
+        }
+
+        [Fact]
         public void RunWithConfiguration_FileExchange_WritesTheStackToTheOutputFile()
         {
             var folder = Path.Combine(Path.GetTempPath(), "lsm-019-files");

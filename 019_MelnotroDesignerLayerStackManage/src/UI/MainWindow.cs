@@ -345,6 +345,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
         {
             if (!settingsLoaded)
             {
+                base.OnSizeChanged(e);
                 return;
             }
 
@@ -369,6 +370,7 @@ namespace Melnotro.Designer.LayerStackManager.UI
             // stop here unless the window is in normal state
             if (WindowState != FormWindowState.Normal)
             {
+                base.OnSizeChanged(e);
                 return;
             }
 

@@ -2249,11 +2249,11 @@ namespace Melnotro.Designer.Mechatronic
             var xx = radCos;
             var xy = -radSin;
             var yx = radSin;
-            // Bottom placement mirrors by negating yy. When cos is exactly 0 (rotations of 90 or
-            // 270) yy is already 0, so the mirror is applied to yx instead.
+            // Bottom placement mirrors by negating the second row, yy and yx. yx is left alone when
+            // sin is exactly 0 (rotations of 0 or 180), where it is already 0.
             var yy = radCos * (placement == BoardComponentPlacement.Top ? 1 : -1);
             /* mirror */
-            if (radCos == 0)
+            if (radSin != 0)
             {
                 yx *= placement == BoardComponentPlacement.Top ? 1 : -1;
             }

@@ -82,4 +82,26 @@ public class IdxExportTests
         Assert.DoesNotContain("PWR_SHAPE_ELEMENT", ids);
         Assert.Contains("PWR_SHAPE_0_SHAPE_ELEMENT", ids);
     }
+
+    [Fact]
+    public void BottomComponentAtFortyFiveDegreesIsPlacedMirroredNotFlattened()
+    {
+        var type = new BoardComponentType { Id = "SOIC8", BodyShape = new ComponentBodyShape { Shape = new PolylineShape { Points = new[] { new BoardPoint(-2000, -2000, 0), new BoardPoint(2000, -2000, 0), new BoardPoint(2000, 2000, 0) } }, Height = 5000 } };
+        type.Components.Add(new BoardComponent { Id = "C-1", Designator = "U1", ComponentType = type, Location = new BoardPoint(30000, 20000, 0), Rotation = 45, Placement = BoardComponentPlacement.Bottom });
+        var board = new BoardDesignData(new[] { type }, new BoardHole[0], new BoardCutout[0], false)
+        {
+            BoardOutline = Outline(),
+            BoardThickness = 16000,
+            BoardLayers = new System.Collections.Generic.List<BoardLayer>(),
+        };
+        var stream = new MemoryStream();
+
+        Compose().ExportDesign(board, stream);
+
+        stream.Position = 0;
+        var matrix = XDocument.Load(stream).Descendants().Single(e => e.Name.LocalName == "Transformation" && e.Elements().Any(x => x.Name.LocalName == "xx"));
+        double Cell(string name) => (double)matrix.Elements().Single(x => x.Name.LocalName == name);
+        // A bottom placement is a mirror of the rotation: determinant -1 (it was 0 at 45 degrees).
+        Assert.Equal(-1, Cell("xx") * Cell("yy") - Cell("xy") * Cell("yx"), 6);
+    }
 }

@@ -32,5 +32,17 @@ namespace Melnotro.Ipc2581.Tests
 
             Assert.Equal("Owner", (string)XDocument.Parse(xml.ToString()).Root.Attribute("roleRef"));
         }
+
+        [Fact]
+        public void A_revision_B_enterprise_coded_DUNNS_as_the_schema_spells_it_is_read()
+        {
+            var file = "<IPC-2581 revision=\"B\" xmlns=\"http://webstds.ipc.org/2581\"><LogisticHeader>"
+                       + "<Enterprise id=\"Enterprise\" code=\"123456789\" codeType=\"DUNNS\"/></LogisticHeader></IPC-2581>";
+
+            var read = (RevB.Data.IPC2581Type)new XmlSerializer(typeof(RevB.Data.IPC2581Type), "http://webstds.ipc.org/2581")
+                .Deserialize(new StringReader(file));
+
+            Assert.Equal(RevB.Data.EnterpriseCodeType.Duns, read.LogisticHeader.Enterprises[0].CodeType);
+        }
     }
 }

@@ -2,10 +2,10 @@ namespace Melnotro.Ipc2581.Ipc2581Processing.RevB.Data {
     using System.Xml.Serialization;
 
     /// <summary>
-    /// This version writes DUNS with one N, unlike the older DUNNS value, so the two do not match.
+    /// DUNNS is spelled with a double N, as the schema and Rev A's enterpriseCodeType spell it.
     /// </summary>
     public enum EnterpriseCodeType {
-        [XmlEnumAttribute("DUNS")]
+        [XmlEnumAttribute("DUNNS")]
         Duns,
         [XmlEnumAttribute("CAGE")]
         Cage,

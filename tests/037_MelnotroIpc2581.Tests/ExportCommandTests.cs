@@ -71,6 +71,17 @@ namespace Melnotro.Ipc2581.Tests
         }
 
         [Fact]
+        public void A_hidden_component_is_left_out_and_its_pad_kept()
+        {
+            var board = new TestBoard(TempFolder.Create(), hiddenComponent: true);
+
+            var doc = XDocument.Load(RunCommand(board, new DialogAnswer(Version.B, EDimensionStyle.Metric, 6)));
+
+            Assert.Empty(doc.Descendants(Ipc + "Component"));
+            Assert.Contains("0.889", doc.Descendants(Ipc + "Hole").Select(h => (string)h.Attribute("diameter")));
+        }
+
+        [Fact]
         public void Revision_units_and_precision_chosen_in_the_dialog_show_in_the_file()
         {
             var board = new TestBoard(TempFolder.Create());

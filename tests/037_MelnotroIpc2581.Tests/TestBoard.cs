@@ -2,6 +2,7 @@
 // top and bottom copper, one 10 mil track and one via on net GND, one top-bottom drill pair, and
 // component R1 (footprint 0805) with one 60 x 50 mil through-hole pad, hole 35 mil), a PCB server and a client around it.
 // With tentedSlot the pad's hole is a slot, tented on top, and the board has a top solder mask layer.
+// With hiddenComponent R1 is hidden.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,9 +15,10 @@ namespace Melnotro.Ipc2581.Tests
     {
         public const int Mil = 10000; // internal units (1e-7 inch) per mil
 
-        public TestBoard(string folder, bool tentedSlot = false)
+        public TestBoard(string folder, bool tentedSlot = false, bool hiddenComponent = false)
         {
             this.tentedSlot = tentedSlot;
+            this.hiddenComponent = hiddenComponent;
             // Each test is a fresh host session: drop the PCB server the plug-in framework cached.
             PCB.GlobalVars.CleanUp();
             FileName = Path.Combine(folder, "Sample.PcbDoc");
@@ -34,6 +36,7 @@ namespace Melnotro.Ipc2581.Tests
         }
 
         private readonly bool tentedSlot;
+        private readonly bool hiddenComponent;
 
         public string FileName { get; }
         public IPCB_Board Board { get; }
@@ -87,6 +90,7 @@ namespace Melnotro.Ipc2581.Tests
                 .On("Internal_GetState_Layer", (int)TV6_Layer.eV6_TopLayer)
                 .On("Internal_GetState_V7Layer", new V7_Layer(TV6_Layer.eV6_TopLayer))
                 .On("GetState_Identifier", "R1")
+                .On("IsHidden", hiddenComponent)
                 .On("GetState_Pattern", "0805")
                 .On("GetState_XLocation", 400 * Mil).On("GetState_YLocation", 700 * Mil)
                 .On("Internal_ReplicateWithChildren", footprint).Object;

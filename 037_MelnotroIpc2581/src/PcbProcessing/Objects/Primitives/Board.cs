@@ -517,8 +517,9 @@ namespace Melnotro.Ipc2581.PcbProcessing.Objects.Primitives
                         if (rawComponent != null)
                         {
                             // This lookup depends on LoadComponentsAndFootprints having run first.
-                            // Free pads have no component and are parsed with null.
-                            component = componentsByPcbComponents[rawComponent];
+                            // Free pads have no component and are parsed with null, as are the
+                            // pads of a hidden component, which has no entry.
+                            componentsByPcbComponents.TryGetValue(rawComponent, out component);
                         }
 
                         BoardPad boardPad;

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Melnotro.Designer.EdmdCollaboration.Interfaces;
 using Melnotro.Designer.Mechatronic.Contracts;
@@ -75,6 +76,23 @@ namespace Melnotro.Designer.EdmdCollaboration.Tests
                 Assert.Equal("Accepted ok", states["R2"]);
                 Assert.Equal("Rejected hole stays", states["Free-1"]);
                 Assert.Equal("Rejected ", states["U9"]);
+            }
+        }
+
+        [Fact]
+        public void A_bottom_component_at_forty_five_degrees_is_written_as_a_mirror_not_flattened()
+        {
+            using (var exchange = new Exchange())
+            {
+                var board = Boards.Make();
+                ((BoardComponent)board.GetBoardObjectByDesignator("R2")).Rotation = 45;
+                string file = exchange.Save(board, "ECAD Baseline.idx", DataExportReason.ExportBaseline);
+
+                // Every placement matrix is a rotation (determinant 1) or, on the bottom, a mirror (-1); the bottom one at 45 degrees was 0.
+                var matrices = System.Xml.Linq.XDocument.Load(file).Descendants().Where(e => e.Name.LocalName == "Transformation" && e.Elements().Any(x => x.Name.LocalName == "xx"));
+                double Cell(System.Xml.Linq.XElement m, string name) => (double)m.Elements().Single(x => x.Name.LocalName == name);
+                Assert.NotEmpty(matrices);
+                Assert.All(matrices, m => Assert.Equal(1, Math.Abs(Cell(m, "xx") * Cell(m, "yy") - Cell(m, "xy") * Cell(m, "yx")), 6));
             }
         }
     }

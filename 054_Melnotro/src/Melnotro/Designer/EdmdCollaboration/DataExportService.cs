@@ -1714,9 +1714,9 @@ namespace Melnotro.Designer.EdmdCollaboration
             double cos = Math.Cos(radians);
             double sin = Math.Sin(radians);
 
-            // Values within 1e-7 of zero are snapped to exactly 0. Otherwise a rotation of 90
-            // degrees would give a cosine around 6e-17 and the exact cos == 0 test below would
-            // never match.
+            // Values within 1e-7 of zero are snapped to exactly 0. Otherwise a rotation of 180
+            // degrees would give a sine around 1e-16 and the exact sin != 0 test below would
+            // match.
             if (Math.Abs(cos) < 1e-7)
                 cos = 0;
 
@@ -1726,12 +1726,11 @@ namespace Melnotro.Designer.EdmdCollaboration
             double x = cos;
             double y1 = -sin;
             double y = sin;
-            // Bottom placement mirrors by negating yy.
+            // Bottom placement mirrors by negating the second row, yy and yx.
             double x1 = cos * (placement == BoardComponentPlacement.Top ? 1 : -1);
 
-            // When the cosine is zero, yy is zero too and negating it changes nothing. For 90 or
-            // 270 degrees the mirror is applied to yx instead.
-            if (cos == 0)
+            // yx is left alone when the sine is zero (rotations of 0 or 180), where it is already 0.
+            if (sin != 0)
                 y *= placement == BoardComponentPlacement.Top ? 1 : -1;
 
             EDMDTransformation transform = new EDMDTransformation()

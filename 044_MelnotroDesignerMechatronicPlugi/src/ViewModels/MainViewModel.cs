@@ -164,8 +164,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.ViewModels
             // Imports must be filled before LoadData, which uses the connection and credentials
             // services and may start automatic sign-in at once.
             this.compositionService.SatisfyImportsOnce(loginModel);
-            loginModel.LoadData();
+            // Attached before LoadData, so the end of an automatic sign-in it starts is seen.
             loginModel.UserConnected += this.SignIn_UserConnected;
+            loginModel.LoadData();
             if (overrideUseCustomServer.HasValue)
             {
                 // Applied after LoadData so it overrides the mode restored from saved credentials.

@@ -37,7 +37,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             Assert.Equal(new BoardPoint(4000, 4000), holes[1].Size);
         }
 
-        private static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
+        internal static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
         {
             Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) }
         };

@@ -19,7 +19,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
             FusionComponent board = document.CreateNewComponent("Board");
             board.SetAttribute(AttributesHelper.MelnotroAttributesGroupName, AttributesHelper.ComponentParameterType, "Board");
             SketchObject outline = board.CreateSketch();
-            outline.CreateSketchGeometry(Rectangle(0, 0, 100000, 80000));
+            outline.CreateSketchGeometry(BoardExporterTests.Rectangle(0, 0, 100000, 80000));
             board.CreateExtrudeFeature(outline, FusionExtrusionParameters.SimpleExtrudeFeatureParameters(16000));
 
             // The add-in as ConnectToFusion leaves it for the ribbon commands: its services and the host's command events.
@@ -38,7 +38,7 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
                 host.StartCommand(FusionConstants.CutOutCmdId);
                 host.DoEvents();
                 SketchObject sketch = board.CreateSketch();
-                sketch.CreateSketchGeometry(Rectangle(40000, 30000, 60000, 50000));
+                sketch.CreateSketchGeometry(BoardExporterTests.Rectangle(40000, 30000, 60000, 50000));
                 host.StartCommand(FusionConstants.SketchStop);
                 host.DoEvents();
                 ExtrudeFeatureObject cut = board.CreateExtrudeFeature(sketch, FusionExtrusionParameters.SimpleCutoutFeatureParameterTroughtAll());
@@ -56,10 +56,5 @@ namespace Melnotro.Designer.Mechatronic.FusionAddIn.Tests
 
         private static void Set(object target, string field, object value) =>
             typeof(MechatronicAddIn).GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(target, value);
-
-        private static PolylineShape Rectangle(int x0, int y0, int x1, int y1) => new PolylineShape
-        {
-            Points = new[] { new BoardPoint(x0, y0), new BoardPoint(x1, y0), new BoardPoint(x1, y1), new BoardPoint(x0, y1), new BoardPoint(x0, y0) }
-        };
     }
 }

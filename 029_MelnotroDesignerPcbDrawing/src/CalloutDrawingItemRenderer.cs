@@ -718,9 +718,9 @@ namespace Melnotro.Designer.PcbDrawing
         protected override void InternalRender(DrawingContextWrapper wrapper)
         {
             var context = wrapper.GetInPageCoordsWrapper(PageRenderer,ComponentCompositionService);
-            // Only the left elbow position, or an undefined one, is accepted here. Any other value
-            // throws before anything is drawn.
-            if (Callout.ElbowPosition != CalloutElbowPosition.Left && Enum.IsDefined(typeof(CalloutElbowPosition), Callout.ElbowPosition))
+            // Only the left and right elbow positions are accepted here. Any other value throws
+            // before anything is drawn.
+            if (!Enum.IsDefined(typeof(CalloutElbowPosition), Callout.ElbowPosition))
                 throw new Exception();
 
             // The elbow style must lie in the enum range from None to ElbowUnderTag. Later
@@ -968,7 +968,7 @@ namespace Melnotro.Designer.PcbDrawing
                 {
                     // triangle border is in the center of the area and we need to move it
                     // halfway towards left border (or right) so as the border doesn't go too far
-                    var direction = !Enum.IsDefined(typeof(CalloutElbowPosition), Callout.ElbowPosition) ? -1 : 1;
+                    var direction = Callout.ElbowPosition == CalloutElbowPosition.Left ? 1 : -1;
                     var triangleAdj = GetTriangleBorderXPositionAdjustment(Callout, borderSize.Width, borderSize.Height) * direction;
                     point += new Vector(triangleAdj, 0);
                 }

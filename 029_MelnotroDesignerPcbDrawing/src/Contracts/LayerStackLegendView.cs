@@ -676,8 +676,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
                 {
                     result.ViewWidth = measurementUnitServise.MmsToPoints(MinimalWidth);
                     // In this method the layer heights are given in millimetres and converted to
-                    // points. The private constructor instead stores them as the raw numbers 2, 3,
-                    // 4 and 1.5.
+                    // points.
                     result.ViewLayerHeight = measurementUnitServise.MmsToPoints(2);
                     result.PrepregViewLayerHeight = measurementUnitServise.MmsToPoints(3);
                     result.CoreViewLayerHeight = measurementUnitServise.MmsToPoints(4);
@@ -745,12 +744,10 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
 
                 MinLayerHeight = MeasurementUnitsConverter.MmsToPoints(1);
                 MaxLayerHeight = MeasurementUnitsConverter.MmsToPoints(30);
-                // These four heights are raw numbers and are not converted from millimetres,
-                // unlike the min and max heights above.
-                ViewLayerHeight = 2;
-                PrepregViewLayerHeight = 3;
-                CoreViewLayerHeight = 4;
-                EmptyViewLayerHeight = 1.5;
+                ViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(2);
+                PrepregViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(3);
+                CoreViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(4);
+                EmptyViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(1.5);
                 RelationWidth = MeasurementUnitsConverter.MmsToPoints(12);
                 HatchSpace = 10;
 

@@ -844,9 +844,8 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
 
             #region Constructors
             /// <summary>
-            /// The layer heights here are raw numbers (2.0, 3.0, 4.0, 1.5) and are not converted
-            /// from millimetres, unlike width, relation width and the min and max heights, which
-            /// pass through MeasurementUnitsConverter.
+            /// The widths and layer heights here are given in millimetres and pass through
+            /// MeasurementUnitsConverter.
             /// </summary>
             private State()
             {
@@ -889,10 +888,10 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
                 ViewScale = new Scale(100, 1);
                 MinLayerHeight = MeasurementUnitsConverter.MmsToPoints(1);
                 MaxLayerHeight = MeasurementUnitsConverter.MmsToPoints(30);
-                ViewLayerHeight = 2.0;
-                PrepregViewLayerHeight = 3.0;
-                CoreViewLayerHeight = 4.0;
-                EmptyViewLayerHeight = 1.5;
+                ViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(2);
+                PrepregViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(3);
+                CoreViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(4);
+                EmptyViewLayerHeight = MeasurementUnitsConverter.MmsToPoints(1.5);
                 RelationWidth = MeasurementUnitsConverter.MmsToPoints(12);
                 HatchSpace = 10.0;
 
@@ -997,9 +996,8 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Page.Items.Board
 
             /// <summary>
             /// Builds a fresh set of defaults. When a units service is given, every size is
-            /// recomputed from millimetres through that service, including the layer heights that
-            /// the private constructor leaves raw. With a null service, the constructor values are
-            /// kept unchanged.
+            /// recomputed from millimetres through that service. With a null service, the constructor
+            /// values are kept unchanged.
             /// </summary>
             public static State GetDefaultState(IMeasurementUnitsService measurementUnitServise)
             {

@@ -68,7 +68,7 @@ namespace Melnotro.Designer.PcbDrawing.Interfaces.Data.Document.Board.LayerStack
         public bool PlusToleranceDefined { get; set; }
 
         /// <summary>
-        /// Any CounterHoleDirection other than NotCounterDrilled counts as a counter hole.
+        /// Any CounterHoleDirection other than None counts as a counter hole.
         /// </summary>
         public bool IsCounterHole()
         {

@@ -83,8 +83,12 @@ namespace Melnotro.Designer.Mechatronic
             Cutouts = cutouts;
             foreach (var cutout in cutouts)
             {
-                // Cutouts use Add with no check, so a cutout designator that matches a component,
-                // hole, hole id or another cutout throws.
+                // A cutout designator already in the index (a component, hole, hole id or another
+                // cutout) stops construction, as a duplicate component designator does.
+                if (boardObjectsByDesignatorIndex.ContainsKey(cutout.Designator))
+                {
+                    throw new InformationMessageException(string.Format("Duplicate designators detected: {0}. All the cutout designators must be unique.", cutout.Designator));
+                }
                 boardObjectsByDesignatorIndex.Add(cutout.Designator, cutout);
             }
 

@@ -42,6 +42,14 @@ public class BoardDataTests
     }
 
     [Fact]
+    public void CutoutSharingADesignatorIsRejectedWithAMessage()
+    {
+        var cutout = new BoardCutout { Designator = "H1", Shape = new CircleShape { Diameter = 5 } };
+        Assert.Throws<InformationMessageException>(() =>
+            new BoardDesignData(new[] { Type("T1", "R1") }, new[] { new BoardHole { Designator = "H1", Diameter = 30 } }, new[] { cutout }, false));
+    }
+
+    [Fact]
     public void CloneCopiesObjectsWithoutSharingThem()
     {
         var hole = new BoardHole { Designator = "H1", HoleType = HoleType.Slot, Size = new BoardPoint(10, 20), Location = new BoardPoint(1, 2, 3), Rotation = 45 };

@@ -122,25 +122,26 @@ namespace Melnotro.Designer.Mechatronic
             }
         }
 
-        void WriteMbaObject(List<EDMDObject> bodyItems, IMbaObject mbaObject)
+        void WriteMbaObject(List<EDMDObject> bodyItems, IMbaObject mbaObject, int index)
         {
+            var itemId = "MbaAssemblyExporter_" + index;
             var item = new EDMDItem()
             {
-                id = "MbaAssemblyExporter",
+                id = itemId,
                 ItemType = EDMDItemType.assembly,
                 Name = mbaObject.Name,
                 Description = mbaObject.ObjectKind.DeclaredName(),
                 UserProperty = GetProperties(mbaObject).ToArray(),
-                ItemInstance = new EDMDItemInstance[] { GetMbaObjectInstances(mbaObject) },
+                ItemInstance = new EDMDItemInstance[] { GetMbaObjectInstances(mbaObject, itemId) },
             };
             bodyItems.Add(item);
         }
 
-        EDMDItemInstance GetMbaObjectInstances(IMbaObject mbaObject)
+        EDMDItemInstance GetMbaObjectInstances(IMbaObject mbaObject, string itemId)
         {
             var instance = new EDMDItemInstance()
             {
-                id = "MbaAssemblyExporter",
+                id = itemId + "_INSTANCE",
                 Transformation = MakeTrancformation(mbaObject.LocalTransform),
             };
             return instance;
@@ -2445,9 +2446,10 @@ namespace Melnotro.Designer.Mechatronic
             // The summary revision is fixed at 1.
             bodyItems.Add(DesignSummary(designData, designData.Unit, 1));
 
+            var index = 0;
             foreach (var mbaObject in designData.Children)
             {
-                WriteMbaObject(bodyItems, mbaObject);
+                WriteMbaObject(bodyItems, mbaObject, index++);
             }
 
             dataSet.Body = new EDMDDataSetBody() { Items = bodyItems.ToArray() };

@@ -95,6 +95,17 @@ public partial class MultiboardTests
     }
 
     [Fact]
+    public void ExportGivesEachPartsItemAndInstanceAnIdOfItsOwn()
+    {
+        var stream = new MemoryStream();
+        container.GetExportedValue<IDesignExportService>().ExportMBADesign(Design(150), stream);
+        stream.Position = 0;
+
+        var ids = System.Xml.Linq.XDocument.Load(stream).Descendants().Select(e => (string)e.Attribute("id")).Where(id => id != null).ToList();
+        Assert.Equal(ids.Distinct(), ids);
+    }
+
+    [Fact]
     public void CheckoutHandsTheHostsMultiboardServiceEveryPushedPartAtItsPlace()
     {
         Pushed(Design(150));

@@ -34,9 +34,9 @@ namespace Melnotro.Designer.Mcad.InventorAddIn.Services
             try
             {
                 var importedPartDefinition = importedPartComponentDefinition.CreateDefinition(stepPath);
-                importedPartComponentDefinition.Add(importedPartDefinition);
                 (importedPartDefinition as ImportedGenericComponentDefinition).ImportedAssemblyOrganizationType = ImportedAssemblyOrganizationTypeEnum.kImportedAsMultiBodyPart;
                 (importedPartDefinition as ImportedGenericComponentDefinition).IncludeAll();
+                importedPartComponentDefinition.Add(importedPartDefinition);
             }
             catch (Exception ex)
             {

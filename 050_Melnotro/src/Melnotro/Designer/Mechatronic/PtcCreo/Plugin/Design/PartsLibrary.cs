@@ -799,7 +799,8 @@ namespace Melnotro.Designer.Mechatronic.PtcCreo.Plugin.Design
                 // is logged.
                 sketchFeature.Remove();
                 importFeature.Remove();
-                var isImportFromFileSucceeded = ProImportFeature.CreateFromFile(partSolid, filePath, ProImportFeature.ProIntfType.PARASOLID);
+                var ext = Path.GetExtension(filePath).ToLower();
+                var isImportFromFileSucceeded = ProImportFeature.CreateFromFile(partSolid, filePath, ext == ".step" || ext == StpExtension ? ProImportFeature.ProIntfType.STEP : ProImportFeature.ProIntfType.PARASOLID);
                 if (isImportFromFileSucceeded == null)
                 {
                     errorHandlingService.LogError("Cannot create import feature in part '" + part.ModelName + "' by path: " + filePath);

@@ -56,8 +56,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin
 
     /// <summary>
     /// Reads SVG text line by line and turns digit-comma-digit into digit-dot-digit on lines
-    /// starting with "&lt;path", e.g. "1,5" becomes "1.5", so comma decimal separators parse as
-    /// numbers.
+    /// starting with "&lt;path" that hold no decimal point, e.g. "1,5" becomes "1.5", so comma
+    /// decimal separators parse as numbers.
     /// </summary>
     internal class CustomSVGReader : StreamReader
     {
@@ -97,8 +97,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin
                     }
                     string line = sb.ToString();
                     // Only lines that begin exactly with "<path" are changed; indented path
-                    // elements keep their commas.
-                    if (line.StartsWith("<path"))
+                    // elements keep their commas, and so does a line that writes its decimals
+                    // with points, where commas only separate numbers.
+                    if (line.StartsWith("<path") && !Regex.IsMatch(line, @"\.\d"))
                     {
                         var pattern = @"(\d),(\d)";
                         // Matches do not overlap, so in "1,2,3" only "1,2" is replaced, giving

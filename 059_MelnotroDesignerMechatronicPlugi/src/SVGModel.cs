@@ -95,11 +95,13 @@ namespace Melnotro.Designer.Mechatronic.Plugin
                     }
 
                     var line = buffer.ToString();
-                    if (line.StartsWith("<path"))
+                    // A line that writes its decimals with points uses commas only to separate
+                    // numbers (as the reader's en-US culture reads them), so it is kept as it is.
+                    if (line.StartsWith("<path") && !Regex.IsMatch(line, "\\.\\d"))
                     {
                         // Swaps a comma between two digits for a point, for example "1,5" becomes
-                        // "1.5". This also joins list separators such as "1,2", so paths have to
-                        // write coordinates with spaces.
+                        // "1.5". In a path without decimal points this also joins list separators
+                        // such as "1,2", so such paths have to write coordinates with spaces.
                         var reg = "(\\d),(\\d)";
                         return Regex.Replace(line, reg, "$1.$2");
                     }

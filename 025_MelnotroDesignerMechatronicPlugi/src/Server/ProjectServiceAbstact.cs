@@ -766,7 +766,10 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
             {
                 foreach (var entry in zip.Entries.Where(e => e.Name.Length > 0))
                 {
-                    var target = Path.Combine(tempDir, entry.FullName);
+                    // Each entry is kept inside the folder, as ExtractToDirectory keeps it.
+                    var target = Path.GetFullPath(Path.Combine(tempDir, entry.FullName));
+                    if (!target.StartsWith(Path.GetFullPath(tempDir) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                        throw new IOException("Zip entry '" + entry.FullName + "' is outside the folder it is extracted to.");
                     Directory.CreateDirectory(Path.GetDirectoryName(target));
                     entry.ExtractToFile(target, true);
                 }
@@ -782,7 +785,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                 {
                     FileID = Guid.NewGuid().ToString(),
                     Operation = "Add",
-                    RelativePath = fileInfo.Name,
+                    // The path in the project, its folders joined by '/' as the server's paths are.
+                    RelativePath = fileInfo.FullName.Substring(info.FullName.Length + 1).Replace(Path.DirectorySeparatorChar, '/'),
                     UncompressedChecksum = originalChecksum,
                     Compressed = "0",
                     CompressedChecksum = originalChecksum
@@ -795,9 +799,9 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                     string calculatedHash;
                     data = PreparePrjPcbFile(data, projectId, projectRepositoryId, out calculatedHash);
                     postFile.UncompressedChecksum = calculatedHash;
-                    // The file name without its last extension is kept, so a zip entry named
-                    // "x.PrjPcb" is uploaded as "x.PrjPcb".
-                    postFile.RelativePath = string.Format("{0}.PrjPcb", Path.GetFileNameWithoutExtension(fileInfo.FullName)); // for xdp projects zip contains PrjPcb.pcb file. We want to have project.PrjPcb
+                    // The path without its last extension is kept, so a zip entry named
+                    // "Demo/x.prjpcb" is uploaded as "Demo/x.PrjPcb".
+                    postFile.RelativePath = string.Format("{0}.PrjPcb", Path.ChangeExtension(postFile.RelativePath, null)); // for xdp projects zip contains PrjPcb.pcb file. We want to have project.PrjPcb
                     postFile.CompressedChecksum = calculatedHash;
                 }
                 postFile.Data = data;

@@ -699,7 +699,8 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                 {
                     FileID = Guid.NewGuid().ToString(),
                     Operation = "Add",
-                    RelativePath = file.Name,
+                    // The path in the project, its folders joined by '/' as the server's paths are.
+                    RelativePath = file.FullName.Substring(d.FullName.Length + 1).Replace(Path.DirectorySeparatorChar, '/'),
                     UncompressedChecksum = md5,
                     Compressed = "0",
                     CompressedChecksum = md5
@@ -713,7 +714,7 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Server
                     meta.UncompressedChecksum = hash;
                     // The result of UploadFiles is ignored, and this method returns true in every
                     // case.
-                    meta.RelativePath = string.Format("{0}.PrjPcb", Path.GetFileNameWithoutExtension(file.FullName));
+                    meta.RelativePath = string.Format("{0}.PrjPcb", Path.ChangeExtension(meta.RelativePath, null));
                     meta.CompressedChecksum = hash;
                 }
 

@@ -151,11 +151,13 @@ namespace Melnotro.Controls.Wpf
                    new FrameworkPropertyMetadata(typeof(FontEditor)));
         }
         /// <summary>
-        /// Replacing the alignment editor attaches the handlers to the new editor.
+        /// Replacing the alignment editor detaches the handlers from the old editor and attaches
+        /// them to the new editor.
         /// </summary>
         private static void AlignmentEditorChangedCallback(DependencyObject obj, DependencyPropertyChangedEventArgs e)
         {
             var fuc = (FontEditor)obj;
+            fuc.DeAttachEvents(e.OldValue as IAlignmentEditor);
             fuc.AlignmentEditorInitEvents();
         }
 
@@ -583,7 +585,7 @@ namespace Melnotro.Controls.Wpf
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            DeAttachEvents();
+            DeAttachEvents(AlignmentEditor);
             AttachEvents();
             sizeComboBox = GetTemplateChild(PartSize) as ComboBox;
             // The selection is synced before the handlers are subscribed, so this first sync
@@ -711,8 +713,15 @@ namespace Melnotro.Controls.Wpf
             }
         }
 
-        private void DeAttachEvents()
+        private void DeAttachEvents(IAlignmentEditor alignmentEditor)
         {
+            if (alignmentEditor != null)
+            {
+                alignmentEditor.AlignmentChanged -= AlignmentEditorAlignmentChangedHandler;
+                DependencyPropertyDescriptor
+                    .FromProperty(UndefinedValueService.ValueDefinedProperty, alignmentEditor.GetType())
+                    .RemoveValueChanged(alignmentEditor, AlignmentEditorIsDefinedAlignmentChangedHandler);
+            }
         }
 
         private void AlignmentEditorAlignmentChangedHandler(object sender, EventArgs e)

@@ -1,11 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Analitycs;
 using Melnotro.Designer.Mechatronic.Interfaces;
@@ -48,41 +44,18 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Tests
                             writer.Write("[Design]\r\nManagedProjectGUID=old\r\n");
                 }
 
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                var url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-                probe.Stop();
-                using (var listener = new HttpListener())
+                // The check-out's SOAP reply, then the commit's.
+                using (var server = new ServerDiscoveryTests.OneReplyServer("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><CheckOutProjectResponse xmlns=\"http://tempuri.org/\"/></s:Body></s:Envelope>", ""))
                 {
-                    listener.Prefixes.Add(url);
-                    listener.Start();
-                    // The check-out's SOAP reply, then the commit's.
-                    var commit = Task.Run(async () =>
-                    {
-                        string body = null;
-                        foreach (var reply in new[] { "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><CheckOutProjectResponse xmlns=\"http://tempuri.org/\"/></s:Body></s:Envelope>", "" })
-                        {
-                            var context = await listener.GetContextAsync().ConfigureAwait(false);
-                            using (var reader = new StreamReader(context.Request.InputStream))
-                                body = context.Request.Url.AbsolutePath + "\n" + await reader.ReadToEndAsync().ConfigureAwait(false);
-                            var bytes = Encoding.UTF8.GetBytes(reply);
-                            context.Response.ContentType = "text/xml; charset=utf-8";
-                            context.Response.ContentLength64 = bytes.Length;
-                            await context.Response.OutputStream.WriteAsync(bytes, 0, bytes.Length).ConfigureAwait(false);
-                            context.Response.Close();
-                        }
-                        return body;
-                    });
-
-                    var connection = new ServerConnectionData { IsrServiceUrl = url + "isr/IsrService.svc", VaultSessionID = "session" };
+                    var connection = new ServerConnectionData { IsrServiceUrl = server.Url + "isr/IsrService.svc", VaultSessionID = "session" };
                     typeof(ProjectServiceAbstact).GetMethod("UploadProjectFiles", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(new Projects(), new object[] { connection, projectId, "storage", zip, "first" });
 
-                    Assert.True(commit.Wait(TimeSpan.FromSeconds(30)));
-                    Assert.StartsWith("/isr/FileTransfer/Commit\n", commit.Result);
-                    Assert.Contains("\"RelativePath\":\"Demo/Demo.PrjPcb\"", commit.Result);
-                    Assert.Contains("\"RelativePath\":\"Demo/Top/Notes.txt\"", commit.Result);
-                    Assert.Contains("\"RelativePath\":\"Demo/Bottom/Notes.txt\"", commit.Result);
+                    Assert.True(server.Served.Wait(TimeSpan.FromSeconds(30)));
+                    Assert.Equal("/isr/FileTransfer/Commit", server.Path);
+                    Assert.Contains("\"RelativePath\":\"Demo/Demo.PrjPcb\"", server.Body);
+                    Assert.Contains("\"RelativePath\":\"Demo/Top/Notes.txt\"", server.Body);
+                    Assert.Contains("\"RelativePath\":\"Demo/Bottom/Notes.txt\"", server.Body);
                 }
             }
             finally

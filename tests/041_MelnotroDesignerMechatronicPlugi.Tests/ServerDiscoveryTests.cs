@@ -60,12 +60,13 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Tests
             }
         }
 
-        /// <summary>One-request SOAP service on 127.0.0.1 that records the path and answers with the reply.</summary>
-        private sealed class OneReplyServer : IDisposable
+        /// <summary>SOAP service on 127.0.0.1 that answers one request with each reply in turn and records the last
+        /// request's path and body.</summary>
+        internal sealed class OneReplyServer : IDisposable
         {
             private readonly HttpListener listener = new HttpListener();
 
-            public OneReplyServer(string reply)
+            public OneReplyServer(params string[] replies)
             {
                 var probe = new TcpListener(IPAddress.Loopback, 0);
                 probe.Start();
@@ -76,21 +77,25 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Server.Tests
                 listener.Start();
                 Served = Task.Run(async () =>
                 {
-                    var context = await listener.GetContextAsync().ConfigureAwait(false);
-                    Path = context.Request.Url.AbsolutePath;
-                    using (var reader = new StreamReader(context.Request.InputStream))
-                        await reader.ReadToEndAsync().ConfigureAwait(false);
-                    var bytes = Encoding.UTF8.GetBytes(reply);
-                    context.Response.ContentType = "text/xml; charset=utf-8";
-                    context.Response.ContentLength64 = bytes.Length;
-                    await context.Response.OutputStream.WriteAsync(bytes, 0, bytes.Length).ConfigureAwait(false);
-                    context.Response.Close();
+                    foreach (var reply in replies)
+                    {
+                        var context = await listener.GetContextAsync().ConfigureAwait(false);
+                        Path = context.Request.Url.AbsolutePath;
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                            Body = await reader.ReadToEndAsync().ConfigureAwait(false);
+                        var bytes = Encoding.UTF8.GetBytes(reply);
+                        context.Response.ContentType = "text/xml; charset=utf-8";
+                        context.Response.ContentLength64 = bytes.Length;
+                        await context.Response.OutputStream.WriteAsync(bytes, 0, bytes.Length).ConfigureAwait(false);
+                        context.Response.Close();
+                    }
                 });
             }
 
             public string Url { get; }
             public Task Served { get; }
             public string Path { get; private set; }
+            public string Body { get; private set; }
 
             public void Dispose() => listener.Close();
         }
